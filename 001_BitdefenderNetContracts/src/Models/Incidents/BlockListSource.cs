@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace Bitdefender.Net.Contracts.Models.Incidents
+{
+    public class BlockListSource
+    {
+        [JsonProperty("type")]
+        public string Type { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Bradefen.Controls.NetworkMap.Enums
+{
+	/// <summary>
+	/// Layout axis, either horizontal or vertical.
+	/// </summary>
+	public enum Direction
+	{
+		Horizontal,
+		Vertical
+	}
+}

@@ -1,0 +1,24 @@
+using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Items;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Bradefen.Controls.Reports.ReportManagement.UI.ReportEngine.Controls
+{
+    public partial class QueryResultView : UserControl
+    {
+        public QueryResultView()
+        {
+            InitializeComponent();
+            this.Unloaded += this.QueryResultView_Unloaded;
+        }
+
+        /// <summary>
+        /// The data context must be a QueryResultViewModel when the view unloads, or this throws;
+        /// it is disposed every time the view is unloaded.
+        /// </summary>
+        private void QueryResultView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            (this.DataContext as QueryResultViewModel).Dispose();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace Bradefen.Controls.TaskManager.Recurrence
+{
+	public partial class RecurrenceView : UserControl
+	{
+		public RecurrenceView()
+		{
+			InitializeComponent();
+		}
+	}
+}

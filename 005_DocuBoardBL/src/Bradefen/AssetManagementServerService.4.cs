@@ -1,0 +1,290 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.IO.Compression;
+using System.Security.Cryptography;
+using System.Threading.Tasks;
+using System.Xml.Serialization;
+using DocuBoard.Common.Constants;
+using DocuBoard.Common.Extensions;
+using DocuBoard.Common.Util;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DataAccess.BradefenWebServiceDALs;
+using DocuBoard.Deployment.Util;
+using DocuBoard.Inventory;
+using DocuBoard.Logging;
+using DocuBoard.BL.Util;
+using DocuBoard.DataObjects.Bradefen;
+using GarteRex.Common.XmlHelper;
+using WinDocuBoard.Common.helper;
+using WinDocuBoard.Core.Wcf_Services;
+using WinDocuBoard.Core.Wcf_Services.Helper;
+using AssetManagementWindowsFirewallStatusDTO = DocuBoard.DataObjects.Bradefen.AssetManagementWindowsFirewallStatusDTO;
+using DocuBoard.DataAccess;
+using System.Security.AccessControl;
+using AutoMapper;
+using Bradefen.WebServices.DataAccess;
+using DevExpress.Data.Filtering.Helpers;
+using DevExpress.Mvvm.Native;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts;
+using Zenvirix.MVVM.Util.Util.Extensions;
+using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Monitoring.Helper;
+using Bradefen.Interfaces.Dalrotia;
+using TaldaLia.Bradefen.WebServices.Entities;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Firewall;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Notification;
+using TaldaLia.Bradefen.WebServices.Entities.Helper.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Dalrotia;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Defender;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Encryption;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.GPO;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using Devices = TaldaLia.Bradefen.WebServices.Entities.Monitoring.Devices;
+using DocuBoard.DataAccess.BradefenWebServiceDALs.NewApi;
+using Series = DocuBoard.Chart.Series;
+using DocuBoard.Common.util;
+using DocuBoard.BL.Helper;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview;
+using System.DirectoryServices.ActiveDirectory;
+using DocuBoard.BL.Service;
+using DocuBoard.Common;
+using Logging = DocuBoard.Logging.Logging;
+
+namespace DocuBoard.BL.Bradefen
+{
+    public partial class AssetManagementServerService : IAssetManagementServerService
+    {
+        /// <summary>
+        /// Every public method here catches all exceptions, logs them and returns a failure instead
+        /// of throwing. The Result-returning methods signal failure with Success = false. The list
+        /// and DTO methods return null instead, so their callers must check for null rather than
+        /// for a Result flag.
+        /// </summary>
+        public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>> GetAssetManagementDeviceTreeInformation(AssetManagementDeviceTreeInformationFilter filter)
+        {
+            try
+            {
+                // A new DAL service instance is created per call. The await sits inside the try,
+                // so faults from the asynchronous web service call are also caught and logged
+                // below.
+                var dalResult = await new AssetManagementService().GetAssetManagementDevicesOverviewInformation(filter);
+
+                // The mapper is passed to ToBLResult as the converter for the DAL payload, so an
+                // AutoMapper map must exist between the DAL type and this DTO type.
+                return dalResult.ToBLResult<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>(Mapper.Map<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>);
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetAssetManagementOverviewInformation, ex, Logging.LogLevel.ERROR);
+
+                return new Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>() { Success = false };
+            }
+        }
+
+        public async Task<Result<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>> GetAssetManagementDevicesOverviewsByFilter(AssetManagementDevicesOverviewFilterDTO filter)
+        {
+            try
+            {
+                var dalResult = await new AssetManagementService().GetAssetManagementDevicesOverviewsByFilter(filter);
+
+                return dalResult.ToBLResult<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>(Mapper.Map<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>);
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetAssetManagementDevicesOverviewsByFilter, ex, Logging.LogLevel.ERROR);
+
+                return new Result<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>() { Success = false };
+            }
+        }
+
+        public async Task<List<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewDTO>> GetCustomerSiteDeviceOverviewByFilter(TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteDeviceOverviewFilter filter)
+        {
+            try
+            {
+                var dalResult = await new AssetManagementService().GetCustomerSiteDeviceOverviewByFilter(filter);
+                return dalResult.ToBlDto<List<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewDTO>>();
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetCustomerSiteDeviceOverviewByFilter, ex, Logging.LogLevel.ERROR);
+                // Null, not an empty list, marks the failure, so callers must check for null
+                // before iterating.
+                return null;
+            }
+        }
+
+        public async Task<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO> GetAssetManagementFolderInformationByFilter(AssetManagementFolderInformationFilter filter)
+        {
+            try
+            {
+                var dalResult = await new AssetManagementService().GetAssetManagementFolderInformationByFilter(filter);
+                return dalResult.ToBlDto<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>();
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetAssetManagementFolderInformationByFilter, ex, Logging.LogLevel.ERROR);
+                // The same null-on-error rule as above applies to this single DTO.
+                return null;
+            }
+        }
+
+        public async Task<List<AssetManagementNetworkDiscoveryObjectDTO>> SaveOrUpdateAssetManagementNetworkDiscoveryObjects(List<AssetManagementNetworkDiscoveryObjectDTO> listToSave)
+        {
+            try
+            {
+                var dalResult = await new AssetManagementService().SaveOrUpdateAssetManagementNetworkDiscoveryObjects(listToSave);
+                return dalResult.ToBlDto<List<AssetManagementNetworkDiscoveryObjectDTO>>();
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_SaveOrUpdateAssetManagementNetworkDiscoveryObjects, ex, Logging.LogLevel.ERROR);
+
+                // Returns null if the save throws, so a caller cannot treat null as "nothing was
+                // saved" with no error.
+                return null;
+            }
+        }
+
+        public async Task<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>> GetInventoryInformation(AssetManagementInventoryInformationFilter filter)
+        {
+            try
+            {
+                var dalResult = await new AssetManagementService().GetInventoryInformation(filter);
+                return dalResult.ToBlDto<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>>();
+
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetInventoryInformation, ex, Logging.LogLevel.ERROR);
+                return null;
+            }
+        }
+
+        public async Task<Result> SaveClickCounter(TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO clickCounter)
+        {
+            try
+            {
+                var mappedObject = Mapper.Map<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>(clickCounter);
+
+                // The DAL outcome is reduced to a plain Result with no payload, so the caller
+                // learns only success or failure.
+                return (await new AssetManagementService().SaveClickCounter(mappedObject)).ToBLResult();
+            }
+            catch(Exception ex)
+            {
+                Logging.CreateLog(Log.WS_SaveClickCounter, ex, Logging.LogLevel.ERROR);
+                // This failure carries a message string, while most other methods here only set
+                // Success = false.
+                return new Result("Error while saving click counter");
+            }
+        }
+
+        public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>> GetClickCounterByPrinterId(int printerI3D)
+        {
+            try
+            {
+                var dalResult=await new AssetManagementService().GetClickCounterByPrinterId(printerI3D);
+
+                return dalResult.ToBLResult<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>(Mapper.Map<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>);
+            }
+            catch(Exception ex)
+            {
+                Logging.CreateLog(Log.WS_GetClickCounterByPrinterId, ex, Logging.LogLevel.ERROR);
+                return new Result<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>(false) { Message = "Error while color custom table" };
+            }
+        }
+
+        public async Task<Result<CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings()
+        {
+            try
+            {
+                var dalResult = await new CustomSettingsService().GetCustomBrimeVanDesignSettings();
+                return dalResult.ToBLResult<CustomBrimeVanDesignSettingsDTO>();
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting, ex, Logging.LogLevel.ERROR);
+
+                return new Result<CustomBrimeVanDesignSettingsDTO>() { Success = false };
+            }
+        }
+
+        public async Task<Result<CustomBrimeVanDesignSettingsDTO>> SaveOrUpdateCustomBrimeVanDesignSettings(CustomBrimeVanDesignSettingsDTO dto)
+        {
+            try
+            {
+                var dalResult = await new CustomSettingsService().SaveOrUpdateCustomBrimeVanDesignSettings(dto);
+                return dalResult.ToBLResult<CustomBrimeVanDesignSettingsDTO>();
+            }
+            catch (Exception ex)
+            {
+                Logging.CreateLog(Log.CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting, ex, Logging.LogLevel.ERROR);
+
+                return new Result<CustomBrimeVanDesignSettingsDTO>() { Success = false };
+            }
+        }
+
+
+
+        #region WMIData
+
+        /// <summary>
+        /// Stamps the device's I3D onto every update and recurses into ChildrenUpdates, so nested
+        /// updates at any depth point to the same device. Recursion depth equals the nesting depth.
+        /// A null updates list throws. A null ChildrenUpdates is skipped, because null?.Count &gt;
+        /// 0 evaluates to false.
+        /// </summary>
+        private void SetDeviceI3DToWindowsUpdate(List<AssetManagementWindowsUpdateDTO> updates, global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO device)
+        {
+            foreach (var dto in updates)
+            {
+                dto.DeviceI3D = device.I3D;
+
+                // A null or empty child list stops the recursion at this branch.
+                if (dto.ChildrenUpdates?.Count > 0)
+                {
+                    SetDeviceI3DToWindowsUpdate(dto.ChildrenUpdates, device);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Overwrites the listed fields of existingThreat with those of antivirusThreat and returns
+        /// existingThreat itself, not a new object. Properties not assigned here keep their
+        /// existing values. A property added to AntivirusThreatDTO must therefore be added here to
+        /// be carried over. Both arguments must be non-null.
+        /// </summary>
+        private AntivirusThreatDTO ApplyChangesToExistingThreat(AntivirusThreatDTO antivirusThreat, AntivirusThreatDTO existingThreat)
+        {
+            existingThreat.ThreatName = antivirusThreat.ThreatName;
+            existingThreat.ProcessName = antivirusThreat.ProcessName;
+            existingThreat.ProductType = antivirusThreat.ProductType;
+            existingThreat.ThreatGUID = antivirusThreat.ThreatGUID;
+            // DeviceI3D is copied as well, so the existing threat moves to whatever device the
+            // incoming threat names.
+            existingThreat.DeviceI3D = antivirusThreat.DeviceI3D;
+            existingThreat.Action = antivirusThreat.Action;
+            existingThreat.Category = antivirusThreat.Category;
+            existingThreat.Status = antivirusThreat.Status;
+            existingThreat.Severity = antivirusThreat.Severity;
+            existingThreat.Type = antivirusThreat.Type;
+            existingThreat.DetectionTime = antivirusThreat.DetectionTime;
+
+            return existingThreat;
+        }
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.Monitoring.Firewall;
+using TaldaLia.Bradefen;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
+using DocuBoard.BL.WebServices.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Firewall;
+
+namespace DocuBoard.BL.Bradefen.Firewall
+{
+    public class AssetManagementFirewallStatusService : IAssetManagementFirewallStatusService
+    {
+        /// <summary>
+        ///     Returns all <see cref="AssetManagementFirewallStatusDTO">firewall status entries</see> by a provided filter
+        /// </summary>
+        /// <param name="filter">Filter to get the corresponding entries</param>
+        /// <returns>List of <see cref="AssetManagementFirewallStatusDTO">firewall status entries</see></returns>
+        public async Task<Result<List<AssetManagementFirewallStatusDTO>>> GetAssetManagementFirewallStatus(AssetManagementFirewallStatusFilter filter)
+        {
+            var request = new Request<AssetManagementFirewallStatusFilter>(filter);
+            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusGet, request);
+
+            // Starting with an empty list means a null Content yields empty data instead of null
+            // or an exception.
+            var dto = new List<AssetManagementFirewallStatusDTO>();
+            if (result.Content != null)
+            {
+                dto = result.Content.ToList();
+            }
+
+            // An empty list alone cannot tell "no matches" from "no Content returned". The result
+            // code is passed through so the two can be told apart.
+            return new Result<List<AssetManagementFirewallStatusDTO>>(result.ResultCode, dto);
+        }
+
+        /// <summary>
+        ///     Saves or updates the given firewall status entries
+        /// </summary>
+        /// <param name="status">Entries to save or update</param>
+        /// <returns>Result with appropriate result code and the saved entries</returns>
+        public async Task<Result<List<AssetManagementFirewallStatusDTO>>> SaveOrUpdateAssetManagementFirewallStatus(List<AssetManagementFirewallStatusDTO> status)
+        {
+            var request = new Request<List<AssetManagementFirewallStatusDTO>>(status);
+            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusSaveOrUpdate, request);
+            // Unlike the getter, this has no null fallback, so a null Content makes ToList throw
+            // here.
+            return new Result<List<AssetManagementFirewallStatusDTO>>(result.ResultCode, result.Content.ToList());
+        }
+        /// <summary>
+        /// Returns the integer list the service sends back, paired with its result code.
+        /// </summary>
+        public async Task<Result<List<int>>> DeleteAssetManagementFirewallStatus(AssetManagementFirewallStatusFilter filter)
+        {
+            var request = new Request<AssetManagementFirewallStatusFilter>(filter);
+            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusDelete, request);
+            return new Result<List<int>>(result.ResultCode, result.Content.ToList());
+        }
+    }
+}

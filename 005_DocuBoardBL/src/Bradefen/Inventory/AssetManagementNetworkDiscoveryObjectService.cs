@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.Monitoring.NetworkDiscovery;
+using TaldaLia.Bradefen;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
+using TaldaLia.BradefenPortal;
+using DocuBoard.BL.WebServices.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen.Inventory;
+namespace DocuBoard.BL.Bradefen.Inventory
+{
+    /// <summary>
+    /// Thin wrapper over the shared web-service client. Each method wraps its argument in a Request
+    /// and sends it under one query type. The result code is passed through unchanged and never
+    /// interpreted here.
+    /// </summary>
+    public class AssetManagementNetworkDiscoveryObjectService : IAssetManagementNetworkDiscoveryObjectService
+    {
+        public async Task<Result<List<AssetManagementNetworkDiscoveryObjectDTO>>> GetAssetManagementNetworkDiscoveryObjectsByFilter(AssetManagementNetworkDiscoveryObjectFilter filter)
+        {
+            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter);
+            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectGet, request);
+            // ToList copies Content into a new list, so changes to the returned data leave the
+            // response untouched. A null Content throws here rather than producing an empty list.
+            return new Result<List<AssetManagementNetworkDiscoveryObjectDTO>>(result.ResultCode, result.Content.ToList());
+        }
+
+        public async Task<Result<List<AssetManagementNetworkDiscoveryObjectDTO>>> SaveOrUpdateAssetManagementNetworkDiscoveryObjects(List<AssetManagementNetworkDiscoveryObjectDTO> assignments)
+        {
+            Request<List<AssetManagementNetworkDiscoveryObjectDTO>> request = new Request<List<AssetManagementNetworkDiscoveryObjectDTO>>(assignments);
+            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectSaveOrUpdate, request);
+            // The returned list is built from the response, not from the assignments argument, so
+            // it holds what the service sent back.
+            return new Result<List<AssetManagementNetworkDiscoveryObjectDTO>>(result.ResultCode, result.Content.ToList());
+        }
+
+        public async Task<Result> DeleteAssetManagementNetworkDiscoveryObjectsByFilter(AssetManagementNetworkDiscoveryObjectFilter filter)
+        {
+            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter);
+            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectDelete, request);
+            // Only the result code is kept, and any payload in the response is discarded.
+            return new Result(response.ResultCode);
+        }
+
+        /// <summary>
+        /// The three setters each send the whole DTO and differ only in query type. That type alone
+        /// decides which change the service applies.
+        /// </summary>
+        public async Task<Result> SetCustomName(AssetManagementNetworkDiscoveryObjectDTO newCustomNamedObject)
+        {
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomNamedObject);
+            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeCustomName, request);
+            return new Result(response.ResultCode);
+        }
+
+        public async Task<Result> SetCustomType(AssetManagementNetworkDiscoveryObjectDTO newCustomTypeForObject)
+        {
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomTypeForObject);
+            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeCustomType, request);
+            return new Result(response.ResultCode);
+        }
+
+        public async Task<Result> SetNote(AssetManagementNetworkDiscoveryObjectDTO newNoteForObject)
+        {
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newNoteForObject);
+            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeObjectNote, request);
+            return new Result(response.ResultCode);
+        }
+    }
+}

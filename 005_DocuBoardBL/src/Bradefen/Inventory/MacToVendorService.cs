@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using TaldaLia.BradefenPortal;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen.Inventory;
+using Bradefen.Host.Messages;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
+using System.Linq;
+using DocuBoard.BL.WebServices.Bradefen;
+using TaldaLia.Bradefen;
+
+namespace DocuBoard.BL.Bradefen.Inventory
+{
+    public class MacToVendorService : IMacToVendorService
+    {
+        /// <summary>
+        ///     Returns all <see cref="AssetManagementMacToVendorObjectDTO">MacToVendorObject</see> by a provided filter
+        /// </summary>
+        /// <param name="filter">Filter to get the corresponding objects</param>
+        /// <returns>List of <see cref="AssetManagementMacToVendorObjectDTO">MacToVendorObjects</see></returns>
+        public async Task<Result<List<AssetManagementMacToVendorObjectDTO>>> GetAssetManagementMacToVendorObjectsByFilter(AssetManagementMacToVendorObjectFilter filter)
+        {
+            // The filter is passed on as given, with no validation or defaulting in this layer.
+            var request = new Request<AssetManagementMacToVendorObjectFilter>(filter);
+            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsGet, request);
+
+            // A failing result code does not raise an exception. It is returned alongside whatever
+            // Content holds, and a null Content makes ToList throw.
+            return new Result<List<AssetManagementMacToVendorObjectDTO>>(response.ResultCode, response.Content.ToList());
+        }
+
+        /// <summary>
+        ///     Saves or updates the given MacToVendorObjects
+        /// </summary>
+        /// <param name="macToVendorObjects">Objects to save or update</param>
+        /// <returns>Result with appropriate result code and the saved objects</returns>
+        public async Task<Result<List<AssetManagementMacToVendorObjectDTO>>> SaveOrUpdateMacToVendorObjects(List<AssetManagementMacToVendorObjectDTO> macToVendorObjects)
+        {
+            var request = new Request<List<AssetManagementMacToVendorObjectDTO>>(macToVendorObjects);
+            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsSaveOrUpdate, request);
+            // The result data comes from the response rather than from the input list.
+            return new Result<List<AssetManagementMacToVendorObjectDTO>>(response.ResultCode, response.Content.ToList());
+
+        }
+        /// <summary>
+        /// Takes a single object, unlike the filter-based deletes in the other services. Only the
+        /// result code is returned.
+        /// </summary>
+        public async Task<Result> DeleteMacToVendorObject(AssetManagementMacToVendorObjectDTO vendorObjectDto)
+        {
+            var request = new Request<AssetManagementMacToVendorObjectDTO>(vendorObjectDto);
+            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsDelete, request);
+            return new Result(response.ResultCode);
+        }
+    }
+}

@@ -1,0 +1,488 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Notification;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonApplicationPackageHistoryElement;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.MonActivityFeed;
+using Bradefen.Host.Model;
+using DocuBoard.BL.decorators;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen.Monitoring;
+using Bradefen.Interfaces.Monitoring;
+using Bradefen.Interfaces.Monitoring.MonApplicationPackageHistoryElement;
+using Bradefen.Interfaces.RMMMonitoring.Notification;
+using System.Threading.Tasks;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
+using Bradefen.Interfaces.RMMMonitoring.Notification.MonActivityFeed;
+using Bradefen.Interfaces.RMMMonitoring;
+
+namespace DocuBoard.BL.Bradefen.Monitoring;
+
+/// <summary>
+/// Thin layer over ICClientMgrService.MonitoringService. Every method makes exactly one remote call
+/// and adds no validation, caching or retry. Each one maps the response the same way: if HasErrors
+/// is set, the Result carries the first error's ToString text; otherwise ResponseData is passed
+/// back unchanged. An exception thrown by the remote call itself is not caught here, so it reaches
+/// the caller as an exception rather than as an error Result.
+/// </summary>
+public class MonCheckNotificationSettingsService : IMonCheckNotificationSettingsService
+{
+    public async Task<Result<List<MonCheckNotificationSettingDTO>>> GetNotificationSettings(MonCheckNotificationSettingsFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationSettingDTO>>();
+        // The filter is forwarded as given. A null filter or one without criteria is not checked
+        // here, so what it matches is decided remotely.
+        var monCheckNotificationSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationSettings(filter);
+
+        if (monCheckNotificationSettingResponse.HasErrors)
+        {
+            // Only the first reported error reaches the caller; any further errors in the response
+            // are dropped. The same holds for every method below.
+            return res.Error(monCheckNotificationSettingResponse.Errors.First().ToString());
+        }
+
+        return res.Success(monCheckNotificationSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationSettingDTO>>> SaveOrUpdateNotificationSettings(List<MonCheckNotificationSettingDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationSettingDTO>>();
+        // listToSave is forwarded as is; a null or empty list is not screened before the remote
+        // call.
+        var saveNotificationSettingsResponse = await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationSettings(listToSave);
+
+        if (saveNotificationSettingsResponse.HasErrors)
+        {
+            return res.Error(saveNotificationSettingsResponse.Errors.First().ToString());
+        }
+
+        // The caller gets the list the remote service returns, not listToSave. Any values the
+        // service fills in while saving show up only in this result. This applies to every save
+        // below.
+        return res.Success(saveNotificationSettingsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Takes the same filter type as GetNotificationSettings. This layer adds no confirmation or
+    /// scope limit before the remote delete runs.
+    /// </summary>
+    public async Task<Result<List<int>>> DeleteNotificationSettings(MonCheckNotificationSettingsFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteNotificationSettingsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationSettings(filter);
+
+        if (deleteNotificationSettingsResponse.HasErrors)
+        {
+            return res.Error(deleteNotificationSettingsResponse.Errors.First().ToString());
+        }
+
+        // The int list is passed through from the response; it is not compared with the filter or
+        // with anything read earlier.
+        return res.Success(deleteNotificationSettingsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Customer assignments have their own filter type, distinct from
+    /// MonCheckNotificationSettingsFilter; the two cannot be swapped.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>> GetMonCheckNotificationSettingsCustomerAssignments(
+        MonCheckNotificationSettingsCustomerAssignmentsFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>();
+        var monCheckNotificationSettingsCustomerAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.GetMonCheckNotificationSettingsCustomerAssignments(filter);
+
+        if (monCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
+
+        return res.Success(monCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>> SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(
+        List<MonCheckNotificationSettingCustomerAssignmentDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>();
+        var saveMonCheckNotificationSettingsCustomerAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(listToSave);
+
+        if (saveMonCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
+
+        return res.Success(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Same filter type as the get above, so the criteria used to list assignments can be reused to
+    /// delete them.
+    /// </summary>
+    public async Task<Result<List<int>>> DeleteMonCheckNotificationSettingsCustomerAssignments(
+        MonCheckNotificationSettingsCustomerAssignmentsFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationSettingsCustomerAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationSettingsCustomerAssignments(filter);
+
+        if (deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors)
+        {
+            return res.Error(deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
+        }
+
+        return res.Success(deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+    }
+
+    #region ******************************MonCheckNotificationHelpdeskSettings******************************
+
+    /// <summary>
+    /// Helpdesk settings and their employee assignments each have their own filter. Deleting
+    /// settings here sends no request for the assignments.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationHelpdeskSettingDTO>>> GetMonCheckNotificationHelpdeskSettings(
+        MonCheckNotificationHelpdeskSettingsFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationHelpdeskSettingDTO>>();
+        var monCheckNotificationHelpdeskSettingsResponse =
+            await ICClientMgrService.MonitoringService.GetMonCheckNotificationHelpdeskSettings(filter);
+
+        if (monCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
+
+        return res.Success(monCheckNotificationHelpdeskSettingsResponse.ResponseData);
+    }
+    public async Task<Result<List<MonCheckNotificationHelpdeskSettingDTO>>> SaveOrUpdateMonCheckNotificationHelpdeskSettings(
+        List<MonCheckNotificationHelpdeskSettingDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationHelpdeskSettingDTO>>();
+        var saveMonCheckNotificationHelpdeskSettingsResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationHelpdeskSettings(listToSave);
+
+        if (saveMonCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
+
+        return res.Success(saveMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
+    }
+    public async Task<Result<List<int>>> DeleteMonCheckNotificationHelpdeskSettings(
+        MonCheckNotificationHelpdeskSettingsFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationHelpdeskSettingsResponse =
+            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationHelpdeskSettings(filter);
+
+        if (deleteMonCheckNotificationHelpdeskSettingsResponse.HasErrors)
+        {
+            return res.Error(deleteMonCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
+        }
+
+        return res.Success(deleteMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Employee assignments are read with MonCheckNotificationHelpdeskEmployeeAssignmentsFilter,
+    /// not the helpdesk settings filter.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>> GetMonCheckNotificationHelpdeskSettingsEmployeeAssignments(
+        MonCheckNotificationHelpdeskEmployeeAssignmentsFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>();
+        var monCheckNotificationHelpdeskEmployeeAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.GetMonCheckNotificationHelpdeskSettingsEmployeeAssignments(filter);
+
+        if (monCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
+
+        return res.Success(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>> SaveOrUpdateMonCheckNotificationHelpdeskSettingsEmployeeAssignments(
+        List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>();
+        var saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationHelpdeskSettingsEmployeeAssignments(listToSave);
+
+        if (saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
+
+        return res.Success(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Removes only what the employee-assignment filter selects remotely; the helpdesk settings
+    /// themselves are untouched by this call.
+    /// </summary>
+    public async Task<Result<List<int>>> DeleteMonCheckNotificationHelpdeskSettingsEmployeeAssignments(
+        MonCheckNotificationHelpdeskEmployeeAssignmentsFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationHelpdeskSettingsEmployeeAssignments(filter);
+
+        if (deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors)
+        {
+            return res.Error(deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
+        }
+
+        return res.Success(deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+    }
+
+    #endregion
+
+    #region ******************************MonCheckNotificationEmail******************************
+
+    /// <summary>
+    /// Email settings and email recipients use separate filter types and separate remote calls.
+    /// Changing one does not touch the other here.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationEmailSettingDTO>>> GetMonCheckNotificationEmailSettings(MonCheckNotificationEmailSettingFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationEmailSettingDTO>>();
+        var monCheckNotificationEmailSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationEmailSettings(filter);
+
+        if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
+
+        return res.Success(monCheckNotificationEmailSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationEmailSettingDTO>>> SaveOrUpdateMonCheckNotificationEmailSettings(List<MonCheckNotificationEmailSettingDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationEmailSettingDTO>>();
+        var saveMonCheckNotificationEmailSettingResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationEmailSettings(listToSave);
+
+        if (saveMonCheckNotificationEmailSettingResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailSettingResponse.Errors.First().ToString());
+
+        return res.Success(saveMonCheckNotificationEmailSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<int>>> DeleteMonCheckNotificationEmailSettings(MonCheckNotificationEmailSettingFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationEmailSettingsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationEmailSettings(filter);
+
+        if (deleteMonCheckNotificationEmailSettingsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailSettingsResponse.Errors.First().ToString());
+
+        return res.Success(deleteMonCheckNotificationEmailSettingsResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationEmailRecipientDTO>>> GetMonCheckNotificationEmailRecipients(MonCheckNotificationEmailRecipientFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationEmailRecipientDTO>>();
+        // This variable holds the recipients response despite its name.
+        var monCheckNotificationEmailSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationEmailRecipients(filter);
+
+        if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
+
+        return res.Success(monCheckNotificationEmailSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationEmailRecipientDTO>>> SaveOrUpdateMonCheckNotificationEmailRecipients(List<MonCheckNotificationEmailRecipientDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationEmailRecipientDTO>>();
+        var saveMonCheckNotificationEmailRecipientDTOResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationEmailRecipients(listToSave);
+
+        if (saveMonCheckNotificationEmailRecipientDTOResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailRecipientDTOResponse.Errors.First().ToString());
+
+        return res.Success(saveMonCheckNotificationEmailRecipientDTOResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Recipient deletion is independent of DeleteMonCheckNotificationEmailSettings; neither calls
+    /// the other.
+    /// </summary>
+    public async Task<Result<List<int>>> DeleteMonCheckNotificationEmailRecipients(MonCheckNotificationEmailRecipientFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationEmailRecipientsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationEmailRecipients(filter);
+
+        if (deleteMonCheckNotificationEmailRecipientsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailRecipientsResponse.Errors.First().ToString());
+
+        return res.Success(deleteMonCheckNotificationEmailRecipientsResponse.ResponseData);
+    }
+
+    #endregion MonCheckNotificationEmail
+
+    #region ******************************MonActivityFeedSettings******************************
+
+    /// <summary>
+    /// Shares its filter type with DeleteMonActivityFeedNotificationAssignments, so the same filter
+    /// object can select rows for reading and for removal.
+    /// </summary>
+    public async Task<Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>> GetMonActivityFeedNotificationAssignmentByFilter(
+        MonActivityFeedNotificationSettingCustomerAssignmentFilter filter)
+    {
+        var res = new Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>();
+        var monActivityFeedNotificationSettingCustomerAssignmentResponse =
+            await ICClientMgrService.MonitoringService.GetMonActivityFeedNotificationAssignmentByFilter(filter);
+
+        if (monActivityFeedNotificationSettingCustomerAssignmentResponse.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignmentResponse.Errors.First().ToString());
+
+        return res.Success(monActivityFeedNotificationSettingCustomerAssignmentResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// The remote call's response is returned as Success data without any change to the items.
+    /// </summary>
+    public async Task<Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>> SaveOrUpdateMonActivityFeedNotificationAssignments(
+        List<MonActivityFeedNotificationSettingCustomerAssignmentDTO> listToSave)
+    {
+        var res = new Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>();
+        var monActivityFeedNotificationSettingCustomerAssignment =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonActivityFeedNotificationAssignments(listToSave);
+
+        if (monActivityFeedNotificationSettingCustomerAssignment.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignment.Errors.First().ToString());
+
+        return res.Success(monActivityFeedNotificationSettingCustomerAssignment.ResponseData);
+    }
+
+    /// <summary>
+    /// Unlike the other deletes, this returns a bare Result with no payload. Only the response's
+    /// errors are read; nothing else from it reaches the caller.
+    /// </summary>
+    public async Task<Result> DeleteMonActivityFeedNotificationAssignments(MonActivityFeedNotificationSettingCustomerAssignmentFilter filter)
+    {
+        var res = new Result();
+        var deleteMonActivityFeedNotificationAssignmentsResponse =
+            await ICClientMgrService.MonitoringService.DeleteMonActivityFeedNotificationAssignments(filter);
+
+        if (deleteMonActivityFeedNotificationAssignmentsResponse.HasErrors) return res.Error(deleteMonActivityFeedNotificationAssignmentsResponse.Errors.First().ToString());
+
+        // No Success call is made on this path, so on success the caller gets the Result exactly
+        // as it was constructed above.
+        return res;
+    }
+
+    #endregion MonActivityFeedSettings
+
+    #region ******************************MobilePushSettings******************************
+
+    /// <summary>
+    /// The public names here drop the MonCheck prefix, but they call the MonCheckNotification
+    /// remote methods.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationMobilePushSettingDTO>>> GetNotificationMobilePushSettings(MonCheckNotificationMobilePushSettingsFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationMobilePushSettingDTO>>();
+        var monCheckNotificationMobilePushSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationMobilePushSettings(filter);
+
+        if (monCheckNotificationMobilePushSettingResponse.HasErrors)
+        {
+            return res.Error(monCheckNotificationMobilePushSettingResponse.Errors.First().ToString());
+        }
+
+        return res.Success(monCheckNotificationMobilePushSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<MonCheckNotificationMobilePushSettingDTO>>> SaveOrUpdateNotificationMobilePushSettings(List<MonCheckNotificationMobilePushSettingDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationMobilePushSettingDTO>>();
+        var saveMonCheckNotificationMobilePushSettingResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationMobilePushSettings(listToSave);
+
+        if (saveMonCheckNotificationMobilePushSettingResponse.HasErrors)
+        {
+            return res.Error(saveMonCheckNotificationMobilePushSettingResponse.Errors.First().ToString());
+        }
+
+        return res.Success(saveMonCheckNotificationMobilePushSettingResponse.ResponseData);
+    }
+
+    public async Task<Result<List<int>>> DeleteNotificationMobilePushSettings(MonCheckNotificationMobilePushSettingsFilter filter)
+    {
+        var res = new Result<List<int>>();
+        var deleteMonCheckNotificationMobilePushSettingsResponse =
+            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationMobilePushSettings(filter);
+
+        if (deleteMonCheckNotificationMobilePushSettingsResponse.HasErrors)
+        {
+            return res.Error(deleteMonCheckNotificationMobilePushSettingsResponse.Errors.First().ToString());
+        }
+
+        return res.Success(deleteMonCheckNotificationMobilePushSettingsResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Assigned devices have their own filter type, separate from the mobile push settings filter.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>> GetMobilePushSettingAssignedDevices(MonCheckNotificationMobilePushSettingAssignedDevicesFilter filter)
+    {
+        var res = new Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>();
+        var monCheckNotificationMobilePushSettingAssignedDevicesResponse =
+            await ICClientMgrService.MonitoringService.GetMonCheckNotificationMobilePushSettingAssignedDevices(filter);
+
+        if (monCheckNotificationMobilePushSettingAssignedDevicesResponse.HasErrors)
+        {
+            return res.Error(monCheckNotificationMobilePushSettingAssignedDevicesResponse.Errors.First().ToString());
+        }
+
+        return res.Success(monCheckNotificationMobilePushSettingAssignedDevicesResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// The remote method called here is SaveOrUpdateMobilePushSettingAssignedDevices, without the
+    /// MonCheckNotification prefix that the matching get uses. A name search across both layers
+    /// will not pair them up.
+    /// </summary>
+    public async Task<Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>> SaveOrUpdateMobilePushSettingAssignedDevices(
+        List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO> listToSave)
+    {
+        var res = new Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>();
+        var saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateMobilePushSettingAssignedDevices(listToSave);
+
+        if (saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.HasErrors)
+        {
+            return res.Error(saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.Errors.First().ToString());
+        }
+
+        return res.Success(saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
+    }
+
+    public async Task<Result<List<int>>> DeleteMobilePushSettingAssignedDevices(MonCheckNotificationMobilePushSettingAssignedDevicesFilter filter)
+    {
+        var res = new Result<List<int>>();
+        // The remote delete is likewise named without the MonCheckNotification prefix.
+        var deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse =
+            await ICClientMgrService.MonitoringService.DeleteMobilePushSettingAssignedDevices(filter);
+
+        if (deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.HasErrors)
+        {
+            return res.Error(deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.Errors.First().ToString());
+        }
+
+        return res.Success(deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// Phone push tokens are read with ZenvirixMobilePhonePushNotificationTokensFilter; this class
+    /// offers only get and save-or-update for them.
+    /// </summary>
+    public async Task<Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>> GetZenvirixMobilePhonePushNotificationTokens(ZenvirixMobilePhonePushNotificationTokensFilter filter)
+    {
+        var res = new Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>();
+        var zenvirixMobilePhonePushNotificationTokensResponse =
+            await ICClientMgrService.MonitoringService.GetZenvirixMobilePhonePushNotificationTokens(filter);
+
+        if (zenvirixMobilePhonePushNotificationTokensResponse.HasErrors)
+        {
+            return res.Error(zenvirixMobilePhonePushNotificationTokensResponse.Errors.First().ToString());
+        }
+
+        return res.Success(zenvirixMobilePhonePushNotificationTokensResponse.ResponseData);
+    }
+
+    /// <summary>
+    /// tokens is forwarded unchecked, and the caller receives the remote service's list rather than
+    /// the one passed in.
+    /// </summary>
+    public async Task<Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>> SaveOrUpdateZenvirixMobilePhonePushNotificationTokens(
+        List<ZenvirixMobilePhonePushNotificationTokenDTO> tokens)
+    {
+        var res = new Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>();
+        var zenvirixMobilePhonePushNotificationTokenResponse =
+            await ICClientMgrService.MonitoringService.SaveOrUpdateZenvirixMobilePhonePushNotificationTokens(tokens);
+
+        if (zenvirixMobilePhonePushNotificationTokenResponse.HasErrors)
+        {
+            return res.Error(zenvirixMobilePhonePushNotificationTokenResponse.Errors.First().ToString());
+        }
+
+        return res.Success(zenvirixMobilePhonePushNotificationTokenResponse.ResponseData);
+    }
+
+    #endregion MobilePushSettings
+}

@@ -1,0 +1,45 @@
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
+using DocuBoard.Contracts.Bradefen.Monitoring;
+using GarteRex.WebServices.Core.Exceptions;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using static TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO;
+
+namespace DocuBoard.BL.Bradefen.Monitoring
+{
+    /// <summary>
+    /// Each method makes one remote connector call and passes the response through
+    /// FinalizeResponseAndGetResult, so callers only get the result after that check.
+    /// </summary>
+    public class MonConditionalAssignmentService : IMonConditionalAssignmentService
+    {
+        public async Task<List<MonConditionalAssignmentDTO>> GetMonConditionalAssignments(MonConditionalAssignmentFilter filter)
+        {
+            Response<MonConditionalAssignmentDTO> response = await ExecuteConnector.MonConditionalAssignmentService.Get(filter);
+            return FinalizeResponseAndGetResult(response);
+        }
+
+        /// <summary>
+        /// The whole list is saved in one connector call. The returned list comes from the
+        /// response, not from the list passed in.
+        /// </summary>
+        public async Task<List<MonConditionalAssignmentDTO>> SaveOrUpdateMonConditionalAssignments(List<MonConditionalAssignmentDTO> assignments)
+        {
+            Response<MonConditionalAssignmentDTO> response = await ExecuteConnector.MonConditionalAssignmentService.SaveOrUpdate(assignments);
+            return FinalizeResponseAndGetResult(response);
+        }
+
+        /// <summary>
+        /// The devices come from the device-tree service, not the assignment service, even though
+        /// the input is an assignment.
+        /// </summary>
+        public async Task<List<AssetManagementDeviceTreeInformationDTO>> GetAssignedDevicesByConditionalAssignment(MonConditionalAssignmentDTO assignment)
+        {
+            Response<AssetManagementDeviceTreeInformationDTO> response = await ExecuteConnector.DeviceTreeInformationService.GetAssignedDevicesByConditionalAssignment(assignment);
+            return FinalizeResponseAndGetResult(response);
+        }
+    }
+}

@@ -1,0 +1,261 @@
+using AutoMapper;
+using Bradefen.BusinessLogic.DocuBoard;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage;
+using TaldaLia.Bradefen.WebServices.Entities.WinGet;
+using DocuBoard.Common.Extensions;
+using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
+using DocuBoard.DAL.Common.Restful;
+using DocuBoard.Logging;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace DocuBoard.BL.Bradefen
+{
+    /// <summary>
+    /// Each member wraps exactly one remote business web service operation. Nothing here validates,
+    /// caches or retries. Arguments go to the service as given, and the outcome comes back as the
+    /// Result built by ToResult or ToSingleResult.
+    /// </summary>
+    public class PackageManagerService : Contracts.Bradefen.IPackageManagerService
+    {
+        #region Functions
+
+        /// <summary>
+        /// Pattern shared by the Request-based members: name the operation, attach each argument
+        /// under a string key, send it through the REST provider, then convert the reply. The key
+        /// strings are part of the request, so renaming a C# parameter does not change what is
+        /// sent, but changing a key string does.
+        /// </summary>
+        public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>> SaveOrUpdateDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackage");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackage(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>>> GetDeployablePackages(global::Bradefen.BusinessLogic.DocuBoard.DeployablePackageFilter filter)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GeDeployablePackages");
+            request.AddParams(RequestParams.Define("filter", filter));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackages(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result> DeleteDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackage");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackage(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>> SaveOrUpdateDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageSource");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>>> GetDeployablePackageSource(global::Bradefen.BusinessLogic.DocuBoard.PackageSourceFilter filter)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageSource");
+            request.AddParams(RequestParams.Define("filter", filter));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result> DeleteDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageSource");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageSource(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>> SaveOrUpdateDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersion");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// The id is sent under the key "i3D", the same as the parameter name.
+        /// </summary>
+        public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersions(int i3D)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersions");
+            request.AddParams(RequestParams.Define("i3D", i3D));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersions(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns List rather than the IList used by the other list queries, and converts with
+        /// ToResult instead of ToSingleResult.
+        /// </summary>
+        public async Task<Result<List<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersionsByFilter(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter filter)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionsByFilter");
+            request.AddParams(RequestParams.Define("filter", filter));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Takes a version filter rather than a DTO, and sends it under the key "data".
+        /// </summary>
+        public async Task<Result> DeleteDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageVersion");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageVersion(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// The data argument may be omitted; the null default is still handed to
+        /// RequestParams.Define under the "data" key, with no check in this method.
+        /// </summary>
+        public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO>> CreateDeploymentInstallationHistory(global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO data = null)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("CreateDeploymentInstallationHistory");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.CreateDeploymentInstallationHistory(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> SaveOrUpdateDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageToCveNumber");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> GetDeployablePackageByCveNumber(string data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageByCveNumber");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageByCveNumber(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        public async Task<Result> DeleteDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageToCveNumber");
+            request.AddParams(RequestParams.Define("data", data));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Unlike the other members, this returns only the Data of the result, not a Result, so
+        /// callers get no status or message from this call and must cope with whatever Data holds.
+        /// </summary>
+        public async Task<List<DeployablePackageVersionStepDTO>> GetDeployablePackageVersionStepByFilter(global::Bradefen.Interfaces.DocuBoard.PackageDeployment.DeployablePackageStepFilter filter)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionStepByFilter");
+            request.AddParams(RequestParams.Define("filter", filter));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersionStepByFilter(request.ToRequest()))).ToResult();
+
+            return result.Data;
+        }
+
+        /// <summary>
+        /// Declared as a plain Result, so the saved step is not given back to callers as a typed
+        /// value even though ToSingleResult is used. The step is sent under the key "version", not
+        /// "data" as in the other save calls.
+        /// </summary>
+        public async Task<Result> SaveOrUpdateDeployablePackageVersionStep(DeployablePackageVersionStepDTO version)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersionStep");
+            request.AddParams(RequestParams.Define("version", version));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request.ToRequest()))).ToSingleResult();
+
+            return result;
+        }
+
+        /// <summary>
+        /// The operation name and the service member both use the spelling "Pacakges". That
+        /// spelling appears in the request and cannot be changed on this side alone.
+        /// </summary>
+        public async Task<Result> SetDeployablePackagesOwnPackageUrl(string url)
+        {
+            Common.Helper.Request request = new Common.Helper.Request("SetDeployablePacakgesOwnPackageUrl");
+            request.AddParams(RequestParams.Define("url", url));
+            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request.ToRequest()))).ToResult();
+
+            return result;
+        }
+
+        public async Task<Result<string>> GetDeployablePackagesOwnPackageUrl()
+        {
+
+            // The request is built inside the lambda, so each time CallAsync runs it, the ticket
+            // is read from TicketManager at that moment rather than captured once beforehand.
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetDeployablePacakgesOwnPackageUrl(new TaldaLia.Bradefen.WebServices.Entities.Request.Request
+            {
+                Ticket = TicketManager.Ticket
+            }));
+            return result.ToSingleResult();
+        }
+
+
+        /// <summary>
+        /// The catalogue queries go through the auto-relogin client and pass the filter itself as
+        /// the argument, not a named Request, so no operation name or ticket is attached here.
+        /// </summary>
+        public async Task<Result<List<WinGetPackageDTO>>> GetWinGetPackages(WinGetPackageFilter filter)
+        {
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackages(filter));
+            return result.ToResult();
+        }
+
+        public async Task<Result<List<WinGetPackageDTO>>> GetWinGetPackagesWithVersions(WinGetPackageFilter filter)
+        {
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackagesWithVersions(filter));
+            return result.ToResult();
+        }
+
+
+        public async Task<Result<List<WinGetPackageVersionDTO>>> GetWinGetPackageVersions(WinGetPackageVersionFilter filter)
+        {
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackageVersions(filter));
+            return result.ToResult();
+        }
+
+        /// <summary>
+        /// Takes the same filter type as GetWinGetPackages and GetWinGetPackagesWithVersions, so
+        /// the count can be fetched with the filter used for the list.
+        /// </summary>
+        public async Task<Result<int>> GetWinGetPackageCount(WinGetPackageFilter filter)
+        {
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackageCount(filter));
+            return result.ToSingleResult();
+        }
+
+        #endregion Functions
+    }
+}

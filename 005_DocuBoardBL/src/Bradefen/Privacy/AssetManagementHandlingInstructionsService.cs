@@ -1,0 +1,174 @@
+using Bradefen.Host.Client;
+using Bradefen.Host.Client.ExtensionMethods;
+using Bradefen.Host.Client.Factories;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
+using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
+using TaldaLia.Bradefen.WebServices.RestRequests;
+using TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods;
+using DocuBoard.Common.Enums;
+using DocuBoard.DataObjects.AssetManagement.ModuleObjects;
+using DocuBoard.Common.Helper;
+using System.Collections.Generic;
+using System;
+using System.Threading.Tasks;
+using DocuBoard.Contracts.Bradefen.RMMAgent;
+using DocuBoard.Contracts.Privacy;
+using DocuBoard.DAL;
+using DocuBoard.Logging.Util;
+
+namespace DocuBoard.BL.Bradefen.Privacy
+{
+    /// <summary>
+    /// Defines the <see cref="AssetManagementHandlingInstructionsService" />
+    /// </summary>
+    public class AssetManagementHandlingInstructionsService : IAssetManagementHandlingInstructionsService
+    {
+        /// <summary>
+        /// Ruft Data Protection Privacy Handling Instructions ab.
+        /// </summary>
+        /// <param name="filter">Filter</param>
+        /// <returns>Asset Management Handling Instructions DTOs</returns>
+        public async Task<Result<List<AssetManagementHandlingInstructionsDTO>>> GetHandlingInstructionsByFilter(HandlingInstructionsFilter filter)
+        {
+            try
+            {
+                // Checked before any id or token lookup, because the filter's PersonId is needed
+                // for both.
+                if (filter == null) return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure("Es wurde kein Auftrag erkannt");
+                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
+                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
+                AssetManagementHandlingInstructionsRequest request = new AssetManagementHandlingInstructionsRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
+                    .WithFilter(filter)
+                    .Build();
+                Response<AssetManagementHandlingInstructionsDTO> response = await request.Request();
+                if (response.Error != null)
+                    return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(response.Error.MessageText);
+
+                // The portal's elements are passed back unchanged, so an empty list means nothing
+                // matched rather than a failure.
+                return Result<List<AssetManagementHandlingInstructionsDTO>>.Successful(response.Elements);
+            }
+            catch (Exception e)
+            {
+                return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(e);
+            }
+        }
+
+        /// <summary>
+        /// Speichert oder aktuellisiert Handling Instructions
+        /// </summary>
+        /// <param name="toSave">Anweisungslisten, die gespeichert oder aktualisiert werden sollen</param>
+        /// <returns>Asset Management Handling Instructions DTOs</returns>
+        public async Task<Result<List<AssetManagementHandlingInstructionsDTO>>> SaveOrUpdateHandlingInstructions(List<AssetManagementHandlingInstructionsDTO> toSave)
+        {
+            try
+            {
+                if (toSave == null) return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure("Keine Aufgaben wurden zum Speichern übergeben");
+                // The person id comes from the first entry that has one; if no entry has one, null
+                // is passed on to genId. The whole list is sent with the credentials of that
+                // single person.
+                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), toSave.Find(x => x.PersonID != null)?.PersonID);
+                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
+                AssetManagementHandlingInstructionsEditRequest request = new AssetManagementHandlingInstructionsEditRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
+                    .WithHandlingInstructionsDTO(toSave)
+                    .Build();
+                Response<AssetManagementHandlingInstructionsDTO> response = await request.Request();
+                if (response.Error != null)
+                    return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(response.Error.MessageText);
+
+                return Result<List<AssetManagementHandlingInstructionsDTO>>.Successful(response.Elements);
+            }
+            catch (Exception e)
+            {
+                return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(e);
+            }
+        }
+
+        /// <summary>
+        /// Löscht Data Protection Privacy Handling Instructions.
+        /// </summary>
+        /// <param name="filter">Filter</param>
+        /// <returns>Ergebnis der Löschung</returns>
+        public async Task<Result> DeleteHandlingInstructions(HandlingInstructionsFilter filter)
+        {
+            try
+            {
+                if (filter == null) return Result.Failure("Es wurde kein Auftrag erkannt");
+                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
+                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
+                // Delete reuses the read builder, so the same filter fields select what gets
+                // removed; BuildDelete turns it into a delete request.
+                AssetManagementHandlingInstructionsDeleteRequest request = new AssetManagementHandlingInstructionsRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
+                    .WithFilter(filter)
+                    .BuildDelete();
+                Response response = await request.Request();
+                if (response.Error != null)
+                    return Result.Failure(response.Error.MessageText);
+
+                return Result.Successful();
+            }
+            catch (Exception e)
+            {
+                return Result.Failure(e);
+            }
+        }
+
+        /// <summary>
+        /// Gets ein Dokument als Byte-Stream
+        /// </summary>
+        /// <param name="handlingInstructionI3D">Handling Instruction Id</param>
+        /// <returns>Document als Bytestream</returns>
+        public async Task<Result<byte[]>> GetDocumentByFilter(int handlingInstructionI3D)
+        {
+            try
+            {
+                // Here the person id comes from the current user instead of a parameter. A failed
+                // id lookup returns before any credentials are fetched, unlike the other methods.
+                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), DomainControllerServicesPool.UserManagerBL().GetCurrentUserDetails());
+                if (idResult.IsSuccess == false) return Result<byte[]>.Failure($"Falsche Daten beim Auslesen des Bildes. {Environment.NewLine} {idResult.Message}");
+                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
+
+                AssetManagementHandlingInstructionsDocumentDownloadRequest request = new AssetManagementHandlingInstructionsDocumentDownloadRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
+                    .WithHandlingInstructionsId(handlingInstructionI3D)
+                    .Build();
+                Response<byte[]> content = await request.Request();
+
+                // Only the first element is returned. If the element list is empty, the indexer
+                // throws and the catch reports a failed result.
+                return Result<byte[]>.Successful(content.Elements[0]);
+            }
+            catch (Exception e)
+            {
+                return Result<byte[]>.Failure(e);
+            }
+        }
+
+        /// <summary>
+        /// setzt Ein dokument mittels requestobjekt
+        /// </summary>
+        /// <param name="request">Uploaderequest mit fies, handleinginstructionId</param>
+        /// <returns>Ergebnis der Anfrage</returns>
+        public async Task<Result> SetDocumentByFilter(SetHandlingInstructionsDocumentsRequest request)
+        {
+            try
+            {
+                // The incoming request already carries its url and token, so no person id or
+                // credentials are looked up here.
+                Response response = await SetHandlingInstructionsDocumentsRequestExtensions.Request(request);
+                if(response.Error != null)
+                {
+                    return Result.Failure(response.Error.MessageText);
+                }
+                return Result.Successful();
+            }
+            catch (Exception e)
+            {
+                // Unlike the other methods, exceptions are logged and rethrown as a new exception
+                // carrying the logging helper's return text. Callers must catch instead of
+                // checking a Result.
+                throw new Exception(ExceptionHandler.LogException(e));
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using DocuBoard.Common.Helper;
+using DocuBoard.DAL;
+using System;
+using System.Threading.Tasks;
+using TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods;
+using Bradefen.RMM.WebAPI.Core.Enums;
+using DocuBoard.Common.Enums;
+using DocuBoard.Contracts.Bradefen.RMMAgent;
+using Bradefen.Host.Client.ExtensionMethods;
+using Bradefen.Host.Client;
+using Bradefen.Host.Client.Factories;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
+
+namespace DocuBoard.BL.Bradefen.RMMAgent
+{
+    /// <summary>
+    /// Starts tasks on a monitored device through the portal web API. Every outcome, including
+    /// exceptions, comes back as a Result rather than a throw.
+    /// </summary>
+    public class RMMAgentTasksService : IRMMAgentTasksService
+    {
+        /// <summary>
+        /// Startet eine Schnellinventarisierung auf einem RMMAgent Device
+        /// </summary>
+        /// <param name="filter">Filter</param>
+        /// <returns>Ergebnis der Anfrage</returns>
+        public async Task<Result> FastInventory(RMMAgentTasksFilter filter)
+        {
+            try
+            {
+                // The portal token is looked up by an id derived from the person on the device
+                // filter, so the request runs with that person's credentials.
+                Result<int> result = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.UserOnDeviceFilter.PersonId);
+                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(result.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
+                TransponderAccessRequest request = new TransponderAccessRequestBuilder(filter.TransponderAccess)
+                    .ForCustomUrl(creds.BuildCompletePortalRequestUrl())
+                    .WithAccessToken(creds.BradefenAccessToken)
+                    .Build();
+
+                // On success nothing is read from the response. Only its error field decides the
+                // result.
+                Response response = await RMMAgentRequestExtensions.FastInventory(new RMMAgentTasksUrlRequestBuilder(request), filter.MonitoringAgentId);
+                if(response.Error != null)
+                {
+                    return Result.Failure(response.Error.MessageText);
+                }
+                return Result.Successful();
+            }
+            catch (Exception e)
+            {
+                return Result.Failure(e);
+            }
+        }
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+namespace DocuBoard.BL.HyperV
+{
+    internal sealed class HVDependency
+    {
+        private Dictionary<string, string> antecedentProperties;
+        private Dictionary<string, string> dependentProperties;
+
+        public Dictionary<string, string> AntecedentProperties
+        {
+            get
+            {
+                return this.antecedentProperties;
+            }
+        }
+
+        public Dictionary<string, string> DependentProperties
+        {
+            get
+            {
+                return this.dependentProperties;
+            }
+        }
+
+        /// <summary>
+        /// Both paths are parsed only when both are non-empty. Otherwise, or if parsing throws,
+        /// both dictionaries stay empty and are never null.
+        /// </summary>
+        public HVDependency(string antecedent, string dependent)
+        {
+            this.antecedentProperties = new Dictionary<string, string>();
+            this.dependentProperties = new Dictionary<string, string>();
+            try
+            {
+                if (!string.IsNullOrEmpty(antecedent) && !string.IsNullOrEmpty(dependent))
+                {
+                    this.antecedentProperties = this.ParseResourcePath(antecedent);
+                    this.dependentProperties = this.ParseResourcePath(dependent);
+                }
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Example: "HOST:42.Name=\"a\",Type=\"b\"" yields ServerName=HOST, InstanceID=42, Name=a,
+        /// Type=b.
+        /// </summary>
+        private Dictionary<string, string> ParseResourcePath(string text)
+        {
+            Dictionary<string, string> result;
+            try
+            {
+                Dictionary<string, string> dictionary = new Dictionary<string, string>();
+                if (!string.IsNullOrEmpty(text))
+                {
+                    // A missing ':' or '.' gives -1, which makes Substring throw. The catch then
+                    // returns an empty dictionary and discards any keys already added.
+                    int startIndex = text.IndexOf(':');
+                    dictionary.Add("ServerName", text.Substring(0, startIndex));
+                    startIndex++;
+                    string text2 = text.Substring(startIndex, text.Length - startIndex);
+                    startIndex = text2.IndexOf(".");
+                    dictionary.Add("InstanceID", text2.Substring(0, startIndex));
+                    startIndex++;
+                    text2 = text2.Substring(startIndex, text2.Length - startIndex);
+                    string[] array = text2.Split(new char[]
+                    {
+                        ','
+                    });
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        // A pair without '=' is skipped. For a value containing another '=' or
+                        // ',', only the text up to that character is kept.
+                        string[] array2 = array[i].Split(new char[]
+                        {
+                            '='
+                        });
+                        if (array2.Length > 1)
+                        {
+                            // A repeated key makes Add throw, which empties the whole result. All
+                            // double quotes are stripped from the value, and keys are not trimmed.
+                            dictionary.Add(array2[0], array2[1].Replace("\"", ""));
+                        }
+                    }
+                    result = dictionary;
+                    return result;
+                }
+                result = dictionary;
+            }
+            catch
+            {
+                result = new Dictionary<string, string>();
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Bradefen.Host.Helpers;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces.ManagementSuite.Services.Assetmanagement;
+using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
+using Bradefen.Services.Wrapper;
+using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
+using DocuBoard.Common.Dashboard.Helpers;
+using DocuBoard.Contracts.Inventory;
+
+namespace DocuBoard.BL.Inventory {
+	/// <summary>
+	/// Fetches cross-customer device and software overviews from the asset-management service,
+	/// building a new client on every call.
+	/// </summary>
+	public class InventoryAllCustomersDashboardService : IInventoryAllCustomersDashboardService {
+		public async Task<Common.Helper.Result<List<AllCustomerDevicesOverviewDTO>>> GetAllCustomerDevicesOverview(
+			InventoryAllCustomerDevicesListFilter filter) {
+			// ConfigureAwait(false) resumes without the caller's synchronization context, so a
+			// caller blocking on this task cannot deadlock.
+			var malResult =
+				await ServiceWrapper<IAssetmanagementService>.Execute("Mal am Inventory", messageAuthVersioning => {
+						var serviceClient = AssetmanagementServiceWrapper.GetServiceClient(messageAuthVersioning,
+							ManagementSuiteClientHelper.CreateDefaultClient());
+						var response = serviceClient.GetAllCustomerDevices(filter);
+
+						return response;
+					})
+					.ConfigureAwait(false);
+
+			// ToList copies the returned sequence into a new list; a null Data throws
+			// ArgumentNullException here.
+			return Common.Helper.Result.Success(malResult.Data.ToList());
+		}
+
+		public async Task<Common.Helper.Result<List<AllCustomerSoftwareOverviewDTO>>> GetAllCustomerSoftwareOverview(
+			InventoryAllCustomerSoftwareListFilter filter) {
+			var malResult =
+				await ServiceWrapper<IAssetmanagementService>.Execute("Mal am Inventory", messageAuthVersioning => {
+						var serviceClient = AssetmanagementServiceWrapper.GetServiceClient(messageAuthVersioning,
+							ManagementSuiteClientHelper.CreateDefaultClient());
+						var response = serviceClient.GetAllCustomerSoftwares(filter);
+
+						return response;
+					})
+					.ConfigureAwait(false);
+
+			// Same handling as the devices overview.
+			return Common.Helper.Result.Success(malResult.Data.ToList());
+		}
+	}
+}

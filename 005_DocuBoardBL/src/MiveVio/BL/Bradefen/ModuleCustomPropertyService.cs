@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Bradefen.Data.WebServices.Administration.Customization;
+using Bradefen.Host.RestRequests;
+using Bradefen.Interfaces.Administration.Customization;
+using TaldaLia.Bradefen.WebServices.Core;
+using MiveVio.Common.Helper;
+using MiveVio.Contracts.Bradefen;
+using Zenvirix.Mvvm.Util;
+
+namespace MiveVio.BL.Bradefen
+{
+     public partial class ModuleCustomPropertyService : IModuleCustomPropertyService
+    {
+        /// <summary>
+        /// Reads property definitions matching the filter. Their values are read separately through
+        /// GetCustomPropertyValues.
+        /// </summary>
+        public async Task<Result<List<ModuleCustomPropertyDTO>>> GetCustomPropertyStructure(CustomPropertyFilter customPropertyFilter)
+        {
+            var response = await WithClient(c => c.ModulCustomPropertyService.GetCustomPropertyStructure(customPropertyFilter, Token));
+            // Both type arguments are the same web-service entity, so callers get that type rather
+            // than a separate contract type.
+            var result = response.CheckResponseMessage<ModuleCustomPropertyDTO, ModuleCustomPropertyDTO>();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Structure and value saves return only success or failure, so the untyped check is used.
+        /// </summary>
+        public async Task<Result> SaveCustomPropertyStructure(SaveCustomPropertyStructureRequest request)
+        {
+            var response = await WithClient(c => c.ModulCustomPropertyService.SaveCustomPropertyStructure(request, Token));
+            var result = response.CheckResponseMessage();
+
+            return result;
+        }
+        
+        public async Task<Result<List<ModuleCustomPropertyValueDTO>>> GetCustomPropertyValues(CustomPropertyValueFilter filter)
+        {
+            var response = await WithClient(c => c.ModulCustomPropertyService.GetCustomPropertyValues(filter, Token));
+            var result = response.CheckResponseMessage<ModuleCustomPropertyValueDTO, ModuleCustomPropertyValueDTO>();
+
+            return result;
+        }
+
+        /// <summary>
+        /// Values are saved separately from the structure, and both calls send the session token.
+        /// </summary>
+        public async Task<Result> SaveCustomPropertyValues(SaveCustomPropertyValuesRequest request)
+        {
+            var response = await WithClient(c => c.ModulCustomPropertyService.SaveCustomPropertyValues(request, Token));
+            var result = response.CheckResponseMessage();
+
+            return result;
+        }
+    }
+}

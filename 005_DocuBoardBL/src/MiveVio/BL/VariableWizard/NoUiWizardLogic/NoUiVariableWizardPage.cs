@@ -1,0 +1,18 @@
+using System.Windows.Media.Imaging;
+using MiveVio.BL.VariableWizard.WizardData;
+
+namespace MiveVio.BL.VariableWizard.NoUiWizardLogic;
+
+/// <summary>
+/// Empty, invisible page for automated runs; it ignores data pushed from other pages.
+/// </summary>
+public class NoUiVariableWizardPage : VariableWizardPage
+{
+    public NoUiVariableWizardPage() : base(new BitmapImage(), typeof(IHaveVariableWizardData))
+    {
+    }
+
+    protected override void OnOtherPagePushData(object sender, IHaveVariableWizardData wizardData)
+    {
+    }
+}

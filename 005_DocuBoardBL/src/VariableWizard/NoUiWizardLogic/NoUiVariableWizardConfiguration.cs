@@ -1,0 +1,8 @@
+namespace DocuBoard.BL.VariableWizard.NoUiWizardLogic;
+
+/// <summary>
+/// Has no members yet.
+/// </summary>
+public class NoUiVariableWizardConfiguration
+{
+}

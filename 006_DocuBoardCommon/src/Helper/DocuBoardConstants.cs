@@ -1,0 +1,7 @@
+namespace DocuBoard.Common.Helper
+{
+	public class DocuBoardConstants
+	{
+		public const string AesEncryptionKey = "<AES_ENCRYPTION_KEY>";
+	}
+}

@@ -1,0 +1,41 @@
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
+using DocuBoard.WPF.Resources;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace DocuBoard.WPF.Views.AntiVirManagment.Converter;
+
+public class AVRealtimeProtectionHeaderConverter : IValueConverter
+{
+    /// <summary>Converts a value. </summary>
+    public object Convert(object value, Type targetType, object parameter,
+        CultureInfo culture)
+    {
+        // Only an exact AntivirusProduct value passes. Null, other enums or integers give an empty
+        // header.
+        if (value == null || value.GetType() != typeof(AntivirusProduct))
+        {
+            return string.Empty;
+        }
+
+        AntivirusProduct @enum = (AntivirusProduct)Enum.ToObject(typeof(AntivirusProduct), value);
+        // Unlike the cloud header, BitDefender has a realtime protection header. Every other
+        // product gets an empty text.
+        return @enum switch
+        {
+            AntivirusProduct.SophosInterceptX => LocalizedStrings.ModulesTreeItemView_Echtzeitschutz,
+            AntivirusProduct.GDataEndpointProtection => LocalizedStrings.AVRealtimeProtectionHeaderConverter_Convert_G_DATA_Echtzeitschutz,
+            AntivirusProduct.BitDefender => LocalizedStrings.AVRTPHeaderConverter_Bitdefender,
+            _ => string.Empty,
+        };
+    }
+
+    /// <summary>Converts a value. </summary>
+    public object ConvertBack(object value, Type targetType, object parameter,
+        CultureInfo culture)
+    {
+        return DependencyProperty.UnsetValue;
+    }
+}

@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace DocuBoard.WPF.Views.AntiVirManagment.GDataSettings
+{
+    public partial class GDataImportAccountView : UserControl
+    {
+        /// <summary>
+        /// Generated-style constructor that only loads the XAML.
+        /// </summary>
+        public GDataImportAccountView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using DocuBoard.WPF.Controls.Ribbon;
+using System.Windows;
+
+namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration
+{
+    /// <summary>
+    /// Interaction logic for BDAPIConfigurationView.xaml
+    /// </summary>
+    public partial class BDAPIConfigurationView : RibbonContextUserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; ribbon context behaviour comes from
+        /// RibbonContextUserControl.
+        /// </summary>
+        public BDAPIConfigurationView()
+        {
+            InitializeComponent();
+        }
+    }
+}

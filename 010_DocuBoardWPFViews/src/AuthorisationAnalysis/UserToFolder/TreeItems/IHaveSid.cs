@@ -1,0 +1,10 @@
+namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems
+{
+    public interface IHaveSid
+    {
+        /// <summary>
+        /// Security identifier of the account this item stands for.
+        /// </summary>
+        string Sid { get; }
+    }
+}

@@ -1,0 +1,36 @@
+using Caliburn.Micro;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using DocuBoard.WPF.Abstractions;
+using DocuBoard.WPF.Layout;
+using DocuBoard.WPF.ViewModels;
+using DocuBoard.WPF.Views.BT.Archive;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Viewers.ONB;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.Inventory.Common;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resources;
+using Zenvirix.DevExpressControls.Controls.DirectNow.MainView;
+using Zenvirix.MVVM.Util.Interfaces;
+
+namespace DocuBoard.WPF.Windsor
+{
+	public class ViewModelInstaller : IWindsorInstaller
+	{
+		public void Install(IWindsorContainer container, Castle.MicroKernel.SubSystems.Configuration.IConfigurationStore store)
+		{
+			// Registers every PropertyChangedBase subclass as transient, so each IoC.Get of a view
+			// model returns a new instance with its own state.
+			container.Register(
+				Classes.FromThisAssembly()
+					   .BasedOn<PropertyChangedBase>()
+					   .LifestyleTransient()
+			);
+
+			//Another Library
+			container.Register(
+				Classes.FromAssemblyContaining<DirectNowMainViewModel>()
+					   .BasedOn<PropertyChangedBase>()
+					   .LifestyleTransient()
+			);
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using System.Windows.Controls;
+using Bradefen.Interfaces.MonDashboards.RMM;
+using DocuBoard.Contracts.Common.ViewModels;
+using DocuBoard.Contracts.Monitoring.ViewModels.Dashboards;
+using DocuBoard.Contracts.Properties;
+using DocuBoard.DataObjects.Models.Monitoring.Dashboards;
+using DocuBoard.Logging;
+using DocuBoard.WPF;
+using DocuBoard.WPF.Views.Common;
+using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems;
+using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
+using DocuBoard.WPF.Views.Monitoring.Dashboards.RegistryCheckOverview;
+using RMM.Checks.Shared.Entities.PatchesCheck;
+using Bradefen.Base.Globalization;
+
+namespace DocuBoard.WPF.Views.Monitoring.Dashboards.FailedWindowsUpdateHistory
+{
+    /// <summary>
+    /// Interaction logic for FailedWindowsUpdateHistory.xaml
+    /// </summary>
+    public partial class FailedWindowsUpdateHistoryView : UserControl
+    {
+        /// <summary>
+        /// The view declares no content or bindings of its own; the constructor only loads the
+        /// empty XAML, so anything shown has to be added to the markup or from outside.
+        /// </summary>
+        public FailedWindowsUpdateHistoryView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Dynamic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+using Caliburn.Micro;
+using Bradefen.Common;
+using Bradefen.Common.Interfaces;
+using Bradefen.Common.Scripting;
+using Bradefen.Common.Screen;
+using Bradefen.Controls;
+using Bradefen.Controls.Attribute;
+using Bradefen.Controls.Documentation;
+using Bradefen.Core;
+using Bradefen.Core.Factories.ListIconFactory;
+using Bradefen.Core.Screen;
+using Bradefen.Data.WebServices.RMMService.Hardwareinventory;
+using Bradefen.Data.WebServices.RMMService.Softwareinventory;
+using Bradefen.Data.WebServices.RMMService.Softwareinventory.SoftwareTemplate;
+using Bradefen.Data.WebServices.Sales.Customers;
+using Bradefen.Data.WebServices.System.Security.Authentification.Fido2;
+using Bradefen.Interfaces;
+using Bradefen.Interfaces.BL;
+using Bradefen.Interfaces.CustomCategory;
+using Bradefen.Interfaces.CustomCategory.Filter;
+using Bradefen.Interfaces.Msp.Customers;
+using TaldaLia.Bradefen.WebServices;
+using TaldaLia.Bradefen.WebServices.Entities;
+using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
+using DevExpress.Data.Filtering;
+using DevExpress.Mvvm.Native;
+using DevExpress.Xpf.Grid;
+using DevExpress.Xpf.LayoutControl;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.EntityFramework.Context;
+using DocuBoard.EntityFramework.Model;
+using DocuBoard.EntityFramework.Model.DAL;
+using DocuBoard.EntityFramework.Model.DAL.Enum;
+using DocuBoard.Logging;
+using DocuBoard.Managers.CustomerManager;
+using DocuBoard.WPF.Core.Extensions;
+using DocuBoard.WPF.Core.Screen;
+using DocuBoard.WPF.Core.WebServices;
+using DocuBoard.WPF.Helper.Utility;
+using DocuBoard.WPF.Resources;
+using DocuBoard.WPF.Services;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Screens.Dialogs;
+using Zenvirix.MVVM.Util.Util;
+using Zenvirix.MVVM.Util.Util.Extensions;
+
+namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
+{
+    public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
+    {
+        /// <summary>
+        /// Builds property/value rows (Property, Name) for one customer: five fixed contact rows,
+        /// then one row per non-picture custom field. Customer load failures return an error;
+        /// custom field load failures still return the fixed rows.
+        /// </summary>
+        private async Task<Result<List<dynamic>>> GetCustomerInfos(int customerI3D)
+        {
+            //Get selected customer
+            var customerResult = await IoC.Get<ICustomerService>().GetCustomerByI3D(customerI3D);
+
+            // A null result is treated like a failed load, so callers always get a Result and
+            // never a null.
+            if (customerResult == null)
+                return Result<List<dynamic>>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
+
+            // Data is only read after this check, so the rows below rely on a successful customer
+            // result.
+            if (customerResult.IsError)
+                return Result<List<dynamic>>.AsError(customerResult.Message);
+
+            var rows = new List<dynamic>();
+                //Name
+            dynamic row = new ExpandoObject();
+            row.Property = LocalizedStrings.DalrotiaActivationView_Kundenname;
+            row.Name = customerResult.Data.Name;
+            rows.Add(row);
+                //Anschrift
+            dynamic row1 = new ExpandoObject();
+            row1.Property = LocalizedStrings.ClientAdministrationView_Anschrift;
+            var customerAdress = customerResult.Data.DefaultAddress;
+            // Each part is null-propagated, so a missing address or country yields empty segments,
+            // not an exception. With no address at all the text is just the separators ", , , ".
+            row1.Name = customerAdress?.Street +", "+ customerAdress?.Zip + ", " + customerAdress?.City + ", " + customerAdress?.Country?.Name;
+            rows.Add(row1);
+            //Telefon
+            dynamic row2 = new ExpandoObject();
+            row2.Property = LocalizedStrings.ClientAdministrationView_Telefon;
+            row2.Name = customerResult.Data.Phone;
+            rows.Add(row2);
+            //Email
+            dynamic row3 = new ExpandoObject();
+            // Unlike the other labels, "Email" and "Webseite" are literal strings and are not
+            // localized.
+            row3.Property = "Email";
+            row3.Name = customerResult.Data.EMail;
+            rows.Add(row3);
+            //Webseite
+            dynamic row4 = new ExpandoObject();
+            row4.Property = "Webseite";
+            row4.Name = customerResult.Data.Website;
+            rows.Add(row4);
+
+            //Custom Kategoriefelder laden
+
+            //alle anzeigbaren Felder für Kunden
+            var customCategoryColumnsResult = await IoC.Get<IAssetManagementCustomCategoryService>()
+                .GetAssetManagementCustomCategoryColumnsByFilter(
+                    new AssetManagementCustomCategoryColumnFilter()
+                    {
+                        ObjectKinds = new List<AssetManagementCustomCategoryObjectKind>()
+                        {
+                            AssetManagementCustomCategoryObjectKind.Customer
+                        }
+                    });
+
+            if (customCategoryColumnsResult.IsError)
+            {
+                DocuBoardLogging.DocuBoardBllLogger.Error("CustomCategoryService->GetAssetManagementCustomCategoryColumnsByFilter" + Environment.NewLine + customCategoryColumnsResult.Message);
+                // A failed custom field lookup is only logged, so the page still shows the basic
+                // contact rows instead of an error.
+                return rows;
+            }
+
+            //filter für anzeigbaren felder (ohne Bild)
+            var customCategoryColumns = customCategoryColumnsResult.Data.EmptyIfNull().Where(x => x.DataKind != AssetManagementCustomCategoryFieldType.Picture).ToList();
+
+            //wenn es keine felder (ohne bild) gibt -> return rows
+            if (!customCategoryColumns.Any())
+                return rows;
+
+            //werte für aktuellen kunden laden
+            var customCategoryCustomersResult = await IoC.Get<IAssetManagementCustomCategoryService>()
+                .GetAssetManagementCustomCategoryDatasByFilter(
+                    new AssetManagementCustomCategoryDataFilter()
+                    {
+                        ObjectI3Ds = customerI3D.ObjectToList(),
+                        ColumnI3Ds = customCategoryColumns.Select(x => x.I3D).ToList()
+                    });
+
+            //foreach custom kategorie spalte wird eintrag hinzugefügt
+            foreach (var customCategoryColumn in customCategoryColumns)
+            {
+                // Rows follow the order of the filtered column list, which is also the list the
+                // values were requested for.
+                dynamic row5 = new ExpandoObject();
+                row5.Property = customCategoryColumn.Name;
+                // Uses the first stored value for this column and falls back to the column's
+                // default when the customer has none. The data call's error state is not checked
+                // here, so its Data must be non-null even on failure.
+                row5.Name = (customCategoryCustomersResult.Data.FirstOrDefault(x => x.ColumnI3D == customCategoryColumn.I3D)?.Value ?? customCategoryColumn.DefaultValue);
+                rows.Add(row5);
+            }
+
+            // Returns a list of five rows plus one per displayable custom field, e.g. 3
+            // non-picture columns give 8 rows.
+            return rows;
+        }
+    }
+}

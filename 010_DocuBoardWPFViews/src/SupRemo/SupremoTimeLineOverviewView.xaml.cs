@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows;
+using System.Windows.Controls;
+using Caliburn.Micro;
+using DevExpress.Xpf.Grid;
+using Microsoft.Win32;
+using Zenvirix.MVVM.Util.Interfaces;
+using IoC = Caliburn.Micro.IoC;
+
+namespace DocuBoard.WPF.Views.SupRemo
+{
+  public partial class SupremoTimeLineOverviewView : UserControl
+  {
+    public SupremoTimeLineOverviewView()
+    {
+      InitializeComponent();
+    }
+
+    private void ExportToExcel(object sender, RoutedEventArgs e)
+    {
+      SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+      saveFileDialog1.DefaultExt = beltetra.iid.GS();
+      // The default file name is a prefix followed by today's short date with separators replaced,
+      // so the name contains no path characters.
+      saveFileDialog1.FileName = beltetra.iid.Gs() + DateTime.Now.ToShortDateString().Replace(beltetra.iid.fh(), beltetra.iid.Ba()).Replace(beltetra.iid.fI(), beltetra.iid.GT());
+      saveFileDialog1.Filter = beltetra.iid.Gt();
+      SaveFileDialog saveFileDialog = saveFileDialog1;
+      bool? nullable = saveFileDialog.ShowDialog();
+      // A null result (dialog closed) counts as a cancel, the same as false.
+      if (!nullable.GetValueOrDefault())
+      {
+        return;
+      }
+
+      // FileMode.Create truncates an existing file; the user already confirmed the overwrite in
+      // the dialog.
+      FileStream fileStream = new FileStream(saveFileDialog.FileName, FileMode.Create);
+      try
+      {
+        TableView.ExportToXlsx(fileStream);
+        // The stream is still open at this point; the offer to open the file comes before it is
+        // released in finally.
+        if (!File.Exists(saveFileDialog.FileName))
+        {
+          return;
+
+        }
+        MessageBoxResult messageBoxResult = IoC.Get<IMessageManager>((string)null).Show(beltetra.iid.GU(), beltetra.iid.Gu(), MessageBoxButton.YesNo, MessageBoxImage.None);
+        if (messageBoxResult == MessageBoxResult.Yes)
+        {
+          Process.Start(saveFileDialog.FileName);
+        }
+      }
+      finally
+      {
+        if (fileStream != null)
+          fileStream.Dispose();
+      }
+    }
+  }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using System.Windows;
+
+namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation.Converter
+{
+    /// <summary>
+    /// Shows the device uninstall control only when every selected node is a device.
+    /// </summary>
+    public class UninstallSelectedDevicesToVisibilityConverter : System.Windows.Data.IMultiValueConverter
+    {
+        public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            if (values == null
+                || values.Length == 0
+                || values[0] == DependencyProperty.UnsetValue
+                || ((System.Collections.Generic.IList<object>)values[0]).Any(x => x is not Entities.GridUninstallationDevice)
+            )
+            {
+                return Visibility.Collapsed;
+            }
+
+            return Visibility.Visible;
+        }
+
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

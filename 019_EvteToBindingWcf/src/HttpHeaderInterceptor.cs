@@ -1,0 +1,42 @@
+using System;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Dispatcher;
+
+namespace EvteTo.Binding.Wcf
+{
+    internal class HttpHeaderInterceptor : IClientMessageInspector
+    {
+        private readonly string _headerName;
+        private readonly Func<string> _headerValueProvider;
+
+        public HttpHeaderInterceptor(string headerName, Func<string> headerValueProvider)
+        {
+            _headerName = headerName;
+            _headerValueProvider = headerValueProvider;
+        }
+
+        public object BeforeSendRequest(ref Message request, IClientChannel channel)
+        {
+            var userAgent = _headerValueProvider();
+            object httpRequestMessage;
+            if (request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out httpRequestMessage))
+            {
+                var obj = (HttpRequestMessageProperty)httpRequestMessage;
+                obj.Headers[_headerName] = userAgent;
+            }
+            else
+            {
+                var httpRequestMessageProperty = new HttpRequestMessageProperty();
+                httpRequestMessageProperty.Headers[_headerName] = userAgent;
+                request.Properties.Add(HttpRequestMessageProperty.Name, httpRequestMessageProperty);
+            }
+
+            return null;
+        }
+
+        public void AfterReceiveReply(ref Message reply, object correlationState)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PassMan.Client.ServiceModels
+{
+    public class SCommentAction
+    {
+        public string ActionName { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace PassMan.Client.ServiceModels
+{
+    public class SSearchResults
+    {
+        public IEnumerable<SCredentialSearchResult> Credentials { get; set; }
+
+        public IEnumerable<SCredentialGroupSearchResult> Groups { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PassMan.Client.ServiceModels
+{
+	public class STag
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PassMan.Client.ServiceModels
+{
+	public class SUsageComment
+    {
+        public string Comment { get; set; }
+    }
+}

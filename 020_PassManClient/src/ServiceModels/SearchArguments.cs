@@ -1,0 +1,7 @@
+namespace PassMan.Client.ServiceModels
+{
+    public class SearchArguments
+    {
+        public string Search { get; set; }
+    }
+}

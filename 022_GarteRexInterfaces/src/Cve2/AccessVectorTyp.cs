@@ -1,0 +1,12 @@
+namespace GarteRex.Interfaces.Cve2 {
+	/// <summary>
+	/// Unknown is 0, so a default value and unparseable text end up the same.
+	/// </summary>
+	public enum AccessVectorTyp {
+		Unknown,
+		None,
+		Local,
+		AdjacentNetwork,
+		Network
+	}
+}

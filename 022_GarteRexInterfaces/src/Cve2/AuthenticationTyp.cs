@@ -1,0 +1,13 @@
+using System;
+
+namespace GarteRex.Interfaces.Cve2 {
+	/// <summary>
+	/// Unknown is 0, so a default value and unparseable text end up the same.
+	/// </summary>
+	public enum AuthenticationTyp {
+		Unknown,
+		None,
+		Single,
+		Multiple
+	}
+}

@@ -1,0 +1,11 @@
+namespace GarteRex.Interfaces.Cve2 {
+	/// <summary>
+	/// Unknown is 0, so a default value and unparseable text end up the same.
+	/// </summary>
+	public enum ImpactTyp {
+		Unknown,
+		None,
+		Partial,
+		Complete
+	}
+}
