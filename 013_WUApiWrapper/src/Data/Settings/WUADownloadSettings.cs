@@ -1,0 +1,9 @@
+namespace WUApiWrapper.Data.Settings
+{
+    /// <summary>
+    /// Download options; WUAInstance never reads them.
+    /// </summary>
+    public struct WUADownloadSettings
+    {
+    }
+}

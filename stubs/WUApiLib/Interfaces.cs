@@ -1,0 +1,380 @@
+// Stand-in for the Windows Update Agent type library (WUApiLib COM interop): the interfaces that
+// DocuBoard.Inventory and WUApiWrapper call, with only the members they use.
+using System;
+using System.Collections;
+
+namespace WUApiLib
+{
+    public interface IStringCollection : IEnumerable
+    {
+        int Count { get; }
+        string this[int index] { get; }
+    }
+
+    public interface IUpdateIdentity
+    {
+        string UpdateID { get; }
+        int RevisionNumber { get; }
+    }
+
+    public interface IInstallationBehavior
+    {
+        bool CanRequestUserInput { get; }
+        InstallationImpact Impact { get; }
+        InstallationRebootBehavior RebootBehavior { get; }
+        bool RequiresNetworkConnectivity { get; }
+    }
+
+    public interface IImageInformation
+    {
+        string AltText { get; }
+        string Source { get; }
+    }
+
+    public interface ICategory
+    {
+        string CategoryID { get; }
+        string Name { get; }
+        string Description { get; }
+    }
+
+    public interface ICategoryCollection : IEnumerable
+    {
+        int Count { get; }
+        ICategory this[int index] { get; }
+    }
+
+    public interface IUpdateDownloadContent
+    {
+        string DownloadUrl { get; }
+    }
+
+    public interface IUpdateDownloadContentCollection : IEnumerable
+    {
+        int Count { get; }
+        IUpdateDownloadContent this[int index] { get; }
+    }
+
+    public interface IUpdate
+    {
+        string Title { get; }
+        string Description { get; }
+        bool AutoSelectOnWebSites { get; }
+        UpdateCollection BundledUpdates { get; }
+        bool CanRequireSource { get; }
+        ICategoryCollection Categories { get; }
+        object Deadline { get; }
+        bool DeltaCompressedContentAvailable { get; }
+        bool DeltaCompressedContentPreferred { get; }
+        DeploymentAction DeploymentAction { get; }
+        IUpdateDownloadContentCollection DownloadContents { get; }
+        DownloadPriority DownloadPriority { get; }
+        bool EulaAccepted { get; }
+        string EulaText { get; }
+        string HandlerID { get; }
+        IUpdateIdentity Identity { get; }
+        IImageInformation Image { get; }
+        IInstallationBehavior InstallationBehavior { get; }
+        bool IsBeta { get; }
+        bool IsDownloaded { get; }
+        bool IsHidden { get; set; }
+        bool IsInstalled { get; }
+        bool IsMandatory { get; }
+        bool IsUninstallable { get; }
+        IStringCollection KBArticleIDs { get; }
+        IStringCollection Languages { get; }
+        DateTime LastDeploymentChangeTime { get; }
+        decimal MaxDownloadSize { get; }
+        decimal MinDownloadSize { get; }
+        IStringCollection MoreInfoUrls { get; }
+        string MsrcSeverity { get; }
+        int RecommendedCpuSpeed { get; }
+        int RecommendedHardDiskSpace { get; }
+        int RecommendedMemory { get; }
+        string ReleaseNotes { get; }
+        IStringCollection SecurityBulletinIDs { get; }
+        IStringCollection SupersededUpdateIDs { get; }
+        string SupportUrl { get; }
+        UpdateType Type { get; }
+        string UninstallationNotes { get; }
+        IInstallationBehavior UninstallationBehavior { get; }
+        IStringCollection UninstallationSteps { get; }
+
+        void AcceptEula();
+    }
+
+    public interface IUpdateHistoryEntry
+    {
+        UpdateOperation Operation { get; }
+        OperationResultCode ResultCode { get; }
+        int HResult { get; }
+        DateTime Date { get; }
+        IUpdateIdentity UpdateIdentity { get; }
+        string Title { get; }
+        string Description { get; }
+        string ClientApplicationID { get; }
+        ServerSelection ServerSelection { get; }
+        string ServiceID { get; }
+    }
+
+    public interface IUpdateHistoryEntry2 : IUpdateHistoryEntry
+    {
+        ICategoryCollection Categories { get; }
+    }
+
+    public interface IUpdateHistoryEntryCollection : IEnumerable
+    {
+        int Count { get; }
+        IUpdateHistoryEntry this[int index] { get; }
+    }
+
+    public interface IUpdateService
+    {
+        string Name { get; }
+        string ServiceID { get; }
+        bool IsRegisteredWithAU { get; }
+    }
+
+    public interface IUpdateServiceCollection : IEnumerable
+    {
+        int Count { get; }
+        IUpdateService this[int index] { get; }
+    }
+
+    public interface IUpdateServiceManager
+    {
+        IUpdateServiceCollection Services { get; }
+        void RegisterServiceWithAU(string serviceID);
+    }
+
+    public interface ISearchJob
+    {
+        object AsyncState { get; }
+        bool IsCompleted { get; }
+        void CleanUp();
+        void RequestAbort();
+    }
+
+    public interface ISearchResult
+    {
+        OperationResultCode ResultCode { get; }
+        ICategoryCollection RootCategories { get; }
+        UpdateCollection Updates { get; }
+    }
+
+    public interface ISearchCompletedCallbackArgs
+    {
+    }
+
+    public interface ISearchCompletedCallback
+    {
+        void Invoke(ISearchJob searchJob, ISearchCompletedCallbackArgs callbackArgs);
+    }
+
+    public interface IUpdateSearcher
+    {
+        bool Online { get; set; }
+        ServerSelection ServerSelection { get; set; }
+        string ServiceID { get; set; }
+
+        ISearchJob BeginSearch(string criteria, object onCompleted, object state);
+        ISearchResult EndSearch(ISearchJob searchJob);
+        ISearchResult Search(string criteria);
+        int GetTotalHistoryCount();
+        IUpdateHistoryEntryCollection QueryHistory(int startIndex, int count);
+    }
+
+    public interface IUpdateDownloadResult
+    {
+        int HResult { get; }
+        OperationResultCode ResultCode { get; }
+    }
+
+    public interface IDownloadResult
+    {
+        int HResult { get; }
+        OperationResultCode ResultCode { get; }
+        IUpdateDownloadResult GetUpdateResult(int updateIndex);
+    }
+
+    public interface IDownloadProgress
+    {
+        int CurrentUpdateIndex { get; }
+        int PercentComplete { get; }
+        int CurrentUpdatePercentComplete { get; }
+        IUpdateDownloadResult GetUpdateResult(int updateIndex);
+    }
+
+    public interface IDownloadJob
+    {
+        object AsyncState { get; }
+        bool IsCompleted { get; }
+        UpdateCollection Updates { get; }
+        void CleanUp();
+        IDownloadProgress GetProgress();
+        void RequestAbort();
+    }
+
+    public interface IDownloadProgressChangedCallbackArgs
+    {
+        IDownloadProgress Progress { get; }
+    }
+
+    public interface IDownloadCompletedCallbackArgs
+    {
+    }
+
+    public interface IDownloadProgressChangedCallback
+    {
+        void Invoke(IDownloadJob downloadJob, IDownloadProgressChangedCallbackArgs callbackArgs);
+    }
+
+    public interface IDownloadCompletedCallback
+    {
+        void Invoke(IDownloadJob downloadJob, IDownloadCompletedCallbackArgs callbackArgs);
+    }
+
+    public interface IUpdateDownloader
+    {
+        bool IsForced { get; set; }
+        DownloadPriority Priority { get; set; }
+        UpdateCollection Updates { get; set; }
+
+        IDownloadJob BeginDownload(object onProgressChanged, object onCompleted, object state);
+        IDownloadResult EndDownload(IDownloadJob value);
+        IDownloadResult Download();
+    }
+
+    public interface IUpdateInstallationResult
+    {
+        int HResult { get; }
+        bool RebootRequired { get; }
+        OperationResultCode ResultCode { get; }
+    }
+
+    public interface IInstallationResult
+    {
+        int HResult { get; }
+        bool RebootRequired { get; }
+        OperationResultCode ResultCode { get; }
+        IUpdateInstallationResult GetUpdateResult(int updateIndex);
+    }
+
+    public interface IInstallationProgress
+    {
+        int CurrentUpdateIndex { get; }
+        int CurrentUpdatePercentComplete { get; }
+        int PercentComplete { get; }
+        IUpdateInstallationResult GetUpdateResult(int updateIndex);
+    }
+
+    public interface IInstallationJob
+    {
+        object AsyncState { get; }
+        bool IsCompleted { get; }
+        UpdateCollection Updates { get; }
+        void CleanUp();
+        IInstallationProgress GetProgress();
+        void RequestAbort();
+    }
+
+    public interface IInstallationProgressChangedCallbackArgs
+    {
+        IInstallationProgress Progress { get; }
+    }
+
+    public interface IInstallationCompletedCallbackArgs
+    {
+    }
+
+    public interface IInstallationProgressChangedCallback
+    {
+        void Invoke(IInstallationJob installationJob, IInstallationProgressChangedCallbackArgs callbackArgs);
+    }
+
+    public interface IInstallationCompletedCallback
+    {
+        void Invoke(IInstallationJob installationJob, IInstallationCompletedCallbackArgs callbackArgs);
+    }
+
+    public interface IUpdateInstaller
+    {
+        bool IsForced { get; set; }
+        UpdateCollection Updates { get; set; }
+
+        IInstallationJob BeginInstall(object onProgressChanged, object onCompleted, object state);
+        IInstallationResult EndInstall(IInstallationJob value);
+        IInstallationResult Install();
+    }
+
+    public interface IUpdateInstaller2 : IUpdateInstaller
+    {
+        bool ForceQuiet { get; set; }
+    }
+
+    public interface IUpdateInstaller3 : IUpdateInstaller2
+    {
+        bool AttemptCloseAppsIfNecessary { get; set; }
+    }
+
+    public interface IUpdateInstaller4 : IUpdateInstaller3
+    {
+        void Commit(uint dwFlags);
+    }
+
+    public interface IUpdateSession
+    {
+        string ClientApplicationID { get; set; }
+        IUpdateSearcher CreateUpdateSearcher();
+        IUpdateDownloader CreateUpdateDownloader();
+        IUpdateInstaller CreateUpdateInstaller();
+    }
+
+    public interface IUpdateSession2 : IUpdateSession
+    {
+    }
+
+    public interface IUpdateSession3 : IUpdateSession2
+    {
+        IUpdateServiceManager CreateUpdateServiceManager();
+        IUpdateHistoryEntryCollection QueryHistory(string criteria, int startIndex, int count);
+    }
+
+    public interface IAutomaticUpdatesSettings
+    {
+        AutomaticUpdatesNotificationLevel NotificationLevel { get; set; }
+        bool ReadOnly { get; }
+        bool Required { get; }
+        void Refresh();
+        void Save();
+    }
+
+    public interface IAutomaticUpdatesSettings2 : IAutomaticUpdatesSettings
+    {
+        bool IncludeRecommendedUpdates { get; set; }
+    }
+
+    public interface IAutomaticUpdatesSettings3 : IAutomaticUpdatesSettings2
+    {
+        bool NonAdministratorsElevated { get; set; }
+        bool FeaturedUpdatesEnabled { get; set; }
+    }
+
+    public interface IAutomaticUpdatesResults
+    {
+        object LastSearchSuccessDate { get; }
+        object LastInstallationSuccessDate { get; }
+    }
+
+    public interface IAutomaticUpdates
+    {
+        bool ServiceEnabled { get; }
+        IAutomaticUpdatesSettings Settings { get; }
+        void DetectNow();
+    }
+
+    public interface IAutomaticUpdates2 : IAutomaticUpdates
+    {
+        IAutomaticUpdatesResults Results { get; }
+    }
+}
