@@ -1,0 +1,91 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Threading.Tasks;
+using WUApiLib;
+using WUApiWrapper;
+using WUApiWrapper.Data;
+using WUApiWrapper.Data.Pipeline;
+using WUApiWrapper.Data.Pipeline.Results;
+using WUApiWrapper.Data.Settings;
+using Xunit;
+
+namespace DocuBoard.Tests.WindowsUpdates
+{
+    public class WUApiWrapperTests
+    {
+        private static WUAInstance NewInstance(ServerSelection server = ServerSelection.ssWindowsUpdate) =>
+            new WUAInstance(new WUASettings { SearchSettings = new WUASearchSettings { Server = server } });
+
+        [Fact]
+        public void Search_query_joins_the_set_terms_and_always_ends_with_the_deployment_action()
+        {
+            var args = new UpdateSearchArgs { UpdateType = URType.Software, IsInstalled = false, IsHidden = true };
+
+            Assert.Equal(" Type = 'Software'  And  IsInstalled = 0  And  IsHidden = 1 And  DeploymentAction = Installation ", args.ToQuery());
+            Assert.Equal(" DeploymentAction = * ", new UpdateSearchArgs { DeploymentAction = URDeploymentAction.All }.ToQuery());
+        }
+
+        [Fact]
+        public async Task Search_against_an_unknown_service_is_retried_on_the_default_server()
+        {
+            var instance = NewInstance(ServerSelection.ssOthers);
+
+            var result = await instance.Searcher.BeginAsync(new UpdateSearchArgs { ServiceID = Guid.NewGuid().ToString() });
+
+            Assert.Equal(ServerSelection.ssDefault, instance.Searcher.Worker.ServerSelection);
+            Assert.Equal(OperationResultCode.orcSucceeded, result.ResultCode);
+            Assert.Equal(0, result.Result.Updates.Count);
+        }
+
+        [Fact]
+        public async Task RunProcessor_stops_before_download_when_the_eula_is_not_accepted()
+        {
+            var update = new FakeUpdate { EulaAcceptedValue = false };
+            var processor = NewInstance().CreateProcessor<UpdateProcessor>(update);
+
+            var result = await processor.RunProcessor(new UpdateInstallArgs(update));
+
+            Assert.Equal(UpdateProcessStage.AwaitingEULA, result.Stage);
+            Assert.Equal(OperationResultCode.orcFailed, result.ResultCode);
+            Assert.False(update.EulaAccepted);
+        }
+
+        [Fact]
+        public async Task RunProcessor_with_forced_eula_accepts_it_and_reports_a_failed_install_at_the_install_stage()
+        {
+            var update = new FakeUpdate { EulaAcceptedValue = false, IsDownloadedValue = true };
+            var processor = NewInstance().CreateProcessor<UpdateProcessor>(update);
+
+            var result = await processor.RunProcessor(new UpdateInstallArgs(update) { ForceEULA = true });
+
+            Assert.True(update.EulaAccepted);
+            Assert.Equal(UpdateProcessStage.Installing, result.Stage);
+            Assert.Equal("Process at stage Installing has failed.", result.Message);
+            Assert.Null(result.CommitResult);
+        }
+
+        [Fact]
+        public async Task RunProcessor_does_not_install_an_update_that_is_already_installed()
+        {
+            var update = new FakeUpdate { EulaAcceptedValue = true, IsDownloadedValue = true, IsInstalledValue = true };
+            var processor = NewInstance().CreateProcessor<UpdateProcessor>(update);
+
+            var result = await processor.RunProcessor(new UpdateInstallArgs(update));
+
+            Assert.Equal(UpdateProcessStage.Init, result.Stage);
+            Assert.Equal(100, processor.InstallPercent);
+        }
+
+        [Fact]
+        public void Commit_failure_codes_map_to_their_result_code_and_message()
+        {
+            var notRunning = new CommitResult(new COMException("x", unchecked((int)0x80240003)));
+            var unknown = new CommitResult(new COMException("x", unchecked((int)0x80249999)));
+
+            Assert.Equal(CommitResultCode.ServiceNotRunning, notRunning.CommitResultCode);
+            Assert.Equal("Windows Update service is not running.", notRunning.Message);
+            Assert.Equal(CommitResultCode.Unknown, unknown.CommitResultCode);
+            Assert.Null(unknown.Message);
+        }
+    }
+}
