@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 using WUApiLib;
@@ -74,6 +75,20 @@ namespace DocuBoard.Tests.WindowsUpdates
 
             Assert.Equal(UpdateProcessStage.Init, result.Stage);
             Assert.Equal(100, processor.InstallPercent);
+        }
+
+        [Fact]
+        public void A_service_that_fails_to_register_does_not_stop_the_others()
+        {
+            string serviceId = Guid.NewGuid().ToString();
+
+            var instance = new WUAInstance(new WUASettings
+            {
+                ServiceSettings = new WUAServiceSettings { ServicesToRegister = new[] { "not a service id", serviceId } },
+                SearchSettings = new WUASearchSettings()
+            });
+
+            Assert.Contains(instance.ServiceManager.KnownServices.Cast<IUpdateService>(), x => x.ServiceID == serviceId);
         }
 
         [Fact]
