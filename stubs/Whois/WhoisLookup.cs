@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using Whois.Domain;
@@ -16,11 +15,18 @@ namespace Whois
     public class WhoisServerLookup
     {
         /// <summary>
+        /// Defaults for new lookups; a test points them at a server on 127.0.0.1.
+        /// </summary>
+        public static string DefaultRootServer { get; set; } = "whois.iana.org";
+
+        public static int DefaultPort { get; set; } = 43;
+
+        /// <summary>
         /// The root server that refers each top-level domain to its registry's server.
         /// </summary>
-        public string RootServer { get; set; } = "whois.iana.org";
+        public string RootServer { get; set; } = DefaultRootServer;
 
-        public int Port { get; set; } = 43;
+        public int Port { get; set; } = DefaultPort;
 
         public int Timeout { get; set; } = 10000;
 
