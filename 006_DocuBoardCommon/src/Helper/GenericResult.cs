@@ -1,0 +1,101 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace DocuBoard.Common.Helper
+{
+	/// <summary>
+	/// Represent the result of an operation that yields data.
+	/// </summary>
+	/// <typeparam name="T">Type of the data.</typeparam>
+	[DataContract]
+	public class Result<T> : Result
+	{
+		/// <summary>
+		/// Creates a Result.
+		/// </summary>
+		protected Result()
+		{
+
+		}
+
+		/// <summary>
+		/// Gets the data the operation yielded.
+		/// </summary>
+		[DataMember]
+		public T Data { get; protected set; }
+
+		#region --- Factory Methods ---
+
+		/// <summary>
+		/// Creates a successful result with data.
+		/// </summary>
+		/// <param name="data">The data.</param>
+		/// <param name="message">An optional message.</param>
+		/// <param name="statusCode">Status/Exit code as numeric.</param>
+		public static Result<T> AsSuccess(T data, string message = null, int? statusCode = null)
+		{
+			return new Result<T>
+			{
+				IsSuccess = true,
+				Data = data,
+				Message = message,
+				ExitCode = statusCode
+			};
+		}
+
+		/// <summary>
+		/// Creates a successful result with data and a warning exit code.
+		/// </summary>
+		/// <param name="data">The data.</param>
+		/// <param name="message">Warning message.</param>
+		/// <param name="exitCode">Exit code.</param>
+		public static Result<T> AsWarning(T data, string message = null, int? exitCode = null)
+		{
+			return new Result<T>
+			{
+				IsSuccess = true,
+				Data = data,
+				Message = message,
+				ExitCode = exitCode
+			};
+		}
+
+		/// <summary>
+		/// Creates an error result.
+		/// </summary>
+		/// <param name="message">Error message text.</param>
+		/// <param name="exitCode">Exit code.</param>
+		public static Result<T> AsError(string message, int? exitCode = null)
+		{
+			return new Result<T>
+			{
+				IsError = true,
+				Message = message,
+				ExitCode = exitCode
+			};
+		}
+
+		/// <summary>
+		/// Creates an error result from an exception.
+		/// </summary>
+		/// <param name="exception">An exception to create the result from.</param>
+		/// <param name="message">An optional message.</param>
+		/// <param name="exitCode">Exit code.</param>
+		public static new Result<T> FromException(Exception exception, string message = null, int? exitCode = null)
+		{
+			if (exception == null)
+			{
+				return null;
+			}
+
+			return new Result<T>
+			{
+				IsError = true,
+				Message = message ?? exception.Message,
+				Exception = exception,
+				ExitCode = exitCode
+			};
+		}
+		#endregion
+	}
+}

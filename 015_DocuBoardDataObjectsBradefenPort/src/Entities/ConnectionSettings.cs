@@ -1,0 +1,38 @@
+namespace DocuBoard.DataObjects.Entities
+{
+    /// <summary>
+    /// The settings of the connection to the web service: its address and credentials, the
+    /// certificate to trust and the proxy to go through.
+    /// </summary>
+    public class ConnectionSettings
+    {
+        public string WebserviceUrl { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        public bool WindowsAuthenification { get; set; }
+
+        /// <summary>
+        /// Set when the web service refused the login for these credentials.
+        /// </summary>
+        public bool InvalidUser { get; set; }
+
+        public bool TrustCertificate { get; set; }
+
+        public string CertificateHash { get; set; }
+
+        public bool UseCustomProxy { get; set; }
+
+        public string ProxyAddress { get; set; }
+
+        public int ProxyPort { get; set; }
+
+        public string ProxyUsername { get; set; }
+
+        public string ProxyPassword { get; set; }
+
+        public bool BypassProxyOnLocal { get; set; }
+    }
+}
