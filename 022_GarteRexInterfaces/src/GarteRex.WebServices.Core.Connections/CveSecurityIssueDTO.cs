@@ -1,0 +1,4 @@
+namespace GarteRex.WebServices.Core.Connections {
+	public class CveSecurityIssueDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace GarteRex.WebServices.Core.Messages {
+	public class MatchApplicationDetailDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.CustomerArea {
+	public class ContactDepartmentFilter {
+	}
+}

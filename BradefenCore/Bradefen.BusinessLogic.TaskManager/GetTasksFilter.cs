@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.TaskManager {
+	public class GetTasksFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Entities.Monitoring.Nable.Assets {
+	public enum UserAccountControl {
+	}
+}

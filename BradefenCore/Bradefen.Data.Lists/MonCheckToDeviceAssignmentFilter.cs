@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Lists {
+	public class MonCheckToDeviceAssignmentFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
+	public class MandatoryExtendedDTO {
+	}
+}

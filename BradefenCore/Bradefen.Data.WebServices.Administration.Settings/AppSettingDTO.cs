@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Administration.Settings {
+	public class AppSettingDTO {
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
+
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementBackupJobDTO {
+		public string AdditionalInformation { get; set; }
+
+		public DateTime EndTime { get; set; }
+
+		public string ErrorReason { get; set; }
+
+		public string JobId { get; set; }
+
+		public string Name { get; set; }
+
+		public object Product { get; set; }
+
+		public string ProductVersion { get; set; }
+
+		public DateTime StartTime { get; set; }
+
+		public BackupStatus Status { get; set; }
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementDriverDTO {
+		public string Caption { get; set; }
+
+		public string CreationClassName { get; set; }
+
+		public string Description { get; set; }
+
+		public string DisplayName { get; set; }
+
+		public string DriverState { get; set; }
+
+		public DateTime? InstallDate { get; set; }
+
+		public string StartMode { get; set; }
+
+		public string StartName { get; set; }
+
+		public string Status { get; set; }
+	}
+}

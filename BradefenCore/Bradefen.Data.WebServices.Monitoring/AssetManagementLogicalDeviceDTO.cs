@@ -1,0 +1,31 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementLogicalDeviceDTO {
+		public bool? Automount { get; set; }
+
+		public object BitlockerStatus { get; set; }
+
+		public string DeviceID { get; set; }
+
+		public object DriveType { get; set; }
+
+		public string FileSystem { get; set; }
+
+		public string FreeCapacity { get; set; }
+
+		public bool IsEncrypted { get; set; }
+
+		public string MaxCapacity { get; set; }
+
+		public string Name { get; set; }
+
+		public string PersistentVolumeID { get; set; }
+
+		public int? SerialNumber { get; set; }
+
+		public string Status { get; set; }
+
+		public int? StatusInfo { get; set; }
+
+		public string VolumeName { get; set; }
+	}
+}

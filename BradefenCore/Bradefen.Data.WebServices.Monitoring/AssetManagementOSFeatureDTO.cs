@@ -1,0 +1,9 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementOSFeatureDTO {
+		public int FeatureID { get; set; }
+
+		public int? FeatureParentID { get; set; }
+
+		public string Name { get; set; }
+	}
+}

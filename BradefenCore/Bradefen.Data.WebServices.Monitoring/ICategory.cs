@@ -1,0 +1,9 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public interface ICategory {
+		object CategoryID { get; set; }
+
+		object Description { get; set; }
+
+		string Name { get; set; }
+	}
+}

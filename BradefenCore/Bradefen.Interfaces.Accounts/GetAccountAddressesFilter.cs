@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Accounts {
+	public class GetAccountAddressesFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Administration.Customization {
+	public class ModuleCustomPropertyDTO {
+	}
+}

@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.BL {
+	public enum DefaultMessageCodes {
+		DefaultMessage,
+		LoginFailed
+	}
+}

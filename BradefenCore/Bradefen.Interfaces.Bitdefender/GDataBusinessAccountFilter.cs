@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Bitdefender {
+	public class GDataBusinessAccountFilter {
+	}
+}

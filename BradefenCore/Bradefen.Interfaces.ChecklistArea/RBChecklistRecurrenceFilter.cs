@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public class RBChecklistRecurrenceFilter {
+	}
+}

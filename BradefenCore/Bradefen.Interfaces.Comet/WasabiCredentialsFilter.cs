@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Comet {
+	public class WasabiCredentialsFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.CustomCategory.Filter {
+	public class AssetManagementCustomCategorySettingFilter {
+	}
+}

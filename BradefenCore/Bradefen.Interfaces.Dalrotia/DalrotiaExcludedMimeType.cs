@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.Dalrotia {
+	public enum DalrotiaExcludedMimeType {
+		JPEG_PICTURES,
+		BMP_PICTURES
+	}
+}

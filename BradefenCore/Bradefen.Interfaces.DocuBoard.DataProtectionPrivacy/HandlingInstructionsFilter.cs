@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy {
+	public class HandlingInstructionsFilter {
+	}
+}

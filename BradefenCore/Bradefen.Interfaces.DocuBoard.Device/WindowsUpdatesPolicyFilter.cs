@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.Device {
+	public class WindowsUpdatesPolicyFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.ImageDocumentation {
+	public class AssetManagementImageEditVersionOverviewFilter {
+	}
+}

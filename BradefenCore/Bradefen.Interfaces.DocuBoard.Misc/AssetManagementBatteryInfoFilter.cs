@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.Misc {
+	public class AssetManagementBatteryInfoFilter {
+	}
+}

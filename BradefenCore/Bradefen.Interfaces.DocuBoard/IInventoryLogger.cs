@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard {
+	public interface IInventoryLogger {
+	}
+}

@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.DocuBoard {
+	public enum PrinterCounterMode {
+		MonoCounter,
+		ColorCounter,
+		CombinedCounter,
+		TonerLevel
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Events {
+	public class AssetManagementEventlogPagingFilter {
+	}
+}

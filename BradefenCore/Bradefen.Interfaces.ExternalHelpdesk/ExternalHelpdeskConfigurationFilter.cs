@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ExternalHelpdesk {
+	public class ExternalHelpdeskConfigurationFilter {
+	}
+}

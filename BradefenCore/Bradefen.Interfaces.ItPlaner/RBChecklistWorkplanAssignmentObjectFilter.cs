@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ItPlaner {
+	public class RBChecklistWorkplanAssignmentObjectFilter {
+	}
+}

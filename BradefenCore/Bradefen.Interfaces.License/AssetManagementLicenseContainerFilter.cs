@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.License {
+	public class AssetManagementLicenseContainerFilter {
+	}
+}

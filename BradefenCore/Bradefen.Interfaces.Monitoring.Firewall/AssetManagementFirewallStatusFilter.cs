@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.Firewall {
+	public class AssetManagementFirewallStatusFilter {
+	}
+}

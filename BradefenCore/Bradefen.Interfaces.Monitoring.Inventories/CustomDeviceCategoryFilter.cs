@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.Inventories {
+	public class CustomDeviceCategoryFilter {
+	}
+}

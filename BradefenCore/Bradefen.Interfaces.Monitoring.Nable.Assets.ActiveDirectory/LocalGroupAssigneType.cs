@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
+	public enum LocalGroupAssigneType {
+		Group,
+		ForeignGroup,
+		ForeignUser
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.PermanentToken {
+	public class ZenvirixAgentDeploymentRuleFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment {
+	public class MonConditionalAssignmentFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
+	public class MonJobResultPagingRequest {
+	}
+}

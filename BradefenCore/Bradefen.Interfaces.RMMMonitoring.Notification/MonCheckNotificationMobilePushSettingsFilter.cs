@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Notification {
+	public class MonCheckNotificationMobilePushSettingsFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.RMMAgent {
+	public class RMMAgentTasksFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.SerivceMode {
+	public class MonServiceModeFilter {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb {
+	public class BradefenConfigDbResult {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Sales.MasterData {
+	public class ContactSalutationDTO {
+	}
+}
