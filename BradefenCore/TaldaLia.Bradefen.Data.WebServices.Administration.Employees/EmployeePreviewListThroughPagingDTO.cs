@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.Data.WebServices.Administration.Employees
+{
+    public class EmployeePreviewListThroughPagingDTO
+    {
+    }
+}

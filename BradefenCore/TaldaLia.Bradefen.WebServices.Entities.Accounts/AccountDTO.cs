@@ -1,0 +1,62 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Bradefen.Interfaces.BL;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
+{
+    public class AccountDTO
+    {
+        public int AccountTypeI3D { get; set; }
+
+        public object AccountTypes { get; set; }
+
+        public bool Active { get; set; }
+
+        public List<AccountAddressDTO> Addresses { get; set; }
+
+        public int Adviser1I3D { get; set; }
+
+        public int Adviser2I3D { get; set; }
+
+        public int Adviser3I3D { get; set; }
+
+        public int Adviser4I3D { get; set; }
+
+        public int Adviser5I3D { get; set; }
+
+        public int Adviser6I3D { get; set; }
+
+        public int DisplayStructure { get; set; }
+
+        public string Email { get; set; }
+
+        public string Fax { get; set; }
+
+        public object FlagColor { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool InitialPasswordChanged { get; set; }
+
+        public bool IsHidden { get; set; }
+
+        public bool IsManaged { get; set; }
+
+        public bool IsPrivate { get; set; }
+
+        public string Name { get; set; }
+
+        public object Number { get; set; }
+
+        public object PasswordComplexity { get; set; }
+
+        public string Phone { get; set; }
+
+        public string WebSite { get; set; }
+
+        public Task<Result> SetUser(string ownerProperty)
+        {
+            throw new System.NotImplementedException(); // TODO
+        }
+    }
+}

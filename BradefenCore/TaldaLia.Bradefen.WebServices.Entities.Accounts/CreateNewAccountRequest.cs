@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
+{
+    public class CreateNewAccountRequest
+    {
+        public object DefaultAccountType { get; set; }
+
+        public bool MixMode { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
+{
+    public class AssetManagementEventlogDescriptionDTO
+    {
+        public string EventCategory { get; set; }
+
+        public object EventCategoryTyp { get; set; }
+
+        public string EventDescription { get; set; }
+
+        public int EventID { get; set; }
+
+        public int I3D { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Administration.Employees
+{
+    public class ReportPrintDataDTO
+    {
+        public byte[] Report { get; set; }
+    }
+}

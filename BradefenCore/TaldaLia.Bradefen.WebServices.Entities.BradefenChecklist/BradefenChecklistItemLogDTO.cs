@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
+{
+    public class BradefenChecklistItemLogDTO
+    {
+        public string Property { get; set; }
+    }
+}

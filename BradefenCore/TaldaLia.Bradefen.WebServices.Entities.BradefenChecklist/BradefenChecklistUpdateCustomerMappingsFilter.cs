@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
+{
+    public class BradefenChecklistUpdateCustomerMappingsFilter
+    {
+        public List<int> RefreshForChecklistI3Ds { get; set; }
+    }
+}

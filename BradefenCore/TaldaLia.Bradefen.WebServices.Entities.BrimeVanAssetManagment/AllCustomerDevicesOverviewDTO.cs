@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
+{
+    public class AllCustomerDevicesOverviewDTO
+    {
+        public int CustomerSiteI3D { get; set; }
+
+        public bool HasTpmModule { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Comet
+{
+    public class RmmBackupCustomerStatisticDTO
+    {
+        public int CustomerI3D { get; set; }
+    }
+}

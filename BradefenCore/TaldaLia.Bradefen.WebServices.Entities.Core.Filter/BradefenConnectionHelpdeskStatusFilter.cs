@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Core.Filter
+{
+    public class BradefenConnectionHelpdeskStatusFilter
+    {
+    }
+}

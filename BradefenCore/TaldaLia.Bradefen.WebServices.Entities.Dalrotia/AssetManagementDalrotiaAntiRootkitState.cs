@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
+{
+    public enum AssetManagementDalrotiaAntiRootkitState
+    {
+        On
+    }
+}

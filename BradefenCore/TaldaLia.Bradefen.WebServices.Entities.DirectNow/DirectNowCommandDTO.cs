@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DirectNow
+{
+    public class DirectNowCommandDTO
+    {
+        public string Command { get; set; }
+
+        public string DeviceGuid { get; set; }
+
+        public object DirectNowCommandType { get; set; }
+    }
+}

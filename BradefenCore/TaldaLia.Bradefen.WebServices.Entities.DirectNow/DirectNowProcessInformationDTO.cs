@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DirectNow
+{
+    public class DirectNowProcessInformationDTO
+    {
+        public string Name { get; set; }
+    }
+}

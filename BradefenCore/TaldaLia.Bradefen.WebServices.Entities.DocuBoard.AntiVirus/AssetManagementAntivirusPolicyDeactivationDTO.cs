@@ -1,0 +1,17 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public class AssetManagementAntivirusPolicyDeactivationDTO
+    {
+        public int DeviceI3D { get; set; }
+
+        public DateTime EndTime { get; set; }
+
+        public int I3D { get; set; }
+
+        public string Reason { get; set; }
+
+        public DateTime StartTime { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public class AssetManagementAntivirusPolicyExclusionDTO
+    {
+        public int I3D { get; set; }
+    }
+}

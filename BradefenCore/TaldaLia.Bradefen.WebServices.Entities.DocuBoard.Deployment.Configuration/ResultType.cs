@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
+{
+    public enum ResultType
+    {
+        FAILED,
+        SUCCESSFUL
+    }
+}

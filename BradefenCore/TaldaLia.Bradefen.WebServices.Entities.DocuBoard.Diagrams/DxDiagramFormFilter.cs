@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams
+{
+    public class DxDiagramFormFilter
+    {
+        public bool DontLoadImages { get; set; }
+    }
+}

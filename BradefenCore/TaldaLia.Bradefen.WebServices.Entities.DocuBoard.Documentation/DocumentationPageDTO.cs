@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
+{
+    public class DocumentationPageDTO
+    {
+        public int I3D { get; set; }
+
+        public int? ParentI3D { get; set; }
+
+        public object ParentType { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
+{
+    public class DomainIPDTO
+    {
+        public static object SubnetMask { get; set; }
+    }
+}

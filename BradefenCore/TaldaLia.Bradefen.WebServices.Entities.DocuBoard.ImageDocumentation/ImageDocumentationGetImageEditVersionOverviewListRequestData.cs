@@ -1,0 +1,12 @@
+using Bradefen.Interfaces.DocuBoard.ImageDocumentation;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
+{
+    public class ImageDocumentationGetImageEditVersionOverviewListRequestData
+    {
+        public ImageDocumentationGetImageEditVersionOverviewListRequestData(AssetManagementImageEditVersionOverviewFilter filter)
+        {
+            // TODO filter
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
+{
+    public class ImageDocumentationSaveOrUpdateImageOverviewRequestData
+    {
+        public ImageDocumentationSaveOrUpdateImageOverviewRequestData(AssetManagementImageEditImageOverviewDTO imageOverview)
+        {
+            // TODO imageOverview
+        }
+    }
+}

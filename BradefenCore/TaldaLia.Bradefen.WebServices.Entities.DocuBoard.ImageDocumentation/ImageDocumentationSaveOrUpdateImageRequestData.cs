@@ -1,0 +1,10 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
+{
+    public class ImageDocumentationSaveOrUpdateImageRequestData
+    {
+        public ImageDocumentationSaveOrUpdateImageRequestData(AssetManagementImageEditImageDTO image)
+        {
+            // TODO image
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage
+{
+    public class DeployablePackageVersionStepDTO
+    {
+        public DeployablePackageVersionConditionDTO Condition { get; set; }
+
+        public int PackageVersionI3D { get; set; }
+
+        public string StepJson { get; set; }
+
+        public object StepKind { get; set; }
+
+        public string StepName { get; set; }
+
+        public int StepOrder { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
+{
+    public class AssetManagementSnmpOidInformationListContainer
+    {
+        public List<AssetManagementSNMPOidInformationDTO> OidInformationList { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
+{
+    public class MonSNMPOidSettingReturnValueDTO
+    {
+        public string Description { get; set; }
+
+        public string Value { get; set; }
+    }
+}

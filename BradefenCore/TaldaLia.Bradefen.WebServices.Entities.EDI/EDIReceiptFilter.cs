@@ -1,0 +1,17 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.EDI
+{
+    public class EDIReceiptFilter
+    {
+        public bool Ignored { get; set; }
+
+        public object ObjectKind { get; set; }
+
+        public bool Opened { get; set; }
+
+        public int OrderNumber { get; set; }
+
+        public bool Processed { get; set; }
+
+        public int ReceiptI3D { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.EDI
+{
+    public class ReceiptBaseDTO
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.FalconSecure
+{
+    public class SaveOrUpdateFalconRolloutsGroupsRequest
+    {
+        public List<SaveFalconRolloutGroupRequest> FalconRolloutGroupRequests { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

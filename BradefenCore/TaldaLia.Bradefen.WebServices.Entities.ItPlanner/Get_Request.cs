@@ -1,0 +1,9 @@
+using Bradefen.Interfaces.ChecklistArea;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
+{
+    public class Get_Request
+    {
+        public RBChecklistRecurrenceFilter Filter { get; set; }
+    }
+}

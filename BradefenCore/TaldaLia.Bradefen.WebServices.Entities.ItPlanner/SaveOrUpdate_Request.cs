@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
+{
+    public class SaveOrUpdate_Request
+    {
+        public RBChecklistRecurrenceDTO Entity { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
+{
+    public class TaskManagementActionDeviceDTO
+    {
+        public object Device { get; set; }
+    }
+}

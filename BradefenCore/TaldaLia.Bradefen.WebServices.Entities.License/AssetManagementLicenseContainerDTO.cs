@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.License
+{
+    public class AssetManagementLicenseContainerDTO
+    {
+        public object Category { get; set; }
+
+        public int CustomerI3D { get; set; }
+
+        public int I3D { get; set; }
+
+        public string Name { get; set; }
+    }
+}

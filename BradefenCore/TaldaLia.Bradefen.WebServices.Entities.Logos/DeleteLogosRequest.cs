@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class DeleteLogosRequest
+    {
+        public int LogoI3D { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class IdRequest
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
+{
+    public class MailTemplateAttachmentDTO
+    {
+        public int? AccountI3D { get; set; }
+
+        public int BranchI3D { get; set; }
+
+        public DateTime CreatedAt { get; set; }
+
+        public byte[] FileData { get; set; }
+
+        public int FileSize { get; set; }
+
+        public bool IsPersonal { get; set; }
+
+        public string Name { get; set; }
+
+        public int ObjectI3D { get; set; }
+
+        public object ObjectKind { get; set; }
+
+        public object SubObjectKind { get; set; }
+    }
+}

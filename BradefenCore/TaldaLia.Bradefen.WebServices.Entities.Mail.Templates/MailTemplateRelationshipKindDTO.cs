@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
+{
+    public class MailTemplateRelationshipKindDTO
+    {
+        public int I3D { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
+{
+    public class SaveAllMailTemplatesRequest
+    {
+        public object MailTemplates { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagement
+{
+    public class ADTrustKind
+    {
+    }
+}

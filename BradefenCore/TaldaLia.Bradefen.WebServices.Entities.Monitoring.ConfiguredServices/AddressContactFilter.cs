@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices
+{
+    public class AddressContactFilter
+    {
+        public int CustomerId { get; set; }
+    }
+}

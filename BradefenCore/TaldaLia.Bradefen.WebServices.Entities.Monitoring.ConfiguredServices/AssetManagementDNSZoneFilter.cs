@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices
+{
+    public class AssetManagementDNSZoneFilter
+    {
+        public int AssetManagementDnsServerId { get; set; }
+    }
+}

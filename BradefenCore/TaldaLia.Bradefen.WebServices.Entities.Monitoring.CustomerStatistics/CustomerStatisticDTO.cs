@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics
+{
+    public class CustomerStatisticDTO
+    {
+        public int CustomerI3D { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor
+{
+    public class AssetManagementMacToVendorObjectDTO
+    {
+        public string MacAddress { get; set; }
+
+        public string VendorName { get; set; }
+    }
+}

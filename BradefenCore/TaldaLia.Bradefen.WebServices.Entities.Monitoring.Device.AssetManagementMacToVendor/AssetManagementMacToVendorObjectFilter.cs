@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor
+{
+    public class AssetManagementMacToVendorObjectFilter
+    {
+        public string MacAddress { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device
+{
+    public class AssetManagementDeviceWithOsDTO
+    {
+        public string DeviceClass { get; set; }
+
+        public int I3D { get; set; }
+
+        public object ReportedOsList { get; set; }
+
+        public string ShortName { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device
+{
+    public class AssetManagementExMailboxModel
+    {
+        public int ID { get; set; }
+
+        public object ModifiedBy { get; set; }
+
+        public DateTime ModifiedOn { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
+{
+    public class DriverDepotDriverCategoryFilter
+    {
+    }
+}

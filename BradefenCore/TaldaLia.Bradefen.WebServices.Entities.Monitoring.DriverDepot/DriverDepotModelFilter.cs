@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
+{
+    public class DriverDepotModelFilter
+    {
+        public string Manufacturer { get; set; }
+
+        public string Model { get; set; }
+    }
+}

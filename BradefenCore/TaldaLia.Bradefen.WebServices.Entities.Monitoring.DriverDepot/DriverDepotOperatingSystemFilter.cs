@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
+{
+    public class DriverDepotOperatingSystemFilter
+    {
+        public object OperatingSystems { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
+{
+    public class AssetManagementCheckConfigurationDTO
+    {
+        public int CheckID { get; set; }
+
+        public byte CheckType { get; set; }
+
+        public int DeviceId { get; set; }
+
+        public object IntervalInMinutes { get; set; }
+    }
+}

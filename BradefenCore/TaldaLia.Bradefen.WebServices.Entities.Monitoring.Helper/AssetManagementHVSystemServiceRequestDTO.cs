@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
+{
+    public class AssetManagementHVSystemServiceRequestDTO
+    {
+        public int CustomerId { get; set; }
+    }
+}

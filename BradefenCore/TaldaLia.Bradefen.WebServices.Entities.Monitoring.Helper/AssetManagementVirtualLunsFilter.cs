@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
+{
+    public class AssetManagementVirtualLunsFilter
+    {
+        public object VirtualMachineI3Ds { get; set; }
+
+        public int VirtualTypeI3D { get; set; }
+    }
+}

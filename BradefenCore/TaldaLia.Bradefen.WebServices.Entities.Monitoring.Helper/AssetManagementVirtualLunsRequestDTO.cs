@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
+{
+    public class AssetManagementVirtualLunsRequestDTO
+    {
+        public AssetManagementVirtualLunsFilter Filter { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
+{
+    public enum ScopeType
+    {
+        Cimv2
+    }
+}

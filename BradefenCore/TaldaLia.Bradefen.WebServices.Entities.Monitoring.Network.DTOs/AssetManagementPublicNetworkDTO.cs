@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
+{
+    public class AssetManagementPublicNetworkDTO
+    {
+        public int? CustomerSiteI3D { get; set; }
+
+        public int I3D { get; set; }
+
+        public List<AssetManagementPublicNetworkDTO> ObjectToList()
+        {
+            return new List<AssetManagementPublicNetworkDTO> { this };
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using Bradefen.Data.WebServices.Monitoring;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
+{
+    public class AssetManagementPublicNetworkIPDTO
+    {
+        public string Comment { get; set; }
+
+        public object Customer { get; set; }
+
+        public AssetManagementDeviceDTO Device { get; set; }
+
+        public object DiscoveryObject { get; set; }
+
+        public int I3D { get; set; }
+
+        public string IPAddress { get; set; }
+
+        public AssetManagementNetworkDeviceDTO NetworkDevice { get; set; }
+
+        public int PublicNetworkI3D { get; set; }
+
+        public AssetManagementSNMPDetailDTO SnmpDevice { get; set; }
+
+        public AssetManagementSwitchDTO SwitchDevice { get; set; }
+    }
+}

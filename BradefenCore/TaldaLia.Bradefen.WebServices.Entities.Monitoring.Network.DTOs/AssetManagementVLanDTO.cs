@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
+{
+    public class AssetManagementVLanDTO
+    {
+        public int? CustomerSiteI3D { get; set; }
+
+        public int I3D { get; set; }
+
+        public string Name { get; set; }
+
+        public List<AssetManagementVLanDTO> ObjectToList()
+        {
+            return new List<AssetManagementVLanDTO> { this };
+        }
+    }
+}

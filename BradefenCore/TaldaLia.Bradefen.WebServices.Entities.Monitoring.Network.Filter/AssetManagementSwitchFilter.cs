@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter
+{
+    public class AssetManagementSwitchFilter
+    {
+        public object CustomerI3Ds { get; set; }
+
+        public object I3Ds { get; set; }
+
+        public bool LoadAllInformation { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask
+{
+    public class StoredScheduledTaskDTO
+    {
+        public string Data { get; set; }
+
+        public List<StoredScheduledTaskDTO> ObjectToList()
+        {
+            return new List<StoredScheduledTaskDTO> { this };
+        }
+    }
+}

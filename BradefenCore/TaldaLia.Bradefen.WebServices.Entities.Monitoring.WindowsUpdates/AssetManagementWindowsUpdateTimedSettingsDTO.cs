@@ -1,0 +1,31 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
+{
+    public class AssetManagementWindowsUpdateTimedSettingsDTO
+    {
+        public bool Friday { get; set; }
+
+        public bool Monday { get; set; }
+
+        public bool Saturday { get; set; }
+
+        public object SelectedDayOption { get; set; }
+
+        public object SelectedDaySeedOptions { get; set; }
+
+        public object SelectedTimePlan { get; set; }
+
+        public bool Sunday { get; set; }
+
+        public bool Thursday { get; set; }
+
+        public DateTime? TimedInstallationStartTime { get; set; }
+
+        public bool Tuesday { get; set; }
+
+        public bool UseAllDayToPatch { get; set; }
+
+        public bool Wednesday { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public class AssetManagementSmartCheckDTO
+    {
+        public int I3D { get; set; }
+    }
+}

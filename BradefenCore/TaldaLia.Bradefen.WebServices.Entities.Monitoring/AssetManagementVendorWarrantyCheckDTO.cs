@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public class AssetManagementVendorWarrantyCheckDTO
+    {
+        public int I3D { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public class GetExcludedWindowsServiceRequest
+    {
+        public string Ticket { get; set; }
+    }
+}

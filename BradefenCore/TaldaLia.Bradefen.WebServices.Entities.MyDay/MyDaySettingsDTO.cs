@@ -1,0 +1,15 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
+{
+    public class MyDaySettingsDTO
+    {
+        public TimeSpan BreakDuration { get; set; }
+
+        public object SpecialTimeSettings { get; set; }
+
+        public TimeSpan WorkTimeEnd { get; set; }
+
+        public TimeSpan WorkTimeStart { get; set; }
+    }
+}

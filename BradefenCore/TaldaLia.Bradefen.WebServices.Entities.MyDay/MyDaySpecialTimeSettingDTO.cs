@@ -1,0 +1,13 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
+{
+    public class MyDaySpecialTimeSettingDTO
+    {
+        public TimeSpan BreakDuration { get; set; }
+
+        public TimeSpan WorkTimeEnd { get; set; }
+
+        public TimeSpan WorkTimeStart { get; set; }
+    }
+}

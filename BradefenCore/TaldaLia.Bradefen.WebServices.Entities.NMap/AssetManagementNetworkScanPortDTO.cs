@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.NMap
+{
+    public class AssetManagementNetworkScanPortDTO
+    {
+        public int HostI3D { get; set; }
+
+        public int Port { get; set; }
+
+        public string Service { get; set; }
+
+        public object Status { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.NMap
+{
+    public enum AssetManagementNetworkScanStatus
+    {
+        Closed,
+        Open,
+        Pending,
+        Ok,
+        NONE,
+        Close
+    }
+}

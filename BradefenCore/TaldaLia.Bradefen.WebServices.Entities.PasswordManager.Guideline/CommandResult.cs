@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
+{
+    public class CommandResult
+    {
+        public string ResultCode { get; set; }
+
+        public string ResultDescription { get; set; }
+
+        public string ResultMessage { get; set; }
+
+        public object ResultState { get; set; }
+    }
+}

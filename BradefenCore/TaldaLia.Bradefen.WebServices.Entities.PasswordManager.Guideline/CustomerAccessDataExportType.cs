@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
+{
+    public class CustomerAccessDataExportType
+    {
+    }
+}

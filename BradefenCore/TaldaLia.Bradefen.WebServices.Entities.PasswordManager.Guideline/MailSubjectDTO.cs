@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
+{
+    public class MailSubjectDTO
+    {
+        public string SubjectText { get; set; }
+    }
+}

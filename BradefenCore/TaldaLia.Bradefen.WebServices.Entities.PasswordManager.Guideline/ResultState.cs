@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
+{
+    public enum ResultState
+    {
+        Failed,
+        Cancelled
+    }
+}

@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
+{
+    public class PasswordManagerCustomerEmployeesRightsDTO
+    {
+        public int CustomerI3D { get; set; }
+
+        public string CustomerName { get; set; }
+
+        public int CustomerNumber { get; set; }
+
+        public object EmployeesRights { get; set; }
+    }
+}

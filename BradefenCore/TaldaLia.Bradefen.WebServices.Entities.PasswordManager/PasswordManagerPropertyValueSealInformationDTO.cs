@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
+{
+    public class PasswordManagerPropertyValueSealInformationDTO
+    {
+        public int PropertyValueI3D { get; set; }
+    }
+}

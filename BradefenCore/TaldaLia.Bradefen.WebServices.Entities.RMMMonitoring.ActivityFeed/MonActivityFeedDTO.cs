@@ -1,0 +1,35 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
+{
+    public class MonActivityFeedDTO
+    {
+        public object ActivityKind { get; set; }
+
+        public int ActivityLevel { get; set; }
+
+        public DateTime CreatedAt { get; set; }
+
+        public int I3D { get; set; }
+
+        public string Message { get; set; }
+
+        public int? SecondTargetI3D { get; set; }
+
+        public object SecondTargetType { get; set; }
+
+        public object SourceKind { get; set; }
+
+        public int TargetI3D { get; set; }
+
+        public object TargetType { get; set; }
+
+        public int? TertTargetI3D { get; set; }
+
+        public object TertTargetType { get; set; }
+
+        public int UserI3D { get; set; }
+
+        public int WebAccountI3D { get; set; }
+    }
+}

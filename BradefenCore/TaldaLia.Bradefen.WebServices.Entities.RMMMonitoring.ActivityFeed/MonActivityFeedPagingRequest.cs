@@ -1,0 +1,13 @@
+using Bradefen.Data.Lists;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
+{
+    public class MonActivityFeedPagingRequest
+    {
+        public int EntriesPerPage { get; set; }
+
+        public MonActivityFeedFilter Filter { get; set; }
+
+        public int Page { get; set; }
+    }
+}

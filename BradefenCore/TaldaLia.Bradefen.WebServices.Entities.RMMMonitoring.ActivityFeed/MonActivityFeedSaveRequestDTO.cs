@@ -1,0 +1,25 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
+{
+    public class MonActivityFeedSaveRequestDTO
+    {
+        public object ActivityKind { get; set; }
+
+        public int ActivityLevel { get; set; }
+
+        public DateTime CreatedAt { get; set; }
+
+        public string Message { get; set; }
+
+        public int SecondTargetI3D { get; set; }
+
+        public object SecondTargetType { get; set; }
+
+        public object SourceKind { get; set; }
+
+        public int TargetI3D { get; set; }
+
+        public object TargetType { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.PermanentRemoteConnection
+{
+    public enum AgentApiConnectionState
+    {
+        Disconnected,
+        Connected
+    }
+}

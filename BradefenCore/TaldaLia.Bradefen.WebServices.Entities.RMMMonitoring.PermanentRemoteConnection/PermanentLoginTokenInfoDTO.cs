@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.PermanentRemoteConnection
+{
+    public class PermanentLoginTokenInfoDTO
+    {
+        public int CustomerI3D { get; set; }
+    }
+}

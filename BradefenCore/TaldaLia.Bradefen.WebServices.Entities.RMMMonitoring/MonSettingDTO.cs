@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
+{
+    public class MonSettingDTO
+    {
+        public string AlternativeWebservice { get; set; }
+
+        public object CheckResultKeepMode { get; set; }
+
+        public int LastContactError { get; set; }
+
+        public int LastContactWarning { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
+{
+    public class RMMAgentUpdateGroupDTO
+    {
+        public string Channel { get; set; }
+
+        public DateTime? DeployStartTime { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool IsDefault { get; set; }
+
+        public string Name { get; set; }
+
+        public string TargetVersion { get; set; }
+
+        public int Weight { get; set; }
+    }
+}

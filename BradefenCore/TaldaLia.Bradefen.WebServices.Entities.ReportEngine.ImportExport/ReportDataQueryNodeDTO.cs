@@ -1,0 +1,18 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
+{
+    public class ReportDataQueryNodeDTO
+    {
+        public ReportDataQueryNodeDTO(object item)
+        {
+            // TODO item
+        }
+
+        public int I3D { get; set; }
+
+        public string Name { get; set; }
+
+        public object Statement { get; set; }
+
+        public int SuperQueryI3D { get; set; }
+    }
+}

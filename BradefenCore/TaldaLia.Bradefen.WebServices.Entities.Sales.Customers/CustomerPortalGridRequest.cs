@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
+{
+    public class CustomerPortalGridRequest
+    {
+        public object GridRequestType { get; set; }
+
+        public object SearchCriteria { get; set; }
+    }
+}

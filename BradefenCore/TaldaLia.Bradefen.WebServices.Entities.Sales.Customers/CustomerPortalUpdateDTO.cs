@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
+{
+    public class CustomerPortalUpdateDTO
+    {
+        public static int MicrosoftWUAUpdateId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.Invoices.Dunning
+{
+    public class DunningSettingsDTO
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierOrders
+{
+    public class ReceiptSupplierOrderItemDTO
+    {
+        public int BasePrice { get; set; }
+
+        public int QuantityComplete { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
+{
+    public class ReceiptProvisionEmployeeGoalDTO
+    {
+        public decimal Goal { get; set; }
+
+        public int Month { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
+{
+    public class SupplierOrderInvoicesDTO
+    {
+        public object OrderInvoiceBillNumbers { get; set; }
+
+        public object OrderInvoiceDocuments { get; set; }
+
+        public int SupplierI3D { get; set; }
+    }
+}

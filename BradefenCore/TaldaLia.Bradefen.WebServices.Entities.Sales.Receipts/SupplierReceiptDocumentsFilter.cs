@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
+{
+    public class SupplierReceiptDocumentsFilter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales
+{
+    public enum AssetManagementTicketStatusType
+    {
+        Undefined
+    }
+}

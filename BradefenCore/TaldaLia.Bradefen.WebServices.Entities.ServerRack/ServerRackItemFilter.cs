@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
+{
+    public class ServerRackItemFilter
+    {
+        public object ServerRackI3Ds { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
+{
+    public class ServerRackTreeCategoryFilter
+    {
+        public object I3Ds { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
+{
+    public class ServerRackTreeManufacturerFilter
+    {
+        public object I3Ds { get; set; }
+    }
+}

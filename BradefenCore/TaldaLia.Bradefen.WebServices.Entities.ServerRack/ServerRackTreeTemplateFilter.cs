@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
+{
+    public class ServerRackTreeTemplateFilter
+    {
+        public object I3Ds { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
+{
+    public class SupRemoTokenAuthResponse
+    {
+        public object AuthToken { get; set; }
+
+        public string RemoteId { get; set; }
+
+        public object SupRemoStatus { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs
+{
+    public class TwinverifyMspParticipationDTO
+    {
+        public bool IsParticipating { get; set; }
+
+        public string User { get; set; }
+    }
+}

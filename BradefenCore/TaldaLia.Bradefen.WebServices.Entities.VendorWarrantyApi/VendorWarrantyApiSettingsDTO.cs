@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.VendorWarrantyApi
+{
+    public class VendorWarrantyApiSettingsDTO
+    {
+        public int I3D { get; set; }
+
+        public string Token { get; set; }
+
+        public object VendorType { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Warehousing.Commissions
+{
+    public class CommissionOrderEmailDTO
+    {
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public class WindowsUpdateDeviceInformationDTO
+    {
+        public int DeviceI3D { get; set; }
+
+        public object EulaAccepted { get; set; }
+
+        public string InstallationTriggeredFrom { get; set; }
+
+        public object InstallStatus { get; set; }
+
+        public object IsDownloaded { get; set; }
+
+        public int UpdateID { get; set; }
+
+        public DateTime? WasInstalledOn { get; set; }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public class WindowsUpdateTimedTimePlanSettingDTO
+    {
+        public bool Friday { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool Monday { get; set; }
+
+        public object MonthlyTimePlanSettings { get; set; }
+
+        public bool PatchOnSameDay { get; set; }
+
+        public DateTime PatchTime { get; set; }
+
+        public bool Saturday { get; set; }
+
+        public bool Sunday { get; set; }
+
+        public bool Thursday { get; set; }
+
+        public object TimePlanSettings { get; set; }
+
+        public bool Tuesday { get; set; }
+
+        public bool Wednesday { get; set; }
+
+        public int WindowsUpdateTimePlanSettingsI3D { get; set; }
+    }
+}

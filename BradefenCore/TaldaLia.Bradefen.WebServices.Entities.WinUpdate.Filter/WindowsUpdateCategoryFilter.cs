@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
+{
+    public class WindowsUpdateCategoryFilter
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
+{
+    public class WindowsUpdateDeviceInformationFilter
+    {
+        public object UpdateIDs { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
+{
+    public class WinUpdateAppSettingRequest
+    {
+        public WindowsUpdatePolicyDecisionSettingDTO WindowsUpdatePolicyDecisionSettingDTO { get; set; }
+
+        public WindowsUpdatePolicySettingDTO WindowsUpdatePolicySettingDTO { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
+{
+    public class WindowsUpdateGetAllPolicyTemplateRequest
+    {
+        public WindowsUpdateGetAllPolicyTemplateRequest(object _requestOriginHost)
+        {
+            // TODO _requestOriginHost
+        }
+    }
+}

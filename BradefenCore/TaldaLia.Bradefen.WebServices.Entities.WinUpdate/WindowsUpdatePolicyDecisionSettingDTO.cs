@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
+{
+    public class WindowsUpdatePolicyDecisionSettingDTO
+    {
+        public bool CustomerHasDecidedOnPolicyAssignmentKind { get; set; }
+    }
+}

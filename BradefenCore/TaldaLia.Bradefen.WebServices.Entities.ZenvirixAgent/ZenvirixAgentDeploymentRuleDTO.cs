@@ -1,0 +1,27 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
+{
+    public class ZenvirixAgentDeploymentRuleDTO
+    {
+        public string ActiveDirectoryParentOU { get; set; }
+
+        public int CustomerI3D { get; set; }
+
+        public int? CustomerSiteI3D { get; set; }
+
+        public object Devices { get; set; }
+
+        public int I3D { get; set; }
+
+        public string IPRangeEnd { get; set; }
+
+        public string IPRangeStart { get; set; }
+
+        public bool IsDeactivated { get; set; }
+
+        public object Kind { get; set; }
+
+        public string Name { get; set; }
+
+        public ProxySettingDTO ProxySetting { get; set; }
+    }
+}

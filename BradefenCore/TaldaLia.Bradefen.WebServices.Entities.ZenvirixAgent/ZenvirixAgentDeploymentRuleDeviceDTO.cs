@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
+{
+    public class ZenvirixAgentDeploymentRuleDeviceDTO
+    {
+        public string DeviceName { get; set; }
+    }
+}

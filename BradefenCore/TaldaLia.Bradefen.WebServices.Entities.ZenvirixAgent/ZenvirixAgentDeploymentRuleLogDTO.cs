@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
+{
+    public class ZenvirixAgentDeploymentRuleLogDTO
+    {
+        public int DeviceI3D { get; set; }
+
+        public object TimeStamp { get; set; }
+    }
+}

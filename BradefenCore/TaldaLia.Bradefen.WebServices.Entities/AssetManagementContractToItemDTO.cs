@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities
+{
+    public class AssetManagementContractToItemDTO
+    {
+        public int ContractI3D { get; set; }
+
+        public int ObjectI3D { get; set; }
+
+        public object ObjectKind { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace TaldaLia.Bradefen.WebServices.Entities
+{
+    public class CveSecurityIssueApplicationDTO
+    {
+        public object Application { get; set; }
+
+        public int CveEntryId { get; set; }
+
+        public object Publisher { get; set; }
+
+        public string Version { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities
+{
+    public class CveSecurityIssueReferenceLinkDTO
+    {
+        public int CveEntryId { get; set; }
+
+        public string Description { get; set; }
+
+        public object Link { get; set; }
+    }
+}

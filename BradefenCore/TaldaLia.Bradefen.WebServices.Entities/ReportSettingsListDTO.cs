@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities
+{
+    public class ReportSettingsListDTO
+    {
+        public int I3D { get; set; }
+    }
+}

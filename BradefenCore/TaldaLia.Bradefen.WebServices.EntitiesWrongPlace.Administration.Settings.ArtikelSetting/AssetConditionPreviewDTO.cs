@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.Administration.Settings.ArtikelSetting
+{
+    public class AssetConditionPreviewDTO
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.ProductMatrix
+{
+    public class CustomerProductMatrixCategoryDTO
+    {
+    }
+}

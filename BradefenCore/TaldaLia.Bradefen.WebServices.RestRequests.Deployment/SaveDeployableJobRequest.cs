@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests.Deployment
+{
+    public class SaveDeployableJobRequest
+    {
+        public List<MonConditionalAssignmentDTO> ConditionalAssignments { get; set; }
+
+        public object Job { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests.ItPlanner.SaveCalculation
+{
+    public class ItPlannerSaveCalculationCalculationRequest
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests
+{
+    public class DeleteVMMachinesWhereIdentifierNotInPassedListRequest
+    {
+        public int VmHostI3D { get; set; }
+
+        public int VMHostId { get; set; }
+
+        public object VmMachineIdentifierList { get; set; }
+    }
+}

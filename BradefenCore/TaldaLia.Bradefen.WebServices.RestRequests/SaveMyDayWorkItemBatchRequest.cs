@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests
+{
+    public class SaveMyDayWorkItemBatchRequest
+    {
+        public string Caption { get; set; }
+
+        public TimeSpan DailyBreakTime { get; set; }
+
+        public DateTime DailyEndTime { get; set; }
+
+        public DateTime DailyStartTime { get; set; }
+
+        public List<DateTime> Dates { get; set; }
+
+        public int EmployeeI3D { get; set; }
+
+        public object Type { get; set; }
+    }
+}

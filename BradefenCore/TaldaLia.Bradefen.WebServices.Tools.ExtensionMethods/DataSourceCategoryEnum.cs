@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods
+{
+    public enum DataSourceCategoryEnum
+    {
+        Person,
+        GetEnumDescription
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods
+{
+    public enum FormsSubModuleActionEnum
+    {
+        DataProtectionPrivacyAll
+    }
+}

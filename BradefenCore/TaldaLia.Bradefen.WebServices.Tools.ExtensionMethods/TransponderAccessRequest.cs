@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods
+{
+    public class TransponderAccessRequest
+    {
+    }
+}
