@@ -5,6 +5,15 @@ namespace Bradefen.Host.Messages
     /// </summary>
     public class Request
     {
+        public Request()
+        {
+        }
+
+        public Request(string ticket)
+        {
+            Ticket = ticket;
+        }
+
         public string Ticket { get; set; }
 
         public int Id { get; set; }
@@ -15,6 +24,15 @@ namespace Bradefen.Host.Messages
     /// </summary>
     public class Request<T> : Request
     {
+        public Request()
+        {
+        }
+
+        public Request(T data)
+        {
+            Data = data;
+        }
+
         public T Data { get; set; }
     }
 }

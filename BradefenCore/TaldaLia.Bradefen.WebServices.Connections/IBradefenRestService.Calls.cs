@@ -200,7 +200,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO>>> GetAssetManagementDrivers(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.EndpointSecurityCommandDTO>>> GetAssetManagementEndpointSecurityCommands(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>>> GetAssetManagementExMailboxList(Request request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermission(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperEndpointConfigurationDTO>> GetAssetManagementLdapHelper(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO>> GetAssetManagementLogicalDeviceList(Request request, int data);
@@ -236,7 +235,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO>> GetCometServerCredentials(Request<global::Bradefen.Interfaces.Comet.CometCredentialsFilter> request);
         Task<Response<string>> GetCometUserAccountOtp(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.LoggedInUserInformationDTO>> GetCommonLoginInformations(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.ContactDepartmentDTO>> GetContactDepartmentList(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.ContactDepartmentFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> data, Request<bool> data2);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment.CustomerAdministrationSettingsDTO>> GetCustomerAdministrationSettings(Request request);
