@@ -72,6 +72,16 @@ namespace DocuBoard.Common.Extensions
         }
 
         /// <summary>
+        /// Gets or sets the I3D of the web account that is logged on.
+        /// </summary>
+        public static int WebAccountI3D { get; set; }
+
+        /// <summary>
+        /// Gets or sets the I3D of the user that is logged on.
+        /// </summary>
+        public static int LoggedOnUserI3d { get; set; }
+
+        /// <summary>
         /// Event for TicketChanged
         /// </summary>
         public static event AfterTicketChanged AfterTicketChanged;

@@ -76,6 +76,38 @@ namespace DocuBoard.Common.Helper
 		}
 
 		/// <summary>
+		/// Creates an error result that carries data (for example the item the error belongs to).
+		/// </summary>
+		/// <param name="message">Error message text.</param>
+		/// <param name="data">The data.</param>
+		public static Result<T> AsError(string message, T data)
+		{
+			return new Result<T>
+			{
+				IsError = true,
+				Message = message,
+				Data = data
+			};
+		}
+
+		/// <summary>
+		/// Creates an error result from the error of another result, keeping its message, solution,
+		/// exit code and exception.
+		/// </summary>
+		/// <param name="result">The failed result.</param>
+		public static Result<T> AsError(Result result)
+		{
+			return new Result<T>
+			{
+				IsError = true,
+				Message = result.Message,
+				Solution = result.Solution,
+				ExitCode = result.ExitCode,
+				Exception = result.Exception
+			};
+		}
+
+		/// <summary>
 		/// Creates an error result from an exception.
 		/// </summary>
 		/// <param name="exception">An exception to create the result from.</param>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Security;
@@ -279,6 +280,37 @@ namespace DocuBoard.DAL.Common
         public async Task<Response<AgentUpdateManifestDTO>> GetAvailableAgentVersions(Request request)
         {
             var result = await BradefenWebServiceInstance.CallAsync(f => f.GetAvailableAgentVersions(request));
+
+            return result;
+        }
+
+        public async Task<Response<RMMAgentUpdateGroupDTO>> GetRMMAgentUpdateGroups(Request request)
+        {
+            var result = await BradefenWebServiceInstance.CallAsync(f => f.GetRMMAgentUpdateGroups(request));
+
+            return result;
+        }
+
+        public async Task<Response<RMMAgentUpdateGroupDTO>> SaveOrUpdateRMMAgentUpdateGroups(List<SaveRMMAgentUpdateGroupRequest> updateGroupRequests, Request request)
+        {
+            var saveRequest = new Request<List<SaveRMMAgentUpdateGroupRequest>>
+            {
+                Ticket = request.Ticket,
+                Data = updateGroupRequests
+            };
+            var result = await BradefenWebServiceInstance.CallAsync(f => f.SaveOrUpdateRMMAgentUpdateGroups(saveRequest));
+
+            return result;
+        }
+
+        public async Task<Response> DeleteRMMAgentUpdateGroup(int updateGroupI3D, Request request)
+        {
+            var deleteRequest = new Request<int>
+            {
+                Ticket = request.Ticket,
+                Data = updateGroupI3D
+            };
+            var result = await BradefenWebServiceInstance.CallAsync(f => f.DeleteRMMAgentUpdateGroup(deleteRequest));
 
             return result;
         }

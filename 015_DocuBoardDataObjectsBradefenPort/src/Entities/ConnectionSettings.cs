@@ -8,6 +8,11 @@ namespace DocuBoard.DataObjects.Entities
     {
         public string WebserviceUrl { get; set; }
 
+        /// <summary>
+        /// The base address of the real-time (remote connection) service.
+        /// </summary>
+        public string RealTimeBaseUrl { get; set; }
+
         public string Username { get; set; }
 
         public string Password { get; set; }
