@@ -16,6 +16,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public int I3D { get; set; }
 
+        public bool IsActive { get; set; }
+
         public bool IsDefault { get; set; }
 
         public int LanguageI3D { get; set; }

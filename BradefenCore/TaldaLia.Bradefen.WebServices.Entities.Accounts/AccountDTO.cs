@@ -46,7 +46,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public string Name { get; set; }
 
-        public object Number { get; set; }
+        public int Number { get; set; }
 
         public object PasswordComplexity { get; set; }
 

@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.Accounts;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 {
     public class CreateNewAccountRequest
     {
-        public object DefaultAccountType { get; set; }
+        public AccountTypeKind DefaultAccountType { get; set; }
 
         public bool MixMode { get; set; }
     }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AppGroupCustomerAdministration
 {
     public class AppGroupCustomerAssignmentFilter
     {
-        public object AppGroupListI3Ds { get; set; }
+        public List<int> AppGroupListI3Ds { get; set; }
     }
 }

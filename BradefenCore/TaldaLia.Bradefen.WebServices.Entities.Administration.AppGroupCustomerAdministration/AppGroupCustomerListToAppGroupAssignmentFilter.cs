@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AppGroupCustomerAdministration
 {
     public class AppGroupCustomerListToAppGroupAssignmentFilter
     {
-        public object AppGroupCustomerListI3Ds { get; set; }
+        public List<int> AppGroupCustomerListI3Ds { get; set; }
     }
 }

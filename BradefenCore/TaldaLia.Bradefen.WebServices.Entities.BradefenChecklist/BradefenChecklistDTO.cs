@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.ChecklistArea;
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
@@ -15,7 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 
         public List<BradefenChecklistCustomerMappingDTO> CustomerMappings { get; set; }
 
-        public object CustomerSearchOption { get; set; }
+        public CustomerSearchOption CustomerSearchOption { get; set; }
 
         public string Description { get; set; }
 

@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 {
     public class BradefenChecklistItemDTO
     {
-        public object BradefenChecklistItemLogs { get; set; }
+        public List<BradefenChecklistItemLogDTO> BradefenChecklistItemLogs { get; set; }
 
         public string Caption { get; set; }
 

@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.CustomCategory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.CustomCategory
 {
     public class AssetManagementCustomCategoryColumnDTO
     {
-        public object DataKind { get; set; }
+        public AssetManagementCustomCategoryFieldType DataKind { get; set; }
 
         public string DefaultValue { get; set; }
 
@@ -10,6 +12,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.CustomCategory
 
         public string Name { get; set; }
 
-        public object ObjectKind { get; set; }
+        public AssetManagementCustomCategoryObjectKind ObjectKind { get; set; }
     }
 }

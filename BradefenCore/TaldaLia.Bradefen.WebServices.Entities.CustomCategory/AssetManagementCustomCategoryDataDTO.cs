@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.CustomCategory
 
         public string ObjectSid { get; set; }
 
-        public object Value { get; set; }
+        public string Value { get; set; }
     }
 }

@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.CustomCategory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.CustomCategory
 {
     public class AssetManagementCustomCategoryLayoutDTO
     {
-        public object ObjectKind { get; set; }
+        public AssetManagementCustomCategoryObjectKind ObjectKind { get; set; }
 
         public string Value { get; set; }
     }

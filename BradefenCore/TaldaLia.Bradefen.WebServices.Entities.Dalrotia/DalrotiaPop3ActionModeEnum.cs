@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 {
-    public class DalrotiaPop3ActionModeEnum
+    public enum DalrotiaPop3ActionModeEnum
     {
     }
 }

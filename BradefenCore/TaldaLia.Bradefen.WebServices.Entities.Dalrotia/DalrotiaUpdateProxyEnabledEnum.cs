@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 {
-    public class DalrotiaUpdateProxyEnabledEnum
+    public enum DalrotiaUpdateProxyEnabledEnum
     {
     }
 }

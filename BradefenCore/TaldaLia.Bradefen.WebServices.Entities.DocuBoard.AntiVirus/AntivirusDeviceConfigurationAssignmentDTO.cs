@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Time;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
@@ -11,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public int? CustomerSiteI3D { get; set; }
 
-        public object DeviceCategory { get; set; }
+        public ChecklistVirtualObjectKind? DeviceCategory { get; set; }
 
         public int? DeviceI3D { get; set; }
 

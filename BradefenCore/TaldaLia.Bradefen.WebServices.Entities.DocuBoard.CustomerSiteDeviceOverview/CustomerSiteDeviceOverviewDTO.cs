@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.RMMMonitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview
 {
@@ -30,7 +31,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOve
 
         public string QuickNote { get; set; }
 
-        public object RebootState { get; set; }
+        public DeviceRebootState RebootState { get; set; }
 
         public DateTime ScheduledRebootDateTime { get; set; }
 

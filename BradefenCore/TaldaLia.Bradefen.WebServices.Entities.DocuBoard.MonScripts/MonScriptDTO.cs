@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard.MonScripts;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts
 {
     public class MonScriptDTO
@@ -22,9 +24,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts
 
         public string Script { get; set; }
 
-        public object ScriptKind { get; set; }
+        public MonScriptKind? ScriptKind { get; set; }
 
-        public object ScriptType { get; set; }
+        public MonScriptType? ScriptType { get; set; }
 
         public int SelfHealingExitCodeError { get; set; }
 

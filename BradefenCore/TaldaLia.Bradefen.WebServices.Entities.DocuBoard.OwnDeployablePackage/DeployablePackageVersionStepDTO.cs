@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard.PackageDeployment;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage
 {
     public class DeployablePackageVersionStepDTO
@@ -8,7 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage
 
         public string StepJson { get; set; }
 
-        public object StepKind { get; set; }
+        public DeployablePackageStepKind StepKind { get; set; }
 
         public string StepName { get; set; }
 

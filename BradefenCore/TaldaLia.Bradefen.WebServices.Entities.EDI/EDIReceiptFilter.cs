@@ -1,10 +1,12 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.EDI
 {
     public class EDIReceiptFilter
     {
         public bool Ignored { get; set; }
 
-        public object ObjectKind { get; set; }
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
 
         public bool Opened { get; set; }
 

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.ChecklistArea;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
@@ -30,7 +31,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public object MonthlyDayOption { get; set; }
 
-        public object MonthlyDaySeedOption { get; set; }
+        public ChecklistRecurrenceDaySeedOption? MonthlyDaySeedOption { get; set; }
 
         public object MonthlyOption { get; set; }
 
@@ -56,7 +57,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public object YearlyDayOption { get; set; }
 
-        public object YearlyDaySeedOption { get; set; }
+        public ChecklistRecurrenceDaySeedOption? YearlyDaySeedOption { get; set; }
 
         public object YearlyMonth { get; set; }
 

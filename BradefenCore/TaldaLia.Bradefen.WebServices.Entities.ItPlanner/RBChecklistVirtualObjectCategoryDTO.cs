@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.ItPlaner;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class RBChecklistVirtualObjectCategoryDTO
     {
-        public object CategoryKind { get; set; }
+        public CategoryKind CategoryKind { get; set; }
 
         public string Description { get; set; }
 

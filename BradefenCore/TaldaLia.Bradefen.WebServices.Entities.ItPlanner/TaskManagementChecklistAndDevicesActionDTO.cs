@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class TaskManagementChecklistAndDevicesActionDTO
     {
-        public object Checklists { get; set; }
+        public List<TaskManagementActionChecklistDTO> Checklists { get; set; }
 
-        public object Devices { get; set; }
+        public List<TaskManagementActionDeviceDTO> Devices { get; set; }
     }
 }

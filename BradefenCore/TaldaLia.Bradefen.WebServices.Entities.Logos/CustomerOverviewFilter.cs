@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Logos
 {
     public class CustomerOverviewFilter
     {
+        public int PageSize { get; set; }
     }
 }

@@ -20,8 +20,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
 
         public int ObjectI3D { get; set; }
 
-        public object ObjectKind { get; set; }
+        public int ObjectKind { get; set; }
 
-        public object SubObjectKind { get; set; }
+        public int SubObjectKind { get; set; }
     }
 }

@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+using Bradefen.Data.WebServices.Mail.Templates;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
 {
     public class SaveAllMailTemplatesRequest
     {
-        public object MailTemplates { get; set; }
+        public List<MailTemplateDTO> MailTemplates { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
-    public class ADSiteLinkTransportType
+    public enum ADSiteLinkTransportType
     {
     }
 }

@@ -6,6 +6,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
     {
         public List<AssetManagementADDomainControllerDTO> DomainControllers { get; set; }
 
+        public ADDomainMode DomainMode { get; set; }
+
         public string Name { get; set; }
 
         public string NetBiosName { get; set; }

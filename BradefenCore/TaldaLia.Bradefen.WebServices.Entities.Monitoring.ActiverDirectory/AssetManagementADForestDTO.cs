@@ -6,6 +6,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
     {
         public List<AssetManagementADDomainDTO> Domains { get; set; }
 
+        public object ForestMode { get; set; }
+
         public string ForestName { get; set; }
 
         public List<AssetManagementADReplicationDTO> Replications { get; set; }

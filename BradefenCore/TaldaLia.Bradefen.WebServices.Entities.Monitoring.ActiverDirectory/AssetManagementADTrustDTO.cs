@@ -6,6 +6,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public string Domain2 { get; set; }
 
+        public object TrustDirection { get; set; }
+
+        public object Type { get; set; }
+
         public object ToExpandoObject()
         {
             throw new System.NotImplementedException(); // TODO

@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementLocalGroupAssignedDTO
@@ -13,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public string Sid { get; set; }
 
-        public object Type { get; set; }
+        public LocalGroupAssigneType Type { get; set; }
 
         public object CreateModelObject()
         {

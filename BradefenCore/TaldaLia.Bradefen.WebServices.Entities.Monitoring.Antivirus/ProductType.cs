@@ -6,6 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
         GData,
         BitDefender,
         Server,
-        Antivirus
+        Antivirus,
+        Gdata
     }
 }

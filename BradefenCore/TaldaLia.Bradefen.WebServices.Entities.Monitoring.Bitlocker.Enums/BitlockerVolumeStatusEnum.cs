@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Bitlocker.Enums
 {
-    public class BitlockerVolumeStatusEnum
+    public enum BitlockerVolumeStatusEnum
     {
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.DocuBoard.Documentation;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings
 {
@@ -28,6 +29,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignS
 
         public bool Underlined { get; set; }
 
-        public object UnderlineType { get; set; }
+        public DocumentationParagraphUnderlineType UnderlineType { get; set; }
     }
 }

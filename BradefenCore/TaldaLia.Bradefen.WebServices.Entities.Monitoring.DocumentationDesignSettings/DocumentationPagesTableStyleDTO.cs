@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.DocuBoard.Documentation;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings
 {
@@ -12,7 +13,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignS
 
         public string TableBorderColor { get; set; }
 
-        public object TableBorderLineStyle { get; set; }
+        public DocumentationTableBorderLineStyle TableBorderLineStyle { get; set; }
 
         public string TableHeaderBackgroundColor { get; set; }
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
 {
     public class DriverDepotOperatingSystemFilter
     {
-        public object OperatingSystems { get; set; }
+        public List<AssetManagementDriverDepotFilterOperatingSystemDTO> OperatingSystems { get; set; }
     }
 }

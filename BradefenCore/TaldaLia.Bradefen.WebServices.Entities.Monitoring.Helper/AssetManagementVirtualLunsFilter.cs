@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
 {
     public class AssetManagementVirtualLunsFilter
     {
-        public object VirtualMachineI3Ds { get; set; }
+        public List<object> VirtualMachineI3Ds { get; set; }
 
         public int VirtualTypeI3D { get; set; }
     }

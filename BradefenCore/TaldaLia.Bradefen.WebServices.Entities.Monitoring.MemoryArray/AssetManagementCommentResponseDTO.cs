@@ -1,7 +1,10 @@
+using System.Collections.Generic;
+using Bradefen.Data.WebServices.Monitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 {
     public class AssetManagementCommentResponseDTO
     {
-        public object Result { get; set; }
+        public IList<AssetManagementCommentDTO> Result { get; set; }
     }
 }

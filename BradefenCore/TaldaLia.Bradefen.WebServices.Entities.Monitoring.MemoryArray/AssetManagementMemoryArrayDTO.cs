@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.Monitoring.Nable.Assets.MemoryArray;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 {
@@ -20,11 +21,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 
         public bool? HotSwappable { get; set; }
 
+        public int I3D { get; set; }
+
         public DateTime ImportedAt { get; set; }
 
         public DateTime? InstallDate { get; set; }
 
-        public object Location { get; set; }
+        public MemoryArrayLocation? Location { get; set; }
 
         public string Manufacturer { get; set; }
 
@@ -38,7 +41,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 
         public int? MemoryDevices { get; set; }
 
-        public object MemoryErrorCorrection { get; set; }
+        public MemoryArrayMemoryErrorCorrection? MemoryErrorCorrection { get; set; }
 
         public object MemorySlots { get; set; }
 
@@ -62,7 +65,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 
         public string SKU { get; set; }
 
-        public object Status { get; set; }
+        public MemoryArrayStatus? Status { get; set; }
 
         public string Tag { get; set; }
 

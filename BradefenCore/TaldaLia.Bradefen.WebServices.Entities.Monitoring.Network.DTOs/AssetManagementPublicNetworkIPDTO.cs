@@ -1,4 +1,5 @@
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Sales.Customers;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
@@ -6,11 +7,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
     {
         public string Comment { get; set; }
 
-        public object Customer { get; set; }
+        public CustomerPreviewDTO Customer { get; set; }
 
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public object DiscoveryObject { get; set; }
+        public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
 
         public int I3D { get; set; }
 

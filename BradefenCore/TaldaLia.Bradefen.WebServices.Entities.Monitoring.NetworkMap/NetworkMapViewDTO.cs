@@ -2,6 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap
 {
     public class NetworkMapViewDTO
     {
+        public int CreatedByEmployeeI3D { get; set; }
+
         public int CustomerI3D { get; set; }
 
         public int I3D { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.ScheduledTask;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask
 {
@@ -24,13 +25,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask
 
         public DateTime StartDate { get; set; }
 
-        public object TaskFrequency { get; set; }
+        public ScheduledTaskFrequency TaskFrequency { get; set; }
 
-        public object TaskIntervall { get; set; }
+        public ScheduledTaskIntervall TaskIntervall { get; set; }
 
-        public object TaskType { get; set; }
+        public ScheduledTaskType TaskType { get; set; }
 
-        public object Weekdays { get; set; }
+        public ScheduledTaskWeekday Weekdays { get; set; }
 
         public int WeeklyFrequency { get; set; }
     }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.DocuBoard.Device;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
@@ -22,6 +23,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public string UpdateGUID { get; set; }
 
-        public object UpdateInstallationKind { get; set; }
+        public UpdateInstallationKindEnum UpdateInstallationKind { get; set; }
     }
 }

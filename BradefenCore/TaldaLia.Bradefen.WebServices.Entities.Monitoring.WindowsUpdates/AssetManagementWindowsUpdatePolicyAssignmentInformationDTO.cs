@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.ItPlaner;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
     public class AssetManagementWindowsUpdatePolicyAssignmentInformationDTO
@@ -6,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public int CustomerSiteI3D { get; set; }
 
-        public object DeviceCategory { get; set; }
+        public ChecklistVirtualObjectKind DeviceCategory { get; set; }
 
         public int DeviceI3D { get; set; }
 

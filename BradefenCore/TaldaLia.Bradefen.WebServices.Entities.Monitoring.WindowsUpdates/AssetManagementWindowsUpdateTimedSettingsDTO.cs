@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.ChecklistArea;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
@@ -10,9 +11,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool Saturday { get; set; }
 
-        public object SelectedDayOption { get; set; }
+        public RecurrenceDayOption? SelectedDayOption { get; set; }
 
-        public object SelectedDaySeedOptions { get; set; }
+        public ChecklistRecurrenceDaySeedOption? SelectedDaySeedOptions { get; set; }
 
         public object SelectedTimePlan { get; set; }
 

@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementAntivirusInformationResponseDTO
     {
+        public object Result { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
         public string DisplayName { get; set; }
 
         public bool Is64Bit { get; set; }
+
+        public string Version { get; set; }
     }
 }

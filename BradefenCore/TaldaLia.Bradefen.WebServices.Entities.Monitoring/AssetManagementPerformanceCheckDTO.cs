@@ -2,6 +2,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementPerformanceCheckDTO
     {
+        public float Error { get; set; }
+
         public int I3D { get; set; }
+
+        public object ServiceType { get; set; }
+
+        public float Warning { get; set; }
     }
 }

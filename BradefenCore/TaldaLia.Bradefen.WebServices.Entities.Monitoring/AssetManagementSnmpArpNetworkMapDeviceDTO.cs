@@ -20,6 +20,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public IList<AssetManagementSnmpArpInterfaceIpMapDTO> SnmpArpInterfaceIpMaps { get; set; }
 
-        public object SnmpArpSegmentMaps { get; set; }
+        public List<AssetManagementSnmpArpSegmentMapDTO> SnmpArpSegmentMaps { get; set; }
     }
 }

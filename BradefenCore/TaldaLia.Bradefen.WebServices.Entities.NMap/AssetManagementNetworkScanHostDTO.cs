@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 {
@@ -10,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 
         public int DeviceId { get; set; }
 
-        public object DeviceType { get; set; }
+        public BradefenObjectKindNumeric DeviceType { get; set; }
 
         public string HostIP { get; set; }
 

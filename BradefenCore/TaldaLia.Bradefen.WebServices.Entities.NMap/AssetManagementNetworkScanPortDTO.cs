@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 
         public string Service { get; set; }
 
-        public object Status { get; set; }
+        public AssetManagementNetworkScanStatus Status { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using Bradefen.Interfaces.Administration.Connections;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 {
     public class AuthenticateLoginRequest
@@ -8,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 
         public string UserName { get; set; }
 
-        public WebLoginType WebLoginType { get; set; }
+        public object WebLoginType { get; set; }
     }
 }

@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 
         public string ResultMessage { get; set; }
 
-        public object ResultState { get; set; }
+        public ResultState ResultState { get; set; }
     }
 }

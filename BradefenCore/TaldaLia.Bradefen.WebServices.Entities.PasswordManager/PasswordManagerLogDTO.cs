@@ -1,10 +1,11 @@
 using System;
+using Bradefen.Interfaces.PasswordManager;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
 {
     public class PasswordManagerLogDTO
     {
-        public object ActionKind { get; set; }
+        public PasswordManagerLogActionKind ActionKind { get; set; }
 
         public string Comment { get; set; }
 

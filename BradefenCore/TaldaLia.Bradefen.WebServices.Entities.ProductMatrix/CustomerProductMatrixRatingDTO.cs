@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ProductMatrix
 {
     public class CustomerProductMatrixRatingDTO
     {
-        public object CustomerProductMatrixRatingChangeLogs { get; set; }
+        public List<object> CustomerProductMatrixRatingChangeLogs { get; set; }
 
         public string CustomerProductMatrixRatingValue { get; set; }
     }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 {
@@ -16,17 +17,17 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public int? SecondTargetI3D { get; set; }
 
-        public object SecondTargetType { get; set; }
+        public BradefenObjectKindNumeric? SecondTargetType { get; set; }
 
         public object SourceKind { get; set; }
 
         public int TargetI3D { get; set; }
 
-        public object TargetType { get; set; }
+        public BradefenObjectKindNumeric TargetType { get; set; }
 
         public int? TertTargetI3D { get; set; }
 
-        public object TertTargetType { get; set; }
+        public BradefenObjectKindNumeric? TertTargetType { get; set; }
 
         public int UserI3D { get; set; }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment
 {
@@ -21,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssign
 
         public int ParentObjectI3D { get; set; }
 
-        public object ParentObjectType { get; set; }
+        public MonConditionalAssignmentParentType ParentObjectType { get; set; }
 
         public List<MonConditionalAssignmentDTO> ObjectToList()
         {

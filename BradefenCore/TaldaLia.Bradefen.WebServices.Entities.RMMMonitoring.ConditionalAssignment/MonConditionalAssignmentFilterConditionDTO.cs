@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.RMMMonitoring.Bundle;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment
 {
@@ -6,9 +7,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssign
     {
         public int? CustomCategoryColumnI3D { get; set; }
 
-        public object FilterTarget { get; set; }
+        public CheckBundleFilterTarget FilterTarget { get; set; }
 
-        public object FilterType { get; set; }
+        public CheckBundleFilterType FilterType { get; set; }
 
         public string FilterValue { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.RMMMonitoring.Bundle;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment
 {
@@ -8,6 +9,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssign
 
         public List<MonConditionalAssignmentFilterGroupDTO> Groups { get; set; }
 
-        public object LogicalOperationType { get; set; }
+        public LogicalOperationType LogicalOperationType { get; set; }
     }
 }

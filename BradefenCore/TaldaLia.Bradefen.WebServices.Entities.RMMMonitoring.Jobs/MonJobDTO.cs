@@ -1,3 +1,4 @@
+using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.Time;
 
@@ -15,7 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs
 
         public bool IsDeactivated { get; set; }
 
-        public object JobType { get; set; }
+        public MonJobType JobType { get; set; }
 
         public string Name { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.Monitoring.Notifications;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 {
@@ -10,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 
         public string Name { get; set; }
 
-        public object NotificationType { get; set; }
+        public NotificationType NotificationType { get; set; }
 
         public List<MonCheckNotificationSettingDTO> ObjectToList()
         {

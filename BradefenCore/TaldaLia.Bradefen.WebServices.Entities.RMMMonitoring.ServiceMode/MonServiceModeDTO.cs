@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.ItPlaner;
+using Bradefen.Interfaces.RMMMonitoring.SerivceMode;
 using TaldaLia.Bradefen.WebServices.Entities.Time;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode
@@ -7,13 +9,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode
     {
         public int? AssignedObjectI3D { get; set; }
 
-        public object AssignedObjectType { get; set; }
+        public MonServiceModeAssignedObjectType? AssignedObjectType { get; set; }
 
         public int CustomerI3D { get; set; }
 
         public int? CustomerSiteI3D { get; set; }
 
-        public object DeviceCategory { get; set; }
+        public ChecklistVirtualObjectKind? DeviceCategory { get; set; }
 
         public int? DeviceI3D { get; set; }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using Bradefen.Interfaces.RMMMonitoring;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.LogicalDisk;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
@@ -15,11 +17,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public int I3D { get; set; }
 
-        public object Interval { get; set; }
+        public MonCheckInterval Interval { get; set; }
 
         public bool IsTemplate { get; set; }
 
-        public object LogicalDiskCheck { get; set; }
+        public LogicalDiskCheckDTO LogicalDiskCheck { get; set; }
 
         public string Name { get; set; }
 

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Bradefen.Interfaces.RMMMonitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class MonCheckToDeviceAssignmentDTO
@@ -8,6 +11,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public int? TargetDeviceI3D { get; set; }
 
-        public object TargetDeviceType { get; set; }
+        public MonCheckDeviceType? TargetDeviceType { get; set; }
+
+        public List<MonCheckToDeviceAssignmentDTO> ObjectToList()
+        {
+            return new List<MonCheckToDeviceAssignmentDTO> { this };
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.RMMMonitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
@@ -14,9 +15,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public string CheckOutput { get; set; }
 
-        public object CheckResult { get; set; }
+        public MonCheckResult? CheckResult { get; set; }
 
-        public object CheckType { get; set; }
+        public MonCheckType CheckType { get; set; }
 
         public int CustomerI3D { get; set; }
 

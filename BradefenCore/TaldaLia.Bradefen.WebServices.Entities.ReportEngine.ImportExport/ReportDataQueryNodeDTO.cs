@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
 
         public string Name { get; set; }
 
-        public object Statement { get; set; }
+        public string Statement { get; set; }
 
         public int SuperQueryI3D { get; set; }
     }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
 {
     public class ReportGroupNodeDTO
@@ -7,8 +9,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
             // TODO parentGroup
         }
 
-        public object Groups { get; set; }
+        public List<ReportGroupNodeDTO> Groups { get; set; }
 
-        public object Reports { get; set; }
+        public List<ReportNodeDTO> Reports { get; set; }
     }
 }

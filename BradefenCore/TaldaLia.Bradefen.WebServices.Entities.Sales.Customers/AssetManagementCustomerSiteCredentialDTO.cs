@@ -1,3 +1,5 @@
+using Bradefen.Data.WebServices.Monitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 {
     public class AssetManagementCustomerSiteCredentialDTO
@@ -16,7 +18,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public bool IsDeactivated { get; set; }
 
-        public object Kind { get; set; }
+        public AssetManagementCustomerSiteCredentialKind Kind { get; set; }
 
         public string Name { get; set; }
 

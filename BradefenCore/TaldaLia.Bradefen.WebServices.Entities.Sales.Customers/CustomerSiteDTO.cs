@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Bradefen.Interfaces.DocuBoard.Documentation;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 {
@@ -9,7 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public int ChangedByI3D { get; set; }
 
-        public object ChangedByType { get; set; }
+        public CreatedByType ChangedByType { get; set; }
 
         public DateTime ChangedDate { get; set; }
 
@@ -19,7 +20,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public int CreatedByI3D { get; set; }
 
-        public object CreatedByType { get; set; }
+        public CreatedByType CreatedByType { get; set; }
 
         public DateTime CreatedDate { get; set; }
 

@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard.Device;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 {
     public class CustomerSiteSpecialDeviceDTO
@@ -8,6 +10,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public int DeviceI3D { get; set; }
 
-        public object Role { get; set; }
+        public CustomerSiteSpecialDeviceRole? Role { get; set; }
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Bradefen.Interfaces.BL;
+using Bradefen.Interfaces.ServerRack;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 {
@@ -11,11 +11,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 
         public string Name { get; set; }
 
-        public Result<byte[]> RackImage { get; set; }
+        public object RackImage { get; set; }
 
-        public Result<byte[]> RackRearImage { get; set; }
+        public object RackRearImage { get; set; }
 
-        public object Type { get; set; }
+        public ServerRackTypes Type { get; set; }
 
         public List<ServerRackDTO> ObjectToList()
         {

@@ -14,7 +14,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 
         public int SlotHeight { get; set; }
 
-        public object SnmpI3d { get; set; }
+        public int? SnmpI3d { get; set; }
 
         public List<ServerRackDeviceImageDTO> ObjectToList()
         {

@@ -1,10 +1,12 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 {
     public class ServerRackItemDTO
     {
         public int DeviceI3D { get; set; }
 
-        public object DeviceKind { get; set; }
+        public BradefenObjectKindNumeric DeviceKind { get; set; }
 
         public int I3D { get; set; }
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 {
     public class ServerRackItemFilter
     {
-        public object ServerRackI3Ds { get; set; }
+        public List<int> ServerRackI3Ds { get; set; }
     }
 }

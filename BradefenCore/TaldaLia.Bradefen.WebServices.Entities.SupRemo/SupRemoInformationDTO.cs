@@ -20,6 +20,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 
         public bool SetForUninstallation { get; set; }
 
+        public string Version { get; set; }
+
         public List<SupRemoInformationDTO> ObjectToList()
         {
             return new List<SupRemoInformationDTO> { this };

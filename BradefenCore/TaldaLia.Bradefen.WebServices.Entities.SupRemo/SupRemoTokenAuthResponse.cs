@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 {
     public class SupRemoTokenAuthResponse
     {
-        public object AuthToken { get; set; }
+        public string AuthToken { get; set; }
 
         public string RemoteId { get; set; }
 

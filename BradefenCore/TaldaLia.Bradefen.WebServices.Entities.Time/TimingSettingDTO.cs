@@ -1,4 +1,6 @@
 using System;
+using Bradefen.Interfaces.ChecklistArea;
+using Bradefen.Interfaces.Time;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Time
 {
@@ -12,7 +14,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Time
 
         public int I3D { get; set; }
 
-        public object Interval { get; set; }
+        public TimingSettingsIntervalKinds? Interval { get; set; }
 
         public bool Monday { get; set; }
 
@@ -20,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Time
 
         public bool Saturday { get; set; }
 
-        public object SelectedDayOption { get; set; }
+        public RecurrenceDayOption? SelectedDayOption { get; set; }
 
         public DateTime? StartTime { get; set; }
 

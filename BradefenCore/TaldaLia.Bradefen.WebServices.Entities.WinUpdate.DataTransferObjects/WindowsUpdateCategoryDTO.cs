@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
     public class WindowsUpdateCategoryDTO
     {
-        public object CategoryGUID { get; set; }
+        public string CategoryGUID { get; set; }
 
         public object DelayUpdatePerDay { get; set; }
 

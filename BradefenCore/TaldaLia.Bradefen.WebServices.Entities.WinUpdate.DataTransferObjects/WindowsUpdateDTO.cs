@@ -1,3 +1,5 @@
+using System;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
     public class WindowsUpdateDTO
@@ -8,7 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object DeploymentAction { get; set; }
 
-        public object Description { get; set; }
+        public string Description { get; set; }
 
         public object DownloadPriority { get; set; }
 
@@ -22,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object IBRequiresNetworkConnectivity { get; set; }
 
-        public object IsBeta { get; set; }
+        public bool IsBeta { get; set; }
 
         public object IsHidden { get; set; }
 
@@ -34,7 +36,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public string Languages { get; set; }
 
-        public object LastDeploymentChangeTime { get; set; }
+        public DateTime LastDeploymentChangeTime { get; set; }
 
         public object MaxDownloadSize { get; set; }
 
@@ -48,13 +50,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object RecommendedMemory { get; set; }
 
-        public object ReleaseNotes { get; set; }
+        public string ReleaseNotes { get; set; }
 
         public int RevisionNumber { get; set; }
 
-        public object SupportUrl { get; set; }
+        public string SupportUrl { get; set; }
 
-        public object Title { get; set; }
+        public string Title { get; set; }
 
         public object Type { get; set; }
 

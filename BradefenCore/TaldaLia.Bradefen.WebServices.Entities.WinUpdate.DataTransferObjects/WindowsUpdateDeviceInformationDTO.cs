@@ -1,4 +1,5 @@
 using System;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
@@ -10,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public string InstallationTriggeredFrom { get; set; }
 
-        public object InstallStatus { get; set; }
+        public WindowsUpdateInstallState? InstallStatus { get; set; }
 
         public object IsDownloaded { get; set; }
 

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateDeviceInformationFilter
     {
-        public object UpdateIDs { get; set; }
+        public List<int> UpdateIDs { get; set; }
     }
 }

@@ -2,5 +2,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Woasi
 {
     public class WoasiSettingsDTO
     {
+        public bool IsActive { get; set; }
+
+        public string Token { get; set; }
+
+        public string Url { get; set; }
+
+        public string Version { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
     public class ZenvirixAgentDeploymentRuleDTO
@@ -8,7 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 
         public int? CustomerSiteI3D { get; set; }
 
-        public object Devices { get; set; }
+        public List<object> Devices { get; set; }
 
         public int I3D { get; set; }
 

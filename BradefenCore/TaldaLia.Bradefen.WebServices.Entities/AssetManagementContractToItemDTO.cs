@@ -1,3 +1,5 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities
 {
     public class AssetManagementContractToItemDTO
@@ -6,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities
 
         public int ObjectI3D { get; set; }
 
-        public object ObjectKind { get; set; }
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
     }
 }

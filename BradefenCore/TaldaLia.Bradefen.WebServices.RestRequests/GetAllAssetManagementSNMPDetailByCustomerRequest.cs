@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets;
+
 namespace TaldaLia.Bradefen.WebServices.RestRequests
 {
     public class GetAllAssetManagementSNMPDetailByCustomerRequest
     {
-        public object Filter { get; set; }
+        public AssetManagementSNMPDetailFilter Filter { get; set; }
 
         public AssetManagementSNMPDetailLoadInfo LoadInfo { get; set; }
     }

@@ -1,7 +1,9 @@
+using Bradefen.Interfaces.Monitoring.Inventories;
+
 namespace TaldaLia.Bradefen.WebServices.RestRequests
 {
     public class GetCustomLicenseCategoriesRequest
     {
-        public object Filter { get; set; }
+        public LicenseCustomCategoryFilter Filter { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Bradefen.Interfaces.MyDay;
 
 namespace TaldaLia.Bradefen.WebServices.RestRequests
 {
@@ -17,6 +18,6 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 
         public int EmployeeI3D { get; set; }
 
-        public object Type { get; set; }
+        public MyDayWorkItemType Type { get; set; }
     }
 }

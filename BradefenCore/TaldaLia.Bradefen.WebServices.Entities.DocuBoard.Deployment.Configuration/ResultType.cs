@@ -1,8 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
-{
-    public enum ResultType
-    {
-        FAILED,
-        SUCCESSFUL
-    }
-}

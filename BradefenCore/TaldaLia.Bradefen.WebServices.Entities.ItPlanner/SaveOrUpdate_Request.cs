@@ -1,7 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
-{
-    public class SaveOrUpdate_Request
-    {
-        public RBChecklistRecurrenceDTO Entity { get; set; }
-    }
-}

@@ -1,9 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
-{
-    public class AssetManagementAssignDriverDepotTypToVersionRequest
-    {
-        public int TypI3D { get; set; }
-
-        public int VersionI3D { get; set; }
-    }
-}

@@ -1,0 +1,15 @@
+using Bradefen.Interfaces.DocuBoard.Device;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMapping
+{
+    public class UpdateCustomerSiteSpecialDeviceRequest
+    {
+        public int? CustomerI3D { get; set; }
+
+        public int? CustomerSiteI3D { get; set; }
+
+        public int? DeviceI3D { get; set; }
+
+        public CustomerSiteSpecialDeviceRole Role { get; set; }
+    }
+}

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.PermanentRemoteConnection
-{
-    public class DeployableJobInstallationHistoryPagingRequest
-    {
-    }
-}

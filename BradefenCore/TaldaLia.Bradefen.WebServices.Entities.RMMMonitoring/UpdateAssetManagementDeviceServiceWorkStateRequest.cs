@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
-{
-    public class UpdateAssetManagementDeviceServiceWorkStateRequest
-    {
-    }
-}

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
-{
-    public class CustomerFilterOptionDTO
-    {
-    }
-}

@@ -1,7 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Sales
-{
-    public enum AssetManagementAuditStatusType
-    {
-        Undefined
-    }
-}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WoasiIntegrationModule
+{
+    public class DeployableJobInstallationHistoryPagingRequest
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Messages
+{
+    public enum AssetManagementAuditStatusType
+    {
+        Undefined
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests.Dalrotia
+{
+    public class AssetManagementDalrotiaCustomerPricesDTO
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests.PasswordManager
+{
+    public class MailSubjectDTO
+    {
+        public string SubjectText { get; set; }
+    }
+}
