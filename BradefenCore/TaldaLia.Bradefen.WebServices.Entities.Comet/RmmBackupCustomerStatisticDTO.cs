@@ -3,5 +3,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Comet
     public class RmmBackupCustomerStatisticDTO
     {
         public int CustomerI3D { get; set; }
+
+        public object TimeStamp { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates
 {
     public class WindowsUpdateSpecialProductSettingsFilter
     {
+        public object I3Ds { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using Bradefen.Interfaces.ChecklistArea;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class Get_Request

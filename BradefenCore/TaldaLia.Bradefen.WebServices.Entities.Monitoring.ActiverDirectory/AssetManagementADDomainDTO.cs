@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Dynamic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
@@ -14,9 +15,15 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public List<AssetManagementADTrustDTO> Trusts { get; set; }
 
-        public object ToExpandoObject()
+        public ExpandoObject ToExpandoObject()
         {
-            throw new System.NotImplementedException(); // TODO
+            IDictionary<string, object> expando = new ExpandoObject();
+            foreach (var property in GetType().GetProperties())
+            {
+                expando[property.Name] = property.GetValue(this);
+            }
+
+            return (ExpandoObject)expando;
         }
     }
 }

@@ -1,10 +1,8 @@
-using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest
     {
-        public ADGroupToGroupFilter Filter { get; set; }
+        public object Filter { get; set; }
 
         public string Ticket { get; set; }
     }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Dynamic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADTrustDTO
@@ -10,9 +13,15 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public object Type { get; set; }
 
-        public object ToExpandoObject()
+        public ExpandoObject ToExpandoObject()
         {
-            throw new System.NotImplementedException(); // TODO
+            IDictionary<string, object> expando = new ExpandoObject();
+            foreach (var property in GetType().GetProperties())
+            {
+                expando[property.Name] = property.GetValue(this);
+            }
+
+            return (ExpandoObject)expando;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
+        public object DiscoveryObject { get; set; }
 
         public int I3D { get; set; }
 

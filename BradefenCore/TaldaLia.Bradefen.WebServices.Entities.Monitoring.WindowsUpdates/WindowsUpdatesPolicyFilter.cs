@@ -1,6 +1,21 @@
+using Bradefen.Interfaces.ItPlaner;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
     public class WindowsUpdatesPolicyFilter
     {
+        public int? CustomerI3D { get; set; }
+
+        public int? CustomerSiteI3D { get; set; }
+
+        public ChecklistVirtualObjectKind DeviceCategory { get; set; }
+
+        public int DeviceI3D { get; set; }
+
+        public bool IsCustomerSiteI3DNull { get; set; }
+
+        public bool IsDeviceCategoryNull { get; set; }
+
+        public bool IsDeviceI3DNull { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.Administration.Connections;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 {
     public class AuthenticateLoginRequest
@@ -6,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 
         public string UserName { get; set; }
 
-        public object WebLoginType { get; set; }
+        public WebLoginType WebLoginType { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using Bradefen.Data.Lists;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 {
     public class MonActivityFeedPagingRequest

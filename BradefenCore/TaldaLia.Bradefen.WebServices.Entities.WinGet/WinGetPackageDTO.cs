@@ -4,9 +4,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
     {
         public bool Available { get; set; }
 
+        public string Description { get; set; }
+
         public int I3D { get; set; }
 
         public string PackageName { get; set; }
+
+        public string Publisher { get; set; }
 
         public object Versions { get; set; }
     }

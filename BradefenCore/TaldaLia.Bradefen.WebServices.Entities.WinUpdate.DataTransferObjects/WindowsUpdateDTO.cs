@@ -38,9 +38,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public DateTime LastDeploymentChangeTime { get; set; }
 
-        public object MaxDownloadSize { get; set; }
+        public int MaxDownloadSize { get; set; }
 
-        public object MinDownloadSize { get; set; }
+        public int MinDownloadSize { get; set; }
 
         public string MsrcSeverity { get; set; }
 

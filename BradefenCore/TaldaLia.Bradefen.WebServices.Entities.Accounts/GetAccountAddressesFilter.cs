@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
+{
+    public class GetAccountAddressesFilter
+    {
+        public object AccountI3Ds { get; set; }
+
+        public bool IsDefault { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public class GDataBusinessAccountFilter
+    {
+        public bool LoadDisabled { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
+{
+    public class AssetManagementBitlockerInformationKeyProtectorFilter
+    {
+    }
+}

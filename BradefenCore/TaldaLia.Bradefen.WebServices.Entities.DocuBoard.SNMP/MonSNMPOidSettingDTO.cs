@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using Bradefen.Interfaces.DocuBoard.SNMP;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
+{
+    public class MonSNMPOidSettingDTO
+    {
+        public string Description { get; set; }
+
+        public string ErrorValue { get; set; }
+
+        public string FileName { get; set; }
+
+        public string Function { get; set; }
+
+        public List<MonSNMPOidSettingDTO> FunctionOidList { get; set; }
+
+        public int I3D { get; set; }
+
+        public int MonSNMPOidDeviceI3D { get; set; }
+
+        public string Oid { get; set; }
+
+        public int OidRegionFrom { get; set; }
+
+        public int OidRegionTo { get; set; }
+
+        public string OkValue { get; set; }
+
+        public object Operator { get; set; }
+
+        public string RegexExpression { get; set; }
+
+        public MonSNMPResultDataTypeKind ResultDataType { get; set; }
+
+        public List<MonSNMPOidSettingReturnValueDTO> ReturnValues { get; set; }
+
+        public MonSNMPOidTypeKind Type { get; set; }
+
+        public string WarningValue { get; set; }
+
+        public bool WithOidRegion { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
+{
+    public class SNMPDeviceFilter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner.Work
+{
+    public class RBChecklistWorkplanAssignmentObjectFilter
+    {
+    }
+}

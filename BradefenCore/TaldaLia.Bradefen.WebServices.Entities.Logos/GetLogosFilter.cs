@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class GetLogosFilter
+    {
+        public int ObjectI3D { get; set; }
+
+        public object ObjectKind { get; set; }
+
+        public bool OnlyDefault { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class LogoDTO
+    {
+        public string Data { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool IsDefault { get; set; }
+
+        public int ObjectI3D { get; set; }
+
+        public object ObjectKind { get; set; }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
+{
+    public class AntivirusThreatDTO
+    {
+        public object Action { get; set; }
+
+        public object Category { get; set; }
+
+        public DateTime DetectionTime { get; set; }
+
+        public int DeviceI3D { get; set; }
+
+        public object GDataComponent { get; set; }
+
+        public int I3D { get; set; }
+
+        public DateTime? LastActionTime { get; set; }
+
+        public string ProcessName { get; set; }
+
+        public ProductType ProductType { get; set; }
+
+        public object Severity { get; set; }
+
+        public object Status { get; set; }
+
+        public string ThreatGUID { get; set; }
+
+        public string ThreatName { get; set; }
+
+        public object ThreatTask { get; set; }
+
+        public object ThreatTaskStatus { get; set; }
+
+        public object Type { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics
+{
+    public class MonCustomerStatisticsFilter
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs
+{
+    public class MonJobDeviceResultDTO
+    {
+        public DateTime ExecutedAt { get; set; }
+
+        public int JobI3D { get; set; }
+    }
+}

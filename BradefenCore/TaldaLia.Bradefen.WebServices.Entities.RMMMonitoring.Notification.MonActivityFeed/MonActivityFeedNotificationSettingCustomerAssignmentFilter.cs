@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.MonActivityFeed
+{
+    public class MonActivityFeedNotificationSettingCustomerAssignmentFilter
+    {
+        public List<int> I3Ds { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
+{
+    public class AssetManagementThirdPartyImportFilter
+    {
+        public List<int> DeviceI3Ds { get; set; }
+    }
+}
