@@ -17,6 +17,12 @@ namespace DocuBoard.DAL.Common
 
         private readonly Func<BradefenWebService, Task<bool>> _reloginAsync;
         private int _reloginRunning;
+
+        /// <summary>
+        /// The client of the current connection settings (ConnectionGenericRestfulService's instance).
+        /// </summary>
+        public static BradefenWebServiceWithAutoRelogin Instance => ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance;
+
         public BradefenWebServiceWithAutoRelogin(string url, Func<BradefenWebService, Task<bool>> reloginAsync, ProxyInformation proxyInformation = null) : base(url, proxyInformation)
         {
             _reloginAsync = reloginAsync ?? throw new ArgumentNullException(nameof(reloginAsync));
