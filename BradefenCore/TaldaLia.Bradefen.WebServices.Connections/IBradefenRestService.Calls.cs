@@ -32,6 +32,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> CreateCometCompanyAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup.CreateCometAccountRequest> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> CreateGroup(Request<global::Bradefen.Data.WebServices.Administration.AppGroupDTO> request);
         Task<Response> CreateNewDirectNowConnection(Request<string> request);
+        Task<Response> CreateNewDirectNowConnection(string request);
         Task<Response> DeleteAccount(Request<int> request);
         Task<Response> DeleteAntivirusDeviceConfigurationAssignmentByI3D(Request request);
         Task<Response> DeleteAntivirusPolicyDeactivations(Request request);
@@ -107,7 +108,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> DeleteWoasiSettings(Request request);
         Task<Response> DeleteZenvirixAgentDeploymentRule(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowChecksForDeviceDTO>> DirectNowGetCheckResultsForGivenDevice(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowChecksForDeviceDTO>> DirectNowGetCheckResultsForGivenDevice(int request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowSearchResultPreviewDTO>> DirectNowSearchAllAssets(Request<string> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowSearchResultPreviewDTO>> DirectNowSearchAllAssets(string request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.AddressContactPictureDTO>> DownloadContactPicture(int request, Request data);
         Task<Response> ForceCustomerSiteSpecialDeviceAgentDeployment(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.ForceCustomerSiteSpecialDeviceAgentDeploymentRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> GetAccount(Request<global::Bradefen.Interfaces.Accounts.AccountFilter> request);
@@ -121,6 +124,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperActiveVersionInformationDTO>>> GetActiveVersionInformationByLdapIdentifier(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.AddressDTO>> GetAddressesFromCustomerId(global::TaldaLia.Bradefen.WebServices.Entities.Logos.GetAddressesFromCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAllActiveAssetManagementDevicesFromCustomer(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceShortFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAllActiveAssetManagementDevicesFromCustomer(global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceShortFilter request);
         Task<Response<global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO>> GetAllActiveEmployees(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Sales.Customers.AddressContactDTO>>> GetAllAddressContact(Request request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementApplicationLiteDTO>> GetAllApplications(Request request);
@@ -198,6 +202,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDevice(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAssetManagementDeviceByI3d(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAssetManagementDeviceByI3d(int request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAssetManagementDeviceById(Request request, int data);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>>> GetAssetManagementDeviceByIdentifier(global::Bradefen.Host.RestRequests.GetAssetManagementDeviceByIdentifierRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAssetManagementDeviceByZenviRixIdentifier(Request request, global::Bradefen.Host.RestRequests.GetAssetManagementDeviceByIdentifierRequest data);
@@ -205,6 +210,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementDeviceShortDTO>> GetAssetManagementDeviceList(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceShortFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>> GetAssetManagementDevicesOverview(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewFilterDTO filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>> GetAssetManagementDevicesOverviewsByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewFilterDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>> GetAssetManagementDevicesOverviewsByFilter(global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewFilterDTO request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementDeviceWithOsDTO>> GetAssetManagementDeviceWithOSList(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementDeviceWithOsFilter filter);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.AssetManagementDhcpReservationDTO>>> GetAssetManagementDhcpReservationList(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDNSServerDTO>>> GetAssetManagementDnsServerList(Request request);
@@ -246,6 +252,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<string>> GetBradefenWebServiceUrl(Request request);
         Task<Response<string>> GetBrimeVanOnlineBaseAddress(Request request);
         Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(global::Bradefen.Host.RestRequests.GetChangeLogsRequest request);
+        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(Request<global::Bradefen.Interfaces.ChangeTracking.ChangeLogFilter> request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>> GetClickCounterUnassigned(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometAccountDTO>> GetCometAccount(Request request);
         Task<Response<string>> GetCometAdminOtp(Request<int> request);
@@ -273,7 +280,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.Dalrotia.AssetManagementDalrotiaCustomerPricesDTO>> GetDalrotiaCustomerPricesByFilter(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaCustomerPricesFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO>> GetDalrotiaDevicesWithLicenseHash(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetDalrotiaInformation(Request<List<int>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetDalrotiaInformation(Request<IList<int>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO>> GetDalrotiaInformationForDevices(Request<List<int>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO>> GetDalrotiaInformationForDevices(Request<IList<int>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.Deployment.PatchManagementDeployableJobAssignedDeviceDTO>> GetDeployableJobAssignedDevicesByFilter(Request request, global::TaldaLia.Bradefen.WebServices.RestRequests.Deployment.PatchManagementDeployableJobAssignedDeviceFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobAssignedObjectDTO>> GetDeployableJobAssignedObjectsByFilter(Request request, global::Bradefen.Interfaces.DocuBoard.PackageDeployment.PatchManagementDeployableJobAssignedObjectFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobAssignedPackagesDTO>> GetDeployableJobAssignedPackagesByFilter(Request request, global::Bradefen.Interfaces.DocuBoard.PackageDeployment.PatchManagementDeployableJobAssignedPackagesFilter filter);
@@ -319,6 +328,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.MonCheckNotificationDTO>> GetMonCheckNotifications(global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.GetMonCheckNitificationRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDTO>> GetMonChecks(Request request, global::Bradefen.Interfaces.RMMMonitoring.MonCheckFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDTO>> GetMonChecksByFilter(Request<global::Bradefen.Interfaces.RMMMonitoring.MonCheckFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDTO>> GetMonChecksByFilter(global::Bradefen.Interfaces.RMMMonitoring.MonCheckFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckToDeviceAssignmentDTO>> GetMonCheckToDeviceAssignments(Request request, global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckToDeviceAssignmentFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonitoringCustomerDashboardOverviewDTO>> GetMonitoringCustomerDashboardOverviews(Request request, global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonitoringDashboardFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonitoringDeviceDashboardDTO>> GetMonitoringDeviceDashboard(Request request, global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonitoringDeviceDashboardFilter filter);
@@ -359,6 +369,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.Webservices.ReportEngine.ReportInfoV2DTO>> GetReportInfoListByGroupV2(Request request, string data, global::System.Guid data2);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RMMAgentUpdateGroupDTO>> GetRMMAgentUpdateGroups(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationDTO>> GetSupRemoInformation(Request<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationDTO>> GetSupRemoInformation(global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysConfigurationsDTO>> GetSysConfigurations(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysDatabasesDTO>> GetSysDatabases(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysSysfilesDTO>> GetSysSysfiles(Request request);
@@ -384,7 +395,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionDTO>> GetWinGetPackageVersions(global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Woasi.WoasiSettingsDTO>> GetWoasiSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogDTO>> GetZenvirixAgentDeploymentRuleLogs(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogFilter> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleDTO>> GetZenvirixAgentDeploymentRules(Request<global::Bradefen.Interfaces.ZenvirixAgent.ZenvirixAgentDeploymentRuleFilter> request);
         Task<Response<bool>> HasAnyValidDalrotiaLicense(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaHasDalrotiaDTO>> HasDalrotia(Request request, List<int> data);
         Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> IsBradefenConfigDbAvailable(Request<int> request);
@@ -488,6 +498,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSQLDatabaseSearchResultDTO>> SearchDatabaseByName(global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSearchDatabaseByNameRequest request);
         Task<Response> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
         Task<Response> SendNewDirectNowCommand(Request<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO> request);
+        Task<Response> SendNewDirectNowCommand(global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO>> SetCheckResultToSuccess(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO> data);
         Task<Response> SyncDeployablePackages(Request request);
         Task<Response> SyncDeviceConnectionDataFromAgent(Request request);
