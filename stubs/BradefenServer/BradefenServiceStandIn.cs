@@ -192,7 +192,7 @@ namespace BradefenServer
 
                 if (method.StartsWith("Get"))
                 {
-                    return Get(data, arguments.FirstOrDefault() as JObject, resultType);
+                    return Get(method, data, arguments.FirstOrDefault() as JObject, resultType);
                 }
 
                 if (method.StartsWith("Delete"))
@@ -265,18 +265,19 @@ namespace BradefenServer
             return Response(StatusCode.OK, null, saved.Where(s => s.Type == resultType).Select(s => s.Item).ToArray());
         }
 
-        private JObject Get(List<(string Type, JToken Value)> data, JObject request, string resultType)
+        private JObject Get(string method, List<(string Type, JToken Value)> data, JObject request, string resultType)
         {
             if (resultType == null || !_store.TryGetValue(resultType, out var items))
             {
                 return Response(StatusCode.OK, null);
             }
 
-            // A call for one id (Request.Id or an int as its data) gets the kept items with that id.
+            // A call for ids (Request.Id or ints as its data) gets the kept items with those ids
+            // (GetXByCustomerI3D compares CustomerI3D, the others the item's own id).
             var ids = IdsAsked(data, request);
             var found = ids.Count == 0
                 ? items
-                : items.Where(item => IdNameOf(item) == null || ids.Contains((long)item[IdNameOf(item)])).ToList();
+                : items.Where(item => HasIdAsked(item, method, ids) ?? true).ToList();
             return Response(StatusCode.OK, null, found.ToArray());
         }
 
@@ -302,10 +303,10 @@ namespace BradefenServer
             var ids = IdsAsked(data, request);
             if (ids.Count > 0)
             {
-                var noun = Regex.Replace(method.Substring("Delete".Length), "(By[A-Z].*|s)$", string.Empty);
+                var noun = Regex.Replace(Regex.Replace(method.Substring("Delete".Length), "By[A-Z].*$", string.Empty), "s$", string.Empty);
                 foreach (var kept in _store.Where(s => s.Key.StartsWith(noun, StringComparison.OrdinalIgnoreCase)))
                 {
-                    removed += kept.Value.RemoveAll(item => IdNameOf(item) != null && ids.Contains((long)item[IdNameOf(item)]));
+                    removed += kept.Value.RemoveAll(item => HasIdAsked(item, method, ids) == true);
                 }
             }
 
@@ -314,6 +315,25 @@ namespace BradefenServer
                 : resultType == "Int32"
                     ? Response(StatusCode.OK, null, new JValue(removed))
                     : Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
+        /// Whether the item carries one of the ids: in the property the method names after "By"
+        /// (ByCustomerI3D, ByDevice...), else in its own id; null when it has no such property.
+        /// </summary>
+        private static bool? HasIdAsked(JToken item, string method, HashSet<long> ids)
+        {
+            if (!(item is JObject obj))
+            {
+                return null;
+            }
+
+            var by = Regex.Match(method, "By([A-Z][A-Za-z0-9]*)$").Groups[1].Value;
+            var names = by == string.Empty || IdNames.Any(n => by.Equals(n, StringComparison.OrdinalIgnoreCase) || by.Equals(n + "s", StringComparison.OrdinalIgnoreCase))
+                ? IdNames
+                : obj.Properties().Where(p => p.Value.Type == JTokenType.Integer && p.Name.StartsWith(by, StringComparison.OrdinalIgnoreCase)).Select(p => p.Name).ToArray();
+            var values = names.Where(n => obj[n]?.Type == JTokenType.Integer).Select(n => (long)obj[n]).ToList();
+            return values.Count == 0 ? (bool?)null : values.Any(ids.Contains);
         }
 
         private static HashSet<long> IdsAsked(List<(string Type, JToken Value)> data, JObject request)
