@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 {
@@ -13,5 +14,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
         public string Reason { get; set; }
 
         public DateTime StartTime { get; set; }
+
+        public List<AssetManagementAntivirusPolicyDeactivationDTO> ObjectToList()
+        {
+            return new List<AssetManagementAntivirusPolicyDeactivationDTO> { this };
+        }
     }
 }

@@ -3,5 +3,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
     public class AssetManagementAntivirusPolicyScanDTO
     {
         public string Directories { get; set; }
+
+        public int I3D { get; set; }
     }
 }

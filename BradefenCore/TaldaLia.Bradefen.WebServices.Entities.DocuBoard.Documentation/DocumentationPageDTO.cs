@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 {
-    public class DocumentationPageDTO
+    public class DocumentationPageDTO : DocumentationPageOverviewDTO
     {
         public int I3D { get; set; }
 

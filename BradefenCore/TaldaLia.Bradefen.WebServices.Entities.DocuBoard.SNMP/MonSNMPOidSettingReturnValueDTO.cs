@@ -4,6 +4,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
     {
         public string Description { get; set; }
 
+        public int I3D { get; set; }
+
         public string Value { get; set; }
     }
 }

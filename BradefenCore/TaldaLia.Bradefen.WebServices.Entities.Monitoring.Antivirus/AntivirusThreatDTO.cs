@@ -30,9 +30,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public string ThreatName { get; set; }
 
-        public object ThreatTask { get; set; }
+        public ThreatTask? ThreatTask { get; set; }
 
-        public object ThreatTaskStatus { get; set; }
+        public ThreatTaskStatus? ThreatTaskStatus { get; set; }
 
         public object Type { get; set; }
     }

@@ -12,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public string LocalUsername { get; set; }
 
-        public object Status { get; set; }
+        public GDataWebContentControlWhitelistRequestStatus Status { get; set; }
 
         public string Url { get; set; }
 

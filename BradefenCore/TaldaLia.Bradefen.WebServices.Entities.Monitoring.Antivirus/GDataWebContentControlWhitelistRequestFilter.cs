@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 {
     public class GDataWebContentControlWhitelistRequestFilter
     {
-        public object Status { get; set; }
+        public GDataWebContentControlWhitelistRequestStatus Status { get; set; }
     }
 }

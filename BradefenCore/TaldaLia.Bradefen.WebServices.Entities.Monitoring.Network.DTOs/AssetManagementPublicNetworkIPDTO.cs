@@ -1,5 +1,6 @@
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
@@ -11,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public object DiscoveryObject { get; set; }
+        public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
 
         public int I3D { get; set; }
 

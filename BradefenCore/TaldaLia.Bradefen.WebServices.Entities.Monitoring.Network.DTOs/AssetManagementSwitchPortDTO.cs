@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Bradefen.Data.WebServices.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
@@ -23,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public int SwitchI3D { get; set; }
 
-        public object Type { get; set; }
+        public SwitchPortSettings Type { get; set; }
 
         public List<AssetManagementVLanDTO> VLans { get; set; }
     }

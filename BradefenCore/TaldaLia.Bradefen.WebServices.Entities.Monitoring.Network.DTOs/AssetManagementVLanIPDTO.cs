@@ -1,4 +1,5 @@
 using Bradefen.Data.WebServices.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
@@ -6,7 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
     {
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public object DiscoveryObject { get; set; }
+        public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
 
         public int I3D { get; set; }
 

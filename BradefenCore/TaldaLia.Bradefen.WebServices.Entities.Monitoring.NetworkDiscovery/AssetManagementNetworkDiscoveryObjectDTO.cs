@@ -1,3 +1,5 @@
+using System;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery
 {
     public class AssetManagementNetworkDiscoveryObjectDTO
@@ -10,6 +12,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery
 
         public string Domain { get; set; }
 
+        public DateTime? FirstFoundAt { get; set; }
+
+        public DateTime? FoundAt { get; set; }
+
         public string HostName { get; set; }
 
         public int I3D { get; set; }
@@ -19,5 +25,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery
         public string MacAddress { get; set; }
 
         public string Note { get; set; }
+
+        public string Vendor { get; set; }
     }
 }

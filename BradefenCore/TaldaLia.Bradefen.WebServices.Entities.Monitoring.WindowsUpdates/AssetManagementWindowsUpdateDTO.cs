@@ -25,7 +25,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public object InstallOptionsImpact { get; set; }
 
-        public object InstallOptionsRebootBehavior { get; set; }
+        public WindowsUpdateInstallationRebootBehavior? InstallOptionsRebootBehavior { get; set; }
 
         public bool? InstallOptionsRequiresNetworkConnectivity { get; set; }
 
@@ -73,7 +73,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public object UninstallOptionsImpact { get; set; }
 
-        public object UninstallOptionsRebootBehavior { get; set; }
+        public WindowsUpdateInstallationRebootBehavior? UninstallOptionsRebootBehavior { get; set; }
 
         public bool? UninstallOptionsRequiresNetworkConnectivity { get; set; }
 

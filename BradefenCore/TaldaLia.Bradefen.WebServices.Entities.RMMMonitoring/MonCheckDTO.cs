@@ -9,7 +9,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
     {
         public string CheckInput { get; set; }
 
-        public object CheckType { get; set; }
+        public MonCheckType CheckType { get; set; }
 
         public DateTime? DailyExecutionTime { get; set; }
 

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
     {
         public int EntriesPerPage { get; set; }
 
-        public object Filter { get; set; }
+        public MonCheckDeviceResultFilter Filter { get; set; }
 
         public int Page { get; set; }
     }

@@ -1,10 +1,16 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 {
     public static class RequestParams
     {
-        public static object Define(string value, string url)
+        /// <summary>
+        /// One named parameter of a web service call: the name the service reads and the value sent
+        /// under it.
+        /// </summary>
+        public static KeyValuePair<string, object> Define(string name, object value)
         {
-            throw new System.NotImplementedException(); // TODO
+            return new KeyValuePair<string, object>(name, value);
         }
     }
 }

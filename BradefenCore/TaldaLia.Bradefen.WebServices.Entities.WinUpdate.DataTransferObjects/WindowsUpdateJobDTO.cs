@@ -1,4 +1,5 @@
 using System;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
@@ -16,7 +17,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public DateTime? ScheduledExecution { get; set; }
 
-        public object State { get; set; }
+        public WindowsUpdateJobState State { get; set; }
 
         public string UpdateID { get; set; }
     }

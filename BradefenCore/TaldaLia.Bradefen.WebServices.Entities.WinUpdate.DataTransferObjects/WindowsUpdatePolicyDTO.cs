@@ -15,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public WindowsUpdateRebootSettingDTO RebootSetting { get; set; }
 
-        public object Setting { get; set; }
+        public PatchSetting Setting { get; set; }
 
         public WindowsUpdateTimingSettingDTO TimingSetting { get; set; }
 

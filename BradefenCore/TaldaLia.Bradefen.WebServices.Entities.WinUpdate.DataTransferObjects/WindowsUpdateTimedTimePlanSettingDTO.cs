@@ -1,4 +1,5 @@
 using System;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
@@ -10,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public bool Monday { get; set; }
 
-        public object MonthlyTimePlanSettings { get; set; }
+        public MonthlyTimePlanSettings MonthlyTimePlanSettings { get; set; }
 
         public bool PatchOnSameDay { get; set; }
 
@@ -22,7 +23,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public bool Thursday { get; set; }
 
-        public object TimePlanSettings { get; set; }
+        public TimePlanSettings TimePlanSettings { get; set; }
 
         public bool Tuesday { get; set; }
 

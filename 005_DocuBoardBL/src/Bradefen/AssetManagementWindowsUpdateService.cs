@@ -5,6 +5,7 @@ using Bradefen.Interfaces.DocuBoard.Device;
 using TaldaLia.Bradefen.WebServices.Connections;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

@@ -1,6 +1,7 @@
 using Bradefen.Interfaces.DocuBoard.Device;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;

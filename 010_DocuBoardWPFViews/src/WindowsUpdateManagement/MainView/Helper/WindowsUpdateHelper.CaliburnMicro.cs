@@ -8,6 +8,7 @@ using Bradefen.Interfaces.ItPlaner;
 using Bradefen.ObjectManager;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;

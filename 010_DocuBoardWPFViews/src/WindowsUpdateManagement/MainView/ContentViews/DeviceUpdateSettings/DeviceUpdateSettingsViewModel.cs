@@ -24,6 +24,7 @@ using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Tree;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.BL.Database.Contracts;
 using DocuBoard.WPF.Models;
 using Bradefen.Data.WebServices.Monitoring;

@@ -13,6 +13,7 @@ using Bradefen.Interfaces.DocuBoard.Device;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Database.Contracts;

@@ -9,6 +9,7 @@ using Caliburn.Micro;
 using Castle.Core.Internal;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Sales.Customers;

@@ -2,6 +2,7 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.DocuBoard.Device;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;

@@ -4,6 +4,7 @@ using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Interfaces.DocuBoard.WindowsUpdate;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;

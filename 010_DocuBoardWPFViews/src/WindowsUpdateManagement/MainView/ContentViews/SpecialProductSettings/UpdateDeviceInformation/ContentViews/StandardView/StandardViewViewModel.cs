@@ -4,6 +4,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.DocuBoard.Device;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DocuBoard.Common;
 using DocuBoard.Common.Helper;

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Comet
+{
+    public class WasabiCredentialsFilter
+    {
+        public int CustomerI3D { get; set; }
+    }
+}

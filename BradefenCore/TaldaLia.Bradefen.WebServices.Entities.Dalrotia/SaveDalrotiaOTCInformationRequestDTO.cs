@@ -1,0 +1,17 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
+{
+    public class SaveDalrotiaOTCInformationRequestDTO
+    {
+        public object DalrotiaProductID { get; set; }
+
+        public object DalrotiaProductName { get; set; }
+
+        public object DalrotiaRuntime { get; set; }
+
+        public object DalrotiaUsers { get; set; }
+
+        public object EMail { get; set; }
+
+        public object OTC { get; set; }
+    }
+}

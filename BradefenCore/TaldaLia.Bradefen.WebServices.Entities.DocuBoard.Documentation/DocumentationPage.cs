@@ -1,0 +1,31 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
+{
+    public class DocumentationPage
+    {
+        public DocumentationPage(DocumentationPageDTO x)
+        {
+            // TODO x
+        }
+
+        public string Category { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool IsDeleted { get; set; }
+
+        public int? ParentI3D { get; set; }
+
+        public object ParentType { get; set; }
+
+        public object PropertyChanged { get; set; }
+
+        public int SortOrder { get; set; }
+
+        public object Variables { get; set; }
+
+        public object ToDto()
+        {
+            throw new System.NotImplementedException(); // TODO
+        }
+    }
+}

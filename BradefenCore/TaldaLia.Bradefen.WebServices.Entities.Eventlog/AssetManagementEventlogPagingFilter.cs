@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Eventlog
+{
+    public class AssetManagementEventlogPagingFilter
+    {
+    }
+}

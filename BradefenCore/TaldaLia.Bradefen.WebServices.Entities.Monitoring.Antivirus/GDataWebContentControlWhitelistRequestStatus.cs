@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
+{
+    public enum GDataWebContentControlWhitelistRequestStatus
+    {
+        Open
+    }
+}

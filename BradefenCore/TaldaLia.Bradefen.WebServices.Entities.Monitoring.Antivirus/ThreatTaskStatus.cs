@@ -1,0 +1,10 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
+{
+    public enum ThreatTaskStatus
+    {
+        Pending,
+        Done,
+        ManualDesision,
+        None
+    }
+}

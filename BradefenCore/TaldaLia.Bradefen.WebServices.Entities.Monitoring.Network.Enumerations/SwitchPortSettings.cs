@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations
+{
+    public enum SwitchPortSettings
+    {
+        Hybrid,
+        Trunk
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network
+{
+    public enum StateFilteration
+    {
+        Active
+    }
+}

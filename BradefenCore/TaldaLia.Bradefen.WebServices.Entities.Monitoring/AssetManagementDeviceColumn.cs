@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public enum AssetManagementDeviceColumn
+    {
+        DeviceName
+    }
+}

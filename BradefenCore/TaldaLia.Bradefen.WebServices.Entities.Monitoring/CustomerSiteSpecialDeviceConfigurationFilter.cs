@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public class CustomerSiteSpecialDeviceConfigurationFilter
+    {
+        public List<int> CustomerI3Ds { get; set; }
+    }
+}

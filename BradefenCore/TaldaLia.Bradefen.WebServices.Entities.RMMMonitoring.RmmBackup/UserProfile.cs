@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup
+{
+    public enum UserProfile
+    {
+        UserProfileConfig
+    }
+}

@@ -1,0 +1,11 @@
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot
+{
+    public class GetDriverDepotOperatingSystemsByFilterRequest
+    {
+        public DriverDepotOperatingSystemFilter Filter { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot
+{
+    public class ScanDriverDepotModelsRequest
+    {
+        public bool SaveFoundModels { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

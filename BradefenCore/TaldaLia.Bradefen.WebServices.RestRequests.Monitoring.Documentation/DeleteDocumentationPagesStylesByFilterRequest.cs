@@ -1,0 +1,11 @@
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.Documentation
+{
+    public class DeleteDocumentationPagesStylesByFilterRequest
+    {
+        public DocumentationPagesStylesFilter Filter { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

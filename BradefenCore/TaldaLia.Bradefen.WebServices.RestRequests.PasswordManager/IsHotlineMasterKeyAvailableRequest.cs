@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests.PasswordManager
+{
+    public class IsHotlineMasterKeyAvailableRequest
+    {
+    }
+}

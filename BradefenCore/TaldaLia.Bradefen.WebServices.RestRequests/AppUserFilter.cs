@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests
+{
+    public class AppUserFilter
+    {
+        public List<int> PersonalI3D { get; set; }
+    }
+}
