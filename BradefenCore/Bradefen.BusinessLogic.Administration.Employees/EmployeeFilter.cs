@@ -1,4 +1,7 @@
 namespace Bradefen.BusinessLogic.Administration.Employees {
 	public class EmployeeFilter {
+		public int EmployeeNumber { get; set; }
+
+		public bool OnlyActive { get; set; }
 	}
 }

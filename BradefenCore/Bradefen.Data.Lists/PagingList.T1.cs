@@ -1,4 +1,9 @@
 namespace Bradefen.Data.Lists {
 	public class PagingList<T> {
+		public int Count { get; set; }
+
+		public int PageCount { get; set; }
+
+		public global::System.Collections.Generic.List<object> Result { get; set; }
 	}
 }

@@ -1,4 +1,9 @@
 namespace Bradefen.Data.WebServices.Administration.MasterData {
 	public class CountryDTO {
+		public object CountryCode { get; set; }
+
+		public bool Default { get; set; }
+
+		public int I3D { get; set; }
 	}
 }

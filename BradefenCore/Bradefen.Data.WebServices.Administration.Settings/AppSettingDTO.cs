@@ -1,4 +1,7 @@
 namespace Bradefen.Data.WebServices.Administration.Settings {
 	public class AppSettingDTO {
+		public int I3D { get; set; }
+
+		public int Value { get; set; }
 	}
 }

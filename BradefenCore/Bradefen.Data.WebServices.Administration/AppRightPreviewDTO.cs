@@ -1,4 +1,11 @@
 namespace Bradefen.Data.WebServices.Administration {
 	public class AppRightPreviewDTO {
+		public string Description { get; set; }
+
+		public object I3D { get; set; }
+
+		public int ParentI3D { get; set; }
+
+		public string Text { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 	public class DocuboardDashboardLicensesDTO {
+		public string Office { get; set; }
 	}
 }

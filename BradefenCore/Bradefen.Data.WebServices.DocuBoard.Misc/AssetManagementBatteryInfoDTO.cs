@@ -4,11 +4,17 @@ namespace Bradefen.Data.WebServices.DocuBoard.Misc {
 	public class AssetManagementBatteryInfoDTO {
 		public int? Availability { get; set; }
 
+		public static object BatteryAvailaibilities { get; set; }
+
 		public int? BatteryRechargeTime { get; set; }
 
 		public int? BatteryStatus { get; set; }
 
+		public static object BatteryStatuses { get; set; }
+
 		public string Caption { get; set; }
+
+		public static object Chemistries { get; set; }
 
 		public int? Chemistry { get; set; }
 

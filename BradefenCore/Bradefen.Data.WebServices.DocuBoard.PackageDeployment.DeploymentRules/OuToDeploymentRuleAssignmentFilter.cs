@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules {
 	public class OuToDeploymentRuleAssignmentFilter {
+		public global::System.Collections.Generic.List<int> RuleI3Ds { get; set; }
 	}
 }

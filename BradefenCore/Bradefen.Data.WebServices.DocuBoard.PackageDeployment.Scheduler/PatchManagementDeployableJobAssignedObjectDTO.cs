@@ -1,4 +1,11 @@
 namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 	public class PatchManagementDeployableJobAssignedObjectDTO {
+		public int I3D { get; set; }
+
+		public object JobI3D { get; set; }
+
+		public int ObjectI3D { get; set; }
+
+		public object ObjectType { get; set; }
 	}
 }

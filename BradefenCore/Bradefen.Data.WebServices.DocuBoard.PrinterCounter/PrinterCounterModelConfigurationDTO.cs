@@ -12,6 +12,8 @@ namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 
 		public int ModelI3D { get; set; }
 
+		public object PersonId { get; set; }
+
 		public string SerialNumber { get; set; }
 	}
 }

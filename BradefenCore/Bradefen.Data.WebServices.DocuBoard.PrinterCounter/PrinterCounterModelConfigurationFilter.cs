@@ -1,4 +1,11 @@
 namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 	public class PrinterCounterModelConfigurationFilter {
+		public object I3Ds { get; set; }
+
+		public object InternalId { get; set; }
+
+		public object InternalModelId { get; set; }
+
+		public object PersonId { get; set; }
 	}
 }

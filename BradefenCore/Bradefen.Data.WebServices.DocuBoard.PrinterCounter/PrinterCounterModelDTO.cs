@@ -14,6 +14,8 @@ namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 
 		public string ModelName { get; set; }
 
+		public object PersonId { get; set; }
+
 		public string SerialNumberOID { get; set; }
 	}
 }

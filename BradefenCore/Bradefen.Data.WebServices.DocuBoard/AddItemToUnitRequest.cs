@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public class AddItemToUnitRequest {
+		public object Items { get; set; }
 	}
 }

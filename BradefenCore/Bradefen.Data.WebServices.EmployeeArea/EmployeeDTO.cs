@@ -1,4 +1,19 @@
+using System;
+
 namespace Bradefen.Data.WebServices.EmployeeArea {
 	public class EmployeeDTO {
+		public DateTime CommencementDate { get; set; }
+
+		public object FirstName { get; set; }
+
+		public string FullName { get; set; }
+
+		public int I3D { get; set; }
+
+		public string LastName { get; set; }
+
+		public int State { get; set; }
+
+		public string Ticket { get; set; }
 	}
 }

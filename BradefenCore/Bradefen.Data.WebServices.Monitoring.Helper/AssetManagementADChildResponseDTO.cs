@@ -1,4 +1,19 @@
 namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementADChildResponseDTO {
+		public global::System.Collections.Generic.List<object> BuiltInDomains { get; set; }
+
+		public global::System.Collections.Generic.List<object> Computers { get; set; }
+
+		public global::System.Collections.Generic.List<object> Contacts { get; set; }
+
+		public global::System.Collections.Generic.List<object> ForeignSecurityPrincipals { get; set; }
+
+		public global::System.Collections.Generic.List<object> Groups { get; set; }
+
+		public global::System.Collections.Generic.List<object> InetOrgPersons { get; set; }
+
+		public global::System.Collections.Generic.List<object> Users { get; set; }
+
+		public global::System.Collections.Generic.List<object> Volumes { get; set; }
 	}
 }

@@ -1,6 +1,3 @@
-using System.Collections.Generic;
-using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
-
 namespace Bradefen.Data.WebServices.Monitoring.Inventories {
 	public class AssetManagementDomainDTO {
 		public int CustomerI3D { get; set; }
@@ -9,6 +6,8 @@ namespace Bradefen.Data.WebServices.Monitoring.Inventories {
 
 		public string DomainName { get; set; }
 
-		public List<AssetManagementADForestDTO> Forests { get; set; }
+		public global::System.Collections.Generic.IEnumerable<object> Forests { get; set; }
+
+		public object I3D { get; set; }
 	}
 }

@@ -2,11 +2,75 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADBuiltInDomainDTO {
+		public string Adspath { get; set; }
+
 		public string Cn { get; set; }
+
+		public string Creationtime { get; set; }
+
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public static object CustomerSiteName { get; set; }
+
+		public static object Description { get; set; }
 
 		public string Distinguishedname { get; set; }
 
+		public string Forcelogoff { get; set; }
+
+		public int I3D { get; set; }
+
+		public string Instancetype { get; set; }
+
+		public string Iscriticalsystemobject { get; set; }
+
+		public static object LDAPIntegratedSecurity { get; set; }
+
+		public static object LDAPSearchTerm { get; set; }
+
+		public static object LDAPSearchTermAccounts { get; set; }
+
+		public static object LDAPSearchTermBuildInGroup { get; set; }
+
+		public static object LDAPSearchTermComputer { get; set; }
+
+		public static object LDAPSearchTermContactForUsers { get; set; }
+
+		public static object LDAPSearchTermGroup { get; set; }
+
+		public static object LDAPSearchTermGroupOnlyComputer { get; set; }
+
+		public static object LDAPSearchTermGroupOnlyUsers { get; set; }
+
+		public static object LDAPSearchTermMailOnlyUser { get; set; }
+
+		public static object LDAPSearchTermUser { get; set; }
+
+		public static object LDAPSearchTimeOutSec { get; set; }
+
+		public string Lockoutduration { get; set; }
+
+		public string Lockoutobservationwindow { get; set; }
+
+		public string Lockoutthreshold { get; set; }
+
+		public string Maxpwdage { get; set; }
+
+		public string Minpwdage { get; set; }
+
+		public string Minpwdlength { get; set; }
+
+		public static object ModifiedOn { get; set; }
+
+		public string Modifiedcount { get; set; }
+
+		public string Modifiedcountatlastprom { get; set; }
+
 		public string Name { get; set; }
+
+		public string Nextrid { get; set; }
 
 		public string Objectcategory { get; set; }
 
@@ -15,6 +79,18 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string Objectguid { get; set; }
 
 		public string Objectsid { get; set; }
+
+		public string Pwdhistorylength { get; set; }
+
+		public string Pwdproperties { get; set; }
+
+		public static object ScanLDAPServer { get; set; }
+
+		public string Showinadvancedviewonly { get; set; }
+
+		public string Systemflags { get; set; }
+
+		public string Uascompat { get; set; }
 
 		public string Usnchanged { get; set; }
 

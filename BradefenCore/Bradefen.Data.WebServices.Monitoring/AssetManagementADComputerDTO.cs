@@ -1,5 +1,4 @@
 using System;
-using Bradefen.Data.Entities.Monitoring.Nable.Assets;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADComputerDTO {
@@ -7,9 +6,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Cn { get; set; }
 
+		public object Country { get; set; }
+
 		public string Countrycode { get; set; }
 
+		public int? CustomerSiteI3D { get; set; }
+
 		public string Description { get; set; }
+
+		public int DeviceI3D { get; set; }
 
 		public string Displayname { get; set; }
 
@@ -17,15 +22,27 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Dnshostname { get; set; }
 
+		public object Enabled { get; set; }
+
+		public object Grouppolicyflag { get; set; }
+
+		public int I3D { get; set; }
+
+		public object Ismemberof { get; set; }
+
 		public DateTime? Lastlogontimestamp { get; set; }
 
 		public string Localpolicyflags { get; set; }
+
+		public object Logon { get; set; }
 
 		public string Memberof { get; set; }
 
 		public string Name { get; set; }
 
 		public string Objectguid { get; set; }
+
+		public object Objectname { get; set; }
 
 		public string Objectsid { get; set; }
 
@@ -35,15 +52,19 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Operatingsystemversion { get; set; }
 
+		public int? OrganizationalUnitI3D { get; set; }
+
 		public string Primarygroupid { get; set; }
 
 		public DateTime? Pwdlastset { get; set; }
 
 		public string Samaccountname { get; set; }
 
+		public object Serverobjectname { get; set; }
+
 		public string Serviceprincipalname { get; set; }
 
-		public UserAccountControl Useraccountcontrol { get; set; }
+		public int Useraccountcontrol { get; set; }
 
 		public string Usnchanged { get; set; }
 
@@ -52,5 +73,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public DateTime WhenChanged { get; set; }
 
 		public DateTime WhenCreated { get; set; }
+
+		public object Whenchanged { get; set; }
+
+		public object Whencreated { get; set; }
 	}
 }

@@ -4,6 +4,10 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADContactDTO {
 		public string Cn { get; set; }
 
+		public static object Country { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
 		public string Displayname { get; set; }
 
 		public string Distinguishedname { get; set; }
@@ -11,6 +15,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string Email { get; set; }
 
 		public string GivenName { get; set; }
+
+		public int I3D { get; set; }
 
 		public string Memberof { get; set; }
 
@@ -24,7 +30,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Objectsid { get; set; }
 
+		public string SN { get; set; }
+
 		public string Samaccountname { get; set; }
+
+		public static object StreetNr { get; set; }
 
 		public string Usnchanged { get; set; }
 
@@ -33,5 +43,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public DateTime Whenchanged { get; set; }
 
 		public DateTime Whencreated { get; set; }
+
+		public static object Zip { get; set; }
 	}
 }

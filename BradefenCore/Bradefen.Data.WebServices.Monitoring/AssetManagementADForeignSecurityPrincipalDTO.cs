@@ -4,9 +4,13 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADForeignSecurityPrincipalDTO {
 		public string Cn { get; set; }
 
+		public int? CustomerSiteI3D { get; set; }
+
 		public string Description { get; set; }
 
 		public string Distinguishedname { get; set; }
+
+		public int I3D { get; set; }
 
 		public string Instancetype { get; set; }
 

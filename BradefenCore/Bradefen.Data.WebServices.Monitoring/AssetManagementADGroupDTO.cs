@@ -4,9 +4,13 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADGroupDTO {
 		public string Cn { get; set; }
 
+		public int? CustomerSiteI3D { get; set; }
+
 		public string DistinguishedName { get; set; }
 
 		public string GroupName { get; set; }
+
+		public int I3D { get; set; }
 
 		public string MemberOf { get; set; }
 

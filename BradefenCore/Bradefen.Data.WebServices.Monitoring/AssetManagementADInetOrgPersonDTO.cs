@@ -4,13 +4,31 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADInetOrgPersonDTO {
 		public string Accountexpires { get; set; }
 
+		public string Adspath { get; set; }
+
 		public string Badpasswordtime { get; set; }
 
 		public string Badpwdcount { get; set; }
 
 		public string Cn { get; set; }
 
+		public string Codepage { get; set; }
+
+		public string Countrycode { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public string Description { get; set; }
+
+		public string Displayname { get; set; }
+
 		public string Distinguishedname { get; set; }
+
+		public long I3D { get; set; }
+
+		public string Instancetype { get; set; }
+
+		public string Iscriticalsystemobject { get; set; }
 
 		public string Lockouttime { get; set; }
 
@@ -18,13 +36,21 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Memberof { get; set; }
 
+		public string Msexchalobjectversion { get; set; }
+
 		public string Name { get; set; }
+
+		public string Objectcategory { get; set; }
 
 		public string Objectclass { get; set; }
 
 		public string Objectguid { get; set; }
 
 		public string Objectsid { get; set; }
+
+		public string Primarygroupid { get; set; }
+
+		public string Pwdlastset { get; set; }
 
 		public string Samaccountname { get; set; }
 

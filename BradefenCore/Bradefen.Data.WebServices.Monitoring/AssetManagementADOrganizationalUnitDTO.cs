@@ -1,25 +1,28 @@
 using System;
-using System.Collections.Generic;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADOrganizationalUnitDTO {
-		public List<AssetManagementADBuiltInDomainDTO> ADBuiltInDomains { get; set; }
+		public global::System.Collections.Generic.List<object> ADBuiltInDomains { get; set; }
 
-		public List<AssetManagementADComputerDTO> ADComputers { get; set; }
+		public global::System.Collections.Generic.List<object> ADComputers { get; set; }
 
-		public List<AssetManagementADContactDTO> ADContacts { get; set; }
+		public global::System.Collections.Generic.List<object> ADContacts { get; set; }
 
-		public List<AssetManagementADForeignSecurityPrincipalDTO> ADForeignSecurityPrincipals { get; set; }
+		public global::System.Collections.Generic.List<object> ADForeignSecurityPrincipals { get; set; }
 
-		public List<AssetManagementADGroupDTO> ADGroups { get; set; }
+		public global::System.Collections.Generic.List<object> ADGroups { get; set; }
 
-		public List<AssetManagementADInetOrgPersonDTO> ADInetOrgPersons { get; set; }
+		public global::System.Collections.Generic.List<object> ADInetOrgPersons { get; set; }
 
-		public List<AssetManagementADUserDTO> ADUsers { get; set; }
+		public global::System.Collections.Generic.List<object> ADUsers { get; set; }
 
-		public List<AssetManagementADVolumeDTO> ADVolumes { get; set; }
+		public global::System.Collections.Generic.List<object> ADVolumes { get; set; }
 
 		public DateTime CreatedDate { get; set; }
+
+		public object CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
 
 		public string Description { get; set; }
 
@@ -27,19 +30,23 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Dscorepropagationdata { get; set; }
 
+		public int I3D { get; set; }
+
 		public string InstanceType { get; set; }
 
 		public string Name { get; set; }
 
-		public string ObjectClass { get; set; }
+		public global::System.Collections.Generic.List<object> ObjectClass { get; set; }
 
 		public string Objectcategory { get; set; }
 
 		public string Objectguid { get; set; }
 
-		public List<AssetManagementADOrganizationalUnitDTO> OrganizationalUnits { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADOrganizationalUnitDTO> OrganizationalUnits { get; set; }
 
 		public string Ou { get; set; }
+
+		public int? ParentI3D { get; set; }
 
 		public string Usnchanged { get; set; }
 

@@ -1,9 +1,12 @@
 using System;
-using Bradefen.Data.Entities.Monitoring.Nable.Assets;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADUserDTO {
+		public static object AccountExpiration { get; set; }
+
 		public DateTime? Accountexpires { get; set; }
+
+		public static object Active { get; set; }
 
 		public string Address { get; set; }
 
@@ -15,13 +18,25 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Country { get; set; }
 
+		public object CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
 		public string Department { get; set; }
 
 		public string Description { get; set; }
 
+		public static object DisplayName { get; set; }
+
 		public string Displayname { get; set; }
 
+		public static object DistinguishedName { get; set; }
+
 		public string Distinguishedname { get; set; }
+
+		public static object Domain { get; set; }
+
+		public static object Email { get; set; }
 
 		public string EmailID { get; set; }
 
@@ -29,9 +44,17 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Firstname { get; set; }
 
+		public int I3D { get; set; }
+
 		public object ImmutableID { get; set; }
 
+		public object IsAdministrator { get; set; }
+
+		public static object LastChanceUserPassword { get; set; }
+
 		public DateTime? Lastlogontimestamp { get; set; }
+
+		public static object MemberOf { get; set; }
 
 		public string Memberof { get; set; }
 
@@ -43,17 +66,33 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Objectsid { get; set; }
 
+		public static object OfficePhone { get; set; }
+
+		public int? OrganizationalUnitI3D { get; set; }
+
+		public static object Pager { get; set; }
+
 		public string PhoneNumber { get; set; }
+
+		public static object PhysicalDeliveryOfficeName { get; set; }
 
 		public string PrivatePhoneNumber { get; set; }
 
 		public DateTime? Pwdlastset { get; set; }
 
+		public static object SAMAccountName { get; set; }
+
 		public string Samaccountname { get; set; }
+
+		public static object Surname { get; set; }
+
+		public static object TargetDepartment { get; set; }
 
 		public string Title { get; set; }
 
-		public UserAccountControl UserAccountControl { get; set; }
+		public object UserAccountControl { get; set; }
+
+		public static object UserIsAdministrator { get; set; }
 
 		public string Usnchanged { get; set; }
 

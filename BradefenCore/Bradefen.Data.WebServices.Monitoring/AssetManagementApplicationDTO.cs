@@ -1,4 +1,35 @@
+using System;
+
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementApplicationDTO {
+		public long DeviceI3D { get; set; }
+
+		public static object DeviceName { get; set; }
+
+		public string DisplayName { get; set; }
+
+		public long I3D { get; set; }
+
+		public static object InstallDate { get; set; }
+
+		public static object InstallLocation { get; set; }
+
+		public DateTime InstallationDate { get; set; }
+
+		public bool Is64Bit { get; set; }
+
+		public string LicenseKey { get; set; }
+
+		public string LicenseType { get; set; }
+
+		public string Publisher { get; set; }
+
+		public static object ReleaseType { get; set; }
+
+		public static object SystemComponent { get; set; }
+
+		public string UninstallString { get; set; }
+
+		public string Version { get; set; }
 	}
 }

@@ -1,4 +1,19 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementDHCPServerConfigurationDTO {
+		public int? CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public int I3D { get; set; }
+
+		public string Id { get; set; }
+
+		public static string LastInventoryColumnI3DName { get; set; }
+
+		public string ServerName { get; set; }
+
+		public static string ServerNameColumnI3DName { get; set; }
+
+		public static string ServerVersionColumnI3DName { get; set; }
 	}
 }

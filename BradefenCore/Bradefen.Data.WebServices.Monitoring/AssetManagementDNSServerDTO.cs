@@ -1,4 +1,23 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementDNSServerDTO {
+		public global::System.Collections.Generic.IList<AssetManagementDNSServerSettingDTO> AssetManagementDNSServerSettings { get; set; }
+
+		public global::System.Collections.Generic.IList<AssetManagementDNSStatisticDTO> AssetManagementDNSStatistics { get; set; }
+
+		public global::System.Collections.Generic.IList<AssetManagementDNSZoneDTO> AssetManagementDNSZones { get; set; }
+
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public int I3D { get; set; }
+
+		public string IPAddress { get; set; }
+
+		public static object LastInventory { get; set; }
+
+		public static object RemoteIP { get; set; }
+
+		public string ServerName { get; set; }
 	}
 }

@@ -1,8 +1,25 @@
 using System;
+using Bradefen.Host.RestRequests;
+using TaldaLia.Bradefen.WebServices.Entities.Sales;
+using TaldaLia.Bradefen.WebServices.Messages;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementDeviceDTO {
+		public AssetManagementAuditStatusType AuditStatus { get; set; }
+
+		public AssetManagementBBCStatusType BbcStatus { get; set; }
+
+		public object BitlockerEncryption { get; set; }
+
+		public string BitlockerPassword { get; set; }
+
+		public DateTime BootTime { get; set; }
+
 		public DateTime? CreatedOn { get; set; }
+
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
 
 		public string DNSHostName { get; set; }
 
@@ -10,17 +27,43 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceClass { get; set; }
 
+		public Guid DeviceGuid { get; set; }
+
 		public int DeviceId { get; set; }
+
+		public DateTime? DeviceRestartDateTime { get; set; }
 
 		public string Domain { get; set; }
 
+		public object DomainName { get; set; }
+
+		public GetAssetManagementDeviceByIdentifierRequest I3D { get; set; }
+
 		public bool IsOnline { get; set; }
 
+		public bool IsSystemCralwerInstalled { get; set; }
+
+		public DateTime LastActionDate { get; set; }
+
 		public DateTime? LastBoot { get; set; }
+
+		public DateTime LastContact { get; set; }
+
+		public DateTime LastUpdate { get; set; }
+
+		public object LoggedInUserDomainName { get; set; }
+
+		public object LoggedInUserName { get; set; }
+
+		public string LongName { get; set; }
 
 		public string Manufacturer { get; set; }
 
 		public string Model { get; set; }
+
+		public object Name { get; set; }
+
+		public AssetManagementOperatingSystemType OperatingSystemType { get; set; }
 
 		public int? PowerState { get; set; }
 
@@ -32,11 +75,21 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string ShortName { get; set; }
 
+		public AssetManagementNodeStatusType Status { get; set; }
+
+		public object SystemCrawlerVersion { get; set; }
+
+		public string SystemProductName { get; set; }
+
 		public string SystemSKUNumber { get; set; }
 
 		public string SystemType { get; set; }
 
+		public string TeamviewerClientId { get; set; }
+
 		public int? ThermalState { get; set; }
+
+		public AssetManagementTicketStatusType TicketStatus { get; set; }
 
 		public string TotalPhysicalMemory { get; set; }
 

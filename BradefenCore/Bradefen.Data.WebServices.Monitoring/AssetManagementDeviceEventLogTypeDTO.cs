@@ -1,8 +1,6 @@
-using System.Collections.Generic;
-
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementDeviceEventLogTypeDTO {
-		public List<string> EventLogType { get; set; }
+		public string EventLogType { get; set; }
 
 		public bool IsActive { get; set; }
 	}

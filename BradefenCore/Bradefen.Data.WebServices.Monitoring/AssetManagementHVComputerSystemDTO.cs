@@ -1,4 +1,11 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVComputerSystemDTO {
+		public object AssetManagementHVVirtualSystemSettingDtos { get; set; }
+
+		public string ElementName { get; set; }
+
+		public object HVSystemServiceSettingI3D { get; set; }
+
+		public long I3D { get; set; }
 	}
 }

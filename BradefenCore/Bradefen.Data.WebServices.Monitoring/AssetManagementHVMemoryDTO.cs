@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVMemoryDTO {
+		public object HVVirtualSystemSettingsI3D { get; set; }
 	}
 }

@@ -1,4 +1,9 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVSwitchPortDTO {
+		public object AssetManagementHVPortDetailDtos { get; set; }
+
+		public object HVVirtualSwitchI3D { get; set; }
+
+		public object I3D { get; set; }
 	}
 }

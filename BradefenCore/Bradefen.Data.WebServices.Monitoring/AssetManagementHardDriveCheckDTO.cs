@@ -1,4 +1,13 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHardDriveCheckDTO {
+		public object Criteria { get; set; }
+
+		public string Drive { get; set; }
+
+		public decimal Error { get; set; }
+
+		public int I3D { get; set; }
+
+		public decimal Warning { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementIISMimeMapSettingDTO {
+		public string MimeType { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementIISWebsiteErrorDTO {
+		public string HttpErrorCode { get; set; }
 	}
 }

@@ -4,13 +4,21 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object BitlockerStatus { get; set; }
 
+		public int DeviceI3D { get; set; }
+
 		public string DeviceID { get; set; }
 
 		public object DriveType { get; set; }
 
+		public static object EncryptionText { get; set; }
+
 		public string FileSystem { get; set; }
 
+		public static object Filesystem { get; set; }
+
 		public string FreeCapacity { get; set; }
+
+		public static object Id { get; set; }
 
 		public bool IsEncrypted { get; set; }
 

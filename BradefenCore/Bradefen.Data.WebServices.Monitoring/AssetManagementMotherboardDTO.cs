@@ -6,6 +6,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
+		public int DeviceI3D { get; set; }
+
 		public int? Height { get; set; }
 
 		public bool? HotSwappable { get; set; }

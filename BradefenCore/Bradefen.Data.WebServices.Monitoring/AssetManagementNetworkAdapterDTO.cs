@@ -8,9 +8,13 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
+		public object DeviceI3D { get; set; }
+
 		public string DeviceID { get; set; }
 
 		public string Gateway { get; set; }
+
+		public int I3D { get; set; }
 
 		public string IPAddress { get; set; }
 

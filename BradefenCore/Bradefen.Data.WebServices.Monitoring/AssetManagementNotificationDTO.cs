@@ -1,4 +1,17 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementNotificationDTO {
+		public object DeviceID { get; set; }
+
+		public object DeviceName { get; set; }
+
+		public object HelpdeskI3D { get; set; }
+
+		public bool ManualCreation { get; set; }
+
+		public string QuantitativeNewState { get; set; }
+
+		public static object ShortInfo { get; set; }
+
+		public object TaskIdent { get; set; }
 	}
 }

@@ -1,9 +1,11 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementOSFeatureDTO {
-		public int FeatureID { get; set; }
+		public int? FeatureID { get; set; }
 
 		public int? FeatureParentID { get; set; }
 
 		public string Name { get; set; }
+
+		public global::System.Collections.Generic.List<object> OSFeatures { get; set; }
 	}
 }

@@ -16,6 +16,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Name { get; set; }
 
+		public object Path { get; set; }
+
 		public string Port { get; set; }
 
 		public string PrintProcessor { get; set; }
@@ -33,5 +35,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string Status { get; set; }
 
 		public int? StatusInfo { get; set; }
+
+		public bool SystemDefault { get; set; }
 	}
 }

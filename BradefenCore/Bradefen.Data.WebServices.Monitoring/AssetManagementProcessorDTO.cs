@@ -10,7 +10,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
+		public int DeviceI3D { get; set; }
+
 		public string DeviceID { get; set; }
+
+		public static object Manufacturer { get; set; }
 
 		public string MaxClockSpeed { get; set; }
 

@@ -1,4 +1,23 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementSQLServerDTO {
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public static object Description { get; set; }
+
+		public string DeviceName { get; set; }
+
+		public object DisplayName { get; set; }
+
+		public int I3D { get; set; }
+
+		public static object I3DKu { get; set; }
+
+		public static object LastInventory { get; set; }
+
+		public object LastSync { get; set; }
+
+		public object ServerInfo { get; set; }
 	}
 }

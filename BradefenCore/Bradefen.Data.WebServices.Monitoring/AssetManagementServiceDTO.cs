@@ -1,18 +1,30 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementServiceDTO {
+		public static object Account { get; set; }
+
 		public string Caption { get; set; }
 
 		public string Description { get; set; }
 
+		public long DeviceI3D { get; set; }
+
 		public string DisplayName { get; set; }
 
 		public string ExecutableName { get; set; }
+
+		public long I3D { get; set; }
+
+		public static object Name { get; set; }
+
+		public static object ProcessID { get; set; }
 
 		public int? ProcessId { get; set; }
 
 		public string ServiceName { get; set; }
 
 		public string StartMode { get; set; }
+
+		public static object StartType { get; set; }
 
 		public bool? Started { get; set; }
 

@@ -1,4 +1,23 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMHostDTO {
+		public global::System.Collections.Generic.List<object> AssetManagementVMMachineList { get; set; }
+
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public string HostName { get; set; }
+
+		public int I3D { get; set; }
+
+		public object IPAddress { get; set; }
+
+		public int ManagementPort { get; set; }
+
+		public object MemorySize { get; set; }
+
+		public long? TotalStorage { get; set; }
+
+		public long? UsedStorage { get; set; }
 	}
 }

@@ -1,4 +1,15 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMMachineDTO {
+		public int I3D { get; set; }
+
+		public static object PowerState { get; set; }
+
+		public object TotalStorage { get; set; }
+
+		public object UsedStorage { get; set; }
+
+		public string VMName { get; set; }
+
+		public long VirtualMachineHostI3D { get; set; }
 	}
 }

@@ -1,4 +1,7 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMSnapshotDTO {
+		public string SnapShotCreation { get; set; }
+
+		public string SnapShotName { get; set; }
 	}
 }

@@ -6,6 +6,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
+		public int DeviceI3D { get; set; }
+
 		public string DeviceID { get; set; }
 
 		public DateTime DriverDate { get; set; }

@@ -1,6 +1,6 @@
-using System.Collections.Generic;
-using Bradefen.Data.WebServices.DocuBoard.AntiVirus;
+using System;
 using Bradefen.Data.WebServices.DocuBoard.Misc;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 
@@ -8,13 +8,13 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementWMIInformationDTO {
 		public object AntivirusProducts { get; set; }
 
-		public List<AntivirusThreatDTO> AntivirusThreats { get; set; }
+		public global::System.Collections.Generic.List<object> AntivirusThreats { get; set; }
 
 		public AssetManagementApplicationDTO[] AssetManagementApplicationDTO { get; set; }
 
-		public object AssetManagementDeviceDTO { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementDeviceDTO> AssetManagementDeviceDTO { get; set; }
 
-		public List<AssetManagementDeviceEventLogTypeDTO> AssetManagementDeviceEventLogTypeDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementDeviceEventLogTypeDTO> AssetManagementDeviceEventLogTypeDtos { get; set; }
 
 		public object AssetManagementDriverDTO { get; set; }
 
@@ -28,11 +28,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementMonitorDTO[] AssetManagementMonitorDTO { get; set; }
 
-		public IList<AssetManagementMotherboardDTO> AssetManagementMotherboardDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementMotherboardDTO> AssetManagementMotherboardDTO { get; set; }
 
-		public object AssetManagementNetworkAdapterDTO { get; set; }
+		public AssetManagementNetworkAdapterDTO[] AssetManagementNetworkAdapterDTO { get; set; }
 
-		public AssetManagementOSDTO[] AssetManagementOSDTO { get; set; }
+		public object[] AssetManagementOSDTO { get; set; }
 
 		public AssetManagementOSFeatureDTO[] AssetManagementOSFeatureDTO { get; set; }
 
@@ -44,9 +44,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementPortDTO[] AssetManagementPortDTO { get; set; }
 
-		public object AssetManagementPrinterDTO { get; set; }
+		public AssetManagementPrinterDTO[] AssetManagementPrinterDTO { get; set; }
 
-		public object AssetManagementProcessorDTO { get; set; }
+		public AssetManagementProcessorDTO[] AssetManagementProcessorDTO { get; set; }
 
 		public object AssetManagementRAIDControllerDTO { get; set; }
 
@@ -56,7 +56,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object AssetManagementVideoControllerDTO { get; set; }
 
-		public List<AssetManagementBatteryInfoDTO> Batteries { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementBatteryInfoDTO> Batteries { get; set; }
+
+		public object ComputerName { get; set; }
 
 		public object DalrotiaConfiguration { get; set; }
 
@@ -64,8 +66,20 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DalrotiaSchedulerProfiles { get; set; }
 
-		public List<object> FirewallStatus { get; set; }
+		public string Description { get; set; }
 
-		public List<WindowsUpdateDeviceDTO> WindowsUpdates { get; set; }
+		public object DomainName { get; set; }
+
+		public global::System.Collections.Generic.List<AssetManagementFirewallStatusDTO> FirewallStatus { get; set; }
+
+		public object LoggedInUserDomainName { get; set; }
+
+		public object LoggedInUserName { get; set; }
+
+		public global::System.Collections.Generic.List<string> OSName { get; set; }
+
+		public DateTime? OSStartTime { get; set; }
+
+		public global::System.Collections.Generic.List<WindowsUpdateDeviceDTO> WindowsUpdates { get; set; }
 	}
 }

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public interface ICategory {
-		object CategoryID { get; set; }
+		string CategoryID { get; set; }
 
 		object Description { get; set; }
 

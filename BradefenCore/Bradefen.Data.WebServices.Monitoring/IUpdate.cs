@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public interface IUpdate {
@@ -6,11 +6,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		object CanRequireSource { get; set; }
 
-		List<ICategory> Categories { get; set; }
+		global::System.Collections.Generic.List<ICategory> Categories { get; set; }
 
 		object DeploymentAction { get; set; }
 
-		object Description { get; set; }
+		string Description { get; set; }
 
 		object DownloadPriority { get; set; }
 
@@ -22,7 +22,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		object InstallationBehavior { get; set; }
 
-		object IsBeta { get; set; }
+		bool IsBeta { get; set; }
 
 		object IsDownloaded { get; set; }
 
@@ -34,15 +34,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		object IsUninstallable { get; set; }
 
-		List<string> KBArticleIDs { get; set; }
+		global::System.Collections.Generic.List<string> KBArticleIDs { get; set; }
 
 		object Languages { get; set; }
 
-		object LastDeploymentChangeTime { get; set; }
+		DateTime LastDeploymentChangeTime { get; set; }
 
-		object MaxDownloadSize { get; set; }
+		int MaxDownloadSize { get; set; }
 
-		object MinDownloadSize { get; set; }
+		int MinDownloadSize { get; set; }
 
 		string MsrcSeverity { get; set; }
 
@@ -52,11 +52,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		object RecommendedMemory { get; set; }
 
-		object ReleaseNotes { get; set; }
+		string ReleaseNotes { get; set; }
 
-		object SupportUrl { get; set; }
+		string SupportUrl { get; set; }
 
-		object Title { get; set; }
+		string Title { get; set; }
 
 		object Type { get; set; }
 

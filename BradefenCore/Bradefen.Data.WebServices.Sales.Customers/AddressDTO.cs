@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public class AddressDTO {
+		public object Street { get; set; }
 	}
 }

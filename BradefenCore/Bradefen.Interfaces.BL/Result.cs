@@ -1,17 +1,21 @@
-using System;
+using TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline;
 
 namespace Bradefen.Interfaces.BL {
 	public class Result {
-		public static Result AsError(string value) {
-			throw new NotImplementedException();
+		public Result(object success, string value1) {
 		}
 
-		public static Result AsSuccess() {
-			throw new NotImplementedException();
+		public Result(bool value, object cR_AccountNotDeleted, string empty) {
 		}
 
-		public static Result AsWarning(string message, int? value1) {
-			throw new NotImplementedException();
-		}
+		public string Message { get; set; }
+
+		public object ResultDescription { get; set; }
+
+		public object ResultMessage { get; set; }
+
+		public ResultState ResultState { get; set; }
+
+		public ResultStatus Status { get; set; }
 	}
 }

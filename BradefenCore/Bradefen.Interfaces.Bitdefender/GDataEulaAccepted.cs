@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.Bitdefender {
 	public class GDataEulaAccepted {
+		public bool Accepted { get; set; }
 	}
 }

@@ -1,9 +1,7 @@
-using System;
-
 namespace Bradefen.Interfaces.Dalrotia {
 	public interface IInventoryLogger {
-		void Error(string value);
+		void Error(object value);
 
-		void Error(string message, Exception exception);
+		void Error(string message, global::System.Exception exception);
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.MonScripts {
 	public class MonScriptCategoryFilter {
+		public bool WithScripts { get; set; }
 	}
 }

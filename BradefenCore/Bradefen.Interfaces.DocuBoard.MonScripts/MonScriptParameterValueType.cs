@@ -1,4 +1,20 @@
 namespace Bradefen.Interfaces.DocuBoard.MonScripts {
-	public class MonScriptParameterValueType {
+	public enum MonScriptParameterValueType {
+		CustomCategory,
+		Number,
+		String,
+		Password,
+		Date,
+		CustomCategoryColumn,
+		Encrypted,
+		FromList,
+		FromCustomCategory,
+		AssetManagementCustomCategory,
+		Integer,
+		TextItem,
+		DateTime,
+		AssetManagementCustomCategoryColumn,
+		Text,
+		ErrorForCustomCategory
 	}
 }

@@ -1,4 +1,13 @@
 namespace Bradefen.Interfaces.DocuBoard.MonScripts {
-	public class MonScriptReturnParameterValueType {
+	public enum MonScriptReturnParameterValueType {
+		Date,
+		Text,
+		Numeric,
+		String,
+		Boolean,
+		Integer,
+		Int,
+		Long,
+		Decimal
 	}
 }

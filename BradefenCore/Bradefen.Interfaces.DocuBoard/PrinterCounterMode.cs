@@ -3,6 +3,10 @@ namespace Bradefen.Interfaces.DocuBoard {
 		MonoCounter,
 		ColorCounter,
 		CombinedCounter,
-		TonerLevel
+		TonerLevel,
+		OID,
+		GetEnumDescription,
+		BlackAndWhite,
+		FullColor
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.License {
 	public class AssetManagementLicenseLicenseSourceFilter {
+		public global::System.Collections.Generic.List<int> ProductI3Ds { get; set; }
 	}
 }

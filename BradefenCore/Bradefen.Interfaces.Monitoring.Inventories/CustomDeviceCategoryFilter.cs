@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.Monitoring.Inventories {
 	public class CustomDeviceCategoryFilter {
+		public bool OnlyActive { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
 	public class ADUserToGroupFilter {
+		public object UserI3Ds { get; set; }
 	}
 }

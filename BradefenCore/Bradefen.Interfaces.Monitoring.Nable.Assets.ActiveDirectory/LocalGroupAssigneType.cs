@@ -2,6 +2,8 @@ namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
 	public enum LocalGroupAssigneType {
 		Group,
 		ForeignGroup,
-		ForeignUser
+		ForeignUser,
+		User,
+		AdGroup
 	}
 }

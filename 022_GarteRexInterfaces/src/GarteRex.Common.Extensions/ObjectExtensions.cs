@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace GarteRex.Common.Extensions {
+	/// <summary>
+	/// Helpers for single values and tasks.
+	/// </summary>
+	public static class ObjectExtensions {
+		/// <summary>
+		/// Wraps the value in a list of one item.
+		/// </summary>
+		public static List<T> ObjectToList<T>(this T value) {
+			return new List<T> { value };
+		}
+
+		/// <summary>
+		/// Wraps a nullable value in a list of one item; null gives an empty list.
+		/// </summary>
+		public static List<T> ObjectToList<T>(this T? value) where T : struct {
+			return value.HasValue ? new List<T> { value.Value } : new List<T>();
+		}
+
+		/// <summary>
+		/// Lets a task run without awaiting it; a fault is observed so that it does not go unobserved.
+		/// </summary>
+		public static void Forget(this Task task) {
+			task?.ContinueWith(t => { var observed = t.Exception; }, TaskContinuationOptions.OnlyOnFaulted);
+		}
+	}
+}

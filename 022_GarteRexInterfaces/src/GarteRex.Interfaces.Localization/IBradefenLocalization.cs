@@ -1,0 +1,4 @@
+namespace GarteRex.Interfaces.Localization {
+	public class IBradefenLocalization {
+	}
+}

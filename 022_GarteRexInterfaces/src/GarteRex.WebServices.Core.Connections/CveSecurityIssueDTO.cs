@@ -1,4 +1,0 @@
-namespace GarteRex.WebServices.Core.Connections {
-	public class CveSecurityIssueDTO {
-	}
-}

@@ -1,0 +1,4 @@
+namespace GarteRex.WebServices.Core.Entities.CveArea {
+	public class MatchApplicationDetailDTO {
+	}
+}

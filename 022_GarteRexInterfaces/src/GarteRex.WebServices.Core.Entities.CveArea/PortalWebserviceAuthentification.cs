@@ -1,4 +1,0 @@
-namespace GarteRex.WebServices.Core.Entities.CveArea {
-	public class PortalWebserviceAuthentification {
-	}
-}

@@ -1,4 +1,0 @@
-namespace GarteRex.WebServices.Core.Messages {
-	public class MatchApplicationDetailDTO {
-	}
-}

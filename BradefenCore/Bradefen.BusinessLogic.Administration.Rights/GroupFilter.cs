@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.Administration.Rights {
+	public class GroupFilter {
+	}
+}

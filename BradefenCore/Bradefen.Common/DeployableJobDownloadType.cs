@@ -1,0 +1,8 @@
+namespace Bradefen.Common {
+	public enum DeployableJobDownloadType {
+		None,
+		Finished,
+		Error,
+		Success
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Common {
+	public enum DeployableJobInstallationType {
+		None,
+		Finished,
+		Error,
+		Cancelled,
+		Success
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Common {
+	public interface IDeploymentJobManagementPart {
+	}
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace Bradefen.Core.Extensions {
+	/// <summary>
+	/// Helpers for single values, tasks and exceptions.
+	/// </summary>
+	public static class ObjectExtensions {
+		public static List<T> ObjectToList<T>(this T value) => GarteRex.Common.Extensions.ObjectExtensions.ObjectToList(value);
+
+		public static List<T> ObjectToList<T>(this T? value) where T : struct => GarteRex.Common.Extensions.ObjectExtensions.ObjectToList(value);
+
+		public static void Forget(this Task task) => GarteRex.Common.Extensions.ObjectExtensions.Forget(task);
+
+		/// <summary>
+		/// The message of the exception followed by those of its inner exceptions, one a line.
+		/// </summary>
+		public static string GetFullMessage(this Exception exception) {
+			var messages = new List<string>();
+			for (var current = exception; current != null; current = current.InnerException) {
+				messages.Add(current.Message);
+			}
+			return string.Join(Environment.NewLine, messages.Distinct());
+		}
+
+		/// <summary>
+		/// The file name of the Uri's last segment without its extension.
+		/// </summary>
+		public static string GetName(this Uri uri) {
+			var path = uri.IsAbsoluteUri ? uri.AbsolutePath : uri.OriginalString;
+			return System.IO.Path.GetFileNameWithoutExtension(Uri.UnescapeDataString(path));
+		}
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Core.Helpers.Extensions {
+	public static class EnumerableExtensions {
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Core.IO {
+	public class TempFileStream {
+		public long Length { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Core.ImprintParser.DataModel {
+	public interface IContactDataToString {
+		object DataToString();
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Core.Logging {
+	public class LogLevel {
+	}
+}

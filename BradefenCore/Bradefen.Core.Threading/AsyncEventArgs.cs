@@ -1,0 +1,4 @@
+namespace Bradefen.Core.Threading {
+	public class AsyncEventArgs {
+	}
+}

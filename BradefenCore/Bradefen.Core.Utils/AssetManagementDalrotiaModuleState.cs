@@ -1,0 +1,4 @@
+namespace Bradefen.Core.Utils {
+	public class AssetManagementDalrotiaModuleState {
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Bradefen.Core.Utils {
+	public class DelayedAction {
+		public DelayedAction(Action parseImprint) {
+		}
+	}
+}

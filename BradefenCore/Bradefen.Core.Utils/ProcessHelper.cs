@@ -1,0 +1,4 @@
+namespace Bradefen.Core.Utils {
+	public static class ProcessHelper {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Core {
+	public static class TaskExtensions {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.DTO.ReportEngine {
+	public interface IReportToGroupSmallDTOClient {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Entities.Administration.Employees {
+	public class CanBeNullAttribute : global::System.Attribute {
+	}
+}

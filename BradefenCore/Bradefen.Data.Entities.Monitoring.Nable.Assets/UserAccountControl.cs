@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Entities.Monitoring.Nable.Assets {
-	public enum UserAccountControl {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Entities.ReportEngine {
+	public interface IPortalAccessClient {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Entities.Sales.CustomerAssets.Contracts.ClickContracts {
+	public class HelpdeskSettings {
+	}
+}

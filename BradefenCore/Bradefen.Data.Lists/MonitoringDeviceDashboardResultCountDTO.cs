@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Lists {
-	public class MonitoringDeviceDashboardResultCountDTO {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Queries.Monitoring {
+	public class CustomerStatisticFilter {
+	}
+}

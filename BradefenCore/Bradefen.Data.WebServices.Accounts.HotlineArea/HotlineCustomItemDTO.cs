@@ -1,0 +1,13 @@
+namespace Bradefen.Data.WebServices.Accounts.HotlineArea {
+	public class HotlineCustomItemDTO {
+		public int CustomerI3D { get; set; }
+
+		public int HotlineCustomCategoryI3D { get; set; }
+
+		public int? I3D { get; set; }
+
+		public object IsActive { get; set; }
+
+		public object Name { get; set; }
+	}
+}

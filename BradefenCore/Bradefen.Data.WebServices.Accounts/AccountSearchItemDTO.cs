@@ -1,0 +1,13 @@
+namespace Bradefen.Data.WebServices.Accounts {
+	public class AccountSearchItemDTO {
+		public string AccountName { get; set; }
+
+		public object AddressContactOldReferenceI3D { get; set; }
+
+		public int CustomerNumber { get; set; }
+
+		public int I3D { get; set; }
+
+		public int SupplierNumber { get; set; }
+	}
+}

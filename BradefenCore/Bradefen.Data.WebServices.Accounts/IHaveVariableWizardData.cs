@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Accounts {
+	public class IHaveVariableWizardData {
+	}
+}

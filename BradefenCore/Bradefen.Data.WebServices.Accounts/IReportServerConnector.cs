@@ -1,0 +1,27 @@
+using System.Threading.Tasks;
+using Bradefen.BusinessLogic.TaskManager;
+using Bradefen.Data.WebServices.Administration.Employees;
+using Bradefen.Data.WebServices.Mail;
+using Bradefen.Data.WebServices.Sales.Customers;
+using Bradefen.Data.WebServices.TaskManager;
+using Bradefen.Host.RestRequests;
+
+namespace Bradefen.Data.WebServices.Accounts {
+	public interface IReportServerConnector {
+		Task<global::System.Collections.Generic.IList<EmployeePreviewDTO>> GetAllEmployees();
+
+		Task<global::System.Collections.Generic.IList<AddressContactDTO>> GetCustomerContactPersons(int c);
+
+		Task<MailSettingsDTO> GetMailSettings();
+
+		Task<global::System.Collections.Generic.List<object>> GetReportsFromGroup(string reportGroupGuid);
+
+		Task<global::System.Collections.Generic.List<object>> GetTasks(int value, int maxValue, GetTasksFilter value2);
+
+		Task<TaskManagementTaskDTO> SaveTask(TaskManagementTaskDTO model);
+
+		Task SearchAccounts(SearchAccountsThroughPagingRequest value);
+
+		Task TestTaskNow(object i3D);
+	}
+}

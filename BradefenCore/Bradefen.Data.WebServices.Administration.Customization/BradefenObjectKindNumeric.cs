@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Administration.Customization {
+	public class BradefenObjectKindNumeric {
+	}
+}

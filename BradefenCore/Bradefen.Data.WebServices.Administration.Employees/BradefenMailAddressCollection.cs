@@ -1,0 +1,6 @@
+namespace Bradefen.Data.WebServices.Administration.Employees {
+	public class BradefenMailAddressCollection {
+		public BradefenMailAddressCollection(object email) {
+		}
+	}
+}

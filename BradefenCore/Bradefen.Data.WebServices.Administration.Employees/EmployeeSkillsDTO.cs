@@ -1,0 +1,21 @@
+using System;
+
+namespace Bradefen.Data.WebServices.Administration.Employees {
+	public class EmployeeSkillsDTO {
+		public string Comment { get; set; }
+
+		public DateTime CreateDate { get; set; }
+
+		public object CreatorI3D { get; set; }
+
+		public object CreatorShortSign { get; set; }
+
+		public object PersonalI3D { get; set; }
+
+		public object SkillgroupI3D { get; set; }
+
+		public DateTime? ValidFrom { get; set; }
+
+		public DateTime? ValidUntil { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+using System.Threading.Tasks;
+
+namespace Bradefen.Data.WebServices.Administration.FileManagement {
+	public interface IUserRightsService {
+		Task GetRightsFromCurrentUser();
+	}
+}

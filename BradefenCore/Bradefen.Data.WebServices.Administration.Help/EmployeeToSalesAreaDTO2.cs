@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Administration.Help {
+	public class EmployeeToSalesAreaDTO2 {
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Data.WebServices.Administration.Login {
+	public class WebRightsDTO {
+		public string Caption { get; set; }
+
+		public object I3D { get; set; }
+
+		public object WebRightsCategories { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.CQS.QueryParam.DTO.Bradefen {
+	public class CustomerAssignmentDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.CustomerPortal.Request {
+	public interface IStartup {
+	}
+}

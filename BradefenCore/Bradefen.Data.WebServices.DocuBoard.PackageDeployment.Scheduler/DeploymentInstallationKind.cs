@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
+	public class DeploymentInstallationKind {
+	}
+}

@@ -1,0 +1,11 @@
+namespace Bradefen.Data.WebServices.DocuBoard {
+	public class AssetManagementDeviceTreeOverviewDTO {
+		public object BradefenObjectKind { get; set; }
+
+		public string DeviceClass { get; set; }
+
+		public int I3D { get; set; }
+
+		public string ObjectName { get; set; }
+	}
+}

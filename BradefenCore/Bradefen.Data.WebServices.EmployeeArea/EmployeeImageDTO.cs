@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.EmployeeArea {
+	public class EmployeeImageDTO {
+	}
+}

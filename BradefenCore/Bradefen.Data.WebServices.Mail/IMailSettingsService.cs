@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Mail {
+	public class IMailSettingsService {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Merchandise.MaterialGroups {
+	public class ArticleUnitFilter {
+	}
+}

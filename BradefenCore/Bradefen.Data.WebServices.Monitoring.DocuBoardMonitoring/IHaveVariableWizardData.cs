@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Monitoring.DocuBoardMonitoring {
+	public class IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring.Helper {
+	public class AssetManagementAntivirusInformationFilter {
+		public int I3D { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring.Helper {
+	public class ServiceModeTreeItemType {
+		public static ServiceModeTreeItemType CustomerSite { get; set; }
+	}
+}

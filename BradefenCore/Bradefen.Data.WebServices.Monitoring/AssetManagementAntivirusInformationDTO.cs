@@ -1,0 +1,9 @@
+using System;
+
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementAntivirusInformationDTO {
+		public string AntiVirusName { get; set; }
+
+		public DateTime CreatedDate { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementDHCPServerSubnetOptionDTO {
+		public string Id { get; set; }
+	}
+}

@@ -1,0 +1,19 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementExMailboxDatabaseDTO {
+		public object AssetManagementExMailboxs { get; set; }
+
+		public object ExServerI3D { get; set; }
+
+		public static object HasPublicFolderDatabase { get; set; }
+
+		public int I3D { get; set; }
+
+		public static object IssueWarningQuota { get; set; }
+
+		public string Name { get; set; }
+
+		public static object ProhibitSendQuota { get; set; }
+
+		public static object ProhibitSendReceiveQuota { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class BradefenObjectKindNumeric {
+		public static global::Bradefen.Interfaces.BradefenObjectKindNumeric AmMachineVm { get; set; }
+	}
+}

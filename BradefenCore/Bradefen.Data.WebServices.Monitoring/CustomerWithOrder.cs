@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public enum CustomerWithOrder {
+		Customer
+	}
+}

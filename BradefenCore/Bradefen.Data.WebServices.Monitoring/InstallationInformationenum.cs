@@ -1,0 +1,8 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public enum InstallationInformationenum {
+		NotInstalled,
+		Error,
+		Installed,
+		SetToInstall
+	}
+}

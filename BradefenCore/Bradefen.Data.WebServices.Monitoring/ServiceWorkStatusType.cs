@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class ServiceWorkStatusType {
+		public static object On { get; set; }
+	}
+}

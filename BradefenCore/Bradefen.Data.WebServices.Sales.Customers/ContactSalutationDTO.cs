@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Sales.Customers {
+	public enum ContactSalutationDTO {
+		I3D
+	}
+}

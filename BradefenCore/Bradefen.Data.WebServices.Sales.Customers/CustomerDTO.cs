@@ -1,0 +1,31 @@
+namespace Bradefen.Data.WebServices.Sales.Customers {
+	public class CustomerDTO {
+		public object Adviser1 { get; set; }
+
+		public object Adviser2 { get; set; }
+
+		public object Adviser3 { get; set; }
+
+		public object Adviser4 { get; set; }
+
+		public object Adviser5 { get; set; }
+
+		public object Adviser6 { get; set; }
+
+		public int CustomerCategoryId { get; set; }
+
+		public object DefaultAddress { get; set; }
+
+		public string EMail { get; set; }
+
+		public string Fax { get; set; }
+
+		public object I3D { get; set; }
+
+		public string Name { get; set; }
+
+		public object Phone { get; set; }
+
+		public string Website { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Sales.Customers {
+	public class GlobalCustomerSettingsDTO {
+		public object ServiceArticleMaterialgroup { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+using System.Threading.Tasks;
+
+namespace Bradefen.Data.WebServices.Sales.Customers {
+	public interface IWebAccountService {
+		Task GetAllWebAccounts();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Data.WebServices.Sales.Support {
+	public class HelpdeskPreviewDTO {
+		public global::System.Collections.Generic.List<object> Editors { get; set; }
+
+		public int I3D { get; set; }
+	}
+}

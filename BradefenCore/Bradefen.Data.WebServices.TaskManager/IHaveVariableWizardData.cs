@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.TaskManager {
+	public class IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Webservices.ReportEngine {
+	public class IReportService {
+	}
+}

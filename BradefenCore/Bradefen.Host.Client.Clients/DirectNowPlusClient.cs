@@ -1,0 +1,4 @@
+namespace Bradefen.Host.Client.Clients {
+	public class DirectNowPlusClient {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Host.Client {
+	public static class AssetManagementDalrotiaSchedulerProfileAssignmentClient {
+	}
+}

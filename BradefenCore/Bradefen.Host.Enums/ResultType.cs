@@ -1,0 +1,5 @@
+namespace Bradefen.Host.Enums {
+	public enum ResultType {
+		Failure
+	}
+}

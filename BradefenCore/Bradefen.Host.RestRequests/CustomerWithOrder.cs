@@ -1,0 +1,5 @@
+namespace Bradefen.Host.RestRequests {
+	public enum CustomerWithOrder {
+		Customer
+	}
+}

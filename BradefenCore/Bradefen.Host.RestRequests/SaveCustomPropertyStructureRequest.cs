@@ -1,0 +1,11 @@
+using Bradefen.Data.WebServices.Administration.Customization;
+
+namespace Bradefen.Host.RestRequests {
+	public class SaveCustomPropertyStructureRequest {
+		public ModuleCustomPropertyDTO[] CustomProperties { get; set; }
+
+		public int ObjectI3D { get; set; }
+
+		public object ObjectKind { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Accounts.AccountContracts {
+	public interface IShowMessageBox {
+	}
+}

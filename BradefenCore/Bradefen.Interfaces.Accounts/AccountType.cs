@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.Accounts {
+	public enum AccountType {
+		Customer,
+		SUPPLIER,
+		Contact,
+		Supplier
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Accounts {
-	public class GetAccountAddressesFilter {
-	}
-}

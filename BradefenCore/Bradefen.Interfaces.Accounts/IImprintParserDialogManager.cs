@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Accounts {
+	public interface IImprintParserDialogManager {
+		int ShowMessageBox(string value, string value1, string[] value2);
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Administration.Connections {
+	public interface IDocumentationPageDialogManager {
+	}
+}

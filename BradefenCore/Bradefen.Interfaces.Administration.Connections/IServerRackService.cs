@@ -1,0 +1,7 @@
+using System.Threading.Tasks;
+
+namespace Bradefen.Interfaces.Administration.Connections {
+	public interface IServerRackService {
+		Task DeleteServerRacks(object value);
+	}
+}

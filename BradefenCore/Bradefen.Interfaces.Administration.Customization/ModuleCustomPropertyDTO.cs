@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Administration.Customization {
-	public class ModuleCustomPropertyDTO {
-	}
-}

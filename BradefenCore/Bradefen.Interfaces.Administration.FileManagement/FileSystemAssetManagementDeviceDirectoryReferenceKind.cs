@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Administration.FileManagement {
+	public enum FileSystemAssetManagementDeviceDirectoryReferenceKind {
+		Device
+	}
+}

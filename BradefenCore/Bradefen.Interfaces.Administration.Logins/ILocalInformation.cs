@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Administration.Logins {
+	public class ILocalInformation {
+	}
+}

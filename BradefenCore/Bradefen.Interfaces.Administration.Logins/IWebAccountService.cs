@@ -1,0 +1,7 @@
+using System.Threading.Tasks;
+
+namespace Bradefen.Interfaces.Administration.Logins {
+	public interface IWebAccountService {
+		Task WebAccountHasRequestedRight(int wRight);
+	}
+}

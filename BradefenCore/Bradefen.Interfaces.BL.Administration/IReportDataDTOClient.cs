@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.BL.Administration {
+	public interface IReportDataDTOClient {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.BL {
+	public class IDocumentationPageLogic {
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Bitdefender {
-	public class GDataBusinessAccountFilter {
-	}
-}

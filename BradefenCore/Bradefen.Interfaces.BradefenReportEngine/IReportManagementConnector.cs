@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.BradefenReportEngine {
+	public interface IReportManagementConnector {
+	}
+}

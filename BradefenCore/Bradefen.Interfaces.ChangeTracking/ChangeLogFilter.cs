@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ChangeTracking {
+	public class ChangeLogFilter {
+	}
+}

@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum CustomerSearchOption {
+		Anyone,
+		OnlyLinked,
+		NoCustomer,
+		ExplicitCustomer
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ChecklistArea {
-	public class RBChecklistRecurrenceFilter {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Comet {
-	public class WasabiCredentialsFilter {
-	}
-}

@@ -1,0 +1,31 @@
+namespace Bradefen.Interfaces.CustomCategory {
+	public enum AssetManagementCustomCategoryFieldType {
+		SensitiveText,
+		Date,
+		Text,
+		Boolean,
+		Number,
+		Image,
+		ComboBox,
+		RadioGroup,
+		DateTime,
+		ADUsers,
+		Password,
+		Bit,
+		Masterdata,
+		Bool,
+		ADUser,
+		Integer,
+		SwitchButton,
+		TextInput,
+		Currency,
+		AssetReference,
+		DocumentReference,
+		Time,
+		DropDown,
+		File,
+		AdUserSelection,
+		Data_Binary_Objects,
+		Picture
+	}
+}

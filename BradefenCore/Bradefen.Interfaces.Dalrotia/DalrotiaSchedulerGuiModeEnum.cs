@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Dalrotia {
+	public enum DalrotiaSchedulerGuiModeEnum {
+	}
+}

@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.Dalrotia {
+	public enum DalrotiaSetupModeEnum {
+		Install,
+		Repair,
+		Uninstall,
+		Uninstaller
+	}
+}

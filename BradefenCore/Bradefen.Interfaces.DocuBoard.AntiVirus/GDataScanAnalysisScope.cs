@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public enum GDataScanAnalysisScope {
+		ExternalDrives,
+		AllDrives,
+		MemoryAndAutostart
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public enum GDataScanDetectionHandling {
+		Delete,
+		ReportOnly,
+		MoveToQuarantine,
+		DisinfectAndCopyToQuarantine,
+		DeleteFile
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public enum GDataScanFileTypeSet {
+		All,
+		ExecutablesandDocuments,
+		ScanAllFileTypes
+	}
+}

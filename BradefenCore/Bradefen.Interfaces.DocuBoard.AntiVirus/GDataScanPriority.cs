@@ -1,0 +1,10 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public enum GDataScanPriority {
+		Lowest,
+		High,
+		HighShortDuration,
+		Medium,
+		LowLongDuration,
+		Background
+	}
+}

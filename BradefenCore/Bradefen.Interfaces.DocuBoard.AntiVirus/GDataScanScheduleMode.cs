@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public class GDataScanScheduleMode {
+		public static GDataScanScheduleMode FixedWeekdays { get; set; }
+	}
+}

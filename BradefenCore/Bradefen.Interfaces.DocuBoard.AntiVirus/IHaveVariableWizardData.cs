@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
+	public interface IHaveVariableWizardData {
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy {
-	public class HandlingInstructionsFilter {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.Device {
-	public class AssetManagementWindowsUpdateFilter {
-	}
-}

@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.DocuBoard.Device {
+	public enum CustomerSiteSpecialDeviceRole {
+		Sitemaster,
+		Standby
+	}
+}

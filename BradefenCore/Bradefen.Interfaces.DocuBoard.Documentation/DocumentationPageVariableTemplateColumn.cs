@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.Documentation {
+	public class DocumentationPageVariableTemplateColumn {
+	}
+}

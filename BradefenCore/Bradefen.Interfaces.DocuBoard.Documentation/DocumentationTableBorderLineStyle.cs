@@ -1,0 +1,31 @@
+namespace Bradefen.Interfaces.DocuBoard.Documentation {
+	public enum DocumentationTableBorderLineStyle {
+		Nil,
+		None,
+		Single,
+		Thick,
+		Double,
+		Dotted,
+		Dashed,
+		DotDash,
+		DotDotDash,
+		Triple,
+		ThinThickSmallGap,
+		ThickThinSmallGap,
+		ThinThickThinSmallGap,
+		ThinThickMediumGap,
+		ThickThinMediumGap,
+		ThinThickThinMediumGap,
+		ThinThickLargeGap,
+		ThickThinLargeGap,
+		ThinThickThinLargeGap,
+		Wave,
+		DoubleWave,
+		DashSmallGap,
+		DashDotStroked,
+		ThreeDEmboss,
+		ThreeDEngrave,
+		Outset,
+		Inset
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules {
-	public class DeploymentRuleDTO {
-	}
-}

@@ -1,0 +1,10 @@
+namespace Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules {
+	public enum DeploymentRuleType {
+		Preparation,
+		Preselection,
+		Deny,
+		Manual,
+		Allow,
+		PackageSynchronization
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
+	public interface IFileInfo {
+		object GetFullName();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.DocuBoard.SNMP {
+	public enum MonSNMPOidTypeKind {
+		Function,
+		Mathematical,
+		FUNCTION
+	}
+}

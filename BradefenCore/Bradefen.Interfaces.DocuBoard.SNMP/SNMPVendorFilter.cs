@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.SNMP {
-	public class SNMPVendorFilter {
-	}
-}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Documentation {
+	public enum DocumentationPageType {
+		DokuDocument
+	}
+}

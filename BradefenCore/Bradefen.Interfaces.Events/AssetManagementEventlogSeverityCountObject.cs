@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Events {
+	public class AssetManagementEventlogSeverityCountObject {
+		public AssetManagementEventSeverityType Severity { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Extensions {
+	public static class ObjectExtensions {
+	}
+}

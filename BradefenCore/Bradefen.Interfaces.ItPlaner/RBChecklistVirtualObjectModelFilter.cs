@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ItPlaner {
-	public class RBChecklistVirtualObjectModelFilter {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ManagementSuite.Services.Assetmanagement {
+	public interface IAssetmanagementService {
+	}
+}

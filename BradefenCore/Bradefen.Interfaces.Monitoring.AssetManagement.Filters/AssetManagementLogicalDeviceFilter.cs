@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.AssetManagement.Filters {
+	public class AssetManagementLogicalDeviceFilter {
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Monitoring.Firewall {
-	public class AssetManagementFirewallStatusFilter {
-	}
-}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Monitoring.Inventories {
+	public class LicenseCustomCategoryFilter {
+		public bool IsActive { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.Monitoring.Inventories {
+	public class LicenseCustomItemFilter {
+		public object CustomerI3D { get; set; }
+
+		public int? LicenseCustomCategoryI3D { get; set; }
+	}
+}

@@ -1,0 +1,11 @@
+namespace Bradefen.Interfaces.Monitoring.Nable.Assets {
+	public enum BackupProduct {
+		Veeam,
+		VeeamOne,
+		VeeamWindowsAgentBackup,
+		VeeamBackupAndReplicationServer,
+		Symantec,
+		Acronis,
+		Arcserve
+	}
+}

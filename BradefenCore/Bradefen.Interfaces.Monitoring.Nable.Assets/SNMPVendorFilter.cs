@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Monitoring.Nable.Assets {
+	public class SNMPVendorFilter {
+		public bool WithDevices { get; set; }
+	}
+}

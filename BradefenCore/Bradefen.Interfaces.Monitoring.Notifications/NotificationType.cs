@@ -1,0 +1,10 @@
+namespace Bradefen.Interfaces.Monitoring.Notifications {
+	public enum NotificationType {
+		MonCheck,
+		ActivityFeed,
+		MonCheckNotification,
+		ActivityNotification,
+		Server,
+		EMAIL
+	}
+}

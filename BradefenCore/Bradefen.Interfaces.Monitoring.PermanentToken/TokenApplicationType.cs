@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.Monitoring.PermanentToken {
+	public enum TokenApplicationType {
+		Agent,
+		RmmAgent
+	}
+}

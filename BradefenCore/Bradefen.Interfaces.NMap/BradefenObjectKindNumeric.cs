@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.NMap {
+	public class BradefenObjectKindNumeric {
+	}
+}

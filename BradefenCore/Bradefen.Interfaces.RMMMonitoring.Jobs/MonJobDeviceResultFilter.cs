@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
-	public class MonJobDeviceResultFilter {
-	}
-}

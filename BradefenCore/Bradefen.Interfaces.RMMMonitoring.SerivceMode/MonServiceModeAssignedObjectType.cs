@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.RMMMonitoring.SerivceMode {
+	public enum MonServiceModeAssignedObjectType {
+		DeviceKindUpdates,
+		WindowsUpdatePolicy
+	}
+}

@@ -1,0 +1,44 @@
+using System.Threading.Tasks;
+using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
+
+namespace Bradefen.Interfaces.RMMMonitoring {
+	public interface IContextMenuHelper {
+		Task ActivateServiceModeAsync(object deviceTreeItem);
+
+		Task AddOk(object i3D);
+
+		void AddUninstallBitdefenderJob(object i3D);
+
+		void AddUninstallGDataJob(object i3D);
+
+		bool CanStartTeamviewerSession(int teamviewerClientId);
+
+		void CleanOldCheckResults(object i3D);
+
+		void ConnectRdp(string deviceName);
+
+		void CreateMultipleSupRemoConfigs();
+
+		Task DeactivateGDataPolicy(object i3D);
+
+		Task DeleteCheckResults(object i3D);
+
+		object DeleteDevice(object i3D);
+
+		Task DoAbortRestart(object i3D);
+
+		void FastInventory(object deviceTreeItem);
+
+		Task InstallSupRemoRemoteAgent(int? deviceI3D, int? customerI3D);
+
+		Task OpenRestartPanelAsync(object i3D);
+
+		void RepairSupRemoControl(object deviceTreeItem, SupRemoInformationDTO supRemoInformation);
+
+		Task<bool> SelectNewCustomer(object deviceTreeItem);
+
+		Task<bool> SelectSite(object deviceTreeItem);
+
+		void StartTeamviewerSession(int teamviewerClientId);
+	}
+}

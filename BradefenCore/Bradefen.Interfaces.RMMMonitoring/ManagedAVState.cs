@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.RMMMonitoring {
+	public enum ManagedAVState {
+		NoAv,
+		GData,
+		GDataDisabled,
+		Bitdefender
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Sales.MasterData {
-	public class ContactSalutationDTO {
-	}
-}

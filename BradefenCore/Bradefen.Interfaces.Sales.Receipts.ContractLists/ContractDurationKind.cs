@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.Sales.Receipts.ContractLists {
+	public enum ContractDurationKind {
+		Days,
+		Months,
+		Years
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments {
+	public class ArticleSettings {
+		public bool ReceiptConnectorAutoMarkCalcDocumentsToPrint { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments {
+	public class DocumentToBookingAssignmentKind {
+	}
+}

@@ -1,0 +1,11 @@
+namespace Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments {
+	public class SupplierPdfScanConfigsFilter {
+		public global::System.Collections.Generic.List<object> Kinds { get; set; }
+
+		public global::System.Collections.Generic.List<int> SupplierI3Ds { get; set; }
+
+		public global::System.Collections.Generic.List<int> SupplierPdfScanConfigsI3Ds { get; set; }
+
+		public bool WithoutExamplePdfs { get; set; }
+	}
+}

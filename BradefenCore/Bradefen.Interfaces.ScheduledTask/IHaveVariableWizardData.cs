@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ScheduledTask {
+	public class IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ServerRack {
+	public class IServerRackService {
+	}
+}

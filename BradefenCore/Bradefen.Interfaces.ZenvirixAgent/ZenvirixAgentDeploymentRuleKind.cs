@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.ZenvirixAgent {
+	public enum ZenvirixAgentDeploymentRuleKind {
+		Device
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces {
+	public interface IShowMessageBox {
+	}
+}

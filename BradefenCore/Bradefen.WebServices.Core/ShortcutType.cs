@@ -1,0 +1,5 @@
+namespace Bradefen.WebServices.Core {
+	public class ShortcutType {
+		public ShortcutType ScreenCapture { get; set; }
+	}
+}
