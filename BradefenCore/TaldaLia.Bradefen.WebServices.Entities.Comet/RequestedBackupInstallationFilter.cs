@@ -1,9 +1,10 @@
 using System.Collections.Generic;
+using Bradefen.Host.RestRequests;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Comet
 {
     public class RequestedBackupInstallationFilter
     {
-        public List<int> DeviceI3Ds { get; set; }
+        public List<GetAssetManagementDeviceByIdentifierRequest> DeviceI3Ds { get; set; }
     }
 }

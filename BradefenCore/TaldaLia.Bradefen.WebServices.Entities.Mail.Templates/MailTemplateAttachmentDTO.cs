@@ -20,7 +20,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
 
         public int ObjectI3D { get; set; }
 
-        public int ObjectKind { get; set; }
+        public int? ObjectKind { get; set; }
 
         public int SubObjectKind { get; set; }
     }

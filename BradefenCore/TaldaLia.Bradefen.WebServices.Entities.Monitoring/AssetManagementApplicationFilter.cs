@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using Bradefen.Host.RestRequests;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementApplicationFilter
     {
-        public List<int> DeviceI3Ds { get; set; }
+        public List<GetAssetManagementDeviceByIdentifierRequest> DeviceI3Ds { get; set; }
 
         public string DisplayName { get; set; }
 
