@@ -119,7 +119,7 @@ namespace DocuBoard.Tests.Interfaces {
 			collection.AddRange(new[] { 2, 3 });
 			collection.AddRange(new int[0]);
 			Assert.Equal(new[] { 1, 2, 3 }, collection);
-			Assert.Equal(new[] { NotifyCollectionChangedAction.Reset }, actions);
+			Assert.Equal(NotifyCollectionChangedAction.Reset, Assert.Single(actions));
 		}
 	}
 }
