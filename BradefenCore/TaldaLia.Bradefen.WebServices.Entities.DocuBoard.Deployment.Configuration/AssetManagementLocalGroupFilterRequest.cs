@@ -1,4 +1,4 @@
-using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {

@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard.Device;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates
 {
     public class AssetManagementWindowsUpdateSpecialProductSettingsDTO
@@ -18,9 +20,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates
 
         public bool? OptionalUpdates { get; set; }
 
-        public object ServerSettings { get; set; }
+        public WindowsUpdateSpecialProductSettingsEnum? ServerSettings { get; set; }
 
-        public object Settings { get; set; }
+        public WindowsUpdateSpecialProductSettingsEnum? Settings { get; set; }
 
         public string TitleFilter { get; set; }
 
@@ -28,6 +30,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates
 
         public string UpdateGUID { get; set; }
 
-        public object WorkstationSettings { get; set; }
+        public WindowsUpdateSpecialProductSettingsEnum? WorkstationSettings { get; set; }
     }
 }

@@ -1,10 +1,12 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Logos
 {
     public class GetLogosFilter
     {
         public int ObjectI3D { get; set; }
 
-        public object ObjectKind { get; set; }
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
 
         public bool OnlyDefault { get; set; }
     }

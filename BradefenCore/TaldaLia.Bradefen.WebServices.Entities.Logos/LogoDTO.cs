@@ -1,3 +1,5 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Logos
 {
     public class LogoDTO
@@ -10,6 +12,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Logos
 
         public int ObjectI3D { get; set; }
 
-        public object ObjectKind { get; set; }
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
     }
 }

@@ -1,5 +1,3 @@
-using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest

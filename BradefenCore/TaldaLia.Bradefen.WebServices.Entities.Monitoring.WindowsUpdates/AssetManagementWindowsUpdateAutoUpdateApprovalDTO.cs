@@ -1,15 +1,17 @@
+using Bradefen.Interfaces.DocuBoard.Device;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
     public class AssetManagementWindowsUpdateAutoUpdateApprovalDTO
     {
-        public object Critical { get; set; }
+        public WindowsUpdatesActionKindEnum? Critical { get; set; }
 
-        public object Important { get; set; }
+        public WindowsUpdatesActionKindEnum? Important { get; set; }
 
-        public object Low { get; set; }
+        public WindowsUpdatesActionKindEnum? Low { get; set; }
 
-        public object Moderate { get; set; }
+        public WindowsUpdatesActionKindEnum? Moderate { get; set; }
 
-        public object Other { get; set; }
+        public WindowsUpdatesActionKindEnum? Other { get; set; }
     }
 }

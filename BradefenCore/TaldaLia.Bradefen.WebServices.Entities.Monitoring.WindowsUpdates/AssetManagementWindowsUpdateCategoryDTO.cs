@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard.Device;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
     public class AssetManagementWindowsUpdateCategoryDTO
@@ -6,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public int DelayUpdateCategoriesPerDay { get; set; }
 
-        public object MsrcSeverity { get; set; }
+        public WindowsUpdatesMsrcSeverityEnum MsrcSeverity { get; set; }
 
         public string Name { get; set; }
     }

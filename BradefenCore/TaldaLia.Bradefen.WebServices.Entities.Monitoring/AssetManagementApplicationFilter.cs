@@ -1,11 +1,10 @@
 using System.Collections.Generic;
-using Bradefen.Host.RestRequests;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementApplicationFilter
     {
-        public List<GetAssetManagementDeviceByIdentifierRequest> DeviceI3Ds { get; set; }
+        public List<int> DeviceI3Ds { get; set; }
 
         public string DisplayName { get; set; }
 

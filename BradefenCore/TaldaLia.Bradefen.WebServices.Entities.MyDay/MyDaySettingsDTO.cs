@@ -6,6 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
     {
         public TimeSpan BreakDuration { get; set; }
 
+        public object DayNotFinalizedNotificationsTextParameters { get; set; }
+
+        public object DayNotFinalizedTeamLeaderNotificationsTextParameters { get; set; }
+
+        public object DaySummaryTextParameters { get; set; }
+
         public object SpecialTimeSettings { get; set; }
 
         public TimeSpan WorkTimeEnd { get; set; }

@@ -1,10 +1,8 @@
-using Bradefen.Interfaces.NMap;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 {
     public class GetAssetManagementNetworkScanHostRequest
     {
-        public AssetManagementNetworkScanHostFilter AssetManagementNetworkScanHostFilter { get; set; }
+        public object AssetManagementNetworkScanHostFilter { get; set; }
 
         public string Ticket { get; set; }
     }

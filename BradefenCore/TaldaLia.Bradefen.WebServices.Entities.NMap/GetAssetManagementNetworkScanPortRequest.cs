@@ -1,10 +1,8 @@
-using Bradefen.Interfaces.NMap;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 {
     public class GetAssetManagementNetworkScanPortRequest
     {
-        public AssetManagementNetworkScanPortFilter AssetManagementNetworkScanPortFilter { get; set; }
+        public object AssetManagementNetworkScanPortFilter { get; set; }
 
         public string Ticket { get; set; }
     }

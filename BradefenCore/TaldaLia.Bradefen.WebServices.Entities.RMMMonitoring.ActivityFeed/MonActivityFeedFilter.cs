@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Bradefen.Interfaces;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 {
@@ -13,7 +14,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public object TargetI3Ds { get; set; }
 
-        public object TargetTypes { get; set; }
+        public List<BradefenObjectKindNumeric> TargetTypes { get; set; }
 
         public DateTime To { get; set; }
 

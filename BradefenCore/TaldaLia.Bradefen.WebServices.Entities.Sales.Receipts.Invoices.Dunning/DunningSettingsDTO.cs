@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.Invoices.Dunning
 {
     public class DunningSettingsDTO
     {
+        public object CustomerEmailTextVariables { get; set; }
     }
 }

@@ -6,6 +6,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 
         public object OrderInvoiceDocuments { get; set; }
 
+        public int OrderNumber { get; set; }
+
         public int SupplierI3D { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
@@ -18,9 +19,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object IBCanRequestUserInput { get; set; }
 
-        public object IBImpact { get; set; }
+        public InstallationImpact? IBImpact { get; set; }
 
-        public object IBRebootBehavior { get; set; }
+        public InstallationRebootBehavior? IBRebootBehavior { get; set; }
 
         public object IBRequiresNetworkConnectivity { get; set; }
 
@@ -62,9 +63,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object UIBCanRequestUserInput { get; set; }
 
-        public object UIBImpact { get; set; }
+        public InstallationImpact? UIBImpact { get; set; }
 
-        public object UIBRebootBehavior { get; set; }
+        public InstallationRebootBehavior? UIBRebootBehavior { get; set; }
 
         public object UIBRequiresNetworkConnectivity { get; set; }
 

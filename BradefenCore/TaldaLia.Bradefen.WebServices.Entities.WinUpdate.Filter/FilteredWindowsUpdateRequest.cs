@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Bradefen.Host.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
@@ -16,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 
         public List<string> DeviceClasses { get; set; }
 
-        public List<GetAssetManagementDeviceByIdentifierRequest> DeviceI3Ds { get; set; }
+        public List<int> DeviceI3Ds { get; set; }
 
         public List<string> DeviceNames { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Bradefen.Interfaces.ZenvirixAgent;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
@@ -20,7 +21,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 
         public bool IsDeactivated { get; set; }
 
-        public object Kind { get; set; }
+        public ZenvirixAgentDeploymentRuleKind Kind { get; set; }
 
         public string Name { get; set; }
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
+namespace TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot
 {
     public class AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest
     {
@@ -9,5 +9,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
         public List<int> AssingedModelI3Ds { get; set; }
 
         public object DepotDriverVersionDTO { get; set; }
+
+        public string Ticket { get; set; }
+
+        public string Version { get; set; }
     }
 }

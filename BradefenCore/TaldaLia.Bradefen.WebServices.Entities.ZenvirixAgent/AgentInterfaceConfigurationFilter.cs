@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
-    public class ZenvirixAgentDeploymentRuleFilter
+    public class AgentInterfaceConfigurationFilter
     {
     }
 }

@@ -1,0 +1,29 @@
+// Files of this part import these namespaces of the Bradefen web service layer, and no assembly
+// puts a type there; declaring them lets those imports resolve.
+namespace TaldaLia.Bradefen.WebServices.Entities.Eventlog
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Agent
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagement
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagement.Filter
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.SchedulerDefinition
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.Files
+{
+}
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests.Sync
+{
+}

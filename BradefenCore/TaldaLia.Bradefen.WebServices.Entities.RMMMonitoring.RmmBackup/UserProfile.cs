@@ -1,7 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup
-{
-    public enum UserProfile
-    {
-        UserProfileConfig
-    }
-}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update
+{
+    public enum InstallationImpact
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update
+{
+    public enum InstallationRebootBehavior
+    {
+        RestartRequired,
+        NotRequestedButOptional,
+        NoRestart
+    }
+}
