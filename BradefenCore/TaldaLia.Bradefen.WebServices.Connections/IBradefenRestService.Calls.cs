@@ -21,6 +21,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> AssetManagementAssignDriverDepotTypToVersion(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.AssetManagementAssignDriverDepotTypToVersionRequest request);
         Task<Response> AssetManagementAutoAssignAllModelWithTyp(Request request);
         Task<Response<string>> AssetManagementGetAllSnmpDetailCustomDeviceTypes(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotTypToModelDTO>> AssetManagementGetDriverDepotTypToModelFromFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.AssetManagementGetDriverDepotTypToModelFromFilterRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotTypDTO>> AssetManagementScanAndSaveDriverDepotTyp(Request request);
         Task<Response> AssetManagementScanNewOperatingSystems(Request request);
         Task<Response> AssignAppUserToGroup(global::TaldaLia.Bradefen.WebServices.RestRequests.AssignAppUserToGroupRequest request);
@@ -28,7 +29,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> AuthenticateLogin(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.AuthenticateLoginRequest> request);
         Task<Response<int>> CheckCustomerForAssetManagementEntries(global::TaldaLia.Bradefen.WebServices.Entities.Logos.IdRequest request);
         Task<Response> ClearOldDeviceCheckResults(Request request, List<int> data);
-        Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> CreateBradefenConfigDb(global::Bradefen.Host.RestRequests.CreateBradefenConfigDbRequest request);
         Task<Response> CreateCometCompanyAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup.CreateCometAccountRequest> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> CreateGroup(Request<global::Bradefen.Data.WebServices.Administration.AppGroupDTO> request);
         Task<Response> CreateNewDirectNowConnection(Request<string> request);
@@ -79,6 +79,10 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> DeleteDiagramShape(Request request, global::Bradefen.Data.WebServices.DocuBoard.DiagramShapeDTO data);
         Task<Response<bool>> DeleteDocument(Request<int> request);
         Task<Response> DeleteDocumentationPagesStylesByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.Documentation.DeleteDocumentationPagesStylesByFilterRequest request);
+        Task<Response> DeleteDriverDepotDriverCategoriesByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.DeleteDriverDepotDriverCategoriesByFilterRequest request);
+        Task<Response> DeleteDriverDepotDriversByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.DeleteDriverDepotDriversByFilterRequest request);
+        Task<Response> DeleteDriverDepotDriverVersionByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.DeleteDriverDepotDriverVersionByFilterRequest request);
+        Task<Response> DeleteDriverDepotOperatingSystemByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.DeleteDriverDepotOperatingSystemByFilterRequest request);
         Task<Response> DeleteDriverDepotTypByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.DeleteDriverDepotTypFilterRequest request);
         Task<Response<int>> DeleteDxDiagramFolders(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFilter> request);
         Task<Response> DeleteDxDiagramForms(Request<List<int>> request);
@@ -156,8 +160,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMotherboardDTO>> GetAllAssetManagementMotherboardCollection(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMSBackupCheckDTO>> GetAllAssetManagementMSBackupCheck(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementNetworkAdapterDTO>> GetAllAssetManagementNetworkAdapter(Request<int> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementOSDTO>> GetAllAssetManagementOS(Request<int> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementOSDTO>> GetAllAssetManagementOSList(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO>> GetAllAssetManagementOS(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO>> GetAllAssetManagementOSList(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPatchesCheckDTO>> GetAllAssetManagementPatchesCheck(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPerformanceCheckDTO>> GetAllAssetManagementPerformanceCheck(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPingCheckDTO>> GetAllAssetManagementPingCheck(Request request);
@@ -232,7 +236,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.NMap.AssetManagementNetworkScanHostDTO>> GetAssetManagementNetworkScanHost(global::TaldaLia.Bradefen.WebServices.Entities.NMap.GetAssetManagementNetworkScanHostRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.NMap.AssetManagementNetworkScanPortDTO>> GetAssetManagementNetworkScanPort(global::TaldaLia.Bradefen.WebServices.Entities.NMap.GetAssetManagementNetworkScanPortRequest request);
         Task<Response<string>> GetAssetManagementOsFeatureListDistinct(Request request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementOSDTO>> GetAssetManagementOSListByCustomerId(Request request, int data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO>> GetAssetManagementOSListByCustomerId(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO>> GetAssetManagementPatchesByDeviceId(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementServiceNameDTO>> GetAssetManagementServiceListDistinct(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementSNMPDetailDTO>> GetAssetManagementSnmpConfigurationForCustomer(Request<int> request);
@@ -251,13 +255,13 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ErrorHandling.BlacklistedMonCheckErrorMessageDTO>> GetBlacklistedMonCheckErrorMessages(Request request);
         Task<Response<string>> GetBradefenWebServiceUrl(Request request);
         Task<Response<string>> GetBrimeVanOnlineBaseAddress(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(global::Bradefen.Host.RestRequests.GetChangeLogsRequest request);
-        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(Request<global::Bradefen.Interfaces.ChangeTracking.ChangeLogFilter> request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>> GetClickCounterUnassigned(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometAccountDTO>> GetCometAccount(Request request);
         Task<Response<string>> GetCometAdminOtp(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO>> GetCometServerCredentials(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsFilter> request);
         Task<Response<string>> GetCometUserAccountOtp(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.Login.LoggedInUserInformationDTO>> GetCommonLoginInformations(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.ContactDepartmentDTO>> GetContactDepartmentList(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.ContactDepartmentFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.ContactSalutationDTO>> GetContactSalutations(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> data, Request<bool> data2);
@@ -296,6 +300,14 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.CustomerDashboard.DocuboardDashboardLicensesDTO>> GetDocuboardDashboardWindowsLicensesByCustomerI3D(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.FileManagement.DocumentDTO>> GetDocument(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings.DocumentationPagesStylesDTO>> GetDocumentationPageStylesByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.Documentation.GetDocumentationPagesStylesByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverCategoryDTO>> GetDriverDepotDriverCategoriesByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotDriverCategoriesByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverDTO>> GetDriverDepotDriversByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotDriversByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverVersionDTO>> GetDriverDepotDriverVersionsByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotDriverVersionsByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>> GetDriverDepotModelByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotModelByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelToVersionDTO>> GetDriverDepotModelToVersionAssignments(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotModelToVersionAssignmentsRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotOperatingSystemDTO>> GetDriverDepotOperatingSystemsByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotOperatingSystemsByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotTypDTO>> GetDriverDepotTypsByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotTypsByFilterRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotTypToVersionDTO>> GetDriverDepotTypToVersionAssignments(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.GetDriverDepotTypToVersionAssignmentsRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFolderDTO>> GetDxDiagramFolders(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormDTO>> GetDxDiagramForms(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramDTO>> GetDxDiagrams(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFilter> request);
@@ -348,7 +360,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementNotificationDTO>> GetNotificationsByDeviceId(Request request, string data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementNotificationDTO>> GetNotificationsByHelpdeskId(Request request, int data);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementOrgUnitDTO>> GetOrgUnitExCustomerId(Request request, int data);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementOSDTO>> GetOSByDeviceId(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO>> GetOSByDeviceId(Request request);
         Task<Response<int>> GetOwnAccountI3DFromOffice(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Partners.AssetManagementPartnerItemsDTO>> GetPartnerItemsAsync(Request request, int data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Partners.AssetManagementPartnerDTO>> GetPartnersFromCustomerAsync(Request request, int data);
@@ -360,6 +372,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogDTO>> GetPasswordManagerLogs(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerPropertyValueSealInformationDTO>> GetPasswordManagerPropertyValueSealInformations(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerPropertyValueSealInformationFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerSettingsDTO>> GetPasswordManagerSettings(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.PermanentLoginTokenDTO>> GetPermanentLoginTokens(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.PermanentLoginTokenFilter> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPhysicalDriveDTO>> GetPhysicalDrivesByDeviceId(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPrinterDTO>> GetPrinterDevices(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementProcessorDTO>> GetProcessorList(Request request);
@@ -377,6 +390,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.Lists.PagingList<global::Bradefen.Data.WebServices.TaskManager.TaskManagementTaskDTO>>> GetTasks(Request request, string[] data, object data2, object data3, object data4, object data5, object data6, object data7, int? data8, object data9, object data10, object data11, object data12, object data13, object data14, object data15, object data16, object data17);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementUSBDeviceDTO>> GetUsbDevicesList(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVideoControllerDTO>> GetVideoControllers(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.WasabiCredentialsDTO>> GetWasabiCredentials(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.WasabiCredentialsFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.Login.WebAccountDTO>> GetWebAccounts(global::TaldaLia.Bradefen.WebServices.RestRequests.WebAccountFilterRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementServiceDTO>> GetWindowsServices(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementServiceDTO>> GetWindowsServicesFiltered(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateCategoryDTO>> GetWindowsUpdateCategoriesByFilter(Request request);
@@ -395,10 +410,12 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionDTO>> GetWinGetPackageVersions(global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Woasi.WoasiSettingsDTO>> GetWoasiSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogDTO>> GetZenvirixAgentDeploymentRuleLogs(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleDTO>> GetZenvirixAgentDeploymentRules(Request<global::Bradefen.Interfaces.ZenvirixAgent.ZenvirixAgentDeploymentRuleFilter> request);
         Task<Response<bool>> HasAnyValidDalrotiaLicense(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaHasDalrotiaDTO>> HasDalrotia(Request request, List<int> data);
         Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> IsBradefenConfigDbAvailable(Request<int> request);
         Task<Response<bool>> IsEmailInAnyDalrotiaLicense(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementIsEmailInAnyDalrotiaLicenseRequest data);
+        Task<Response<bool>> IsHotlineMasterKeyAvailable(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.PasswordManager.IsHotlineMasterKeyAvailableRequest> request);
         Task<Response> IsUserPasswordValid(Request<string> request);
         Task<Response<bool>> IsUserUsingTwoFactorAuthentication(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO>> LoadDiagrams(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramFilterRequest filter);
@@ -416,6 +433,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> ReconnectRmmBackupDeviceToRmmBackupAccount(Request<List<int>> request);
         Task<Response> RefreshADGroupToGroupAssignments(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADGroupToGroupRequest request);
         Task<Response> RefreshADUserToGroupAssignments(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupRequest request);
+        Task<Response> RefreshOTCActivationDate(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.RefreshOTCActivationDateRequestDTO> request);
         Task<Response> RemoveItemsFromUnitRequest(Request request, global::Bradefen.Data.WebServices.DocuBoard.RemoveItemsFromUnitRequest data);
         Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter filter);
         Task<Response> RemoveRightAssignments(Request request, global::Bradefen.Data.WebServices.Administration.GroupRightAssignmentFilter filter);
@@ -426,9 +444,12 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>> SaveAssetManagementOsFeatureList(Request request, IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> data);
         Task<Response> SaveAssetManagementVersionEulaLog(global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementVersionEulaLogRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.Bitdefender.BitdefenderCompanyDTO>> SaveCustomerFromGravityZone(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.Antivirus.SaveOrUpdateBitdefenderCompanyRequest> request);
+        Task<Response> SaveCustomPropertyStructure(Request<global::Bradefen.Host.RestRequests.SaveCustomPropertyStructureRequest> request);
         Task<Response> SaveCustomPropertyValues(Request<global::Bradefen.Host.RestRequests.SaveCustomPropertyValuesRequest> request);
+        Task<Response> SaveDalrotiaOTCInformation(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.SaveDalrotiaOTCInformationRequestDTO> request);
         Task<Response> SaveDiagram(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO data);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.DiagramShapeDTO>> SaveDiagramShape(Request request, global::Bradefen.Data.WebServices.DocuBoard.DiagramShapeDTO data);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>> SaveDriverDepotModel(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.SaveDriverDepotModelRequest request);
         Task<Response<int>> SaveEmployee(global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO request);
         Task<Response> SaveExcludedWindowsService(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.SaveExcludedWindowsServiceRequest request);
         Task<Response> SaveFalconApiSettings(Request request);
@@ -464,6 +485,10 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> SaveOrUpdateDeviceWithDalrotiaHashes(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO> data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings.DocumentationPagesTableStyleDTO>> SaveOrUpdateDocumentationDesignSettingsTable(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings.SaveOrUpdateDocumentationDesignSettingsTableRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings.DocumentationPagesStylesDTO>> SaveOrUpdateDocumentationPagesStyles(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.RoleAndRights.SaveOrUpdateDocumentationPagesStylesRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverDTO>> SaveOrUpdateDriverDepotDriver(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.SaveOrUpdateDriverDepotDriverRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverCategoryDTO>> SaveOrUpdateDriverDepotDriverCategories(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.SaveOrUpdateDriverDepotDriverCategoriesRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotDriverVersionDTO>> SaveOrUpdateDriverDepotDriverVersion(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotOperatingSystemDTO>> SaveOrUpdateDriverDepotOperatingSystem(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.SaveOrUpdateDriverDepotOperatingSystemRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotTypDTO>> SaveOrUpdateDriverDepotTypList(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.SaveOrUpdateDriverDepotTypListRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFolderDTO>> SaveOrUpdateDxDiagramFolders(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFolderDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormDTO>> SaveOrUpdateDxDiagramForms(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormDTO>> request);
@@ -493,7 +518,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGuidelineDTO>> SavePasswordManagerGuideline(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGuidelineDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGuidelineExcludedCustomerDTO>> SavePasswordManagerGuidelineExcludedCustomer(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGuidelineExcludedCustomerDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogDTO>> SavePasswordManagerLog(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogDTO> request);
+        Task<Response<int?>> SaveWebAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.WebAccountRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleDTO>> SaveZenvirixAgentDeploymentRule(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>> ScanDriverDepotModels(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.ScanDriverDepotModelsRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.AccountSearchItemDTOPagingDTO>> SearchAccountsThroughPaging(global::Bradefen.Host.RestRequests.SearchAccountsThroughPagingRequest request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSQLDatabaseSearchResultDTO>> SearchDatabaseByName(global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSearchDatabaseByNameRequest request);
         Task<Response> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
