@@ -1,5 +1,7 @@
 namespace Bradefen.Data.WebServices.Accounts {
 	public class AccountSearchItemDTOPagingDTO {
+		public int Count { get; set; }
+
 		public global::System.Collections.Generic.List<object> Result { get; set; }
 	}
 }

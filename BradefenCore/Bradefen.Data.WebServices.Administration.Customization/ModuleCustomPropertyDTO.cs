@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.Administration.Customization;
+
 namespace Bradefen.Data.WebServices.Administration.Customization {
 	public class ModuleCustomPropertyDTO {
 		public string Category { get; set; }
 
-		public object DataType { get; set; }
+		public CustomizationDataTypes DataType { get; set; }
 
 		public int I3D { get; set; }
 

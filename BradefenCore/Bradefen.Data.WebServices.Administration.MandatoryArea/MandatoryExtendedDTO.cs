@@ -2,7 +2,7 @@ using Bradefen.Data.WebServices.Administration.MasterData;
 
 namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 	public class MandatoryExtendedDTO {
-		public string Address { get; set; }
+		public object Address { get; set; }
 
 		public object BankOneBIC { get; set; }
 
@@ -22,7 +22,7 @@ namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 
 		public object Mail { get; set; }
 
-		public string Mandator { get; set; }
+		public object Mandator { get; set; }
 
 		public byte[] PictureEight { get; set; }
 

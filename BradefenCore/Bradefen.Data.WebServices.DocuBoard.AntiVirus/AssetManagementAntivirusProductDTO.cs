@@ -2,7 +2,7 @@ using System;
 
 namespace Bradefen.Data.WebServices.DocuBoard.AntiVirus {
 	public class AssetManagementAntivirusProductDTO {
-		public int DeviceI3D { get; set; }
+		public object DeviceI3D { get; set; }
 
 		public string DisplayName { get; set; }
 

@@ -1,4 +1,4 @@
 namespace Bradefen.Data.WebServices.Monitoring.DocuBoardMonitoring {
-	public class IHaveVariableWizardData {
+	public interface IHaveVariableWizardData {
 	}
 }

@@ -1,4 +1,4 @@
 namespace Bradefen.Data.WebServices.Monitoring.RemoteManagers {
-	public class IRemoteManagerService {
+	public interface IRemoteManagerService {
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using Bradefen.Host.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.Sales;
 using TaldaLia.Bradefen.WebServices.Messages;
 
@@ -27,7 +26,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceClass { get; set; }
 
-		public Guid DeviceGuid { get; set; }
+		public string DeviceGuid { get; set; }
 
 		public int DeviceId { get; set; }
 
@@ -37,7 +36,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public GetAssetManagementDeviceByIdentifierRequest I3D { get; set; }
+		public int I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 

@@ -22,7 +22,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public object I3D { get; set; }
 
-		public string Name { get; set; }
+		public object Name { get; set; }
 
 		public object Phone { get; set; }
 

@@ -1,4 +1,4 @@
 namespace Bradefen.Data.WebServices.TaskManager {
-	public class IHaveVariableWizardData {
+	public interface IHaveVariableWizardData {
 	}
 }

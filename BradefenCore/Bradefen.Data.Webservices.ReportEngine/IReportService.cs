@@ -1,4 +1,9 @@
+using System.Threading.Tasks;
+
 namespace Bradefen.Data.Webservices.ReportEngine {
-	public class IReportService {
+	public interface IReportService {
+		Task GetReportGroupsComplete();
+
+		Task GetReportsFromGroupV2(object guid);
 	}
 }

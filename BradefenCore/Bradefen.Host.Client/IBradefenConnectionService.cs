@@ -1,4 +1,4 @@
 namespace Bradefen.Host.Client {
-	public class IBradefenConnectionService {
+	public interface IBradefenConnectionService {
 	}
 }

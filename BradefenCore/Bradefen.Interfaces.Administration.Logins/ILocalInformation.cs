@@ -1,4 +1,4 @@
 namespace Bradefen.Interfaces.Administration.Logins {
-	public class ILocalInformation {
+	public interface ILocalInformation {
 	}
 }

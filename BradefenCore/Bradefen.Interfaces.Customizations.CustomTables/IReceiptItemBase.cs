@@ -1,4 +1,4 @@
 namespace Bradefen.Interfaces.Customizations.CustomTables {
-	public class IReceiptItemBase {
+	public interface IReceiptItemBase {
 	}
 }

@@ -29,6 +29,7 @@ namespace Bradefen.Interfaces.DirectNow {
 		MsSqlInformation,
 		NetworkScanResult,
 		ConnectionHostError,
-		HardwareInformationChanged
+		HardwareInformationChanged,
+		GetEnumDescription
 	}
 }

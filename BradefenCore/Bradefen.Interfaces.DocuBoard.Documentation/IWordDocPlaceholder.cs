@@ -1,9 +1,9 @@
 namespace Bradefen.Interfaces.DocuBoard.Documentation {
-	public class IWordDocPlaceholder {
-		public object Caption { get; set; }
+	public interface IWordDocPlaceholder {
+		object Caption { get; set; }
 
-		public string Key { get; set; }
+		string Key { get; set; }
 
-		public DocumentationPageVariableType Type { get; set; }
+		DocumentationPageVariableType Type { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.RMMMonitoring {
 	public interface ICheckResultDashboardTab {
+		object LayoutKey { get; set; }
 	}
 }

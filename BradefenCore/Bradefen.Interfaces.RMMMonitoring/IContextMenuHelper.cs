@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 
 namespace Bradefen.Interfaces.RMMMonitoring {
@@ -13,7 +14,7 @@ namespace Bradefen.Interfaces.RMMMonitoring {
 
 		bool CanStartTeamviewerSession(int teamviewerClientId);
 
-		void CleanOldCheckResults(object i3D);
+		Task CleanOldCheckResults(object i3D);
 
 		void ConnectRdp(string deviceName);
 
@@ -27,9 +28,15 @@ namespace Bradefen.Interfaces.RMMMonitoring {
 
 		Task DoAbortRestart(object i3D);
 
+		void EditComment(int? customerI3D, int? i3D);
+
+		void ElevateDeviceToServer(int? i3D, string shortName);
+
 		void FastInventory(object deviceTreeItem);
 
 		Task InstallSupRemoRemoteAgent(int? deviceI3D, int? customerI3D);
+
+		void OpenDirectNowConnection(AssetManagementDeviceTreeInformationDTO device);
 
 		Task OpenRestartPanelAsync(object i3D);
 
@@ -38,6 +45,10 @@ namespace Bradefen.Interfaces.RMMMonitoring {
 		Task<bool> SelectNewCustomer(object deviceTreeItem);
 
 		Task<bool> SelectSite(object deviceTreeItem);
+
+		void StartDirectNowPlusConnection(int? i3D);
+
+		void StartRemoteControlSession(AssetManagementDeviceTreeInformationDTO device, object value1, SupRemoSettingsDTO supRemoSettings);
 
 		void StartTeamviewerSession(int teamviewerClientId);
 	}

@@ -1,4 +1,4 @@
 namespace Bradefen.Interfaces.ScheduledTask {
-	public class IHaveVariableWizardData {
+	public interface IHaveVariableWizardData {
 	}
 }

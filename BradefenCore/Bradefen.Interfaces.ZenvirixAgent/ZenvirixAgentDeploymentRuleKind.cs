@@ -1,5 +1,7 @@
 namespace Bradefen.Interfaces.ZenvirixAgent {
 	public enum ZenvirixAgentDeploymentRuleKind {
-		Device
+		Device,
+		ActiveDirectory,
+		IPAddressRange
 	}
 }

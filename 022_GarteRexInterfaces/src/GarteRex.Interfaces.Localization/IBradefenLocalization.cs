@@ -1,4 +1,4 @@
 namespace GarteRex.Interfaces.Localization {
-	public class IBradefenLocalization {
+	public interface IBradefenLocalization {
 	}
 }

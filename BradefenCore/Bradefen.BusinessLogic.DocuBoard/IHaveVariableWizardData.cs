@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.DocuBoard {
+	public interface IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Common.ConstsValues.WebPermissions {
+	public interface IWebAccountService {
+	}
+}

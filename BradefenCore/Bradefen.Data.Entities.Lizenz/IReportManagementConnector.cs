@@ -1,0 +1,4 @@
+namespace Bradefen.Data.Entities.Lizenz {
+	public interface IReportManagementConnector {
+	}
+}

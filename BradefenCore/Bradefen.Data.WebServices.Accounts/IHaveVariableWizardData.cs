@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Accounts {
-	public class IHaveVariableWizardData {
-	}
-}

@@ -1,7 +1,0 @@
-using System.Threading.Tasks;
-
-namespace Bradefen.Data.WebServices.Administration.FileManagement {
-	public interface IUserRightsService {
-		Task GetRightsFromCurrentUser();
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
-	public class IHaveVariableWizardData {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.DocuBoard.Misc {
+	public interface IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Monitoring.AssetManagement.WmiHelper.OperatingSystemHelper {
+	public class EmployeeFilter {
+	}
+}

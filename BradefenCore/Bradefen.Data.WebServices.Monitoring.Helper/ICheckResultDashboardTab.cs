@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Monitoring.Helper {
+	public interface ICheckResultDashboardTab {
+	}
+}

@@ -1,5 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring {
-	public enum CustomerWithOrder {
-		Customer
-	}
-}

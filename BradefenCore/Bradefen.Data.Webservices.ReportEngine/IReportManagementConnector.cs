@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Webservices.ReportEngine {
-	public interface IReportManagementConnector {
-	}
-}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Administration.Connections {
+	public class AssetManagementADOrganizationalUnitFilter {
+		public int CustomerI3D { get; set; }
+	}
+}

@@ -1,7 +1,0 @@
-using System.Threading.Tasks;
-
-namespace Bradefen.Interfaces.Administration.Connections {
-	public interface IServerRackService {
-		Task DeleteServerRacks(object value);
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.CustomCategory.Filter {
-	public class AssetManagementCustomCategoryLayoutFilter {
-	}
-}

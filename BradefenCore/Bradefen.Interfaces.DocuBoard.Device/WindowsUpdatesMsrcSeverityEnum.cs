@@ -1,0 +1,11 @@
+namespace Bradefen.Interfaces.DocuBoard.Device {
+	public enum WindowsUpdatesMsrcSeverityEnum {
+		Unknown,
+		Critical,
+		Important,
+		Moderate,
+		Low,
+		Other,
+		Unspecified
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
+	public interface IHaveVariableWizardData {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.SNMP {
+	public class SNMPVendorFilter {
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Events {
-	public class AssetManagementEventlogPagingFilter {
-	}
-}

@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.Monitoring.Nable.Assets {
-	public class SNMPVendorFilter {
-		public bool WithDevices { get; set; }
-	}
-}

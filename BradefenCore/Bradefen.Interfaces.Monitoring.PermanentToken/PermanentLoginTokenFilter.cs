@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Monitoring.PermanentToken {
-	public class PermanentLoginTokenFilter {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment {
-	public class MonConditionalAssignmentFilter {
-	}
-}

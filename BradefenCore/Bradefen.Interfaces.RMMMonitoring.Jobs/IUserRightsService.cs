@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
+	public interface IUserRightsService {
+		object GetRights();
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring.Notification {
-	public class MonCheckNotificationHelpdeskEmployeeAssignmentsFilter {
-	}
-}

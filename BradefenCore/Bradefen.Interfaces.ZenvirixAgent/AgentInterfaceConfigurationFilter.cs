@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ZenvirixAgent {
-	public class AgentInterfaceConfigurationFilter {
-	}
-}

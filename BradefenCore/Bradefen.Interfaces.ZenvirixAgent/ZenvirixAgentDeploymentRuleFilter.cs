@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.ZenvirixAgent {
+	public class ZenvirixAgentDeploymentRuleFilter {
+	}
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Bradefen.Interfaces {
+	public interface IUserRightsService {
+		Task GetRightsFromCurrentUser();
+
+		Task GetRightsFromCurrentUser(bool forceReload);
+	}
+}
