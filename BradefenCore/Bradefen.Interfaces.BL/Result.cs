@@ -1,21 +1,70 @@
-using TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline;
-
 namespace Bradefen.Interfaces.BL {
+	/// <summary>
+	/// The outcome of a business-logic call: successful, a warning with a message (and message code), or an
+	/// error with a message.
+	/// </summary>
 	public class Result {
-		public Result(object success, string value1) {
+		public Result() {
+			Status = ResultStatus.Successful;
 		}
 
-		public Result(bool value, object cR_AccountNotDeleted, string empty) {
+		public Result(ResultStatus status, string message, int? messageCode = null) {
+			Status = status;
+			Message = message;
+			MessageCode = messageCode;
 		}
+
+		public ResultStatus Status { get; set; }
 
 		public string Message { get; set; }
 
-		public object ResultDescription { get; set; }
+		/// <summary>
+		/// One of DefaultMessageCodes where the web service sent one.
+		/// </summary>
+		public int? MessageCode { get; set; }
 
-		public object ResultMessage { get; set; }
+		public bool IsSuccess => Status == ResultStatus.Successful || Status == ResultStatus.Warning;
 
-		public ResultState ResultState { get; set; }
+		public bool IsWarning => Status == ResultStatus.Warning;
 
-		public ResultStatus Status { get; set; }
+		public bool IsError => Status == ResultStatus.Error;
+
+		public static Result AsSuccess() {
+			return new Result(ResultStatus.Successful, null);
+		}
+
+		public static Result AsWarning(string message, int? messageCode = null) {
+			return new Result(ResultStatus.Warning, message, messageCode);
+		}
+
+		public static Result AsError(string message = null) {
+			return new Result(ResultStatus.Error, message);
+		}
+	}
+
+	/// <summary>
+	/// A Result that carries data; a warning keeps its data, an error has none.
+	/// </summary>
+	public class Result<T> : Result {
+		public Result() {
+		}
+
+		public Result(ResultStatus status, T data, string message, int? messageCode = null) : base(status, message, messageCode) {
+			Data = data;
+		}
+
+		public T Data { get; set; }
+
+		public static Result<T> AsSuccess(T data) {
+			return new Result<T>(ResultStatus.Successful, data, null);
+		}
+
+		public static Result<T> AsWarning(T data, string message, int? messageCode = null) {
+			return new Result<T>(ResultStatus.Warning, data, message, messageCode);
+		}
+
+		public new static Result<T> AsError(string message = null) {
+			return new Result<T>(ResultStatus.Error, default(T), message);
+		}
 	}
 }
