@@ -17,7 +17,7 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 
 		public string FullName { get; set; }
 
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 
 		public string LastName { get; set; }
 

@@ -26,7 +26,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceClass { get; set; }
 
-		public string DeviceGuid { get; set; }
+		public Guid DeviceGuid { get; set; }
 
 		public int DeviceId { get; set; }
 
@@ -36,7 +36,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public int I3D { get; set; }
+		public object I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 

@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
-	public interface IUserRightsService {
-		object GetRights();
-	}
-}
