@@ -1,4 +1,0 @@
-namespace Bradefen.BusinessLogic.Administration.Rights {
-	public class GroupFilter {
-	}
-}

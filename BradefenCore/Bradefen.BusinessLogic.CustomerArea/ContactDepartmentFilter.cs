@@ -1,4 +1,0 @@
-namespace Bradefen.BusinessLogic.CustomerArea {
-	public class ContactDepartmentFilter {
-	}
-}

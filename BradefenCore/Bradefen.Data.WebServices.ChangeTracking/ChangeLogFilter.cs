@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.ChangeTracking {
-	public class ChangeLogFilter {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Bitlocker {
-	public class AssetManagementBitlockerPolicyFilter {
-	}
-}

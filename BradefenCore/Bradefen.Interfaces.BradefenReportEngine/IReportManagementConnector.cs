@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.BradefenReportEngine {
-	public interface IReportManagementConnector {
-	}
-}

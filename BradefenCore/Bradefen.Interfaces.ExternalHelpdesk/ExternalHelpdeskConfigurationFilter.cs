@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ExternalHelpdesk {
-	public class ExternalHelpdeskConfigurationFilter {
-	}
-}

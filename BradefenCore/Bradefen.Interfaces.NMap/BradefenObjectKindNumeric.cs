@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.NMap {
-	public class BradefenObjectKindNumeric {
-	}
-}
