@@ -447,7 +447,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionDTO>> GetWinGetPackageVersions(global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageVersionFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Woasi.WoasiSettingsDTO>> GetWoasiSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogDTO>> GetZenvirixAgentDeploymentRuleLogs(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleLogFilter> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentDeploymentRuleDTO>> GetZenvirixAgentDeploymentRules(Request<global::Bradefen.Interfaces.ZenvirixAgent.ZenvirixAgentDeploymentRuleFilter> request);
         Task<Response<bool>> HasAnyValidDalrotiaLicense(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaHasDalrotiaDTO>> HasDalrotia(Request request, List<int> data);
         Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> IsBradefenConfigDbAvailable(Request<int> request);
