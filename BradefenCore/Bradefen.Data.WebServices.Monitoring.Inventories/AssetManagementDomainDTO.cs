@@ -1,0 +1,13 @@
+namespace Bradefen.Data.WebServices.Monitoring.Inventories {
+	public class AssetManagementDomainDTO {
+		public int CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public string DomainName { get; set; }
+
+		public global::System.Collections.Generic.IEnumerable<object> Forests { get; set; }
+
+		public object I3D { get; set; }
+	}
+}

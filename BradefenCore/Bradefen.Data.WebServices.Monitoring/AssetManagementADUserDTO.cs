@@ -1,0 +1,107 @@
+using System;
+
+namespace Bradefen.Data.WebServices.Monitoring {
+	public class AssetManagementADUserDTO {
+		public static object AccountExpiration { get; set; }
+
+		public DateTime? Accountexpires { get; set; }
+
+		public static object Active { get; set; }
+
+		public string Address { get; set; }
+
+		public string City { get; set; }
+
+		public string Cn { get; set; }
+
+		public string Company { get; set; }
+
+		public string Country { get; set; }
+
+		public object CustomerI3D { get; set; }
+
+		public int? CustomerSiteI3D { get; set; }
+
+		public string Department { get; set; }
+
+		public string Description { get; set; }
+
+		public static object DisplayName { get; set; }
+
+		public string Displayname { get; set; }
+
+		public static object DistinguishedName { get; set; }
+
+		public string Distinguishedname { get; set; }
+
+		public static object Domain { get; set; }
+
+		public static object Email { get; set; }
+
+		public string EmailID { get; set; }
+
+		public string FederalState { get; set; }
+
+		public string Firstname { get; set; }
+
+		public int I3D { get; set; }
+
+		public object ImmutableID { get; set; }
+
+		public object IsAdministrator { get; set; }
+
+		public static object LastChanceUserPassword { get; set; }
+
+		public DateTime? Lastlogontimestamp { get; set; }
+
+		public static object MemberOf { get; set; }
+
+		public string Memberof { get; set; }
+
+		public string MobilePhoneNumber { get; set; }
+
+		public string Name { get; set; }
+
+		public string Objectguid { get; set; }
+
+		public string Objectsid { get; set; }
+
+		public static object OfficePhone { get; set; }
+
+		public int? OrganizationalUnitI3D { get; set; }
+
+		public static object Pager { get; set; }
+
+		public string PhoneNumber { get; set; }
+
+		public static object PhysicalDeliveryOfficeName { get; set; }
+
+		public string PrivatePhoneNumber { get; set; }
+
+		public DateTime? Pwdlastset { get; set; }
+
+		public static object SAMAccountName { get; set; }
+
+		public string Samaccountname { get; set; }
+
+		public static object Surname { get; set; }
+
+		public static object TargetDepartment { get; set; }
+
+		public string Title { get; set; }
+
+		public object UserAccountControl { get; set; }
+
+		public static object UserIsAdministrator { get; set; }
+
+		public string Usnchanged { get; set; }
+
+		public string Usncreated { get; set; }
+
+		public DateTime WhenChanged { get; set; }
+
+		public DateTime WhenCreated { get; set; }
+
+		public string Zip { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace Bradefen.Interfaces.DocuBoard {
+	public enum PrinterCounterMode {
+		MonoCounter,
+		ColorCounter,
+		CombinedCounter,
+		TonerLevel,
+		OID,
+		GetEnumDescription,
+		BlackAndWhite,
+		FullColor
+	}
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
+{
+    public class DocumentationPageOverviewDTO
+    {
+        public bool IsDeleted { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
+{
+    public class Get_Request
+    {
+        public RBChecklistRecurrenceFilter Filter { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
+{
+    public class AssetManagementADGroupToGroupDTORequest
+    {
+        public ADGroupToGroupFilter Filter { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

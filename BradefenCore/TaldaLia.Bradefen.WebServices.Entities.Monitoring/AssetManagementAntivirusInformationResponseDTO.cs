@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
+{
+    public class AssetManagementAntivirusInformationResponseDTO
+    {
+        public object Result { get; set; }
+    }
+}

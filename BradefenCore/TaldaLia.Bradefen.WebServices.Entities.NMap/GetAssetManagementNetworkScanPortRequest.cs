@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.NMap
+{
+    public class GetAssetManagementNetworkScanPortRequest
+    {
+        public object AssetManagementNetworkScanPortFilter { get; set; }
+
+        public string Ticket { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using Bradefen.Interfaces;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
+{
+    public class MonActivityFeedSaveRequestDTO
+    {
+        public object ActivityKind { get; set; }
+
+        public int ActivityLevel { get; set; }
+
+        public DateTime CreatedAt { get; set; }
+
+        public string Message { get; set; }
+
+        public int SecondTargetI3D { get; set; }
+
+        public BradefenObjectKindNumeric SecondTargetType { get; set; }
+
+        public object SourceKind { get; set; }
+
+        public int TargetI3D { get; set; }
+
+        public BradefenObjectKindNumeric TargetType { get; set; }
+    }
+}

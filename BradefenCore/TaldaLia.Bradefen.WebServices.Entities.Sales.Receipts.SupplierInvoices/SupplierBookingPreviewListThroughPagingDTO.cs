@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierInvoices
+{
+    public class SupplierBookingPreviewListThroughPagingDTO
+    {
+        public int Count { get; set; }
+
+        public object Result { get; set; }
+    }
+}
