@@ -42,13 +42,7 @@ namespace SnmpSharpNet
     {
         private readonly List<Vb> _items = new List<Vb>();
 
-        public int Count => _items.Count;
-
-        public Vb this[int index] => _items[index];
-
         public void Add(Oid oid) => _items.Add(new Vb(oid));
-
-        public void Add(string oid) => Add(new Oid(oid));
 
         public void Add(Vb vb) => _items.Add(vb);
 
@@ -61,8 +55,6 @@ namespace SnmpSharpNet
 
     public class Pdu
     {
-        public Pdu() : this(PduType.Get) { }
-
         public Pdu(PduType type)
         {
             Type = type;
@@ -363,8 +355,6 @@ namespace SnmpSharpNet
 
         public int Retry { get; set; } = 2;
 
-        public int NonRepeaters { get; set; }
-
         public int MaxRepetitions { get; set; } = 50;
 
         /// <summary>
@@ -373,8 +363,6 @@ namespace SnmpSharpNet
         public bool Valid => PeerIP != null && !string.IsNullOrEmpty(Community);
 
         public Dictionary<Oid, AsnType> Get(SnmpVersion version, string[] oidList) => Request(version, PduType.Get, oidList);
-
-        public Dictionary<Oid, AsnType> GetNext(SnmpVersion version, string[] oidList) => Request(version, PduType.GetNext, oidList);
 
         /// <summary>
         /// Null when the agent did not answer, reported an error or the request was invalid.

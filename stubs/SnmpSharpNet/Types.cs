@@ -360,13 +360,7 @@ namespace SnmpSharpNet
             }
         }
 
-        public int Length => _ids.Count;
-
-        public uint this[int index] => _ids[index];
-
         public void Add(int id) => _ids.Add((uint)id);
-
-        public void Add(uint id) => _ids.Add(id);
 
         public uint[] ToArray() => _ids.ToArray();
 

@@ -138,13 +138,11 @@ namespace System.Net.FtpClient
         /// <summary>
         /// The names in the working directory, one per line of the NLST reply.
         /// </summary>
-        public string[] GetNameListing() => GetNameListing(null);
-
-        public string[] GetNameListing(string path)
+        public string[] GetNameListing()
         {
             Connect();
             var names = new List<string>();
-            using (var data = OpenData(string.IsNullOrEmpty(path) ? "NLST" : "NLST " + path, 0))
+            using (var data = OpenData("NLST", 0))
             using (var reader = new StreamReader(data, Encoding.UTF8))
             {
                 string line;

@@ -26,25 +26,13 @@ namespace WUApiLib
 
         public int Count => _updates.Count;
 
-        public bool ReadOnly { get; protected set; }
-
-        public IUpdate this[int index]
-        {
-            get => _updates[index];
-            set => _updates[index] = value;
-        }
+        public IUpdate this[int index] => _updates[index];
 
         public int Add(IUpdate value)
         {
-            if (ReadOnly)
-                throw new COMException("The collection is read-only.", unchecked((int)0x80240002));
             _updates.Add(value);
             return _updates.Count - 1;
         }
-
-        public void Clear() => _updates.Clear();
-
-        public void RemoveAt(int index) => _updates.RemoveAt(index);
 
         public IEnumerator GetEnumerator() => _updates.GetEnumerator();
     }
@@ -58,7 +46,6 @@ namespace WUApiLib
         protected readonly List<T> Items;
         public ReadOnlyList(IEnumerable<T> items) => Items = items.ToList();
         public int Count => Items.Count;
-        public T this[int index] => Items[index];
         public IEnumerator GetEnumerator() => Items.GetEnumerator();
     }
 
@@ -70,11 +57,6 @@ namespace WUApiLib
     internal class UpdateServiceCollection : ReadOnlyList<IUpdateService>, IUpdateServiceCollection
     {
         public UpdateServiceCollection(IEnumerable<IUpdateService> items) : base(items) { }
-    }
-
-    internal class CategoryCollection : ReadOnlyList<ICategory>, ICategoryCollection
-    {
-        public CategoryCollection(IEnumerable<ICategory> items) : base(items) { }
     }
 
     /// <summary>
@@ -109,9 +91,7 @@ namespace WUApiLib
 
     internal class UpdateService : IUpdateService
     {
-        public string Name { get; set; }
         public string ServiceID { get; set; }
-        public bool IsRegisteredWithAU { get; set; }
     }
 
     /// <summary>
@@ -137,7 +117,7 @@ namespace WUApiLib
             lock (Registered)
             {
                 if (Registered.All(x => !string.Equals(x.ServiceID, serviceID, StringComparison.OrdinalIgnoreCase)))
-                    Registered.Add(new UpdateService { Name = serviceID, ServiceID = serviceID, IsRegisteredWithAU = true });
+                    Registered.Add(new UpdateService { ServiceID = serviceID });
             }
         }
 
@@ -151,12 +131,9 @@ namespace WUApiLib
     internal class AgentJob
     {
         private readonly CancellationTokenSource _abort = new CancellationTokenSource();
-        public object AsyncState { get; set; }
         public Task Work { get; set; }
         public bool Finished { get; set; }
-        public bool IsCompleted => Work != null && Work.IsCompleted;
         public CancellationToken AbortToken => _abort.Token;
-        public void CleanUp() { }
         public void RequestAbort() => _abort.Cancel();
     }
 
@@ -172,7 +149,6 @@ namespace WUApiLib
     internal class SearchResult : ISearchResult
     {
         public OperationResultCode ResultCode { get; set; }
-        public ICategoryCollection RootCategories { get; set; }
         public UpdateCollection Updates { get; set; }
     }
 
@@ -196,14 +172,13 @@ namespace WUApiLib
             return new SearchResult
             {
                 ResultCode = OperationResultCode.orcSucceeded,
-                RootCategories = new CategoryCollection(Enumerable.Empty<ICategory>()),
                 Updates = new UpdateCollection()
             };
         }
 
         public ISearchJob BeginSearch(string criteria, object onCompleted, object state)
         {
-            var job = new SearchJob { AsyncState = state };
+            var job = new SearchJob();
             // Checks the criteria and service before the job starts, as the agent does.
             ISearchResult result = Search(criteria);
             job.Work = Task.Run(() =>
@@ -236,7 +211,7 @@ namespace WUApiLib
         }
     }
 
-    internal class UpdateOperationResult : IUpdateDownloadResult, IUpdateInstallationResult
+    internal class UpdateOperationResult
     {
         public int HResult { get; set; }
         public OperationResultCode ResultCode { get; set; }
@@ -274,10 +249,6 @@ namespace WUApiLib
 
         IDownloadProgress IDownloadProgressChangedCallbackArgs.Progress => this;
         IInstallationProgress IInstallationProgressChangedCallbackArgs.Progress => this;
-        IUpdateDownloadResult IDownloadResult.GetUpdateResult(int updateIndex) => Results[updateIndex];
-        IUpdateDownloadResult IDownloadProgress.GetUpdateResult(int updateIndex) => Results[updateIndex];
-        IUpdateInstallationResult IInstallationResult.GetUpdateResult(int updateIndex) => Results[updateIndex];
-        IUpdateInstallationResult IInstallationProgress.GetUpdateResult(int updateIndex) => Results[updateIndex];
     }
 
     internal class OperationJob : AgentJob, IDownloadJob, IInstallationJob
@@ -303,7 +274,7 @@ namespace WUApiLib
             if (Updates == null || Updates.Count == 0)
                 throw new COMException("There are no updates in the collection.", AgentErrors.WU_E_NO_UPDATE);
 
-            var job = new OperationJob { AsyncState = state, Updates = Updates };
+            var job = new OperationJob { Updates = Updates };
             job.Run.Total = Updates.Count;
             job.Work = Task.Run(() =>
             {
@@ -333,13 +304,6 @@ namespace WUApiLib
                 job.Work.Wait();
             return job.Run;
         }
-
-        protected OperationRun RunNow()
-        {
-            var job = Begin(null, null, null);
-            job.Work.Wait();
-            return job.Run;
-        }
     }
 
     internal class UpdateDownloader : UpdateOperationWorker, IUpdateDownloader
@@ -360,13 +324,10 @@ namespace WUApiLib
                 job => (onCompleted as IDownloadCompletedCallback)?.Invoke(job, job.Run), state);
 
         public IDownloadResult EndDownload(IDownloadJob value) => End((OperationJob)value);
-
-        public IDownloadResult Download() => RunNow();
     }
 
     internal class UpdateInstaller : UpdateOperationWorker, IUpdateInstaller4
     {
-        public bool ForceQuiet { get; set; }
         public bool AttemptCloseAppsIfNecessary { get; set; }
 
         /// <summary>
@@ -388,8 +349,6 @@ namespace WUApiLib
 
         public IInstallationResult EndInstall(IInstallationJob value) => End((OperationJob)value);
 
-        public IInstallationResult Install() => RunNow();
-
         /// <summary>
         /// Nothing is ever staged by this machine's agent, so there is nothing to commit.
         /// </summary>
@@ -403,21 +362,14 @@ namespace WUApiLib
         public AutomaticUpdatesNotificationLevel NotificationLevel { get; set; } = AutomaticUpdatesNotificationLevel.aunlNotConfigured;
         public bool ReadOnly => false;
         public bool Required => false;
-        public bool IncludeRecommendedUpdates { get; set; }
-        public bool NonAdministratorsElevated { get; set; }
-        public bool FeaturedUpdatesEnabled { get; set; }
         public void Refresh() { }
-
-        /// <summary>
-        /// There is no automatic-updates service here to take the settings.
-        /// </summary>
-        public void Save() => throw new COMException("Automatic updates are not available.", AgentErrors.WU_E_NOT_SUPPORTED);
     }
 
+    /// <summary>
+    /// No automatic-updates run has happened here, so there is nothing to report.
+    /// </summary>
     internal class AutomaticUpdatesResults : IAutomaticUpdatesResults
     {
-        public object LastSearchSuccessDate => null;
-        public object LastInstallationSuccessDate => null;
     }
 
     /// <summary>
@@ -428,7 +380,5 @@ namespace WUApiLib
         public bool ServiceEnabled => false;
         public IAutomaticUpdatesSettings Settings { get; } = new AutomaticUpdatesSettings();
         public IAutomaticUpdatesResults Results { get; } = new AutomaticUpdatesResults();
-
-        public void DetectNow() => throw new COMException("Automatic updates are not available.", AgentErrors.WU_E_NOT_SUPPORTED);
     }
 }

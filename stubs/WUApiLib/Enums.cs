@@ -66,9 +66,4 @@ namespace WUApiLib
         aunlScheduledInstallation = 4
     }
 
-    public enum UpdateOperation
-    {
-        uoInstallation = 1,
-        uoUninstallation = 2
-    }
 }

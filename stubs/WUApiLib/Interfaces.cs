@@ -8,7 +8,6 @@ namespace WUApiLib
     public interface IStringCollection : IEnumerable
     {
         int Count { get; }
-        string this[int index] { get; }
     }
 
     public interface IUpdateIdentity
@@ -27,8 +26,6 @@ namespace WUApiLib
 
     public interface IImageInformation
     {
-        string AltText { get; }
-        string Source { get; }
     }
 
     public interface ICategory
@@ -41,18 +38,15 @@ namespace WUApiLib
     public interface ICategoryCollection : IEnumerable
     {
         int Count { get; }
-        ICategory this[int index] { get; }
     }
 
     public interface IUpdateDownloadContent
     {
-        string DownloadUrl { get; }
     }
 
     public interface IUpdateDownloadContentCollection : IEnumerable
     {
         int Count { get; }
-        IUpdateDownloadContent this[int index] { get; }
     }
 
     public interface IUpdate
@@ -77,7 +71,7 @@ namespace WUApiLib
         IInstallationBehavior InstallationBehavior { get; }
         bool IsBeta { get; }
         bool IsDownloaded { get; }
-        bool IsHidden { get; set; }
+        bool IsHidden { get; }
         bool IsInstalled { get; }
         bool IsMandatory { get; }
         bool IsUninstallable { get; }
@@ -105,40 +99,27 @@ namespace WUApiLib
 
     public interface IUpdateHistoryEntry
     {
-        UpdateOperation Operation { get; }
-        OperationResultCode ResultCode { get; }
-        int HResult { get; }
         DateTime Date { get; }
-        IUpdateIdentity UpdateIdentity { get; }
-        string Title { get; }
-        string Description { get; }
         string ClientApplicationID { get; }
-        ServerSelection ServerSelection { get; }
-        string ServiceID { get; }
     }
 
     public interface IUpdateHistoryEntry2 : IUpdateHistoryEntry
     {
-        ICategoryCollection Categories { get; }
     }
 
     public interface IUpdateHistoryEntryCollection : IEnumerable
     {
         int Count { get; }
-        IUpdateHistoryEntry this[int index] { get; }
     }
 
     public interface IUpdateService
     {
-        string Name { get; }
         string ServiceID { get; }
-        bool IsRegisteredWithAU { get; }
     }
 
     public interface IUpdateServiceCollection : IEnumerable
     {
         int Count { get; }
-        IUpdateService this[int index] { get; }
     }
 
     public interface IUpdateServiceManager
@@ -149,16 +130,12 @@ namespace WUApiLib
 
     public interface ISearchJob
     {
-        object AsyncState { get; }
-        bool IsCompleted { get; }
-        void CleanUp();
         void RequestAbort();
     }
 
     public interface ISearchResult
     {
         OperationResultCode ResultCode { get; }
-        ICategoryCollection RootCategories { get; }
         UpdateCollection Updates { get; }
     }
 
@@ -184,17 +161,10 @@ namespace WUApiLib
         IUpdateHistoryEntryCollection QueryHistory(int startIndex, int count);
     }
 
-    public interface IUpdateDownloadResult
-    {
-        int HResult { get; }
-        OperationResultCode ResultCode { get; }
-    }
-
     public interface IDownloadResult
     {
         int HResult { get; }
         OperationResultCode ResultCode { get; }
-        IUpdateDownloadResult GetUpdateResult(int updateIndex);
     }
 
     public interface IDownloadProgress
@@ -202,15 +172,11 @@ namespace WUApiLib
         int CurrentUpdateIndex { get; }
         int PercentComplete { get; }
         int CurrentUpdatePercentComplete { get; }
-        IUpdateDownloadResult GetUpdateResult(int updateIndex);
     }
 
     public interface IDownloadJob
     {
-        object AsyncState { get; }
-        bool IsCompleted { get; }
         UpdateCollection Updates { get; }
-        void CleanUp();
         IDownloadProgress GetProgress();
         void RequestAbort();
     }
@@ -242,14 +208,6 @@ namespace WUApiLib
 
         IDownloadJob BeginDownload(object onProgressChanged, object onCompleted, object state);
         IDownloadResult EndDownload(IDownloadJob value);
-        IDownloadResult Download();
-    }
-
-    public interface IUpdateInstallationResult
-    {
-        int HResult { get; }
-        bool RebootRequired { get; }
-        OperationResultCode ResultCode { get; }
     }
 
     public interface IInstallationResult
@@ -257,7 +215,6 @@ namespace WUApiLib
         int HResult { get; }
         bool RebootRequired { get; }
         OperationResultCode ResultCode { get; }
-        IUpdateInstallationResult GetUpdateResult(int updateIndex);
     }
 
     public interface IInstallationProgress
@@ -265,15 +222,11 @@ namespace WUApiLib
         int CurrentUpdateIndex { get; }
         int CurrentUpdatePercentComplete { get; }
         int PercentComplete { get; }
-        IUpdateInstallationResult GetUpdateResult(int updateIndex);
     }
 
     public interface IInstallationJob
     {
-        object AsyncState { get; }
-        bool IsCompleted { get; }
         UpdateCollection Updates { get; }
-        void CleanUp();
         IInstallationProgress GetProgress();
         void RequestAbort();
     }
@@ -299,17 +252,14 @@ namespace WUApiLib
 
     public interface IUpdateInstaller
     {
-        bool IsForced { get; set; }
         UpdateCollection Updates { get; set; }
 
         IInstallationJob BeginInstall(object onProgressChanged, object onCompleted, object state);
         IInstallationResult EndInstall(IInstallationJob value);
-        IInstallationResult Install();
     }
 
     public interface IUpdateInstaller2 : IUpdateInstaller
     {
-        bool ForceQuiet { get; set; }
     }
 
     public interface IUpdateInstaller3 : IUpdateInstaller2
@@ -324,7 +274,6 @@ namespace WUApiLib
 
     public interface IUpdateSession
     {
-        string ClientApplicationID { get; set; }
         IUpdateSearcher CreateUpdateSearcher();
         IUpdateDownloader CreateUpdateDownloader();
         IUpdateInstaller CreateUpdateInstaller();
@@ -346,31 +295,24 @@ namespace WUApiLib
         bool ReadOnly { get; }
         bool Required { get; }
         void Refresh();
-        void Save();
     }
 
     public interface IAutomaticUpdatesSettings2 : IAutomaticUpdatesSettings
     {
-        bool IncludeRecommendedUpdates { get; set; }
     }
 
     public interface IAutomaticUpdatesSettings3 : IAutomaticUpdatesSettings2
     {
-        bool NonAdministratorsElevated { get; set; }
-        bool FeaturedUpdatesEnabled { get; set; }
     }
 
     public interface IAutomaticUpdatesResults
     {
-        object LastSearchSuccessDate { get; }
-        object LastInstallationSuccessDate { get; }
     }
 
     public interface IAutomaticUpdates
     {
         bool ServiceEnabled { get; }
         IAutomaticUpdatesSettings Settings { get; }
-        void DetectNow();
     }
 
     public interface IAutomaticUpdates2 : IAutomaticUpdates
