@@ -1,0 +1,45 @@
+// Stand-in for DevExpress.Xpf.Charts (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): chart control, 2D diagram
+// and pie series, with the members DocuBoard uses.
+
+using System;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+
+namespace DevExpress.Xpf.Charts
+{
+    [ContentProperty("Diagram")]
+    public class ChartControl : Control
+    {
+        public static readonly DependencyProperty DiagramProperty = DependencyProperty.Register("Diagram", typeof(Diagram), typeof(ChartControl));
+        public Diagram Diagram { get { return (Diagram)GetValue(DiagramProperty); } set { SetValue(DiagramProperty, value); } }
+    }
+
+    public abstract class Diagram : Control
+    {
+    }
+
+    public class SeriesCollection : ObservableCollection<Series>
+    {
+    }
+
+    [ContentProperty("Series")]
+    public class SimpleDiagram2D : Diagram
+    {
+        public SimpleDiagram2D() { Series = new SeriesCollection(); }
+        public SeriesCollection Series { get; private set; }
+    }
+
+    public abstract class Series : Control
+    {
+    }
+
+    public abstract class PieSeries : Series
+    {
+    }
+
+    public class PieSeries2D : PieSeries
+    {
+    }
+}

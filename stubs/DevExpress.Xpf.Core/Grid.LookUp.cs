@@ -1,0 +1,13 @@
+// Stand-in for DevExpress.Xpf.Grid.LookUp (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the grid look-up editor.
+
+using System;
+using System.Windows;
+using DevExpress.Xpf.Editors;
+
+namespace DevExpress.Xpf.Grid.LookUp
+{
+    public class LookUpEdit : LookUpEditBase
+    {
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+    }
+}

@@ -1,0 +1,26 @@
+// Stand-in for DevExpress.Xpf.Grid.TreeList (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the tree list's event arguments.
+
+using System;
+using System.Windows;
+
+namespace DevExpress.Xpf.Grid.TreeList
+{
+    public class TreeListNodeEventArgs : RoutedEventArgs
+    {
+        public TreeListNodeEventArgs(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; private set; }
+        public object Row { get { return Node == null ? null : Node.Content; } }
+    }
+
+    public class TreeListNodeAllowEventArgs : TreeListNodeEventArgs
+    {
+        public TreeListNodeAllowEventArgs(TreeListNode node) : base(node) { Allow = true; }
+        public bool Allow { get; set; }
+    }
+
+    public class TreeListCellValueChangedEventArgs : CellValueChangedEventArgs
+    {
+        public TreeListCellValueChangedEventArgs(TreeListNode node, ColumnBase column, object value, object oldValue) : base(node == null ? null : node.Content, column, value, oldValue) { Node = node; }
+        public TreeListNode Node { get; private set; }
+    }
+}

@@ -1,0 +1,322 @@
+// Stand-in for DevExpress.Xpf.Grid (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the data grid, the tree list,
+// their views and columns, as plain WPF controls with the members DocuBoard uses.
+
+using System;
+using System.Collections;
+using System.Collections.ObjectModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Input;
+using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Grid.TreeList;
+
+namespace DevExpress.Xpf.Grid
+{
+    public enum AutoGenerateColumnsMode { None, AddNew, KeepOld, RemoveOld }
+    public enum MultiSelectMode { None, Row, Cell, MultipleRow }
+    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnFilterMode { Value, DisplayText }
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum GridViewNavigationStyle { Row, Cell, None }
+    public enum FilterPanelMode { Classic, Compact }
+    public enum ShowSearchPanelMode { Default, Always, Never }
+    public enum TreeDerivationMode { Selfreference, HierarchicalDataTemplate, ChildNodesSelector }
+
+    public abstract class ColumnBase : FrameworkContentElement
+    {
+        public static readonly DependencyProperty FieldNameProperty = DependencyProperty.Register("FieldName", typeof(string), typeof(ColumnBase));
+        public string FieldName { get { return (string)GetValue(FieldNameProperty); } set { SetValue(FieldNameProperty, value); } }
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(ColumnBase));
+        public object Header { get { return (object)GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
+        public static readonly DependencyProperty WidthProperty = DependencyProperty.Register("Width", typeof(double), typeof(ColumnBase), new PropertyMetadata(double.NaN));
+        public double Width { get { return (double)GetValue(WidthProperty); } set { SetValue(WidthProperty, value); } }
+        public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(ColumnBase), new PropertyMetadata(true));
+        public bool Visible { get { return (bool)GetValue(VisibleProperty); } set { SetValue(VisibleProperty, value); } }
+        public static readonly DependencyProperty SortModeProperty = DependencyProperty.Register("SortMode", typeof(ColumnSortMode), typeof(ColumnBase));
+        public ColumnSortMode SortMode { get { return (ColumnSortMode)GetValue(SortModeProperty); } set { SetValue(SortModeProperty, value); } }
+        public static readonly DependencyProperty UnboundTypeProperty = DependencyProperty.Register("UnboundType", typeof(UnboundColumnType), typeof(ColumnBase));
+        public UnboundColumnType UnboundType { get { return (UnboundColumnType)GetValue(UnboundTypeProperty); } set { SetValue(UnboundTypeProperty, value); } }
+        public static readonly DependencyProperty ColumnFilterModeProperty = DependencyProperty.Register("ColumnFilterMode", typeof(ColumnFilterMode), typeof(ColumnBase));
+        public ColumnFilterMode ColumnFilterMode { get { return (ColumnFilterMode)GetValue(ColumnFilterModeProperty); } set { SetValue(ColumnFilterModeProperty, value); } }
+        public static readonly DependencyProperty AllowColumnMRUFilterListProperty = DependencyProperty.Register("AllowColumnMRUFilterList", typeof(bool?), typeof(ColumnBase));
+        public bool? AllowColumnMRUFilterList { get { return (bool?)GetValue(AllowColumnMRUFilterListProperty); } set { SetValue(AllowColumnMRUFilterListProperty, value); } }
+        public static readonly DependencyProperty AllowSortingProperty = DependencyProperty.Register("AllowSorting", typeof(bool?), typeof(ColumnBase));
+        public bool? AllowSorting { get { return (bool?)GetValue(AllowSortingProperty); } set { SetValue(AllowSortingProperty, value); } }
+        public static readonly DependencyProperty ReadOnlyProperty = DependencyProperty.Register("ReadOnly", typeof(bool), typeof(ColumnBase));
+        public bool ReadOnly { get { return (bool)GetValue(ReadOnlyProperty); } set { SetValue(ReadOnlyProperty, value); } }
+        public static readonly DependencyProperty FixedWidthProperty = DependencyProperty.Register("FixedWidth", typeof(bool), typeof(ColumnBase));
+        public bool FixedWidth { get { return (bool)GetValue(FixedWidthProperty); } set { SetValue(FixedWidthProperty, value); } }
+        public static readonly DependencyProperty HorizontalHeaderContentAlignmentProperty = DependencyProperty.Register("HorizontalHeaderContentAlignment", typeof(HorizontalAlignment), typeof(ColumnBase));
+        public HorizontalAlignment HorizontalHeaderContentAlignment { get { return (HorizontalAlignment)GetValue(HorizontalHeaderContentAlignmentProperty); } set { SetValue(HorizontalHeaderContentAlignmentProperty, value); } }
+        public static readonly DependencyProperty CellTemplateProperty = DependencyProperty.Register("CellTemplate", typeof(DataTemplate), typeof(ColumnBase));
+        public DataTemplate CellTemplate { get { return (DataTemplate)GetValue(CellTemplateProperty); } set { SetValue(CellTemplateProperty, value); } }
+        public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(ColumnBase));
+        public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
+        public static readonly DependencyProperty EditSettingsProperty = DependencyProperty.Register("EditSettings", typeof(BaseEditSettings), typeof(ColumnBase));
+        public BaseEditSettings EditSettings { get { return (BaseEditSettings)GetValue(EditSettingsProperty); } set { SetValue(EditSettingsProperty, value); } }
+    }
+
+    public class GridColumn : ColumnBase
+    {
+        public static readonly DependencyProperty GroupIndexProperty = DependencyProperty.Register("GroupIndex", typeof(int), typeof(GridColumn), new PropertyMetadata(-1));
+        public int GroupIndex { get { return (int)GetValue(GroupIndexProperty); } set { SetValue(GroupIndexProperty, value); } }
+        public static readonly DependencyProperty AllowGroupingProperty = DependencyProperty.Register("AllowGrouping", typeof(bool?), typeof(GridColumn));
+        public bool? AllowGrouping { get { return (bool?)GetValue(AllowGroupingProperty); } set { SetValue(AllowGroupingProperty, value); } }
+        public static readonly DependencyProperty IsSmartProperty = DependencyProperty.Register("IsSmart", typeof(bool), typeof(GridColumn));
+        public bool IsSmart { get { return (bool)GetValue(IsSmartProperty); } set { SetValue(IsSmartProperty, value); } }
+    }
+
+    public class GridColumnCollection : ObservableCollection<GridColumn>
+    {
+    }
+
+    public abstract class DataControlBase : Control
+    {
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DataControlBase));
+        public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase));
+        public object SelectedItem { get { return (object)GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register("SelectedItems", typeof(IList), typeof(DataControlBase));
+        public IList SelectedItems { get { return (IList)GetValue(SelectedItemsProperty); } set { SetValue(SelectedItemsProperty, value); } }
+        public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register("SelectionMode", typeof(MultiSelectMode), typeof(DataControlBase));
+        public MultiSelectMode SelectionMode { get { return (MultiSelectMode)GetValue(SelectionModeProperty); } set { SetValue(SelectionModeProperty, value); } }
+        public static readonly DependencyProperty AutoGenerateColumnsProperty = DependencyProperty.Register("AutoGenerateColumns", typeof(AutoGenerateColumnsMode), typeof(DataControlBase));
+        public AutoGenerateColumnsMode AutoGenerateColumns { get { return (AutoGenerateColumnsMode)GetValue(AutoGenerateColumnsProperty); } set { SetValue(AutoGenerateColumnsProperty, value); } }
+        public static readonly DependencyProperty ShowBorderProperty = DependencyProperty.Register("ShowBorder", typeof(bool), typeof(DataControlBase), new PropertyMetadata(true));
+        public bool ShowBorder { get { return (bool)GetValue(ShowBorderProperty); } set { SetValue(ShowBorderProperty, value); } }
+        public static readonly DependencyProperty ShowLoadingPanelProperty = DependencyProperty.Register("ShowLoadingPanel", typeof(bool), typeof(DataControlBase));
+        public bool ShowLoadingPanel { get { return (bool)GetValue(ShowLoadingPanelProperty); } set { SetValue(ShowLoadingPanelProperty, value); } }
+        public static readonly DependencyProperty ViewProperty = DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase));
+        public DataViewBase View { get { return (DataViewBase)GetValue(ViewProperty); } set { SetValue(ViewProperty, value); } }
+        public event SelectedItemChangedEventHandler SelectedItemChanged;
+        public event GridSelectionChangedEventHandler SelectionChanged;
+        public event AutoGeneratingColumnEventHandler AutoGeneratingColumn;
+    }
+
+    [ContentProperty("Columns")]
+    public class GridControl : DataControlBase
+    {
+        public GridControl() { Columns = new GridColumnCollection(); }
+        public GridColumnCollection Columns { get; private set; }
+        public event RoutedEventHandler StartGrouping;
+        public event RowFilterEventHandler CustomRowFilter;
+        public event CustomColumnSortEventHandler CustomColumnSort;
+        public event GridColumnDataEventHandler CustomUnboundColumnData;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+    }
+
+    public abstract class DataViewBase : Control
+    {
+        public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
+        public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
+        public static readonly DependencyProperty ShowColumnHeadersProperty = DependencyProperty.Register("ShowColumnHeaders", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
+        public bool ShowColumnHeaders { get { return (bool)GetValue(ShowColumnHeadersProperty); } set { SetValue(ShowColumnHeadersProperty, value); } }
+        public static readonly DependencyProperty AllowDragDropProperty = DependencyProperty.Register("AllowDragDrop", typeof(bool), typeof(DataViewBase));
+        public bool AllowDragDrop { get { return (bool)GetValue(AllowDragDropProperty); } set { SetValue(AllowDragDropProperty, value); } }
+        public event RowDoubleClickEventHandler RowDoubleClick;
+        public event StartRecordDragEventHandler StartRecordDrag;
+        public event DragRecordOverEventHandler DragRecordOver;
+        public event DropRecordEventHandler DropRecord;
+        public event GridMenuEventHandler ShowGridMenu;
+    }
+
+    public abstract class GridViewBase : DataViewBase
+    {
+        public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(GridViewBase), new PropertyMetadata(true));
+        public bool ShowGroupPanel { get { return (bool)GetValue(ShowGroupPanelProperty); } set { SetValue(ShowGroupPanelProperty, value); } }
+    }
+
+    public class TableView : GridViewBase
+    {
+        public TableView() { RowCellMenuCustomizations = new ObservableCollection<object>(); }
+        public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView));
+        public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
+        public static readonly DependencyProperty ShowAutoFilterRowProperty = DependencyProperty.Register("ShowAutoFilterRow", typeof(bool), typeof(TableView));
+        public bool ShowAutoFilterRow { get { return (bool)GetValue(ShowAutoFilterRowProperty); } set { SetValue(ShowAutoFilterRowProperty, value); } }
+        public static readonly DependencyProperty NavigationStyleProperty = DependencyProperty.Register("NavigationStyle", typeof(GridViewNavigationStyle), typeof(TableView));
+        public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
+        public static readonly DependencyProperty BestFitMaxRowCountProperty = DependencyProperty.Register("BestFitMaxRowCount", typeof(int), typeof(TableView));
+        public int BestFitMaxRowCount { get { return (int)GetValue(BestFitMaxRowCountProperty); } set { SetValue(BestFitMaxRowCountProperty, value); } }
+        public static readonly DependencyProperty FilterPanelModeProperty = DependencyProperty.Register("FilterPanelMode", typeof(FilterPanelMode), typeof(TableView));
+        public FilterPanelMode FilterPanelMode { get { return (FilterPanelMode)GetValue(FilterPanelModeProperty); } set { SetValue(FilterPanelModeProperty, value); } }
+        public static readonly DependencyProperty ShowSearchPanelModeProperty = DependencyProperty.Register("ShowSearchPanelMode", typeof(ShowSearchPanelMode), typeof(TableView));
+        public ShowSearchPanelMode ShowSearchPanelMode { get { return (ShowSearchPanelMode)GetValue(ShowSearchPanelModeProperty); } set { SetValue(ShowSearchPanelModeProperty, value); } }
+        public ObservableCollection<object> RowCellMenuCustomizations { get; private set; }
+        public event CellValueChangedEventHandler CellValueChanging;
+    }
+
+    public class SelectionView : TableView
+    {
+    }
+
+    public class TreeListColumn : ColumnBase
+    {
+    }
+
+    public class TreeListColumnCollection : ObservableCollection<TreeListColumn>
+    {
+    }
+
+    [ContentProperty("Columns")]
+    public class TreeListControl : DataControlBase
+    {
+        public TreeListControl() { Columns = new TreeListColumnCollection(); }
+        public TreeListColumnCollection Columns { get; private set; }
+    }
+
+    public class TreeListView : DataViewBase
+    {
+        public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TreeListView));
+        public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
+        public static readonly DependencyProperty ChildNodesPathProperty = DependencyProperty.Register("ChildNodesPath", typeof(string), typeof(TreeListView));
+        public string ChildNodesPath { get { return (string)GetValue(ChildNodesPathProperty); } set { SetValue(ChildNodesPathProperty, value); } }
+        public static readonly DependencyProperty ExpandStateFieldNameProperty = DependencyProperty.Register("ExpandStateFieldName", typeof(string), typeof(TreeListView));
+        public string ExpandStateFieldName { get { return (string)GetValue(ExpandStateFieldNameProperty); } set { SetValue(ExpandStateFieldNameProperty, value); } }
+        public static readonly DependencyProperty ShowCheckboxesProperty = DependencyProperty.Register("ShowCheckboxes", typeof(bool), typeof(TreeListView));
+        public bool ShowCheckboxes { get { return (bool)GetValue(ShowCheckboxesProperty); } set { SetValue(ShowCheckboxesProperty, value); } }
+        public static readonly DependencyProperty CheckBoxFieldNameProperty = DependencyProperty.Register("CheckBoxFieldName", typeof(string), typeof(TreeListView));
+        public string CheckBoxFieldName { get { return (string)GetValue(CheckBoxFieldNameProperty); } set { SetValue(CheckBoxFieldNameProperty, value); } }
+        public static readonly DependencyProperty TreeDerivationModeProperty = DependencyProperty.Register("TreeDerivationMode", typeof(TreeDerivationMode), typeof(TreeListView));
+        public TreeDerivationMode TreeDerivationMode { get { return (TreeDerivationMode)GetValue(TreeDerivationModeProperty); } set { SetValue(TreeDerivationModeProperty, value); } }
+        public static readonly DependencyProperty ShowNodeImagesProperty = DependencyProperty.Register("ShowNodeImages", typeof(bool), typeof(TreeListView));
+        public bool ShowNodeImages { get { return (bool)GetValue(ShowNodeImagesProperty); } set { SetValue(ShowNodeImagesProperty, value); } }
+        public static readonly DependencyProperty NodeImageSelectorProperty = DependencyProperty.Register("NodeImageSelector", typeof(TreeListNodeImageSelector), typeof(TreeListView));
+        public TreeListNodeImageSelector NodeImageSelector { get { return (TreeListNodeImageSelector)GetValue(NodeImageSelectorProperty); } set { SetValue(NodeImageSelectorProperty, value); } }
+        public static readonly DependencyProperty ShowIndicatorProperty = DependencyProperty.Register("ShowIndicator", typeof(bool), typeof(TreeListView), new PropertyMetadata(true));
+        public bool ShowIndicator { get { return (bool)GetValue(ShowIndicatorProperty); } set { SetValue(ShowIndicatorProperty, value); } }
+        public event TreeListNodeEventHandler NodeCollapsed;
+        public event TreeListNodeEventHandler NodeExpanded;
+        public event TreeListNodeAllowEventHandler NodeExpanding;
+        public event TreeListNodeEventHandler NodeCheckStateChanged;
+        public event TreeListCellValueChangedEventHandler CellValueChanging;
+    }
+
+    public abstract class TreeListNodeImageSelector
+    {
+        public abstract System.Windows.Media.ImageSource Select(TreeListRowData rowData);
+    }
+
+    public delegate void SelectedItemChangedEventHandler(object sender, SelectedItemChangedEventArgs e);
+
+    public class SelectedItemChangedEventArgs : RoutedEventArgs
+    {
+        public SelectedItemChangedEventArgs(object oldItem, object newItem) { OldItem = oldItem; NewItem = newItem; }
+        public object OldItem { get; private set; }
+        public object NewItem { get; private set; }
+    }
+
+    public delegate void GridSelectionChangedEventHandler(object sender, GridSelectionChangedEventArgs e);
+
+    public class GridSelectionChangedEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void AutoGeneratingColumnEventHandler(object sender, AutoGeneratingColumnEventArgs e);
+
+    public class AutoGeneratingColumnEventArgs : RoutedEventArgs
+    {
+        public AutoGeneratingColumnEventArgs(ColumnBase column) { Column = column; }
+        public ColumnBase Column { get; private set; }
+        public bool Cancel { get; set; }
+    }
+
+    public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
+
+    public class RowFilterEventArgs : EventArgs
+    {
+        public RowFilterEventArgs(int listSourceRowIndex) { ListSourceRowIndex = listSourceRowIndex; }
+        public int ListSourceRowIndex { get; private set; }
+        public bool Visible { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
+
+    public class CustomColumnSortEventArgs : EventArgs
+    {
+        public CustomColumnSortEventArgs(ColumnBase column, object value1, object value2) { Column = column; Value1 = value1; Value2 = value2; }
+        public ColumnBase Column { get; private set; }
+        public object Value1 { get; private set; }
+        public object Value2 { get; private set; }
+        public int Result { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void GridColumnDataEventHandler(object sender, GridColumnDataEventArgs e);
+
+    public class GridColumnDataEventArgs : EventArgs
+    {
+        public GridColumnDataEventArgs(ColumnBase column, int listSourceRowIndex, bool isGetData) { Column = column; ListSourceRowIndex = listSourceRowIndex; IsGetData = isGetData; }
+        public ColumnBase Column { get; private set; }
+        public int ListSourceRowIndex { get; private set; }
+        public bool IsGetData { get; private set; }
+        public bool IsSetData { get { return !IsGetData; } }
+        public object Value { get; set; }
+    }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(ColumnBase column, object value, string displayText) { Column = column; Value = value; DisplayText = displayText; }
+        public ColumnBase Column { get; private set; }
+        public object Value { get; private set; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void RowDoubleClickEventHandler(object sender, RowDoubleClickEventArgs e);
+
+    public class RowDoubleClickEventArgs : RoutedEventArgs
+    {
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    public class CellValueChangedEventArgs : RoutedEventArgs
+    {
+        public CellValueChangedEventArgs(object row, ColumnBase column, object value, object oldValue) { Row = row; Column = column; Value = value; OldValue = oldValue; }
+        public object Row { get; private set; }
+        public ColumnBase Column { get; private set; }
+        public object Value { get; private set; }
+        public object OldValue { get; private set; }
+    }
+
+    public delegate void StartRecordDragEventHandler(object sender, StartRecordDragEventArgs e);
+
+    public class StartRecordDragEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
+
+    public class DragRecordOverEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
+
+    public class DropRecordEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
+
+    public class GridMenuEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
+    public delegate void TreeListNodeAllowEventHandler(object sender, TreeListNodeAllowEventArgs e);
+    public delegate void TreeListCellValueChangedEventHandler(object sender, TreeListCellValueChangedEventArgs e);
+
+    public class TreeListNode
+    {
+        public object Content { get; set; }
+    }
+
+    public class TreeListRowData
+    {
+    }
+}
