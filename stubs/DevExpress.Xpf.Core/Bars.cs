@@ -15,7 +15,7 @@ namespace DevExpress.Xpf.Bars
     public enum RibbonItemStyles { Default, Large, SmallWithText, SmallWithoutText, All }
     public enum BarContainerType { None, Top, Left, Right, Bottom, Floating }
 
-    public abstract class BarItem : FrameworkContentElement
+    public abstract class BarItem : FrameworkContentElement, IBarItem, IBarManagerControllerAction
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(BarItem));
         public object Content { get { return (object)GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
@@ -162,5 +162,13 @@ namespace DevExpress.Xpf.Bars
         public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
         public BarItem Item { get; private set; }
         public BarItemLink Link { get; private set; }
+    }
+
+    public interface IBarManagerControllerAction
+    {
+    }
+
+    public interface IBarItem
+    {
     }
 }

@@ -68,4 +68,23 @@ namespace DevExpress.Xpf.Core
         public T OldValue { get; private set; }
         public T NewValue { get; private set; }
     }
+    public enum DropPosition { Before, After, Inside }
+
+    public delegate void StartRecordDragEventHandler(object sender, StartRecordDragEventArgs e);
+
+    public class StartRecordDragEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
+
+    public class DragRecordOverEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
+
+    public class DropRecordEventArgs : RoutedEventArgs
+    {
+    }
 }

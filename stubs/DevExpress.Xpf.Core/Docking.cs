@@ -45,4 +45,9 @@ namespace DevExpress.Xpf.Docking
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DockLayoutManager));
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
     }
+
+    public interface IMVVMDockingProperties
+    {
+        string TargetName { get; set; }
+    }
 }

@@ -208,4 +208,26 @@ namespace DevExpress.Xpf.Editors
         public object Value { get; private set; }
         public string DisplayText { get; set; }
     }
+
+    public interface IBaseEdit
+    {
+        object EditValue { get; set; }
+    }
+
+    public class InplaceEditorBase : Control
+    {
+    }
+
+    public delegate void ClosePopupEventHandler(object sender, ClosePopupEventArgs e);
+
+    public class ClosePopupEventArgs : RoutedEventArgs
+    {
+    }
+
+    public delegate void OpenPopupEventHandler(object sender, OpenPopupEventArgs e);
+
+    public class OpenPopupEventArgs : System.ComponentModel.CancelEventArgs
+    {
+    }
+    public enum PopupFooterButtons { None, OkCancel, Close, Ok }
 }

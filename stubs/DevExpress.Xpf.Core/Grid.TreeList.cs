@@ -23,4 +23,23 @@ namespace DevExpress.Xpf.Grid.TreeList
         public TreeListCellValueChangedEventArgs(TreeListNode node, ColumnBase column, object value, object oldValue) : base(node == null ? null : node.Content, column, value, oldValue) { Node = node; }
         public TreeListNode Node { get; private set; }
     }
+
+    public delegate void TreeListNodeChangedEventHandler(object sender, TreeListNodeChangedEventArgs e);
+
+    public class TreeListNodeChangedEventArgs : TreeListNodeEventArgs
+    {
+        public TreeListNodeChangedEventArgs(TreeListNode node) : base(node) { }
+    }
+
+    public delegate void TreeListSelectionChangedEventHandler(object sender, TreeListSelectionChangedEventArgs e);
+
+    public class TreeListSelectionChangedEventArgs : GridSelectionChangedEventArgs
+    {
+    }
+
+    public delegate void DeserializingEventHandler(object sender, DeserializingEventArgs e);
+
+    public class DeserializingEventArgs : RoutedEventArgs
+    {
+    }
 }

@@ -9,6 +9,7 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Input;
 using DevExpress.Xpf.Editors.Settings;
+using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Grid.TreeList;
 
 namespace DevExpress.Xpf.Grid
@@ -283,24 +284,6 @@ namespace DevExpress.Xpf.Grid
         public object OldValue { get; private set; }
     }
 
-    public delegate void StartRecordDragEventHandler(object sender, StartRecordDragEventArgs e);
-
-    public class StartRecordDragEventArgs : RoutedEventArgs
-    {
-    }
-
-    public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
-
-    public class DragRecordOverEventArgs : RoutedEventArgs
-    {
-    }
-
-    public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
-
-    public class DropRecordEventArgs : RoutedEventArgs
-    {
-    }
-
     public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
 
     public class GridMenuEventArgs : RoutedEventArgs
@@ -318,5 +301,14 @@ namespace DevExpress.Xpf.Grid
 
     public class TreeListRowData
     {
+    }
+
+    public delegate void ItemsSourceChangedEventHandler(object sender, ItemsSourceChangedEventArgs e);
+
+    public class ItemsSourceChangedEventArgs : RoutedEventArgs
+    {
+        public ItemsSourceChangedEventArgs(object oldItemsSource, object newItemsSource) { OldItemsSource = oldItemsSource; NewItemsSource = newItemsSource; }
+        public object OldItemsSource { get; private set; }
+        public object NewItemsSource { get; private set; }
     }
 }

@@ -27,8 +27,14 @@ namespace DevExpress.Xpf.LayoutControl
         public event ValueChangedEventHandler<FrameworkElement> SelectedTabChildChanged;
     }
 
-    public class LayoutControl : LayoutGroup
+    public class LayoutControl : LayoutGroup, ILayoutControl
     {
+        private PanelControllerBase controller;
+        public PanelControllerBase Controller { get { return controller ?? (controller = CreateController()); } }
+        protected virtual PanelControllerBase CreateController() { return new LayoutControlController(this); }
+        public static readonly DependencyProperty IsCustomizationProperty = DependencyProperty.Register("IsCustomization", typeof(bool), typeof(LayoutControl));
+        public bool IsCustomization { get { return (bool)GetValue(IsCustomizationProperty); } set { SetValue(IsCustomizationProperty, value); } }
+        protected virtual void OnIsCustomizationChanged() { }
     }
 
     public class LayoutItem : ContentControl
@@ -37,5 +43,36 @@ namespace DevExpress.Xpf.LayoutControl
         public object Label { get { return (object)GetValue(LabelProperty); } set { SetValue(LabelProperty, value); } }
         public static readonly DependencyProperty LabelTemplateProperty = DependencyProperty.Register("LabelTemplate", typeof(DataTemplate), typeof(LayoutItem));
         public DataTemplate LabelTemplate { get { return (DataTemplate)GetValue(LabelTemplateProperty); } set { SetValue(LabelTemplateProperty, value); } }
+    }
+
+    public interface ILayoutControl
+    {
+    }
+
+    public class PanelControllerBase
+    {
+    }
+
+    public class LayoutControlCustomizationController
+    {
+        public LayoutControlCustomizationController(LayoutControlController controller) { Controller = controller; }
+        public LayoutControlController Controller { get; private set; }
+        public ILayoutControl ILayoutControl { get { return Controller.ILayoutControl; } }
+        protected virtual FrameworkElement CreateNewItem(LayoutControlNewItemInfo itemInfo) { return itemInfo == null ? null : itemInfo.Data as FrameworkElement; }
+    }
+
+    public class LayoutControlController : PanelControllerBase
+    {
+        public LayoutControlController(ILayoutControl control) { ILayoutControl = control; CustomizationController = CreateCustomizationController(); }
+        public ILayoutControl ILayoutControl { get; private set; }
+        public LayoutControlCustomizationController CustomizationController { get; private set; }
+        protected virtual LayoutControlCustomizationController CreateCustomizationController() { return new LayoutControlCustomizationController(this); }
+    }
+
+    public class LayoutControlNewItemInfo
+    {
+        public LayoutControlNewItemInfo(string label, object data) { Label = label; Data = data; }
+        public string Label { get; private set; }
+        public object Data { get; private set; }
     }
 }

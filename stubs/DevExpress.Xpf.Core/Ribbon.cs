@@ -89,4 +89,13 @@ namespace DevExpress.Xpf.Ribbon
         public RibbonStatusBarControl() { LeftItems = new ObservableCollection<object>(); }
         public ObservableCollection<object> LeftItems { get; private set; }
     }
+
+    public delegate void RibbonPropertyChangedEventHandler(object sender, RibbonPropertyChangedEventArgs e);
+
+    public class RibbonPropertyChangedEventArgs : RoutedEventArgs
+    {
+        public RibbonPropertyChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
+        public object OldValue { get; private set; }
+        public object NewValue { get; private set; }
+    }
 }
