@@ -27,6 +27,8 @@ namespace DevExpress.Xpf.Bars
         public IInputElement CommandTarget { get { return (IInputElement)GetValue(CommandTargetProperty); } set { SetValue(CommandTargetProperty, value); } }
         public static readonly DependencyProperty GlyphProperty = DependencyProperty.Register("Glyph", typeof(ImageSource), typeof(BarItem));
         public ImageSource Glyph { get { return (ImageSource)GetValue(GlyphProperty); } set { SetValue(GlyphProperty, value); } }
+        public static readonly DependencyProperty LargeGlyphProperty = DependencyProperty.Register("LargeGlyph", typeof(ImageSource), typeof(BarItem));
+        public ImageSource LargeGlyph { get { return (ImageSource)GetValue(LargeGlyphProperty); } set { SetValue(LargeGlyphProperty, value); } }
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register("IsVisible", typeof(bool), typeof(BarItem), new PropertyMetadata(true));
         public bool IsVisible { get { return (bool)GetValue(IsVisibleProperty); } set { SetValue(IsVisibleProperty, value); } }
         public static readonly DependencyProperty RibbonStyleProperty = DependencyProperty.Register("RibbonStyle", typeof(RibbonItemStyles), typeof(BarItem));
@@ -81,6 +83,8 @@ namespace DevExpress.Xpf.Bars
     {
         public static readonly DependencyProperty BarItemNameProperty = DependencyProperty.Register("BarItemName", typeof(string), typeof(BarItemLink));
         public string BarItemName { get { return (string)GetValue(BarItemNameProperty); } set { SetValue(BarItemNameProperty, value); } }
+        public BarItem Item { get; set; }
+        public FrameworkElement LinkControl { get; set; }
     }
 
     public class BarButtonItemLink : BarItemLink
@@ -139,8 +143,9 @@ namespace DevExpress.Xpf.Bars
     [ContentProperty("Items")]
     public class PopupMenu : FrameworkContentElement
     {
-        public PopupMenu() { Items = new ObservableCollection<object>(); }
+        public PopupMenu() { Items = new ObservableCollection<object>(); ItemLinks = new ObservableCollection<BarItemLinkBase>(); }
         public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<BarItemLinkBase> ItemLinks { get; private set; }
     }
 
     public class PopupControlContainer : ContentControl

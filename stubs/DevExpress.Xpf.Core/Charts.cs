@@ -42,4 +42,6 @@ namespace DevExpress.Xpf.Charts
     public class PieSeries2D : PieSeries
     {
     }
+    public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
+    public enum DateTimeMeasurementUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
 }

@@ -10,8 +10,23 @@ using System.Windows.Media.Imaging;
 
 namespace DevExpress.Xpf.Core
 {
+    public enum BorderEffect { Default, None }
+
     public class DXWindow : Window
     {
+        public static readonly DependencyProperty BorderEffectProperty = DependencyProperty.Register("BorderEffect", typeof(BorderEffect), typeof(DXWindow));
+        public BorderEffect BorderEffect { get { return (BorderEffect)GetValue(BorderEffectProperty); } set { SetValue(BorderEffectProperty, value); } }
+        public static readonly DependencyProperty BorderEffectActiveColorProperty = DependencyProperty.Register("BorderEffectActiveColor", typeof(Brush), typeof(DXWindow));
+        public Brush BorderEffectActiveColor { get { return (Brush)GetValue(BorderEffectActiveColorProperty); } set { SetValue(BorderEffectActiveColorProperty, value); } }
+        public static readonly DependencyProperty BorderEffectInactiveColorProperty = DependencyProperty.Register("BorderEffectInactiveColor", typeof(Brush), typeof(DXWindow));
+        public Brush BorderEffectInactiveColor { get { return (Brush)GetValue(BorderEffectInactiveColorProperty); } set { SetValue(BorderEffectInactiveColorProperty, value); } }
+        public FrameworkElement GetElementByName(string name)
+        {
+        var element = FindName(name) as FrameworkElement;
+        if (element == null && Template != null)
+        element = Template.FindName(name, this) as FrameworkElement;
+        return element;
+        }
     }
 
     public class ThemedWindow : Window
@@ -58,6 +73,9 @@ namespace DevExpress.Xpf.Core
 
     public class TabControlTabHidingEventArgs : System.ComponentModel.CancelEventArgs
     {
+        public TabControlTabHidingEventArgs(int tabIndex, object item) { TabIndex = tabIndex; Item = item; }
+        public int TabIndex { get; private set; }
+        public object Item { get; private set; }
     }
 
     public delegate void ValueChangedEventHandler<T>(object sender, ValueChangedEventArgs<T> e);
@@ -74,17 +92,31 @@ namespace DevExpress.Xpf.Core
 
     public class StartRecordDragEventArgs : RoutedEventArgs
     {
+        public StartRecordDragEventArgs(IDataObject data, object[] records) { Data = data; Records = records; }
+        public IDataObject Data { get; private set; }
+        public object[] Records { get; private set; }
+        public bool AllowDrag { get; set; }
     }
 
     public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
 
     public class DragRecordOverEventArgs : RoutedEventArgs
     {
+        public DragRecordOverEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
+        public IDataObject Data { get; private set; }
+        public object TargetRecord { get; private set; }
+        public DropPosition DropPosition { get; private set; }
+        public DragDropEffects Effects { get; set; }
     }
 
     public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
 
     public class DropRecordEventArgs : RoutedEventArgs
     {
+        public DropRecordEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
+        public IDataObject Data { get; private set; }
+        public object TargetRecord { get; private set; }
+        public DropPosition DropPosition { get; private set; }
+        public DragDropEffects Effects { get; set; }
     }
 }

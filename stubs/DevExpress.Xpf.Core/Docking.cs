@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using DevExpress.Xpf.Layout.Core;
 
 namespace DevExpress.Xpf.Docking
 {
@@ -40,8 +41,10 @@ namespace DevExpress.Xpf.Docking
     [ContentProperty("LayoutRoot")]
     public class DockLayoutManager : Control
     {
+        public DockLayoutManager() { DockController = new DockController(this); }
         public static readonly DependencyProperty LayoutRootProperty = DependencyProperty.Register("LayoutRoot", typeof(LayoutGroup), typeof(DockLayoutManager));
         public LayoutGroup LayoutRoot { get { return (LayoutGroup)GetValue(LayoutRootProperty); } set { SetValue(LayoutRootProperty, value); } }
+        public DockController DockController { get; private set; }
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DockLayoutManager));
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
     }
@@ -49,5 +52,31 @@ namespace DevExpress.Xpf.Docking
     public interface IMVVMDockingProperties
     {
         string TargetName { get; set; }
+    }
+
+    public class DockController
+    {
+        public DockController(DockLayoutManager container) { Container = container; }
+        public DockLayoutManager Container { get; private set; }
+        public bool Dock(BaseLayoutItem item, BaseLayoutItem target, DockType type)
+        {
+        var group = target as LayoutGroup;
+        if (item == null || group == null || type == DockType.None)
+        return false;
+        RemoveFromGroups(Container.LayoutRoot, item);
+        if (type == DockType.Left || type == DockType.Top)
+        group.Items.Insert(0, item);
+        else
+        group.Items.Add(item);
+        return true;
+        }
+        private static void RemoveFromGroups(LayoutGroup group, BaseLayoutItem item)
+        {
+        if (group == null)
+        return;
+        group.Items.Remove(item);
+        foreach (var child in group.Items)
+        RemoveFromGroups(child as LayoutGroup, item);
+        }
     }
 }

@@ -10,6 +10,10 @@ namespace DevExpress.Xpf.Editors.Settings
 {
     public class BaseEditSettings : FrameworkContentElement
     {
+        public static readonly DependencyProperty DisplayFormatProperty = DependencyProperty.Register("DisplayFormat", typeof(string), typeof(BaseEditSettings));
+        public string DisplayFormat { get { return (string)GetValue(DisplayFormatProperty); } set { SetValue(DisplayFormatProperty, value); } }
+        public void ApplyToEdit(IBaseEdit edit) { if (edit != null) AssignToEditCore(edit); }
+        protected virtual void AssignToEditCore(IBaseEdit edit) { }
     }
 
     public class TextEditSettings : BaseEditSettings

@@ -17,10 +17,12 @@ namespace DevExpress.Xpf.Editors
     public enum GlyphKind { None, User, Custom, Regular, Right, Left, Up, Down, Cancel, Apply, Plus, Minus, Redo, Undo, Refresh, Search, NextPage, PrevPage, Last, First, Edit, DropDown }
 
     [ContentProperty("Settings")]
-    public class BaseEdit : Control
+    public class BaseEdit : Control, IBaseEdit
     {
         public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit));
         public object EditValue { get { return (object)GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public static readonly DependencyProperty NullValueProperty = DependencyProperty.Register("NullValue", typeof(object), typeof(BaseEdit));
+        public object NullValue { get { return (object)GetValue(NullValueProperty); } set { SetValue(NullValueProperty, value); } }
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(BaseEdit));
         public bool IsReadOnly { get { return (bool)GetValue(IsReadOnlyProperty); } set { SetValue(IsReadOnlyProperty, value); } }
         public static readonly DependencyProperty ShowBorderProperty = DependencyProperty.Register("ShowBorder", typeof(bool), typeof(BaseEdit), new PropertyMetadata(true));
@@ -54,6 +56,19 @@ namespace DevExpress.Xpf.Editors
         public MaskType MaskType { get { return (MaskType)GetValue(MaskTypeProperty); } set { SetValue(MaskTypeProperty, value); } }
         public static readonly DependencyProperty MaskUseAsDisplayFormatProperty = DependencyProperty.Register("MaskUseAsDisplayFormat", typeof(bool), typeof(TextEdit));
         public bool MaskUseAsDisplayFormat { get { return (bool)GetValue(MaskUseAsDisplayFormatProperty); } set { SetValue(MaskUseAsDisplayFormatProperty, value); } }
+        public int CaretIndex { get; set; }
+        public int SelectionStart { get; set; }
+        public int SelectionLength { get; set; }
+        public void InsertText(string text)
+        {
+        var current = Text ?? string.Empty;
+        var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
+        var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
+        Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
+        SelectionStart = start + (text ?? string.Empty).Length;
+        SelectionLength = 0;
+        CaretIndex = SelectionStart;
+        }
     }
 
     [ContentProperty("Buttons")]
@@ -71,6 +86,45 @@ namespace DevExpress.Xpf.Editors
 
     public class PopupBaseEdit : ButtonEdit
     {
+        public PopupBaseEdit() { OpenPopupCommand = new PopupCommand(this, true); ClosePopupCommand = new PopupCommand(this, false); }
+        public static readonly DependencyProperty IsPopupOpenProperty = DependencyProperty.Register("IsPopupOpen", typeof(bool), typeof(PopupBaseEdit));
+        public bool IsPopupOpen { get { return (bool)GetValue(IsPopupOpenProperty); } set { SetValue(IsPopupOpenProperty, value); } }
+        public static readonly DependencyProperty PopupFooterButtonsProperty = DependencyProperty.Register("PopupFooterButtons", typeof(PopupFooterButtons?), typeof(PopupBaseEdit));
+        public PopupFooterButtons? PopupFooterButtons { get { return (PopupFooterButtons?)GetValue(PopupFooterButtonsProperty); } set { SetValue(PopupFooterButtonsProperty, value); } }
+        public System.Windows.Input.ICommand OpenPopupCommand { get; private set; }
+        public System.Windows.Input.ICommand ClosePopupCommand { get; private set; }
+        public void ShowPopup()
+        {
+        var opening = new OpenPopupEventArgs();
+        var openingHandler = PopupOpening;
+        if (openingHandler != null)
+        openingHandler(this, opening);
+        if (opening.Cancel)
+        return;
+        IsPopupOpen = true;
+        var openedHandler = PopupOpened;
+        if (openedHandler != null)
+        openedHandler(this, new RoutedEventArgs());
+        }
+        public void ClosePopup()
+        {
+        IsPopupOpen = false;
+        var closedHandler = PopupClosed;
+        if (closedHandler != null)
+        closedHandler(this, new ClosePopupEventArgs(EditValue));
+        }
+        public event OpenPopupEventHandler PopupOpening;
+        public event RoutedEventHandler PopupOpened;
+        public event ClosePopupEventHandler PopupClosed;
+        private sealed class PopupCommand : System.Windows.Input.ICommand
+        {
+        private readonly PopupBaseEdit owner;
+        private readonly bool open;
+        public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
+        public event EventHandler CanExecuteChanged { add { } remove { } }
+        public bool CanExecute(object parameter) { return true; }
+        public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
+        }
     }
 
     public class LookUpEditBase : PopupBaseEdit
@@ -92,6 +146,10 @@ namespace DevExpress.Xpf.Editors
         public bool IsEditable { get { return (bool)GetValue(IsEditableProperty); } set { SetValue(IsEditableProperty, value); } }
         public static readonly DependencyProperty ReadOnlyTextProperty = DependencyProperty.Register("ReadOnlyText", typeof(string), typeof(ComboBoxEdit));
         public string ReadOnlyText { get { return (string)GetValue(ReadOnlyTextProperty); } set { SetValue(ReadOnlyTextProperty, value); } }
+        public static readonly DependencyProperty AutoCompleteProperty = DependencyProperty.Register("AutoComplete", typeof(bool), typeof(ComboBoxEdit));
+        public bool AutoComplete { get { return (bool)GetValue(AutoCompleteProperty); } set { SetValue(AutoCompleteProperty, value); } }
+        public static readonly DependencyProperty ShowCustomItemsProperty = DependencyProperty.Register("ShowCustomItems", typeof(bool?), typeof(ComboBoxEdit));
+        public bool? ShowCustomItems { get { return (bool?)GetValue(ShowCustomItemsProperty); } set { SetValue(ShowCustomItemsProperty, value); } }
     }
 
     public class ComboBoxEditItem : ListBoxItem
@@ -116,6 +174,8 @@ namespace DevExpress.Xpf.Editors
     {
         public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new PropertyMetadata(false));
         public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
+        public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(CheckEdit));
+        public bool IsThreeState { get { return (bool)GetValue(IsThreeStateProperty); } set { SetValue(IsThreeStateProperty, value); } }
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(CheckEdit));
         public object Content { get { return (object)GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
         public event RoutedEventHandler Checked;
@@ -144,6 +204,8 @@ namespace DevExpress.Xpf.Editors
         public string ValueMember { get { return (string)GetValue(ValueMemberProperty); } set { SetValue(ValueMemberProperty, value); } }
         public static readonly DependencyProperty ItemTemplateProperty = DependencyProperty.Register("ItemTemplate", typeof(DataTemplate), typeof(ListBoxEdit));
         public DataTemplate ItemTemplate { get { return (DataTemplate)GetValue(ItemTemplateProperty); } set { SetValue(ItemTemplateProperty, value); } }
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(ListBoxEdit));
+        public object SelectedItem { get { return (object)GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
     }
 
     public class ImageEdit : BaseEdit
@@ -163,15 +225,32 @@ namespace DevExpress.Xpf.Editors
         public static readonly DependencyProperty SearchTextProperty = DependencyProperty.Register("SearchText", typeof(string), typeof(SearchControl));
         public string SearchText { get { return (string)GetValue(SearchTextProperty); } set { SetValue(SearchTextProperty, value); } }
     }
+    public enum ButtonKind { Simple, Repeat, Toggle }
 
     public class ButtonInfoBase : FrameworkContentElement
     {
+        public static readonly DependencyProperty IsDefaultButtonProperty = DependencyProperty.Register("IsDefaultButton", typeof(bool), typeof(ButtonInfoBase));
+        public bool IsDefaultButton { get { return (bool)GetValue(IsDefaultButtonProperty); } set { SetValue(IsDefaultButtonProperty, value); } }
+        public static readonly DependencyProperty VisibilityProperty = DependencyProperty.Register("Visibility", typeof(Visibility), typeof(ButtonInfoBase));
+        public Visibility Visibility { get { return (Visibility)GetValue(VisibilityProperty); } set { SetValue(VisibilityProperty, value); } }
     }
 
     public class ButtonInfo : ButtonInfoBase
     {
         public static readonly DependencyProperty GlyphKindProperty = DependencyProperty.Register("GlyphKind", typeof(GlyphKind), typeof(ButtonInfo));
         public GlyphKind GlyphKind { get { return (GlyphKind)GetValue(GlyphKindProperty); } set { SetValue(GlyphKindProperty, value); } }
+        public static readonly DependencyProperty ButtonKindProperty = DependencyProperty.Register("ButtonKind", typeof(ButtonKind), typeof(ButtonInfo));
+        public ButtonKind ButtonKind { get { return (ButtonKind)GetValue(ButtonKindProperty); } set { SetValue(ButtonKindProperty, value); } }
+        protected virtual void OnButtonClick(object sender, RoutedEventArgs e)
+        {
+        var handler = Click;
+        if (handler != null)
+        handler(sender, e);
+        var command = Command;
+        if (command != null && command.CanExecute(CommandParameter))
+        command.Execute(CommandParameter);
+        }
+        public void RaiseClick(object sender) { OnButtonClick(sender, new RoutedEventArgs()); }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));
         public ICommand Command { get { return (ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonInfo));
@@ -222,6 +301,8 @@ namespace DevExpress.Xpf.Editors
 
     public class ClosePopupEventArgs : RoutedEventArgs
     {
+        public ClosePopupEventArgs(object editValue) { EditValue = editValue; }
+        public object EditValue { get; private set; }
     }
 
     public delegate void OpenPopupEventHandler(object sender, OpenPopupEventArgs e);

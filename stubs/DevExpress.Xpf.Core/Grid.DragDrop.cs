@@ -7,10 +7,12 @@ using System.Windows;
 
 namespace DevExpress.Xpf.Grid.DragDrop
 {
-    public enum DropTargetType { None, BeforeItem, AfterItem, InsertRowsIntoNode, DataArea }
+    public enum DropTargetType { None, Undefined, BeforeItem, AfterItem, OnItem, InsertRowsIntoNode, DataArea }
 
     public class TreeListDragDropManager : DependencyObject
     {
+        public bool AllowDrag { get; set; }
+        public bool AllowDrop { get; set; }
         public event TreeListStartDragEventHandler StartDrag;
         public event TreeListDragOverEventHandler DragOver;
         public event TreeListDropEventHandler Drop;
@@ -22,15 +24,26 @@ namespace DevExpress.Xpf.Grid.DragDrop
 
     public class TreeListStartDragEventArgs : RoutedEventArgs
     {
+        public TreeListStartDragEventArgs(TreeListDragDropManager manager, IList draggedRows) { Manager = manager; DraggedRows = draggedRows; }
+        public TreeListDragDropManager Manager { get; private set; }
+        public IList DraggedRows { get; private set; }
+        public bool CanStartDrag { get; set; }
     }
 
     public class TreeListDragOverEventArgs : RoutedEventArgs
     {
-        public DropTargetType DropTargetType { get; set; }
+        public TreeListDragOverEventArgs(IList draggedRows, TreeListNode targetNode, DropTargetType dropTargetType) { DraggedRows = draggedRows; TargetNode = targetNode; DropTargetType = dropTargetType; }
+        public IList DraggedRows { get; private set; }
+        public TreeListNode TargetNode { get; private set; }
+        public DropTargetType DropTargetType { get; private set; }
+        public bool AllowDrop { get; set; }
     }
 
     public class TreeListDropEventArgs : RoutedEventArgs
     {
-        public DropTargetType DropTargetType { get; set; }
+        public TreeListDropEventArgs(IList draggedRows, TreeListNode targetNode, DropTargetType dropTargetType) { DraggedRows = draggedRows; TargetNode = targetNode; DropTargetType = dropTargetType; }
+        public IList DraggedRows { get; private set; }
+        public TreeListNode TargetNode { get; private set; }
+        public DropTargetType DropTargetType { get; private set; }
     }
 }

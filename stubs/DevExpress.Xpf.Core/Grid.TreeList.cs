@@ -25,16 +25,20 @@ namespace DevExpress.Xpf.Grid.TreeList
     }
 
     public delegate void TreeListNodeChangedEventHandler(object sender, TreeListNodeChangedEventArgs e);
+    public enum NodeChangeType { Add, Remove, Expand, Collapse, CheckBox, Content, Image }
 
     public class TreeListNodeChangedEventArgs : TreeListNodeEventArgs
     {
-        public TreeListNodeChangedEventArgs(TreeListNode node) : base(node) { }
+        public TreeListNodeChangedEventArgs(TreeListNode node, NodeChangeType changeType) : base(node) { ChangeType = changeType; }
+        public NodeChangeType ChangeType { get; private set; }
     }
 
     public delegate void TreeListSelectionChangedEventHandler(object sender, TreeListSelectionChangedEventArgs e);
 
     public class TreeListSelectionChangedEventArgs : GridSelectionChangedEventArgs
     {
+        public TreeListSelectionChangedEventArgs(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; private set; }
     }
 
     public delegate void DeserializingEventHandler(object sender, DeserializingEventArgs e);

@@ -54,6 +54,10 @@ namespace DevExpress.Xpf.Grid
         public DataTemplate CellTemplate { get { return (DataTemplate)GetValue(CellTemplateProperty); } set { SetValue(CellTemplateProperty, value); } }
         public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(ColumnBase));
         public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
+        public static readonly DependencyProperty DisplayTemplateProperty = DependencyProperty.Register("DisplayTemplate", typeof(ControlTemplate), typeof(ColumnBase));
+        public ControlTemplate DisplayTemplate { get { return (ControlTemplate)GetValue(DisplayTemplateProperty); } set { SetValue(DisplayTemplateProperty, value); } }
+        public static readonly DependencyProperty EditTemplateProperty = DependencyProperty.Register("EditTemplate", typeof(ControlTemplate), typeof(ColumnBase));
+        public ControlTemplate EditTemplate { get { return (ControlTemplate)GetValue(EditTemplateProperty); } set { SetValue(EditTemplateProperty, value); } }
         public static readonly DependencyProperty EditSettingsProperty = DependencyProperty.Register("EditSettings", typeof(BaseEditSettings), typeof(ColumnBase));
         public BaseEditSettings EditSettings { get { return (BaseEditSettings)GetValue(EditSettingsProperty); } set { SetValue(EditSettingsProperty, value); } }
     }
@@ -62,6 +66,10 @@ namespace DevExpress.Xpf.Grid
     {
         public static readonly DependencyProperty GroupIndexProperty = DependencyProperty.Register("GroupIndex", typeof(int), typeof(GridColumn), new PropertyMetadata(-1));
         public int GroupIndex { get { return (int)GetValue(GroupIndexProperty); } set { SetValue(GroupIndexProperty, value); } }
+        public static readonly DependencyProperty CellStyleProperty = DependencyProperty.Register("CellStyle", typeof(Style), typeof(GridColumn));
+        public Style CellStyle { get { return (Style)GetValue(CellStyleProperty); } set { SetValue(CellStyleProperty, value); } }
+        public System.Windows.Data.BindingBase Binding { get; set; }
+        public bool IsGrouped { get { return GroupIndex >= 0; } }
         public static readonly DependencyProperty AllowGroupingProperty = DependencyProperty.Register("AllowGrouping", typeof(bool?), typeof(GridColumn));
         public bool? AllowGrouping { get { return (bool?)GetValue(AllowGroupingProperty); } set { SetValue(AllowGroupingProperty, value); } }
         public static readonly DependencyProperty IsSmartProperty = DependencyProperty.Register("IsSmart", typeof(bool), typeof(GridColumn));
@@ -74,10 +82,25 @@ namespace DevExpress.Xpf.Grid
 
     public abstract class DataControlBase : Control
     {
-        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DataControlBase));
-        public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
-        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase));
-        public object SelectedItem { get { return (object)GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        public const int InvalidRowHandle = int.MinValue;
+        public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnItemsSourceChanged));
+        public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
+        private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+        var control = (DataControlBase)d;
+        var handler = control.ItemsSourceChanged;
+        if (handler != null)
+        handler(control, new ItemsSourceChangedEventArgs(e.OldValue, e.NewValue));
+        }
+        public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnSelectedItemChanged));
+        public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+        var control = (DataControlBase)d;
+        var handler = control.SelectedItemChanged;
+        if (handler != null)
+        handler(control, new SelectedItemChangedEventArgs(e.OldValue, e.NewValue));
+        }
         public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register("SelectedItems", typeof(IList), typeof(DataControlBase));
         public IList SelectedItems { get { return (IList)GetValue(SelectedItemsProperty); } set { SetValue(SelectedItemsProperty, value); } }
         public static readonly DependencyProperty SelectionModeProperty = DependencyProperty.Register("SelectionMode", typeof(MultiSelectMode), typeof(DataControlBase));
@@ -88,8 +111,37 @@ namespace DevExpress.Xpf.Grid
         public bool ShowBorder { get { return (bool)GetValue(ShowBorderProperty); } set { SetValue(ShowBorderProperty, value); } }
         public static readonly DependencyProperty ShowLoadingPanelProperty = DependencyProperty.Register("ShowLoadingPanel", typeof(bool), typeof(DataControlBase));
         public bool ShowLoadingPanel { get { return (bool)GetValue(ShowLoadingPanelProperty); } set { SetValue(ShowLoadingPanelProperty, value); } }
-        public static readonly DependencyProperty ViewProperty = DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase));
+        public static readonly DependencyProperty ViewProperty = DependencyProperty.Register("View", typeof(DataViewBase), typeof(DataControlBase), new PropertyMetadata(null, OnViewChanged));
         public DataViewBase View { get { return (DataViewBase)GetValue(ViewProperty); } set { SetValue(ViewProperty, value); } }
+        private static void OnViewChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+        var oldView = e.OldValue as DataViewBase;
+        if (oldView != null)
+        oldView.DataControl = null;
+        var newView = e.NewValue as DataViewBase;
+        if (newView != null)
+        newView.DataControl = (DataControlBase)d;
+        }
+        public IList Rows
+        {
+        get
+        {
+        var list = ItemsSource as IList;
+        if (list != null)
+        return list;
+        var items = new ArrayList();
+        var enumerable = ItemsSource as IEnumerable;
+        if (enumerable != null)
+        foreach (var item in enumerable)
+        items.Add(item);
+        return items;
+        }
+        }
+        public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < Rows.Count; }
+        public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? Rows[rowHandle] : null; }
+        public int GetRowHandleByListIndex(int listIndex) { return IsValidRowHandle(listIndex) ? listIndex : InvalidRowHandle; }
+        public int FindRow(object row) { var index = row == null ? -1 : Rows.IndexOf(row); return index < 0 ? InvalidRowHandle : index; }
+        public event ItemsSourceChangedEventHandler ItemsSourceChanged;
         public event SelectedItemChangedEventHandler SelectedItemChanged;
         public event GridSelectionChangedEventHandler SelectionChanged;
         public event AutoGeneratingColumnEventHandler AutoGeneratingColumn;
@@ -101,6 +153,8 @@ namespace DevExpress.Xpf.Grid
         public GridControl() { Columns = new GridColumnCollection(); }
         public GridColumnCollection Columns { get; private set; }
         public event RoutedEventHandler StartGrouping;
+        public int GroupCount { get { var count = 0; foreach (var column in Columns) if (column.IsGrouped) count++; return count; } }
+        public bool IsGrouped { get { return GroupCount > 0; } }
         public event RowFilterEventHandler CustomRowFilter;
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event GridColumnDataEventHandler CustomUnboundColumnData;
@@ -113,6 +167,52 @@ namespace DevExpress.Xpf.Grid
         public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
         public static readonly DependencyProperty ShowColumnHeadersProperty = DependencyProperty.Register("ShowColumnHeaders", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
         public bool ShowColumnHeaders { get { return (bool)GetValue(ShowColumnHeadersProperty); } set { SetValue(ShowColumnHeadersProperty, value); } }
+        public static readonly DependencyProperty NavigationStyleProperty = DependencyProperty.Register("NavigationStyle", typeof(GridViewNavigationStyle), typeof(DataViewBase));
+        public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
+        public static readonly DependencyProperty ShowSearchPanelModeProperty = DependencyProperty.Register("ShowSearchPanelMode", typeof(ShowSearchPanelMode), typeof(DataViewBase));
+        public ShowSearchPanelMode ShowSearchPanelMode { get { return (ShowSearchPanelMode)GetValue(ShowSearchPanelModeProperty); } set { SetValue(ShowSearchPanelModeProperty, value); } }
+        public DataControlBase DataControl { get; internal set; }
+        public int GetRowHandleByTreeElement(DependencyObject element)
+        {
+        var control = DataControl;
+        if (control == null)
+        return DataControlBase.InvalidRowHandle;
+        for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current))
+        {
+        var frameworkElement = current as FrameworkElement;
+        if (frameworkElement == null || frameworkElement.DataContext == null)
+        continue;
+        var handle = control.FindRow(frameworkElement.DataContext);
+        if (handle != DataControlBase.InvalidRowHandle)
+        return handle;
+        }
+        return DataControlBase.InvalidRowHandle;
+        }
+        public virtual GridViewHitInfoBase CalcHitInfo(DependencyObject element)
+        {
+        return new GridViewHitInfoBase(GetRowHandleByTreeElement(element), null);
+        }
+        public void ScrollIntoView(object row)
+        {
+        var control = DataControl;
+        if (control != null && row != null)
+        control.BringIntoView();
+        }
+        public void ExportToText(string filePath) { using (var stream = System.IO.File.Create(filePath)) ExportToText(stream); }
+        public void ExportToText(System.IO.Stream stream)
+        {
+        var writer = new System.IO.StreamWriter(stream);
+        var control = DataControl;
+        if (control != null)
+        foreach (var row in control.Rows)
+        writer.WriteLine(row);
+        writer.Flush();
+        }
+        public void ExportToXlsx(string filePath) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
+        public void ExportToXlsx(System.IO.Stream stream) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
+        public void ExportToXls(string filePath) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
+        public void ExportToPdf(string filePath) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
+        public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
         public static readonly DependencyProperty AllowDragDropProperty = DependencyProperty.Register("AllowDragDrop", typeof(bool), typeof(DataViewBase));
         public bool AllowDragDrop { get { return (bool)GetValue(AllowDragDropProperty); } set { SetValue(AllowDragDropProperty, value); } }
         public event RowDoubleClickEventHandler RowDoubleClick;
@@ -126,6 +226,7 @@ namespace DevExpress.Xpf.Grid
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(GridViewBase), new PropertyMetadata(true));
         public bool ShowGroupPanel { get { return (bool)GetValue(ShowGroupPanelProperty); } set { SetValue(ShowGroupPanelProperty, value); } }
+        public GridControl Grid { get { return DataControl as GridControl; } }
     }
 
     public class TableView : GridViewBase
@@ -135,15 +236,21 @@ namespace DevExpress.Xpf.Grid
         public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
         public static readonly DependencyProperty ShowAutoFilterRowProperty = DependencyProperty.Register("ShowAutoFilterRow", typeof(bool), typeof(TableView));
         public bool ShowAutoFilterRow { get { return (bool)GetValue(ShowAutoFilterRowProperty); } set { SetValue(ShowAutoFilterRowProperty, value); } }
-        public static readonly DependencyProperty NavigationStyleProperty = DependencyProperty.Register("NavigationStyle", typeof(GridViewNavigationStyle), typeof(TableView));
-        public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
         public static readonly DependencyProperty BestFitMaxRowCountProperty = DependencyProperty.Register("BestFitMaxRowCount", typeof(int), typeof(TableView));
         public int BestFitMaxRowCount { get { return (int)GetValue(BestFitMaxRowCountProperty); } set { SetValue(BestFitMaxRowCountProperty, value); } }
         public static readonly DependencyProperty FilterPanelModeProperty = DependencyProperty.Register("FilterPanelMode", typeof(FilterPanelMode), typeof(TableView));
         public FilterPanelMode FilterPanelMode { get { return (FilterPanelMode)GetValue(FilterPanelModeProperty); } set { SetValue(FilterPanelModeProperty, value); } }
-        public static readonly DependencyProperty ShowSearchPanelModeProperty = DependencyProperty.Register("ShowSearchPanelMode", typeof(ShowSearchPanelMode), typeof(TableView));
-        public ShowSearchPanelMode ShowSearchPanelMode { get { return (ShowSearchPanelMode)GetValue(ShowSearchPanelModeProperty); } set { SetValue(ShowSearchPanelModeProperty, value); } }
         public ObservableCollection<object> RowCellMenuCustomizations { get; private set; }
+        public TableViewHitInfo CalcHitInfo(Point point)
+        {
+        var hit = System.Windows.Media.VisualTreeHelper.HitTest(this, point);
+        return (TableViewHitInfo)CalcHitInfo(hit == null ? null : hit.VisualHit);
+        }
+        public override GridViewHitInfoBase CalcHitInfo(DependencyObject element)
+        {
+        var rowHandle = GetRowHandleByTreeElement(element);
+        return new TableViewHitInfo(rowHandle, null, rowHandle == DataControlBase.InvalidRowHandle ? TableViewHitTest.None : TableViewHitTest.Row);
+        }
         public event CellValueChangedEventHandler CellValueChanging;
     }
 
@@ -162,7 +269,8 @@ namespace DevExpress.Xpf.Grid
     [ContentProperty("Columns")]
     public class TreeListControl : DataControlBase
     {
-        public TreeListControl() { Columns = new TreeListColumnCollection(); }
+        public TreeListControl() { Columns = new TreeListColumnCollection(); Nodes = new TreeListNodeCollection(); }
+        public TreeListNodeCollection Nodes { get; private set; }
         public TreeListColumnCollection Columns { get; private set; }
     }
 
@@ -186,6 +294,21 @@ namespace DevExpress.Xpf.Grid
         public TreeListNodeImageSelector NodeImageSelector { get { return (TreeListNodeImageSelector)GetValue(NodeImageSelectorProperty); } set { SetValue(NodeImageSelectorProperty, value); } }
         public static readonly DependencyProperty ShowIndicatorProperty = DependencyProperty.Register("ShowIndicator", typeof(bool), typeof(TreeListView), new PropertyMetadata(true));
         public bool ShowIndicator { get { return (bool)GetValue(ShowIndicatorProperty); } set { SetValue(ShowIndicatorProperty, value); } }
+        public TreeListNode FocusedNode { get; set; }
+        public TreeListNodeCollection Nodes { get { var control = DataControl as TreeListControl; return control == null ? new TreeListNodeCollection() : control.Nodes; } }
+        public TreeListNode GetNodeByRowHandle(int rowHandle)
+        {
+        var index = 0;
+        foreach (var node in TreeListNode.Flatten(Nodes))
+        if (index++ == rowHandle)
+        return node;
+        return null;
+        }
+        public void ExpandNode(int rowHandle) { var node = GetNodeByRowHandle(rowHandle); if (node != null) node.IsExpanded = true; }
+        public void CollapseNode(int rowHandle) { var node = GetNodeByRowHandle(rowHandle); if (node != null) node.IsExpanded = false; }
+        public void ExpandAllNodes() { foreach (var node in TreeListNode.Flatten(Nodes)) node.IsExpanded = true; }
+        public void CollapseAllNodes() { foreach (var node in TreeListNode.Flatten(Nodes)) node.IsExpanded = false; }
+        public void PostEditor() { }
         public event TreeListNodeEventHandler NodeCollapsed;
         public event TreeListNodeEventHandler NodeExpanded;
         public event TreeListNodeAllowEventHandler NodeExpanding;
@@ -195,7 +318,7 @@ namespace DevExpress.Xpf.Grid
 
     public abstract class TreeListNodeImageSelector
     {
-        public abstract System.Windows.Media.ImageSource Select(TreeListRowData rowData);
+        public virtual System.Windows.Media.ImageSource Select(TreeListRowData rowData) { return null; }
     }
 
     public delegate void SelectedItemChangedEventHandler(object sender, SelectedItemChangedEventArgs e);
@@ -270,7 +393,8 @@ namespace DevExpress.Xpf.Grid
 
     public class RowDoubleClickEventArgs : RoutedEventArgs
     {
-        public bool Handled { get; set; }
+        public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo) { HitInfo = hitInfo; }
+        public GridViewHitInfoBase HitInfo { get; private set; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -288,6 +412,32 @@ namespace DevExpress.Xpf.Grid
 
     public class GridMenuEventArgs : RoutedEventArgs
     {
+        public GridMenuEventArgs(GridMenuType? menuType, GridMenuInfo menuInfo) { MenuType = menuType; MenuInfo = menuInfo; Customizations = new ObservableCollection<object>(); }
+        public GridMenuType? MenuType { get; private set; }
+        public GridMenuInfo MenuInfo { get; private set; }
+        public ObservableCollection<object> Customizations { get; private set; }
+    }
+    public enum GridMenuType { Column, TotalSummary, FixedTotalSummary, GroupPanel, RowCell, GroupSummary }
+
+    public class GridMenuInfo
+    {
+        public GridMenuInfo(ColumnBase column) { Column = column; }
+        public ColumnBase Column { get; private set; }
+    }
+    public enum TableViewHitTest { None, Row, RowCell, ColumnHeader, GroupRow, DataArea }
+
+    public class GridViewHitInfoBase
+    {
+        public GridViewHitInfoBase(int rowHandle, ColumnBase column) { RowHandle = rowHandle; Column = column; }
+        public int RowHandle { get; private set; }
+        public ColumnBase Column { get; private set; }
+        public bool InRowCell { get { return RowHandle != DataControlBase.InvalidRowHandle && Column != null; } }
+    }
+
+    public class TableViewHitInfo : GridViewHitInfoBase
+    {
+        public TableViewHitInfo(int rowHandle, ColumnBase column, TableViewHitTest hitTest) : base(rowHandle, column) { HitTest = hitTest; }
+        public TableViewHitTest HitTest { get; private set; }
     }
 
     public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
@@ -296,11 +446,32 @@ namespace DevExpress.Xpf.Grid
 
     public class TreeListNode
     {
+        public TreeListNode() { Nodes = new TreeListNodeCollection(); }
+        public TreeListNode(object content) : this() { Content = content; }
         public object Content { get; set; }
+        public bool IsExpanded { get; set; }
+        public TreeListNodeCollection Nodes { get; private set; }
+        public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)
+        {
+        foreach (var node in nodes)
+        {
+        yield return node;
+        foreach (var child in Flatten(node.Nodes))
+        yield return child;
+        }
+        }
+    }
+
+    public class TreeListNodeCollection : ObservableCollection<TreeListNode>
+    {
     }
 
     public class TreeListRowData
     {
+        public TreeListRowData(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; private set; }
+        public object Row { get { return Node == null ? null : Node.Content; } }
+        public bool IsExpanded { get { return Node != null && Node.IsExpanded; } }
     }
 
     public delegate void ItemsSourceChangedEventHandler(object sender, ItemsSourceChangedEventArgs e);

@@ -24,6 +24,48 @@ namespace DevExpress.Xpf.LayoutControl
         public Thickness Padding { get { return (Thickness)GetValue(PaddingProperty); } set { SetValue(PaddingProperty, value); } }
         public static readonly DependencyProperty TemplateProperty = DependencyProperty.Register("Template", typeof(ControlTemplate), typeof(LayoutGroup));
         public ControlTemplate Template { get { return (ControlTemplate)GetValue(TemplateProperty); } set { SetValue(TemplateProperty, value); } }
+        public static readonly DependencyProperty SelectedTabIndexProperty = DependencyProperty.Register("SelectedTabIndex", typeof(int), typeof(LayoutGroup));
+        public int SelectedTabIndex { get { return (int)GetValue(SelectedTabIndexProperty); } set { SetValue(SelectedTabIndexProperty, value); } }
+        public void WriteToXML(System.Xml.XmlWriter xml)
+        {
+        xml.WriteStartElement(GetType().Name);
+        if (!string.IsNullOrEmpty(Name))
+        xml.WriteAttributeString("ID", Name);
+        foreach (UIElement child in Children)
+        {
+        var group = child as LayoutGroup;
+        if (group != null)
+        {
+        group.WriteToXML(xml);
+        continue;
+        }
+        var element = child as FrameworkElement;
+        xml.WriteStartElement("Element");
+        xml.WriteAttributeString("ID", element == null ? string.Empty : element.Name);
+        xml.WriteEndElement();
+        }
+        xml.WriteEndElement();
+        }
+        public void ReadFromXML(System.Xml.XmlReader xml)
+        {
+        var order = new System.Collections.Generic.List<string>();
+        while (xml.Read())
+        if (xml.NodeType == System.Xml.XmlNodeType.Element && xml.GetAttribute("ID") != null)
+        order.Add(xml.GetAttribute("ID"));
+        var children = new System.Collections.Generic.List<UIElement>();
+        foreach (UIElement child in Children)
+        children.Add(child);
+        children.Sort((left, right) => IndexOf(order, left).CompareTo(IndexOf(order, right)));
+        Children.Clear();
+        foreach (var child in children)
+        Children.Add(child);
+        }
+        private static int IndexOf(System.Collections.Generic.List<string> order, UIElement element)
+        {
+        var frameworkElement = element as FrameworkElement;
+        var index = frameworkElement == null ? -1 : order.IndexOf(frameworkElement.Name);
+        return index < 0 ? int.MaxValue : index;
+        }
         public event ValueChangedEventHandler<FrameworkElement> SelectedTabChildChanged;
     }
 
@@ -32,7 +74,7 @@ namespace DevExpress.Xpf.LayoutControl
         private PanelControllerBase controller;
         public PanelControllerBase Controller { get { return controller ?? (controller = CreateController()); } }
         protected virtual PanelControllerBase CreateController() { return new LayoutControlController(this); }
-        public static readonly DependencyProperty IsCustomizationProperty = DependencyProperty.Register("IsCustomization", typeof(bool), typeof(LayoutControl));
+        public static readonly DependencyProperty IsCustomizationProperty = DependencyProperty.Register("IsCustomization", typeof(bool), typeof(LayoutControl), new PropertyMetadata(false, (d, e) => ((LayoutControl)d).OnIsCustomizationChanged()));
         public bool IsCustomization { get { return (bool)GetValue(IsCustomizationProperty); } set { SetValue(IsCustomizationProperty, value); } }
         protected virtual void OnIsCustomizationChanged() { }
     }

@@ -24,6 +24,28 @@ namespace DevExpress.Xpf.Ribbon
         public RibbonQuickAccessToolbarShowMode ToolbarShowMode { get { return (RibbonQuickAccessToolbarShowMode)GetValue(ToolbarShowModeProperty); } set { SetValue(ToolbarShowModeProperty, value); } }
         public static readonly DependencyProperty RibbonStyleProperty = DependencyProperty.Register("RibbonStyle", typeof(RibbonStyle), typeof(RibbonControl));
         public RibbonStyle RibbonStyle { get { return (RibbonStyle)GetValue(RibbonStyleProperty); } set { SetValue(RibbonStyleProperty, value); } }
+        public static readonly DependencyProperty IsMinimizedProperty = DependencyProperty.Register("IsMinimized", typeof(bool), typeof(RibbonControl));
+        public bool IsMinimized { get { return (bool)GetValue(IsMinimizedProperty); } set { SetValue(IsMinimizedProperty, value); } }
+        private readonly System.Collections.Generic.List<RibbonControl> mergedRibbons = new System.Collections.Generic.List<RibbonControl>();
+        public System.Collections.Generic.IEnumerable<RibbonPageCategoryBase> ActualCategories
+        {
+        get
+        {
+        foreach (var category in Categories)
+        yield return category;
+        foreach (var ribbon in mergedRibbons)
+        foreach (var category in ribbon.ActualCategories)
+        yield return category;
+        }
+        }
+        public void Merge(RibbonControl ribbon)
+        {
+        if (ribbon != null && ribbon != this && !mergedRibbons.Contains(ribbon))
+        mergedRibbons.Add(ribbon);
+        }
+        public void UnMerge(RibbonControl ribbon) { mergedRibbons.Remove(ribbon); }
+        public void UnMerge() { mergedRibbons.Clear(); }
+        public event RibbonPropertyChangedEventHandler SelectedPageChanged;
     }
 
     public class RibbonPageCategoryCollection : ObservableCollection<RibbonPageCategoryBase>
@@ -35,6 +57,8 @@ namespace DevExpress.Xpf.Ribbon
     {
         protected RibbonPageCategoryBase() { Pages = new RibbonPageCollection(); }
         public RibbonPageCollection Pages { get; private set; }
+        public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPageCategoryBase));
+        public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
     }
 
     public class RibbonDefaultPageCategory : RibbonPageCategoryBase
@@ -52,6 +76,8 @@ namespace DevExpress.Xpf.Ribbon
         public RibbonPageGroupCollection Groups { get; private set; }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPage));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
+        public static readonly DependencyProperty CaptionTemplateProperty = DependencyProperty.Register("CaptionTemplate", typeof(DataTemplate), typeof(RibbonPage));
+        public DataTemplate CaptionTemplate { get { return (DataTemplate)GetValue(CaptionTemplateProperty); } set { SetValue(CaptionTemplateProperty, value); } }
     }
 
     public class RibbonPageGroupCollection : ObservableCollection<RibbonPageGroup>
@@ -80,7 +106,7 @@ namespace DevExpress.Xpf.Ribbon
     {
     }
 
-    public class DXRibbonWindow : Window
+    public class DXRibbonWindow : DevExpress.Xpf.Core.DXWindow
     {
     }
 
