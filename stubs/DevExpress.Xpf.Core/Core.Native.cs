@@ -32,4 +32,31 @@ namespace DevExpress.Xpf.Core.Native
         descriptor.RemoveValueChanged(target, OnValueChanged);
         }
     }
+
+    public static class DependencyObjectExtensions
+    {
+        public static System.Collections.Generic.IEnumerable<DependencyObject> VisualChildren(this DependencyObject element)
+        {
+        if (element == null)
+        yield break;
+        var count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(element);
+        for (var i = 0; i < count; i++)
+        {
+        var child = System.Windows.Media.VisualTreeHelper.GetChild(element, i);
+        yield return child;
+        foreach (var descendant in VisualChildren(child))
+        yield return descendant;
+        }
+        }
+        public static T FindElementByTypeInParents<T>(this DependencyObject element) where T : DependencyObject
+        {
+        for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))
+        {
+        var found = current as T;
+        if (found != null && !ReferenceEquals(found, element))
+        return found;
+        }
+        return null;
+        }
+    }
 }

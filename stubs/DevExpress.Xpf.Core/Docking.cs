@@ -70,6 +70,13 @@ namespace DevExpress.Xpf.Docking
         group.Items.Add(item);
         return true;
         }
+        public bool Hide(BaseLayoutItem item, Dock dock)
+        {
+        if (item == null)
+        return false;
+        item.Visibility = Visibility.Collapsed;
+        return true;
+        }
         private static void RemoveFromGroups(LayoutGroup group, BaseLayoutItem item)
         {
         if (group == null)

@@ -56,6 +56,7 @@ namespace DevExpress.Xpf.Editors
         public MaskType MaskType { get { return (MaskType)GetValue(MaskTypeProperty); } set { SetValue(MaskTypeProperty, value); } }
         public static readonly DependencyProperty MaskUseAsDisplayFormatProperty = DependencyProperty.Register("MaskUseAsDisplayFormat", typeof(bool), typeof(TextEdit));
         public bool MaskUseAsDisplayFormat { get { return (bool)GetValue(MaskUseAsDisplayFormatProperty); } set { SetValue(MaskUseAsDisplayFormatProperty, value); } }
+        public FrameworkElement EditCore { get; protected set; }
         public int CaretIndex { get; set; }
         public int SelectionStart { get; set; }
         public int SelectionLength { get; set; }
@@ -206,6 +207,15 @@ namespace DevExpress.Xpf.Editors
         public DataTemplate ItemTemplate { get { return (DataTemplate)GetValue(ItemTemplateProperty); } set { SetValue(ItemTemplateProperty, value); } }
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(ListBoxEdit));
         public object SelectedItem { get { return (object)GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
+        public static readonly DependencyProperty SelectedIndexProperty = DependencyProperty.Register("SelectedIndex", typeof(int), typeof(ListBoxEdit), new PropertyMetadata(-1, (d, e) => ((ListBoxEdit)d).OnSelectedIndexChanged()));
+        public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
+        private void OnSelectedIndexChanged()
+        {
+        var handler = SelectedIndexChanged;
+        if (handler != null)
+        handler(this, new RoutedEventArgs());
+        }
+        public event RoutedEventHandler SelectedIndexChanged;
     }
 
     public class ImageEdit : BaseEdit

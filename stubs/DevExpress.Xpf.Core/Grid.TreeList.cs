@@ -25,7 +25,7 @@ namespace DevExpress.Xpf.Grid.TreeList
     }
 
     public delegate void TreeListNodeChangedEventHandler(object sender, TreeListNodeChangedEventArgs e);
-    public enum NodeChangeType { Add, Remove, Expand, Collapse, CheckBox, Content, Image }
+    public enum NodeChangeType { Add, Remove, Modify, Expand, Collapse, CheckBox, Content, Image }
 
     public class TreeListNodeChangedEventArgs : TreeListNodeEventArgs
     {

@@ -54,6 +54,7 @@ namespace DevExpress.Xpf.Grid
         public DataTemplate CellTemplate { get { return (DataTemplate)GetValue(CellTemplateProperty); } set { SetValue(CellTemplateProperty, value); } }
         public static readonly DependencyProperty HeaderTemplateProperty = DependencyProperty.Register("HeaderTemplate", typeof(DataTemplate), typeof(ColumnBase));
         public DataTemplate HeaderTemplate { get { return (DataTemplate)GetValue(HeaderTemplateProperty); } set { SetValue(HeaderTemplateProperty, value); } }
+        public object HeaderCaption { get { return Header ?? FieldName; } }
         public static readonly DependencyProperty DisplayTemplateProperty = DependencyProperty.Register("DisplayTemplate", typeof(ControlTemplate), typeof(ColumnBase));
         public ControlTemplate DisplayTemplate { get { return (ControlTemplate)GetValue(DisplayTemplateProperty); } set { SetValue(DisplayTemplateProperty, value); } }
         public static readonly DependencyProperty EditTemplateProperty = DependencyProperty.Register("EditTemplate", typeof(ControlTemplate), typeof(ColumnBase));
@@ -137,6 +138,45 @@ namespace DevExpress.Xpf.Grid
         return items;
         }
         }
+        public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase));
+        public object CurrentItem { get { return (object)GetValue(CurrentItemProperty); } set { SetValue(CurrentItemProperty, value); } }
+        public static readonly DependencyProperty CurrentColumnProperty = DependencyProperty.Register("CurrentColumn", typeof(ColumnBase), typeof(DataControlBase));
+        public ColumnBase CurrentColumn { get { return (ColumnBase)GetValue(CurrentColumnProperty); } set { SetValue(CurrentColumnProperty, value); } }
+        public static readonly DependencyProperty FilterStringProperty = DependencyProperty.Register("FilterString", typeof(string), typeof(DataControlBase));
+        public string FilterString { get { return (string)GetValue(FilterStringProperty); } set { SetValue(FilterStringProperty, value); } }
+        public object CurrentCellValue { get { return GetCellValue(FindRow(CurrentItem ?? SelectedItem), CurrentColumn == null ? null : CurrentColumn.FieldName); } }
+        public int VisibleRowCount { get { return Rows.Count; } }
+        public object GetFocusedRow() { return CurrentItem ?? SelectedItem; }
+        public object GetFocusedValue() { return CurrentCellValue; }
+        public int GetListIndexByRowHandle(int rowHandle) { return IsValidRowHandle(rowHandle) ? rowHandle : -1; }
+        public int GetRowHandleByVisibleIndex(int visibleIndex) { return IsValidRowHandle(visibleIndex) ? visibleIndex : InvalidRowHandle; }
+        public bool IsGroupRowHandle(int rowHandle) { return rowHandle < 0 && rowHandle != InvalidRowHandle; }
+        public object GetCellValue(int rowHandle, string fieldName)
+        {
+        var row = GetRow(rowHandle);
+        if (row == null || string.IsNullOrEmpty(fieldName))
+        return null;
+        var property = row.GetType().GetProperty(fieldName);
+        return property == null ? null : property.GetValue(row, null);
+        }
+        public void SetCellValue(int rowHandle, string fieldName, object value)
+        {
+        var row = GetRow(rowHandle);
+        if (row == null || string.IsNullOrEmpty(fieldName))
+        return;
+        var property = row.GetType().GetProperty(fieldName);
+        if (property != null && property.CanWrite)
+        property.SetValue(row, value, null);
+        }
+        public void RefreshData()
+        {
+        var view = System.Windows.Data.CollectionViewSource.GetDefaultView(ItemsSource);
+        if (view != null)
+        view.Refresh();
+        }
+        public void RefreshRow(int rowHandle) { RefreshData(); }
+        public void PopulateColumns() { }
+        public event RoutedEventHandler FilterChanged;
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < Rows.Count; }
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? Rows[rowHandle] : null; }
         public int GetRowHandleByListIndex(int listIndex) { return IsValidRowHandle(listIndex) ? listIndex : InvalidRowHandle; }
@@ -153,6 +193,7 @@ namespace DevExpress.Xpf.Grid
         public GridControl() { Columns = new GridColumnCollection(); }
         public GridColumnCollection Columns { get; private set; }
         public event RoutedEventHandler StartGrouping;
+        public void ExpandAllGroups() { }
         public int GroupCount { get { var count = 0; foreach (var column in Columns) if (column.IsGrouped) count++; return count; } }
         public bool IsGrouped { get { return GroupCount > 0; } }
         public event RowFilterEventHandler CustomRowFilter;
@@ -163,6 +204,7 @@ namespace DevExpress.Xpf.Grid
 
     public abstract class DataViewBase : Control
     {
+        protected DataViewBase() { RowCellMenuCustomizations = new ObservableCollection<object>(); }
         public static readonly DependencyProperty AllowEditingProperty = DependencyProperty.Register("AllowEditing", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
         public bool AllowEditing { get { return (bool)GetValue(AllowEditingProperty); } set { SetValue(AllowEditingProperty, value); } }
         public static readonly DependencyProperty ShowColumnHeadersProperty = DependencyProperty.Register("ShowColumnHeaders", typeof(bool), typeof(DataViewBase), new PropertyMetadata(true));
@@ -171,7 +213,14 @@ namespace DevExpress.Xpf.Grid
         public GridViewNavigationStyle NavigationStyle { get { return (GridViewNavigationStyle)GetValue(NavigationStyleProperty); } set { SetValue(NavigationStyleProperty, value); } }
         public static readonly DependencyProperty ShowSearchPanelModeProperty = DependencyProperty.Register("ShowSearchPanelMode", typeof(ShowSearchPanelMode), typeof(DataViewBase));
         public ShowSearchPanelMode ShowSearchPanelMode { get { return (ShowSearchPanelMode)GetValue(ShowSearchPanelModeProperty); } set { SetValue(ShowSearchPanelModeProperty, value); } }
+        public static readonly DependencyProperty SearchStringProperty = DependencyProperty.Register("SearchString", typeof(string), typeof(DataViewBase));
+        public string SearchString { get { return (string)GetValue(SearchStringProperty); } set { SetValue(SearchStringProperty, value); } }
         public DataControlBase DataControl { get; internal set; }
+        public ObservableCollection<object> RowCellMenuCustomizations { get; private set; }
+        public int GetRowHandleByMouseEventArgs(MouseEventArgs e) { return GetRowHandleByTreeElement(e == null ? null : e.OriginalSource as DependencyObject); }
+        public void BestFitColumns() { }
+        public void PostEditor() { }
+        public void CancelRowEdit() { }
         public int GetRowHandleByTreeElement(DependencyObject element)
         {
         var control = DataControl;
@@ -226,12 +275,12 @@ namespace DevExpress.Xpf.Grid
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(GridViewBase), new PropertyMetadata(true));
         public bool ShowGroupPanel { get { return (bool)GetValue(ShowGroupPanelProperty); } set { SetValue(ShowGroupPanelProperty, value); } }
+        public event CellValueChangedEventHandler CellValueChanging;
         public GridControl Grid { get { return DataControl as GridControl; } }
     }
 
     public class TableView : GridViewBase
     {
-        public TableView() { RowCellMenuCustomizations = new ObservableCollection<object>(); }
         public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TableView));
         public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
         public static readonly DependencyProperty ShowAutoFilterRowProperty = DependencyProperty.Register("ShowAutoFilterRow", typeof(bool), typeof(TableView));
@@ -240,7 +289,6 @@ namespace DevExpress.Xpf.Grid
         public int BestFitMaxRowCount { get { return (int)GetValue(BestFitMaxRowCountProperty); } set { SetValue(BestFitMaxRowCountProperty, value); } }
         public static readonly DependencyProperty FilterPanelModeProperty = DependencyProperty.Register("FilterPanelMode", typeof(FilterPanelMode), typeof(TableView));
         public FilterPanelMode FilterPanelMode { get { return (FilterPanelMode)GetValue(FilterPanelModeProperty); } set { SetValue(FilterPanelModeProperty, value); } }
-        public ObservableCollection<object> RowCellMenuCustomizations { get; private set; }
         public TableViewHitInfo CalcHitInfo(Point point)
         {
         var hit = System.Windows.Media.VisualTreeHelper.HitTest(this, point);
@@ -251,7 +299,6 @@ namespace DevExpress.Xpf.Grid
         var rowHandle = GetRowHandleByTreeElement(element);
         return new TableViewHitInfo(rowHandle, null, rowHandle == DataControlBase.InvalidRowHandle ? TableViewHitTest.None : TableViewHitTest.Row);
         }
-        public event CellValueChangedEventHandler CellValueChanging;
     }
 
     public class SelectionView : TableView
@@ -308,7 +355,15 @@ namespace DevExpress.Xpf.Grid
         public void CollapseNode(int rowHandle) { var node = GetNodeByRowHandle(rowHandle); if (node != null) node.IsExpanded = false; }
         public void ExpandAllNodes() { foreach (var node in TreeListNode.Flatten(Nodes)) node.IsExpanded = true; }
         public void CollapseAllNodes() { foreach (var node in TreeListNode.Flatten(Nodes)) node.IsExpanded = false; }
-        public void PostEditor() { }
+        public TreeListNode GetNodeByContent(object content)
+        {
+        foreach (var node in TreeListNode.Flatten(Nodes))
+        if (Equals(node.Content, content))
+        return node;
+        return null;
+        }
+        public void RefreshNodeImage(TreeListNode node) { }
+        public event TreeListNodeChangedEventHandler NodeChanged;
         public event TreeListNodeEventHandler NodeCollapsed;
         public event TreeListNodeEventHandler NodeExpanded;
         public event TreeListNodeAllowEventHandler NodeExpanding;
@@ -431,6 +486,7 @@ namespace DevExpress.Xpf.Grid
         public GridViewHitInfoBase(int rowHandle, ColumnBase column) { RowHandle = rowHandle; Column = column; }
         public int RowHandle { get; private set; }
         public ColumnBase Column { get; private set; }
+        public bool InRow { get { return RowHandle != DataControlBase.InvalidRowHandle; } }
         public bool InRowCell { get { return RowHandle != DataControlBase.InvalidRowHandle && Column != null; } }
     }
 
@@ -450,7 +506,9 @@ namespace DevExpress.Xpf.Grid
         public TreeListNode(object content) : this() { Content = content; }
         public object Content { get; set; }
         public bool IsExpanded { get; set; }
+        public int RowHandle { get; set; }
         public TreeListNodeCollection Nodes { get; private set; }
+        public bool HasChildren { get { return Nodes.Count > 0; } }
         public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)
         {
         foreach (var node in nodes)

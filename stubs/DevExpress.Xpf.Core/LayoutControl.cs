@@ -26,6 +26,18 @@ namespace DevExpress.Xpf.LayoutControl
         public ControlTemplate Template { get { return (ControlTemplate)GetValue(TemplateProperty); } set { SetValue(TemplateProperty, value); } }
         public static readonly DependencyProperty SelectedTabIndexProperty = DependencyProperty.Register("SelectedTabIndex", typeof(int), typeof(LayoutGroup));
         public int SelectedTabIndex { get { return (int)GetValue(SelectedTabIndexProperty); } set { SetValue(SelectedTabIndexProperty, value); } }
+        public FrameworkElement SelectedTabChild { get { return SelectedTabIndex >= 0 && SelectedTabIndex < Children.Count ? Children[SelectedTabIndex] as FrameworkElement : null; } }
+        public void SelectTab(FrameworkElement child)
+        {
+        var oldChild = SelectedTabChild;
+        var index = Children.IndexOf(child);
+        if (index < 0 || child == oldChild)
+        return;
+        SelectedTabIndex = index;
+        var handler = SelectedTabChildChanged;
+        if (handler != null)
+        handler(this, new ValueChangedEventArgs<FrameworkElement>(oldChild, child));
+        }
         public void WriteToXML(System.Xml.XmlWriter xml)
         {
         xml.WriteStartElement(GetType().Name);

@@ -17,5 +17,18 @@ namespace DevExpress.Xpf.PdfViewer
         public double ZoomFactor { get { return (double)GetValue(ZoomFactorProperty); } set { SetValue(ZoomFactorProperty, value); } }
         public static readonly DependencyProperty CommandBarStyleProperty = DependencyProperty.Register("CommandBarStyle", typeof(CommandBarStyle), typeof(PdfViewerControl));
         public CommandBarStyle CommandBarStyle { get { return (CommandBarStyle)GetValue(CommandBarStyleProperty); } set { SetValue(CommandBarStyleProperty, value); } }
+        public PdfViewerControl() { ZoomInCommand = new ZoomCommand(this, 1.25); ZoomOutCommand = new ZoomCommand(this, 0.8); }
+        public System.Windows.Input.ICommand ZoomInCommand { get; private set; }
+        public System.Windows.Input.ICommand ZoomOutCommand { get; private set; }
+        public void Print() { throw new NotSupportedException("Printing is not part of the DevExpress stand-in."); }
+        private sealed class ZoomCommand : System.Windows.Input.ICommand
+        {
+        private readonly PdfViewerControl owner;
+        private readonly double factor;
+        public ZoomCommand(PdfViewerControl owner, double factor) { this.owner = owner; this.factor = factor; }
+        public event EventHandler CanExecuteChanged { add { } remove { } }
+        public bool CanExecute(object parameter) { return true; }
+        public void Execute(object parameter) { owner.ZoomFactor *= factor; }
+        }
     }
 }

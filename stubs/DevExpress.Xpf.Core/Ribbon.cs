@@ -57,6 +57,7 @@ namespace DevExpress.Xpf.Ribbon
     {
         protected RibbonPageCategoryBase() { Pages = new RibbonPageCollection(); }
         public RibbonPageCollection Pages { get; private set; }
+        public System.Collections.Generic.IEnumerable<RibbonPage> ActualPages { get { return Pages; } }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPageCategoryBase));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
     }
