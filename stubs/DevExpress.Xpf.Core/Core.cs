@@ -119,4 +119,42 @@ namespace DevExpress.Xpf.Core
         public DropPosition DropPosition { get; private set; }
         public DragDropEffects Effects { get; set; }
     }
+
+    public static class DXMessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText) { return MessageBox.Show(messageBoxText); }
+        public static MessageBoxResult Show(string messageBoxText, string caption) { return MessageBox.Show(messageBoxText, caption); }
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button) { return MessageBox.Show(messageBoxText, caption, button); }
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) { return MessageBox.Show(messageBoxText, caption, button, icon); }
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon, MessageBoxResult defaultResult) { return MessageBox.Show(messageBoxText, caption, button, icon, defaultResult); }
+        public static MessageBoxResult Show(Window owner, string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon) { return MessageBox.Show(owner, messageBoxText, caption, button, icon); }
+    }
+
+    public class Theme
+    {
+        public Theme(string name) { Name = name; }
+        public string Name { get; private set; }
+        public static readonly Theme Office2019Colorful = new Theme("Office2019Colorful");
+    }
+
+    public static class ApplicationThemeHelper
+    {
+        public static string ApplicationThemeName { get; set; }
+    }
+
+    public static class ThemeManager
+    {
+        public static readonly DependencyProperty ThemeNameProperty = DependencyProperty.RegisterAttached("ThemeName", typeof(string), typeof(ThemeManager));
+        public static string GetThemeName(DependencyObject element) { return (string)element.GetValue(ThemeNameProperty); }
+        public static void SetThemeName(DependencyObject element, string value) { element.SetValue(ThemeNameProperty, value); }
+        public static string ActualApplicationThemeName { get { return ApplicationThemeHelper.ApplicationThemeName; } }
+        public static System.Threading.Tasks.Task PreloadThemeResourceAsync(string themeName) { return System.Threading.Tasks.Task.FromResult(themeName); }
+    }
+
+    public interface ISplashScreen
+    {
+        void Progress(double value);
+        void CloseSplashScreen();
+        void SetProgressState(bool isIndeterminate);
+    }
 }

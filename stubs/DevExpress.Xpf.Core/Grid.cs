@@ -271,7 +271,11 @@ namespace DevExpress.Xpf.Grid
         public event GridMenuEventHandler ShowGridMenu;
     }
 
-    public abstract class GridViewBase : DataViewBase
+    public abstract class GridDataViewBase : DataViewBase
+    {
+    }
+
+    public abstract class GridViewBase : GridDataViewBase
     {
         public static readonly DependencyProperty ShowGroupPanelProperty = DependencyProperty.Register("ShowGroupPanel", typeof(bool), typeof(GridViewBase), new PropertyMetadata(true));
         public bool ShowGroupPanel { get { return (bool)GetValue(ShowGroupPanelProperty); } set { SetValue(ShowGroupPanelProperty, value); } }
@@ -321,7 +325,7 @@ namespace DevExpress.Xpf.Grid
         public TreeListColumnCollection Columns { get; private set; }
     }
 
-    public class TreeListView : DataViewBase
+    public class TreeListView : GridDataViewBase
     {
         public static readonly DependencyProperty AutoWidthProperty = DependencyProperty.Register("AutoWidth", typeof(bool), typeof(TreeListView));
         public bool AutoWidth { get { return (bool)GetValue(AutoWidthProperty); } set { SetValue(AutoWidthProperty, value); } }
@@ -524,11 +528,23 @@ namespace DevExpress.Xpf.Grid
     {
     }
 
-    public class TreeListRowData
+    public class RowData
     {
-        public TreeListRowData(TreeListNode node) { Node = node; }
+        public RowData(object row) { Row = row; }
+        public object Row { get; protected set; }
+    }
+
+    public class EditGridCellData
+    {
+        public EditGridCellData(RowData rowData, ColumnBase column) { RowData = rowData; Column = column; }
+        public RowData RowData { get; private set; }
+        public ColumnBase Column { get; private set; }
+    }
+
+    public class TreeListRowData : RowData
+    {
+        public TreeListRowData(TreeListNode node) : base(node == null ? null : node.Content) { Node = node; }
         public TreeListNode Node { get; private set; }
-        public object Row { get { return Node == null ? null : Node.Content; } }
         public bool IsExpanded { get { return Node != null && Node.IsExpanded; } }
     }
 

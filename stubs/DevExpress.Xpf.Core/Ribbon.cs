@@ -79,6 +79,7 @@ namespace DevExpress.Xpf.Ribbon
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty CaptionTemplateProperty = DependencyProperty.Register("CaptionTemplate", typeof(DataTemplate), typeof(RibbonPage));
         public DataTemplate CaptionTemplate { get { return (DataTemplate)GetValue(CaptionTemplateProperty); } set { SetValue(CaptionTemplateProperty, value); } }
+        public System.Collections.Generic.IEnumerable<RibbonPageGroup> ActualGroups { get { return Groups; } }
     }
 
     public class RibbonPageGroupCollection : ObservableCollection<RibbonPageGroup>
