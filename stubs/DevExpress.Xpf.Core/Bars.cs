@@ -72,7 +72,7 @@ namespace DevExpress.Xpf.Bars
     public class BarSubItem : BarItem
     {
         public BarSubItem() { Items = new ObservableCollection<object>(); }
-        public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<object> Items { get; }
     }
 
     public abstract class BarItemLinkBase : FrameworkContentElement
@@ -84,6 +84,7 @@ namespace DevExpress.Xpf.Bars
         public static readonly DependencyProperty BarItemNameProperty = DependencyProperty.Register("BarItemName", typeof(string), typeof(BarItemLink));
         public string BarItemName { get { return (string)GetValue(BarItemNameProperty); } set { SetValue(BarItemNameProperty, value); } }
         public BarItem Item { get; set; }
+        public object ActualContent { get { return Item == null ? null : Item.Content; } }
         public FrameworkElement LinkControl { get; set; }
     }
 
@@ -111,7 +112,7 @@ namespace DevExpress.Xpf.Bars
     public class Bar : FrameworkContentElement
     {
         public Bar() { Items = new ObservableCollection<object>(); }
-        public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<object> Items { get; }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(Bar));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty UseWholeRowProperty = DependencyProperty.Register("UseWholeRow", typeof(bool), typeof(Bar));
@@ -133,8 +134,8 @@ namespace DevExpress.Xpf.Bars
     public class BarManager : ContentControl
     {
         public BarManager() { Items = new BarItemCollection(); Bars = new BarCollection(); }
-        public BarItemCollection Items { get; private set; }
-        public BarCollection Bars { get; private set; }
+        public BarItemCollection Items { get; }
+        public BarCollection Bars { get; }
         public static readonly DependencyProperty DXContextMenuProperty = DependencyProperty.RegisterAttached("DXContextMenu", typeof(object), typeof(BarManager));
         public static object GetDXContextMenu(DependencyObject element) { return (object)element.GetValue(DXContextMenuProperty); }
         public static void SetDXContextMenu(DependencyObject element, object value) { element.SetValue(DXContextMenuProperty, value); }
@@ -144,8 +145,8 @@ namespace DevExpress.Xpf.Bars
     public class PopupMenu : FrameworkContentElement
     {
         public PopupMenu() { Items = new ObservableCollection<object>(); ItemLinks = new ObservableCollection<BarItemLinkBase>(); }
-        public ObservableCollection<object> Items { get; private set; }
-        public ObservableCollection<BarItemLinkBase> ItemLinks { get; private set; }
+        public ObservableCollection<object> Items { get; }
+        public ObservableCollection<BarItemLinkBase> ItemLinks { get; }
     }
 
     public class PopupControlContainer : ContentControl
@@ -165,8 +166,8 @@ namespace DevExpress.Xpf.Bars
     public class ItemClickEventArgs : RoutedEventArgs
     {
         public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
-        public BarItem Item { get; private set; }
-        public BarItemLink Link { get; private set; }
+        public BarItem Item { get; }
+        public BarItemLink Link { get; }
     }
 
     public interface IBarManagerControllerAction

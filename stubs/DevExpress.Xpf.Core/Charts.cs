@@ -28,7 +28,7 @@ namespace DevExpress.Xpf.Charts
     public class SimpleDiagram2D : Diagram
     {
         public SimpleDiagram2D() { Series = new SeriesCollection(); }
-        public SeriesCollection Series { get; private set; }
+        public SeriesCollection Series { get; }
     }
 
     public abstract class Series : Control

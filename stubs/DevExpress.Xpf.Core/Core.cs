@@ -74,8 +74,8 @@ namespace DevExpress.Xpf.Core
     public class TabControlTabHidingEventArgs : System.ComponentModel.CancelEventArgs
     {
         public TabControlTabHidingEventArgs(int tabIndex, object item) { TabIndex = tabIndex; Item = item; }
-        public int TabIndex { get; private set; }
-        public object Item { get; private set; }
+        public int TabIndex { get; }
+        public object Item { get; }
     }
 
     public delegate void ValueChangedEventHandler<T>(object sender, ValueChangedEventArgs<T> e);
@@ -83,8 +83,8 @@ namespace DevExpress.Xpf.Core
     public class ValueChangedEventArgs<T> : EventArgs
     {
         public ValueChangedEventArgs(T oldValue, T newValue) { OldValue = oldValue; NewValue = newValue; }
-        public T OldValue { get; private set; }
-        public T NewValue { get; private set; }
+        public T OldValue { get; }
+        public T NewValue { get; }
     }
     public enum DropPosition { Before, After, Inside }
 
@@ -93,8 +93,8 @@ namespace DevExpress.Xpf.Core
     public class StartRecordDragEventArgs : RoutedEventArgs
     {
         public StartRecordDragEventArgs(IDataObject data, object[] records) { Data = data; Records = records; }
-        public IDataObject Data { get; private set; }
-        public object[] Records { get; private set; }
+        public IDataObject Data { get; }
+        public object[] Records { get; }
         public bool AllowDrag { get; set; }
     }
 
@@ -103,9 +103,9 @@ namespace DevExpress.Xpf.Core
     public class DragRecordOverEventArgs : RoutedEventArgs
     {
         public DragRecordOverEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
-        public IDataObject Data { get; private set; }
-        public object TargetRecord { get; private set; }
-        public DropPosition DropPosition { get; private set; }
+        public IDataObject Data { get; }
+        public object TargetRecord { get; }
+        public DropPosition DropPosition { get; }
         public DragDropEffects Effects { get; set; }
     }
 
@@ -114,9 +114,9 @@ namespace DevExpress.Xpf.Core
     public class DropRecordEventArgs : RoutedEventArgs
     {
         public DropRecordEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
-        public IDataObject Data { get; private set; }
-        public object TargetRecord { get; private set; }
-        public DropPosition DropPosition { get; private set; }
+        public IDataObject Data { get; }
+        public object TargetRecord { get; }
+        public DropPosition DropPosition { get; }
         public DragDropEffects Effects { get; set; }
     }
 
@@ -133,7 +133,7 @@ namespace DevExpress.Xpf.Core
     public class Theme
     {
         public Theme(string name) { Name = name; }
-        public string Name { get; private set; }
+        public string Name { get; }
         public static readonly Theme Office2019Colorful = new Theme("Office2019Colorful");
     }
 

@@ -86,7 +86,7 @@ namespace DevExpress.Xpf.Diagram
     public class DiagramContainer : DiagramItem
     {
         public DiagramContainer() { Items = new DiagramItemCollection(this); }
-        public DiagramItemCollection Items { get; private set; }
+        public DiagramItemCollection Items { get; }
         public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(DiagramContainer));
         public object Header { get { return (object)GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
         public static readonly DependencyProperty ShowHeaderProperty = DependencyProperty.Register("ShowHeader", typeof(bool), typeof(DiagramContainer));
@@ -129,8 +129,8 @@ namespace DevExpress.Xpf.Diagram
     public class DiagramControl : Control
     {
         public DiagramControl() { Items = new DiagramItemCollection(this); SelectedItems = new List<DiagramItem>(); }
-        public DiagramItemCollection Items { get; private set; }
-        public IList<DiagramItem> SelectedItems { get; private set; }
+        public DiagramItemCollection Items { get; }
+        public IList<DiagramItem> SelectedItems { get; }
         protected virtual IEnumerable<IBarManagerControllerAction> CreateContextMenu() { return null; }
         public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
     }

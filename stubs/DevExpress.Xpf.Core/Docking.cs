@@ -29,7 +29,7 @@ namespace DevExpress.Xpf.Docking
     public class LayoutGroup : BaseLayoutItem
     {
         public LayoutGroup() { Items = new ObservableCollection<BaseLayoutItem>(); }
-        public ObservableCollection<BaseLayoutItem> Items { get; private set; }
+        public ObservableCollection<BaseLayoutItem> Items { get; }
         public static readonly DependencyProperty OrientationProperty = DependencyProperty.Register("Orientation", typeof(Orientation), typeof(LayoutGroup));
         public Orientation Orientation { get { return (Orientation)GetValue(OrientationProperty); } set { SetValue(OrientationProperty, value); } }
     }
@@ -44,7 +44,7 @@ namespace DevExpress.Xpf.Docking
         public DockLayoutManager() { DockController = new DockController(this); }
         public static readonly DependencyProperty LayoutRootProperty = DependencyProperty.Register("LayoutRoot", typeof(LayoutGroup), typeof(DockLayoutManager));
         public LayoutGroup LayoutRoot { get { return (LayoutGroup)GetValue(LayoutRootProperty); } set { SetValue(LayoutRootProperty, value); } }
-        public DockController DockController { get; private set; }
+        public DockController DockController { get; }
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(IEnumerable), typeof(DockLayoutManager));
         public IEnumerable ItemsSource { get { return (IEnumerable)GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
     }
@@ -57,7 +57,7 @@ namespace DevExpress.Xpf.Docking
     public class DockController
     {
         public DockController(DockLayoutManager container) { Container = container; }
-        public DockLayoutManager Container { get; private set; }
+        public DockLayoutManager Container { get; }
         public bool Dock(BaseLayoutItem item, BaseLayoutItem target, DockType type)
         {
         var group = target as LayoutGroup;

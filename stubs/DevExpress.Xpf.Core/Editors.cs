@@ -76,7 +76,7 @@ namespace DevExpress.Xpf.Editors
     public class ButtonEdit : TextEdit
     {
         public ButtonEdit() { Buttons = new ButtonInfoCollection(); }
-        public ButtonInfoCollection Buttons { get; private set; }
+        public ButtonInfoCollection Buttons { get; }
         public static readonly DependencyProperty AllowDefaultButtonProperty = DependencyProperty.Register("AllowDefaultButton", typeof(bool), typeof(ButtonEdit), new PropertyMetadata(true));
         public bool AllowDefaultButton { get { return (bool)GetValue(AllowDefaultButtonProperty); } set { SetValue(AllowDefaultButtonProperty, value); } }
         public static readonly DependencyProperty IsTextEditableProperty = DependencyProperty.Register("IsTextEditable", typeof(bool), typeof(ButtonEdit), new PropertyMetadata(true));
@@ -92,8 +92,8 @@ namespace DevExpress.Xpf.Editors
         public bool IsPopupOpen { get { return (bool)GetValue(IsPopupOpenProperty); } set { SetValue(IsPopupOpenProperty, value); } }
         public static readonly DependencyProperty PopupFooterButtonsProperty = DependencyProperty.Register("PopupFooterButtons", typeof(PopupFooterButtons?), typeof(PopupBaseEdit));
         public PopupFooterButtons? PopupFooterButtons { get { return (PopupFooterButtons?)GetValue(PopupFooterButtonsProperty); } set { SetValue(PopupFooterButtonsProperty, value); } }
-        public System.Windows.Input.ICommand OpenPopupCommand { get; private set; }
-        public System.Windows.Input.ICommand ClosePopupCommand { get; private set; }
+        public System.Windows.Input.ICommand OpenPopupCommand { get; }
+        public System.Windows.Input.ICommand ClosePopupCommand { get; }
         public void ShowPopup()
         {
         var opening = new OpenPopupEventArgs();
@@ -142,7 +142,7 @@ namespace DevExpress.Xpf.Editors
     public class ComboBoxEdit : LookUpEditBase
     {
         public ComboBoxEdit() { Items = new ObservableCollection<object>(); }
-        public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<object> Items { get; }
         public static readonly DependencyProperty IsEditableProperty = DependencyProperty.Register("IsEditable", typeof(bool), typeof(ComboBoxEdit), new PropertyMetadata(true));
         public bool IsEditable { get { return (bool)GetValue(IsEditableProperty); } set { SetValue(IsEditableProperty, value); } }
         public static readonly DependencyProperty ReadOnlyTextProperty = DependencyProperty.Register("ReadOnlyText", typeof(string), typeof(ComboBoxEdit));
@@ -277,8 +277,8 @@ namespace DevExpress.Xpf.Editors
     public class EditValueChangedEventArgs : RoutedEventArgs
     {
         public EditValueChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
+        public object OldValue { get; }
+        public object NewValue { get; }
     }
 
     public delegate void ConvertEditValueEventHandler(DependencyObject sender, ConvertEditValueEventArgs args);
@@ -294,7 +294,7 @@ namespace DevExpress.Xpf.Editors
     public class CustomDisplayTextEventArgs : RoutedEventArgs
     {
         public CustomDisplayTextEventArgs(object value, string displayText) { Value = value; DisplayText = displayText; }
-        public object Value { get; private set; }
+        public object Value { get; }
         public string DisplayText { get; set; }
     }
 
@@ -312,7 +312,7 @@ namespace DevExpress.Xpf.Editors
     public class ClosePopupEventArgs : RoutedEventArgs
     {
         public ClosePopupEventArgs(object editValue) { EditValue = editValue; }
-        public object EditValue { get; private set; }
+        public object EditValue { get; }
     }
 
     public delegate void OpenPopupEventHandler(object sender, OpenPopupEventArgs e);

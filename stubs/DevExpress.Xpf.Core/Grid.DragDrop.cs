@@ -25,25 +25,25 @@ namespace DevExpress.Xpf.Grid.DragDrop
     public class TreeListStartDragEventArgs : RoutedEventArgs
     {
         public TreeListStartDragEventArgs(TreeListDragDropManager manager, IList draggedRows) { Manager = manager; DraggedRows = draggedRows; }
-        public TreeListDragDropManager Manager { get; private set; }
-        public IList DraggedRows { get; private set; }
+        public TreeListDragDropManager Manager { get; }
+        public IList DraggedRows { get; }
         public bool CanStartDrag { get; set; }
     }
 
     public class TreeListDragOverEventArgs : RoutedEventArgs
     {
         public TreeListDragOverEventArgs(IList draggedRows, TreeListNode targetNode, DropTargetType dropTargetType) { DraggedRows = draggedRows; TargetNode = targetNode; DropTargetType = dropTargetType; }
-        public IList DraggedRows { get; private set; }
-        public TreeListNode TargetNode { get; private set; }
-        public DropTargetType DropTargetType { get; private set; }
+        public IList DraggedRows { get; }
+        public TreeListNode TargetNode { get; }
+        public DropTargetType DropTargetType { get; }
         public bool AllowDrop { get; set; }
     }
 
     public class TreeListDropEventArgs : RoutedEventArgs
     {
         public TreeListDropEventArgs(IList draggedRows, TreeListNode targetNode, DropTargetType dropTargetType) { DraggedRows = draggedRows; TargetNode = targetNode; DropTargetType = dropTargetType; }
-        public IList DraggedRows { get; private set; }
-        public TreeListNode TargetNode { get; private set; }
-        public DropTargetType DropTargetType { get; private set; }
+        public IList DraggedRows { get; }
+        public TreeListNode TargetNode { get; }
+        public DropTargetType DropTargetType { get; }
     }
 }

@@ -8,7 +8,7 @@ namespace DevExpress.Xpf.Grid.TreeList
     public class TreeListNodeEventArgs : RoutedEventArgs
     {
         public TreeListNodeEventArgs(TreeListNode node) { Node = node; }
-        public TreeListNode Node { get; private set; }
+        public TreeListNode Node { get; }
         public object Row { get { return Node == null ? null : Node.Content; } }
     }
 
@@ -21,7 +21,7 @@ namespace DevExpress.Xpf.Grid.TreeList
     public class TreeListCellValueChangedEventArgs : CellValueChangedEventArgs
     {
         public TreeListCellValueChangedEventArgs(TreeListNode node, ColumnBase column, object value, object oldValue) : base(node == null ? null : node.Content, column, value, oldValue) { Node = node; }
-        public TreeListNode Node { get; private set; }
+        public TreeListNode Node { get; }
     }
 
     public delegate void TreeListNodeChangedEventHandler(object sender, TreeListNodeChangedEventArgs e);
@@ -30,7 +30,7 @@ namespace DevExpress.Xpf.Grid.TreeList
     public class TreeListNodeChangedEventArgs : TreeListNodeEventArgs
     {
         public TreeListNodeChangedEventArgs(TreeListNode node, NodeChangeType changeType) : base(node) { ChangeType = changeType; }
-        public NodeChangeType ChangeType { get; private set; }
+        public NodeChangeType ChangeType { get; }
     }
 
     public delegate void TreeListSelectionChangedEventHandler(object sender, TreeListSelectionChangedEventArgs e);
@@ -38,7 +38,7 @@ namespace DevExpress.Xpf.Grid.TreeList
     public class TreeListSelectionChangedEventArgs : GridSelectionChangedEventArgs
     {
         public TreeListSelectionChangedEventArgs(TreeListNode node) { Node = node; }
-        public TreeListNode Node { get; private set; }
+        public TreeListNode Node { get; }
     }
 
     public delegate void DeserializingEventHandler(object sender, DeserializingEventArgs e);

@@ -191,7 +191,7 @@ namespace DevExpress.Xpf.Grid
     public class GridControl : DataControlBase
     {
         public GridControl() { Columns = new GridColumnCollection(); }
-        public GridColumnCollection Columns { get; private set; }
+        public GridColumnCollection Columns { get; }
         public event RoutedEventHandler StartGrouping;
         public void ExpandAllGroups() { }
         public int GroupCount { get { var count = 0; foreach (var column in Columns) if (column.IsGrouped) count++; return count; } }
@@ -216,7 +216,7 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty SearchStringProperty = DependencyProperty.Register("SearchString", typeof(string), typeof(DataViewBase));
         public string SearchString { get { return (string)GetValue(SearchStringProperty); } set { SetValue(SearchStringProperty, value); } }
         public DataControlBase DataControl { get; internal set; }
-        public ObservableCollection<object> RowCellMenuCustomizations { get; private set; }
+        public ObservableCollection<object> RowCellMenuCustomizations { get; }
         public int GetRowHandleByMouseEventArgs(MouseEventArgs e) { return GetRowHandleByTreeElement(e == null ? null : e.OriginalSource as DependencyObject); }
         public void BestFitColumns() { }
         public void PostEditor() { }
@@ -321,8 +321,8 @@ namespace DevExpress.Xpf.Grid
     public class TreeListControl : DataControlBase
     {
         public TreeListControl() { Columns = new TreeListColumnCollection(); Nodes = new TreeListNodeCollection(); }
-        public TreeListNodeCollection Nodes { get; private set; }
-        public TreeListColumnCollection Columns { get; private set; }
+        public TreeListNodeCollection Nodes { get; }
+        public TreeListColumnCollection Columns { get; }
     }
 
     public class TreeListView : GridDataViewBase
@@ -385,8 +385,8 @@ namespace DevExpress.Xpf.Grid
     public class SelectedItemChangedEventArgs : RoutedEventArgs
     {
         public SelectedItemChangedEventArgs(object oldItem, object newItem) { OldItem = oldItem; NewItem = newItem; }
-        public object OldItem { get; private set; }
-        public object NewItem { get; private set; }
+        public object OldItem { get; }
+        public object NewItem { get; }
     }
 
     public delegate void GridSelectionChangedEventHandler(object sender, GridSelectionChangedEventArgs e);
@@ -400,7 +400,7 @@ namespace DevExpress.Xpf.Grid
     public class AutoGeneratingColumnEventArgs : RoutedEventArgs
     {
         public AutoGeneratingColumnEventArgs(ColumnBase column) { Column = column; }
-        public ColumnBase Column { get; private set; }
+        public ColumnBase Column { get; }
         public bool Cancel { get; set; }
     }
 
@@ -409,7 +409,7 @@ namespace DevExpress.Xpf.Grid
     public class RowFilterEventArgs : EventArgs
     {
         public RowFilterEventArgs(int listSourceRowIndex) { ListSourceRowIndex = listSourceRowIndex; }
-        public int ListSourceRowIndex { get; private set; }
+        public int ListSourceRowIndex { get; }
         public bool Visible { get; set; }
         public bool Handled { get; set; }
     }
@@ -419,9 +419,9 @@ namespace DevExpress.Xpf.Grid
     public class CustomColumnSortEventArgs : EventArgs
     {
         public CustomColumnSortEventArgs(ColumnBase column, object value1, object value2) { Column = column; Value1 = value1; Value2 = value2; }
-        public ColumnBase Column { get; private set; }
-        public object Value1 { get; private set; }
-        public object Value2 { get; private set; }
+        public ColumnBase Column { get; }
+        public object Value1 { get; }
+        public object Value2 { get; }
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
@@ -431,9 +431,9 @@ namespace DevExpress.Xpf.Grid
     public class GridColumnDataEventArgs : EventArgs
     {
         public GridColumnDataEventArgs(ColumnBase column, int listSourceRowIndex, bool isGetData) { Column = column; ListSourceRowIndex = listSourceRowIndex; IsGetData = isGetData; }
-        public ColumnBase Column { get; private set; }
-        public int ListSourceRowIndex { get; private set; }
-        public bool IsGetData { get; private set; }
+        public ColumnBase Column { get; }
+        public int ListSourceRowIndex { get; }
+        public bool IsGetData { get; }
         public bool IsSetData { get { return !IsGetData; } }
         public object Value { get; set; }
     }
@@ -443,8 +443,8 @@ namespace DevExpress.Xpf.Grid
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
         public CustomColumnDisplayTextEventArgs(ColumnBase column, object value, string displayText) { Column = column; Value = value; DisplayText = displayText; }
-        public ColumnBase Column { get; private set; }
-        public object Value { get; private set; }
+        public ColumnBase Column { get; }
+        public object Value { get; }
         public string DisplayText { get; set; }
     }
 
@@ -453,7 +453,7 @@ namespace DevExpress.Xpf.Grid
     public class RowDoubleClickEventArgs : RoutedEventArgs
     {
         public RowDoubleClickEventArgs(GridViewHitInfoBase hitInfo) { HitInfo = hitInfo; }
-        public GridViewHitInfoBase HitInfo { get; private set; }
+        public GridViewHitInfoBase HitInfo { get; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -461,10 +461,10 @@ namespace DevExpress.Xpf.Grid
     public class CellValueChangedEventArgs : RoutedEventArgs
     {
         public CellValueChangedEventArgs(object row, ColumnBase column, object value, object oldValue) { Row = row; Column = column; Value = value; OldValue = oldValue; }
-        public object Row { get; private set; }
-        public ColumnBase Column { get; private set; }
-        public object Value { get; private set; }
-        public object OldValue { get; private set; }
+        public object Row { get; }
+        public ColumnBase Column { get; }
+        public object Value { get; }
+        public object OldValue { get; }
     }
 
     public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
@@ -472,24 +472,24 @@ namespace DevExpress.Xpf.Grid
     public class GridMenuEventArgs : RoutedEventArgs
     {
         public GridMenuEventArgs(GridMenuType? menuType, GridMenuInfo menuInfo) { MenuType = menuType; MenuInfo = menuInfo; Customizations = new ObservableCollection<object>(); }
-        public GridMenuType? MenuType { get; private set; }
-        public GridMenuInfo MenuInfo { get; private set; }
-        public ObservableCollection<object> Customizations { get; private set; }
+        public GridMenuType? MenuType { get; }
+        public GridMenuInfo MenuInfo { get; }
+        public ObservableCollection<object> Customizations { get; }
     }
     public enum GridMenuType { Column, TotalSummary, FixedTotalSummary, GroupPanel, RowCell, GroupSummary }
 
     public class GridMenuInfo
     {
         public GridMenuInfo(ColumnBase column) { Column = column; }
-        public ColumnBase Column { get; private set; }
+        public ColumnBase Column { get; }
     }
     public enum TableViewHitTest { None, Row, RowCell, ColumnHeader, GroupRow, DataArea }
 
     public class GridViewHitInfoBase
     {
         public GridViewHitInfoBase(int rowHandle, ColumnBase column) { RowHandle = rowHandle; Column = column; }
-        public int RowHandle { get; private set; }
-        public ColumnBase Column { get; private set; }
+        public int RowHandle { get; }
+        public ColumnBase Column { get; }
         public bool InRow { get { return RowHandle != DataControlBase.InvalidRowHandle; } }
         public bool InRowCell { get { return RowHandle != DataControlBase.InvalidRowHandle && Column != null; } }
     }
@@ -497,7 +497,7 @@ namespace DevExpress.Xpf.Grid
     public class TableViewHitInfo : GridViewHitInfoBase
     {
         public TableViewHitInfo(int rowHandle, ColumnBase column, TableViewHitTest hitTest) : base(rowHandle, column) { HitTest = hitTest; }
-        public TableViewHitTest HitTest { get; private set; }
+        public TableViewHitTest HitTest { get; }
     }
 
     public delegate void TreeListNodeEventHandler(object sender, TreeListNodeEventArgs e);
@@ -511,7 +511,7 @@ namespace DevExpress.Xpf.Grid
         public object Content { get; set; }
         public bool IsExpanded { get; set; }
         public int RowHandle { get; set; }
-        public TreeListNodeCollection Nodes { get; private set; }
+        public TreeListNodeCollection Nodes { get; }
         public bool HasChildren { get { return Nodes.Count > 0; } }
         public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)
         {
@@ -537,14 +537,14 @@ namespace DevExpress.Xpf.Grid
     public class EditGridCellData
     {
         public EditGridCellData(RowData rowData, ColumnBase column) { RowData = rowData; Column = column; }
-        public RowData RowData { get; private set; }
-        public ColumnBase Column { get; private set; }
+        public RowData RowData { get; }
+        public ColumnBase Column { get; }
     }
 
     public class TreeListRowData : RowData
     {
         public TreeListRowData(TreeListNode node) : base(node == null ? null : node.Content) { Node = node; }
-        public TreeListNode Node { get; private set; }
+        public TreeListNode Node { get; }
         public bool IsExpanded { get { return Node != null && Node.IsExpanded; } }
     }
 
@@ -553,7 +553,7 @@ namespace DevExpress.Xpf.Grid
     public class ItemsSourceChangedEventArgs : RoutedEventArgs
     {
         public ItemsSourceChangedEventArgs(object oldItemsSource, object newItemsSource) { OldItemsSource = oldItemsSource; NewItemsSource = newItemsSource; }
-        public object OldItemsSource { get; private set; }
-        public object NewItemsSource { get; private set; }
+        public object OldItemsSource { get; }
+        public object NewItemsSource { get; }
     }
 }

@@ -110,7 +110,7 @@ namespace DevExpress.Xpf.LayoutControl
     public class LayoutControlCustomizationController
     {
         public LayoutControlCustomizationController(LayoutControlController controller) { Controller = controller; }
-        public LayoutControlController Controller { get; private set; }
+        public LayoutControlController Controller { get; }
         public ILayoutControl ILayoutControl { get { return Controller.ILayoutControl; } }
         protected virtual FrameworkElement CreateNewItem(LayoutControlNewItemInfo itemInfo) { return itemInfo == null ? null : itemInfo.Data as FrameworkElement; }
     }
@@ -118,15 +118,15 @@ namespace DevExpress.Xpf.LayoutControl
     public class LayoutControlController : PanelControllerBase
     {
         public LayoutControlController(ILayoutControl control) { ILayoutControl = control; CustomizationController = CreateCustomizationController(); }
-        public ILayoutControl ILayoutControl { get; private set; }
-        public LayoutControlCustomizationController CustomizationController { get; private set; }
+        public ILayoutControl ILayoutControl { get; }
+        public LayoutControlCustomizationController CustomizationController { get; }
         protected virtual LayoutControlCustomizationController CreateCustomizationController() { return new LayoutControlCustomizationController(this); }
     }
 
     public class LayoutControlNewItemInfo
     {
         public LayoutControlNewItemInfo(string label, object data) { Label = label; Data = data; }
-        public string Label { get; private set; }
-        public object Data { get; private set; }
+        public string Label { get; }
+        public object Data { get; }
     }
 }

@@ -18,8 +18,8 @@ namespace DevExpress.Xpf.PdfViewer
         public static readonly DependencyProperty CommandBarStyleProperty = DependencyProperty.Register("CommandBarStyle", typeof(CommandBarStyle), typeof(PdfViewerControl));
         public CommandBarStyle CommandBarStyle { get { return (CommandBarStyle)GetValue(CommandBarStyleProperty); } set { SetValue(CommandBarStyleProperty, value); } }
         public PdfViewerControl() { ZoomInCommand = new ZoomCommand(this, 1.25); ZoomOutCommand = new ZoomCommand(this, 0.8); }
-        public System.Windows.Input.ICommand ZoomInCommand { get; private set; }
-        public System.Windows.Input.ICommand ZoomOutCommand { get; private set; }
+        public System.Windows.Input.ICommand ZoomInCommand { get; }
+        public System.Windows.Input.ICommand ZoomOutCommand { get; }
         public void Print() { throw new NotSupportedException("Printing is not part of the DevExpress stand-in."); }
         private sealed class ZoomCommand : System.Windows.Input.ICommand
         {

@@ -17,7 +17,7 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonControl : Control
     {
         public RibbonControl() { Categories = new RibbonPageCategoryCollection(); }
-        public RibbonPageCategoryCollection Categories { get; private set; }
+        public RibbonPageCategoryCollection Categories { get; }
         public static readonly DependencyProperty ShowApplicationButtonProperty = DependencyProperty.Register("ShowApplicationButton", typeof(bool), typeof(RibbonControl), new PropertyMetadata(true));
         public bool ShowApplicationButton { get { return (bool)GetValue(ShowApplicationButtonProperty); } set { SetValue(ShowApplicationButtonProperty, value); } }
         public static readonly DependencyProperty ToolbarShowModeProperty = DependencyProperty.Register("ToolbarShowMode", typeof(RibbonQuickAccessToolbarShowMode), typeof(RibbonControl));
@@ -56,7 +56,7 @@ namespace DevExpress.Xpf.Ribbon
     public abstract class RibbonPageCategoryBase : FrameworkContentElement
     {
         protected RibbonPageCategoryBase() { Pages = new RibbonPageCollection(); }
-        public RibbonPageCollection Pages { get; private set; }
+        public RibbonPageCollection Pages { get; }
         public System.Collections.Generic.IEnumerable<RibbonPage> ActualPages { get { return Pages; } }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPageCategoryBase));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
@@ -74,7 +74,7 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonPage : FrameworkContentElement
     {
         public RibbonPage() { Groups = new RibbonPageGroupCollection(); }
-        public RibbonPageGroupCollection Groups { get; private set; }
+        public RibbonPageGroupCollection Groups { get; }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPage));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty CaptionTemplateProperty = DependencyProperty.Register("CaptionTemplate", typeof(DataTemplate), typeof(RibbonPage));
@@ -90,7 +90,8 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonPageGroup : FrameworkContentElement
     {
         public RibbonPageGroup() { Items = new ObservableCollection<object>(); }
-        public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<object> Items { get; }
+        public System.Collections.Generic.IEnumerable<BarItemLinkBase> ItemLinks { get { return System.Linq.Enumerable.OfType<BarItemLinkBase>(Items); } }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPageGroup));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register("IsVisible", typeof(bool), typeof(RibbonPageGroup), new PropertyMetadata(true));
@@ -101,7 +102,7 @@ namespace DevExpress.Xpf.Ribbon
     public class BarButtonGroup : BarItem
     {
         public BarButtonGroup() { ItemLinks = new ObservableCollection<BarItemLinkBase>(); }
-        public ObservableCollection<BarItemLinkBase> ItemLinks { get; private set; }
+        public ObservableCollection<BarItemLinkBase> ItemLinks { get; }
     }
 
     public class BarButtonGroupLink : BarItemLink
@@ -115,7 +116,7 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonStatusBarControl : Control
     {
         public RibbonStatusBarControl() { LeftItems = new ObservableCollection<object>(); }
-        public ObservableCollection<object> LeftItems { get; private set; }
+        public ObservableCollection<object> LeftItems { get; }
     }
 
     public delegate void RibbonPropertyChangedEventHandler(object sender, RibbonPropertyChangedEventArgs e);
@@ -123,7 +124,7 @@ namespace DevExpress.Xpf.Ribbon
     public class RibbonPropertyChangedEventArgs : RoutedEventArgs
     {
         public RibbonPropertyChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
+        public object OldValue { get; }
+        public object NewValue { get; }
     }
 }

@@ -30,6 +30,6 @@ namespace DevExpress.Xpf.RichEdit
     public class PopupMenuShowingEventArgs : RoutedEventArgs
     {
         public PopupMenuShowingEventArgs(DevExpress.Xpf.Bars.PopupMenu menu) { Menu = menu; }
-        public DevExpress.Xpf.Bars.PopupMenu Menu { get; private set; }
+        public DevExpress.Xpf.Bars.PopupMenu Menu { get; }
     }
 }
