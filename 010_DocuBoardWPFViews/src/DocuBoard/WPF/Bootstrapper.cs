@@ -432,7 +432,7 @@ namespace DocuBoard.WPF
             {
                 if (!String.IsNullOrWhiteSpace(authenticationInformation?.Password))
                 {
-                    StandardWindowEventHandler.ShowLockScreen();
+                    StandardWindowEventHandler.ShowLockScreen(Application.MainWindow);
                 }
             }
         }

@@ -18,10 +18,12 @@ namespace DocuBoard.WPF.Windsor
 		public void Install(IWindsorContainer container, Castle.MicroKernel.SubSystems.Configuration.IConfigurationStore store)
 		{
 			// Registers every PropertyChangedBase subclass as transient, so each IoC.Get of a view
-			// model returns a new instance with its own state.
+			// model returns a new instance with its own state. AuthenticationHandler and
+			// DefaultViewerViewModel are left to ServiceInstaller and ViewerInstaller.
 			container.Register(
 				Classes.FromThisAssembly()
 					   .BasedOn<PropertyChangedBase>()
+					   .Unless(t => t == typeof(Setup.AuthenticationHandler) || t == typeof(Views.DataExplorer.DocumentView.DefaultViewerViewModel))
 					   .LifestyleTransient()
 			);
 
