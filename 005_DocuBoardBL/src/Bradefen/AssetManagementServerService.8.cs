@@ -27,7 +27,7 @@ namespace DocuBoard.BL.Bradefen
     /// login ticket is read from TicketManager on every call, so each request carries whatever
     /// ticket is current at that moment.
     /// </summary>
-    public class AssetManagementServerService : IAssetManagementServerService
+    public partial class AssetManagementServerService : IAssetManagementServerService
     {
         public async Task<Result<List<AssetManagementExServerDTO>>> GetAllMsExchangeServerList(int customerId)
         {

@@ -30,7 +30,7 @@ namespace DocuBoard.BL.Bradefen
 	/// Each method builds a fresh request that reads TicketManager.Ticket when the call runs, so a
 	/// ticket renewed after login is used by the next call without rebuilding this service.
 	/// </summary>
-	public class AssetManagementServerService : IAssetManagementServerService
+	public partial class AssetManagementServerService : IAssetManagementServerService
 	{
 		public async Task<Result<List<AssetManagementApplicationDTO>>> GetApplicationsListAsync()
 		{
