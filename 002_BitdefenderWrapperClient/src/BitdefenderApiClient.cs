@@ -26,7 +26,7 @@ namespace BitdefenderWrapper.Client
     /// A single client serves every API area. Each call POSTs a JSON-RPC envelope to the area's
     /// path and deserializes the reply into the call's response type.
     /// </summary>
-    public class BitdefenderApiClient : IBitdefenderAccountsApi, IBitdefenderCompanyApi, IBitdefenderGeneralApi, IBitdefenderIncidentsApi
+    public partial class BitdefenderApiClient : IBitdefenderAccountsApi, IBitdefenderCompanyApi, IBitdefenderGeneralApi, IBitdefenderIncidentsApi
         , IBitdefenderLicensingApi, IBitdefenderNetworkApi
         , IBitdefenderPackagesApi, IBitdefenderPushApi, IBitdefenderQuarantineApi
         , IBitdefenderReportsApi

@@ -95,7 +95,7 @@ namespace Bitdefender.Net.Contracts.Validation
 
             // The comparison is ordinal and case-sensitive, so "alacarte" does not count. A null
             // model also counts as not a-la-carte.
-            bool isALaCarteDefined = "aLaCarte".Equals(license.AssignedProtectionModel);
+            bool isALaCarteDefined = "aLaCarte".Equals(license.AssignedProtectionModel?.ToString());
             if (license.ManageRemoteEnginesScanning == true && !isALaCarteDefined)
                 result.Register(CreateCompanyParamsVFlags.RemoteScanningRequiresALaCarte);
 
