@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using PassMan.Client;
+using PassMan.Client.ServiceModels;
+using PassManServer;
+using Xunit;
+
+namespace DocuBoard.Tests.OutsideClients
+{
+    /// <summary>
+    /// Job B 10: the customer dashboard reads credentials from the password server through
+    /// PassManClient, built with the token and REST addresses the way ClientManaging builds them.
+    /// </summary>
+    public class PassManClientTests : IDisposable
+    {
+        private readonly PassManStandIn _server;
+
+        public PassManClientTests()
+        {
+            _server = new PassManStandIn(FreePort.Next(), new Dictionary<string, string> { ["tech"] = "pa55word" });
+            _server.Start();
+            // The client keeps its token in a static field; each test signs in afresh.
+            PassManClient.ClearToken();
+        }
+
+        public void Dispose()
+        {
+            PassManClient.ClearToken();
+            _server.Dispose();
+        }
+
+        private PassManClient Connect(string password)
+        {
+            var securePassword = new SecureString();
+            foreach (var character in password)
+                securePassword.AppendChar(character);
+            var client = new PassManClient("http://127.0.0.1:" + _server.Port + "/OAuth2/Token",
+                "http://127.0.0.1:" + _server.Port + "/api/v6/rest/", "tech", securePassword, null, null);
+            client.InitHeader();
+            return client;
+        }
+
+        [Fact]
+        public void ReadsACredentialAndItsPasswordFromTheServer()
+        {
+            var client = Connect("pa55word");
+            Assert.NotNull(client.GetServerInfo());
+
+            var rootId = client.GetRootCredentialGroupId();
+            var groupId = client.AddCredentialGroup(new SCredentialGroup { ParentId = rootId, Name = "Customer 4711" });
+            var credentialId = client.AddCredential(new SCredential { GroupId = groupId, Name = "Firewall", Username = "admin", Password = "s3cret" });
+
+            var root = client.GetCredentialGroup(rootId);
+            var group = client.GetCredentialGroup(root.Children.Single(child => child.Name == "Customer 4711").Id);
+            var credential = group.Credentials.Single();
+
+            Assert.Equal(credentialId, credential.Id);
+            Assert.Equal("admin", credential.Username);
+            Assert.Equal("s3cret", client.GetCredentialPassword(credential.Id));
+        }
+
+        [Fact]
+        public void AWrongPasswordFailsTheLogin()
+        {
+            var client = Connect("wrong");
+
+            var error = Assert.Throws<PassManAuthException>(() => client.GetRootCredentialGroupId());
+            Assert.Equal("The user name or password is incorrect.", error.Message);
+        }
+    }
+}
