@@ -292,6 +292,18 @@ namespace DevExpress.XtraRichEdit.API.Native
 
         public DocumentPosition CaretPosition { get; set; }
 
+        /// <summary>The character formatting used where no other is set.</summary>
+        public CharacterPropertiesBase DefaultCharacterProperties { get; } = new CharacterPropertiesBase();
+
+        /// <summary>Ends the text with a section break (a line break here) and starts a new section after it.</summary>
+        public Section AppendSection()
+        {
+            AppendText(Environment.NewLine);
+            var section = new Section(CreatePosition(Range.End.Offset));
+            Sections.Add(section);
+            return section;
+        }
+
         public string RtfText
         {
             get => TextFormats.TextToRtf(TextContent);
@@ -413,6 +425,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal int StartOffset => _start.ToInt();
 
         public SectionPage Page { get; } = new SectionPage();
+
+        public bool DifferentFirstPage { get; set; }
 
         public SubDocument BeginUpdateHeader()
         {
