@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using DevExpress.Diagram.Core;
 using DevExpress.Xpf.Bars;
 
 namespace DevExpress.Xpf.Diagram
@@ -55,6 +56,8 @@ namespace DevExpress.Xpf.Diagram
     {
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(string), typeof(DiagramShape));
         public string Content { get { return (string)GetValue(ContentProperty); } set { SetValue(ContentProperty, value); } }
+        public static readonly DependencyProperty ShapeProperty = DependencyProperty.Register("Shape", typeof(ShapeDescription), typeof(DiagramShape));
+        public ShapeDescription Shape { get { return (ShapeDescription)GetValue(ShapeProperty); } set { SetValue(ShapeProperty, value); } }
         public static readonly DependencyProperty CanChangeParameterProperty = DependencyProperty.Register("CanChangeParameter", typeof(bool), typeof(DiagramShape), new PropertyMetadata(true));
         public bool CanChangeParameter { get { return (bool)GetValue(CanChangeParameterProperty); } set { SetValue(CanChangeParameterProperty, value); } }
         public static readonly DependencyProperty ConnectionPointsProperty = DependencyProperty.Register("ConnectionPoints", typeof(DiagramPointCollection), typeof(DiagramShape));
@@ -81,6 +84,12 @@ namespace DevExpress.Xpf.Diagram
         public DiagramItem BeginItem { get { return (DiagramItem)GetValue(BeginItemProperty); } set { SetValue(BeginItemProperty, value); } }
         public static readonly DependencyProperty EndItemProperty = DependencyProperty.Register("EndItem", typeof(DiagramItem), typeof(DiagramConnector));
         public DiagramItem EndItem { get { return (DiagramItem)GetValue(EndItemProperty); } set { SetValue(EndItemProperty, value); } }
+        public static readonly DependencyProperty TypeProperty = DependencyProperty.Register("Type", typeof(ConnectorType), typeof(DiagramConnector));
+        public ConnectorType Type { get { return (ConnectorType)GetValue(TypeProperty); } set { SetValue(TypeProperty, value); } }
+        public static readonly DependencyProperty BeginArrowProperty = DependencyProperty.Register("BeginArrow", typeof(ArrowDescription), typeof(DiagramConnector));
+        public ArrowDescription BeginArrow { get { return (ArrowDescription)GetValue(BeginArrowProperty); } set { SetValue(BeginArrowProperty, value); } }
+        public static readonly DependencyProperty EndArrowProperty = DependencyProperty.Register("EndArrow", typeof(ArrowDescription), typeof(DiagramConnector));
+        public ArrowDescription EndArrow { get { return (ArrowDescription)GetValue(EndArrowProperty); } set { SetValue(EndArrowProperty, value); } }
     }
 
     public class DiagramContainer : DiagramItem
@@ -89,6 +98,8 @@ namespace DevExpress.Xpf.Diagram
         public DiagramItemCollection Items { get; }
         public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header", typeof(object), typeof(DiagramContainer));
         public object Header { get { return (object)GetValue(HeaderProperty); } set { SetValue(HeaderProperty, value); } }
+        public static readonly DependencyProperty ShapeProperty = DependencyProperty.Register("Shape", typeof(ContainerShapeDescription), typeof(DiagramContainer));
+        public ContainerShapeDescription Shape { get { return (ContainerShapeDescription)GetValue(ShapeProperty); } set { SetValue(ShapeProperty, value); } }
         public static readonly DependencyProperty ShowHeaderProperty = DependencyProperty.Register("ShowHeader", typeof(bool), typeof(DiagramContainer));
         public bool ShowHeader { get { return (bool)GetValue(ShowHeaderProperty); } set { SetValue(ShowHeaderProperty, value); } }
         public static readonly DependencyProperty CanAddItemsProperty = DependencyProperty.Register("CanAddItems", typeof(bool), typeof(DiagramContainer), new PropertyMetadata(true));
@@ -99,6 +110,8 @@ namespace DevExpress.Xpf.Diagram
     {
         public static readonly DependencyProperty ImageProperty = DependencyProperty.Register("Image", typeof(ImageSource), typeof(DiagramImage));
         public ImageSource Image { get { return (ImageSource)GetValue(ImageProperty); } set { SetValue(ImageProperty, value); } }
+        public static readonly DependencyProperty StretchModeProperty = DependencyProperty.Register("StretchMode", typeof(StretchMode), typeof(DiagramImage));
+        public StretchMode StretchMode { get { return (StretchMode)GetValue(StretchModeProperty); } set { SetValue(StretchModeProperty, value); } }
     }
 
     public class DiagramItemCollection : ObservableCollection<DiagramItem>
@@ -132,6 +145,7 @@ namespace DevExpress.Xpf.Diagram
         public DiagramItemCollection Items { get; }
         public IList<DiagramItem> SelectedItems { get; }
         protected virtual IEnumerable<IBarManagerControllerAction> CreateContextMenu() { return null; }
+        public void ExportDiagram(System.IO.Stream stream, DiagramExportFormat exportFormat) { throw new NotSupportedException("Diagram export is not part of the DevExpress stand-in."); }
         public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
     }
 

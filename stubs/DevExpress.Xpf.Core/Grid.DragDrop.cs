@@ -4,12 +4,13 @@
 using System;
 using System.Collections;
 using System.Windows;
+using DevExpress.Mvvm.UI.Interactivity;
 
 namespace DevExpress.Xpf.Grid.DragDrop
 {
     public enum DropTargetType { None, Undefined, BeforeItem, AfterItem, OnItem, InsertRowsIntoNode, DataArea }
 
-    public class TreeListDragDropManager : DependencyObject
+    public class TreeListDragDropManager : Behavior<TreeListControl>
     {
         public bool AllowDrag { get; set; }
         public bool AllowDrop { get; set; }

@@ -5,6 +5,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
+using DevExpress.XtraRichEdit;
+using DevExpress.XtraRichEdit.API.Native;
 
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/winfx/2008/xaml/richedit", "DevExpress.Xpf.RichEdit")]
 
@@ -16,12 +18,25 @@ namespace DevExpress.Xpf.RichEdit
         public object DocumentSource { get { return (object)GetValue(DocumentSourceProperty); } set { SetValue(DocumentSourceProperty, value); } }
         public static readonly DependencyProperty ReadOnlyProperty = DependencyProperty.Register("ReadOnly", typeof(bool), typeof(RichEditControl));
         public bool ReadOnly { get { return (bool)GetValue(ReadOnlyProperty); } set { SetValue(ReadOnlyProperty, value); } }
-        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(RichEditControl));
-        public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
-        public static readonly DependencyProperty RtfTextProperty = DependencyProperty.Register("RtfText", typeof(string), typeof(RichEditControl));
-        public string RtfText { get { return (string)GetValue(RtfTextProperty); } set { SetValue(RtfTextProperty, value); } }
-        public void CreateNewDocument() { Text = string.Empty; RtfText = null; }
-        public void Dispose() { }
+        private readonly RichEditDocumentServer server = new RichEditDocumentServer();
+        public Document Document { get { return server.Document; } }
+        public string Text { get { return server.Text; } set { server.Text = value; } }
+        public string RtfText { get { return server.RtfText; } set { server.RtfText = value; } }
+        public string HtmlText { get { return server.HtmlText; } set { server.HtmlText = value; } }
+        public void CreateNewDocument() { server.CreateNewDocument(); }
+        public void LoadDocument(System.IO.Stream stream, DocumentFormat documentFormat)
+        {
+        string content;
+        using (var reader = new System.IO.StreamReader(stream))
+        content = reader.ReadToEnd();
+        if (documentFormat == DocumentFormat.Rtf)
+        RtfText = content;
+        else if (documentFormat == DocumentFormat.Html)
+        HtmlText = content;
+        else
+        Text = content;
+        }
+        public void Dispose() { server.Dispose(); }
         public event PopupMenuShowingEventHandler PopupMenuShowing;
     }
 
