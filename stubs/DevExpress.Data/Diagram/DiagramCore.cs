@@ -106,9 +106,10 @@ namespace DevExpress.Diagram.Core
         public static ShapeDescription Rectangle { get; } = new ShapeDescription("BasicShapes.Rectangle", "Rectangle");
     }
 
-    public class ContainerShapeDescription
+    /// <summary>A description that is known by its id and shown by its name.</summary>
+    public abstract class DescriptionBase
     {
-        internal ContainerShapeDescription(string id, string name)
+        internal DescriptionBase(string id, string name)
         {
             Id = id;
             Name = name;
@@ -121,6 +122,14 @@ namespace DevExpress.Diagram.Core
         public override string ToString()
         {
             return Name;
+        }
+    }
+
+    public class ContainerShapeDescription : DescriptionBase
+    {
+        internal ContainerShapeDescription(string id, string name)
+            : base(id, name)
+        {
         }
     }
 
@@ -152,21 +161,11 @@ namespace DevExpress.Diagram.Core
         }
     }
 
-    public class ArrowDescription
+    public class ArrowDescription : DescriptionBase
     {
         internal ArrowDescription(string id, string name)
+            : base(id, name)
         {
-            Id = id;
-            Name = name;
-        }
-
-        public string Id { get; }
-
-        public string Name { get; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 
