@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 
 namespace Caliburn.Micro
 {
@@ -71,7 +72,8 @@ namespace Caliburn.Micro
         {
             if (model is IViewAware viewAware && viewAware.GetView(context) is UIElement cachedView)
             {
-                if (!(cachedView is Window window) || !window.IsLoaded)
+                // A window is reused only while it is created but not shown yet; a closed window has no handle.
+                if (!(cachedView is Window window) || (!window.IsLoaded && new WindowInteropHelper(window).Handle != IntPtr.Zero))
                     return cachedView;
             }
 

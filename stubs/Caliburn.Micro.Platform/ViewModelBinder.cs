@@ -16,7 +16,8 @@ namespace Caliburn.Micro
 
             if (viewModel is IViewAware viewAware)
             {
-                viewAware.AttachView(View.GetFirstNonGeneratedView(view), context);
+                // The view itself (for a window manager: the window) is attached, so closing the model can close it.
+                viewAware.AttachView(view, context);
             }
 
             if (viewModel is IHaveDisplayName && view is Window window && BindingOperations.GetBinding(window, Window.TitleProperty) == null)
