@@ -3,9 +3,9 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.IO.Packaging;
 using System.Linq;
 using System.Xml.Linq;
+using DevExpress.Internal;
 
 namespace DevExpress.Spreadsheet
 {
@@ -21,44 +21,30 @@ namespace DevExpress.Spreadsheet
 
         public static void Write(Stream stream, Workbook workbook)
         {
-            using (var buffer = new MemoryStream())
+            var package = new OpenXmlPackage();
+            package.AddRelationship("/", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument", "xl/workbook.xml");
+            package.AddPart("/xl/styles.xml", "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml", StylesDocument());
+            package.AddRelationship("/xl/workbook.xml", StylesRelationship, "styles.xml");
+
+            var sheets = new XElement(Main + "sheets");
+            var sheetNumber = 0;
+            foreach (var worksheet in workbook.Worksheets)
             {
-                using (var package = Package.Open(buffer, FileMode.Create, FileAccess.ReadWrite))
-                {
-                    var workbookUri = new Uri("/xl/workbook.xml", UriKind.Relative);
-                    var workbookPart = package.CreatePart(workbookUri, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml", CompressionOption.Normal);
-                    package.CreateRelationship(workbookUri, TargetMode.Internal, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument");
-
-                    var stylesUri = new Uri("/xl/styles.xml", UriKind.Relative);
-                    var stylesPart = package.CreatePart(stylesUri, "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml", CompressionOption.Normal);
-                    Save(stylesPart, StylesDocument());
-                    workbookPart.CreateRelationship(new Uri("styles.xml", UriKind.Relative), TargetMode.Internal, StylesRelationship);
-
-                    var sheets = new XElement(Main + "sheets");
-                    var sheetNumber = 0;
-                    foreach (var worksheet in workbook.Worksheets)
-                    {
-                        sheetNumber++;
-                        var sheetUri = new Uri($"/xl/worksheets/sheet{sheetNumber}.xml", UriKind.Relative);
-                        var sheetPart = package.CreatePart(sheetUri, "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml", CompressionOption.Normal);
-                        Save(sheetPart, SheetDocument(worksheet));
-                        var relationship = workbookPart.CreateRelationship(new Uri($"worksheets/sheet{sheetNumber}.xml", UriKind.Relative), TargetMode.Internal, WorksheetRelationship);
-                        sheets.Add(new XElement(Main + "sheet",
-                            new XAttribute("name", worksheet.Name),
-                            new XAttribute("sheetId", sheetNumber),
-                            new XAttribute(Relationships + "id", relationship.Id)));
-                    }
-
-                    var activeTab = workbook.Worksheets.ToList().IndexOf(workbook.Worksheets.ActiveWorksheet);
-                    Save(workbookPart, new XDocument(new XElement(Main + "workbook",
-                        new XAttribute(XNamespace.Xmlns + "r", Relationships),
-                        new XElement(Main + "bookViews", new XElement(Main + "workbookView", new XAttribute("activeTab", Math.Max(0, activeTab)))),
-                        sheets)));
-                }
-
-                buffer.Position = 0;
-                buffer.CopyTo(stream);
+                sheetNumber++;
+                package.AddPart($"/xl/worksheets/sheet{sheetNumber}.xml", "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml", SheetDocument(worksheet));
+                var relationshipId = package.AddRelationship("/xl/workbook.xml", WorksheetRelationship, $"worksheets/sheet{sheetNumber}.xml");
+                sheets.Add(new XElement(Main + "sheet",
+                    new XAttribute("name", worksheet.Name),
+                    new XAttribute("sheetId", sheetNumber),
+                    new XAttribute(Relationships + "id", relationshipId)));
             }
+
+            var activeTab = workbook.Worksheets.ToList().IndexOf(workbook.Worksheets.ActiveWorksheet);
+            package.AddPart("/xl/workbook.xml", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml", new XDocument(new XElement(Main + "workbook",
+                new XAttribute(XNamespace.Xmlns + "r", Relationships),
+                new XElement(Main + "bookViews", new XElement(Main + "workbookView", new XAttribute("activeTab", Math.Max(0, activeTab)))),
+                sheets)));
+            package.Save(stream);
         }
 
         private static XDocument SheetDocument(Worksheet worksheet)
@@ -121,12 +107,6 @@ namespace DevExpress.Spreadsheet
                 new XElement(Main + "cellXfs", new XAttribute("count", 2),
                     new XElement(Main + "xf"),
                     new XElement(Main + "xf", new XAttribute("numFmtId", 22), new XAttribute("applyNumberFormat", 1)))));
-        }
-
-        private static void Save(PackagePart part, XDocument document)
-        {
-            using (var partStream = part.GetStream(FileMode.Create, FileAccess.Write))
-                document.Save(partStream);
         }
     }
 }

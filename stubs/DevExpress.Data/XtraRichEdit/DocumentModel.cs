@@ -574,7 +574,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             if (columnCount <= 0)
                 throw new ArgumentOutOfRangeException(nameof(columnCount));
 
-            var rowText = new string('\t', columnCount - 1) + "\n";
+            var rowText = new string('\t', columnCount - 1) + Environment.NewLine;
             var tableRange = _owner.InsertText(pos, string.Concat(Enumerable.Repeat(rowText, rowCount)));
             var cells = new TableCell[rowCount, columnCount];
             for (var row = 0; row < rowCount; row++)

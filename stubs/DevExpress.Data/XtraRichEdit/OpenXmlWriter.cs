@@ -1,9 +1,8 @@
 // Stand-in helper for saving a DevExpress rich text document (v22.1) as a Word file: writes a minimal OpenXml
 // (.docx) package with one paragraph per line of the document's text.
-using System;
 using System.IO;
-using System.IO.Packaging;
 using System.Xml.Linq;
+using DevExpress.Internal;
 
 namespace DevExpress.XtraRichEdit.Internal
 {
@@ -13,36 +12,26 @@ namespace DevExpress.XtraRichEdit.Internal
 
         public static void Write(Stream stream, string text)
         {
-            using (var buffer = new MemoryStream())
+            var body = new XElement(W + "body");
+            foreach (var line in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
             {
-                using (var package = Package.Open(buffer, FileMode.Create, FileAccess.ReadWrite))
+                var run = new XElement(W + "r");
+                var cells = line.Split('\t');
+                for (var index = 0; index < cells.Length; index++)
                 {
-                    var partUri = new Uri("/word/document.xml", UriKind.Relative);
-                    var part = package.CreatePart(partUri, "application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml", CompressionOption.Normal);
-                    var body = new XElement(W + "body");
-                    foreach (var line in (text ?? string.Empty).Replace("\r\n", "\n").Split('\n'))
-                    {
-                        var run = new XElement(W + "r");
-                        var cells = line.Split('\t');
-                        for (var index = 0; index < cells.Length; index++)
-                        {
-                            if (index > 0)
-                                run.Add(new XElement(W + "tab"));
-                            run.Add(new XElement(W + "t", new XAttribute(XNamespace.Xml + "space", "preserve"), cells[index]));
-                        }
-
-                        body.Add(new XElement(W + "p", run));
-                    }
-
-                    using (var partStream = part.GetStream(FileMode.Create, FileAccess.Write))
-                        new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W), body)).Save(partStream);
-
-                    package.CreateRelationship(partUri, TargetMode.Internal, "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument");
+                    if (index > 0)
+                        run.Add(new XElement(W + "tab"));
+                    run.Add(new XElement(W + "t", new XAttribute(XNamespace.Xml + "space", "preserve"), cells[index]));
                 }
 
-                buffer.Position = 0;
-                buffer.CopyTo(stream);
+                body.Add(new XElement(W + "p", run));
             }
+
+            var package = new OpenXmlPackage();
+            package.AddPart("/word/document.xml", "application/vnd.openxmlformats-officedocument.wordprocessingml.document.main+xml",
+                new XDocument(new XElement(W + "document", new XAttribute(XNamespace.Xmlns + "w", W), body)));
+            package.AddRelationship("/", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument", "word/document.xml");
+            package.Save(stream);
         }
     }
 }
