@@ -1,5 +1,6 @@
 // Stand-in for Caliburn.Micro.ViewModelBinder (Caliburn.Micro.Platform): sets the view's DataContext to the view model,
-// attaches the view to a view-aware model and takes the window title from IHaveDisplayName.
+// applies the name conventions (ConventionManager), attaches the view to a view-aware model and takes the window
+// title from IHaveDisplayName.
 using System.Windows;
 using System.Windows.Data;
 
@@ -13,6 +14,8 @@ namespace Caliburn.Micro
             {
                 element.DataContext = viewModel;
             }
+
+            ConventionManager.ApplyConventions(viewModel, view);
 
             if (viewModel is IViewAware viewAware)
             {
