@@ -64,35 +64,8 @@ namespace DevExpress.Diagram.Core
 
         private static Size? ReadSvgSize(string svgContent)
         {
-            try
-            {
-                var root = System.Xml.Linq.XDocument.Parse(svgContent).Root;
-                if (root == null)
-                    return null;
-
-                var width = ReadLength((string)root.Attribute("width"));
-                var height = ReadLength((string)root.Attribute("height"));
-                if (width > 0 && height > 0)
-                    return new Size(width.Value, height.Value);
-
-                var viewBox = ((string)root.Attribute("viewBox"))?.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
-                if (viewBox != null && viewBox.Length == 4 && ReadLength(viewBox[2]) > 0 && ReadLength(viewBox[3]) > 0)
-                    return new Size(ReadLength(viewBox[2]).Value, ReadLength(viewBox[3]).Value);
-            }
-            catch (System.Xml.XmlException)
-            {
-            }
-
-            return null;
-        }
-
-        private static double? ReadLength(string value)
-        {
-            if (string.IsNullOrWhiteSpace(value))
-                return null;
-
-            var number = new string(value.Trim().TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
-            return double.TryParse(number, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var result) ? result : (double?)null;
+            var size = DevExpress.Internal.SvgSize.Read(svgContent);
+            return size == null ? (Size?)null : new Size(size.Item1, size.Item2);
         }
 
         public override string ToString()
