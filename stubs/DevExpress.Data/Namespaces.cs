@@ -1,12 +1,6 @@
 // Stand-in for the non-UI DevExpress v22.1 namespaces that the code imports. Where the code imports a namespace but
 // uses none of its types, the stand-in only declares the namespace here.
 
-namespace DevExpress.BarCodes
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Data
 {
@@ -50,19 +44,7 @@ namespace DevExpress.Data.TreeList
     }
 }
 
-namespace DevExpress.Diagram.Core
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
-namespace DevExpress.Diagram.Core.Layout
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Diagram.Core.Serialization
 {
@@ -85,12 +67,6 @@ namespace DevExpress.Images
     }
 }
 
-namespace DevExpress.Internal
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Office
 {
@@ -113,19 +89,7 @@ namespace DevExpress.Office.History
     }
 }
 
-namespace DevExpress.Office.Utils
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
-namespace DevExpress.Pdf
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Pdf.ContentGeneration
 {
@@ -141,12 +105,6 @@ namespace DevExpress.Printing
     }
 }
 
-namespace DevExpress.Spreadsheet
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Utils
 {
@@ -169,12 +127,6 @@ namespace DevExpress.Utils.DPI
     }
 }
 
-namespace DevExpress.Utils.Design
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Utils.Extensions
 {
@@ -183,12 +135,6 @@ namespace DevExpress.Utils.Extensions
     }
 }
 
-namespace DevExpress.Utils.Svg
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.Xpo
 {
@@ -204,12 +150,6 @@ namespace DevExpress.XtraCharts
     }
 }
 
-namespace DevExpress.XtraEditors.DXErrorProvider
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
 namespace DevExpress.XtraPrinting.Native
 {
@@ -225,23 +165,5 @@ namespace DevExpress.XtraReports.UI
     }
 }
 
-namespace DevExpress.XtraRichEdit
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
-namespace DevExpress.XtraRichEdit.API.Native
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
 
-namespace DevExpress.XtraRichEdit.Commands
-{
-    internal static class NamespaceDoc
-    {
-    }
-}
