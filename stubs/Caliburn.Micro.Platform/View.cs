@@ -1,7 +1,9 @@
 // Stand-in for Caliburn.Micro.View (Caliburn.Micro.Platform): the attached properties View.Model, View.Context and
 // View.IsGenerated. Setting View.Model on a content control locates the view for the model, binds it and shows it.
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 
 namespace Caliburn.Micro
 {
@@ -35,6 +37,15 @@ namespace Caliburn.Micro
             {
                 if (dependencyObject is ContentControl contentControl)
                     return contentControl.Content;
+
+                // Other generated hosts (a popup, a page...) hold the view in their content property.
+                var contentProperty = dependencyObject.GetType()
+                    .GetCustomAttributes(typeof(ContentPropertyAttribute), true)
+                    .OfType<ContentPropertyAttribute>()
+                    .FirstOrDefault();
+                var property = contentProperty == null ? null : dependencyObject.GetType().GetProperty(contentProperty.Name);
+                if (property != null)
+                    return property.GetValue(dependencyObject);
             }
 
             return view;
