@@ -25,11 +25,11 @@ namespace DevExpress.Diagram.Core
 
         public string Name { get; }
 
-        public bool IsQuick { get; }
+        internal bool IsQuick { get; }
 
-        public string BackgroundColorCode { get; private set; }
+        internal string BackgroundColorCode { get; private set; }
 
-        public string StrokeColorCode { get; private set; }
+        internal string StrokeColorCode { get; private set; }
 
         /// <summary>The size of a new shape: an SVG shape's width and height (or view box), else 100 x 100.</summary>
         public Size DefaultSize { get; private set; } = new Size(100, 100);
@@ -38,7 +38,7 @@ namespace DevExpress.Diagram.Core
         internal string SvgContent { get; private set; }
 
         /// <summary>The connection points for a shape of this size (none unless the shape defines them).</summary>
-        public IEnumerable<Point> GetConnectionPoints(Size size)
+        internal IEnumerable<Point> GetConnectionPoints(Size size)
         {
             return _getConnectionPoints?.Invoke(size) ?? Enumerable.Empty<Point>();
         }
@@ -163,7 +163,7 @@ namespace DevExpress.Diagram.Core
 
         public string Name { get; }
 
-        public IEnumerable<ShapeDescription> Shapes => _shapes;
+        internal IEnumerable<ShapeDescription> Shapes => _shapes;
 
         /// <summary>Adds the shape; a shape with the same id replaces the earlier one.</summary>
         public void RegisterShape(ShapeDescription shape)

@@ -54,23 +54,11 @@ namespace DevExpress.Spreadsheet
             Value = value;
         }
 
-        public static CellValue Empty { get; } = new CellValue(null);
+        internal static CellValue Empty { get; } = new CellValue(null);
 
         internal object Value { get; }
 
-        public bool IsEmpty => Value == null;
-
-        public bool IsText => Value is string;
-
-        public bool IsNumeric => Value is double;
-
-        public bool IsBoolean => Value is bool;
-
-        public bool IsDateTime => Value is DateTime;
-
-        public string TextValue => Value as string;
-
-        public double NumericValue => Value is double number ? number : 0d;
+        internal bool IsEmpty => Value == null;
 
         public static CellValue FromObject(object value)
         {
@@ -125,8 +113,6 @@ namespace DevExpress.Spreadsheet
     {
         public bool Bold { get; set; }
 
-        public bool Italic { get; set; }
-
         public SpreadsheetFontStyle FontStyle { get; set; }
     }
 
@@ -144,13 +130,7 @@ namespace DevExpress.Spreadsheet
 
     public class Borders
     {
-        public Border TopBorder { get; } = new Border();
-
         public Border BottomBorder { get; } = new Border();
-
-        public Border LeftBorder { get; } = new Border();
-
-        public Border RightBorder { get; } = new Border();
     }
 
     /// <summary>A rectangle of cells (A1, A1:D4 or a whole column A:A).</summary>
@@ -167,13 +147,13 @@ namespace DevExpress.Spreadsheet
 
         internal Worksheet Worksheet { get; }
 
-        public int TopRowIndex { get; }
+        internal int TopRowIndex { get; }
 
-        public int LeftColumnIndex { get; }
+        internal int LeftColumnIndex { get; }
 
-        public int BottomRowIndex { get; }
+        internal int BottomRowIndex { get; }
 
-        public int RightColumnIndex { get; }
+        internal int RightColumnIndex { get; }
 
         public SpreadsheetFont Font { get; } = new SpreadsheetFont();
 
@@ -270,8 +250,6 @@ namespace DevExpress.Spreadsheet
         }
 
         public Column this[string columnHeading] => new Column(_worksheet, Worksheet.ColumnIndexFromName(columnHeading));
-
-        public Column this[int index] => new Column(_worksheet, index);
     }
 
     public class WorksheetPrintOptions
@@ -296,9 +274,9 @@ namespace DevExpress.Spreadsheet
             TopLeftCell = topLeftCell;
         }
 
-        public Image Image { get; }
+        internal Image Image { get; }
 
-        public CellRange TopLeftCell { get; }
+        internal CellRange TopLeftCell { get; }
     }
 
     public class PictureCollection : IEnumerable<Picture>
@@ -479,8 +457,6 @@ namespace DevExpress.Spreadsheet
         public int Count => _worksheets.Count;
 
         public Worksheet this[int index] => _worksheets[index];
-
-        public Worksheet this[string name] => _worksheets.First(sheet => sheet.Name == name);
 
         public Worksheet ActiveWorksheet
         {

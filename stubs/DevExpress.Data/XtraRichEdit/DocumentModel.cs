@@ -160,11 +160,6 @@ namespace DevExpress.XtraRichEdit.API.Native
             range.End.Offset = start + text.Length;
         }
 
-        public void Delete(DocumentRange range)
-        {
-            Replace(range, string.Empty);
-        }
-
         public DocumentRange[] FindAll(string textToFind, SearchOptions options)
         {
             var pattern = Regex.Escape(textToFind ?? string.Empty);
@@ -433,18 +428,11 @@ namespace DevExpress.XtraRichEdit.API.Native
             return _header ?? (_header = new SubDocument());
         }
 
-        public void EndUpdateHeader(SubDocument document)
-        {
-        }
-
         public SubDocument BeginUpdateFooter()
         {
             return _footer ?? (_footer = new SubDocument());
         }
 
-        public void EndUpdateFooter(SubDocument document)
-        {
-        }
     }
 
     public class SectionPage
@@ -462,7 +450,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             Code = code;
         }
 
-        public DocumentRange Range { get; }
+        internal DocumentRange Range { get; }
 
         internal string Code { get; }
     }
@@ -477,8 +465,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         {
             _owner = owner;
         }
-
-        public int Count => _fields.Count;
 
         public Field Create(DocumentPosition start, string code)
         {

@@ -192,7 +192,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             Condition = condition;
         }
 
-        public ConditionalTableStyleFormattingTypes Condition { get; }
+        internal ConditionalTableStyleFormattingTypes Condition { get; }
 
         public Color? CellBackgroundColor { get; set; }
     }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Mvvm.UI.BooleanToVisibilityConverter (DevExpress MVVM v22.1): true -> Visible,
-// false/null -> Collapsed (Hidden with HiddenInsteadOfCollapsed); Inverse swaps the two.
+// false/null -> Collapsed; Inverse swaps the two.
 using System;
 using System.Globalization;
 using System.Windows;
@@ -11,8 +11,6 @@ namespace DevExpress.Mvvm.UI
     {
         public bool Inverse { get; set; }
 
-        public bool HiddenInsteadOfCollapsed { get; set; }
-
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             var visible = value is bool flag && flag;
@@ -21,7 +19,7 @@ namespace DevExpress.Mvvm.UI
 
             if (visible)
                 return Visibility.Visible;
-            return HiddenInsteadOfCollapsed ? Visibility.Hidden : Visibility.Collapsed;
+            return Visibility.Collapsed;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

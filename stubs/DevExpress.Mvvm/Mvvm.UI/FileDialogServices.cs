@@ -96,15 +96,12 @@ namespace DevExpress.Mvvm.UI
 
         public string DefaultFileName { get; set; } = string.Empty;
 
-        public bool OverwritePrompt { get; set; } = true;
-
         public bool ShowDialog()
         {
             return ShowFileDialog(new SaveFileDialog
             {
                 DefaultExt = DefaultExt,
-                FileName = DefaultFileName,
-                OverwritePrompt = OverwritePrompt
+                FileName = DefaultFileName
             });
         }
     }

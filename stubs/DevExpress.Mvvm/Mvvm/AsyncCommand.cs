@@ -63,7 +63,7 @@ namespace DevExpress.Mvvm
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public bool AllowMultipleExecution { get; set; }
+        internal bool AllowMultipleExecution { get; }
 
         public bool IsExecuting
         {
@@ -191,19 +191,9 @@ namespace DevExpress.Mvvm
         {
         }
 
-        public Task ExecuteAsync()
-        {
-            return ExecuteAsync(null);
-        }
-
         public void Execute()
         {
             Execute(null);
-        }
-
-        public bool CanExecute()
-        {
-            return CanExecute(null);
         }
     }
 }

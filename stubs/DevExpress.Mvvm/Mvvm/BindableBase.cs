@@ -17,7 +17,7 @@ namespace DevExpress.Mvvm
         private Dictionary<string, object> PropertyBag => _propertyBag ?? (_propertyBag = new Dictionary<string, object>());
 
         /// <summary>The name of the property that the expression reads (() => Name gives "Name").</summary>
-        public static string GetPropertyName<T>(Expression<Func<T>> expression)
+        internal static string GetPropertyName<T>(Expression<Func<T>> expression)
         {
             return GetPropertyNameFast(expression);
         }

@@ -141,10 +141,5 @@ namespace DevExpress.Mvvm
         {
             Execute(null);
         }
-
-        public bool CanExecute()
-        {
-            return CanExecute(null);
-        }
     }
 }
