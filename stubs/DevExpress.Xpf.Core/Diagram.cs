@@ -145,7 +145,33 @@ namespace DevExpress.Xpf.Diagram
         public DiagramItemCollection Items { get; }
         public IList<DiagramItem> SelectedItems { get; }
         protected virtual IEnumerable<IBarManagerControllerAction> CreateContextMenu() { return null; }
-        public void ExportDiagram(System.IO.Stream stream, DiagramExportFormat exportFormat) { throw new NotSupportedException("Diagram export is not part of the DevExpress stand-in."); }
+        public void ExportDiagram(string fileName)
+        {
+        var extension = (System.IO.Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
+        var exportFormat = extension == ".jpg" || extension == ".jpeg" ? DiagramExportFormat.JPEG
+        : extension == ".bmp" ? DiagramExportFormat.BMP
+        : extension == ".gif" ? DiagramExportFormat.GIF
+        : DiagramExportFormat.PNG;
+        using (var stream = System.IO.File.Create(fileName))
+        ExportDiagram(stream, exportFormat);
+        }
+        public void ExportDiagram(System.IO.Stream stream, DiagramExportFormat exportFormat)
+        {
+        var width = Math.Max(1, (int)Math.Ceiling(ActualWidth));
+        var height = Math.Max(1, (int)Math.Ceiling(ActualHeight));
+        var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
+        bitmap.Render(this);
+        System.Windows.Media.Imaging.BitmapEncoder encoder;
+        switch (exportFormat)
+        {
+        case DiagramExportFormat.JPEG: encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder(); break;
+        case DiagramExportFormat.BMP: encoder = new System.Windows.Media.Imaging.BmpBitmapEncoder(); break;
+        case DiagramExportFormat.GIF: encoder = new System.Windows.Media.Imaging.GifBitmapEncoder(); break;
+        default: encoder = new System.Windows.Media.Imaging.PngBitmapEncoder(); break;
+        }
+        encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
+        encoder.Save(stream);
+        }
         public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
     }
 
