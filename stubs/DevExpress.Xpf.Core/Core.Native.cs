@@ -12,24 +12,24 @@ namespace DevExpress.Xpf.Core.Native
         private readonly WeakReference source;
         public PropertyChangeNotifier(DependencyObject propertySource, DependencyProperty property)
         {
-        source = new WeakReference(propertySource);
-        descriptor = DependencyPropertyDescriptor.FromProperty(property, propertySource.GetType());
-        descriptor.AddValueChanged(propertySource, OnValueChanged);
+            source = new WeakReference(propertySource);
+            descriptor = DependencyPropertyDescriptor.FromProperty(property, propertySource.GetType());
+            descriptor.AddValueChanged(propertySource, OnValueChanged);
         }
         public DependencyObject PropertySource { get { return source.Target as DependencyObject; } }
         public object Value { get { var target = PropertySource; return target == null ? null : descriptor.GetValue(target); } }
         public event EventHandler ValueChanged;
         private void OnValueChanged(object sender, EventArgs e)
         {
-        var handler = ValueChanged;
-        if (handler != null)
-        handler(this, EventArgs.Empty);
+            var handler = ValueChanged;
+            if (handler != null)
+                handler(this, EventArgs.Empty);
         }
         public void Dispose()
         {
-        var target = PropertySource;
-        if (target != null)
-        descriptor.RemoveValueChanged(target, OnValueChanged);
+            var target = PropertySource;
+            if (target != null)
+                descriptor.RemoveValueChanged(target, OnValueChanged);
         }
     }
 
@@ -37,26 +37,26 @@ namespace DevExpress.Xpf.Core.Native
     {
         public static System.Collections.Generic.IEnumerable<DependencyObject> VisualChildren(this DependencyObject element)
         {
-        if (element == null)
-        yield break;
-        var count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(element);
-        for (var i = 0; i < count; i++)
-        {
-        var child = System.Windows.Media.VisualTreeHelper.GetChild(element, i);
-        yield return child;
-        foreach (var descendant in VisualChildren(child))
-        yield return descendant;
-        }
+            if (element == null)
+                yield break;
+            var count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(element);
+            for (var i = 0; i < count; i++)
+            {
+                var child = System.Windows.Media.VisualTreeHelper.GetChild(element, i);
+                yield return child;
+                foreach (var descendant in VisualChildren(child))
+                    yield return descendant;
+            }
         }
         public static T FindElementByTypeInParents<T>(this DependencyObject element) where T : DependencyObject
         {
-        for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))
-        {
-        var found = current as T;
-        if (found != null && !ReferenceEquals(found, element))
-        return found;
-        }
-        return null;
+            for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))
+            {
+                var found = current as T;
+                if (found != null && !ReferenceEquals(found, element))
+                    return found;
+            }
+            return null;
         }
     }
 }

@@ -22,10 +22,10 @@ namespace DevExpress.Xpf.Core
         public Brush BorderEffectInactiveColor { get { return (Brush)GetValue(BorderEffectInactiveColorProperty); } set { SetValue(BorderEffectInactiveColorProperty, value); } }
         public FrameworkElement GetElementByName(string name)
         {
-        var element = FindName(name) as FrameworkElement;
-        if (element == null && Template != null)
-        element = Template.FindName(name, this) as FrameworkElement;
-        return element;
+            var element = FindName(name) as FrameworkElement;
+            if (element == null && Template != null)
+                element = Template.FindName(name, this) as FrameworkElement;
+            return element;
         }
     }
 
@@ -58,9 +58,9 @@ namespace DevExpress.Xpf.Core
         public string Image { get; set; }
         public override object ProvideValue(IServiceProvider serviceProvider)
         {
-        if (string.IsNullOrEmpty(Image))
-        return null;
-        return new BitmapImage(new Uri("pack://application:,,,/DevExpress.Images.v22.1;component/" + Image.TrimStart('/'), UriKind.Absolute));
+            if (string.IsNullOrEmpty(Image))
+                return null;
+            return new BitmapImage(new Uri("pack://application:,,,/DevExpress.Images.v22.1;component/" + Image.TrimStart('/'), UriKind.Absolute));
         }
     }
 

@@ -39,10 +39,10 @@ namespace DevExpress.Xpf.Diagram
         public object Owner { get; internal set; }
         public DiagramControl GetDiagram()
         {
-        var owner = Owner;
-        while (owner is DiagramItem)
-        owner = ((DiagramItem)owner).Owner;
-        return owner as DiagramControl;
+            var owner = Owner;
+            while (owner is DiagramItem)
+                owner = ((DiagramItem)owner).Owner;
+            return owner as DiagramControl;
         }
     }
 
@@ -66,15 +66,15 @@ namespace DevExpress.Xpf.Diagram
         public IEnumerable<DiagramConnector> OutgoingConnectors { get { return Connectors(true); } }
         private IEnumerable<DiagramConnector> Connectors(bool outgoing)
         {
-        var diagram = GetDiagram();
-        if (diagram == null)
-        yield break;
-        foreach (var item in diagram.Items)
-        {
-        var connector = item as DiagramConnector;
-        if (connector != null && (outgoing ? connector.BeginItem : connector.EndItem) == this)
-        yield return connector;
-        }
+            var diagram = GetDiagram();
+            if (diagram == null)
+                yield break;
+            foreach (var item in diagram.Items)
+            {
+                var connector = item as DiagramConnector;
+                if (connector != null && (outgoing ? connector.BeginItem : connector.EndItem) == this)
+                    yield return connector;
+            }
         }
     }
 
@@ -120,16 +120,16 @@ namespace DevExpress.Xpf.Diagram
         public DiagramItemCollection(object owner) { this.owner = owner; }
         protected override void InsertItem(int index, DiagramItem item)
         {
-        if (item != null)
-        item.Owner = owner;
-        base.InsertItem(index, item);
+            if (item != null)
+                item.Owner = owner;
+            base.InsertItem(index, item);
         }
         protected override void RemoveItem(int index)
         {
-        var item = this[index];
-        if (item != null && item.Owner == owner)
-        item.Owner = null;
-        base.RemoveItem(index);
+            var item = this[index];
+            if (item != null && item.Owner == owner)
+                item.Owner = null;
+            base.RemoveItem(index);
         }
     }
 
@@ -147,30 +147,30 @@ namespace DevExpress.Xpf.Diagram
         protected virtual IEnumerable<IBarManagerControllerAction> CreateContextMenu() { return null; }
         public void ExportDiagram(string fileName)
         {
-        var extension = (System.IO.Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
-        var exportFormat = extension == ".jpg" || extension == ".jpeg" ? DiagramExportFormat.JPEG
-        : extension == ".bmp" ? DiagramExportFormat.BMP
-        : extension == ".gif" ? DiagramExportFormat.GIF
-        : DiagramExportFormat.PNG;
-        using (var stream = System.IO.File.Create(fileName))
-        ExportDiagram(stream, exportFormat);
+            var extension = (System.IO.Path.GetExtension(fileName) ?? string.Empty).ToLowerInvariant();
+            var exportFormat = extension == ".jpg" || extension == ".jpeg" ? DiagramExportFormat.JPEG
+                : extension == ".bmp" ? DiagramExportFormat.BMP
+                : extension == ".gif" ? DiagramExportFormat.GIF
+                : DiagramExportFormat.PNG;
+            using (var stream = System.IO.File.Create(fileName))
+                ExportDiagram(stream, exportFormat);
         }
         public void ExportDiagram(System.IO.Stream stream, DiagramExportFormat exportFormat)
         {
-        var width = Math.Max(1, (int)Math.Ceiling(ActualWidth));
-        var height = Math.Max(1, (int)Math.Ceiling(ActualHeight));
-        var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
-        bitmap.Render(this);
-        System.Windows.Media.Imaging.BitmapEncoder encoder;
-        switch (exportFormat)
-        {
-        case DiagramExportFormat.JPEG: encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder(); break;
-        case DiagramExportFormat.BMP: encoder = new System.Windows.Media.Imaging.BmpBitmapEncoder(); break;
-        case DiagramExportFormat.GIF: encoder = new System.Windows.Media.Imaging.GifBitmapEncoder(); break;
-        default: encoder = new System.Windows.Media.Imaging.PngBitmapEncoder(); break;
-        }
-        encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
-        encoder.Save(stream);
+            var width = Math.Max(1, (int)Math.Ceiling(ActualWidth));
+            var height = Math.Max(1, (int)Math.Ceiling(ActualHeight));
+            var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(width, height, 96, 96, PixelFormats.Pbgra32);
+            bitmap.Render(this);
+            System.Windows.Media.Imaging.BitmapEncoder encoder;
+            switch (exportFormat)
+            {
+                case DiagramExportFormat.JPEG: encoder = new System.Windows.Media.Imaging.JpegBitmapEncoder(); break;
+                case DiagramExportFormat.BMP: encoder = new System.Windows.Media.Imaging.BmpBitmapEncoder(); break;
+                case DiagramExportFormat.GIF: encoder = new System.Windows.Media.Imaging.GifBitmapEncoder(); break;
+                default: encoder = new System.Windows.Media.Imaging.PngBitmapEncoder(); break;
+            }
+            encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
+            encoder.Save(stream);
         }
         public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
     }

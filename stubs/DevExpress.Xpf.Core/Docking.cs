@@ -60,30 +60,30 @@ namespace DevExpress.Xpf.Docking
         public DockLayoutManager Container { get; }
         public bool Dock(BaseLayoutItem item, BaseLayoutItem target, DockType type)
         {
-        var group = target as LayoutGroup;
-        if (item == null || group == null || type == DockType.None)
-        return false;
-        RemoveFromGroups(Container.LayoutRoot, item);
-        if (type == DockType.Left || type == DockType.Top)
-        group.Items.Insert(0, item);
-        else
-        group.Items.Add(item);
-        return true;
+            var group = target as LayoutGroup;
+            if (item == null || group == null || type == DockType.None)
+                return false;
+            RemoveFromGroups(Container.LayoutRoot, item);
+            if (type == DockType.Left || type == DockType.Top)
+                group.Items.Insert(0, item);
+            else
+                group.Items.Add(item);
+            return true;
         }
         public bool Hide(BaseLayoutItem item, Dock dock)
         {
-        if (item == null)
-        return false;
-        item.Visibility = Visibility.Collapsed;
-        return true;
+            if (item == null)
+                return false;
+            item.Visibility = Visibility.Collapsed;
+            return true;
         }
         private static void RemoveFromGroups(LayoutGroup group, BaseLayoutItem item)
         {
-        if (group == null)
-        return;
-        group.Items.Remove(item);
-        foreach (var child in group.Items)
-        RemoveFromGroups(child as LayoutGroup, item);
+            if (group == null)
+                return;
+            group.Items.Remove(item);
+            foreach (var child in group.Items)
+                RemoveFromGroups(child as LayoutGroup, item);
         }
     }
 }

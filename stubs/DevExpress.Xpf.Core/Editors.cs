@@ -62,13 +62,13 @@ namespace DevExpress.Xpf.Editors
         public int SelectionLength { get; set; }
         public void InsertText(string text)
         {
-        var current = Text ?? string.Empty;
-        var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
-        var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
-        Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
-        SelectionStart = start + (text ?? string.Empty).Length;
-        SelectionLength = 0;
-        CaretIndex = SelectionStart;
+            var current = Text ?? string.Empty;
+            var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
+            var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
+            Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
+            SelectionStart = start + (text ?? string.Empty).Length;
+            SelectionLength = 0;
+            CaretIndex = SelectionStart;
         }
     }
 
@@ -96,35 +96,35 @@ namespace DevExpress.Xpf.Editors
         public System.Windows.Input.ICommand ClosePopupCommand { get; }
         public void ShowPopup()
         {
-        var opening = new OpenPopupEventArgs();
-        var openingHandler = PopupOpening;
-        if (openingHandler != null)
-        openingHandler(this, opening);
-        if (opening.Cancel)
-        return;
-        IsPopupOpen = true;
-        var openedHandler = PopupOpened;
-        if (openedHandler != null)
-        openedHandler(this, new RoutedEventArgs());
+            var opening = new OpenPopupEventArgs();
+            var openingHandler = PopupOpening;
+            if (openingHandler != null)
+                openingHandler(this, opening);
+            if (opening.Cancel)
+                return;
+            IsPopupOpen = true;
+            var openedHandler = PopupOpened;
+            if (openedHandler != null)
+                openedHandler(this, new RoutedEventArgs());
         }
         public void ClosePopup()
         {
-        IsPopupOpen = false;
-        var closedHandler = PopupClosed;
-        if (closedHandler != null)
-        closedHandler(this, new ClosePopupEventArgs(EditValue));
+            IsPopupOpen = false;
+            var closedHandler = PopupClosed;
+            if (closedHandler != null)
+                closedHandler(this, new ClosePopupEventArgs(EditValue));
         }
         public event OpenPopupEventHandler PopupOpening;
         public event RoutedEventHandler PopupOpened;
         public event ClosePopupEventHandler PopupClosed;
         private sealed class PopupCommand : System.Windows.Input.ICommand
         {
-        private readonly PopupBaseEdit owner;
-        private readonly bool open;
-        public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
-        public event EventHandler CanExecuteChanged { add { } remove { } }
-        public bool CanExecute(object parameter) { return true; }
-        public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
+            private readonly PopupBaseEdit owner;
+            private readonly bool open;
+            public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+            public bool CanExecute(object parameter) { return true; }
+            public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
         }
     }
 
@@ -211,9 +211,9 @@ namespace DevExpress.Xpf.Editors
         public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
         private void OnSelectedIndexChanged()
         {
-        var handler = SelectedIndexChanged;
-        if (handler != null)
-        handler(this, new RoutedEventArgs());
+            var handler = SelectedIndexChanged;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
         }
         public event RoutedEventHandler SelectedIndexChanged;
     }
@@ -253,12 +253,12 @@ namespace DevExpress.Xpf.Editors
         public ButtonKind ButtonKind { get { return (ButtonKind)GetValue(ButtonKindProperty); } set { SetValue(ButtonKindProperty, value); } }
         protected virtual void OnButtonClick(object sender, RoutedEventArgs e)
         {
-        var handler = Click;
-        if (handler != null)
-        handler(sender, e);
-        var command = Command;
-        if (command != null && command.CanExecute(CommandParameter))
-        command.Execute(CommandParameter);
+            var handler = Click;
+            if (handler != null)
+                handler(sender, e);
+            var command = Command;
+            if (command != null && command.CanExecute(CommandParameter))
+                command.Execute(CommandParameter);
         }
         public void RaiseClick(object sender) { OnButtonClick(sender, new RoutedEventArgs()); }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));

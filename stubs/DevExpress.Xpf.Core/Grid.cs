@@ -88,19 +88,19 @@ namespace DevExpress.Xpf.Grid
         public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-        var control = (DataControlBase)d;
-        var handler = control.ItemsSourceChanged;
-        if (handler != null)
-        handler(control, new ItemsSourceChangedEventArgs(e.OldValue, e.NewValue));
+            var control = (DataControlBase)d;
+            var handler = control.ItemsSourceChanged;
+            if (handler != null)
+                handler(control, new ItemsSourceChangedEventArgs(e.OldValue, e.NewValue));
         }
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnSelectedItemChanged));
         public object SelectedItem { get { return GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
         private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-        var control = (DataControlBase)d;
-        var handler = control.SelectedItemChanged;
-        if (handler != null)
-        handler(control, new SelectedItemChangedEventArgs(e.OldValue, e.NewValue));
+            var control = (DataControlBase)d;
+            var handler = control.SelectedItemChanged;
+            if (handler != null)
+                handler(control, new SelectedItemChangedEventArgs(e.OldValue, e.NewValue));
         }
         public static readonly DependencyProperty SelectedItemsProperty = DependencyProperty.Register("SelectedItems", typeof(IList), typeof(DataControlBase));
         public IList SelectedItems { get { return (IList)GetValue(SelectedItemsProperty); } set { SetValue(SelectedItemsProperty, value); } }
@@ -116,27 +116,27 @@ namespace DevExpress.Xpf.Grid
         public DataViewBase View { get { return (DataViewBase)GetValue(ViewProperty); } set { SetValue(ViewProperty, value); } }
         private static void OnViewChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-        var oldView = e.OldValue as DataViewBase;
-        if (oldView != null)
-        oldView.DataControl = null;
-        var newView = e.NewValue as DataViewBase;
-        if (newView != null)
-        newView.DataControl = (DataControlBase)d;
+            var oldView = e.OldValue as DataViewBase;
+            if (oldView != null)
+                oldView.DataControl = null;
+            var newView = e.NewValue as DataViewBase;
+            if (newView != null)
+                newView.DataControl = (DataControlBase)d;
         }
         public IList Rows
         {
-        get
-        {
-        var list = ItemsSource as IList;
-        if (list != null)
-        return list;
-        var items = new ArrayList();
-        var enumerable = ItemsSource as IEnumerable;
-        if (enumerable != null)
-        foreach (var item in enumerable)
-        items.Add(item);
-        return items;
-        }
+            get
+            {
+                var list = ItemsSource as IList;
+                if (list != null)
+                    return list;
+                var items = new ArrayList();
+                var enumerable = ItemsSource as IEnumerable;
+                if (enumerable != null)
+                    foreach (var item in enumerable)
+                        items.Add(item);
+                return items;
+            }
         }
         public static readonly DependencyProperty CurrentItemProperty = DependencyProperty.Register("CurrentItem", typeof(object), typeof(DataControlBase));
         public object CurrentItem { get { return (object)GetValue(CurrentItemProperty); } set { SetValue(CurrentItemProperty, value); } }
@@ -153,26 +153,26 @@ namespace DevExpress.Xpf.Grid
         public bool IsGroupRowHandle(int rowHandle) { return rowHandle < 0 && rowHandle != InvalidRowHandle; }
         public object GetCellValue(int rowHandle, string fieldName)
         {
-        var row = GetRow(rowHandle);
-        if (row == null || string.IsNullOrEmpty(fieldName))
-        return null;
-        var property = row.GetType().GetProperty(fieldName);
-        return property == null ? null : property.GetValue(row, null);
+            var row = GetRow(rowHandle);
+            if (row == null || string.IsNullOrEmpty(fieldName))
+                return null;
+            var property = row.GetType().GetProperty(fieldName);
+            return property == null ? null : property.GetValue(row, null);
         }
         public void SetCellValue(int rowHandle, string fieldName, object value)
         {
-        var row = GetRow(rowHandle);
-        if (row == null || string.IsNullOrEmpty(fieldName))
-        return;
-        var property = row.GetType().GetProperty(fieldName);
-        if (property != null && property.CanWrite)
-        property.SetValue(row, value, null);
+            var row = GetRow(rowHandle);
+            if (row == null || string.IsNullOrEmpty(fieldName))
+                return;
+            var property = row.GetType().GetProperty(fieldName);
+            if (property != null && property.CanWrite)
+                property.SetValue(row, value, null);
         }
         public void RefreshData()
         {
-        var view = System.Windows.Data.CollectionViewSource.GetDefaultView(ItemsSource);
-        if (view != null)
-        view.Refresh();
+            var view = System.Windows.Data.CollectionViewSource.GetDefaultView(ItemsSource);
+            if (view != null)
+                view.Refresh();
         }
         public void RefreshRow(int rowHandle) { RefreshData(); }
         public void PopulateColumns() { }
@@ -223,39 +223,39 @@ namespace DevExpress.Xpf.Grid
         public void CancelRowEdit() { }
         public int GetRowHandleByTreeElement(DependencyObject element)
         {
-        var control = DataControl;
-        if (control == null)
-        return DataControlBase.InvalidRowHandle;
-        for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current))
-        {
-        var frameworkElement = current as FrameworkElement;
-        if (frameworkElement == null || frameworkElement.DataContext == null)
-        continue;
-        var handle = control.FindRow(frameworkElement.DataContext);
-        if (handle != DataControlBase.InvalidRowHandle)
-        return handle;
-        }
-        return DataControlBase.InvalidRowHandle;
+            var control = DataControl;
+            if (control == null)
+                return DataControlBase.InvalidRowHandle;
+            for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current))
+            {
+                var frameworkElement = current as FrameworkElement;
+                if (frameworkElement == null || frameworkElement.DataContext == null)
+                    continue;
+                var handle = control.FindRow(frameworkElement.DataContext);
+                if (handle != DataControlBase.InvalidRowHandle)
+                    return handle;
+            }
+            return DataControlBase.InvalidRowHandle;
         }
         public virtual GridViewHitInfoBase CalcHitInfo(DependencyObject element)
         {
-        return new GridViewHitInfoBase(GetRowHandleByTreeElement(element), null);
+            return new GridViewHitInfoBase(GetRowHandleByTreeElement(element), null);
         }
         public void ScrollIntoView(object row)
         {
-        var control = DataControl;
-        if (control != null && row != null)
-        control.BringIntoView();
+            var control = DataControl;
+            if (control != null && row != null)
+                control.BringIntoView();
         }
         public void ExportToText(string filePath) { using (var stream = System.IO.File.Create(filePath)) ExportToText(stream); }
         public void ExportToText(System.IO.Stream stream)
         {
-        var writer = new System.IO.StreamWriter(stream);
-        var control = DataControl;
-        if (control != null)
-        foreach (var row in control.Rows)
-        writer.WriteLine(row);
-        writer.Flush();
+            var writer = new System.IO.StreamWriter(stream);
+            var control = DataControl;
+            if (control != null)
+                foreach (var row in control.Rows)
+                    writer.WriteLine(row);
+            writer.Flush();
         }
         public void ExportToXlsx(string filePath) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
         public void ExportToXlsx(System.IO.Stream stream) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
@@ -295,13 +295,13 @@ namespace DevExpress.Xpf.Grid
         public FilterPanelMode FilterPanelMode { get { return (FilterPanelMode)GetValue(FilterPanelModeProperty); } set { SetValue(FilterPanelModeProperty, value); } }
         public TableViewHitInfo CalcHitInfo(Point point)
         {
-        var hit = System.Windows.Media.VisualTreeHelper.HitTest(this, point);
-        return (TableViewHitInfo)CalcHitInfo(hit == null ? null : hit.VisualHit);
+            var hit = System.Windows.Media.VisualTreeHelper.HitTest(this, point);
+            return (TableViewHitInfo)CalcHitInfo(hit == null ? null : hit.VisualHit);
         }
         public override GridViewHitInfoBase CalcHitInfo(DependencyObject element)
         {
-        var rowHandle = GetRowHandleByTreeElement(element);
-        return new TableViewHitInfo(rowHandle, null, rowHandle == DataControlBase.InvalidRowHandle ? TableViewHitTest.None : TableViewHitTest.Row);
+            var rowHandle = GetRowHandleByTreeElement(element);
+            return new TableViewHitInfo(rowHandle, null, rowHandle == DataControlBase.InvalidRowHandle ? TableViewHitTest.None : TableViewHitTest.Row);
         }
     }
 
@@ -349,11 +349,11 @@ namespace DevExpress.Xpf.Grid
         public TreeListNodeCollection Nodes { get { var control = DataControl as TreeListControl; return control == null ? new TreeListNodeCollection() : control.Nodes; } }
         public TreeListNode GetNodeByRowHandle(int rowHandle)
         {
-        var index = 0;
-        foreach (var node in TreeListNode.Flatten(Nodes))
-        if (index++ == rowHandle)
-        return node;
-        return null;
+            var index = 0;
+            foreach (var node in TreeListNode.Flatten(Nodes))
+                if (index++ == rowHandle)
+                    return node;
+            return null;
         }
         public void ExpandNode(int rowHandle) { var node = GetNodeByRowHandle(rowHandle); if (node != null) node.IsExpanded = true; }
         public void CollapseNode(int rowHandle) { var node = GetNodeByRowHandle(rowHandle); if (node != null) node.IsExpanded = false; }
@@ -361,10 +361,10 @@ namespace DevExpress.Xpf.Grid
         public void CollapseAllNodes() { foreach (var node in TreeListNode.Flatten(Nodes)) node.IsExpanded = false; }
         public TreeListNode GetNodeByContent(object content)
         {
-        foreach (var node in TreeListNode.Flatten(Nodes))
-        if (Equals(node.Content, content))
-        return node;
-        return null;
+            foreach (var node in TreeListNode.Flatten(Nodes))
+                if (Equals(node.Content, content))
+                    return node;
+            return null;
         }
         public void RefreshNodeImage(TreeListNode node) { }
         public event TreeListNodeChangedEventHandler NodeChanged;
@@ -515,12 +515,12 @@ namespace DevExpress.Xpf.Grid
         public bool HasChildren { get { return Nodes.Count > 0; } }
         public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)
         {
-        foreach (var node in nodes)
-        {
-        yield return node;
-        foreach (var child in Flatten(node.Nodes))
-        yield return child;
-        }
+            foreach (var node in nodes)
+            {
+                yield return node;
+                foreach (var child in Flatten(node.Nodes))
+                    yield return child;
+            }
         }
     }
 

@@ -29,54 +29,54 @@ namespace DevExpress.Xpf.LayoutControl
         public FrameworkElement SelectedTabChild { get { return SelectedTabIndex >= 0 && SelectedTabIndex < Children.Count ? Children[SelectedTabIndex] as FrameworkElement : null; } }
         public void SelectTab(FrameworkElement child)
         {
-        var oldChild = SelectedTabChild;
-        var index = Children.IndexOf(child);
-        if (index < 0 || child == oldChild)
-        return;
-        SelectedTabIndex = index;
-        var handler = SelectedTabChildChanged;
-        if (handler != null)
-        handler(this, new ValueChangedEventArgs<FrameworkElement>(oldChild, child));
+            var oldChild = SelectedTabChild;
+            var index = Children.IndexOf(child);
+            if (index < 0 || child == oldChild)
+                return;
+            SelectedTabIndex = index;
+            var handler = SelectedTabChildChanged;
+            if (handler != null)
+                handler(this, new ValueChangedEventArgs<FrameworkElement>(oldChild, child));
         }
         public void WriteToXML(System.Xml.XmlWriter xml)
         {
-        xml.WriteStartElement(GetType().Name);
-        if (!string.IsNullOrEmpty(Name))
-        xml.WriteAttributeString("ID", Name);
-        foreach (UIElement child in Children)
-        {
-        var group = child as LayoutGroup;
-        if (group != null)
-        {
-        group.WriteToXML(xml);
-        continue;
-        }
-        var element = child as FrameworkElement;
-        xml.WriteStartElement("Element");
-        xml.WriteAttributeString("ID", element == null ? string.Empty : element.Name);
-        xml.WriteEndElement();
-        }
-        xml.WriteEndElement();
+            xml.WriteStartElement(GetType().Name);
+            if (!string.IsNullOrEmpty(Name))
+                xml.WriteAttributeString("ID", Name);
+            foreach (UIElement child in Children)
+            {
+                var group = child as LayoutGroup;
+                if (group != null)
+                {
+                    group.WriteToXML(xml);
+                    continue;
+                }
+                var element = child as FrameworkElement;
+                xml.WriteStartElement("Element");
+                xml.WriteAttributeString("ID", element == null ? string.Empty : element.Name);
+                xml.WriteEndElement();
+            }
+            xml.WriteEndElement();
         }
         public void ReadFromXML(System.Xml.XmlReader xml)
         {
-        var order = new System.Collections.Generic.List<string>();
-        while (xml.Read())
-        if (xml.NodeType == System.Xml.XmlNodeType.Element && xml.GetAttribute("ID") != null)
-        order.Add(xml.GetAttribute("ID"));
-        var children = new System.Collections.Generic.List<UIElement>();
-        foreach (UIElement child in Children)
-        children.Add(child);
-        children.Sort((left, right) => IndexOf(order, left).CompareTo(IndexOf(order, right)));
-        Children.Clear();
-        foreach (var child in children)
-        Children.Add(child);
+            var order = new System.Collections.Generic.List<string>();
+            while (xml.Read())
+                if (xml.NodeType == System.Xml.XmlNodeType.Element && xml.GetAttribute("ID") != null)
+                    order.Add(xml.GetAttribute("ID"));
+            var children = new System.Collections.Generic.List<UIElement>();
+            foreach (UIElement child in Children)
+                children.Add(child);
+            children.Sort((left, right) => IndexOf(order, left).CompareTo(IndexOf(order, right)));
+            Children.Clear();
+            foreach (var child in children)
+                Children.Add(child);
         }
         private static int IndexOf(System.Collections.Generic.List<string> order, UIElement element)
         {
-        var frameworkElement = element as FrameworkElement;
-        var index = frameworkElement == null ? -1 : order.IndexOf(frameworkElement.Name);
-        return index < 0 ? int.MaxValue : index;
+            var frameworkElement = element as FrameworkElement;
+            var index = frameworkElement == null ? -1 : order.IndexOf(frameworkElement.Name);
+            return index < 0 ? int.MaxValue : index;
         }
         public event ValueChangedEventHandler<FrameworkElement> SelectedTabChildChanged;
     }

@@ -23,12 +23,12 @@ namespace DevExpress.Xpf.PdfViewer
         public void Print() { throw new NotSupportedException("Printing is not part of the DevExpress stand-in."); }
         private sealed class ZoomCommand : System.Windows.Input.ICommand
         {
-        private readonly PdfViewerControl owner;
-        private readonly double factor;
-        public ZoomCommand(PdfViewerControl owner, double factor) { this.owner = owner; this.factor = factor; }
-        public event EventHandler CanExecuteChanged { add { } remove { } }
-        public bool CanExecute(object parameter) { return true; }
-        public void Execute(object parameter) { owner.ZoomFactor *= factor; }
+            private readonly PdfViewerControl owner;
+            private readonly double factor;
+            public ZoomCommand(PdfViewerControl owner, double factor) { this.owner = owner; this.factor = factor; }
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+            public bool CanExecute(object parameter) { return true; }
+            public void Execute(object parameter) { owner.ZoomFactor *= factor; }
         }
     }
 }

@@ -29,19 +29,19 @@ namespace DevExpress.Xpf.Ribbon
         private readonly System.Collections.Generic.List<RibbonControl> mergedRibbons = new System.Collections.Generic.List<RibbonControl>();
         public System.Collections.Generic.IEnumerable<RibbonPageCategoryBase> ActualCategories
         {
-        get
-        {
-        foreach (var category in Categories)
-        yield return category;
-        foreach (var ribbon in mergedRibbons)
-        foreach (var category in ribbon.ActualCategories)
-        yield return category;
-        }
+            get
+            {
+                foreach (var category in Categories)
+                    yield return category;
+                foreach (var ribbon in mergedRibbons)
+                    foreach (var category in ribbon.ActualCategories)
+                        yield return category;
+            }
         }
         public void Merge(RibbonControl ribbon)
         {
-        if (ribbon != null && ribbon != this && !mergedRibbons.Contains(ribbon))
-        mergedRibbons.Add(ribbon);
+            if (ribbon != null && ribbon != this && !mergedRibbons.Contains(ribbon))
+                mergedRibbons.Add(ribbon);
         }
         public void UnMerge(RibbonControl ribbon) { mergedRibbons.Remove(ribbon); }
         public void UnMerge() { mergedRibbons.Clear(); }

@@ -12,8 +12,8 @@ namespace DevExpress.Xpf.WindowsUI.Internal
         public override Assembly Assembly { get { return typeof(WindowsUIThemeResourceKey).Assembly; } }
         public override bool Equals(object obj)
         {
-        var other = obj as WindowsUIThemeResourceKey;
-        return other != null && other.ResourceKey == ResourceKey;
+            var other = obj as WindowsUIThemeResourceKey;
+            return other != null && other.ResourceKey == ResourceKey;
         }
         public override int GetHashCode() { return ResourceKey == null ? 0 : ResourceKey.GetHashCode(); }
         public override string ToString() { return "WindowsUIThemeResourceKey." + ResourceKey; }

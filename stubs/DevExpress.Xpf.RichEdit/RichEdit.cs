@@ -26,15 +26,15 @@ namespace DevExpress.Xpf.RichEdit
         public void CreateNewDocument() { server.CreateNewDocument(); }
         public void LoadDocument(System.IO.Stream stream, DocumentFormat documentFormat)
         {
-        string content;
-        using (var reader = new System.IO.StreamReader(stream))
-        content = reader.ReadToEnd();
-        if (documentFormat == DocumentFormat.Rtf)
-        RtfText = content;
-        else if (documentFormat == DocumentFormat.Html)
-        HtmlText = content;
-        else
-        Text = content;
+            string content;
+            using (var reader = new System.IO.StreamReader(stream))
+                content = reader.ReadToEnd();
+            if (documentFormat == DocumentFormat.Rtf)
+                RtfText = content;
+            else if (documentFormat == DocumentFormat.Html)
+                HtmlText = content;
+            else
+                Text = content;
         }
         public void Dispose() { server.Dispose(); }
         public event PopupMenuShowingEventHandler PopupMenuShowing;
