@@ -19,8 +19,14 @@ namespace DevExpress.Xpf.Editors
     [ContentProperty("Settings")]
     public class BaseEdit : Control, IBaseEdit
     {
-        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit));
-        public object EditValue { get { return (object)GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue)));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        protected virtual void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var handler = EditValueChanged;
+            if (handler != null)
+                handler(this, new EditValueChangedEventArgs(oldValue, newValue));
+        }
         public static readonly DependencyProperty NullValueProperty = DependencyProperty.Register("NullValue", typeof(object), typeof(BaseEdit));
         public object NullValue { get { return (object)GetValue(NullValueProperty); } set { SetValue(NullValueProperty, value); } }
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(BaseEdit));
@@ -42,8 +48,20 @@ namespace DevExpress.Xpf.Editors
 
     public class TextEdit : TextEditBase
     {
-        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit));
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
         public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
+        private void OnTextChanged(string text)
+        {
+            if (!Equals(EditValue == null ? null : EditValue.ToString(), text))
+                EditValue = text;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var text = newValue == null ? null : newValue.ToString();
+            if (Text != text)
+                Text = text;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty AcceptsReturnProperty = DependencyProperty.Register("AcceptsReturn", typeof(bool), typeof(TextEdit));
         public bool AcceptsReturn { get { return (bool)GetValue(AcceptsReturnProperty); } set { SetValue(AcceptsReturnProperty, value); } }
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextEdit));
@@ -161,20 +179,58 @@ namespace DevExpress.Xpf.Editors
 
     public class DateEdit : PopupBaseEdit
     {
-        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit));
+        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit), new FrameworkPropertyMetadata(DateTime.MinValue, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).OnDateTimeChanged((DateTime)e.NewValue)));
         public DateTime DateTime { get { return (DateTime)GetValue(DateTimeProperty); } set { SetValue(DateTimeProperty, value); } }
+        private void OnDateTimeChanged(DateTime dateTime)
+        {
+            if (!Equals(EditValue, dateTime))
+                EditValue = dateTime;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            if (newValue is DateTime && DateTime != (DateTime)newValue)
+                DateTime = (DateTime)newValue;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class PasswordBoxEdit : TextEditBase
     {
-        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit));
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((PasswordBoxEdit)d).OnPasswordChanged((string)e.NewValue)));
         public string Password { get { return (string)GetValue(PasswordProperty); } set { SetValue(PasswordProperty, value); } }
+        private void OnPasswordChanged(string password)
+        {
+            if (!Equals(EditValue as string, password))
+                EditValue = password;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var password = newValue as string;
+            if (Password != password)
+                Password = password;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class CheckEdit : BaseEdit
     {
-        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new PropertyMetadata(false));
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).OnIsCheckedChanged((bool?)e.NewValue)));
         public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
+        private void OnIsCheckedChanged(bool? isChecked)
+        {
+            if (!Equals(EditValue, isChecked))
+                EditValue = isChecked;
+            var handler = isChecked == true ? Checked : isChecked == false ? Unchecked : null;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var isChecked = newValue as bool?;
+            if (IsChecked != isChecked)
+                IsChecked = isChecked;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(CheckEdit));
         public bool IsThreeState { get { return (bool)GetValue(IsThreeStateProperty); } set { SetValue(IsThreeStateProperty, value); } }
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(CheckEdit));
