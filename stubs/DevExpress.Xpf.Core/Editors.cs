@@ -19,8 +19,14 @@ namespace DevExpress.Xpf.Editors
     [ContentProperty("Settings")]
     public class BaseEdit : Control, IBaseEdit
     {
-        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit));
-        public object EditValue { get { return (object)GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue)));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        protected virtual void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var handler = EditValueChanged;
+            if (handler != null)
+                handler(this, new EditValueChangedEventArgs(oldValue, newValue));
+        }
         public static readonly DependencyProperty NullValueProperty = DependencyProperty.Register("NullValue", typeof(object), typeof(BaseEdit));
         public object NullValue { get { return (object)GetValue(NullValueProperty); } set { SetValue(NullValueProperty, value); } }
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(BaseEdit));
@@ -42,8 +48,20 @@ namespace DevExpress.Xpf.Editors
 
     public class TextEdit : TextEditBase
     {
-        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit));
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
         public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
+        private void OnTextChanged(string text)
+        {
+            if (!Equals(EditValue == null ? null : EditValue.ToString(), text))
+                EditValue = text;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var text = newValue == null ? null : newValue.ToString();
+            if (Text != text)
+                Text = text;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty AcceptsReturnProperty = DependencyProperty.Register("AcceptsReturn", typeof(bool), typeof(TextEdit));
         public bool AcceptsReturn { get { return (bool)GetValue(AcceptsReturnProperty); } set { SetValue(AcceptsReturnProperty, value); } }
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextEdit));
@@ -62,13 +80,13 @@ namespace DevExpress.Xpf.Editors
         public int SelectionLength { get; set; }
         public void InsertText(string text)
         {
-        var current = Text ?? string.Empty;
-        var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
-        var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
-        Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
-        SelectionStart = start + (text ?? string.Empty).Length;
-        SelectionLength = 0;
-        CaretIndex = SelectionStart;
+            var current = Text ?? string.Empty;
+            var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
+            var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
+            Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
+            SelectionStart = start + (text ?? string.Empty).Length;
+            SelectionLength = 0;
+            CaretIndex = SelectionStart;
         }
     }
 
@@ -96,35 +114,35 @@ namespace DevExpress.Xpf.Editors
         public System.Windows.Input.ICommand ClosePopupCommand { get; }
         public void ShowPopup()
         {
-        var opening = new OpenPopupEventArgs();
-        var openingHandler = PopupOpening;
-        if (openingHandler != null)
-        openingHandler(this, opening);
-        if (opening.Cancel)
-        return;
-        IsPopupOpen = true;
-        var openedHandler = PopupOpened;
-        if (openedHandler != null)
-        openedHandler(this, new RoutedEventArgs());
+            var opening = new OpenPopupEventArgs();
+            var openingHandler = PopupOpening;
+            if (openingHandler != null)
+                openingHandler(this, opening);
+            if (opening.Cancel)
+                return;
+            IsPopupOpen = true;
+            var openedHandler = PopupOpened;
+            if (openedHandler != null)
+                openedHandler(this, new RoutedEventArgs());
         }
         public void ClosePopup()
         {
-        IsPopupOpen = false;
-        var closedHandler = PopupClosed;
-        if (closedHandler != null)
-        closedHandler(this, new ClosePopupEventArgs(EditValue));
+            IsPopupOpen = false;
+            var closedHandler = PopupClosed;
+            if (closedHandler != null)
+                closedHandler(this, new ClosePopupEventArgs(EditValue));
         }
         public event OpenPopupEventHandler PopupOpening;
         public event RoutedEventHandler PopupOpened;
         public event ClosePopupEventHandler PopupClosed;
         private sealed class PopupCommand : System.Windows.Input.ICommand
         {
-        private readonly PopupBaseEdit owner;
-        private readonly bool open;
-        public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
-        public event EventHandler CanExecuteChanged { add { } remove { } }
-        public bool CanExecute(object parameter) { return true; }
-        public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
+            private readonly PopupBaseEdit owner;
+            private readonly bool open;
+            public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+            public bool CanExecute(object parameter) { return true; }
+            public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
         }
     }
 
@@ -161,20 +179,58 @@ namespace DevExpress.Xpf.Editors
 
     public class DateEdit : PopupBaseEdit
     {
-        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit));
+        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit), new FrameworkPropertyMetadata(DateTime.MinValue, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).OnDateTimeChanged((DateTime)e.NewValue)));
         public DateTime DateTime { get { return (DateTime)GetValue(DateTimeProperty); } set { SetValue(DateTimeProperty, value); } }
+        private void OnDateTimeChanged(DateTime dateTime)
+        {
+            if (!Equals(EditValue, dateTime))
+                EditValue = dateTime;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            if (newValue is DateTime && DateTime != (DateTime)newValue)
+                DateTime = (DateTime)newValue;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class PasswordBoxEdit : TextEditBase
     {
-        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit));
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((PasswordBoxEdit)d).OnPasswordChanged((string)e.NewValue)));
         public string Password { get { return (string)GetValue(PasswordProperty); } set { SetValue(PasswordProperty, value); } }
+        private void OnPasswordChanged(string password)
+        {
+            if (!Equals(EditValue as string, password))
+                EditValue = password;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var password = newValue as string;
+            if (Password != password)
+                Password = password;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class CheckEdit : BaseEdit
     {
-        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new PropertyMetadata(false));
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).OnIsCheckedChanged((bool?)e.NewValue)));
         public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
+        private void OnIsCheckedChanged(bool? isChecked)
+        {
+            if (!Equals(EditValue, isChecked))
+                EditValue = isChecked;
+            var handler = isChecked == true ? Checked : isChecked == false ? Unchecked : null;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var isChecked = newValue as bool?;
+            if (IsChecked != isChecked)
+                IsChecked = isChecked;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(CheckEdit));
         public bool IsThreeState { get { return (bool)GetValue(IsThreeStateProperty); } set { SetValue(IsThreeStateProperty, value); } }
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(CheckEdit));
@@ -211,9 +267,9 @@ namespace DevExpress.Xpf.Editors
         public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
         private void OnSelectedIndexChanged()
         {
-        var handler = SelectedIndexChanged;
-        if (handler != null)
-        handler(this, new RoutedEventArgs());
+            var handler = SelectedIndexChanged;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
         }
         public event RoutedEventHandler SelectedIndexChanged;
     }
@@ -253,12 +309,12 @@ namespace DevExpress.Xpf.Editors
         public ButtonKind ButtonKind { get { return (ButtonKind)GetValue(ButtonKindProperty); } set { SetValue(ButtonKindProperty, value); } }
         protected virtual void OnButtonClick(object sender, RoutedEventArgs e)
         {
-        var handler = Click;
-        if (handler != null)
-        handler(sender, e);
-        var command = Command;
-        if (command != null && command.CanExecute(CommandParameter))
-        command.Execute(CommandParameter);
+            var handler = Click;
+            if (handler != null)
+                handler(sender, e);
+            var command = Command;
+            if (command != null && command.CanExecute(CommandParameter))
+                command.Execute(CommandParameter);
         }
         public void RaiseClick(object sender) { OnButtonClick(sender, new RoutedEventArgs()); }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));
