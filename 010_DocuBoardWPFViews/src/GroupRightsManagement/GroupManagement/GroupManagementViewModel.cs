@@ -334,7 +334,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         private async Task CreateGroup()
         {
             var vm = IoC.Get<AddGroupViewModel>();
-            if (IoC.Get<IWindowManager>().ShowDialog(vm) == true)
+            if (await IoC.Get<IWindowManager>().ShowDialogAsync(vm) == true)
             {
                 var group = new AppGroupDTO {
                     Name = vm.GroupName
@@ -360,7 +360,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         {
             var vm = IoC.Get<AddGroupViewModel>();
             vm.SetAsEditGroupViewModel();
-            if (IoC.Get<IWindowManager>().ShowDialog(vm) == true)
+            if (await IoC.Get<IWindowManager>().ShowDialogAsync(vm) == true)
             {
                 // The name is set on the selected object before the request, so the local group
                 // already has the new name even when the save fails.

@@ -282,7 +282,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
             {
                 // ShowDialog blocks until the dialog closes, so the command's call stays here
                 // while the window is open.
-                IoC.Get<IWindowManager>().ShowDialog(viewModel, settings: settings);
+                IoC.Get<IWindowManager>().ShowDialogAsync(viewModel, settings: settings);
             }
         }
     }

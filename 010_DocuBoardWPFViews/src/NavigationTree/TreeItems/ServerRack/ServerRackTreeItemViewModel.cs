@@ -153,7 +153,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.ServerRack
                 this.ServerRack.I3D,
                 this.ServerRack.Name,
                 this.ServerRack.Type);
-            var result = await IoC.Get<IWindowManager>().ShowDialog(settingsViewModel, settings: sets);
+            var result = await IoC.Get<IWindowManager>().ShowDialogAsync(settingsViewModel, settings: sets);
 
             // ShowDialog returns a nullable bool; both false and null (closed without confirming)
             // leave the rack unchanged.
