@@ -13,40 +13,43 @@ using DocuBoard.Contracts.Bradefen;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
+using DocuBoard.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
     /// <summary>
-    /// Each method awaits exactly one DocuBoardHelper call and wraps its Response in a Result.
-    /// There is no try/catch, so exceptions thrown by the helper reach the caller as exceptions,
+    /// Each method awaits exactly one web service call and wraps its Response in a Result.
+    /// There is no try/catch, so exceptions thrown by the call reach the caller as exceptions,
     /// not as a failed Result.
     /// </summary>
     public class AssetManagementEventlogService : IAssetManagementEventlogService
     {
         /// <summary>
-        /// The helper returns a Response of single strings, which goes straight into a Result of a
+        /// The web service returns a Response of single strings, which goes straight into a Result of a
         /// string list. The other list-returning methods follow the same element-to-list pairing.
         /// </summary>
         public async Task<Result<List<string>>> GetEventlogProviders(int deviceI3D)
         {
-            Response<string> response = await DocuBoardHelper.GetGetEventlogProviders(deviceI3D);
-            return new Result<List<string>>(response);
+            Response<string> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetEventlogProviders(new Request<int> { Ticket = TicketManager.Ticket, Data = deviceI3D }));
+            return response.ToResult();
         }
 
         public async Task<Result> SaveOrUpdateAssetManagementEventlogs(AssetManagementEventlogSaveRequest data){
-            Response response = await DocuBoardHelper.SaveAssetManagementEventLogs(data);
-            return new Result(response);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementEventLogs(new Request<AssetManagementEventlogSaveRequest> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToResult();
         }
         public async Task<Result<List<AssetManagementEventlogDTO>>> GetAssetManagementEventlogsByFilter(AssetManagementEventlogFilter data)
         {
-            Response<AssetManagementEventlogDTO> response = await DocuBoardHelper.GetAssetManagementEventlogsByFilter(data);
-            return new Result<List<AssetManagementEventlogDTO>>(response);
+            Response<AssetManagementEventlogDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementEventlogsByFilter(new Request<AssetManagementEventlogFilter> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToResult();
         }
 
         public async Task<Result> DeleteAssetManagementEventlogs(AssetManagementEventlogFilter data)
         {
-            Response response = await DocuBoardHelper.DeleteAssetManagementEventlogs(data);
-            return new Result(response);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementEventlogs(new Request<AssetManagementEventlogFilter> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -55,25 +58,25 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<PagingList<AssetManagementEventlogDTO>>> GetAssetManagementEventlogsPaging(AssetManagementEventlogPagingFilter data)
         {
-            Response<PagingList<AssetManagementEventlogDTO>> response = await DocuBoardHelper.GetAssetManagementEventlogsPaging(data);
-            return new Result<PagingList<AssetManagementEventlogDTO>>(response);
+            Response<PagingList<AssetManagementEventlogDTO>> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementEventlogsPaging(new Request<AssetManagementEventlogPagingFilter> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementEventlogSeverityCountObject>>> GetAssetManagementEventlogSeverityCount(AssetManagementEventlogFilter data)
         {
-            Response<AssetManagementEventlogSeverityCountObject> response = await DocuBoardHelper.GetAssetManagementEventlogSeverityCount(data);
-            return new Result<List<AssetManagementEventlogSeverityCountObject>>(response);
+            Response<AssetManagementEventlogSeverityCountObject> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementEventlogSeverityCount(new Request<AssetManagementEventlogFilter> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToResult();
         }
 
         public async Task<Result<List<EventlogEventIdObject>>> GetAssetManagmenetEventlogEventIds(int data)
         {
-            Response<EventlogEventIdObject> response = await DocuBoardHelper.GetAssetManagmenetEventlogEventIds(data);
-            return new Result<List<EventlogEventIdObject>>(response);
+            Response<EventlogEventIdObject> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagmenetEventlogEventIds(new Request<int> { Ticket = TicketManager.Ticket, Data = data }));
+            return response.ToResult();
         }
         public async Task<Result<List<AssetManagementEventlogDescriptionDTO>>> GetAssetManagmenetEventlogDescriptionsByFilter(AssetManagementEventlogDescriptionFilter filter)
         {
-            Response<AssetManagementEventlogDescriptionDTO> response = await DocuBoardHelper.GetAssetManagmenetEventlogDescriptionsByFilter(filter);
-            return new Result<List<AssetManagementEventlogDescriptionDTO>>(response);
+            Response<AssetManagementEventlogDescriptionDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagmenetEventlogDescriptionsByFilter(new Request<AssetManagementEventlogDescriptionFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+            return response.ToResult();
         }
         /// <summary>
         /// Unlike SaveOrUpdateAssetManagementEventlogs, which returns only a status, this save
@@ -81,14 +84,14 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementEventlogDescriptionDTO>>> SaveOrUpdateAssetManagmenetEventlogDescriptions(List<AssetManagementEventlogDescriptionDTO> toSave)
         {
-            Response<AssetManagementEventlogDescriptionDTO> response = await DocuBoardHelper.SaveOrUpdateAssetManagmenetEventlogDescriptions(toSave);
-            return new Result<List<AssetManagementEventlogDescriptionDTO>>(response);
+            Response<AssetManagementEventlogDescriptionDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagmenetEventlogDescriptions(new Request<List<AssetManagementEventlogDescriptionDTO>> { Ticket = TicketManager.Ticket, Data = toSave }));
+            return response.ToResult();
         }
 
         public async Task<Result> DeleteAssetManagmenetEventlogDescriptionsByFilter(AssetManagementEventlogDescriptionFilter filter)
         {
-            Response response = await DocuBoardHelper.DeleteAssetManagmenetEventlogDescriptionsByFilter(filter);
-            return new Result(response);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagmenetEventlogDescriptionsByFilter(new Request<AssetManagementEventlogDescriptionFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+            return response.ToResult();
         }
         /// <summary>
         /// The date is nullable, so a successful Result may still hold no value. Callers must check
@@ -96,8 +99,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<DateTime?>> GetLatestEventlogInventoryDate(AssetManagementEventlogFilter filter)
         {
-            Response<DateTime?> response = await DocuBoardHelper.GetLatestEventlogInventoryDate(filter);
-            return new Result<DateTime?>(response);
+            Response<DateTime?> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetLatestEventlogInventoryDate(new Request<AssetManagementEventlogFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -106,21 +109,21 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<AssetManagementDeviceEventLogTypeDTO>> SaveAssetManagementDeviceEventLogType(IList<AssetManagementDeviceEventLogTypeDTO> eventLogType)
         {
-            Response<AssetManagementDeviceEventLogTypeDTO> response = await DocuBoardHelper.SaveAssetManagementDeviceEventLogType(eventLogType);
-            return new Result<AssetManagementDeviceEventLogTypeDTO>(response);
+            Response<AssetManagementDeviceEventLogTypeDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementDeviceEventLogType(new Request<IList<AssetManagementDeviceEventLogTypeDTO>> { Ticket = TicketManager.Ticket, Data = eventLogType }));
+            return response.ToSingleResult();
         }
 
         public async Task<Result> DeleteAssetManagementDeviceEventLogTypeByFilter
             (AssetManagementDeviceEventLogTypeFilter assetManagementDeviceEventLogTypeFilter)
         {
-            Response response = await DocuBoardHelper.DeleteAssetManagementDeviceEventLogTypeByFilter(assetManagementDeviceEventLogTypeFilter);
-            return new Result(response);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementDeviceEventLogTypeByFilter(new Request<AssetManagementDeviceEventLogTypeFilter> { Ticket = TicketManager.Ticket, Data = assetManagementDeviceEventLogTypeFilter }));
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementDeviceEventLogTypeDTO>>> GetAssetManagementDeviceEventLogTypeByFilter(AssetManagementDeviceEventLogTypeFilter filter)
         {
-            Response<AssetManagementDeviceEventLogTypeDTO> response = await DocuBoardHelper.GetAssetManagementDeviceEventLogTypeByFilter(filter);
-            return new Result<List<AssetManagementDeviceEventLogTypeDTO>>(response);
+            Response<AssetManagementDeviceEventLogTypeDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementDeviceEventLogTypeByFilter(new Request<AssetManagementDeviceEventLogTypeFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+            return response.ToResult();
         }
     }
 }

@@ -44,10 +44,9 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> SetHotlineMasterKey(string masterKey)
         {
-            // This call goes through BradefenManager.Connection rather than the shared restful
-            // instance. The ticket and the payload are passed as separate arguments. The
+            // The ticket and the payload are passed as separate arguments. The
             // credential's user name is empty, and only its password part carries the master key.
-            var response = await BradefenManager.Connection.CallAsync(x => x.SetHotlineMasterKey(new global::Bradefen.Host.Messages.Request
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetHotlineMasterKey(new global::Bradefen.Host.Messages.Request
             {
                 Ticket = TicketManager.Ticket,
             },

@@ -1,5 +1,7 @@
 using Bradefen.Host.Interfaces;
 using Bradefen.Host.Messages;
+using DocuBoard.DAL.Common;
+using DocuBoard.Common.Extensions;
 using Bradefen.Interfaces.Administration.Logins;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
@@ -66,7 +68,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 foreach (Guid relevantLicense in this._relevantLicenses)
                 {
-                    Response result = await BradefenConnection.Instance.CheckHasLicense(relevantLicense);
+                    Response result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CheckHasLicense(new Request<Guid> { Ticket = TicketManager.Ticket, Data = relevantLicense }));
 
                     // One check runs per licence, in list order. A failed check is stored as
                     // false.

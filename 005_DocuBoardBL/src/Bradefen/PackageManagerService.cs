@@ -6,7 +6,6 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using DocuBoard.DAL.Common.Restful;
 using DocuBoard.Logging;
 using System;
 using System.Collections.Generic;
@@ -34,7 +33,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackage");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackage(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackage(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -43,7 +42,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GeDeployablePackages");
             request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackages(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackages(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -52,7 +51,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackage");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackage(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackage(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -61,7 +60,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageSource");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -70,7 +69,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageSource");
             request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageSource(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -79,7 +78,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageSource");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageSource(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageSource(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -88,7 +87,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersion");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -100,7 +99,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersions");
             request.AddParams(RequestParams.Define("i3D", i3D));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersions(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersions(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -113,7 +112,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionsByFilter");
             request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -125,7 +124,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageVersion");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageVersion(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageVersion(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -138,7 +137,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("CreateDeploymentInstallationHistory");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.CreateDeploymentInstallationHistory(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateDeploymentInstallationHistory(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -147,7 +146,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageToCveNumber");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -156,7 +155,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageByCveNumber");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageByCveNumber(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageByCveNumber(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -165,7 +164,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageToCveNumber");
             request.AddParams(RequestParams.Define("data", data));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -178,7 +177,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionStepByFilter");
             request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.GetDeployablePackageVersionStepByFilter(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionStepByFilter(request.ToRequest()))).ToResult();
 
             return result.Data;
         }
@@ -192,7 +191,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersionStep");
             request.AddParams(RequestParams.Define("version", version));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request.ToRequest()))).ToSingleResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request.ToRequest()))).ToSingleResult();
 
             return result;
         }
@@ -205,7 +204,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Common.Helper.Request request = new Common.Helper.Request("SetDeployablePacakgesOwnPackageUrl");
             request.AddParams(RequestParams.Define("url", url));
-            var result = (await RestServiceProvider.Instance.BradefenWebService.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request.ToRequest()))).ToResult();
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request.ToRequest()))).ToResult();
 
             return result;
         }
@@ -215,7 +214,7 @@ namespace DocuBoard.BL.Bradefen
 
             // The request is built inside the lambda, so each time CallAsync runs it, the ticket
             // is read from TicketManager at that moment rather than captured once beforehand.
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetDeployablePacakgesOwnPackageUrl(new TaldaLia.Bradefen.WebServices.Entities.Request.Request
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetDeployablePacakgesOwnPackageUrl(new TaldaLia.Bradefen.WebServices.Entities.Request.Request
             {
                 Ticket = TicketManager.Ticket
             }));
@@ -229,20 +228,20 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WinGetPackageDTO>>> GetWinGetPackages(WinGetPackageFilter filter)
         {
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackages(filter));
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetWinGetPackages(filter));
             return result.ToResult();
         }
 
         public async Task<Result<List<WinGetPackageDTO>>> GetWinGetPackagesWithVersions(WinGetPackageFilter filter)
         {
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackagesWithVersions(filter));
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetWinGetPackagesWithVersions(filter));
             return result.ToResult();
         }
 
 
         public async Task<Result<List<WinGetPackageVersionDTO>>> GetWinGetPackageVersions(WinGetPackageVersionFilter filter)
         {
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackageVersions(filter));
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetWinGetPackageVersions(filter));
             return result.ToResult();
         }
 
@@ -252,7 +251,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<int>> GetWinGetPackageCount(WinGetPackageFilter filter)
         {
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetWinGetPackageCount(filter));
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetWinGetPackageCount(filter));
             return result.ToSingleResult();
         }
 

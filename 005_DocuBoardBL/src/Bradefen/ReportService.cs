@@ -28,7 +28,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<ReportGroupDTO>> GetReportGroup(Guid idGuid)
         {
-            var response = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportGroupsComplete(new Request { Ticket = TicketManager.Ticket }));
 
             return response.ToResult();
@@ -36,7 +36,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<ReportGroupDTO>> GetDocumentationReportGroup()
         {
-            var response = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportGroupsComplete(new Request { Ticket = TicketManager.Ticket }));
 
             return response.ToResult();
@@ -44,7 +44,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<byte[]>> GetReportAsPdf(GetReportPdfStreamRequest request)
         {
-            var response = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportPdfStream(request),
                 ContentType.Json);
 
@@ -53,7 +53,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<ReportGroupDTO>>> GetReportGroupsComplete()
         {
-            var response = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportGroupsComplete(new Request { Ticket = TicketManager.Ticket }));
 
             return response.ToResult();
@@ -61,7 +61,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<ReportInfoV2DTO>>> GetReportsFromGroupV2(Guid groupGuid)
         {
-            var response = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportInfoListByGroupV2(new Request { Ticket = TicketManager.Ticket }, TicketManager.Ticket, groupGuid));
 
             return response.ToResult();

@@ -17,7 +17,7 @@ public class PackageVersionEulaService : IPackageVersionEulaService
     {
         // The request comes from the caller, so any ticket on it is whatever the caller set,
         // reused on every run of the lambda.
-        var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.SaveAssetManagementVersionEulaLog(request));
+        var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementVersionEulaLog(request));
         return result.ToResult();
     }
 }

@@ -15,14 +15,14 @@ public class DeviceManagementService : IDeviceManagementService
     {
         // The caller builds this request, including any ticket, so every run of the lambda passes
         // that same object.
-        var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.MoveDevicesToDifferentCustomer(request));
+        var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.MoveDevicesToDifferentCustomer(request));
         return result.ToResult();
     }
 
     public async Task<Result> SyncBrimeVanDevicesToBradefen()
     {
         // A new request with the current ticket is built each time the lambda runs.
-        var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.SyncBrimeVanDevicesToBradefen(new()
+        var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SyncBrimeVanDevicesToBradefen(new()
         {
             Ticket = TicketManager.Ticket
         }));

@@ -25,7 +25,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
     {
         // The ticket is read inside the lambda, so each time the client invokes it the request
         // carries the ticket current at that moment, not one captured before the call.
-        Response<DocumentationPagesStylesDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.GetDocumentationPageStylesByFilter(new GetDocumentationPagesStylesByFilterRequest
+        Response<DocumentationPagesStylesDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDocumentationPageStylesByFilter(new GetDocumentationPagesStylesByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
@@ -39,7 +39,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
     /// </summary>
     public async Task<List<DocumentationPagesStylesDTO>> SaveOrUpdateDocumentationPagesStyles(DocumentationPagesStylesDTO assignments)
     {
-        Response<DocumentationPagesStylesDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.SaveOrUpdateDocumentationPagesStyles(new SaveOrUpdateDocumentationPagesStylesRequest
+        Response<DocumentationPagesStylesDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDocumentationPagesStyles(new SaveOrUpdateDocumentationPagesStylesRequest
         {
             Ticket = TicketManager.Ticket,
             Object = assignments
@@ -50,7 +50,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
 
     public async Task DeleteDocumentationPagesStylesByFilter(DocumentationPagesStylesFilter filter)
     {
-        Response result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.DeleteDocumentationPagesStylesByFilter(new DeleteDocumentationPagesStylesByFilterRequest
+        Response result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDocumentationPagesStylesByFilter(new DeleteDocumentationPagesStylesByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
@@ -59,7 +59,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
 
     public async Task<List<DocumentationPagesTableStyleDTO>> GetAssetManagementDocumentationDesignSettingsTableObjectsByFilter(DocumentationPagesTableStyleFilter filter)
     {
-        Response<DocumentationPagesTableStyleDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.GetAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new GetAssetManagementDocumentationDesignSettingsTableObjectsByFilterRequest
+        Response<DocumentationPagesTableStyleDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new GetAssetManagementDocumentationDesignSettingsTableObjectsByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
@@ -73,7 +73,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
     /// </summary>
     public async Task<List<DocumentationPagesTableStyleDTO>> SaveOrUpdateDocumentationDesignSettingsTable(List<DocumentationPagesTableStyleDTO> assignments)
     {
-        Response<DocumentationPagesTableStyleDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.SaveOrUpdateDocumentationDesignSettingsTable(new SaveOrUpdateDocumentationDesignSettingsTableRequest
+        Response<DocumentationPagesTableStyleDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDocumentationDesignSettingsTable(new SaveOrUpdateDocumentationDesignSettingsTableRequest
         {
             Ticket = TicketManager.Ticket,
             Object = assignments
@@ -83,7 +83,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
 
     public async Task DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(DocumentationPagesTableStyleFilter filter)
     {
-        Response result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilterRequest
+        Response result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
@@ -92,7 +92,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
 
     public async Task<List<DocumentationPagesHeaderStyleDTO>> GetAssetManagementDocumentationDesignHeaderObjectsByFilter(DocumentationPagesHeaderStyleFilter filter)
     {
-        Response<DocumentationPagesHeaderStyleDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.GetAssetManagementDocumentationDesignHeaderObjectsByFilter(new GetAssetManagementDocumentationDesignHeaderObjectsByFilterRequest
+        Response<DocumentationPagesHeaderStyleDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementDocumentationDesignHeaderObjectsByFilter(new GetAssetManagementDocumentationDesignHeaderObjectsByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
@@ -106,7 +106,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
     /// </summary>
     public async Task<List<DocumentationPagesHeaderStyleDTO>> SaveOrUpdateAssetManagementDocumentationDesignHeaderObjects(List<DocumentationPagesHeaderStyleDTO> assignments)
     {
-        Response<DocumentationPagesHeaderStyleDTO> result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.SaveOrUpdateAssetManagementDocumentationDesignHeaderObjects(new SaveOrUpdateAssetManagementDocumentationDesignHeaderObjectsRequest
+        Response<DocumentationPagesHeaderStyleDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementDocumentationDesignHeaderObjects(new SaveOrUpdateAssetManagementDocumentationDesignHeaderObjectsRequest
         {
             Ticket = TicketManager.Ticket,
             Object = assignments
@@ -116,7 +116,7 @@ public class DocumentationDesignSettingsService : IDocumentationDesignSettingsSe
 
     public async Task DeleteAssetManagementDocumentationDesignHeaderObjectsByFilter(DocumentationPagesHeaderStyleFilter filter)
     {
-        Response result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(x => x.DeleteAssetManagementDocumentationDesignHeaderObjectsByFilter(new DeleteAssetManagementDocumentationDesignHeaderObjectsByFilterRequest
+        Response result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementDocumentationDesignHeaderObjectsByFilter(new DeleteAssetManagementDocumentationDesignHeaderObjectsByFilterRequest
         {
             Ticket = TicketManager.Ticket,
             Filter = filter
