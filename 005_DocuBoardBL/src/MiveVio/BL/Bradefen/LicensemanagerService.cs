@@ -7,10 +7,10 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.DeviceInvent
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.VendorDatabase;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using MiveVio.Common.Helper;
-using MiveVio.Contracts.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen;
 
-namespace MiveVio.BL.Bradefen
+namespace DocuBoard.BL.Bradefen
 {
     public partial class LicensemanagerService : ILicensemanagerService
     {

@@ -1,10 +1,10 @@
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using MiveVio.Common.Helper;
-using MiveVio.Contracts.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen;
 
-namespace MiveVio.BL.Bradefen
+namespace DocuBoard.BL.Bradefen
 {
     public partial class LogoService : ILogoService
     {

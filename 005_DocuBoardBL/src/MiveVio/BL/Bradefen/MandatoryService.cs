@@ -4,11 +4,11 @@ using Bradefen.Data.WebServices.Administration.MandatoryArea;
 using TaldaLia.Bradefen.WebServices;
 using TaldaLia.Bradefen.WebServices.Core;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using MiveVio.Common.Helper;
-using MiveVio.Contracts.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen;
 using Zenvirix.Mvvm.Util;
 
-namespace MiveVio.BL.Bradefen
+namespace DocuBoard.BL.Bradefen
 {
     public partial class MandatoryService : IMandatoryService
     {

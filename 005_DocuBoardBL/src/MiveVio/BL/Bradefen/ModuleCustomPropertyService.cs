@@ -4,11 +4,11 @@ using Bradefen.Data.WebServices.Administration.Customization;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.Administration.Customization;
 using TaldaLia.Bradefen.WebServices.Core;
-using MiveVio.Common.Helper;
-using MiveVio.Contracts.Bradefen;
+using DocuBoard.Common.Helper;
+using DocuBoard.Contracts.Bradefen;
 using Zenvirix.Mvvm.Util;
 
-namespace MiveVio.BL.Bradefen
+namespace DocuBoard.BL.Bradefen
 {
      public partial class ModuleCustomPropertyService : IModuleCustomPropertyService
     {

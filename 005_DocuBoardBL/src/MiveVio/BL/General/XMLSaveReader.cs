@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using MiveVio.Common.Enumerations;
-using MiveVio.Common.Helper;
-using MiveVio.Common.Utilities;
-using MiveVio.Contracts.General;
-using MiveVio.Contracts.SNMP.DataObjects;
-using MiveVio.DataObjects.Entities;
-using MiveVio.Logging;
+using DocuBoard.Common.Enumerations;
+using DocuBoard.Common.Helper;
+using DocuBoard.Common.Utilities;
+using DocuBoard.Contracts.General;
+using DocuBoard.Contracts.SNMP.DataObjects;
+using DocuBoard.DataObjects.Entities;
+using DocuBoard.Logging;
 
-namespace MiveVio.BL.General
+namespace DocuBoard.BL.General
 {
     /// <summary>
     /// Wraps one loaded settings document and the path it came from. All reads and writes go
@@ -208,7 +208,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
             return configurationSettings;
@@ -396,7 +396,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
             return flag;
@@ -447,7 +447,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
             return configurationSettings;
@@ -495,7 +495,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
                 isSave = false;
             }
 
@@ -554,7 +554,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
                 isSave = false;
             }
 
@@ -587,7 +587,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
             return DataList;
@@ -637,7 +637,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
                 flag = false;
             }
 
@@ -1039,7 +1039,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
                 isSave = false;
             }
 
@@ -1227,7 +1227,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
                 // Any failure comes back as an error result instead of throwing, including a
                 // missing node during the rewrite.
                 return Result<int>.FromException(ex);
@@ -1287,7 +1287,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
             return result;
@@ -1307,7 +1307,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
         }
 
@@ -1342,7 +1342,7 @@ namespace MiveVio.BL.General
             }
             catch (Exception ex)
             {
-                MiveVioLogging.MiveVioBllLogger.Error(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
         }
 

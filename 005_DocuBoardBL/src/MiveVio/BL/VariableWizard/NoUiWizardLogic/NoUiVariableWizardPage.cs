@@ -1,7 +1,7 @@
 using System.Windows.Media.Imaging;
-using MiveVio.BL.VariableWizard.WizardData;
+using DocuBoard.BL.VariableWizard.WizardData;
 
-namespace MiveVio.BL.VariableWizard.NoUiWizardLogic;
+namespace DocuBoard.BL.VariableWizard.NoUiWizardLogic;
 
 /// <summary>
 /// Empty, invisible page for automated runs; it ignores data pushed from other pages.

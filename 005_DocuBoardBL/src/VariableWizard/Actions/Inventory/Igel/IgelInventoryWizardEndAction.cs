@@ -226,7 +226,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Igel
         {
             // Saves the credentials, wizard data, customer and site as JSON so that SetData can
             // restore them for a later run.
-            return new Tuple<SerializableEndActionType, string>(SerializableEndActionType.BackupSystemInventoryWizardEndAction, JsonConvert.SerializeObject(new SerializableEndActionIgelSystem
+            return new Tuple<SerializableEndActionType, string>(SerializableEndActionType.Igel, JsonConvert.SerializeObject(new SerializableEndActionIgelSystem
             {
                 AdCredentials = _adDomainCredentials,
                 IgelInventoryWizardData = _igelInventoryInformation,

@@ -4,12 +4,12 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices;
 using Bradefen.Data.WebServices.MiveVio;
-using MiveVio.BL.VariableWizard.Actions.Deployment.WithDomain;
-using MiveVio.BL.VariableWizard.WizardData.Deployment.Version;
-using MiveVio.Contracts.Bradefen;
-using MiveVio.Logging;
+using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
+using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Logging;
 
-namespace MiveVio.BL.VariableWizard.WizardData.Compliance;
+namespace DocuBoard.BL.VariableWizard.WizardData.Compliance;
 
 /// <summary>
 /// Holds one vulnerability's link to a package and version, and keeps the stored link in step with
@@ -188,7 +188,7 @@ public class SecurityListViewModel : PropertyChangedBase
         }
         catch (Exception e)
         {
-            MiveVioLogging.MiveVioUiLogger.Error(nameof(LoadByCveNumber), e);
+            DocuBoardLogging.DocuBoardUiLogger.Error(nameof(LoadByCveNumber), e);
         }
     }
 
@@ -213,7 +213,7 @@ public class SecurityListViewModel : PropertyChangedBase
         }
         catch (Exception e)
         {
-            MiveVioLogging.MiveVioUiLogger.Error(nameof(SaveMatchedCve), e);
+            DocuBoardLogging.DocuBoardUiLogger.Error(nameof(SaveMatchedCve), e);
         }
     }
 
@@ -236,7 +236,7 @@ public class SecurityListViewModel : PropertyChangedBase
         }
         catch (Exception e)
         {
-            MiveVioLogging.MiveVioUiLogger.Error(nameof(DeleteMatchedCve), e);
+            DocuBoardLogging.DocuBoardUiLogger.Error(nameof(DeleteMatchedCve), e);
         }
     }
 }

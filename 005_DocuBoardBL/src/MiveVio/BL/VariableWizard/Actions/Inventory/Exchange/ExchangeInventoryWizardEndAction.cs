@@ -5,25 +5,25 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Bradefen.Data.WebServices.Monitoring;
-using MiveVio.BL.Localization;
-using MiveVio.BL.VariableWizard.Actions.Summary;
-using MiveVio.BL.VariableWizard.SerializableEndActions.General;
-using MiveVio.BL.VariableWizard.SerializableEndActions;
-using MiveVio.BL.VariableWizard.WizardData;
-using MiveVio.BL.VariableWizard.WizardData.AdministratorLogin;
-using MiveVio.BL.VariableWizard.WizardData.Deployment;
-using MiveVio.BL.VariableWizard.WizardData.Inventory.Exchange;
-using MiveVio.BL.VariableWizard.WizardData.WindowsInventory;
-using MiveVio.Contracts.Bradefen;
-using MiveVio.Contracts.ExchangeServer.Contracts;
-using MiveVio.Contracts.Images;
-using MiveVio.DataObjects.Entities;
+using DocuBoard.BL.Localization;
+using DocuBoard.BL.VariableWizard.Actions.Summary;
+using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
+using DocuBoard.BL.VariableWizard.SerializableEndActions;
+using DocuBoard.BL.VariableWizard.WizardData;
+using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
+using DocuBoard.BL.VariableWizard.WizardData.Deployment;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.Exchange;
+using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.ExchangeServer.Contracts;
+using DocuBoard.Contracts.Images;
+using DocuBoard.DataObjects.Entities;
 using Newtonsoft.Json;
-using MiveVio.Common.Helper;
+using DocuBoard.Common.Helper;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using MiveVio.Contracts.VariableWizard;
+using DocuBoard.Contracts.VariableWizard;
 
-namespace MiveVio.BL.VariableWizard.Actions.Inventory.Exchange {
+namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange {
     /// <summary>
     /// Wizard end action that reads e-mail server inventory per selected host and stores it for the
     /// chosen customer and site. The data arrives through OnOtherPagePushData or SetData, and all
