@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using Caliburn.Micro;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
@@ -18,6 +21,16 @@ namespace DocuBoard.BL.Windsor
                                Component.For<IAssetManagementServerService>().ImplementedBy<AssetManagementServerService>().LifestyleTransient(),
                                Component.For<IEmployeeService>().ImplementedBy<EmployeeService>().LifestyleTransient(),
                                Component.For<IAuthenticationService>().ImplementedBy<AuthenticationService>().LifestyleSingleton());
+
+            // Every other class of this assembly that implements contracts is registered under
+            // them, transient. View models and end actions come from the ViewModelInstaller, and a
+            // class another installer has registered already is left to it.
+            container.Register(Classes.FromThisAssembly()
+                .Where(type => type.GetInterfaces().Any(IsContract) && !typeof(PropertyChangedBase).IsAssignableFrom(type) && !container.Kernel.HasComponent(type.FullName))
+                .WithService.Select((type, baseTypes) => type.GetInterfaces().Where(IsContract))
+                .LifestyleTransient());
         }
+
+        private static bool IsContract(Type type) => type.Assembly == typeof(ICustomerService).Assembly;
     }
 }
