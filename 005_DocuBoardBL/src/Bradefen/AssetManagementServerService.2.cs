@@ -459,20 +459,6 @@ namespace DocuBoard.BL.Bradefen
             }
         }
 
-        /// <summary>
-        ///     Gets if a sync is already Running
-        /// </summary>
-        public async Task<Result<bool>> IsDeployablePackageSyncRunning()
-        {
-            try {
-                // A query that throws gives a failed result, not false. Callers must check Success
-                // before reading Value, or a failed check looks like "not running".
-                return Result.Ok(await BradefenAssetManagementClient.Instance.IsDeployablePackageSyncRunning());
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
-        }
-
         public async Task<Result> SaveAssetManagementDriverList(List<AssetManagementDriverDTO> assetManagementDriverDto)
         {
             try {

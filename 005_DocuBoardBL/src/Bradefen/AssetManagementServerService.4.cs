@@ -156,21 +156,6 @@ namespace DocuBoard.BL.Bradefen
             }
         }
 
-        public async Task<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>> GetInventoryInformation(AssetManagementInventoryInformationFilter filter)
-        {
-            try
-            {
-                var dalResult = await new AssetManagementService().GetInventoryInformation(filter);
-                return dalResult.ToBlDto<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>>();
-
-            }
-            catch (Exception ex)
-            {
-                Logging.CreateLog(Log.WS_GetInventoryInformation, ex, Logging.LogLevel.ERROR);
-                return null;
-            }
-        }
-
         public async Task<Result> SaveClickCounter(TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO clickCounter)
         {
             try

@@ -961,45 +961,6 @@ namespace DocuBoard.BL.Bradefen
             return result;
         }
 
-        public async Task<Result<AssetManagementDeviceDTO>> SaveAssetManagementDevice(SaveAssetManagementDeviceRequest assetManagementDeviceDto)
-        {
-            // This follows the same flow as SaveAssetManagementDnsServer. The cast must yield
-            // AssetManagementDeviceListModel.
-            TransactionTableModel.EnableDeleteTransaction = true;
-
-            // The request carries the DTO in its assetManagementDeviceDto member.
-            var record = assetManagementDeviceDto.assetManagementDeviceDto.CreateModelObject() as AssetManagementDeviceListModel;
-
-            var context = new ClientContext();
-
-            var result = new Result<AssetManagementDeviceDTO>();
-            record.ModifiedBy = UserContext.Current.UserId;
-            record.ModifiedOn = DateTime.Now.ToUniversalTime();
-
-            try
-            {
-                if (record.ID <= 0)
-                {
-                    await new ServiceTransaction().InsertAsync(record, true, context);
-
-                    result.ErrorCode = new ErrorHelper(ErrorEnumFactory.GetEnumClassByID(ErrorClass.Monitoring)).Get(8040001);
-                }
-                else
-                {
-                    await new ServiceTransaction().UpdateAsync(record, record.ID, true, context);
-                }
-            }
-            catch (Exception e)
-            {
-                result.Exception = e;
-                result.Success = false;
-                result.ErrorCode = new ErrorHelper(ErrorEnumFactory.GetEnumClassByID(ErrorClass.Monitoring)).Get(8031001);
-                return result;
-            }
-
-            result.ResultValue = CreateEntityMapping<AssetManagementDeviceDTO, AssetManagementDeviceListModel>(record);
-            return result;
-        }
         public async Task<Result<List<AssetManagementDeviceShortDTO>>> GetAssetManagementDeviceShortList(AssetManagementDeviceShortFilter filter)
         {
             var result = new Result<List<AssetManagementDeviceShortDTO>>();

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.Host.Enums;
 using Bradefen.Host.Messages;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.Backup;

@@ -1,6 +1,5 @@
 using Bradefen.Host.Interfaces;
 using Bradefen.Host.Messages;
-using Bradefen.Host.Enums;
 using System.Linq;
 using Bradefen.Interfaces.DocuBoard.ImageDocumentation;
 using TaldaLia.Bradefen.DB.Bradefen.RBL;
