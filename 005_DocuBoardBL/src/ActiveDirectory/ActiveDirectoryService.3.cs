@@ -36,8 +36,8 @@ namespace DocuBoard.BL.ActiveDirectory
                     var saveStructOU = new AssetManagementADOrganizationalUnitDTO();
                     // The self-map copies the unit's fields so its children can be dropped from
                     // what is sent without touching the input.
-                    Mapper.CreateMap<AssetManagementADOrganizationalUnitDTO, AssetManagementADOrganizationalUnitDTO>();
-                    Mapper.Map(assetManagementAdOrganizationalUnitDto, saveStructOU);
+                    var mapper = new MapperConfiguration(cfg => cfg.CreateMap<AssetManagementADOrganizationalUnitDTO, AssetManagementADOrganizationalUnitDTO>()).CreateMapper();
+                    mapper.Map(assetManagementAdOrganizationalUnitDto, saveStructOU);
                     // The copy goes to the server without its children, which the recursive calls
                     // save below. Only the copy's property is cleared, so the input keeps its
                     // OrganizationalUnits list for that loop.

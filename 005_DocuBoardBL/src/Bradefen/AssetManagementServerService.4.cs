@@ -160,7 +160,7 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var mappedObject = Mapper.Map<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>(clickCounter);
+                var mappedObject = new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO, TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>(clickCounter);
 
                 // The DAL outcome is reduced to a plain Result with no payload, so the caller
                 // learns only success or failure.
