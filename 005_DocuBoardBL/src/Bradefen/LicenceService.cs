@@ -72,7 +72,7 @@ namespace DocuBoard.BL.Bradefen
 
                     // One check runs per licence, in list order. A failed check is stored as
                     // false.
-                    _cache[relevantLicense] = result.Success;
+                    _cache[relevantLicense] = result.Status == StatusCode.OK;
                 }
 
                 _cacheTime = DateTime.Now;
@@ -84,7 +84,7 @@ namespace DocuBoard.BL.Bradefen
 
             // Returns Ok even when every check failed. An exception from CheckHasLicense
             // propagates after the finally block releases the semaphore.
-            return Result.Ok();
+            return Result.AsSuccess();
         }
 
         public async Task ClearCache()
