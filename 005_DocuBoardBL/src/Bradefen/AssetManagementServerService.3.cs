@@ -20,6 +20,7 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Logging;
+using ContactDepartmentFilter = Bradefen.BusinessLogic.CustomerArea.ContactDepartmentFilter;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
