@@ -3,7 +3,7 @@ namespace DocuBoard.BL.Authlogics
     using System.Collections.Generic;
     using System.Threading.Tasks;
 
-    using Bradefen.Host.Messages;
+    using global::Bradefen.Host.Messages;
 
     using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
     using TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs;

@@ -1,7 +1,7 @@
 namespace DocuBoard.BL.Bradefen;
 
 using System.Threading.Tasks;
-using Bradefen.Content.DataObjects;
+using global::Bradefen.Content.DataObjects;
 using TaldaLia.Bradefen.WebServices.Contracts;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

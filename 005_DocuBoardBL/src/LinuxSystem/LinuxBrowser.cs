@@ -49,7 +49,7 @@ namespace DocuBoard.BL.LinuxSystem
         /// <summary>
         /// Uses ssh to retrieve required information from a Linux machine
         /// </summary>
-        public async Task<Tuple<Result<Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>, string>> GetLinuxMachineDetails(IProgress<string> progress, ExternalSystemMachine ip, CancellationToken token)
+        public async Task<Tuple<Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>, string>> GetLinuxMachineDetails(IProgress<string> progress, ExternalSystemMachine ip, CancellationToken token)
         {
             // Cancellation returns null rather than a tuple, so callers must check for null.
             if (token.IsCancellationRequested)
@@ -67,12 +67,12 @@ namespace DocuBoard.BL.LinuxSystem
                 return null;
 
             progress.Report($"Retrieving Data from {ip.IpAddressOrHostname}");
-            Result<Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO> info = await linuxHelper.GetLinuxMachineDetails(token);
+            Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO> info = await linuxHelper.GetLinuxMachineDetails(token);
 
 
             progress.Report($"Finished Linux {ip.IpAddressOrHostname}");
 
-            return new Tuple<Result<Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>, string>(info, ip.IpAddressOrHostname);
+            return new Tuple<Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>, string>(info, ip.IpAddressOrHostname);
         }
 
         /// <summary>

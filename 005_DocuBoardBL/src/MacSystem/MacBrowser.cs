@@ -206,7 +206,7 @@ namespace DocuBoard.BL.MacSystem
         /// <param name="deviceCredentials"></param>
         /// <param name="token"></param> 
         /// <returns></returns>
-        public async Task<Result<Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>> GetMacMachineDetailAsync(IVariableWizardTaskResult deviceResult, ExternalSystemMachine deviceCredentials, CancellationToken token)
+        public async Task<Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO>> GetMacMachineDetailAsync(IVariableWizardTaskResult deviceResult, ExternalSystemMachine deviceCredentials, CancellationToken token)
         {
             var macMachineReport = await Task.Run(async () =>
             {

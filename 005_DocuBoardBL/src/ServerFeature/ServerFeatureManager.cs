@@ -33,10 +33,10 @@ namespace DocuBoard.BL.ServerFeature
         /// <param name="progress"></param>
         /// <param name="token"></param>
         /// <returns></returns>
-        public async Task<IList<Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>>
+        public async Task<IList<Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>>
             GetServerFeaturesAsync(IList<ExternalSystemMachine> ipAddresses, IProgress<string> progress, CancellationToken token)
         {
-            var resultList = new List<Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>();
+            var resultList = new List<Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>();
 
             // ToList starts one task per machine at once. Each machine's messages arrive in the
             // order starting, processing, finished, but messages from different machines
@@ -78,7 +78,7 @@ namespace DocuBoard.BL.ServerFeature
             return resultList;
         }
 
-        private async Task<Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>
+        private async Task<Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>>
             GetMachineFeatures(string hostnameOrIpAddress,
             string wmiNamespace,
             string domain,
@@ -91,14 +91,14 @@ namespace DocuBoard.BL.ServerFeature
             if (scopeResult.IsError)
             {
                 // Carries the ping or connection error over into the feature-list result type.
-                return Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsError(scopeResult);
+                return Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsError(scopeResult);
             }
 
             // report query the feature ids for the server
             progress.Report(ConstantsBusinessLogic.ProgressMessageQueryingServerFeatures);
 
-            ManagementObjectSearcherHelper<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> managementObjectSearcher =
-                new ManagementObjectSearcherHelper<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>(
+            ManagementObjectSearcherHelper<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> managementObjectSearcher =
+                new ManagementObjectSearcherHelper<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>(
                     scopeResult.Data,
                     ConstantsBusinessLogic.WqlQueryWin10ServerFeatures,
                     ConvertServerFeature);
@@ -110,19 +110,19 @@ namespace DocuBoard.BL.ServerFeature
                 // never a partial list.
                 if (token.IsCancellationRequested)
                 {
-                    return Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsError(
+                    return Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsError(
                         BradefenLocalization.Instance.GetLocalizedString(ConstantsBusinessLogic.LocalizationIdentifierForQueryCanceled,
                                                                         ConstantsBusinessLogic.LocalizationDefaultValueForQueryCanceled));
                 }
-                return Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsSuccess(enumerator);
+                return Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.AsSuccess(enumerator);
             }
             catch (Exception ex)
             {
-                return Result<IList<Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.FromException(ex);
+                return Result<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>>.FromException(ex);
             }
         }
 
-        private static Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO ConvertServerFeature(ManagementBaseObject item, CancellationToken token)
+        private static global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO ConvertServerFeature(ManagementBaseObject item, CancellationToken token)
         {
             if (token.IsCancellationRequested)
             {
@@ -132,7 +132,7 @@ namespace DocuBoard.BL.ServerFeature
             }
 
             // The parent is read as int? so a missing parent stays null rather than becoming 0.
-            var feature = new Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO
+            var feature = new global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO
             {
                 FeatureID = item.TryGetValue<int>(ConstantsBusinessLogic.WmiPropFeatureID),
                 FeatureParentID = item.TryGetValue<int?>(ConstantsBusinessLogic.WmiPropFeatureParentID),

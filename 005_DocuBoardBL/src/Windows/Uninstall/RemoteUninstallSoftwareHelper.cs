@@ -162,12 +162,12 @@ namespace DocuBoard.BL.Windows.Uninstall
 		{
 			// The match is exact against the caller's original uninstall string, not the rewritten
 			// copy.
-			Result<Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[]> InstalledSoftwareResult = await Task.Run<Result<Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[]>>(() => new AsyncWmiConnection(_domain, _username, _password, device.ShortName).GetInstalledSoftware());
+			Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[]> InstalledSoftwareResult = await Task.Run<Result<global::Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[]>>(() => new AsyncWmiConnection(_domain, _username, _password, device.ShortName).GetInstalledSoftware());
 			if (InstalledSoftwareResult.IsError)
 			{
 				return Result.AsError("Error getting remote software: " + InstalledSoftwareResult.Message);
 			}
-			if (InstalledSoftwareResult.Data.Any((Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO x) => x.UninstallString == uninstallString))
+			if (InstalledSoftwareResult.Data.Any((global::Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO x) => x.UninstallString == uninstallString))
 			{
 				return Result.AsError("Software is still installed");
 			}

@@ -123,7 +123,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
                 CustomerI3D = _userSelectedCustomerI3D,
                 Description = securityIssueListViewModel.Description,
                 ExternalEntryID = "Cve",
-                ExternalEntryIDKind = Bradefen.Data.WebServices.Monitoring.ExternalEntryIDKind.Cve,
+                ExternalEntryIDKind = global::Bradefen.Data.WebServices.Monitoring.ExternalEntryIDKind.Cve,
                 CveID = securityIssueListViewModel.CveEntryId,
                 AccessVector = securityIssueListViewModel.AccessVector,
                 AccessComplexity = securityIssueListViewModel.AccessComplexity,
@@ -274,7 +274,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
             var directoryReference = await _directoryService.GetDirectoryReference(new GetDirectoryReferenceRequest
             {
                 ObjectI3D = _userSelectedCustomerI3D,
-                ObjectKind = Bradefen.Interfaces.BradefenObjectKindNumeric.Customer,
+                ObjectKind = global::Bradefen.Interfaces.BradefenObjectKindNumeric.Customer,
                 ReferenceKind = DirectoryReferenceKind.ResidesInDirectory
             });
 
@@ -427,7 +427,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
             {
                 var deleteTask =
                         await _securityIssuesService.DeleteDeviceFromIssuesByFilter(
-                                new Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter
+                                new global::Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter
                                 {
                                     DeviceI3D = item.Device.I3D
                                 });
@@ -474,7 +474,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
                 // else cve ids would be duplicated for the maschine
                 var deleteTask =
                         await _securityIssuesService.DeleteDeviceFromIssuesByFilter(
-                                new Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter
+                                new global::Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter
                                 {
                                     DeviceI3D = item.Device.I3D
                                 });
