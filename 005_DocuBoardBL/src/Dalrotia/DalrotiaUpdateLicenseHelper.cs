@@ -76,30 +76,30 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 	/// Cancellation is checked before the copy and again before the run. A copy that has started is
 	/// not interrupted.
 	/// </summary>
-	public async Task<Helper.Result> UpdateLicense(CancellationToken token)
+	public async Task<Common.Helper.Result> UpdateLicense(CancellationToken token)
 	{
 		if (token.IsCancellationRequested)
 		{
-			return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_updateLicence_error_notInterrupt", "The software license update has been canceled"));
+			return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_updateLicence_error_notInterrupt", "The software license update has been canceled"));
 		}
-		Helper.Result result = CheckDalrotiaPathExists();
+		Common.Helper.Result result = CheckDalrotiaPathExists();
 		if (result.IsError)
 		{
 			return result;
 		}
-		Helper.Result result2 = await CopyLicenseToRemotePath();
+		Common.Helper.Result result2 = await CopyLicenseToRemotePath();
 		if (result2.IsError)
 		{
 			return result2;
 		}
 		if (token.IsCancellationRequested)
 		{
-			return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_updateLicence_error_notInterrupt", "The software license update has been canceled"));
+			return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_updateLicence_error_notInterrupt", "The software license update has been canceled"));
 		}
 		return await ExecuteUpdateScript(token, 2);
 	}
 
-	private Helper.Result CheckDalrotiaPathExists()
+	private Common.Helper.Result CheckDalrotiaPathExists()
 	{
 		// A null resource in a using block is skipped, so local work runs under the current
 		// account.
@@ -108,19 +108,19 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			string text = Path.Combine(_administrativeShare, _dalrotiaInstallationPath.Replace("\\", ""));
 			if (!Directory.Exists(text))
 			{
-				return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_restartComputer_error_noInstallation", "Please make sure that Dalrotia is installed on the computer"));
+				return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_restartComputer_error_noInstallation", "Please make sure that Dalrotia is installed on the computer"));
 			}
-			return Helper.Result.AsSuccess();
+			return Common.Helper.Result.AsSuccess();
 		}
 	}
 
-	private async Task<Helper.Result> CopyLicenseToRemotePath()
+	private async Task<Common.Helper.Result> CopyLicenseToRemotePath()
 	{
 		using (_isLocalMachine ? null : new RemoteImpersonator(_domain, _username, _password))
 		{
 			if (!Directory.Exists(_administrativeShare))
 			{
-				return Helper.Result.AsError("Required share '" + _administrativeShare + "' is not available");
+				return Common.Helper.Result.AsError("Required share '" + _administrativeShare + "' is not available");
 			}
 			if (!Directory.Exists(_remoteTempPath))
 			{
@@ -142,13 +142,13 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			}
 			catch (Exception ex)
 			{
-				return Helper.Result.AsError("Failed to write license to '" + _remoteTempPath + "':" + ex.Message);
+				return Common.Helper.Result.AsError("Failed to write license to '" + _remoteTempPath + "':" + ex.Message);
 			}
 		}
-		return Helper.Result.AsSuccess();
+		return Common.Helper.Result.AsSuccess();
 	}
 
-	private async Task<Helper.Result> ExecuteUpdateScript(CancellationToken token, int installationTimeoutInMinutes)
+	private async Task<Common.Helper.Result> ExecuteUpdateScript(CancellationToken token, int installationTimeoutInMinutes)
 	{
 		try
 		{
@@ -158,7 +158,7 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			string text2 = Path.Combine(_remoteLocalTempPath, _licenseFileName);
 			string text3 = "/KEY=\"" + text + "\" /FILE=\"" + text2 + "\"";
 			string installscript = "msiexec.exe /quiet /i " + text3 + " /SILENT /TEMP=\"" + _remoteLocalTempPath + "\"";
-			Helper.Result result;
+			Common.Helper.Result result;
 			if (_isLocalMachine)
 			{
 				// The timeout is given in milliseconds: 2 minutes is 2 * 60 * 1000 = 120000 ms.
@@ -166,19 +166,19 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			}
 			else
 			{
-				Helper.Result result2 = await Task.Run(() => wmi.ExecuteRemoteProcess(installscript, token, waitForExecute: false, installationTimeoutInMinutes * 60 * 1000));
+				Common.Helper.Result result2 = await Task.Run(() => wmi.ExecuteRemoteProcess(installscript, token, waitForExecute: false, installationTimeoutInMinutes * 60 * 1000));
 				result = result2;
 			}
-			Helper.Result installResult = result;
+			Common.Helper.Result installResult = result;
 			if (installResult.IsError)
 			{
 				// 375444 is the code ExecuteLocalProcess returns when its time limit is reached.
 				// It is passed on so callers can tell a timeout from other errors.
 				if (installResult.ExitCode == 375444)
 				{
-					return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationCanceled", "The operation has been canceled") + " " + installResult?.Message, null, 375444);
+					return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationCanceled", "The operation has been canceled") + " " + installResult?.Message, null, 375444);
 				}
-				return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationCanceled", "The operation has been canceled") + " " + installResult.Message);
+				return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationCanceled", "The operation has been canceled") + " " + installResult.Message);
 			}
 			// If the output file is missing, num is null and text4 holds the message, so the
 			// result falls through to the final error.
@@ -188,25 +188,25 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			// an error.
 			if (text4?.Trim() == "1603")
 			{
-				return Helper.Result.AsError(string.Format(BradefenLocalization.Instance.GetLocalizedString("avast_restartUIService_error_SomeComponentCouldntBeInstalled", "Some components could not be installed. Please check for dependencies on your system. ({0} - {1})"), text4, num), null, 1603);
+				return Common.Helper.Result.AsError(string.Format(BradefenLocalization.Instance.GetLocalizedString("avast_restartUIService_error_SomeComponentCouldntBeInstalled", "Some components could not be installed. Please check for dependencies on your system. ({0} - {1})"), text4, num), null, 1603);
 			}
 			if (num == 0)
 			{
 				string message = BradefenLocalization.Instance.GetLocalizedString("success", "The operation has been completed successfully");
-				return Helper.Result.AsSuccess(message);
+				return Common.Helper.Result.AsSuccess(message);
 			}
 			// Exit code 32 still counts as success, but the message asks for a restart.
 			if (num == 32)
 			{
 				string message2 = BradefenLocalization.Instance.GetLocalizedString("avast_restartUIService_error_SaveRebootRequired", "Please save your data because system restart is required");
-				return Helper.Result.AsSuccess(message2);
+				return Common.Helper.Result.AsSuccess(message2);
 			}
-			return Helper.Result.AsError($"Exit code: {num}, Output:{text4}");
+			return Common.Helper.Result.AsError($"Exit code: {num}, Output:{text4}");
 		}
 		catch (Exception ex)
 		{
 			DocuBoardLogging.DocuBoardBllLogger.Error(ex.Message, ex);
-			return Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationError", "An error occurred during the operation") + " " + ex.Message);
+			return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("operationError", "An error occurred during the operation") + " " + ex.Message);
 		}
 	}
 
@@ -232,7 +232,7 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 	/// arguments must contain a space after the program name. The Substring call skips the name and
 	/// that one space.
 	/// </summary>
-	private Helper.Result ExecuteLocalProcess(string arguments, CancellationToken token, bool showWindow = false, int processTimeout = int.MaxValue)
+	private Common.Helper.Result ExecuteLocalProcess(string arguments, CancellationToken token, bool showWindow = false, int processTimeout = int.MaxValue)
 	{
 		// This source cancels itself once processTimeout ms have passed. It tells a timeout apart
 		// from the caller's token.
@@ -278,9 +278,9 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 					}
 					if (cancellationTokenSource.IsCancellationRequested)
 					{
-						return Helper.Result.AsError("Process timelimit reached", null, 375444);
+						return Common.Helper.Result.AsError("Process timelimit reached", null, 375444);
 					}
-					return Helper.Result.AsError("The operation has been canceled");
+					return Common.Helper.Result.AsError("The operation has been canceled");
 				}
 				if (finished)
 				{
@@ -290,12 +290,12 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 				// to be noticed.
 				Task.Delay(5000).Wait();
 			}
-			return Helper.Result.AsSuccess();
+			return Common.Helper.Result.AsSuccess();
 		}
 		catch (Exception ex)
 		{
 			DocuBoardLogging.DocuBoardBllLogger.Error(ex.Message, ex);
-			return Helper.Result.FromException(ex);
+			return Common.Helper.Result.FromException(ex);
 		}
 	}
 
