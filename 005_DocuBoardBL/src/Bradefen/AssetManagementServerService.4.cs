@@ -156,26 +156,11 @@ namespace DocuBoard.BL.Bradefen
             }
         }
 
-        public async Task<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>> GetInventoryInformation(AssetManagementInventoryInformationFilter filter)
-        {
-            try
-            {
-                var dalResult = await new AssetManagementService().GetInventoryInformation(filter);
-                return dalResult.ToBlDto<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>>();
-
-            }
-            catch (Exception ex)
-            {
-                Logging.CreateLog(Log.WS_GetInventoryInformation, ex, Logging.LogLevel.ERROR);
-                return null;
-            }
-        }
-
         public async Task<Result> SaveClickCounter(TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO clickCounter)
         {
             try
             {
-                var mappedObject = Mapper.Map<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>(clickCounter);
+                var mappedObject = new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO, TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>(clickCounter);
 
                 // The DAL outcome is reduced to a plain Result with no payload, so the caller
                 // learns only success or failure.
