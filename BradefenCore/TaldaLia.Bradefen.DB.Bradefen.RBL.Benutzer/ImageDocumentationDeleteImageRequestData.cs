@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.DB.Bradefen.RBL.Benutzer
     {
         public ImageDocumentationDeleteImageRequestData(int imageI3D)
         {
-            // TODO imageI3D
+            ImageI3D = imageI3D;
         }
+
+        public int ImageI3D { get; set; }
     }
 }

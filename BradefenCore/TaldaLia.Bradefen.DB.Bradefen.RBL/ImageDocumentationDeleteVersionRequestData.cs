@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.DB.Bradefen.RBL
     {
         public ImageDocumentationDeleteVersionRequestData(int versionI3D)
         {
-            // TODO versionI3D
+            VersionI3D = versionI3D;
         }
+
+        public int VersionI3D { get; set; }
     }
 }

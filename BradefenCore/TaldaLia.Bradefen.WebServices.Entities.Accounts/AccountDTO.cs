@@ -54,9 +54,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public string WebSite { get; set; }
 
-        public Task<Result> SetUser(string ownerProperty)
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Common.Device
     {
         public ImageDocumentationGetImageEditVersionRequestData(int i3d)
         {
-            // TODO i3d
+            I3d = i3d;
         }
+
+        public int I3d { get; set; }
     }
 }

@@ -5,9 +5,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy
 {
     public class AssetManagementHandlingInstructionsDeleteRequest
     {
-        public Task<Response> Request()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

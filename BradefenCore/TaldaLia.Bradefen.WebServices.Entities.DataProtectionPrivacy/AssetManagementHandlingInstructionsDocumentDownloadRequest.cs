@@ -5,9 +5,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy
 {
     public class AssetManagementHandlingInstructionsDocumentDownloadRequest
     {
-        public Task<Response<byte[]>> Request()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

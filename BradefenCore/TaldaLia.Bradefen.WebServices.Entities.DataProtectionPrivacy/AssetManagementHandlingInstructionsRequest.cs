@@ -5,9 +5,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy
 {
     public class AssetManagementHandlingInstructionsRequest
     {
-        public Task<Response<AssetManagementHandlingInstructionsDTO>> Request()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

@@ -4,7 +4,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
     {
         public DocumentationPage(DocumentationPageDTO x)
         {
-            // TODO x
+            I3D = x.I3D;
+            ParentType = x.ParentType;
+            ParentI3D = x.ParentI3D;
+            IsDeleted = x.IsDeleted;
         }
 
         public string Category { get; set; }
@@ -23,9 +26,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 
         public object Variables { get; set; }
 
-        public object ToDto()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

@@ -6,7 +6,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationGetImageEditImageOverviewListRequestData(AssetManagementImageEditImageOverviewFilter filter)
         {
-            // TODO filter
+            Filter = filter;
         }
+
+        public AssetManagementImageEditImageOverviewFilter Filter { get; set; }
     }
 }

@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationGetImageEditImageRequestData(int i3d)
         {
-            // TODO i3d
+            I3d = i3d;
         }
+
+        public int I3d { get; set; }
     }
 }

@@ -6,7 +6,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationGetImageEditVersionOverviewListRequestData(AssetManagementImageEditVersionOverviewFilter filter)
         {
-            // TODO filter
+            Filter = filter;
         }
+
+        public AssetManagementImageEditVersionOverviewFilter Filter { get; set; }
     }
 }

@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationSaveOrUpdateImageOverviewRequestData(AssetManagementImageEditImageOverviewDTO imageOverview)
         {
-            // TODO imageOverview
+            ImageOverview = imageOverview;
         }
+
+        public AssetManagementImageEditImageOverviewDTO ImageOverview { get; set; }
     }
 }

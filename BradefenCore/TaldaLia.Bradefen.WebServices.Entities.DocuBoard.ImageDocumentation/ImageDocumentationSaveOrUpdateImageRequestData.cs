@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationSaveOrUpdateImageRequestData(AssetManagementImageEditImageDTO image)
         {
-            // TODO image
+            Image = image;
         }
+
+        public AssetManagementImageEditImageDTO Image { get; set; }
     }
 }

@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
     {
         public ImageDocumentationSaveOrUpdateVersionRequestData(AssetManagementImageEditVersionDTO version)
         {
-            // TODO version
+            Version = version;
         }
+
+        public AssetManagementImageEditVersionDTO Version { get; set; }
     }
 }

@@ -6,8 +6,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
     {
         public AssetManagementLocalGroupAssignedDTO(object asset)
         {
-            // TODO asset
+            Asset = asset;
         }
+
+        public object Asset { get; set; }
 
         public int ID { get; set; }
 
@@ -17,9 +19,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public LocalGroupAssigneType Type { get; set; }
 
-        public object CreateModelObject()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

@@ -4,8 +4,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
     {
         public AssetManagementLocalGroupDTO(object asset)
         {
-            // TODO asset
+            Asset = asset;
         }
+
+        public object Asset { get; set; }
 
         public int DeviceI3D { get; set; }
 
@@ -17,9 +19,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public string Sid { get; set; }
 
-        public object CreateModelObject()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }

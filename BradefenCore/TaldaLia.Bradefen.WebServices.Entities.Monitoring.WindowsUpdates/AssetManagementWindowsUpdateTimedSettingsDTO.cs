@@ -1,5 +1,6 @@
 using System;
 using Bradefen.Interfaces.ChecklistArea;
+using Bradefen.Interfaces.DocuBoard.Device;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
@@ -15,7 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public ChecklistRecurrenceDaySeedOption? SelectedDaySeedOptions { get; set; }
 
-        public object SelectedTimePlan { get; set; }
+        public UpdateInstallationTimePlanEnum SelectedTimePlan { get; set; }
 
         public bool Sunday { get; set; }
 

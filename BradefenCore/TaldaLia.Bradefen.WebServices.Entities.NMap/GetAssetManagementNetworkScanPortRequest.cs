@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 {
     public class GetAssetManagementNetworkScanPortRequest
     {
-        public object AssetManagementNetworkScanPortFilter { get; set; }
+        public AssetManagementNetworkScanPortFilter AssetManagementNetworkScanPortFilter { get; set; }
 
         public string Ticket { get; set; }
     }

@@ -6,8 +6,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
     {
         public GetMonCheckNitificationRequest(MonCheckNotificationFilter filter)
         {
-            // TODO filter
+            Filter = filter;
         }
+
+        public MonCheckNotificationFilter Filter { get; set; }
 
         public string Ticket { get; set; }
     }

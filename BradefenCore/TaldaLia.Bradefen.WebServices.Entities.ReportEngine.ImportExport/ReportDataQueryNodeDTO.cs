@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
     {
         public ReportDataQueryNodeDTO(object item)
         {
-            // TODO item
+            Value = item;
         }
 
         public int I3D { get; set; }
@@ -14,5 +14,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
         public string Statement { get; set; }
 
         public int SuperQueryI3D { get; set; }
+
+        public object Value { get; set; }
     }
 }

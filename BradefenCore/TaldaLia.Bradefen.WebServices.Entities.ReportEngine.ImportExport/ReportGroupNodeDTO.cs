@@ -6,10 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
     {
         public ReportGroupNodeDTO(object parentGroup)
         {
-            // TODO parentGroup
+            ParentGroup = parentGroup;
         }
 
         public List<ReportGroupNodeDTO> Groups { get; set; }
+
+        public object ParentGroup { get; set; }
 
         public List<ReportNodeDTO> Reports { get; set; }
     }

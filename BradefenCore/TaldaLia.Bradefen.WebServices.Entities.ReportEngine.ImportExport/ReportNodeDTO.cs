@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
     {
         public ReportNodeDTO(object item)
         {
-            // TODO item
+            Value = item;
         }
 
         public string Description { get; set; }
@@ -16,5 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
         public List<ReportDataQueryNodeDTO> Queries { get; set; }
 
         public object ReportBase64 { get; set; }
+
+        public object Value { get; set; }
     }
 }

@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
     {
         public WindowsUpdateDeviceInformationGetByFilterRequest(object _requestOriginHost, WindowsUpdateDeviceInformationFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            _requestOriginHost = _requestOriginHost;
+            Filter = filter;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdateDeviceInformationFilter Filter { get; set; }
     }
 }

@@ -6,9 +6,15 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
     {
         public WindowsUpdateGetFilteredUpdateDevicesRequest(object _requestOriginHost, FilteredWindowsUpdateRequest request, CancellationToken token)
         {
-            // TODO _requestOriginHost
-            // TODO request
-            // TODO token
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
+            Token = token;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public FilteredWindowsUpdateRequest Request { get; set; }
+
+        public CancellationToken Token { get; set; }
     }
 }

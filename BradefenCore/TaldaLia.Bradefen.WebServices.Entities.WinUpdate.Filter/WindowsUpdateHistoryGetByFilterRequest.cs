@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
     {
         public WindowsUpdateHistoryGetByFilterRequest(object _requestOriginHost, WindowsUpdateHistoryFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            _requestOriginHost = _requestOriginHost;
+            Filter = filter;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdateHistoryFilter Filter { get; set; }
     }
 }

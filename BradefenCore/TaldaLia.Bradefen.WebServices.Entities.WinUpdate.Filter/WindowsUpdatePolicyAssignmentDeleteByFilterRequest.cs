@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
     {
         public WindowsUpdatePolicyAssignmentDeleteByFilterRequest(object _requestOriginHost, WindowsUpdatePolicyFilter request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdatePolicyFilter Request { get; set; }
     }
 }

@@ -6,8 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateCategoriesGetRequest(object _requestOriginHost, WindowsUpdateCategoryFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            _requestOriginHost = _requestOriginHost;
+            Filter = filter;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdateCategoryFilter Filter { get; set; }
     }
 }

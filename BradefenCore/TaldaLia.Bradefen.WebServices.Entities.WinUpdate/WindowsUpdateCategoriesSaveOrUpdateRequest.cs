@@ -7,8 +7,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateCategoriesSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryDTO> categories)
         {
-            // TODO _requestOriginHost
-            // TODO categories
+            _requestOriginHost = _requestOriginHost;
+            Categories = categories;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdateCategoryDTO> Categories { get; set; }
     }
 }

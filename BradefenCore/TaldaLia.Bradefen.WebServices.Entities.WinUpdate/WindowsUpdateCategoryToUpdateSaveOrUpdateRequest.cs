@@ -6,8 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
         {
-            // TODO _requestOriginHost
-            // TODO categoryAssignments
+            _requestOriginHost = _requestOriginHost;
+            CategoryAssignments = categoryAssignments;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdateCategoryToUpdateDTO> CategoryAssignments { get; set; }
     }
 }

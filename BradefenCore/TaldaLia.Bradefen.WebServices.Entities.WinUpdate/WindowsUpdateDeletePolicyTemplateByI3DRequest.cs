@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateDeletePolicyTemplateByI3DRequest(object _requestOriginHost, int request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public int Request { get; set; }
     }
 }

@@ -7,8 +7,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateDeviceInformationSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateDeviceInformationDTO> deviceInformation)
         {
-            // TODO _requestOriginHost
-            // TODO deviceInformation
+            _requestOriginHost = _requestOriginHost;
+            DeviceInformation = deviceInformation;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdateDeviceInformationDTO> DeviceInformation { get; set; }
     }
 }

@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateGetAllPoliciesForDeviceRequest(object _requestOriginHost, int deviceI3D)
         {
-            // TODO _requestOriginHost
-            // TODO deviceI3D
+            _requestOriginHost = _requestOriginHost;
+            DeviceI3D = deviceI3D;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public int DeviceI3D { get; set; }
     }
 }

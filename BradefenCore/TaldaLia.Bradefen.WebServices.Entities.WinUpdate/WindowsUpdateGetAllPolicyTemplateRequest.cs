@@ -4,7 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateGetAllPolicyTemplateRequest(object _requestOriginHost)
         {
-            // TODO _requestOriginHost
+            _requestOriginHost = _requestOriginHost;
         }
+
+        public object _requestOriginHost { get; set; }
     }
 }

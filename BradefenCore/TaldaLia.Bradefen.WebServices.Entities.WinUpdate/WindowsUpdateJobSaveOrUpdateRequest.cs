@@ -7,8 +7,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateJobSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateJobDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdateJobDTO> Request { get; set; }
     }
 }

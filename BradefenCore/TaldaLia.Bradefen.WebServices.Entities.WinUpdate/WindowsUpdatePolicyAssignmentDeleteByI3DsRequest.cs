@@ -6,8 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(object _requestOriginHost, List<long> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<long> Request { get; set; }
     }
 }

@@ -7,8 +7,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdatePolicyAssignmentDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdatePolicyAssignmentDTO> Request { get; set; }
     }
 }

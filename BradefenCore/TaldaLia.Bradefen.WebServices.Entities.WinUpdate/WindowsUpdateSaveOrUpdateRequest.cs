@@ -6,8 +6,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateSaveOrUpdateRequest(object _requestOriginHost, WindowsUpdateDTO update)
         {
-            // TODO _requestOriginHost
-            // TODO update
+            _requestOriginHost = _requestOriginHost;
+            Update = update;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdateDTO Update { get; set; }
     }
 }

@@ -4,8 +4,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateSavePolicySettingRequest(object _requestOriginHost, WindowsUpdatePolicySettingDTO request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public WindowsUpdatePolicySettingDTO Request { get; set; }
     }
 }

@@ -7,8 +7,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
     {
         public WindowsUpdateSavePolicyTemplateRequest(object _requestOriginHost, List<WindowsUpdatePolicyDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            _requestOriginHost = _requestOriginHost;
+            Request = request;
         }
+
+        public object _requestOriginHost { get; set; }
+
+        public List<WindowsUpdatePolicyDTO> Request { get; set; }
     }
 }

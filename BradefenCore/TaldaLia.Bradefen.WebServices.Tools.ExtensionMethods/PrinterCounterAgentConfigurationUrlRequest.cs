@@ -6,14 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods
 {
     public class PrinterCounterAgentConfigurationUrlRequest
     {
-        public Task<Response<int>> BuildDelete()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
 
-        public Task<Response<PrinterCounterAgentConfigurationDTO>> Request()
-        {
-            throw new System.NotImplementedException(); // TODO
-        }
     }
 }
