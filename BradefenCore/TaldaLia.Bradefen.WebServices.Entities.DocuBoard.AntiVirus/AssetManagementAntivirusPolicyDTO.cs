@@ -26,7 +26,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool CloudBasedProtection { get; set; }
 
-        public object ContentCategory { get; set; }
+        public GDataWebContentCategory ContentCategory { get; set; }
 
         public bool DeepRayActive { get; set; }
 

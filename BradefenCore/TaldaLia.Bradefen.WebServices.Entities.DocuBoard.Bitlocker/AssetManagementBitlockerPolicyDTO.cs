@@ -1,12 +1,13 @@
 using System.Collections.Generic;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Bitlocker.Enums;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
 {
     public class AssetManagementBitlockerPolicyDTO
     {
-        public object Action { get; set; }
+        public BitlockerPolicyAction Action { get; set; }
 
-        public object Algortihm { get; set; }
+        public BitlockerPolicyAlgortihm Algortihm { get; set; }
 
         public bool AutoTpm { get; set; }
 
@@ -22,7 +23,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
 
         public string Name { get; set; }
 
-        public object ProtectionKind { get; set; }
+        public BitlockerPolicyProtectionKind ProtectionKind { get; set; }
 
         public bool RestartAfterCreatePartition { get; set; }
 

@@ -1,4 +1,4 @@
-using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
+using Bradefen.Data.WebServices.Monitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {

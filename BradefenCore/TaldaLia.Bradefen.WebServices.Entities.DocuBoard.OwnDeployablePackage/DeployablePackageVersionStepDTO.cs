@@ -6,6 +6,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage
     {
         public DeployablePackageVersionConditionDTO Condition { get; set; }
 
+        public int I3D { get; set; }
+
         public int PackageVersionI3D { get; set; }
 
         public string StepJson { get; set; }

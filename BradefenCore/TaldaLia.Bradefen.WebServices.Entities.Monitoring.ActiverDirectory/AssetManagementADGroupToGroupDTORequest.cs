@@ -1,3 +1,5 @@
+using Bradefen.Data.WebServices.Monitoring.Inventories;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest

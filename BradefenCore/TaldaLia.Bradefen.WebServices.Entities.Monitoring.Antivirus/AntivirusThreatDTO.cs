@@ -12,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public int DeviceI3D { get; set; }
 
-        public object GDataComponent { get; set; }
+        public GDataComponentType GDataComponent { get; set; }
 
         public int I3D { get; set; }
 

@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 {
     public class MonActivityFeedSaveRequestDTO
     {
-        public object ActivityKind { get; set; }
+        public MonActivityKind ActivityKind { get; set; }
 
         public int ActivityLevel { get; set; }
 

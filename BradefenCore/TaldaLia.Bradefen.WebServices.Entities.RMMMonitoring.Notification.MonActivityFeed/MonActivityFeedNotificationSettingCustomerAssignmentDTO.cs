@@ -1,8 +1,10 @@
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.MonActivityFeed
 {
     public class MonActivityFeedNotificationSettingCustomerAssignmentDTO
     {
-        public object ActivityKind { get; set; }
+        public MonActivityKind ActivityKind { get; set; }
 
         public int? CustomerI3D { get; set; }
 

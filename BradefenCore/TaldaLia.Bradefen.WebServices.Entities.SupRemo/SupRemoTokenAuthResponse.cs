@@ -1,3 +1,5 @@
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 {
     public class SupRemoTokenAuthResponse
@@ -6,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 
         public string RemoteId { get; set; }
 
-        public object SupRemoStatus { get; set; }
+        public SupRemoStatus SupRemoStatus { get; set; }
     }
 }

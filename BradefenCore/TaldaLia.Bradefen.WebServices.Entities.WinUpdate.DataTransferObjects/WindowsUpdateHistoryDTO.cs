@@ -14,7 +14,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public bool IsSuccess { get; set; }
 
-        public object Kind { get; set; }
+        public WindowsUpdateInstallationKind Kind { get; set; }
 
         public string Title { get; set; }
 

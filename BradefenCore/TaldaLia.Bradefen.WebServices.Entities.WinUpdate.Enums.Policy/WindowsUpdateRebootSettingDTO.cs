@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy
 
         public int PolicyI3D { get; set; }
 
-        public object RebootSettings { get; set; }
+        public RebootSettings RebootSettings { get; set; }
 
         public int? RestartRequestCount { get; set; }
 

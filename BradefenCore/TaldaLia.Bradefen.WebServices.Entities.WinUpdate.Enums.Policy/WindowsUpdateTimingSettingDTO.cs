@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy
     {
         public int I3D { get; set; }
 
-        public object InstallationSettings { get; set; }
+        public InstallationSetting InstallationSettings { get; set; }
 
         public int PolicyI3D { get; set; }
 

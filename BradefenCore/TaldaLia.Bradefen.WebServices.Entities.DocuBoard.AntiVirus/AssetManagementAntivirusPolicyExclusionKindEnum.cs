@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public enum AssetManagementAntivirusPolicyExclusionKindEnum
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Bitlocker.Enums
+{
+    public enum BitlockerPolicyProtectionKind
+    {
+        Tpm
+    }
+}

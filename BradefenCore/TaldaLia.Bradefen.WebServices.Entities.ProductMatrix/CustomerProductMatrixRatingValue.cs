@@ -1,0 +1,10 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ProductMatrix
+{
+    public enum CustomerProductMatrixRatingValue
+    {
+        Good,
+        Medium,
+        Bad,
+        Nothing
+    }
+}

@@ -1,0 +1,43 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
+{
+    public enum MonActivityKind
+    {
+        BulkSettingsChange,
+        Edit,
+        Deleted,
+        Added,
+        CheckEdit,
+        SupRemo,
+        Security,
+        Patch_Management,
+        Monitoring,
+        Inventory,
+        DirectNowSession,
+        Development,
+        CheckExecution,
+        RemoteControlSession,
+        BundleRemoved,
+        BundleAdded,
+        BundleModified,
+        Remove,
+        Add,
+        Modify,
+        Supremo,
+        Patchmanagement,
+        Direct,
+        Checklist,
+        ScriptChanged,
+        ServiceModeChange,
+        MonitoringCheckModified,
+        MonitoringState,
+        RMMDeploymentManagerDeploymentTaskUserExecuted,
+        SettingsChange,
+        SupRemoSessionStart,
+        InventoryStart,
+        DirectNowSessionStart,
+        ChildEntityModified,
+        ChildEntityRemoved,
+        ChildEntityCreated,
+        MonitoringCheckExecuted
+    }
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public enum DeviceKind
+    {
+        Asset
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public class WindowsUpdateInstallationKind
+    {
+    }
+}
