@@ -1,9 +1,8 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
 {
-    public class DriverDepotDownloadFilter
+    public enum DriverDepotDownloadFilter
     {
-        public static DriverDepotDownloadFilter BasedOnDevice { get; set; }
-
-        public static DriverDepotDownloadFilter ShowAll { get; set; }
+        ShowAll,
+        BasedOnDevice
     }
 }

@@ -1,9 +1,8 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
 {
-    public class DriverDepotManagementDataFilter
+    public enum DriverDepotManagementDataFilter
     {
-        public static DriverDepotManagementDataFilter WithData { get; set; }
-
-        public static DriverDepotManagementDataFilter WithoutData { get; set; }
+        WithData,
+        WithoutData
     }
 }
