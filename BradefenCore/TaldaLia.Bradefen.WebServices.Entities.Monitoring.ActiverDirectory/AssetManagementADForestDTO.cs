@@ -7,7 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
     {
         public List<AssetManagementADDomainDTO> Domains { get; set; }
 
-        public object ForestMode { get; set; }
+        public ADForestMode ForestMode { get; set; }
 
         public string ForestName { get; set; }
 

@@ -38,7 +38,7 @@ namespace MiveVio.Inventory.Implementation.Services.ActiveDirectory
             var assetForest = new AssetManagementADForestDTO
             {
                 ForestName = forest.Name,
-                ForestMode = forest.ForestMode,
+                ForestMode = (ADForestMode)forest.ForestMode,
                 Domains = new List<AssetManagementADDomainDTO>(),
                 Sites = new List<AssetManagementADSiteDTO>(),
                 SiteLinks = new List<AssetManagementADSiteLinkDTO>(),
@@ -49,7 +49,7 @@ namespace MiveVio.Inventory.Implementation.Services.ActiveDirectory
             {
                 var domainDto = new AssetManagementADDomainDTO
                 {
-                    DomainMode = dom.DomainMode,
+                    DomainMode = (ADDomainMode)dom.DomainMode,
                     Name = dom.Name,
                     NetBiosName = dom.GetNetbiosName(),
                     DomainControllers = new List<AssetManagementADDomainControllerDTO>(),
