@@ -57,6 +57,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> DeleteAssetManagementAntivirusPolicy(Request request);
         Task<Response<int>> DeleteAssetManagementAntivirusProducts(Request request);
         Task<Response> DeleteAssetManagementCustomerSiteCredentials(Request<int> request);
+        Task<Response> DeleteAssetManagementDalrotiaConfigurations(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
+        Task<Response> DeleteAssetManagementDalrotiaDevices(Request request, global::Bradefen.Interfaces.Dalrotia.AssetManagementDalrotiaDeviceInformationFilter filter);
         Task<Response> DeleteAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response> DeleteAssetManagementDocumentationDesignHeaderObjectsByFilter(global::TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.Documentation.DeleteAssetManagementDocumentationDesignHeaderObjectsByFilterRequest request);
         Task<Response> DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings.DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilterRequest request);
@@ -224,6 +226,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementArticleAssignmentDTO>> GetAssetManagementArticleAssignment(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.BitdefenderEndpointDTO>>> GetAssetManagementBitdefenderEndpoint(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.AssetManagementCommentResponseDTO>> GetAssetManagementComment(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter filter);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO>> GetAssetManagementDalrotiaConfigurations(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDevice(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> GetAssetManagementDeviceByI3d(Request<int> request);
@@ -247,6 +251,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO>>> GetAssetManagementDrivers(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.EndpointSecurityCommandDTO>>> GetAssetManagementEndpointSecurityCommands(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>>> GetAssetManagementExMailboxList(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermission(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperEndpointConfigurationDTO>> GetAssetManagementLdapHelper(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO>> GetAssetManagementLogicalDeviceList(Request request, int data);
@@ -306,7 +311,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Administration.Customization.ModuleCustomPropertyValueDTO>> GetCustomPropertyValues(Request<global::Bradefen.Data.WebServices.Administration.Customization.CustomPropertyValueFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Cvisio.CvisioSettingsDTO>> GetCvisioSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationOverviewDTO>> GetDalrotiaConfigurationOverviewsByFilter(Request<global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationOverviewDTO>> GetDalrotiaConfigurationOverviewsByFilter(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.Dalrotia.AssetManagementDalrotiaCustomerPricesDTO>> GetDalrotiaCustomerPricesByFilter(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaCustomerPricesFilter filter);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO>> GetDalrotiaDevicesWithLicenseHash(Request request, global::Bradefen.Interfaces.Dalrotia.AssetManagementDalrotiaDeviceInformationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetDalrotiaInformation(Request<List<int>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetDalrotiaInformation(Request<IList<int>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO>> GetDalrotiaInformationForDevices(Request<List<int>> request);
@@ -350,6 +357,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<int>> GetGDataOpenActionsCount(Request request);
         Task<Response<string>> GetGDataSubAgreementIDByCustomerID(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus.GDataWebContentControlWhitelistRequestDTO>> GetGDataWebContentControlWhitelistRequest(Request request);
+        Task<Response<IList<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>>> GetGroups(Request<global::Bradefen.BusinessLogic.Administration.Rights.GroupFilter> request);
         Task<Response<bool>> GetHasRevokedDalrotiaLicense(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RiverDivo.BradefenConnectionHelpdeskStatusDTO>> GetHelpdesksStates(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.InstallationTokenInfoDTO>> GetInstallationTokens(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.InstallationTokenFilter> request);
@@ -401,6 +409,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogDTO>> GetPasswordManagerLogs(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerLogFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerPropertyValueSealInformationDTO>> GetPasswordManagerPropertyValueSealInformations(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerPropertyValueSealInformationFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerSettingsDTO>> GetPasswordManagerSettings(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.PermanentLoginTokenDTO>> GetPermanentLoginTokens(Request<global::Bradefen.Interfaces.Monitoring.PermanentToken.PermanentLoginTokenFilter> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPhysicalDriveDTO>> GetPhysicalDrivesByDeviceId(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPrinterDTO>> GetPrinterDevices(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementProcessorDTO>> GetProcessorList(Request request);
@@ -411,6 +420,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RequestedBackupInstallationDTO>> GetRequestedBackupInstallation(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RequestedBackupInstallationFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RMMAgentUpdateGroupDTO>> GetRMMAgentUpdateGroups(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RmmBackupCustomerStatisticDTO>> GetRmmBackupCustomerStatistic(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationDTO>> GetSupRemoInformation(Request<global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoInformationDTO>> GetSupRemoInformation(global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SupRemo.SupRemoSettingsDTO>> GetSupRemoSettings(global::Bradefen.Interfaces.SupRemo.SupRemoSettingsFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysConfigurationsDTO>> GetSysConfigurations(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysDatabasesDTO>> GetSysDatabases(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysSysfilesDTO>> GetSysSysfiles(Request request);
@@ -448,6 +460,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> IsUserPasswordValid(Request<string> request);
         Task<Response<bool>> IsUserUsingTwoFactorAuthentication(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO>> LoadDiagrams(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramFilterRequest filter);
+        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Host.RestRequests.MatchDomainWithCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> ModifyRightGroups(Request request, global::Bradefen.Data.WebServices.Administration.AppGroupDTO[] data);
         Task<Response> MoveDevicesToDifferentCustomer(global::TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement.MoveDevicesToDifferentCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.HotlineArea.HotlineCustomCategoryDTO>> PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGetAvailableCategoriesForCustomerFromEmployeeFilter> request);
@@ -471,6 +484,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> SaveAllMailTemplates(Request<global::TaldaLia.Bradefen.WebServices.Entities.Mail.Templates.SaveAllMailTemplatesRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO>> SaveAndUpdateGDataBusinessAccounts(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO> data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO> request);
         Task<Response<int>> SaveAssetManagementOSFeature(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>> SaveAssetManagementOsFeatureList(Request request, IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> data);
         Task<Response> SaveAssetManagementVersionEulaLog(global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementVersionEulaLogRequest request);
