@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
     {
         public List<int> Filter { get; set; }
 
-        public object Ids { get; set; }
+        public List<int> Ids { get; set; }
 
         public object Mode { get; set; }
 

@@ -1,15 +1,13 @@
-using Bradefen.Interfaces.RMMMonitoring.Notification;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 {
     public class GetMonCheckNitificationRequest
     {
-        public GetMonCheckNitificationRequest(MonCheckNotificationFilter filter)
+        public GetMonCheckNitificationRequest(object filter)
         {
             Filter = filter;
         }
 
-        public MonCheckNotificationFilter Filter { get; set; }
+        public object Filter { get; set; }
 
         public string Ticket { get; set; }
     }

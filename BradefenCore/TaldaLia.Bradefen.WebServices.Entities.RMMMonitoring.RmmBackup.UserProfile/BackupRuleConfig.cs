@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserProfile
 {
     public class BackupRuleConfig
     {
-        public object Schedules { get; set; }
+        public List<ScheduleConfig> Schedules { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 {
     public class BradefenConnectionHelpdeskCategoryDTO
@@ -6,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 
         public string Name { get; set; }
 
-        public object SubCategories { get; set; }
+        public List<BradefenConnectionHelpdeskCategoryDTO> SubCategories { get; set; }
     }
 }

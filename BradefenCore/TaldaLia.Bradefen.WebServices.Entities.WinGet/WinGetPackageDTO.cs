@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 {
     public class WinGetPackageDTO
@@ -12,6 +14,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 
         public string Publisher { get; set; }
 
-        public object Versions { get; set; }
+        public List<WinGetPackageVersionDTO> Versions { get; set; }
     }
 }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.Sales.Receipts.SupplierOrderDocuments
 {
     public class SupplierOrderInvoiceDocumentFilter
     {
-        public object OrderI3Ds { get; set; }
+        public List<int> OrderI3Ds { get; set; }
     }
 }

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.RestRequests
+{
+    public class GroupFilter
+    {
+    }
+}
