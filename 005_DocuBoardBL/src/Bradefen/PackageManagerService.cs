@@ -215,7 +215,7 @@ namespace DocuBoard.BL.Bradefen
 
             // The request is built inside the lambda, so each time CallAsync runs it, the ticket
             // is read from TicketManager at that moment rather than captured once beforehand.
-            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetDeployablePacakgesOwnPackageUrl(new TaldaLia.Bradefen.WebServices.Entities.Request.Request
+            var result = await BradefenWebServiceWithAutoRelogin.Instance.CallAsync(s => s.GetDeployablePacakgesOwnPackageUrl(new global::Bradefen.Host.Messages.Request
             {
                 Ticket = TicketManager.Ticket
             }));
