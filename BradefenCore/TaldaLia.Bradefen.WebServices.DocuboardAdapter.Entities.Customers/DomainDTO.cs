@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.DocuboardAdapter.Entities.Customers
 {
     public class DomainDTO
     {
-        public static string DomainName { get; set; }
+        public string DomainName { get; set; }
     }
 }

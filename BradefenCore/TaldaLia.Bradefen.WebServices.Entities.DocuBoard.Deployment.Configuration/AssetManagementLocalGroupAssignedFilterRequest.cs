@@ -1,7 +1,9 @@
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {
     public class AssetManagementLocalGroupAssignedFilterRequest
     {
-        public object Filter { get; set; }
+        public LocalGroupAssignedFilter Filter { get; set; }
     }
 }

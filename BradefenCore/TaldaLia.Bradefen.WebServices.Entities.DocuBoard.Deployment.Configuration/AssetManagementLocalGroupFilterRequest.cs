@@ -1,7 +1,9 @@
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {
     public class AssetManagementLocalGroupFilterRequest
     {
-        public object Filter { get; set; }
+        public AssetManagementLocalGroupFilter Filter { get; set; }
     }
 }

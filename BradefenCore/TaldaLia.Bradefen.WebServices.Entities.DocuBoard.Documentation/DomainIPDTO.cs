@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 {
     public class DomainIPDTO
     {
-        public static object SubnetMask { get; set; }
+        public object SubnetMask { get; set; }
     }
 }

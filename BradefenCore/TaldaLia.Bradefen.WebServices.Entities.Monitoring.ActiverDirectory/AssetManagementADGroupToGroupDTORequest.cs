@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest
     {
-        public object Filter { get; set; }
+        public ADGroupToGroupFilter Filter { get; set; }
 
         public string Ticket { get; set; }
     }

@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device
 {
     public class TransactionTableModel
     {
-        public static bool EnableDeleteTransaction { get; set; }
+        public bool EnableDeleteTransaction { get; set; }
     }
 }

@@ -7,13 +7,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
     {
         public object Antivirus { get; set; }
 
-        public static object Category { get; set; }
+        public object Category { get; set; }
 
-        public static object ClassTranslated { get; set; }
+        public object ClassTranslated { get; set; }
 
         public int? CustomerI3D { get; set; }
 
-        public static object CustomerSite { get; set; }
+        public object CustomerSite { get; set; }
 
         public int? CustomerSiteI3D { get; set; }
 
@@ -23,71 +23,71 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public int DeviceId { get; set; }
 
-        public static string DeviceTypeName { get; set; }
+        public string DeviceTypeName { get; set; }
 
         public DateTime? DeviceUptime { get; set; }
 
-        public static string DiskInfoText { get; set; }
+        public string DiskInfoText { get; set; }
 
-        public static string DisplayText { get; set; }
+        public string DisplayText { get; set; }
 
         public string DNSHostName { get; set; }
 
-        public static object ExReadiness { get; set; }
+        public object ExReadiness { get; set; }
 
-        public static string GraphicsCardInfo { get; set; }
+        public string GraphicsCardInfo { get; set; }
 
-        public static string GraphicsCardName { get; set; }
+        public string GraphicsCardName { get; set; }
 
-        public static object HardwareManufacturer { get; set; }
+        public object HardwareManufacturer { get; set; }
 
-        public static bool HasDalrotia { get; set; }
+        public bool HasDalrotia { get; set; }
 
         public bool HasTpmModule { get; set; }
 
         public int? I3D { get; set; }
 
-        public static string IPAddress { get; set; }
+        public string IPAddress { get; set; }
 
         public bool IsLaptop { get; set; }
 
         public DateTime LastContact { get; set; }
 
-        public static object LastKnownContact { get; set; }
+        public object LastKnownContact { get; set; }
 
-        public static object LastLoggedInUser { get; set; }
+        public object LastLoggedInUser { get; set; }
 
-        public static object LastSeen { get; set; }
+        public object LastSeen { get; set; }
 
         public object LastUpdate { get; set; }
 
-        public static object LastUser { get; set; }
+        public object LastUser { get; set; }
 
-        public static object Location { get; set; }
+        public object Location { get; set; }
 
         public double LockedPercent { get; set; }
 
-        public static object LoggedOnUser { get; set; }
+        public object LoggedOnUser { get; set; }
 
-        public static object MACAddresses { get; set; }
+        public object MACAddresses { get; set; }
 
-        public static string MemoryInfo { get; set; }
+        public string MemoryInfo { get; set; }
 
-        public static string ModelManufacturerName { get; set; }
+        public string ModelManufacturerName { get; set; }
 
-        public static object NameDisplay { get; set; }
+        public object NameDisplay { get; set; }
 
         public string OperatingSystem { get; set; }
 
-        public static int OSReleaseId { get; set; }
+        public int OSReleaseId { get; set; }
 
-        public static string ProcessorInfo { get; set; }
+        public string ProcessorInfo { get; set; }
 
-        public static string ProcessorName { get; set; }
+        public string ProcessorName { get; set; }
 
         public string RAM { get; set; }
 
-        public static int SerialNumber { get; set; }
+        public int SerialNumber { get; set; }
 
         public string ShortName { get; set; }
 
@@ -95,7 +95,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public int TeamviewerClientId { get; set; }
 
-        public static object TotalDiskSpace { get; set; }
+        public object TotalDiskSpace { get; set; }
 
         public string UserName { get; set; }
 

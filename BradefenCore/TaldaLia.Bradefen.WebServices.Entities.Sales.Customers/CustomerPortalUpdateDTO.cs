@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 {
     public class CustomerPortalUpdateDTO
     {
-        public static int MicrosoftWUAUpdateId { get; set; }
+        public int MicrosoftWUAUpdateId { get; set; }
     }
 }

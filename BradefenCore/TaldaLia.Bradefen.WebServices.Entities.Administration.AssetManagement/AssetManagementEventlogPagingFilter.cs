@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
+{
+    public class AssetManagementEventlogPagingFilter
+    {
+    }
+}

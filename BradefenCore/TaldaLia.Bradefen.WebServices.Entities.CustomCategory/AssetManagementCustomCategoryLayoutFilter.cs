@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.CustomCategory
+{
+    public class AssetManagementCustomCategoryLayoutFilter
+    {
+    }
+}

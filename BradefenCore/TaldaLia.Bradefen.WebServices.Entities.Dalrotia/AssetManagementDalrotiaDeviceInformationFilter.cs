@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
+{
+    public class AssetManagementDalrotiaDeviceInformationFilter
+    {
+    }
+}

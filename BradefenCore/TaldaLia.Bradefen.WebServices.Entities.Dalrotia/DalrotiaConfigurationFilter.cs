@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
+{
+    public class DalrotiaConfigurationFilter
+    {
+        public object DeviceI3Ds { get; set; }
+    }
+}

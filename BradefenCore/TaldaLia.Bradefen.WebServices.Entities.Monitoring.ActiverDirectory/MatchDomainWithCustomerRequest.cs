@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
+{
+    public class MatchDomainWithCustomerRequest
+    {
+    }
+}

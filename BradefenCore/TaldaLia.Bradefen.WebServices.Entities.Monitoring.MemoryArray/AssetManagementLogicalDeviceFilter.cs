@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
+{
+    public class AssetManagementLogicalDeviceFilter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
+{
+    public class MonCheckNotificationFilter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
+{
+    public class AgentInterfaceConfigurationFilter
+    {
+    }
+}
