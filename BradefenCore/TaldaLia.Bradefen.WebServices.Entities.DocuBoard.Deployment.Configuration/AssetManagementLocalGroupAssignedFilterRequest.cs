@@ -1,4 +1,4 @@
-using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {

@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest

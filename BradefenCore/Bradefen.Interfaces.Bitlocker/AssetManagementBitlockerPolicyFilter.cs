@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Bitlocker {
+	public class AssetManagementBitlockerPolicyFilter {
+	}
+}

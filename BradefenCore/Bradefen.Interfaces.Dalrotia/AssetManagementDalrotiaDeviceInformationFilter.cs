@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Dalrotia {
+	public class AssetManagementDalrotiaDeviceInformationFilter {
+		public object DeviceI3Ds { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Monitoring.AssetManagement.Filters {
+	public class AssetManagementLogicalDeviceFilter {
+		public object DeviceI3Ds { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
+	public class ADGroupToGroupFilter {
+		public object ChildGroupI3Ds { get; set; }
+	}
+}

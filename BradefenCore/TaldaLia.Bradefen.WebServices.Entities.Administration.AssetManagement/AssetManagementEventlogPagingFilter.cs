@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
-{
-    public class AssetManagementEventlogPagingFilter
-    {
-    }
-}

@@ -1,7 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
-{
-    public class DalrotiaConfigurationFilter
-    {
-        public object DeviceI3Ds { get; set; }
-    }
-}

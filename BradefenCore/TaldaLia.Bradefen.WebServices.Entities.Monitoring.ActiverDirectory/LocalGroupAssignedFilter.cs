@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
-{
-    public class LocalGroupAssignedFilter
-    {
-    }
-}

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
-{
-    public class MonCheckNotificationFilter
-    {
-    }
-}

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
-{
-    public class AgentInterfaceConfigurationFilter
-    {
-    }
-}

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.RestRequests
-{
-    public class GroupFilter
-    {
-    }
-}
