@@ -29,7 +29,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
 
         public bool SaveRecoveryToAd { get; set; }
 
-        public object VolumesToEncrypt { get; set; }
+        public BitlockerPolicyVolumesToEncrypt VolumesToEncrypt { get; set; }
 
         public List<AssetManagementBitlockerPolicyDTO> ObjectToList()
         {

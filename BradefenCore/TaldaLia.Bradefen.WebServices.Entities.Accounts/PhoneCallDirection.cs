@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
+{
+    public enum PhoneCallDirection
+    {
+    }
+}

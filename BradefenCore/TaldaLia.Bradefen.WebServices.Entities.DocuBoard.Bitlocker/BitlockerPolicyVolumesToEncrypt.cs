@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
+{
+    public enum BitlockerPolicyVolumesToEncrypt
+    {
+        All
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public enum ExecutionType
+    {
+        Scheduled,
+        OnPolicy,
+        Instant
+    }
+}
