@@ -29,7 +29,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> AuthenticateLogin(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.AuthenticateLoginRequest> request);
         Task<Response<int>> CheckCustomerForAssetManagementEntries(global::TaldaLia.Bradefen.WebServices.Entities.Logos.IdRequest request);
         Task<Response> ClearOldDeviceCheckResults(Request request, List<int> data);
-        Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> CreateBradefenConfigDb(global::Bradefen.Host.RestRequests.CreateBradefenConfigDbRequest request);
         Task<Response> CreateCometCompanyAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup.CreateCometAccountRequest> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> CreateGroup(Request<global::Bradefen.Data.WebServices.Administration.AppGroupDTO> request);
         Task<Response> CreateNewDirectNowConnection(Request<string> request);
@@ -226,7 +225,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementArticleAssignmentDTO>> GetAssetManagementArticleAssignment(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.BitdefenderEndpointDTO>>> GetAssetManagementBitdefenderEndpoint(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.AssetManagementCommentResponseDTO>> GetAssetManagementComment(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter filter);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
+        Task<Response<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO>> GetAssetManagementDalrotiaConfigurations(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDevice(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter filter);
@@ -251,7 +250,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO>>> GetAssetManagementDrivers(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.EndpointSecurityCommandDTO>>> GetAssetManagementEndpointSecurityCommands(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>>> GetAssetManagementExMailboxList(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
+        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermission(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperEndpointConfigurationDTO>> GetAssetManagementLdapHelper(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO>> GetAssetManagementLogicalDeviceList(Request request, int data);
@@ -282,8 +281,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ErrorHandling.BlacklistedMonCheckErrorMessageDTO>> GetBlacklistedMonCheckErrorMessages(Request request);
         Task<Response<string>> GetBradefenWebServiceUrl(Request request);
         Task<Response<string>> GetBrimeVanOnlineBaseAddress(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(global::Bradefen.Host.RestRequests.GetChangeLogsRequest request);
-        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(Request<global::Bradefen.Interfaces.ChangeTracking.ChangeLogFilter> request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>> GetClickCounterUnassigned(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometAccountDTO>> GetCometAccount(Request request);
         Task<Response<string>> GetCometAdminOtp(Request<int> request);
@@ -291,7 +288,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO>> GetCometServerCredentials(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsFilter> request);
         Task<Response<string>> GetCometUserAccountOtp(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.Login.LoggedInUserInformationDTO>> GetCommonLoginInformations(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.ContactDepartmentDTO>> GetContactDepartmentList(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.ContactDepartmentFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.ContactSalutationDTO>> GetContactSalutations(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> data, Request<bool> data2);
@@ -323,6 +319,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobAssignedPackagesDTO>> GetDeployableJobAssignedPackagesByFilter(Request request, global::Bradefen.Interfaces.DocuBoard.PackageDeployment.PatchManagementDeployableJobAssignedPackagesFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobAssignedPackagesOverviewDTO>> GetDeployableJobAssignedPackagesOverviewByFilter(Request request, global::Bradefen.Interfaces.DocuBoard.PackageDeployment.PatchManagementDeployableJobAssignedPackagesFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobInstallationHistoryDTO>> GetDeployableJobInstallationHistoriesByFilter(Request request, global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobInstallationHistoryFilter filter);
+        Task<Response<string>> GetDeployablePacakgesOwnPackageUrl(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateDevicePolicyDTO>> GetDeviceUpdatePoliciesByFilter(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateDevicePolicyDTO>> GetDeviceUpdatePolicyByDevice(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateDevicePolicyDTO>> GetDeviceUpdatePolicyByFilter(Request request);
@@ -460,7 +457,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> IsUserPasswordValid(Request<string> request);
         Task<Response<bool>> IsUserUsingTwoFactorAuthentication(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO>> LoadDiagrams(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramFilterRequest filter);
-        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Host.RestRequests.MatchDomainWithCustomerRequest request);
+        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.MatchDomainWithCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> ModifyRightGroups(Request request, global::Bradefen.Data.WebServices.Administration.AppGroupDTO[] data);
         Task<Response> MoveDevicesToDifferentCustomer(global::TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement.MoveDevicesToDifferentCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.HotlineArea.HotlineCustomCategoryDTO>> PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGetAvailableCategoriesForCustomerFromEmployeeFilter> request);
@@ -477,14 +474,14 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> RefreshADUserToGroupAssignments(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupRequest request);
         Task<Response> RefreshOTCActivationDate(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.RefreshOTCActivationDateRequestDTO> request);
         Task<Response> RemoveItemsFromUnitRequest(Request request, global::Bradefen.Data.WebServices.DocuBoard.RemoveItemsFromUnitRequest data);
-        Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter filter);
+        Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Interfaces.Administration.User.GroupUserAssignmentFilter filter);
         Task<Response> RemoveRightAssignments(Request request, global::Bradefen.Data.WebServices.Administration.GroupRightAssignmentFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> SaveAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO> request);
         Task<Response> SaveAccountVPNAccesses(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.SaveAccountVPNAccessesRequest> request);
         Task<Response> SaveAllMailTemplates(Request<global::TaldaLia.Bradefen.WebServices.Entities.Mail.Templates.SaveAllMailTemplatesRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO>> SaveAndUpdateGDataBusinessAccounts(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO> data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO> request);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO> request);
+        Task<Response<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO> request);
         Task<Response<int>> SaveAssetManagementOSFeature(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>> SaveAssetManagementOsFeatureList(Request request, IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> data);
         Task<Response> SaveAssetManagementVersionEulaLog(global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementVersionEulaLogRequest request);
