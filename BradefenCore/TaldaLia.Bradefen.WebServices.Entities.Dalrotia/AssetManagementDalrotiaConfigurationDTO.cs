@@ -134,13 +134,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public DalrotiaAccessSmtpMailSendEventEnum OnAccessSmtpMailSendEvents { get; set; }
 
-        public object OnAccessSmtpMailSendOnErrorMsg { get; set; }
+        public string OnAccessSmtpMailSendOnErrorMsg { get; set; }
 
-        public object OnAccessSmtpMailSendOnErrorSub { get; set; }
+        public string OnAccessSmtpMailSendOnErrorSub { get; set; }
 
-        public object OnAccessSmtpMailSendOnVirusMsg { get; set; }
+        public string OnAccessSmtpMailSendOnVirusMsg { get; set; }
 
-        public object OnAccessSmtpMailSendOnVirusSub { get; set; }
+        public string OnAccessSmtpMailSendOnVirusSub { get; set; }
 
         public string OnAccessSmtpReceipientAddress { get; set; }
 
@@ -150,13 +150,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public DalrotiaDemandSmtpMailSendEventEnum OnDemandSmtpMailSendEvents { get; set; }
 
-        public object OnDemandSmtpMailSendOnErrorMsg { get; set; }
+        public string OnDemandSmtpMailSendOnErrorMsg { get; set; }
 
-        public object OnDemandSmtpMailSendOnErrorSub { get; set; }
+        public string OnDemandSmtpMailSendOnErrorSub { get; set; }
 
-        public object OnDemandSmtpMailSendOnVirusMsg { get; set; }
+        public string OnDemandSmtpMailSendOnVirusMsg { get; set; }
 
-        public object OnDemandSmtpMailSendOnVirusSub { get; set; }
+        public string OnDemandSmtpMailSendOnVirusSub { get; set; }
 
         public string OnDemandSmtpReceipientAddress { get; set; }
 
@@ -310,21 +310,21 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public DalrotiaUpdaterSmtpMailSendEventEnum UpdaterSmtpMailSendEvents { get; set; }
 
-        public object UpdaterSmtpMailSendOnFailedMsg { get; set; }
+        public string UpdaterSmtpMailSendOnFailedMsg { get; set; }
 
-        public object UpdaterSmtpMailSendOnFailedSub { get; set; }
+        public string UpdaterSmtpMailSendOnFailedSub { get; set; }
 
-        public object UpdaterSmtpMailSendOnNewFilesMsg { get; set; }
+        public string UpdaterSmtpMailSendOnNewFilesMsg { get; set; }
 
-        public object UpdaterSmtpMailSendOnNewFilesSub { get; set; }
+        public string UpdaterSmtpMailSendOnNewFilesSub { get; set; }
 
-        public object UpdaterSmtpMailSendOnNoNewFilesMsg { get; set; }
+        public string UpdaterSmtpMailSendOnNoNewFilesMsg { get; set; }
 
-        public object UpdaterSmtpMailSendOnNoNewFilesSub { get; set; }
+        public string UpdaterSmtpMailSendOnNoNewFilesSub { get; set; }
 
-        public object UpdaterSmtpMailSendOnPUAvailableMsg { get; set; }
+        public string UpdaterSmtpMailSendOnPUAvailableMsg { get; set; }
 
-        public object UpdaterSmtpMailSendOnPUAvailableSub { get; set; }
+        public string UpdaterSmtpMailSendOnPUAvailableSub { get; set; }
 
         public string UpdaterSmtpReceipientAddress { get; set; }
 

@@ -22,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
 
         public string Email { get; set; }
 
-        public object ImmutableID { get; set; }
+        public string ImmutableID { get; set; }
 
         public bool IsAccountEnabled { get; set; }
 

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementSnmpArpRoutingDTO
     {
-        public object Gateway { get; set; }
+        public string Gateway { get; set; }
 
         public bool IsActive { get; set; }
 
         public string RoutingDestination { get; set; }
 
-        public object RoutingMetric { get; set; }
+        public string RoutingMetric { get; set; }
 
-        public object RoutingSubnet { get; set; }
+        public string RoutingSubnet { get; set; }
     }
 }

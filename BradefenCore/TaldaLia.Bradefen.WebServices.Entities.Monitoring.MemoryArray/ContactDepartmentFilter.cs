@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
-{
-    public class ContactDepartmentFilter
-    {
-    }
-}
