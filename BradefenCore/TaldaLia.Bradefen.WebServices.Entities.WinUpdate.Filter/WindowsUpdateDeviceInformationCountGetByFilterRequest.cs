@@ -4,16 +4,16 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateDeviceInformationCountGetByFilterRequest
     {
-        public WindowsUpdateDeviceInformationCountGetByFilterRequest(object _requestOriginHost, FilteredWindowsUpdateRequest request, CancellationToken token)
+        public WindowsUpdateDeviceInformationCountGetByFilterRequest(object requestOriginHost, FilteredWindowsUpdateRequest request, CancellationToken token)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
             Token = token;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public FilteredWindowsUpdateRequest Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
 
         public CancellationToken Token { get; set; }
     }

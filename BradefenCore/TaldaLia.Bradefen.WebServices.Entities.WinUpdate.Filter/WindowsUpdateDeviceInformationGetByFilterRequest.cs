@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateDeviceInformationGetByFilterRequest
     {
-        public WindowsUpdateDeviceInformationGetByFilterRequest(object _requestOriginHost, WindowsUpdateDeviceInformationFilter filter)
+        public WindowsUpdateDeviceInformationGetByFilterRequest(object requestOriginHost, WindowsUpdateDeviceInformationFilter filter)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Filter = filter;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdateDeviceInformationFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateGetFilterRequest
     {
-        public WindowsUpdateGetFilterRequest(object _requestOriginHost, WindowsUpdateFilter filter)
+        public WindowsUpdateGetFilterRequest(object requestOriginHost, WindowsUpdateFilter filter)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Filter = filter;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdateFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateHistoryGetByFilterRequest
     {
-        public WindowsUpdateHistoryGetByFilterRequest(object _requestOriginHost, WindowsUpdateHistoryFilter filter)
+        public WindowsUpdateHistoryGetByFilterRequest(object requestOriginHost, WindowsUpdateHistoryFilter filter)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Filter = filter;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdateHistoryFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateJobDeleteByFilterRequest
     {
-        public WindowsUpdateJobDeleteByFilterRequest(object _requestOriginHost, object request)
+        public WindowsUpdateJobDeleteByFilterRequest(object requestOriginHost, object request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public object Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

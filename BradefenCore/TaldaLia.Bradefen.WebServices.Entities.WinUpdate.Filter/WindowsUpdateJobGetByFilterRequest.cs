@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateJobGetByFilterRequest
     {
-        public WindowsUpdateJobGetByFilterRequest(object _requestOriginHost, object request)
+        public WindowsUpdateJobGetByFilterRequest(object requestOriginHost, object request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public object Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

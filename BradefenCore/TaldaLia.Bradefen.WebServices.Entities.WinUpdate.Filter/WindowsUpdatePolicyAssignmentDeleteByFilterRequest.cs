@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdatePolicyAssignmentDeleteByFilterRequest
     {
-        public WindowsUpdatePolicyAssignmentDeleteByFilterRequest(object _requestOriginHost, WindowsUpdatePolicyFilter request)
+        public WindowsUpdatePolicyAssignmentDeleteByFilterRequest(object requestOriginHost, WindowsUpdatePolicyFilter request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdatePolicyFilter Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdatePolicyAssignmentGetByFilterRequest
     {
-        public WindowsUpdatePolicyAssignmentGetByFilterRequest(object _requestOriginHost, WindowsUpdatePolicyFilter request)
+        public WindowsUpdatePolicyAssignmentGetByFilterRequest(object requestOriginHost, WindowsUpdatePolicyFilter request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdatePolicyFilter Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

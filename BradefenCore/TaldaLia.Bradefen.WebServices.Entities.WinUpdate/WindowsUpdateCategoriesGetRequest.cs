@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoriesGetRequest
     {
-        public WindowsUpdateCategoriesGetRequest(object _requestOriginHost, WindowsUpdateCategoryFilter filter)
+        public WindowsUpdateCategoriesGetRequest(object requestOriginHost, WindowsUpdateCategoryFilter filter)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Filter = filter;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdateCategoryFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

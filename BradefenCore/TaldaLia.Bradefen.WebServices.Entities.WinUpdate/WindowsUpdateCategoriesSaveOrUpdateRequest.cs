@@ -5,14 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoriesSaveOrUpdateRequest
     {
-        public WindowsUpdateCategoriesSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryDTO> categories)
+        public WindowsUpdateCategoriesSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateCategoryDTO> categories)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Categories = categories;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdateCategoryDTO> Categories { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoryToUpdateSaveOrUpdateRequest
     {
-        public WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
+        public WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             CategoryAssignments = categoryAssignments;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdateCategoryToUpdateDTO> CategoryAssignments { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDeletePolicyTemplateByI3DRequest
     {
-        public WindowsUpdateDeletePolicyTemplateByI3DRequest(object _requestOriginHost, int request)
+        public WindowsUpdateDeletePolicyTemplateByI3DRequest(object requestOriginHost, int request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public int Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -5,14 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDeviceInformationSaveOrUpdateRequest
     {
-        public WindowsUpdateDeviceInformationSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateDeviceInformationDTO> deviceInformation)
+        public WindowsUpdateDeviceInformationSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateDeviceInformationDTO> deviceInformation)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             DeviceInformation = deviceInformation;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdateDeviceInformationDTO> DeviceInformation { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,11 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDistinctGetDevicesRequest
     {
-        public WindowsUpdateDistinctGetDevicesRequest(object _requestOriginHost)
+        public WindowsUpdateDistinctGetDevicesRequest(object requestOriginHost)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
         }
 
-        public object _requestOriginHost { get; set; }
+        public object RequestOriginHost { get; set; }
     }
 }

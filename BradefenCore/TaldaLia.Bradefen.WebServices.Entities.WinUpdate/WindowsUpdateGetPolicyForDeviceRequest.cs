@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateGetPolicyForDeviceRequest
     {
-        public WindowsUpdateGetPolicyForDeviceRequest(object _requestOriginHost, int deviceI3D)
+        public WindowsUpdateGetPolicyForDeviceRequest(object requestOriginHost, int deviceI3D)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             DeviceI3D = deviceI3D;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public int DeviceI3D { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

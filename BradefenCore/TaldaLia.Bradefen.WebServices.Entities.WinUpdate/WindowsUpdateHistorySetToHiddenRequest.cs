@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateHistorySetToHiddenRequest
     {
-        public WindowsUpdateHistorySetToHiddenRequest(object _requestOriginHost, List<long> historyI3Ds)
+        public WindowsUpdateHistorySetToHiddenRequest(object requestOriginHost, List<long> historyI3Ds)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             HistoryI3Ds = historyI3Ds;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<long> HistoryI3Ds { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -5,14 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateJobSaveOrUpdateRequest
     {
-        public WindowsUpdateJobSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateJobDTO> request)
+        public WindowsUpdateJobSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateJobDTO> request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdateJobDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

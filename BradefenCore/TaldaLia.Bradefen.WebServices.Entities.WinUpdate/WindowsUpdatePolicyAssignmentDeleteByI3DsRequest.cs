@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdatePolicyAssignmentDeleteByI3DsRequest
     {
-        public WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(object _requestOriginHost, List<long> request)
+        public WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(object requestOriginHost, List<long> request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<long> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

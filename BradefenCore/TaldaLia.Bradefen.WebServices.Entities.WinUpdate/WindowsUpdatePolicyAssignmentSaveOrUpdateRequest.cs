@@ -5,14 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdatePolicyAssignmentSaveOrUpdateRequest
     {
-        public WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdatePolicyAssignmentDTO> request)
+        public WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdatePolicyAssignmentDTO> request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdatePolicyAssignmentDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

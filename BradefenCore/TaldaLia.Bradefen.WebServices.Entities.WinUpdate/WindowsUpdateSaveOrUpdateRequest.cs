@@ -4,13 +4,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSaveOrUpdateRequest
     {
-        public WindowsUpdateSaveOrUpdateRequest(object _requestOriginHost, WindowsUpdateDTO update)
+        public WindowsUpdateSaveOrUpdateRequest(object requestOriginHost, WindowsUpdateDTO update)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Update = update;
         }
 
-        public object _requestOriginHost { get; set; }
+        public object RequestOriginHost { get; set; }
 
         public WindowsUpdateDTO Update { get; set; }
     }

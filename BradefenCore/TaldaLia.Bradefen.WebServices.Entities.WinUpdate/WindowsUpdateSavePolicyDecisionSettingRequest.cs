@@ -2,11 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicyDecisionSettingRequest
     {
-        public WindowsUpdateSavePolicyDecisionSettingRequest(object _requestOriginHost)
+        public WindowsUpdateSavePolicyDecisionSettingRequest(object requestOriginHost)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
         }
 
-        public object _requestOriginHost { get; set; }
+        public object RequestOriginHost { get; set; }
     }
 }

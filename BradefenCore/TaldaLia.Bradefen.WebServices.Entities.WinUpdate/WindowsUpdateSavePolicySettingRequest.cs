@@ -2,14 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicySettingRequest
     {
-        public WindowsUpdateSavePolicySettingRequest(object _requestOriginHost, WindowsUpdatePolicySettingDTO request)
+        public WindowsUpdateSavePolicySettingRequest(object requestOriginHost, WindowsUpdatePolicySettingDTO request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public WindowsUpdatePolicySettingDTO Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -5,14 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicyTemplateRequest
     {
-        public WindowsUpdateSavePolicyTemplateRequest(object _requestOriginHost, List<WindowsUpdatePolicyDTO> request)
+        public WindowsUpdateSavePolicyTemplateRequest(object requestOriginHost, List<WindowsUpdatePolicyDTO> request)
         {
-            _requestOriginHost = _requestOriginHost;
+            RequestOriginHost = requestOriginHost;
             Request = request;
         }
 
-        public object _requestOriginHost { get; set; }
-
         public List<WindowsUpdatePolicyDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }
