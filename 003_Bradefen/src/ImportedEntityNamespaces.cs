@@ -1,5 +1,5 @@
-// Files of this part import these namespaces of the Bradefen web service layer, and no assembly
-// puts a type there; declaring them lets those imports resolve.
+// Files of this part import these TaldaLia.Bradefen namespaces, and no assembly puts a type
+// there; declaring them lets those imports resolve.
 namespace TaldaLia.Bradefen.Shared.Middleware.Comparer
 {
 }
