@@ -208,7 +208,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool PublicFirewallNotification { get; set; }
 
-        public int ReportsLimitMode { get; set; }
+        public DalrotiaReportsLimitModeEnum ReportsLimitMode { get; set; }
 
         public int ReportsMaxAgeOfReports { get; set; }
 

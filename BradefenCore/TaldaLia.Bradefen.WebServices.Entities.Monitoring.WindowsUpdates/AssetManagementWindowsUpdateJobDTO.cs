@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces.DocuBoard.Device;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
@@ -10,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public string Info { get; set; }
 
-        public int JobState { get; set; }
+        public UpdateInstallationJobStateEnum? JobState { get; set; }
 
         public bool Reboot { get; set; }
 

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Time
 {
     public class TimingSettingDTO
     {
-        public int DaySeedOption { get; set; }
+        public ChecklistRecurrenceDaySeedOption? DaySeedOption { get; set; }
 
         public DateTime? EndTime { get; set; }
 

@@ -1,9 +1,11 @@
+using Bradefen.Interfaces;
+
 namespace TaldaLia.Bradefen.WebServices.Entities
 {
     public class AssetManagementProcessToAssetDTO
     {
         public long ObjectI3D { get; set; }
 
-        public int ObjectKind { get; set; }
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
     }
 }
