@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 {
     public class GetAccountAddressesFilter
     {
-        public object AccountI3Ds { get; set; }
+        public List<int> AccountI3Ds { get; set; }
 
         public bool IsDefault { get; set; }
     }

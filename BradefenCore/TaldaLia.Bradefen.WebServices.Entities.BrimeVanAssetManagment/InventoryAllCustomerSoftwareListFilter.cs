@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
 {
     public class InventoryAllCustomerSoftwareListFilter
     {
-        public object DeviceClass { get; set; }
+        public string DeviceClass { get; set; }
 
         public string Software { get; set; }
     }

@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
 {
     public class AssetManagementBitlockerInformationFilter
     {
-        public object CustomerI3Ds { get; set; }
+        public List<int> CustomerI3Ds { get; set; }
     }
 }

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 {
     public class CopyDocumentationPageTemplateRequest
     {
         public int CustomerI3D { get; set; }
 
-        public object DocumentationPageI3Ds { get; set; }
+        public List<int> DocumentationPageI3Ds { get; set; }
 
         public int? ParentPageI3D { get; set; }
 

@@ -1,3 +1,5 @@
+using Bradefen.Data.WebServices.Monitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class TaskChecklistSuggestionDTO
@@ -6,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public object Checklist { get; set; }
 
-        public object Device { get; set; }
+        public AssetManagementDeviceDTO Device { get; set; }
 
         public object Status { get; set; }
     }

@@ -1,7 +1,9 @@
+using Bradefen.Data.WebServices.Monitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class TaskManagementActionDeviceDTO
     {
-        public object Device { get; set; }
+        public AssetManagementDeviceDTO Device { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
 
         public string ChangedPassword { get; set; }
 
-        public object City { get; set; }
+        public string City { get; set; }
 
         public string CompanyName { get; set; }
 

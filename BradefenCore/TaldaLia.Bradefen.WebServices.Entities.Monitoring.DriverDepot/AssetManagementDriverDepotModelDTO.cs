@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
     {
         public int I3D { get; set; }
 
-        public object Manufacturer { get; set; }
+        public string Manufacturer { get; set; }
 
         public string Model { get; set; }
     }

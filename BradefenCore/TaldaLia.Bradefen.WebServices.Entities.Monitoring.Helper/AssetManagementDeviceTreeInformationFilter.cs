@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
     {
         public List<int> CustomerI3Ds { get; set; }
 
-        public object CustomerSiteI3Ds { get; set; }
+        public List<int> CustomerSiteI3Ds { get; set; }
 
         public List<int> I3Ds { get; set; }
     }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseM
     {
         public int I3D { get; set; }
 
-        public object Image { get; set; }
+        public byte[] Image { get; set; }
 
         public bool IsActive { get; set; }
 

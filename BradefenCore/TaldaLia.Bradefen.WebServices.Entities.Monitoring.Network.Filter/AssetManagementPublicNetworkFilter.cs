@@ -1,10 +1,12 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter
 {
     public class AssetManagementPublicNetworkFilter
     {
-        public object CustomerI3Ds { get; set; }
+        public List<int> CustomerI3Ds { get; set; }
 
-        public object I3Ds { get; set; }
+        public List<int> I3Ds { get; set; }
 
         public bool LoadAllInformation { get; set; }
     }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter
 {
     public class AssetManagementSwitchFilter
     {
-        public object CustomerI3Ds { get; set; }
+        public List<int> CustomerI3Ds { get; set; }
 
         public List<int> I3Ds { get; set; }
 

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
     {
         public List<int> CustomerI3Ds { get; set; }
 
-        public object DeviceI3Ds { get; set; }
+        public List<int> DeviceI3Ds { get; set; }
 
         public List<string> ServiceName { get; set; }
     }

@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
     {
         public List<int> CustomerI3Ds { get; set; }
 
-        public object I3Ds { get; set; }
+        public List<int> I3Ds { get; set; }
     }
 }

@@ -1,8 +1,10 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
 {
     public class SaveOrUpdatePasswordManagerCustomerCategoriesRequest
     {
-        public object CategoryI3Ds { get; set; }
+        public List<int> CategoryI3Ds { get; set; }
 
         public int CustomerI3D { get; set; }
     }

@@ -12,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public object SourceKinds { get; set; }
 
-        public object TargetI3Ds { get; set; }
+        public List<int> TargetI3Ds { get; set; }
 
         public List<BradefenObjectKindNumeric> TargetTypes { get; set; }
 

@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle
     {
         public List<int> BundleI3Ds { get; set; }
 
-        public object CheckI3Ds { get; set; }
+        public List<int> CheckI3Ds { get; set; }
     }
 }

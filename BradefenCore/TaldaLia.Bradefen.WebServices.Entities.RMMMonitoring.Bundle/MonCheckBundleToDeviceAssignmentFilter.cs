@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle
     {
         public List<int> BundleI3Ds { get; set; }
 
-        public object DeviceI3Ds { get; set; }
+        public List<int> DeviceI3Ds { get; set; }
     }
 }

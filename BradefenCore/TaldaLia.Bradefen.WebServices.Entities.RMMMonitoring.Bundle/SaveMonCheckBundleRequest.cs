@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle
 {
     public class SaveMonCheckBundleRequest
@@ -6,7 +9,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle
 
         public object CheckBundle { get; set; }
 
-        public object ConditionalAssignments { get; set; }
+        public List<MonConditionalAssignmentDTO> ConditionalAssignments { get; set; }
 
         public object DeviceAssignments { get; set; }
     }

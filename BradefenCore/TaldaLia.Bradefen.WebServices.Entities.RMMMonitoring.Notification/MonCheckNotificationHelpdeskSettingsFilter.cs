@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 {
     public class MonCheckNotificationHelpdeskSettingsFilter
     {
-        public object I3Ds { get; set; }
+        public List<int> I3Ds { get; set; }
     }
 }

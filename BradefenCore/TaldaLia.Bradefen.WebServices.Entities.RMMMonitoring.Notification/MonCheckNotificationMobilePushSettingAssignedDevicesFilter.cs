@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 {
     public class MonCheckNotificationMobilePushSettingAssignedDevicesFilter
     {
-        public object MobilePushSettingI3Ds { get; set; }
+        public List<int> MobilePushSettingI3Ds { get; set; }
     }
 }

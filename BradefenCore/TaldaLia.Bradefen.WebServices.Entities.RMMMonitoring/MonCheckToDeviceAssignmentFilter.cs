@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class MonCheckToDeviceAssignmentFilter
     {
-        public object DeviceI3Ds { get; set; }
+        public List<int> DeviceI3Ds { get; set; }
 
-        public object MonCheckI3Ds { get; set; }
+        public List<int> MonCheckI3Ds { get; set; }
     }
 }

@@ -25,7 +25,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public int? CustomerSiteI3D { get; set; }
 
-        public object DeviceClass { get; set; }
+        public string DeviceClass { get; set; }
 
         public int? DeviceI3D { get; set; }
 

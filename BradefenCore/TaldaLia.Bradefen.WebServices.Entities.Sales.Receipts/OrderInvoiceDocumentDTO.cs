@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 {
     public class OrderInvoiceDocumentDTO
     {
-        public object FileData { get; set; }
+        public byte[] FileData { get; set; }
 
         public string FileName { get; set; }
 

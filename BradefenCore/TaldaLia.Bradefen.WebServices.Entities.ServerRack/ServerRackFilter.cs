@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 {
     public class ServerRackFilter
     {
-        public object CustomerI3Ds { get; set; }
+        public List<int> CustomerI3Ds { get; set; }
 
         public List<int> I3Ds { get; set; }
 

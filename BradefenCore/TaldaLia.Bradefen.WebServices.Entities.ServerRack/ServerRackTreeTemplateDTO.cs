@@ -6,9 +6,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
     {
         public int I3D { get; set; }
 
-        public object Image { get; set; }
+        public byte[] Image { get; set; }
 
-        public object ImageRear { get; set; }
+        public byte[] ImageRear { get; set; }
 
         public int ManufacturerI3D { get; set; }
 

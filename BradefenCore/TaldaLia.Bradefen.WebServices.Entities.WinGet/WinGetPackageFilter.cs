@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 {
     public class WinGetPackageFilter
@@ -6,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 
         public string Description { get; set; }
 
-        public object I3Ds { get; set; }
+        public List<int> I3Ds { get; set; }
 
         public int Offset { get; set; }
 

@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.WinGet
 {
     public class WinGetPackageVersionFilter
     {
-        public object I3Ds { get; set; }
+        public List<int> I3Ds { get; set; }
 
-        public object PackageI3Ds { get; set; }
+        public List<int> PackageI3Ds { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object DelayUpdatePerDay { get; set; }
 
-        public object Description { get; set; }
+        public string Description { get; set; }
 
         public object MsrcSeverity { get; set; }
 

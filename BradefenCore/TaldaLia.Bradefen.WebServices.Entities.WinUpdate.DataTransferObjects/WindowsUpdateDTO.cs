@@ -27,7 +27,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public bool IsBeta { get; set; }
 
-        public object IsHidden { get; set; }
+        public bool IsHidden { get; set; }
 
         public object IsMandatory { get; set; }
 

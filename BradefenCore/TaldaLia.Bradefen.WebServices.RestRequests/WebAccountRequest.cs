@@ -8,9 +8,9 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 
         public object AllowAPILogon { get; set; }
 
-        public object Description { get; set; }
+        public string Description { get; set; }
 
-        public object Email { get; set; }
+        public string Email { get; set; }
 
         public object ForcePWChange { get; set; }
 
@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 
         public string Password { get; set; }
 
-        public object Title { get; set; }
+        public string Title { get; set; }
 
         public object WebGrpI3D { get; set; }
     }
