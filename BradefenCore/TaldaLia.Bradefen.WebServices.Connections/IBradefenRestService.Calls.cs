@@ -29,6 +29,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> AuthenticateLogin(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.AuthenticateLoginRequest> request);
         Task<Response<int>> CheckCustomerForAssetManagementEntries(global::TaldaLia.Bradefen.WebServices.Entities.Logos.IdRequest request);
         Task<Response> ClearOldDeviceCheckResults(Request request, List<int> data);
+        Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> CreateBradefenConfigDb(global::Bradefen.Host.RestRequests.CreateBradefenConfigDbRequest request);
         Task<Response> CreateCometCompanyAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup.CreateCometAccountRequest> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> CreateGroup(Request<global::Bradefen.Data.WebServices.Administration.AppGroupDTO> request);
         Task<Response> CreateNewDirectNowConnection(Request<string> request);
@@ -225,7 +226,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementArticleAssignmentDTO>> GetAssetManagementArticleAssignment(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.BitdefenderEndpointDTO>>> GetAssetManagementBitdefenderEndpoint(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.AssetManagementCommentResponseDTO>> GetAssetManagementComment(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter filter);
-        Task<Response<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO>> GetAssetManagementDalrotiaConfigurations(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDevice(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter filter);
@@ -250,7 +251,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO>>> GetAssetManagementDrivers(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.EndpointSecurityCommandDTO>>> GetAssetManagementEndpointSecurityCommands(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>>> GetAssetManagementExMailboxList(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermission(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperEndpointConfigurationDTO>> GetAssetManagementLdapHelper(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO>> GetAssetManagementLogicalDeviceList(Request request, int data);
@@ -281,6 +282,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ErrorHandling.BlacklistedMonCheckErrorMessageDTO>> GetBlacklistedMonCheckErrorMessages(Request request);
         Task<Response<string>> GetBradefenWebServiceUrl(Request request);
         Task<Response<string>> GetBrimeVanOnlineBaseAddress(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(global::Bradefen.Host.RestRequests.GetChangeLogsRequest request);
+        Task<Response<global::Bradefen.Data.WebServices.ChangeTracking.ChangeLogDTO>> GetChangeLogs(Request<global::Bradefen.Interfaces.ChangeTracking.ChangeLogFilter> request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>> GetClickCounterUnassigned(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometAccountDTO>> GetCometAccount(Request request);
         Task<Response<string>> GetCometAdminOtp(Request<int> request);
@@ -288,6 +291,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO>> GetCometServerCredentials(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsFilter> request);
         Task<Response<string>> GetCometUserAccountOtp(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.Login.LoggedInUserInformationDTO>> GetCommonLoginInformations(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.ContactDepartmentDTO>> GetContactDepartmentList(Request request, global::Bradefen.BusinessLogic.CustomerArea.ContactDepartmentFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.ContactSalutationDTO>> GetContactSalutations(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> data, Request<bool> data2);
@@ -295,9 +299,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Administration.Login.WebRightsDTO>> GetCustomerAdministrationWebRight(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Logos.CustomerOverviewResponseDTO>> GetCustomerOverviewByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Logos.CustomerOverviewFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>> GetCustomerSiteDeviceList(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementDeviceTreeInformationFilter filter);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewDTO>> GetCustomerSiteDeviceOverview(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewFilter filter);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewDTO>> GetCustomerSiteDeviceOverview(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteDeviceOverviewFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteDTO>> GetCustomerSites(Request<global::TaldaLia.Bradefen.WebServices.Entities.CustomerArea.CustomerSiteFilter> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteSpecialDeviceConfigurationDTO>> GetCustomerSiteSpecialDeviceConfigurations(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceConfigurationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceConfigurationDTO>> GetCustomerSiteSpecialDeviceConfigurations(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceConfigurationFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteSpecialDeviceDTO>> GetCustomerSiteSpecialDevices(Request<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteSpecialDeviceFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceSNMPConfigurationsDTO>> GetCustomerSiteSpecialDeviceSNMPConfigurationsByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceSNMPConfigurationsFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticDTO>> GetCustomerStatisticByFilter(global::Bradefen.Data.Queries.Monitoring.GetCustomerStatisticByFilterRequest request);
@@ -358,7 +362,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<bool>> GetHasRevokedDalrotiaLicense(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RiverDivo.BradefenConnectionHelpdeskStatusDTO>> GetHelpdesksStates(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.InstallationTokenInfoDTO>> GetInstallationTokens(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken.InstallationTokenFilter> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementInventoryInformationDTO>> GetInventoryInformation(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.AssetManagementInventoryInformationFilter filter);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementInventoryInformationDTO>> GetInventoryInformation(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.AssetManagementInventoryInformationFilter filter);
         Task<Response<bool>> GetIsBradefenCustomerSyncEnabled(Request request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementOrgUnitItemsDTO>> GetItemsFromOrgUnit(Request request, int data);
         Task<Response<global::System.DateTime?>> GetLastExecutionOfCustomerSync(Request request);
@@ -457,7 +461,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> IsUserPasswordValid(Request<string> request);
         Task<Response<bool>> IsUserUsingTwoFactorAuthentication(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO>> LoadDiagrams(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramFilterRequest filter);
-        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.MatchDomainWithCustomerRequest request);
+        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Host.RestRequests.MatchDomainWithCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> ModifyRightGroups(Request request, global::Bradefen.Data.WebServices.Administration.AppGroupDTO[] data);
         Task<Response> MoveDevicesToDifferentCustomer(global::TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement.MoveDevicesToDifferentCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.HotlineArea.HotlineCustomCategoryDTO>> PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGetAvailableCategoriesForCustomerFromEmployeeFilter> request);
@@ -474,14 +478,14 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> RefreshADUserToGroupAssignments(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupRequest request);
         Task<Response> RefreshOTCActivationDate(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.RefreshOTCActivationDateRequestDTO> request);
         Task<Response> RemoveItemsFromUnitRequest(Request request, global::Bradefen.Data.WebServices.DocuBoard.RemoveItemsFromUnitRequest data);
-        Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Interfaces.Administration.User.GroupUserAssignmentFilter filter);
+        Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter filter);
         Task<Response> RemoveRightAssignments(Request request, global::Bradefen.Data.WebServices.Administration.GroupRightAssignmentFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> SaveAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO> request);
         Task<Response> SaveAccountVPNAccesses(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.SaveAccountVPNAccessesRequest> request);
         Task<Response> SaveAllMailTemplates(Request<global::TaldaLia.Bradefen.WebServices.Entities.Mail.Templates.SaveAllMailTemplatesRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO>> SaveAndUpdateGDataBusinessAccounts(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO> data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO> request);
-        Task<Response<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO> request);
         Task<Response<int>> SaveAssetManagementOSFeature(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>> SaveAssetManagementOsFeatureList(Request request, IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> data);
         Task<Response> SaveAssetManagementVersionEulaLog(global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementVersionEulaLogRequest request);
@@ -521,7 +525,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometClientsDTO>> SaveOrUpdateCometClients(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometClientsDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO>> SaveOrUpdateCometServerCredentials(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.CometCredentialsDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteDTO>> SaveOrUpdateCustomerSites(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteDTO>> request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteSpecialDeviceConfigurationDTO>> SaveOrUpdateCustomerSiteSpecialDeviceConfigurations(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Sales.Customers.CustomerSiteSpecialDeviceConfigurationDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceConfigurationDTO>> SaveOrUpdateCustomerSiteSpecialDeviceConfigurations(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceConfigurationDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceSNMPConfigurationsDTO>> SaveOrUpdateCustomerSiteSpecialDeviceSNMPConfigurations(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerSiteSpecialDeviceSNMPConfigurationsDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Cvisio.CvisioSettingsDTO>> SaveOrUpdateCvisioSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.Cvisio.CvisioSettingsDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.Dalrotia.AssetManagementDalrotiaCustomerPricesDTO>> SaveOrUpdateDalrotiaCustomerPrices(Request request, global::TaldaLia.Bradefen.WebServices.RestRequests.Dalrotia.AssetManagementDalrotiaCustomerPricesDTO data);
