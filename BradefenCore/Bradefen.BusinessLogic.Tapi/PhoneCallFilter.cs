@@ -1,8 +1,10 @@
+using System;
+
 namespace Bradefen.BusinessLogic.Tapi {
 	public class PhoneCallFilter {
-		public object After { get; set; }
+		public DateTime After { get; set; }
 
-		public object Before { get; set; }
+		public DateTime Before { get; set; }
 
 		public string CallerNumber { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.Entities.ReportEngine {
 	public class ReportVersionDataEntity {
-		public global::System.Collections.Generic.List<string> GroupGUIDList { get; set; }
+		public global::System.Collections.Generic.List<object> GroupGUIDList { get; set; }
 
 		public byte[] ReportData { get; set; }
 

@@ -1,5 +1,5 @@
 namespace Bradefen.Data.Entities.Sales.Support.HelpdeskTimerArea {
-	public class SettlementType {
-		public static SettlementType Flat { get; set; }
+	public enum SettlementType {
+		Flat
 	}
 }

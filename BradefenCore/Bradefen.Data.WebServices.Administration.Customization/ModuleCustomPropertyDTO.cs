@@ -1,3 +1,4 @@
+using Bradefen.Interfaces;
 using Bradefen.Interfaces.Administration.Customization;
 
 namespace Bradefen.Data.WebServices.Administration.Customization {
@@ -14,7 +15,7 @@ namespace Bradefen.Data.WebServices.Administration.Customization {
 
 		public int ObjectI3D { get; set; }
 
-		public object ObjectKind { get; set; }
+		public BradefenObjectKindNumeric ObjectKind { get; set; }
 
 		public int? SortOrder { get; set; }
 	}

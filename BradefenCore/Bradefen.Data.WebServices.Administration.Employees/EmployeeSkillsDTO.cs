@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 
 		public object CreatorShortSign { get; set; }
 
-		public int? PersonalI3D { get; set; }
+		public object PersonalI3D { get; set; }
 
 		public int SkillgroupI3D { get; set; }
 

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using TaldaLia.Bradefen.WebServices.Entities.RiverDivo;
 
 namespace Bradefen.Data.WebServices.Administration.Employees {
 	public interface IBradefenConnectionService {
@@ -6,7 +7,7 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 
 		Task GetActiveHelpdeskPriorities();
 
-		Task GetHelpdeskTypes(object value);
+		Task GetHelpdeskTypes(BradefenConnectionHelpdeskTypeFilter value);
 
 		Task GetHelpdesksStates();
 	}

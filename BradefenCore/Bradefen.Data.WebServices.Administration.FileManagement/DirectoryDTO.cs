@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Administration.FileManagement {
 	public class DirectoryDTO {
-		public global::System.Collections.Generic.List<object> ChildrenDirectories { get; set; }
+		public global::System.Collections.Generic.List<DirectoryDTO> ChildrenDirectories { get; set; }
 
 		public int DocumentCount { get; set; }
 

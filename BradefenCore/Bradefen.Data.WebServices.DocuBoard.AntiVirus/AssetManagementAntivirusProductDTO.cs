@@ -1,8 +1,9 @@
 using System;
+using Bradefen.Host.RestRequests;
 
 namespace Bradefen.Data.WebServices.DocuBoard.AntiVirus {
 	public class AssetManagementAntivirusProductDTO {
-		public object DeviceI3D { get; set; }
+		public GetAssetManagementDeviceByIdentifierRequest DeviceI3D { get; set; }
 
 		public string DisplayName { get; set; }
 

@@ -1,5 +1,3 @@
-using Bradefen.Interfaces.DocuBoard;
-
 namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 	public class PrinterCounterModelConfigurationDTO {
 		public string CounterOID { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Interfaces;
 
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public class AssetManagementDeviceRatingDTO {
@@ -10,7 +11,7 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public int ObjectI3D { get; set; }
 
-		public object ObjectKind { get; set; }
+		public BradefenObjectKindNumeric ObjectKind { get; set; }
 
 		public int Rating { get; set; }
 

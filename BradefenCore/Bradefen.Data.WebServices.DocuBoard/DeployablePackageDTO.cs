@@ -24,7 +24,7 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public string Vendor { get; set; }
 
-		public global::System.Collections.Generic.List<DeployablePackageVersionDTO> Versions { get; set; }
+		public global::System.Collections.Generic.List<object> Versions { get; set; }
 
 		public string Website { get; set; }
 	}

@@ -2,14 +2,14 @@ using System.Threading.Tasks;
 
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public interface ISoftwareClassificationService {
-		Task AddNewClassification(object value);
+		Task AddNewClassification(AssetManagementApplicationClassificationsDTO value);
 
 		Task GetAllClassifications();
 
 		Task GetAllClassifiedProducts();
 
-		void RemoveClassification(object classificationProduct);
+		void RemoveClassification(AssetManagementApplicationClassificationProductsDTO classificationProduct);
 
-		Task SetClassification(object classificationProduct);
+		Task SetClassification(AssetManagementApplicationClassificationProductsDTO classificationProduct);
 	}
 }

@@ -1,7 +1,9 @@
+using Bradefen.Interfaces;
+
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public class LoadAssetManagementDeviceRatingRequest {
 		public int I3D { get; set; }
 
-		public object ObjectKind { get; set; }
+		public BradefenObjectKindNumeric ObjectKind { get; set; }
 	}
 }

@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Helper {
 
 		public int I3D { get; set; }
 
-		public int ObjectI3D { get; set; }
+		public int? ObjectI3D { get; set; }
 
 		public int ObjectKind { get; set; }
 

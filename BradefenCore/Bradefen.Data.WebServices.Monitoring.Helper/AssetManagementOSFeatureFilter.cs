@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementOSFeatureFilter {
 		public global::System.Collections.Generic.List<int?> CustomerI3Ds { get; set; }
 
-		public int DeviceI3D { get; set; }
+		public int? DeviceI3D { get; set; }
 
 		public int EntriesPerPage { get; set; }
 

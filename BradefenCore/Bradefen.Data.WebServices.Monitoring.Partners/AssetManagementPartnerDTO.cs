@@ -26,7 +26,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Partners {
 
 		public int I3D { get; set; }
 
-		public global::System.Collections.Generic.List<object> Items { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementPartnerItemDTO> Items { get; set; }
 
 		public string Phone { get; set; }
 

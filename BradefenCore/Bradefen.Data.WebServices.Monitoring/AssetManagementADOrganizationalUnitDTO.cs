@@ -30,7 +30,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Dscorepropagationdata { get; set; }
 
-		public int I3D { get; set; }
+		public int? I3D { get; set; }
 
 		public string InstanceType { get; set; }
 

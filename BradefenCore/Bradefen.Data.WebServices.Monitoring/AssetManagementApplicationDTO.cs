@@ -2,13 +2,13 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementApplicationDTO {
-		public object DeviceI3D { get; set; }
+		public long DeviceI3D { get; set; }
 
 		public static object DeviceName { get; set; }
 
 		public string DisplayName { get; set; }
 
-		public long I3D { get; set; }
+		public int I3D { get; set; }
 
 		public static object InstallDate { get; set; }
 

@@ -1,7 +1,7 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public enum AssetManagementDHCPServerSubnetInfoDTO {
-		I3D,
 		Id,
+		I3D,
 		IP,
 		RangeStart,
 		RangeEnd,

@@ -1,4 +1,5 @@
 using System;
+using Bradefen.Host.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.Sales;
 using TaldaLia.Bradefen.WebServices.Messages;
 
@@ -36,7 +37,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public object I3D { get; set; }
+		public GetAssetManagementDeviceByIdentifierRequest I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 

@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int? CustomerSiteI3D { get; set; }
 
-		public long I3D { get; set; }
+		public int I3D { get; set; }
 
 		public static object Identifier { get; set; }
 

@@ -1,10 +1,12 @@
+using Bradefen.Data.WebServices.Monitoring.Helper;
+
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementFolderInformationDTO {
 		public int CustomerI3D { get; set; }
 
 		public int DeviceI3D { get; set; }
 
-		public object FolderInformationTag { get; set; }
+		public AssetManagementFolderInformationTagDTO FolderInformationTag { get; set; }
 
 		public string FolderKeyValue { get; set; }
 
@@ -20,7 +22,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public bool IsShareRoot { get; set; }
 
-		public object ParentTagInformation { get; set; }
+		public AssetManagementFolderInformationTagDTO ParentTagInformation { get; set; }
 
 		public bool PermissionsNotEqualToParent { get; set; }
 	}

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVSystemServiceDTO {
-		public global::System.Collections.Generic.List<object> AssetManagementHVSystemServiceSettingDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVSystemServiceSettingDTO> AssetManagementHVSystemServiceSettingDtos { get; set; }
 
 		public int CustomerI3D { get; set; }
 

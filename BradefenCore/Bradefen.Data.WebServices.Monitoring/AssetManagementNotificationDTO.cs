@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementNotificationDTO {
-		public object DeviceID { get; set; }
+		public string DeviceID { get; set; }
 
 		public object DeviceName { get; set; }
 

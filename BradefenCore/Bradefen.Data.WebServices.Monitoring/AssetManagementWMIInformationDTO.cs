@@ -1,5 +1,6 @@
 using System;
 using Bradefen.Data.WebServices.DocuBoard.Misc;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
@@ -8,7 +9,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementWMIInformationDTO {
 		public object AntivirusProducts { get; set; }
 
-		public global::System.Collections.Generic.List<object> AntivirusThreats { get; set; }
+		public global::System.Collections.Generic.List<AntivirusThreatDTO> AntivirusThreats { get; set; }
 
 		public AssetManagementApplicationDTO[] AssetManagementApplicationDTO { get; set; }
 

@@ -13,7 +13,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		Task GetDistinctWindowsUpdates();
 
-		Task GetFilteredUpdateDeviceData(FilteredWindowsUpdateRequest currentFilter, CancellationToken token);
+		Task GetFilteredUpdateDeviceData(FilteredWindowsUpdateRequest updateRequest, CancellationToken none);
 
 		Task GetWindowsCategoriesByFilter(WindowsUpdateCategoryFilter value);
 

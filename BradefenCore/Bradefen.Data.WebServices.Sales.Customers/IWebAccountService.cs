@@ -4,7 +4,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public interface IWebAccountService {
-		Task DeleteWebAccount(int i3D);
+		Task DeleteWebAccount(object i3D);
 
 		Task GetAllWebAccounts();
 

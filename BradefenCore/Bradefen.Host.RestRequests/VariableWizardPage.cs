@@ -1,6 +1,6 @@
 namespace Bradefen.Host.RestRequests {
 	public class VariableWizardPage {
-		public VariableWizardPage(object value, string softwareUninstallationViewModel_SoftwareUninstallationViewModel_SoftwareAuswahl) {
+		public VariableWizardPage(object value, string igelInventoryViewModel_IgelInventoryViewModel_IgelInventarisierung) {
 		}
 	}
 }

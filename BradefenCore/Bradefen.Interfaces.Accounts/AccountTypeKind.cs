@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.Accounts {
 	public enum AccountTypeKind {
-		Customer,
-		Password
+		Password,
+		Customer
 	}
 }

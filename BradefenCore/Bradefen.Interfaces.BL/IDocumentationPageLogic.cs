@@ -3,7 +3,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
 
 namespace Bradefen.Interfaces.BL {
 	public interface IDocumentationPageLogic {
-		Task<Result> LoadImageVariableData(string variableName, object condition, int? customerI3D);
+		Task<object> LoadImageVariableData(string variableName, object condition, int? customerI3D);
 
 		Task<object> LoadImageVariableDataWithCondition(string variableName, object condition, int? customerI3D);
 

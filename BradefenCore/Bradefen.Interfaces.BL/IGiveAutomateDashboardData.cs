@@ -22,9 +22,9 @@ namespace Bradefen.Interfaces.BL {
 
 		Task SendCustomersWithOpenPositionsPaymentRequest();
 
-		Task<Result> SetProcessingStatus(bool processingActive);
+		Task<object> SetProcessingStatus(bool processingActive);
 
-		Task<Result> SetSalesStatus(bool salesActive);
+		Task<object> SetSalesStatus(bool salesActive);
 
 		void ShowErrorMessage(object message);
 	}

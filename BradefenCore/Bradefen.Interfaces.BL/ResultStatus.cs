@@ -1,14 +1,14 @@
 namespace Bradefen.Interfaces.BL {
 	public enum ResultStatus {
 		Failed,
-		Successfull,
 		Error,
+		Successful,
+		Warning,
+		SUCCESS,
+		Successfull,
 		Success,
 		Ok,
-		SUCCESS,
-		Warning,
 		ERROR,
-		Successful,
 		Severe,
 		Failure,
 		OK

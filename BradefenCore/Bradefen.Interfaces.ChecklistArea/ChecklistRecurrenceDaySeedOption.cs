@@ -1,12 +1,11 @@
 namespace Bradefen.Interfaces.ChecklistArea {
 	public enum ChecklistRecurrenceDaySeedOption {
-		GetDescription,
-		Week1,
 		First,
-		Fifth,
 		Second,
 		Third,
 		Fourth,
-		Last
+		Last,
+		Week1,
+		Fifth
 	}
 }

@@ -1,5 +1,6 @@
 namespace Bradefen.Interfaces.CustomCategory {
 	public enum AssetManagementCustomCategoryFieldType {
+		Password,
 		SensitiveText,
 		Date,
 		Text,
@@ -10,11 +11,13 @@ namespace Bradefen.Interfaces.CustomCategory {
 		RadioGroup,
 		DateTime,
 		ADUsers,
-		Password,
 		Bit,
-		Masterdata,
+		File,
+		AdUserSelection,
 		Bool,
 		ADUser,
+		Data_Binary_Objects,
+		Picture,
 		Integer,
 		SwitchButton,
 		TextInput,
@@ -23,9 +26,6 @@ namespace Bradefen.Interfaces.CustomCategory {
 		DocumentReference,
 		Time,
 		DropDown,
-		File,
-		AdUserSelection,
-		Data_Binary_Objects,
-		Picture
+		Masterdata
 	}
 }

@@ -1,9 +1,9 @@
 namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
 	public enum GDataScanDetectionHandling {
+		DeleteFile,
 		Delete,
 		ReportOnly,
 		MoveToQuarantine,
-		DisinfectAndCopyToQuarantine,
-		DeleteFile
+		DisinfectAndCopyToQuarantine
 	}
 }

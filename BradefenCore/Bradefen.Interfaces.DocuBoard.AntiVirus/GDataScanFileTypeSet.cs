@@ -1,7 +1,7 @@
 namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
 	public enum GDataScanFileTypeSet {
+		ScanAllFileTypes,
 		All,
-		ExecutablesandDocuments,
-		ScanAllFileTypes
+		ExecutablesandDocuments
 	}
 }

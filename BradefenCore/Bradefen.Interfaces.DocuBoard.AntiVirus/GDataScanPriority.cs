@@ -2,9 +2,9 @@ namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
 	public enum GDataScanPriority {
 		Lowest,
 		High,
+		Background,
 		HighShortDuration,
 		Medium,
-		LowLongDuration,
-		Background
+		LowLongDuration
 	}
 }

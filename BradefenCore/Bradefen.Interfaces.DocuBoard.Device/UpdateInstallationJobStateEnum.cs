@@ -4,11 +4,11 @@ namespace Bradefen.Interfaces.DocuBoard.Device {
 		Waiting,
 		Failed,
 		Pending,
-		Error,
-		Install,
-		InstallationFailed,
 		Installed,
 		Enqueued,
+		Install,
+		InstallationFailed,
+		Error,
 		Idle
 	}
 }

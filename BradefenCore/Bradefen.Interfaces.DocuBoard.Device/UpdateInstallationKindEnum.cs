@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.DocuBoard.Device {
 	public class UpdateInstallationKindEnum {
-		public static object Timed { get; set; }
+		public static UpdateInstallationKindEnum Timed { get; set; }
 
 		public static UpdateInstallationKindEnum TimedInstallation { get; set; }
 	}

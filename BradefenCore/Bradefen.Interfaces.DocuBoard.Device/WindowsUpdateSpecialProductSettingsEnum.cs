@@ -1,15 +1,15 @@
 namespace Bradefen.Interfaces.DocuBoard.Device {
 	public enum WindowsUpdateSpecialProductSettingsEnum {
 		ConfigureVersion,
-		InstallPatchAsap,
-		NotInstalledCategoryName,
+		Standard,
 		KeineAktion,
 		Zulassen,
 		Ignorieren,
 		Manuell,
-		Standard,
+		InstallPatchAsap,
 		Always,
 		Never,
-		Turn
+		Turn,
+		NotInstalledCategoryName
 	}
 }

@@ -1,6 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.Documentation {
 	public enum DocumentationTableBorderLineStyle {
-		Nil,
 		None,
 		Single,
 		Thick,
@@ -26,6 +25,7 @@ namespace Bradefen.Interfaces.DocuBoard.Documentation {
 		ThreeDEmboss,
 		ThreeDEngrave,
 		Outset,
-		Inset
+		Inset,
+		Nil
 	}
 }

@@ -1,12 +1,11 @@
 namespace Bradefen.Interfaces.DocuBoard.MonScripts {
 	public enum MonScriptKind {
-		GetDescription,
 		Script,
 		Template,
 		PowerShell,
 		Snippet,
-		Instruction,
 		OnAssetManagementDevice,
+		Instruction,
 		Job
 	}
 }

@@ -13,8 +13,8 @@ namespace Bradefen.Interfaces.DocuBoard.MonScripts {
 		Integer,
 		TextItem,
 		DateTime,
-		AssetManagementCustomCategoryColumn,
 		Text,
-		ErrorForCustomCategory
+		ErrorForCustomCategory,
+		AssetManagementCustomCategoryColumn
 	}
 }

@@ -8,9 +8,9 @@ namespace Bradefen.Interfaces.DocuBoard.MonScripts {
 		Backup,
 		NormalScript,
 		Bash,
-		Shell,
 		Server,
 		Workstation,
+		Shell,
 		Internal
 	}
 }

@@ -1,7 +1,9 @@
 namespace Bradefen.Interfaces.DocuBoard.SNMP {
-	public enum MonSNMPOidTypeKind {
-		Function,
-		Mathematical,
-		FUNCTION
+	public class MonSNMPOidTypeKind {
+		public static MonSNMPOidTypeKind FUNCTION { get; set; }
+
+		public static MonSNMPOidTypeKind Function { get; set; }
+
+		public static MonSNMPOidTypeKind Mathematical { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.SNMP {
 	public class SNMPVendorFilter {
+		public bool WithDevices { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 namespace Bradefen.Interfaces.Monitoring.PermanentToken {
-	public enum TokenApplicationType {
-		Agent,
-		RmmAgent
+	public class TokenApplicationType {
+		public static TokenApplicationType Agent { get; set; }
+
+		public static TokenApplicationType RmmAgent { get; set; }
 	}
 }

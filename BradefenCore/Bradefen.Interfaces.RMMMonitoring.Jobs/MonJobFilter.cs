@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
 	public class MonJobFilter {
-		public object DeviceI3Ds { get; set; }
+		public global::System.Collections.Generic.List<int> DeviceI3Ds { get; set; }
 
 		public global::System.Collections.Generic.List<int> I3Ds { get; set; }
 

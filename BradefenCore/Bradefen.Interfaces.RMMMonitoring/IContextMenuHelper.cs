@@ -4,47 +4,47 @@ using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 
 namespace Bradefen.Interfaces.RMMMonitoring {
 	public interface IContextMenuHelper {
-		Task ActivateServiceModeAsync(object deviceTreeItem);
+		Task ActivateServiceModeAsync(AssetManagementDeviceTreeInformationDTO device);
 
-		Task AddOk(object i3D);
+		Task AddOk(int? i3D);
 
-		void AddUninstallBitdefenderJob(object i3D);
+		void AddUninstallBitdefenderJob(int? i3D);
 
-		void AddUninstallGDataJob(object i3D);
+		void AddUninstallGDataJob(int? i3D);
 
 		bool CanStartTeamviewerSession(int teamviewerClientId);
 
-		Task CleanOldCheckResults(object i3D);
+		Task CleanOldCheckResults(int? i3D);
 
-		void ConnectRdp(string deviceName);
+		void ConnectRdp(string displayText);
 
 		void CreateMultipleSupRemoConfigs();
 
-		Task DeactivateGDataPolicy(object i3D);
+		Task DeactivateGDataPolicy(int? i3D);
 
-		Task DeleteCheckResults(object i3D);
+		Task DeleteCheckResults(int? i3D);
 
-		object DeleteDevice(object i3D);
+		Task DeleteDevice(int? i3D);
 
-		Task DoAbortRestart(object i3D);
+		Task DoAbortRestart(int? i3D);
 
 		void EditComment(int? customerI3D, int? i3D);
 
 		void ElevateDeviceToServer(int? i3D, string shortName);
 
-		void FastInventory(object deviceTreeItem);
+		void FastInventory(AssetManagementDeviceTreeInformationDTO device);
 
-		Task InstallSupRemoRemoteAgent(int? deviceI3D, int? customerI3D);
+		Task InstallSupRemoRemoteAgent(int? i3D, int? customerI3D);
 
 		void OpenDirectNowConnection(AssetManagementDeviceTreeInformationDTO device);
 
-		Task OpenRestartPanelAsync(object i3D);
+		Task OpenRestartPanelAsync(int? i3D);
 
-		void RepairSupRemoControl(object deviceTreeItem, SupRemoInformationDTO supRemoInformation);
+		void RepairSupRemoControl(AssetManagementDeviceTreeInformationDTO device, object value1);
 
-		Task<bool> SelectNewCustomer(object deviceTreeItem);
+		Task<bool> SelectNewCustomer(AssetManagementDeviceTreeInformationDTO device);
 
-		Task<bool> SelectSite(object deviceTreeItem);
+		Task<bool> SelectSite(AssetManagementDeviceTreeInformationDTO device);
 
 		void StartDirectNowPlusConnection(int? i3D);
 

@@ -11,8 +11,8 @@ namespace Bradefen.Interfaces.RMMMonitoring {
 		Snmp,
 		Port,
 		Ssh,
+		Host,
 		Server,
-		Client,
-		Host
+		Client
 	}
 }

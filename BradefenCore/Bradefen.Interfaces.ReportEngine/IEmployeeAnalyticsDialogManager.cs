@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.ReportEngine {
 	public interface IEmployeeAnalyticsDialogManager {
-		void ShowMessageBox(string value, object message, object oK);
+		void ShowMessageBox(string value, string message, object oK);
 	}
 }

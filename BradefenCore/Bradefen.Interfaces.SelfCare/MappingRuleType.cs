@@ -1,10 +1,10 @@
 namespace Bradefen.Interfaces.SelfCare {
 	public enum MappingRuleType {
-		AutomaticVisible,
-		NotPossible,
 		Included,
 		Excluded,
-		Exclude,
-		Include
+		AutomaticVisible,
+		NotPossible,
+		Include,
+		Exclude
 	}
 }

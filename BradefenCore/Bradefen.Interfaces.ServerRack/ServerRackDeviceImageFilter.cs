@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.ServerRack {
 	public class ServerRackDeviceImageFilter {
-		public object DeviceI3ds { get; set; }
+		public global::System.Collections.Generic.List<int> DeviceI3ds { get; set; }
 
 		public object SnmpI3ds { get; set; }
 	}

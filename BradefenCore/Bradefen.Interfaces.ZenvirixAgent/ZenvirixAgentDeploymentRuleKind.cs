@@ -1,7 +1,9 @@
 namespace Bradefen.Interfaces.ZenvirixAgent {
-	public enum ZenvirixAgentDeploymentRuleKind {
-		Device,
-		ActiveDirectory,
-		IPAddressRange
+	public class ZenvirixAgentDeploymentRuleKind {
+		public static ZenvirixAgentDeploymentRuleKind ActiveDirectory { get; set; }
+
+		public static ZenvirixAgentDeploymentRuleKind Device { get; set; }
+
+		public static ZenvirixAgentDeploymentRuleKind IPAddressRange { get; set; }
 	}
 }

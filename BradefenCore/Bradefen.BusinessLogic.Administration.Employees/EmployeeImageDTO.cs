@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.Administration.Employees {
+	public class EmployeeImageDTO {
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.BusinessLogic.CustomerArea {
+	public class ContactDepartmentFilter {
+		public bool OnlyActive { get; set; }
+	}
+}

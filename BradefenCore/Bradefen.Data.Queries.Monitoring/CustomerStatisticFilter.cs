@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Queries.Monitoring {
-	public class CustomerStatisticFilter {
-	}
-}

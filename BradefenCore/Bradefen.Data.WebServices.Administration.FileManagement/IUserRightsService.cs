@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Administration.FileManagement {
+	public interface IUserRightsService {
+	}
+}

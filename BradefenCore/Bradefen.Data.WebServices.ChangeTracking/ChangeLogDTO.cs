@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.ChangeTracking {
+	public class ChangeLogDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.CustomerArea {
+	public class AssetManagementFolderInformationResponseDTO {
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Data.WebServices.DocuBoard {
+	public class AssetManagementApplicationClassificationProductsDTO {
+		public AssetManagementApplicationClassificationsDTO Classification { get; set; }
+
+		public bool IsDsgvoRelevant { get; set; }
+
+		public object Product { get; set; }
+	}
+}

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.EmployeeArea {
-	public class EmployeeImageDTO {
-	}
-}

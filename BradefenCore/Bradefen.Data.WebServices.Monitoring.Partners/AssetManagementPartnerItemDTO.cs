@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Monitoring.Partners {
+	public class AssetManagementPartnerItemDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Data.WebServices.Sales.Customers {
+	public interface IUserRightsService {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Host.Client.ExtensionMethods {
+	public static class ObjectExtensions {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Host.RestRequests {
+	public class CreateBradefenConfigDbRequest {
+	}
+}

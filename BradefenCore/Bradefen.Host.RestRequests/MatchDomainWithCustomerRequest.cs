@@ -1,0 +1,7 @@
+namespace Bradefen.Host.RestRequests {
+	public class MatchDomainWithCustomerRequest {
+		public object CustomerI3D { get; set; }
+
+		public string DomainName { get; set; }
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Administration.User {
+	public class GroupUserAssignmentFilter {
+	}
+}

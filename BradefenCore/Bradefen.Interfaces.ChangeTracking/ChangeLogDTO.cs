@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ChangeTracking {
-	public class ChangeLogDTO {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Customizations.CustomTables {
+	public interface IReceiptItemWithFormatting {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.DocuBoard.MonScripts {
+	public interface ICheckResultDashboardTab {
+	}
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Bradefen.Interfaces.Monitoring.AssetManagement.Filters {
+	public class CustomerStatisticFilter {
+		public DateTime SpecificFrom { get; set; }
+	}
+}

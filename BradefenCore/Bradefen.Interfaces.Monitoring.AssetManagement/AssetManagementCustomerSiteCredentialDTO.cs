@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.AssetManagement {
+	public class AssetManagementCustomerSiteCredentialDTO {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
+	public class MatchDomainWithCustomerRequest {
+	}
+}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Bundle {
+	public interface ICheckResultDashboardTab {
+	}
+}

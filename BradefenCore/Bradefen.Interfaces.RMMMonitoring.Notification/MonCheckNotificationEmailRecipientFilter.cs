@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Notification {
+	public class MonCheckNotificationEmailRecipientFilter {
+		public object I3Ds { get; set; }
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.RMMMonitoring.Notification {
+	public class MonCheckNotificationHelpdeskEmployeeAssignmentsFilter {
+		public object I3Ds { get; set; }
+	}
+}

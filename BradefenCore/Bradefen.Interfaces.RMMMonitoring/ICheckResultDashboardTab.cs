@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring {
-	public interface ICheckResultDashboardTab {
-		object LayoutKey { get; set; }
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb {
-	public class CreateBradefenConfigDbRequest {
-	}
-}

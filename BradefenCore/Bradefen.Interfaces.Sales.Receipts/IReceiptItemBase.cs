@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.Sales.Receipts {
+	public interface IReceiptItemBase {
+	}
+}

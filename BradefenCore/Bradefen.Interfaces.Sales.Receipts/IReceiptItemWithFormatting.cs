@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Sales.Receipts {
-	public interface IReceiptItemWithFormatting {
-	}
-}

@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.SupRemo {
+	public class SupRemoSettingsFilter {
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.Time {
+	public interface IUserRightsService {
+		object GetRights();
+	}
+}
