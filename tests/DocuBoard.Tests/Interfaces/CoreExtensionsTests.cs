@@ -121,5 +121,31 @@ namespace DocuBoard.Tests.Interfaces {
 			Assert.Equal(new[] { 1, 2, 3 }, collection);
 			Assert.Equal(NotifyCollectionChangedAction.Reset, Assert.Single(actions));
 		}
+	
+		class Item : INotifyPropertyChanged {
+			public event PropertyChangedEventHandler PropertyChanged;
+
+			public void Touch() => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Name"));
+		}
+
+		[Fact]
+		public void BradefenObservableCollection_moves_the_selection_and_reports_item_changes() {
+			var collection = new BradefenObservableCollection<string>(new[] { "a", "b", "c" });
+			Assert.Equal("c", collection.RemoveAndGetNextSelectedItem("b"));
+			Assert.Equal("a", collection.RemoveAndGetNextSelectedItem("c"));
+			Assert.Null(collection.RemoveAndGetNextSelectedItem("a"));
+
+			var item = new Item();
+			var items = new BradefenObservableCollection<Item>();
+			var changed = new List<string>();
+			items.ItemAdded += (s, e) => changed.Add("added");
+			items.ItemPropertyChanged += (s, e) => changed.Add(e.PropertyName);
+			items.ItemRemoved += (s, e) => changed.Add("removed");
+			items.Add(item);
+			item.Touch();
+			items.ReplaceAllWith(new Item[0]);
+			item.Touch();
+			Assert.Equal(new List<string> { "added", "Name", "removed" }, changed);
+		}
 	}
 }
