@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class CustomerSiteDeviceOverviewFilter
     {

@@ -1,4 +1,4 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class CustomerSiteSpecialDeviceConfigurationDTO
     {

@@ -1,4 +1,4 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementInventoryInformationDTO
     {
