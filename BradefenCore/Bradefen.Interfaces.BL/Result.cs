@@ -55,6 +55,13 @@ namespace Bradefen.Interfaces.BL {
 
 		public T Data { get; set; }
 
+		/// <summary>
+		/// Plain data stands for a successful result that carries it.
+		/// </summary>
+		public static implicit operator Result<T>(T data) {
+			return AsSuccess(data);
+		}
+
 		public static Result<T> AsSuccess(T data) {
 			return new Result<T>(ResultStatus.Successful, data, null);
 		}
