@@ -1,4 +1,0 @@
-namespace Bradefen.BusinessLogic.DocuBoard {
-	public interface IHaveVariableWizardData {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring.DocuBoardMonitoring {
-	public interface IHaveVariableWizardData {
-	}
-}

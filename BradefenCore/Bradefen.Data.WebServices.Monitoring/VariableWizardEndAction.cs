@@ -1,6 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring {
-	public class VariableWizardEndAction {
-		public VariableWizardEndAction(object value, object localizedString) {
-		}
-	}
-}

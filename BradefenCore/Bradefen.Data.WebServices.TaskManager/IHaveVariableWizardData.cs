@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.TaskManager {
-	public interface IHaveVariableWizardData {
-	}
-}

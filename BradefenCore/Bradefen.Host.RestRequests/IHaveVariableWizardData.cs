@@ -1,4 +1,0 @@
-namespace Bradefen.Host.RestRequests {
-	public interface IHaveVariableWizardData {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Dalrotia {
-	public interface IHaveVariableWizardData {
-	}
-}

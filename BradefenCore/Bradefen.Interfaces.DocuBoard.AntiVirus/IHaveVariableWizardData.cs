@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
-	public interface IHaveVariableWizardData {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
-	public interface IHaveVariableWizardData {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.ScheduledTask {
-	public interface IHaveVariableWizardData {
-	}
-}
