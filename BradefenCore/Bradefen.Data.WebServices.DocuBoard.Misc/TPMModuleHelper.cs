@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.DocuBoard.Misc {
-	public class TPMModuleHelper {
-	}
-}

@@ -1,7 +1,0 @@
-namespace Bradefen.Interfaces.Dalrotia {
-	public interface IInventoryLogger {
-		void Error(string value);
-
-		void Error(string message, global::System.Exception exception);
-	}
-}
