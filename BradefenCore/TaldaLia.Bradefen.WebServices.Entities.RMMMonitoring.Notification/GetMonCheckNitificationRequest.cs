@@ -1,13 +1,13 @@
-using Bradefen.Interfaces.RMMMonitoring.Notification;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 {
     public class GetMonCheckNitificationRequest
     {
-        public GetMonCheckNitificationRequest(MonCheckNotificationFilter filter)
+        public GetMonCheckNitificationRequest(object filter)
         {
-            // TODO filter
+            Filter = filter;
         }
+
+        public object Filter { get; set; }
 
         public string Ticket { get; set; }
     }

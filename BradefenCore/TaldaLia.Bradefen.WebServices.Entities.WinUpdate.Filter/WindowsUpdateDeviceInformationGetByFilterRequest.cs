@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateDeviceInformationGetByFilterRequest
     {
-        public WindowsUpdateDeviceInformationGetByFilterRequest(object _requestOriginHost, WindowsUpdateDeviceInformationFilter filter)
+        public WindowsUpdateDeviceInformationGetByFilterRequest(object requestOriginHost, WindowsUpdateDeviceInformationFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            RequestOriginHost = requestOriginHost;
+            Filter = filter;
         }
+
+        public WindowsUpdateDeviceInformationFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateGetFilterRequest
     {
-        public WindowsUpdateGetFilterRequest(object _requestOriginHost, WindowsUpdateFilter filter)
+        public WindowsUpdateGetFilterRequest(object requestOriginHost, WindowsUpdateFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            RequestOriginHost = requestOriginHost;
+            Filter = filter;
         }
+
+        public WindowsUpdateFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -4,11 +4,17 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateGetFilteredUpdateDevicesRequest
     {
-        public WindowsUpdateGetFilteredUpdateDevicesRequest(object _requestOriginHost, FilteredWindowsUpdateRequest request, CancellationToken token)
+        public WindowsUpdateGetFilteredUpdateDevicesRequest(object requestOriginHost, FilteredWindowsUpdateRequest request, CancellationToken token)
         {
-            // TODO _requestOriginHost
-            // TODO request
-            // TODO token
+            RequestOriginHost = requestOriginHost;
+            Request = request;
+            Token = token;
         }
+
+        public FilteredWindowsUpdateRequest Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
+
+        public CancellationToken Token { get; set; }
     }
 }

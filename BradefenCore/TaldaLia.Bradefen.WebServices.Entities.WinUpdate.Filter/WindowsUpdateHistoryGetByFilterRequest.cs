@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateHistoryGetByFilterRequest
     {
-        public WindowsUpdateHistoryGetByFilterRequest(object _requestOriginHost, WindowsUpdateHistoryFilter filter)
+        public WindowsUpdateHistoryGetByFilterRequest(object requestOriginHost, WindowsUpdateHistoryFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            RequestOriginHost = requestOriginHost;
+            Filter = filter;
         }
+
+        public WindowsUpdateHistoryFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

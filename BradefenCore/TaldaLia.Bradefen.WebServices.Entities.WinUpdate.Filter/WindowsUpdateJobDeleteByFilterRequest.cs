@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateJobDeleteByFilterRequest
     {
-        public WindowsUpdateJobDeleteByFilterRequest(object _requestOriginHost, object request)
+        public WindowsUpdateJobDeleteByFilterRequest(object requestOriginHost, object request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public object Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdatePolicyAssignmentDeleteByFilterRequest
     {
-        public WindowsUpdatePolicyAssignmentDeleteByFilterRequest(object _requestOriginHost, WindowsUpdatePolicyFilter request)
+        public WindowsUpdatePolicyAssignmentDeleteByFilterRequest(object requestOriginHost, WindowsUpdatePolicyFilter request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public WindowsUpdatePolicyFilter Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdatePolicyAssignmentGetByFilterRequest
     {
-        public WindowsUpdatePolicyAssignmentGetByFilterRequest(object _requestOriginHost, WindowsUpdatePolicyFilter request)
+        public WindowsUpdatePolicyAssignmentGetByFilterRequest(object requestOriginHost, WindowsUpdatePolicyFilter request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public WindowsUpdatePolicyFilter Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

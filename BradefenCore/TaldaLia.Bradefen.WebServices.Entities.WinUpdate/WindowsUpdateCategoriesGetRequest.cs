@@ -4,10 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoriesGetRequest
     {
-        public WindowsUpdateCategoriesGetRequest(object _requestOriginHost, WindowsUpdateCategoryFilter filter)
+        public WindowsUpdateCategoriesGetRequest(object requestOriginHost, WindowsUpdateCategoryFilter filter)
         {
-            // TODO _requestOriginHost
-            // TODO filter
+            RequestOriginHost = requestOriginHost;
+            Filter = filter;
         }
+
+        public WindowsUpdateCategoryFilter Filter { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

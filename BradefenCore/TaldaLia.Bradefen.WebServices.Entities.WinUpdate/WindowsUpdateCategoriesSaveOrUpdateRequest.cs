@@ -5,10 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoriesSaveOrUpdateRequest
     {
-        public WindowsUpdateCategoriesSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryDTO> categories)
+        public WindowsUpdateCategoriesSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateCategoryDTO> categories)
         {
-            // TODO _requestOriginHost
-            // TODO categories
+            RequestOriginHost = requestOriginHost;
+            Categories = categories;
         }
+
+        public List<WindowsUpdateCategoryDTO> Categories { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

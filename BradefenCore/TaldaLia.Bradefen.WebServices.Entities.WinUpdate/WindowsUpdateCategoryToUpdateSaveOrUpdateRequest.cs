@@ -4,10 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateCategoryToUpdateSaveOrUpdateRequest
     {
-        public WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
+        public WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
         {
-            // TODO _requestOriginHost
-            // TODO categoryAssignments
+            RequestOriginHost = requestOriginHost;
+            CategoryAssignments = categoryAssignments;
         }
+
+        public List<WindowsUpdateCategoryToUpdateDTO> CategoryAssignments { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

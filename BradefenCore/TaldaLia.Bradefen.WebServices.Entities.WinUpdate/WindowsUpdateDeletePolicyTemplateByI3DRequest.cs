@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDeletePolicyTemplateByI3DRequest
     {
-        public WindowsUpdateDeletePolicyTemplateByI3DRequest(object _requestOriginHost, int request)
+        public WindowsUpdateDeletePolicyTemplateByI3DRequest(object requestOriginHost, int request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public int Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

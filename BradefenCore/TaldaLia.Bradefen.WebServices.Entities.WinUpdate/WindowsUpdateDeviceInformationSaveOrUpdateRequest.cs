@@ -5,10 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDeviceInformationSaveOrUpdateRequest
     {
-        public WindowsUpdateDeviceInformationSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateDeviceInformationDTO> deviceInformation)
+        public WindowsUpdateDeviceInformationSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateDeviceInformationDTO> deviceInformation)
         {
-            // TODO _requestOriginHost
-            // TODO deviceInformation
+            RequestOriginHost = requestOriginHost;
+            DeviceInformation = deviceInformation;
         }
+
+        public List<WindowsUpdateDeviceInformationDTO> DeviceInformation { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

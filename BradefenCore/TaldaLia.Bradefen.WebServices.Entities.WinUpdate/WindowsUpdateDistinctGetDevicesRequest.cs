@@ -2,9 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateDistinctGetDevicesRequest
     {
-        public WindowsUpdateDistinctGetDevicesRequest(object _requestOriginHost)
+        public WindowsUpdateDistinctGetDevicesRequest(object requestOriginHost)
         {
-            // TODO _requestOriginHost
+            RequestOriginHost = requestOriginHost;
         }
+
+        public object RequestOriginHost { get; set; }
     }
 }

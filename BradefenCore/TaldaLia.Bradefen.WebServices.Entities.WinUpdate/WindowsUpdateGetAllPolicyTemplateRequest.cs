@@ -2,9 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateGetAllPolicyTemplateRequest
     {
-        public WindowsUpdateGetAllPolicyTemplateRequest(object _requestOriginHost)
+        public WindowsUpdateGetAllPolicyTemplateRequest(object requestOriginHost)
         {
-            // TODO _requestOriginHost
+            RequestOriginHost = requestOriginHost;
         }
+
+        public object RequestOriginHost { get; set; }
     }
 }

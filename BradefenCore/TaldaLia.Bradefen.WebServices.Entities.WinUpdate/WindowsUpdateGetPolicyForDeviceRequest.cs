@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateGetPolicyForDeviceRequest
     {
-        public WindowsUpdateGetPolicyForDeviceRequest(object _requestOriginHost, int deviceI3D)
+        public WindowsUpdateGetPolicyForDeviceRequest(object requestOriginHost, int deviceI3D)
         {
-            // TODO _requestOriginHost
-            // TODO deviceI3D
+            RequestOriginHost = requestOriginHost;
+            DeviceI3D = deviceI3D;
         }
+
+        public int DeviceI3D { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -2,9 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateGetPolicySettingRequest
     {
-        public WindowsUpdateGetPolicySettingRequest(object _requestOriginHost)
+        public WindowsUpdateGetPolicySettingRequest(object requestOriginHost)
         {
-            // TODO _requestOriginHost
+            RequestOriginHost = requestOriginHost;
         }
+
+        public object RequestOriginHost { get; set; }
     }
 }

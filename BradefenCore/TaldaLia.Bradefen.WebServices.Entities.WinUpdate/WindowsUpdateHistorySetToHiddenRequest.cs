@@ -4,10 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateHistorySetToHiddenRequest
     {
-        public WindowsUpdateHistorySetToHiddenRequest(object _requestOriginHost, List<long> historyI3Ds)
+        public WindowsUpdateHistorySetToHiddenRequest(object requestOriginHost, List<long> historyI3Ds)
         {
-            // TODO _requestOriginHost
-            // TODO historyI3Ds
+            RequestOriginHost = requestOriginHost;
+            HistoryI3Ds = historyI3Ds;
         }
+
+        public List<long> HistoryI3Ds { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

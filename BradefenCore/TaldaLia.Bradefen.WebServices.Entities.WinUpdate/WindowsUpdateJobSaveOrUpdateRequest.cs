@@ -5,10 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateJobSaveOrUpdateRequest
     {
-        public WindowsUpdateJobSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdateJobDTO> request)
+        public WindowsUpdateJobSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdateJobDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public List<WindowsUpdateJobDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -4,10 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdatePolicyAssignmentDeleteByI3DsRequest
     {
-        public WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(object _requestOriginHost, List<long> request)
+        public WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(object requestOriginHost, List<long> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public List<long> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

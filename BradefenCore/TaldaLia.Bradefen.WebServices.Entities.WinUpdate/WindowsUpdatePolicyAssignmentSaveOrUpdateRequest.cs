@@ -5,10 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdatePolicyAssignmentSaveOrUpdateRequest
     {
-        public WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(object _requestOriginHost, List<WindowsUpdatePolicyAssignmentDTO> request)
+        public WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(object requestOriginHost, List<WindowsUpdatePolicyAssignmentDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public List<WindowsUpdatePolicyAssignmentDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

@@ -4,10 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSaveOrUpdateRequest
     {
-        public WindowsUpdateSaveOrUpdateRequest(object _requestOriginHost, WindowsUpdateDTO update)
+        public WindowsUpdateSaveOrUpdateRequest(object requestOriginHost, WindowsUpdateDTO update)
         {
-            // TODO _requestOriginHost
-            // TODO update
+            RequestOriginHost = requestOriginHost;
+            Update = update;
         }
+
+        public object RequestOriginHost { get; set; }
+
+        public WindowsUpdateDTO Update { get; set; }
     }
 }

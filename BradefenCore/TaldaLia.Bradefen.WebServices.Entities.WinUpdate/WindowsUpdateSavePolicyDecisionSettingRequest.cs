@@ -2,9 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicyDecisionSettingRequest
     {
-        public WindowsUpdateSavePolicyDecisionSettingRequest(object _requestOriginHost)
+        public WindowsUpdateSavePolicyDecisionSettingRequest(object requestOriginHost)
         {
-            // TODO _requestOriginHost
+            RequestOriginHost = requestOriginHost;
         }
+
+        public object RequestOriginHost { get; set; }
     }
 }

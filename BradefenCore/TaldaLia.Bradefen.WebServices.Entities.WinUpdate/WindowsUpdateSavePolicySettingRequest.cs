@@ -2,10 +2,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicySettingRequest
     {
-        public WindowsUpdateSavePolicySettingRequest(object _requestOriginHost, WindowsUpdatePolicySettingDTO request)
+        public WindowsUpdateSavePolicySettingRequest(object requestOriginHost, WindowsUpdatePolicySettingDTO request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public WindowsUpdatePolicySettingDTO Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }

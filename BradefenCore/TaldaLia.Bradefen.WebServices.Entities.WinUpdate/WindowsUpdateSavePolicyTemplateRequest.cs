@@ -5,10 +5,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate
 {
     public class WindowsUpdateSavePolicyTemplateRequest
     {
-        public WindowsUpdateSavePolicyTemplateRequest(object _requestOriginHost, List<WindowsUpdatePolicyDTO> request)
+        public WindowsUpdateSavePolicyTemplateRequest(object requestOriginHost, List<WindowsUpdatePolicyDTO> request)
         {
-            // TODO _requestOriginHost
-            // TODO request
+            RequestOriginHost = requestOriginHost;
+            Request = request;
         }
+
+        public List<WindowsUpdatePolicyDTO> Request { get; set; }
+
+        public object RequestOriginHost { get; set; }
     }
 }
