@@ -12,10 +12,11 @@ using System.Net;
 using System.Text;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using StandIns;
 
 namespace BitdefenderServer
 {
-    public class BitdefenderStandIn : IDisposable
+    public class BitdefenderStandIn : LoopbackJsonServer
     {
         private const string ApiPrefix = "/v1.0/jsonrpc/";
         private const int CompanyItemType = 1;
@@ -23,20 +24,18 @@ namespace BitdefenderServer
         private const int ComputerItemType = 3;
         private const int VirtualMachineItemType = 4;
 
-        private readonly HttpListener _listener = new HttpListener();
         private readonly string _apiKey;
         private readonly DateTime _apiKeyCreatedAt = DateTime.UtcNow;
         private readonly List<JObject> _inventory = new List<JObject>();
         private readonly Dictionary<string, JObject> _companies = new Dictionary<string, JObject>();
         private readonly List<JObject> _accounts = new List<JObject>();
-        private readonly object _lock = new object();
 
         /// <param name="port">Port on 127.0.0.1 to listen on.</param>
         /// <param name="apiKey">The one API key that is let in.</param>
         /// <param name="partnerName">Name of the partner company the key belongs to.</param>
         public BitdefenderStandIn(int port, string apiKey, string partnerName)
+            : base(port)
         {
-            Port = port;
             _apiKey = apiKey;
             PartnerCompanyId = NewId();
             _companies[PartnerCompanyId] = new JObject
@@ -47,25 +46,9 @@ namespace BitdefenderServer
                 ["isSuspended"] = false,
                 ["createdAt"] = DateTime.UtcNow
             };
-            _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         }
-
-        public int Port { get; }
 
         public string PartnerCompanyId { get; }
-
-        public void Start()
-        {
-            _listener.Start();
-            _listener.BeginGetContext(OnContext, null);
-        }
-
-        public void Dispose()
-        {
-            if (_listener.IsListening)
-                _listener.Stop();
-            _listener.Close();
-        }
 
         /// <summary>
         /// Puts a group, computer or virtual machine into the inventory under parentId (a company
@@ -74,7 +57,7 @@ namespace BitdefenderServer
         /// </summary>
         public string AddInventoryItem(string parentId, JObject item)
         {
-            lock (_lock)
+            return Locked(() =>
             {
                 var parent = _inventory.FirstOrDefault(i => (string)i["id"] == parentId);
                 var companyId = _companies.ContainsKey(parentId) ? parentId : (string)parent?["companyId"];
@@ -88,36 +71,12 @@ namespace BitdefenderServer
                 stored["companyId"] = companyId;
                 _inventory.Add(stored);
                 return id;
-            }
+            });
         }
 
         private static string NewId() => Guid.NewGuid().ToString("N").Substring(0, 24);
 
-        private void OnContext(IAsyncResult asyncResult)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = _listener.EndGetContext(asyncResult);
-            }
-            catch (Exception)
-            {
-                return; // stopped
-            }
-            _listener.BeginGetContext(OnContext, null);
-
-            try
-            {
-                lock (_lock)
-                    Handle(context);
-            }
-            catch (Exception e)
-            {
-                Write(context.Response, 500, new JObject { ["message"] = e.Message });
-            }
-        }
-
-        private void Handle(HttpListenerContext context)
+        protected override void Handle(HttpListenerContext context, string body)
         {
             var request = context.Request;
             if (!IsSignedIn(request.Headers["Authorization"]))
@@ -132,10 +91,6 @@ namespace BitdefenderServer
                 Write(context.Response, 404, new JObject { ["message"] = "Not found" });
                 return;
             }
-
-            string body;
-            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                body = reader.ReadToEnd();
 
             JObject call;
             try
@@ -397,16 +352,6 @@ namespace BitdefenderServer
                 ["hasMoreRecords"] = page < pagesCount,
                 ["items"] = new JArray(list.Skip((page - 1) * perPage).Take(perPage).Select(item => item.DeepClone()))
             };
-        }
-
-        private static void Write(HttpListenerResponse response, int status, JToken json)
-        {
-            response.StatusCode = status;
-            var bytes = Encoding.UTF8.GetBytes(json.ToString(Formatting.None));
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
 
         private class RpcException : Exception

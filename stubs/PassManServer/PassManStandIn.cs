@@ -11,26 +11,25 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using StandIns;
 
 namespace PassManServer
 {
-    public class PassManStandIn : IDisposable
+    public class PassManStandIn : LoopbackJsonServer
     {
         private const string RestPrefix = "/api/v6/rest/";
         private const int TokenLifetimeSeconds = 3600;
 
-        private readonly HttpListener _listener = new HttpListener();
         private readonly Dictionary<string, string> _accounts;
         private readonly Dictionary<string, string> _tokens = new Dictionary<string, string>();
         private readonly Dictionary<Guid, JObject> _groups = new Dictionary<Guid, JObject>();
         private readonly Dictionary<Guid, JObject> _credentials = new Dictionary<Guid, JObject>();
-        private readonly object _lock = new object();
 
         /// <param name="port">Port on 127.0.0.1 to listen on.</param>
         /// <param name="accounts">User name and password of each account that may sign in.</param>
         public PassManStandIn(int port, IDictionary<string, string> accounts)
+            : base(port)
         {
-            Port = port;
             _accounts = new Dictionary<string, string>(accounts, StringComparer.OrdinalIgnoreCase);
             RootGroupId = Guid.NewGuid();
             _groups[RootGroupId] = new JObject
@@ -41,58 +40,14 @@ namespace PassManServer
                 ["Created"] = DateTimeOffset.Now,
                 ["Modified"] = DateTimeOffset.Now
             };
-            _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         }
-
-        public int Port { get; }
 
         public Guid RootGroupId { get; }
 
-        public void Start()
-        {
-            _listener.Start();
-            _listener.BeginGetContext(OnContext, null);
-        }
-
-        public void Dispose()
-        {
-            if (_listener.IsListening)
-                _listener.Stop();
-            _listener.Close();
-        }
-
-        private void OnContext(IAsyncResult asyncResult)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = _listener.EndGetContext(asyncResult);
-            }
-            catch (Exception)
-            {
-                return; // stopped
-            }
-            _listener.BeginGetContext(OnContext, null);
-
-            try
-            {
-                lock (_lock)
-                    Handle(context);
-            }
-            catch (Exception e)
-            {
-                Write(context.Response, 500, new JObject { ["Message"] = e.Message });
-            }
-        }
-
-        private void Handle(HttpListenerContext context)
+        protected override void Handle(HttpListenerContext context, string body)
         {
             var request = context.Request;
             var path = request.Url.AbsolutePath;
-            string body;
-            using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                body = reader.ReadToEnd();
-
             if (path.Equals("/OAuth2/Token", StringComparison.OrdinalIgnoreCase) && request.HttpMethod == "POST")
             {
                 IssueToken(context.Response, body);
@@ -312,19 +267,6 @@ namespace PassManServer
                 _credentials.Remove(credential);
             if (groupId != RootGroupId)
                 _groups.Remove(groupId);
-        }
-
-        private static void Write(HttpListenerResponse response, int status, JToken json)
-        {
-            response.StatusCode = status;
-            if (json != null)
-            {
-                var bytes = Encoding.UTF8.GetBytes(json.ToString(Formatting.None));
-                response.ContentType = "application/json; charset=utf-8";
-                response.ContentLength64 = bytes.Length;
-                response.OutputStream.Write(bytes, 0, bytes.Length);
-            }
-            response.Close();
         }
     }
 }

@@ -1,0 +1,96 @@
+// Shared by the stand-ins in stubs/ (linked into each project): an HTTP listener on 127.0.0.1
+// that hands each request, one at a time, to the stand-in and writes JSON answers.
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace StandIns
+{
+    public abstract class LoopbackJsonServer : IDisposable
+    {
+        private readonly HttpListener _listener = new HttpListener();
+        private readonly object _lock = new object();
+
+        /// <param name="port">Port on 127.0.0.1 to listen on.</param>
+        protected LoopbackJsonServer(int port)
+        {
+            Port = port;
+            _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+        }
+
+        public int Port { get; }
+
+        public void Start()
+        {
+            _listener.Start();
+            _listener.BeginGetContext(OnContext, null);
+        }
+
+        public void Dispose()
+        {
+            if (_listener.IsListening)
+                _listener.Stop();
+            _listener.Close();
+        }
+
+        /// <summary>
+        /// Runs with the stand-in's state locked; body is the request body read as UTF-8.
+        /// </summary>
+        protected abstract void Handle(HttpListenerContext context, string body);
+
+        /// <summary>
+        /// Runs an action on the stand-in's state while no request is being handled.
+        /// </summary>
+        protected T Locked<T>(Func<T> action)
+        {
+            lock (_lock)
+                return action();
+        }
+
+        private void OnContext(IAsyncResult asyncResult)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = _listener.EndGetContext(asyncResult);
+            }
+            catch (Exception)
+            {
+                return; // stopped
+            }
+            _listener.BeginGetContext(OnContext, null);
+
+            try
+            {
+                string body;
+                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    body = reader.ReadToEnd();
+                lock (_lock)
+                    Handle(context, body);
+            }
+            catch (Exception e)
+            {
+                Write(context.Response, 500, new JObject { ["message"] = e.Message });
+            }
+        }
+
+        /// <summary>
+        /// Answers with the status and, unless json is null, the JSON text.
+        /// </summary>
+        protected static void Write(HttpListenerResponse response, int status, JToken json, string contentType = "application/json; charset=utf-8")
+        {
+            response.StatusCode = status;
+            if (json != null)
+            {
+                var bytes = Encoding.UTF8.GetBytes(json.ToString(Formatting.None));
+                response.ContentType = contentType;
+                response.ContentLength64 = bytes.Length;
+                response.OutputStream.Write(bytes, 0, bytes.Length);
+            }
+            response.Close();
+        }
+    }
+}
