@@ -1,0 +1,6 @@
+namespace CometBackupApi.Models.Comet
+{
+    public class BackupJobAdvancedOptions
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CometBackupApi.Models.Comet
+{
+    public class UserPolicy
+    {
+        public bool PreventOpenAppUI { get; set; }
+    }
+}

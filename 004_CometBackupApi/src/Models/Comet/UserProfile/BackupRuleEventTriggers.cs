@@ -1,0 +1,6 @@
+namespace CometBackupApi.Models.Comet.UserProfile
+{
+    public class BackupRuleEventTriggers
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace CometBackupApi.Responses
+{
+    public class AdminResourceResponse : CometApiResponseMessage
+    {
+        public string ResourceHash { get; set; }
+    }
+}

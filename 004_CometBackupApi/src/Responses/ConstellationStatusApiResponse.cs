@@ -1,0 +1,6 @@
+namespace CometBackupApi.Responses
+{
+    public class ConstellationStatusApiResponse : CometApiResponseMessage
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using CometBackupApi.Models.Comet;
+
+namespace CometBackupApi.Responses
+{
+    public class InstallTokenResponse : CometApiResponseMessage
+    {
+        public InstallToken InstallToken { get; set; }
+    }
+}

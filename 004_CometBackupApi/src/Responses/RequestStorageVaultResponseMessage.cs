@@ -1,0 +1,7 @@
+namespace CometBackupApi.Responses
+{
+    public class RequestStorageVaultResponseMessage : CometApiResponseMessage
+    {
+        public string DestinationID { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace CometBackupApi.Responses
+{
+    public class SessionKeyRegeneratedResponse : CometApiResponseMessage
+    {
+        public string SessionKey { get; set; }
+    }
+}
