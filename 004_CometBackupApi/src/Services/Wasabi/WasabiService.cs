@@ -112,8 +112,10 @@ namespace CometBackupApi.Services.Wasabi
             {
                 return Result<T>.AsSuccess(await action(_client));
             }
-            catch (Exception e) when (e is MinioException || e is System.Net.Http.HttpRequestException || e is ArgumentException)
+            catch (Exception e)
             {
+                // Minio reports refused credentials, missing buckets and transport faults with
+                // exceptions of several unrelated types; each becomes an error result.
                 return Result<T>.FromException(e);
             }
         }

@@ -1,5 +1,5 @@
 // Shared by the stand-ins in stubs/ (linked into each project): an HTTP listener on 127.0.0.1
-// that hands each request, one at a time, to the stand-in and writes JSON answers.
+// that hands each request, one at a time, to the stand-in; LoopbackJsonServer adds JSON answers.
 using System;
 using System.IO;
 using System.Net;
@@ -9,13 +9,13 @@ using Newtonsoft.Json.Linq;
 
 namespace StandIns
 {
-    public abstract class LoopbackJsonServer : IDisposable
+    public abstract class LoopbackServer : IDisposable
     {
         private readonly HttpListener _listener = new HttpListener();
         private readonly object _lock = new object();
 
         /// <param name="port">Port on 127.0.0.1 to listen on.</param>
-        protected LoopbackJsonServer(int port)
+        protected LoopbackServer(int port)
         {
             Port = port;
             _listener.Prefixes.Add($"http://127.0.0.1:{port}/");
@@ -37,9 +37,14 @@ namespace StandIns
         }
 
         /// <summary>
-        /// Runs with the stand-in's state locked; body is the request body read as UTF-8.
+        /// Runs with the stand-in's state locked; body is the whole request body.
         /// </summary>
-        protected abstract void Handle(HttpListenerContext context, string body);
+        protected abstract void HandleRequest(HttpListenerContext context, byte[] body);
+
+        /// <summary>
+        /// Answers a request whose handling threw.
+        /// </summary>
+        protected abstract void Fail(HttpListenerResponse response, Exception exception);
 
         /// <summary>
         /// Runs an action on the stand-in's state while no request is being handled.
@@ -65,16 +70,42 @@ namespace StandIns
 
             try
             {
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                    body = reader.ReadToEnd();
+                byte[] body;
+                using (var buffer = new MemoryStream())
+                {
+                    context.Request.InputStream.CopyTo(buffer);
+                    body = buffer.ToArray();
+                }
                 lock (_lock)
-                    Handle(context, body);
+                    HandleRequest(context, body);
             }
             catch (Exception e)
             {
-                Write(context.Response, 500, new JObject { ["message"] = e.Message });
+                Fail(context.Response, e);
             }
+        }
+    }
+
+    public abstract class LoopbackJsonServer : LoopbackServer
+    {
+        protected LoopbackJsonServer(int port)
+            : base(port)
+        {
+        }
+
+        /// <summary>
+        /// Runs with the stand-in's state locked; body is the request body read as UTF-8.
+        /// </summary>
+        protected abstract void Handle(HttpListenerContext context, string body);
+
+        protected override void HandleRequest(HttpListenerContext context, byte[] body)
+        {
+            Handle(context, Encoding.UTF8.GetString(body));
+        }
+
+        protected override void Fail(HttpListenerResponse response, Exception exception)
+        {
+            Write(response, 500, new JObject { ["message"] = exception.Message });
         }
 
         /// <summary>
