@@ -43,8 +43,8 @@ namespace BitdefenderServer
                     }
                 }
                 server.Start();
-                Console.WriteLine($"GravityZone API stand-in on http://127.0.0.1:{port}/ (partner company {server.PartnerCompanyId}); Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine($"GravityZone API stand-in on http://127.0.0.1:{port}/ (partner company {server.PartnerCompanyId}); Ctrl+C stops it.");
+                StandIns.LoopbackServer.WaitForCtrlC();
             }
             return 0;
         }

@@ -48,8 +48,8 @@ namespace CometServer
                     }
                 }
                 server.Start();
-                Console.WriteLine($"Comet server stand-in on http://127.0.0.1:{port}/; Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine($"Comet server stand-in on http://127.0.0.1:{port}/; Ctrl+C stops it.");
+                StandIns.LoopbackServer.WaitForCtrlC();
             }
             return 0;
         }

@@ -32,8 +32,8 @@ namespace PassManServer
             using (var server = new PassManStandIn(port, accounts))
             {
                 server.Start();
-                Console.WriteLine($"Password server stand-in on http://127.0.0.1:{port}/ (root group {server.RootGroupId}); Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine($"Password server stand-in on http://127.0.0.1:{port}/ (root group {server.RootGroupId}); Ctrl+C stops it.");
+                StandIns.LoopbackServer.WaitForCtrlC();
             }
             return 0;
         }

@@ -37,6 +37,22 @@ namespace StandIns
         }
 
         /// <summary>
+        /// Blocks a console host until Ctrl+C (or the end of the process).
+        /// </summary>
+        public static void WaitForCtrlC()
+        {
+            using (var stop = new System.Threading.ManualResetEventSlim())
+            {
+                Console.CancelKeyPress += (sender, e) =>
+                {
+                    e.Cancel = true;
+                    stop.Set();
+                };
+                stop.Wait();
+            }
+        }
+
+        /// <summary>
         /// Runs with the stand-in's state locked; body is the whole request body.
         /// </summary>
         protected abstract void HandleRequest(HttpListenerContext context, byte[] body);

@@ -33,8 +33,8 @@ namespace WasabiServer
             using (var server = new S3StandIn(port, keys))
             {
                 server.Start();
-                Console.WriteLine($"S3 stand-in on http://127.0.0.1:{port}/; Enter stops it.");
-                Console.ReadLine();
+                Console.WriteLine($"S3 stand-in on http://127.0.0.1:{port}/; Ctrl+C stops it.");
+                StandIns.LoopbackServer.WaitForCtrlC();
             }
             return 0;
         }
