@@ -1,10 +1,13 @@
 using System.Collections.Generic;
+using System.Dynamic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADForestDTO
     {
         public List<AssetManagementADDomainDTO> Domains { get; set; }
+
+        public object ForestMode { get; set; }
 
         public string ForestName { get; set; }
 
@@ -14,9 +17,15 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public List<AssetManagementADSiteDTO> Sites { get; set; }
 
-        public object ToExpandoObject()
+        public ExpandoObject ToExpandoObject()
         {
-            throw new System.NotImplementedException(); // TODO
+            IDictionary<string, object> expando = new ExpandoObject();
+            foreach (var property in GetType().GetProperties())
+            {
+                expando[property.Name] = property.GetValue(this);
+            }
+
+            return (ExpandoObject)expando;
         }
     }
 }

@@ -1,4 +1,5 @@
 using Bradefen.Data.WebServices.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
-using Bradefen.Interfaces.ZenvirixAgent;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent;
 
 namespace TaldaLia.Bradefen.WebServices.RestRequests.RmmAgent
 {

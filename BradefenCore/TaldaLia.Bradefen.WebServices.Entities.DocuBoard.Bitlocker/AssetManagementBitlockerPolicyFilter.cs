@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
-{
-    public class AssetManagementBitlockerPolicyFilter
-    {
-    }
-}
