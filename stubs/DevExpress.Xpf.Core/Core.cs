@@ -1,0 +1,122 @@
+// Stand-in for DevExpress.Xpf.Core (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): windows, buttons and images
+// of the DevExpress WPF suite, as plain WPF controls with the members DocuBoard uses.
+
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace DevExpress.Xpf.Core
+{
+    public enum BorderEffect { Default, None }
+
+    public class DXWindow : Window
+    {
+        public static readonly DependencyProperty BorderEffectProperty = DependencyProperty.Register("BorderEffect", typeof(BorderEffect), typeof(DXWindow));
+        public BorderEffect BorderEffect { get { return (BorderEffect)GetValue(BorderEffectProperty); } set { SetValue(BorderEffectProperty, value); } }
+        public static readonly DependencyProperty BorderEffectActiveColorProperty = DependencyProperty.Register("BorderEffectActiveColor", typeof(Brush), typeof(DXWindow));
+        public Brush BorderEffectActiveColor { get { return (Brush)GetValue(BorderEffectActiveColorProperty); } set { SetValue(BorderEffectActiveColorProperty, value); } }
+        public static readonly DependencyProperty BorderEffectInactiveColorProperty = DependencyProperty.Register("BorderEffectInactiveColor", typeof(Brush), typeof(DXWindow));
+        public Brush BorderEffectInactiveColor { get { return (Brush)GetValue(BorderEffectInactiveColorProperty); } set { SetValue(BorderEffectInactiveColorProperty, value); } }
+        public FrameworkElement GetElementByName(string name)
+        {
+        var element = FindName(name) as FrameworkElement;
+        if (element == null && Template != null)
+        element = Template.FindName(name, this) as FrameworkElement;
+        return element;
+        }
+    }
+
+    public class ThemedWindow : Window
+    {
+    }
+
+    public class SimpleButton : Button
+    {
+    }
+
+    public class GroupBox : HeaderedContentControl
+    {
+    }
+
+    public class WaitIndicator : ContentControl
+    {
+    }
+
+    public class DXImage : Image
+    {
+    }
+
+    [MarkupExtensionReturnType(typeof(ImageSource))]
+    public class DXImageExtension : MarkupExtension
+    {
+        public DXImageExtension() { }
+        public DXImageExtension(string image) { Image = image; }
+        [ConstructorArgument("image")]
+        public string Image { get; set; }
+        public override object ProvideValue(IServiceProvider serviceProvider)
+        {
+        if (string.IsNullOrEmpty(Image))
+        return null;
+        return new BitmapImage(new Uri("pack://application:,,,/DevExpress.Images.v22.1;component/" + Image.TrimStart('/'), UriKind.Absolute));
+        }
+    }
+
+    public class DXTabControl : ItemsControl
+    {
+        public event TabControlTabHidingEventHandler TabHiding;
+    }
+
+    public delegate void TabControlTabHidingEventHandler(object sender, TabControlTabHidingEventArgs e);
+
+    public class TabControlTabHidingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public TabControlTabHidingEventArgs(int tabIndex, object item) { TabIndex = tabIndex; Item = item; }
+        public int TabIndex { get; private set; }
+        public object Item { get; private set; }
+    }
+
+    public delegate void ValueChangedEventHandler<T>(object sender, ValueChangedEventArgs<T> e);
+
+    public class ValueChangedEventArgs<T> : EventArgs
+    {
+        public ValueChangedEventArgs(T oldValue, T newValue) { OldValue = oldValue; NewValue = newValue; }
+        public T OldValue { get; private set; }
+        public T NewValue { get; private set; }
+    }
+    public enum DropPosition { Before, After, Inside }
+
+    public delegate void StartRecordDragEventHandler(object sender, StartRecordDragEventArgs e);
+
+    public class StartRecordDragEventArgs : RoutedEventArgs
+    {
+        public StartRecordDragEventArgs(IDataObject data, object[] records) { Data = data; Records = records; }
+        public IDataObject Data { get; private set; }
+        public object[] Records { get; private set; }
+        public bool AllowDrag { get; set; }
+    }
+
+    public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
+
+    public class DragRecordOverEventArgs : RoutedEventArgs
+    {
+        public DragRecordOverEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
+        public IDataObject Data { get; private set; }
+        public object TargetRecord { get; private set; }
+        public DropPosition DropPosition { get; private set; }
+        public DragDropEffects Effects { get; set; }
+    }
+
+    public delegate void DropRecordEventHandler(object sender, DropRecordEventArgs e);
+
+    public class DropRecordEventArgs : RoutedEventArgs
+    {
+        public DropRecordEventArgs(IDataObject data, object targetRecord, DropPosition dropPosition) { Data = data; TargetRecord = targetRecord; DropPosition = dropPosition; }
+        public IDataObject Data { get; private set; }
+        public object TargetRecord { get; private set; }
+        public DropPosition DropPosition { get; private set; }
+        public DragDropEffects Effects { get; set; }
+    }
+}
