@@ -166,5 +166,16 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         {
             return array != null && index >= 0 && index < array.Length;
         }
+
+        /// <summary>
+        /// Copies the items into a new ObservableCollection.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="source">The items.</param>
+        /// <returns>The new collection.</returns>
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+        {
+            return new ObservableCollection<T>(source);
+        }
     }
 }
