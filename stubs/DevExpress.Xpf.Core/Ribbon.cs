@@ -57,6 +57,7 @@ namespace DevExpress.Xpf.Ribbon
     {
         protected RibbonPageCategoryBase() { Pages = new RibbonPageCollection(); }
         public RibbonPageCollection Pages { get; private set; }
+        public System.Collections.Generic.IEnumerable<RibbonPage> ActualPages { get { return Pages; } }
         public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPageCategoryBase));
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
     }
@@ -78,6 +79,7 @@ namespace DevExpress.Xpf.Ribbon
         public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty CaptionTemplateProperty = DependencyProperty.Register("CaptionTemplate", typeof(DataTemplate), typeof(RibbonPage));
         public DataTemplate CaptionTemplate { get { return (DataTemplate)GetValue(CaptionTemplateProperty); } set { SetValue(CaptionTemplateProperty, value); } }
+        public System.Collections.Generic.IEnumerable<RibbonPageGroup> ActualGroups { get { return Groups; } }
     }
 
     public class RibbonPageGroupCollection : ObservableCollection<RibbonPageGroup>
