@@ -168,14 +168,66 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         }
 
         /// <summary>
-        /// Copies the items into a new ObservableCollection.
+        /// Copies the items of the list into a new ObservableCollection.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="source">The list.</param>
+        /// <returns>The new collection.</returns>
+        public static ObservableCollection<T> ToObservableCollection<T>(this List<T> source)
+        {
+            return new ObservableCollection<T>(source);
+        }
+        /// <summary>
+        /// Adds all items to the collection, in order. Each item raises its own change event.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="collection">The collection.</param>
+        /// <param name="items">The items to add; null adds nothing.</param>
+        public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items.EmptyIfNull().ToList())
+            {
+                collection.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Splits the items into lists of at most size items, in their order; the last list holds
+        /// the rest.
         /// </summary>
         /// <typeparam name="T"></typeparam>
         /// <param name="source">The items.</param>
-        /// <returns>The new collection.</returns>
-        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+        /// <param name="size">The largest number of items per list.</param>
+        /// <returns>The lists.</returns>
+        public static IEnumerable<List<T>> Batch<T>(this IEnumerable<T> source, int size)
         {
-            return new ObservableCollection<T>(source);
+            if (size <= 0)
+                throw new ArgumentOutOfRangeException(nameof(size));
+
+            var batch = new List<T>(size);
+            foreach (var item in source)
+            {
+                batch.Add(item);
+                if (batch.Count == size)
+                {
+                    yield return batch;
+                    batch = new List<T>(size);
+                }
+            }
+
+            if (batch.Count > 0)
+                yield return batch;
+        }
+
+        /// <summary>
+        /// Tells whether the sequence is null or has no items.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <param name="source">The sequence or null.</param>
+        /// <returns>true for null or no items.</returns>
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> source)
+        {
+            return source == null || !source.Any();
         }
     }
 }
