@@ -229,5 +229,33 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         {
             return source == null || !source.Any();
         }
+        /// <summary>
+        /// Returns the first item with the smallest key.
+        /// </summary>
+        /// <typeparam name="T"></typeparam>
+        /// <typeparam name="TKey"></typeparam>
+        /// <param name="source">The items.</param>
+        /// <param name="keySelector">Selects the key.</param>
+        /// <returns>The item, or the default value for no items.</returns>
+        public static T MinBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector)
+        {
+            var comparer = Comparer<TKey>.Default;
+            var found = false;
+            var minimum = default(T);
+            var minimumKey = default(TKey);
+
+            foreach (var item in source)
+            {
+                var key = keySelector(item);
+                if (!found || comparer.Compare(key, minimumKey) < 0)
+                {
+                    found = true;
+                    minimum = item;
+                    minimumKey = key;
+                }
+            }
+
+            return minimum;
+        }
     }
 }
