@@ -14,9 +14,9 @@ namespace Zenvirix.Controls.Helper
         /// Needs at least four dot-separated numeric parts. Fewer parts throw
         /// IndexOutOfRangeException, and non-numeric parts throw FormatException from ushort.Parse.
         /// </summary>
-        public IPv4Address(string ipAddress)
+        public IPv4Address(string refAddress)
         {
-            var blocks = ipAddress.Split('.');
+            var blocks = refAddress.Split('.');
             _block0 = ushort.Parse(blocks[0]);
             _block1 = ushort.Parse(blocks[1]);
             _block2 = ushort.Parse(blocks[2]);
