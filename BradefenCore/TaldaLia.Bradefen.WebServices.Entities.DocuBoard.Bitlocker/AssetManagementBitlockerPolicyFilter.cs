@@ -2,6 +2,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
 {
     public class AssetManagementBitlockerPolicyFilter
     {
-        public object I3Ds { get; set; }
     }
 }

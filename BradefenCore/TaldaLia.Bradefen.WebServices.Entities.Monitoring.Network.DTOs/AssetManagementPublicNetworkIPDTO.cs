@@ -1,5 +1,6 @@
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {

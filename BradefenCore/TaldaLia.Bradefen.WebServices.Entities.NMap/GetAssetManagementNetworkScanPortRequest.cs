@@ -1,5 +1,3 @@
-using Bradefen.Interfaces.NMap;
-
 namespace TaldaLia.Bradefen.WebServices.Entities.NMap
 {
     public class GetAssetManagementNetworkScanPortRequest

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.ZenvirixAgent {
+	public enum ZenvirixAgentDeploymentRuleKind {
+		Device,
+		ActiveDirectory,
+		IPAddressRange
+	}
+}

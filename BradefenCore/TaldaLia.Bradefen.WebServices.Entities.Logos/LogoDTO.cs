@@ -1,0 +1,17 @@
+using Bradefen.Interfaces;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class LogoDTO
+    {
+        public string Data { get; set; }
+
+        public int I3D { get; set; }
+
+        public bool IsDefault { get; set; }
+
+        public int ObjectI3D { get; set; }
+
+        public BradefenObjectKindNumeric ObjectKind { get; set; }
+    }
+}
