@@ -19,8 +19,14 @@ namespace DevExpress.Xpf.Editors
     [ContentProperty("Settings")]
     public class BaseEdit : Control, IBaseEdit
     {
-        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit));
-        public object EditValue { get { return (object)GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue)));
+        public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
+        protected virtual void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var handler = EditValueChanged;
+            if (handler != null)
+                handler(this, new EditValueChangedEventArgs(oldValue, newValue));
+        }
         public static readonly DependencyProperty NullValueProperty = DependencyProperty.Register("NullValue", typeof(object), typeof(BaseEdit));
         public object NullValue { get { return (object)GetValue(NullValueProperty); } set { SetValue(NullValueProperty, value); } }
         public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register("IsReadOnly", typeof(bool), typeof(BaseEdit));
@@ -42,8 +48,20 @@ namespace DevExpress.Xpf.Editors
 
     public class TextEdit : TextEditBase
     {
-        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit));
+        public static readonly DependencyProperty TextProperty = DependencyProperty.Register("Text", typeof(string), typeof(TextEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((TextEdit)d).OnTextChanged((string)e.NewValue)));
         public string Text { get { return (string)GetValue(TextProperty); } set { SetValue(TextProperty, value); } }
+        private void OnTextChanged(string text)
+        {
+            if (!Equals(EditValue == null ? null : EditValue.ToString(), text))
+                EditValue = text;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var text = newValue == null ? null : newValue.ToString();
+            if (Text != text)
+                Text = text;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty AcceptsReturnProperty = DependencyProperty.Register("AcceptsReturn", typeof(bool), typeof(TextEdit));
         public bool AcceptsReturn { get { return (bool)GetValue(AcceptsReturnProperty); } set { SetValue(AcceptsReturnProperty, value); } }
         public static readonly DependencyProperty TextWrappingProperty = DependencyProperty.Register("TextWrapping", typeof(TextWrapping), typeof(TextEdit));
@@ -62,13 +80,13 @@ namespace DevExpress.Xpf.Editors
         public int SelectionLength { get; set; }
         public void InsertText(string text)
         {
-        var current = Text ?? string.Empty;
-        var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
-        var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
-        Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
-        SelectionStart = start + (text ?? string.Empty).Length;
-        SelectionLength = 0;
-        CaretIndex = SelectionStart;
+            var current = Text ?? string.Empty;
+            var start = Math.Max(0, Math.Min(SelectionStart, current.Length));
+            var length = Math.Max(0, Math.Min(SelectionLength, current.Length - start));
+            Text = current.Remove(start, length).Insert(start, text ?? string.Empty);
+            SelectionStart = start + (text ?? string.Empty).Length;
+            SelectionLength = 0;
+            CaretIndex = SelectionStart;
         }
     }
 
@@ -76,7 +94,7 @@ namespace DevExpress.Xpf.Editors
     public class ButtonEdit : TextEdit
     {
         public ButtonEdit() { Buttons = new ButtonInfoCollection(); }
-        public ButtonInfoCollection Buttons { get; private set; }
+        public ButtonInfoCollection Buttons { get; }
         public static readonly DependencyProperty AllowDefaultButtonProperty = DependencyProperty.Register("AllowDefaultButton", typeof(bool), typeof(ButtonEdit), new PropertyMetadata(true));
         public bool AllowDefaultButton { get { return (bool)GetValue(AllowDefaultButtonProperty); } set { SetValue(AllowDefaultButtonProperty, value); } }
         public static readonly DependencyProperty IsTextEditableProperty = DependencyProperty.Register("IsTextEditable", typeof(bool), typeof(ButtonEdit), new PropertyMetadata(true));
@@ -92,39 +110,39 @@ namespace DevExpress.Xpf.Editors
         public bool IsPopupOpen { get { return (bool)GetValue(IsPopupOpenProperty); } set { SetValue(IsPopupOpenProperty, value); } }
         public static readonly DependencyProperty PopupFooterButtonsProperty = DependencyProperty.Register("PopupFooterButtons", typeof(PopupFooterButtons?), typeof(PopupBaseEdit));
         public PopupFooterButtons? PopupFooterButtons { get { return (PopupFooterButtons?)GetValue(PopupFooterButtonsProperty); } set { SetValue(PopupFooterButtonsProperty, value); } }
-        public System.Windows.Input.ICommand OpenPopupCommand { get; private set; }
-        public System.Windows.Input.ICommand ClosePopupCommand { get; private set; }
+        public System.Windows.Input.ICommand OpenPopupCommand { get; }
+        public System.Windows.Input.ICommand ClosePopupCommand { get; }
         public void ShowPopup()
         {
-        var opening = new OpenPopupEventArgs();
-        var openingHandler = PopupOpening;
-        if (openingHandler != null)
-        openingHandler(this, opening);
-        if (opening.Cancel)
-        return;
-        IsPopupOpen = true;
-        var openedHandler = PopupOpened;
-        if (openedHandler != null)
-        openedHandler(this, new RoutedEventArgs());
+            var opening = new OpenPopupEventArgs();
+            var openingHandler = PopupOpening;
+            if (openingHandler != null)
+                openingHandler(this, opening);
+            if (opening.Cancel)
+                return;
+            IsPopupOpen = true;
+            var openedHandler = PopupOpened;
+            if (openedHandler != null)
+                openedHandler(this, new RoutedEventArgs());
         }
         public void ClosePopup()
         {
-        IsPopupOpen = false;
-        var closedHandler = PopupClosed;
-        if (closedHandler != null)
-        closedHandler(this, new ClosePopupEventArgs(EditValue));
+            IsPopupOpen = false;
+            var closedHandler = PopupClosed;
+            if (closedHandler != null)
+                closedHandler(this, new ClosePopupEventArgs(EditValue));
         }
         public event OpenPopupEventHandler PopupOpening;
         public event RoutedEventHandler PopupOpened;
         public event ClosePopupEventHandler PopupClosed;
         private sealed class PopupCommand : System.Windows.Input.ICommand
         {
-        private readonly PopupBaseEdit owner;
-        private readonly bool open;
-        public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
-        public event EventHandler CanExecuteChanged { add { } remove { } }
-        public bool CanExecute(object parameter) { return true; }
-        public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
+            private readonly PopupBaseEdit owner;
+            private readonly bool open;
+            public PopupCommand(PopupBaseEdit owner, bool open) { this.owner = owner; this.open = open; }
+            public event EventHandler CanExecuteChanged { add { } remove { } }
+            public bool CanExecute(object parameter) { return true; }
+            public void Execute(object parameter) { if (open) owner.ShowPopup(); else owner.ClosePopup(); }
         }
     }
 
@@ -142,7 +160,7 @@ namespace DevExpress.Xpf.Editors
     public class ComboBoxEdit : LookUpEditBase
     {
         public ComboBoxEdit() { Items = new ObservableCollection<object>(); }
-        public ObservableCollection<object> Items { get; private set; }
+        public ObservableCollection<object> Items { get; }
         public static readonly DependencyProperty IsEditableProperty = DependencyProperty.Register("IsEditable", typeof(bool), typeof(ComboBoxEdit), new PropertyMetadata(true));
         public bool IsEditable { get { return (bool)GetValue(IsEditableProperty); } set { SetValue(IsEditableProperty, value); } }
         public static readonly DependencyProperty ReadOnlyTextProperty = DependencyProperty.Register("ReadOnlyText", typeof(string), typeof(ComboBoxEdit));
@@ -161,20 +179,58 @@ namespace DevExpress.Xpf.Editors
 
     public class DateEdit : PopupBaseEdit
     {
-        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit));
+        public static readonly DependencyProperty DateTimeProperty = DependencyProperty.Register("DateTime", typeof(DateTime), typeof(DateEdit), new FrameworkPropertyMetadata(DateTime.MinValue, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((DateEdit)d).OnDateTimeChanged((DateTime)e.NewValue)));
         public DateTime DateTime { get { return (DateTime)GetValue(DateTimeProperty); } set { SetValue(DateTimeProperty, value); } }
+        private void OnDateTimeChanged(DateTime dateTime)
+        {
+            if (!Equals(EditValue, dateTime))
+                EditValue = dateTime;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            if (newValue is DateTime && DateTime != (DateTime)newValue)
+                DateTime = (DateTime)newValue;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class PasswordBoxEdit : TextEditBase
     {
-        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit));
+        public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((PasswordBoxEdit)d).OnPasswordChanged((string)e.NewValue)));
         public string Password { get { return (string)GetValue(PasswordProperty); } set { SetValue(PasswordProperty, value); } }
+        private void OnPasswordChanged(string password)
+        {
+            if (!Equals(EditValue as string, password))
+                EditValue = password;
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var password = newValue as string;
+            if (Password != password)
+                Password = password;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
     }
 
     public class CheckEdit : BaseEdit
     {
-        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new PropertyMetadata(false));
+        public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(bool?), typeof(CheckEdit), new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((CheckEdit)d).OnIsCheckedChanged((bool?)e.NewValue)));
         public bool? IsChecked { get { return (bool?)GetValue(IsCheckedProperty); } set { SetValue(IsCheckedProperty, value); } }
+        private void OnIsCheckedChanged(bool? isChecked)
+        {
+            if (!Equals(EditValue, isChecked))
+                EditValue = isChecked;
+            var handler = isChecked == true ? Checked : isChecked == false ? Unchecked : null;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
+        }
+        protected override void OnEditValueChanged(object oldValue, object newValue)
+        {
+            var isChecked = newValue as bool?;
+            if (IsChecked != isChecked)
+                IsChecked = isChecked;
+            base.OnEditValueChanged(oldValue, newValue);
+        }
         public static readonly DependencyProperty IsThreeStateProperty = DependencyProperty.Register("IsThreeState", typeof(bool), typeof(CheckEdit));
         public bool IsThreeState { get { return (bool)GetValue(IsThreeStateProperty); } set { SetValue(IsThreeStateProperty, value); } }
         public static readonly DependencyProperty ContentProperty = DependencyProperty.Register("Content", typeof(object), typeof(CheckEdit));
@@ -211,9 +267,9 @@ namespace DevExpress.Xpf.Editors
         public int SelectedIndex { get { return (int)GetValue(SelectedIndexProperty); } set { SetValue(SelectedIndexProperty, value); } }
         private void OnSelectedIndexChanged()
         {
-        var handler = SelectedIndexChanged;
-        if (handler != null)
-        handler(this, new RoutedEventArgs());
+            var handler = SelectedIndexChanged;
+            if (handler != null)
+                handler(this, new RoutedEventArgs());
         }
         public event RoutedEventHandler SelectedIndexChanged;
     }
@@ -253,12 +309,12 @@ namespace DevExpress.Xpf.Editors
         public ButtonKind ButtonKind { get { return (ButtonKind)GetValue(ButtonKindProperty); } set { SetValue(ButtonKindProperty, value); } }
         protected virtual void OnButtonClick(object sender, RoutedEventArgs e)
         {
-        var handler = Click;
-        if (handler != null)
-        handler(sender, e);
-        var command = Command;
-        if (command != null && command.CanExecute(CommandParameter))
-        command.Execute(CommandParameter);
+            var handler = Click;
+            if (handler != null)
+                handler(sender, e);
+            var command = Command;
+            if (command != null && command.CanExecute(CommandParameter))
+                command.Execute(CommandParameter);
         }
         public void RaiseClick(object sender) { OnButtonClick(sender, new RoutedEventArgs()); }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));
@@ -277,8 +333,8 @@ namespace DevExpress.Xpf.Editors
     public class EditValueChangedEventArgs : RoutedEventArgs
     {
         public EditValueChangedEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; }
-        public object OldValue { get; private set; }
-        public object NewValue { get; private set; }
+        public object OldValue { get; }
+        public object NewValue { get; }
     }
 
     public delegate void ConvertEditValueEventHandler(DependencyObject sender, ConvertEditValueEventArgs args);
@@ -294,7 +350,7 @@ namespace DevExpress.Xpf.Editors
     public class CustomDisplayTextEventArgs : RoutedEventArgs
     {
         public CustomDisplayTextEventArgs(object value, string displayText) { Value = value; DisplayText = displayText; }
-        public object Value { get; private set; }
+        public object Value { get; }
         public string DisplayText { get; set; }
     }
 
@@ -312,7 +368,7 @@ namespace DevExpress.Xpf.Editors
     public class ClosePopupEventArgs : RoutedEventArgs
     {
         public ClosePopupEventArgs(object editValue) { EditValue = editValue; }
-        public object EditValue { get; private set; }
+        public object EditValue { get; }
     }
 
     public delegate void OpenPopupEventHandler(object sender, OpenPopupEventArgs e);
