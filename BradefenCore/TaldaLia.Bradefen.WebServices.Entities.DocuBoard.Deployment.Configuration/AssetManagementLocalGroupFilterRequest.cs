@@ -1,4 +1,4 @@
-using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {
