@@ -25,11 +25,11 @@ namespace DevExpress.Diagram.Core
 
         public string Name { get; }
 
-        public bool IsQuick { get; }
+        internal bool IsQuick { get; }
 
-        public string BackgroundColorCode { get; private set; }
+        internal string BackgroundColorCode { get; private set; }
 
-        public string StrokeColorCode { get; private set; }
+        internal string StrokeColorCode { get; private set; }
 
         /// <summary>The size of a new shape: an SVG shape's width and height (or view box), else 100 x 100.</summary>
         public Size DefaultSize { get; private set; } = new Size(100, 100);
@@ -38,7 +38,7 @@ namespace DevExpress.Diagram.Core
         internal string SvgContent { get; private set; }
 
         /// <summary>The connection points for a shape of this size (none unless the shape defines them).</summary>
-        public IEnumerable<Point> GetConnectionPoints(Size size)
+        internal IEnumerable<Point> GetConnectionPoints(Size size)
         {
             return _getConnectionPoints?.Invoke(size) ?? Enumerable.Empty<Point>();
         }
@@ -64,35 +64,8 @@ namespace DevExpress.Diagram.Core
 
         private static Size? ReadSvgSize(string svgContent)
         {
-            try
-            {
-                var root = System.Xml.Linq.XDocument.Parse(svgContent).Root;
-                if (root == null)
-                    return null;
-
-                var width = ReadLength((string)root.Attribute("width"));
-                var height = ReadLength((string)root.Attribute("height"));
-                if (width > 0 && height > 0)
-                    return new Size(width.Value, height.Value);
-
-                var viewBox = ((string)root.Attribute("viewBox"))?.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
-                if (viewBox != null && viewBox.Length == 4 && ReadLength(viewBox[2]) > 0 && ReadLength(viewBox[3]) > 0)
-                    return new Size(ReadLength(viewBox[2]).Value, ReadLength(viewBox[3]).Value);
-            }
-            catch (System.Xml.XmlException)
-            {
-            }
-
-            return null;
-        }
-
-        private static double? ReadLength(string value)
-        {
-            if (string.IsNullOrWhiteSpace(value))
-                return null;
-
-            var number = new string(value.Trim().TakeWhile(c => char.IsDigit(c) || c == '.' || c == '-').ToArray());
-            return double.TryParse(number, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var result) ? result : (double?)null;
+            var size = DevExpress.Internal.SvgSize.Read(svgContent);
+            return size == null ? (Size?)null : new Size(size.Item1, size.Item2);
         }
 
         public override string ToString()
@@ -106,9 +79,10 @@ namespace DevExpress.Diagram.Core
         public static ShapeDescription Rectangle { get; } = new ShapeDescription("BasicShapes.Rectangle", "Rectangle");
     }
 
-    public class ContainerShapeDescription
+    /// <summary>A description that is known by its id and shown by its name.</summary>
+    public abstract class DescriptionBase
     {
-        internal ContainerShapeDescription(string id, string name)
+        internal DescriptionBase(string id, string name)
         {
             Id = id;
             Name = name;
@@ -121,6 +95,14 @@ namespace DevExpress.Diagram.Core
         public override string ToString()
         {
             return Name;
+        }
+    }
+
+    public class ContainerShapeDescription : DescriptionBase
+    {
+        internal ContainerShapeDescription(string id, string name)
+            : base(id, name)
+        {
         }
     }
 
@@ -152,21 +134,11 @@ namespace DevExpress.Diagram.Core
         }
     }
 
-    public class ArrowDescription
+    public class ArrowDescription : DescriptionBase
     {
         internal ArrowDescription(string id, string name)
+            : base(id, name)
         {
-            Id = id;
-            Name = name;
-        }
-
-        public string Id { get; }
-
-        public string Name { get; }
-
-        public override string ToString()
-        {
-            return Name;
         }
     }
 
@@ -191,7 +163,7 @@ namespace DevExpress.Diagram.Core
 
         public string Name { get; }
 
-        public IEnumerable<ShapeDescription> Shapes => _shapes;
+        internal IEnumerable<ShapeDescription> Shapes => _shapes;
 
         /// <summary>Adds the shape; a shape with the same id replaces the earlier one.</summary>
         public void RegisterShape(ShapeDescription shape)
