@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Data;
+using Bradefen.Interfaces.DirectNow.CommandMessages;
 using Zenvirix.Controls.Resources;
 using Bradefen.Interfaces.DirectNow;
 namespace Zenvirix.DevExpressControls.Controls.DirectNow.Converter
