@@ -4,7 +4,7 @@ using AssetManagementImageEditImageDTO = TaldaLia.Bradefen.WebServices.Entities.
 using AssetManagementImageEditVersionDTO = TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation.AssetManagementImageEditVersionDTO;
 using AssetManagementImageEditImageOverviewDTO = TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation.AssetManagementImageEditImageOverviewDTO;
 using AssetManagementImageEditVersionOverviewDTO = TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation.AssetManagementImageEditVersionOverviewDTO;
-using DocuBoard.Common.GeneralHelper;
+using DocuBoard.Common;
 using Bradefen.Interfaces.DocuBoard.ImageDocumentation;
 using DocuBoard.Common.Helper;
 

@@ -1,4 +1,4 @@
-using DocuBoard.Common.Helper.Decryption;
+using DocuBoard.Common.Helper;
 using DocuBoard.DataObjects.Entities;
 using System.Runtime.Serialization;
 

@@ -1,4 +1,4 @@
-using DocuBoard.Common.Helper.Decryption;
+using DocuBoard.Common.Helper;
 using DocuBoard.Common;
 
 namespace DocuBoard.Contracts.Authentication.DataObjects
