@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public class AssetManagementAntivirusPolicyScanDTO
+    {
+        public string Directories { get; set; }
+
+        public int I3D { get; set; }
+    }
+}

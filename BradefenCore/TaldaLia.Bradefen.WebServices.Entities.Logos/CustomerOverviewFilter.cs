@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Logos
+{
+    public class CustomerOverviewFilter
+    {
+        public int PageSize { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
+{
+    public class AssetManagementLocalGroupAssignedDTO
+    {
+        public AssetManagementLocalGroupAssignedDTO(object asset)
+        {
+            // TODO asset
+        }
+
+        public int ID { get; set; }
+
+        public int LocalGroupI3D { get; set; }
+
+        public string Sid { get; set; }
+
+        public LocalGroupAssigneType Type { get; set; }
+
+        public object CreateModelObject()
+        {
+            throw new System.NotImplementedException(); // TODO
+        }
+    }
+}

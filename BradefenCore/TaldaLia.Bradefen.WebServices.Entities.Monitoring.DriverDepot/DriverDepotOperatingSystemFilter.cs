@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
+{
+    public class DriverDepotOperatingSystemFilter
+    {
+        public List<AssetManagementDriverDepotFilterOperatingSystemDTO> OperatingSystems { get; set; }
+    }
+}
