@@ -1,4 +1,4 @@
-using TaldaLia.Interface.Utility.Security;
+using DocuBoard.Common.Helper;
 using DocuBoard.DataObjects.Entities;
 using System;
 using System.Linq;
