@@ -229,7 +229,7 @@ namespace RMM.Agent.Shared
 
         public async Task SendRestartWithJobRequest(string message,int jobI3D)
         {
-            RebootRequest.RebootWithJobRequest request = new RebootRequest.RebootWithJobRequest
+            Requests.RebootRequest.RebootWithJobRequest request = new Requests.RebootRequest.RebootWithJobRequest
             {
                 Message = message,
                 JobI3D = jobI3D,
