@@ -1,5 +1,6 @@
 using CliWrap;
 using CliWrap.Buffered;
+using CliWrap.Builders;
 using System.IO;
 using System.Reflection;
 using System.Text;
