@@ -1,7 +1,9 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration
 {
     public class AssetManagementLocalGroupFilterRequest
     {
-        public object Filter { get; set; }
+        public AssetManagementLocalGroupFilter Filter { get; set; }
     }
 }

@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {
     public class AssetManagementADGroupToGroupDTORequest
     {
-        public object Filter { get; set; }
+        public ADGroupToGroupFilter Filter { get; set; }
 
         public string Ticket { get; set; }
     }
