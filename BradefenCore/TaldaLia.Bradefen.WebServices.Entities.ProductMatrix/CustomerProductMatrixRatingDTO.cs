@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.ProductMatrix
+{
+    public class CustomerProductMatrixRatingDTO
+    {
+        public List<object> CustomerProductMatrixRatingChangeLogs { get; set; }
+
+        public string CustomerProductMatrixRatingValue { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
+{
+    public class ServerRackTreeManufacturerFilter
+    {
+        public List<int> I3Ds { get; set; }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
+{
+    public class WindowsUpdateDTO
+    {
+        public object AutoSelectOnWebSites { get; set; }
+
+        public object CanRequireSource { get; set; }
+
+        public object DeploymentAction { get; set; }
+
+        public string Description { get; set; }
+
+        public object DownloadPriority { get; set; }
+
+        public string EulaText { get; set; }
+
+        public object IBCanRequestUserInput { get; set; }
+
+        public object IBImpact { get; set; }
+
+        public object IBRebootBehavior { get; set; }
+
+        public object IBRequiresNetworkConnectivity { get; set; }
+
+        public bool IsBeta { get; set; }
+
+        public object IsHidden { get; set; }
+
+        public object IsMandatory { get; set; }
+
+        public object IsUninstallable { get; set; }
+
+        public string KBArticle { get; set; }
+
+        public string Languages { get; set; }
+
+        public DateTime LastDeploymentChangeTime { get; set; }
+
+        public int MaxDownloadSize { get; set; }
+
+        public int MinDownloadSize { get; set; }
+
+        public string MsrcSeverity { get; set; }
+
+        public object RecommendedCpuSpeed { get; set; }
+
+        public object RecommendedHardDiskSpace { get; set; }
+
+        public object RecommendedMemory { get; set; }
+
+        public string ReleaseNotes { get; set; }
+
+        public int RevisionNumber { get; set; }
+
+        public string SupportUrl { get; set; }
+
+        public string Title { get; set; }
+
+        public object Type { get; set; }
+
+        public object UIBCanRequestUserInput { get; set; }
+
+        public object UIBImpact { get; set; }
+
+        public object UIBRebootBehavior { get; set; }
+
+        public object UIBRequiresNetworkConnectivity { get; set; }
+
+        public object UninstallationNotes { get; set; }
+
+        public int UpdateID { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Bradefen.Interfaces.Monitoring.Inventories;
+
+namespace TaldaLia.Bradefen.WebServices.RestRequests
+{
+    public class GetCustomLicenseCategoriesRequest
+    {
+        public LicenseCustomCategoryFilter Filter { get; set; }
+    }
+}
