@@ -1,14 +1,14 @@
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 using static System.ServiceProcess.ServiceController;
 using System;
 using System.Collections.Generic;
 using System.ServiceProcess;
-using MiveVio.Common.Helper;
+using DocuBoard.Common.Helper;
 using Microsoft.Win32;
-using MiveVio.Common.Extensions;
+using DocuBoard.Common.Extensions;
 using System.Management;
 
-namespace MiveVio.Inventory.Common;
+namespace DocuBoard.Inventory.Common;
 
 /// <summary>
 /// Gives one registry API over two transports: direct registry access through the remote registry

@@ -1,6 +1,6 @@
 using WUApiLib;
 
-namespace MiveVio.Inventory.Common.Updates
+namespace DocuBoard.Inventory.Common.Updates
 {
     /// <summary>
     /// Maps Windows Update Agent result codes to the German status texts shown in the inventory.

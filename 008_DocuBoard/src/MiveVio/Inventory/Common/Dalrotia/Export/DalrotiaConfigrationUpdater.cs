@@ -1,14 +1,14 @@
 using TaldaLia.Bradefen.WebServices.Entities.Dalrotia;
-using MiveVio.Common.Helper;
-using MiveVio.Common.Utilities;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Common.Helper;
+using DocuBoard.Common.Utilities;
+using DocuBoard.Inventory.Interfaces;
 using Microsoft.Management.Infrastructure.Options;
 using System;
 using System.IO;
 using System.Security.Principal;
 using System.Threading.Tasks;
 
-namespace MiveVio.Inventory.Common.Dalrotia.Export
+namespace DocuBoard.Inventory.Common.Dalrotia.Export
 {
 	/// <summary>
 	/// Updated das Dalrotia-Configration aus der WebApi

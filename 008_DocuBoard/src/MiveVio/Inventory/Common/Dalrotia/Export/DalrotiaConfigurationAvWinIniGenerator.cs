@@ -1,17 +1,17 @@
 using System;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
 using TaldaLia.Bradefen.WebServices.Entities.Dalrotia;
-using MiveVio.Common.Helper;
-using MiveVio.Inventory.Common.Dalrotia.Extensions;
+using DocuBoard.Common.Helper;
+using DocuBoard.Inventory.Common.Dalrotia.Extensions;
 using Bradefen.Interfaces.Dalrotia;
 using IniParser;
 using IniParser.Model;
 
-namespace MiveVio.Inventory.Common.Dalrotia.Export
+namespace DocuBoard.Inventory.Common.Dalrotia.Export
 {
 /// <summary>
 /// Maps the antivirus settings file between its INI form and AssetManagementDalrotiaConfigurationDTO.

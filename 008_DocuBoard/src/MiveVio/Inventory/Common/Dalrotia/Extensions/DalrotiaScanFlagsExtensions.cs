@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Bradefen.Interfaces.Dalrotia;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 
-namespace MiveVio.Inventory.Common.Dalrotia.Extensions
+namespace DocuBoard.Inventory.Common.Dalrotia.Extensions
 {
 	/// <summary>
 	/// Maps the management suite's scan flag enum one to one onto the enum whose integer values are

@@ -1,7 +1,7 @@
 using System;
 using Bradefen.Interfaces.Dalrotia;
 
-namespace MiveVio.Inventory.Common.Dalrotia.Extensions
+namespace DocuBoard.Inventory.Common.Dalrotia.Extensions
 {
 	public static class DalrotiaScannerWin32HeuristicModeExtensions
     {

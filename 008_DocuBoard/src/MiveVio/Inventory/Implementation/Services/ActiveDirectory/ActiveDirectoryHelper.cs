@@ -1,7 +1,7 @@
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Inventories;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.DirectoryServices.ActiveDirectory;
@@ -10,7 +10,7 @@ using System.Net;
 using System.Reflection;
 using Domain = System.DirectoryServices.ActiveDirectory.Domain;
 
-namespace MiveVio.Inventory.Implementation.Services.ActiveDirectory
+namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 {
     public class ActiveDirectoryHelper
     {

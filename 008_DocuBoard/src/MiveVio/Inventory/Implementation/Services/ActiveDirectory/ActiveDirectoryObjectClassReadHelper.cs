@@ -1,5 +1,5 @@
 using Bradefen.Data.WebServices.Monitoring;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.DirectoryServices;
@@ -7,7 +7,7 @@ using System.Globalization;
 using System.Linq;
 using System.Security.Principal;
 
-namespace MiveVio.Inventory.Implementation.Services.ActiveDirectory
+namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 {
 	/// <summary>
 	/// Reads directory objects below a configured root and flattens each object class into its own

@@ -7,11 +7,11 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
-using MiveVio.Common.Helper;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Common.Helper;
+using DocuBoard.Inventory.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
-namespace MiveVio.Inventory.Implementation.Services.SMNP
+namespace DocuBoard.Inventory.Implementation.Services.SMNP
 {
     public class NetworkBrowserHelper
     {
