@@ -18,7 +18,7 @@ public static class DalrotiaBlockWebCatListExtensions
     /// empty list writes the default set itself; for example, blocking only Y gives "Z,W" as their
     /// numbers.
     /// </summary>
-    public static string BlockWebCatListToAvriaIniString(List<DalrotiaBlockWebCategoryType> blockWebCategories)
+    public static string BlockWebCatListToAvriaIniString(this List<DalrotiaBlockWebCategoryType> blockWebCategories)
     {
         if (blockWebCategories == null || blockWebCategories.Count == 0)
         {
@@ -51,7 +51,7 @@ public static class DalrotiaBlockWebCatListExtensions
     /// Reverses BlockWebCatListToAvriaIniString: listed categories are flipped against the default
     /// set.
     /// </summary>
-    public static List<DalrotiaBlockWebCategoryType> AvriaIniStringToBlockWebCatList(string iniString)
+    public static List<DalrotiaBlockWebCategoryType> AvriaIniStringToBlockWebCatList(this string iniString)
     {
         if (string.IsNullOrWhiteSpace(iniString))
         {

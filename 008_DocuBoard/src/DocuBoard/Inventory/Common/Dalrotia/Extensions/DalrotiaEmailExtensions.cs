@@ -7,7 +7,7 @@ public static class DalrotiaEmailExtensions
     /// Line breaks are written as the %CRLF% token so the text fits on one configuration line. Both
     /// CRLF and a bare LF become the same token.
     /// </summary>
-    public static string EmailStringToDalrotiaIniString(string emailText)
+    public static string EmailStringToDalrotiaIniString(this string emailText)
     {
         if (emailText == null)
         {
@@ -20,7 +20,7 @@ public static class DalrotiaEmailExtensions
         return emailText;
     }
 
-    public static string DalrotiaIniStringToEmailString(string iniText)
+    public static string DalrotiaIniStringToEmailString(this string iniText)
     {
 
         // Every token has already become CRLF at this point, so the next replace finds nothing.

@@ -12,7 +12,7 @@ public static class DalrotiaExclDiffListMimeExtensions
     /// Mime types are written as their numbers, each followed by a comma, for example "3,5,". A
     /// null or empty list writes an empty string.
     /// </summary>
-    public static string ExclDiffListMimeListToDalrotiaIniString(List<DalrotiaExcludedMimeType> exclDiffListMimeList)
+    public static string ExclDiffListMimeListToDalrotiaIniString(this List<DalrotiaExcludedMimeType> exclDiffListMimeList)
     {
         if (exclDiffListMimeList == null || exclDiffListMimeList.Count == 0)
         {
@@ -21,7 +21,7 @@ public static class DalrotiaExclDiffListMimeExtensions
         return string.Join("", exclDiffListMimeList.Select(x => ((int)x).ToString() + ","));
     }
 
-    public static List<DalrotiaExcludedMimeType> DalrotiaIniStringToExclDiffListMimeList(string iniString)
+    public static List<DalrotiaExcludedMimeType> DalrotiaIniStringToExclDiffListMimeList(this string iniString)
     {
         // An empty stored value reads back as JPEG and BMP pictures, not as an empty list, so
         // writing an empty list and reading it again does not return the same value.

@@ -10,7 +10,7 @@ public static class DalrotiaFirewallExtensions
     /// Each firewall profile is written as JSON with the flags State, Notify and BlockIn as 1 or 0.
     /// A null argument throws.
     /// </summary>
-    public static string DalrotiaFirewallSettingsToDalrotiaIniString(DalrotiaFirewallSettings firewallSettings)
+    public static string DalrotiaFirewallSettingsToDalrotiaIniString(this DalrotiaFirewallSettings firewallSettings)
     {
         var data = new DalrotiaFirewallJsonObject
         {
@@ -44,7 +44,7 @@ public static class DalrotiaFirewallExtensions
     /// failure falls back to the defaults: all profiles active and notifying, none blocking
     /// incoming connections.
     /// </summary>
-    public static DalrotiaFirewallSettings DalrotiaIniStringToDalrotiaFirewallSettings(string iniString, IInventoryLogger logger)
+    public static DalrotiaFirewallSettings DalrotiaIniStringToDalrotiaFirewallSettings(this string iniString, IInventoryLogger logger)
     {
         var defaultSettings = new DalrotiaFirewallSettings
         {

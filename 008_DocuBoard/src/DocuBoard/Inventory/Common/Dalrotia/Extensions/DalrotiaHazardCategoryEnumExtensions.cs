@@ -83,7 +83,7 @@ public static class DalrotiaHazardCategoryEnumExtensions
     /// without regard to case, and entries that cannot be parsed are skipped. Null gives the
     /// defaults, and an empty string does too, since it has no entries.
     /// </summary>
-    public static DalrotiaHazardCategoryEnum FromDalrotiaIniConfigurationString(string prefixDiff)
+    public static DalrotiaHazardCategoryEnum FromDalrotiaIniConfigurationString(this string prefixDiff)
     {
         var value = GetDefault();
         if (prefixDiff == null)

@@ -11,7 +11,7 @@ public static class DalrotiaOnAccessExtensionListExtensions
     /// default and "+EXT," for each extra. The comparison is case-sensitive, while reading back
     /// converts to upper case.
     /// </summary>
-    public static string ToDalrotiaIniString(List<string> onAccessExtensionList)
+    public static string ToDalrotiaIniString(this List<string> onAccessExtensionList)
     {
         var currentExtensionList = onAccessExtensionList?.ToList() ?? new List<string>();
         var dalrotiaValue = "";

@@ -10,7 +10,7 @@ public static class DalrotiaPasswordExtensions
     /// Accepts values with or without a "0x" prefix. Text that is not valid hex makes int.Parse
     /// throw. Null gives null.
     /// </summary>
-    public static DalrotiaPasswortProtect? GetPasswordEnumFromHexString(string hexValue)
+    public static DalrotiaPasswortProtect? GetPasswordEnumFromHexString(this string hexValue)
     {
         if (hexValue == null) { return null; }
         // Convert a hex string to a .NET Integer.

@@ -20,7 +20,7 @@ public static class DalrotiaScanArchiveExcludeExtensions
     /// Writes the archive types whose state differs from the defaults. A null or empty list writes
     /// the full default set, in the same way as the web category list.
     /// </summary>
-    public static string ToAvriaIniString(List<DalrotiaScanArchiveEnum> scanArchiveExclude)
+    public static string ToAvriaIniString(this List<DalrotiaScanArchiveEnum> scanArchiveExclude)
     {
         if (scanArchiveExclude == null || scanArchiveExclude.Count == 0)
         {

@@ -54,7 +54,7 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Extensions
 		/// <param name="iniString">Wert aus der Ini.</param>
 		/// <param name="logger">Logger-Instanz um Fehler zu schreiben.</param>
 		/// <returns>Scan-Flags, die dem Ini-Wert entsprechen.</returns>
-		public static DalrotiaScanFlagsBrimeVanEnum DalrotiaIniValueToDalrotiaScanFlags(string iniString, IInventoryLogger logger)
+		public static DalrotiaScanFlagsBrimeVanEnum DalrotiaIniValueToDalrotiaScanFlags(this string iniString, IInventoryLogger logger)
 		{
 			// TryParse accepts both enum names and numeric strings, so an ini value like "3"
 			// parses even if no member has that value.
