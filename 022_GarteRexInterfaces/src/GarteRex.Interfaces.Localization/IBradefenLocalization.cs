@@ -1,0 +1,4 @@
+namespace GarteRex.Interfaces.Localization {
+	public interface IBradefenLocalization {
+	}
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Host.RestRequests {
+	public enum GetAssetManagementDeviceByIdentifierRequest {
+		CustomerI3D,
+		SortOrderColumn,
+		SearchValue,
+		TpmModuleOnly,
+		ObjectToList
+	}
+}
