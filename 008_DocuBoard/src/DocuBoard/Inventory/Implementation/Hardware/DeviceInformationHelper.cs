@@ -376,7 +376,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 
                         // Subkeys are checked from the last enumerated to the first, so the last
                         // one holding a ClientID is used.
-                        foreach (var singleSubkeyName in allSubkeys.Reverse())
+                        foreach (var singleSubkeyName in Enumerable.Reverse(allSubkeys))
                         {
                             clientIdValue = currentTeamviewerSubkey.OpenSubKey(singleSubkeyName).GetValue("ClientID");
                             if (clientIdValue != null)
