@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Bradefen.Interfaces.Dalrotia;
 using DocuBoard.Inventory.Common.Dalrotia.Extensions;
 using Xunit;
@@ -63,6 +64,23 @@ namespace DocuBoard.Tests.Inventory
             Assert.Equal(DalrotiaScanFlagsBrimeVanEnum.None, "3".DalrotiaIniValueToDalrotiaScanFlags(logger));
             Assert.Equal(DalrotiaScanFlagsBrimeVanEnum.None, "not a number".DalrotiaIniValueToDalrotiaScanFlags(logger));
             Assert.Equal(2, logger.Errors.Count);
+        }
+
+        [Fact]
+        public void Scanned_extensions_are_written_as_difference_from_the_defaults_and_read_back_upper_case()
+        {
+            List<string> extensions = DalrotiaOnAccessExtensionListExtensions.GetDefaulValues();
+            extensions.Remove("ACM");
+            extensions.Add("xyz");
+
+            string ini = extensions.ToDalrotiaIniString();
+            List<string> read = DalrotiaOnAccessExtensionListExtensions.FromDalrotiaIniString(ini);
+
+            Assert.Equal("-ACM,+xyz,", ini);
+            Assert.DoesNotContain("ACM", read);
+            Assert.Contains("XYZ", read);
+            Assert.Equal(extensions.Count, read.Count);
+            Assert.Equal(DalrotiaOnAccessExtensionListExtensions.GetDefaulValues(), DalrotiaOnAccessExtensionListExtensions.FromDalrotiaIniString(" "));
         }
     }
 }
