@@ -14,6 +14,22 @@ namespace DocuBoard.Tests.Inventory
         private static readonly PrinterCounterHelper Helper = new PrinterCounterHelper(new RecordingInventoryLogger(), null);
 
         [Fact]
+        public void Page_counter_is_read_from_the_printers_agent_and_a_non_numeric_answer_counts_as_zero()
+        {
+            const string totalPagesOid = "1.3.6.1.2.1.43.10.2.1.4.1.1";
+            const string serialOid = "1.3.6.1.2.1.43.5.1.1.17.1";
+            using (new LoopbackSnmpAgent(new Dictionary<string, byte[]>
+            {
+                { totalPagesOid, LoopbackSnmpAgent.Counter32(48213) },
+                { serialOid, LoopbackSnmpAgent.Text("CNB1X23456") }
+            }))
+            {
+                Assert.Equal(48213, Helper.GetPrinterCounter("127.0.0.1", totalPagesOid));
+                Assert.Equal(0, Helper.GetPrinterCounter("127.0.0.1", serialOid));
+            }
+        }
+
+        [Fact]
         public void Stored_modes_come_back_in_fixed_order_and_duplicates_collapse()
         {
             var flag = Helper.GetPCMFlagFromList(new List<PrinterCounterMode>
