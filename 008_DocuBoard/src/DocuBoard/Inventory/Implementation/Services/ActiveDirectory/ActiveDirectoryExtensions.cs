@@ -75,6 +75,22 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
         }
 
         /// <summary>
+        /// The value of the first part of a distinguished name: "Sales" for
+        /// "OU=Sales,DC=example,DC=com". A text without "=" comes back whole.
+        /// </summary>
+        public static string GetNameFromDistinguishedName(this string distinguishedName)
+        {
+            if (distinguishedName == null)
+            {
+                return null;
+            }
+
+            string firstPart = distinguishedName.Split(',')[0];
+            int separator = firstPart.IndexOf('=');
+            return separator < 0 ? firstPart.Trim() : firstPart.Substring(separator + 1).Trim();
+        }
+
+        /// <summary>
         /// Reads the NetBIOS name of the domain from its crossRef entry in the configuration
         /// partition; null when the entry has none.
         /// </summary>
