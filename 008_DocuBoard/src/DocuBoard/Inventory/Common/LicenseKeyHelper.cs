@@ -95,8 +95,14 @@ namespace DocuBoard.Inventory.Common
             string path = Path.Combine(root, DalrotiaDefaultInstallationPath, DalrotiaLicenseFileName);
             try
             {
-                using (isLocalMachine ? null : new RemoteImpersonator2())
+                using (var impersonator = isLocalMachine ? null : new RemoteImpersonator2())
                 {
+                    var impersonation = impersonator?.Impersonate(domain, username, password);
+                    if (impersonation != null && impersonation.IsError)
+                    {
+                        _logger.Error($"Reading the antivirus licence of '{ip}': {impersonation.Message}");
+                        return null;
+                    }
                     return File.Exists(path) ? Convert.ToBase64String(File.ReadAllBytes(path)) : null;
                 }
             }
