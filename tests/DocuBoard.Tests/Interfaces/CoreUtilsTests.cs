@@ -48,7 +48,10 @@ namespace DocuBoard.Tests.Interfaces {
 			action.Delay(TimeSpan.FromMilliseconds(100));
 			action.Delay(TimeSpan.FromMilliseconds(100));
 			action.Delay(TimeSpan.FromMilliseconds(100));
-			Thread.Sleep(600);
+			var waited = System.Diagnostics.Stopwatch.StartNew();
+			while (Volatile.Read(ref runs) == 0 && waited.Elapsed < TimeSpan.FromSeconds(10))
+				Thread.Sleep(20);
+			Thread.Sleep(300);
 			Assert.Equal(1, runs);
 		}
 
