@@ -17,7 +17,7 @@ namespace DevExpress.Xpf.Editors
     public enum GlyphKind { None, User, Custom, Regular, Right, Left, Up, Down, Cancel, Apply, Plus, Minus, Redo, Undo, Refresh, Search, NextPage, PrevPage, Last, First, Edit, DropDown }
 
     [ContentProperty("Settings")]
-    public class BaseEdit : Control, IBaseEdit
+    public partial class BaseEdit : Control, IBaseEdit
     {
         public static readonly DependencyProperty EditValueProperty = DependencyProperty.Register("EditValue", typeof(object), typeof(BaseEdit), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((BaseEdit)d).OnEditValueChanged(e.OldValue, e.NewValue)));
         public object EditValue { get { return GetValue(EditValueProperty); } set { SetValue(EditValueProperty, value); } }
