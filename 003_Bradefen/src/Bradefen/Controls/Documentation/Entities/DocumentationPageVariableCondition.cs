@@ -14,6 +14,16 @@ namespace Bradefen.Controls.Documentation.Entities
 
         public string ConditionValue { get; set; }
 
+        public static DocumentationPageVariableCondition FromDto(DocumentationPageVariableConditionDTO dto)
+        {
+            return new DocumentationPageVariableCondition
+            {
+                ColumnName = dto.ColumnName,
+                ConditionType = (DocumentationPageVariableConditionType)dto.ConditionType,
+                ConditionValue = dto.ConditionValue
+            };
+        }
+
         /// <summary>
         /// The condition as the web service stores it (and as the page cache keys its entries).
         /// </summary>
