@@ -6,7 +6,7 @@ using Bradefen.Controls.Documentation.Entities;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Interfaces.BL;
 using DevExpress.Mvvm;
-using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using DocumentationPageParentType = TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType;
 
 namespace Bradefen.Controls.Documentation.Add
 {
