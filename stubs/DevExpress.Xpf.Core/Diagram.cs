@@ -139,7 +139,7 @@ namespace DevExpress.Xpf.Diagram
         public DiagramPointCollection(IEnumerable<Point> points) : base(points) { }
     }
 
-    public class DiagramControl : Control
+    public partial class DiagramControl : Control
     {
         public DiagramControl() { Items = new DiagramItemCollection(this); SelectedItems = new List<DiagramItem>(); }
         public DiagramItemCollection Items { get; }

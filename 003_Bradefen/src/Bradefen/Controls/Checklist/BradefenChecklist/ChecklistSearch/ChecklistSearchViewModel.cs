@@ -26,7 +26,7 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistSearch
     /// <summary>
     /// ViewModel for the checklist search window
     /// </summary>
-    public class ChecklistSearchViewModel : ViewModelBase
+    public class ChecklistSearchViewModel : Bradefen.Controls.Entities.ViewModelBase
     {
         public readonly IChecklistConnector _connector;
         public readonly IChecklistConnectorDialogs _checklistConnectorDialogs;
