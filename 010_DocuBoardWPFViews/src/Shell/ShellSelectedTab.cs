@@ -1,0 +1,14 @@
+namespace DocuBoard.WPF.Views.Shell
+{
+    /// <summary>
+    /// The module tabs of the main shell.
+    /// </summary>
+    public enum ShellSelectedTab
+    {
+        Inventory,
+        Monitoring,
+        PatchManagement,
+        Security,
+        DirectNow
+    }
+}
