@@ -11,10 +11,10 @@ namespace DocuBoard.WPF.Views.CantStart
     /// </summary>
     public class CantStartViewModel : Screen
     {
-        protected override Task OnInitializeAsync(CancellationToken cancellationToken)
+        protected override Task OnInitializedAsync(CancellationToken cancellationToken)
         {
             DisplayName = LocalizedStrings.CantStartViewModel_OnInitialize_LäuftBereits;
-            return base.OnInitializeAsync(cancellationToken);
+            return base.OnInitializedAsync(cancellationToken);
         }
     }
 }

@@ -41,7 +41,7 @@ namespace DocuBoard.WPF.Helpers
                 protocolKey.SetValue("URL Protocol", string.Empty);
                 commandKey.SetValue(string.Empty, command);
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 DocuBoardLogging.DocuBoardUiLogger.Error(ex.Message, ex);
             }

@@ -42,6 +42,7 @@ using DocuBoard.Contracts.ApplicationInfo;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper;
 using DocuBoard.WPF.Implementations.LocalInformationStorage;
 using DocuBoard.WPF.Services;
+using DocuBoard.BL.Bradefen;
 using Zenvirix.DevExpressControls.Interfaces;
 
 namespace DocuBoard.WPF.Windsor
