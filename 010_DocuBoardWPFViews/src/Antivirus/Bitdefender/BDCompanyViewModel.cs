@@ -10,7 +10,7 @@ using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.WPF.Controls;
 using DocuBoard.WPF.Controls.Ribbon.Navigation;
 using DocuBoard.WPF.Implementations;
-using DocuBoard.WPF.Locator;
+using static DocuBoard.WPF.Locator;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Util.MVVM;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Company;
