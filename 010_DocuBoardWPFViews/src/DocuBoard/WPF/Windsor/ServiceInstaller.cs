@@ -76,7 +76,7 @@ namespace DocuBoard.WPF.Windsor
 			);
 
 			container.Register(
-				Component.For<ILocalInformationStorageService>()
+				Component.For<ILocalInformationStorageService, LocalInformationStorageService>()
 						 .ImplementedBy<LocalInformationStorageService>()
 						 .LifestyleSingleton()
 			);

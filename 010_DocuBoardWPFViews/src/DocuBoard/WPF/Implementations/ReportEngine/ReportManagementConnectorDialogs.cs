@@ -11,6 +11,7 @@ using Bradefen.Interfaces.BL;
 using DocuBoard.WPF.Styles;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using Zenvirix.MVVM.Util.Interfaces;
+using IReportManagementConnector = Bradefen.Controls.Reports.ReportManagement.Interfaces.IReportManagementConnector;
 
 namespace DocuBoard.WPF.Implementations.ReportEngine
 {
