@@ -2,6 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class CustomerSiteSpecialDeviceConfigurationDTO
     {
+        public int CustomerI3D { get; set; }
+
         public int? CustomerSiteI3D { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ProductMatrix
     {
         public List<object> CustomerProductMatrixRatingChangeLogs { get; set; }
 
-        public string CustomerProductMatrixRatingValue { get; set; }
+        public CustomerProductMatrixRatingValue? CustomerProductMatrixRatingValue { get; set; }
     }
 }
