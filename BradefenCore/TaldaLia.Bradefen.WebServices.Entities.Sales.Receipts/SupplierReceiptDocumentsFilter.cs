@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
-{
-    public class SupplierReceiptDocumentsFilter
-    {
-    }
-}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.Sales.Receipts.SupplierOrderDocuments
+{
+    public enum SupplierReceiptDocumentKind
+    {
+        Invoice,
+        Delivery,
+        OrderConfirmation
+    }
+}

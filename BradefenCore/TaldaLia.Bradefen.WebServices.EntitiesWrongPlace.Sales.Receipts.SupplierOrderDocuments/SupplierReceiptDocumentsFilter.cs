@@ -1,0 +1,6 @@
+namespace TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.Sales.Receipts.SupplierOrderDocuments
+{
+    public class SupplierReceiptDocumentsFilter
+    {
+    }
+}
