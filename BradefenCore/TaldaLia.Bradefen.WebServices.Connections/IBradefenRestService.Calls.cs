@@ -226,7 +226,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementArticleAssignmentDTO>> GetAssetManagementArticleAssignment(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.BitdefenderEndpointDTO>>> GetAssetManagementBitdefenderEndpoint(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray.AssetManagementCommentResponseDTO>> GetAssetManagementComment(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter filter);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> GetAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementCustomerSiteCredentialFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO>> GetAssetManagementDalrotiaConfigurations(Request request, global::Bradefen.Interfaces.Dalrotia.DalrotiaConfigurationFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaLicenseInformationDTO>> GetAssetManagementDalrotiaLicenseInformations(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.DalrotiaLicenseInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDevice(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter filter);
@@ -251,7 +250,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO>>> GetAssetManagementDrivers(Request request);
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.EndpointSecurityCommandDTO>>> GetAssetManagementEndpointSecurityCommands(Request request);
         Task<Response<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>>> GetAssetManagementExMailboxList(Request request);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermission(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ConfiguredServices.LdapHelperEndpointConfigurationDTO>> GetAssetManagementLdapHelper(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO>> GetAssetManagementLogicalDeviceList(Request request, int data);
@@ -461,7 +459,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> IsUserPasswordValid(Request<string> request);
         Task<Response<bool>> IsUserUsingTwoFactorAuthentication(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramDTO>> LoadDiagrams(Request request, global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDiagramFilterRequest filter);
-        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Host.RestRequests.MatchDomainWithCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppGroupDTO>> ModifyRightGroups(Request request, global::Bradefen.Data.WebServices.Administration.AppGroupDTO[] data);
         Task<Response> MoveDevicesToDifferentCustomer(global::TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement.MoveDevicesToDifferentCustomerRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.HotlineArea.HotlineCustomCategoryDTO>> PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerGetAvailableCategoriesForCustomerFromEmployeeFilter> request);
@@ -478,14 +475,12 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> RefreshADUserToGroupAssignments(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupRequest request);
         Task<Response> RefreshOTCActivationDate(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.RefreshOTCActivationDateRequestDTO> request);
         Task<Response> RemoveItemsFromUnitRequest(Request request, global::Bradefen.Data.WebServices.DocuBoard.RemoveItemsFromUnitRequest data);
-        Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter filter);
         Task<Response> RemoveRightAssignments(Request request, global::Bradefen.Data.WebServices.Administration.GroupRightAssignmentFilter filter);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> SaveAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO> request);
         Task<Response> SaveAccountVPNAccesses(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.SaveAccountVPNAccessesRequest> request);
         Task<Response> SaveAllMailTemplates(Request<global::TaldaLia.Bradefen.WebServices.Entities.Mail.Templates.SaveAllMailTemplatesRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO>> SaveAndUpdateGDataBusinessAccounts(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataBusinessAccountDTO> data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO> request);
-        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO>> SaveAssetManagementCustomerSiteCredentials(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomerSiteCredentialDTO> request);
         Task<Response<int>> SaveAssetManagementOSFeature(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO>> SaveAssetManagementOsFeatureList(Request request, IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSFeatureDTO> data);
         Task<Response> SaveAssetManagementVersionEulaLog(global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementVersionEulaLogRequest request);
