@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserPro
 {
     public class ScheduleConfig
     {
-        public object DaysSelect { get; set; }
+        public DaysOfWeekConfig DaysSelect { get; set; }
 
         public int FrequencyType { get; set; }
 
-        public TimeSpan FromTime { get; set; }
+        public HourSchedConfig FromTime { get; set; }
 
-        public object RandomDelaySecs { get; set; }
+        public int RandomDelaySecs { get; set; }
 
-        public object SecondsPast { get; set; }
+        public int SecondsPast { get; set; }
     }
 }
