@@ -1,6 +1,5 @@
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Interfaces.Administration.Right;
-using Bradefen.Interfaces.Administration.User;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;
