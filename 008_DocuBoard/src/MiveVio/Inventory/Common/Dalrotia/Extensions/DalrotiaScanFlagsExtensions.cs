@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Bradefen.Interfaces.Dalrotia;
-using MiveVio.Inventory.Interfaces;
+using DocuBoard.Inventory.Interfaces;
 
-namespace MiveVio.Inventory.Common.Dalrotia.Extensions
+namespace DocuBoard.Inventory.Common.Dalrotia.Extensions
 {
 	/// <summary>
 	/// Maps the management suite's scan flag enum one to one onto the enum whose integer values are
@@ -54,7 +54,7 @@ namespace MiveVio.Inventory.Common.Dalrotia.Extensions
 		/// <param name="iniString">Wert aus der Ini.</param>
 		/// <param name="logger">Logger-Instanz um Fehler zu schreiben.</param>
 		/// <returns>Scan-Flags, die dem Ini-Wert entsprechen.</returns>
-		public static DalrotiaScanFlagsBrimeVanEnum DalrotiaIniValueToDalrotiaScanFlags(string iniString, IInventoryLogger logger)
+		public static DalrotiaScanFlagsBrimeVanEnum DalrotiaIniValueToDalrotiaScanFlags(this string iniString, IInventoryLogger logger)
 		{
 			// TryParse accepts both enum names and numeric strings, so an ini value like "3"
 			// parses even if no member has that value.
