@@ -7,7 +7,7 @@ namespace Bradefen.Interfaces.Administration.Right {
 
 		Task DeleteUserGroups(global::System.Collections.Generic.List<int> value);
 
-		Task DeleteUserToGroupAssignments(global::Bradefen.Interfaces.Administration.User.GroupUserAssignmentFilter value);
+		Task DeleteUserToGroupAssignments(global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter value);
 
 		Task GetUserGroups();
 

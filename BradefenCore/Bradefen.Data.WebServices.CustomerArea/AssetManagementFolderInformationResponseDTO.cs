@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.CustomerArea {
-	public class AssetManagementFolderInformationResponseDTO {
-	}
-}

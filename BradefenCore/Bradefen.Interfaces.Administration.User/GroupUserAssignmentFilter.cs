@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Administration.User {
-	public class GroupUserAssignmentFilter {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Monitoring.AssetManagement {
-	public class AssetManagementCustomerSiteCredentialDTO {
-	}
-}
