@@ -1,4 +1,0 @@
-namespace Bradefen.Common.ConstsValues.WebPermissions {
-	public interface IWebAccountService {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Entities.Lizenz {
-	public interface IReportManagementConnector {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Administration.Employees {
-	public interface IShowAsyncMessageBox {
-	}
-}

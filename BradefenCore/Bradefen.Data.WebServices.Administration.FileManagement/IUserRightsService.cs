@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Administration.FileManagement {
-	public interface IUserRightsService {
-	}
-}

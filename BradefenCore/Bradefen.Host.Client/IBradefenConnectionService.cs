@@ -1,4 +1,0 @@
-namespace Bradefen.Host.Client {
-	public interface IBradefenConnectionService {
-	}
-}

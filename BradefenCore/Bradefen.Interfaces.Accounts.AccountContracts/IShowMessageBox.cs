@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Accounts.AccountContracts {
-	public interface IShowMessageBox {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Administration.Connections {
-	public interface IDocumentationPageDialogManager {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.Documentation {
-	public interface IDocumentationPageDialogManager {
-	}
-}

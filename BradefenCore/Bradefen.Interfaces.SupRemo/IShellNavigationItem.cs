@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.SupRemo {
-	public interface IShellNavigationItem {
-	}
-}

@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.Time {
-	public interface IUserRightsService {
-		object GetRights();
-	}
-}
