@@ -12,7 +12,6 @@ namespace Bradefen.Core.Extensions {
 
 		public static List<T> ObjectToList<T>(this T? value) where T : struct => GarteRex.Common.Extensions.ObjectExtensions.ObjectToList(value);
 
-		public static void Forget(this Task task) => GarteRex.Common.Extensions.ObjectExtensions.Forget(task);
 
 		/// <summary>
 		/// The message of the exception followed by those of its inner exceptions, one a line.

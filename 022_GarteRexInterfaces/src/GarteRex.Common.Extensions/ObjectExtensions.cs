@@ -20,12 +20,5 @@ namespace GarteRex.Common.Extensions {
 		public static List<T> ObjectToList<T>(this T? value) where T : struct {
 			return value.HasValue ? new List<T> { value.Value } : new List<T>();
 		}
-
-		/// <summary>
-		/// Lets a task run without awaiting it; a fault is observed so that it does not go unobserved.
-		/// </summary>
-		public static void Forget(this Task task) {
-			task?.ContinueWith(t => { var observed = t.Exception; }, TaskContinuationOptions.OnlyOnFaulted);
-		}
 	}
 }
