@@ -126,13 +126,26 @@ namespace BradefenServer
             }
             catch (Exception e)
             {
-                context.Response.StatusCode = 500;
-                var bytes = Encoding.UTF8.GetBytes(e.Message);
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                try
+                {
+                    context.Response.StatusCode = 500;
+                    var bytes = Encoding.UTF8.GetBytes(e.Message);
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                }
+                catch (Exception)
+                {
+                    // the client is gone; an exception on this pool thread would end the process
+                }
             }
             finally
             {
-                context.Response.Close();
+                try
+                {
+                    context.Response.Close();
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 

@@ -82,7 +82,14 @@ namespace StandIns
             {
                 return; // stopped
             }
-            _listener.BeginGetContext(OnContext, null);
+            try
+            {
+                _listener.BeginGetContext(OnContext, null);
+            }
+            catch (Exception)
+            {
+                // stopped while this request came in; it is still answered
+            }
 
             try
             {
@@ -97,7 +104,14 @@ namespace StandIns
             }
             catch (Exception e)
             {
-                Fail(context.Response, e);
+                try
+                {
+                    Fail(context.Response, e);
+                }
+                catch (Exception)
+                {
+                    // the client is gone; an exception here would end the process
+                }
             }
         }
     }
