@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DirectNow
 
         public string DeviceGuid { get; set; }
 
-        public object DirectNowCommandType { get; set; }
+        public DirectNowCommandType DirectNowCommandType { get; set; }
     }
 }

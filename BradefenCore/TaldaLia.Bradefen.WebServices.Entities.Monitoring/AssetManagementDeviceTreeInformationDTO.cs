@@ -45,7 +45,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public bool HasTpmModule { get; set; }
 
-        public int? I3D { get; set; }
+        public int I3D { get; set; }
 
         public string IPAddress { get; set; }
 

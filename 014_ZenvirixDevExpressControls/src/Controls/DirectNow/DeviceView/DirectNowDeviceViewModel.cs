@@ -4,7 +4,6 @@ using Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView;
 using Zenvirix.DevExpressControls.Controls.DeviceDashboard.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Models;
-using Zenvirix.MVVM.Util.Util.Extensions;
 using System.Linq;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.ServerRack;
