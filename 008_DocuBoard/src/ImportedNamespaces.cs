@@ -18,10 +18,6 @@ namespace DocuBoard.Inventory.Common.Entities
 {
 }
 
-namespace DocuBoard.Inventory.Common.Bitlocker
-{
-}
-
 namespace DocuBoard.Inventory.Implementation.Software.Nmap.Hashing
 {
 }
@@ -75,5 +71,35 @@ namespace DocuBoard.Assets.Contract.Entities
 }
 
 namespace DocuBoard.Client.Services.Login
+{
+}
+
+// Namespaces of other parts that files of 008 import without using a type from them, and in which
+// no code puts a type yet.
+namespace DocuBoard.Common.Exceptions
+{
+}
+
+namespace DocuBoard.Common.LogHandling
+{
+}
+
+namespace DocuBoard.DataObjects.Entities.Application
+{
+}
+
+namespace DocuBoard.DataObjects.DataFolder
+{
+}
+
+namespace DocuBoard.Contracts.WmiHelpers
+{
+}
+
+namespace DocuBoard.Contracts.Helper.Caching
+{
+}
+
+namespace Zenvirix.MVVM.Util.extensions
 {
 }

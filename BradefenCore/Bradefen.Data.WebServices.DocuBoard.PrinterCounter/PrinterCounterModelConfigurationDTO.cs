@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.DocuBoard;
+
 namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 	public class PrinterCounterModelConfigurationDTO {
 		public string CounterOID { get; set; }

@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Inventories {
 
 		public string DomainName { get; set; }
 
-		public global::System.Collections.Generic.IEnumerable<object> Forests { get; set; }
+		public global::System.Collections.Generic.List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADForestDTO> Forests { get; set; }
 
 		public object I3D { get; set; }
 	}

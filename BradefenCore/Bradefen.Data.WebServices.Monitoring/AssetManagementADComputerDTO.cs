@@ -64,15 +64,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Serviceprincipalname { get; set; }
 
-		public int Useraccountcontrol { get; set; }
+		public global::Bradefen.Data.Entities.Monitoring.Nable.Assets.UserAccountControl Useraccountcontrol { get; set; }
 
 		public string Usnchanged { get; set; }
 
 		public string Usncreated { get; set; }
 
-		public DateTime WhenChanged { get; set; }
+		public DateTime? WhenChanged { get; set; }
 
-		public DateTime WhenCreated { get; set; }
+		public DateTime? WhenCreated { get; set; }
 
 		public object Whenchanged { get; set; }
 

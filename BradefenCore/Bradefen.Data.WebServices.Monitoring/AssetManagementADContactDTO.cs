@@ -40,9 +40,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Usncreated { get; set; }
 
-		public DateTime Whenchanged { get; set; }
+		public DateTime? Whenchanged { get; set; }
 
-		public DateTime Whencreated { get; set; }
+		public DateTime? Whencreated { get; set; }
 
 		public static object Zip { get; set; }
 	}

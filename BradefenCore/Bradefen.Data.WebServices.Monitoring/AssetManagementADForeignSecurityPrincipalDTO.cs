@@ -32,8 +32,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Usncreated { get; set; }
 
-		public DateTime Whenchanged { get; set; }
+		public DateTime? Whenchanged { get; set; }
 
-		public DateTime Whencreated { get; set; }
+		public DateTime? Whencreated { get; set; }
 	}
 }

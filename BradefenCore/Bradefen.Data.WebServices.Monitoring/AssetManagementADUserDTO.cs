@@ -90,7 +90,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Title { get; set; }
 
-		public object UserAccountControl { get; set; }
+		public global::Bradefen.Data.Entities.Monitoring.Nable.Assets.UserAccountControl UserAccountControl { get; set; }
 
 		public static object UserIsAdministrator { get; set; }
 
@@ -98,9 +98,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Usncreated { get; set; }
 
-		public DateTime WhenChanged { get; set; }
+		public DateTime? WhenChanged { get; set; }
 
-		public DateTime WhenCreated { get; set; }
+		public DateTime? WhenCreated { get; set; }
 
 		public string Zip { get; set; }
 	}

@@ -31,5 +31,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string UninstallString { get; set; }
 
 		public string Version { get; set; }
+
+		public string IdentifyingNumber { get; set; }
 	}
 }

@@ -94,5 +94,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string TotalPhysicalMemory { get; set; }
 
 		public string UserName { get; set; }
+
+		public bool HasTpmModule { get; set; }
+
+		public string TpmVersion { get; set; }
+
+		public bool RebootPending { get; set; }
 	}
 }

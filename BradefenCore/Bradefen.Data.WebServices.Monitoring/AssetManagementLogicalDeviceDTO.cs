@@ -2,13 +2,13 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementLogicalDeviceDTO {
 		public bool? Automount { get; set; }
 
-		public object BitlockerStatus { get; set; }
+		public global::Bradefen.Interfaces.Bitlocker.AssetManagementBitlockerLockStatus BitlockerStatus { get; set; }
 
 		public int DeviceI3D { get; set; }
 
 		public string DeviceID { get; set; }
 
-		public object DriveType { get; set; }
+		public global::Bradefen.Interfaces.LogicalDevice.LogicalDeviceDriveType? DriveType { get; set; }
 
 		public static object EncryptionText { get; set; }
 

@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string CreationClassName { get; set; }
 
-		public int DataWidth { get; set; }
+		public int? DataWidth { get; set; }
 
 		public string Description { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementNetworkAdapterDTO {
-		public object AdapterTypeId { get; set; }
+		public global::Bradefen.Interfaces.Monitoring.AssetManagement.AssetManagementNetworkAdapterTyp AdapterTypeId { get; set; }
 
 		public string DHCPServer { get; set; }
 
@@ -34,7 +34,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string MaxSpeed { get; set; }
 
-		public object NetConnectionStatus { get; set; }
+		public global::Bradefen.Interfaces.Monitoring.AssetManagement.NetworkAdapterNetConnectionStatus NetConnectionStatus { get; set; }
 
 		public string SecondaryDNSServer { get; set; }
 

@@ -17,5 +17,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public int? StatusInfo { get; set; }
 
 		public string SystemName { get; set; }
+
+		public bool IsPrimaryDrive { get; set; }
 	}
 }

@@ -5,5 +5,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string InstanceName { get; set; }
 
 		public long SQLServerI3D { get; set; }
+
+		public global::System.Collections.Generic.List<AssetManagementSQLDatabaseDTO> AssetManagementSQLDatabaseList { get; set; }
 	}
 }

@@ -19,5 +19,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public object LastSync { get; set; }
 
 		public object ServerInfo { get; set; }
+
+		public global::System.Collections.Generic.List<AssetManagementSQLInstanceDTO> AssetManagementSQLInstanceList { get; set; }
 	}
 }

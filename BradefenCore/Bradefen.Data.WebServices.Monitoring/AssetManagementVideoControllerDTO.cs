@@ -24,6 +24,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string SystemName { get; set; }
 
-		public object VideoControllerId { get; set; }
+		public string VideoControllerId { get; set; }
 	}
 }

@@ -13,7 +13,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementApplicationDTO[] AssetManagementApplicationDTO { get; set; }
 
-		public global::System.Collections.Generic.List<AssetManagementDeviceDTO> AssetManagementDeviceDTO { get; set; }
+		public AssetManagementDeviceDTO[] AssetManagementDeviceDTO { get; set; }
 
 		public global::System.Collections.Generic.List<AssetManagementDeviceEventLogTypeDTO> AssetManagementDeviceEventLogTypeDtos { get; set; }
 
@@ -37,7 +37,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementOSFeatureDTO[] AssetManagementOSFeatureDTO { get; set; }
 
-		public object AssetManagementPatchDTO { get; set; }
+		public global::System.Collections.Generic.List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO> AssetManagementPatchDTO { get; set; }
 
 		public AssetManagementPhysicalDriveDTO[] AssetManagementPhysicalDriveDTO { get; set; }
 

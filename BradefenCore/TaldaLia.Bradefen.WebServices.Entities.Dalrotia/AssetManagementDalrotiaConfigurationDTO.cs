@@ -34,7 +34,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool BlockWebCategorizer { get; set; }
 
-        public object BlockWebCatList { get; set; }
+        public List<DalrotiaBlockWebCategoryType> BlockWebCatList { get; set; }
 
         public bool BootsektorStart { get; set; }
 
@@ -56,7 +56,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool DomainFirewallNotification { get; set; }
 
-        public object ExclDiffListMime { get; set; }
+        public List<DalrotiaExcludedMimeType> ExclDiffListMime { get; set; }
 
         public IEnumerable<string> ExclListUrl { get; set; }
 
@@ -124,7 +124,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public List<string> OnAccessExcludedProcesses { get; set; }
 
-        public object OnAccessExtensionList { get; set; }
+        public List<string> OnAccessExtensionList { get; set; }
 
         public DalrotiaOnAccessScanAllFilesEnum OnAccessScanAllFiles { get; set; }
 
@@ -186,7 +186,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public DalrotiaWin32HeuristicModeEnum Pop3Win32HeuristicMode { get; set; }
 
-        public object PrefixDiff { get; set; }
+        public DalrotiaHazardCategoryEnum PrefixDiff { get; set; }
 
         public DalrotiaActionForInfectedEnum PrimaryActionForInfected { get; set; }
 
@@ -226,7 +226,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool ScanArchiveCutRecursionDepth { get; set; }
 
-        public object ScanArchiveExclude { get; set; }
+        public List<DalrotiaScanArchiveEnum> ScanArchiveExclude { get; set; }
 
         public int ScanArchiveRecursionDepth { get; set; }
 
@@ -234,13 +234,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool ScanArchivSmartExtensions { get; set; }
 
-        public object ScanFlags { get; set; }
+        public DalrotiaScanFlagsBrimeVanEnum ScanFlags { get; set; }
 
         public bool ScannerMacroVirusHeuristic { get; set; }
 
         public DalrotiaActionForInfectedEnum ScannerPrimaryActionForInfected { get; set; }
 
-        public object ScannerScanDiffExtension { get; set; }
+        public List<string> ScannerScanDiffExtension { get; set; }
 
         public DalrotiaReportLevelEnum ScannerScanReportLevel { get; set; }
 
@@ -262,7 +262,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public DalrotiaActionForInfectedEnum SecondaryActionForInfected { get; set; }
 
-        public object SecurityExtension { get; set; }
+        public DalrotiaPasswortProtect SecurityExtension { get; set; }
 
         public string SetupMode { get; set; }
 

@@ -4,9 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 {
     public class AntivirusThreatDTO
     {
-        public object Action { get; set; }
+        public ThreatAction Action { get; set; }
 
-        public object Category { get; set; }
+        public ThreatCategory Category { get; set; }
 
         public DateTime DetectionTime { get; set; }
 
@@ -22,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public ProductType ProductType { get; set; }
 
-        public object Severity { get; set; }
+        public ThreatSeverity Severity { get; set; }
 
         public object Status { get; set; }
 
@@ -34,6 +34,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public ThreatTaskStatus? ThreatTaskStatus { get; set; }
 
-        public object Type { get; set; }
+        public ThreatType Type { get; set; }
     }
 }

@@ -6,17 +6,17 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
     {
         public string Address { get; set; }
 
-        public string ChangedPassword { get; set; }
+        public DateTimeOffset? ChangedPassword { get; set; }
 
         public string City { get; set; }
 
         public string CompanyName { get; set; }
 
-        public object Country { get; set; }
+        public string Country { get; set; }
 
-        public DateTime CreateDate { get; set; }
+        public DateTimeOffset? CreateDate { get; set; }
 
-        public object Department { get; set; }
+        public string Department { get; set; }
 
         public string DistinguishedName { get; set; }
 
@@ -24,23 +24,23 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
 
         public string ImmutableID { get; set; }
 
-        public bool IsAccountEnabled { get; set; }
+        public bool? IsAccountEnabled { get; set; }
 
-        public bool IsSyncEnabled { get; set; }
+        public bool? IsSyncEnabled { get; set; }
 
         public string JobTitle { get; set; }
 
-        public object LastSync { get; set; }
+        public DateTimeOffset? LastSync { get; set; }
 
         public string Name { get; set; }
 
-        public int ObjectID { get; set; }
+        public string ObjectID { get; set; }
 
-        public object OfficeLocation { get; set; }
+        public string OfficeLocation { get; set; }
 
-        public object PasswordPolicies { get; set; }
+        public string PasswordPolicies { get; set; }
 
-        public int PhoneNumber { get; set; }
+        public string PhoneNumber { get; set; }
 
         public string PostalCode { get; set; }
 
@@ -48,8 +48,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
 
         public string SamAccountName { get; set; }
 
-        public int SecurityID { get; set; }
+        public string SecurityID { get; set; }
 
-        public bool UserType { get; set; }
+        public string UserType { get; set; }
     }
 }

@@ -69,7 +69,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray
 
         public string Tag { get; set; }
 
-        public bool Use { get; set; }
+        public global::Bradefen.Interfaces.Monitoring.Nable.Assets.MemoryArray.MemoryArrayUse? Use { get; set; }
 
         public string Version { get; set; }
 

@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public string Description { get; set; }
 
-        public object MsrcSeverity { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update.WindowsUpdateSeverity MsrcSeverity { get; set; }
 
         public string Name { get; set; }
     }

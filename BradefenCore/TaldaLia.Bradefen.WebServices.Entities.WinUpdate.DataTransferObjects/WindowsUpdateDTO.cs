@@ -39,9 +39,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public DateTime LastDeploymentChangeTime { get; set; }
 
-        public int MaxDownloadSize { get; set; }
+        public decimal MaxDownloadSize { get; set; }
 
-        public int MinDownloadSize { get; set; }
+        public decimal MinDownloadSize { get; set; }
 
         public string MsrcSeverity { get; set; }
 
@@ -71,6 +71,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object UninstallationNotes { get; set; }
 
-        public int UpdateID { get; set; }
+        public string UpdateID { get; set; }
     }
 }

@@ -15,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public object IsDownloaded { get; set; }
 
-        public int UpdateID { get; set; }
+        public string UpdateID { get; set; }
 
         public DateTime? WasInstalledOn { get; set; }
     }

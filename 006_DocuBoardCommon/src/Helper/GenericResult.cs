@@ -128,6 +128,44 @@ namespace DocuBoard.Common.Helper
 				ExitCode = exitCode
 			};
 		}
+
+		/// <summary>
+		/// Creates a successful result without data and with a warning message.
+		/// </summary>
+		/// <param name="message">Warning message.</param>
+		public static new Result<T> AsWarning(string message)
+		{
+			return new Result<T>
+			{
+				IsSuccess = true,
+				Message = message
+			};
+		}
+
+		/// <summary>
+		/// Creates a result of this data type with the state, message, solution, exit code and
+		/// exception of another result.
+		/// </summary>
+		/// <param name="result">The result to take over.</param>
+		public static Result<T> FromResult(Result result)
+		{
+			return new Result<T>
+			{
+				IsSuccess = result.IsSuccess,
+				Message = result.Message,
+				Solution = result.Solution,
+				ExitCode = result.ExitCode,
+				Exception = result.Exception
+			};
+		}
+
+		/// <summary>
+		/// A value stands for a successful result with that value as data.
+		/// </summary>
+		public static implicit operator Result<T>(T data)
+		{
+			return AsSuccess(data);
+		}
 		#endregion
 	}
 }

@@ -11,6 +11,8 @@ namespace DocuBoard.Contracts.HyperV.Enums
         Floppy = 0,
         CDROM = 1,
         HardDrive = 2,
-        PXEBoot = 3
+        PXEBoot = 3,
+        Other = 4,
+        Unknown = 5
     }
 }

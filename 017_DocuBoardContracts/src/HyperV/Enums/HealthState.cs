@@ -6,8 +6,9 @@ namespace DocuBoard.Contracts.HyperV.Enums
     public enum HealthState
     {
         /// <summary>
-        /// Only 5, 20 and 25 are named; any other number matches no member.
+        /// Only 0, 5, 20 and 25 are named; any other number matches no member.
         /// </summary>
+        Unknown = 0,
         Ok = 5,
         MajorFailure = 20,
         CriticalFailure = 25

@@ -9,6 +9,8 @@ namespace DocuBoard.Contracts.SNMP.Enums
         Computer,
         Printer,
         Router,
-        Switch
+        Switch,
+        Device,
+        Unknown
     }
 }

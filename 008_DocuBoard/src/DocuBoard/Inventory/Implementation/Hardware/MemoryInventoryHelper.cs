@@ -324,7 +324,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
         {
             // Must run before InventoryData for progress to show. TaskResult is used with ?.
             // there, so without it the messages are silently skipped.
-            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16308", "Arbeitsspeicher"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), icon: ImageService.RAM);
+            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16308", "Arbeitsspeicher"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), imageUri: ImageService.RAM);
             return TaskResult;
         }
     }

@@ -264,7 +264,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
         /// </summary>
         public override IVariableWizardTaskResult CreateTaskResult(IVariableWizardTaskResult parentResult)
         {
-            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16311", "Monitore"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), simpleState: false, ImageService.Monitors, 1u);
+            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16311", "Monitore"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), withPercentage: false, ImageService.Monitors, 1u);
 
             return TaskResult;
         }

@@ -148,7 +148,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 
         public override IVariableWizardTaskResult CreateTaskResult(IVariableWizardTaskResult parentResult)
         {
-            TaskResult = parentResult.CreateSubResult("Mainboard", BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), simpleState: false, ImageService.Mainboard, 1u);
+            TaskResult = parentResult.CreateSubResult("Mainboard", BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), withPercentage: false, ImageService.Mainboard, 1u);
 
             return TaskResult;
         }

@@ -58,7 +58,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 
         public override IVariableWizardTaskResult CreateTaskResult(IVariableWizardTaskResult parentResult)
         {
-            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16301", "Netzwerk Adapter Konfiguration"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), simpleState: false, ImageService.NetworkAdapter, 1u);
+            TaskResult = parentResult.CreateSubResult(BradefenLocalization.GetLocalizedString("16301", "Netzwerk Adapter Konfiguration"), BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."), withPercentage: false, ImageService.NetworkAdapter, 1u);
 
             return TaskResult;
         }

@@ -135,8 +135,8 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 				BradefenLocalization.GetLocalizedString("16307", "Prozessor"),
 				BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."),
 				false,
-				imageService: ImageService.CPU,
-				order: 2
+				imageUri: ImageService.CPU,
+				percentageWeighting: 2
 			);
 
 			return this.TaskResult;

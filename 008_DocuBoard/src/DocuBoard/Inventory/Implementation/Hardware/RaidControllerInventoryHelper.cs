@@ -92,8 +92,8 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 				BradefenLocalization.GetLocalizedString("16305", "Raid Controller"),
 				BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."),
 				false,
-				imageService: ImageService.RAID,
-				order: 1
+				imageUri: ImageService.RAID,
+				percentageWeighting: 1
 			);
 
 			return this.TaskResult;

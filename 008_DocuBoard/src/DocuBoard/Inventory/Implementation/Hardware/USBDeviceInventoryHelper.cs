@@ -97,8 +97,8 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 				BradefenLocalization.GetLocalizedString("16303", "USB Geräte"),
 				BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."),
 				false,
-				imageService: ImageService.USB,
-				order: 1
+				imageUri: ImageService.USB,
+				percentageWeighting: 1
 			);
 
 			return this.TaskResult;

@@ -125,8 +125,8 @@ namespace DocuBoard.Inventory.Implementation.Hardware
 				BradefenLocalization.GetLocalizedString("16304", "Grafikkarte"),
 				BradefenLocalization.GetLocalizedString("16267", "Warte auf Beginn..."),
 				false,
-				imageService: ImageService.VideoController,
-				order: 1
+				imageUri: ImageService.VideoController,
+				percentageWeighting: 1
 			);
 
 			return this.TaskResult;

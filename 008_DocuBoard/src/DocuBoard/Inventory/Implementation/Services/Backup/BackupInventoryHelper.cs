@@ -145,7 +145,7 @@ public class BackupInventoryHelper
         {
             TaskResult?.CancelTask(
                 _localization.GetLocalizedString("16097", "Der Vorgang wurde durch den Benutzer abgebrochen."), null,
-                VariableWizardSuccessState.Failure);
+                VariableWizardSuccessState.Error);
             return null;
         }
 
@@ -214,11 +214,11 @@ public class BackupInventoryHelper
                     TaskResult?.CancelTask(
                         _localization.GetLocalizedString("22073",
                             "Die Backup-Daten konnten nicht ausgelesen werden. Eventuell haben Sie nicht die richtige Datenbank ausgewählt, oder diese Datenbank wird aktuell nicht unterstützt.") +
-                        Environment.NewLine + e.Message, null, VariableWizardSuccessState.Failure);
+                        Environment.NewLine + e.Message, null, VariableWizardSuccessState.Error);
                 }
                 catch (Exception e)
                 {
-                    TaskResult?.CancelTask(e.Message, null, VariableWizardSuccessState.Failure);
+                    TaskResult?.CancelTask(e.Message, null, VariableWizardSuccessState.Error);
                 }
             }
         }
@@ -238,7 +238,7 @@ public class BackupInventoryHelper
         // The sub-result must be created before InventoryBackup is called; otherwise TaskResult
         // stays null and no progress is reported.
         TaskResult = parentResult.CreateSubResult("Backup",
-            _localization.GetLocalizedString("16267", "Warte auf Beginn..."), imageSource: _imageService.Backup);
+            _localization.GetLocalizedString("16267", "Warte auf Beginn..."), imageUri: _imageService.Backup);
         return TaskResult;
     }
 

@@ -1,5 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring {
-	public interface ISearchResult {
-		object Updates { get; set; }
-	}
-}

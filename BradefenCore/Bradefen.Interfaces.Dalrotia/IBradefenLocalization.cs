@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.Dalrotia {
-	public interface IBradefenLocalization {
-		string GetLocalizedString(string value, string value1);
-	}
-}

@@ -1,0 +1,55 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
+{
+    /// <summary>
+    /// A detected threat's category as Windows Defender numbers it (MSFT_MpThreat.CategoryID).
+    /// </summary>
+    public enum ThreatCategory
+    {
+        Invalid = 0,
+        Adware = 1,
+        Spyware = 2,
+        Passwordstealer = 3,
+        Trojandownloader = 4,
+        Worm = 5,
+        Backdoor = 6,
+        Remoteaccesstrojan = 7,
+        Trojan = 8,
+        Emailflooder = 9,
+        Keylogger = 10,
+        Dialer = 11,
+        Monitoringsoftware = 12,
+        Browsermodifier = 13,
+        Cookie = 14,
+        Browserplugin = 15,
+        Aolexploit = 16,
+        Nuker = 17,
+        Securitydisabler = 18,
+        Jokeprogram = 19,
+        Hostileactivexcontrol = 20,
+        Softwarebundler = 21,
+        Stealthnotifier = 22,
+        Settingsmodifier = 23,
+        Toolbar = 24,
+        Remotecontrolsoftware = 25,
+        Trojanftp = 26,
+        Potentialunwantedsoftware = 27,
+        Icqexploit = 28,
+        Trojantelnet = 29,
+        Filesharingprogram = 30,
+        MalwareCreationTool = 31,
+        RemoteControlSoftware = 32,
+        Tool = 33,
+        TrojanDenialofservice = 34,
+        TrojanDropper = 36,
+        TrojanMassmailer = 37,
+        TrojanMonitoringsoftware = 38,
+        TrojanProxyserver = 39,
+        Virus = 40,
+        Known = 42,
+        Unknown = 43,
+        Spp = 44,
+        Behavior = 45,
+        Vulnerabiltiy = 46,
+        Policy = 47
+    }
+}

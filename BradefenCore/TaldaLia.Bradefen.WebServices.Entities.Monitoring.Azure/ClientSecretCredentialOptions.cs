@@ -1,7 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure
-{
-    public class ClientSecretCredentialOptions
-    {
-        public object AuthorityHost { get; set; }
-    }
-}
