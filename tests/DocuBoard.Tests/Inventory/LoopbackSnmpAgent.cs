@@ -24,7 +24,7 @@ namespace DocuBoard.Tests.Inventory
             _thread.Start();
         }
 
-        public static byte[] Counter32(uint value) => Tlv(0x41, BitConverter.GetBytes(value).Reverse().SkipWhile(b => b == 0).DefaultIfEmpty((byte)0).ToArray());
+        public static byte[] Counter32(uint value) => Tlv(0x41, Enumerable.Reverse(BitConverter.GetBytes(value)).SkipWhile(b => b == 0).DefaultIfEmpty((byte)0).ToArray());
 
         public static byte[] Text(string value) => Tlv(0x04, System.Text.Encoding.ASCII.GetBytes(value));
 
