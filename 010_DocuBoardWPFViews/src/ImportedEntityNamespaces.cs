@@ -231,3 +231,125 @@ namespace TaldaLia.Bradefen.WebServices.Monitoring.Inventory
 namespace TaldaLia.Bradefen.WebServices.WebServiceAccess.Base
 {
 }
+
+// Namespaces that files of this part import and no part declares.
+namespace DocuBoard.Api
+{
+}
+
+namespace DocuBoard.Api.Asset.Services
+{
+}
+
+namespace DocuBoard.Contracts.Connector
+{
+}
+
+namespace DocuBoard.Contracts.Services
+{
+}
+
+namespace DocuBoard.Contracts.UI
+{
+}
+
+namespace DocuBoard.DAL.Databases
+{
+}
+
+namespace DocuBoard.DAL.Entities
+{
+}
+
+namespace DocuBoard.DataObjects.Entities.CometBackup
+{
+}
+
+namespace DocuBoard.DataObjects.Enums.Misc
+{
+}
+
+namespace DocuBoard.Resources
+{
+}
+
+namespace DocuBoard.ViewModels
+{
+}
+
+namespace DocuBoard.WPF.Endpoints
+{
+}
+
+namespace DocuBoard.WPF.Implementations.Branding.Dalrotia
+{
+}
+
+namespace DocuBoard.WPF.Implementations.Branding.Talvinia
+{
+}
+
+namespace DocuBoard.WPF.Implementations.N13Documentation
+{
+}
+
+namespace DocuBoard.WPF.Implementations.RavenDb.Registration
+{
+}
+
+namespace DocuBoard.WPF.Implementations.RavenDb.Services
+{
+}
+
+namespace DocuBoard.WPF.Implementations.RavenDb.Services.Backup
+{
+}
+
+namespace DocuBoard.WPF.Implementations.Refactoring.ServerConnection
+{
+}
+
+namespace DocuBoard.WPF.Implementations.Session
+{
+}
+
+namespace DocuBoard.WPF.Implementations.Worker
+{
+}
+
+namespace DocuBoard.WPF.Localization
+{
+}
+
+namespace DocuBoard.WPF.Styles.AppTheme
+{
+}
+
+namespace DocuBoard.WPF.Styles.Themes
+{
+}
+
+namespace DocuBoard.WPF.ViewModels
+{
+}
+
+namespace DocuBoard.WPF.Views.BT.Archive
+{
+}
+
+namespace DocuBoard.WPF.Views.Client
+{
+}
+
+namespace DocuBoard.WPF.Views.Main
+{
+}
+
+namespace DocuBoard.WPF.Windows
+{
+}
+
+namespace DocuBoard.WPF.Worker
+{
+}
+

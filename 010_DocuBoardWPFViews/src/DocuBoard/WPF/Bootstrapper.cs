@@ -99,7 +99,7 @@ namespace DocuBoard.WPF
             _container.Install(FromAssembly.This());
             _container.Install(FromAssembly.Containing(typeof(IDocumentationPageDialogManager)));
             _container.Install(FromAssembly.Containing(typeof(BradefenInstaller)));
-            _container.Install(FromAssembly.Containing(typeof(DevExpressControls.Controls.DirectNow.MainView.DirectNowMainViewModel)));
+            _container.Install(FromAssembly.Containing(typeof(Zenvirix.DevExpressControls.Controls.DirectNow.MainView.DirectNowMainViewModel)));
             _container.Install(FromAssembly.Containing(typeof(CometService)));
             // The collection resolver lets components depend on arrays or lists of all registered
             // implementations. The false argument keeps empty collections from being resolved.
@@ -122,7 +122,7 @@ namespace DocuBoard.WPF
                 Assembly.GetAssembly(typeof(Bootstrapper)),
                 Assembly.GetAssembly(typeof(IDocumentationPageDialogManager)),
                 Assembly.GetAssembly(typeof(BradefenInstaller)),
-                Assembly.GetAssembly(typeof(DevExpressControls.Controls.DirectNow.MainView.DirectNowMainViewModel)),
+                Assembly.GetAssembly(typeof(Zenvirix.DevExpressControls.Controls.DirectNow.MainView.DirectNowMainViewModel)),
                 Assembly.GetAssembly(typeof(CometService))
             };
         }

@@ -29,7 +29,7 @@ namespace DocuBoard.WPF.Views.Settings.Webservice
     /// Settings page that edits one named webservice connection at a time; the page fields mirror
     /// the selected instance and are written back to it only on save.
     /// </summary>
-    public class WebserviceSettingsViewModel : Zenvirix.MVVM.Util.SettingsPage
+    public class WebserviceSettingsViewModel : SettingsPage
     {
         #region Fields
 

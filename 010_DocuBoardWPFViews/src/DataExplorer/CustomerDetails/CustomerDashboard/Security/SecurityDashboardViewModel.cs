@@ -28,7 +28,7 @@ using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Implementations.ViewModels.LoadUnload;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Extensions.TaskExtensions;
+using static Zenvirix.MVVM.Util.Util.Extensions.TaskExtensions;
 using GarteRex.Common.Extensions;
 
 namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Security

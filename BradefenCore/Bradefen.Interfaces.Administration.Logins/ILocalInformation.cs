@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Administration.Logins {
-	public interface ILocalInformation {
-	}
-}
