@@ -58,3 +58,4 @@ namespace DocuBoard.WPF.Views.TwoFactor.Views.Dialogs { }
 namespace DocuBoard.WPF.Views.VariableWizard { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
+namespace DocuBoard.WPF.Implementations.DirectNow { }

@@ -317,7 +317,7 @@ namespace DocuBoard.WPF.Implementations.Worker
 {
 }
 
-namespace DocuBoard.WPF.Localization
+namespace DocuBoard.Common.LocalizationHelper
 {
 }
 

@@ -4,7 +4,7 @@ namespace Bradefen.Interfaces.Administration.Logins {
 	public class ApplicationKind {
 		public static ApplicationKind BrimevanBradefenUpdater { get; set; }
 
-		public static object BrimevanCompliance { get; set; }
+		public static ApplicationKind BrimevanCompliance { get; set; }
 
 		public static ApplicationKind BrimevanDirectNowRealtimeConnection { get; set; }
 

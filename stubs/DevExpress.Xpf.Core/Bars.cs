@@ -75,6 +75,10 @@ namespace DevExpress.Xpf.Bars
         public ObservableCollection<object> Items { get; }
     }
 
+    public class BarItemSeparator : BarItem
+    {
+    }
+
     public abstract class BarItemLinkBase : FrameworkContentElement
     {
     }

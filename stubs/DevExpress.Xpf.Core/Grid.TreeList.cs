@@ -1,10 +1,16 @@
-// Stand-in for DevExpress.Xpf.Grid.TreeList (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the tree list's event arguments.
+// Stand-in for DevExpress.Xpf.Grid.TreeList (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the tree list's data controller and event arguments.
 
 using System;
 using System.Windows;
 
 namespace DevExpress.Xpf.Grid.TreeList
 {
+    public class TreeListDataController
+    {
+        /// <summary>Turns off the check for tree list data changed from another thread.</summary>
+        public static bool DisableThreadingProblemsDetection { get; set; }
+    }
+
     public class TreeListNodeEventArgs : RoutedEventArgs
     {
         public TreeListNodeEventArgs(TreeListNode node) { Node = node; }

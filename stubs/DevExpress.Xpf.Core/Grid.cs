@@ -200,6 +200,33 @@ namespace DevExpress.Xpf.Grid
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event GridColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        /// <summary>Writes each column's field name, width, visibility and grouping as XML.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var root = new System.Xml.Linq.XElement("Layout");
+            foreach (var column in Columns)
+                root.Add(new System.Xml.Linq.XElement("Column", new System.Xml.Linq.XAttribute("FieldName", column.FieldName ?? string.Empty),
+                    new System.Xml.Linq.XAttribute("Width", column.Width.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                    new System.Xml.Linq.XAttribute("Visible", column.Visible), new System.Xml.Linq.XAttribute("GroupIndex", column.GroupIndex)));
+            root.Save(stream);
+        }
+
+        /// <summary>Gives the columns named in the XML their stored width, visibility and grouping.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            foreach (var element in System.Xml.Linq.XElement.Load(stream).Elements("Column"))
+            {
+                foreach (var column in Columns)
+                {
+                    if (column.FieldName != (string)element.Attribute("FieldName"))
+                        continue;
+                    column.Width = double.Parse((string)element.Attribute("Width"), System.Globalization.CultureInfo.InvariantCulture);
+                    column.Visible = (bool)element.Attribute("Visible");
+                    column.GroupIndex = (int)element.Attribute("GroupIndex");
+                }
+            }
+        }
     }
 
     public abstract class DataViewBase : Control

@@ -259,7 +259,7 @@ namespace DocuBoard.WPF.Views.Dashboard
             var currentInventoryVersion = GetType().Assembly.GetName().Version;
             var onlineInventoryVersion =
                 new Version(await webClient.DownloadStringTaskAsync(
-                    Settings.Default.DashboardVersionLink));
+                    Properties.Settings.Default.DashboardVersionLink));
             var inventoryVersionAvailable = onlineInventoryVersion > currentInventoryVersion;
 
             // Check web service version.
@@ -269,7 +269,7 @@ namespace DocuBoard.WPF.Views.Dashboard
             var currentWebServiceVersion = new Version(currentWebServiceVersionResult.Data);
             var onlineWebServiceVersion =
                 new Version(await webClient.DownloadStringTaskAsync(
-                    Settings.Default.WebServiceVersionLink));
+                    Properties.Settings.Default.WebServiceVersionLink));
             var webServiceVersionAvailable = onlineWebServiceVersion > currentWebServiceVersion;
 
             NewVersionAvailable = inventoryVersionAvailable || webServiceVersionAvailable;

@@ -11,6 +11,18 @@ namespace DocuBoard.DataObjects.Entities
     public class PortalWebserviceAuthentification : ILocalInformation
     {
         [DataMember]
+        public string Username { get; set; }
+
+        [DataMember]
+        public string Password { get; set; }
+
+        [DataMember]
+        public string FtpsUsername { get; set; }
+
+        [DataMember]
+        public string FtpsPassword { get; set; }
+
+        [DataMember]
         public bool UseCustomProxy { get; set; }
 
         [DataMember]

@@ -16,6 +16,13 @@ namespace GarteRex.Common.Extensions {
 		}
 
 		/// <summary>
+		/// Returns the untyped sequence (an event's changed items, ...), or an empty one where it is null.
+		/// </summary>
+		public static System.Collections.IEnumerable EmptyIfNull(this System.Collections.IEnumerable source) {
+			return source ?? Enumerable.Empty<object>();
+		}
+
+		/// <summary>
 		/// Whether the sequence holds no item (a null sequence counts as empty).
 		/// </summary>
 		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) {

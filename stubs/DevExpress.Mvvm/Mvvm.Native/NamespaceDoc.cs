@@ -1,5 +1,5 @@
-// Stand-in for the namespace DevExpress.Mvvm.Native (DevExpress MVVM v22.1). The code imports it but uses none of
-// its members, so the stand-in only declares the namespace.
+// Stand-in for the namespace DevExpress.Mvvm.Native (DevExpress MVVM v22.1); LinqExtensions holds the members
+// the code calls.
 namespace DevExpress.Mvvm.Native
 {
     internal static class NamespaceDoc

@@ -14,6 +14,7 @@ using System.Windows;
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.Resolvers.SpecializedResolvers;
 using Castle.Windsor;
+using Castle.Windsor.Installer;
 using Caliburn.Micro;
 using CometBackupApi.Services.Comet;
 using DevExpress.Xpf.Grid.TreeList;
@@ -38,6 +39,7 @@ using DocuBoard.WPF.Exceptions;
 using DocuBoard.WPF.Exceptions.Handlers;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;
+using ProcessHelper = RMM.Checks.Shared.ProcessHelper;
 using DocuBoard.WPF.Helpers.Exception;
 using DocuBoard.WPF.Localization;
 using DocuBoard.WPF.Resources;
@@ -109,10 +111,13 @@ namespace DocuBoard.WPF
             // Every AutoMapper Profile in this assembly is registered, so a new profile needs no
             // manual wiring. Each profile must have a public parameterless constructor.
             IEnumerable<Type> configInstances = typeof(Bootstrapper).Assembly.GetTypes().Where(x => typeof(Profile).IsAssignableFrom(x));
-            foreach (Type type in configInstances)
+            Mapper.Initialize(configuration =>
             {
-                Mapper.Configuration.AddProfile(Activator.CreateInstance(type) as Profile);
-            }
+                foreach (Type type in configInstances)
+                {
+                    configuration.AddProfile(Activator.CreateInstance(type) as Profile);
+                }
+            });
             DXConventions.Install();
         }
         protected override IEnumerable<Assembly> SelectAssemblies()

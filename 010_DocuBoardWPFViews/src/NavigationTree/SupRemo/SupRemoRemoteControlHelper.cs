@@ -13,6 +13,7 @@ using DocuBoard.Contracts.ActivityFeed;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.WPF.Helpers;
+using ProcessHelper = RMM.Checks.Shared.ProcessHelper;
 using Microsoft.VisualStudio.Threading;
 using Microsoft.Win32;
 using Zenvirix.DevExpressControls.Controls.DeviceDashboard.Interfaces;

@@ -16,7 +16,7 @@ namespace DocuBoard.WPF.Utilities.AutoMapper;
 
 public class RiverModelConfiguration : Profile
 {
-    protected override void Configure()
+    public RiverModelConfiguration()
     {
         // Mapper for scanner directory of an antivirus policy
 
