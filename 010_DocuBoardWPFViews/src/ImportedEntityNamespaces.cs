@@ -281,14 +281,6 @@ namespace DocuBoard.WPF.Endpoints
 {
 }
 
-namespace DocuBoard.WPF.Implementations.Branding.Dalrotia
-{
-}
-
-namespace DocuBoard.WPF.Implementations.Branding.Talvinia
-{
-}
-
 namespace DocuBoard.WPF.Implementations.N13Documentation
 {
 }

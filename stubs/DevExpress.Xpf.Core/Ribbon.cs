@@ -75,8 +75,8 @@ namespace DevExpress.Xpf.Ribbon
     {
         public RibbonPage() { Groups = new RibbonPageGroupCollection(); }
         public RibbonPageGroupCollection Groups { get; }
-        public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(string), typeof(RibbonPage));
-        public string Caption { get { return (string)GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
+        public static readonly DependencyProperty CaptionProperty = DependencyProperty.Register("Caption", typeof(object), typeof(RibbonPage));
+        public object Caption { get { return GetValue(CaptionProperty); } set { SetValue(CaptionProperty, value); } }
         public static readonly DependencyProperty CaptionTemplateProperty = DependencyProperty.Register("CaptionTemplate", typeof(DataTemplate), typeof(RibbonPage));
         public DataTemplate CaptionTemplate { get { return (DataTemplate)GetValue(CaptionTemplateProperty); } set { SetValue(CaptionTemplateProperty, value); } }
         public System.Collections.Generic.IEnumerable<RibbonPageGroup> ActualGroups { get { return Groups; } }

@@ -80,6 +80,28 @@ namespace DocuBoard.WPF.Extensions
         }
 
         /// <summary>
+        /// Shows a dialog at the given start size and maximum size; a size left null stays as the
+        /// window decides it.
+        /// </summary>
+        /// <returns>The dialog result.</returns>
+        public static Task<bool?> ShowDialogAsync(this IWindowManager windowManager, object rootModel, object context = null, ResizeMode resizeMode = ResizeMode.CanResize,
+            double? width = null, double? height = null, double? maxWidth = null, double? maxHeight = null)
+        {
+            var settings = new System.Collections.Generic.Dictionary<string, object> { { nameof(Window.ResizeMode), resizeMode } };
+            if (width != null || height != null)
+                settings[nameof(Window.SizeToContent)] = SizeToContent.Manual;
+            if (width != null)
+                settings[nameof(Window.Width)] = width.Value;
+            if (height != null)
+                settings[nameof(Window.Height)] = height.Value;
+            if (maxWidth != null)
+                settings[nameof(Window.MaxWidth)] = maxWidth.Value;
+            if (maxHeight != null)
+                settings[nameof(Window.MaxHeight)] = maxHeight.Value;
+            return windowManager.ShowDialogAsync(rootModel, context, settings);
+        }
+
+        /// <summary>
         /// Shows a window.
         /// </summary>
         /// <param name="rootModel">The view model.</param>
