@@ -59,3 +59,6 @@ namespace DocuBoard.WPF.Views.VariableWizard { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Implementations.DirectNow { }
+namespace DocuBoard.WPF.Views.Shell.DirectNow { }
+namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
+namespace DocuBoard.WPF.Views.Shell.Security { }

@@ -72,7 +72,7 @@ namespace DocuBoard.WPF.Views.Settings.PortalWebservice
         public string OwnDeployablePackagePath
         {
             get { return _ownDeployablePackagePath; }
-            set { Set(ref _ownDeployablePackagePath, value, () => OwnDeployablePackagePath); }
+            set { Set(ref _ownDeployablePackagePath, value); }
         }
 
         public bool ConnectedSuccessfully
