@@ -4,10 +4,10 @@ namespace Bradefen.Data.WebServices.Accounts.HotlineArea {
 
 		public int HotlineCustomCategoryI3D { get; set; }
 
-		public int? I3D { get; set; }
+		public int I3D { get; set; }
 
-		public object IsActive { get; set; }
+		public bool IsActive { get; set; }
 
-		public object Name { get; set; }
+		public string Name { get; set; }
 	}
 }

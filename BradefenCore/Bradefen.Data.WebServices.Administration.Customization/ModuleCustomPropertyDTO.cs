@@ -17,6 +17,12 @@ namespace Bradefen.Data.WebServices.Administration.Customization {
 
 		public BradefenObjectKindNumeric ObjectKind { get; set; }
 
+		public global::System.Collections.Generic.List<ModuleCustomPropertyPossibleValueDTO> PossibleValues { get; set; }
+
+		public bool Sealable { get; set; }
+
 		public int? SortOrder { get; set; }
+
+		public string ValueMask { get; set; }
 	}
 }

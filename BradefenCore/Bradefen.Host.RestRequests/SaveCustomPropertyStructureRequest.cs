@@ -6,6 +6,6 @@ namespace Bradefen.Host.RestRequests {
 
 		public int ObjectI3D { get; set; }
 
-		public object ObjectKind { get; set; }
+		public global::Bradefen.Interfaces.BradefenObjectKindNumeric ObjectKind { get; set; }
 	}
 }

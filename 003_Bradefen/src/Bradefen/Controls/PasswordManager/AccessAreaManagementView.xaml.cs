@@ -1,5 +1,5 @@
 namespace Bradefen.Controls.PasswordManager {
-	using Base.ViewModels;
+	using ViewModels;
 	using Bradefen.Controls.Extensions;
 	using DevExpress.Mvvm;
 	using DevExpress.Mvvm.UI;

@@ -27,7 +27,6 @@ using System.Windows;
 using System.Windows.Input;
 using DevExpress.Mvvm;
 using Bradefen.Interfaces.ChecklistArea;
-using Bradefen.Controls.DevExpress.ExtendedFilters;
 using Bradefen.Core.Helpers;
 using Bradefen.Core.DependencyInjection;
 

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.Entities.Administration.Employees {
-	public class CanBeNullAttribute : global::System.Attribute {
-	}
-}

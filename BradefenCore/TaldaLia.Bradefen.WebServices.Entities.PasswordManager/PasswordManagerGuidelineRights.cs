@@ -1,0 +1,18 @@
+using System;
+
+namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
+{
+    [Flags]
+    public enum PasswordManagerGuidelineRights
+    {
+        None = 0,
+        AccessDataVisible = 1,
+        AccessDataEditable = 2,
+        AccessDataDeletable = 4,
+        SealingAllowed = 8,
+        SealBreak = 16,
+        VPNAccessesEditable = 32,
+        TwoFactorAuthentification = 64,
+        Notification = 128
+    }
+}
