@@ -1,12 +1,10 @@
 using TaldaLia.Bradefen.WebServices.Entities.BradefenReportEngine;
 
 namespace Bradefen.Data.Webservices.ReportEngine {
-	public class ReportDataDTO {
+	public class ReportDataDTO : global::TaldaLia.Bradefen.WebServices.Entities.ReportEngine.NodeBaseEntityDTO {
 		public string Description { get; set; }
 
 		public int I3D { get; set; }
-
-		public string Name { get; set; }
 
 		public global::System.Collections.Generic.List<ReportGroupDTO> ParentGroups { get; set; }
 
@@ -17,7 +15,5 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 		public object ReportBase64 { get; set; }
 
 		public int ReportGroupToReportDataI3D { get; set; }
-
-		public object State { get; set; }
 	}
 }

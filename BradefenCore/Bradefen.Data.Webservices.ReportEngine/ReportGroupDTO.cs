@@ -1,5 +1,5 @@
 namespace Bradefen.Data.Webservices.ReportEngine {
-	public class ReportGroupDTO {
+	public class ReportGroupDTO : global::TaldaLia.Bradefen.WebServices.Entities.ReportEngine.NodeBaseEntityDTO {
 		public string CustomExportFilename { get; set; }
 
 		public ReportDataDTO DefaultFaxReport { get; set; }
@@ -15,8 +15,6 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 		public int I3D { get; set; }
 
 		public object ID { get; set; }
-
-		public object Name { get; set; }
 
 		public bool PDFExportActive { get; set; }
 

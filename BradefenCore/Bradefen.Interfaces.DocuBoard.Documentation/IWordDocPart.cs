@@ -2,18 +2,18 @@ namespace Bradefen.Interfaces.DocuBoard.Documentation {
 	public interface IWordDocPart {
 		string ContentRtf { get; set; }
 
-		object HideFooter { get; set; }
+		bool HideFooter { get; set; }
 
-		object HideHeader { get; set; }
+		bool HideHeader { get; set; }
 
-		object I3D { get; set; }
+		int I3D { get; set; }
 
-		object Name { get; set; }
+		string Name { get; set; }
 
 		bool NameAsHeader { get; set; }
 
-		object ParentDocI3D { get; set; }
+		int? ParentDocI3D { get; }
 
-		object RootI3D { get; set; }
+		int RootI3D { get; set; }
 	}
 }

@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.DocuBoard.Documentation {
 	public interface IWordDocPlaceholder {
-		object Caption { get; set; }
+		string Caption { get; set; }
 
 		string Key { get; set; }
 

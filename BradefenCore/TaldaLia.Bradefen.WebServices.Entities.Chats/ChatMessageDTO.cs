@@ -8,6 +8,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Chats
 
         public int DocumentI3D { get; set; }
 
+        public int ChatI3D { get; set; }
+
         public int I3D { get; set; }
 
         public bool IsDeleted { get; set; }
@@ -16,6 +18,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Chats
 
         public string Message { get; set; }
 
-        public object MessageKind { get; set; }
+        public ChatMessageKind MessageKind { get; set; }
     }
 }

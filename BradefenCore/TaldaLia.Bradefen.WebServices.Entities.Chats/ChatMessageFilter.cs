@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Chats
 {
     public class ChatMessageFilter
     {
+        public int ChatI3D { get; set; }
     }
 }

@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Chats
 {
     public class ChatMessageSyncDTO
     {
-        public string Message { get; set; }
+        public ChatMessageDTO Message { get; set; }
     }
 }

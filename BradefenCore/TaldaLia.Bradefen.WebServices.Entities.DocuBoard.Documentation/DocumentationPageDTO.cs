@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 
         public int? ParentI3D { get; set; }
 
-        public object ParentType { get; set; }
+        public DocumentationPageParentType ParentType { get; set; }
     }
 }

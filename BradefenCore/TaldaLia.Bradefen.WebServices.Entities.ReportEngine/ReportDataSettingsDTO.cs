@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine
 
         public List<ReportDataPageSettingsDTO> PageSettings { get; set; }
 
-        public object PageSizeKind { get; set; }
+        public PageSizeKinds PageSizeKind { get; set; }
 
         public bool PrintCollated { get; set; }
 

@@ -11,6 +11,7 @@ using Bradefen.Interfaces.Docu;
 using Bradefen.Interfaces.Monitoring;
 using Bradefen.Interfaces.SupRemo;
 using Bradefen.Interfaces.Veeam;
+using Bradefen.Interfaces;
 using TaldaLia.Bradefen.WebServices.Connections;
 using TaldaLia.Bradefen.WebServices.Entities.Acronis;
 using TaldaLia.Bradefen.WebServices.Entities.Docu;

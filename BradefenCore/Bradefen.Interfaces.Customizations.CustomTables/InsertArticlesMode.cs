@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Customizations.CustomTables {
-	public class InsertArticlesMode {
-	}
-}

@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Chats
+{
+    public enum ChatMessageKind
+    {
+        Text,
+        File
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
+{
+    public enum DocumentationPageParentType
+    {
+        Customer,
+        Documentation,
+        DocumentationPage
+    }
+}
