@@ -16,6 +16,18 @@ namespace Bradefen.Core.Extensions {
 		/// <summary>
 		/// The message of the exception followed by those of its inner exceptions, one a line.
 		/// </summary>
+		/// <summary>
+		/// A deep copy made by a data contract JSON round trip; knownTypes names the derived types it may meet.
+		/// </summary>
+		public static T Clone<T>(this T value, Type[] knownTypes) {
+			var serializer = new global::System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(T), knownTypes);
+			using (var stream = new global::System.IO.MemoryStream()) {
+				serializer.WriteObject(stream, value);
+				stream.Position = 0;
+				return (T)serializer.ReadObject(stream);
+			}
+		}
+
 		public static string GetFullMessage(this Exception exception) {
 			var messages = new List<string>();
 			for (var current = exception; current != null; current = current.InnerException) {

@@ -20,7 +20,7 @@ namespace Bradefen.Data.WebServices.Accounts {
 
 		Task<TaskManagementTaskDTO> SaveTask(TaskManagementTaskDTO model);
 
-		Task SearchAccounts(SearchAccountsThroughPagingRequest value);
+		Task<global::System.Collections.Generic.IList<AccountSearchItemDTO>> SearchAccounts(SearchAccountsThroughPagingRequest value);
 
 		Task TestTaskNow(object i3D);
 	}

@@ -20,5 +20,10 @@ namespace Bradefen.Host.Messages
     public class Response<T> : Response
     {
         public List<T> Result { get; set; } = new List<T>();
+
+        public static Response<T> AsSuccess(IEnumerable<T> result)
+        {
+            return new Response<T> { Status = StatusCode.OK, Result = new List<T>(result ?? new List<T>()) };
+        }
     }
 }

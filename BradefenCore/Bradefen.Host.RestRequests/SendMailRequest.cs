@@ -3,7 +3,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests.PasswordManager;
 
 namespace Bradefen.Host.RestRequests {
 	public class SendMailRequest {
-		public object Body { get; set; }
+		public global::Bradefen.Data.WebServices.Mail.MailBodyDTO Body { get; set; }
 
 		public string MailFrom { get; set; }
 
@@ -11,7 +11,7 @@ namespace Bradefen.Host.RestRequests {
 
 		public MailSettingsDTO OptionalSettings { get; set; }
 
-		public object Recipients { get; set; }
+		public global::Bradefen.Data.WebServices.Mail.MailRecipientDTO[] Recipients { get; set; }
 
 		public MailSubjectDTO Subject { get; set; }
 	}

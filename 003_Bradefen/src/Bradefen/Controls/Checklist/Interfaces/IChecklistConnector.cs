@@ -25,7 +25,7 @@ namespace Bradefen.Controls.Checklist.Interfaces
     /// <summary>
     /// The checklist connector.
     /// </summary>
-    public interface IChecklistConnector
+    public interface IChecklistConnector : Bradefen.Controls.PasswordManager.Interfaces.IAccountSearchConnector
     {
         /// <summary>
         /// The save or update checklist recurrence.

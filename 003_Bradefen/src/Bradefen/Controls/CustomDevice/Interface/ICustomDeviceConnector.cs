@@ -26,7 +26,7 @@ namespace Bradefen.Controls.CustomDevice.Interface
     /// grid therefore needs the structure for the module before values can be matched to their
     /// columns. Saving values reports only success or failure and returns no items to rebind.
     /// </summary>
-    public interface ICustomDeviceConnector
+    public interface ICustomDeviceConnector : Bradefen.Controls.PasswordManager.Interfaces.IAccountSearchConnector
     {
         /// <summary>
         /// The get categories.

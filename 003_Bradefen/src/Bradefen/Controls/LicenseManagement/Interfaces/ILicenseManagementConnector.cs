@@ -13,7 +13,7 @@ namespace Bradefen.Controls.LicenseManagement.Interfaces
 	/// Connector for custom license items, their categories and the custom property values attached
 	/// to them.
 	/// </summary>
-	public interface ILicenseManagementConnector
+	public interface ILicenseManagementConnector : Bradefen.Controls.PasswordManager.Interfaces.IAccountSearchConnector
 	{
 		Task<Response<LicenseCustomerCategoryDTO>> GetCustomLicenseCategories(GetCustomLicenseCategoriesRequest request);
 		/// <summary>

@@ -24,6 +24,7 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
     public class SearchAccountViewModel : Entities.ViewModelBase, IViewModelWithLoading
     {
         private readonly IReportServerConnector _reportServerConnector;
+        private readonly PasswordManager.Interfaces.IAccountSearchConnector _accountSearchConnector;
         private readonly IList<AccountSearchItemDTO> _assignedAccounts;
         private string _searchText;
 
@@ -101,6 +102,12 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
             _reportServerConnector = reportServerConnector;
         }
 
+        public SearchAccountViewModel(PasswordManager.Interfaces.IAccountSearchConnector accountSearchConnector, bool isEmbeddedWindow, SearchAccountMode searchAccountMode, IList<AccountSearchItemDTO> assignedAccounts = null)
+            : this(isEmbeddedWindow, searchAccountMode, assignedAccounts)
+        {
+            _accountSearchConnector = accountSearchConnector;
+        }
+
         private void DeleteSearchText()
         {
             SearchText = string.Empty;
@@ -138,6 +145,15 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
                     });
                     var searchResult = source;
                     accounts = Host.Messages.Response<AccountSearchItemDTO>.AsSuccess(searchResult);
+                }
+                else if (_accountSearchConnector != null)
+                {
+                    accounts = await _accountSearchConnector.SearchAccounts(new SearchAccountsThroughPagingRequest
+                    {
+                        EntriesPerPage = int.MaxValue,
+                        Page = 1,
+                        Filter = new AccountSearchFilter { IsActive = true, IsDefaultAddress = true, SearchText = SearchText },
+                    });
                 }
 
                 token.ThrowIfCancellationRequested();

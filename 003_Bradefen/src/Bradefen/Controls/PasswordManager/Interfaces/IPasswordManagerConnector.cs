@@ -31,7 +31,7 @@ namespace Bradefen.Controls.PasswordManager.Interfaces
     /// access-data logs, guidelines, categories, VPN and external applications, accounts, employees
     /// and mail.
     /// </summary>
-    public interface IPasswordManagerConnector
+    public interface IPasswordManagerConnector : Bradefen.Controls.PasswordManager.Interfaces.IAccountSearchConnector
     {
         /// <summary>
         /// Every call is asynchronous and returns a response wrapper, so callers check the wrapper
