@@ -16,7 +16,7 @@ namespace Bradefen.Data.WebServices.Administration.Customization {
 
 		public byte[] ValueBytes { get; set; }
 
-		public DateTime ValueDateTime { get; set; }
+		public DateTime? ValueDateTime { get; set; }
 
 		public decimal ValueDecimal { get; set; }
 

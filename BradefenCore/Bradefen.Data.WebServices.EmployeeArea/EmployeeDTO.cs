@@ -4,7 +4,9 @@ namespace Bradefen.Data.WebServices.EmployeeArea {
 	public class EmployeeDTO {
 		public DateTime CommencementDate { get; set; }
 
-		public object FirstName { get; set; }
+		public string EMail { get; set; }
+
+		public string FirstName { get; set; }
 
 		public string FullName { get; set; }
 

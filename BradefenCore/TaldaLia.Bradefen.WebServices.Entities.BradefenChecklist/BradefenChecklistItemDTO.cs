@@ -21,6 +21,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 
         public int? OrderNumber { get; set; }
 
-        public int State { get; set; }
+        public BradefenChecklistItemState State { get; set; }
     }
 }

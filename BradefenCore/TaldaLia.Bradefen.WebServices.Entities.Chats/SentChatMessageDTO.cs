@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Chats
 {
     public class SentChatMessageDTO
     {
-        public string ChatMessage { get; set; }
+        public ChatMessageSyncDTO ChatMessage { get; set; }
 
         public ChatMemberDTO Member { get; set; }
     }

@@ -18,6 +18,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public int? ParentI3D { get; set; }
 
-        public object Status { get; set; }
+        public global::Bradefen.Common.StatusType Status { get; set; }
     }
 }

@@ -4,6 +4,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
     {
         public object CategoryKind { get; set; }
 
-        public object Status { get; set; }
+        public global::Bradefen.Common.StatusType Status { get; set; }
     }
 }

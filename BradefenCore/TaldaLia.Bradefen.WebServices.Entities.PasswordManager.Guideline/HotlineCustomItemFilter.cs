@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
 {
     public class HotlineCustomItemFilter
     {
-        public int CustomerI3D { get; set; }
+        public int? CustomerI3D { get; set; }
 
         public bool IsActive { get; set; }
     }

@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
 
         public int CustomerNumber { get; set; }
 
-        public object EmployeesRights { get; set; }
+        public global::System.Collections.Generic.List<PasswordManagerEmployeeRightsDTO> EmployeesRights { get; set; }
     }
 }

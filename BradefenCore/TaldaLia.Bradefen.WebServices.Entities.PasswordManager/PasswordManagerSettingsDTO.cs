@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager
 {
     public class PasswordManagerSettingsDTO
     {
-        public object SecondsUntilNewAuthentificationPasswordManagerAccess { get; set; }
+        public int SecondsUntilNewAuthentificationPasswordManagerAccess { get; set; }
     }
 }

@@ -84,6 +84,9 @@ namespace DevExpress.Xpf.Grid
     public abstract class DataControlBase : Control
     {
         public const int InvalidRowHandle = int.MinValue;
+        int _dataUpdateDepth;
+        public void BeginDataUpdate() { _dataUpdateDepth++; }
+        public void EndDataUpdate() { if (_dataUpdateDepth > 0) _dataUpdateDepth--; }
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnItemsSourceChanged));
         public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -482,6 +485,13 @@ namespace DevExpress.Xpf.Grid
     {
         public GridMenuInfo(ColumnBase column) { Column = column; }
         public ColumnBase Column { get; }
+    }
+
+    public class GridCellMenuInfo : GridMenuInfo
+    {
+        public GridCellMenuInfo(ColumnBase column, DataViewBase view) : base(column) { View = view; }
+        public DataViewBase View { get; }
+        public DataControlBase DataControl { get { return View?.DataControl; } }
     }
     public enum TableViewHitTest { None, Row, RowCell, ColumnHeader, GroupRow, DataArea }
 

@@ -10,4 +10,8 @@ namespace DevExpress.Xpf.Navigation
         public static readonly DependencyProperty SelectedItemProperty = DependencyProperty.Register("SelectedItem", typeof(object), typeof(TileBar));
         public object SelectedItem { get { return (object)GetValue(SelectedItemProperty); } set { SetValue(SelectedItemProperty, value); } }
     }
+
+    public class TileBarItem : ContentControl
+    {
+    }
 }

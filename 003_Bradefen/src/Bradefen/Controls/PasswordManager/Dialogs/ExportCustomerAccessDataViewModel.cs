@@ -88,7 +88,7 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
             Directory.CreateDirectory(ExportPath);
             foreach (var account in accounts.Result)
             {
-                var data = await _passwordManagerConnector.GetCustomerAccessDataForExport(account.CustomerNumber, ExportType, ExportFileAndImageData);
+                var data = await _passwordManagerConnector.GetCustomerAccessDataForExport(account.CustomerNumber.GetValueOrDefault(), ExportType, ExportFileAndImageData);
                 if (data.Status != StatusCode.OK)
                 {
                     Log($"{account.AccountName}: {data.Message}", true);

@@ -108,6 +108,7 @@ namespace Bradefen.Controls.PasswordManager.Interfaces
 
         Task<Response<Data.WebServices.Administration.AppUserDTO>> GetFilteredListAppUserWithoutPassword(AppUserFilter filter);
         Task<Response<EmployeePreviewDTO>> GetLoggedInUser();
+        Task<Response<Data.WebServices.Monitoring.AssetManagementNetworkAdapterDTO>> GetAllAssetManagementNetworkAdapter(int deviceI3D);
         Task<Response> AuthenticateLogin(AuthenticateLoginRequest authenticateLoginRequest);
 
         Task<Response<AccountSearchItemDTO>> SearchAccounts(SearchAccountsThroughPagingRequest searchAccountsThroughPagingRequest);

@@ -1,6 +1,7 @@
 using Bradefen.Controls.Checklist.Interfaces;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Core.Mvvm;
+using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
 using DevExpress.Mvvm;
@@ -23,6 +24,10 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistSelection
 
         public BradefenObservableCollection<ChecklistObjectDetailViewModel> AssignedChecklists { get; } = new BradefenObservableCollection<ChecklistObjectDetailViewModel>();
 
+        public BradefenObservableCollection<EmployeePreviewDTO> Employees { get; } = new BradefenObservableCollection<EmployeePreviewDTO>();
+
+        public EmployeePreviewDTO CurrentUser { get; private set; }
+
         public bool NeedToSave
         {
             get => _needToSave;
@@ -35,6 +40,17 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistSelection
             _messageBoxDialog = messageBoxDialog;
             _objectKind = objectKind;
             _objectI3D = objectI3D;
+        }
+
+        /// <summary>
+        /// Loads the active employees (the possible editors) and the logged-in user.
+        /// </summary>
+        public async Task LoadEmployeesAsync()
+        {
+            var employees = await _connector.GetAllActiveEmployeesAsync();
+            Employees.ReplaceAllWith(employees.Result);
+            var loggedInUser = await _connector.GetLoggedInUser();
+            CurrentUser = loggedInUser.Result?.FirstOrDefault();
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Bradefen.Controls.Checklist.BradefenChecklist
+namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 {
     /// <summary>
     /// Whether a checklist item is still open or done.

@@ -1,0 +1,7 @@
+namespace Bradefen.Common {
+	public enum StatusType {
+		Active,
+		Inactive,
+		Deleted
+	}
+}
