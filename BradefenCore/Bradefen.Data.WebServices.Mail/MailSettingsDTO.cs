@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public bool Bold { get; set; }
 
-		public object Color { get; set; }
+		public global::System.Drawing.Color Color { get; set; }
 
 		public string FontFamily { get; set; }
 

@@ -73,5 +73,12 @@ namespace Bradefen.Interfaces.BL {
 		public new static Result<T> AsError(string message = null) {
 			return new Result<T>(ResultStatus.Error, default(T), message);
 		}
+
+		/// <summary>
+		/// Carries over another result's status, message and code, without data.
+		/// </summary>
+		public static Result<T> FromResult(Result result) {
+			return new Result<T>(result.Status, default(T), result.Message, result.MessageCode);
+		}
 	}
 }

@@ -3,10 +3,10 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSetti
 
 namespace Bradefen.Interfaces.DocuBoard.Documentation {
 	public interface IWordDocDataConnector {
-		Task<object> GetHeaderStyle(DocumentationPagesHeaderStyleFilter value);
+		Task<global::Bradefen.Interfaces.BL.Result<global::System.Collections.Generic.List<DocumentationPagesHeaderStyleDTO>>> GetHeaderStyle(DocumentationPagesHeaderStyleFilter value);
 
-		Task<object> GetPageStyles(DocumentationPagesStylesFilter value);
+		Task<global::Bradefen.Interfaces.BL.Result<global::System.Collections.Generic.List<DocumentationPagesStylesDTO>>> GetPageStyles(DocumentationPagesStylesFilter value);
 
-		Task<object> GetTableStyles(DocumentationPagesTableStyleFilter value);
+		Task<global::Bradefen.Interfaces.BL.Result<global::System.Collections.Generic.List<DocumentationPagesTableStyleDTO>>> GetTableStyles(DocumentationPagesTableStyleFilter value);
 	}
 }

@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
     {
         public int AccountTypeI3D { get; set; }
 
-        public object AccountTypes { get; set; }
+        public global::System.Collections.Generic.List<AccountTypeToAccountDTO> AccountTypes { get; set; }
 
         public bool Active { get; set; }
 

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 {
     public class BradefenChecklistCustomerMappingDTO
     {
-        public int AccountCustomFilterI3D { get; set; }
+        public int? AccountCustomFilterI3D { get; set; }
 
         public int ChecklistI3D { get; set; }
 

@@ -20,7 +20,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist
 
         public string Description { get; set; }
 
-        public int ExtendedSearchI3D { get; set; }
+        public int? ExtendedSearchI3D { get; set; }
 
         public int I3D { get; set; }
 

@@ -12,6 +12,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner.Work
 
         public string Name { get; set; }
 
-        public object Worksteps { get; set; }
+        public global::System.Collections.Generic.List<RBChecklistWorkstepDTO> Worksteps { get; set; }
     }
 }

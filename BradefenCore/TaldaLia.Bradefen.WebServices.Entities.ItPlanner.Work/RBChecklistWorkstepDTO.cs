@@ -22,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner.Work
 
         public RBChecklistWorkplanDTO StepWorkplan { get; set; }
 
-        public int StepWorkplanI3D { get; set; }
+        public int? StepWorkplanI3D { get; set; }
 
         public int? WorkplanI3D { get; set; }
 

@@ -59,4 +59,33 @@ namespace DevExpress.Xpf.Core.Native
             return null;
         }
     }
+
+    /// <summary>
+    /// Walks the visual tree below an element, depth first, starting with the element itself.
+    /// </summary>
+    public class VisualTreeEnumerator : System.Collections.Generic.IEnumerator<DependencyObject>
+    {
+        private readonly DependencyObject root;
+        private readonly System.Collections.Generic.Stack<DependencyObject> pending = new System.Collections.Generic.Stack<DependencyObject>();
+        private bool started;
+
+        public VisualTreeEnumerator(DependencyObject root) { this.root = root; }
+
+        public DependencyObject Current { get; private set; }
+        object System.Collections.IEnumerator.Current { get { return Current; } }
+
+        public bool MoveNext()
+        {
+            if (!started) { started = true; pending.Push(root); }
+            if (pending.Count == 0) { Current = null; return false; }
+            Current = pending.Pop();
+            int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(Current);
+            for (int i = count - 1; i >= 0; i--)
+                pending.Push(System.Windows.Media.VisualTreeHelper.GetChild(Current, i));
+            return true;
+        }
+
+        public void Reset() { started = false; pending.Clear(); Current = null; }
+        public void Dispose() { pending.Clear(); }
+    }
 }

@@ -120,6 +120,13 @@ namespace DevExpress.Xpf.Core
         public DragDropEffects Effects { get; set; }
     }
 
+    public static class FrameworkElementHelper
+    {
+        public static readonly DependencyProperty IsClippedProperty = DependencyProperty.RegisterAttached("IsClipped", typeof(bool), typeof(FrameworkElementHelper), new PropertyMetadata(false, (d, e) => { if (d is UIElement element) element.ClipToBounds = (bool)e.NewValue; }));
+        public static bool GetIsClipped(DependencyObject element) { return (bool)element.GetValue(IsClippedProperty); }
+        public static void SetIsClipped(DependencyObject element, bool value) { element.SetValue(IsClippedProperty, value); }
+    }
+
     public static class DXMessageBox
     {
         public static MessageBoxResult Show(string messageBoxText) { return MessageBox.Show(messageBoxText); }

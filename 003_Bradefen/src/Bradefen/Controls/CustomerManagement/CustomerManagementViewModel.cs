@@ -84,7 +84,7 @@ namespace Bradefen.Controls.CustomerManagement
 			using (this.Loading("Kunde wird gespeichert"))
 			{
 				var result = await _passwordManagerConnector.SaveAccountAsync(Account, true, false);
-				if (result.Status != Interfaces.BL.ResultStatus.SUCCESS)
+				if (result.Status != Bradefen.Interfaces.BL.ResultStatus.SUCCESS)
 				{
 					DXMessageBox.Show(result.Message, "Fehler beim Speichern");
 				}
@@ -103,7 +103,7 @@ namespace Bradefen.Controls.CustomerManagement
 				// Account must be non-null here; deleting with nothing loaded throws before any
 				// call is made.
 				var result = await _passwordManagerConnector.DeleteAccountAsync(Account.I3D, true);
-				if (result.Status != Interfaces.BL.ResultStatus.SUCCESS)
+				if (result.Status != Bradefen.Interfaces.BL.ResultStatus.SUCCESS)
 				{
 					DXMessageBox.Show(result.Message, "Fehler beim Löschen");
 				}

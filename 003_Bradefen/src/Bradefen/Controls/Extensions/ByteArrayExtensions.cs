@@ -35,7 +35,7 @@ namespace Bradefen.Controls.Extensions
                 // 2000x1000 image and 800/null, only the width triggers the resize.
                 if (image.Width > newWidth || image.Height > newHeight)
                 {
-                    Image resizedImage = image.ResizeImage(newWidth, newHeight);
+                    Image resizedImage = image.ResizeImage(newWidth, newHeight, null);
 
                     var memoryStream = new MemoryStream();
                     // When no format is given, the image is saved as JPEG.

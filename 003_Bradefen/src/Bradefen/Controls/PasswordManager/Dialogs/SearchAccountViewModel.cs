@@ -102,7 +102,7 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
             _reportServerConnector = reportServerConnector;
         }
 
-        public SearchAccountViewModel(PasswordManager.Interfaces.IAccountSearchConnector accountSearchConnector, bool isEmbeddedWindow, SearchAccountMode searchAccountMode, IList<AccountSearchItemDTO> assignedAccounts = null)
+        public SearchAccountViewModel(PasswordManager.Interfaces.IAccountSearchConnector accountSearchConnector, bool isEmbeddedWindow = false, SearchAccountMode searchAccountMode = SearchAccountMode.Customer, IList<AccountSearchItemDTO> assignedAccounts = null)
             : this(isEmbeddedWindow, searchAccountMode, assignedAccounts)
         {
             _accountSearchConnector = accountSearchConnector;

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
+{
+    public class AccountTypeToAccountDTO
+    {
+        public AccountTypeDTO AccountType { get; set; }
+
+        public AccountCustomerDTO CustomerData { get; set; }
+    }
+}
