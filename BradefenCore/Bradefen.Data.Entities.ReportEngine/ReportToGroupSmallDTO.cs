@@ -8,6 +8,6 @@ namespace Bradefen.Data.Entities.ReportEngine {
 
 		public string ReportName { get; set; }
 
-		public object State { get; set; }
+		public int State { get; set; }
 	}
 }

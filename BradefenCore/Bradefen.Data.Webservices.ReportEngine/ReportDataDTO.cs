@@ -10,7 +10,7 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportDataQueryDTO> Queries { get; set; }
 
-		public string ReportArray { get; set; }
+		public byte[] ReportArray { get; set; }
 
 		public object ReportBase64 { get; set; }
 

@@ -10,7 +10,7 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportGroupDTO> Groups { get; set; }
 
-		public object Guid { get; set; }
+		public global::System.Guid Guid { get; set; }
 
 		public int I3D { get; set; }
 
@@ -22,7 +22,7 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportGroupParameterDTO> Parameters { get; set; }
 
-		public object ParentGroup { get; set; }
+		public ReportGroupDTO ParentGroup { get; set; }
 
 		public global::System.Collections.Generic.List<ReportDataDTO> Reports { get; set; }
 	}

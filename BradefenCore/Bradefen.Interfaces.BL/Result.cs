@@ -74,6 +74,10 @@ namespace Bradefen.Interfaces.BL {
 			return new Result<T>(ResultStatus.Error, default(T), message);
 		}
 
+		public static Result<T> FromException(global::System.Exception exception) {
+			return new Result<T>(ResultStatus.Error, default(T), exception.Message);
+		}
+
 		/// <summary>
 		/// Carries over another result's status, message and code, without data.
 		/// </summary>

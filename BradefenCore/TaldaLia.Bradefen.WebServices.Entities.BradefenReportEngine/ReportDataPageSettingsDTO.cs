@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BradefenReportEngine
 
         public bool Landscape { get; set; }
 
-        public int Range { get; set; }
+        public BinSettingsRange Range { get; set; }
 
         public int SizeRawKind { get; set; }
     }

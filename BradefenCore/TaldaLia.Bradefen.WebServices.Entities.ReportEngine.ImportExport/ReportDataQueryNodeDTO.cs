@@ -13,7 +13,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
 
         public string Statement { get; set; }
 
-        public int SuperQueryI3D { get; set; }
+        public int? SuperQueryI3D { get; set; }
 
         public object Value { get; set; }
     }

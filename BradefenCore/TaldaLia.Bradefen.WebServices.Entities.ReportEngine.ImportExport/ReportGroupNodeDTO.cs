@@ -4,6 +4,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ReportEngine.ImportExport
 {
     public class ReportGroupNodeDTO
     {
+        public ReportGroupNodeDTO()
+        {
+        }
+
         public ReportGroupNodeDTO(object parentGroup)
         {
             ParentGroup = parentGroup;

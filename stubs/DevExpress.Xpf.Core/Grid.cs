@@ -549,6 +549,12 @@ namespace DevExpress.Xpf.Grid
         public EditGridCellData(RowData rowData, ColumnBase column) { RowData = rowData; Column = column; }
         public RowData RowData { get; }
         public ColumnBase Column { get; }
+        public object Row { get { return RowData?.Row; } }
+    }
+
+    public class GridCellData : EditGridCellData
+    {
+        public GridCellData(RowData rowData, ColumnBase column) : base(rowData, column) { }
     }
 
     public class TreeListRowData : RowData

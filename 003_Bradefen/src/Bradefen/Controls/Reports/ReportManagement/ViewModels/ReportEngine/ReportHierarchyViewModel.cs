@@ -1,7 +1,14 @@
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
+using Bradefen.Controls.Reports.ReportManagement.Logic.Client;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Items;
+using Bradefen.Controls.Resources;
+using Bradefen.Core.Extensions;
+using Bradefen.Data.Webservices.ReportEngine;
+using Bradefen.Interfaces.BL;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Threading.Tasks;
+using System.Windows;
 
 namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
 {
@@ -41,6 +48,87 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             : base(connector, connectorDialogs)
         {
             MainReportWindowViewModel = mainReportWindowViewModel;
+        }
+
+        /// <summary>
+        /// Links the report into the target group as well: the same report then stands in both groups.
+        /// </summary>
+        public async void LinkReport(ReportViewModel report, GroupViewModel target)
+        {
+            if (report == null || target == null)
+                return;
+
+            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
+                return;
+
+            if (await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
+                SelectedItem = new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+        }
+
+        /// <summary>
+        /// Saves a copy of the report (with its own key and queries) in the target group.
+        /// </summary>
+        public async Task CopyReport(ReportViewModel report, GroupViewModel target)
+        {
+            if (report == null || target == null)
+                return;
+
+            var copy = report.ReportData.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
+            copy.I3D = 0;
+            copy.ReportGroupToReportDataI3D = 0;
+            copy.ParentGroups = null;
+            if (copy.Queries != null)
+                foreach (var query in copy.Queries)
+                    query.I3D = 0;
+
+            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(copy, target.ReportGroup))
+                return;
+
+            if (await SaveAsync(copy, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
+                SelectedItem = new ReportViewModel(copy, target, _connector, _connectorDialogs);
+        }
+
+        /// <summary>
+        /// Moves the report from its group into the target group, after the user confirmed it.
+        /// </summary>
+        public async void MoveReport(ReportViewModel report, GroupViewModel target)
+        {
+            if (report == null || target == null || report.ParentGroup == target)
+                return;
+
+            var source = report.ParentGroup;
+            var question = string.Format(LocalizedStrings.ReportHierarchyViewModel_MoveReport_WollenSieWirklichDenReport0VonGruppe1ZuGruppe2Verschieben, report.Name, source?.Name, target.Name);
+            if (_connectorDialogs.ShowMessageBox(LocalizedStrings.ReportHierarchyViewModel_MoveReport_ReportVerschieben, question, MessageBoxButton.YesNo) != (int)MessageBoxResult.Yes)
+                return;
+
+            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
+                return;
+
+            if (source != null)
+            {
+                report.ReportData.ParentGroups?.Remove(source.ReportGroup);
+                source.ReportGroup.Reports?.Remove(report.ReportData);
+            }
+
+            if (!await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_MoveReport_ReportVerschieben))
+                return;
+
+            source?.Children.Remove(report);
+            SelectedItem = new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+        }
+
+        private async Task<bool> SaveAsync(ReportDataDTO report, string caption)
+        {
+            var result = await _connector.SaveReportData(report);
+            if (result.Status == ResultStatus.Error)
+            {
+                _connectorDialogs.ShowMessageBox(caption, result.Message, MessageBoxButton.OK);
+                return false;
+            }
+
+            report.I3D = result.Data[0];
+            report.ReportGroupToReportDataI3D = result.Data[1];
+            return true;
         }
 
         public void UpdateFilter()

@@ -8,6 +8,7 @@ using Bradefen.Data.Entities.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Interfaces.BL;
 using Bradefen.ManagementClient.Helpers;
+using Bradefen.Controls.Reports.ReportManagement.Logic.Client;
 using TaldaLia.DataFramework.Entity;
 using Microsoft.Win32;
 using System;

@@ -4,6 +4,7 @@ using System;
 using Bradefen.Data.Entities.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.ManagementClient.Helpers;
+using Bradefen.Controls.Reports.ReportManagement.Logic.Client;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using System.Windows;
 using System.Windows.Media.Imaging;
