@@ -23,6 +23,11 @@ namespace Bradefen.Interfaces.BL {
 		/// </summary>
 		public int? MessageCode { get; set; }
 
+		/// <summary>
+		/// The exception behind an error result, where one was caught.
+		/// </summary>
+		public global::System.Exception Error { get; set; }
+
 		public bool IsSuccess => Status == ResultStatus.Successful || Status == ResultStatus.Warning;
 
 		public bool IsWarning => Status == ResultStatus.Warning;
@@ -75,7 +80,7 @@ namespace Bradefen.Interfaces.BL {
 		}
 
 		public static Result<T> FromException(global::System.Exception exception) {
-			return new Result<T>(ResultStatus.Error, default(T), exception.Message);
+			return new Result<T>(ResultStatus.Error, default(T), exception.Message) { Error = exception };
 		}
 
 		/// <summary>

@@ -152,6 +152,15 @@ namespace Bradefen.Interfaces {
 		Job,
 		CheckCombinationAssignment,
 		JobBatch,
-		PetsCreditCustomerCenter
+		PetsCreditCustomerCenter,
+		AssetManagementSnmpDevice,
+		AssetManagementSqlDevice,
+		AssetManagementExchangeDevice,
+		AssetManagementIisDevice,
+		AssetManagementDhcpDevice,
+		AssetManagementDnsDevice,
+		AssetManagementBackupTool,
+		AssetManagementEvtetoDevice,
+		AssetManagementHyperVDevice
 	}
 }

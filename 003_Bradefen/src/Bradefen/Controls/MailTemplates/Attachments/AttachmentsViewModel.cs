@@ -1,6 +1,7 @@
 using Bradefen.Controls.MailTemplates.Interfaces;
 using Bradefen.Core.Mvvm;
 using DevExpress.Mvvm;
+using DevExpress.Mvvm.UI;
 using System;
 using System.IO;
 using System.Linq;
