@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public class AssetManagementDeviceTreeOverviewDTO {
-		public object BradefenObjectKind { get; set; }
+		public global::Bradefen.Interfaces.BradefenObjectKindNumeric BradefenObjectKind { get; set; }
 
 		public string DeviceClass { get; set; }
 
