@@ -8,7 +8,7 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public string FontFamily { get; set; }
 
-		public float FontSize { get; set; }
+		public int FontSize { get; set; }
 
 		public string GraphAppId { get; set; }
 

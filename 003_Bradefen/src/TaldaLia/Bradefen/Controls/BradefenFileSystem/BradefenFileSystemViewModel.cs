@@ -314,7 +314,7 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 				}
 			}
 
-			Directories.Add(new DirectoryInfo(directory));
+			Directories.Add(new DirectoryInfo(directory, FolderKind.Folder));
 
 			// Only roots and directories that report sub-folders get a placeholder child. Its I3D
 			// is the negated parent I3D, e.g. parent 42 gives -42, so it cannot collide with a
@@ -386,7 +386,7 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
         {
 			// The tree model is updated without checking the result status. This uses the
 			// currently selected directory even when directoryI3D names another one.
-			Result<DirectoryDTO> result = await _connector.CreateDirectory(directoryName, directoryI3D, kind: 1);
+			Result<DirectoryDTO> result = await _connector.CreateDirectory(directoryName, directoryI3D, status: 1);
 
 			SelectedDirectory.Model.FolderCount++;
 			SelectedDirectory.Model.ChildrenDirectories.Add(result.Data);
