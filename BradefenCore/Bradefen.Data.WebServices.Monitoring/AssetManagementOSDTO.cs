@@ -6,6 +6,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string CountryCode { get; set; }
 
+		public int DeviceI3D { get; set; }
+
 		public string CsdVersion { get; set; }
 
 		public string CurrentTimeZone { get; set; }

@@ -10,6 +10,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
     /// </summary>
     public partial interface IBradefenRestService
     {
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceResponseDTO>> GetAssetManagementDeviceByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDeviceFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Sales.Support.HelpdeskDTO>> GetHelpdeskByI3D(Request<int> request);
+        Task<Response<int?>> GetHelpdeskNumberByI3D(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.AppRightPreviewDTO>> GetRightsFromCurrentUser(Request<int> request);
+        Task<Response> SaveDeviceToHelpdesk(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementNotificationDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.NMap.AssetManagementNetworkScanHostDTO>> AddAndUpdateAssetManagementNetworkScanHost(global::TaldaLia.Bradefen.WebServices.Entities.NMap.AddAndUpdateAssetManagementNetworkScanHostRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.NMap.AssetManagementNetworkScanPortDTO>> AddAndUpdateAssetManagementNetworkScanPort(global::TaldaLia.Bradefen.WebServices.Entities.NMap.AddAndUpdateAssetManagementNetworkScanPortRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.FileManagement.DocumentDTO>> AddDocumentToDirectory(Request<global::Bradefen.Data.WebServices.Administration.FileManagement.AddDocumentToDirectoryRequest> request);
