@@ -4,11 +4,11 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public bool Bold { get; set; }
 
-		public object Color { get; set; }
+		public global::System.Drawing.Color Color { get; set; }
 
 		public string FontFamily { get; set; }
 
-		public float FontSize { get; set; }
+		public int FontSize { get; set; }
 
 		public string GraphAppId { get; set; }
 

@@ -23,6 +23,11 @@ namespace Bradefen.Interfaces.BL {
 		/// </summary>
 		public int? MessageCode { get; set; }
 
+		/// <summary>
+		/// The exception behind an error result, where one was caught.
+		/// </summary>
+		public global::System.Exception Error { get; set; }
+
 		public bool IsSuccess => Status == ResultStatus.Successful || Status == ResultStatus.Warning;
 
 		public bool IsWarning => Status == ResultStatus.Warning;
@@ -72,6 +77,17 @@ namespace Bradefen.Interfaces.BL {
 
 		public new static Result<T> AsError(string message = null) {
 			return new Result<T>(ResultStatus.Error, default(T), message);
+		}
+
+		public static Result<T> FromException(global::System.Exception exception) {
+			return new Result<T>(ResultStatus.Error, default(T), exception.Message) { Error = exception };
+		}
+
+		/// <summary>
+		/// Carries over another result's status, message and code, without data.
+		/// </summary>
+		public static Result<T> FromResult(Result result) {
+			return new Result<T>(result.Status, default(T), result.Message, result.MessageCode);
 		}
 	}
 }

@@ -48,6 +48,13 @@ namespace DevExpress.Xpf.Core.Native
                     yield return descendant;
             }
         }
+        public static System.Collections.Generic.IEnumerable<DependencyObject> VisualChildren(this DependencyObject element, bool includeStartNode)
+        {
+            if (includeStartNode && element != null)
+                yield return element;
+            foreach (var child in VisualChildren(element))
+                yield return child;
+        }
         public static T FindElementByTypeInParents<T>(this DependencyObject element) where T : DependencyObject
         {
             for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))
@@ -58,5 +65,34 @@ namespace DevExpress.Xpf.Core.Native
             }
             return null;
         }
+    }
+
+    /// <summary>
+    /// Walks the visual tree below an element, depth first, starting with the element itself.
+    /// </summary>
+    public class VisualTreeEnumerator : System.Collections.Generic.IEnumerator<DependencyObject>
+    {
+        private readonly DependencyObject root;
+        private readonly System.Collections.Generic.Stack<DependencyObject> pending = new System.Collections.Generic.Stack<DependencyObject>();
+        private bool started;
+
+        public VisualTreeEnumerator(DependencyObject root) { this.root = root; }
+
+        public DependencyObject Current { get; private set; }
+        object System.Collections.IEnumerator.Current { get { return Current; } }
+
+        public bool MoveNext()
+        {
+            if (!started) { started = true; pending.Push(root); }
+            if (pending.Count == 0) { Current = null; return false; }
+            Current = pending.Pop();
+            int count = System.Windows.Media.VisualTreeHelper.GetChildrenCount(Current);
+            for (int i = count - 1; i >= 0; i--)
+                pending.Push(System.Windows.Media.VisualTreeHelper.GetChild(Current, i));
+            return true;
+        }
+
+        public void Reset() { started = false; pending.Clear(); Current = null; }
+        public void Dispose() { pending.Clear(); }
     }
 }
