@@ -2,13 +2,13 @@ using System;
 
 namespace Bradefen.BusinessLogic.Tapi {
 	public class PhoneCallFilter {
-		public DateTime After { get; set; }
+		public DateTime? After { get; set; }
 
-		public DateTime Before { get; set; }
+		public DateTime? Before { get; set; }
 
 		public string CallerNumber { get; set; }
 
-		public object CreatedByEmployeeI3D { get; set; }
+		public int? CreatedByEmployeeI3D { get; set; }
 
 		public bool? OnlyConnected { get; set; }
 

@@ -1,3 +1,5 @@
+using Bradefen.Data.WebServices.TaskManager;
+
 namespace Bradefen.BusinessLogic.TaskManager {
 	public class GetTasksFilter {
 		public object AreTasksDone { get; set; }
@@ -30,7 +32,7 @@ namespace Bradefen.BusinessLogic.TaskManager {
 
 		public object SortBy { get; set; }
 
-		public object Status { get; set; }
+		public ProjectStatus? Status { get; set; }
 
 		public object Tags { get; set; }
 

@@ -23,6 +23,14 @@ namespace Bradefen.Core.Extensions {
 			return dateTime.Date.AddDays(1).AddTicks(-1);
 		}
 
+		public static DateTime? StartOfDay(this DateTime? dateTime) {
+			return dateTime?.StartOfDay();
+		}
+
+		public static DateTime? EndOfDay(this DateTime? dateTime) {
+			return dateTime?.EndOfDay();
+		}
+
 		public static DateTime FirstDayOfMonth(DateTime dateTime) {
 			return new DateTime(dateTime.Year, dateTime.Month, 1, 0, 0, 0, dateTime.Kind);
 		}

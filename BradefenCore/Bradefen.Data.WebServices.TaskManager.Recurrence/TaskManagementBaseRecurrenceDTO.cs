@@ -10,6 +10,8 @@ namespace Bradefen.Data.WebServices.TaskManager.Recurrence {
 
 		public DateTime? EndTime { get; set; }
 
+		public int ExecuteDaysBefore { get; set; }
+
 		public TimeSpan ExecuteAfterTime { get; set; }
 
 		public int? NumberOfRecurrence { get; set; }

@@ -20,6 +20,6 @@ namespace Bradefen.Data.WebServices.TaskManager {
 
 		public TaskManagementBaseRecurrenceDTO Recurrence { get; set; }
 
-		public object Status { get; set; }
+		public ProjectStatus Status { get; set; }
 	}
 }

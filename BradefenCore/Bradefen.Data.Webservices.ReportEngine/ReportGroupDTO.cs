@@ -10,7 +10,7 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportGroupDTO> Groups { get; set; }
 
-		public object Guid { get; set; }
+		public global::System.Guid Guid { get; set; }
 
 		public int I3D { get; set; }
 

@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.CustomerArea {
-	public class AdviserType {
-		public static object INTERNET { get; set; }
+	public enum AdviserType {
+		INTERNET
 	}
 }

@@ -1,3 +1,4 @@
+using Bradefen.Interfaces.ItPlaner;
 using Bradefen.Data.WebServices.Monitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
@@ -10,6 +11,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public object Status { get; set; }
+        public TaskChecklistSuggestionsStatus Status { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ProductMatrix
 {
     public class CustomerProductMatrixRatingDTO
     {
-        public List<object> CustomerProductMatrixRatingChangeLogs { get; set; }
+        public List<CustomerProductMatrixRatingChangeLogDTO> CustomerProductMatrixRatingChangeLogs { get; set; }
 
         public CustomerProductMatrixRatingValue? CustomerProductMatrixRatingValue { get; set; }
     }

@@ -157,7 +157,7 @@ namespace Bradefen.Controls.TaskManager
 		{
 			var customerMailRecipient = new TaskManagementActionCustomerMailRecipientDTO
 			{
-				Adviser = Interfaces.CustomerArea.AdviserType.INTERNET,
+				Adviser = Bradefen.Interfaces.CustomerArea.AdviserType.INTERNET,
 			};
 			var mailRecipientViewModel = new MailRecipientViewModel(customerMailRecipient, _contactPersons, _employees);
 
@@ -213,7 +213,7 @@ namespace Bradefen.Controls.TaskManager
 		{
 			var customerMailRecipient = new TaskManagementActionCustomerMailRecipientDTO
 			{
-				TicketProjectMemberType = Interfaces.ProjectTicket.TicketProjectMemberType.SUPERVISOR,
+				TicketProjectMemberType = Bradefen.Interfaces.ProjectTicket.TicketProjectMemberType.SUPERVISOR,
 			};
 			var mailRecipientViewModel = new MailRecipientViewModel(customerMailRecipient, _contactPersons, _employees);
 

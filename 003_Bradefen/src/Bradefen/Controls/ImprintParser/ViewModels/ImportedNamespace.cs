@@ -1,0 +1,4 @@
+// The imprint views import this namespace but use none of its types; declaring it lets the import resolve.
+namespace Bradefen.Controls.ImprintParser.ViewModels
+{
+}

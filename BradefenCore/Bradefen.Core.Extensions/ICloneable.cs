@@ -1,0 +1,7 @@
+namespace Bradefen.Core.Extensions
+{
+    public interface ICloneable<T>
+    {
+        T Clone();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Bradefen.Core.ImprintParser.DataModel {
+	public enum ContactOptionType {
+		Email,
+		Website,
+		PhoneOffice,
+		PhoneMobile,
+		Fax
+	}
+}

@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Accounts {
+	public class AccountPreviewDTO {
+		public int? CustomerNumber { get; set; }
+	}
+}

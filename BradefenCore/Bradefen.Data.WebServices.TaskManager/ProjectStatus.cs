@@ -1,0 +1,8 @@
+namespace Bradefen.Data.WebServices.TaskManager {
+	public enum ProjectStatus {
+		Open,
+		Finished,
+		Enabled,
+		Deleted
+	}
+}

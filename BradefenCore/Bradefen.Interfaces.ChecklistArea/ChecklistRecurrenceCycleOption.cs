@@ -1,0 +1,8 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum ChecklistRecurrenceCycleOption {
+		Daily,
+		Weekly,
+		Monthly,
+		Yearly
+	}
+}

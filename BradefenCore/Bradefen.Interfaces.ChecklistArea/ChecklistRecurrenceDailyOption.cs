@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum ChecklistRecurrenceDailyOption {
+		EveryDay,
+		EveryWeekDay
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum ChecklistRecurrenceEndDateOption {
+		RunningUntil,
+		UntilDate,
+		AmountOfChecklists
+	}
+}

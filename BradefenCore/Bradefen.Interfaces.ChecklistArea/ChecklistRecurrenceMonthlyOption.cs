@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum ChecklistRecurrenceMonthlyOption {
+		Day,
+		Seed
+	}
+}

@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.ChecklistArea {
+	public enum ChecklistRecurrenceYearlyOption {
+		EverySpecificDayOfEveryMonth,
+		EveryDayOfYear
+	}
+}

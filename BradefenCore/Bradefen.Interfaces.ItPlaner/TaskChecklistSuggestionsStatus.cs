@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.ItPlaner {
+	public enum TaskChecklistSuggestionsStatus {
+		Open,
+		Accepted,
+		Rejected
+	}
+}

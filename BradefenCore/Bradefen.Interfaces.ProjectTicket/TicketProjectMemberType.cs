@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.ProjectTicket {
+	public enum TicketProjectMemberType {
+		SUPERVISOR
+	}
+}
