@@ -2,8 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementNetworkMapItemDTO
     {
-        public object SNMPDevice { get; set; }
+        public global::Bradefen.Data.WebServices.Monitoring.AssetManagementSNMPDetailDTO SNMPDevice { get; set; }
 
-        public object WindowsDevice { get; set; }
+        public global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO WindowsDevice { get; set; }
     }
 }

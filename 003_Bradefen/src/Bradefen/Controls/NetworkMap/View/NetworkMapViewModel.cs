@@ -9,6 +9,7 @@ using Bradefen.Controls.Extensions;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Controls.Loading;
 using Bradefen.Controls.NetworkMap.Common.ExportManager;
+using Bradefen.Controls.NetworkMap.Converter;
 using Bradefen.Controls.NetworkMap.Interfaces;
 using Bradefen.Controls.NetworkMap.View.AssetManagementDeviceList;
 using Bradefen.Controls.NetworkMap.View.Diagram;

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Merchandise.MaterialGroups {
-	public class EmployeeDepartmentDTO2 {
-	}
-}

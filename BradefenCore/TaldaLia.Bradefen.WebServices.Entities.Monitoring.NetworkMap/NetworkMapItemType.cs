@@ -1,0 +1,32 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap
+{
+    public enum NetworkMapItemType
+    {
+        Device,
+        Container,
+        ContainerGeneric,
+        Cluster,
+        Segment,
+        Object,
+        Group,
+        Label,
+        Connector,
+        Generic,
+        Network,
+        Client,
+        DevicePort,
+        Image,
+        Printer,
+        Shape,
+        Switch,
+        Text,
+        Workstation,
+        CIM_EthernetSwitch,
+        CIM_HTTPService,
+        CIM_IPVShouldBeConnectedTo,
+        CIM_NetworkMapSegment,
+        CIM_NetworkMapSegmentContainer,
+        CIM_NetworkMapSegmentInContainer,
+        MyTaldaLia_Bradefen_Server_NetworkMapServerEntry
+    }
+}
