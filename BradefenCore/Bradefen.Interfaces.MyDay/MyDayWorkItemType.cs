@@ -1,11 +1,8 @@
 namespace Bradefen.Interfaces.MyDay {
-	public class MyDayWorkItemType {
-		public static MyDayWorkItemType Appointment { get; set; }
-
-		public static MyDayWorkItemType BatchEntryWorkItem { get; set; }
-
-		public static MyDayWorkItemType Break { get; set; }
-
-		public static MyDayWorkItemType CrmAssignment { get; set; }
+	public enum MyDayWorkItemType {
+		Appointment,
+		BatchEntryWorkItem,
+		Break,
+		CrmAssignment
 	}
 }

@@ -1,0 +1,4 @@
+// The MyDay dialog manager imports this namespace but uses none of its types; declaring it lets the import resolve.
+namespace Bradefen.Controls.Interfaces.MyDay
+{
+}
