@@ -3,6 +3,8 @@ using Bradefen.Data.WebServices.EmployeeArea;
 
 namespace Bradefen.Data.WebServices.Administration.FileManagement {
 	public class DocumentDTO {
+		public global::Bradefen.Interfaces.Administration.Documents.DocumentFlags Flags { get; set; }
+
 		public static object Added { get; set; }
 
 		public static object CreatedAt { get; set; }

@@ -4,6 +4,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierInvoices
     {
         public int Count { get; set; }
 
-        public object Result { get; set; }
+        public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.BusinessPartner.SupplierBooking.SupplierBookingPreviewDTO> Result { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 
         public string FileName { get; set; }
 
-        public object Flags { get; set; }
+        public global::Bradefen.Interfaces.Administration.Documents.DocumentFlags Flags { get; set; }
 
         public int I3D { get; set; }
 

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
     {
         public object OrderInvoiceBillNumbers { get; set; }
 
-        public object OrderInvoiceDocuments { get; set; }
+        public global::System.Collections.Generic.List<OrderInvoiceDocumentDTO> OrderInvoiceDocuments { get; set; }
 
         public int OrderNumber { get; set; }
 

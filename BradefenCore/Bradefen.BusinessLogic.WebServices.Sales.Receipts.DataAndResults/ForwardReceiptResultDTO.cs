@@ -1,0 +1,4 @@
+namespace Bradefen.BusinessLogic.WebServices.Sales.Receipts.DataAndResults {
+	public class ForwardReceiptResultDTO {
+	}
+}

@@ -1,0 +1,7 @@
+namespace Bradefen.Data.WebServices.BusinessPartner.SupplierBooking {
+	public class SupplierBookingPreviewItemDTO {
+		public string Text { get; set; }
+
+		public decimal Price { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Bradefen.Interfaces.Administration.Documents {
+	[Flags]
+	public enum DocumentFlags {
+		None = 0,
+		Printed = 1
+	}
+}
