@@ -20,9 +20,9 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string Fax { get; set; }
 
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 
-		public object Name { get; set; }
+		public string Name { get; set; }
 
 		public object Phone { get; set; }
 
