@@ -17,14 +17,8 @@ using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 {
-    public sealed class DocumentationPageLogic : IDocumentationPageLogic
+    public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     {
-        /// <summary>
-        /// Divisor is 1024 * 1024 * 1024 * 8 = 8,589,934,592; for example, 17,179,869,184 becomes
-        /// 2. Integer division drops the remainder, so any value below the divisor becomes 0.
-        /// </summary>
-        private const long BitToGbMultiplier = 1024L * 1024L * 1024L * 8L;
-
         async Task<Result<List<object>>> IDocumentationPageLogic.GetActiveDirectoryAdForest(int customerI3D)
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> adDomainResult = await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
