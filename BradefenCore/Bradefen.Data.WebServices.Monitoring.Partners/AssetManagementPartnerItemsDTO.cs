@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Partners {
 	public class AssetManagementPartnerItemsDTO {
 		public AssetManagementApplicationDTO[] Applications { get; set; }
 
-		public object Devices { get; set; }
+		public AssetManagementDeviceDTO[] Devices { get; set; }
 
 		public AssetManagementSNMPDetailDTO[] SnmpDevices { get; set; }
 	}

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.ImageDocumentation {
 	public class AssetManagementImageEditImageOverviewFilter {
+		public int? CustomerI3D { get; set; }
 	}
 }

@@ -1,4 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.ImageDocumentation {
 	public class AssetManagementImageEditVersionOverviewFilter {
+		public int? ImageI3D { get; set; }
 	}
 }

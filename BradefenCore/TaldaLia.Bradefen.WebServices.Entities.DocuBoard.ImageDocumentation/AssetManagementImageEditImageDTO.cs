@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.ImageDocumentation
 {
     public class AssetManagementImageEditImageDTO
     {
+        public byte[] Data { get; set; }
     }
 }
