@@ -54,7 +54,11 @@ namespace DocuBoard.WPF.Views.NetworkScan
         public string IpFrom
         {
             get => _ipFrom;
-            set => Set(ref _ipFrom, value);
+            set
+            {
+                Set(ref _ipFrom, value);
+                NotifyOfPropertyChange(() => CanStartScan);
+            }
         }
 
         public string IpTo
@@ -112,7 +116,7 @@ namespace DocuBoard.WPF.Views.NetworkScan
             }
         }
 
-        public bool CanStartScan => !IsScanning;
+        public bool CanStartScan => !IsScanning && !string.IsNullOrWhiteSpace(IpFrom);
 
         public async Task Initialize(int customerI3D)
         {

@@ -64,16 +64,19 @@ namespace DocuBoard.WPF.Views.DataExplorer.PartnerItemsEditView
         /// </summary>
         public async void AddItems(AssetManagementPartnerItemsDTO items)
         {
+            var added = (items.Devices ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO[0]).Select(x => new AssetManagementPartnerItemDTO { Device = x })
+                .Concat((items.Applications ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[0]).Select(x => new AssetManagementPartnerItemDTO { Application = x }))
+                .Concat((items.SnmpDevices ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementSNMPDetailDTO[0]).Select(x => new AssetManagementPartnerItemDTO { SnmpDevice = x }))
+                .ToList();
             if (Partner.Items == null)
                 Partner.Items = new System.Collections.Generic.List<AssetManagementPartnerItemDTO>();
-
-            Partner.Items.AddRange((items.Devices ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO[0]).Select(x => new AssetManagementPartnerItemDTO { Device = x }));
-            Partner.Items.AddRange((items.Applications ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO[0]).Select(x => new AssetManagementPartnerItemDTO { Application = x }));
-            Partner.Items.AddRange((items.SnmpDevices ?? new Bradefen.Data.WebServices.Monitoring.AssetManagementSNMPDetailDTO[0]).Select(x => new AssetManagementPartnerItemDTO { SnmpDevice = x }));
+            Partner.Items.AddRange(added);
 
             var result = await _partnerService.SavePartnerAsync(Partner);
             if (result.IsError)
             {
+                // A failed save leaves the partner as it was before the drop.
+                Partner.Items.RemoveAll(added.Contains);
                 IoC.Get<IMessageManager>().Show(result.Message, LocalizedStrings.MonApplicationCheckEditView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
