@@ -65,6 +65,22 @@ namespace DocuBoard.Contracts.VariableWizard
         Success,
         Warning,
         Error,
-        Running
+        Running,
+
+        Ok = Success,
+        Succeeded = Success,
+        CompletedWithWarning = Warning,
+        PartialSuccess = Warning,
+        Mixed = Warning,
+        Failed = Error,
+        Failure = Error,
+        ErrorOccured = Error,
+        CompletedErrors = Error,
+        FailedWithUserConfirm = Error,
+        CancelGarteRexWithError = Error,
+        NegativeSuccess = Error,
+        Canceled = Error,
+        Cancelled = Error,
+        InProgress = Running
     }
 }

@@ -11,7 +11,6 @@ using DocuBoard.BL.SNMP;
 using DocuBoard.BL.VariableWizard.Actions.Summary;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
-using DocuBoard.BL.VariableWizard.Utility;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;

@@ -1,5 +1,0 @@
-namespace Bradefen.Host.RestRequests {
-	public enum CustomerWithOrder {
-		Customer
-	}
-}
