@@ -12,6 +12,6 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public global::System.Collections.Generic.List<AssetManagementVMHostDTO> VmHosts { get; set; }
 
-		public global::System.Collections.Generic.List<object> WindowsDevices { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementDeviceDTO> WindowsDevices { get; set; }
 	}
 }

@@ -20,11 +20,11 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public int? PortalI3D { get; set; }
 
-		public global::System.Collections.Generic.List<object> Tags { get; set; }
+		public global::System.Collections.Generic.List<DeployablePackageTagDTO> Tags { get; set; }
 
 		public string Vendor { get; set; }
 
-		public global::System.Collections.Generic.List<object> Versions { get; set; }
+		public global::System.Collections.Generic.List<DeployablePackageVersionDTO> Versions { get; set; }
 
 		public string Website { get; set; }
 	}

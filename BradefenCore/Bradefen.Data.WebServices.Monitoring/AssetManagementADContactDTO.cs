@@ -6,6 +6,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public static object Country { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Displayname { get; set; }

@@ -4,6 +4,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADForeignSecurityPrincipalDTO {
 		public string Cn { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Description { get; set; }

@@ -4,6 +4,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADGroupDTO {
 		public string Cn { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string DistinguishedName { get; set; }

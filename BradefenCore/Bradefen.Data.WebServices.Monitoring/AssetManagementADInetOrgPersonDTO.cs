@@ -16,6 +16,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Countrycode { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Description { get; set; }

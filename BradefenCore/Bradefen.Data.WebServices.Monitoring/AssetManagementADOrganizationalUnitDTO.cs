@@ -2,21 +2,21 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADOrganizationalUnitDTO {
-		public global::System.Collections.Generic.List<object> ADBuiltInDomains { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADBuiltInDomainDTO> ADBuiltInDomains { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADComputers { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADComputerDTO> ADComputers { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADContacts { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADContactDTO> ADContacts { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADForeignSecurityPrincipals { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADForeignSecurityPrincipalDTO> ADForeignSecurityPrincipals { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADGroups { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADGroupDTO> ADGroups { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADInetOrgPersons { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADInetOrgPersonDTO> ADInetOrgPersons { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADUsers { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADUserDTO> ADUsers { get; set; }
 
-		public global::System.Collections.Generic.List<object> ADVolumes { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementADVolumeDTO> ADVolumes { get; set; }
 
 		public DateTime CreatedDate { get; set; }
 

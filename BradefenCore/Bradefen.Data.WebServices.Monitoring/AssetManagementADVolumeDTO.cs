@@ -6,6 +6,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Cn { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Defaulthidingvalue { get; set; }

@@ -37,7 +37,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public GetAssetManagementDeviceByIdentifierRequest I3D { get; set; }
+		public int I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 

@@ -1,10 +1,10 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementExMailboxDTO {
-		public object AssetManagementExMailboxFolderStatistics { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementExMailboxFolderStatisticDTO> AssetManagementExMailboxFolderStatistics { get; set; }
 
-		public object AssetManagementExMailboxPermissions { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementExMailboxPermissionDTO> AssetManagementExMailboxPermissions { get; set; }
 
-		public object AssetManagementExMailboxStatistics { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementExMailboxStatisticDTO> AssetManagementExMailboxStatistics { get; set; }
 
 		public object ExMailboxDBI3D { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementExMailboxDatabaseDTO {
-		public object AssetManagementExMailboxs { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementExMailboxDTO> AssetManagementExMailboxs { get; set; }
 
 		public object ExServerI3D { get; set; }
 

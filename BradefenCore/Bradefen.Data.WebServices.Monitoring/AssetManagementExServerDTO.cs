@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementExServerDTO {
-		public object AssetManagementExMailboxDatabases { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementExMailboxDatabaseDTO> AssetManagementExMailboxDatabases { get; set; }
 
 		public int CustomerI3D { get; set; }
 

@@ -2,6 +2,8 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementFolderInformationDTO {
+		public global::System.DateTime? CreatedDatetime { get; set; }
+
 		public int CustomerI3D { get; set; }
 
 		public int DeviceI3D { get; set; }

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVComputerSystemDTO {
-		public object AssetManagementHVVirtualSystemSettingDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVVirtualSystemSettingDTO> AssetManagementHVVirtualSystemSettingDtos { get; set; }
 
 		public string ElementName { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVSwitchPortDTO {
-		public object AssetManagementHVPortDetailDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVPortDetailDTO> AssetManagementHVPortDetailDtos { get; set; }
 
 		public object HVVirtualSwitchI3D { get; set; }
 

@@ -1,8 +1,8 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVSystemServiceSettingDTO {
-		public object AssetManagementHVComputerSystemDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVComputerSystemDTO> AssetManagementHVComputerSystemDtos { get; set; }
 
-		public object AssetManagementHVVirtualSwitchDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVVirtualSwitchDTO> AssetManagementHVVirtualSwitchDtos { get; set; }
 
 		public object DefaultExternalDataRoot { get; set; }
 

@@ -1,8 +1,8 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHVVirtualSystemSettingDTO {
-		public object AssetManagementHVMemoryDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVMemoryDTO> AssetManagementHVMemoryDtos { get; set; }
 
-		public object AssetManagementHVProcessorDtos { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementHVProcessorDTO> AssetManagementHVProcessorDtos { get; set; }
 
 		public object HVComputerSystemI3D { get; set; }
 

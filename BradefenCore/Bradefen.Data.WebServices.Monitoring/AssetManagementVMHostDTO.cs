@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMHostDTO {
-		public global::System.Collections.Generic.List<object> AssetManagementVMMachineList { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementVMMachineDTO> AssetManagementVMMachineList { get; set; }
 
 		public int CustomerI3D { get; set; }
 

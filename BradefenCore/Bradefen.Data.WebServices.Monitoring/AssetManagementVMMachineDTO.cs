@@ -1,5 +1,11 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMMachineDTO {
+		public global::System.Collections.Generic.List<AssetManagementVMHardwareDTO> AssetManagementVMHardwareList { get; set; }
+
+		public global::System.Collections.Generic.List<AssetManagementVMSnapshotDTO> AssetManagementVMSnapshotList { get; set; }
+
+		public string Identifier { get; set; }
+
 		public int I3D { get; set; }
 
 		public static object PowerState { get; set; }

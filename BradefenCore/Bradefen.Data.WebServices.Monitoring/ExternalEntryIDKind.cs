@@ -1,4 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public enum ExternalEntryIDKind {
+		Cve
 	}
 }

@@ -1,13 +1,13 @@
 namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
-	public class DeployableVersionArchitecture {
-		public static DeployableVersionArchitecture Architecture32bit { get; set; }
+	public enum DeployableVersionArchitecture {
+		X86,
 
-		public static DeployableVersionArchitecture Architecture64bit { get; set; }
+		X64,
 
-		public static object X64 { get; set; }
+		Architecture32bit = X86,
 
-		public static object X86 { get; set; }
+		Architecture64bit = X64,
 
-		public static DeployableVersionArchitecture X8632BitVersion { get; set; }
+		X8632BitVersion = X86
 	}
 }

@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 
         public int VMHostId { get; set; }
 
-        public object VmMachineIdentifierList { get; set; }
+        public global::System.Collections.Generic.List<string> VmMachineIdentifierList { get; set; }
     }
 }

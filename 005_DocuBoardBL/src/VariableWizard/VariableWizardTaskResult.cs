@@ -24,6 +24,7 @@ namespace DocuBoard.BL.VariableWizard
         private string _finishedMessage;
         private bool _isWaitingForDependencies;
         private bool _expandInWizard;
+        private ImageSource _image;
 
         #endregion
 
@@ -46,7 +47,11 @@ namespace DocuBoard.BL.VariableWizard
 
         public string Module { get; }
 
-        public ImageSource Image { get; }
+        public ImageSource Image
+        {
+            get => _image;
+            set => Set(ref _image, value);
+        }
 
         public string Message
         {
@@ -158,6 +163,19 @@ namespace DocuBoard.BL.VariableWizard
         {
             var subResult = new VariableWizardTaskResult(module, message, imageUri != null ? new BitmapImage(imageUri) : Image,
                 withPercentage, percentageWeighting ?? 1, expandInWizard);
+            AddSubResult(subResult);
+
+            return subResult;
+        }
+
+        /// <summary>
+        /// Adds a child result that shows the given image.
+        /// </summary>
+        public VariableWizardTaskResult CreateSubResult(string module, string message, ImageSource image,
+            bool withPercentage = false, uint? percentageWeighting = null, bool expandInWizard = false)
+        {
+            var subResult = new VariableWizardTaskResult(module, message, image ?? Image, withPercentage,
+                percentageWeighting ?? 1, expandInWizard);
             AddSubResult(subResult);
 
             return subResult;

@@ -155,7 +155,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem
                     return new BitmapImage(_imageService.Veeam);
                 case SupportedBackupProducts.Symantec:
                     return new BitmapImage(_imageService.Symantec);
-                case SupportedBackupProducts.ArcServe:
+                case SupportedBackupProducts.Arcserve:
                     return new BitmapImage(_imageService.Arcserve);
                 case SupportedBackupProducts.Acronis:
                     return new BitmapImage(_imageService.Acronis);

@@ -1,4 +1,4 @@
-namespace TaldaLia.Bradefen.WebServices.Entities
+namespace GarteRex.WebServices.Core.Entities.CveArea
 {
     public class CveSecurityIssueReferenceLinkDTO
     {

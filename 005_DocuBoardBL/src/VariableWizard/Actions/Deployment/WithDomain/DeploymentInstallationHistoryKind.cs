@@ -1,0 +1,7 @@
+namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
+{
+    public enum DeploymentInstallationHistoryKind
+    {
+        Install
+    }
+}

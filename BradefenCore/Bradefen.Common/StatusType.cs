@@ -1,0 +1,13 @@
+namespace Bradefen.Common {
+	public enum StatusType {
+		Active,
+
+		Deleted,
+
+		OK,
+
+		Published,
+
+		Aktiv = Active
+	}
+}
