@@ -4,7 +4,7 @@ using Bradefen.Interfaces.Events;
 
 namespace Bradefen.Data.WebServices.Administration.AssetManagement {
 	public class AssetManagementEventlogDTO {
-		public GetAssetManagementDeviceByIdentifierRequest DeviceI3D { get; set; }
+		public int DeviceI3D { get; set; }
 
 		public object DeviceName { get; set; }
 

@@ -3,7 +3,7 @@ using Bradefen.Host.RestRequests;
 
 namespace Bradefen.Data.WebServices.DocuBoard.AntiVirus {
 	public class AssetManagementAntivirusProductDTO {
-		public GetAssetManagementDeviceByIdentifierRequest DeviceI3D { get; set; }
+		public int DeviceI3D { get; set; }
 
 		public string DisplayName { get; set; }
 

@@ -8,9 +8,9 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public string PackageName { get; set; }
 
-		public int PackagePortalI3D { get; set; }
+		public int? PackagePortalI3D { get; set; }
 
-		public object Status { get; set; }
+		public global::Bradefen.Common.StatusType Status { get; set; }
 
 		public object VersionI3D { get; set; }
 

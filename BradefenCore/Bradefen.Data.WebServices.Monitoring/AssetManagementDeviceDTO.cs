@@ -17,7 +17,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public DateTime? CreatedOn { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 
@@ -27,7 +27,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceClass { get; set; }
 
-		public Guid DeviceGuid { get; set; }
+		public Guid? DeviceGuid { get; set; }
 
 		public int DeviceId { get; set; }
 

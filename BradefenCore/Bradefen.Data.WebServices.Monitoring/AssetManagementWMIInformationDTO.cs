@@ -25,15 +25,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementMemoryArrayDTO[] AssetManagementMemoryArrayDTO { get; set; }
 
-		public AssetManagementMemoryDTO[] AssetManagementMemoryDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementMemoryDTO> AssetManagementMemoryDTO { get; set; }
 
-		public AssetManagementMonitorDTO[] AssetManagementMonitorDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementMonitorDTO> AssetManagementMonitorDTO { get; set; }
 
 		public global::System.Collections.Generic.IList<AssetManagementMotherboardDTO> AssetManagementMotherboardDTO { get; set; }
 
 		public AssetManagementNetworkAdapterDTO[] AssetManagementNetworkAdapterDTO { get; set; }
 
-		public object[] AssetManagementOSDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementOSDTO> AssetManagementOSDTO { get; set; }
 
 		public AssetManagementOSFeatureDTO[] AssetManagementOSFeatureDTO { get; set; }
 
@@ -47,7 +47,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementPrinterDTO[] AssetManagementPrinterDTO { get; set; }
 
-		public AssetManagementProcessorDTO[] AssetManagementProcessorDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementProcessorDTO> AssetManagementProcessorDTO { get; set; }
 
 		public object AssetManagementRAIDControllerDTO { get; set; }
 

@@ -38,7 +38,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool BootsektorStart { get; set; }
 
-        public object DalrotiaGuard { get; set; }
+        public AssetManagementDalrotiaModuleState DalrotiaGuard { get; set; }
 
         public string DelAttMessage { get; set; }
 
@@ -94,7 +94,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool MacroVirusHeuristicWebGuard { get; set; }
 
-        public object MailScanner { get; set; }
+        public AssetManagementDalrotiaModuleState MailScanner { get; set; }
 
         public bool MasterBootSectors { get; set; }
 
@@ -264,7 +264,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public object SecurityExtension { get; set; }
 
-        public string SetupMode { get; set; }
+        public DalrotiaSetupModeEnum SetupMode { get; set; }
 
         public AssetManagementDalrotiaAntiRootkitState ShellExtension { get; set; }
 
@@ -340,7 +340,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Dalrotia
 
         public bool UseSystemTempPath { get; set; }
 
-        public object WebGuard { get; set; }
+        public AssetManagementDalrotiaModuleState WebGuard { get; set; }
 
         public bool WebguardDriveBy { get; set; }
 

@@ -695,7 +695,7 @@ namespace DocuBoard.Contracts.Bradefen
         /// Saves a WMI information
         /// </summary>
         /// <returns></returns>
-        Task<AssetManagementDeviceDTO> SaveAssetManagementWmiInformationAsync(AssetManagementWMIInformationDTO wmiInformation, int customerI3D, int? customerSiteI3D, CancellationToken token);
+        Task<AssetManagementDeviceDTO> SaveAssetManagementWmiInformationAsync(AssetManagementWMIInformationDTO wmiInformation, int customerI3D, int? customerSiteI3D, CancellationToken token = default);
 
         /// <summary>
         /// Elevate an assetManagementDeviceType object to a server

@@ -377,7 +377,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Dalrotia
                                 var randomFileName = System.IO.Path.GetRandomFileName();
 
                                 //Check if a rule exists first
-                                var ruleExistRes = wmiConnection.ExecuteRemoteProcess(TempValues.Get("CmdExec") + scriptLine.CmdCommandRuleExist(false, randomFileName), CancellationToken.None);
+                                var ruleExistRes = wmiConnection.ExecuteRemoteProcess(TempValues.Get("CmdExec") + scriptLine.CmdCommandRuleExist(false, randomFileName), System.Threading.CancellationToken.None);
                                 if (ruleExistRes.IsError)
                                 {
                                     return Result.AsError(ruleExistRes.Message, null, null);
@@ -390,7 +390,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Dalrotia
                                     //Create the firewall rule depending on the output
                                     if (resultOutput.Data != 0)
                                     {
-                                        var setRuleRes = wmiConnection.ExecuteRemoteProcess(TempValues.Get("CmdExecSet") + scriptLine.CmdCommandSetRule, CancellationToken.None);
+                                        var setRuleRes = wmiConnection.ExecuteRemoteProcess(TempValues.Get("CmdExecSet") + scriptLine.CmdCommandSetRule, System.Threading.CancellationToken.None);
                                         if (setRuleRes.IsError)
                                         {
                                             return Result.AsError(setRuleRes.Message, null, null);

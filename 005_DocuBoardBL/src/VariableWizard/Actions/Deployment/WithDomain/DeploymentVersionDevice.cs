@@ -8,7 +8,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
     [DataContract]
     public class DeploymentVersionDevice
     {
-        public DeploymentVersionDevice(int i3D, string shortName, bool isSystemCrawlerInstalled)
+        public DeploymentVersionDevice(int i3D, string shortName, bool? isSystemCrawlerInstalled)
         {
             I3D = i3D;
             ShortName = shortName;
@@ -25,6 +25,6 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
         /// Whether the agent already runs on the device.
         /// </summary>
         [DataMember]
-        public bool IsSystemCrawlerInstalled { get; }
+        public bool? IsSystemCrawlerInstalled { get; }
     }
 }

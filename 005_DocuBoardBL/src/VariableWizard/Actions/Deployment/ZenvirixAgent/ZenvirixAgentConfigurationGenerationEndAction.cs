@@ -155,7 +155,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.ZenvirixAgent
         private async Task<Result<System.Version>> GetMonitoringVersion()
         {
             var webServiceVersion = await IoC.Get<IBradefenWebService>().GetWebServiceVersion();
-            return new System.Version(webServiceVersion.Data);
+            return Result<System.Version>.AsSuccess(new System.Version(webServiceVersion.Data));
         }
 
         /// <summary>

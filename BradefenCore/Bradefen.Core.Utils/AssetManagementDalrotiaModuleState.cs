@@ -1,4 +1,0 @@
-namespace Bradefen.Core.Utils {
-	public class AssetManagementDalrotiaModuleState {
-	}
-}

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.Dalrotia {
+	public enum AssetManagementDalrotiaModuleState {
+		NotInstalled,
+
+		Installed
+	}
+}
