@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public object PackageI3D { get; set; }
 
-		public int PackagePortalI3D { get; set; }
+		public int? PackagePortalI3D { get; set; }
 
 		public object Status { get; set; }
 

@@ -1,4 +1,5 @@
 using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
+using Bradefen.Data.WebServices.Monitoring.Helper;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 {

@@ -27,21 +27,21 @@ namespace DocuBoard.DataObjects.Entities
 
         public string ProductName { get; set; }
 
-        public int SystemCrawlerServiceInterval { get; set; }
+        public double SystemCrawlerServiceInterval { get; set; }
 
-        public int SystemCrawlerUpdateStatusInterval { get; set; }
+        public double SystemCrawlerUpdateStatusInterval { get; set; }
 
-        public int ServiceConnectorServiceInventoryInterval { get; set; }
+        public double ServiceConnectorServiceInventoryInterval { get; set; }
 
-        public int ServiceConnectorSystemCrawlerInstallerInterval { get; set; }
+        public double ServiceConnectorSystemCrawlerInstallerInterval { get; set; }
 
-        public int ServiceConnectorSystemCrawlerStatusInterval { get; set; }
+        public double ServiceConnectorSystemCrawlerStatusInterval { get; set; }
 
-        public int ServiceConnectorSystemCrawlerUninstallInterval { get; set; }
+        public double ServiceConnectorSystemCrawlerUninstallInterval { get; set; }
 
-        public int ServiceConnectorUpdaterInstallerInterval { get; set; }
+        public double ServiceConnectorUpdaterInstallerInterval { get; set; }
 
-        public int ServiceConnectorUpdaterVersionCheckInterval { get; set; }
+        public double ServiceConnectorUpdaterVersionCheckInterval { get; set; }
 
         public int RunServiceConnectorServiceInventory { get; set; }
 

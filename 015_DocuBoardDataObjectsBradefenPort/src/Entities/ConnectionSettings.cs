@@ -39,5 +39,28 @@ namespace DocuBoard.DataObjects.Entities
         public string ProxyPassword { get; set; }
 
         public bool BypassProxyOnLocal { get; set; }
+
+        /// <summary>
+        /// The address tried when the web service cannot be reached under WebserviceUrl.
+        /// </summary>
+        public string WebserviceAlternativUrl { get; set; }
+
+        /// <summary>
+        /// The name the service configuration files give UseCustomProxy.
+        /// </summary>
+        public bool IsProxyEnable
+        {
+            get => UseCustomProxy;
+            set => UseCustomProxy = value;
+        }
+
+        /// <summary>
+        /// The name the service configuration files give ProxyAddress.
+        /// </summary>
+        public string ProxyAddressUrl
+        {
+            get => ProxyAddress;
+            set => ProxyAddress = value;
+        }
     }
 }

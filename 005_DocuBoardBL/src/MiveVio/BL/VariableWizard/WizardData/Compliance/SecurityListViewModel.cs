@@ -8,6 +8,7 @@ using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
+using Microsoft.VisualStudio.Threading;
 
 namespace DocuBoard.BL.VariableWizard.WizardData.Compliance;
 

@@ -1,4 +1,4 @@
-namespace Bradefen.Interfaces.Administration.Connections {
+namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementADOrganizationalUnitFilter {
 		public int CustomerI3D { get; set; }
 	}

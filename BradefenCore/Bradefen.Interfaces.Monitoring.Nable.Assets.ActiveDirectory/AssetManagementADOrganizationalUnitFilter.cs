@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory {
-	public class AssetManagementADOrganizationalUnitFilter {
-	}
-}
