@@ -79,6 +79,14 @@ namespace DocuBoard.BL.Localization
             return result;
         }
 
+        /// <summary>
+        /// Without a default text the key itself stands in for a missing entry.
+        /// </summary>
+        public string GetLocalizedString(string key)
+        {
+            return GetLocalizedString(key, key);
+        }
+
         public string GetLocalizedString(string key, string defaultText)
         {
             key = key ?? String.Empty;
