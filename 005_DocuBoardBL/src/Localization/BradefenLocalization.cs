@@ -14,7 +14,7 @@ namespace DocuBoard.BL.Localization
     /// Process-wide singleton holding one loaded language. Lookups fall back to the caller's
     /// default text when no language is loaded or a key is missing.
     /// </summary>
-    public class BradefenLocalization : IBradefenLocalization
+    public partial class BradefenLocalization : IBradefenLocalization
     {
         /// <summary>
         /// Lazy creates the single instance only once, on first access to Instance, even when

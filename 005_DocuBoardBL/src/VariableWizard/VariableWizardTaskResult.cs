@@ -159,9 +159,9 @@ namespace DocuBoard.BL.VariableWizard
         /// without percentage does not count towards this result's progress.
         /// </summary>
         public VariableWizardTaskResult CreateSubResult(string module, string message, bool withPercentage = false,
-            Uri imageUri = null, uint? percentageWeighting = null, bool expandInWizard = false)
+            Uri image = null, uint? percentageWeighting = null, bool expandInWizard = false)
         {
-            var subResult = new VariableWizardTaskResult(module, message, imageUri != null ? new BitmapImage(imageUri) : Image,
+            var subResult = new VariableWizardTaskResult(module, message, image != null ? new BitmapImage(image) : Image,
                 withPercentage, percentageWeighting ?? 1, expandInWizard);
             AddSubResult(subResult);
 
@@ -199,14 +199,14 @@ namespace DocuBoard.BL.VariableWizard
         }
 
         public void CancelTask(string cancelMessage, string errorSolution = null,
-            VariableWizardSuccessState successState = VariableWizardSuccessState.Error)
+            VariableWizardSuccessState state = VariableWizardSuccessState.Error)
         {
             if (!string.IsNullOrWhiteSpace(errorSolution))
             {
                 AddErrorMessage(errorSolution);
             }
 
-            End(cancelMessage, successState);
+            End(cancelMessage, state);
         }
 
         /// <summary>
