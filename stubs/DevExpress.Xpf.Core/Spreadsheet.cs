@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.Xpf.Spreadsheet (DevExpress WPF v22.1, assembly DevExpress.Xpf.Core.v22.1): the document source
-// a spreadsheet control loads from, with the members DocuBoard uses.
+// a spreadsheet control loads from and the control itself, with the members DocuBoard uses.
 
+using System;
 using System.IO;
 using DevExpress.Spreadsheet;
 
@@ -20,5 +21,23 @@ namespace DevExpress.Xpf.Spreadsheet
         public Stream Stream { get; }
 
         public DocumentFormat DocumentFormat { get; }
+    }
+
+    /// <summary>
+    /// A spreadsheet control: it holds a workbook in Document and saves it.
+    /// </summary>
+    public class SpreadsheetControl : IDisposable
+    {
+        public Workbook Document { get; } = new Workbook();
+
+        public void SaveDocument(Stream stream, DocumentFormat format)
+        {
+            Document.SaveDocument(stream, format);
+        }
+
+        public void Dispose()
+        {
+            Document.Dispose();
+        }
     }
 }
