@@ -2,6 +2,9 @@ namespace Bradefen.Common {
 	public enum StatusType {
 		Active,
 		Inactive,
-		Deleted
+		Deleted,
+		OK,
+		Published,
+		Aktiv = Active
 	}
 }

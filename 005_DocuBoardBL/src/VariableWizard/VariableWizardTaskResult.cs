@@ -24,6 +24,7 @@ namespace DocuBoard.BL.VariableWizard
         private string _finishedMessage;
         private bool _isWaitingForDependencies;
         private bool _expandInWizard;
+        private ImageSource _image;
 
         #endregion
 
@@ -46,7 +47,11 @@ namespace DocuBoard.BL.VariableWizard
 
         public string Module { get; }
 
-        public ImageSource Image { get; }
+        public ImageSource Image
+        {
+            get => _image;
+            set => Set(ref _image, value);
+        }
 
         public string Message
         {
@@ -154,10 +159,23 @@ namespace DocuBoard.BL.VariableWizard
         /// without percentage does not count towards this result's progress.
         /// </summary>
         public VariableWizardTaskResult CreateSubResult(string module, string message, bool withPercentage = false,
-            Uri imageUri = null, uint? percentageWeighting = null, bool expandInWizard = false)
+            Uri image = null, uint? percentageWeighting = null, bool expandInWizard = false)
         {
-            var subResult = new VariableWizardTaskResult(module, message, imageUri != null ? new BitmapImage(imageUri) : Image,
+            var subResult = new VariableWizardTaskResult(module, message, image != null ? new BitmapImage(image) : Image,
                 withPercentage, percentageWeighting ?? 1, expandInWizard);
+            AddSubResult(subResult);
+
+            return subResult;
+        }
+
+        /// <summary>
+        /// Adds a child result that shows the given image.
+        /// </summary>
+        public VariableWizardTaskResult CreateSubResult(string module, string message, ImageSource image,
+            bool withPercentage = false, uint? percentageWeighting = null, bool expandInWizard = false)
+        {
+            var subResult = new VariableWizardTaskResult(module, message, image ?? Image, withPercentage,
+                percentageWeighting ?? 1, expandInWizard);
             AddSubResult(subResult);
 
             return subResult;
@@ -181,14 +199,14 @@ namespace DocuBoard.BL.VariableWizard
         }
 
         public void CancelTask(string cancelMessage, string errorSolution = null,
-            VariableWizardSuccessState successState = VariableWizardSuccessState.Error)
+            VariableWizardSuccessState state = VariableWizardSuccessState.Error)
         {
             if (!string.IsNullOrWhiteSpace(errorSolution))
             {
                 AddErrorMessage(errorSolution);
             }
 
-            End(cancelMessage, successState);
+            End(cancelMessage, state);
         }
 
         /// <summary>
