@@ -2,8 +2,6 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementOSDTO {
-		public int DeviceI3D { get; set; }
-
 		public string BootDevice { get; set; }
 
 		public string CountryCode { get; set; }
