@@ -10,14 +10,13 @@ using TaldaLia.Bradefen.WebServices.Entities.Chats;
 namespace Bradefen.Controls.Chat
 {
     /// <summary>
-    /// One chat: its members, its messages page by page (newest page first), sending and renaming. Messages of this chat that arrive through the connector are appended.
+    /// One chat: its members, its messages page by page (newest page first), and renaming. Messages of this chat that arrive through the connector are appended.
     /// </summary>
     public class ChatViewModel : BindableBase
     {
         private readonly IChatConnector _chatConnector;
         private readonly IChatDialogManager _chatDialogManager;
         private string _name;
-        private string _newMessage;
 
         public ChatDTO Chat { get; }
 
@@ -29,18 +28,11 @@ namespace Bradefen.Controls.Chat
             set => SetProperty(ref _name, value, () => Name);
         }
 
-        public string NewMessage
-        {
-            get => _newMessage;
-            set => SetProperty(ref _newMessage, value, () => NewMessage);
-        }
-
         public ObservableCollection<ChatMemberDTO> Members { get; }
 
         public ChatItemObservableCollection Messages { get; }
 
         public AsyncCommand LoadNextPageCommand { get; }
-        public AsyncCommand SendMessageCommand { get; }
         public AsyncCommand RenameChatCommand { get; }
 
         public ChatViewModel(IChatConnector chatConnector, IChatDialogManager chatDialogManager, ChatDTO chat)
@@ -53,7 +45,6 @@ namespace Bradefen.Controls.Chat
             Messages = new ChatItemObservableCollection(chatConnector, chatDialogManager, chat);
 
             LoadNextPageCommand = new AsyncCommand(LoadNextPageAsync);
-            SendMessageCommand = new AsyncCommand(SendMessageAsync, () => !string.IsNullOrWhiteSpace(NewMessage));
             RenameChatCommand = new AsyncCommand(RenameChatAsync, () => !string.IsNullOrWhiteSpace(Name));
 
             _chatConnector.NewChatMessage += (sender, e) =>
@@ -84,17 +75,6 @@ namespace Bradefen.Controls.Chat
                 return;
 
             Messages.AddNextPage(response.Result);
-        }
-
-        private async Task SendMessageAsync()
-        {
-            var response = await _chatConnector.SendChatMessage(Chat.I3D, NewMessage, ChatMessageKind.Text, 0);
-            if (response.Status != StatusCode.OK)
-                return;
-
-            NewMessage = null;
-            foreach (var message in response.Result)
-                Messages.AddNewMessage(message.Message);
         }
 
         private async Task RenameChatAsync()

@@ -45,7 +45,6 @@ namespace Bradefen.Controls.PasswordManager
         }
 
         public ICommand SaveCommand { get; }
-        public ICommand RemoveGuidelineCommand { get; }
         public ICommand RemoveEmployeeCommand { get; }
         public ICommand RemoveCustomerCommand { get; }
 
@@ -54,7 +53,6 @@ namespace Bradefen.Controls.PasswordManager
             _passwordManagerConnector = passwordManagerConnector;
             _passwordManagerDialogs = passwordManagerDialogs;
             SaveCommand = new AsyncCommand(SaveAsync);
-            RemoveGuidelineCommand = new AsyncCommand(RemoveGuidelineAsync, () => SelectedGuideline != null);
             RemoveEmployeeCommand = new DelegateCommand(RemoveEmployee, () => SelectedGuideline != null && SelectedEmployeeI3D.HasValue);
             RemoveCustomerCommand = new AsyncCommand(RemoveCustomerAsync, () => SelectedExcludedCustomer != null);
             LoadAsync();
@@ -87,22 +85,6 @@ namespace Bradefen.Controls.PasswordManager
             }
 
             await LoadAsync();
-        }
-
-        private async Task RemoveGuidelineAsync()
-        {
-            if (SelectedGuideline.I3D != 0)
-            {
-                var response = await _passwordManagerConnector.DeletePasswordManagerGuideline(SelectedGuideline.I3D);
-                if (response.Status != StatusCode.OK)
-                {
-                    DXMessageBox.Show(response.Message, "Fehler beim Löschen");
-                    return;
-                }
-            }
-
-            Guidelines.Remove(SelectedGuideline);
-            SelectedGuideline = Guidelines.FirstOrDefault();
         }
 
         /// <summary>
