@@ -16,7 +16,7 @@ namespace Bradefen.Data.WebServices.Mail.Templates {
 
 		public int ObjectI3D { get; set; }
 
-		public int ObjectKind { get; set; }
+		public int? ObjectKind { get; set; }
 
 		public int RelationshipKindI3D { get; set; }
 

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
     {
         public int? AccountI3D { get; set; }
 
-        public int BranchI3D { get; set; }
+        public int? BranchI3D { get; set; }
 
         public DateTime CreatedAt { get; set; }
 
@@ -20,7 +20,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
 
         public int ObjectI3D { get; set; }
 
-        public int? ObjectKind { get; set; }
+        public global::Bradefen.Interfaces.BradefenObjectKindNumeric? ObjectKind { get; set; }
 
         public int SubObjectKind { get; set; }
     }

@@ -6,11 +6,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
     {
         public TimeSpan BreakDuration { get; set; }
 
-        public object DayNotFinalizedNotificationsTextParameters { get; set; }
+        public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TextModuleArea.TextVariable> DayNotFinalizedNotificationsTextParameters { get; set; }
 
-        public object DayNotFinalizedTeamLeaderNotificationsTextParameters { get; set; }
+        public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TextModuleArea.TextVariable> DayNotFinalizedTeamLeaderNotificationsTextParameters { get; set; }
 
-        public object DaySummaryTextParameters { get; set; }
+        public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TextModuleArea.TextVariable> DaySummaryTextParameters { get; set; }
 
         public object SpecialTimeSettings { get; set; }
 

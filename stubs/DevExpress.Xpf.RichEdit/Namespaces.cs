@@ -24,7 +24,10 @@ namespace DevExpress.Xpf.RichEdit.Localization.Cloned
 
 namespace DevExpress.Xpf.RichEdit.Menu
 {
-    internal static class NamespaceDoc
+    /// <summary>
+    /// An item of the rich text editor's context menu; its Command is a RichEditUICommand.
+    /// </summary>
+    public class RichEditMenuItem : DevExpress.Xpf.Bars.BarButtonItem
     {
     }
 }
