@@ -1,5 +1,5 @@
 using DocuBoard.BL.ActiveDirectory.LdapStrategies;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.DataObjects.Enums;
 using DocuBoard.Inventory.Common;

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using DocuBoard.BL.Common;
+using DocuBoard.Common;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Util;
 using DocuBoard.Contracts.Bradefen;

@@ -4,7 +4,7 @@ using System.Linq;
 using TaldaLia.Bradefen.WebServices.Connections;
 using TaldaLia.Bradefen.WebServices.Connections.Serializer;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Extensions.Filter;
 using DocuBoard.Common.Helper;

@@ -18,7 +18,7 @@ namespace DocuBoard.BL.Bradefen
 		/// Settings are stored on the shared singleton before the ticket check, because the check
 		/// runs against those settings; every later call in the process then uses them too.
 		/// </summary>
-		public async Task<Result<(WebLoginType LoginKind, string Ticket)>> GetAuthenticationTicket(ConnectionSettings connectionSettings)
+		public async Task<Result<(WebLoginType LoginType, string TcpConnectionWebTicket)>> GetAuthenticationTicket(ConnectionSettings connectionSettings)
 		{
 			ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance = connectionSettings;
 
@@ -41,7 +41,7 @@ namespace DocuBoard.BL.Bradefen
 		/// Turns any exception from the login into an error Result carrying its message, so callers
 		/// can test credentials without a try block.
 		/// </summary>
-		public async Task<Result<(WebLoginType LoginKind, string Ticket)>> CanConnectToWebServiceWithCredentialsAsync(ConnectionSettings connectionSettings)
+		public async Task<Result<(WebLoginType LoginType, string TcpConnectionWebTicket)>> CanConnectToWebServiceWithCredentialsAsync(ConnectionSettings connectionSettings)
 		{
 			try
 			{

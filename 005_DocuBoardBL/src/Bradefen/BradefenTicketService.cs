@@ -3,7 +3,7 @@ using TaldaLia.Bradefen.WebServices.Entities.RiverDivo;
 using TaldaLia.Bradefen.WebServices.Entities.RiverDivo.Common.Type;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
-using DocuBoard.BL.Common.Extensions;
+using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Exceptions;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

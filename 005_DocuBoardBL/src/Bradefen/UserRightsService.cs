@@ -1,4 +1,5 @@
 using System;
+using RMM.Agent.Shared.Entities;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,5 @@
 using TaldaLia.Bradefen.WebServices.RestRequests;
+using RMM.Agent.Shared.Entities;
 using Bradefen.Common.ConstsValues.WebPermissions;
 using Bradefen.Data.WebProxies;
 using Bradefen.Data.WebServices.Administration.Login;

@@ -1,4 +1,5 @@
 using System;
+using RMM.Agent.Shared.Entities;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bradefen.Host.Messages;

@@ -20,6 +20,24 @@ public class CachedObject<T>
     }
 
     /// <summary>
+    /// Initialize a new cached object that goes stale after <paramref name="lifeTime"/>.
+    /// </summary>
+    public CachedObject(T data, TimeSpan lifeTime) : this(data)
+    {
+        StaleAt = CachedTimeStamp + lifeTime;
+    }
+
+    /// <summary>
+    /// Get the time after which the data is stale (DateTime.MaxValue when no life time was given).
+    /// </summary>
+    public DateTime StaleAt { get; } = DateTime.MaxValue;
+
+    /// <summary>
+    /// True while the data is not stale.
+    /// </summary>
+    public bool IsValid() => DateTime.Now < StaleAt;
+
+    /// <summary>
     /// Get the time when the data was cached.
     /// </summary>
     public DateTime CachedTimeStamp { get; }

@@ -1,3 +1,4 @@
+using Bradefen.Interfaces.Bitdefender;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

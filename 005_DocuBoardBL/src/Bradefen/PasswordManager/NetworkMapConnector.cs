@@ -18,7 +18,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Connections.RestAction;
 using DocuBoard.DAL.Common;
-using DocuBoard.BL.Common;
+using DocuBoard.Common;
 using Bradefen.Data.WebServices.Sales.DocumentationWizardArea;
 using Bradefen.Data.WebServices.Administration.Documentation;
 using Bradefen.Data.WebServices.Administration.Employees;

@@ -1,4 +1,0 @@
-namespace GarteRex.Interfaces.Localization {
-	public interface IBradefenLocalization {
-	}
-}
