@@ -13,6 +13,7 @@ namespace Bradefen.Host.Messages
         RequestProcessedSuccessfully = OK,
         Error = 1,
         Failed = Error,
+        Failure = Error,
         InvalidTicket = 2
     }
 }

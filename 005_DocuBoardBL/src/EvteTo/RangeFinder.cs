@@ -26,7 +26,7 @@ namespace DocuBoard.BL.EvteTo
         private uint reverseBytesArray(uint ip)
         {
             var bytesArray = BitConverter.GetBytes(ip);
-            var reversedArray = bytesArray.Reverse();
+            var reversedArray = Enumerable.Reverse(bytesArray);
             return (uint)BitConverter.ToInt32(reversedArray.ToArray(), 0);
         }
 

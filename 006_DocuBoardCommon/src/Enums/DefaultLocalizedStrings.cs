@@ -8,6 +8,11 @@ namespace DocuBoard.Common.Enums
         /// <summary>
         /// The web account access not allowed
         /// </summary>
-        WebAccountAccessNotAllowed
+        WebAccountAccessNotAllowed,
+
+        /// <summary>
+        /// No height was given for the unit fields of a rack
+        /// </summary>
+        NoHeightForUnitFields
     }
 }

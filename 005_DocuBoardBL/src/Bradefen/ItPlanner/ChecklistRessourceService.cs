@@ -1,5 +1,5 @@
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
-using DocuBoard.Bradefen.ItPlanner.ApiRest;
+using DocuBoard.BL.Bradefen.ItPlanner.ApiRest;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Util;
 using DocuBoard.Contracts.Bradefen.ItPlanner;

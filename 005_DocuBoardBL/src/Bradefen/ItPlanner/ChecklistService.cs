@@ -1,6 +1,6 @@
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
 using TaldaLia.Bradefen.WebServices.RestRequests.ItPlanner.SaveCalculation;
-using DocuBoard.Bradefen.ItPlanner.ApiRest;
+using DocuBoard.BL.Bradefen.ItPlanner.ApiRest;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Util;
 using DocuBoard.Contracts.Bradefen.ItPlanner;

@@ -25,6 +25,11 @@ public static class ResponseExtensions
                 : Result.AsSuccess(response.Message, response.MessageCode);
 
     /// <summary>
+    /// The list form of ToResult, under the name some callers use.
+    /// </summary>
+    public static Result<List<T>> ToListResult<T>(this Response<T> response) => response.ToResult();
+
+    /// <summary>
     /// Success carries the whole Result list; error results carry no data.
     /// </summary>
     public static Result<List<T>> ToResult<T>(this Response<T> response) =>
