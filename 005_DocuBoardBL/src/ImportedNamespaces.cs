@@ -116,8 +116,6 @@ namespace DocuBoard.DataObjects.DTO { }
 namespace DocuBoard.DataObjects.DocuMaster { }
 namespace DocuBoard.DataObjects.Documentation { }
 namespace DocuBoard.DataObjects.Dtos { }
-namespace DocuBoard.DataObjects.Entities.DriverDepot.Protocol.Ftp { }
-namespace DocuBoard.DataObjects.Entities.DriverDepot.Protocol.Sftp { }
 namespace DocuBoard.DataObjects.Entities.Inventory { }
 namespace DocuBoard.DataObjects.Entities.Settings { }
 namespace DocuBoard.DataObjects.ExtendedProperties { }

@@ -81,7 +81,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot
                 {
                     Ticket = TicketManager.Ticket,
                     Driver = toSave
-                }))).ToResult<AssetManagementDriverDepotDriverDTO>();
+                }))).ToSingleResult();
         }
 
         public async Task<Result> DeleteDriverDepotDriversByFilter(DriverDepotDriverFilter filter)
@@ -141,7 +141,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot
             // on the service's success result is dropped. A failed result is returned unchanged.
             if (result.IsSuccess)
             {
-                return Result.Success();
+                return Result.AsSuccess();
             }
 
             return result;
@@ -236,7 +236,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot
                     Version = request.Version,
                 }));
 
-            return result.ToResult<AssetManagementDriverDepotDriverVersionDTO>();
+            return result.ToSingleResult();
         }
 
         public async Task<Result> DeleteDriverDepotDriverVersionByFilter(DriverDepotDriverVersionFilter filter)
@@ -267,7 +267,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot
                 {
                     Ticket = TicketManager.Ticket,
                     Model = toSave
-                }))).ToResult<AssetManagementDriverDepotModelDTO>();
+                }))).ToSingleResult();
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot
                 {
                     Ticket = TicketManager.Ticket,
                     DriverDepotOperatingSystem = toSave
-                }))).ToResult<AssetManagementDriverDepotOperatingSystemDTO>();
+                }))).ToSingleResult();
         }
 
         public async Task<Result> DeleteDriverDepotOperatingSystemByFilter(DriverDepotOperatingSystemFilter filter)
