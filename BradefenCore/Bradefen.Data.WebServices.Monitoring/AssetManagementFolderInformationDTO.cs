@@ -16,7 +16,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public global::System.Collections.Generic.IList<AssetManagementFolderPermissionDTO> FolderPermissions { get; set; }
 
-		public object FolderType { get; set; }
+		public ShareFolderType FolderType { get; set; }
 
 		public object I3D { get; set; }
 

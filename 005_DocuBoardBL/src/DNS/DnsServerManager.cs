@@ -45,7 +45,7 @@ namespace DocuBoard.BL.DNS
                     // A connection failure comes back as an error Result without going through the
                     // catch below, so it is not logged here.
                     if (managementScopeForWmiNamespaceAsync.Result.IsError)
-                        return Result<IList<AssetManagementDNSServerDTO>>.FromResult((Result)managementScopeForWmiNamespaceAsync.Result);
+                        return Result<IList<AssetManagementDNSServerDTO>>.AsError((Result)managementScopeForWmiNamespaceAsync.Result);
                     ManagementScope managementScope = managementScopeForWmiNamespaceAsync.Result.Data;
                     token.ThrowIfCancellationRequested();
                     progress.Report(string.Format(BradefenLocalization.Instance.GetLocalizedString("DnsServerPage", "ProgressReportGetDnsServers"), (object)server));
