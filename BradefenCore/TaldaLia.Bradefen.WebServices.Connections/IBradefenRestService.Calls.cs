@@ -587,5 +587,15 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> UpdatePasswordManagerSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerSettingsDTO> request);
         Task<Response> UpdateWebAccountPassword(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.WebAccountPasswordRequest> request);
         Task<Response> ValidateAuthenticationPin(Request<string> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentShortcutDTO>> GetAgentShortcuts(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentShortcutFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentShortcutDTO>> SaveAgentShortcuts(Request<List<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmAgent.SaveAgentShortcutRequest>> request);
+        Task<Response> DeleteAgentShortcut(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentShortcutDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentTicketPreConfigurationDTO>> GetAgentTicketPreConfiguration(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentTicketPreConfigurationDTO>> UpdateAgentTicketPreConfiguration(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentTicketPreConfigurationDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentInterfaceConfigurationDTO>> GetAgentInterfaceConfigurations(Request<global::Bradefen.Interfaces.ZenvirixAgent.AgentInterfaceConfigurationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentInterfaceConfigurationDTO>> SaveAgentInterfaceConfigurations(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentInterfaceConfigurationDTO>> request);
+        Task<Response> DeleteAgentInterfaceConfigurations(Request<global::Bradefen.Interfaces.ZenvirixAgent.AgentInterfaceConfigurationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentPersonalizationSettingsDTO>> GetZenvirixAgentPersonalizationSettings(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentPersonalizationSettingsDTO>> SaveOrUpdateZenvirixAgentPersonalizationSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.ZenvirixAgentPersonalizationSettingsDTO> request);
     }
 }

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.ZenvirixAgent;
 using TaldaLia.Bradefen.WebServices.RestRequests.RmmAgent;
 using Bradefen.Interfaces.ZenvirixAgent;
