@@ -38,7 +38,6 @@ namespace DocuBoard.BL.Core.Services.Security.Availability { }
 namespace DocuBoard.BL.Core.Services.Security.Availability.Hard { }
 namespace DocuBoard.BL.Documentation.Helper { }
 namespace DocuBoard.BL.DocumentationWorkers.Bradefen { }
-namespace DocuBoard.BL.DomainWhois.Enums { }
 namespace DocuBoard.BL.Interfaces { }
 namespace DocuBoard.BL.Listing { }
 namespace DocuBoard.BL.Service { }

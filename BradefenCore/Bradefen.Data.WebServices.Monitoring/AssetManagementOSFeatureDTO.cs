@@ -6,6 +6,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Name { get; set; }
 
-		public global::System.Collections.Generic.List<object> OSFeatures { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementOSFeatureDTO> OSFeatures { get; set; }
 	}
 }
