@@ -17,6 +17,16 @@ namespace Bradefen.Host.Messages
         public string Ticket { get; set; }
 
         public int Id { get; set; }
+
+        /// <summary>
+        /// This request's ticket and id with <paramref name="body"/> as its data.
+        /// </summary>
+        public Request<TBody> SetBody<TBody>(TBody body) => new Request<TBody>(body) { Ticket = Ticket, Id = Id };
+
+        /// <summary>
+        /// SetBody under the name older callers use.
+        /// </summary>
+        public Request<TBody> SetReqObject<TBody>(TBody requestObject) => SetBody(requestObject);
     }
 
     /// <summary>
