@@ -668,5 +668,18 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> SaveAssetManagementEventLogs(Request<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementEventlogSaveRequest> request);
         Task<Response> SyncBrimeVanDevicesToBradefen(Request request);
         Task<Response> UpdateUserLoginPassword(Request<string> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementAntivirusInformationDTO>> AddAntivirusInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementAntivirusInformationDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCommentDTO>> AddComment(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementCommentDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDNSServerDTO>> AddDNSServerInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementDNSServerDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> SaveAssetManagementDevice(Request request, global::TaldaLia.Bradefen.WebServices.RestRequests.SaveAssetManagementDeviceRequest data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO>> AddExMailboxInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDatabaseDTO>> AddExMailboxDatabaseInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxDatabaseDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteConnectionDTO>> GetRemoteConnectionByCustomerId(Request request, int data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteCredentialDTO>> GetRemoteCredentialByConnectionId(Request request, int data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPLocalDriveDTO>> GetRemoteRdpLocalDriveByRdpMetadataId(Request request, int data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPMetadataDTO>> GetRemoteRdpMetadataByConnectionId(Request request, int data);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO>> GetRemoteVncMetadataByConnectionId(Request request, int data);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupAssignedDTO>> GetAssetManagementLocalGroupAssigneds(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.AssetManagementLocalGroupAssignedFilterRequest data);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupDTO>> GetAssetManagementLocalGroups(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.AssetManagementLocalGroupFilterRequest data);
     }
 }
