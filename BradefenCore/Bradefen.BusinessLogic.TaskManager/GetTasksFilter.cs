@@ -42,6 +42,6 @@ namespace Bradefen.BusinessLogic.TaskManager {
 
 		public int? TodoTypeFilter { get; set; }
 
-		public object Type { get; set; }
+		public global::Bradefen.Data.WebServices.TaskManager.Actions.TaskManagementActionType? Type { get; set; }
 	}
 }

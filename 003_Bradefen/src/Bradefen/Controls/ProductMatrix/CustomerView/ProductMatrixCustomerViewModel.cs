@@ -85,7 +85,7 @@ namespace Bradefen.Controls.ProductMatrix.CustomerView
             Categories = result.Result.EmptyIfNull().Select(x =>
                     new CategoryViewModel(x, _productMatrixConnector,
                         _productMatrixDialogManager, _isBradefen))
-                .OrderBy(f => f.Position).ToObservableCollection();
+                .OrderBy(f => f.Position).ToObservableCollection<ProductMatrixData>();
 
             var categorySettingResponse = await _productMatrixConnector.GetProductMatrixSettings();
             // A settings failure is shown but not returned, so loading carries on with the default

@@ -6,6 +6,7 @@ namespace Bradefen.Controls.ProductMatrix.Data
     public enum ProductMatrixType
     {
         Category,
-        Product
+        Product,
+        None
     }
 }

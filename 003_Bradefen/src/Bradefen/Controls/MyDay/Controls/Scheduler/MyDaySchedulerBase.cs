@@ -44,6 +44,10 @@ namespace Bradefen.Controls.MyDay.Controls.Scheduler
         protected readonly List<WorkItemViewModelWithView> WorkItemViews = new List<WorkItemViewModelWithView>();
         protected readonly List<MissingWorkTimeViewModel> _missingWorkItemViews = new List<MissingWorkTimeViewModel>();
         protected bool IsTemplateApplied;
+        protected int _backgroundZIndex = 0;
+        protected int _upperAndLowerWorkTimeBoundsZIndex = 1;
+        protected int _workItemZIndex = 2;
+        protected int _currentTimeMarkerZIndex = 3;
         protected Rectangle CurrentTimeMarker;
 
         public ObservableCollection<MyDayWorkItemViewModel> WorkItems { get => (ObservableCollection<MyDayWorkItemViewModel>)GetValue(WorkItemsProperty); set => SetValue(WorkItemsProperty, value); }
@@ -119,6 +123,22 @@ namespace Bradefen.Controls.MyDay.Controls.Scheduler
         protected bool IsTimeOverDisplayEndTime(DateTime time)
         {
             return time.Date > Date.Date || time.TimeOfDay > DisplayEndTime;
+        }
+
+        protected bool IsTimeOverDisplayEndTime(TimeSpan time)
+        {
+            return time > DisplayEndTime;
+        }
+
+        /// <summary>
+        /// Names the two overlapping items and the overlapping time.
+        /// </summary>
+        protected ToolTip GenerateToolTipForConflict(MyDayWorkItemConflict conflict)
+        {
+            return new ToolTip
+            {
+                Content = $"{conflict.First?.Caption} / {conflict.Second?.Caption}{Environment.NewLine}{conflict.Start:t} - {conflict.End:t}"
+            };
         }
 
         protected void SetForceRegenerateOnNextRenderForItems()

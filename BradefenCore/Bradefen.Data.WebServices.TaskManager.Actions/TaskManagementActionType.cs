@@ -1,0 +1,6 @@
+namespace Bradefen.Data.WebServices.TaskManager.Actions {
+	public enum TaskManagementActionType {
+		Helpdesk,
+		Report
+	}
+}
