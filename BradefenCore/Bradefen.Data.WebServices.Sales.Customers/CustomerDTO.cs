@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
-	public class CustomerDTO {
+	public class CustomerDTO : CustomerPreviewDTO {
 		public object Adviser1 { get; set; }
 
 		public object Adviser2 { get; set; }
@@ -19,10 +19,6 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 		public string EMail { get; set; }
 
 		public string Fax { get; set; }
-
-		public int I3D { get; set; }
-
-		public string Name { get; set; }
 
 		public object Phone { get; set; }
 

@@ -4,7 +4,7 @@ using Bradefen.Data.WebServices.Sales.Customers;
 
 namespace Bradefen.Data.WebServices.TaskManager.Actions {
 	public class TaskManagementHelpdeskActionDTO {
-		public CustomerDTO Customer { get; set; }
+		public CustomerPreviewDTO Customer { get; set; }
 
 		public ContractDTO Contract { get; set; }
 

@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.TaskManager.Recurrence {
 
 		public DateTime AppointmentStart { get; set; }
 
-		public int CountOfRecurrence { get; set; }
+		public int? CountOfRecurrence { get; set; }
 
 		public DateTime? EndTime { get; set; }
 

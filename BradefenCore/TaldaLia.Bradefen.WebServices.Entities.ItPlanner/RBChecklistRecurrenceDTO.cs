@@ -7,9 +7,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
     {
         public int BufferInMinutes { get; set; }
 
-        public object CycleOption { get; set; }
+        public ChecklistRecurrenceCycleOption CycleOption { get; set; }
 
-        public object DailyOption { get; set; }
+        public ChecklistRecurrenceDailyOption? DailyOption { get; set; }
 
         public int? DailySeed { get; set; }
 
@@ -17,7 +17,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public int? EndAfterAmountCreatedChecklists { get; set; }
 
-        public object EndDateOption { get; set; }
+        public ChecklistRecurrenceEndDateOption EndDateOption { get; set; }
 
         public DateTime? EndDateTime { get; set; }
 
@@ -29,11 +29,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public int? MonthlyDayFromMonth { get; set; }
 
-        public object MonthlyDayOption { get; set; }
+        public ChecklistRecurrenceDayOption? MonthlyDayOption { get; set; }
 
         public ChecklistRecurrenceDaySeedOption? MonthlyDaySeedOption { get; set; }
 
-        public object MonthlyOption { get; set; }
+        public ChecklistRecurrenceMonthlyOption MonthlyOption { get; set; }
 
         public int? MonthlySeed { get; set; }
 
@@ -55,13 +55,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public int? YearlyDayFromMonth { get; set; }
 
-        public object YearlyDayOption { get; set; }
+        public ChecklistRecurrenceDayOption? YearlyDayOption { get; set; }
 
         public ChecklistRecurrenceDaySeedOption? YearlyDaySeedOption { get; set; }
 
-        public object YearlyMonth { get; set; }
+        public Month? YearlyMonth { get; set; }
 
-        public object YearlyOption { get; set; }
+        public ChecklistRecurrenceYearlyOption? YearlyOption { get; set; }
 
         public int? YearlySeed { get; set; }
     }

@@ -15,6 +15,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
         Invoice,
         UnassignedMails,
         Attachment,
-        EMail
+        EMail,
+        Document
     }
 }

@@ -9,5 +9,6 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
         DeliveryLists = 0,
         Invoices = 1,
         OrderConfirmation = 2,
+        InvoicesSummaryAccount = 3,
     }
 }

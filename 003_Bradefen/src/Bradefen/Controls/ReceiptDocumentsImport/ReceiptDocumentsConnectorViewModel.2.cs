@@ -108,7 +108,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 				{
 					supplierReceiptDocumentsFilter.ReceiptKinds.Add(Sd.SupplierReceiptDocumentKind.Invoice);
 				}
-				else if (Mode == ReceiptDocumentsConnectorMode.Delivery)
+				else if (Mode == ReceiptDocumentsConnectorMode.DeliveryLists)
 				{
 					supplierReceiptDocumentsFilter.ReceiptKinds.Add(Sd.SupplierReceiptDocumentKind.Delivery);
 				}
@@ -282,7 +282,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 			{
 				filter.Kinds.Add(Ar.SupplierPdfScanConfigsReceiptKind.Invoice);
 			}
-			else if (Mode == ReceiptDocumentsConnectorMode.Delivery)
+			else if (Mode == ReceiptDocumentsConnectorMode.DeliveryLists)
 			{
 				filter.Kinds.Add(Ar.SupplierPdfScanConfigsReceiptKind.Delivery);
 			}

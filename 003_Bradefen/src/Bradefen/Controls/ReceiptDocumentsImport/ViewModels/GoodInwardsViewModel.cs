@@ -9,6 +9,8 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
     {
         private bool? _isSelected;
 
+        public decimal NetPrice { get; set; }
+
         public bool? IsSelected { get => _isSelected; set => SetProperty(ref _isSelected, value, nameof(IsSelected)); }
     }
 }

@@ -28,6 +28,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
         public SupplierOrderInvoicesDTO SupplierOrderInvoices { get; }
 
         public string Text { get; set; }
+        public string Caption => Text;
         public string FileName { get; set; }
         public byte[] FileBytes { get; set; }
         public int DocumentI3D { get; set; }
@@ -94,7 +95,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
         public ReceiptDocument(string text, ReceiptDocument parent, SupplierOrderInvoicesDTO supplierOrderInvoices, OrderInvoiceDocumentDTO document)
         {
             Parent = parent;
-            ReceiptDocumentTreeListItemKind = ReceiptDocumentTreeListItemKind.Invoice;
+            ReceiptDocumentTreeListItemKind = ReceiptDocumentTreeListItemKind.Document;
             SupplierOrderInvoices = supplierOrderInvoices;
             _supplierI3D = supplierOrderInvoices.SupplierI3D;
             Text = text;
