@@ -31,6 +31,10 @@ namespace Bradefen.Core.Extensions {
 			return dateTime?.EndOfDay();
 		}
 
+		public static DateTime IgnoreSeconds(this DateTime dateTime) {
+			return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0, dateTime.Kind);
+		}
+
 		public static DateTime FirstDayOfMonth(DateTime dateTime) {
 			return new DateTime(dateTime.Year, dateTime.Month, 1, 0, 0, 0, dateTime.Kind);
 		}

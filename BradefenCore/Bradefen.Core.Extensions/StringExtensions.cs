@@ -8,6 +8,10 @@ namespace Bradefen.Core.Extensions {
 		/// <summary>
 		/// Whether the text is an RTF document (it opens with {\rtf).
 		/// </summary>
+		public static string JoinWithSeparator(this global::System.Collections.Generic.IEnumerable<string> values, string separator) {
+			return string.Join(separator, values);
+		}
+
 		public static bool IsRtf(this string text) {
 			return text != null && text.TrimStart().StartsWith(@"{\rtf");
 		}

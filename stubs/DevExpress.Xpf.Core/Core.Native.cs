@@ -60,3 +60,22 @@ namespace DevExpress.Xpf.Core.Native
         }
     }
 }
+
+namespace DevExpress.Xpf.Core.Native
+{
+    public static class VisualTreeExtensions
+    {
+        /// <summary>
+        /// The visual parents of the element from the nearest up, with the element itself first when includeSelf is set.
+        /// </summary>
+        public static System.Collections.Generic.IEnumerable<DependencyObject> VisualParents(this DependencyObject element, bool includeSelf)
+        {
+            var current = includeSelf ? element : System.Windows.Media.VisualTreeHelper.GetParent(element);
+            while (current != null)
+            {
+                yield return current;
+                current = System.Windows.Media.VisualTreeHelper.GetParent(current);
+            }
+        }
+    }
+}

@@ -158,3 +158,12 @@ namespace DevExpress.Xpf.Core
         void SetProgressState(bool isIndeterminate);
     }
 }
+
+namespace DevExpress.Xpf.Core
+{
+    public static class ZIndexExtensions
+    {
+        public static void SetZIndex(this System.Windows.UIElement element, int value) => System.Windows.Controls.Panel.SetZIndex(element, value);
+        public static int GetZIndex(this System.Windows.UIElement element) => System.Windows.Controls.Panel.GetZIndex(element);
+    }
+}
