@@ -16,6 +16,32 @@ namespace Bradefen.Core.Extensions {
 		}
 
 		/// <summary>
+		/// The Sunday that ends the week of the date.
+		/// </summary>
+		public static DateTime GetLastDayOfWeek(DateTime date) {
+			return GetFirstDayOfWeek(date).AddDays(6);
+		}
+
+		public static DateTime GetLastDayOfMonth(DateTime date) {
+			return GetFirstDayOfMonth(date).AddMonths(1).AddDays(-1);
+		}
+
+		/// <summary>
+		/// The Friday of the week of the date.
+		/// </summary>
+		public static DateTime GetLastDayOfWorkWeek(DateTime date) {
+			return GetFirstDayOfWeek(date).AddDays(4);
+		}
+
+		/// <summary>
+		/// The Mondays of the given number of weeks up to the week of the date, oldest first.
+		/// </summary>
+		public static List<DateTime> GetPreviousMondays(DateTime date, int count) {
+			var monday = GetFirstDayOfWeek(date);
+			return Enumerable.Range(0, count).Select(f => monday.AddDays(-7 * (count - 1 - f))).ToList();
+		}
+
+		/// <summary>
 		/// Every date of the month that falls on the given weekday.
 		/// </summary>
 		public static List<DateTime> GetDaysInMonth(int year, int month, DayOfWeek dayOfWeek) {

@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.TaskManager.Recurrence {
 
 		public int ExecuteDaysBefore { get; set; }
 
-		public TimeSpan ExecuteAfterTime { get; set; }
+		public TimeSpan? ExecuteAfterTime { get; set; }
 
 		public int? NumberOfRecurrence { get; set; }
 

@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.Dalrotia {
 	public class DalrotiaConfigurationFilter {
-		public global::System.Collections.Generic.List<object> DeviceI3Ds { get; set; }
+		public global::System.Collections.Generic.List<int> DeviceI3Ds { get; set; }
 	}
 }

@@ -33,7 +33,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 
         public ChecklistRecurrenceDaySeedOption? MonthlyDaySeedOption { get; set; }
 
-        public ChecklistRecurrenceMonthlyOption MonthlyOption { get; set; }
+        public ChecklistRecurrenceMonthlyOption? MonthlyOption { get; set; }
 
         public int? MonthlySeed { get; set; }
 

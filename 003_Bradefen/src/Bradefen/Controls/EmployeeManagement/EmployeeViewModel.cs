@@ -45,6 +45,7 @@ namespace Bradefen.Controls.EmployeeManagement
         public string EMail { get => GetProperty(() => EMail); set => SetProperty(() => EMail, value); }
         public string Phone1 { get => GetProperty(() => Phone1); set => SetProperty(() => Phone1, value); }
         public string Phone2 { get => GetProperty(() => Phone2); set => SetProperty(() => Phone2, value); }
+        public SupportLevelDTO SupportLevel { get => GetProperty(() => SupportLevel); set => SetProperty(() => SupportLevel, value); }
         public bool IsTeamLeader { get => GetProperty(() => IsTeamLeader); set => SetProperty(() => IsTeamLeader, value); }
         public bool HasChanges { get => GetProperty(() => HasChanges); set => SetProperty(() => HasChanges, value); }
 
@@ -92,6 +93,7 @@ namespace Bradefen.Controls.EmployeeManagement
             EMail = employee.Email;
             State = employee.State ?? 1;
             LeavingDate = employee.LeavingDate;
+            SupportLevel = employee.SupportLevel;
             HasChanges = false;
         }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.BusinessLogic.Sales.CustomerAssets;
+using Bradefen.Data.WebServices.BusinessPartner.SupplierBooking;
 using Bradefen.Controls.Loading;
 using Bradefen.Controls.ReceiptDocumentsImport.ViewModels;
 using DevExpress.Mvvm;
