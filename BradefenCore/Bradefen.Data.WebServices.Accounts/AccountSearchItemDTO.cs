@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.Accounts {
 	public class AccountSearchItemDTO {
 		public string AccountName { get; set; }
 
-		public object AddressContactOldReferenceI3D { get; set; }
+		public int? AddressContactOldReferenceI3D { get; set; }
 
 		public int CustomerNumber { get; set; }
 

@@ -3,7 +3,7 @@ using Bradefen.Data.WebServices.Sales.Support;
 
 namespace Bradefen.Data.WebServices.Administration.Employees {
 	public class EmployeePreviewDTO {
-		public int BranchI3D { get; set; }
+		public int? BranchI3D { get; set; }
 
 		public int? DefaultStorageI3D { get; set; }
 

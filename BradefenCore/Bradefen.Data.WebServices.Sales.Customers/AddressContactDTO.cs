@@ -16,7 +16,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string PhoneBusiness1 { get; set; }
 
-		public object Salutation { get; set; }
+		public ContactSalutationDTO Salutation { get; set; }
 
 		public int Status { get; set; }
 	}

@@ -1,5 +1,7 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
-	public enum ContactSalutationDTO {
-		I3D
+	public class ContactSalutationDTO {
+		public int I3D { get; set; }
+
+		public string Salutation { get; set; }
 	}
 }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Administration.Employees
     {
         public int DepartmentI3D { get; set; }
 
-        public int EmployeeI3D { get; set; }
+        public int? EmployeeI3D { get; set; }
 
         public bool IsTeamLeader { get; set; }
     }

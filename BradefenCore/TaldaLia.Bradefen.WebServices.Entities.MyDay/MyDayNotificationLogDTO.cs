@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
 {
     public class MyDayNotificationLogDTO
     {
-        public int EmployeeI3D { get; set; }
+        public int? EmployeeI3D { get; set; }
     }
 }
