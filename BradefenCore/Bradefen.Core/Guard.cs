@@ -27,6 +27,13 @@ namespace Bradefen.Core {
 			}
 		}
 
+		public static void NotNullOrEmpty<T>(global::System.Collections.Generic.IEnumerable<T> value, string parameterName) {
+			NotNull(value, parameterName);
+			if (!global::System.Linq.Enumerable.Any(value)) {
+				throw new ArgumentException("The value must not be empty.", parameterName);
+			}
+		}
+
 		public static void NotNullOrWhiteSpace(string value, string parameterName, string message = null) {
 			NotNull(value, parameterName);
 			if (string.IsNullOrWhiteSpace(value)) {
