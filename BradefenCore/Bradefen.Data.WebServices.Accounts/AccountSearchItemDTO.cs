@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Accounts {
 
 		public int? AddressContactOldReferenceI3D { get; set; }
 
-		public int CustomerNumber { get; set; }
+		public int? CustomerNumber { get; set; }
 
 		public int I3D { get; set; }
 

@@ -14,14 +14,14 @@ namespace Bradefen.Data.WebServices.Accounts {
 
 		Task<MailSettingsDTO> GetMailSettings();
 
-		Task<global::System.Collections.Generic.List<object>> GetReportsFromGroup(string reportGroupGuid);
+		Task<global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TaskManager.Actions.ReportInfoDTO>> GetReportsFromGroup(string reportGroupGuid);
 
-		Task<global::System.Collections.Generic.List<object>> GetTasks(int value, int maxValue, GetTasksFilter value2);
+		Task<global::System.Collections.Generic.List<TaskManagementTaskDTO>> GetTasks(int value, int maxValue, GetTasksFilter value2);
 
 		Task<TaskManagementTaskDTO> SaveTask(TaskManagementTaskDTO model);
 
 		Task SearchAccounts(SearchAccountsThroughPagingRequest value);
 
-		Task TestTaskNow(object i3D);
+		Task TestTaskNow(int i3D);
 	}
 }

@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.TaskManager.Actions {
 	public class ReportInfoDTO {
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 	}
 }

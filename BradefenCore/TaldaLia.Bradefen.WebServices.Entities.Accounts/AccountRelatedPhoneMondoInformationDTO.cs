@@ -2,10 +2,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 {
     public class AccountRelatedPhoneMondoInformationDTO
     {
-        public object Account { get; set; }
+        public global::Bradefen.Data.WebServices.Accounts.AccountPreviewDTO Account { get; set; }
 
-        public object AccountInformation { get; set; }
+        public global::Bradefen.Data.WebServices.Accounts.AccountPreviewDTO AccountInformation { get; set; }
 
-        public object ContactInformation { get; set; }
+        public global::Bradefen.Data.WebServices.Sales.Customers.AddressContactDTO ContactInformation { get; set; }
     }
 }
