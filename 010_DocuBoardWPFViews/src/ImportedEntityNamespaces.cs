@@ -24,10 +24,6 @@ namespace TaldaLia.Bradefen.Database.DataObjects
 {
 }
 
-namespace TaldaLia.Bradefen.Help.VideoPortal
-{
-}
-
 namespace TaldaLia.Bradefen.Mvvm.Extensions
 {
 }
@@ -345,3 +341,6 @@ namespace DocuBoard.WPF.Worker
 {
 }
 
+namespace WCF4Expression
+{
+}

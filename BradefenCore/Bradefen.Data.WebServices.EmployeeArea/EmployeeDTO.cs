@@ -1,7 +1,7 @@
 using System;
 
 namespace Bradefen.Data.WebServices.EmployeeArea {
-	public class EmployeeDTO {
+	public class EmployeeDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public DateTime CommencementDate { get; set; }
 
 		public object FirstName { get; set; }

@@ -38,6 +38,6 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public bool UseSmtpAuth { get; set; }
 
-		public object WebserviceMailClient { get; set; }
+		public Bradefen.Interfaces.Mail.Enums.BradefenWebserviceMailType WebserviceMailClient { get; set; }
 	}
 }

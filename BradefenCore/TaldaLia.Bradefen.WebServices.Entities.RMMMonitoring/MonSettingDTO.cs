@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
     {
         public string AlternativeWebservice { get; set; }
 
-        public object CheckResultKeepMode { get; set; }
+        public MonCheckResultKeepMode CheckResultKeepMode { get; set; }
 
         public int LastContactError { get; set; }
 

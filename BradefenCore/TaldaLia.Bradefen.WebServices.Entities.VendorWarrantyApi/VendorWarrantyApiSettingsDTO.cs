@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.VendorWarrantyApi
 
         public string Token { get; set; }
 
-        public object VendorType { get; set; }
+        public VendorWarrantyApiSettingsType VendorType { get; set; }
     }
 }

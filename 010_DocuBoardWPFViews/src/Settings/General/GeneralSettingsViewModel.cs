@@ -13,7 +13,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.DataObjects.Entities.LocalInformation;
 using DocuBoard.DataObjects.Enums;
-using DocuBoard.WPF.Implementations.Branding.ProductBrandingConfig;
+using static DocuBoard.WPF.Implementations.Branding.ProductBrandingConfig;
 using DocuBoard.WPF.Properties;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;

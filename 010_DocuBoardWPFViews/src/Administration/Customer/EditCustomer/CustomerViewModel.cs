@@ -1,4 +1,5 @@
 using Caliburn.Micro;
+using Castle.Core;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Administration.Login;

@@ -305,7 +305,7 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
         public ICommand DeleteConditionalAssignmentCommand { get; set; }
         public ICommand EditConditionalAssignmentCommand { get; set; }
 
-        public override async Task<Common.Helper.Result> AcceptChanges()
+        public override async Task<DocuBoard.Common.Helper.Result> AcceptChanges()
         {
             // Every shortcut is sent together with its current assignment list, including new and
             // unchanged ones. The service decides whether each is a save or an update.

@@ -1,0 +1,12 @@
+using System;
+
+namespace DocuBoard.WPF.Annotations
+{
+    /// <summary>
+    /// Marks a method that raises PropertyChanged for the property named by its argument.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
+}

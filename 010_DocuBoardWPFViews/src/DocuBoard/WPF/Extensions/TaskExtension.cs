@@ -1,0 +1,6 @@
+namespace DocuBoard.WPF.Extensions
+{
+    public static class TaskExtension
+    {
+    }
+}

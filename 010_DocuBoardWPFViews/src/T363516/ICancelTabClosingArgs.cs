@@ -1,0 +1,12 @@
+namespace T363516
+{
+    /// <summary>
+    /// The tab that is about to close, and whether its closing is cancelled.
+    /// </summary>
+    public interface ICancelTabClosingArgs
+    {
+        object TabItem { get; }
+
+        bool Cancel { get; set; }
+    }
+}

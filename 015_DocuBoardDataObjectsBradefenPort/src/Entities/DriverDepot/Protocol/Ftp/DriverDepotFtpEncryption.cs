@@ -1,0 +1,9 @@
+namespace DocuBoard.DataObjects.Entities.DriverDepot.Protocol.Ftp
+{
+    public enum DriverDepotFtpEncryption
+    {
+        None,
+        Explicit,
+        Implicit
+    }
+}

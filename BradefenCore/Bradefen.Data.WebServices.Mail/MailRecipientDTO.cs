@@ -1,0 +1,7 @@
+namespace Bradefen.Data.WebServices.Mail {
+	public class MailRecipientDTO {
+		public string DisplayName { get; set; }
+
+		public string RecipientAddress { get; set; }
+	}
+}

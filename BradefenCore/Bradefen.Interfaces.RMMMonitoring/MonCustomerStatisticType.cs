@@ -1,0 +1,4 @@
+namespace Bradefen.Interfaces.RMMMonitoring {
+	public enum MonCustomerStatisticType {
+	}
+}

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
+{
+    public enum MonCheckResultKeepMode
+    {
+        CacheLastMode
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.VendorWarrantyApi
+{
+    public enum VendorWarrantyApiSettingsType
+    {
+        Lenovo,
+        Dell,
+        HP
+    }
+}
