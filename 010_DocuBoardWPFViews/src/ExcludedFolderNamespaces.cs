@@ -1,5 +1,9 @@
 // Namespaces of the folders left out of the build (DocuBoard.WPF.csproj, README): files in the build import them.
 namespace DocuBoard.WPF.Views.ActiveDirectoryManagement.ActiveDirectoryAddUser { }
+namespace DocuBoard.WPF.Views.Administration.Client { }
+namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
+namespace DocuBoard.WPF.Views.Administration.Customer { }
+namespace DocuBoard.WPF.Views.Administration.Personal { }
 namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
@@ -17,6 +21,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.EvenlogDashboard { }
+namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
 namespace DocuBoard.WPF.Views.Inventory { }
 namespace DocuBoard.WPF.Views.LicenseContainers { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other { }
@@ -43,6 +48,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
 namespace DocuBoard.WPF.Views.PackageManagement { }
 namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment { }
 namespace DocuBoard.WPF.Views.ScheduledTasks.TaskList { }
+namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
+namespace DocuBoard.WPF.Views.Settings.Design { }
+namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.SoftwareDeployment { }
 namespace DocuBoard.WPF.Views.TwoFactor { }
@@ -52,3 +60,5 @@ namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Implementations.DirectNow { }
 namespace DocuBoard.WPF.Views.Shell.DirectNow { }
+namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
+namespace DocuBoard.WPF.Views.Shell.Security { }

@@ -321,6 +321,10 @@ namespace DocuBoard.WPF.ViewModels
 {
 }
 
+namespace DocuBoard.WPF.ViewModels.Main
+{
+}
+
 namespace DocuBoard.WPF.Views.BT.Archive
 {
 }

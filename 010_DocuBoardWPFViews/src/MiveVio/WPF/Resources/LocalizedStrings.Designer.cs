@@ -1,4 +1,4 @@
-namespace MiveVio.WPF.Resources {
+namespace DocuBoard.WPF.Resources {
     using System;
     
     
@@ -1348,15 +1348,6 @@ namespace MiveVio.WPF.Resources {
         public static string Shared_EigeneFelder {
             get {
                 return ResourceManager.GetString("Shared_EigeneFelder", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Eigenes Feld.
-        /// </summary>
-        public static string Shared_EigenesFeld {
-            get {
-                return ResourceManager.GetString("Shared_EigenesFeld", resourceCulture);
             }
         }
         
