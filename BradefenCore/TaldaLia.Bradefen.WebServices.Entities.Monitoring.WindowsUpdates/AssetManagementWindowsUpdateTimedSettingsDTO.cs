@@ -22,7 +22,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool Thursday { get; set; }
 
-        public DateTime? TimedInstallationStartTime { get; set; }
+        public DateTime TimedInstallationStartTime { get; set; }
 
         public bool Tuesday { get; set; }
 

@@ -10,28 +10,28 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Time
 
         public DateTime? EndTime { get; set; }
 
-        public bool Friday { get; set; }
+        public bool? Friday { get; set; }
 
         public int I3D { get; set; }
 
         public TimingSettingsIntervalKinds? Interval { get; set; }
 
-        public bool Monday { get; set; }
+        public bool? Monday { get; set; }
 
-        public bool Repeat { get; set; }
+        public bool? Repeat { get; set; }
 
-        public bool Saturday { get; set; }
+        public bool? Saturday { get; set; }
 
         public RecurrenceDayOption? SelectedDayOption { get; set; }
 
         public DateTime? StartTime { get; set; }
 
-        public bool Sunday { get; set; }
+        public bool? Sunday { get; set; }
 
-        public bool Thursday { get; set; }
+        public bool? Thursday { get; set; }
 
-        public bool Tuesday { get; set; }
+        public bool? Tuesday { get; set; }
 
-        public bool Wednesday { get; set; }
+        public bool? Wednesday { get; set; }
     }
 }

@@ -48,6 +48,13 @@ namespace DevExpress.Xpf.Core.Native
                     yield return descendant;
             }
         }
+        public static System.Collections.Generic.IEnumerable<DependencyObject> VisualChildren(this DependencyObject element, bool includeStartNode)
+        {
+            if (includeStartNode && element != null)
+                yield return element;
+            foreach (var child in VisualChildren(element))
+                yield return child;
+        }
         public static T FindElementByTypeInParents<T>(this DependencyObject element) where T : DependencyObject
         {
             for (var current = element; current != null; current = System.Windows.Media.VisualTreeHelper.GetParent(current) ?? LogicalTreeHelper.GetParent(current))

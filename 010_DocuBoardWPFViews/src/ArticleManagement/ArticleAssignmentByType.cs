@@ -103,8 +103,8 @@ namespace DocuBoard.WPF.Views.ArticleManagement
             object sender,
             PropertyChangedEventArgs propertyChangedEventArgs)
         {
-            // Only a change to FilteredArticles refreshes Text; other properties are ignored.
-            if (propertyChangedEventArgs.PropertyName == nameof(ArticleManagementViewModel.FilteredArticles))
+            // Only a change to ArticleAssignments refreshes Text; other properties are ignored.
+            if (propertyChangedEventArgs.PropertyName == nameof(ArticleManagementViewModel.ArticleAssignments))
             {
                 this._text = this.Get();
 

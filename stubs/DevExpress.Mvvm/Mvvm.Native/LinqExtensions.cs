@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.Mvvm.Native.LinqExtensions (DevExpress MVVM v22.1): the members the code calls.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace DevExpress.Mvvm.Native
 {
@@ -19,6 +20,19 @@ namespace DevExpress.Mvvm.Native
                 index++;
             }
             return -1;
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source)
+        {
+            return new ObservableCollection<T>(source);
         }
     }
 }

@@ -238,7 +238,7 @@ namespace DocuBoard.WPF.Setup
         /// withMessageBox is set and the right is definitely missing. Lookup and service errors
         /// never show one.
         /// </summary>
-        public async Task<Result> HasRight(int right, bool withMessageBox, string rightName = null, bool forceReload = false)
+        public async Task<Result> HasRight(int right, bool withMessageBox = false, string rightName = null, bool forceReload = false)
         {
             var userRightsResult = await _userRightsService.GetRightsFromCurrentUser(forceReload);
             if (userRightsResult.IsSuccess.Equals(false))

@@ -16,7 +16,7 @@ namespace DocuBoard.WPF.Setup
         /// Can show a message box when the right is missing; forceReload asks for the rights to be
         /// loaded again.
         /// </summary>
-        Task<Result> HasRight(int right, bool withMessageBox, string rightName = null, bool forceReload = false);
+        Task<Result> HasRight(int right, bool withMessageBox = false, string rightName = null, bool forceReload = false);
 
         /// <summary>
         /// Chooses whether every configured right is required or any one of them is enough.
