@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Administration.Login {
 	public class LoggedInUserInformationDTO {
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 	}
 }

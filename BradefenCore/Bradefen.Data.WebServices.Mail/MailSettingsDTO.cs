@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Mail {
 	public class MailSettingsDTO {
-		public object AllowedEmails { get; set; }
+		public global::System.Collections.Generic.List<string> AllowedEmails { get; set; }
 
 		public bool Bold { get; set; }
 

@@ -5,5 +5,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string AntiVirusName { get; set; }
 
 		public DateTime CreatedDate { get; set; }
+
+		public int I3D { get; set; }
 	}
 }

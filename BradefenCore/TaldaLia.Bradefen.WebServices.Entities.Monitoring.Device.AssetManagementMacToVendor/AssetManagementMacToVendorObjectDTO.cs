@@ -2,6 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManageme
 {
     public class AssetManagementMacToVendorObjectDTO
     {
+        public int I3D { get; set; }
+
         public string MacAddress { get; set; }
 
         public string VendorName { get; set; }

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseM
 
         public int EditorI3D { get; set; }
 
-        public int? I3D { get; set; }
+        public int I3D { get; set; }
 
         public bool IsActive { get; set; }
 

@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken
     {
         public string CustomerName { get; set; }
 
-        public int CustomerSiteI3D { get; set; }
+        public int? CustomerSiteI3D { get; set; }
 
         public DateTime ValidUntil { get; set; }
     }

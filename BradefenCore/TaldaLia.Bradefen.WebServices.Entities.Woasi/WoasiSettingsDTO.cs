@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Woasi
 
         public string Url { get; set; }
 
-        public string Version { get; set; }
+        public global::Bradefen.Interfaces.RMMMonitoring.Notification.WoasiVersion Version { get; set; }
     }
 }
