@@ -69,7 +69,7 @@ namespace DocuBoard.WPF.Views.Shell.PatchManagement
             OpenDeploymentCommand = new DelegateCommand(OpenDeployment, () => AsyncContext.Run(() => _authenticationHandler.HasRight(20800105, false)).IsSuccess|| TicketManager.LoginKind == WebLoginType.SecureSysAdmin);
             OpenWindowsUpdatesCommand = new AsyncCommand(OpenWindowsUpdates);
             UninstallCommand = new DelegateCommand(Uninstall);
-            OpenSettingsCommand = new AsyncCommand(() => Views.Monitoring.MonitoringShell.MonitoringShellViewModel.OpenSettings(null));
+            OpenSettingsCommand = new AsyncCommand(() => DocuBoard.WPF.Views.Monitoring.MonitoringShell.MonitoringShellViewModel.OpenSettings(null));
             OpenHelpCommand = new DelegateCommand(() => System.Diagnostics.Process.Start(FeaturesHelper.DocsUrl));
             OpenCommunityCommand = new DelegateCommand(OpenCommunity);
             // Enabled only when BrimeVanProVersion is true.
