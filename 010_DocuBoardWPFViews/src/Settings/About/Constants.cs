@@ -1,0 +1,7 @@
+namespace DocuBoard.WPF.Views.Settings.About
+{
+    public static class Constants
+    {
+        public const string MailTo = "mailto:";
+    }
+}
