@@ -25,10 +25,10 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
         private bool _isLoad;
 
         //Root Credential Group
-        public UiCredentialGroup(PassManClient client, Guid guid, UiCredentialGroup parent)
+        public UiCredentialGroup(PassManClient client, Guid guid, UiCredentialGroup parentGroup = null)
         {
             _client = client;
-            Parent = parent;
+            Parent = parentGroup;
             var group = ClientManaging.GetCredentialGroup(guid, client);
             Initialize(group);
         }
