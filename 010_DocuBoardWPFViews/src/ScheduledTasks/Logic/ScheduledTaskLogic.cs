@@ -375,7 +375,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
             {
                 switch (action.Item1)
                 {
-                    case SerializableEndActionType.AD:
+                    case SerializableEndActionType.ActiveDirectoryInventoryWizardEndAction:
                         var ad = IoC.Get<ActiveDirectoryInventoryWizardEndAction>();
                         var endActionAD = JsonConvert.DeserializeObject<SerializableEndActionAD>(action.Item2);
                         if (endActionAD != null)
@@ -385,7 +385,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(ad);
                         }
                         break;
-                    case SerializableEndActionType.BackupSystem:
+                    case SerializableEndActionType.BackupSystemInventoryWizardEndAction:
                         var backupSystem = IoC.Get<BackupSystemInventoryWizardEndAction>();
                         var endActionBackupSystem = JsonConvert.DeserializeObject<SerializableEndActionBackupSystem>(action.Item2);
                         if (endActionBackupSystem != null)
@@ -394,7 +394,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(backupSystem);
                         }
                         break;
-                    case SerializableEndActionType.DHCP:
+                    case SerializableEndActionType.DHCPInventoryWizardEndAction:
                         var dhcp = IoC.Get<DHCPInventoryWizardEndAction>();
                         var endActionDHCP = JsonConvert.DeserializeObject<SerializableEndActionDHCP>(action.Item2);
                         if (endActionDHCP != null)
@@ -403,7 +403,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(dhcp);
                         }
                         break;
-                    case SerializableEndActionType.DNS:
+                    case SerializableEndActionType.DNSInventoryWizardEndAction:
                         var dns = IoC.Get<DNSInventoryWizardEndAction>();
                         var endActionDNS = JsonConvert.DeserializeObject<SerializableEndActionDNS>(action.Item2);
                         if (endActionDNS != null)
@@ -412,7 +412,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(dns);
                         }
                         break;
-                    case SerializableEndActionType.Exchange:
+                    case SerializableEndActionType.ExchangeInventoryWizardEndAction:
                         var exchange = IoC.Get<ExchangeInventoryWizardEndAction>();
                         var endActionExchange = JsonConvert.DeserializeObject<SerializableEndActionExchange>(action.Item2);
                         if (endActionExchange != null)
@@ -421,7 +421,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(exchange);
                         }
                         break;
-                    case SerializableEndActionType.HyperV:
+                    case SerializableEndActionType.HypervInventoryWizardEndAction:
                         var hyperv = IoC.Get<HypervInventoryWizardEndAction>();
                         var endActionHyperV = JsonConvert.DeserializeObject<SerializableEndActionHyperV>(action.Item2);
                         if (endActionHyperV != null)
@@ -430,7 +430,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(hyperv);
                         }
                         break;
-                    case SerializableEndActionType.IIS:
+                    case SerializableEndActionType.IISInventoryWizardEndAction:
                         var iis = IoC.Get<IISInventoryWizardEndAction>();
                         var endActionIIS = JsonConvert.DeserializeObject<SerializableEndActionIIS>(action.Item2);
                         if (endActionIIS != null)
@@ -439,7 +439,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(iis);
                         }
                         break;
-                    case SerializableEndActionType.Linux:
+                    case SerializableEndActionType.LinuxInventoryWizardEndAction:
                         var linux = IoC.Get<LinuxInventoryWizardEndAction>();
                         var endActionLinux = JsonConvert.DeserializeObject<SerializableEndActionLinux>(action.Item2);
                         if (endActionLinux != null)
@@ -448,7 +448,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(linux);
                         }
                         break;
-                    case SerializableEndActionType.Mac:
+                    case SerializableEndActionType.MacInventoryWizardEndAction:
                         var mac = IoC.Get<MacInventoryWizardEndAction>();
                         var endActionMac = JsonConvert.DeserializeObject<SerializableEndActionMac>(action.Item2);
                         if (endActionMac != null)
@@ -457,7 +457,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(mac);
                         }
                         break;
-                    case SerializableEndActionType.MsSql:
+                    case SerializableEndActionType.MsSqlInventoryWizardEndAction:
                         var mssql = IoC.Get<MsSqlInventoryWizardEndAction>();
                         var endActionMsSql = JsonConvert.DeserializeObject<SerializableEndActionMsSql>(action.Item2);
                         if (endActionMsSql != null)
@@ -466,7 +466,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(mssql);
                         }
                         break;
-                    case SerializableEndActionType.Snmp:
+                    case SerializableEndActionType.SnmpInventoryWizardEndAction:
                         var snmp = IoC.Get<SnmpInventoryWizardEndAction>();
                         var endActionSnmp = JsonConvert.DeserializeObject<SerializableEndActionSnmp>(action.Item2);
                         if (endActionSnmp != null)
@@ -475,7 +475,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(snmp);
                         }
                         break;
-                    case SerializableEndActionType.EvteTo:
+                    case SerializableEndActionType.EvteToInventoryWizardEndAction:
                         var evteto = IoC.Get<EvteToInventoryWizardEndAction>();
                         var endActionEvteTo = JsonConvert.DeserializeObject<SerializableEndActionEvteTo>(action.Item2);
                         if (endActionEvteTo != null)
@@ -484,7 +484,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(evteto);
                         }
                         break;
-                    case SerializableEndActionType.Windows:
+                    case SerializableEndActionType.WindowsInventoryWizardEndAction:
                         var windows = IoC.Get<WindowsInventoryWizardEndAction>();
                         var endActionWindows = JsonConvert.DeserializeObject<SerializableEndActionWindows>(action.Item2);
                         if (endActionWindows != null)
@@ -493,7 +493,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(windows);
                         }
                         break;
-                    case SerializableEndActionType.WindowsAntivirus:
+                    case SerializableEndActionType.WindowsAntivirusInventoryEndAction:
                         var windowsAntivirus = IoC.Get<WindowsAntivirusInventoryEndAction>();
                         var endActionAntivirus = JsonConvert.DeserializeObject<SerializableEndActionAntivirus>(action.Item2);
                         if (endActionAntivirus != null)
@@ -518,7 +518,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                         var test = IoC.Get<TestVariableWizardEndAction>();
                         data.WizardActionsToRun.Add(test);
                         break;
-                    case SerializableEndActionType.AuthorizationAnalysis:
+                    case SerializableEndActionType.AuthorizationAnalysisWizardEndAction:
                         var authorizationAnalysis = IoC.Get<AuthorizationAnalysisWizardEndAction>();
                         var authorizationAnalysisAction = JsonConvert.DeserializeObject<SerializableEndActionAuthorizationAnalysis>(action.Item2);
                         if (authorizationAnalysisAction != null)
@@ -545,7 +545,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                             data.WizardActionsToRun.Add(igel);
                         }
                         break;
-                    case SerializableEndActionType.DeployAgentWithDomain:
+                    case SerializableEndActionType.DeployAgent:
                         var deployment = IoC.Get<DeployWithDomainEndAction>();
                         var endActionAgentDeployment = JsonConvert.DeserializeObject<SerializableEndActionDeployAgent>(action.Item2);
                         if (endActionAgentDeployment != null)

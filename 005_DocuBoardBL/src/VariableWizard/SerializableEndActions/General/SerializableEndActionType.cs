@@ -2,49 +2,31 @@ namespace DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 
 /// <summary>
 /// The tag a stored end action carries, which decides how its payload is read back. The end
-/// actions write the names after their class; those are the same values as the short names the
-/// scheduled tasks read.
+/// actions write these names and the scheduled tasks read them.
 /// </summary>
 public enum SerializableEndActionType
 {
   None,
-  AD,
-  BackupSystem,
-  DHCP,
-  DNS,
-  Exchange,
-  HyperV,
-  IIS,
-  Linux,
-  Mac,
-  MsSql,
-  Snmp,
-  EvteTo,
-  Windows,
-  WindowsAntivirus,
+  ActiveDirectoryInventoryWizardEndAction,
+  BackupSystemInventoryWizardEndAction,
+  DHCPInventoryWizardEndAction,
+  DNSInventoryWizardEndAction,
+  ExchangeInventoryWizardEndAction,
+  HypervInventoryWizardEndAction,
+  IISInventoryWizardEndAction,
+  LinuxInventoryWizardEndAction,
+  MacInventoryWizardEndAction,
+  MsSqlInventoryWizardEndAction,
+  SnmpInventoryWizardEndAction,
+  EvteToInventoryWizardEndAction,
+  WindowsInventoryWizardEndAction,
+  WindowsAntivirusInventoryEndAction,
   Authorization,
   Test,
-  AuthorizationAnalysis,
+  AuthorizationAnalysisWizardEndAction,
   PrinterCount,
   Igel,
-  DeployAgentWithDomain,
+  DeployAgent,
   Documentation,
-  Configuration,
-
-  ActiveDirectoryInventoryWizardEndAction = AD,
-  BackupSystemInventoryWizardEndAction = BackupSystem,
-  DHCPInventoryWizardEndAction = DHCP,
-  DNSInventoryWizardEndAction = DNS,
-  ExchangeInventoryWizardEndAction = Exchange,
-  HypervInventoryWizardEndAction = HyperV,
-  IISInventoryWizardEndAction = IIS,
-  LinuxInventoryWizardEndAction = Linux,
-  MacInventoryWizardEndAction = Mac,
-  MsSqlInventoryWizardEndAction = MsSql,
-  SnmpInventoryWizardEndAction = Snmp,
-  EvteToInventoryWizardEndAction = EvteTo,
-  WindowsInventoryWizardEndAction = Windows,
-  WindowsAntivirusInventoryEndAction = WindowsAntivirus,
-  AuthorizationAnalysisWizardEndAction = AuthorizationAnalysis,
-  DeployAgent = DeployAgentWithDomain
+  Configuration
 }
