@@ -1,7 +1,6 @@
 namespace Bradefen.Interfaces.ScheduledTask {
-	public class ScheduledTaskIntervall {
-		public static ScheduledTaskIntervall Always { get; set; }
-
-		public static ScheduledTaskIntervall EveryWeek { get; set; }
+	public enum ScheduledTaskIntervall {
+		Always,
+		EveryWeek
 	}
 }

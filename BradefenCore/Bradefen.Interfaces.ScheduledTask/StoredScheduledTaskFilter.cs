@@ -2,6 +2,6 @@ namespace Bradefen.Interfaces.ScheduledTask {
 	public class StoredScheduledTaskFilter {
 		public string ExecutingDeviceHostName { get; set; }
 
-		public object I3Ds { get; set; }
+		public global::System.Collections.Generic.List<int> I3Ds { get; set; }
 	}
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask
 {
-    public class StoredScheduledTaskDTO
+    public class StoredScheduledTaskDTO : StoredScheduledTaskPreviewDTO
     {
         public string Data { get; set; }
 

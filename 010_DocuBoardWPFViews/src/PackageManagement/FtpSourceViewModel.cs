@@ -48,7 +48,7 @@ namespace DocuBoard.WPF.Views.PackageManagement
             get { return _password; }
             set { this.Set(ref _password, value); }
         }
-        public DeployablePackageSourceKind Kind => DeployablePackageSourceKind.Ftp;
+        public DeployablePackageSourceKind Kind => DeployablePackageSourceKind.FTP;
 
         public bool Readonly => _source.Readonly;
 

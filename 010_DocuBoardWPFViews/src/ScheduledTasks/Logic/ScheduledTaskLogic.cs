@@ -143,7 +143,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
         {
             DocuBoardLogging.DocuBoardBllLogger.Info(string.Format(StringTable.ScheduledTaskLogicWaitAndExecute, task.Name, waitTime));
             await Task.Delay(waitTime);
-            if (task.TaskType == ScheduledTaskType.DocuBoard)
+            if (task.TaskType == ScheduledTaskType.Inventory)
             {
                 var data = new WizardActionsToRunData(new List<VariableWizardEndAction>());
                 WizardActionsContainer container = JsonConvert.DeserializeObject<WizardActionsContainer>(task.Data);
@@ -192,7 +192,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
 			}
             else
             {
-                // Only `DocuBoard` tasks can run. Any other type throws here, after the wait has
+                // Only `Inventory` tasks can run. Any other type throws here, after the wait has
                 // already passed.
                 throw new NotImplementedException(StringTable.NotImplementedScheduledTaskType);
             }
@@ -277,7 +277,7 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
 
             // A one-off task runs at its start date plus its daily start time, compared with local
             // now. A time in the past yields null, so the task never runs again.
-            if (task.TaskFrequency == ScheduledTaskFrequency.Unique)
+            if (task.TaskFrequency == ScheduledTaskFrequency.Once)
             {
                 DateTime utcDateTime = new DateTime(task.StartDate.Ticks + task.DailyStartTime.Ticks);
                 long diff = utcDateTime.Ticks - DateTime.Now.Ticks;
@@ -328,21 +328,21 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
             switch (weekday)
             {
                 case DayOfWeek.Monday:
-                    return ScheduledTaskWeekday.Montag;
+                    return ScheduledTaskWeekday.Monday;
                 case DayOfWeek.Tuesday:
-                    return ScheduledTaskWeekday.Dienstag;
+                    return ScheduledTaskWeekday.Tuesday;
                 case DayOfWeek.Wednesday:
-                    return ScheduledTaskWeekday.Mittwoch;
+                    return ScheduledTaskWeekday.Wednesday;
                 case DayOfWeek.Thursday:
-                    return ScheduledTaskWeekday.Donnerstag;
+                    return ScheduledTaskWeekday.Thursday;
                 case DayOfWeek.Friday:
-                    return ScheduledTaskWeekday.Freitag;
+                    return ScheduledTaskWeekday.Friday;
                 case DayOfWeek.Saturday:
-                    return ScheduledTaskWeekday.Samstag;
+                    return ScheduledTaskWeekday.Saturday;
                 case DayOfWeek.Sunday:
-                    return ScheduledTaskWeekday.Sonntag;
+                    return ScheduledTaskWeekday.Sunday;
                 default:
-                    return ScheduledTaskWeekday.Montag;
+                    return ScheduledTaskWeekday.Monday;
             }
         }
 

@@ -1,0 +1,7 @@
+namespace Bradefen.Data.Entities.DocuBoard {
+	public enum DeployablePackageSourceKind {
+		Folder,
+		FTP,
+		LOCAL_DISK
+	}
+}
