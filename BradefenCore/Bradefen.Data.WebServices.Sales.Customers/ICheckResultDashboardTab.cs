@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public interface ICheckResultDashboardTab {
-		object LayoutKey { get; set; }
+		string LayoutKey { get; set; }
 	}
 }

@@ -31,7 +31,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public int LowMinAgeDays { get; set; }
 
-        public int MaxRestartRequests { get; set; }
+        public int? MaxRestartRequests { get; set; }
 
         public int ModerateMinAgeDays { get; set; }
 
@@ -41,7 +41,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool Restart { get; set; }
 
-        public object RestartDelayOptions { get; set; }
+        public RestartDelayOptions? RestartDelayOptions { get; set; }
 
         public bool Shutdown { get; set; }
 

@@ -2,7 +2,7 @@ using System;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
-    public class RMMAgentUpdateGroupDTO
+    public class RMMAgentUpdateGroupDTO : BaseDTO
     {
         public string Channel { get; set; }
 

@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
-    public class WindowsUpdateCategoryDTO
+    public class WindowsUpdateCategoryDTO : BaseDTO
     {
         public string CategoryGUID { get; set; }
 

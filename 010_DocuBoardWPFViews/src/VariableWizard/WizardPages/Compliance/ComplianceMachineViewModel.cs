@@ -7,7 +7,7 @@ using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.Compliance;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Controls;

@@ -17,7 +17,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Common.Exceptions;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

@@ -10,7 +10,7 @@ using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DevExpress.Mvvm.Native;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Logging.DocuBoardLogging;
+using static DocuBoard.Logging.DocuBoardLogging;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.WinUpdates.Models;

@@ -25,7 +25,7 @@ using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.WithDomain;
 using DocuBoard.BL.VariableWizard.WizardData.Selection;
 using DocuBoard.Common;
-using DocuBoard.Common.Constants;
+using static DocuBoard.Common.Constants;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Helper.Inventory;

@@ -15,7 +15,7 @@ using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.ItPlaner;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Logging.DocuBoardLogging;
+using static DocuBoard.Logging.DocuBoardLogging;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.WinUpdates.Helper;

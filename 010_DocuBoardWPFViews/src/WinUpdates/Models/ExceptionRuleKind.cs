@@ -1,0 +1,11 @@
+namespace DocuBoard.WPF.Views.WinUpdates.Models
+{
+    public enum ExceptionRuleKind
+    {
+        KbArticle,
+        Update,
+        Category,
+        Title,
+        Beta
+    }
+}

@@ -1,0 +1,8 @@
+namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.SpecialProductSettings.SpecialProductSettingManagement
+{
+    public enum AddSpecialProductSettingActionEnum
+    {
+        KB,
+        UpdateGuid
+    }
+}

@@ -1,0 +1,11 @@
+namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
+{
+    public enum RestartOptions
+    {
+        OptionalNeverReboot,
+        OptionalCanRequestReboot,
+        OptionalAlwaysReboot,
+        AlwaysReboot,
+        AlwaysShutdown
+    }
+}

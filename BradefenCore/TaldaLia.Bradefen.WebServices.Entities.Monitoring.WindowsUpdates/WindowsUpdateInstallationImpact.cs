@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
+{
+    public enum WindowsUpdateInstallationImpact
+    {
+        Normal,
+        Minor,
+        RequiresExclusiveHandling
+    }
+}

@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
+{
+    public enum WindowsUpdateTypes
+    {
+        Software,
+        Driver
+    }
+}
