@@ -20,7 +20,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation
     using DocuBoard.BL.VariableWizard.WizardData.Deployment;
     using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
     using DocuBoard.Contracts.Bradefen;
-    using Common.Helper;
+    using DocuBoard.Common.Helper;
     using Resources;
     using Zenvirix.MVVM.Util.Common;
     using Zenvirix.MVVM.Util.Interfaces;

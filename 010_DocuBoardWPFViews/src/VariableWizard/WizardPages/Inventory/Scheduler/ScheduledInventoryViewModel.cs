@@ -17,7 +17,7 @@ using BL.VariableWizard.WizardData.AdministratorLogin;
 using BL.VariableWizard.WizardData.Deployment;
 using Castle.Core;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
-using Common.Helper;
+using DocuBoard.Common.Helper;
 using Common.Utilities;
 using Contracts.Inventory.Contracts;
 using DevExpress.Mvvm.Native;

@@ -2,7 +2,7 @@ using Bradefen.Interfaces.ScheduledTask;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Scheduler;
 
-namespace DocuBoard.WPF.Extensions.Enum
+namespace DocuBoard.WPF.Extensions.Enum.ScheduledTask
 {
     public static class InventoryTypeExtensions
     {

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring {
-	public class NotifyPropertyChangedInvocatorAttribute : global::System.Attribute {
-	}
-}
