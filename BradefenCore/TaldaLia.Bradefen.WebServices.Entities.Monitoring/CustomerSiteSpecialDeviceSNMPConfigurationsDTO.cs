@@ -4,9 +4,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
     {
         public string CommunityString { get; set; }
 
+        public int I3D { get; set; }
+
         public int CustomerI3D { get; set; }
 
-        public int CustomerSiteI3D { get; set; }
+        public int? CustomerSiteI3D { get; set; }
 
         public string IPRangeEnd { get; set; }
 
