@@ -17,7 +17,6 @@ namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Abstraction.BradefenFile
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
-namespace DocuBoard.WPF.Views.Deployment.AgentDashboard { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.EvenlogDashboard { }
@@ -45,9 +44,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resource
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
-namespace DocuBoard.WPF.Views.PackageManagement { }
-namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment { }
-namespace DocuBoard.WPF.Views.ScheduledTasks.TaskList { }
 namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
 namespace DocuBoard.WPF.Views.Settings.Design { }
 namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
@@ -55,10 +51,18 @@ namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.SoftwareDeployment { }
 namespace DocuBoard.WPF.Views.TwoFactor { }
 namespace DocuBoard.WPF.Views.TwoFactor.Views.Dialogs { }
-namespace DocuBoard.WPF.Views.VariableWizard { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Implementations.DirectNow { }
 namespace DocuBoard.WPF.Views.Shell.DirectNow { }
 namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
 namespace DocuBoard.WPF.Views.Shell.Security { }
+namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }
+namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
+namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
+namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
+namespace DocuBoard.WPF.Views.General { }
+namespace DocuBoard.WPF.Views.ServiceMode { }
+namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
+namespace DocuBoard.WPF.Views.Util { }
+namespace DocuBoard.WPF.Views.SoftwareDeployment.Models { }

@@ -18,3 +18,21 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.MethodSelection { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.VariableManagement { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Variables { }
+// Namespaces of other parts that only files of 010 import and in which no code puts a type.
+namespace DocuBoard.Common.Helper.Enumerations { }
+namespace DocuBoard.Common.Helper.Inventory { }
+namespace DocuBoard.Common.Helpers.WebServices.Mapper.RMMMonitoring { }
+namespace DocuBoard.Common.Imports.RMM { }
+namespace DocuBoard.Common.Log { }
+namespace DocuBoard.Common.Services { }
+namespace DocuBoard.Contracts.ActiveDirectory.DataObjects.Filter { }
+namespace DocuBoard.Contracts.Bradefen.DataObjects { }
+namespace DocuBoard.Contracts.Bradefen.DriverOverview { }
+namespace DocuBoard.Contracts.Bradefen.Security { }
+namespace DocuBoard.Contracts.Interfaces { }
+namespace DocuBoard.Contracts.Monitoring.DataObjects.Devices.Inventory.MsSql { }
+namespace DocuBoard.Contracts.Nugets.DataObjects { }
+namespace DocuBoard.DataObjects.Bradefen { }
+namespace DocuBoard.DataObjects.Entities.Ip { }
+namespace DocuBoard.DataObjects.Extensions { }
+namespace DocuBoard.Helper { }
