@@ -288,7 +288,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
             if (result.IsError)
             {
                 _messageManager.ShowError(LocalizedStrings.EsIstFolgenderFehlerBeimLadenDesKundenLogosAufgetreten + '\n' + result.Message,
-                    showButtons: MessageBoxButton.OK, image: MessageBoxImage.Error);
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
                 return;
             }
 
@@ -339,7 +339,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
                 if (result.IsError)
                 {
                     _messageManager.ShowError(LocalizedStrings.CustomerDetailViewModel_SaveDefaultLogo_EsIstFolgenderFehlerBeimSpeichernDesKundenLogosAufgetreten + '\n' + result.Message,
-                        showButtons: MessageBoxButton.OK, image: MessageBoxImage.Error);
+                        buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
                 }
 
                 // Clearing the data afterwards makes a second Save return at the first check
@@ -359,7 +359,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
             if (result2.IsError)
             {
                 _messageManager.ShowError(LocalizedStrings.CustomerDetailViewModel_SaveDefaultLogo_EsIstFolgenderFehlerBeimSpeichernDesKundenLogosAufgetreten + '\n' + result2.Message,
-                    showButtons: MessageBoxButton.OK, image: MessageBoxImage.Error);
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
             }
         }
     }
