@@ -27,7 +27,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 
         public string OkValue { get; set; }
 
-        public object Operator { get; set; }
+        public MonSNMPCheckOperatorKind Operator { get; set; }
 
         public string RegexExpression { get; set; }
 

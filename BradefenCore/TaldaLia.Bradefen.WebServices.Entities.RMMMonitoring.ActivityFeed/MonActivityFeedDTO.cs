@@ -7,7 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
     {
         public MonActivityKind ActivityKind { get; set; }
 
-        public int ActivityLevel { get; set; }
+        public MonActivityLevel ActivityLevel { get; set; }
 
         public DateTime CreatedAt { get; set; }
 
@@ -19,7 +19,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public BradefenObjectKindNumeric? SecondTargetType { get; set; }
 
-        public object SourceKind { get; set; }
+        public MonSourceKind SourceKind { get; set; }
 
         public int TargetI3D { get; set; }
 

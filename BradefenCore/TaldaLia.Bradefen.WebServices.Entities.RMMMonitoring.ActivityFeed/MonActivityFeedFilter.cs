@@ -6,11 +6,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 {
     public class MonActivityFeedFilter
     {
-        public object ActivityLevels { get; set; }
+        public List<MonActivityLevel> ActivityLevels { get; set; }
 
         public DateTime From { get; set; }
 
-        public object SourceKinds { get; set; }
+        public List<MonSourceKind> SourceKinds { get; set; }
 
         public List<int> TargetI3Ds { get; set; }
 

@@ -1,3 +1,13 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Threading;
+using System.Threading.Tasks;
+using Caliburn.Micro;
+using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Interfaces.ItPlaner;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
+using DocuBoard.WPF.Views.ServiceMode.Events;
+
 namespace DocuBoard.WPF.Views.ServiceMode.TreeItems;
 
 /// <summary>

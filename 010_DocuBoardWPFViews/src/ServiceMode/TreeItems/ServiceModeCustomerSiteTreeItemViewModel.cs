@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Caliburn.Micro;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.WPF.Resources;

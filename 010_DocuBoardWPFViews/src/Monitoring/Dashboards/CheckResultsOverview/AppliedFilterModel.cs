@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using System.Runtime.Serialization;
+using Bradefen.Interfaces.RMMMonitoring;
+using DocuBoard.DataObjects.Entities;
+using Newtonsoft.Json;
+
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 
 /// <summary>

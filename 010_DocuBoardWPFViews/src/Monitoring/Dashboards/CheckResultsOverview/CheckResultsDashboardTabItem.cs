@@ -1,3 +1,8 @@
+using System;
+using System.Windows.Input;
+using DevExpress.Mvvm;
+using DocuBoard.DataObjects.Enums;
+
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 
 /// <summary>

@@ -1,3 +1,11 @@
+using System.Windows;
+using Caliburn.Micro;
+using DevExpress.Xpf.Core;
+using DevExpress.Xpf.Ribbon;
+using DocuBoard.WPF.Resources;
+using Zenvirix.DevExpressControls.Interfaces;
+using Zenvirix.MVVM.Util.Interfaces;
+
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 
 public partial class CheckResultsDashboardView : IHaveRibbonToMerge

@@ -1,3 +1,7 @@
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Converter;
 
 /// <summary>

@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.Sales.Customers {
-	public interface IMonCheckBundleToDeviceTreeItem {
-	}
-}

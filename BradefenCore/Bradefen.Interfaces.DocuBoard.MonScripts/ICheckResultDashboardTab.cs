@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.MonScripts {
-	public interface ICheckResultDashboardTab {
-	}
-}

@@ -1,4 +1,0 @@
-namespace Bradefen.Interfaces.RMMMonitoring.Bundle {
-	public interface ICheckResultDashboardTab {
-	}
-}

@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
+{
+    public enum MonSNMPCheckOperatorKind
+    {
+        LowerHigher,
+        HigherLower,
+        Boolean
+    }
+}

@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
+{
+    public enum CheckToBundleAssignmentStatus
+    {
+        None,
+        WasJustRemovedFromBundleAndChecksCloned
+    }
+}
