@@ -18,7 +18,7 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup
 
         public int OfficeAccountId { get; set; }
 
-        public int PhoneNumber { get; set; }
+        public string PhoneNumber { get; set; }
 
         public string RequestedDomain { get; set; }
     }

@@ -4,7 +4,6 @@ namespace Bradefen.Base.Globalization { }
 namespace Bradefen.Messaging.Services.MonitoringService { }
 namespace CometBackupApi.Models.Comet.WebhookContracts { }
 namespace DocuBoard.Common.Helper.Comet { }
-namespace DocuBoard.Common.Helper.Helper { }
 namespace DocuBoard.Common.Monitoring.Scripting { }
 namespace DocuBoard.Common.ResourceHelper { }
 namespace DocuBoard.Common.Resources { }

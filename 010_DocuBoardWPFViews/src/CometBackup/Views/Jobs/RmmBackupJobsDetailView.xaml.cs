@@ -159,7 +159,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.Jobs
         /// Recursively deselects tree items. Only generated containers are reached, so collapsed
         /// and unrealized branches are skipped.
         /// </summary>
-        public static void ClearTreeViewSelection(TreeView tv)
+        public static void ClearTreeViewSelection(System.Windows.Controls.TreeView tv)
         {
             if (tv != null)
                 ClearTreeViewItemsControlSelection(tv.Items, tv.ItemContainerGenerator);

@@ -12,6 +12,6 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
         /// <summary>
         /// Each tuple pairs an int with its converted check.
         /// </summary>
-        Task<List<(int, MonCheck)>> FetchAndConvertAllChecks();
+        Task<List<(int deviceId, MonCheck check)>> FetchAndConvertAllChecks();
     }
 }
