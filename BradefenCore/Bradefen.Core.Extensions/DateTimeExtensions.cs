@@ -12,6 +12,17 @@ namespace Bradefen.Core.Extensions {
 			return new DateTimeOffset(dateTime).ToUnixTimeSeconds();
 		}
 
+		/// <summary>
+		/// Local time of a count of seconds since 1970-01-01 UTC.
+		/// </summary>
+		public static DateTime UnixTimeStampToDateTime(this long unixTimeStamp) {
+			return DateTimeOffset.FromUnixTimeSeconds(unixTimeStamp).LocalDateTime;
+		}
+
+		public static DateTime UnixTimeStampToDateTime(this int unixTimeStamp) {
+			return UnixTimeStampToDateTime((long)unixTimeStamp);
+		}
+
 		public static DateTime StartOfDay(this DateTime dateTime) {
 			return dateTime.Date;
 		}

@@ -8,6 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
 
         public int DeviceId { get; set; }
 
-        public object IntervalInMinutes { get; set; }
+        public int? IntervalInMinutes { get; set; }
     }
 }

@@ -28,7 +28,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
 
         public bool SendOnError { get; set; }
 
-        public bool SendOnSuccess { get; set; }
+        public bool? SendOnSuccess { get; set; }
 
         public bool SendOnWarning { get; set; }
 

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using CometBackupApi.Models.Comet.DestinationConfigModels;
+using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.VaultManagement;
 using GarteRexLocalization = DocuBoard.WPF.Resources.LocalizedStrings;

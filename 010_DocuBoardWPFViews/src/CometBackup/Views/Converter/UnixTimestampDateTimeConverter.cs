@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.Converter;

@@ -3,6 +3,7 @@ using CometBackupApi.Models.Comet.UserProfile;
 using Caliburn.Micro;
 using System.Windows.Input;
 using DevExpress.Mvvm;
+using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 

@@ -392,7 +392,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
                 {
                     paths.AddRange(list.paths);
                     selectedSnapshotId = list.snapshotId;
-                    backupType = list.backupType;
+                    backupType = list.BackupType;
                 },destinationGuid);
             // Initialize runs fire-and-forget so the dialog opens at once while data loads.
             restoreViewModel.Initialize().Forget();

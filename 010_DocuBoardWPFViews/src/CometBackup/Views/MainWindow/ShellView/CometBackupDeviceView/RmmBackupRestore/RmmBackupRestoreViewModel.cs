@@ -97,7 +97,7 @@ public class RmmBackupRestoreViewModel : RiverViewModel
         {
             _selectedSnapshot = value;
 
-            if (_backupType == BackupType.File)
+            if (_backupType == BackupType.FilesAndFolders)
             {
                 LoadBackupJobData().Forget();
             }
