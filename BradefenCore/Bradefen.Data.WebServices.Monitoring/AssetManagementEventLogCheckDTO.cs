@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string EventSource { get; set; }
 
-		public object EventTypeName { get; set; }
+		public TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.EventLogEventTypes EventTypeName { get; set; }
 
 		public int I3D { get; set; }
 

@@ -1,5 +1,7 @@
 namespace Bradefen.Data.WebServices.Monitoring {
-	public class ServiceWorkStatusType {
-		public static object On { get; set; }
+	public enum ServiceWorkStatusType {
+		Off,
+		On,
+		InWork
 	}
 }

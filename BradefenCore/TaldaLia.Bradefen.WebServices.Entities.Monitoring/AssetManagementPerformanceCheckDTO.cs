@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public int I3D { get; set; }
 
-        public object ServiceType { get; set; }
+        public TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.PerformanceCheckType ServiceType { get; set; }
 
         public float Warning { get; set; }
     }

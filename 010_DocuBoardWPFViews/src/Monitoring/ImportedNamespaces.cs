@@ -69,7 +69,6 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ScriptCheck.History { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.AgentConfig { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247 { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.DscConfig { }
-namespace DocuBoard.WPF.Views.Monitoring.ContextMenu { }
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Customer { }
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.Controls.Hypervisor { }
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DocuBoardDeviceBackupTask { }

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using Bradefen.Data.WebServices.Monitoring;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Converter;
 

@@ -26,7 +26,6 @@ using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Checks.Errorlog.WindowsEventLogCheck;
 using DocuBoard.WPF.Views.Monitoring.Checks.ScriptCheck;
 using DocuBoard.WPF.Views.Monitoring.Checks.ScriptCheck.History;
-using DocuBoard.WPF.Views.Monitoring.ContextMenu;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Customer;
 using DocuBoard.WPF.Views.Monitoring.Devices.BSOD;

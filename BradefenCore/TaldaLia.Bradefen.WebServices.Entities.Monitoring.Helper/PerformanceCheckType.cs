@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
+{
+    public enum PerformanceCheckType
+    {
+        PerformanceTypeProcessor,
+        PerformanceTypeMemory
+    }
+}
