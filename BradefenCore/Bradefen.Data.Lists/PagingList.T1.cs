@@ -4,6 +4,6 @@ namespace Bradefen.Data.Lists {
 
 		public int PageCount { get; set; }
 
-		public global::System.Collections.Generic.List<object> Result { get; set; }
+		public global::System.Collections.Generic.List<T> Result { get; set; }
 	}
 }

@@ -1,5 +1,7 @@
 namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 	public class AssetManagementDevicesOverviewDTO {
+		public string CustomerName { get; set; }
+
 		public string DeviceClass { get; set; }
 
 		public static object DeviceTitle { get; set; }

@@ -169,6 +169,14 @@ namespace DevExpress.Xpf.Editors
         public bool AutoComplete { get { return (bool)GetValue(AutoCompleteProperty); } set { SetValue(AutoCompleteProperty, value); } }
         public static readonly DependencyProperty ShowCustomItemsProperty = DependencyProperty.Register("ShowCustomItems", typeof(bool?), typeof(ComboBoxEdit));
         public bool? ShowCustomItems { get { return (bool?)GetValue(ShowCustomItemsProperty); } set { SetValue(ShowCustomItemsProperty, value); } }
+        public static readonly DependencyProperty IncrementalFilteringProperty = DependencyProperty.Register("IncrementalFiltering", typeof(bool?), typeof(ComboBoxEdit));
+        public bool? IncrementalFiltering { get { return (bool?)GetValue(IncrementalFilteringProperty); } set { SetValue(IncrementalFilteringProperty, value); } }
+        public static readonly DependencyProperty ImmediatePopupProperty = DependencyProperty.Register("ImmediatePopup", typeof(bool), typeof(ComboBoxEdit));
+        public bool ImmediatePopup { get { return (bool)GetValue(ImmediatePopupProperty); } set { SetValue(ImmediatePopupProperty, value); } }
+        public static readonly DependencyProperty ShowPopupIfItemsSourceEmptyProperty = DependencyProperty.Register("ShowPopupIfItemsSourceEmpty", typeof(bool), typeof(ComboBoxEdit), new PropertyMetadata(true));
+        public bool ShowPopupIfItemsSourceEmpty { get { return (bool)GetValue(ShowPopupIfItemsSourceEmptyProperty); } set { SetValue(ShowPopupIfItemsSourceEmptyProperty, value); } }
+        public static readonly DependencyProperty AllowNullInputProperty = DependencyProperty.Register("AllowNullInput", typeof(bool), typeof(ComboBoxEdit));
+        public bool AllowNullInput { get { return (bool)GetValue(AllowNullInputProperty); } set { SetValue(AllowNullInputProperty, value); } }
     }
 
     public class ComboBoxEditItem : ListBoxItem

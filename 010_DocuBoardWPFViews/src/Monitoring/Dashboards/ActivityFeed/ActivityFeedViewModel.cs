@@ -26,6 +26,7 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ActivityFeed;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
 using DocuBoard.Contracts.Bradefen.Monitoring.Checks;
 using DocuBoard.Contracts.Bradefen.Monitoring.Jobs;

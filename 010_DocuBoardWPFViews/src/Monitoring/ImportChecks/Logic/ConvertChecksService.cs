@@ -804,7 +804,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                 {
                     IpAddress = checksOnIpAddress.Key,
                     Port = LocalizedStrings.MonSNMPCheckViewModel_DefaultPort, 
-                    SnmpVersion = SNMPVersion.v1,
+                    SnmpVersion = SNMPVersion.V1,
                     OidRequests = new List<SNMPCheckOidRequest>()
                 };
 
