@@ -1,6 +1,16 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Bradefen.Data.WebServices.Administration.Employees {
-	public class BradefenMailAddressCollection {
-		public BradefenMailAddressCollection(object email) {
+	/// <summary>
+	/// The addresses of one recipient field of a mail; empty addresses are left out.
+	/// </summary>
+	public class BradefenMailAddressCollection : List<string> {
+		public BradefenMailAddressCollection() {
+		}
+
+		public BradefenMailAddressCollection(params string[] emails) {
+			AddRange(emails.Where(f => !string.IsNullOrWhiteSpace(f)));
 		}
 	}
 }

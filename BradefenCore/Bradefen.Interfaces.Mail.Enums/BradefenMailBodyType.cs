@@ -1,0 +1,6 @@
+namespace Bradefen.Interfaces.Mail.Enums {
+	public enum BradefenMailBodyType {
+		Text,
+		HTML
+	}
+}
