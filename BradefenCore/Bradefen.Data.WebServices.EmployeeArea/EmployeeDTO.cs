@@ -1,18 +1,11 @@
 using System;
+using Bradefen.Data.WebServices.Administration.Employees;
 
 namespace Bradefen.Data.WebServices.EmployeeArea {
-	public class EmployeeDTO {
+	public class EmployeeDTO : EmployeePreviewDTO {
 		public DateTime CommencementDate { get; set; }
 
-		public object FirstName { get; set; }
-
-		public string FullName { get; set; }
-
-		public int I3D { get; set; }
-
-		public string LastName { get; set; }
-
-		public int State { get; set; }
+		public new int State { get; set; }
 
 		public string Ticket { get; set; }
 	}
