@@ -1,5 +1,4 @@
 // Namespaces of the folders left out of the build (DocuBoard.WPF.csproj, README): files in the build import them.
-namespace DocuBoard.WPF.Views.ActiveDirectoryManagement.ActiveDirectoryAddUser { }
 namespace DocuBoard.WPF.Views.Administration.Client { }
 namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
 namespace DocuBoard.WPF.Views.Administration.Customer { }
@@ -53,12 +52,8 @@ namespace DocuBoard.WPF.Views.Settings.Design { }
 namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.SoftwareDeployment { }
-namespace DocuBoard.WPF.Views.TwoFactor { }
-namespace DocuBoard.WPF.Views.TwoFactor.Views.Dialogs { }
 namespace DocuBoard.WPF.Views.VariableWizard { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
-namespace DocuBoard.WPF.Implementations.DirectNow { }
-namespace DocuBoard.WPF.Views.Shell.DirectNow { }
 namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
 namespace DocuBoard.WPF.Views.Shell.Security { }

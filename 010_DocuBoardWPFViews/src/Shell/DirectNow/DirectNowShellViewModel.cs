@@ -10,6 +10,7 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.SupRemo;
+using DocuBoard.DAL.Common;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Setup;
@@ -177,7 +178,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
         {
             // A missing view model, a missing selection or a selection without I3D all end here
             // and return false.
-            if (!DirectNowMainViewModel?.SelectedResult?.I3D.HasValue ?? true)
+            if (!(DirectNowMainViewModel?.SelectedResult?.I3D).HasValue)
             {
                 return false;
             }
@@ -186,7 +187,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
             // yet true is returned either way.
             var infoResult = await _supRemoService.GetSupRemoInformation(new SupRemoInformationFilter
             {
-                DeviceI3Ds = DirectNowMainViewModel.SelectedResult.I3D.Value.ObjectToList()
+                DeviceI3Ds = DirectNowMainViewModel.SelectedResult.I3D.ObjectToList()
             });
 
             if (infoResult.IsSuccess)
@@ -256,7 +257,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
                 return;
             }
 
-            supRemoHelper.StartSupRemoRemoteSessionAsync(DirectNowMainViewModel.Device.DeviceI3D).Forget();
+            supRemoHelper.StartSupRemoRemoteSessionAsync(DirectNowMainViewModel.Device.DeviceI3D.GetValueOrDefault()).Forget();
         }
 
         /// <summary>
@@ -338,7 +339,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
 
         private void StartTeamviewerSession()
         {
-            StartTeamviewerSession(DirectNowMainViewModel.Device.I3D);
+            StartTeamviewerSession(DirectNowMainViewModel.Device.I3D.GetValueOrDefault());
         }
 
         private async void StartTeamviewerSession(int deviceI3D)
@@ -350,7 +351,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
             // A failed request leaves Data null and falls through to the message. A blank client
             // id does the same.
             if (deviceResult.Data?.FirstOrDefault() != null
-                && !string.IsNullOrWhiteSpace(deviceResult.Data?.FirstOrDefault()?.TeamviewerClientId))
+                && !string.IsNullOrWhiteSpace(deviceResult.Data?.FirstOrDefault()?.TeamviewerClientId.ToString()))
             {
                 _contextMenuHelper.StartTeamviewerSession(deviceResult.Data.FirstOrDefault()?.TeamviewerClientId);
             }

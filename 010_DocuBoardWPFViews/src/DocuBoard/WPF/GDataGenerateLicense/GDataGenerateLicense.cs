@@ -462,16 +462,6 @@ namespace DocuBoard.WPF.GDataGenerateLicense
             this.generatelicenseResponse = generatelicenseResponse;
         }
     }
-    [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public partial interface licenseType {
-        [OperationContractAttribute(Action="generatelicense", ReplyAction="*")]
-        [XmlSerializerFormatAttribute()]
-        generatelicenseResponse1 generatelicense(generatelicenseRequest request);
-        
-        [OperationContractAttribute(Action="generatelicense", ReplyAction="*")]
-        [XmlSerializerFormatAttribute()]
-        Task<generatelicenseResponse1> generatelicenseAsync(generatelicenseRequest request);
-    }
     
     [DebuggerStepThrough()]
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
