@@ -33,6 +33,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public string DNSHostName { get; set; }
 
+        public string Domain { get; set; }
+
         public object ExReadiness { get; set; }
 
         public string GraphicsCardInfo { get; set; }

@@ -195,7 +195,7 @@ namespace DocuBoard.WPF.Views.TwoFactor.Views.WorkGroupInformation
                 // the same account never share one. The mail address fills both Mail and Upn.
                 var user = new TwinverifyUserSaveRequest
                 {
-                    UniqueId = Guid.NewGuid(),
+                    UniqueId = Guid.NewGuid().ToString(),
                     AccountName = userName,
                     FirstName = userName,
                     LastName = Guid.NewGuid().ToString(),
@@ -268,7 +268,7 @@ namespace DocuBoard.WPF.Views.TwoFactor.Views.WorkGroupInformation
 
                 var user = new TwinverifyUserSaveRequest
                 {
-                    UniqueId = Guid.NewGuid(),
+                    UniqueId = Guid.NewGuid().ToString(),
                     AccountName = viewModel.AccoutName,
                     FirstName = viewModel.FirstName,
                     LastName = viewModel.LastName,
