@@ -9,7 +9,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementBBCStatusType BbcStatus { get; set; }
 
-		public object BitlockerEncryption { get; set; }
+		public AssetManagementBitlockerEncryptionMethod? BitlockerEncryption { get; set; }
 
 		public string BitlockerPassword { get; set; }
 

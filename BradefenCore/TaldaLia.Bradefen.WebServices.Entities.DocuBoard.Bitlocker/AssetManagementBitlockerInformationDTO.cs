@@ -4,14 +4,14 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker
     {
         public int DeviceI3D { get; set; }
 
-        public object EncryptionPercentage { get; set; }
+        public double EncryptionPercentage { get; set; }
 
         public bool IsDeleted { get; set; }
 
-        public object KeyProtectors { get; set; }
+        public System.Collections.Generic.List<AssetManagementBitlockerInformationKeyProtectorDTO> KeyProtectors { get; set; }
 
-        public object MountPoint { get; set; }
+        public string MountPoint { get; set; }
 
-        public object VolumeStatus { get; set; }
+        public string VolumeStatus { get; set; }
     }
 }

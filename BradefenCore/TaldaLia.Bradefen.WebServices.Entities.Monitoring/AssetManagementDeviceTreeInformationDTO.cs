@@ -45,7 +45,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public bool HasDalrotia { get; set; }
 
-        public bool HasTpmModule { get; set; }
+        public bool? HasTpmModule { get; set; }
 
         public int I3D { get; set; }
 

@@ -72,5 +72,23 @@ namespace DocuBoard.WPF.Resources {
                 return ResourceManager.GetString("AuthlogicsManagementViewModel_ResendPinGridMail_Es_ist_ein_Fehler_beim_versenden_des_PINGrid_Mails_aufgetreten_", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Ihnen fehlt das Recht, eine Fernwartungssitzung zu starten. ähnelt.
+        /// </summary>
+        public static string FilterDataSortableList_OpenFilterWindow_23 {
+            get {
+                return ResourceManager.GetString("FilterDataSortableList_OpenFilterWindow_23", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Kein Kunde ausgewählt. ähnelt.
+        /// </summary>
+        public static string BitlockerManagementViewModel_Load_KeinKundeAusgewählt {
+            get {
+                return ResourceManager.GetString("BitlockerManagementViewModel_Load_KeinKundeAusgewählt", resourceCulture);
+            }
+        }
     }
 }
