@@ -6,13 +6,13 @@ namespace Bradefen.Data.WebServices.TaskManager.Recurrence {
 
 		public DateTime AppointmentStart { get; set; }
 
-		public int CountOfRecurrence { get; set; }
+		public int? CountOfRecurrence { get; set; }
 
 		public DateTime? EndTime { get; set; }
 
 		public int ExecuteDaysBefore { get; set; }
 
-		public TimeSpan ExecuteAfterTime { get; set; }
+		public TimeSpan? ExecuteAfterTime { get; set; }
 
 		public int? NumberOfRecurrence { get; set; }
 
