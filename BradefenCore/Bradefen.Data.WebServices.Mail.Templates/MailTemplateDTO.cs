@@ -14,7 +14,7 @@ namespace Bradefen.Data.WebServices.Mail.Templates {
 
 		public bool IsPersonalMailTemplate { get; set; }
 
-		public int ObjectI3D { get; set; }
+		public int? ObjectI3D { get; set; }
 
 		public int? ObjectKind { get; set; }
 

@@ -2,7 +2,7 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementApplicationDTO {
-		public long DeviceI3D { get; set; }
+		public int DeviceI3D { get; set; }
 
 		public static object DeviceName { get; set; }
 

@@ -1,4 +1,7 @@
 namespace Bradefen.Interfaces.Customizations.CustomTables {
-	public class ReceiptItemVisibility {
+	public enum ReceiptItemVisibility {
+		Hidden = 0,
+		Visible = 1,
+		HiddenThroughParent = 2
 	}
 }

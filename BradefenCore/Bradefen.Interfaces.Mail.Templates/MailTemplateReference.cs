@@ -6,7 +6,7 @@ namespace Bradefen.Interfaces.Mail.Templates {
 
 		public string Name { get; set; }
 
-		public int ObjectI3D { get; set; }
+		public int? ObjectI3D { get; set; }
 
 		public global::Bradefen.Interfaces.BradefenObjectKindNumeric? ObjectKind { get; set; }
 

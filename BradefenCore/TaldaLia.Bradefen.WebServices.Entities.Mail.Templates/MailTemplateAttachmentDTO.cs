@@ -18,7 +18,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Mail.Templates
 
         public string Name { get; set; }
 
-        public int ObjectI3D { get; set; }
+        public int? ObjectI3D { get; set; }
 
         public global::Bradefen.Interfaces.BradefenObjectKindNumeric? ObjectKind { get; set; }
 

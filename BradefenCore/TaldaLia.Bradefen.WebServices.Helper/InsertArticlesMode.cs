@@ -1,7 +1,7 @@
 namespace TaldaLia.Bradefen.WebServices.Helper {
 	/// <summary>
-	/// How inserted receipt items are placed at the insert position: as siblings of the item there,
-	/// or as its children (Parent: the item at the position becomes their parent).
+	/// How inserted receipt items are placed at the insert position: as they are (Sibling), or under the
+	/// parent of the item there (Parent).
 	/// </summary>
 	public enum InsertArticlesMode {
 		Sibling,

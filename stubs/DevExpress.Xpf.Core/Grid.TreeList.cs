@@ -5,6 +5,12 @@ using System.Windows;
 
 namespace DevExpress.Xpf.Grid.TreeList
 {
+    public class TreeListNodeBase
+    {
+        public object Content { get; set; }
+        public bool IsExpanded { get; set; }
+    }
+
     public class TreeListDataController
     {
         /// <summary>Turns off the check for tree list data changed from another thread.</summary>

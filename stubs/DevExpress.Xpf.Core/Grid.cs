@@ -541,12 +541,10 @@ namespace DevExpress.Xpf.Grid
     public delegate void TreeListNodeAllowEventHandler(object sender, TreeListNodeAllowEventArgs e);
     public delegate void TreeListCellValueChangedEventHandler(object sender, TreeListCellValueChangedEventArgs e);
 
-    public class TreeListNode
+    public class TreeListNode : DevExpress.Xpf.Grid.TreeList.TreeListNodeBase
     {
         public TreeListNode() { Nodes = new TreeListNodeCollection(); }
         public TreeListNode(object content) : this() { Content = content; }
-        public object Content { get; set; }
-        public bool IsExpanded { get; set; }
         public int RowHandle { get; set; }
         public TreeListNodeCollection Nodes { get; }
         public bool HasChildren { get { return Nodes.Count > 0; } }

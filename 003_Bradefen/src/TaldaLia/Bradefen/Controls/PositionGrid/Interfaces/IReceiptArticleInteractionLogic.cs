@@ -29,7 +29,7 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.Interfaces
         /// <summary>
         /// isCashReceipt changes how tax is derived for cash receipts.
         /// </summary>
-        decimal CalculateTaxPrice(decimal basePrice, int precision, decimal discount, decimal currencyFactor, bool isForeignCurrency, decimal taxRate, bool isCashReceipt);
+        decimal CalculateTaxPrice(decimal basePrice, int precision, decimal discount, decimal currencyFactor, bool isForeignCurrency, decimal taxRate, bool isCashReceipt = false);
 
         decimal CalculateTaxPriceTotal(decimal basePrice, int precision, decimal discount, decimal currencyFactor, bool isForeignCurrency, decimal taxRate, bool isCashReceipt, decimal quantity, decimal quantityProcessed);
 
@@ -37,6 +37,6 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.Interfaces
         /// Inverse of the price calculation, recovering the base price from a foreign currency
         /// price.
         /// </summary>
-        decimal CalculateBasePrice(decimal priceFC, int precision, decimal discount, decimal currencyFactor, bool isForeignCurrency, decimal taxRate, bool isCashReceipt);
+        decimal CalculateBasePrice(decimal priceFC, int precision, decimal discount, decimal currencyFactor, bool isForeignCurrency, decimal taxRate, bool isCashReceipt = false);
     }
 }

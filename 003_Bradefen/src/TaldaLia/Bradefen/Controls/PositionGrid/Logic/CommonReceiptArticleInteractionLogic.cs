@@ -115,14 +115,14 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.Logic
 
             public ReceiptItemKind Kind
             {
-                get => ReceiptArticle.PositionKind;
-                set => ReceiptArticle.PositionKind = value;
+                get => (ReceiptItemKind)ReceiptArticle.PositionKind;
+                set => ReceiptArticle.PositionKind = (ReceiptArticleKind)value;
             }
 
             public ReceiptItemArticlePositionKind ArticlePositionKind
             {
-                get => ReceiptArticle.ArticlePositionKind;
-                set => ReceiptArticle.ArticlePositionKind = value;
+                get => (ReceiptItemArticlePositionKind)ReceiptArticle.ArticlePositionKind;
+                set => ReceiptArticle.ArticlePositionKind = (ReceiptArticlePositionKind)value;
             }
 
             public bool? Expanded
@@ -145,8 +145,8 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.Logic
 
             public ReceiptItemVisibility Visible
             {
-                get => ReceiptArticle.Visibility;
-                set => ReceiptArticle.Visibility = value;
+                get => (ReceiptItemVisibility)ReceiptArticle.Visibility;
+                set => ReceiptArticle.Visibility = (ReceiptArticleVisibility)value;
             }
 
             #endregion
