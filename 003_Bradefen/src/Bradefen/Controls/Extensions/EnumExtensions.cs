@@ -2,6 +2,7 @@ using Bradefen.Core.Utils;
 using Bradefen.Controls.NetworkMap.Common.Dalrotia;
 using System;
 using Bradefen.Interfaces.Dalrotia;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.Extensions
 {

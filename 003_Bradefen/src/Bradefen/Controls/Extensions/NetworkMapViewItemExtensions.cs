@@ -27,7 +27,7 @@ namespace Bradefen.Controls.Extensions
                 throw new Exception("This can only be used with containers");
             }
 
-            self.DiagramContainer.GetDiagram().ApplyRowedGridLayout(self.ContainerChildren.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(position.X + padding, position.Y + padding), maxColumns: 2);
+            self.DiagramContainer.GetDiagram().ApplyRowedGridLayout(self.ContainerChildren.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(position.X + padding, position.Y + padding), rowCount: Math.Max(1, (self.ContainerChildren.Count + 1) / 2));
         }
 
         /// <summary>
