@@ -2,9 +2,9 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 	public class PatchManagementDeployableJobAssignedPackagesOverviewDTO {
 		public int I3D { get; set; }
 
-		public object JobI3D { get; set; }
+		public int JobI3D { get; set; }
 
-		public object PackageI3D { get; set; }
+		public int? PackageI3D { get; set; }
 
 		public string PackageName { get; set; }
 
@@ -12,10 +12,14 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public global::Bradefen.Common.StatusType Status { get; set; }
 
-		public object VersionI3D { get; set; }
+		public int? VersionI3D { get; set; }
 
 		public string VersionName { get; set; }
 
 		public int? VersionPortalI3D { get; set; }
+
+		public int? WinGetPackageI3D { get; set; }
+
+		public int? WinGetVersionI3D { get; set; }
 	}
 }

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Mail {
 	public class MailSettingsDTO {
-		public object AllowedEmails { get; set; }
+		public global::System.Collections.Generic.List<string> AllowedEmails { get; set; }
 
 		public bool Bold { get; set; }
 
@@ -38,6 +38,6 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public bool UseSmtpAuth { get; set; }
 
-		public object WebserviceMailClient { get; set; }
+		public Bradefen.Interfaces.Mail.Enums.BradefenWebserviceMailType WebserviceMailClient { get; set; }
 	}
 }
