@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public int I3D { get; set; }
 
-		public object InstallationTyp { get; set; }
+		public global::Bradefen.Interfaces.DocuBoard.PackageDeployment.DeployableJobInstallationTyp InstallationTyp { get; set; }
 
 		public string Name { get; set; }
 

@@ -237,7 +237,7 @@ public class PatchManagementDeployableJobModel : PropertyChangedBase
         var assignedPackages = await _packageSchedulerService.GetDeployableJobAssignedPackagesOverviewByFilter(new PatchManagementDeployableJobAssignedPackagesFilter
         {
             DeployableJobI3Ds = Job.I3D.ObjectToList(),
-            OverwriteWithLatestPackageVersion = Job.InstallationTyp == DeployableJobInstallationTyp.UpgradeExistingSoftware != false
+            OverwriteWithLatestPackageVersion = Job.InstallationTyp == DeployableJobInstallationTyp.LatestOnly != false
         });
         
         if (assignedPackages.Data.IsNullOrEmpty())
@@ -388,7 +388,7 @@ public class PatchManagementDeployableJobModel : PropertyChangedBase
                     WinGetPackage = winGetPackage,
                     SelectedWinGetPackageVersion = selectedVersion,
                     LatestWinGetPackageVersion = latestVersion,
-                    WinGetPackageVersionString = Job.InstallationTyp == DeployableJobInstallationTyp.InstallLatestVersion
+                    WinGetPackageVersionString = Job.InstallationTyp == DeployableJobInstallationTyp.SelectedVersion
                         ? selectedVersion.Version
                         : latestVersion.Version,
                     AssignedWinGetPackage = new PatchManagementDeployableJobAssignedPackages(assignedPackage)
@@ -556,7 +556,7 @@ public class PatchManagementDeployableJobModel : PropertyChangedBase
         // version string.
         foreach (var package in AssignedPackages.Where(x => x.WinGetPackage?.Available == true))
         {
-            package.WinGetPackageVersionString = Job.InstallationTyp == DeployableJobInstallationTyp.InstallLatestVersion
+            package.WinGetPackageVersionString = Job.InstallationTyp == DeployableJobInstallationTyp.SelectedVersion
                 ? package.SelectedWinGetPackageVersion.Version
                 : package.LatestWinGetPackageVersion.Version;
         }

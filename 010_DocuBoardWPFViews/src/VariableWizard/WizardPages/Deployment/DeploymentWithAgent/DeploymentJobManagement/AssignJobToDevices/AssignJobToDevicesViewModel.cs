@@ -377,7 +377,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                         Status = StatusType.OK,
                         OverwriteWithLatestPackageVersion =
                             RunningJob.InstallationTyp ==
-                            DeployableJobInstallationTyp.UpdateInstallationOfDomain
+                            DeployableJobInstallationTyp.LatestOnly
                     });
             if (packagesAssignedToSelectedJobsResult.IsError)
             {

@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
+	public enum DeployableJobInstallationTyp {
+		PackageTyp,
+		SelectedVersion,
+		LatestOnly
+	}
+}
