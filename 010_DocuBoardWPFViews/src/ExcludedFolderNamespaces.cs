@@ -48,7 +48,6 @@ namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
 namespace DocuBoard.WPF.Views.Settings.Design { }
 namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
-namespace DocuBoard.WPF.Views.SoftwareDeployment { }
 namespace DocuBoard.WPF.Views.TwoFactor { }
 namespace DocuBoard.WPF.Views.TwoFactor.Views.Dialogs { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
@@ -65,4 +64,3 @@ namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.Util { }
-namespace DocuBoard.WPF.Views.SoftwareDeployment.Models { }

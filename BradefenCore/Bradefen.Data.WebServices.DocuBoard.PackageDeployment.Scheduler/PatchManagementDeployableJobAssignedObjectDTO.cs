@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 	public class PatchManagementDeployableJobAssignedObjectDTO {
 		public int I3D { get; set; }
 
-		public object JobI3D { get; set; }
+		public int JobI3D { get; set; }
 
 		public int ObjectI3D { get; set; }
 

@@ -21,5 +21,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 		public DateTime StartJobDateTime { get; set; }
 
 		public int TemplateJobI3D { get; set; }
+
+		public global::System.Collections.Generic.List<string> Tags { get; set; }
 	}
 }

@@ -7,6 +7,6 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests.Deployment
     {
         public List<MonConditionalAssignmentDTO> ConditionalAssignments { get; set; }
 
-        public object Job { get; set; }
+        public global::Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobDTO Job { get; set; }
     }
 }
