@@ -12,6 +12,17 @@ namespace Bradefen.Core.Extensions {
 			return new DateTimeOffset(dateTime).ToUnixTimeSeconds();
 		}
 
+		/// <summary>
+		/// Local time of a count of seconds since 1970-01-01 UTC.
+		/// </summary>
+		public static DateTime UnixTimeStampToDateTime(this long unixTimeStamp) {
+			return DateTimeOffset.FromUnixTimeSeconds(unixTimeStamp).LocalDateTime;
+		}
+
+		public static DateTime UnixTimeStampToDateTime(this int unixTimeStamp) {
+			return UnixTimeStampToDateTime((long)unixTimeStamp);
+		}
+
 		public static DateTime StartOfDay(this DateTime dateTime) {
 			return dateTime.Date;
 		}
@@ -21,6 +32,18 @@ namespace Bradefen.Core.Extensions {
 		/// </summary>
 		public static DateTime EndOfDay(this DateTime dateTime) {
 			return dateTime.Date.AddDays(1).AddTicks(-1);
+		}
+
+		public static DateTime? StartOfDay(this DateTime? dateTime) {
+			return dateTime?.StartOfDay();
+		}
+
+		public static DateTime? EndOfDay(this DateTime? dateTime) {
+			return dateTime?.EndOfDay();
+		}
+
+		public static DateTime IgnoreSeconds(this DateTime dateTime) {
+			return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, dateTime.Minute, 0, dateTime.Kind);
 		}
 
 		public static DateTime FirstDayOfMonth(DateTime dateTime) {

@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public int? PackagePortalI3D { get; set; }
 
-		public object Status { get; set; }
+		public global::Bradefen.Common.StatusType Status { get; set; }
 
 		public int? VersionI3D { get; set; }
 

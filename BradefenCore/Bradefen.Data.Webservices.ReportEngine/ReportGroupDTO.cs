@@ -1,5 +1,5 @@
 namespace Bradefen.Data.Webservices.ReportEngine {
-	public class ReportGroupDTO {
+	public class ReportGroupDTO : global::TaldaLia.Bradefen.WebServices.Entities.ReportEngine.NodeBaseEntityDTO {
 		public string CustomExportFilename { get; set; }
 
 		public ReportDataDTO DefaultFaxReport { get; set; }
@@ -10,13 +10,11 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportGroupDTO> Groups { get; set; }
 
-		public object Guid { get; set; }
+		public global::System.Guid Guid { get; set; }
 
 		public int I3D { get; set; }
 
 		public object ID { get; set; }
-
-		public object Name { get; set; }
 
 		public bool PDFExportActive { get; set; }
 
@@ -24,7 +22,7 @@ namespace Bradefen.Data.Webservices.ReportEngine {
 
 		public global::System.Collections.Generic.List<ReportGroupParameterDTO> Parameters { get; set; }
 
-		public object ParentGroup { get; set; }
+		public ReportGroupDTO ParentGroup { get; set; }
 
 		public global::System.Collections.Generic.List<ReportDataDTO> Reports { get; set; }
 	}

@@ -1,15 +1,16 @@
+using Bradefen.Interfaces.ItPlaner;
 using Bradefen.Data.WebServices.Monitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class TaskChecklistSuggestionDTO
     {
-        public object BradefenChecklist { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist.BradefenChecklistDTO BradefenChecklist { get; set; }
 
-        public object Checklist { get; set; }
+        public RBChecklistDTO Checklist { get; set; }
 
         public AssetManagementDeviceDTO Device { get; set; }
 
-        public object Status { get; set; }
+        public TaskChecklistSuggestionsStatus Status { get; set; }
     }
 }

@@ -15,5 +15,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
         public DateTime LastDeploymentChangeTime { get; set; }
 
         public string Status { get; set; }
+
+        public string Category { get; set; }
+
+        public string InstallationResult { get; set; }
     }
 }

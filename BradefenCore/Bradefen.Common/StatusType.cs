@@ -1,0 +1,10 @@
+namespace Bradefen.Common {
+	public enum StatusType {
+		Active,
+		Inactive,
+		Deleted,
+		OK,
+		Published,
+		Aktiv = Active
+	}
+}

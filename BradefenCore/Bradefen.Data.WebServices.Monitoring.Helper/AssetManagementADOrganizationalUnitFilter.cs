@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.Monitoring.Helper {
+	public class AssetManagementADOrganizationalUnitFilter {
+		public int CustomerI3D { get; set; }
+	}
+}
