@@ -47,7 +47,6 @@ namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
 namespace DocuBoard.WPF.Views.Settings.Design { }
 namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
-namespace DocuBoard.WPF.Views.SoftwareDeployment { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
@@ -60,4 +59,3 @@ namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.Util { }
-namespace DocuBoard.WPF.Views.SoftwareDeployment.Models { }

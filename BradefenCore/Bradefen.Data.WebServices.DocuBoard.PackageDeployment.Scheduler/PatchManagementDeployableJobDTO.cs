@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public int I3D { get; set; }
 
-		public object InstallationTyp { get; set; }
+		public global::Bradefen.Interfaces.DocuBoard.PackageDeployment.DeployableJobInstallationTyp InstallationTyp { get; set; }
 
 		public string Name { get; set; }
 
@@ -21,5 +21,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 		public DateTime StartJobDateTime { get; set; }
 
 		public int TemplateJobI3D { get; set; }
+
+		public global::System.Collections.Generic.List<string> Tags { get; set; }
 	}
 }
