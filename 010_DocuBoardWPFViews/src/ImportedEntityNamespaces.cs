@@ -24,10 +24,6 @@ namespace TaldaLia.Bradefen.Database.DataObjects
 {
 }
 
-namespace TaldaLia.Bradefen.Help.VideoPortal
-{
-}
-
 namespace TaldaLia.Bradefen.Mvvm.Extensions
 {
 }
@@ -325,6 +321,10 @@ namespace DocuBoard.WPF.ViewModels
 {
 }
 
+namespace DocuBoard.WPF.ViewModels.Main
+{
+}
+
 namespace DocuBoard.WPF.Views.BT.Archive
 {
 }
@@ -345,3 +345,6 @@ namespace DocuBoard.WPF.Worker
 {
 }
 
+namespace WCF4Expression
+{
+}

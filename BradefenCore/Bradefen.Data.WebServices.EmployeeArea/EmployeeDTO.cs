@@ -1,10 +1,12 @@
 using System;
 
 namespace Bradefen.Data.WebServices.EmployeeArea {
-	public class EmployeeDTO {
+	public class EmployeeDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public DateTime CommencementDate { get; set; }
 
-		public object FirstName { get; set; }
+		public string EMail { get; set; }
+
+		public string FirstName { get; set; }
 
 		public string FullName { get; set; }
 

@@ -1,14 +1,14 @@
 namespace Bradefen.Data.WebServices.Mail {
 	public class MailSettingsDTO {
-		public object AllowedEmails { get; set; }
+		public global::System.Collections.Generic.List<string> AllowedEmails { get; set; }
 
 		public bool Bold { get; set; }
 
-		public object Color { get; set; }
+		public global::System.Drawing.Color Color { get; set; }
 
 		public string FontFamily { get; set; }
 
-		public float FontSize { get; set; }
+		public int FontSize { get; set; }
 
 		public string GraphAppId { get; set; }
 
@@ -38,6 +38,6 @@ namespace Bradefen.Data.WebServices.Mail {
 
 		public bool UseSmtpAuth { get; set; }
 
-		public object WebserviceMailClient { get; set; }
+		public Bradefen.Interfaces.Mail.Enums.BradefenWebserviceMailType WebserviceMailClient { get; set; }
 	}
 }

@@ -2,6 +2,8 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementFolderInformationDTO {
+		public global::System.DateTime? CreatedDatetime { get; set; }
+
 		public int CustomerI3D { get; set; }
 
 		public int DeviceI3D { get; set; }
@@ -16,7 +18,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public global::System.Collections.Generic.IList<AssetManagementFolderPermissionDTO> FolderPermissions { get; set; }
 
-		public object FolderType { get; set; }
+		public ShareFolderType FolderType { get; set; }
 
 		public object I3D { get; set; }
 
