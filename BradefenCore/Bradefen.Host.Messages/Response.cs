@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline;
 
 namespace Bradefen.Host.Messages
 {
@@ -12,6 +13,13 @@ namespace Bradefen.Host.Messages
         public string Message { get; set; }
 
         public int MessageCode { get; set; }
+
+        /// <summary>
+        /// The answer a caller gives for a call that did not go through: Failed (and Cancelled) as an
+        /// error carrying the command's message.
+        /// </summary>
+        public static Response ShowResponse(CommandResult commandResult) =>
+            new Response { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
     }
 
     /// <summary>
@@ -20,5 +28,8 @@ namespace Bradefen.Host.Messages
     public class Response<T> : Response
     {
         public List<T> Result { get; set; } = new List<T>();
+
+        public static new Response<T> ShowResponse(CommandResult commandResult) =>
+            new Response<T> { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
     }
 }
