@@ -96,3 +96,24 @@ namespace DocuBoard.BL.ActiveDirectory
         public const string CnContactOU = "CN=Users,";
     }
 }
+
+namespace DocuBoard.BL.ActiveDirectory
+{
+    /// <summary>
+    /// The attribute a directory entry's name is read from.
+    /// </summary>
+    public static class AdPropertyConstant
+    {
+        public const string NameAttribute = "name";
+    }
+
+    /// <summary>
+    /// Attributes the computer search reads.
+    /// </summary>
+    public static class ActiveDirectoryAttributes
+    {
+        public const string CommonName = "cn";
+        public const string OperatingSystem = "operatingSystem";
+        public const string DNSHostName = "dNSHostName";
+    }
+}
