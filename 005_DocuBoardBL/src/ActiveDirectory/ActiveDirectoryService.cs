@@ -50,7 +50,7 @@ namespace DocuBoard.BL.ActiveDirectory
                 !String.IsNullOrWhiteSpace(UserName) &&
                 !String.IsNullOrWhiteSpace(Password))
             {
-                validationResult = CheckCredentials(UserName, Password, Domain);
+                validationResult = CheckCredentials(UserName, Password, Domain, false);
 
             }
             else
