@@ -10,6 +10,7 @@ using DevExpress.Mvvm.Native;
 
 using DocuBoard.Common.Helper;
 using DocuBoard.Logging;
+using global::GarteRex.Common.Extensions;
 
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
+using GarteRex.Common.Extensions;
 
 namespace DocuBoard.BL.Mail
 {
