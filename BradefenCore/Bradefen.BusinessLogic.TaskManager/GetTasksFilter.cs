@@ -1,3 +1,5 @@
+using Bradefen.Data.WebServices.TaskManager;
+
 namespace Bradefen.BusinessLogic.TaskManager {
 	public class GetTasksFilter {
 		public object AreTasksDone { get; set; }
@@ -30,7 +32,7 @@ namespace Bradefen.BusinessLogic.TaskManager {
 
 		public object SortBy { get; set; }
 
-		public object Status { get; set; }
+		public ProjectStatus? Status { get; set; }
 
 		public object Tags { get; set; }
 
@@ -40,6 +42,6 @@ namespace Bradefen.BusinessLogic.TaskManager {
 
 		public int? TodoTypeFilter { get; set; }
 
-		public object Type { get; set; }
+		public global::Bradefen.Data.WebServices.TaskManager.Actions.TaskManagementActionType? Type { get; set; }
 	}
 }

@@ -2,8 +2,8 @@ using System;
 using Bradefen.Data.WebServices.Sales.Support;
 
 namespace Bradefen.Data.WebServices.Administration.Employees {
-	public class EmployeePreviewDTO {
-		public int BranchI3D { get; set; }
+	public class EmployeePreviewDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
+		public int? BranchI3D { get; set; }
 
 		public int? DefaultStorageI3D { get; set; }
 

@@ -6,6 +6,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public static object Country { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Displayname { get; set; }
@@ -40,9 +43,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Usncreated { get; set; }
 
-		public DateTime Whenchanged { get; set; }
+		public DateTime? Whenchanged { get; set; }
 
-		public DateTime Whencreated { get; set; }
+		public DateTime? Whencreated { get; set; }
 
 		public static object Zip { get; set; }
 	}

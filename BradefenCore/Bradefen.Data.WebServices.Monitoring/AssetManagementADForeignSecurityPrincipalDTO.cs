@@ -4,6 +4,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADForeignSecurityPrincipalDTO {
 		public string Cn { get; set; }
 
+		public int CustomerI3D { get; set; }
+
+
 		public int? CustomerSiteI3D { get; set; }
 
 		public string Description { get; set; }
@@ -32,8 +35,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Usncreated { get; set; }
 
-		public DateTime Whenchanged { get; set; }
+		public DateTime? Whenchanged { get; set; }
 
-		public DateTime Whencreated { get; set; }
+		public DateTime? Whencreated { get; set; }
 	}
 }

@@ -17,7 +17,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public DateTime? CreatedOn { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 
@@ -27,7 +27,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceClass { get; set; }
 
-		public Guid DeviceGuid { get; set; }
+		public Guid? DeviceGuid { get; set; }
 
 		public int DeviceId { get; set; }
 
@@ -37,7 +37,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public GetAssetManagementDeviceByIdentifierRequest I3D { get; set; }
+		public int I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 
@@ -94,5 +94,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string TotalPhysicalMemory { get; set; }
 
 		public string UserName { get; set; }
+
+		public bool HasTpmModule { get; set; }
+
+		public string TpmVersion { get; set; }
+
+		public bool RebootPending { get; set; }
 	}
 }

@@ -13,7 +13,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementApplicationDTO[] AssetManagementApplicationDTO { get; set; }
 
-		public global::System.Collections.Generic.List<AssetManagementDeviceDTO> AssetManagementDeviceDTO { get; set; }
+		public AssetManagementDeviceDTO[] AssetManagementDeviceDTO { get; set; }
 
 		public global::System.Collections.Generic.List<AssetManagementDeviceEventLogTypeDTO> AssetManagementDeviceEventLogTypeDtos { get; set; }
 
@@ -25,19 +25,19 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementMemoryArrayDTO[] AssetManagementMemoryArrayDTO { get; set; }
 
-		public AssetManagementMemoryDTO[] AssetManagementMemoryDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementMemoryDTO> AssetManagementMemoryDTO { get; set; }
 
-		public AssetManagementMonitorDTO[] AssetManagementMonitorDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementMonitorDTO> AssetManagementMonitorDTO { get; set; }
 
 		public global::System.Collections.Generic.IList<AssetManagementMotherboardDTO> AssetManagementMotherboardDTO { get; set; }
 
 		public AssetManagementNetworkAdapterDTO[] AssetManagementNetworkAdapterDTO { get; set; }
 
-		public object[] AssetManagementOSDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementOSDTO> AssetManagementOSDTO { get; set; }
 
 		public AssetManagementOSFeatureDTO[] AssetManagementOSFeatureDTO { get; set; }
 
-		public object AssetManagementPatchDTO { get; set; }
+		public global::System.Collections.Generic.List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO> AssetManagementPatchDTO { get; set; }
 
 		public AssetManagementPhysicalDriveDTO[] AssetManagementPhysicalDriveDTO { get; set; }
 
@@ -47,7 +47,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public AssetManagementPrinterDTO[] AssetManagementPrinterDTO { get; set; }
 
-		public AssetManagementProcessorDTO[] AssetManagementProcessorDTO { get; set; }
+		public global::System.Collections.Generic.IList<AssetManagementProcessorDTO> AssetManagementProcessorDTO { get; set; }
 
 		public object AssetManagementRAIDControllerDTO { get; set; }
 

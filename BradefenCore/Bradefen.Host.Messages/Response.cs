@@ -31,5 +31,10 @@ namespace Bradefen.Host.Messages
 
         public static new Response<T> ShowResponse(CommandResult commandResult) =>
             new Response<T> { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
+
+        public static Response<T> AsSuccess(IEnumerable<T> result)
+        {
+            return new Response<T> { Status = StatusCode.OK, Result = new List<T>(result ?? new List<T>()) };
+        }
     }
 }

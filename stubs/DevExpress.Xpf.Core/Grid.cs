@@ -84,6 +84,9 @@ namespace DevExpress.Xpf.Grid
     public abstract class DataControlBase : Control
     {
         public const int InvalidRowHandle = int.MinValue;
+        int _dataUpdateDepth;
+        public void BeginDataUpdate() { _dataUpdateDepth++; }
+        public void EndDataUpdate() { if (_dataUpdateDepth > 0) _dataUpdateDepth--; }
         public static readonly DependencyProperty ItemsSourceProperty = DependencyProperty.Register("ItemsSource", typeof(object), typeof(DataControlBase), new PropertyMetadata(null, OnItemsSourceChanged));
         public object ItemsSource { get { return GetValue(ItemsSourceProperty); } set { SetValue(ItemsSourceProperty, value); } }
         private static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -200,6 +203,33 @@ namespace DevExpress.Xpf.Grid
         public event CustomColumnSortEventHandler CustomColumnSort;
         public event GridColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        /// <summary>Writes each column's field name, width, visibility and grouping as XML.</summary>
+        public void SaveLayoutToStream(System.IO.Stream stream)
+        {
+            var root = new System.Xml.Linq.XElement("Layout");
+            foreach (var column in Columns)
+                root.Add(new System.Xml.Linq.XElement("Column", new System.Xml.Linq.XAttribute("FieldName", column.FieldName ?? string.Empty),
+                    new System.Xml.Linq.XAttribute("Width", column.Width.ToString(System.Globalization.CultureInfo.InvariantCulture)),
+                    new System.Xml.Linq.XAttribute("Visible", column.Visible), new System.Xml.Linq.XAttribute("GroupIndex", column.GroupIndex)));
+            root.Save(stream);
+        }
+
+        /// <summary>Gives the columns named in the XML their stored width, visibility and grouping.</summary>
+        public void RestoreLayoutFromStream(System.IO.Stream stream)
+        {
+            foreach (var element in System.Xml.Linq.XElement.Load(stream).Elements("Column"))
+            {
+                foreach (var column in Columns)
+                {
+                    if (column.FieldName != (string)element.Attribute("FieldName"))
+                        continue;
+                    column.Width = double.Parse((string)element.Attribute("Width"), System.Globalization.CultureInfo.InvariantCulture);
+                    column.Visible = (bool)element.Attribute("Visible");
+                    column.GroupIndex = (int)element.Attribute("GroupIndex");
+                }
+            }
+        }
     }
 
     public abstract class DataViewBase : Control
@@ -483,6 +513,13 @@ namespace DevExpress.Xpf.Grid
         public GridMenuInfo(ColumnBase column) { Column = column; }
         public ColumnBase Column { get; }
     }
+
+    public class GridCellMenuInfo : GridMenuInfo
+    {
+        public GridCellMenuInfo(ColumnBase column, DataViewBase view) : base(column) { View = view; }
+        public DataViewBase View { get; }
+        public DataControlBase DataControl { get { return View?.DataControl; } }
+    }
     public enum TableViewHitTest { None, Row, RowCell, ColumnHeader, GroupRow, DataArea }
 
     public class GridViewHitInfoBase
@@ -539,6 +576,12 @@ namespace DevExpress.Xpf.Grid
         public EditGridCellData(RowData rowData, ColumnBase column) { RowData = rowData; Column = column; }
         public RowData RowData { get; }
         public ColumnBase Column { get; }
+        public object Row { get { return RowData?.Row; } }
+    }
+
+    public class GridCellData : EditGridCellData
+    {
+        public GridCellData(RowData rowData, ColumnBase column) : base(rowData, column) { }
     }
 
     public class TreeListRowData : RowData

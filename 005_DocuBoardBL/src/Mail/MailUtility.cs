@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
-using GarteRex.Common.Extensions;
 
 namespace DocuBoard.BL.Mail
 {

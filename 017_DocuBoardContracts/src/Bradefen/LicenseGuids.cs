@@ -3,45 +3,29 @@ using System;
 namespace DocuBoard.Contracts.Bradefen
 {
     /// <summary>
-    /// Ids of the licensed modules whose licence the web service confirms (CheckHasLicense); each is
-    /// the name-based UUID of "docuboard:licence:" and the module name.
+    /// The licence server's ids of the licences the client checks (ILicenceService.CheckLicence).
+    /// The product's own ids are not in the repository; these stand for them, so a licence server
+    /// grants a licence only under these ids.
     /// </summary>
     public static class LicenseGuids
     {
-        public static readonly Guid AuthlogicsRiverIntegration = new Guid("284c1bf5-a199-5488-b616-a266d6794cd5");
-
-        public static readonly Guid Bitdefender = new Guid("fe2ba9d2-4691-5e9c-9cb1-71a7e562e801");
-
-        public static readonly Guid BrimevanBradefenUpdater = new Guid("5a2504e9-e3e5-5997-81ab-4b98fc982b63");
-
-        public static readonly Guid BrimevanCompliance = new Guid("154a32aa-2773-5438-b8f5-c45cc7b15e29");
-
-        public static readonly Guid BrimevanDirectNowRealtimeConnection = new Guid("37da7872-3b4d-5896-8950-35c6fcb7a05d");
-
-        public static readonly Guid BrimevanEnterprise = new Guid("ffe3d462-8f8f-53d3-8370-a3b0a811c90e");
-
-        public static readonly Guid BrimevanInventory = new Guid("63cc4b24-b439-5c58-a2d8-65b2ec0940b8");
-
-        public static readonly Guid BrimevanMonitoring = new Guid("af814ebf-1498-5216-a669-ebc3587aa8c1");
-
-        public static readonly Guid BrimevanN13Module = new Guid("3f3879c7-7677-512e-b29e-e35c699bd359");
-
-        public static readonly Guid BrimevanPayPerUse = new Guid("6a9b6e3f-c292-5323-99f0-9f199cea4d7f");
-
-        public static readonly Guid BrimevanPro = new Guid("64bc2c9e-16b0-537c-be36-02d7ba69d99d");
-
-        public static readonly Guid BrimevanRFlow = new Guid("54193d70-70b6-50f5-8bcd-c05c374ab4eb");
-
-        public static readonly Guid BrimevanRMMBackup = new Guid("bfc16dd9-202f-5fb3-afee-43a58a592247");
-
-        public static readonly Guid BrimevanSupRemo = new Guid("ff0abb81-15c4-583b-8632-36072d91be5c");
-
-        public static readonly Guid BrimevanThirdPartyImport = new Guid("614b6a52-144b-57e2-bca7-623131da5872");
-
-        public static readonly Guid RiverTeamviewer = new Guid("c327f5a8-3fb4-5c90-be46-e7e55f14c845");
-
-        public static readonly Guid SmallBrimeVanInventoryForDalrotia = new Guid("47d6d6bc-a8f9-5621-ba7f-6ed33e9f34cc");
-
-        public static readonly Guid TenantManager = new Guid("46ed1ddc-e162-5760-963e-b97e3ad9a224");
+        public static readonly Guid BrimevanPro = new Guid("d1a43b76-b38f-4f57-8733-5a30ec58f2ad");
+        public static readonly Guid BrimevanMonitoring = new Guid("b82a0a56-2ffb-481e-85ff-c07585c01d8e");
+        public static readonly Guid BrimevanRFlow = new Guid("74a19d9f-3156-465d-9900-62706789135b");
+        public static readonly Guid BrimevanSupRemo = new Guid("e279a068-d78c-48c1-bcb8-b881743ac078");
+        public static readonly Guid BrimevanN13Module = new Guid("96ebec24-7f53-40e8-9a25-8c6f515bd3e4");
+        public static readonly Guid SmallBrimeVanInventoryForDalrotia = new Guid("4c20a35d-9037-4b6c-8827-d8e394041868");
+        public static readonly Guid BrimevanBradefenUpdater = new Guid("0a1719c7-6cf6-4c6c-8383-280bce1124f5");
+        public static readonly Guid BrimevanInventory = new Guid("def243de-88ad-4630-b979-39cff7f5d0d9");
+        public static readonly Guid BrimevanCompliance = new Guid("a62f90ae-4958-4b9d-9757-f2470ff29413");
+        public static readonly Guid BrimevanDirectNowRealtimeConnection = new Guid("d12a5e1f-d9c0-4387-9281-a11ba0c615c1");
+        public static readonly Guid BrimevanEnterprise = new Guid("6dffa639-3a10-44dd-a432-faf450a0363a");
+        public static readonly Guid BrimevanThirdPartyImport = new Guid("179a5393-ad99-4cb0-bb52-5e1a008d54f9");
+        public static readonly Guid BrimevanPayPerUse = new Guid("8664c9a2-8119-40a3-b895-455dc59c33df");
+        public static readonly Guid BrimevanRMMBackup = new Guid("b11eb032-ff98-4af4-aea7-a8bba4dd8b71");
+        public static readonly Guid RiverTeamviewer = new Guid("a6792067-dce6-4fb4-94a7-705302dedb38");
+        public static readonly Guid AuthlogicsRiverIntegration = new Guid("1a90ad1f-8756-4ab6-90e5-985e64b69403");
+        public static readonly Guid Bitdefender = new Guid("7aec3ed5-911d-490e-93ee-e77c5b618cf2");
+        public static readonly Guid TenantManager = new Guid("9371c1f8-0b32-41ca-82eb-59b615fc7f26");
     }
 }

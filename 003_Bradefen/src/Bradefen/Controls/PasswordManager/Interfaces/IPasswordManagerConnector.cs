@@ -31,7 +31,7 @@ namespace Bradefen.Controls.PasswordManager.Interfaces
     /// access-data logs, guidelines, categories, VPN and external applications, accounts, employees
     /// and mail.
     /// </summary>
-    public interface IPasswordManagerConnector
+    public interface IPasswordManagerConnector : Bradefen.Controls.PasswordManager.Interfaces.IAccountSearchConnector
     {
         /// <summary>
         /// Every call is asynchronous and returns a response wrapper, so callers check the wrapper
@@ -108,6 +108,7 @@ namespace Bradefen.Controls.PasswordManager.Interfaces
 
         Task<Response<Data.WebServices.Administration.AppUserDTO>> GetFilteredListAppUserWithoutPassword(AppUserFilter filter);
         Task<Response<EmployeePreviewDTO>> GetLoggedInUser();
+        Task<Response<Data.WebServices.Monitoring.AssetManagementNetworkAdapterDTO>> GetAllAssetManagementNetworkAdapter(int deviceI3D);
         Task<Response> AuthenticateLogin(AuthenticateLoginRequest authenticateLoginRequest);
 
         Task<Response<AccountSearchItemDTO>> SearchAccounts(SearchAccountsThroughPagingRequest searchAccountsThroughPagingRequest);

@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.Administration.Connections {
-	public class AssetManagementADOrganizationalUnitFilter {
-		public int CustomerI3D { get; set; }
-	}
-}
