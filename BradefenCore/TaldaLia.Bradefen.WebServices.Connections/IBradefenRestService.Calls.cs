@@ -592,5 +592,18 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> UpdatePasswordManagerSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.PasswordManagerSettingsDTO> request);
         Task<Response> UpdateWebAccountPassword(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.WebAccountPasswordRequest> request);
         Task<Response> ValidateAuthenticationPin(Request<string> request);
+
+        // Mandator, licence manager and module custom property calls of the BL services.
+        Task<Response<byte[]>> GetLogoFromCurrentMandator(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO>> SaveMandatoryExtended(Request<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO>> GetAllMandatoryExtended(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO>> SaveLicenseCategory(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO>> GetCustomLicenseCategories(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.GetCustomLicenseCategoriesRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> SaveLicenseItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> GetCustomLicenseItems(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.GetCustomLicenseItemsRequest> request);
+        Task<Response> DeleteCustomLicenseItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> LockLicenseCustomItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> ForceUnlockCustomItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.Customization.ModuleCustomPropertyDTO>> GetCustomPropertyStructure(Request<global::Bradefen.Data.WebServices.Administration.Customization.CustomPropertyFilter> request);
     }
 }

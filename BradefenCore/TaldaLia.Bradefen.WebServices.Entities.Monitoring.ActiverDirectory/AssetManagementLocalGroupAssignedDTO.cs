@@ -17,6 +17,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory
 
         public string Sid { get; set; }
 
+        public string LocalGroupSid { get; set; }
+
         public LocalGroupAssigneType Type { get; set; }
 
     }

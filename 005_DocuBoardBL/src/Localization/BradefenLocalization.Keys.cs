@@ -5,6 +5,15 @@ namespace DocuBoard.BL.Localization
     /// </summary>
     public partial class BradefenLocalization
     {
+        /// <summary>
+        /// A numeric text id is a key of the language file like any other; a missing id falls back
+        /// to the id itself, as a missing key does.
+        /// </summary>
+        public string GetLocalizedString(int id)
+        {
+            return GetLocalizedString(id.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        }
+
         public static class DocuBoardCentral
         {
             public static class VariableWizard

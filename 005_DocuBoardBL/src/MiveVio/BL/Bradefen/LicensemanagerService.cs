@@ -9,6 +9,8 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.VendorDataba
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
@@ -20,10 +22,10 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<LicenseCustomerCategoryDTO>> SaveLicenseCategory(LicenseCustomerCategoryDTO data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.SaveLicenseCategory(data, Token));
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveLicenseCategory(ConnectionGenericRestfulService.GetRequestBody(data)));
             // The web-service entity is named in full to keep it apart from the short-named type
             // used as the target and return type.
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO, LicenseCustomerCategoryDTO>();
+            var result = response.ToSingleResult();
 
             return result;
 
@@ -31,26 +33,26 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<LicenseCustomerCategoryDTO>>> GetCustomLicenseCategories(GetCustomLicenseCategoriesRequest data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.GetCustomLicenseCategories(data, Token));
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomLicenseCategories(ConnectionGenericRestfulService.GetRequestBody(data)));
             // Uses the same conversion pair as a single save, although this method returns a list
             // of categories.
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO, LicenseCustomerCategoryDTO>();
+            var result = response.ToListResult();
 
             return result;
         }
 
         public async Task<Result<LicenseCustomItemDTO>> SaveLicenseItem(LicenseCustomItemDTO data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.SaveLicenseItem(data, Token));
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO, LicenseCustomItemDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveLicenseItem(ConnectionGenericRestfulService.GetRequestBody(data)));
+            var result = response.ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<List<LicenseCustomItemDTO>>> GetCustomLicenseItems(GetCustomLicenseItemsRequest data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.GetCustomLicenseItems(data, Token));
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO, LicenseCustomItemDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomLicenseItems(ConnectionGenericRestfulService.GetRequestBody(data)));
+            var result = response.ToListResult();
 
             return result;
         }
@@ -61,8 +63,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteCustomLicenseItem(LicenseCustomItemDTO data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.DeleteCustomLicenseItem(data, Token));
-            var result = response.CheckResponseMessage();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.DeleteCustomLicenseItem(ConnectionGenericRestfulService.GetRequestBody(data)));
+            var result = response.ToResult();
 
             return result;
         }
@@ -72,8 +74,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<LicenseCustomItemDTO>> LockLicenseCustomItem(LicenseCustomItemDTO data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.LockLicenseCustomItem(data, Token));
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO, LicenseCustomItemDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.LockLicenseCustomItem(ConnectionGenericRestfulService.GetRequestBody(data)));
+            var result = response.ToSingleResult();
 
             return result;
         }
@@ -83,8 +85,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<LicenseCustomItemDTO>> ForceUnlockCustomItem(LicenseCustomItemDTO data)
         {
-            var response = await WithClient(c => c.LicensemanagerService.ForceUnlockCustomItem(data, Token));
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO, LicenseCustomItemDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.ForceUnlockCustomItem(ConnectionGenericRestfulService.GetRequestBody(data)));
+            var result = response.ToSingleResult();
 
             return result;
         }

@@ -3,6 +3,8 @@ using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
@@ -12,8 +14,8 @@ namespace DocuBoard.BL.Bradefen
         {
             // Unlike the other services, no token is passed here. The filter is the only input to
             // the logo read.
-            var response = await WithClient(c => c.LogoService.ReadLogoS(data));
-            var result = response.CheckResponseMessage<TaldaLia.Bradefen.WebServices.Entities.Logos.LogoDTO, LogoDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetLogos(data));
+            var result = response.ToSingleResult();
 
             return result;
         }

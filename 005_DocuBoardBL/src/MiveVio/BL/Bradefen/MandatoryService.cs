@@ -7,6 +7,8 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using Zenvirix.Mvvm.Util;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
@@ -15,8 +17,8 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<byte[]>> GetLogoFromCurrentMandator()
         {
             // No mandator id is passed. The token is the only argument sent with this call.
-            var response = await WithClient(c => c.MandatoryService.GetLogoFromCurrentMandator(Token));
-            var result = response.CheckResponseMessage();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetLogoFromCurrentMandator(ConnectionGenericRestfulService.GetRequestBody()));
+            var result = response.ToSingleResult();
 
             return result;
         }
@@ -24,18 +26,18 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<MandatoryExtendedDTO>> SaveMandatoryExtended(MandatoryExtendedDTO mandatoryExtended)
         {
             // Unlike the logo read above, this call and the list read below pass no token.
-            var response = await WithClient(c => c.MandatoryService.SaveMandatoryExtended(mandatoryExtended));
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveMandatoryExtended(new global::Bradefen.Host.Messages.Request<MandatoryExtendedDTO> { Data = mandatoryExtended }));
             // Source and target are the same type, so callers get the web-service entity type
             // back.
-            var result = response.CheckResponseMessage<MandatoryExtendedDTO, MandatoryExtendedDTO>();
+            var result = response.ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<List<MandatoryExtendedDTO>>> GetAllMandatoryExtended()
         {
-            var response = await WithClient(c => c.MandatoryService.GetAllMandatoryExtendedS());
-            var result = response.CheckResponseMessage<MandatoryExtendedDTO, MandatoryExtendedDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetAllMandatoryExtended(new global::Bradefen.Host.Messages.Request()));
+            var result = response.ToListResult();
 
             return result;
         }

@@ -7,6 +7,8 @@ using TaldaLia.Bradefen.WebServices.Core;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using Zenvirix.Mvvm.Util;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
@@ -18,10 +20,10 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<ModuleCustomPropertyDTO>>> GetCustomPropertyStructure(CustomPropertyFilter customPropertyFilter)
         {
-            var response = await WithClient(c => c.ModulCustomPropertyService.GetCustomPropertyStructure(customPropertyFilter, Token));
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(customPropertyFilter)));
             // Both type arguments are the same web-service entity, so callers get that type rather
             // than a separate contract type.
-            var result = response.CheckResponseMessage<ModuleCustomPropertyDTO, ModuleCustomPropertyDTO>();
+            var result = response.ToListResult();
 
             return result;
         }
@@ -31,16 +33,16 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> SaveCustomPropertyStructure(SaveCustomPropertyStructureRequest request)
         {
-            var response = await WithClient(c => c.ModulCustomPropertyService.SaveCustomPropertyStructure(request, Token));
-            var result = response.CheckResponseMessage();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(request)));
+            var result = response.ToResult();
 
             return result;
         }
         
         public async Task<Result<List<ModuleCustomPropertyValueDTO>>> GetCustomPropertyValues(CustomPropertyValueFilter filter)
         {
-            var response = await WithClient(c => c.ModulCustomPropertyService.GetCustomPropertyValues(filter, Token));
-            var result = response.CheckResponseMessage<ModuleCustomPropertyValueDTO, ModuleCustomPropertyValueDTO>();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyValues(ConnectionGenericRestfulService.GetRequestBody(filter)));
+            var result = response.ToListResult();
 
             return result;
         }
@@ -50,8 +52,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> SaveCustomPropertyValues(SaveCustomPropertyValuesRequest request)
         {
-            var response = await WithClient(c => c.ModulCustomPropertyService.SaveCustomPropertyValues(request, Token));
-            var result = response.CheckResponseMessage();
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveCustomPropertyValues(ConnectionGenericRestfulService.GetRequestBody(request)));
+            var result = response.ToResult();
 
             return result;
         }

@@ -132,7 +132,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Igel
                                     Model = "IGEL",
                                     LastUpdate = DateTime.Now,
                                     LastActionDate = DateTime.Now
-                                }.ObjectToList(),
+                                }.ObjectToList().ToArray(),
                                 AssetManagementProcessorDTO = new AssetManagementProcessorDTO
                                 {
                                     Name = client.CPUInformation,

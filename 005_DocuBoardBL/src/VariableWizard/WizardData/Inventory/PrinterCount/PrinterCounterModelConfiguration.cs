@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Bradefen.Interfaces.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard.PrinterCounter;
 
 namespace DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount
