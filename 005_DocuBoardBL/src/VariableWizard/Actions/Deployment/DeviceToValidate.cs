@@ -17,5 +17,10 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment
         public IVariableWizardTaskResult DeviceTaskResult { get; set; }
 
         public bool? ValdiationSuccessful { get; set; }
+
+        /// <summary>
+        /// The helper that installed the version on the device; it validates the installation.
+        /// </summary>
+        public WithDomain.DeploymentHelper InstallationHelper { get; set; }
     }
 }

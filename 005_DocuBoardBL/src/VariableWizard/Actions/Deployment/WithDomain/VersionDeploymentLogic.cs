@@ -582,6 +582,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
                         this._versionResult.FinishTask(result.Data);
                     else
                         installationTaskResult.FinishTask(result.Data);
+                    devicesToValidate.Add(new DeviceToValidate { DeviceI3D = deployToDevice.I3D, DeviceShortName = deployToDevice.ShortName, InstalledVersion = this._version, DeviceTaskResult = installationTaskResult, InstallationHelper = helper });
                 }
             }));
 
