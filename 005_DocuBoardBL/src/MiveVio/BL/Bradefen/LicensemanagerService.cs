@@ -23,8 +23,6 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<LicenseCustomerCategoryDTO>> SaveLicenseCategory(LicenseCustomerCategoryDTO data)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveLicenseCategory(ConnectionGenericRestfulService.GetRequestBody(data)));
-            // The web-service entity is named in full to keep it apart from the short-named type
-            // used as the target and return type.
             var result = response.ToSingleResult();
 
             return result;
@@ -34,8 +32,6 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<LicenseCustomerCategoryDTO>>> GetCustomLicenseCategories(GetCustomLicenseCategoriesRequest data)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomLicenseCategories(ConnectionGenericRestfulService.GetRequestBody(data)));
-            // Uses the same conversion pair as a single save, although this method returns a list
-            // of categories.
             var result = response.ToListResult();
 
             return result;

@@ -25,10 +25,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<MandatoryExtendedDTO>> SaveMandatoryExtended(MandatoryExtendedDTO mandatoryExtended)
         {
-            // Unlike the logo read above, this call and the list read below pass no token.
-            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveMandatoryExtended(new global::Bradefen.Host.Messages.Request<MandatoryExtendedDTO> { Data = mandatoryExtended }));
-            // Source and target are the same type, so callers get the web-service entity type
-            // back.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveMandatoryExtended(ConnectionGenericRestfulService.GetRequestBody(mandatoryExtended)));
             var result = response.ToSingleResult();
 
             return result;
@@ -36,7 +33,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<MandatoryExtendedDTO>>> GetAllMandatoryExtended()
         {
-            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetAllMandatoryExtended(new global::Bradefen.Host.Messages.Request()));
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetAllMandatoryExtended(ConnectionGenericRestfulService.GetRequestBody()));
             var result = response.ToListResult();
 
             return result;

@@ -21,8 +21,6 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<ModuleCustomPropertyDTO>>> GetCustomPropertyStructure(CustomPropertyFilter customPropertyFilter)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(customPropertyFilter)));
-            // Both type arguments are the same web-service entity, so callers get that type rather
-            // than a separate contract type.
             var result = response.ToListResult();
 
             return result;
