@@ -32,7 +32,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<LicenseCustomerCategoryDTO>>> GetCustomLicenseCategories(GetCustomLicenseCategoriesRequest data)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomLicenseCategories(ConnectionGenericRestfulService.GetRequestBody(data)));
-            var result = response.ToListResult();
+            var result = response.ToResult();
 
             return result;
         }
@@ -48,7 +48,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<LicenseCustomItemDTO>>> GetCustomLicenseItems(GetCustomLicenseItemsRequest data)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomLicenseItems(ConnectionGenericRestfulService.GetRequestBody(data)));
-            var result = response.ToListResult();
+            var result = response.ToResult();
 
             return result;
         }

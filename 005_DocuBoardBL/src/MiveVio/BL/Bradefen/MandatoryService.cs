@@ -34,7 +34,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<MandatoryExtendedDTO>>> GetAllMandatoryExtended()
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetAllMandatoryExtended(ConnectionGenericRestfulService.GetRequestBody()));
-            var result = response.ToListResult();
+            var result = response.ToResult();
 
             return result;
         }

@@ -21,7 +21,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<ModuleCustomPropertyDTO>>> GetCustomPropertyStructure(CustomPropertyFilter customPropertyFilter)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(customPropertyFilter)));
-            var result = response.ToListResult();
+            var result = response.ToResult();
 
             return result;
         }
@@ -40,7 +40,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<ModuleCustomPropertyValueDTO>>> GetCustomPropertyValues(CustomPropertyValueFilter filter)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyValues(ConnectionGenericRestfulService.GetRequestBody(filter)));
-            var result = response.ToListResult();
+            var result = response.ToResult();
 
             return result;
         }
