@@ -65,7 +65,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
 
         /// <summary>
         /// Starts, without waiting, the run of every copied package's install.cmd; the marker file
-        /// exists while it runs.
+        /// exists while it runs. A start that fails is logged, and the agent then counts as ended.
         /// </summary>
         public Task StartDeploymentAgentOnTargetDevice(Guid locationGuid)
         {
@@ -78,7 +78,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
                 Result started = CreateWmiConnection().ExecuteRemoteProcess(commandLine, CancellationToken.None);
                 if (started.IsError)
                 {
-                    throw new InvalidOperationException(started.Message, started.Exception);
+                    DocuBoard.Logging.DocuBoardLogging.DocuBoardBllLogger.Error($"Deployment agent not started on {_device.ShortName}: {started.Message}", started.Exception);
                 }
             });
         }
