@@ -1086,6 +1086,8 @@ namespace DocuBoard.BL.General
                             GetValueFromNode(node,
                                 GeneralConstants.XmlNodeSelectionForSystemCrawlerService))
                         : 0;
+                configurationSettings.SystemCrawlerServiceInterval =
+                    ConvertMillisecondsToMinutes(configurationSettings.SystemCrawlerServiceInterval);
 
                 configurationSettings.ConnectionSetting.IsProxyEnable =
                     !string.IsNullOrWhiteSpace(GetValueFromNode(node,
