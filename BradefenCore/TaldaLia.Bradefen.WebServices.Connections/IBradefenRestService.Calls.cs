@@ -686,5 +686,18 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO>> GetRemoteVncMetadataByConnectionId(Request request, int data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupAssignedDTO>> GetAssetManagementLocalGroupAssigneds(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.AssetManagementLocalGroupAssignedFilterRequest data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupDTO>> GetAssetManagementLocalGroups(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.AssetManagementLocalGroupFilterRequest data);
+
+        // Mandator, licence manager and module custom property calls of the BL services.
+        Task<Response<byte[]>> GetLogoFromCurrentMandator(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO>> SaveMandatoryExtended(Request<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.MandatoryArea.MandatoryExtendedDTO>> GetAllMandatoryExtended(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO>> SaveLicenseCategory(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomerCategoryDTO>> GetCustomLicenseCategories(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.GetCustomLicenseCategoriesRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> SaveLicenseItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> GetCustomLicenseItems(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.GetCustomLicenseItemsRequest> request);
+        Task<Response> DeleteCustomLicenseItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> LockLicenseCustomItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO>> ForceUnlockCustomItem(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement.LicenseCustomItemDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.Customization.ModuleCustomPropertyDTO>> GetCustomPropertyStructure(Request<global::Bradefen.Data.WebServices.Administration.Customization.CustomPropertyFilter> request);
     }
 }
