@@ -95,7 +95,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
 
         private Stream OpenFromSource(DeployablePackageSourceDTO source, string fileName)
         {
-            if (string.Equals(source.Kind?.ToString(), "Ftp", StringComparison.OrdinalIgnoreCase))
+            if (source.Kind == global::Bradefen.Data.Entities.DocuBoard.DeployablePackageSourceKind.FTP)
             {
                 var uri = new Uri(source.Path.Contains("://") ? source.Path : "ftp://" + source.Path);
                 var client = new FtpClient
