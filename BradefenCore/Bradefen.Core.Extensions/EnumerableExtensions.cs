@@ -26,13 +26,13 @@ namespace Bradefen.Core.Extensions {
 		public static void AddRange<T>(this ICollection<T> source, IEnumerable<T> items) => GarteRex.Common.Extensions.EnumerableExtensions.AddRange(source, items);
 
 		/// <summary>
-		/// Adds every given item to the collection.
+		/// Removes every item of the range from the collection.
 		/// </summary>
-		public static void AddMany<T>(this ICollection<T> source, params T[] items) {
-			GarteRex.Common.Extensions.EnumerableExtensions.AddRange(source, items);
+		public static void RemoveRange<T>(this ICollection<T> source, IEnumerable<T> items) {
+			foreach (var item in items.ToList()) {
+				source.Remove(item);
+			}
 		}
-
-		public static void RemoveRange<T>(this ICollection<T> source, IEnumerable<T> items) => GarteRex.Common.Extensions.EnumerableExtensions.RemoveRange(source, items);
 
 		public static int RemoveWhere<T>(this ICollection<T> source, Func<T, bool> predicate) => GarteRex.Common.Extensions.EnumerableExtensions.RemoveWhere(source, predicate);
 

@@ -1,11 +1,8 @@
-using System.Collections.Generic;
-using System.Collections.ObjectModel;
-
 namespace Bradefen.Core.Helpers.Extensions {
 	/// <summary>
-	/// The collection helpers under this namespace; they hand over to GarteRex.Common.Extensions.
+	/// Collection helpers under this namespace; ToObservableCollection comes from DevExpress.Mvvm.Native, which
+	/// every importer of this namespace also imports.
 	/// </summary>
 	public static class EnumerableExtensions {
-		public static ObservableCollection<T> ToObservableCollection<T>(this IEnumerable<T> source) => GarteRex.Common.Extensions.EnumerableExtensions.ToObservableCollection(source);
 	}
 }

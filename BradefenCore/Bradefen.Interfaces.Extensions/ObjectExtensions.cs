@@ -1,14 +1,8 @@
-using System;
-using Bradefen.Core.Extensions;
-
 namespace Bradefen.Interfaces.Extensions {
 	/// <summary>
-	/// Display helpers.
+	/// Display helpers; none left here: TimeSpan.ToReadableString comes from Zenvirix.Controls.Extensions, which
+	/// every importer of this namespace also imports.
 	/// </summary>
 	public static class ObjectExtensions {
-		/// <summary>
-		/// The duration as hours:minutes:seconds.
-		/// </summary>
-		public static string ToReadableString(this TimeSpan duration) => duration.ToReadableDuration();
 	}
 }

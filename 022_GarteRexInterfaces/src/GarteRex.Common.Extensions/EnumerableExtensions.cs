@@ -57,15 +57,6 @@ namespace GarteRex.Common.Extensions {
 		}
 
 		/// <summary>
-		/// Removes every item of the range from the collection.
-		/// </summary>
-		public static void RemoveRange<T>(this ICollection<T> source, IEnumerable<T> items) {
-			foreach (var item in items.ToList()) {
-				source.Remove(item);
-			}
-		}
-
-		/// <summary>
 		/// Removes the items that match the predicate; returns how many were removed.
 		/// </summary>
 		public static int RemoveWhere<T>(this ICollection<T> source, Func<T, bool> predicate) {
