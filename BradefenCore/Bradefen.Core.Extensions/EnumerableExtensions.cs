@@ -12,7 +12,12 @@ namespace Bradefen.Core.Extensions {
 	public static class EnumerableExtensions {
 		public static IEnumerable<T> EmptyIfNull<T>(this IEnumerable<T> source) => GarteRex.Common.Extensions.EnumerableExtensions.EmptyIfNull(source);
 
-		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) => GarteRex.Common.Extensions.EnumerableExtensions.IsNullOrEmpty(source);
+		/// <summary>
+		/// Whether the sequence holds no item (a null sequence counts as empty).
+		/// </summary>
+		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) {
+			return source == null || !source.Any();
+		}
 
 		/// <summary>
 		/// Whether the sequence holds no item.
@@ -21,7 +26,14 @@ namespace Bradefen.Core.Extensions {
 			return !source.Any();
 		}
 
-		public static void ForEach<T>(this IEnumerable<T> source, Action<T> action) => GarteRex.Common.Extensions.EnumerableExtensions.ForEach(source, action);
+		/// <summary>
+		/// Runs the action for every item.
+		/// </summary>
+		public static void ForEach<T>(this IEnumerable<T> source, Action<T> action) {
+			foreach (var item in source) {
+				action(item);
+			}
+		}
 
 		public static void AddRange<T>(this ICollection<T> source, IEnumerable<T> items) => GarteRex.Common.Extensions.EnumerableExtensions.AddRange(source, items);
 
@@ -36,11 +48,24 @@ namespace Bradefen.Core.Extensions {
 
 		public static int RemoveWhere<T>(this ICollection<T> source, Func<T, bool> predicate) => GarteRex.Common.Extensions.EnumerableExtensions.RemoveWhere(source, predicate);
 
-		public static void AddSorted<T, TKey>(this IList<T> source, T item, Func<T, TKey> keySelector, bool descending = false) => GarteRex.Common.Extensions.EnumerableExtensions.AddSorted(source, item, keySelector, descending);
+		/// <summary>
+		/// Inserts the item before the first item whose key sorts after its key (descending reverses the order).
+		/// </summary>
+		public static void AddSorted<T, TKey>(this IList<T> source, T item, Func<T, TKey> keySelector, bool descending = false) {
+			var comparer = Comparer<TKey>.Default;
+			var key = keySelector(item);
+			int index = 0;
+			while (index < source.Count) {
+				int compared = comparer.Compare(keySelector(source[index]), key);
+				if (descending ? compared < 0 : compared > 0) {
+					break;
+				}
+				index++;
+			}
+			source.Insert(index, item);
+		}
 
 		public static IEnumerable<List<T>> Batch<T>(this IEnumerable<T> source, int size) => GarteRex.Common.Extensions.EnumerableExtensions.Batch(source, size);
-
-		public static IEnumerable<T> DistinctBy<T, TKey>(this IEnumerable<T> source, Func<T, TKey> keySelector) => GarteRex.Common.Extensions.EnumerableExtensions.DistinctBy(source, keySelector);
 
 		public static IEnumerable<T> Flatten<T>(this IEnumerable<T> source, Func<T, IEnumerable<T>> childrenSelector) => GarteRex.Common.Extensions.EnumerableExtensions.Flatten(source, childrenSelector);
 

@@ -8,9 +8,19 @@ namespace Bradefen.Core.Extensions {
 	/// Helpers for single values, tasks and exceptions.
 	/// </summary>
 	public static class ObjectExtensions {
-		public static List<T> ObjectToList<T>(this T value) => GarteRex.Common.Extensions.ObjectExtensions.ObjectToList(value);
+		/// <summary>
+		/// Wraps the value in a list of one item.
+		/// </summary>
+		public static List<T> ObjectToList<T>(this T value) {
+			return new List<T> { value };
+		}
 
-		public static List<T> ObjectToList<T>(this T? value) where T : struct => GarteRex.Common.Extensions.ObjectExtensions.ObjectToList(value);
+		/// <summary>
+		/// Wraps a nullable value in a list of one item; null gives an empty list.
+		/// </summary>
+		public static List<T> ObjectToList<T>(this T? value) where T : struct {
+			return value.HasValue ? new List<T> { value.Value } : new List<T>();
+		}
 
 
 		/// <summary>

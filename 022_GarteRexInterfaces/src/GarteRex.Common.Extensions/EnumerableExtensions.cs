@@ -23,22 +23,6 @@ namespace GarteRex.Common.Extensions {
 		}
 
 		/// <summary>
-		/// Whether the sequence holds no item (a null sequence counts as empty).
-		/// </summary>
-		public static bool IsNullOrEmpty<T>(this IEnumerable<T> source) {
-			return source == null || !source.Any();
-		}
-
-		/// <summary>
-		/// Runs the action for every item.
-		/// </summary>
-		public static void ForEach<T>(this IEnumerable<T> source, Action<T> action) {
-			foreach (var item in source) {
-				action(item);
-			}
-		}
-
-		/// <summary>
 		/// Runs the action for every item and hands the items on as a list.
 		/// </summary>
 		public static List<T> Foreach<T>(this IEnumerable<T> source, Action<T> action) {
@@ -65,23 +49,6 @@ namespace GarteRex.Common.Extensions {
 				source.Remove(item);
 			}
 			return matches.Count;
-		}
-
-		/// <summary>
-		/// Inserts the item before the first item whose key sorts after its key (descending reverses the order).
-		/// </summary>
-		public static void AddSorted<T, TKey>(this IList<T> source, T item, Func<T, TKey> keySelector, bool descending = false) {
-			var comparer = Comparer<TKey>.Default;
-			var key = keySelector(item);
-			int index = 0;
-			while (index < source.Count) {
-				int compared = comparer.Compare(keySelector(source[index]), key);
-				if (descending ? compared < 0 : compared > 0) {
-					break;
-				}
-				index++;
-			}
-			source.Insert(index, item);
 		}
 
 		/// <summary>
