@@ -65,6 +65,15 @@ namespace Bradefen.Core.Extensions {
 			source.Insert(index, item);
 		}
 
+		/// <summary>
+		/// Keeps the first item of every key, in order. Takes lists only, so that it is preferred over the
+		/// sequence forms of GarteRex.Common.Extensions and Zenvirix.MVVM.Util.Util.Extensions where a file imports them too.
+		/// </summary>
+		public static IEnumerable<T> DistinctBy<T, TKey>(this List<T> source, Func<T, TKey> keySelector) {
+			var seen = new HashSet<TKey>();
+			return source.Where(item => seen.Add(keySelector(item))).ToList();
+		}
+
 		public static IEnumerable<List<T>> Batch<T>(this IEnumerable<T> source, int size) => GarteRex.Common.Extensions.EnumerableExtensions.Batch(source, size);
 
 		public static IEnumerable<T> Flatten<T>(this IEnumerable<T> source, Func<T, IEnumerable<T>> childrenSelector) => GarteRex.Common.Extensions.EnumerableExtensions.Flatten(source, childrenSelector);

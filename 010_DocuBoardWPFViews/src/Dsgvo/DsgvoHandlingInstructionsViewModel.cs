@@ -11,7 +11,6 @@ using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Dsgvo.DocumentViewer;
 using Microsoft.Win32;
-using Zenvirix.MVVM.Util.Util.Extensions;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using System;

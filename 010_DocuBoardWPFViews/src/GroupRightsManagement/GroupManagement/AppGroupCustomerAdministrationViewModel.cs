@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Bradefen.Controls.Loading;
-using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Host.RestRequests;

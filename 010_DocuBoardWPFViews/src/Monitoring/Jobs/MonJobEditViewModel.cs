@@ -49,7 +49,6 @@ using Microsoft.VisualStudio.Threading;
 using AsyncContext = Nito.AsyncEx.AsyncContext;
 using Zenvirix.MVVM.Util.Implementations;
 using Zenvirix.MVVM.Util.Interfaces;
-using GarteRex.Common.Extensions;
 using RMM.Agent.Shared.MonJobs;
 using System;
 using System.Collections.Generic;

@@ -28,7 +28,6 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities;
 using DocuBoard.WPF.Views.SoftwareDeployment.Entities;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using GarteRex.Common.Extensions;
 using PatchManagementDeployableJobAssignedPackages = DocuBoard.WPF.Views.SoftwareDeployment.Entities.PatchManagementDeployableJobAssignedPackages;
 
 namespace DocuBoard.WPF.Views.SoftwareDeployment.Models;

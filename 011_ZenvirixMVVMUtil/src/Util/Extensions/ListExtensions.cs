@@ -56,6 +56,15 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         }
 
         /// <summary>
+        /// AddSorted for observable collections (tree children and the like); it is preferred over
+        /// Bradefen.Core.Extensions' IList form where a file imports both.
+        /// </summary>
+        public static void AddSorted<T, TKey>(this ObservableCollection<T> list, T item, Func<T, TKey> keySelector, bool sort = true)
+        {
+            AddSorted((IList<T>)list, item, keySelector, sort);
+        }
+
+        /// <summary>
         /// Removes every item that matches the predicate.
         /// </summary>
         /// <typeparam name="T"></typeparam>

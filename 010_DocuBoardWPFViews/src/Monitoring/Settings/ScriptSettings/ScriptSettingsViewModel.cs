@@ -48,7 +48,6 @@ using Newtonsoft.Json;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using GarteRex.Common.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
 {

@@ -6,7 +6,6 @@ using Bradefen.Core;
 using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Administration.Employees;
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.Native;
 
 #nullable enable
 

@@ -29,7 +29,6 @@ using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Implementations.ViewModels.LoadUnload;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using static Zenvirix.MVVM.Util.Util.Extensions.TaskExtensions;
-using GarteRex.Common.Extensions;
 
 namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Security
 {

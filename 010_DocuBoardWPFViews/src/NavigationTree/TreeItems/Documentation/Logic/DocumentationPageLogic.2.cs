@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using Bradefen.Controls.Documentation;
-using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;

@@ -15,7 +15,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Caliburn.Micro;
 using Zenvirix.MVVM.Util.Interfaces;
-using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Helper;
 
 namespace DocuBoard.WPF.Views.Settings.General.DocumentationSettings.DesignSettingsOptions;

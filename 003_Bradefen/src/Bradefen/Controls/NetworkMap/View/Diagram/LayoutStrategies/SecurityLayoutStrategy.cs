@@ -9,7 +9,6 @@ using Bradefen.Controls.NetworkMap.Common;
 using Bradefen.Controls.NetworkMap.View.Diagram.Diagram;
 using Bradefen.Core.Extensions;
 using DevExpress.Diagram.Core;
-using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.Diagram;
 
 namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies

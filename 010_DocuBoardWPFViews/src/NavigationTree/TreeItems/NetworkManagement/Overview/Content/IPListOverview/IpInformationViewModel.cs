@@ -10,7 +10,6 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Overview.Co
 using GarteRex.Core.Helper;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
-using Zenvirix.MVVM.Util.Util.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
