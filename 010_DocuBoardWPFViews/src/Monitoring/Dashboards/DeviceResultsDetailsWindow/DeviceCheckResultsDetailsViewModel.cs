@@ -25,6 +25,7 @@ using DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagr
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Services;
 using DocuBoard.WPF.Views.Settings.Monitoring.WinServiceSettings;
+using GarteRex.Common.Extensions;
 using RMM.Checks.Shared.Entities.WindowsServiceCheck;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
