@@ -83,6 +83,14 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         }
 
         /// <summary>
+        /// RemoveWhere for lists; preferred over GarteRex.Common.Extensions' collection form where a file imports both.
+        /// </summary>
+        public static int RemoveWhere<T>(this List<T> list, Func<T, bool> predicate)
+        {
+            return RemoveWhere((ICollection<T>)list, predicate);
+        }
+
+        /// <summary>
         /// Adds all given items to the collection.
         /// </summary>
         /// <typeparam name="T"></typeparam>
@@ -105,6 +113,14 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         public static IEnumerable<T> EmptyIfNull<T>(this IEnumerable<T> source)
         {
             return source ?? Enumerable.Empty<T>();
+        }
+
+        /// <summary>
+        /// EmptyIfNull for lists; preferred over the sequence forms of other namespaces where a file imports them too.
+        /// </summary>
+        public static IEnumerable<T> EmptyIfNull<T>(this List<T> source)
+        {
+            return EmptyIfNull((IEnumerable<T>)source);
         }
 
         /// <summary>
