@@ -48,7 +48,7 @@ namespace DocuBoard.BL.Bradefen
                     (new Request(TicketManager.Ticket), filter));
             // Delete calls hand back no entities, so the reply becomes a plain Result. Callers
             // learn only success or failure here, not what was removed.
-            return result.ToResultWithDefaultError();
+            return result.ToResult();
         }
 
         public async Task<Result<List<AppGroupCustomerAssignmentDTO>>> GetAppGroupCustomerAssignmentsByFilter(AppGroupCustomerAssignmentFilter filter)
@@ -72,7 +72,7 @@ namespace DocuBoard.BL.Bradefen
             var result = await  ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync
                     (ptds => ptds.DeleteAppGroupCustomerAssignmentsByFilter
                     (new Request(TicketManager.Ticket), filter));
-            return result.ToResultWithDefaultError();
+            return result.ToResult();
         }
 
         public async Task<Result<List<AppGroupCustomerListToAppGroupAssignmentDTO>>> GetAppGroupCustomerListToAppGroupAssignmentsByFilter(AppGroupCustomerListToAppGroupAssignmentFilter filter)
@@ -96,7 +96,7 @@ namespace DocuBoard.BL.Bradefen
             var result = await  ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync
                     (ptds => ptds.DeleteAppGroupCustomerListToAppGroupAssignmentsByFilter
                     (new Request(TicketManager.Ticket), filter));
-            return result.ToResultWithDefaultError();
+            return result.ToResult();
         }
 
         public async Task<Result<CustomerAdministrationSettingsDTO>> GetCustomerAdministrationSettings()
@@ -116,7 +116,7 @@ namespace DocuBoard.BL.Bradefen
                     (new Request(TicketManager.Ticket), setting));
             // Like the deletes, an update reports only success or failure. To see the stored
             // settings afterwards, call GetCustomerAdministrationSettings again.
-            return result.ToResultWithDefaultError();
+            return result.ToResult();
         }
     }
 }

@@ -44,7 +44,7 @@ public class AppUserService: IAppUserService
         // The same call serves both saving and updating; the DTO goes to the service unchanged.
         global::Bradefen.Host.Messages.Response<AppUserDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync<global::Bradefen.Host.Messages.Response<AppUserDTO>>(service => service.AddOrUpdateAppUser(new global::Bradefen.Host.Messages.Request<AppUserDTO>(appUser) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToResult();
+        var result = response.ToSingleResult();
 
         return result;
     }
@@ -54,7 +54,7 @@ public class AppUserService: IAppUserService
         var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync<global::Bradefen.Host.Messages.Response<IList<AppGroupDTO>>>(
             s => s.GetGroups(new global::Bradefen.Host.Messages.Request<GroupFilter>(filter) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToResult();
+        var result = response.ToSingleResult();
 
         return result;
     }
@@ -75,7 +75,7 @@ public class AppUserService: IAppUserService
         // The request object goes through as built by the caller; this call adds no ticket of its
         // own.
         var response = await
-                this.GetOrCreateBradefenWebServiceAsync()
+                ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                     .CallAsync<global::Bradefen.Host.Messages.Response>(s => s.AssignAppUserToGroup(request));
 
         var result = response.ToResult();
@@ -88,7 +88,7 @@ public class AppUserService: IAppUserService
         // Like AssignAppUserToGroup, the caller's request goes to the service without further
         // fields.
         var response = await
-                this.GetOrCreateBradefenWebServiceAsync()
+                ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                     .CallAsync<global::Bradefen.Host.Messages.Response>(s => s.AssignGroupToRight(request));
 
         var result = response.ToResult();
@@ -104,7 +104,7 @@ public class AppUserService: IAppUserService
                     Name = groupName
                 })));
 
-        var result = response.ToResult();
+        var result = response.ToSingleResult();
         
         return result;
     }

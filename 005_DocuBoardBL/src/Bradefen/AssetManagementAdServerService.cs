@@ -62,7 +62,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADBuiltInDomainDTO>>> GetAllAssetManagementAdBuiltInDomainByCustomer(int customerId)
@@ -83,7 +83,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADContactDTO>>> GetAllAssetManagementAdContactByCustomer(int customerId)
@@ -104,7 +104,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADForeignSecurityPrincipalDTO>>> GetAllAssetManagementAdForeignSecurityPrincipalByCustomer(int customerId)
@@ -129,7 +129,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADInetOrgPersonDTO>>> GetAllAssetManagementAdInetOrgPersonByCustomer(int customerId)
@@ -152,7 +152,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADVolumeDTO>>> GetAllAssetManagementAdVolumeByCustomer(int customerId)
@@ -173,7 +173,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace DocuBoard.BL.Bradefen
                         Ticket = TicketManager.Ticket,
                         AssetManagementAdOrganizationalUnitFilter = assetManagementAdOrganizationalUnitFilter
                     }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(AssetManagementADOrganizationalUnitDTO assetManagementAdOrganizationalUnitDto)
@@ -443,7 +443,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         #endregion
@@ -483,7 +483,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         #endregion

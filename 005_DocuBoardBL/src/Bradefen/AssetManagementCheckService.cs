@@ -138,7 +138,7 @@ namespace DocuBoard.BL.Bradefen
             // filter, only FileSizeCheckID is copied into that request. This is the only method
             // here that takes input and returns a PagingList rather than a List.
             return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(c => c.GetAllAssetManagementFileSizeCheckPaths(new AssetManagementFileSizeCheckPathRequestDTO() { Ticket = TicketManager.Ticket, FileSizeCheckID = filter.FileSizeCheckID })))
-                .ToResult();
+                .ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementSmartCheckDTO>>> GetAllAssetManagementSmartChecks()

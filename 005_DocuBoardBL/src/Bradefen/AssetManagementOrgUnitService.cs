@@ -42,7 +42,7 @@ namespace DocuBoard.BL.Bradefen
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                     service.SaveOrUpdateOrgUnit(new Request { Ticket = TicketManager.Ticket },
                         request)).ConfigureAwait(false);
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result> DeleteAssetManagementOrgUnit(int unitId)
@@ -64,7 +64,7 @@ namespace DocuBoard.BL.Bradefen
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                     service.GetItemsFromOrgUnit(new Request { Ticket = TicketManager.Ticket },
                         unitId)).ConfigureAwait(false);
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result> RemoveItemsFromUnit(RemoveItemsFromUnitRequest request)

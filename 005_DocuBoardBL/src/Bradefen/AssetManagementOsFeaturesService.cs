@@ -28,7 +28,7 @@ public class AssetManagementOsFeaturesService : IAssetManagementOsFeaturesServic
             ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                 service.GetAssetOsFeaturesWithFilter(new Request { Ticket = TicketManager.Ticket },
                     filter)).ConfigureAwait(false);
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 
     public async Task<Result<int>> SaveAssetManagementOsFeatureAsync(
@@ -38,7 +38,7 @@ public class AssetManagementOsFeaturesService : IAssetManagementOsFeaturesServic
             ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                 service.SaveAssetManagementOSFeature(new Request { Ticket = TicketManager.Ticket },
                     data)).ConfigureAwait(false);
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 
     /// <summary>
@@ -52,7 +52,7 @@ public class AssetManagementOsFeaturesService : IAssetManagementOsFeaturesServic
             ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                 service.SaveAssetManagementOsFeatureList(new Request { Ticket = TicketManager.Ticket },
                     data)).ConfigureAwait(false);
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 
     public async Task<Result> DeleteAssetManagementOsFeatureAsync(

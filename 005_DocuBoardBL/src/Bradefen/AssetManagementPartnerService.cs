@@ -37,7 +37,7 @@ namespace DocuBoard.BL.Bradefen
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                         service.GetPartnerItemsAsync(new Request { Ticket = TicketManager.Ticket },
                             partnerId)).ConfigureAwait(false);
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace DocuBoard.BL.Bradefen
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service =>
                         service.SavePartnerAsync(new Request { Ticket = TicketManager.Ticket },
                             assetManagementPartnerDto)).ConfigureAwait(false);
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new GetAllAssetManagementSNMPDetailByCustomerContainer() {CustomerId = customerId})));
-            var response=result.ToResult<List<AssetManagementSNMPDetailDTO>>();
+            var response=result.ToResult();
             return response;
         }
 
@@ -60,7 +60,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new  AssetManagementSNMPDetailContainer() {AssetManagementSnmpDetail = assetManagementSnmpDetailDto})));
-            var response=result.ToResult<AssetManagementSNMPDetailDTO>();
+            var response=result.ToSingleResult();
             return response;
         }
 
@@ -70,7 +70,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(request)));
-            var response=result.ToResult<AssetManagementSNMPDetailDTO>();
+            var response=result.ToSingleResult();
             return response;
         }
 
@@ -96,7 +96,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket
                 }.SetBody(request)));
-            var response=result.ToResult<AssetManagementSNMPDetailDTO>();
+            var response=result.ToSingleResult();
             return response;
         }
 
@@ -106,7 +106,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new GetAllAssetManagementSNMPDetailByCustomerContainer()).SetBody(request)));
-            var response=result.ToResult<List<AssetManagementSNMPDetailDTO>>();
+            var response=result.ToResult();
             return response;
         }
 
@@ -124,7 +124,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new  AssetManagementSNMPDetailContainer() {AssetManagementSnmpDetail = assetManagementSnmpDetailDto})));
-            var response=result.ToResult<AssetManagementSNMPDetailDTO>();
+            var response=result.ToSingleResult();
             return response;
         }
 
@@ -162,7 +162,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new Int32Container() {Value = snmpDetailId})));
-            var result=response.ToResult<List<AssetManagementSNMPOidClassDTO>>();
+            var result=response.ToResult();
             return result;
         }
 
@@ -176,7 +176,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new AssetManagementSNMPOidClassContainer(){AssetManagementSnmpOidClass = assetManagementSnmpOidClassDto})));
-            var result=response.ToResult<AssetManagementSNMPOidClassDTO>();
+            var result=response.ToSingleResult();
             return result;
         }
 
@@ -191,7 +191,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
-            var result = response.ToResult<List<MonSNMPOidVendorDTO>>();
+            var result = response.ToResult();
             return result;
         }
 
@@ -204,7 +204,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(vendor)));
-            var result=response.ToResult<MonSNMPOidVendorDTO>();
+            var result=response.ToSingleResult();
             return result;
         }
 
@@ -229,7 +229,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
-            var result = response.ToResult<List<MonSNMPOidDeviceDTO>>();
+            var result = response.ToResult();
             return result;
         }
 
@@ -242,7 +242,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(device)));
-            var result=response.ToResult<MonSNMPOidDeviceDTO>();
+            var result=response.ToSingleResult();
             return result;
         }
 
@@ -268,7 +268,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
 
-            var result = response.ToResult<List<MonSNMPOidSettingDTO>>();
+            var result = response.ToResult();
             return result;
         }
 
@@ -282,7 +282,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(oidSetting)));
-            var result=response.ToResult<MonSNMPOidSettingDTO>();
+            var result=response.ToSingleResult();
             return result;
         }
 

@@ -31,7 +31,7 @@ namespace DocuBoard.BL.Bradefen
             // CallAsync runs it. The shared get-all request takes one filter per call: here only
             // CustomerId is set, and the other ids keep their defaults.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.GetAllAssetManagementSqlServer(new RestRequests.AssetManagementGetAllRequest
+                .CallAsync(c => c.GetAllAssetManagementSqlServer(new AssetManagementGetAllRequest
                 {
                     Ticket = TicketManager.Ticket,
                     CustomerId = customerId
@@ -45,12 +45,12 @@ namespace DocuBoard.BL.Bradefen
             // Server, instance and database saves share one save request type, and only the
             // property matching the DTO is set.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.SaveAssetManagementSqlServer(new RestRequests.AssetManagementSaveRequest
+                .CallAsync(c => c.SaveAssetManagementSqlServer(new AssetManagementSaveRequest
                 {
                     Ticket = TicketManager.Ticket,
                     AssetManagementSQLServer = assetManagementSqlServerDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementSQLInstanceDTO>>> GetAllAssetManagementSqlInstanceBySqlServer(
@@ -59,7 +59,7 @@ namespace DocuBoard.BL.Bradefen
             // Uses the same get-all request type as the customer lookup, filtered by SqlServerId
             // only.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.GetAllAssetManagementSqlInstance(new RestRequests.AssetManagementGetAllRequest
+                .CallAsync(c => c.GetAllAssetManagementSqlInstance(new AssetManagementGetAllRequest
                 {
                     Ticket = TicketManager.Ticket,
                     SqlServerId = sqlServerId
@@ -72,12 +72,12 @@ namespace DocuBoard.BL.Bradefen
         {
             // Only AssetManagementSQLInstance is filled in the shared save request.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.SaveAssetManagementSqlInstance(new RestRequests.AssetManagementSaveRequest
+                .CallAsync(c => c.SaveAssetManagementSqlInstance(new AssetManagementSaveRequest
                 {
                     Ticket = TicketManager.Ticket,
                     AssetManagementSQLInstance = assetManagementSqlInstanceDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementSQLDatabaseDTO>>> GetAllAssetManagementSqlDatabases()
@@ -98,7 +98,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // Filtered by SqlInstanceId only, with the other ids left at their defaults.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.GetAllAssetManagementSQLDatabases(new RestRequests.AssetManagementGetAllRequest
+                .CallAsync(c => c.GetAllAssetManagementSQLDatabases(new AssetManagementGetAllRequest
                 {
                     Ticket = TicketManager.Ticket,
                     SqlInstanceId = sqlInstanceId
@@ -110,12 +110,12 @@ namespace DocuBoard.BL.Bradefen
             AssetManagementSQLDatabaseDTO assetManagementSqlDatabaseDto)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(c => c.SaveAssetManagementSqlDatabase(new RestRequests.AssetManagementSaveRequest
+                .CallAsync(c => c.SaveAssetManagementSqlDatabase(new AssetManagementSaveRequest
                 {
                     Ticket = TicketManager.Ticket,
                     AssetManagementSQLDatabase = assetManagementSqlDatabaseDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>

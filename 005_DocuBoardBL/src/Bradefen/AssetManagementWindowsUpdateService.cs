@@ -145,7 +145,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateDTO>>> SaveOrUpdateWindowsUpdates(List<AssetManagementWindowsUpdateDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -158,7 +158,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementWindowsUpdateCategoryDTO>>> SaveOrUpdateWindowsUpdateCategories(List<AssetManagementWindowsUpdateCategoryDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateCategoryDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -176,7 +176,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateCategoryDTO>>> SaveOrUpdateWindowsUpdateCategoriesMsrcSererity(List<AssetManagementWindowsUpdateCategoryDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateCategoryDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -189,7 +189,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementWindowsUpdateCategoriesToUpdateDTO>>> SaveOrUpdateWindowsUpdateToCategories(List<AssetManagementWindowsUpdateCategoriesToUpdateDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateCategoriesToUpdateDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -202,7 +202,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementWindowsUpdateKBArticleDTO>>> SaveOrUpdateWindowsUpdateKBArticles(List<AssetManagementWindowsUpdateKBArticleDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateKBArticleDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -221,7 +221,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<AssetManagementWindowsUpdateDevicePolicyDTO>> SaveOrUpdateDeviceUpdatePolicy(AssetManagementWindowsUpdateDevicePolicyDTO policy)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateDevicePolicyDTO>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = policy
@@ -229,7 +229,7 @@ namespace DocuBoard.BL.Bradefen
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeviceUpdatePolicy(request));
 
-            return serviceResponse.ToResult();
+            return serviceResponse.ToSingleResult();
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<AssetManagementWindowsUpdateDevicePolicyDTO>> GetDeviceUpdatePolicyByDevice(int deviceI3D)
         {
-            var request = new Request
+            var request = new Request<int>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = deviceI3D
@@ -246,7 +246,7 @@ namespace DocuBoard.BL.Bradefen
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeviceUpdatePolicyByDevice(request));
 
-            return serviceResponse.ToResult();
+            return serviceResponse.ToSingleResult();
         }
 
         /// <summary>
@@ -256,7 +256,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<AssetManagementWindowsUpdateDevicePolicyDTO>> GetDeviceUpdatePolicyByFilter(WindowsUpdatesPolicyFilter filter)
         {
-            var request = new Request
+            var request = new Request<WindowsUpdatesPolicyFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -264,12 +264,12 @@ namespace DocuBoard.BL.Bradefen
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeviceUpdatePolicyByFilter(request));
 
-            return serviceResponse.ToResult();
+            return serviceResponse.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementWindowsUpdateDevicePolicyDTO>>> GetDeviceUpdatePoliciesByFilter(AssetManagementWindowsUpdatePolicyFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdatePolicyFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -292,7 +292,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteWindowsUpdatesByFilter(AssetManagementWindowsUpdateFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -305,7 +305,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteWindowsUpdateCategoriesByFilter(AssetManagementWindowsUpdateCategoryFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateCategoryFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -318,7 +318,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteWindowsUpdateToCategoriesByFilter(AssetManagementWindowsUpdateCategoriesToUpdateFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateCategoriesToUpdateFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -331,7 +331,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteWindowsUpdateKBArticlesByFilter(AssetManagementWindowsUpdateKBArticleFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateKBArticleFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -348,7 +348,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteDeviceUpdatePolicyByI3D(int policyI3D)
         {
-            var request = new Request
+            var request = new Request<int>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = policyI3D
@@ -365,7 +365,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementWindowsUpdateSpecialProductSettingsDTO>>> GetWindowsUpdateSpecialProductSettingsByFilter(WindowsUpdateSpecialProductSettingsFilter filter)
         {
-            var request = new Request
+            var request = new Request<WindowsUpdateSpecialProductSettingsFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -381,7 +381,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateSpecialProductSettingsDTO>>> SaveOrUpdateWindowsUpdateSpecialProductSettings(List<AssetManagementWindowsUpdateSpecialProductSettingsDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateSpecialProductSettingsDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -399,7 +399,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteWindowsUpdateSpecialProductSettingsByFilter(WindowsUpdateSpecialProductSettingsFilter filter)
         {
-            var request = new Request
+            var request = new Request<WindowsUpdateSpecialProductSettingsFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -433,7 +433,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateHistoryDTO>>> GetWindowsUpdateHistoryByFilter(AssetManagementWindowsUpdateHistoryFilter filter)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateHistoryFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -450,7 +450,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateHistoryDTO>>> GetWindowsUpdateHistoryByDevice(int deviceI3D)
         {
-            var request = new Request
+            var request = new Request<int>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = deviceI3D
@@ -468,7 +468,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateHistoryDTO>>> GetWindowsUpdateHistoryByUpdateGUID(string updateGUID)
         {
-            var request = new Request
+            var request = new Request<string>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = updateGUID
@@ -485,7 +485,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateHistoryDTO>>> SaveOrUpdateWindowsUpdateHistories(List<AssetManagementWindowsUpdateHistoryDTO> listToSave)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateHistoryDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = listToSave
@@ -502,7 +502,7 @@ namespace DocuBoard.BL.Bradefen
         #region Job
         public async Task<Result<List<AssetManagementWindowsUpdateJobDTO>>> GetWindowsUpdateJobByFilter(WindowsUpdateJobFilter filter)
         {
-            var request = new Request
+            var request = new Request<WindowsUpdateJobFilter>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = filter
@@ -518,7 +518,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<AssetManagementWindowsUpdateJobDTO>> SaveOrUpdateWindowsUpdateJob(AssetManagementWindowsUpdateJobDTO data)
         {
-            var request = new Request
+            var request = new Request<AssetManagementWindowsUpdateJobDTO>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = data
@@ -526,7 +526,7 @@ namespace DocuBoard.BL.Bradefen
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(x => x.SaveOrUpdateWindowsUpdateJob(request));
 
-            return serviceResponse.ToResult();
+            return serviceResponse.ToSingleResult();
         }
         
         /// <summary>
@@ -535,7 +535,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementWindowsUpdateJobDTO>>> SaveOrUpdateWindowsUpdateJobs(List<AssetManagementWindowsUpdateJobDTO> data)
         {
-            var request = new Request
+            var request = new Request<List<AssetManagementWindowsUpdateJobDTO>>
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
                 Data = data

@@ -29,7 +29,7 @@ namespace DocuBoard.BL.Bradefen
 		{
 			// The response is unpacked with ToListResult, giving a list of documents, while the
 			// other calls here use ToSingleResult.
-			Response<DocumentDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(c => c.GetDocuments(BradefenServiceExtensions.NewRequest<int>().With(request => request.Data = directoryId)));
+			Response<DocumentDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(c => c.GetDocuments(directoryId.ToRequest()));
 
 			return response.ToListResult();
 		}

@@ -21,7 +21,7 @@ namespace DocuBoard.BL.Bradefen
     /// <summary>
     /// Each method builds a fresh Request, runs one web-service call and turns the response into a
     /// Result with ToResult. All methods except GetActiveHelpdeskPriorities log any exception and
-    /// return it as a SoftErrorException result.
+    /// return it as a failed Result (FromException).
     /// </summary>
     public class BradefenTicketService : IBradefenTicketService
     {
@@ -41,15 +41,15 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }, notification));
 
-                return response.ToResult();
+                return response.ToSingleResult();
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during saving or updating notification occurred.", ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during saving or updating notification occurred.", ex);
                 // The caught exception is returned, not rethrown, and converts to the method's
                 // Result type. Awaiting callers get an error result instead of a faulted task, so
                 // they must check the Result rather than rely on catch blocks.
-                return new SoftErrorException(ex);
+                return Result<AssetManagementNotificationDTO>.FromException(ex);
 
             }
         }
@@ -70,8 +70,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during saving or updating notification occurred.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during saving or updating notification occurred.", ex);
+                return Result<List<AssetManagementNotificationDTO>>.FromException(ex);
 
             }
         }
@@ -88,8 +88,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during saving or updating notification occurred.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during saving or updating notification occurred.", ex);
+                return Result<List<AssetManagementNotificationDTO>>.FromException(ex);
 
             }
         }
@@ -110,8 +110,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during loading notifications occurred.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during loading notifications occurred.", ex);
+                return Result<List<AssetManagementNotificationDTO>>.FromException(ex);
 
             }
         }
@@ -134,8 +134,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during helpdesk priorities loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during helpdesk priorities loading.", ex);
+                return Result<List<BradefenConnectionHelpdeskPrioritiesDTO>>.FromException(ex);
             }
         }
 
@@ -152,8 +152,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during helpdesk priorities loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during helpdesk priorities loading.", ex);
+                return Result<List<BradefenConnectionHelpdeskTypeDTO>>.FromException(ex);
             }
         }
 
@@ -170,8 +170,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during helpdesk priorities loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during helpdesk priorities loading.", ex);
+                return Result<List<BradefenConnectionHelpdeskCategoryDTO>>.FromException(ex);
             }
         }
         public async Task<Result<List<BradefenConnectionHelpdeskStatusDTO>>> LoadHelpdeskStates()
@@ -187,8 +187,8 @@ namespace DocuBoard.BL.Bradefen
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during helpdesk priorities loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during helpdesk priorities loading.", ex);
+                return Result<List<BradefenConnectionHelpdeskStatusDTO>>.FromException(ex);
             }
         }
         /// <summary>
@@ -203,12 +203,12 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }, addressId));
 
-                return response.ToResult();
+                return response.ToSingleResult();
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during address loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during address loading.", ex);
+                return Result<AddressDTO>.FromException(ex);
             }
         }
 
@@ -224,12 +224,12 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }, contactId));
 
-                return response.ToResult();
+                return response.ToSingleResult();
             }
             catch (Exception ex)
             {
-                Logger.Exception(this, "Exception happend during address contact loading.", ex);
-                return new SoftErrorException(ex);
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during address contact loading.", ex);
+                return Result<AddressContactDTO>.FromException(ex);
             }
         }
 

@@ -59,7 +59,7 @@ public class DiagramService : IDiagramService
         {
             Ticket = TicketManager.Ticket
         }, shape));
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 
     public async Task<Result> DeleteDiagramShape(DiagramShapeDTO shape)

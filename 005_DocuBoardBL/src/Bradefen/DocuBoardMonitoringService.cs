@@ -20,6 +20,6 @@ public class DocuBoardMonitoringService : IDocuBoardMonitoringService
             Ticket = TicketManager.Ticket,
             Data = monitoringServiceSettingRequestDto
         }));
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 }

@@ -29,7 +29,7 @@ public class EmployeeService : IEmployeeService
     {
         var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.SaveEmployee(new global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO() { Ticket = TicketManager.Ticket }));
 
-        return response.ToResult();
+        return response.ToSingleResult();
     }
 
     public async Task<Result<List<global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO>>> GetAllActivesEmployees()

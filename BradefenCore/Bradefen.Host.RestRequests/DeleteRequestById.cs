@@ -1,0 +1,8 @@
+using Bradefen.Host.Messages;
+
+namespace Bradefen.Host.RestRequests
+{
+    public class DeleteRequestById : Request
+    {
+    }
+}
