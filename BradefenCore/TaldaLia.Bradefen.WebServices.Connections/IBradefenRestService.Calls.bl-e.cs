@@ -51,5 +51,24 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementSQLDatabaseDTO>> SaveAssetManagementSqlDatabase(global::Bradefen.Host.RestRequests.AssetManagementSaveRequest request);
         Task<Response> DeleteAssetManagementSqlServer(global::Bradefen.Host.RestRequests.DeleteRequestById request);
         Task<Response> DeleteAssetManagementSqlInstance(global::Bradefen.Host.RestRequests.DeleteRequestById request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker.AssetManagementBitlockerPolicyDTO>> GetAssetManagementBitlockerPoliciesByFilter(Request<global::Bradefen.Interfaces.Bitlocker.AssetManagementBitlockerPolicyFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker.AssetManagementBitlockerPolicyDTO>> SaveOrUpdateAssetManagementBitlockerPolicies(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker.AssetManagementBitlockerPolicyDTO>> request);
+        Task<Response> DeleteAssetManagementBitlockerPoliciesByFilter(Request<global::Bradefen.Interfaces.Bitlocker.AssetManagementBitlockerPolicyFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementBackupJobDTO>> SaveAssetManagementBackupJob(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementBackupJobDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementBackupJobDTO>> GetBackupJobByCustomer(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementBackupJobDTO>> GetAllAssetManagementBackupJobCustomerID(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.ProtectedItemInformationDTO>> GetProtectedItemInformation(Request<int> request);
+        Task<Response> DeleteBackupJobProduct(Request<global::Bradefen.Data.WebServices.Monitoring.DeleteBackupProductRequest> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHostDTO>> GetVMHostByCustomer(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHostDTO>> SaveVMHost(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHostDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMMachineDTO>> GetAllVMMachinesByVMHostId(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMMachineDTO>> SaveVMMachine(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMMachineDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMSnapshotDTO>> GetVMSnapshotsByVMMachine(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMSnapshotDTO>> SaveVMSnapshot(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMSnapshotDTO> request);
+        Task<Response> DeleteVMMachinesWhereIdentifierNotInPassedList(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.DeleteVMMachinesWhereIdentifierNotInPassedListRequest> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO>> GetVMHardwaresByVMMachine(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO>> SaveVMHardware(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.AssetManagementVMHardwareDeviceDTO>> SaveVMHardwareDevice(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.AssetManagementVMHardwareDeviceDTO> request);
+        Task<Response> DeleteVMHost(Request<int> request);
     }
 }

@@ -23,7 +23,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // On success the returned DTO is the service's response data, not the object passed
             // in.
-            var response = await AssetManagementBackupJobRestService.Save(backupJob);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementBackupJob(backupJob.ToRequest()));
 
             if (response.Success)
             {
@@ -39,7 +39,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<List<AssetManagementBackupJobDTO>>> GetBackupJobsFromCustomerAsync(int customerI3D)
         {
-            var response = await AssetManagementBackupJobRestService.GetBackupJobByCustomer(customerI3D);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetBackupJobByCustomer(customerI3D.ToRequest()));
 
             if (response.Success)
             {
@@ -54,7 +54,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<List<AssetManagementBackupJobDTO>>> GetAllAssetManagementBackupJobCustomerIdAsync(int customerI3D)
         {
-            var response = await AssetManagementBackupJobRestService.GetAllAssetManagementBackupJobCustomerID(customerI3D);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementBackupJobCustomerID(customerI3D.ToRequest()));
 
             if (response.Success)
             {
@@ -72,7 +72,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<ProtectedItemInformationDTO>>> GetProtectedItemInformation(int deviceI3D)
         {
-            var response = await DefaultRestService.GetProtectedItemInformation(deviceI3D);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetProtectedItemInformation(deviceI3D.ToRequest()));
 
             if (response.Success)
             {
@@ -88,7 +88,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result> DeleteBackupProduct(DeleteBackupProductRequest request)
         {
-            var response = await DefaultRestService.DeleteBackupJobProduct(request);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteBackupJobProduct(request.ToRequest()));
 
             if (response.Success)
             {

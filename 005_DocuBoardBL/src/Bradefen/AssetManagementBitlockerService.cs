@@ -15,7 +15,7 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<List<AssetManagementBitlockerPolicyDTO>>> GetBitlockerPoliciesByFilter(AssetManagementBitlockerPolicyFilter filter)
         {
-            var response = await AssetManagementBitlockerPolicyRestService.GetAssetManagementBitlockerPoliciesByFilter(filter);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementBitlockerPoliciesByFilter(filter.ToRequest()));
 
             if (response.Success)
             {
@@ -31,7 +31,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementBitlockerPolicyDTO>>> SaveOrUpdateBitlockerPolicies(List<AssetManagementBitlockerPolicyDTO> listToSave)
         {
-            var response = await AssetManagementBitlockerPolicyRestService.SaveOrUpdateAssetManagementBitlockerPolicies(listToSave);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementBitlockerPolicies(listToSave.ToRequest()));
 
             if (response.Success)
             {
@@ -43,7 +43,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteBitlockerPoliciesByFilter(AssetManagementBitlockerPolicyFilter filter)
         {
-            var response = await AssetManagementBitlockerPolicyRestService.DeleteAssetManagementBitlockerPoliciesByFilter(filter);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementBitlockerPoliciesByFilter(filter.ToRequest()));
 
             if (response.Success)
             {

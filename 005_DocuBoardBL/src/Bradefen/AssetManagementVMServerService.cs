@@ -11,7 +11,7 @@ using DocuBoard.Logging;
 namespace DocuBoard.BL.Bradefen;
 
 /// <summary>
-/// Stateless wrapper over RestClient.Default.AssetManagement. Every method turns an unsuccessful
+/// Stateless wrapper over the Bradefen web service. Every method turns an unsuccessful
 /// response into a failed Result carrying the service's error instead of throwing, so callers must
 /// check the Result. Only the two delete methods also log the failure.
 /// </summary>
@@ -21,7 +21,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<List<AssetManagementVMHostDTO>>> GetAllAssetManagementVmHostByCustomer(int customerId)
     {
-        var response = await RestClient.Default.AssetManagement.GetVMHostByCustomerAsync(customerId);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVMHostByCustomer(customerId.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<List<AssetManagementVMHostDTO>>(response.Error);
@@ -40,7 +40,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
     /// </summary>
     public async Task<Result<AssetManagementVMHostDTO>> SaveAssetManagementVmHost(AssetManagementVMHostDTO assetManagementVmHostDto)
     {
-        var response = await RestClient.Default.AssetManagement.SaveVMHostAsync(assetManagementVmHostDto);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveVMHost(assetManagementVmHostDto.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<AssetManagementVMHostDTO>(response.Error);
@@ -55,7 +55,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<List<AssetManagementVMMachineDTO>>> GetAllAssetManagementVmMachineByVmHost(int vmHostId)
     {
-        Response<AssetManagementVMMachineDTO> response = await RestClient.Default.AssetManagement.GetAllVMMachinesByVMHostIdAsync(vmHostId);
+        Response<AssetManagementVMMachineDTO> response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllVMMachinesByVMHostId(vmHostId.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<List<AssetManagementVMMachineDTO>>(response.Error);
@@ -72,7 +72,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
     /// </summary>
     public async Task<Result<AssetManagementVMMachineDTO>> SaveAssetManagementVmMachine(AssetManagementVMMachineDTO assetManagementVmMachineDto)
     {
-        Response<AssetManagementVMMachineDTO> response = await RestClient.Default.AssetManagement.SaveVMMachineAsync(assetManagementVmMachineDto);
+        Response<AssetManagementVMMachineDTO> response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveVMMachine(assetManagementVmMachineDto.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<AssetManagementVMMachineDTO>(response.Error);
@@ -83,7 +83,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<List<AssetManagementVMSnapshotDTO>>> GetAllAssetManagementVmSnapshotByVmMachine(int vmMachineId)
     {
-        var response = await RestClient.Default.AssetManagement.GetVMSnapshotsByVMMachineAsync(vmMachineId);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVMSnapshotsByVMMachine(vmMachineId.ToRequest()));
 
         if (!response.Succeeded)
         {
@@ -96,7 +96,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<AssetManagementVMSnapshotDTO>> SaveAssetManagementVmSnapshot(AssetManagementVMSnapshotDTO assetManagementVmSnapshotDto)
     {
-        var response = await RestClient.Default.AssetManagement.SaveVMSnapshotAsync(assetManagementVmSnapshotDto);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveVMSnapshot(assetManagementVmSnapshotDto.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<AssetManagementVMSnapshotDTO>(response.Error);
@@ -111,7 +111,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
     /// </summary>
     public async Task<Result> DeleteVmMachinesWhereIdentifierNotInPassedList(DeleteVMMachinesWhereIdentifierNotInPassedListRequest request)
     {
-        var response = await RestClient.Default.AssetManagement.DeleteVMMachinesWhereIdentifierNotInPassedListAsync(request);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVMMachinesWhereIdentifierNotInPassedList(request.ToRequest()));
         if (!response.Succeeded)
         {
             // Reads Error.Code and Error.Message, so this relies on Error being set whenever
@@ -130,7 +130,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<List<AssetManagementVMHardwareDTO>>> GetAllAssetManagementVmHardwareByVmMachine(int vmMachineId)
     {
-        var response = await RestClient.Default.AssetManagement.GetVMHardwaresByVMMachineAsync(vmMachineId);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVMHardwaresByVMMachine(vmMachineId.ToRequest()));
 
         if (!response.Succeeded)
         {
@@ -144,7 +144,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<AssetManagementVMHardwareDTO>> SaveAssetManagementVmHardware(AssetManagementVMHardwareDTO assetManagementVmHardwareDto)
     {
-        var response = await RestClient.Default.AssetManagement.SaveVMHardwareAsync(assetManagementVmHardwareDto);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveVMHardware(assetManagementVmHardwareDto.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<AssetManagementVMHardwareDTO>(response.Error);
@@ -155,7 +155,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result<AssetManagementVMHardwareDeviceDTO>> SaveAssetManagementVmHardwareDevice(AssetManagementVMHardwareDeviceDTO assetManagementVmHardwareDeviceDto)
     {
-        var response = await RestClient.Default.AssetManagement.SaveVMHardwareDeviceAsync(assetManagementVmHardwareDeviceDto);
+        var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveVMHardwareDevice(assetManagementVmHardwareDeviceDto.ToRequest()));
         if (!response.Succeeded)
         {
             return ResultHelper.GetResult<AssetManagementVMHardwareDeviceDTO>(response.Error);
@@ -166,7 +166,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
 
     public async Task<Result> DeleteEvteToHost(int id)
     {
-        Response response = await RestClient.Default.AssetManagement.DeleteVMHostAsync(id);
+        Response response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVMHost(id.ToRequest()));
         if (!response.Succeeded)
         {
             // The passed id is logged alongside the error before the failure is returned to the
