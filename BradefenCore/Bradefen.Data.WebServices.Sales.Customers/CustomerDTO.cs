@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public object Adviser6 { get; set; }
 
-		public int CustomerCategoryId { get; set; }
+		public int? CustomerCategoryId { get; set; }
 
 		public object DefaultAddress { get; set; }
 

@@ -70,5 +70,22 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO>> SaveVMHardware(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.RestRequests.AssetManagementVMHardwareDeviceDTO>> SaveVMHardwareDevice(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.AssetManagementVMHardwareDeviceDTO> request);
         Task<Response> DeleteVMHost(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryDataDTO>> SaveOrUpdateAssetManagementCustomCategoryDatas(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryDataDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryDataDTO>> GetAssetManagementCustomCategoryDatasByFilter(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryDataFilter> request);
+        Task<Response> DeleteAssetManagementCustomCategoryDatas(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryDataFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryLayoutDTO>> SaveOrUpdateAssetManagementCustomCategoryLayouts(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryLayoutDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryLayoutDTO>> GetAssetManagementCustomCategoryLayoutsByFilter(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryLayoutFilter> request);
+        Task<Response> DeleteAssetManagementCustomCategoryLayouts(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryLayoutFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryColumnDTO>> SaveOrUpdateAssetManagementCustomCategoryColumns(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryColumnDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategoryColumnDTO>> GetAssetManagementCustomCategoryColumnsByFilter(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryColumnFilter> request);
+        Task<Response> DeleteAssetManagementCustomCategoryColumns(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategoryColumnFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategorySettingDTO>> SaveOrUpdateAssetManagementCustomCategorySettings(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategorySettingDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.CustomCategory.AssetManagementCustomCategorySettingDTO>> GetAssetManagementCustomCategorySettingsByFilter(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategorySettingFilter> request);
+        Task<Response> DeleteAssetManagementCustomCategorySettings(Request<global::Bradefen.Interfaces.CustomCategory.Filter.AssetManagementCustomCategorySettingFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementADSaveFilterDTO>> SaveAssetManagementAdOrganizationalUnitStructure(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementADSaveFilterDTO> request);
+        Task<Response<bool>> MatchAssetManagementAdDomainWithCustomer(global::Bradefen.Host.RestRequests.MatchDomainWithCustomerRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Logos.SaveCustomerDTO>> SaveCustomer(global::Bradefen.Data.WebServices.Sales.Customers.CustomerDTO data);
+        Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.CustomerDTO>> GetCustomerByI3D(global::TaldaLia.Bradefen.WebServices.Entities.Logos.GetCustomerByI3D request);
+        Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.CustomerPreviewDTO>> Search(global::TaldaLia.Bradefen.WebServices.Entities.Logos.GetCustomerPreviewDTOsRequest request);
     }
 }

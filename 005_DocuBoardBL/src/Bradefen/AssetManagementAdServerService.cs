@@ -340,23 +340,23 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnit(new Request<AssetManagementADOrganizationalUnitDTO>()
                 {
-                    Entry = assetManagementAdOrganizationalUnitDto
+                    Data = assetManagementAdOrganizationalUnitDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
-        /// The request uses the two-argument Request&lt;string, T&gt; form. The Result carries the
+        /// The Result carries the
         /// AssetManagementADSaveFilterDTO returned by the service, not the instance passed in.
         /// </summary>
         public async Task<Result<AssetManagementADSaveFilterDTO>> SaveAssetManagementAdOrganizationalUnitStructure(AssetManagementADSaveFilterDTO assetManagementAdSaveFilterDto)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnitStructure(new Request<string, AssetManagementADSaveFilterDTO>()
+                .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnitStructure(new Request<AssetManagementADSaveFilterDTO>()
                 {
-                    Entry = assetManagementAdSaveFilterDto
+                    Data = assetManagementAdSaveFilterDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -498,7 +498,7 @@ namespace DocuBoard.BL.Bradefen
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.MatchAssetManagementAdDomainWithCustomer(request));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ using Bradefen.Host;
 namespace DocuBoard.BL.Bradefen
 {
     /// <summary>
-    /// Every method hands its argument unchanged to AccClient and rebuilds the reply as a Result
+    /// Every method hands its argument unchanged to the web service and rebuilds the reply as a Result
     /// with the same status, message and correlation id. Nothing here validates input, checks
     /// Status or catches exceptions. A null list or filter reaches the client as is, and anything
     /// the client throws surfaces from the awaited task.
@@ -30,7 +30,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // The reply is returned whatever its Status, so a failed save still yields a Result.
             // Callers must check Status rather than wait for an exception.
-            var response = await AccClient.SaveOrUpdateAssetManagementCustomCategoryDatas(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementCustomCategoryDatas(data.ToRequest()));
 
             // CorrelationId is carried over so the Result can be matched to the remote call. The
             // same field copy is repeated in every Save and Get method, so a field added to Result
@@ -50,7 +50,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // An empty query and a failed one are not told apart here. Data is passed through
             // exactly as the client returned it, so callers must check Status before reading it.
-            var response = await AccClient.GetAssetManagementCustomCategoryDatasByFilter(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomCategoryDatasByFilter(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategoryDataDTO>>
             {
@@ -65,7 +65,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteAssetManagementCustomCategoryDatas(AssetManagementCustomCategoryDataFilter data)
         {
-            var response = await AccClient.DeleteAssetManagementCustomCategoryDatas(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementCustomCategoryDatas(data.ToRequest()));
 
             // Only status, message and correlation id are copied for deletes. Data is never set,
             // so the caller learns the outcome but gets no records back.
@@ -90,7 +90,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<AssetManagementCustomCategoryLayoutDTO>>> SaveOrUpdateAssetManagementCustomCategoryLayouts(List<AssetManagementCustomCategoryLayoutDTO> data)
         {
-            var response = await AccClient.SaveOrUpdateAssetManagementCustomCategoryLayouts(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementCustomCategoryLayouts(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategoryLayoutDTO>>
             {
@@ -105,7 +105,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementCustomCategoryLayoutDTO>>> GetAssetManagementCustomCategoryLayoutsByFilter(AssetManagementCustomCategoryLayoutFilter data)
         {
-            var response = await AccClient.GetAssetManagementCustomCategoryLayoutsByFilter(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomCategoryLayoutsByFilter(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategoryLayoutDTO>>
             {
@@ -120,7 +120,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteAssetManagementCustomCategoryLayouts(AssetManagementCustomCategoryLayoutFilter data)
         {
-            var response = await AccClient.DeleteAssetManagementCustomCategoryLayouts(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementCustomCategoryLayouts(data.ToRequest()));
 
             var result = new Result
             {
@@ -138,7 +138,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementCustomCategoryColumnDTO>>> SaveOrUpdateAssetManagementCustomCategoryColumns(List<AssetManagementCustomCategoryColumnDTO> data)
         {
-            var response = await AccClient.SaveOrUpdateAssetManagementCustomCategoryColumns(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementCustomCategoryColumns(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategoryColumnDTO>>
             {
@@ -153,7 +153,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementCustomCategoryColumnDTO>>> GetAssetManagementCustomCategoryColumnsByFilter(AssetManagementCustomCategoryColumnFilter data)
         {
-            var response = await AccClient.GetAssetManagementCustomCategoryColumnsByFilter(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomCategoryColumnsByFilter(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategoryColumnDTO>>
             {
@@ -168,7 +168,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteAssetManagementCustomCategoryColumns(AssetManagementCustomCategoryColumnFilter data)
         {
-            var response = await AccClient.DeleteAssetManagementCustomCategoryColumns(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementCustomCategoryColumns(data.ToRequest()));
 
             var result = new Result
             {
@@ -187,7 +187,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementCustomCategorySettingDTO>>> SaveOrUpdateAssetManagementCustomCategorySettings(List<AssetManagementCustomCategorySettingDTO> data)
         {
-            var response = await AccClient.SaveOrUpdateAssetManagementCustomCategorySettings(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementCustomCategorySettings(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategorySettingDTO>>
             {
@@ -202,7 +202,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementCustomCategorySettingDTO>>> GetAssetManagementCustomCategorySettingsByFilter(AssetManagementCustomCategorySettingFilter data)
         {
-            var response = await AccClient.GetAssetManagementCustomCategorySettingsByFilter(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomCategorySettingsByFilter(data.ToRequest()));
 
             var result = new Result<List<AssetManagementCustomCategorySettingDTO>>
             {
@@ -217,7 +217,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteAssetManagementCustomCategorySettings(AssetManagementCustomCategorySettingFilter data)
         {
-            var response = await AccClient.DeleteAssetManagementCustomCategorySettings(data);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementCustomCategorySettings(data.ToRequest()));
 
             var result = new Result
             {
