@@ -87,5 +87,15 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Logos.SaveCustomerDTO>> SaveCustomer(global::Bradefen.Data.WebServices.Sales.Customers.CustomerDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.CustomerDTO>> GetCustomerByI3D(global::TaldaLia.Bradefen.WebServices.Entities.Logos.GetCustomerByI3D request);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.CustomerPreviewDTO>> Search(global::TaldaLia.Bradefen.WebServices.Entities.Logos.GetCustomerPreviewDTOsRequest request);
+        Task<Response<global::Bradefen.Data.WebServices.Administration.Settings.AppSettingDTO>> GetAppSettingByI3D(Request request);
+        Task<Response<bool>> SaveSetting(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> GetAccounts(Request<global::Bradefen.Interfaces.Accounts.AccountFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> CreateNewAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.CreateNewAccountRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountDTO>> SaveAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.SaveAccountRequest> request);
+        Task<Response> DeleteAccount(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.DeleteAccountRequest> request);
+        Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountAddressDTO>>> GetAccountAddresses(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.GetAccountAddressesFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountAddressContactDTO>> GetAccountAddressContacts(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.GetAccountAddressContactsRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountAddressContactDTO>> CreateNewAccountAddressContact(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.CreateNewAccountAddressContactRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.AccountAddressDTO>> CreateNewAccountAddress(Request<global::TaldaLia.Bradefen.WebServices.Entities.Accounts.CreateNewAccountAddressRequest> request);
     }
 }

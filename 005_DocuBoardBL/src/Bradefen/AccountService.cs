@@ -30,7 +30,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // ConfigureAwait(false) lets the rest of the method run without the caller's context;
             // nothing after the await depends on it.
-            var response = await HostInjector.AccountService.GetAccounts(filter).ConfigureAwait(false);
+            var response = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccounts(filter.ToRequest())).ConfigureAwait(false);
             // IsSuccess must be read after this reassignment, not from the raw host reply.
             response = response.AnalyseSuccessResult();
             // Passes the first returned value; a successful reply with no values still passes,
@@ -44,7 +44,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<AccountDTO>> CreateNewAccount(CreateNewAccountRequest request)
         {
-            Response<AccountDTO> result = await HostInjector.AccountService.CreateNewAccount(request).ConfigureAwait(false);
+            Response<AccountDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateNewAccount(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             // The analysed Response is returned directly, relying on its conversion to
             // Result<AccountDTO>.
@@ -54,7 +54,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<AccountDTO>> SaveAccount(SaveAccountRequest request)
         {
-            Response<AccountDTO> result = await HostInjector.AccountService.SaveAccount(request).ConfigureAwait(false);
+            Response<AccountDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAccount(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -62,7 +62,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result> DeleteAccount(DeleteAccountRequest data)
         {
-            Response result = await HostInjector.AccountService.DeleteAccount(data).ConfigureAwait(false);
+            Response result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAccount(data.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -72,7 +72,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // Same host call as GetAccountByFilter, but the reply is returned as analysed, without
             // picking one value or building failure text.
-            Response<AccountDTO> result = await HostInjector.AccountService.GetAccounts(data).ConfigureAwait(false);
+            Response<AccountDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccounts(data.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -80,7 +80,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<List<AccountAddressDTO>>> GetAccountAddresses(GetAccountAddressesFilter request)
         {
-            Response<List<AccountAddressDTO>> result = await HostInjector.AccountService.GetAccountAddresses(request).ConfigureAwait(false);
+            Response<List<AccountAddressDTO>> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccountAddresses(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -88,7 +88,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<List<AccountAddressContactDTO>>> GetAccountAddressContacts(GetAccountAddressContactsRequest request)
         {
-            Response<AccountAddressContactDTO> result = await HostInjector.AccountService.GetAccountAddressContacts(request).ConfigureAwait(false);
+            Response<AccountAddressContactDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccountAddressContacts(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -96,7 +96,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<AccountAddressContactDTO>> CreateNewAccountAddressContact(CreateNewAccountAddressContactRequest request)
         {
-            Response<AccountAddressContactDTO> result = await HostInjector.AccountService.CreateNewAccountAddressContact(request).ConfigureAwait(false);
+            Response<AccountAddressContactDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateNewAccountAddressContact(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
@@ -104,7 +104,7 @@ namespace DocuBoard.BL.Bradefen
         /// <inheritdoc />
         public async Task<Result<AccountAddressDTO>> CreateNewAccountAddress(CreateNewAccountAddressRequest request)
         {
-            Response<AccountAddressDTO> result = await HostInjector.AccountService.CreateNewAccountAddress(request).ConfigureAwait(false);
+            Response<AccountAddressDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateNewAccountAddress(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
             return result;
         }
