@@ -153,7 +153,7 @@ namespace DocuBoard.BL.Bradefen
                 // Matches case-insensitively on Name or Matchcode, or on the digits of I3D; "12"
                 // matches I3D 4123 as well as any name containing "12". A null Matchcode counts as
                 // no match.
-                var searchResult = _cachedCustomers.Data.ResultObject.Where(x => x.Name.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0 || x.I3D.ToString().Contains(searchText) || x.Matchcode?.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0).ToList();
+                var searchResult = _cachedCustomers.Data.Data.Where(x => x.Name.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0 || x.I3D.ToString().Contains(searchText) || x.Matchcode?.IndexOf(searchText, StringComparison.InvariantCultureIgnoreCase) >= 0).ToList();
                 return searchResult;
             }
             finally
