@@ -62,7 +62,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADBuiltInDomainDTO>>> GetAllAssetManagementAdBuiltInDomainByCustomer(int customerId)
@@ -83,7 +83,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADContactDTO>>> GetAllAssetManagementAdContactByCustomer(int customerId)
@@ -104,7 +104,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADForeignSecurityPrincipalDTO>>> GetAllAssetManagementAdForeignSecurityPrincipalByCustomer(int customerId)
@@ -129,7 +129,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADInetOrgPersonDTO>>> GetAllAssetManagementAdInetOrgPersonByCustomer(int customerId)
@@ -152,7 +152,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementADVolumeDTO>>> GetAllAssetManagementAdVolumeByCustomer(int customerId)
@@ -173,7 +173,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace DocuBoard.BL.Bradefen
                         Ticket = TicketManager.Ticket,
                         AssetManagementAdOrganizationalUnitFilter = assetManagementAdOrganizationalUnitFilter
                     }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<AssetManagementADOrganizationalUnitDTO>> SaveAssetManagementAdOrganizationalUnit(AssetManagementADOrganizationalUnitDTO assetManagementAdOrganizationalUnitDto)
@@ -340,23 +340,23 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnit(new Request<AssetManagementADOrganizationalUnitDTO>()
                 {
-                    Entry = assetManagementAdOrganizationalUnitDto
+                    Data = assetManagementAdOrganizationalUnitDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
-        /// The request uses the two-argument Request&lt;string, T&gt; form. The Result carries the
+        /// The Result carries the
         /// AssetManagementADSaveFilterDTO returned by the service, not the instance passed in.
         /// </summary>
         public async Task<Result<AssetManagementADSaveFilterDTO>> SaveAssetManagementAdOrganizationalUnitStructure(AssetManagementADSaveFilterDTO assetManagementAdSaveFilterDto)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnitStructure(new Request<string, AssetManagementADSaveFilterDTO>()
+                .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnitStructure(new Request<AssetManagementADSaveFilterDTO>()
                 {
-                    Entry = assetManagementAdSaveFilterDto
+                    Data = assetManagementAdSaveFilterDto
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -443,7 +443,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         #endregion
@@ -483,7 +483,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket,
                     Filter = filter,
                 }));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         #endregion
@@ -498,7 +498,7 @@ namespace DocuBoard.BL.Bradefen
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.MatchAssetManagementAdDomainWithCustomer(request));
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
