@@ -24,82 +24,69 @@ namespace DocuBoard.BL.Bradefen
         #region Functions
 
         /// <summary>
-        /// Pattern shared by the Request-based members: name the operation, attach each argument
-        /// under a string key, send it through the REST provider, then convert the reply. The key
-        /// strings are part of the request, so renaming a C# parameter does not change what is
-        /// sent, but changing a key string does.
+        /// Pattern shared by the Request-based members: put the argument into a ticketed request,
+        /// send it through the REST provider, then convert the reply.
         /// </summary>
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>> SaveOrUpdateDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackage");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackage(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackage(request))).ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>>> GetDeployablePackages(global::Bradefen.BusinessLogic.DocuBoard.DeployablePackageFilter filter)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GeDeployablePackages");
-            request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackages(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackages(request))).ToIListResult();
 
             return result;
         }
 
         public async Task<Result> DeleteDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackage");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackage(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackage(request))).ToResult();
 
             return result;
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>> SaveOrUpdateDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageSource");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request))).ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>>> GetDeployablePackageSource(global::Bradefen.BusinessLogic.DocuBoard.PackageSourceFilter filter)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageSource");
-            request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageSource(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageSource(request))).ToIListResult();
 
             return result;
         }
 
         public async Task<Result> DeleteDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageSource");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageSource(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageSource(request))).ToResult();
 
             return result;
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>> SaveOrUpdateDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersion");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request))).ToSingleResult();
 
             return result;
         }
 
-        /// <summary>
-        /// The id is sent under the key "i3D", the same as the parameter name.
-        /// </summary>
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersions(int i3D)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersions");
-            request.AddParams(RequestParams.Define("i3D", i3D));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersions(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(i3D);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersions(request))).ToIListResult();
 
             return result;
         }
@@ -110,61 +97,55 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersionsByFilter(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter filter)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionsByFilter");
-            request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request))).ToResult();
 
             return result;
         }
 
         /// <summary>
-        /// Takes a version filter rather than a DTO, and sends it under the key "data".
+        /// Takes a version filter rather than a DTO.
         /// </summary>
         public async Task<Result> DeleteDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageVersion");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageVersion(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageVersion(request))).ToResult();
 
             return result;
         }
 
         /// <summary>
         /// The data argument may be omitted; the null default is still handed to
-        /// RequestParams.Define under the "data" key, with no check in this method.
+        /// the request, with no check in this method.
         /// </summary>
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO>> CreateDeploymentInstallationHistory(global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO data = null)
         {
-            Common.Helper.Request request = new Common.Helper.Request("CreateDeploymentInstallationHistory");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateDeploymentInstallationHistory(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateDeploymentInstallationHistory(request))).ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> SaveOrUpdateDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageToCveNumber");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request))).ToSingleResult();
 
             return result;
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> GetDeployablePackageByCveNumber(string data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageByCveNumber");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageByCveNumber(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageByCveNumber(request))).ToSingleResult();
 
             return result;
         }
 
         public async Task<Result> DeleteDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
         {
-            Common.Helper.Request request = new Common.Helper.Request("DeleteDeployablePackageToCveNumber");
-            request.AddParams(RequestParams.Define("data", data));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request))).ToResult();
 
             return result;
         }
@@ -175,23 +156,20 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<List<DeployablePackageVersionStepDTO>> GetDeployablePackageVersionStepByFilter(global::Bradefen.Interfaces.DocuBoard.PackageDeployment.DeployablePackageStepFilter filter)
         {
-            Common.Helper.Request request = new Common.Helper.Request("GetDeployablePackageVersionStepByFilter");
-            request.AddParams(RequestParams.Define("filter", filter));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionStepByFilter(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionStepByFilter(request))).ToResult();
 
             return result.Data;
         }
 
         /// <summary>
         /// Declared as a plain Result, so the saved step is not given back to callers as a typed
-        /// value even though ToSingleResult is used. The step is sent under the key "version", not
-        /// "data" as in the other save calls.
+        /// value even though ToSingleResult is used. 
         /// </summary>
         public async Task<Result> SaveOrUpdateDeployablePackageVersionStep(DeployablePackageVersionStepDTO version)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SaveOrUpdateDeployablePackageVersionStep");
-            request.AddParams(RequestParams.Define("version", version));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request.ToRequest()))).ToSingleResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(version);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request))).ToSingleResult();
 
             return result;
         }
@@ -202,9 +180,8 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> SetDeployablePackagesOwnPackageUrl(string url)
         {
-            Common.Helper.Request request = new Common.Helper.Request("SetDeployablePacakgesOwnPackageUrl");
-            request.AddParams(RequestParams.Define("url", url));
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request.ToRequest()))).ToResult();
+            var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(url);
+            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request))).ToResult();
 
             return result;
         }

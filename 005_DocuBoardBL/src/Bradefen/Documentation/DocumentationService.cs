@@ -9,6 +9,8 @@ using Bradefen.Host.Messages;
 using DocuBoard.BL.Events.Documentation;
 using DocuBoard.BL.Extensions;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen.Documentation;
 
 namespace DocuBoard.BL.Bradefen.Documentation
@@ -28,9 +30,8 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageOverviewDTO>>();
 
-            // All calls go through the shared client of the BradefenServerCommunicationService
-            // singleton.
-            var response = await BradefenServerCommunicationService.Instance.Client.GetDocumentationPageOverviews(filter);
+            // All calls go through the shared web service client.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetDocumentationPageOverviews(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             if (response.IsSuccess)
             {
@@ -51,7 +52,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.GetDocumentationPages(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetDocumentationPages(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             if (response.IsSuccess)
             {
@@ -70,7 +71,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.GetDocumentationPageOldVersions(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetDocumentationPageOldVersions(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             if (response.IsSuccess)
             {
@@ -93,7 +94,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.SaveOrUpdateDocumentationPages(pages);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateDocumentationPages(new Request { Ticket = TicketManager.Ticket }.SetReqObject(pages)));
 
             if (response.IsSuccess)
             {
@@ -122,7 +123,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.ImportDocumentationPages(pages);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ImportDocumentationPages(new Request { Ticket = TicketManager.Ticket }.SetReqObject(pages)));
 
             if (response.IsSuccess)
             {
@@ -146,7 +147,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.GenerateDocumentationPagesFromTemplates(request);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GenerateDocumentationPagesFromTemplates(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request)));
 
             if (response.IsSuccess)
             {
@@ -168,7 +169,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.GenerateTemplatesFromDocumentationPages(parentPageI3D);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GenerateTemplatesFromDocumentationPages(new Request { Ticket = TicketManager.Ticket }.SetReqObject(parentPageI3D)));
 
             if (response.IsSuccess)
             {
@@ -190,7 +191,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
         {
             var result = new Result<List<DocumentationPageDTO>>();
 
-            var response = await BradefenServerCommunicationService.Instance.Client.GenerateNewDocumentationPagesVersions(pages);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GenerateNewDocumentationPagesVersions(new Request { Ticket = TicketManager.Ticket }.SetReqObject(pages)));
 
             if (response.IsSuccess)
             {

@@ -7,6 +7,9 @@ using TaldaLia.Bradefen;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
 using DocuBoard.BL.WebServices.Bradefen;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Firewall;
 
 namespace DocuBoard.BL.Bradefen.Firewall
@@ -20,20 +23,20 @@ namespace DocuBoard.BL.Bradefen.Firewall
         /// <returns>List of <see cref="AssetManagementFirewallStatusDTO">firewall status entries</see></returns>
         public async Task<Result<List<AssetManagementFirewallStatusDTO>>> GetAssetManagementFirewallStatus(AssetManagementFirewallStatusFilter filter)
         {
-            var request = new Request<AssetManagementFirewallStatusFilter>(filter);
-            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusGet, request);
+            var request = new Request<AssetManagementFirewallStatusFilter>(filter) { Ticket = TicketManager.Ticket };
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementFirewallStatusGet(request));
 
             // Starting with an empty list means a null Content yields empty data instead of null
             // or an exception.
             var dto = new List<AssetManagementFirewallStatusDTO>();
-            if (result.Content != null)
+            if (result.Result != null)
             {
-                dto = result.Content.ToList();
+                dto = result.Result.ToList();
             }
 
             // An empty list alone cannot tell "no matches" from "no Content returned". The result
             // code is passed through so the two can be told apart.
-            return new Result<List<AssetManagementFirewallStatusDTO>>(result.ResultCode, dto);
+            return result.ToResult();
         }
 
         /// <summary>
@@ -43,20 +46,20 @@ namespace DocuBoard.BL.Bradefen.Firewall
         /// <returns>Result with appropriate result code and the saved entries</returns>
         public async Task<Result<List<AssetManagementFirewallStatusDTO>>> SaveOrUpdateAssetManagementFirewallStatus(List<AssetManagementFirewallStatusDTO> status)
         {
-            var request = new Request<List<AssetManagementFirewallStatusDTO>>(status);
-            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusSaveOrUpdate, request);
+            var request = new Request<List<AssetManagementFirewallStatusDTO>>(status) { Ticket = TicketManager.Ticket };
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementFirewallStatusSaveOrUpdate(request));
             // Unlike the getter, this has no null fallback, so a null Content makes ToList throw
             // here.
-            return new Result<List<AssetManagementFirewallStatusDTO>>(result.ResultCode, result.Content.ToList());
+            return result.ToResult();
         }
         /// <summary>
         /// Returns the integer list the service sends back, paired with its result code.
         /// </summary>
         public async Task<Result<List<int>>> DeleteAssetManagementFirewallStatus(AssetManagementFirewallStatusFilter filter)
         {
-            var request = new Request<AssetManagementFirewallStatusFilter>(filter);
-            var result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementFirewallStatusDelete, request);
-            return new Result<List<int>>(result.ResultCode, result.Content.ToList());
+            var request = new Request<AssetManagementFirewallStatusFilter>(filter) { Ticket = TicketManager.Ticket };
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementFirewallStatusDelete(request));
+            return result.ToResult();
         }
     }
 }

@@ -8,6 +8,9 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 using TaldaLia.BradefenPortal;
 using DocuBoard.BL.WebServices.Bradefen;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen.Inventory;
 namespace DocuBoard.BL.Bradefen.Inventory
 {
@@ -20,28 +23,28 @@ namespace DocuBoard.BL.Bradefen.Inventory
     {
         public async Task<Result<List<AssetManagementNetworkDiscoveryObjectDTO>>> GetAssetManagementNetworkDiscoveryObjectsByFilter(AssetManagementNetworkDiscoveryObjectFilter filter)
         {
-            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter);
-            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectGet, request);
+            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter) { Ticket = TicketManager.Ticket };
+            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementNetworkDiscoveryObjectGet(request));
             // ToList copies Content into a new list, so changes to the returned data leave the
             // response untouched. A null Content throws here rather than producing an empty list.
-            return new Result<List<AssetManagementNetworkDiscoveryObjectDTO>>(result.ResultCode, result.Content.ToList());
+            return result.ToResult();
         }
 
         public async Task<Result<List<AssetManagementNetworkDiscoveryObjectDTO>>> SaveOrUpdateAssetManagementNetworkDiscoveryObjects(List<AssetManagementNetworkDiscoveryObjectDTO> assignments)
         {
-            Request<List<AssetManagementNetworkDiscoveryObjectDTO>> request = new Request<List<AssetManagementNetworkDiscoveryObjectDTO>>(assignments);
-            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectSaveOrUpdate, request);
+            Request<List<AssetManagementNetworkDiscoveryObjectDTO>> request = new Request<List<AssetManagementNetworkDiscoveryObjectDTO>>(assignments) { Ticket = TicketManager.Ticket };
+            Response<AssetManagementNetworkDiscoveryObjectDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementNetworkDiscoveryObjectSaveOrUpdate(request));
             // The returned list is built from the response, not from the assignments argument, so
             // it holds what the service sent back.
-            return new Result<List<AssetManagementNetworkDiscoveryObjectDTO>>(result.ResultCode, result.Content.ToList());
+            return result.ToResult();
         }
 
         public async Task<Result> DeleteAssetManagementNetworkDiscoveryObjectsByFilter(AssetManagementNetworkDiscoveryObjectFilter filter)
         {
-            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter);
-            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementNetworkDiscoveryObjectDelete, request);
+            Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter) { Ticket = TicketManager.Ticket };
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementNetworkDiscoveryObjectDelete(request));
             // Only the result code is kept, and any payload in the response is discarded.
-            return new Result(response.ResultCode);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -50,23 +53,23 @@ namespace DocuBoard.BL.Bradefen.Inventory
         /// </summary>
         public async Task<Result> SetCustomName(AssetManagementNetworkDiscoveryObjectDTO newCustomNamedObject)
         {
-            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomNamedObject);
-            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeCustomName, request);
-            return new Result(response.ResultCode);
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomNamedObject) { Ticket = TicketManager.Ticket };
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementChangeCustomName(request));
+            return response.ToResult();
         }
 
         public async Task<Result> SetCustomType(AssetManagementNetworkDiscoveryObjectDTO newCustomTypeForObject)
         {
-            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomTypeForObject);
-            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeCustomType, request);
-            return new Result(response.ResultCode);
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newCustomTypeForObject) { Ticket = TicketManager.Ticket };
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementChangeCustomType(request));
+            return response.ToResult();
         }
 
         public async Task<Result> SetNote(AssetManagementNetworkDiscoveryObjectDTO newNoteForObject)
         {
-            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newNoteForObject);
-            Response response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementChangeObjectNote, request);
-            return new Result(response.ResultCode);
+            Request<AssetManagementNetworkDiscoveryObjectDTO> request = new Request<AssetManagementNetworkDiscoveryObjectDTO>(newNoteForObject) { Ticket = TicketManager.Ticket };
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementChangeObjectNote(request));
+            return response.ToResult();
         }
     }
 }

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaldaLia.BradefenPortal;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen.Inventory;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
@@ -21,12 +24,12 @@ namespace DocuBoard.BL.Bradefen.Inventory
         public async Task<Result<List<AssetManagementMacToVendorObjectDTO>>> GetAssetManagementMacToVendorObjectsByFilter(AssetManagementMacToVendorObjectFilter filter)
         {
             // The filter is passed on as given, with no validation or defaulting in this layer.
-            var request = new Request<AssetManagementMacToVendorObjectFilter>(filter);
-            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsGet, request);
+            var request = new Request<AssetManagementMacToVendorObjectFilter>(filter) { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementMacToVendorObjectsGet(request));
 
             // A failing result code does not raise an exception. It is returned alongside whatever
             // Content holds, and a null Content makes ToList throw.
-            return new Result<List<AssetManagementMacToVendorObjectDTO>>(response.ResultCode, response.Content.ToList());
+            return response.ToResult();
         }
 
         /// <summary>
@@ -36,10 +39,10 @@ namespace DocuBoard.BL.Bradefen.Inventory
         /// <returns>Result with appropriate result code and the saved objects</returns>
         public async Task<Result<List<AssetManagementMacToVendorObjectDTO>>> SaveOrUpdateMacToVendorObjects(List<AssetManagementMacToVendorObjectDTO> macToVendorObjects)
         {
-            var request = new Request<List<AssetManagementMacToVendorObjectDTO>>(macToVendorObjects);
-            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsSaveOrUpdate, request);
+            var request = new Request<List<AssetManagementMacToVendorObjectDTO>>(macToVendorObjects) { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementMacToVendorObjectsSaveOrUpdate(request));
             // The result data comes from the response rather than from the input list.
-            return new Result<List<AssetManagementMacToVendorObjectDTO>>(response.ResultCode, response.Content.ToList());
+            return response.ToResult();
 
         }
         /// <summary>
@@ -48,9 +51,9 @@ namespace DocuBoard.BL.Bradefen.Inventory
         /// </summary>
         public async Task<Result> DeleteMacToVendorObject(AssetManagementMacToVendorObjectDTO vendorObjectDto)
         {
-            var request = new Request<AssetManagementMacToVendorObjectDTO>(vendorObjectDto);
-            var response = await BradefenWebServicesClient.Instance.Request(BradefenQueryType.AssetManagementMacToVendorObjectsDelete, request);
-            return new Result(response.ResultCode);
+            var request = new Request<AssetManagementMacToVendorObjectDTO>(vendorObjectDto) { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementMacToVendorObjectsDelete(request));
+            return response.ToResult();
         }
     }
 }

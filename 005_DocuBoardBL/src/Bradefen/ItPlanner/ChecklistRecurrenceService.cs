@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.Modules.Core.Common.Messages.ITPlanner.ChecklistRecurrence;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
 using Bradefen.Messages;
 using Bradefen.Message.EndPoint;
@@ -13,22 +16,14 @@ using Bradefen.Interfaces.ChecklistArea;
 namespace DocuBoard.BL.Bradefen.ItPlanner
 {
     /// <summary>
-    /// Thin pass-through for recurrence schedules. Get_Request and SaveOrUpdate_Request resolve
-    /// through the ChecklistRecurrence messages using. Another using that brings in the same names
-    /// would make them ambiguous.
+    /// Thin pass-through for recurrence schedules to the web service.
     /// </summary>
     public class ChecklistRecurrenceService : IChecklistRecurrenceService
     {
         public async Task<Result<List<RBChecklistRecurrenceDTO>>> GetChecklistRecurrence(RBChecklistRecurrenceFilter filter)
         {
-            Result<List<RBChecklistRecurrenceDTO>> retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<Get_Request,
-                              Get_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.ItPlanner.RBChecklistRecurrenceDTO>(
-                              new Get_Request()
-                              {
-                                  Filter = filter
-                              });
+            Result<List<RBChecklistRecurrenceDTO>> retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.GetChecklistRecurrence(new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)))).ToResult();
 
             return retval;
         }
@@ -38,14 +33,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// </summary>
         public async Task<Result<RBChecklistRecurrenceDTO>> SaveOrUpdateChecklistRecurrence(RBChecklistRecurrenceDTO recurrence)
         {
-            Result<RBChecklistRecurrenceDTO> retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<SaveOrUpdate_Request,
-                              SaveOrUpdate_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.ItPlanner.RBChecklistRecurrenceDTO>(
-                              new SaveOrUpdate_Request()
-                              {
-                                  Entity = recurrence
-                              });
+            Result<RBChecklistRecurrenceDTO> retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.SaveOrUpdateChecklistRecurrence(new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(recurrence)))).ToSingleResult();
 
             return retval;
         }

@@ -5,6 +5,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
     using global::Bradefen.Host.Messages;
     using global::Bradefen.Interfaces.ItPlaner;
     using DocuBoard.Common.Helper;
+    using DocuBoard.Common.Extensions;
+    using DocuBoard.DAL.Common;
     using DocuBoard.Contracts.Bradefen.ItPlanner;
     using System;
     using System.Collections.Generic;
@@ -25,7 +27,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// <returns> The result of getting the list of virtual object models </returns>
         public async Task<Result<List<RBChecklistVirtualObjectModelDTO>>> GetChecklistVirtualObjectModels(RBChecklistVirtualObjectModelFilter filter)
         {
-            Response<RBChecklistVirtualObjectModelDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.getList(filter);
+            Response<RBChecklistVirtualObjectModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetChecklistVirtualObjectModels(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
             // On failure Data is an empty list, never null, so callers can enumerate it without
             // checking. These list methods set only the flag and leave ExceptionInfoResponse
             // unset.
@@ -50,7 +52,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             // A null customer is sent as 0, so GetNewObjectModels(null) and GetNewObjectModels(0)
             // send the same filter.
             DocuBoard.Contracts.ItPlanner.Filters.ItPlannerNewObjectModelsFilter filter = new DocuBoard.Contracts.ItPlanner.Filters.ItPlannerNewObjectModelsFilter(customerI3D ?? 0);
-            Response<RBChecklistVirtualObjectModelDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.getList(filter);
+            Response<RBChecklistVirtualObjectModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetChecklistVirtualObjectModels(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
             var models = response.getSuccess()
                 ? response.getResult().ToList()
                 : new List<RBChecklistVirtualObjectModelDTO>();
@@ -71,7 +73,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // Data is copied from the response whether or not the call succeeded, so read it only
             // when IsSuccessfull is true.
-            Response<RBChecklistVirtualObjectModelDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.SaveObject(toSave);
+            Response<RBChecklistVirtualObjectModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateChecklistVirtualObjectModel(new Request { Ticket = TicketManager.Ticket }.SetReqObject(toSave)));
 
             return new Result<RBChecklistVirtualObjectModelDTO>()
             {
@@ -90,7 +92,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // The import returns no data. The caller gets only the success flag and any exception
             // info.
-            Response response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.ImportNewObjectModels(modelsToImport);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ImportNewObjectModels(new Request { Ticket = TicketManager.Ticket }.SetReqObject(modelsToImport)));
 
             return new Result()
             {
@@ -108,7 +110,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // The deletion is keyed only by the model i3d. The result carries the flag and
             // exception info but no data.
-            Response response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.DeleteObject(modelI3D);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteChecklistVirtualObjectModel(new Request { Ticket = TicketManager.Ticket }.SetReqObject(modelI3D)));
 
             return new Result()
             {
@@ -127,7 +129,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             // Same null-to-0 mapping as GetNewObjectModels. The summary above treats this as
             // asking for the shared models rather than a customer's.
             DocuBoard.Contracts.ItPlanner.Filters.ItPlannerAllObjectModelsFilter filter = new DocuBoard.Contracts.ItPlanner.Filters.ItPlannerAllObjectModelsFilter(customerI3D ?? 0);
-            Response<RBChecklistVirtualObjectModelDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT_MODEL.getList(filter);
+            Response<RBChecklistVirtualObjectModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetChecklistVirtualObjectModels(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
             var models = response.getSuccess()
                 ? response.getResult().ToList()
                 : new List<RBChecklistVirtualObjectModelDTO>();

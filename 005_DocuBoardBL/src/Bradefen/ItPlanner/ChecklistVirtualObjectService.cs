@@ -4,6 +4,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
     using global::Bradefen.Host.Messages;
     using global::Bradefen.Interfaces.ChecklistArea;
     using DocuBoard.Common.Helper;
+    using DocuBoard.Common.Extensions;
+    using DocuBoard.DAL.Common;
     using DocuBoard.Contracts.Bradefen.ItPlanner;
     using System;
     using System.Collections.Generic;
@@ -23,7 +25,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// <returns> The result of the virtual object get operation. </returns>
         public async Task<Result<List<RBChecklistVirtualObjectDTO>>> GetChecklistVirtualObjects(RBChecklistVirtualObjectFilter filter)
         {
-            Response<RBChecklistVirtualObjectDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT.getList(filter);
+            Response<RBChecklistVirtualObjectDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetChecklistVirtualObjects(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             // A failed call yields an empty list rather than null, and no exception info is passed
             // on.
@@ -46,7 +48,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // Data is taken from the response even when the save failed, so check IsSuccessfull
             // before using it.
-            Response<RBChecklistVirtualObjectDTO> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT.SaveObject(virtualObject);
+            Response<RBChecklistVirtualObjectDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateChecklistVirtualObject(new Request { Ticket = TicketManager.Ticket }.SetReqObject(virtualObject)));
 
             return new Result<RBChecklistVirtualObjectDTO>()
             {
@@ -63,7 +65,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// <returns> The result of the object deletion. </returns>
         public async Task<Result> DeleteChecklistVirtualObjects(int objectI3D)
         {
-            Response response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT.DeleteObject(objectI3D);
+            Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteChecklistVirtualObject(new Request { Ticket = TicketManager.Ticket }.SetReqObject(objectI3D)));
 
             return new Result()
             {
@@ -79,13 +81,13 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// <returns> The result of getting the models with workplans. </returns>
         public async Task<Result<List<ChecklistModelWithWorkplans>>> GetModelWorkplans(List<int> virtualObjectIds)
         {
-            // This lookup goes through SaveObject with a request object, not getList. The given
+            // This lookup sends a request object, not a filter. The given
             // ids are sent as ModelIds, and the response holds a single
             // ChecklistModelWithWorkplans.
-            Response<ChecklistModelWithWorkplans> response = await Rbs.IT_PLANNER.CHECKLIST_VIRTUAL_OBJECT.SaveObject(new RBChecklistModelWorkplanRequest()
+            Response<ChecklistModelWithWorkplans> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetChecklistModelWorkplans(new Request { Ticket = TicketManager.Ticket }.SetReqObject(new RBChecklistModelWorkplanRequest()
             {
                 ModelIds = virtualObjectIds
-            });
+            })));
 
             // The list always has zero or one entry. For example, three ids that succeed still
             // give one element, and a failure gives an empty list.

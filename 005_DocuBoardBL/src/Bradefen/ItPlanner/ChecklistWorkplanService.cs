@@ -9,6 +9,9 @@ using TaldaLia.Bradefen.WebServices.Entities.ItPlanner.Work;
 using TaldaLia.Bradefen.WebServices.Extensions;
 using Bradefen.Interfaces.ItPlaner;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using Bradefen.Host.Messages;
 using Response = Bradefen.Host.Messages.Response;
 
@@ -29,8 +32,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // No filtering happens here. The filter goes to the web service as given, and the
             // returned sequence is copied into a list to match the declared result type.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerGetChecklistWorkplanAssignmentObjectsRequest.DoRequestAuthInternalToken(filter);
-            return response.GetResult(x => x.ToList());
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerGetChecklistWorkplanAssignmentObjects(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -40,8 +43,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         /// <returns>The response as result containing the checklist workplans</returns>
         public async Task<Result<List<RBChecklistWorkplanDTO>>> GetChecklistWorkplans(RBChecklistWorkplanFilter filter)
         {
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerGetChecklistWorkplansRequest.DoRequestAuthInternalToken(filter);
-            return response.GetResult(x => x.ToList());
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerGetChecklistWorkplans(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -53,8 +56,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // Saving and updating go through the same post request. This method never tells the
             // two apart, and the answer is handed on unchanged.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerPostChecklistWorkplanRequest.DoRequestAuthInternalToken(checklistWorkplanDto);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerPostChecklistWorkplan(new Request { Ticket = TicketManager.Ticket }.SetReqObject(checklistWorkplanDto)));
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -67,8 +70,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             // The parameter type and the called request class share a name. The full namespace
             // here picks the class that sends the call, so shortening it could bind to the
             // parameter's type instead.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerUpdateChecklistWorkplanRecurrenceI3DRequest.DoRequestAuthInternalToken(request);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerUpdateChecklistWorkplanRecurrenceI3D(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request)));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -80,8 +83,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // The filter is forwarded unchanged, so nothing here limits how many workplans it
             // selects for deletion.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerDeleteChecklistWorkplanRequest.DoRequestAuthInternalToken(filter);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerDeleteChecklistWorkplan(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -94,8 +97,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             // As in the recurrence update, the full namespace keeps the called request class apart
             // from the same-named parameter type. The copied workplans come back as a sequence and
             // are turned into a list.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerCopyChecklistWorkplansRequest.DoRequestAuthInternalToken(request);
-            return response.GetResult(x => x.ToList());
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerCopyChecklistWorkplans(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request)));
+            return response.ToResult();
         } 
 
         /// <summary>
@@ -106,8 +109,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         public async Task<Result> DeleteAssignmentsByI3D(IList<int> assignmentI3Ds)
         {
             // The ids are sent as given, with no local check for an empty list or duplicates.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerDeleteChecklistWorkplanAssignmentsByI3Ds.DoRequestAuthInternalToken(assignmentI3Ds);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerDeleteChecklistWorkplanAssignmentsByI3Ds(new Request { Ticket = TicketManager.Ticket }.SetReqObject(assignmentI3Ds)));
+            return response.ToResult();
         }
         /// <summary>
         /// Saves or updates an assignment for a workplan to a checklist
@@ -118,8 +121,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             List<RBChecklistWorkplanAssignmentObjectsDTO> assignments)
         {
             // All assignments travel in one request, and the answer is turned into a list.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerSaveOrUpdateWorkplanAssignmentObjectRequest.DoRequestAuthInternalToken(assignments);
-            return response.GetResult(x => x.ToList());
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerSaveOrUpdateWorkplanAssignmentObject(new Request { Ticket = TicketManager.Ticket }.SetReqObject(assignments)));
+            return response.ToResult();
         }
     }
 }

@@ -7,6 +7,9 @@ using TaldaLia.Bradefen.WebServices.Entities.ItPlanner.Work;
 using TaldaLia.Bradefen.WebServices.Extensions;
 using Bradefen.Interfaces.ItPlaner;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using Bradefen.Host.Messages;
 using Response = Bradefen.Host.Messages.Response;
 
@@ -26,8 +29,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // The filter goes to the web service as given. The returned sequence is copied into a
             // list to match the declared result type.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerGetChecklistWorkstepsRequest.DoRequestAuthInternalToken(filter);
-            return response.GetResult(x => x.ToList());
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerGetChecklistWorksteps(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ToResult();
         }
 
         /// <summary>
@@ -39,8 +42,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // One post request serves both saving and updating, and the returned workstep is
             // handed on unchanged.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerPostChecklistWorksetpRequest.DoRequestAuthInternalToken(checklistWorkstepDto);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerPostChecklistWorksetp(new Request { Ticket = TicketManager.Ticket }.SetReqObject(checklistWorkstepDto)));
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -52,8 +55,8 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
         {
             // The filter is forwarded unchanged, so nothing here limits how many worksteps it
             // selects for deletion.
-            var response = await DocuBoard.RestRequests.Bradefen.ItPlaner.ItPlannerDeleteChecklistWorkstepRequest.DoRequestAuthInternalToken(filter);
-            return response.GetResult(x => x);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.ItPlannerDeleteChecklistWorkstep(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ToResult();
         }
     }
 }

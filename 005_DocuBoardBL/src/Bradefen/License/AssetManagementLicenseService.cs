@@ -8,15 +8,15 @@ using System.ComponentModel.Composition;
 using Bradefen.Interfaces.License;
 using System.Runtime.CompilerServices;
 using DocuBoard.Contracts.Bradefen.License;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen.License
 {
     /// <summary>
-    /// Thin pass-through to the backend. Each method builds one request message, sends it through
-    /// the shared endpoint and returns the reply Result unchanged. Nothing here validates, caches
-    /// or retries. Every message type is written with global:: because inside namespace
-    /// DocuBoard.BL.Bradefen.License a bare "Bradefen" binds to DocuBoard.BL.Bradefen, not to the root
-    /// Bradefen namespace.
+    /// Thin pass-through to the backend. Each method makes one web service call and maps its
+    /// answer to a Result. Nothing here validates, caches or retries.
     /// </summary>
     public class AssetManagementLicenseService : IAssetManagementLicenseService
     {
@@ -27,18 +27,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseContainerDTO>>>
             SaveOrUpdateAssetManagementLicenseContainer(List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseContainerDTO> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseContainer.SaveOrUpdate_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseContainer.SaveOrUpdate_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseContainerDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseContainer.SaveOrUpdate_Request()
-                              {
-                                  // ToArray copies the list, so changes made to data after this
-                                  // call do not reach the request. A null list throws here before
-                                  // anything is sent. An empty list is still sent as an empty
-                                  // array.
-                                  Entities = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.SaveOrUpdateAssetManagementLicenseContainer(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -49,16 +39,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseContainerDTO>>>
             GetAssetManagementLicenseContainerByFilter(AssetManagementLicenseContainerFilter data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseContainer.Load_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseContainer.Load_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseContainerDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseContainer.Load_Request()
-                              {
-                                  // The filter object goes into the request as is. It is not
-                                  // copied and not checked for null here.
-                                  Filter = data
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.GetAssetManagementLicenseContainerByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -69,16 +51,8 @@ namespace DocuBoard.BL.Bradefen.License
         /// </summary>
         public async Task<Result> DeleteAssetManagementLicenseContainer(List<int> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseContainer.Delete_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseContainer.Delete_Response>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseContainer.Delete_Request()
-                              {
-                                  // Same rules as the save: a null list throws before sending, an
-                                  // empty list is still sent, and duplicate ids are passed on
-                                  // unchanged.
-                                  Ids = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.DeleteAssetManagementLicenseContainer(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -91,16 +65,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseProductDTO>>>
             SaveOrUpdateAssetManagementLicenseProduct(List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseProductDTO> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseProduct.SaveOrUpdate_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseProduct.SaveOrUpdate_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseProductDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseProduct.SaveOrUpdate_Request()
-                              {
-                                  // The copy and null rules from the container save apply to every
-                                  // Entities and Ids assignment in this class.
-                                  Entities = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.SaveOrUpdateAssetManagementLicenseProduct(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -108,27 +74,16 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseProductDTO>>>
             GetAssetManagementLicenseProductByFilter(AssetManagementLicenseProductFilter data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseProduct.Load_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseProduct.Load_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseProductDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseProduct.Load_Request()
-                              {
-                                  Filter = data
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.GetAssetManagementLicenseProductByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
         
         public async Task<Result> DeleteAssetManagementLicenseProduct(List<int> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseProduct.Delete_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseProduct.Delete_Response>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseProduct.Delete_Request()
-                              {
-                                  Ids = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.DeleteAssetManagementLicenseProduct(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -136,14 +91,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseSoftwareDTO>>>
             SaveOrUpdateAssetManagementLicenseSoftware(List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseSoftwareDTO> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseSoftware.SaveOrUpdate_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseSoftware.SaveOrUpdate_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseSoftwareDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseSoftware.SaveOrUpdate_Request()
-                              {
-                                  Entities = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.SaveOrUpdateAssetManagementLicenseSoftware(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -151,27 +100,16 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseSoftwareDTO>>>
             GetAssetManagementLicenseSoftwareByFilter(AssetManagementLicenseSoftwareFilter data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Load_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Load_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseSoftwareDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Load_Request()
-                              {
-                                  Filter = data
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.GetAssetManagementLicenseSoftwareByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
         
         public async Task<Result> DeleteAssetManagementLicenseSoftware(List<int> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Delete_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Delete_Response>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseSoftware.Delete_Request()
-                              {
-                                  Ids = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.DeleteAssetManagementLicenseSoftware(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -179,14 +117,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseLicenseSourceDTO>>>
             SaveOrUpdateAssetManagementLicenseLicenseSource(List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseLicenseSourceDTO> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.SaveOrUpdate_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.SaveOrUpdate_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseLicenseSourceDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.SaveOrUpdate_Request()
-                              {
-                                  Entities = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.SaveOrUpdateAssetManagementLicenseLicenseSource(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -194,14 +126,8 @@ namespace DocuBoard.BL.Bradefen.License
         public async Task<Result<List<TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseLicenseSourceDTO>>>
             GetAssetManagementLicenseLicenseSourceByFilter(AssetManagementLicenseLicenseSourceFilter data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Load_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Load_Response,
-                              TaldaLia.Bradefen.WebServices.Entities.License.AssetManagementLicenseLicenseSourceDTO>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Load_Request()
-                              {
-                                  Filter = data
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.GetAssetManagementLicenseLicenseSourceByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }
@@ -212,13 +138,8 @@ namespace DocuBoard.BL.Bradefen.License
         /// </summary>
         public async Task<Result> DeleteAssetManagementLicenseLicenseSource(List<int> data)
         {
-            var retval = await BradefenConnectionManager.BradefenEndpoint
-                          .SendStandardMessage<global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Delete_Request,
-                              global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Delete_Response>(
-                              new global::Bradefen.Messages.License.AssetManagementLicenseLicenseSource.Delete_Request()
-                              {
-                                  Ids = data.ToArray()
-                              });
+            var retval = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                          .CallAsync(api => api.DeleteAssetManagementLicenseLicenseSource(new Request { Ticket = TicketManager.Ticket }.SetReqObject(data)))).ToResult();
 
             return retval;
         }

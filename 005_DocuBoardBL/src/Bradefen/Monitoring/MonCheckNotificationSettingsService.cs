@@ -8,6 +8,9 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification.MonActiv
 using Bradefen.Host.Model;
 using DocuBoard.BL.decorators;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using Bradefen.Interfaces.Monitoring;
 using Bradefen.Interfaces.Monitoring.MonApplicationPackageHistoryElement;
@@ -33,7 +36,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
         var res = new Result<List<MonCheckNotificationSettingDTO>>();
         // The filter is forwarded as given. A null filter or one without criteria is not checked
         // here, so what it matches is decided remotely.
-        var monCheckNotificationSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationSettings(filter);
+        var monCheckNotificationSettingResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationSettingResponse.HasErrors)
         {
@@ -50,7 +53,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
         var res = new Result<List<MonCheckNotificationSettingDTO>>();
         // listToSave is forwarded as is; a null or empty list is not screened before the remote
         // call.
-        var saveNotificationSettingsResponse = await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationSettings(listToSave);
+        var saveNotificationSettingsResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveNotificationSettingsResponse.HasErrors)
         {
@@ -70,7 +73,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     public async Task<Result<List<int>>> DeleteNotificationSettings(MonCheckNotificationSettingsFilter filter)
     {
         var res = new Result<List<int>>();
-        var deleteNotificationSettingsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationSettings(filter);
+        var deleteNotificationSettingsResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteNotificationSettingsResponse.HasErrors)
         {
@@ -91,7 +94,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>();
         var monCheckNotificationSettingsCustomerAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.GetMonCheckNotificationSettingsCustomerAssignments(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationSettingsCustomerAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
 
@@ -103,7 +106,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>();
         var saveMonCheckNotificationSettingsCustomerAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
 
@@ -119,7 +122,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<int>>();
         var deleteMonCheckNotificationSettingsCustomerAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationSettingsCustomerAssignments(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationSettingsCustomerAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors)
         {
@@ -140,7 +143,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationHelpdeskSettingDTO>>();
         var monCheckNotificationHelpdeskSettingsResponse =
-            await ICClientMgrService.MonitoringService.GetMonCheckNotificationHelpdeskSettings(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationHelpdeskSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
 
@@ -151,7 +154,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationHelpdeskSettingDTO>>();
         var saveMonCheckNotificationHelpdeskSettingsResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationHelpdeskSettings(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationHelpdeskSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
 
@@ -162,7 +165,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<int>>();
         var deleteMonCheckNotificationHelpdeskSettingsResponse =
-            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationHelpdeskSettings(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationHelpdeskSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationHelpdeskSettingsResponse.HasErrors)
         {
@@ -181,7 +184,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>();
         var monCheckNotificationHelpdeskEmployeeAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.GetMonCheckNotificationHelpdeskSettingsEmployeeAssignments(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationHelpdeskSettingsEmployeeAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
 
@@ -193,7 +196,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>();
         var saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationHelpdeskSettingsEmployeeAssignments(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationHelpdeskSettingsEmployeeAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
 
@@ -209,7 +212,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<int>>();
         var deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationHelpdeskSettingsEmployeeAssignments(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationHelpdeskSettingsEmployeeAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors)
         {
@@ -230,7 +233,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     public async Task<Result<List<MonCheckNotificationEmailSettingDTO>>> GetMonCheckNotificationEmailSettings(MonCheckNotificationEmailSettingFilter filter)
     {
         var res = new Result<List<MonCheckNotificationEmailSettingDTO>>();
-        var monCheckNotificationEmailSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationEmailSettings(filter);
+        var monCheckNotificationEmailSettingResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationEmailSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
@@ -241,7 +244,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationEmailSettingDTO>>();
         var saveMonCheckNotificationEmailSettingResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationEmailSettings(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationEmailSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationEmailSettingResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
@@ -251,7 +254,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     public async Task<Result<List<int>>> DeleteMonCheckNotificationEmailSettings(MonCheckNotificationEmailSettingFilter filter)
     {
         var res = new Result<List<int>>();
-        var deleteMonCheckNotificationEmailSettingsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationEmailSettings(filter);
+        var deleteMonCheckNotificationEmailSettingsResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationEmailSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationEmailSettingsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailSettingsResponse.Errors.First().ToString());
 
@@ -262,7 +265,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationEmailRecipientDTO>>();
         // This variable holds the recipients response despite its name.
-        var monCheckNotificationEmailSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationEmailRecipients(filter);
+        var monCheckNotificationEmailSettingResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationEmailRecipients(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
@@ -273,7 +276,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationEmailRecipientDTO>>();
         var saveMonCheckNotificationEmailRecipientDTOResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationEmailRecipients(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationEmailRecipients(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationEmailRecipientDTOResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailRecipientDTOResponse.Errors.First().ToString());
 
@@ -287,7 +290,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     public async Task<Result<List<int>>> DeleteMonCheckNotificationEmailRecipients(MonCheckNotificationEmailRecipientFilter filter)
     {
         var res = new Result<List<int>>();
-        var deleteMonCheckNotificationEmailRecipientsResponse = await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationEmailRecipients(filter);
+        var deleteMonCheckNotificationEmailRecipientsResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationEmailRecipients(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationEmailRecipientsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailRecipientsResponse.Errors.First().ToString());
 
@@ -307,7 +310,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>();
         var monActivityFeedNotificationSettingCustomerAssignmentResponse =
-            await ICClientMgrService.MonitoringService.GetMonActivityFeedNotificationAssignmentByFilter(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonActivityFeedNotificationAssignmentByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monActivityFeedNotificationSettingCustomerAssignmentResponse.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignmentResponse.Errors.First().ToString());
 
@@ -322,7 +325,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonActivityFeedNotificationSettingCustomerAssignmentDTO>>();
         var monActivityFeedNotificationSettingCustomerAssignment =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonActivityFeedNotificationAssignments(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonActivityFeedNotificationAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (monActivityFeedNotificationSettingCustomerAssignment.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignment.Errors.First().ToString());
 
@@ -337,7 +340,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result();
         var deleteMonActivityFeedNotificationAssignmentsResponse =
-            await ICClientMgrService.MonitoringService.DeleteMonActivityFeedNotificationAssignments(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonActivityFeedNotificationAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonActivityFeedNotificationAssignmentsResponse.HasErrors) return res.Error(deleteMonActivityFeedNotificationAssignmentsResponse.Errors.First().ToString());
 
@@ -357,7 +360,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     public async Task<Result<List<MonCheckNotificationMobilePushSettingDTO>>> GetNotificationMobilePushSettings(MonCheckNotificationMobilePushSettingsFilter filter)
     {
         var res = new Result<List<MonCheckNotificationMobilePushSettingDTO>>();
-        var monCheckNotificationMobilePushSettingResponse = await ICClientMgrService.MonitoringService.GetMonCheckNotificationMobilePushSettings(filter);
+        var monCheckNotificationMobilePushSettingResponse = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationMobilePushSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationMobilePushSettingResponse.HasErrors)
         {
@@ -371,7 +374,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationMobilePushSettingDTO>>();
         var saveMonCheckNotificationMobilePushSettingResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMonCheckNotificationMobilePushSettings(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonCheckNotificationMobilePushSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationMobilePushSettingResponse.HasErrors)
         {
@@ -385,7 +388,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<int>>();
         var deleteMonCheckNotificationMobilePushSettingsResponse =
-            await ICClientMgrService.MonitoringService.DeleteMonCheckNotificationMobilePushSettings(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMonCheckNotificationMobilePushSettings(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationMobilePushSettingsResponse.HasErrors)
         {
@@ -402,7 +405,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>();
         var monCheckNotificationMobilePushSettingAssignedDevicesResponse =
-            await ICClientMgrService.MonitoringService.GetMonCheckNotificationMobilePushSettingAssignedDevices(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonCheckNotificationMobilePushSettingAssignedDevices(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (monCheckNotificationMobilePushSettingAssignedDevicesResponse.HasErrors)
         {
@@ -422,7 +425,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<MonCheckNotificationMobilePushSettingAssignedDeviceDTO>>();
         var saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateMobilePushSettingAssignedDevices(listToSave);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMobilePushSettingAssignedDevices(new Request { Ticket = TicketManager.Ticket }.SetReqObject(listToSave)));
 
         if (saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.HasErrors)
         {
@@ -437,7 +440,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
         var res = new Result<List<int>>();
         // The remote delete is likewise named without the MonCheckNotification prefix.
         var deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse =
-            await ICClientMgrService.MonitoringService.DeleteMobilePushSettingAssignedDevices(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteMobilePushSettingAssignedDevices(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.HasErrors)
         {
@@ -455,7 +458,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>();
         var zenvirixMobilePhonePushNotificationTokensResponse =
-            await ICClientMgrService.MonitoringService.GetZenvirixMobilePhonePushNotificationTokens(filter);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetZenvirixMobilePhonePushNotificationTokens(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
         if (zenvirixMobilePhonePushNotificationTokensResponse.HasErrors)
         {
@@ -474,7 +477,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
     {
         var res = new Result<List<ZenvirixMobilePhonePushNotificationTokenDTO>>();
         var zenvirixMobilePhonePushNotificationTokenResponse =
-            await ICClientMgrService.MonitoringService.SaveOrUpdateZenvirixMobilePhonePushNotificationTokens(tokens);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateZenvirixMobilePhonePushNotificationTokens(new Request { Ticket = TicketManager.Ticket }.SetReqObject(tokens)));
 
         if (zenvirixMobilePhonePushNotificationTokenResponse.HasErrors)
         {
