@@ -43,7 +43,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.SaveRemoteConnection(new Request { Ticket = TicketManager.Ticket }, remoteConnectionDto))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<bool>> DeleteRemoteConnectionById(int id)
@@ -52,7 +52,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.DeleteRemoteConnectionById(new Request { Ticket = TicketManager.Ticket }, id))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
         #endregion
 
@@ -87,7 +87,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.SaveRemoteCredential(new Request { Ticket = TicketManager.Ticket }, remoteCredentialDto))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
         #endregion
 
@@ -107,7 +107,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.SaveRemoteRdpMetadata(new Request { Ticket = TicketManager.Ticket }, remoteRdpMetadataDto))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -120,7 +120,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.DeleteRemoteRdpMetadataByConnectionId(new Request { Ticket = TicketManager.Ticket }, connectionId))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
         #endregion
 
@@ -144,7 +144,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.SaveRemoteRdpLocalDrive(new Request { Ticket = TicketManager.Ticket }, remoteRdpLocalDriveDto))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.DeleteRemoteRdpLocalDriveByRdpMetadataId(new Request { Ticket = TicketManager.Ticket }, rdpMetadataId))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
         #endregion
 
@@ -176,7 +176,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.SaveRemoteVncMetadata(new Request { Ticket = TicketManager.Ticket }, remoteVncMetadataDto))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(f => f.DeleteRemoteVncMetadataByConnectionId(new Request { Ticket = TicketManager.Ticket }, connectionId))
                 .ConfigureAwait(false);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
         #endregion
     }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Bradefen.BradefenConnection;
 using TaldaLia.Bradefen.WebServices.Core.WebClients;
  using Bradefen.Host.Client;
@@ -20,7 +23,7 @@ namespace DocuBoard.BL.Bradefen.BradefenConnection
         {
             try
             {
-                var response = await BradefenConnectionClient.GetHelpdeskTypes(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetBradefenConnectionHelpdeskTypes(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 // A null response and a response flagged as failed both map to the same error
                 // result, so callers cannot tell them apart.
@@ -50,7 +53,7 @@ namespace DocuBoard.BL.Bradefen.BradefenConnection
                     Enabled = true,
                 };
 
-                var response = await BradefenConnectionClient.GetCategories(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetBradefenConnectionCategories(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -72,7 +75,7 @@ namespace DocuBoard.BL.Bradefen.BradefenConnection
                 // Unlike the category and priority queries, this filter sets nothing, so no
                 // Enabled restriction is applied to statuses.
                 var filter = new BradefenConnectionHelpdeskStatusFilter();
-                var response = await BradefenConnectionClient.GetStatus(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetBradefenConnectionStatus(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -97,7 +100,7 @@ namespace DocuBoard.BL.Bradefen.BradefenConnection
                     Enabled = true,
                 };
 
-                var response = await BradefenConnectionClient.GetPriorities(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetBradefenConnectionPriorities(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -116,9 +119,7 @@ namespace DocuBoard.BL.Bradefen.BradefenConnection
         {
             try
             {
-                // This goes through BradefenClientClient, not the BradefenConnectionClient used by
-                // the lookups above.
-                var response = await BradefenClientClient.SyncCustomers();
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SyncBradefenCustomers(new Request { Ticket = TicketManager.Ticket }));
 
                 if (response == null || response.IsCallSuccess == false)
                 {

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bradefen.Interfaces.Dalrotia;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Dalrotia;
 using TaldaLia.Bradefen.WebServices.Entities.Dalrotia;
 
@@ -17,7 +20,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
                 // The global:: prefix is required because inside DocuBoard.BL.Bradefen.Dalrotia a bare
                 // Bradefen would bind to DocuBoard.BL.Bradefen instead of the top-level Bradefen
                 // namespace.
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileAssignmentClient.GetAssetManagementDalrotiaSchedulerProfileAssignment(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetAssetManagementDalrotiaSchedulerProfileAssignment(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 // A null response and a failed call give the same error result, so the caller
                 // cannot distinguish them.
@@ -40,7 +43,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
             {
                 // The whole list goes to the service in one call. On success the value is the list
                 // the service returns, not toSave itself.
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileAssignmentClient.SaveOrUpdateAssetManagementDalrotiaSchedulerProfileAssignment(toSave);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateAssetManagementDalrotiaSchedulerProfileAssignment(new Request { Ticket = TicketManager.Ticket }.SetReqObject(toSave)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -59,7 +62,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
         {
             try
             {
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileAssignmentClient.DeleteAssetManagementDalrotiaSchedulerProfileAssignment(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteAssetManagementDalrotiaSchedulerProfileAssignment(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bradefen.Interfaces.Dalrotia;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Dalrotia;
 using TaldaLia.Bradefen.WebServices.Entities.Dalrotia;
 
@@ -20,7 +23,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
             {
                 // global:: keeps Bradefen from resolving to the enclosing DocuBoard.BL.Bradefen
                 // namespace.
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileClient.GetAssetManagementDalrotiaSchedulerProfile(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetAssetManagementDalrotiaSchedulerProfile(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -41,7 +44,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
             {
                 // All profiles in toSave go in a single call. On success the returned list comes
                 // from the service response, not the input.
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileClient.SaveOrUpdateAssetManagementDalrotiaSchedulerProfile(toSave);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateAssetManagementDalrotiaSchedulerProfile(new Request { Ticket = TicketManager.Ticket }.SetReqObject(toSave)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {
@@ -62,7 +65,7 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
             {
                 // The filter is passed to the service as is; nothing in this method limits what
                 // gets deleted.
-                var response = await global::Bradefen.Host.Client.AssetManagementDalrotiaSchedulerProfileClient.DeleteAssetManagementDalrotiaSchedulerProfile(filter);
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteAssetManagementDalrotiaSchedulerProfile(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
                 if (response == null || response.IsCallSuccess == false)
                 {

@@ -1,6 +1,9 @@
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
 using Bradefen.Host.Messages;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using GarteRex.WebServices.Core.Exceptions;
@@ -11,15 +14,15 @@ using static TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDe
 namespace DocuBoard.BL.Bradefen.Monitoring
 {
     /// <summary>
-    /// Each method makes one remote connector call and passes the response through
-    /// FinalizeResponseAndGetResult, so callers only get the result after that check.
+    /// Each method makes one web service call and passes the response through
+    /// ThrowIfError, so callers only get the result after that check.
     /// </summary>
     public class MonConditionalAssignmentService : IMonConditionalAssignmentService
     {
         public async Task<List<MonConditionalAssignmentDTO>> GetMonConditionalAssignments(MonConditionalAssignmentFilter filter)
         {
-            Response<MonConditionalAssignmentDTO> response = await ExecuteConnector.MonConditionalAssignmentService.Get(filter);
-            return FinalizeResponseAndGetResult(response);
+            Response<MonConditionalAssignmentDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetMonConditionalAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
+            return response.ThrowIfError();
         }
 
         /// <summary>
@@ -28,8 +31,8 @@ namespace DocuBoard.BL.Bradefen.Monitoring
         /// </summary>
         public async Task<List<MonConditionalAssignmentDTO>> SaveOrUpdateMonConditionalAssignments(List<MonConditionalAssignmentDTO> assignments)
         {
-            Response<MonConditionalAssignmentDTO> response = await ExecuteConnector.MonConditionalAssignmentService.SaveOrUpdate(assignments);
-            return FinalizeResponseAndGetResult(response);
+            Response<MonConditionalAssignmentDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateMonConditionalAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(assignments)));
+            return response.ThrowIfError();
         }
 
         /// <summary>
@@ -38,8 +41,8 @@ namespace DocuBoard.BL.Bradefen.Monitoring
         /// </summary>
         public async Task<List<AssetManagementDeviceTreeInformationDTO>> GetAssignedDevicesByConditionalAssignment(MonConditionalAssignmentDTO assignment)
         {
-            Response<AssetManagementDeviceTreeInformationDTO> response = await ExecuteConnector.DeviceTreeInformationService.GetAssignedDevicesByConditionalAssignment(assignment);
-            return FinalizeResponseAndGetResult(response);
+            Response<AssetManagementDeviceTreeInformationDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetAssignedDevicesByConditionalAssignment(new Request { Ticket = TicketManager.Ticket }.SetReqObject(assignment)));
+            return response.ThrowIfError();
         }
     }
 }

@@ -32,7 +32,7 @@ namespace DocuBoard.BL.Bradefen.PasswordManager
     /// </summary>
     public class NetworkMapConnector : INetworkMapConnector
     {
-        private readonly BradefenWebService _webService;
+        private readonly global::TaldaLia.Bradefen.WebServices.Connections.BradefenWebService _webService;
 
         public NetworkMapConnector()
         {

@@ -1,6 +1,9 @@
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Bradefen.Deployment.DeploymentRules;
 using System.Collections.Generic;
 using System.Linq;
@@ -17,8 +20,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
     {
         public async Task<Result<List<DeploymentRuleDTO>>> GetDeploymentRules(DeploymentRuleFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules().QueryAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetDeploymentRules(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<DeploymentRuleDTO>>();
 
@@ -34,8 +36,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<DeploymentRuleDTO>>> SaveOrUpdateDeploymentRules(
             List<DeploymentRuleDTO> oldEntities)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment().DeploymentRules()
-                .SaveOrUpdateAsync(oldEntities);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateDeploymentRules(new Request { Ticket = TicketManager.Ticket }.SetReqObject(oldEntities)));
 
             var result = new Result<List<DeploymentRuleDTO>>();
 
@@ -49,9 +50,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
 
         public async Task<Result<List<int>>> DeleteDeploymentRules(DeploymentRuleFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules()
-                .DeleteAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteDeploymentRules(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<int>>();
 
@@ -70,9 +69,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<OuToDeploymentRuleAssignmentDTO>>> GetOuToDeploymentRuleAssignments(
             OuToDeploymentRuleAssignmentFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules().OuToDeploymentRuleAssignments()
-                .QueryAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetOuToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<OuToDeploymentRuleAssignmentDTO>>();
 
@@ -85,8 +82,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<OuToDeploymentRuleAssignmentDTO>>> SaveOrUpdateOuToDeploymentRuleAssignments(
             List<OuToDeploymentRuleAssignmentDTO> oldEntities)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment().DeploymentRules()
-                .OuToDeploymentRuleAssignments().SaveOrUpdateAsync(oldEntities);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdateOuToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(oldEntities)));
 
             var result = new Result<List<OuToDeploymentRuleAssignmentDTO>>();
 
@@ -99,9 +95,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<int>>> DeleteOuToDeploymentRuleAssignments(
             OuToDeploymentRuleAssignmentFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules()
-                .OuToDeploymentRuleAssignments().DeleteAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeleteOuToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<int>>();
 
@@ -118,9 +112,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<PackageToDeploymentRuleAssignmentDTO>>> GetPackageToDeploymentRuleAssignments(
             PackageToDeploymentRuleAssignmentFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules().PackageToDeploymentRuleAssignments()
-                .QueryAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetPackageToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<PackageToDeploymentRuleAssignmentDTO>>();
 
@@ -134,8 +126,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
             SaveOrUpdatePackageToDeploymentRuleAssignments(
                 List<PackageToDeploymentRuleAssignmentDTO> oldEntities)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment().DeploymentRules()
-                .PackageToDeploymentRuleAssignments().SaveOrUpdateAsync(oldEntities);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdatePackageToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(oldEntities)));
 
             var result = new Result<List<PackageToDeploymentRuleAssignmentDTO>>();
 
@@ -148,9 +139,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.DeploymentRules
         public async Task<Result<List<int>>> DeletePackageToDeploymentRuleAssignments(
             PackageToDeploymentRuleAssignmentFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .DeploymentRules().PackageToDeploymentRuleAssignments()
-                .DeleteAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeletePackageToDeploymentRuleAssignments(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<int>>();
 

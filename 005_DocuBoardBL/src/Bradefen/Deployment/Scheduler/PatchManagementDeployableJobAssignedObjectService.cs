@@ -1,6 +1,9 @@
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using Bradefen.Host.Messages;
 using DocuBoard.Contracts.Bradefen.Deployment.Scheduler;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,9 +21,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.Scheduler
         public async Task<Result<List<PatchManagementDeployableJobAssignedObjectDTO>>> GetAssignedObjects(
             PatchManagementDeployableJobAssignedObjectFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .Scheduler().PatchManagementDeployableJobAssignedObjects()
-                .QueryAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.GetPatchManagementDeployableJobAssignedObjects(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<PatchManagementDeployableJobAssignedObjectDTO>>();
 
@@ -36,8 +37,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.Scheduler
         public async Task<Result<List<PatchManagementDeployableJobAssignedObjectDTO>>> SaveOrUpdateAssignedObjects(
             List<PatchManagementDeployableJobAssignedObjectDTO> objects)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .Scheduler().PatchManagementDeployableJobAssignedObjects().SaveOrUpdateAsync(objects);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.SaveOrUpdatePatchManagementDeployableJobAssignedObjects(new Request { Ticket = TicketManager.Ticket }.SetReqObject(objects)));
 
             var result = new Result<List<PatchManagementDeployableJobAssignedObjectDTO>>();
 
@@ -53,8 +53,7 @@ namespace DocuBoard.BL.Bradefen.Deployment.Scheduler
         public async Task<Result<List<int>>> DeleteAssignedObjects(
             PatchManagementDeployableJobAssignedObjectFilter filter)
         {
-            var response = await connector.Connector.DocuBoard().PackageDeployment()
-                .Scheduler().PatchManagementDeployableJobAssignedObjects().DeleteAsync(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.DeletePatchManagementDeployableJobAssignedObjects(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter)));
 
             var result = new Result<List<int>>();
 
