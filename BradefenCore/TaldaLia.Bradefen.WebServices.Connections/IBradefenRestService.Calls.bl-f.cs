@@ -167,5 +167,23 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.Lists.PagingList<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDeviceResultDTO>>> GetMonJobsPagedResults(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobResultPagingRequest> request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.AppRightPreviewDTO>> GetBrimevanRelevantRights(Request request);
         Task<Response> RemoveMembersFromGroups(Request request, global::Bradefen.Data.WebServices.Administration.GroupUserAssignmentFilter filter);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDTO>> ServerRackGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDTO>> ServerRackSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDTO>> request);
+        Task<Response> ServerRackDeleteMultiple(Request<List<int>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackItemDTO>> ServerRackItemGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackItemFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackItemDTO>> ServerRackItemSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackItemDTO>> request);
+        Task<Response> ServerRackItemDeleteMultiple(Request<List<int>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeCategoryDTO>> ServerRackTreeCategoryGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeCategoryFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeManufacturerDTO>> ServerRackTreeManufacturerGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeManufacturerFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeTemplateDTO>> ServerRackTreeTemplateGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeTemplateFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeCategoryDTO>> ServerRackTreeCategorySaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeCategoryDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeManufacturerDTO>> ServerRackTreeManufacturerSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeManufacturerDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeTemplateDTO>> ServerRackTreeTemplateSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeTemplateDTO>> request);
+        Task<Response> ServerRackTreeCategoryDeleteByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeCategoryFilter> request);
+        Task<Response> ServerRackTreeManufacturerDeleteByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeManufacturerFilter> request);
+        Task<Response> ServerRackTreeTemplateDeleteByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackTreeTemplateFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> ServerRackDeviceImageSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> ServerRackDeviceImageGetByFilter(Request<global::Bradefen.Interfaces.ServerRack.ServerRackDeviceImageFilter> request);
+        Task<Response> ServerRackDeviceImageDeleteMultiple(Request<List<int>> request);
     }
 }
