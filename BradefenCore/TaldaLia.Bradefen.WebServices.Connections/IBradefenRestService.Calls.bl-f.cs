@@ -185,5 +185,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> ServerRackDeviceImageSaveMultiple(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ServerRackDeviceImageDTO>> ServerRackDeviceImageGetByFilter(Request<global::Bradefen.Interfaces.ServerRack.ServerRackDeviceImageFilter> request);
         Task<Response> ServerRackDeviceImageDeleteMultiple(Request<List<int>> request);
+        Task<Response<byte[]>> GetReportPdfStream(global::Bradefen.Host.RestRequests.GetReportPdfStreamRequest request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementNetworkMapItemDTO>> GetDetailsFromMacAddress(Request<IList<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap.GetDeviceDetailsByMacAddressRequestDeviceDetails>> request);
     }
 }

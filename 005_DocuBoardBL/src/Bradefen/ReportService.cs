@@ -31,7 +31,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportGroupsComplete(new Request { Ticket = TicketManager.Ticket }));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<ReportGroupDTO>> GetDocumentationReportGroup()
@@ -39,7 +39,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(
                 x => x.GetReportGroupsComplete(new Request { Ticket = TicketManager.Ticket }));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<byte[]>> GetReportAsPdf(GetReportPdfStreamRequest request)
@@ -48,7 +48,7 @@ namespace DocuBoard.BL.Bradefen
                 x => x.GetReportPdfStream(request),
                 ContentType.Json);
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<ReportGroupDTO>>> GetReportGroupsComplete()

@@ -77,7 +77,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }));
 
-                var response = (await responseTask).ToResult<AppRightPreviewDTO>();
+                var response = (await responseTask).ToIListResult();
 
                 if (response.IsSuccess)
                 {

@@ -35,7 +35,7 @@ namespace DocuBoard.BL.Bradefen.Login
                 Ticket = TicketManager.Ticket,
                 Data = request,
             }));
-            var result = response.ToResult();
+            var result = response.ToSingleResult();
             return result;
         }
 

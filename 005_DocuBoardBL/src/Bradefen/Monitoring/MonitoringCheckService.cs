@@ -117,7 +117,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring
                 Ticket = TicketManager.Ticket
             }, request));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<MonitoringCustomerDashboardOverviewDTO>>> GetMonitoringCustomerDashboardOverviews(MonitoringDashboardFilter filter)

@@ -29,7 +29,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring
                {
                    Ticket = TicketManager.Ticket
                }.SetReqObject(request))))
-                .ToActionResult();
+                .ToResult();
         }
         public async Task<Result<MonSettingDTO>> GetMonSettings()
         {
