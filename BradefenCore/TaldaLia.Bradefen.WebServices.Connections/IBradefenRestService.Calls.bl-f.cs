@@ -187,5 +187,35 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> ServerRackDeviceImageDeleteMultiple(Request<List<int>> request);
         Task<Response<byte[]>> GetReportPdfStream(global::Bradefen.Host.RestRequests.GetReportPdfStreamRequest request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementNetworkMapItemDTO>> GetDetailsFromMacAddress(Request<IList<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap.GetDeviceDetailsByMacAddressRequestDeviceDetails>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDeviceDTO>> WindowsUpdateDistinctGetDevices(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDeviceDTO>> WindowsUpdateGetFilteredUpdateDevices(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.FilteredWindowsUpdateRequest> request);
+        Task<Response<int>> WindowsUpdateDeviceInformationCountGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.FilteredWindowsUpdateRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDTO>> WindowsUpdateGetFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDTO>> WindowsUpdateSaveOrUpdate(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDeviceInformationDTO>> WindowsUpdateDeviceInformationGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateDeviceInformationFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDeviceInformationDTO>> WindowsUpdateDeviceInformationSaveOrUpdate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateDeviceInformationDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateCategoryDTO>> WindowsUpdateCategoriesGet(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateCategoryFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateCategoryDTO>> WindowsUpdateCategoriesSaveOrUpdate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateCategoryDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdateCategoryToUpdateDTO>> WindowsUpdateCategoryToUpdatesGetByWinUpdateI3D(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdateCategoryToUpdateDTO>> WindowsUpdateCategoryToUpdateSaveOrUpdate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdateCategoryToUpdateDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateHistoryDTO>> WindowsUpdateHistoryGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateHistoryFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateHistoryDTO>> WindowsUpdateHistorySetToHidden(Request<List<long>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateGetAllPolicyTemplate(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateSavePolicyTemplate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdatePolicySettingDTO>> WindowsUpdateGetPolicySetting(Request request);
+        Task<Response> WindowsUpdateSavePolicySetting(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdatePolicySettingDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdatePolicyDecisionSettingDTO>> WindowsUpdateGetPolicyDecisionSetting(Request request);
+        Task<Response> WinUpdateAppSetting(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WinUpdateAppSettingRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyAssignmentDTO>> WindowsUpdatePolicyAssignmentGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdatePolicyFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyAssignmentDTO>> WindowsUpdatePolicyAssignmentSaveOrUpdate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyAssignmentDTO>> request);
+        Task<Response> WindowsUpdateDeletePolicyTemplateByI3D(Request<int> request);
+        Task<Response> WindowsUpdatePolicyAssignmentDeleteByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdatePolicyFilter> request);
+        Task<Response> WindowsUpdatePolicyAssignmentDeleteByI3Ds(Request<List<long>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateJobDTO>> WindowsUpdateJobGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateJobFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateJobDTO>> WindowsUpdateJobSaveOrUpdate(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdateJobDTO>> request);
+        Task<Response> WindowsUpdateJobDeleteByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdateJobFilter> request);
+        Task<Response> WindowsUpdateInventory(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdateInventoryRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateGetPolicyForDevice(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateGetAllPoliciesForDevice(Request<int> request);
     }
 }

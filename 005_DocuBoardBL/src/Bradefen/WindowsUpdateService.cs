@@ -3,6 +3,9 @@ using TaldaLia.Bradefen.WebServices.Entities.WinUpdate;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using System.Collections.Generic;
 using System.Threading;
@@ -23,25 +26,19 @@ namespace DocuBoard.BL.Bradefen
             // Framework this keeps a caller that blocks on the task, such as through .Result on a
             // UI or ASP.NET thread, from deadlocking. Every await in this class follows this
             // pattern.
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateDistinctGetDevicesRequest(_requestOriginHost)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateDistinctGetDevices(new Request { Ticket = TicketManager.Ticket })).ConfigureAwait(false);
            
-            // Value is read only when IsSuccess is true. On failure only the host's message is
-            // forwarded, so the failed Result carries no list.
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.WindowsUpdateDevices)
-                : Result.Fail(response.Message);
+            // On failure only the host's message is forwarded, so the failed Result carries no
+            // list.
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateDeviceDTO>>> GetFilteredUpdateDeviceData(FilteredWindowsUpdateRequest request, CancellationToken token)
         {
-            // The cancellation token travels only inside the request object, and Request is called
-            // without one. Whether cancelling stops the call therefore depends on how the request
-            // is handled, not on this await.
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateGetFilteredUpdateDevicesRequest(_requestOriginHost, request, token)).ConfigureAwait(false);
+            // The cancellation token goes to the call, so cancelling ends the wait for the answer.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetFilteredUpdateDevices(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request)), cancellationToken: token).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.WindowsUpdateDevices)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -50,40 +47,29 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<int>> GetWindowsUpdateDeviceInformationCountByFilter(FilteredWindowsUpdateRequest request, CancellationToken token)
         {
-            // This is the only call in the class that goes through RequestSynchronized instead of
-            // Request. Keep it on that path when aligning it with the other methods, because the
-            // two are separate entry points on Messages.Bradefen.
-            var response = await Messages.Bradefen.RequestSynchronized(_requestHost, new WindowsUpdateDeviceInformationCountGetByFilterRequest(_requestOriginHost, request, token)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateDeviceInformationCountGetByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request)), cancellationToken: token).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.DeviceCount)
-                : Result.Fail(response.Message);
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<WindowsUpdateDTO>>> GetWindowsUpdatesByFilter(WindowsUpdateFilter filter)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateGetFilterRequest(_requestOriginHost, filter)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter))).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Updates)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<WindowsUpdateDTO>> SaveOrUpdateWindowsUpdate(WindowsUpdateDTO update)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateSaveOrUpdateRequest(_requestOriginHost, update)).ConfigureAwait(false);
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Update)
-                : Result.Fail(response.Message);;
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(update))).ConfigureAwait(false);
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<WindowsUpdateDeviceInformationDTO>>> GetWindowsUpdateDeviceInformationByFilter(WindowsUpdateDeviceInformationFilter filter)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateDeviceInformationGetByFilterRequest(_requestOriginHost, filter)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateDeviceInformationGetByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter))).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.DeviceInformation)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -92,25 +78,23 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WindowsUpdateDeviceInformationDTO>>> SaveOrUpdateWindowsUpdateDeviceInformation(List<WindowsUpdateDeviceInformationDTO> deviceInformation)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateDeviceInformationSaveOrUpdateRequest(_requestOriginHost, deviceInformation)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateDeviceInformationSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(deviceInformation))).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.DeviceInformation)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateCategoryDTO>>> GetWindowsCategoriesByFilter(WindowsUpdateCategoryFilter filter)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateCategoriesGetRequest(_requestOriginHost, filter)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateCategoriesGet(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.WindowsUpdateCategories) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateCategoryDTO>>> SaveOrUpdateWindowsUpdateCategories(List<WindowsUpdateCategoryDTO> categories)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateCategoriesSaveOrUpdateRequest(_requestOriginHost, categories)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateCategoriesSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(categories))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.WindowsUpdateCategories) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -119,29 +103,25 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WindowsUpdateCategoryToUpdateDTO>>> GetWindowsCategoryToUpdatesByWinUpdateI3D(int winUpdateI3D)
         {
-            var request = new WindowsUpdateCategoryToUpdatesGetByWinUpdateI3DRequest(_requestOriginHost, winUpdateI3D);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            var request = new Request { Ticket = TicketManager.Ticket }.SetReqObject(winUpdateI3D);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateCategoryToUpdatesGetByWinUpdateI3D(request)).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.WindowsUpdateCategoryToUpdates)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateCategoryToUpdateDTO>>> SaveOrUpdateWindowsUpdateCategoryToUpdates(List<WindowsUpdateCategoryToUpdateDTO> categoryAssignments)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateCategoryToUpdateSaveOrUpdateRequest(_requestOriginHost, categoryAssignments)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateCategoryToUpdateSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(categoryAssignments))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.CategoryAssignments) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateHistoryDTO>>> GetWindowsUpdateHistoriesByFilter(WindowsUpdateHistoryFilter filter)
         {
-            var request = new WindowsUpdateHistoryGetByFilterRequest(_requestOriginHost, filter);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            var request = new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateHistoryGetByFilter(request)).ConfigureAwait(false);
             
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Histories)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -150,12 +130,10 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WindowsUpdateHistoryDTO>>> SetWindowsUpdateHistoriesToHidden(List<long> historyI3Ds)
         {
-            var request = new WindowsUpdateHistorySetToHiddenRequest(_requestOriginHost, historyI3Ds);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            var request = new Request { Ticket = TicketManager.Ticket }.SetReqObject(historyI3Ds);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateHistorySetToHidden(request)).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Histories)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         /// <summary>
@@ -163,117 +141,110 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WindowsUpdatePolicyDTO>>> GetAllWindowsUpdatePolicyTemplates()
         {
-            var request = new WindowsUpdateGetAllPolicyTemplateRequest(_requestOriginHost);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            var request = new Request { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetAllPolicyTemplate(request)).ConfigureAwait(false);
             
-            return response.IsSuccess ? Result.Succeed(response.Value.PolicyList) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdatePolicyDTO>>> SavePolicyTemplates(List<WindowsUpdatePolicyDTO> request)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateSavePolicyTemplateRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateSavePolicyTemplate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
             
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.PolicyList)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<WindowsUpdatePolicySettingDTO>> GetWinUpdatePolicySetting()
         {
-            var request = new WindowsUpdateGetPolicySettingRequest(_requestOriginHost);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
-            return response.IsSuccess ? Result.Succeed(response.Value.PolicySetting) : Result.Fail(response.Message);
+            var request = new Request { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetPolicySetting(request)).ConfigureAwait(false);
+            return response.ToSingleResult();
         }
 
         public async Task<Result> UpdateWinUpdatePolicySetting(WindowsUpdatePolicySettingDTO request)
         {
             var response =
-                await Messages.Bradefen.Request(_requestHost,
-                    new WindowsUpdateSavePolicySettingRequest(_requestOriginHost, request)).ConfigureAwait(false);
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateSavePolicySetting(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
 
             // Only IsSuccess and Message are used, and any value in the response is dropped.
             // Callers that need the stored setting have to read it again through
             // GetWinUpdatePolicySetting.
-            return response.IsSuccess ? Result.Success() : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<WindowsUpdatePolicyDecisionSettingDTO>> GetWinUpdatePolicyDecisionSetting()
         {
-            var request = new WindowsUpdateSavePolicyDecisionSettingRequest(_requestOriginHost);
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
-            return response.IsSuccess ? Result.Succeed(response.Value.DecisionSetting) : Result.Fail(response.Message);
+            var request = new Request { Ticket = TicketManager.Ticket };
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetPolicyDecisionSetting(request)).ConfigureAwait(false);
+            return response.ToSingleResult();
         }
 
         public async Task<Result> UpdateWinUpdatePolicyDecisionSetting(WinUpdateAppSettingRequest request)
         {
-            // The caller's request object is sent as it is. Unlike the other methods, no request
-            // is built here, so this class does not add _requestOriginHost. Whatever origin the
-            // caller put into the request is what the host receives.
-            var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            // The caller's request object is sent as it is. Whatever origin the caller put into
+            // the request is what the host receives.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WinUpdateAppSetting(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
             // As with the policy setting, success yields an empty Result. The caller only learns
             // whether the host accepted the request.
-            return response.IsSuccess ? Result.Success() : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdatePolicyAssignmentDTO>>> GetWindowsUpdatePolicyAssignmentsByFilter(WindowsUpdatePolicyFilter request)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdatePolicyAssignmentGetByFilterRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdatePolicyAssignmentGetByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.PolicyAssignments)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdatePolicyAssignmentDTO>>> SaveOrUpdateWindowsUpdatePolicyAssignments(List<WindowsUpdatePolicyAssignmentDTO> request)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdatePolicyAssignmentSaveOrUpdateRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdatePolicyAssignmentSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.PolicyAssignments) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task DeletePolicyTemplateByI3D(int request)
         {
             // The response is discarded. The returned task completes the same way whether the host
-            // reports success or failure, unless Request itself throws. The same holds for the
+            // reports success or failure, unless the call itself throws. The same holds for the
             // other delete methods below.
-            await Messages.Bradefen.Request(_requestHost, new WindowsUpdateDeletePolicyTemplateByI3DRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateDeletePolicyTemplateByI3D(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
         }
 
         public async Task DeleteWindowsUpdatePolicyAssignmentsByFilter(WindowsUpdatePolicyFilter request)
         {
-            await Messages.Bradefen.Request(_requestHost, new WindowsUpdatePolicyAssignmentDeleteByFilterRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdatePolicyAssignmentDeleteByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
         }
 
         public async Task DeleteWindowsUpdatePolicyAssignmentsByI3Ds(List<long> request)
         {
-            await Messages.Bradefen.Request(_requestHost, new WindowsUpdatePolicyAssignmentDeleteByI3DsRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdatePolicyAssignmentDeleteByI3Ds(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
         }
 
         public async Task<Result<List<WindowsUpdateJobDTO>>> GetWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateJobGetByFilterRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateJobGetByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.UpdateJobs) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task<Result<List<WindowsUpdateJobDTO>>> SaveOrUpdateWinUpdateJobs(List<WindowsUpdateJobDTO> request)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateJobSaveOrUpdateRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateJobSaveOrUpdate(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
            
-            return response.IsSuccess ? Result.Succeed(response.Value.UpdateJobs) : Result.Fail(response.Message);
+            return response.ToResult();
         }
 
         public async Task DeleteWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request)
         {
-            await Messages.Bradefen.Request(_requestHost, new WindowsUpdateJobDeleteByFilterRequest(_requestOriginHost, request)).ConfigureAwait(false);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateJobDeleteByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
         }
 
         public async Task SaveInventoriedUpdates(WindowsUpdateInventoryRequest request)
         {
-            // The caller's request is forwarded unchanged, and _requestOriginHost is not added
-            // here. The response is not read, so a failed result from the host never reaches the
-            // caller.
-            await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
+            // The caller's request is forwarded unchanged. The response is not read, so a failed
+            // result from the host never reaches the caller.
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateInventory(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -284,15 +255,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<WindowsUpdatePolicyDTO>> GetWindowsUpdatePolicyForDevice(
             int deviceI3D)
         {
-            var response = await Messages.Bradefen.Request(
-                _requestHost,
-                new WindowsUpdateGetPolicyForDeviceRequest(
-                    _requestOriginHost,
-                    deviceI3D)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetPolicyForDevice(new Request { Ticket = TicketManager.Ticket }.SetReqObject(deviceI3D))).ConfigureAwait(false);
 
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Policy)
-                : Result.Fail(response.Message);
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -301,11 +266,9 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<List<WindowsUpdatePolicyDTO>>> GetAllMatchingWindowsUpdatePoliciesForDevice(int deviceI3D)
         {
-            var response = await Messages.Bradefen.Request(_requestHost, new WindowsUpdateGetAllPoliciesForDeviceRequest(_requestOriginHost, deviceI3D)).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateGetAllPoliciesForDevice(new Request { Ticket = TicketManager.Ticket }.SetReqObject(deviceI3D))).ConfigureAwait(false);
            
-            return response.IsSuccess
-                ? Result.Succeed(response.Value.Policies)
-                : Result.Fail(response.Message);
+            return response.ToResult();
         }
     }
 }
