@@ -1,46 +1,17 @@
-using System.IO;
 using System.Windows.Media.Imaging;
 
 namespace Bradefen.Controls.Helper
 {
     /// <summary>
-    /// Converts stored image bytes to an image and back (PNG).
+    /// Converts stored image bytes to an image and back (PNG), through Zenvirix.Controls.Helper.ImageHelper.
     /// </summary>
     public static class ImageHelper
     {
         /// <summary>
         /// Null or empty bytes give null.
         /// </summary>
-        public static BitmapImage ToImage(byte[] bytes)
-        {
-            if (bytes == null || bytes.Length == 0)
-                return null;
+        public static BitmapImage ToImage(byte[] bytes) => (BitmapImage)Zenvirix.Controls.Helper.ImageHelper.ByteToImageSource(bytes);
 
-            var image = new BitmapImage();
-            using (var stream = new MemoryStream(bytes))
-            {
-                image.BeginInit();
-                image.CacheOption = BitmapCacheOption.OnLoad;
-                image.StreamSource = stream;
-                image.EndInit();
-            }
-
-            image.Freeze();
-            return image;
-        }
-
-        public static byte[] ImageToByte(BitmapImage image)
-        {
-            if (image == null)
-                return null;
-
-            var encoder = new PngBitmapEncoder();
-            encoder.Frames.Add(BitmapFrame.Create(image));
-            using (var stream = new MemoryStream())
-            {
-                encoder.Save(stream);
-                return stream.ToArray();
-            }
-        }
+        public static byte[] ImageToByte(BitmapImage image) => Zenvirix.Controls.Helper.ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), image);
     }
 }
