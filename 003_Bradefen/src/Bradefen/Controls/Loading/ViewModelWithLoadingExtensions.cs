@@ -9,7 +9,7 @@ namespace Bradefen.Controls.Loading
         /// then the indicator and message are set back to what they were before (so nested scopes
         /// keep the outer one running).
         /// </summary>
-        public static IDisposable Loading(this IViewModelWithLoading viewModel, string message)
+        public static IDisposable Loading(this IViewModelWithLoading viewModel, string message = null)
         {
             return new LoadingScope(viewModel, message);
         }

@@ -197,5 +197,14 @@ namespace Bradefen.Controls.Resources {
                 return ResourceManager.GetString("QueryWindow_QueryLöschen", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Neue EMail ähnelt.
+        /// </summary>
+        public static string NeueEMail {
+            get {
+                return ResourceManager.GetString("NeueEMail", resourceCulture);
+            }
+        }
     }
 }

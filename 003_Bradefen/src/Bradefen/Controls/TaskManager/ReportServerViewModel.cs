@@ -94,7 +94,7 @@ namespace Bradefen.Controls.TaskManager
 
         private async Task Refresh()
         {
-            using (Loading(LocalizedStrings.ReportServerViewModel_Refresh_LadeEMails))
+            using (this.Loading(LocalizedStrings.ReportServerViewModel_Refresh_LadeEMails))
             {
                 // Refreshing replaces every TaskViewModel, so unsaved edits in any task would be
                 // lost without this confirmation.
@@ -148,7 +148,7 @@ namespace Bradefen.Controls.TaskManager
 
         private async Task New()
         {
-            using (Loading(LocalizedStrings.NeueEMail))
+            using (this.Loading(LocalizedStrings.NeueEMail))
             {
                 var viewModel = new SearchAccountViewModel(_connector);
                 if (!_dialogs.ShowSearchAccountView(viewModel))
@@ -220,7 +220,7 @@ namespace Bradefen.Controls.TaskManager
                 return;
             }
 
-            using (Loading(LocalizedStrings.ReportServerViewModel_Save_SpeichereEMail))
+            using (this.Loading(LocalizedStrings.ReportServerViewModel_Save_SpeichereEMail))
             {
                 // The selection is captured so that the result of the save is applied to the task
                 // that was saved, even if the user selects another task while awaiting.
@@ -244,7 +244,7 @@ namespace Bradefen.Controls.TaskManager
                 return;
             }
 
-            using (Loading(LocalizedStrings.ReportServerViewModel_Delete_EMailLöschen))
+            using (this.Loading(LocalizedStrings.ReportServerViewModel_Delete_EMailLöschen))
             {
                 var selected = SelectedTask;
                 if (!_dialogs.ReallyDeleteTask(selected))

@@ -82,7 +82,7 @@ namespace Bradefen.Controls.Wizard
                 return;
             foreach (WizardPageViewModel<TOwner> page in e.NewItems)
             {
-                page.Owner = Owner;
+                page.SharedState = Owner;
             }
         }
     }

@@ -4,7 +4,7 @@ using DevExpress.Mvvm;
 namespace Bradefen.Controls.Wizard
 {
     /// <summary>
-    /// One page of a wizard whose owner view model is TOwner; the helper sets Owner when the page
+    /// One page of a wizard whose owner view model is TOwner; the helper sets SharedState (its owner) when the page
     /// is added and calls OnInitialize each time the page is shown.
     /// </summary>
     public class WizardPageViewModel<TOwner> : BindableBase
@@ -25,7 +25,7 @@ namespace Bradefen.Controls.Wizard
             set => SetProperty(ref _image, value, () => Image);
         }
 
-        public TOwner Owner { get; internal set; }
+        public TOwner SharedState { get; internal set; }
 
         /// <summary>
         /// True while this page is the helper's current page.

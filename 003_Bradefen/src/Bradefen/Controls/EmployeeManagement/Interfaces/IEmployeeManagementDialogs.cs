@@ -66,6 +66,6 @@ namespace Bradefen.Controls.EmployeeManagement.Interfaces
 		/// Takes the year to show first; the tuple carries the nullable dialog result and the
 		/// chosen year, which is null when nothing was entered.
 		/// </summary>
-		Task<(bool?, int?)> ShowYearInputDialog(int year);
+		Task<(bool? Result, int? InputtedYear)> ShowYearInputDialog(int year);
 	}
 }

@@ -106,7 +106,7 @@ namespace Bradefen.Controls.EmployeeManagement.ProvisionEmployeeGoals
             {
                 // Only an explicit "No" keeps the dialog open; "Yes" falls through and closes
                 // without saving.
-                bool shouldKeep = _employeeManagementDialogs.ShowMessageBox("Ausstehende Änderungen", "Sollen die ausstehenden Änderungen wirklich verworfen werden?", MessageBoxButton.YesNo) == MessageBoxResult.No;
+                bool shouldKeep = _employeeManagementDialogs.ShowMessageBox("Ausstehende Änderungen", "Sollen die ausstehenden Änderungen wirklich verworfen werden?", MessageBoxButton.YesNo) == 1;
                 if (shouldKeep)
                 {
                     return;

@@ -94,7 +94,7 @@ namespace Bradefen.Controls.EmployeeManagement.TransferCustomer
             // Re-checked because the command can run before its enabled state is re-evaluated.
             if (NewEmployee == null)
             {
-                if (_employeeManagementDialogs.ShowMessageBox("Kein Mitarbeiter augewählt", "Bitte, auswählen Sie ein Mitarbeiter.", MessageBoxButton.OK) == MessageBoxResult.OK)
+                if (_employeeManagementDialogs.ShowMessageBox("Kein Mitarbeiter augewählt", "Bitte, auswählen Sie ein Mitarbeiter.", MessageBoxButton.OK) == 0)
                 {
                     return;
                 }
@@ -104,7 +104,7 @@ namespace Bradefen.Controls.EmployeeManagement.TransferCustomer
             string newEmployeeName = $"{NewEmployee.FirstName} {NewEmployee.LastName} ({NewEmployee.ShortSign})";
 
             // Only an explicit No cancels; any other result continues with the transfer.
-            if (_employeeManagementDialogs.ShowMessageBox("Kunden wirklich übertragen?", $"Sollen alle Kunden von {oldEmployeeName} zu {newEmployeeName} übertragen werden?", MessageBoxButton.YesNo) == MessageBoxResult.No)
+            if (_employeeManagementDialogs.ShowMessageBox("Kunden wirklich übertragen?", $"Sollen alle Kunden von {oldEmployeeName} zu {newEmployeeName} übertragen werden?", MessageBoxButton.YesNo) == 1)
             {
                 return;
             }

@@ -321,7 +321,7 @@ public class NetworkMapViewModel : BindableBase, IViewModelWithLoading
     private async Task DeleteView()
     {
         // Only an explicit No cancels; any other result deletes.
-        if (DialogManager.ShowMessageBox("Löschung", "Sind Sie sicher, dass Sie dieses Diagram löschen möchten?", MessageBoxButton.YesNo) == MessageBoxResult.No)
+        if (DialogManager.ShowMessageBox("Löschung", "Sind Sie sicher, dass Sie dieses Diagram löschen möchten?", MessageBoxButton.YesNo) == 1)
         {
             return;
         }
