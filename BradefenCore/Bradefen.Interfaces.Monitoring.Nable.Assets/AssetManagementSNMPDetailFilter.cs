@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.Monitoring.Nable.Assets {
 	public class AssetManagementSNMPDetailFilter {
-		public global::System.Collections.Generic.List<int> CustomerI3Ds { get; set; }
+		public global::System.Collections.Generic.List<int?> CustomerI3Ds { get; set; }
 
 		public object CustomerSiteI3Ds { get; set; }
 
