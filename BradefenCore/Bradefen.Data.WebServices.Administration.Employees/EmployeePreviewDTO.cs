@@ -2,7 +2,7 @@ using System;
 using Bradefen.Data.WebServices.Sales.Support;
 
 namespace Bradefen.Data.WebServices.Administration.Employees {
-	public class EmployeePreviewDTO {
+	public class EmployeePreviewDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public int? BranchI3D { get; set; }
 
 		public int? DefaultStorageI3D { get; set; }

@@ -6,11 +6,11 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 
 		public DateTime CreateDate { get; set; }
 
-		public object CreatorI3D { get; set; }
+		public int CreatorI3D { get; set; }
 
 		public object CreatorShortSign { get; set; }
 
-		public object PersonalI3D { get; set; }
+		public int PersonalI3D { get; set; }
 
 		public int SkillgroupI3D { get; set; }
 

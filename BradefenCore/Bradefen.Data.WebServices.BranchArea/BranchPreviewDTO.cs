@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.BranchArea {
 	public class BranchPreviewDTO {
 		public string BranchID { get; set; }
 
-		public int? I3D { get; set; }
+		public int I3D { get; set; }
 
 		public int IsDefault { get; set; }
 

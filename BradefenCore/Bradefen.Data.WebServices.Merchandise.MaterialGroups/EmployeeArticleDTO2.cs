@@ -10,6 +10,6 @@ namespace Bradefen.Data.WebServices.Merchandise.MaterialGroups {
 
 		public decimal InternalCompanyEK { get; set; }
 
-		public object SpecialArticleKind { get; set; }
+		public EmployeeSpecialArticleKind? SpecialArticleKind { get; set; }
 	}
 }

@@ -1,6 +1,17 @@
+using Bradefen.Interfaces.Mail.Enums;
+
 namespace Bradefen.Interfaces.Mail {
 	public class BradefenMailBody {
-		public BradefenMailBody(string value, object hTML) {
+		public string Body { get; set; }
+
+		public BradefenMailBodyType Type { get; set; }
+
+		public BradefenMailBody() {
+		}
+
+		public BradefenMailBody(string body, BradefenMailBodyType type) {
+			Body = body;
+			Type = type;
 		}
 	}
 }

@@ -376,7 +376,7 @@ public class SkillsManagementViewModel : BindableBase, IViewModelWithLoading
             return;
         }
         
-        var viewModel = new ManageSkillGroupViewModel();
+        var viewModel = new ManageSkillGroupViewModel(string.Empty);
         var manageResult = _employeeManagementDialogs.ShowManageSkillGroupView(viewModel);
 
         if (!manageResult)

@@ -44,7 +44,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
                 // The switch label is bound to the shape's position, so it moves with the switch.
                 // It starts collapsed and becomes visible only when the switch is grouped into a
                 // container.
-                var textItem = DiagramHelper.GetDefaultTextItemWithPositionBinding(network.DeviceData.DisplayMember, shape);
+                var textItem = DiagramHelper.GetDefaultTextItemWithPositionBinding(network.DeviceData.DisplayMember, shape, false);
                 network.LabelItem = new NetworkMapDiagramContentShapeLabelItem(textItem, shape)
                 {
                     Visibility = Visibility.Collapsed
@@ -107,7 +107,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             }
         } 
 
-        protected virtual LayoutAppliedResults CalculateContainerDimensionsAndPosition(IList<NetworkMapDiagramItemViewModel> singleConnections, NetworkMapDiagramItemViewModel currentSegment, Direction direction, int padding = 100)
+        protected virtual LayoutAppliedResults CalculateContainerDimensionsAndPosition(IList<NetworkMapDiagramItemViewModel> singleConnections, NetworkMapDiagramItemViewModel currentSegment, Direction direction = Direction.Down, int padding = 100)
         {
             // The children are first laid out in rows from the origin, only to measure the block's
             // width and height. The returned position is where the container should go, and

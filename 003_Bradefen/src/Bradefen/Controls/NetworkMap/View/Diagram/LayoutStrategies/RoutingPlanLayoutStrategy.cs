@@ -82,7 +82,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             // Single-connection segments keep their ring position.
             foreach (var item in segments.Where(f => f.ConnectedShapes.Count > 1).SelectMany(f => f.ConnectedShapes).Where(f => f.Type == NetworkMapItemType.Device))
             {
-                item.DiagramShape.SetPositionByConnections();
+                item.DiagramShape.SetPositionByConnections(false);
             }
 
             HandleDeadEnds(segments);
@@ -126,7 +126,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             {
                 // Container children are moved after the container, so they follow its new
                 // position.
-                f.UpdateChildrenPositions(f.DiagramContainer.Position);
+                f.UpdateChildrenPositions(f.DiagramContainer.Position, 20);
             });
         }
     }
