@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap;
+using Bradefen.Controls.Extensions;
 using Bradefen.Controls.Extensions.Diagram;
 using Bradefen.Controls.Helper;
 using Bradefen.Controls.NetworkMap.Common;
