@@ -10,6 +10,6 @@ namespace Bradefen.Data.WebServices.Accounts {
 
 		public int I3D { get; set; }
 
-		public int SupplierNumber { get; set; }
+		public int? SupplierNumber { get; set; }
 	}
 }

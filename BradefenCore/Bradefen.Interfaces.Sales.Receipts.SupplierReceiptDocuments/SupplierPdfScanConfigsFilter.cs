@@ -1,6 +1,6 @@
 namespace Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments {
 	public class SupplierPdfScanConfigsFilter {
-		public global::System.Collections.Generic.List<object> Kinds { get; set; }
+		public global::System.Collections.Generic.List<SupplierPdfScanConfigsReceiptKind> Kinds { get; set; }
 
 		public global::System.Collections.Generic.List<int> SupplierI3Ds { get; set; }
 

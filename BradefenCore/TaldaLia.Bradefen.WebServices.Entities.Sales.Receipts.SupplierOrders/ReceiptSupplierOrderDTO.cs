@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierOrders
 {
     public class ReceiptSupplierOrderDTO
     {
-        public object Items { get; set; }
+        public global::System.Collections.Generic.List<ReceiptSupplierOrderItemDTO> Items { get; set; }
     }
 }

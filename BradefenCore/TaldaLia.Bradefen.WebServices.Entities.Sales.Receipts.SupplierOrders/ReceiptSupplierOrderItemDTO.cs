@@ -2,8 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierOrders
 {
     public class ReceiptSupplierOrderItemDTO
     {
-        public int BasePrice { get; set; }
+        public decimal? BasePrice { get; set; }
 
-        public int QuantityComplete { get; set; }
+        public decimal? QuantityComplete { get; set; }
     }
 }

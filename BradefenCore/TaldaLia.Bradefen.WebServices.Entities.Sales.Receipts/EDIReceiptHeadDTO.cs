@@ -10,12 +10,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 
         public int I3D { get; set; }
 
-        public object SupplierBrutto { get; set; }
+        public decimal SupplierBrutto { get; set; }
 
         public decimal SupplierNetto { get; set; }
 
-        public DateTime SupplierReceiptDate { get; set; }
+        public DateTime? SupplierReceiptDate { get; set; }
 
-        public int SupplierReceiptNumber { get; set; }
+        public string SupplierReceiptNumber { get; set; }
     }
 }

@@ -8,28 +8,28 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 
         public DateTime CreatedDate { get; set; }
 
-        public object ExamplePdf { get; set; }
+        public byte[] ExamplePdf { get; set; }
 
-        public object FreightPdfScanConfig { get; set; }
+        public string FreightPdfScanConfig { get; set; }
 
-        public object GrossSumNumberPdfScanConfig { get; set; }
+        public string GrossSumNumberPdfScanConfig { get; set; }
 
         public int I3D { get; set; }
 
-        public object InsurancePdfScanConfig { get; set; }
+        public string InsurancePdfScanConfig { get; set; }
 
-        public object InvoiceDatePdfScanConfig { get; set; }
+        public string InvoiceDatePdfScanConfig { get; set; }
 
-        public object InvoiceNumberPdfScanConfig { get; set; }
+        public string InvoiceNumberPdfScanConfig { get; set; }
 
         public string Name { get; set; }
 
-        public object NetSumPdfScanConfig { get; set; }
+        public string NetSumPdfScanConfig { get; set; }
 
-        public object OwnPurchaseNumberPdfScanConfig { get; set; }
+        public string OwnPurchaseNumberPdfScanConfig { get; set; }
 
-        public object ReceiptKind { get; set; }
+        public global::Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments.SupplierPdfScanConfigsReceiptKind ReceiptKind { get; set; }
 
-        public int? SupplierI3D { get; set; }
+        public int SupplierI3D { get; set; }
     }
 }
