@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.EDI
 {
     public class ReceiptBaseDTO
     {
+        public int Number { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.MyDay
 
         public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TextModuleArea.TextVariable> DaySummaryTextParameters { get; set; }
 
-        public object SpecialTimeSettings { get; set; }
+        public global::System.Collections.Generic.List<MyDaySpecialTimeSettingDTO> SpecialTimeSettings { get; set; }
 
         public TimeSpan WorkTimeEnd { get; set; }
 

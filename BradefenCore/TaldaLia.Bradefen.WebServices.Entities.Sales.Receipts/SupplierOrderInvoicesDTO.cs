@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 {
     public class SupplierOrderInvoicesDTO
     {
-        public object OrderInvoiceBillNumbers { get; set; }
+        public global::System.Collections.Generic.List<OrderInvoiceBillNumberDTO> OrderInvoiceBillNumbers { get; set; }
 
         public global::System.Collections.Generic.List<OrderInvoiceDocumentDTO> OrderInvoiceDocuments { get; set; }
 

@@ -10,12 +10,12 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
 
         public byte[] FileData { get; set; }
 
-        public object FileType { get; set; }
+        public SupplierReceiptDocumentFileType FileType { get; set; }
 
         public int I3D { get; set; }
 
         public bool IsPrinted { get; set; }
 
-        public int SupplierI3D { get; set; }
+        public int? SupplierI3D { get; set; }
     }
 }

@@ -6,6 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Warehousing.Commissions
 
         public string Subject { get; set; }
 
-        public object To { get; set; }
+        public global::System.Collections.Generic.List<string> To { get; set; }
     }
 }

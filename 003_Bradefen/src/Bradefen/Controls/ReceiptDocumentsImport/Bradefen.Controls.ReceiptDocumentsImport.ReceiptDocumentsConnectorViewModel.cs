@@ -112,7 +112,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                     {
                         // GetValueOrDefault never falls back to 0 here, because the query keeps
                         // only IDs that have a value.
-                        Result<CommissionOrderEmailDTO> result = await _receiptDocumentsConnector.ComposeCommissionOrderEmail(receiptOrderI3D.GetValueOrDefault(), isExported: false);
+                        Result<CommissionOrderEmailDTO> result = await _receiptDocumentsConnector.ComposeCommissionOrderEmail(receiptOrderI3D.GetValueOrDefault(), sendEmailManually: false);
                         Result<CommissionOrderEmailDTO> result2 = result;
                         // A compose error is shown and only that order is skipped. The other
                         // orders and the tree removal still run.

@@ -339,7 +339,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.Dialogs
 
                 var allConfigsResult = await _connector.GetSupplierPdfScanConfigsByFilterAsync(filter);
 
-                if (allConfigsResult.Status == Interfaces.BL.ResultStatus.Success && allConfigsResult.Data != null)
+                if (allConfigsResult.Status == global::Bradefen.Interfaces.BL.ResultStatus.Success && allConfigsResult.Data != null)
                 {
                     // Several configs may share one supplier, so the ids are reduced to distinct
                     // values before the account search.

@@ -47,7 +47,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.Interfaces
     /// Connector for importing supplier receipt documents, covering documents and directories, PDF
     /// scan configs, bookings and goods inward, receipts, printing, mail and EDI data.
     /// </summary>
-    public interface IReceiptDocumentsConnector : IShowMessageBox
+    public interface IReceiptDocumentsConnector : IShowMessageBox, PasswordManager.Interfaces.IAccountSearchConnector
     {
         Task<Result> DeleteReceiptDocumentByI3DAsync(int supplierReceiptDocumentI3D);
 

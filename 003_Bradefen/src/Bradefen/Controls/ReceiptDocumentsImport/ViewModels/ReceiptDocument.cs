@@ -79,7 +79,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
         /// <summary>
         /// A supplier node, named after the supplier's account when it is known.
         /// </summary>
-        public ReceiptDocument(ReceiptDocument parent, int supplierI3D, ObservableCollection<AccountSearchItemDTO> accounts, SupplierOrderInvoicesDTO supplierOrderInvoices)
+        public ReceiptDocument(ReceiptDocument parent, int? supplierI3D, ObservableCollection<AccountSearchItemDTO> accounts, SupplierOrderInvoicesDTO supplierOrderInvoices)
         {
             Parent = parent;
             ReceiptDocumentTreeListItemKind = ReceiptDocumentTreeListItemKind.Supplier;

@@ -1,0 +1,7 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts
+{
+    public enum SupplierReceiptDocumentFileType
+    {
+        Pdf
+    }
+}
