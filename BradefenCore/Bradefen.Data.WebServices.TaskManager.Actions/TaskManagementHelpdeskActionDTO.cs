@@ -3,7 +3,7 @@ using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts;
 using Bradefen.Data.WebServices.Sales.Customers;
 
 namespace Bradefen.Data.WebServices.TaskManager.Actions {
-	public class TaskManagementHelpdeskActionDTO {
+	public class TaskManagementHelpdeskActionDTO : TaskManagementActionDTO {
 		public CustomerPreviewDTO Customer { get; set; }
 
 		public ContractDTO Contract { get; set; }

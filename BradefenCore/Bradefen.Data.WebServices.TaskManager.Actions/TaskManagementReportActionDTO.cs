@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Bradefen.Data.WebServices.Sales.Customers;
 
 namespace Bradefen.Data.WebServices.TaskManager.Actions {
-	public class TaskManagementReportActionDTO {
+	public class TaskManagementReportActionDTO : TaskManagementActionDTO {
 		public CustomerPreviewDTO Customer { get; set; }
 
 		public List<TaskManagementActionCustomerMailRecipientDTO> MailReceiver { get; set; }

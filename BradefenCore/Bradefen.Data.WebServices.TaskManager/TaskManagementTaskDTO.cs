@@ -4,7 +4,7 @@ using Bradefen.Data.WebServices.TaskManager.Recurrence;
 
 namespace Bradefen.Data.WebServices.TaskManager {
 	public class TaskManagementTaskDTO {
-		public object Action { get; set; }
+		public global::Bradefen.Data.WebServices.TaskManager.Actions.TaskManagementActionDTO Action { get; set; }
 
 		public DateTime ChangedDate { get; set; }
 

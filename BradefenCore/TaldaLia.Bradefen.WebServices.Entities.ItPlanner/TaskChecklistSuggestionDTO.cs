@@ -5,9 +5,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
     public class TaskChecklistSuggestionDTO
     {
-        public object BradefenChecklist { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist.BradefenChecklistDTO BradefenChecklist { get; set; }
 
-        public object Checklist { get; set; }
+        public RBChecklistDTO Checklist { get; set; }
 
         public AssetManagementDeviceDTO Device { get; set; }
 

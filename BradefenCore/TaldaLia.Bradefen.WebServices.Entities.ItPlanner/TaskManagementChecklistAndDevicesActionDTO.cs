@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ItPlanner
 {
-    public class TaskManagementChecklistAndDevicesActionDTO
+    public class TaskManagementChecklistAndDevicesActionDTO : global::Bradefen.Data.WebServices.TaskManager.Actions.TaskManagementActionDTO
     {
         public List<TaskManagementActionChecklistDTO> Checklists { get; set; }
 

@@ -40,7 +40,7 @@ namespace Bradefen.Controls.TaskManagement.Interfaces
         /// <summary>
         /// With onlyLatestEntry set, only the newest execution entry is expected in the list.
         /// </summary>
-        Task<List<TaskManagementActionExecutedAtDTO>> GetTaskExecutedAtByI3D(int taskMangementActonI3D, bool onlyLatestEntry = false);
+        Task<List<TaskManagementActionExecutedAtDTO>> GetTaskExecutedAtByI3D(int taskMangementActonI3D, bool onlyLatestEntry = false, bool includeTicketInfo = false);
         /// <summary>
         /// A null amountOfDatesRequested leaves the number of returned dates to the implementation.
         /// </summary>
