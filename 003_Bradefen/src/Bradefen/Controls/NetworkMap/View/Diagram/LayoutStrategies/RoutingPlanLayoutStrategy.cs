@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap;
+using Bradefen.Controls.Extensions;
 using Bradefen.Controls.Extensions.Diagram;
 using Bradefen.Controls.Helper;
 using Bradefen.Controls.NetworkMap.Common;
@@ -81,7 +82,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             // Single-connection segments keep their ring position.
             foreach (var item in segments.Where(f => f.ConnectedShapes.Count > 1).SelectMany(f => f.ConnectedShapes).Where(f => f.Type == NetworkMapItemType.Device))
             {
-                item.DiagramShape.SetPositionByConnections();
+                item.DiagramShape.SetPositionByConnections(false);
             }
 
             HandleDeadEnds(segments);
@@ -125,7 +126,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             {
                 // Container children are moved after the container, so they follow its new
                 // position.
-                f.UpdateChildrenPositions(f.DiagramContainer.Position);
+                f.UpdateChildrenPositions(f.DiagramContainer.Position, 20);
             });
         }
     }
