@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using DocuBoard.Common.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 
@@ -35,7 +36,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper
 
         Task CreateMultipleSupRemoConfigs();
 
-        Task DeleteDevice(int? deviceI3D);
+        /// <summary>
+        /// Deletes the device after the user confirmed; null when the user did not.
+        /// </summary>
+        Task<Result> DeleteDevice(int? deviceI3D);
 
         Task DoAbortRestart(int? deviceI3D);
 
