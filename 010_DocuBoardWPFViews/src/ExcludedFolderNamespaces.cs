@@ -9,10 +9,6 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
 namespace DocuBoard.WPF.Views.AntivirusPolicyManagement { }
 namespace DocuBoard.WPF.Views.CometBackup.Helper { }
-namespace DocuBoard.WPF.Views.DataExplorer.DocumentView { }
-namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Abstraction.AssetManagementDocumentationFiles { }
-namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Abstraction.AssetManagementDocumentationVersions { }
-namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Abstraction.BradefenFileSystem { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
@@ -30,13 +26,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs.Entities { }
 namespace DocuBoard.WPF.Views.Monitoring.MonitoringShell { }
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings { }
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Entities { }
-namespace DocuBoard.WPF.Views.NavigationTree { }
 namespace DocuBoard.WPF.Views.NavigationTree.SupRemo { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Templates { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Viewers.ONB { }
-namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.General { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Inventory.Common { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resources { }

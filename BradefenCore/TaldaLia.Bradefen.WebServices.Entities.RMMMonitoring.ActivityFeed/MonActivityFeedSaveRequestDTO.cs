@@ -13,7 +13,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public string Message { get; set; }
 
-        public int SecondTargetI3D { get; set; }
+        public int? SecondTargetI3D { get; set; }
 
         public BradefenObjectKindNumeric SecondTargetType { get; set; }
 

@@ -26,5 +26,18 @@ namespace DocuBoard.WPF.Helpers
 
             return null;
         }
+
+        /// <summary>
+        /// The nearest element of type T above child in the visual tree (child itself included), or null.
+        /// </summary>
+        public static T FindParentControl<T>(DependencyObject child) where T : DependencyObject
+        {
+            while (child != null && child is not T)
+            {
+                child = VisualTreeHelper.GetParent(child);
+            }
+
+            return child as T;
+        }
     }
 }
