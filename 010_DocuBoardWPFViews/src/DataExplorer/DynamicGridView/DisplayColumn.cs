@@ -14,16 +14,22 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
         /// <summary>
         /// Columns are read-only unless isEditable is passed as true.
         /// </summary>
-        public DisplayColumn(string header, string fieldName, BaseEditSettings settings = null, bool isEditable = false, Style cellStyle = null, IValueConverter valueConverter = null, int? groupIndex = null, double? width = null)
+        /// <param name="converter">another name for valueConverter; columnWidth and visibleWidth for width</param>
+        /// <param name="isMinWidth">false keeps the column at its width; so does showBestFit false</param>
+        public DisplayColumn(string header, string fieldName, BaseEditSettings settings = null, bool isEditable = false, Style cellStyle = null, IValueConverter valueConverter = null, int? groupIndex = null, double? width = null,
+            IValueConverter converter = null, bool visible = true, double? minWidth = null, bool isMinWidth = true, double? columnWidth = null, double? visibleWidth = null, bool showBestFit = true)
         {
             Settings = settings;
             Header = header;
             FieldName = fieldName;
             IsEditable = isEditable;
             CellStyle = cellStyle;
-            ValueConverter = valueConverter;
+            ValueConverter = valueConverter ?? converter;
             GroupIndex = groupIndex;
-            Width = width;
+            Width = width ?? columnWidth ?? visibleWidth;
+            Visible = visible;
+            MinWidth = minWidth;
+            FixedWidth = !isMinWidth || !showBestFit;
         }
 
         public BaseEditSettings Settings { get; set; }
@@ -41,5 +47,11 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
         public int? GroupIndex { get; set; }
 
         public double? Width { get; set; }
+
+        public bool Visible { get; set; }
+
+        public double? MinWidth { get; set; }
+
+        public bool FixedWidth { get; set; }
     }
 }

@@ -48,8 +48,15 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
                     Header = column.Header,
                     Binding = new Binding(column.FieldName) { Converter = column.ValueConverter },
                     ReadOnly = !column.IsEditable,
-                    CellStyle = column.CellStyle
+                    CellStyle = column.CellStyle,
+                    Visible = column.Visible,
+                    FixedWidth = column.FixedWidth
                 };
+
+                if (column.MinWidth.HasValue)
+                {
+                    gridColumn.MinWidth = column.MinWidth.Value;
+                }
 
                 // Width and group index are assigned only when given, so unset values keep the
                 // grid's defaults.
