@@ -24,6 +24,9 @@ using DocuBoard.Common.Exceptions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.BL;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Bradefen
 {
@@ -37,49 +40,29 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<int>> SaveAssetManagementOs(AssetManagementOSDTO assetManagementOsDto)
         {
-            try {
-                // Value is read only after Success is checked. A failed result never exposes its
-                // value.
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SaveAssetmanagementOSAsPhysicalDifferAsync(assetManagementOsDto);
-                if( !saveResult.Success ) {
-                    // The client's failure exception is wrapped in DBServerException, so failures
-                    // leave this method as that type.
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementOs(new global::Bradefen.Host.Messages.Request<AssetManagementOSDTO> { Ticket = TicketManager.Ticket, Data = assetManagementOsDto }));
 
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                // Exceptions thrown by the call itself are kept as the inner exception, so their
-                // type and stack trace survive. Failures reported through the result take the
-                // branch above instead.
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementApplicationDTO>>> GetAllAssetManagementApplication(int deviceId)
         {
-            try {
-                // Whatever the client returns is wrapped in Ok, null included. Only a thrown
-                // exception produces a failure.
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetApplicationsByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.GetAllAssetManagementApplication(new global::Bradefen.Host.Messages.Request<int> { Ticket = TicketManager.Ticket, Data = deviceId }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementApplicationDTO>>> GetAssetManagementApplicationByFilter(AssetManagementApplicationFilter filter)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetApplicationByFilterAsync(filter));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetAllInstalledApplcationsFiltered(filter);
         }
 
         public async Task<List<AssetManagementApplicationDTO>> GetAllAssetManagementApplicationList()
         {
             try {
-                return await BradefenAssetManagementClient.Instance.GetApplicationsWithoutFilterAsync();
+                return (await GetApplicationsListAsync()).Data;
             } catch( Exception ex ) {
                 // Any exception yields null rather than a failed Result, so callers must treat
                 // null as failure. A returned list, even an empty one, means the call went
@@ -90,27 +73,12 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementApplicationDTO>>> GetAssetManagementApplicationByCustomerId(int customerId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetApplicationsByCustomerI3DAsync(customerId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetAllInstalledApplcationsByCustomerId(customerId);
         }
 
         public async Task<Result> SaveAssetManagementApplication(List<AssetManagementApplicationDTO> assetManagementApplicationDto)
         {
-            try {
-                // The int from the save is discarded. Callers learn only whether the list was
-                // saved.
-                Result<int> t = await BradefenAssetManagementClient.Instance.SaveApplicationsAsync(assetManagementApplicationDto);
-                if( !t.Success ) {
-                    return Result.Fail(new DBServerException(t.Exception));
-                }
-
-                return Result.Ok();
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await UpdateApplications(assetManagementApplicationDto);
         }
 
         public async Task DeleteAndUpdateAssetManagementDalrotiaInformation(AssetManagementDalrotiaDeviceInformationDTO licenseHash, int deviceI3D)
@@ -119,7 +87,7 @@ namespace DocuBoard.BL.Bradefen
                 // Any exception from the import is caught and discarded. The returned task
                 // therefore always completes without fault, and the caller cannot tell whether the
                 // import happened.
-                await BradefenDalrotiaClient.Instance.ImportAssetManagementDalrotiaInformation(licenseHash);
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.ImportAssetManagementDalrotiaInformation(new global::Bradefen.Host.Messages.Request<AssetManagementDalrotiaDeviceInformationDTO> { Ticket = TicketManager.Ticket, Data = licenseHash }));
             } catch( Exception ex ) {
             }
         }
@@ -132,207 +100,102 @@ namespace DocuBoard.BL.Bradefen
             try {
                 // Exceptions from the configuration import are caught and dropped, so this task
                 // never faults.
-                await BradefenDalrotiaClient.Instance.ImportAssetManagementDalrotiaConfiguration(configuration);
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.ImportAssetManagementDalrotiaConfiguration(new global::Bradefen.Host.Messages.Request<AssetManagementDalrotiaConfigurationDTO> { Ticket = TicketManager.Ticket, Data = configuration }));
             } catch( Exception ex ) {
             }
         }
 
         public async Task<Result> DeleteAssetManagementAntivirusProducts(AssetManagementAntivirusProductFilter filter)
         {
-            try {
-                IBatchResult<int> result = await BradefenWebServices.AssetManagement.DeleteAssetManagementAntivirusProducts(filter).ExecuteAsync();
-                // Only overall success together with at least one succeeded item counts as a clean
-                // delete. A batch that reports success with no succeeded item falls through to the
-                // failure branch below.
-                if( result.Success && result.AnySuccess ) {
-                    return Result.Ok();
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.DeleteAssetManagementAntivirusProducts(new global::Bradefen.Host.Messages.Request<AssetManagementAntivirusProductFilter> { Ticket = TicketManager.Ticket, Data = filter }));
 
-                // No item succeeded, so the batch-level fault becomes the single failure.
-                if( !result.AnySuccess ) {
-                    return Result.Fail(result.Fault.ToException());
-                }
-
-                // Partial success still returns Ok, carrying one DBServerException per failed
-                // item, built from that item's exception text. For example, three deletes with two
-                // succeeding and one failing give an Ok result holding one exception.
-                return Result.Ok(result.Failures.Select(f => new DBServerException(f.Exception.ToString())).ToArray());
-            } catch( Exception ex ) {
-                // Only the message text is kept, so the original exception's type and stack trace
-                // are lost.
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return ((global::Bradefen.Host.Messages.Response)response).ToResult();
         }
 
         public async Task<Result> SaveAssetManagementAntivirusProducts(List<AssetManagementAntivirusProductDTO> products)
         {
-            try {
-                Result<int> saveResult = await BradefenWebServices.AssetManagement.SaveAssetManagementAntivirusProducts(products);
-                if( saveResult.Success ) {
-                    return Result.Ok();
-                }
-
-                // The client's exception is returned as is. The other save methods here wrap it in
-                // DBServerException.
-                return Result.Fail(saveResult.Exception);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await AddAntivirusProducts(products);
         }
 
         public async Task<Result> DeleteAssetManagementBatteryInfos(AssetManagementBatteryInfoFilter filter)
         {
-            try {
-                IBatchResult<int> result = await BradefenWebServices.AssetManagement.DeleteAssetManagementBatteryInfos(filter).ExecuteAsync();
-                // Same rule as the antivirus delete: overall success needs at least one succeeded
-                // item as well.
-                if( result.Success && result.AnySuccess ) {
-                    return Result.Ok();
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.DeleteAssetManagementBatteryInfos(new global::Bradefen.Host.Messages.Request<AssetManagementBatteryInfoFilter> { Ticket = TicketManager.Ticket, Data = filter }));
 
-                // No battery record was deleted, so the batch fault is returned as the failure.
-                if( !result.AnySuccess ) {
-                    return Result.Fail(result.Fault.ToException());
-                }
-
-                // Some deletes failed but at least one succeeded. The result is Ok and carries one
-                // DBServerException per failed item.
-                return Result.Ok(result.Failures.Select(f => new DBServerException(f.Exception.ToString())).ToArray());
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return response.ToResult();
         }
 
         public async Task<Result> SaveAssetManagementBatteryInfos(List<AssetManagementBatteryInfoDTO> infos)
         {
-            try {
-                Result<int> result = await BradefenWebServices.AssetManagement.SaveAssetManagementBatteryInfos(infos);
-                if( result.Success ) {
-                    return Result.Ok();
-                }
-
-                // As with antivirus products, the client's exception is passed on without
-                // wrapping.
-                return Result.Fail(result.Exception);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await AddBatteryInformation(infos);
         }
 
         public async Task<Result> DeleteAssetManagementApplication(AssetManagementApplicationFilter filter)
         {
-            try {
-                IBatchResult<int> result = await BradefenAssetManagementClient.Instance.DeleteApplicationByFilterAsync(filter).ExecuteAsync();
-                // Turning the batch result into a Result is left to CommonHelpers. This method
-                // does not apply the partial-success handling used by the antivirus and battery
-                // deletes.
-                return CommonHelpers.CreateResultFromBatchResult(result);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.DeleteAssetManagementApplication(new global::Bradefen.Host.Messages.Request<AssetManagementApplicationFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementServiceDTO>>> GetAllAssetManagementService(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetServicesByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetWindowsServices(deviceId);
         }
 
         public async Task<Result<List<AssetManagementServiceDTO>>> GetAllAssetManagementServicesByFilter(AssetManagementServiceFilter filter)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetServicesByFilterAsync(filter));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetWindowsServicesFiltered(filter);
         }
 
         public async Task<Result> SaveAssetManagementServiceList(List<AssetManagementServiceDTO> services)
         {
-            try {
-                Result<int> t = await BradefenAssetManagementClient.Instance.SaveServicesAsync(services);
-                // CreateResultFromResult decides the outcome from the client's Result<int>. The
-                // saved count is not returned to the caller.
-                return await CommonHelpers.CreateResultFromResult(t);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementServiceList(new global::Bradefen.Host.Messages.Request<List<AssetManagementServiceDTO>> { Ticket = TicketManager.Ticket, Data = services }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementServiceNameDTO>>> GetAssetManagementServiceListDistinct()
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetAssetManagementServicesDistinctList());
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetAssetManagementServiceListDistinctAsync();
         }
 
         public async Task<Result<List<AssetManagementPatchDTO>>> GetAllAssetManagementPatch(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetPatchesByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetAssetManagementPatchesByDeviceId(deviceId);
         }
 
         public async Task<Result> SaveAssetManagementPatchList(List<AssetManagementPatchDTO> assetManagementPatches)
         {
-            try {
-                Result<int> t = await BradefenAssetManagementClient.Instance.SavePatchesAsync(assetManagementPatches);
-                // The outcome is converted by the shared helper, and the int from the patch save
-                // does not reach the caller.
-                return await CommonHelpers.CreateResultFromResult(t);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementPatchList(new global::Bradefen.Host.Messages.Request<List<AssetManagementPatchDTO>> { Ticket = TicketManager.Ticket, Data = assetManagementPatches }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementLogicalDeviceDTO>>> GetAllAssetManagementLogicalDeviceByDeviceI3D(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetLogicalDevicesByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetLogicalDrivesByDeviceId(deviceId);
         }
 
         public async Task<Result<List<AssetManagementLogicalDeviceDTO>>> GetAllAssetManagementLogicalDevice()
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetAllLogicalDevicesAsync());
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetAllLogicalDrives();
         }
 
         public async Task<Result<List<AssetManagementLogicalDeviceDTO>>> GetAssetManagementLogicalDeviceByCustomerId(int customerI3D)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetLogicalDevicesByCustomerI3DAsync(customerI3D));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetLogicalDevicesByCustomerId(customerI3D);
         }
 
         public async Task<Result<int>> SaveAssetManagementLogicalDevice(AssetManagementLogicalDeviceDTO assetManagementLogicalDeviceDto)
         {
-            try {
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SaveLogicalDeviceAsync(assetManagementLogicalDeviceDto);
-                if( !saveResult.Success ) {
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementLogicalDevice(new global::Bradefen.Host.Messages.Request<AssetManagementLogicalDeviceDTO> { Ticket = TicketManager.Ticket, Data = assetManagementLogicalDeviceDto }));
 
-                // The client's int is returned unchanged. This method gives it no meaning of its
-                // own.
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -341,192 +204,111 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteAssetManagementLogicalDevicesByFilter(global::Bradefen.Interfaces.Monitoring.AssetManagement.Filters.AssetManagementLogicalDeviceFilter filter)
         {
-            try {
-                return await CommonHelpers.CreateResultFromResult(await BradefenAssetManagementClient.Instance.DeleteLogicalDevicesByFilterAsync(filter));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.DeleteAssetManagementLogicalDevicesByFilter(new global::Bradefen.Host.Messages.Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.Filters.AssetManagementLogicalDeviceFilter> { Ticket = TicketManager.Ticket, Data = filter }));
+
+            return response.ToResult();
         }
 
         public async Task<Result> UpdateAssetManagementDeviceRestart(AssetManagementDeviceRestartUpdateDTO dto)
         {
-            try {
-                return await CommonHelpers.CreateResultFromResult(await BradefenAssetManagementClient.Instance.UpdateAssetManagementDeviceRestartAsync(dto));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.UpdateAssetManagementDeviceRestart(new global::Bradefen.Host.Messages.Request<AssetManagementDeviceRestartUpdateDTO> { Ticket = TicketManager.Ticket, Data = dto }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementPhysicalDriveDTO>>> GetAllAssetManagementPhysicalDrive(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetPhysicalDrivesByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                // Unlike the service and logical device reads, this keeps the thrown exception as
-                // the inner exception rather than only its message.
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetPhysicalDrivesByDeviceId(deviceId);
         }
 
         public async Task<Result<int>> SaveAssetManagementPhysicalDrive(AssetManagementPhysicalDriveDTO assetManagementPhysicalDriveDto)
         {
-            try {
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SavePhysicalDriveAsync(assetManagementPhysicalDriveDto);
-                if( !saveResult.Success ) {
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementPhysicalDrive(new global::Bradefen.Host.Messages.Request<AssetManagementPhysicalDriveDTO> { Ticket = TicketManager.Ticket, Data = assetManagementPhysicalDriveDto }));
 
-                // A failed save never reaches this line, so Value is read only after success.
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementMappedDriveDTO>>> GetAssetManagementMappedDriveByDeviceI3D(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetAllMappedDrivesByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetMappedDriveByDeviceId(deviceId);
         }
 
         public async Task<Result<int>> SaveAssetManagementMappedDrive(AssetManagementMappedDriveDTO assetManagementMappedDriveDto)
         {
-            try {
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SaveMappedDriveAsync(assetManagementMappedDriveDto);
-                if( !saveResult.Success ) {
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementMappedDrive(new global::Bradefen.Host.Messages.Request<AssetManagementMappedDriveDTO> { Ticket = TicketManager.Ticket, Data = assetManagementMappedDriveDto }));
 
-                // Value is taken only from a successful save; failures were returned above.
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         public async Task<Result> SaveAssetManagementPortList(List<AssetManagementPortDTO> assetManagementPortDto)
         {
-            try {
-                // Port saves go through the shared result conversion, so the saved count is not
-                // returned.
-                return await CommonHelpers.CreateResultFromResult(await BradefenAssetManagementClient.Instance.SavePortsAsync(assetManagementPortDto));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementPortList(new global::Bradefen.Host.Messages.Request<List<AssetManagementPortDTO>> { Ticket = TicketManager.Ticket, Data = assetManagementPortDto }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<List<DeployablePackageVersionEulaDTO>>> GetAllPackageVersionEulaDtos(DeployablePackageVersionEulaFilter filter)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetAllDeployablePackageVersionEulaAsync(filter));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetLatestEulaPackageVersionInformationFiltered(filter);
         }
 
         public async Task<Result> SyncDeployablePackages()
         {
-            try {
-                // The non-generic batch result carries no per-item values. Only its success state
-                // and faults reach the conversion.
-                IBatchResult result = await BradefenAssetManagementClient.Instance.SyncDeployablePackages().ExecuteAsync();
-                return CommonHelpers.CreateResultFromBatchResult(result);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SyncDeployablePackages(new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }));
+
+            return response.ToResult();
         }
 
         public async Task<Result<LastDeploymentSyncDateDTO>> GetLastSyncDate()
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetLastSyncDate());
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetLastDeploymentPackageSyncDate();
         }
 
         public async Task<Result<List<UpdatedPackagesInfoDTO>>> GetUpdatedVersions(DateTime previousSyncDate)
         {
-            try {
-                // The date is handed to the client unchanged. This method applies no time zone or
-                // range adjustment.
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetUpdatedVersions(previousSyncDate));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await GetUpdatePackagesInfo(previousSyncDate);
         }
 
         public async Task<Result> SaveAssetManagementDriverList(List<AssetManagementDriverDTO> assetManagementDriverDto)
         {
-            try {
-                // Driver saves use the same conversion and also drop the client's int.
-                return await CommonHelpers.CreateResultFromResult(await BradefenAssetManagementClient.Instance.SaveDriversAsync(assetManagementDriverDto));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException(ex.Message));
-            }
+            return await AddAssetManagementDriverInformation(assetManagementDriverDto);
         }
 
         public async Task<Result<List<AssetManagementDriverDTO>>> GetAllAssetManagementDriver(AssetManagementDriverFilter deviceId)
         {
-            try {
-                // The filter, named deviceId, is passed to the client unchanged.
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetDriversByFilterAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetDrivers(deviceId);
         }
 
         public async Task<Result<List<AssetManagementRAIDControllerDTO>>> GetAllAssetManagementRaidController(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetAllRaidControllersAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetRaidDevices(deviceId);
         }
 
         public async Task<Result<int>> SaveAssetManagementRaidController(AssetManagementRAIDControllerDTO assetManagementRaidControllerDto)
         {
-            try {
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SaveRaidControllerAsync(assetManagementRaidControllerDto);
-                if( !saveResult.Success ) {
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementRaidController(new global::Bradefen.Host.Messages.Request<AssetManagementRAIDControllerDTO> { Ticket = TicketManager.Ticket, Data = assetManagementRaidControllerDto }));
 
-                // As with the other single-item saves, the client's int passes through only on
-                // success.
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementVideoControllerDTO>>> GetAllAssetManagementVideoController(int deviceId)
         {
-            try {
-                return Result.Ok(await BradefenAssetManagementClient.Instance.GetVideoControllerByDeviceI3DAsync(deviceId));
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return await GetVideoControllers(deviceId);
         }
 
         public async Task<Result<int>> SaveAssetManagementVideoController(AssetManagementVideoControllerDTO assetManagementVideoControllerDto)
         {
-            try {
-                Result<int> saveResult = await BradefenAssetManagementClient.Instance.SaveVideoControllerAsync(assetManagementVideoControllerDto);
-                if( !saveResult.Success ) {
-                    return Result.Fail(new DBServerException(saveResult.Exception));
-                }
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                .CallAsync(x => x.SaveAssetManagementVideoController(new global::Bradefen.Host.Messages.Request<AssetManagementVideoControllerDTO> { Ticket = TicketManager.Ticket, Data = assetManagementVideoControllerDto }));
 
-                // Only a successful save reaches here. The client's value is returned without
-                // change.
-                return Result.Ok(saveResult.Value);
-            } catch( Exception ex ) {
-                return Result.Fail(new DBServerException("An unexpected error Occured", ex));
-            }
+            return response.ToSingleResult();
         }
 
         #endregion

@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Bradefen.Host.Messages;
+
+namespace TaldaLia.Bradefen.WebServices.Connections
+{
+    /// <summary>
+    /// The asset management calls of AssetManagementServerService that no other piece sends.
+    /// </summary>
+    public partial interface IBradefenRestService
+    {
+        Task<Response> DeleteLocalGroupListByFilter(Request<global::Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.AssetManagementLocalGroupFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupDTO>> SaveOrUpdateLocalGroup(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupAssignedDTO>> SaveOrUpdateLocalGroupAssigned(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupAssignedDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExServerDTO>> SaveAssetManagementExServer(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExServerDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxStatisticDTO>> SaveAssetManagementExMailboxStatistic(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxStatisticDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxFolderStatisticDTO>> SaveAssetManagementExMailboxFolderStatistic(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxFolderStatisticDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxPermissionDTO>> SaveAssetManagementExMailboxPermission(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxPermissionDTO> request);
+        Task<Response<int>> SaveAssetManagementPrinter(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPrinterDTO> request);
+        Task<Response<int>> SaveAssetManagementOs(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO> request);
+        Task<Response> DeleteAssetManagementBatteryInfos(Request<global::Bradefen.Interfaces.DocuBoard.Misc.AssetManagementBatteryInfoFilter> request);
+        Task<Response> DeleteAssetManagementApplication(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementApplicationFilter> request);
+        Task<Response> SaveAssetManagementServiceList(Request<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementServiceDTO>> request);
+        Task<Response> SaveAssetManagementPatchList(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO>> request);
+        Task<Response<int>> SaveAssetManagementLogicalDevice(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO> request);
+        Task<Response> DeleteAssetManagementLogicalDevicesByFilter(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.Filters.AssetManagementLogicalDeviceFilter> request);
+        Task<Response> UpdateAssetManagementDeviceRestart(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceRestartUpdateDTO> request);
+        Task<Response<int>> SaveAssetManagementPhysicalDrive(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPhysicalDriveDTO> request);
+        Task<Response<int>> SaveAssetManagementMappedDrive(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMappedDriveDTO> request);
+        Task<Response> SaveAssetManagementPortList(Request<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPortDTO>> request);
+        Task<Response<int>> SaveAssetManagementRaidController(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementRAIDControllerDTO> request);
+        Task<Response<int>> SaveAssetManagementVideoController(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVideoControllerDTO> request);
+        Task<Response> ImportAssetManagementDalrotiaInformation(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO> request);
+        Task<Response> ImportAssetManagementDalrotiaConfiguration(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO> request);
+    }
+}
