@@ -32,5 +32,24 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<int>> SaveAssetManagementVideoController(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVideoControllerDTO> request);
         Task<Response> ImportAssetManagementDalrotiaInformation(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaDeviceInformationDTO> request);
         Task<Response> ImportAssetManagementDalrotiaConfiguration(Request<global::TaldaLia.Bradefen.WebServices.Entities.Dalrotia.AssetManagementDalrotiaConfigurationDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>> SaveAssetManagementWmiInformation(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementWMIInformationDTO> request, int customerI3D, int customerSiteI3D);
+        Task<Response> ElevateAssetManagementDeviceToServer(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.CustomerArea.ContactDepartmentDTO>> GetContactDepartments(Request<global::Bradefen.BusinessLogic.CustomerArea.ContactDepartmentFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.LastDeploymentSyncDateDTO>> GetLastSyncDate(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.UpdatedPackagesInfoDTO>> GetUpdatedPackagesInfo(global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.GetUpdatedPackagesInfoRequest request);
+        Task<Response<int?>> SaveAssetManagementAddressContact(Request request, global::Bradefen.Data.WebServices.Sales.Customers.AddressContactDTO addressContact);
+        Task<Response> AddAntivirusProducts(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Deployment.Configuration.AntiVirusProductsRequest products);
+        Task<Response> UpdateApplications(Request request, List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementApplicationDTO> applications);
+        Task<Response> AddBatteryInformation(Request request, List<global::Bradefen.Data.WebServices.DocuBoard.Misc.AssetManagementBatteryInfoDTO> infos);
+        Task<Response> UpdateAssetManagementDeviceLastUpdate(Request request, global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceLastUpdateEntityDTO device);
+        Task<Response> AddDriverInformation(Request request, List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDriverDTO> drivers);
+        Task<Response> AddLogicalDevicePartOf(Request request);
+        Task<Response> UpdateLogicalDevicePartOf(Request request);
+        Task<Response> AddMemortArray(Request request);
+        Task<Response> UpdateMemoryArray(Request request);
+        Task<Response<int>> AddNetworkAdapterConfigurationShortService(Request request);
+        Task<Response<int>> UpdateNetworkAdapterConfigurationShortService(Request request);
+        Task<Response> LogAllApplications(Request request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
     }
 }

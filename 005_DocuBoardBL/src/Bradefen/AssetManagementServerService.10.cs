@@ -177,7 +177,7 @@ namespace DocuBoard.BL.Bradefen
                         Products = products
                     }));
 
-            return result.ToSimpleResult();
+            return result.ToResult();
         }
 
         public async Task<Result> UpdateApplications(List<AssetManagementApplicationDTO> assetManagementApplicationDto)
@@ -215,7 +215,7 @@ namespace DocuBoard.BL.Bradefen
                         Ticket = TicketManager.Ticket
                     }, infos));
 
-            return result.ToSimpleResult();
+            return result.ToResult();
         }
 
         public async Task<Result<AssetManagementCommentDTO>> AddComment(AssetManagementCommentDTO assetManagementCommentDto)
@@ -256,7 +256,7 @@ namespace DocuBoard.BL.Bradefen
                         Ticket = TicketManager.Ticket
                     }, device));
 
-            return result.ToSimpleResult();
+            return result.ToResult();
         }
 
         public async Task<Result<AssetManagementDNSServerDTO>> AddAssetManagementDNSServerInformation(
@@ -285,7 +285,7 @@ namespace DocuBoard.BL.Bradefen
                         Ticket = TicketManager.Ticket
                     }, assetManagementDriverDto));
 
-            return result.ToSimpleResult();
+            return result.ToResult();
         }
 
         public async Task<Result<AssetManagementExMailboxDTO>> AddAssetManagementExMailboxInformation(

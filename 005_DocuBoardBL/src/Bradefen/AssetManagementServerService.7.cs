@@ -90,7 +90,7 @@ namespace DocuBoard.BL.Bradefen
                 Ticket = TicketManager.Ticket
             }));
 
-            return response.ThrowIfError();
+            return response.SingleThrowIfError();
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace DocuBoard.BL.Bradefen
                 Id = settingsId
             }));
 
-            return response.ThrowIfError();
+            return response.SingleThrowIfError();
         }
 
         /// <summary>

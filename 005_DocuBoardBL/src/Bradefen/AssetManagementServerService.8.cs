@@ -109,7 +109,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // Unlike its neighbours, this method returns a single response object rather than a
             // list. The result is typed to that response DTO.
-            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetFilteredAntivirusInformation(new Request() {Ticket = TicketManager.Ticket}), assetManagementAntivirusInformationFilter, ContentType.JSON)).ToResult();
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetFilteredAntivirusInformation(new Request() {Ticket = TicketManager.Ticket}), assetManagementAntivirusInformationFilter, ContentType.JSON)).ToSingleResult();
         }
 
         /// <summary>

@@ -132,7 +132,7 @@ namespace DocuBoard.BL.Bradefen
 			// Returns the first element of Data, or null when the service sends no rows; unlike
 			// the other single-item methods it skips ToSingleResult, so callers get the bare
 			// object and must check for null themselves.
-			return response.Data.FirstOrDefault();
+			return response.Result.FirstOrDefault();
 		}
 
 		public async Task<Result<AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermissionAsync(AssetManagementFolderPermissionFilter assetManagementFolderPermissionFilter)
@@ -236,7 +236,7 @@ namespace DocuBoard.BL.Bradefen
 			}, filter), null);
 			// Hands back Data directly instead of a Result, so the caller receives the list
 			// without the success or error wrapping that ToResult gives the other list methods.
-			return response.Data;
+			return response.Result;
 		}
 
 		public async Task<List<AssetManagementInventoryInformationDTO>> GetInventoryInformation(AssetManagementInventoryInformationFilter filter)
@@ -247,7 +247,7 @@ namespace DocuBoard.BL.Bradefen
 			}, filter), null);
 			// Same as the overview call: Data is returned as it stands, with no Result wrapper
 			// around it.
-			return response.Data;
+			return response.Result;
 		}
 	}
 }
