@@ -51,5 +51,8 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<int>> UpdateNetworkAdapterConfigurationShortService(Request request);
         Task<Response> LogAllApplications(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>> GetAssetManagementFolderInformation(Request request, global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter filter);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery.AssetManagementNetworkDiscoveryObjectDTO>> SaveOrUpdateAssetManagementNetworkDiscoveryObjects(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery.AssetManagementNetworkDiscoveryObjectDTO>> request);
+        Task<Response> SaveClickCounter(Request<global::TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> SaveOrUpdateCustomBrimeVanDesignSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO> request);
     }
 }

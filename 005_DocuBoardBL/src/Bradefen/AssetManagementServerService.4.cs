@@ -13,6 +13,8 @@ using DocuBoard.DataAccess.BradefenWebServiceDALs;
 using DocuBoard.Deployment.Util;
 using DocuBoard.Inventory;
 using DocuBoard.Logging;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.BL.Util;
 using DocuBoard.DataObjects.Bradefen;
 using GarteRex.Common.XmlHelper;
@@ -75,20 +77,15 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                // A new DAL service instance is created per call. The await sits inside the try,
-                // so faults from the asynchronous web service call are also caught and logged
-                // below.
-                var dalResult = await new AssetManagementService().GetAssetManagementDevicesOverviewInformation(filter);
-
-                // The mapper is passed to ToBLResult as the converter for the DAL payload, so an
-                // AutoMapper map must exist between the DAL type and this DTO type.
-                return dalResult.ToBLResult<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>(Mapper.Map<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>);
+                // The await sits inside the try, so faults from the asynchronous web service call
+                // are also caught and logged below.
+                return await GetAssetManagementDeviceTreeInformationAsync(filter);
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.WS_GetAssetManagementOverviewInformation, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_GetAssetManagementOverviewInformation", ex);
 
-                return new Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>() { Success = false };
+                return Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>>.FromException(ex);
             }
         }
 
@@ -96,15 +93,13 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new AssetManagementService().GetAssetManagementDevicesOverviewsByFilter(filter);
-
-                return dalResult.ToBLResult<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>(Mapper.Map<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>);
+                return await GetDeviceOverviewAsync(filter);
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.WS_GetAssetManagementDevicesOverviewsByFilter, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_GetAssetManagementDevicesOverviewsByFilter", ex);
 
-                return new Result<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>() { Success = false };
+                return Result<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementDevicesOverviewResponseDTO>.FromException(ex);
             }
         }
 
@@ -112,12 +107,11 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new AssetManagementService().GetCustomerSiteDeviceOverviewByFilter(filter);
-                return dalResult.ToBlDto<List<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview.CustomerSiteDeviceOverviewDTO>>();
+                return await GetCustomerSiteDeviceOverviewAsync(filter);
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.WS_GetCustomerSiteDeviceOverviewByFilter, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_GetCustomerSiteDeviceOverviewByFilter", ex);
                 // Null, not an empty list, marks the failure, so callers must check for null
                 // before iterating.
                 return null;
@@ -128,12 +122,11 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new AssetManagementService().GetAssetManagementFolderInformationByFilter(filter);
-                return dalResult.ToBlDto<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationResponseDTO>();
+                return await GetAssetManagementFolderInformationAsync(filter);
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.WS_GetAssetManagementFolderInformationByFilter, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_GetAssetManagementFolderInformationByFilter", ex);
                 // The same null-on-error rule as above applies to this single DTO.
                 return null;
             }
@@ -143,12 +136,13 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new AssetManagementService().SaveOrUpdateAssetManagementNetworkDiscoveryObjects(listToSave);
-                return dalResult.ToBlDto<List<AssetManagementNetworkDiscoveryObjectDTO>>();
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                    .CallAsync(x => x.SaveOrUpdateAssetManagementNetworkDiscoveryObjects(new global::Bradefen.Host.Messages.Request<List<AssetManagementNetworkDiscoveryObjectDTO>> { Ticket = TicketManager.Ticket, Data = listToSave }));
+                return response.ThrowIfError();
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.WS_SaveOrUpdateAssetManagementNetworkDiscoveryObjects, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_SaveOrUpdateAssetManagementNetworkDiscoveryObjects", ex);
 
                 // Returns null if the save throws, so a caller cannot treat null as "nothing was
                 // saved" with no error.
@@ -164,14 +158,15 @@ namespace DocuBoard.BL.Bradefen
 
                 // The DAL outcome is reduced to a plain Result with no payload, so the caller
                 // learns only success or failure.
-                return (await new AssetManagementService().SaveClickCounter(mappedObject)).ToBLResult();
+                return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                    .CallAsync(x => x.SaveClickCounter(new global::Bradefen.Host.Messages.Request<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO> { Ticket = TicketManager.Ticket, Data = mappedObject }))).ToResult();
             }
             catch(Exception ex)
             {
-                Logging.CreateLog(Log.WS_SaveClickCounter, ex, Logging.LogLevel.ERROR);
-                // This failure carries a message string, while most other methods here only set
-                // Success = false.
-                return new Result("Error while saving click counter");
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_SaveClickCounter", ex);
+                // This failure carries a message string, while most other methods here only carry
+                // the exception.
+                return Result.AsError("Error while saving click counter");
             }
         }
 
@@ -179,14 +174,12 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult=await new AssetManagementService().GetClickCounterByPrinterId(printerI3D);
-
-                return dalResult.ToBLResult<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>(Mapper.Map<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>);
+                return await GetClickCounterUnassigned(printerI3D);
             }
             catch(Exception ex)
             {
-                Logging.CreateLog(Log.WS_GetClickCounterByPrinterId, ex, Logging.LogLevel.ERROR);
-                return new Result<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>(false) { Message = "Error while color custom table" };
+                DocuBoardLogging.DocuBoardBllLogger.Error("WS_GetClickCounterByPrinterId", ex);
+                return Result<List<TaldaLia.Bradefen.WebServices.Entities.ClickCounter.DeviceClickCounterUnassignedDTO>>.AsError("Error while color custom table");
             }
         }
 
@@ -194,14 +187,13 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new CustomSettingsService().GetCustomBrimeVanDesignSettings();
-                return dalResult.ToBLResult<CustomBrimeVanDesignSettingsDTO>();
+                return await GetCustomBrimeVanDesignSettingsAsync();
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting", ex);
 
-                return new Result<CustomBrimeVanDesignSettingsDTO>() { Success = false };
+                return Result<CustomBrimeVanDesignSettingsDTO>.FromException(ex);
             }
         }
 
@@ -209,14 +201,15 @@ namespace DocuBoard.BL.Bradefen
         {
             try
             {
-                var dalResult = await new CustomSettingsService().SaveOrUpdateCustomBrimeVanDesignSettings(dto);
-                return dalResult.ToBLResult<CustomBrimeVanDesignSettingsDTO>();
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+                    .CallAsync(x => x.SaveOrUpdateCustomBrimeVanDesignSettings(new global::Bradefen.Host.Messages.Request<CustomBrimeVanDesignSettingsDTO> { Ticket = TicketManager.Ticket, Data = dto }));
+                return response.ToSingleResult();
             }
             catch (Exception ex)
             {
-                Logging.CreateLog(Log.CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting, ex, Logging.LogLevel.ERROR);
+                DocuBoardLogging.DocuBoardBllLogger.Error("CustomSettings_ERROR_Loading_CustomBrimeVanDesignSetting", ex);
 
-                return new Result<CustomBrimeVanDesignSettingsDTO>() { Success = false };
+                return Result<CustomBrimeVanDesignSettingsDTO>.FromException(ex);
             }
         }
 
