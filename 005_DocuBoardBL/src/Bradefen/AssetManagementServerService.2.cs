@@ -35,8 +35,8 @@ namespace DocuBoard.BL.Bradefen
         #region Assetmanagment
 
         /// <summary>
-        /// Saves one operating-system record through the shared asset management client and returns
-        /// the int the client reports on success.
+        /// Saves one operating-system record through the web service and returns
+        /// the int the service reports.
         /// </summary>
         public async Task<Result<int>> SaveAssetManagementOs(AssetManagementOSDTO assetManagementOsDto)
         {

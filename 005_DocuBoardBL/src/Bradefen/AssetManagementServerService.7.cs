@@ -156,7 +156,8 @@ namespace DocuBoard.BL.Bradefen
                     Model = AssetManagementLogicalDevicePartOf
                 }));
 
-                return response.ThrowIfError();
+                response.ThrowIfError();
+                return Result.AsSuccess();
             }
             else
             {
@@ -166,7 +167,8 @@ namespace DocuBoard.BL.Bradefen
                     Model = AssetManagementLogicalDevicePartOf
                 }));
 
-                return response.ThrowIfError();
+                response.ThrowIfError();
+                return Result.AsSuccess();
             }
         }
 
@@ -197,7 +199,8 @@ namespace DocuBoard.BL.Bradefen
                     Model = filter
                 }));
 
-                return response.ThrowIfError();
+                response.ThrowIfError();
+                return Result.AsSuccess();
             }
             else
             {
@@ -207,7 +210,8 @@ namespace DocuBoard.BL.Bradefen
                     Model = filter
                 }));
 
-                return response.ThrowIfError();
+                response.ThrowIfError();
+                return Result.AsSuccess();
             }
         }
 
@@ -226,7 +230,7 @@ namespace DocuBoard.BL.Bradefen
                 }
             }));
 
-            return response.ThrowIfError();
+            return response.SingleThrowIfError();
         }
 
         #endregion
@@ -295,7 +299,8 @@ namespace DocuBoard.BL.Bradefen
                 Ticket = TicketManager.Ticket
             }));
 
-            return response.ThrowIfError();
+            response.ThrowIfError();
+            return Result.AsSuccess();
         }
 
         #endregion
@@ -393,7 +398,7 @@ namespace DocuBoard.BL.Bradefen
                     Filter = filter,
                 }));
 
-            return response.ThrowIfError();
+            return response.SingleThrowIfError();
         }
 
         /// <summary>

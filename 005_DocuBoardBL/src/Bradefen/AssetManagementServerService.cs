@@ -65,9 +65,6 @@ namespace DocuBoard.BL.Bradefen
             return await GetAssetManagementLocalGroupAssignedInformation(filter);
         }
 
-        /// <summary>
-        /// The same insert/update rule applies as in SaveOrUpdateLocalGroup: only ID 0 inserts.
-        /// </summary>
         public async Task<Result<AssetManagementLocalGroupAssignedDTO>> SaveOrUpdateLocalGroupAssigned(AssetManagementLocalGroupAssignedDTO localGroupAssigned)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
