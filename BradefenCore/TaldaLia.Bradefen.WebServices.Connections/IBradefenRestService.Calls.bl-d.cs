@@ -24,7 +24,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> SaveAssetManagementPatchList(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO>> request);
         Task<Response<int>> SaveAssetManagementLogicalDevice(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementLogicalDeviceDTO> request);
         Task<Response> DeleteAssetManagementLogicalDevicesByFilter(Request<global::Bradefen.Interfaces.Monitoring.AssetManagement.Filters.AssetManagementLogicalDeviceFilter> request);
-        Task<Response> UpdateAssetManagementDeviceRestart(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceRestartUpdateDTO> request);
         Task<Response<int>> SaveAssetManagementPhysicalDrive(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPhysicalDriveDTO> request);
         Task<Response<int>> SaveAssetManagementMappedDrive(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMappedDriveDTO> request);
         Task<Response> SaveAssetManagementPortList(Request<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPortDTO>> request);

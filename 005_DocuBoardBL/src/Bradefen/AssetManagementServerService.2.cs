@@ -212,10 +212,7 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> UpdateAssetManagementDeviceRestart(AssetManagementDeviceRestartUpdateDTO dto)
         {
-            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(x => x.UpdateAssetManagementDeviceRestart(new global::Bradefen.Host.Messages.Request<AssetManagementDeviceRestartUpdateDTO> { Ticket = TicketManager.Ticket, Data = dto }));
-
-            return response.ToResult();
+            return await SyncDeviceDatasFromAgent(dto);
         }
 
         public async Task<Result<List<AssetManagementPhysicalDriveDTO>>> GetAllAssetManagementPhysicalDrive(int deviceId)
