@@ -258,7 +258,7 @@ namespace DocuBoard.BL.Bradefen
 
                 // The service returns a single int, which is wrapped in a one-element list so that
                 // add and update share the List<int> return type.
-                return Result<List<int>>.Success(new List<int>() { response.ResultResponse });
+                return Result<List<int>>.AsSuccess(new List<int>() { response.ResultResponse });
             }
             else
             {
@@ -276,7 +276,7 @@ namespace DocuBoard.BL.Bradefen
                         response.ErrorException.ErrorDetails, response.ErrorException.ErrorCode);
                 }
 
-                return Result<List<int>>.Success(new List<int>() { response.ResultResponse });
+                return Result<List<int>>.AsSuccess(new List<int>() { response.ResultResponse });
             }
         }
 

@@ -194,7 +194,7 @@ namespace DocuBoard.BL.Bradefen
             // Only IsSuccess and Message are used, and any value in the response is dropped.
             // Callers that need the stored setting have to read it again through
             // GetWinUpdatePolicySetting.
-            return response.IsSuccess ? Result.Success() : Result.Fail(response.Message);
+            return response.IsSuccess ? Result.AsSuccess() : Result.Fail(response.Message);
         }
 
         public async Task<Result<WindowsUpdatePolicyDecisionSettingDTO>> GetWinUpdatePolicyDecisionSetting()
@@ -212,7 +212,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await Messages.Bradefen.Request(_requestHost, request).ConfigureAwait(false);
             // As with the policy setting, success yields an empty Result. The caller only learns
             // whether the host accepted the request.
-            return response.IsSuccess ? Result.Success() : Result.Fail(response.Message);
+            return response.IsSuccess ? Result.AsSuccess() : Result.Fail(response.Message);
         }
 
         public async Task<Result<List<WindowsUpdatePolicyAssignmentDTO>>> GetWindowsUpdatePolicyAssignmentsByFilter(WindowsUpdatePolicyFilter request)

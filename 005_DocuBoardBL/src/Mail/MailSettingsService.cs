@@ -20,7 +20,7 @@ namespace DocuBoard.BL.Mail
         {
             await DataManager.HostManager.Mail.SetSettings(mailSettingsDto, true);
 
-            return await Task.FromResult(Result.Success());
+            return await Task.FromResult(Result.AsSuccess());
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace DocuBoard.BL.Mail
         {
             Response<MailSettingsDTO> response = await DataManager.HostManager.Mail.GetSettings();
 
-            return await Task.FromResult(Result<MailSettingsDTO>.Success(response.Entity));
+            return await Task.FromResult(Result<MailSettingsDTO>.AsSuccess(response.Entity));
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace DocuBoard.BL.Mail
             Response<bool> response = await DataManager.HostManager.Mail.SendMail(sendMailRequest);            
             if (response.RequestWasProcessed)
             {
-                return await Task.FromResult(Result.Success());
+                return await Task.FromResult(Result.AsSuccess());
             }
             else
             {

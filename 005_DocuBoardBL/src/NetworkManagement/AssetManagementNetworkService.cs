@@ -36,7 +36,7 @@ namespace DocuBoard.BL.NetworkManagement
             // DataSet is not checked for null, so a successful response with no data still yields
             // a success result.
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -55,7 +55,7 @@ namespace DocuBoard.BL.NetworkManagement
 
             // The result carries the response's DataSet, not listToSave.
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -74,7 +74,7 @@ namespace DocuBoard.BL.NetworkManagement
             // Deletes carry no data back. The caller gets either a plain success or the failure
             // message for the returned MessageCode.
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -93,7 +93,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -105,7 +105,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -117,7 +117,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -136,7 +136,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementSwitchDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementSwitchDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementSwitchDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -148,7 +148,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementSwitchDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementSwitchDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementSwitchDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -160,7 +160,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -179,7 +179,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementNetworkDeviceDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementNetworkDeviceDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementNetworkDeviceDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -191,7 +191,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementNetworkDeviceDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementNetworkDeviceDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementNetworkDeviceDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -203,7 +203,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -222,7 +222,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -234,7 +234,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -246,7 +246,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -265,7 +265,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -277,7 +277,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -289,7 +289,7 @@ namespace DocuBoard.BL.NetworkManagement
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 

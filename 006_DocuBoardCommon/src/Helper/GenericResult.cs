@@ -13,7 +13,7 @@ namespace DocuBoard.Common.Helper
 		/// <summary>
 		/// Creates a Result.
 		/// </summary>
-		protected Result()
+		public Result()
 		{
 
 		}
@@ -22,7 +22,36 @@ namespace DocuBoard.Common.Helper
 		/// Gets the data the operation yielded.
 		/// </summary>
 		[DataMember]
-		public T Data { get; protected set; }
+		public T Data { get; set; }
+
+		public T ResultValue { get => Data; set => Data = value; }
+
+		public T Value { get => Data; set => Data = value; }
+
+		public T ResultObj { get => Data; set => Data = value; }
+
+		public T ResultObject { get => Data; set => Data = value; }
+
+		public void SetData(T data) => Data = data;
+
+		public void SetValue(T data) => Data = data;
+
+		/// <summary>
+		/// Marks this result successful and returns it.
+		/// </summary>
+		public new Result<T> Succeed()
+		{
+			IsSuccess = true;
+			return this;
+		}
+
+		public new Result<T> Fail(string message)
+		{
+			base.Fail(message);
+			return this;
+		}
+
+		public static Result<T> Successful(T data) => AsSuccess(data);
 
 		#region --- Factory Methods ---
 
@@ -165,6 +194,14 @@ namespace DocuBoard.Common.Helper
 		public static implicit operator Result<T>(T data)
 		{
 			return AsSuccess(data);
+		}
+
+		/// <summary>
+		/// A failure returned where a Result&lt;T&gt; is expected.
+		/// </summary>
+		public static implicit operator Result<T>(ResultFailure failure)
+		{
+			return new Result<T> { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
 		}
 		#endregion
 	}

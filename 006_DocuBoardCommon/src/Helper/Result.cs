@@ -9,12 +9,12 @@ namespace DocuBoard.Common.Helper
 	/// Represent the result of an operation.
 	/// </summary>
 	[DataContract]
-	public class Result
+	public partial class Result
 	{
 		/// <summary>
 		/// Creates a Result.
 		/// </summary>
-		protected Result()
+		public Result()
 		{
 
 		}
@@ -36,7 +36,7 @@ namespace DocuBoard.Common.Helper
 		/// Gets the message of this result from the operation.
 		/// </summary>
 		[DataMember]
-		public string Message { get; protected set; }
+		public string Message { get; set; }
 
 		/// <summary>
 		/// Gets a value indicating whether if the result is exception or not.
@@ -56,7 +56,7 @@ namespace DocuBoard.Common.Helper
 		/// <summary>
 		/// Gets the exception that occured during operation execution process.
 		/// </summary>
-		public Exception Exception { get; protected set; }
+		public Exception Exception { get; set; }
 
 		#region --- Factory Methods ---
 

@@ -25,7 +25,7 @@ namespace DocuBoard.BL.Bradefen.Misc
             {
                 return Result<List<AssetManagementBatteryInfoDTO>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<AssetManagementBatteryInfoDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<AssetManagementBatteryInfoDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace DocuBoard.BL.Bradefen.Misc
             {
                 return Result<List<AssetManagementBatteryInfoDTO>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<AssetManagementBatteryInfoDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<AssetManagementBatteryInfoDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         public async Task<Result<List<int>>> DeleteAssetManagementBatteryInfos(AssetManagementBatteryInfoFilter filter)
@@ -49,7 +49,7 @@ namespace DocuBoard.BL.Bradefen.Misc
             {
                 return Result<List<int>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<int>>.Success(response.ResponseObject, response.Count);
+            return Result<List<int>>.AsSuccess(response.ResponseObject, response.Count);
         }
     }
 }

@@ -29,7 +29,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             }
             // Count is passed on as the data layer reports it, not recomputed from the list, so it
             // need not match the list length.
-            return Result<List<MonCheckBundleDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<MonCheckBundleDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<MonCheckBundleDTO>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<MonCheckBundleDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<MonCheckBundleDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<int>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<int>>.Success(response.ResponseObject, response.Count);
+            return Result<List<int>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         public async Task<Result<List<MonCheckBundleToCheckAssignmentDTO>>> GetMonCheckBundleToCheckAssignments(MonCheckBundleToCheckAssignmentFilter filter)
@@ -67,7 +67,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<MonCheckBundleToCheckAssignmentDTO>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<MonCheckBundleToCheckAssignmentDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<MonCheckBundleToCheckAssignmentDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<int>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<int>>.Success(response.ResponseObject, response.Count);
+            return Result<List<int>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         public async Task<Result<List<MonCheckBundleToDeviceAssignmentDTO>>> GetMonCheckBundleToDeviceAssignments(MonCheckBundleToDeviceAssignmentFilter filter)
@@ -91,7 +91,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<MonCheckBundleToDeviceAssignmentDTO>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<MonCheckBundleToDeviceAssignmentDTO>>.Success(response.ResponseObject, response.Count);
+            return Result<List<MonCheckBundleToDeviceAssignmentDTO>>.AsSuccess(response.ResponseObject, response.Count);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring.Bundle
             {
                 return Result<List<int>>.Fail(response.ExceptionCode, response.ExceptionInfo);
             }
-            return Result<List<int>>.Success(response.ResponseObject, response.Count);
+            return Result<List<int>>.AsSuccess(response.ResponseObject, response.Count);
         }
     }
 }

@@ -1,0 +1,1 @@
+global using static DocuBoard.Common.Helper.ResultHelper;

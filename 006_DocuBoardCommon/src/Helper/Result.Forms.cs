@@ -1,0 +1,84 @@
+using System;
+
+namespace DocuBoard.Common.Helper
+{
+	/// <summary>
+	/// The older names of the result forms that callers still use.
+	/// </summary>
+	public partial class Result
+	{
+		public const string UNKNOWN_ERROR = "An unknown error occurred.";
+
+		public bool Success
+		{
+			get { return IsSuccess; }
+			set { IsSuccess = value; }
+		}
+
+		public static Result Ok() => AsSuccess();
+
+		public static Result<T> Ok<T>(T data) => Result<T>.AsSuccess(data);
+
+		public static Result<T> Succeed<T>(T data) => Result<T>.AsSuccess(data);
+
+		public static Result Successful() => AsSuccess();
+
+		public static Result Create() => AsSuccess();
+
+		public static Result<T> Create<T>(T data = default(T)) => Result<T>.AsSuccess(data);
+
+		/// <summary>
+		/// Marks this result successful and returns it.
+		/// </summary>
+		public Result Succeed()
+		{
+			IsSuccess = true;
+			return this;
+		}
+
+		/// <summary>
+		/// Marks this result failed with the message and returns it.
+		/// </summary>
+		public Result Fail(string message)
+		{
+			IsError = true;
+			Message = message;
+			return this;
+		}
+
+		/// <summary>
+		/// An error that becomes a Result or Result&lt;T&gt; where it is returned.
+		/// </summary>
+		public static ResultFailure Fail(string message, int? exitCode = null) => new ResultFailure(message, null, exitCode);
+
+		public static ResultFailure Fail(Exception exception) => new ResultFailure(exception?.Message, exception, null);
+
+		public static Result<T> Fail<T>(string message, int? exitCode = null) => Result<T>.AsError(message, exitCode);
+
+		public static ResultFailure Failure(string message) => Fail(message);
+
+		public static ResultFailure Failure(Exception exception) => Fail(exception);
+
+		public static implicit operator Result(ResultFailure failure) =>
+			new Result { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
+	}
+
+	/// <summary>
+	/// A failed result not yet bound to a data type (see <see cref="Result.Fail(string, int?)"/>).
+	/// </summary>
+	public sealed class ResultFailure
+	{
+		internal ResultFailure(string message, Exception exception, int? exitCode)
+		{
+			Message = message;
+			Exception = exception;
+			ExitCode = exitCode;
+		}
+
+		public string Message { get; }
+
+		public Exception Exception { get; }
+
+		public int? ExitCode { get; }
+	}
+}

@@ -1,0 +1,30 @@
+using Bradefen.Interfaces.BL;
+
+namespace DocuBoard.Common.Helper
+{
+	/// <summary>
+	/// Builds results from web-service answers.
+	/// </summary>
+	public static class ResultHelper
+	{
+		public const string CAPTION_ERROR_MESSAGE = "The web service call failed.";
+
+		/// <summary>
+		/// The text for a web service message code (DefaultMessageCodes).
+		/// </summary>
+		public static string GetMessage(int messageCode)
+		{
+			switch (messageCode)
+			{
+				case DefaultMessageCodes.LoginFailed: return "Login failed.";
+				case DefaultMessageCodes.HasSpecialRole: return "The user has a special role.";
+				case DefaultMessageCodes.NoRmmBackupConfigured: return "No RMM backup is configured.";
+				default: return $"{Result.UNKNOWN_ERROR} (code {messageCode})";
+			}
+		}
+
+		public static Result Return() => Result.AsSuccess();
+
+		public static Result<T> Return<T>(T data) => Result<T>.AsSuccess(data);
+	}
+}
