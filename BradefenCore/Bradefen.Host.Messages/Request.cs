@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace Bradefen.Host.Messages
 {
     /// <summary>
@@ -17,6 +19,20 @@ namespace Bradefen.Host.Messages
         public string Ticket { get; set; }
 
         public int Id { get; set; }
+
+        /// <summary>
+        /// The data of a call sent without a data type; older callers set it as Data, Filter or Model.
+        /// </summary>
+        public object PayLoad { get; set; }
+
+        [JsonIgnore]
+        public object Data { get => PayLoad; set => PayLoad = value; }
+
+        [JsonIgnore]
+        public object Filter { get => PayLoad; set => PayLoad = value; }
+
+        [JsonIgnore]
+        public object Model { get => PayLoad; set => PayLoad = value; }
 
         /// <summary>
         /// This request's ticket and id with <paramref name="body"/> as its data.
@@ -43,6 +59,6 @@ namespace Bradefen.Host.Messages
             Data = data;
         }
 
-        public T Data { get; set; }
+        public new T Data { get; set; }
     }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
 using TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline;
 
 namespace Bradefen.Host.Messages
@@ -14,6 +16,12 @@ namespace Bradefen.Host.Messages
 
         public int MessageCode { get; set; }
 
+        [JsonIgnore]
+        public bool Success => Status == StatusCode.OK;
+
+        [JsonIgnore]
+        public bool Succeeded => Success;
+
         /// <summary>
         /// The answer a caller gives for a call that did not go through: Failed (and Cancelled) as an
         /// error carrying the command's message.
@@ -28,6 +36,20 @@ namespace Bradefen.Host.Messages
     public class Response<T> : Response
     {
         public List<T> Result { get; set; } = new List<T>();
+
+        /// <summary>
+        /// The single item of a call on one item (the first result item).
+        /// </summary>
+        [JsonIgnore]
+        public T Entity => Result == null ? default(T) : Result.FirstOrDefault();
+
+        [JsonIgnore]
+        public List<T> List => Result;
+
+        [JsonIgnore]
+        public List<T> Elements => Result;
+
+        public List<T> GetList() => Result;
 
         public static new Response<T> ShowResponse(CommandResult commandResult) =>
             new Response<T> { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
