@@ -4,17 +4,17 @@ namespace Bradefen.Data.WebServices.DocuBoard.Misc {
 	public class AssetManagementBatteryInfoDTO {
 		public int? Availability { get; set; }
 
-		public static object BatteryAvailaibilities { get; set; }
+		public enum BatteryAvailaibilities { Other = 1, Unknown = 2, Running = 3 }
 
 		public int? BatteryRechargeTime { get; set; }
 
 		public int? BatteryStatus { get; set; }
 
-		public static object BatteryStatuses { get; set; }
+		public enum BatteryStatuses { Other = 1, Unknown = 2 }
 
 		public string Caption { get; set; }
 
-		public static object Chemistries { get; set; }
+		public enum Chemistries { Other = 1, Unknown = 2 }
 
 		public int? Chemistry { get; set; }
 

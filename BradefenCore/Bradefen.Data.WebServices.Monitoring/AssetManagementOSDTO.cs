@@ -28,6 +28,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string OSArchitecture { get; set; }
 
+		public string SupportedOS { get; set; }
+
 		public int? OSLanguage { get; set; }
 
 		public int? OSProductSuite { get; set; }

@@ -647,7 +647,7 @@ namespace DocuBoard.BL.MacSystem
 					String strBrndName = strCPUArr.Where(f => f.Contains(strBrand)).FirstOrDefault().Replace(strBrand, string.Empty);
 					String strMdlName = strCPUArr.Where(f => f.Contains(strModel)).FirstOrDefault().Replace(strModel, string.Empty);
 					String strCore = strCPUArr.Where(f => f.Contains(TotalNumberOfCores)).FirstOrDefault().Replace(TotalNumberOfCores, string.Empty);
-					assetManagementProcessorDTO.Description = strBrandLabel + strBrndName + strModelLabel + strMdlName + Core + strCore;
+					assetManagementProcessorDTO.Description = strBrandLabel + strBrndName + strModelLabel + strMdlName + MacOperatingSystem.MacConstant.Core + strCore;
 				}
 				if (strCPUArr.Where(f => f.Contains(ctl)).Count() > 0)
 				{
