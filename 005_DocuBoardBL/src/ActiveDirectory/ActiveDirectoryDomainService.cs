@@ -4,8 +4,9 @@ using Bradefen.Host.Messages;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using System.Threading.Tasks;
-using API = Bradefen.Hm.Host.API;
-using BLResult = Bradefen.Interfaces.BL.Result;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.ActiveDirectory
 {
@@ -17,41 +18,26 @@ namespace DocuBoard.BL.ActiveDirectory
         public async Task<Result<AssetManagementDomainDTO>> SaveFullDomain(AssetManagementDomainDTO domain)
         {
             // The whole domain DTO is posted in one request, and a domain DTO comes back.
-            var response = await PerformRequestExtendedResult<AssetManagementDomainDTO, AssetManagementDomainDTO,
-                AssetManagementDomainDTO>(domain,
-                (f, data) => new PostRequest<AssetManagementDomainDTO>(new RequestParametersPath1<AssetManagementDomainDTO>(API.PostFullDomain))
-                {
-                    Parameters = domain
-                });
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveFullDomain(new Request<AssetManagementDomainDTO>(domain) { Ticket = TicketManager.Ticket }));
 
-            return response;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<AssetManagementDomainDTO>> GetFullDomain(int domainI3D)
         {
-            // domainI3D is the domain's key and is sent as the request parameter under the
-            // GetFullDomainByI3D path.
-            var response = await PerformRequestExtendedResult<AssetManagementDomainDTO, AssetManagementDomainDTO, int>(domainI3D,
-                (f, data) => new GetRequest<AssetManagementDomainDTO>(new RequestParametersPath2<AssetManagementDomainDTO>(API.GetFullDomain, API.GetFullDomainByI3D))
-                {
-                    Parameters = domainI3D
-                });
+            // domainI3D is the domain's key and is sent as the request's data.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetFullDomain(new Request<int>(domainI3D) { Ticket = TicketManager.Ticket }));
 
-            return response;
+            return response.ToSingleResult();
         }
 
         public async Task<Result> DeleteFullDomainByCustomerI3D(int customeri3D)
         {
             // Deletion is keyed by the customer, not by the domain.
-            var response = await PerformRequestExtendedResult<BLResult, Response, int>(customeri3D,
-                    (f, data) => new DeleteRequest<Response>(new RequestParametersPath2<BLResult>(API.DeleteFullDomain, API.DeleteFullDomainByCustomeri3))
-                    {
-                        Parameters = customeri3D
-                    });
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteFullDomainByCustomerI3D(new Request<int>(customeri3D) { Ticket = TicketManager.Ticket }));
 
-            // Result.Create turns the typed response into the untyped Result that the interface
-            // returns.
-            return Result.Create(response);
+            // ToResult turns the response into the untyped Result that the interface returns.
+            return response.ToResult();
         }
     }
 }

@@ -50,7 +50,7 @@ namespace DocuBoard.BL.Authlogics
         {
             var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync((x) => x.ResendTwinverifyPinGridMail(new Request { Ticket = TicketManager.Ticket },
                                                                                                             filter));
-            return result.AsResult();
+            return result.ToResult();
         }
 
         public async Task<Result<List<ActivatedTwinverifyUserDTO>>> EnablePushForTwinverifyUser(List<ActivatedTwinverifyUserDTO> listToSave)
@@ -65,7 +65,7 @@ namespace DocuBoard.BL.Authlogics
         {
             var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync((x) => x.SaveTwinverifyMspParticipation(new Request { Ticket = TicketManager.Ticket },
                                                                                                                 twinverifyMspParticipationSettings));
-            return result.AsResult();
+            return result.ToResult();
         }
 
         /// <summary>

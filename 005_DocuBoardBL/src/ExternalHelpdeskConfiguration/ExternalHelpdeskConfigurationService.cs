@@ -8,6 +8,9 @@ using DocuBoard.Common;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ExternalHelpdeskConfiguration;
 using System.Linq;
+using Bradefen.Host.Messages;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.ExternalHelpdeskConfiguration
 {
@@ -18,14 +21,14 @@ namespace DocuBoard.BL.ExternalHelpdeskConfiguration
     {
         public async Task<Result<List<ExternalHelpdeskConfigurationDTO>>> GetExternalHelpdeskConfigurationByFilter(ExternalHelpdeskConfigurationFilter filter)
         {
-            var response = await ExternalHelpdeskConfigurationContract.GetExternalHelpdeskConfigurations(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetExternalHelpdeskConfigurations(new Request<ExternalHelpdeskConfigurationFilter>(filter) { Ticket = TicketManager.Ticket }));
             if (response.Success)
             {
-                return Result.Create(response.Entities.ToList());
+                return Result.Create(response.Result);
             }
-            // Every remote failure becomes Internal_Communication_Error, but the response's
-            // MessageCode and ExceptionType are passed along so callers can still see the cause.
-            return Result.Error<List<ExternalHelpdeskConfigurationDTO>>(DocuBoardStatusCode.Internal_Communication_Error, response.MessageCode, response.ExceptionType);
+            // A remote failure passes the response's message and MessageCode along so callers
+            // can still see the cause.
+            return Result<List<ExternalHelpdeskConfigurationDTO>>.Error(response.Message, response.MessageCode);
         }
 
         /// <summary>
@@ -34,22 +37,22 @@ namespace DocuBoard.BL.ExternalHelpdeskConfiguration
         /// </summary>
         public async Task<Result<List<ExternalHelpdeskConfigurationDTO>>> SaveOrUpdateExternalHelpdeskConfiguration(List<ExternalHelpdeskConfigurationDTO> configuration)
         {
-            var response = await ExternalHelpdeskConfigurationContract.StoreExternalHelpdeskConfigurations(configuration);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.StoreExternalHelpdeskConfigurations(new Request<List<ExternalHelpdeskConfigurationDTO>>(configuration) { Ticket = TicketManager.Ticket }));
             if (response.Success)
             {
-                return Result.Create(response.Entities.ToList());
+                return Result.Create(response.Result);
             }
-            return Result.Error<List<ExternalHelpdeskConfigurationDTO>>(DocuBoardStatusCode.Internal_Communication_Error, response.MessageCode, response.ExceptionType);
+            return Result<List<ExternalHelpdeskConfigurationDTO>>.Error(response.Message, response.MessageCode);
         }
 
         public async Task<Result> DeleteExternalHelpdeskConfigurationByFilter(ExternalHelpdeskConfigurationFilter filter)
         {
-            var response = await ExternalHelpdeskConfigurationContract.DeleteExternalHelpdeskConfigurations(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteExternalHelpdeskConfigurations(new Request<ExternalHelpdeskConfigurationFilter>(filter) { Ticket = TicketManager.Ticket }));
             if (response.Success)
             {
                 return Result.Create();
             }
-            return Result.Error(DocuBoardStatusCode.Internal_Communication_Error, response.MessageCode, response.ExceptionType);
+            return Result.Error(response.Message, response.MessageCode);
         }
     }
 }

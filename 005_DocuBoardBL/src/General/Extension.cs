@@ -19,7 +19,7 @@ namespace DocuBoard.BL.General
         {
             // A failed response never carries a message or result. Error holds the only text, so
             // stale success data from earlier calls is cleared.
-            input.Status = StatusCode.Failure;
+            input.Status = StatusCode.Failed;
             input.Error = errorMessage;
             input.Message = string.Empty;
             input.Result = null;

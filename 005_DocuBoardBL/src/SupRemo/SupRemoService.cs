@@ -4,6 +4,9 @@ using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.SupRemo;
+using Bradefen.Host.Messages;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.SupRemo
 {
@@ -15,7 +18,7 @@ namespace DocuBoard.BL.SupRemo
 	{
 		public async Task<Result<List<SupRemoInformationDTO>>> GetSupRemoInformation(global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter filter)
 		{
-			global::Bradefen.Host.Messages.Response<SupRemoInformationDTO> updateResult = await BradefenPortal.GetSupRemoHandler().Get(filter);
+			global::Bradefen.Host.Messages.Response<SupRemoInformationDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSupRemoInformation(new Request<global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter>(filter) { Ticket = TicketManager.Ticket }));
 			if (updateResult.Success == false)
 				return Result.Create<List<SupRemoInformationDTO>>().Fail(updateResult.Message);
 
@@ -29,7 +32,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result<List<SupRemoInformationDTO>>> SaveOrUpdateSupRemoInformation(List<SupRemoInformationDTO> information)
 		{
-			global::Bradefen.Host.Messages.Response<SupRemoInformationDTO> updateResult = await BradefenPortal.GetSupRemoHandler().SaveOrUpdateSupRemoInformationAsync(information);
+			global::Bradefen.Host.Messages.Response<SupRemoInformationDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSupRemoInformation(new Request<List<SupRemoInformationDTO>>(information) { Ticket = TicketManager.Ticket }));
 			if (updateResult.Success == false)
 				return Result.Create<List<SupRemoInformationDTO>>().Fail(updateResult.Message);
 
@@ -41,7 +44,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result> DeleteSupRemoInformation(global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter filter)
 		{
-			global::Bradefen.Host.Messages.Response updateResult = await BradefenPortal.GetSupRemoHandler().DeleteSupRemoInformationAsync(filter);
+			global::Bradefen.Host.Messages.Response updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteSupRemoInformation(new Request<global::Bradefen.Interfaces.SupRemo.SupRemoInformationFilter>(filter) { Ticket = TicketManager.Ticket }));
 			// A null response counts as a failure, and the message is then null, so a missing
 			// reply does not throw here.
 			return updateResult != null && updateResult.Success ? Result.Create().Succeed() : Result.Create().Fail(updateResult?.Message);
@@ -49,7 +52,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result<SupRemoTokenAuthResponse>> GetSupRemoConnectionToken(int deviceI3D)
 		{
-			global::Bradefen.Host.Messages.Response<SupRemoTokenAuthResponse> updateResult = await BradefenPortal.GetSupRemoHandler().GetSupRemoConnectionToken(deviceI3D);
+			global::Bradefen.Host.Messages.Response<SupRemoTokenAuthResponse> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSupRemoConnectionToken(new Request<int>(deviceI3D) { Ticket = TicketManager.Ticket }));
 			// On success the entity is wrapped as returned, even when it is null; a null response
 			// or failure gives a failed result.
 			return updateResult != null && updateResult.Success ? Result.Create(updateResult.Entity).Succeed() : Result.Create<SupRemoTokenAuthResponse>().Fail(updateResult?.Message);
@@ -57,7 +60,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result<SupRemoSettingsDTO>> GetSupRemoSettings(global::Bradefen.Interfaces.SupRemo.SupRemoSettingsFilter filter)
 		{
-			global::Bradefen.Host.Messages.Response<SupRemoSettingsDTO> updateResult = await BradefenPortal.GetSupRemoHandler().GetSupRemoSettings(filter);
+			global::Bradefen.Host.Messages.Response<SupRemoSettingsDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSupRemoSettings(filter));
 			// On failure the result still carries whatever entity the handler returned, alongside
 			// the message.
 			if (updateResult.Success == false)
@@ -71,7 +74,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result<SupRemoSettingsDTO>> SaveOrUpdateSupRemoSettings(SupRemoSettingsDTO settings)
 		{
-			global::Bradefen.Host.Messages.Response<SupRemoSettingsDTO> updateResult = await BradefenPortal.GetSupRemoHandler().SaveOrUpdateSupRemoSettingsAsync(settings);
+			global::Bradefen.Host.Messages.Response<SupRemoSettingsDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSupRemoSettings(new Request<SupRemoSettingsDTO>(settings) { Ticket = TicketManager.Ticket }));
 			// Same shape as the read: a failed save keeps the returned entity next to the message.
 			if (updateResult.Success == false)
 				return Result.Create(updateResult.Entity).Fail(updateResult.Message);
@@ -84,13 +87,13 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result> DeleteSupRemoSettings(global::Bradefen.Interfaces.SupRemo.SupRemoSettingsFilter filter)
 		{
-			global::Bradefen.Host.Messages.Response delResult = await BradefenPortal.GetSupRemoHandler().DeleteSupRemoSettingsAsync(filter);
+			global::Bradefen.Host.Messages.Response delResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteSupRemoSettings(new Request<global::Bradefen.Interfaces.SupRemo.SupRemoSettingsFilter>(filter) { Ticket = TicketManager.Ticket }));
 			return delResult != null && delResult.Success ? Result.Create().Succeed() : Result.Create().Fail(delResult?.Message);
 		}
 
 		public async Task<Result> SaveOrUpdateSupremoPersonalData(SupremoPersonalDataDTO settings)
 		{
-			global::Bradefen.Host.Messages.Response updateResult = await BradefenPortal.GetSupRemoHandler().SaveOrUpdateSupremoPersonalDataAsync(settings);
+			global::Bradefen.Host.Messages.Response updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSupremoPersonalData(new Request<SupremoPersonalDataDTO>(settings) { Ticket = TicketManager.Ticket }));
 			// The handler reply carries no entity, so only success or the failure message is
 			// passed on.
 			if (updateResult.Success == false)
@@ -102,7 +105,7 @@ namespace DocuBoard.BL.SupRemo
 		public async Task<Result<List<SupremoPersonalDataDTO>>> GetSupremoPersonalData()
 		{
 			// No filter is sent; the single returned entity becomes a one-element list.
-			global::Bradefen.Host.Messages.Response<SupremoPersonalDataDTO> updateResult = await BradefenPortal.GetSupRemoHandler().Get();
+			global::Bradefen.Host.Messages.Response<SupremoPersonalDataDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSupremoPersonalData(new Request(TicketManager.Ticket)));
 			if (updateResult.Success == false)
 				return Result.Create<List<SupremoPersonalDataDTO>>().Fail(updateResult.Message);
 			if (updateResult.Entity == null)
@@ -113,7 +116,7 @@ namespace DocuBoard.BL.SupRemo
 
 		public async Task<Result<List<SupremoTimeLineDTO>>> GetSupRemoInformationTimeLine(global::Bradefen.Interfaces.SupRemo.TimeLine.SupremoTimelineExternFilter filter)
 		{
-			global::Bradefen.Host.Messages.Response<SupremoTimeLineDTO> updateResult = await BradefenPortal.GetSupRemoHandler().GetTimeline(filter);
+			global::Bradefen.Host.Messages.Response<SupremoTimeLineDTO> updateResult = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSupRemoInformationTimeLine(new Request<global::Bradefen.Interfaces.SupRemo.TimeLine.SupremoTimelineExternFilter>(filter) { Ticket = TicketManager.Ticket }));
 			if (updateResult.Success == false)
 				return Result.Create<List<SupremoTimeLineDTO>>().Fail(updateResult.Message);
 

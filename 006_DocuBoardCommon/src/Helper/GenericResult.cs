@@ -45,6 +45,48 @@ namespace DocuBoard.Common.Helper
 			return this;
 		}
 
+		public static new Result<T> Fail(string message, int? exitCode = null) => AsError(message, exitCode);
+
+		public static new Result<T> Error(string message, int? exitCode = null) => AsError(message, exitCode);
+
+		public new Result<T> Error(string message) => Fail(message);
+
+		public Result(bool success, string message = null)
+		{
+			IsSuccess = success;
+			Message = message;
+		}
+
+		/// <summary>
+		/// An error result with the message.
+		/// </summary>
+		public Result(string message) : this(false, message)
+		{
+		}
+
+		public static Result<T> Accept(T data) => AsSuccess(data);
+
+		public static Result<T> FromSuccess(T data) => AsSuccess(data);
+
+		public static Result<T> CreateOkayResult(T data) => AsSuccess(data);
+
+		public static Result<T> GetSuccessResult(T data) => AsSuccess(data);
+
+		/// <summary>
+		/// The data the function reads as a success, or the exception it throws as an error.
+		/// </summary>
+		public static Result<T> FromExceptionResult(Func<T> getData)
+		{
+			try
+			{
+				return AsSuccess(getData());
+			}
+			catch (Exception exception)
+			{
+				return FromException(exception);
+			}
+		}
+
 		public new Result<T> Fail(string message)
 		{
 			base.Fail(message);

@@ -9,6 +9,29 @@ namespace DocuBoard.Common.Helper
 	{
 		public const string UNKNOWN_ERROR = "An unknown error occurred.";
 
+		public Result(bool success)
+		{
+			IsSuccess = success;
+		}
+
+		public bool IsSuccessfull
+		{
+			get { return IsSuccess; }
+			set { IsSuccess = value; }
+		}
+
+		public string ErrorMessage
+		{
+			get { return Message; }
+			set { Message = value; }
+		}
+
+		public int? ErrorCode
+		{
+			get { return ExitCode; }
+			set { ExitCode = value; }
+		}
+
 		public bool Success
 		{
 			get { return IsSuccess; }
@@ -24,6 +47,28 @@ namespace DocuBoard.Common.Helper
 		public static Result Successful() => AsSuccess();
 
 		public static Result Create() => AsSuccess();
+
+		public static Result FromSuccess() => AsSuccess();
+
+		public static Result CreateOkayResult() => AsSuccess();
+
+		public static Result GetSuccessResult() => AsSuccess();
+
+		public static ResultFailure CreateNotOkayResult(Exception exception) => Fail(exception);
+
+		public static ResultFailure GetErrorResult(string message) => Fail(message);
+
+		public static ResultFailure GetExceptionResult(Exception exception, string caption) =>
+			new ResultFailure(caption + Environment.NewLine + exception.Message, exception, null);
+
+		public static ResultFailure Error(string message, int? exitCode = null) => Fail(message, exitCode);
+
+		public static Result<T> Error<T>(Exception exception) => Result<T>.FromException(exception);
+
+		/// <summary>
+		/// Marks this result failed with the message and returns it.
+		/// </summary>
+		public Result Error(string message) => Fail(message);
 
 		public static Result<T> Create<T>(T data = default(T)) => Result<T>.AsSuccess(data);
 
