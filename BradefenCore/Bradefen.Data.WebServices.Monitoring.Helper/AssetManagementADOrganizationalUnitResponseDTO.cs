@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementADOrganizationalUnitResponseDTO {
-		public global::System.Collections.Generic.List<object> Result { get; set; }
+		public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementADOrganizationalUnitDTO> Result { get; set; }
 	}
 }

@@ -16,6 +16,7 @@ using DocuBoard.Inventory.Common;
 using DocuBoard.Logging;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
 using TaldaLia.Bradefen.WebServices.Entities;
 
 namespace DocuBoard.BL.ActiveDirectory;
@@ -169,7 +170,7 @@ public partial class ActiveDirectoryService : IActiveDirectoryService
                                                                                                              (f.ADComputers != null && f.ADComputers.Any()) ||
                                                                                                              (f.ADInetOrgPersons != null && f.ADInetOrgPersons.Any()) ||
                                                                                                              (f.ADContacts != null && f.ADContacts.Any()));
-                                                        adOrganizationalUnitList[i].OrganizationalUnits = filteredList.ToArray();
+                                                        adOrganizationalUnitList[i].OrganizationalUnits = filteredList.ToList();
                                                     }
                                                 }
                                             }

@@ -522,7 +522,7 @@ namespace DocuBoard.BL.ActiveDirectory
 
                     // With no child OUs, or none that pass the check, OrganizationalUnits keeps
                     // whatever the component collection set.
-                    if (organizationalUnitList.Count > 0) { assetManagementAdOrganizationalUnitDto.OrganizationalUnits = organizationalUnitList.ToArray(); }
+                    if (organizationalUnitList.Count > 0) { assetManagementAdOrganizationalUnitDto.OrganizationalUnits = organizationalUnitList; }
                 }
 
                 return assetManagementAdOrganizationalUnitDto;
