@@ -6,7 +6,7 @@ using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 namespace TaldaLia.Bradefen.WebServices.Connections
 {
     /// <summary>
-    /// The calls of the SupRemo, external helpdesk, Active Directory domain and Twinverify services.
+    /// The calls of the SupRemo, external helpdesk, Active Directory domain, Twinverify and activity feed services.
     /// </summary>
     public partial interface IBradefenRestService
     {
@@ -31,5 +31,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<List<global::TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs.ActivatedTwinverifyUserDTO>>> EnablePushForTwinverifyUser(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs.ActivatedTwinverifyUserDTO> data);
         Task<Response> SaveTwinverifyMspParticipation(Request request, global::TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs.TwinverifyMspParticipationDTO data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.TwoFactor.DTOs.TwinverifyMspParticipationDTO>> GetTwinverifyMspParticipationSettings(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedDTO>> GetActivityFeedsFiltered(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedFilter> request);
+        Task<Response<global::Bradefen.Data.Lists.PagingList<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedDTO>>> GetActivityFeedsPaged(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedPagingRequest> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> SaveOrUpdateActivityFeeds(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> request);
+        Task<Response> DeleteActivityFeedByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedFilter> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> SaveSupremoConnection(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> SaveSkriptverwaltungActivity(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO> request);
     }
 }

@@ -2,6 +2,6 @@ namespace GarteRex.WebServices.Core.Messages {
 	public class Response {
 		public string Message { get; set; }
 
-		public object Status { get; set; }
+		public StatusCode Status { get; set; }
 	}
 }
