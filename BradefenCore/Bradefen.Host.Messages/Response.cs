@@ -22,6 +22,9 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public bool Succeeded => Success;
 
+        [JsonIgnore]
+        public bool IsSuccess => Success;
+
         /// <summary>
         /// The answer a caller gives for a call that did not go through: Failed (and Cancelled) as an
         /// error carrying the command's message.
@@ -48,6 +51,9 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public List<T> Elements => Result;
+
+        [JsonIgnore]
+        public List<T> DataSet => Result;
 
         public List<T> GetList() => Result;
 

@@ -2,11 +2,13 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 
 namespace TaldaLia.Bradefen.WebServices.Connections
 {
     /// <summary>
-    /// The calls of the SupRemo, external helpdesk, Active Directory domain, Twinverify and activity feed services.
+    /// The calls of the SupRemo, external helpdesk, Active Directory domain, Twinverify, activity feed and network management services.
     /// </summary>
     public partial interface IBradefenRestService
     {
@@ -37,5 +39,23 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> DeleteActivityFeedByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> SaveSupremoConnection(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO>> SaveSkriptverwaltungActivity(Request<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed.MonActivityFeedSaveRequestDTO> request);
+        Task<Response<AssetManagementVLanDTO>> GetVLansByFilter(Request<AssetManagementVLanFilter> request);
+        Task<Response<AssetManagementVLanDTO>> SaveOrUpdateVLans(Request<List<AssetManagementVLanDTO>> request);
+        Task<Response> DeleteVLansByFilter(Request<AssetManagementVLanFilter> request);
+        Task<Response<AssetManagementVLanIPDTO>> GetVLanIpsByFilter(Request<AssetManagementVLanIPFilter> request);
+        Task<Response<AssetManagementVLanIPDTO>> SaveOrUpdateVLanIps(Request<List<AssetManagementVLanIPDTO>> request);
+        Task<Response> DeleteVLanIpsByFilter(Request<AssetManagementVLanIPFilter> request);
+        Task<Response<AssetManagementSwitchDTO>> GetSwitchesByFilter(Request<AssetManagementSwitchFilter> request);
+        Task<Response<AssetManagementSwitchDTO>> SaveOrUpdateSwitchesByFilter(Request<List<AssetManagementSwitchDTO>> request);
+        Task<Response> DeleteSwitchesByFilter(Request<AssetManagementSwitchFilter> request);
+        Task<Response<AssetManagementNetworkDeviceDTO>> GetNetworkDevicesByFilter(Request<AssetManagementNetworkDeviceFilter> request);
+        Task<Response<AssetManagementNetworkDeviceDTO>> SaveOrUpdateNetworkDevicesByFilter(Request<List<AssetManagementNetworkDeviceDTO>> request);
+        Task<Response> DeleteNetworkDevicesByFilter(Request<AssetManagementNetworkDeviceFilter> request);
+        Task<Response<AssetManagementPublicNetworkDTO>> GetPublicNetworksByFilter(Request<AssetManagementPublicNetworkFilter> request);
+        Task<Response<AssetManagementPublicNetworkDTO>> SaveOrUpdatePublicNetworksByFilter(Request<List<AssetManagementPublicNetworkDTO>> request);
+        Task<Response> DeletePublicNetworksByFilter(Request<AssetManagementPublicNetworkFilter> request);
+        Task<Response<AssetManagementPublicNetworkIPDTO>> GetPublicNetworksIpsByFilter(Request<AssetManagementPublicNetworkIPFilter> request);
+        Task<Response<AssetManagementPublicNetworkIPDTO>> SaveOrUpdatePublicNetworksIps(Request<List<AssetManagementPublicNetworkIPDTO>> request);
+        Task<Response> DeletePublicNetworksIpsByFilter(Request<AssetManagementPublicNetworkIPFilter> request);
     }
 }

@@ -5,11 +5,13 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.NetworkManagement;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.NetworkManagement
 {
     /// <summary>
-    /// Each method wraps one AssetManagementRequest call and maps the response the same way. A null
+    /// Each method wraps one web service call and maps the response the same way. A null
     /// response becomes a failure with Result.UNKNOWN_ERROR. A successful response becomes a
     /// success carrying its DataSet. Any other response becomes a failure whose message
     /// ResultHelper.GetMessage derives from the response's MessageCode. Exceptions thrown by the
@@ -26,7 +28,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementVLanDTO>>> GetVLansByFilter(AssetManagementVLanFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVLansByFilter(new Request<AssetManagementVLanFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             // This check must stay ahead of the IsSuccess read. Without it, a missing response
             // would throw NullReferenceException instead of returning a failure.
@@ -48,7 +50,7 @@ namespace DocuBoard.BL.NetworkManagement
         {
             // The list is handed on without a null or empty check, so the request alone decides
             // what an empty or null list does.
-            var response = await AssetManagementRequest<AssetManagementVLanDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateVLans(new Request<List<AssetManagementVLanDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -66,7 +68,7 @@ namespace DocuBoard.BL.NetworkManagement
         {
             // The filter is the only argument passed for a delete, and nothing here validates or
             // narrows it before the request is sent.
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVLansByFilter(new Request<AssetManagementVLanFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -87,7 +89,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementVLanIPDTO>>> GetVLanIpsByFilter(AssetManagementVLanIPFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanIPDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVLanIpsByFilter(new Request<AssetManagementVLanIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -99,7 +101,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result<List<AssetManagementVLanIPDTO>>> SaveOrUpdateVLanIps(List<AssetManagementVLanIPDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanIPDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateVLanIps(new Request<List<AssetManagementVLanIPDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -111,7 +113,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result> DeleteVLanIpsByFilter(AssetManagementVLanIPFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVLanIpsByFilter(new Request<AssetManagementVLanIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -130,7 +132,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementSwitchDTO>>> GetSwitchesByFilter(AssetManagementSwitchFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementSwitchDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSwitchesByFilter(new Request<AssetManagementSwitchFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -142,7 +144,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result<List<AssetManagementSwitchDTO>>> SaveOrUpdateSwitchesByFilter(List<AssetManagementSwitchDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementSwitchDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSwitchesByFilter(new Request<List<AssetManagementSwitchDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -154,7 +156,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result> DeleteSwitchesByFilter(AssetManagementSwitchFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteSwitchesByFilter(new Request<AssetManagementSwitchFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -173,7 +175,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementNetworkDeviceDTO>>> GetNetworkDevicesByFilter(AssetManagementNetworkDeviceFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementNetworkDeviceDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetNetworkDevicesByFilter(new Request<AssetManagementNetworkDeviceFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -185,7 +187,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result<List<AssetManagementNetworkDeviceDTO>>> SaveOrUpdateNetworkDevicesByFilter(List<AssetManagementNetworkDeviceDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementNetworkDeviceDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateNetworkDevicesByFilter(new Request<List<AssetManagementNetworkDeviceDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -197,7 +199,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result> DeleteNetworkDevicesByFilter(AssetManagementNetworkDeviceFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteNetworkDevicesByFilter(new Request<AssetManagementNetworkDeviceFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -216,7 +218,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementPublicNetworkDTO>>> GetPublicNetworksByFilter(AssetManagementPublicNetworkFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetPublicNetworksByFilter(new Request<AssetManagementPublicNetworkFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -228,7 +230,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result<List<AssetManagementPublicNetworkDTO>>> SaveOrUpdatePublicNetworksByFilter(List<AssetManagementPublicNetworkDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdatePublicNetworksByFilter(new Request<List<AssetManagementPublicNetworkDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -240,7 +242,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result> DeletePublicNetworksByFilter(AssetManagementPublicNetworkFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePublicNetworksByFilter(new Request<AssetManagementPublicNetworkFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -259,7 +261,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementPublicNetworkIPDTO>>> GetPublicNetworksIpsByFilter(AssetManagementPublicNetworkIPFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkIPDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetPublicNetworksIpsByFilter(new Request<AssetManagementPublicNetworkIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -271,7 +273,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result<List<AssetManagementPublicNetworkIPDTO>>> SaveOrUpdatePublicNetworksIps(List<AssetManagementPublicNetworkIPDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkIPDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdatePublicNetworksIps(new Request<List<AssetManagementPublicNetworkIPDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
@@ -283,7 +285,7 @@ namespace DocuBoard.BL.NetworkManagement
 
         public async Task<Result> DeletePublicNetworksIpsByFilter(AssetManagementPublicNetworkIPFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePublicNetworksIpsByFilter(new Request<AssetManagementPublicNetworkIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
