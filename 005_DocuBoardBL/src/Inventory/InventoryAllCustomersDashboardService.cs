@@ -32,7 +32,7 @@ namespace DocuBoard.BL.Inventory {
 
 			// ToList copies the returned sequence into a new list; a null Data throws
 			// ArgumentNullException here.
-			return Common.Helper.Result.AsSuccess(malResult.Data.ToList());
+			return Common.Helper.Result.Succeed(malResult.Data.ToList());
 		}
 
 		public async Task<Common.Helper.Result<List<AllCustomerSoftwareOverviewDTO>>> GetAllCustomerSoftwareOverview(
@@ -48,7 +48,7 @@ namespace DocuBoard.BL.Inventory {
 					.ConfigureAwait(false);
 
 			// Same handling as the devices overview.
-			return Common.Helper.Result.AsSuccess(malResult.Data.ToList());
+			return Common.Helper.Result.Succeed(malResult.Data.ToList());
 		}
 	}
 }
