@@ -169,7 +169,7 @@ namespace DocuBoard.BL.Bradefen
             // Only IsSuccess and Message are used, and any value in the response is dropped.
             // Callers that need the stored setting have to read it again through
             // GetWinUpdatePolicySetting.
-            return response.ToResult();
+            return response.IsSuccess ? Result.AsSuccess() : Result.Fail(response.Message);
         }
 
         public async Task<Result<WindowsUpdatePolicyDecisionSettingDTO>> GetWinUpdatePolicyDecisionSetting()
@@ -186,7 +186,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WinUpdateAppSetting(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
             // As with the policy setting, success yields an empty Result. The caller only learns
             // whether the host accepted the request.
-            return response.ToResult();
+            return response.IsSuccess ? Result.AsSuccess() : Result.Fail(response.Message);
         }
 
         public async Task<Result<List<WindowsUpdatePolicyAssignmentDTO>>> GetWindowsUpdatePolicyAssignmentsByFilter(WindowsUpdatePolicyFilter request)

@@ -5,11 +5,13 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.NetworkManagement;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.NetworkManagement
 {
     /// <summary>
-    /// Each method wraps one AssetManagementRequest call and maps the response the same way. A null
+    /// Each method wraps one web service call and maps the response the same way. A null
     /// response becomes a failure with Result.UNKNOWN_ERROR. A successful response becomes a
     /// success carrying its DataSet. Any other response becomes a failure whose message
     /// ResultHelper.GetMessage derives from the response's MessageCode. Exceptions thrown by the
@@ -26,7 +28,7 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementVLanDTO>>> GetVLansByFilter(AssetManagementVLanFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVLansByFilter(new Request<AssetManagementVLanFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             // This check must stay ahead of the IsSuccess read. Without it, a missing response
             // would throw NullReferenceException instead of returning a failure.
@@ -36,7 +38,7 @@ namespace DocuBoard.BL.NetworkManagement
             // DataSet is not checked for null, so a successful response with no data still yields
             // a success result.
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -48,14 +50,14 @@ namespace DocuBoard.BL.NetworkManagement
         {
             // The list is handed on without a null or empty check, so the request alone decides
             // what an empty or null list does.
-            var response = await AssetManagementRequest<AssetManagementVLanDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateVLans(new Request<List<AssetManagementVLanDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             // The result carries the response's DataSet, not listToSave.
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -66,7 +68,7 @@ namespace DocuBoard.BL.NetworkManagement
         {
             // The filter is the only argument passed for a delete, and nothing here validates or
             // narrows it before the request is sent.
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVLansByFilter(new Request<AssetManagementVLanFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
@@ -74,7 +76,7 @@ namespace DocuBoard.BL.NetworkManagement
             // Deletes carry no data back. The caller gets either a plain success or the failure
             // message for the returned MessageCode.
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -87,37 +89,37 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementVLanIPDTO>>> GetVLanIpsByFilter(AssetManagementVLanIPFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanIPDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetVLanIpsByFilter(new Request<AssetManagementVLanIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result<List<AssetManagementVLanIPDTO>>> SaveOrUpdateVLanIps(List<AssetManagementVLanIPDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementVLanIPDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateVLanIps(new Request<List<AssetManagementVLanIPDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementVLanIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementVLanIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementVLanIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementVLanIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result> DeleteVLanIpsByFilter(AssetManagementVLanIPFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteVLanIpsByFilter(new Request<AssetManagementVLanIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -130,37 +132,37 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementSwitchDTO>>> GetSwitchesByFilter(AssetManagementSwitchFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementSwitchDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSwitchesByFilter(new Request<AssetManagementSwitchFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementSwitchDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementSwitchDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementSwitchDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result<List<AssetManagementSwitchDTO>>> SaveOrUpdateSwitchesByFilter(List<AssetManagementSwitchDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementSwitchDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSwitchesByFilter(new Request<List<AssetManagementSwitchDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementSwitchDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementSwitchDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementSwitchDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementSwitchDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result> DeleteSwitchesByFilter(AssetManagementSwitchFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteSwitchesByFilter(new Request<AssetManagementSwitchFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -173,37 +175,37 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementNetworkDeviceDTO>>> GetNetworkDevicesByFilter(AssetManagementNetworkDeviceFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementNetworkDeviceDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetNetworkDevicesByFilter(new Request<AssetManagementNetworkDeviceFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementNetworkDeviceDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementNetworkDeviceDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementNetworkDeviceDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result<List<AssetManagementNetworkDeviceDTO>>> SaveOrUpdateNetworkDevicesByFilter(List<AssetManagementNetworkDeviceDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementNetworkDeviceDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateNetworkDevicesByFilter(new Request<List<AssetManagementNetworkDeviceDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementNetworkDeviceDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementNetworkDeviceDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementNetworkDeviceDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementNetworkDeviceDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result> DeleteNetworkDevicesByFilter(AssetManagementNetworkDeviceFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteNetworkDevicesByFilter(new Request<AssetManagementNetworkDeviceFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -216,37 +218,37 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementPublicNetworkDTO>>> GetPublicNetworksByFilter(AssetManagementPublicNetworkFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetPublicNetworksByFilter(new Request<AssetManagementPublicNetworkFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result<List<AssetManagementPublicNetworkDTO>>> SaveOrUpdatePublicNetworksByFilter(List<AssetManagementPublicNetworkDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdatePublicNetworksByFilter(new Request<List<AssetManagementPublicNetworkDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result> DeletePublicNetworksByFilter(AssetManagementPublicNetworkFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePublicNetworksByFilter(new Request<AssetManagementPublicNetworkFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
@@ -259,37 +261,37 @@ namespace DocuBoard.BL.NetworkManagement
         /// </summary>
         public async Task<Result<List<AssetManagementPublicNetworkIPDTO>>> GetPublicNetworksIpsByFilter(AssetManagementPublicNetworkIPFilter filter)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkIPDTO>.Get(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetPublicNetworksIpsByFilter(new Request<AssetManagementPublicNetworkIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result<List<AssetManagementPublicNetworkIPDTO>>> SaveOrUpdatePublicNetworksIps(List<AssetManagementPublicNetworkIPDTO> listToSave)
         {
-            var response = await AssetManagementRequest<AssetManagementPublicNetworkIPDTO>.SaveOrUpdate(listToSave);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdatePublicNetworksIps(new Request<List<AssetManagementPublicNetworkIPDTO>>(listToSave) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result<List<AssetManagementPublicNetworkIPDTO>>.Success(response.DataSet)
+                ? Result<List<AssetManagementPublicNetworkIPDTO>>.AsSuccess(response.DataSet)
                 : Result<List<AssetManagementPublicNetworkIPDTO>>.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 
         public async Task<Result> DeletePublicNetworksIpsByFilter(AssetManagementPublicNetworkIPFilter filter)
         {
-            var response = await AssetManagementRequest.Delete(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePublicNetworksIpsByFilter(new Request<AssetManagementPublicNetworkIPFilter>(filter) { Ticket = TicketManager.Ticket }));
 
             if (response == null)
                 return Result.Fail(Result.UNKNOWN_ERROR);
 
             return response.IsSuccess
-                ? Result.Success()
+                ? Result.AsSuccess()
                 : Result.Fail(ResultHelper.GetMessage(response.MessageCode));
         }
 

@@ -13,7 +13,7 @@ namespace DocuBoard.Common.Helper
 		/// <summary>
 		/// Creates a Result.
 		/// </summary>
-		protected Result()
+		public Result()
 		{
 
 		}
@@ -22,7 +22,78 @@ namespace DocuBoard.Common.Helper
 		/// Gets the data the operation yielded.
 		/// </summary>
 		[DataMember]
-		public T Data { get; protected set; }
+		public T Data { get; set; }
+
+		public T ResultValue { get => Data; set => Data = value; }
+
+		public T Value { get => Data; set => Data = value; }
+
+		public T ResultObj { get => Data; set => Data = value; }
+
+		public T ResultObject { get => Data; set => Data = value; }
+
+		public void SetData(T data) => Data = data;
+
+		public void SetValue(T data) => Data = data;
+
+		/// <summary>
+		/// Marks this result successful and returns it.
+		/// </summary>
+		public new Result<T> Succeed()
+		{
+			IsSuccess = true;
+			return this;
+		}
+
+		public static new Result<T> Fail(string message, int? exitCode = null) => AsError(message, exitCode);
+
+		public static new Result<T> Error(string message, int? exitCode = null) => AsError(message, exitCode);
+
+		public new Result<T> Error(string message) => Fail(message);
+
+		public Result(bool success, string message = null)
+		{
+			IsSuccess = success;
+			Message = message;
+		}
+
+		/// <summary>
+		/// An error result with the message.
+		/// </summary>
+		public Result(string message) : this(false, message)
+		{
+		}
+
+		public static Result<T> Accept(T data) => AsSuccess(data);
+
+		public static Result<T> FromSuccess(T data) => AsSuccess(data);
+
+		public static Result<T> CreateOkayResult(T data) => AsSuccess(data);
+
+		public static Result<T> GetSuccessResult(T data) => AsSuccess(data);
+
+		/// <summary>
+		/// The data the function reads as a success, or the exception it throws as an error.
+		/// </summary>
+		public static Result<T> FromExceptionResult(Func<T> getData)
+		{
+			try
+			{
+				return AsSuccess(getData());
+			}
+			catch (Exception exception)
+			{
+				return FromException(exception);
+			}
+		}
+
+		public new Result<T> Fail(string message)
+		{
+			base.Fail(message);
+			return this;
+		}
+
+		public static Result<T> Successful(T data) => AsSuccess(data);
 
 		#region --- Factory Methods ---
 
@@ -165,6 +236,14 @@ namespace DocuBoard.Common.Helper
 		public static implicit operator Result<T>(T data)
 		{
 			return AsSuccess(data);
+		}
+
+		/// <summary>
+		/// A failure returned where a Result&lt;T&gt; is expected.
+		/// </summary>
+		public static implicit operator Result<T>(ResultFailure failure)
+		{
+			return new Result<T> { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
 		}
 		#endregion
 	}
