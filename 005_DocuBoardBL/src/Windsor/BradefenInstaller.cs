@@ -20,7 +20,8 @@ namespace DocuBoard.BL.Windsor
                                Component.For<ICustomerSiteService>().ImplementedBy<CustomerSiteService>().LifestyleTransient(),
                                Component.For<IAssetManagementServerService>().ImplementedBy<AssetManagementServerService>().LifestyleTransient(),
                                Component.For<IEmployeeService>().ImplementedBy<EmployeeService>().LifestyleTransient(),
-                               Component.For<IAuthenticationService>().ImplementedBy<AuthenticationService>().LifestyleSingleton());
+                               Component.For<IAuthenticationService>().ImplementedBy<AuthenticationService>().LifestyleSingleton(),
+                               Component.For<VariableWizard.Actions.Deployment.WithDomain.DeploymentFileHelper>().LifestyleTransient());
 
             // Every other class of this assembly that implements contracts is registered under
             // them, transient. View models and end actions come from the ViewModelInstaller, and a
