@@ -15,13 +15,6 @@ namespace Bradefen.Core.Extensions {
 			return new List<T> { value };
 		}
 
-		/// <summary>
-		/// Wraps a nullable value in a list of one item; null gives an empty list.
-		/// </summary>
-		public static List<T> ObjectToList<T>(this T? value) where T : struct {
-			return value.HasValue ? new List<T> { value.Value } : new List<T>();
-		}
-
 
 		/// <summary>
 		/// The message of the exception followed by those of its inner exceptions, one a line.

@@ -3,5 +3,7 @@ namespace Bradefen.Data.WebServices.BusinessPartner.SupplierBooking {
 		public string Text { get; set; }
 
 		public decimal Price { get; set; }
+
+		public int? ReceiptOrderI3D { get; set; }
 	}
 }

@@ -178,6 +178,18 @@ namespace DevExpress.Xpf.Bars
     {
     }
 
+    public class RemoveAction : IBarManagerControllerAction
+    {
+        public string ElementName { get; set; }
+    }
+
+    public class InsertAction : IBarManagerControllerAction
+    {
+        public IBarItem Element { get; set; }
+        public int Index { get; set; }
+        public string ContainerName { get; set; }
+    }
+
     public interface IBarItem
     {
     }

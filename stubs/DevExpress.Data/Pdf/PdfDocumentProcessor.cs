@@ -43,6 +43,11 @@ namespace DevExpress.Pdf
     {
     }
 
+    public class PdfSelectionContent
+    {
+        public string Text { get; set; }
+    }
+
     public class PdfRectangle
     {
         public PdfRectangle(double left, double bottom, double right, double top)

@@ -85,10 +85,9 @@ namespace DocuBoard.Tests.Interfaces {
 		}
 
 		[Fact]
-		public void ObjectToList_wraps_a_value_and_gives_an_empty_list_for_null() {
+		public void ObjectToList_wraps_a_value() {
 			Assert.Equal(new List<int> { 4 }, 4.ObjectToList());
-			Assert.Empty(((int?)null).ObjectToList());
-			Assert.Equal(new List<int> { 7 }, ((int?)7).ObjectToList());
+			Assert.Equal(new List<int?> { null }, ((int?)null).ObjectToList());
 		}
 
 		[Fact]

@@ -3,9 +3,13 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows;
 using Bradefen.Data.WebServices.BusinessPartner.SupplierBooking;
 using Bradefen.Controls.Loading;
 using Bradefen.Controls.ReceiptDocumentsImport.ViewModels;
+using Bradefen.Interfaces;
+using Bradefen.Interfaces.BL;
+using TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.SupplierOrders;
 using DevExpress.Mvvm;
 
 namespace Bradefen.Controls.ReceiptDocumentsImport
@@ -62,6 +66,45 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 
             var result = await _receiptDocumentsConnector.GetSupplierBookingsThroughPagingAsync(new CustomerAssetFilter { CustomerI3D = SelectedReceiptDocument.GetSupplierI3D() ?? 0, OnlyOrdersWithoutCalculatedWE = !ShowCalculatedGoodInwards }, 1, int.MaxValue);
             SupplierBookings = new ObservableCollection<OpenBookingViewModel>((result.Data?.Result ?? new List<Bradefen.Data.WebServices.BusinessPartner.SupplierBooking.SupplierBookingPreviewDTO>()).Select(f => new OpenBookingViewModel(f)));
+        }
+
+        /// <summary>
+        /// Creates the calculation of the chosen good inwards for the selected document; an error
+        /// result is shown and gives false.
+        /// </summary>
+        private async Task<bool> SaveGoodsInwards(List<GoodInwardsViewModel> goodInwards)
+        {
+            if (!goodInwards.Any())
+            {
+                return true;
+            }
+
+            Result result = await _receiptDocumentsConnector.SaveGoodsInwardsAsync(SelectedReceiptDocument.DocumentI3D, goodInwards.Select(f => f.I3D).ToList());
+            if (result.IsError)
+            {
+                _receiptDocumentsConnector.ShowMessageBox("Kalkulationserstellung", result.Message, MessageBoxButton.OK);
+                return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Loads the supplier orders the selected order confirmation is assigned to.
+        /// </summary>
+        private async Task LoadOrders()
+        {
+            var orders = new ObservableCollection<SupplierOrderViewModel>();
+            foreach (int orderI3D in new[] { SelectedReceiptDocument.OrderI3D }.Concat(SelectedReceiptDocument.AdditionalOrderI3Ds).Where(f => f != 0).Distinct())
+            {
+                var result = await _receiptDocumentsConnector.GetReceiptByI3DAsync(orderI3D, BradefenObjectKindNumeric.ReceivingOrders);
+                if (result.Data is ReceiptSupplierOrderDTO order)
+                {
+                    orders.Add(new SupplierOrderViewModel(order));
+                }
+            }
+
+            Orders = orders;
         }
 
         /// <summary>

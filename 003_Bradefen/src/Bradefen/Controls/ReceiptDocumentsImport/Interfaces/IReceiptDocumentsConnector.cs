@@ -131,6 +131,11 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.Interfaces
 
         Task<Result<IList<SupplierCalculationPreviewDTO>>> GetSupplierCalculationPreviewByItemFromI3DAsync(int weItemI3D);
 
+        /// <summary>
+        /// Creates the calculation of the given good inwards for the supplier receipt document.
+        /// </summary>
+        Task<Result> SaveGoodsInwardsAsync(int supplierReceiptDocumentI3D, IList<int> goodsInwardI3Ds);
+
         Task<Result<IList<EmployeePreviewDTO>>> GetEmployeePreviewsAsync(BusinessLogic.Administration.Employees.EmployeeFilter filter);
 
         /// <summary>

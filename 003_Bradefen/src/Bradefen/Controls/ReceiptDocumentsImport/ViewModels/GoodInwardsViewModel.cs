@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using DevExpress.Mvvm;
 
 namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
@@ -9,7 +10,11 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
     {
         private bool? _isSelected;
 
+        public int I3D { get; set; }
+
         public decimal NetPrice { get; set; }
+
+        public ObservableCollection<GoodInwardItemViewModel> GoodInwardItems { get; } = new ObservableCollection<GoodInwardItemViewModel>();
 
         public bool? IsSelected { get => _isSelected; set => SetProperty(ref _isSelected, value, nameof(IsSelected)); }
     }

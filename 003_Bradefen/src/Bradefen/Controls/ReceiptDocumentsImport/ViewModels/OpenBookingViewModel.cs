@@ -1,4 +1,5 @@
 using System.Collections.ObjectModel;
+using System.Linq;
 using Bradefen.Data.WebServices.BusinessPartner.SupplierBooking;
 using DevExpress.Mvvm;
 
@@ -11,10 +12,12 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.ViewModels
     {
         public SupplierBookingPreviewDTO DTO { get; }
         public ObservableCollection<GoodInwardsViewModel> GoodInwards { get; } = new ObservableCollection<GoodInwardsViewModel>();
+        public ObservableCollection<OpenBookingItemViewModel> Items { get; }
 
         public OpenBookingViewModel(SupplierBookingPreviewDTO dto)
         {
             DTO = dto;
+            Items = new ObservableCollection<OpenBookingItemViewModel>((dto.Items ?? Enumerable.Empty<SupplierBookingPreviewItemDTO>()).Select(f => new OpenBookingItemViewModel(f)));
         }
     }
 }

@@ -31,7 +31,7 @@ namespace Bradefen.Controls.TaskManagement.Interfaces
     /// Server access used by the task management module; every call is asynchronous and goes to the
     /// server.
     /// </summary>
-    public interface ITaskManagmentConnector
+    public interface ITaskManagmentConnector : PasswordManager.Interfaces.IAccountSearchConnector
     {
         Task<List<TaskManagementActionExecutedAtDTO>> GetAllTaskExecutedAt();
         Task ExecuteTaskNow(int taskI3D);
