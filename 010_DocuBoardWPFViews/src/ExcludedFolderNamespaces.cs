@@ -43,8 +43,6 @@ namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
-namespace DocuBoard.WPF.Views.Shell.PatchManagement { }
-namespace DocuBoard.WPF.Views.Shell.Security { }
 namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }

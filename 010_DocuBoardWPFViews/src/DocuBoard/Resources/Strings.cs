@@ -8,5 +8,7 @@ namespace DocuBoard.Resources
         public const string Email_Domain = "Email";
 
         public const string WORKGROUP_Domain = "WORKGROUP";
+
+        public const string PatchManagement = "Patch Management";
     }
 }

@@ -5,6 +5,7 @@ using DevExpress.Mvvm;
 using DocuBoard.Common;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
+using DocuBoard.Resources;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Implementations.Branding;
 using DocuBoard.WPF.Setup;
