@@ -71,5 +71,25 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public static string SupportsTelnetPropertyName { get; set; }
 
 		public string Vendor { get; set; }
+
+		public string MainIPAdress { get; set; }
+
+		public string DeviceTypeName { get; set; }
+
+		public bool IsAcceptedHTTP { get; set; }
+
+		public bool IsAcceptedHTTPS { get; set; }
+
+		public bool IsAcceptedSNMP { get; set; }
+
+		public bool IsAcceptedSSH { get; set; }
+
+		public bool IsAcceptedTelnet { get; set; }
+
+		public string ManufacturerName { get; set; }
+
+		public string MIBFileName { get; set; }
+
+		public global::System.DateTime? LastInventory { get; set; }
 	}
 }
