@@ -1,7 +1,7 @@
 // Namespaces that files of this part import but whose types none of them uses yet, and in which no
 // code puts a type; these declarations let those imports resolve. (DocuBoard.Bradefen.*, DocuBoard.BL.Common
-// and a global BradefenWebService are not declared: they would hide the Bradefen.*, Common.* and
-// BradefenWebService names that code beside them qualifies.)
+// are not declared: they would hide the Bradefen.* and Common.* names that code beside them qualifies. The global
+// BradefenWebService is declared: only files in DocuBoard.BL.Bradefen, where the class of that name wins, import it.)
 namespace Bitdefender.Net.Contracts.DTOs.Organization { }
 namespace Bradefen.BL.Shared { }
 namespace Bradefen.Client.Contracts { }
@@ -140,3 +140,10 @@ namespace WinDocuBoard.Core.Wcf_Services { }
 namespace WinDocuBoard.Core.Wcf_Services.Helper { }
 namespace ZenviRix.Core.Common.WebService { }
 namespace Zenvirix.Mvvm.Util { }
+namespace BradefenWebService { }
+namespace DocuBoard.BL.Exceptions { }
+namespace DocuBoard.Protocol.DocuBoardDTOHelper { }
+namespace Bradefen.Controls.AssetManagement { }
+namespace Bradefen.Controls.AssetManagement.NetworkMap { }
+namespace Bradefen.Controls.Common.Interfaces { }
+namespace Bradefen.Controls.NetworkMap.DataObjects { }

@@ -8,13 +8,13 @@ using DocuBoard.Common.Helper;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using xa = DocuBoard.Resources.Strings;
 using DocuBoard.DataObjects.Entities.Dalrotia;
 using DocuBoard.Contracts.Dalrotia;
 using System;
 
 namespace DocuBoard.BL.Bradefen.Dalrotia
 {
+    using xa = DocuBoard.Resources.Strings;
     /// <summary>
     /// Sends an activation request to the portal and maps the JSON answer onto
     /// ActivateDalrotiaByKeyResponse, whether the portal answered with a success or an error status.

@@ -2,13 +2,13 @@ using System;
 using System.Management;
 using System.Threading.Tasks;
 
-using xa = DocuBoard.Resources.Strings;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Utilities;
 using Bradefen.Interfaces.Dalrotia;
 
 namespace DocuBoard.BL.Bradefen.Dalrotia
 {
+    using xa = DocuBoard.Resources.Strings;
     /// <summary>
     /// Connects to the antivirus WMI namespace on a host to read the install path and to replace or
     /// delete scheduled scan jobs. The credentials are used only for remote hosts.

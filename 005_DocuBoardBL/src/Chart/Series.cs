@@ -1,0 +1,6 @@
+namespace DocuBoard.Chart
+{
+    public class Series
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DocuBoard.DataObjects.AssetManagement
+{
+    public class AssetManagementPackageDTO
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DocuBoard.DataObjects.Bradefen
+{
+    public class AssetManagementWindowsFirewallStatusDTO
+    {
+    }
+}
