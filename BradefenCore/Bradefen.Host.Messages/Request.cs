@@ -20,6 +20,14 @@ namespace Bradefen.Host.Messages
 
         public int Id { get; set; }
 
+        [JsonIgnore]
+        public int I3D { get => Id; set => Id = value; }
+
+        /// <summary>
+        /// Plain values a call takes beside its data (in order).
+        /// </summary>
+        public object[] ExtendedParameters { get; set; }
+
         /// <summary>
         /// The data of a call sent without a data type; older callers set it as Data, Filter or Model.
         /// </summary>
@@ -33,6 +41,12 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public object Model { get => PayLoad; set => PayLoad = value; }
+
+        [JsonIgnore]
+        public object Entity { get => PayLoad; set => PayLoad = value; }
+
+        [JsonIgnore]
+        public object Body { get => PayLoad; set => PayLoad = value; }
 
         /// <summary>
         /// This request's ticket and id with <paramref name="body"/> as its data.

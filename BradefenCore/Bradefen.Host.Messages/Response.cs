@@ -25,6 +25,11 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public bool IsSuccess => Success;
 
+        [JsonIgnore]
+        public bool IsSuccessful => Success;
+
+        public bool HasErrors() => !Success;
+
         /// <summary>
         /// The answer a caller gives for a call that did not go through: Failed (and Cancelled) as an
         /// error carrying the command's message.
@@ -54,6 +59,9 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public List<T> DataSet => Result;
+
+        [JsonIgnore]
+        public List<T> Data => Result;
 
         public List<T> GetList() => Result;
 
