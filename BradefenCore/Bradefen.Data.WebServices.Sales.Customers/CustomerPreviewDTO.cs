@@ -6,6 +6,8 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string Name { get; set; }
 
+		public string Matchcode { get; set; }
+
 		public static object PropertyNames { get; set; }
 
 		public int Status { get; set; }

@@ -23,6 +23,12 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public int I3D { get => Id; set => Id = value; }
 
+        [JsonIgnore]
+        public int CustomerI3D { get => Id; set => Id = value; }
+
+        [JsonIgnore]
+        public int ObjectId { get => Id; set => Id = value; }
+
         /// <summary>
         /// Plain values a call takes beside its data (in order).
         /// </summary>

@@ -63,6 +63,9 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public List<T> Data => Result;
 
+        [JsonIgnore]
+        public T ResultResponse => Entity;
+
         public List<T> GetList() => Result;
 
         public static new Response<T> ShowResponse(CommandResult commandResult) =>
