@@ -1,5 +1,6 @@
 namespace Bradefen.Host.Enums {
 	public enum ResultType {
-		Failure
+		Failure,
+		Success
 	}
 }

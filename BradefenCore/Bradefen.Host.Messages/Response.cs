@@ -16,6 +16,11 @@ namespace Bradefen.Host.Messages
 
         public int MessageCode { get; set; }
 
+        public object ErrorObject { get; set; }
+
+        [JsonIgnore]
+        public int ErrorCode => MessageCode;
+
         [JsonIgnore]
         public bool Success => Status == StatusCode.OK;
 
@@ -31,6 +36,27 @@ namespace Bradefen.Host.Messages
         /// </summary>
         public static Response ShowResponse(CommandResult commandResult) =>
             new Response { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
+
+        [JsonIgnore]
+        public bool HasErrors => !Success;
+
+        [JsonIgnore]
+        public bool IsCallSuccess => Success;
+
+        [JsonIgnore]
+        public List<string> Errors => HasErrors ? new List<string> { Message } : new List<string>();
+
+        public bool getSuccess() => Success;
+
+        public string getExceptionInfo() => Success ? null : Message;
+
+        public bool HasFailed() => !Success;
+
+        [JsonIgnore]
+        public string ResultMessage => Message;
+
+        [JsonIgnore]
+        public Bradefen.Host.Enums.ResultType ResultType => Success ? Bradefen.Host.Enums.ResultType.Success : Bradefen.Host.Enums.ResultType.Failure;
     }
 
     /// <summary>
@@ -56,6 +82,22 @@ namespace Bradefen.Host.Messages
         public List<T> DataSet => Result;
 
         public List<T> GetList() => Result;
+
+        [JsonIgnore]
+        public List<T> Data => Result;
+
+        [JsonIgnore]
+        public List<T> ResponseData => Result;
+
+        [JsonIgnore]
+        public List<T> Value => Result;
+
+        public List<T> getResult() => Result;
+
+        public List<T> ToList() => Result;
+
+        [JsonIgnore]
+        public List<T> ResultObject => Result;
 
         public static new Response<T> ShowResponse(CommandResult commandResult) =>
             new Response<T> { Status = StatusCode.Error, Message = commandResult?.ResultMessage };

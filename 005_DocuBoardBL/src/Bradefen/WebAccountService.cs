@@ -41,7 +41,7 @@ namespace DocuBoard.BL.Bradefen
 
 			// The result object is parsed from its string form. Text that is not a whole number
 			// becomes an "Invalid result." failure instead of an exception.
-			if (!int.TryParse(response.ResultObject.ToString(), out int result))
+			if (!int.TryParse(response.Entity.ToString(), out int result))
 			{
 				var failResult = Result<int?>.CreateFailResult(new Exception("Invalid result."));
 				return failResult;

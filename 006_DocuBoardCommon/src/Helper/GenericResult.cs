@@ -45,6 +45,12 @@ namespace DocuBoard.Common.Helper
 			return this;
 		}
 
+		public Result<T> Succeed(T data)
+		{
+			Data = data;
+			return Succeed();
+		}
+
 		public static new Result<T> Fail(string message, int? exitCode = null) => AsError(message, exitCode);
 
 		public static new Result<T> Error(string message, int? exitCode = null) => AsError(message, exitCode);
@@ -94,6 +100,17 @@ namespace DocuBoard.Common.Helper
 		}
 
 		public static Result<T> Successful(T data) => AsSuccess(data);
+
+		public static Result<T> CreateSuccessResult(T data) => AsSuccess(data);
+
+		public static Result<T> CreateNoResult() => AsSuccess(default(T));
+
+		public static Result<T> CreateFailResult(Exception exception) => FromException(exception);
+
+		public static Result<T> ConvertFailResult(Result result) => AsError(result);
+
+		public Result<TOut> Map<TOut>(Func<T, TOut> map) =>
+			IsSuccess ? Result<TOut>.AsSuccess(map(Data), Message, ExitCode) : Result<TOut>.FromResult(this);
 
 		#region --- Factory Methods ---
 

@@ -32,6 +32,10 @@ namespace DocuBoard.Common.Helper
 			set { ExitCode = value; }
 		}
 
+		public string ExceptionInfoResponse { get; set; }
+
+		public object ErrorObject { get; set; }
+
 		public bool Success
 		{
 			get { return IsSuccess; }
@@ -39,6 +43,8 @@ namespace DocuBoard.Common.Helper
 		}
 
 		public static Result Ok() => AsSuccess();
+
+		public static Result GetSuccessResultWithInfoMessage(string message) => AsSuccess(message);
 
 		public static Result<T> Ok<T>(T data) => Result<T>.AsSuccess(data);
 

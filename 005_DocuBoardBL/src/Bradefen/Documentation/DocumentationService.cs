@@ -36,7 +36,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 
@@ -57,7 +57,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 
@@ -76,7 +76,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 
@@ -99,7 +99,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
 
                 // The saved event carries the pages as the server returned them, mapped to the
                 // control entity type, so listeners see server-assigned values rather than the
@@ -128,7 +128,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
 
                 // As with saving, the imported event is built from the server's response data
                 // mapped to the control entity type, not from the pages passed in. Importing
@@ -152,7 +152,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 
@@ -174,7 +174,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 
@@ -196,7 +196,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
             if (response.IsSuccess)
             {
                 result.Value = response.Data;
-                result.Successful = true;
+                result.IsSuccessfull = true;
                 return result;
             }
 

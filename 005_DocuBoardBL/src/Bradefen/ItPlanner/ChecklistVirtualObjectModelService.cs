@@ -78,7 +78,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             return new Result<RBChecklistVirtualObjectModelDTO>()
             {
                 IsSuccessfull = response.getSuccess(),
-                Data = response.getResult(),
+                Data = response.getResult().FirstOrDefault(),
                 ExceptionInfoResponse = response.getExceptionInfo()
             };
         }

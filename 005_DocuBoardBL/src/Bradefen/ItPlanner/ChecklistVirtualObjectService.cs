@@ -53,7 +53,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             return new Result<RBChecklistVirtualObjectDTO>()
             {
                 IsSuccessfull = response.getSuccess(),
-                Data = response.getResult(),
+                Data = response.getResult().FirstOrDefault(),
                 ExceptionInfoResponse = response.getExceptionInfo()
             };
         }
@@ -95,7 +95,7 @@ namespace DocuBoard.BL.Bradefen.ItPlanner
             {
                 IsSuccessfull = response.getSuccess(),
                 Data = response.getSuccess()
-                    ? new List<ChecklistModelWithWorkplans>() { response.getResult() }
+                    ? new List<ChecklistModelWithWorkplans>() { response.getResult().FirstOrDefault() }
                     : new List<ChecklistModelWithWorkplans>(),
                 ExceptionInfoResponse = response.getExceptionInfo()
             };

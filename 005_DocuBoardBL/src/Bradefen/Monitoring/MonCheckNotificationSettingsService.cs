@@ -45,7 +45,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(monCheckNotificationSettingResponse.Errors.First().ToString());
         }
 
-        return res.Success(monCheckNotificationSettingResponse.ResponseData);
+        return res.Succeed(monCheckNotificationSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationSettingDTO>>> SaveOrUpdateNotificationSettings(List<MonCheckNotificationSettingDTO> listToSave)
@@ -63,7 +63,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
         // The caller gets the list the remote service returns, not listToSave. Any values the
         // service fills in while saving show up only in this result. This applies to every save
         // below.
-        return res.Success(saveNotificationSettingsResponse.ResponseData);
+        return res.Succeed(saveNotificationSettingsResponse.ResponseData);
     }
 
     /// <summary>
@@ -82,7 +82,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         // The int list is passed through from the response; it is not compared with the filter or
         // with anything read earlier.
-        return res.Success(deleteNotificationSettingsResponse.ResponseData);
+        return res.Succeed(deleteNotificationSettingsResponse.ResponseData);
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
 
-        return res.Success(monCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+        return res.Succeed(monCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationSettingCustomerAssignmentDTO>>> SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(
@@ -110,7 +110,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (saveMonCheckNotificationSettingsCustomerAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
 
-        return res.Success(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.Errors.First().ToString());
         }
 
-        return res.Success(deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationSettingsCustomerAssignmentsResponse.ResponseData);
     }
 
     #region ******************************MonCheckNotificationHelpdeskSettings******************************
@@ -147,7 +147,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
 
-        return res.Success(monCheckNotificationHelpdeskSettingsResponse.ResponseData);
+        return res.Succeed(monCheckNotificationHelpdeskSettingsResponse.ResponseData);
     }
     public async Task<Result<List<MonCheckNotificationHelpdeskSettingDTO>>> SaveOrUpdateMonCheckNotificationHelpdeskSettings(
         List<MonCheckNotificationHelpdeskSettingDTO> listToSave)
@@ -158,7 +158,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (saveMonCheckNotificationHelpdeskSettingsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
 
-        return res.Success(saveMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
     }
     public async Task<Result<List<int>>> DeleteMonCheckNotificationHelpdeskSettings(
         MonCheckNotificationHelpdeskSettingsFilter filter)
@@ -172,7 +172,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(deleteMonCheckNotificationHelpdeskSettingsResponse.Errors.First().ToString());
         }
 
-        return res.Success(deleteMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationHelpdeskSettingsResponse.ResponseData);
     }
 
     /// <summary>
@@ -188,7 +188,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
 
-        return res.Success(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+        return res.Succeed(monCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationHelpdeskEmployeeAssignmentDTO>>> SaveOrUpdateMonCheckNotificationHelpdeskSettingsEmployeeAssignments(
@@ -200,7 +200,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.HasErrors) return res.Error(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
 
-        return res.Success(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
     }
 
     /// <summary>
@@ -219,7 +219,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.Errors.First().ToString());
         }
 
-        return res.Success(deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationHelpdeskEmployeeAssignmentsResponse.ResponseData);
     }
 
     #endregion
@@ -237,7 +237,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
-        return res.Success(monCheckNotificationEmailSettingResponse.ResponseData);
+        return res.Succeed(monCheckNotificationEmailSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationEmailSettingDTO>>> SaveOrUpdateMonCheckNotificationEmailSettings(List<MonCheckNotificationEmailSettingDTO> listToSave)
@@ -248,7 +248,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (saveMonCheckNotificationEmailSettingResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
-        return res.Success(saveMonCheckNotificationEmailSettingResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationEmailSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<int>>> DeleteMonCheckNotificationEmailSettings(MonCheckNotificationEmailSettingFilter filter)
@@ -258,7 +258,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (deleteMonCheckNotificationEmailSettingsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailSettingsResponse.Errors.First().ToString());
 
-        return res.Success(deleteMonCheckNotificationEmailSettingsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationEmailSettingsResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationEmailRecipientDTO>>> GetMonCheckNotificationEmailRecipients(MonCheckNotificationEmailRecipientFilter filter)
@@ -269,7 +269,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monCheckNotificationEmailSettingResponse.HasErrors) return res.Error(monCheckNotificationEmailSettingResponse.Errors.First().ToString());
 
-        return res.Success(monCheckNotificationEmailSettingResponse.ResponseData);
+        return res.Succeed(monCheckNotificationEmailSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationEmailRecipientDTO>>> SaveOrUpdateMonCheckNotificationEmailRecipients(List<MonCheckNotificationEmailRecipientDTO> listToSave)
@@ -280,7 +280,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (saveMonCheckNotificationEmailRecipientDTOResponse.HasErrors) return res.Error(saveMonCheckNotificationEmailRecipientDTOResponse.Errors.First().ToString());
 
-        return res.Success(saveMonCheckNotificationEmailRecipientDTOResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationEmailRecipientDTOResponse.ResponseData);
     }
 
     /// <summary>
@@ -294,7 +294,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (deleteMonCheckNotificationEmailRecipientsResponse.HasErrors) return res.Error(deleteMonCheckNotificationEmailRecipientsResponse.Errors.First().ToString());
 
-        return res.Success(deleteMonCheckNotificationEmailRecipientsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationEmailRecipientsResponse.ResponseData);
     }
 
     #endregion MonCheckNotificationEmail
@@ -314,7 +314,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monActivityFeedNotificationSettingCustomerAssignmentResponse.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignmentResponse.Errors.First().ToString());
 
-        return res.Success(monActivityFeedNotificationSettingCustomerAssignmentResponse.ResponseData);
+        return res.Succeed(monActivityFeedNotificationSettingCustomerAssignmentResponse.ResponseData);
     }
 
     /// <summary>
@@ -329,7 +329,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
 
         if (monActivityFeedNotificationSettingCustomerAssignment.HasErrors) return res.Error(monActivityFeedNotificationSettingCustomerAssignment.Errors.First().ToString());
 
-        return res.Success(monActivityFeedNotificationSettingCustomerAssignment.ResponseData);
+        return res.Succeed(monActivityFeedNotificationSettingCustomerAssignment.ResponseData);
     }
 
     /// <summary>
@@ -367,7 +367,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(monCheckNotificationMobilePushSettingResponse.Errors.First().ToString());
         }
 
-        return res.Success(monCheckNotificationMobilePushSettingResponse.ResponseData);
+        return res.Succeed(monCheckNotificationMobilePushSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<MonCheckNotificationMobilePushSettingDTO>>> SaveOrUpdateNotificationMobilePushSettings(List<MonCheckNotificationMobilePushSettingDTO> listToSave)
@@ -381,7 +381,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(saveMonCheckNotificationMobilePushSettingResponse.Errors.First().ToString());
         }
 
-        return res.Success(saveMonCheckNotificationMobilePushSettingResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationMobilePushSettingResponse.ResponseData);
     }
 
     public async Task<Result<List<int>>> DeleteNotificationMobilePushSettings(MonCheckNotificationMobilePushSettingsFilter filter)
@@ -395,7 +395,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(deleteMonCheckNotificationMobilePushSettingsResponse.Errors.First().ToString());
         }
 
-        return res.Success(deleteMonCheckNotificationMobilePushSettingsResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationMobilePushSettingsResponse.ResponseData);
     }
 
     /// <summary>
@@ -412,7 +412,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(monCheckNotificationMobilePushSettingAssignedDevicesResponse.Errors.First().ToString());
         }
 
-        return res.Success(monCheckNotificationMobilePushSettingAssignedDevicesResponse.ResponseData);
+        return res.Succeed(monCheckNotificationMobilePushSettingAssignedDevicesResponse.ResponseData);
     }
 
     /// <summary>
@@ -432,7 +432,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.Errors.First().ToString());
         }
 
-        return res.Success(saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
+        return res.Succeed(saveMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
     }
 
     public async Task<Result<List<int>>> DeleteMobilePushSettingAssignedDevices(MonCheckNotificationMobilePushSettingAssignedDevicesFilter filter)
@@ -447,7 +447,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.Errors.First().ToString());
         }
 
-        return res.Success(deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
+        return res.Succeed(deleteMonCheckNotificationMobilePushSettingAssignedDeviceResponse.ResponseData);
     }
 
     /// <summary>
@@ -465,7 +465,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(zenvirixMobilePhonePushNotificationTokensResponse.Errors.First().ToString());
         }
 
-        return res.Success(zenvirixMobilePhonePushNotificationTokensResponse.ResponseData);
+        return res.Succeed(zenvirixMobilePhonePushNotificationTokensResponse.ResponseData);
     }
 
     /// <summary>
@@ -484,7 +484,7 @@ public class MonCheckNotificationSettingsService : IMonCheckNotificationSettings
             return res.Error(zenvirixMobilePhonePushNotificationTokenResponse.Errors.First().ToString());
         }
 
-        return res.Success(zenvirixMobilePhonePushNotificationTokenResponse.ResponseData);
+        return res.Succeed(zenvirixMobilePhonePushNotificationTokenResponse.ResponseData);
     }
 
     #endregion MobilePushSettings

@@ -68,6 +68,10 @@ public static class ResponseExtensions
         }
     }
 
+    public static Result AsResult(this Response response) => response.ToResult();
+
+    public static List<T> ToListThrowIfError<T>(this Response<T> response) => response.ThrowIfError();
+
     public static List<T> ThrowIfError<T>(this Response<T> response)
     {
         if (response.Status != StatusCode.OK)
