@@ -52,6 +52,12 @@ namespace Bradefen.Host.Messages
 
         public bool HasFailed() => !Success;
 
+        /// <summary>
+        /// The failed call's message and code; null when the call went through.
+        /// </summary>
+        [JsonIgnore]
+        public ResponseError Error => Success ? null : new ResponseError { Code = MessageCode, Message = Message };
+
         [JsonIgnore]
         public string ResultMessage => Message;
 

@@ -14,7 +14,21 @@ namespace Bradefen.Interfaces.BL {
 			MessageCode = messageCode;
 		}
 
+		public Result(bool success, string message, string description = null)
+			: this(success ? ResultStatus.Successful : ResultStatus.Error, message) {
+			Description = description;
+		}
+
 		public ResultStatus Status { get; set; }
+
+		public string Description { get; set; }
+
+		public string ResultMessage => Message;
+
+		public string ResultDescription => Description;
+
+		public TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.ResultState ResultState =>
+			IsError ? TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.ResultState.Failed : TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.ResultState.Succeeded;
 
 		public string Message { get; set; }
 
@@ -55,6 +69,10 @@ namespace Bradefen.Interfaces.BL {
 		}
 
 		public Result(ResultStatus status, T data, string message, int? messageCode = null) : base(status, message, messageCode) {
+			Data = data;
+		}
+
+		public Result(bool success, string message, string description = null, T data = default(T)) : base(success, message, description) {
 			Data = data;
 		}
 

@@ -3,6 +3,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline
     public enum ResultState
     {
         Failed,
-        Cancelled
+        Cancelled,
+        Succeeded
     }
 }

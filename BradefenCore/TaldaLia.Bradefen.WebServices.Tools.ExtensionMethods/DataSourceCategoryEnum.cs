@@ -2,7 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods
 {
     public enum DataSourceCategoryEnum
     {
-        Person,
-        GetEnumDescription
+        Person
     }
 }

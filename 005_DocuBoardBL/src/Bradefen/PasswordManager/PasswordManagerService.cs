@@ -39,6 +39,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests.PasswordManager;
 using DocuBoard.BL.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using Zenvirix.MVVM.Util.Helper;
 
 namespace DocuBoard.BL.Bradefen.PasswordManager
@@ -762,7 +763,7 @@ namespace DocuBoard.BL.Bradefen.PasswordManager
         {
             try
             {
-                return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAccount(ConnectionGenericRestfulService.GetRequestBody(account)))).ToBradefenResult();
+                return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAccount(ConnectionGenericRestfulService.GetRequestBody(account)))).ToSingleBradefenResult();
             }
             catch (Exception e)
             {
@@ -783,7 +784,7 @@ namespace DocuBoard.BL.Bradefen.PasswordManager
             {
                 Response<AccountDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccount(ConnectionGenericRestfulService.GetRequestBody(filter)));
 
-                return response.ToBradefenResult();
+                return response.ToSingleBradefenResult();
             }
             catch (Exception e)
             {
@@ -997,7 +998,7 @@ namespace DocuBoard.BL.Bradefen.PasswordManager
         {
             try
             {
-                return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(p => p.PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(ConnectionGenericRestfulService.GetRequestBody(filter)))).ToBradefenResult();
+                return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(p => p.PasswordManagerGetAvailableCategoriesForCustomerFromEmployee(ConnectionGenericRestfulService.GetRequestBody(filter)))).ToBradefenIListResult();
             }
             catch (Exception e)
             {
