@@ -20,6 +20,10 @@ namespace Bradefen.Host.Messages
 
         public int Id { get; set; }
 
+        public int Skip { get; set; }
+
+        public int Take { get; set; }
+
         /// <summary>
         /// The data of a call sent without a data type; older callers set it as Data, Filter or Model.
         /// </summary>

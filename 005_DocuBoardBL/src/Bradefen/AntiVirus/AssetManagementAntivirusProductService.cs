@@ -104,7 +104,7 @@ namespace DocuBoard.BL.Bradefen.AntiVirus
                         Ticket = TicketManager.Ticket
                     }));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -189,7 +189,7 @@ namespace DocuBoard.BL.Bradefen.AntiVirus
                         Ticket = TicketManager.Ticket
                     }));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace DocuBoard.BL.Bradefen.AntiVirus
                         Ticket = TicketManager.Ticket
                     }));
 
-            return response.ToResult();
+            return response.ToSingleResult();
         }
 
         /// <summary>
