@@ -18,9 +18,9 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 
 		public int CustomerI3D { get; set; }
 
-		public object Description { get; set; }
+		public string Description { get; set; }
 
-		public object Email { get; set; }
+		public string Email { get; set; }
 
 		public object ForcePWChange { get; set; }
 
@@ -40,7 +40,7 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 
 		public int Status { get; set; }
 
-		public object Title { get; set; }
+		public string Title { get; set; }
 
 		public int? TwoFactorValidDurationInDays { get; set; }
 

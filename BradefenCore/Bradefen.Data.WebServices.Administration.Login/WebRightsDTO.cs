@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 	public class WebRightsDTO {
 		public string Caption { get; set; }
 
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 
 		public object WebRightsCategories { get; set; }
 	}
