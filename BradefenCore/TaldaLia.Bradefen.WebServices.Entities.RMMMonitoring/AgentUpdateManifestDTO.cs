@@ -2,10 +2,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class AgentUpdateManifestDTO
     {
-        public object Beta { get; set; }
+        public global::System.Collections.Generic.List<AgentUpdateManifestEntryDTO> Beta { get; set; }
 
-        public object Nightly { get; set; }
+        public global::System.Collections.Generic.List<AgentUpdateManifestEntryDTO> Nightly { get; set; }
 
-        public object Stable { get; set; }
+        public global::System.Collections.Generic.List<AgentUpdateManifestEntryDTO> Stable { get; set; }
     }
 }
