@@ -34,7 +34,7 @@ namespace Bradefen.BusinessLogic.TaskManager {
 
 		public ProjectStatus? Status { get; set; }
 
-		public object Tags { get; set; }
+		public global::System.Collections.Generic.List<string> Tags { get; set; }
 
 		public object TaskSearch { get; set; }
 
