@@ -34,6 +34,10 @@ namespace Bradefen.Host.Messages
         /// </summary>
         public object[] ExtendedParameters { get; set; }
 
+        public int Skip { get; set; }
+
+        public int Take { get; set; }
+
         /// <summary>
         /// The data of a call sent without a data type; older callers set it as Data, Filter or Model.
         /// </summary>

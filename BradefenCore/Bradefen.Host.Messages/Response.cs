@@ -16,6 +16,11 @@ namespace Bradefen.Host.Messages
 
         public int MessageCode { get; set; }
 
+        public object ErrorObject { get; set; }
+
+        [JsonIgnore]
+        public int ErrorCode => MessageCode;
+
         [JsonIgnore]
         public bool Success => Status == StatusCode.OK;
 
@@ -36,6 +41,33 @@ namespace Bradefen.Host.Messages
         /// </summary>
         public static Response ShowResponse(CommandResult commandResult) =>
             new Response { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
+
+        [JsonIgnore]
+        public bool HasErrors => !Success;
+
+        [JsonIgnore]
+        public bool IsCallSuccess => Success;
+
+        [JsonIgnore]
+        public List<string> Errors => HasErrors ? new List<string> { Message } : new List<string>();
+
+        public bool getSuccess() => Success;
+
+        public string getExceptionInfo() => Success ? null : Message;
+
+        public bool HasFailed() => !Success;
+
+        /// <summary>
+        /// The failed call's message and code; null when the call went through.
+        /// </summary>
+        [JsonIgnore]
+        public ResponseError Error => Success ? null : new ResponseError { Code = MessageCode, Message = Message };
+
+        [JsonIgnore]
+        public string ResultMessage => Message;
+
+        [JsonIgnore]
+        public Bradefen.Host.Enums.ResultType ResultType => Success ? Bradefen.Host.Enums.ResultType.Success : Bradefen.Host.Enums.ResultType.Failure;
     }
 
     /// <summary>
@@ -67,6 +99,22 @@ namespace Bradefen.Host.Messages
         public T ResultResponse => Entity;
 
         public List<T> GetList() => Result;
+
+        [JsonIgnore]
+        public List<T> Data => Result;
+
+        [JsonIgnore]
+        public List<T> ResponseData => Result;
+
+        [JsonIgnore]
+        public List<T> Value => Result;
+
+        public List<T> getResult() => Result;
+
+        public List<T> ToList() => Result;
+
+        [JsonIgnore]
+        public List<T> ResultObject => Result;
 
         public static new Response<T> ShowResponse(CommandResult commandResult) =>
             new Response<T> { Status = StatusCode.Error, Message = commandResult?.ResultMessage };
