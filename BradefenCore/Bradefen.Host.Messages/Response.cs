@@ -33,8 +33,6 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public bool IsSuccessful => Success;
 
-        public bool HasErrors() => !Success;
-
         /// <summary>
         /// The answer a caller gives for a call that did not go through: Failed (and Cancelled) as an
         /// error carrying the command's message.
@@ -99,9 +97,6 @@ namespace Bradefen.Host.Messages
         public T ResultResponse => Entity;
 
         public List<T> GetList() => Result;
-
-        [JsonIgnore]
-        public List<T> Data => Result;
 
         [JsonIgnore]
         public List<T> ResponseData => Result;

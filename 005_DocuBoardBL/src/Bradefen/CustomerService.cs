@@ -171,7 +171,7 @@ namespace DocuBoard.BL.Bradefen
             foreach (var c in customerI3Ds)
             {
                 var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(cws => cws.CheckCustomerForAssetManagementEntries(new IdRequest { Id = c }));
-                if (result.HasErrors())
+                if (result.HasErrors)
                 {
                     // The first failing ID ends the whole check and discards the answers gathered
                     // so far. An empty ID list makes no call and returns an empty list.
