@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.Serialization;
+using Bradefen.Host.Messages;
 
 namespace DocuBoard.Common.Helper
 {
@@ -94,6 +95,18 @@ namespace DocuBoard.Common.Helper
 		}
 
 		public static Result<T> Successful(T data) => AsSuccess(data);
+
+		/// <summary>
+		/// An error result with the service's error message, details (as solution) and code.
+		/// </summary>
+		public static Result<T> FromContentError(string message, string details, int? code) =>
+			new Result<T> { IsError = true, Message = message, Solution = details, ExitCode = code };
+
+		/// <summary>
+		/// A web service answer as a result: its single item on success, its message and code on error.
+		/// </summary>
+		public static implicit operator Result<T>(Response<T> response) =>
+			response.Success ? AsSuccess(response.Entity, response.Message) : AsError(response.Message, response.MessageCode);
 
 		#region --- Factory Methods ---
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Bradefen.Host.Messages;
 
 namespace DocuBoard.Common.Helper
 {
@@ -13,6 +15,33 @@ namespace DocuBoard.Common.Helper
 		{
 			IsSuccess = success;
 		}
+
+		public Result(ResultType type)
+		{
+			IsSuccess = type == ResultType.SUCCESSFUL;
+		}
+
+		/// <summary>
+		/// The web service status: OK for a successful result, Error otherwise.
+		/// </summary>
+		public StatusCode Status
+		{
+			get { return IsSuccess ? StatusCode.OK : StatusCode.Error; }
+			set { IsSuccess = value == StatusCode.OK; }
+		}
+
+		public string StatusMessage
+		{
+			get { return Message; }
+			set { Message = value; }
+		}
+
+		/// <summary>
+		/// The id that matches the result to the remote call it came from.
+		/// </summary>
+		public string CorrelationId { get; set; }
+
+		public List<string> Messages { get; set; } = new List<string>();
 
 		public bool IsSuccessfull
 		{
@@ -41,6 +70,10 @@ namespace DocuBoard.Common.Helper
 		public static Result Ok() => AsSuccess();
 
 		public static Result<T> Ok<T>(T data) => Result<T>.AsSuccess(data);
+
+		public static Result<T> Pass<T>(T data) => Result<T>.AsSuccess(data);
+
+		public static Result FromError(string message) => AsError(message);
 
 		public static Result<T> Succeed<T>(T data) => Result<T>.AsSuccess(data);
 
@@ -103,6 +136,12 @@ namespace DocuBoard.Common.Helper
 		public static ResultFailure Failure(string message) => Fail(message);
 
 		public static ResultFailure Failure(Exception exception) => Fail(exception);
+
+		/// <summary>
+		/// A web service answer as a result: its message on success, its message and code on error.
+		/// </summary>
+		public static implicit operator Result(Response response) =>
+			response.Success ? AsSuccess(response.Message) : AsError(response.Message, null, response.MessageCode);
 
 		public static implicit operator Result(ResultFailure failure) =>
 			new Result { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };

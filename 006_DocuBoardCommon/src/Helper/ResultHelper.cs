@@ -1,3 +1,4 @@
+using Bradefen.Host.Messages;
 using Bradefen.Interfaces.BL;
 
 namespace DocuBoard.Common.Helper
@@ -26,5 +27,12 @@ namespace DocuBoard.Common.Helper
 		public static Result Return() => Result.AsSuccess();
 
 		public static Result<T> Return<T>(T data) => Result<T>.AsSuccess(data);
+
+		/// <summary>
+		/// The failed answer's message and code as an error result.
+		/// </summary>
+		public static Result ToErrorResult(this Response response) => Result.AsError(response.Message, null, response.MessageCode);
+
+		public static Result<T> ToErrorResult<T>(this Response response) => Result<T>.AsError(response.Message, response.MessageCode);
 	}
 }
