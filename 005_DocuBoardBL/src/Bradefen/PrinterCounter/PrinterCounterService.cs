@@ -1,4 +1,5 @@
 using TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods;
+using DocuBoard.DAL.Common;
 using Bradefen.Data.WebServices.DocuBoard.PrinterCounter;
 using Bradefen.Host.Client;
 using Bradefen.Host.Client.ExtensionMethods;
@@ -31,20 +32,14 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                // Every method in this class fetches credentials under the same token name. They
-                // are keyed by the person id from the filter or the first DTO; the InternalId
-                // fields only choose which records are addressed.
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // Only InternalId narrows the query; PersonId serves solely to select credentials.
-                PrinterCounterModelFilterUrlRequestBuilder builder = new PrinterCounterModelFilterUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithId(filter.InternalId);
-                Response<PrinterCounterModelDTO> response = await builder.Request();
+                // Every method in this class sends its call with the session ticket; the filter
+                // goes to the service as it is.
+                Response<PrinterCounterModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterModelFilterUrl(filter.ToRequest()));
                 if (response.Error != null)
                 {
-                    // The message puts a German context line before the portal text, split by a
+                    // The message puts a German context line before the service's text, split by a
                     // newline, e.g. "Fehler beim Abrufen der Printer Counter Modelle." then the
-                    // portal's message on the next line.
+                    // service's message on the next line.
                     return Result<List<PrinterCounterModelDTO>>.Failure($"Fehler beim Abrufen der Printer Counter Modelle.{Environment.NewLine}{response.Error.MessageText}");
                 }
 
@@ -65,13 +60,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                // The first DTO's PersonId selects credentials for the whole batch. A null or
-                // empty list throws here, and the catch reports it as a failed Result.
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), toSave[0].PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                PrinterCounterModelEditRequestBuilder builder = new PrinterCounterModelEditRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithDTOs(toSave);
-                Response<PrinterCounterModelDTO> response = await builder.Request();
+                Response<PrinterCounterModelDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterModelEdit(toSave.ToRequest()));
                 if (response.Error != null)
                 {
                     return Result<List<PrinterCounterModelDTO>>.Failure($"Fehler beim Erstellen/Localiserung der PrinterCounterModells.{Environment.NewLine}Error: {response.Error.MessageText}");
@@ -94,13 +83,8 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                PrinterCounterModelFilterUrlRequestBuilder builder = new PrinterCounterModelFilterUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithId(filter.InternalId);
-                // BuildDelete is awaited and sends the delete itself; there is no separate Request
-                // call. The integers in the response elements are passed back as they are.
-                Response<int> response = await builder.BuildDelete();
+                // The integers in the response elements are passed back as they are.
+                Response<int> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePrinterCounterModelFilterUrl(filter.ToRequest()));
 
                 return Result<List<int>>.Successful(response.Elements);
             }
@@ -119,14 +103,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // Both the model id and the configuration id are set on the url, so either can
-                // narrow the result.
-                PrinterCounterModelConfigurationFilterUrlRequestBuilder builder = new PrinterCounterModelConfigurationFilterUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithModelId(filter.InternalModelId)
-                    .WithId(filter.InternalId);
-                Response<PrinterCounterModelConfigurationDTO> response = await builder.Request();
+                Response<PrinterCounterModelConfigurationDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterModelConfigurationFilterUrl(filter.ToRequest()));
                 if (response.Error != null)
                 {
                     return Result<List<PrinterCounterModelConfigurationDTO>>.Failure($"Fehler beim Abrufen der Printer Counter Modell Konfigurationen.{Environment.NewLine}{response.Error.MessageText}");
@@ -149,13 +126,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                // As with the models, only the first entry's PersonId picks the credentials; an
-                // empty or null list ends in the catch as a failure.
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), toSave[0].PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                PrinterCounterModelConfigurationEditRequestBuilder builder = new PrinterCounterModelConfigurationEditRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithDTOs(toSave);
-                Response<PrinterCounterModelConfigurationDTO> response = await builder.Request();
+                Response<PrinterCounterModelConfigurationDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterModelConfigurationEdit(toSave.ToRequest()));
                 if (response.Error != null)
                 {
                     return Result<List<PrinterCounterModelConfigurationDTO>>.Failure($"Fehler beim Erstellen/Localiserung der PrinterCounterModelConfiguration.{Environment.NewLine}Error: {response.Error.MessageText}");
@@ -178,13 +149,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // Only the configuration id is applied here, while the read also passes the model
-                // id.
-                PrinterCounterModelConfigurationFilterUrlRequestBuilder builder = new PrinterCounterModelConfigurationFilterUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithId(filter.InternalId);
-                Response<int> response = await builder.BuildDelete();
+                Response<int> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePrinterCounterModelConfigurationFilterUrl(filter.ToRequest()));
 
                 return Result<List<int>>.Successful(response.Elements);
             }
@@ -203,15 +168,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // The filter's InternalId is used as the printer counter agent id, not as a
-                // configuration id.
-                PrinterCounterAgentConfigurationUrlRequest request = new PrinterCounterAgentConfigurationUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithPrinterCounterAgentId(filter.InternalId)
-                    .Build();
-
-                Response<PrinterCounterAgentConfigurationDTO> response = await request.Request();
+                Response<PrinterCounterAgentConfigurationDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterAgentConfigurationUrl(filter.ToRequest()));
                 if(response.Error != null)
                 {
                     return Result<List<PrinterCounterAgentConfigurationDTO>>.Failure($"Fehler beim Abrufen der Printer Counter Agenten Konfigurationen.{Environment.NewLine}{response.Error.MessageText}");
@@ -234,13 +191,7 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                // The first DTO's PersonId decides the credentials for all entries; an empty or
-                // null list fails in the catch.
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), toSave[0].PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                PrinterCounterAgentConfigurationEditRequestBuilder builder = new PrinterCounterAgentConfigurationEditRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithDTOs(toSave);
-                Response<PrinterCounterAgentConfigurationDTO> response = await builder.Request();
+                Response<PrinterCounterAgentConfigurationDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.PrinterCounterAgentConfigurationEdit(toSave.ToRequest()));
                 if (response.Error != null)
                 {
                     return Result<List<PrinterCounterAgentConfigurationDTO>>.Failure($"Fehler beim Erstellen/Localiserung der Printer Counter Agentenkonfiguration.{Environment.NewLine}Error: {response.Error.MessageText}");
@@ -263,17 +214,11 @@ namespace DocuBoard.BL.Bradefen.PrinterCounter
         {
             try
             {
-                Result<int> genIdResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(genIdResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // The delete is built from the same request the read uses, so the same agent id
-                // selects what is removed.
-                PrinterCounterAgentConfigurationUrlRequest request = new PrinterCounterAgentConfigurationUrlRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithPrinterCounterAgentId(filter.InternalId)
-                    .Build();
-
+                // The delete takes the same filter the read uses, so the same agent id selects
+                // what is removed.
                 // The integers returned by the delete are not passed on; the caller only gets a
                 // plain Result.
-                Response<int> response = await request.BuildDelete();
+                Response<int> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeletePrinterCounterAgentConfigurationUrl(filter.ToRequest()));
 
                 return Result.Successful();
             }

@@ -5,6 +5,7 @@ using Bradefen.Host.Messages;
 using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.RestRequests;
+using DocuBoard.DAL.Common;
 using TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods;
 using DocuBoard.Common.Enums;
 using DocuBoard.DataObjects.AssetManagement.ModuleObjects;
@@ -33,19 +34,12 @@ namespace DocuBoard.BL.Bradefen.Privacy
         {
             try
             {
-                // Checked before any id or token lookup, because the filter's PersonId is needed
-                // for both.
                 if (filter == null) return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure("Es wurde kein Auftrag erkannt");
-                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                AssetManagementHandlingInstructionsRequest request = new AssetManagementHandlingInstructionsRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithFilter(filter)
-                    .Build();
-                Response<AssetManagementHandlingInstructionsDTO> response = await request.Request();
+                Response<AssetManagementHandlingInstructionsDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.AssetManagementHandlingInstructions(filter.ToRequest()));
                 if (response.Error != null)
                     return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(response.Error.MessageText);
 
-                // The portal's elements are passed back unchanged, so an empty list means nothing
+                // The service's elements are passed back unchanged, so an empty list means nothing
                 // matched rather than a failure.
                 return Result<List<AssetManagementHandlingInstructionsDTO>>.Successful(response.Elements);
             }
@@ -65,15 +59,7 @@ namespace DocuBoard.BL.Bradefen.Privacy
             try
             {
                 if (toSave == null) return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure("Keine Aufgaben wurden zum Speichern übergeben");
-                // The person id comes from the first entry that has one; if no entry has one, null
-                // is passed on to genId. The whole list is sent with the credentials of that
-                // single person.
-                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), toSave.Find(x => x.PersonID != null)?.PersonID);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                AssetManagementHandlingInstructionsEditRequest request = new AssetManagementHandlingInstructionsEditRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithHandlingInstructionsDTO(toSave)
-                    .Build();
-                Response<AssetManagementHandlingInstructionsDTO> response = await request.Request();
+                Response<AssetManagementHandlingInstructionsDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.AssetManagementHandlingInstructionsEdit(toSave.ToRequest()));
                 if (response.Error != null)
                     return Result<List<AssetManagementHandlingInstructionsDTO>>.Failure(response.Error.MessageText);
 
@@ -95,14 +81,9 @@ namespace DocuBoard.BL.Bradefen.Privacy
             try
             {
                 if (filter == null) return Result.Failure("Es wurde kein Auftrag erkannt");
-                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                // Delete reuses the read builder, so the same filter fields select what gets
-                // removed; BuildDelete turns it into a delete request.
-                AssetManagementHandlingInstructionsDeleteRequest request = new AssetManagementHandlingInstructionsRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithFilter(filter)
-                    .BuildDelete();
-                Response response = await request.Request();
+                // Delete takes the read's filter, so the same filter fields select what gets
+                // removed.
+                Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementHandlingInstructions(filter.ToRequest()));
                 if (response.Error != null)
                     return Result.Failure(response.Error.MessageText);
 
@@ -123,16 +104,7 @@ namespace DocuBoard.BL.Bradefen.Privacy
         {
             try
             {
-                // Here the person id comes from the current user instead of a parameter. A failed
-                // id lookup returns before any credentials are fetched, unlike the other methods.
-                Result<int> idResult = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), DomainControllerServicesPool.UserManagerBL().GetCurrentUserDetails());
-                if (idResult.IsSuccess == false) return Result<byte[]>.Failure($"Falsche Daten beim Auslesen des Bildes. {Environment.NewLine} {idResult.Message}");
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(idResult.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-
-                AssetManagementHandlingInstructionsDocumentDownloadRequest request = new AssetManagementHandlingInstructionsDocumentDownloadRequestBuilder(creds.BuildCompletePortalRequestUrl(), creds.BradefenAccessToken)
-                    .WithHandlingInstructionsId(handlingInstructionI3D)
-                    .Build();
-                Response<byte[]> content = await request.Request();
+                Response<byte[]> content = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.AssetManagementHandlingInstructionsDocumentDownload(handlingInstructionI3D.ToRequest()));
 
                 // Only the first element is returned. If the element list is empty, the indexer
                 // throws and the catch reports a failed result.
@@ -153,9 +125,7 @@ namespace DocuBoard.BL.Bradefen.Privacy
         {
             try
             {
-                // The incoming request already carries its url and token, so no person id or
-                // credentials are looked up here.
-                Response response = await SetHandlingInstructionsDocumentsRequestExtensions.Request(request);
+                Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetHandlingInstructionsDocuments(request.ToRequest()));
                 if(response.Error != null)
                 {
                     return Result.Failure(response.Error.MessageText);

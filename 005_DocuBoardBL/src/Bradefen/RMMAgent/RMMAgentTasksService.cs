@@ -11,11 +11,12 @@ using Bradefen.Host.Client;
 using Bradefen.Host.Client.Factories;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.Bradefen.RMMAgent
 {
     /// <summary>
-    /// Starts tasks on a monitored device through the portal web API. Every outcome, including
+    /// Starts tasks on a monitored device through the Bradefen web service. Every outcome, including
     /// exceptions, comes back as a Result rather than a throw.
     /// </summary>
     public class RMMAgentTasksService : IRMMAgentTasksService
@@ -29,18 +30,9 @@ namespace DocuBoard.BL.Bradefen.RMMAgent
         {
             try
             {
-                // The portal token is looked up by an id derived from the person on the device
-                // filter, so the request runs with that person's credentials.
-                Result<int> result = AssetManagerHelper.genId(DataSourceCategoryEnum.Person.GetEnumDescription(), filter.UserOnDeviceFilter.PersonId);
-                PortalConnectionCredentials creds = ApiTokenHelper.GetApiTokenByName(result.ResultObj, FormsSubModuleActionEnum.DataProtectionPrivacyAll);
-                TransponderAccessRequest request = new TransponderAccessRequestBuilder(filter.TransponderAccess)
-                    .ForCustomUrl(creds.BuildCompletePortalRequestUrl())
-                    .WithAccessToken(creds.BradefenAccessToken)
-                    .Build();
-
                 // On success nothing is read from the response. Only its error field decides the
                 // result.
-                Response response = await RMMAgentRequestExtensions.FastInventory(new RMMAgentTasksUrlRequestBuilder(request), filter.MonitoringAgentId);
+                Response response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.FastInventory(filter.ToRequest()));
                 if(response.Error != null)
                 {
                     return Result.Failure(response.Error.MessageText);
