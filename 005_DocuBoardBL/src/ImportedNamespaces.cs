@@ -127,7 +127,6 @@ namespace DocuBoard.DataObjects.Selnovo.DataObjects.AD { }
 namespace DocuBoard.DataObjects.TransferObjects.Bradefen { }
 namespace DocuBoard.DataObjects.Util { }
 namespace DocuBoard.Logging.Logging { }
-namespace DocuBoard.Logging.Util { }
 namespace DocuBoard.Logging.interfaces { }
 namespace DocuBoard.ViewModels.Customer { }
 namespace DocuBoard.ViewModels.FolderInformation { }
