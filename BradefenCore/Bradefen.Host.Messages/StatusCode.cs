@@ -14,6 +14,7 @@ namespace Bradefen.Host.Messages
         Error = 1,
         Failed = Error,
         Failure = Error,
-        InvalidTicket = 2
+        InvalidTicket = 2,
+        AlreadyExists = 3
     }
 }

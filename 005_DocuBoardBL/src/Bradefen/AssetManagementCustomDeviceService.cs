@@ -3,6 +3,8 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.Data.WebServices.Monitoring.Inventories;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using Bradefen.Interfaces.Monitoring.Inventories;
 using Bradefen.Host.RestRequests;
@@ -21,10 +23,7 @@ namespace DocuBoard.BL.Bradefen
         /// <returns>Return a list of category for custom device</returns>
         public async Task<Result<List<AssetManagementCustomDeviceCategoryDTO>>> GetCustomDeviceCategories(CustomDeviceCategoryFilter filter)
         {
-            // The remote service is looked up again on every call and is not kept in a field.
-            var assetManagementCustomDeviceService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomDeviceService);
-
-            var result = await assetManagementCustomDeviceService.GetAssetManagementCustomDeviceCategories(filter);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomDeviceCategories(filter.ToRequest()));
 
             // A null reply from the remote service becomes a failed result, so callers always get
             // a Result object and never null.
@@ -35,10 +34,7 @@ namespace DocuBoard.BL.Bradefen
 
             // The success flag, error message and category list are passed on from the reply as
             // they are; nothing is mapped or filtered here.
-            return new Result<List<AssetManagementCustomDeviceCategoryDTO>>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToResult();
         }
 
         /// <summary>
@@ -48,21 +44,16 @@ namespace DocuBoard.BL.Bradefen
         /// <returns>Return a list of category for custom device</returns>
         public async Task<Result<List<AssetManagementCustomDeviceCategoryDTO>>> GetCustomDeviceCategoriesAsync(CustomDeviceCategoryFilter filter)
         {
-            // Looks up the service, calls it and handles a null reply in the same way as
+            // Calls the service and handles a null reply in the same way as
             // GetCustomDeviceCategories.
-            var assetManagementCustomDeviceService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomDeviceService);
-
-            var result = await assetManagementCustomDeviceService.GetAssetManagementCustomDeviceCategories(filter);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementCustomDeviceCategories(filter.ToRequest()));
 
             if (result == null)
             {
                 return new Result<List<AssetManagementCustomDeviceCategoryDTO>>(false, "");
             }
 
-            return new Result<List<AssetManagementCustomDeviceCategoryDTO>>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToResult();
         }
 
         /// <summary>
@@ -70,9 +61,7 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<int>> SaveCustomDeviceCategory(AssetManagementCustomDeviceCategoryDTO category)
         {
-            var assetManagementCustomDeviceService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomDeviceService);
-
-            var result = await assetManagementCustomDeviceService.SaveAssetManagementCustomDeviceCategory(category);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementCustomDeviceCategory(category.ToRequest()));
 
             // A null reply counts as a failed save, and Value is not filled from the service.
             if (result == null)
@@ -80,12 +69,9 @@ namespace DocuBoard.BL.Bradefen
                 return new Result<int>(false, "");
             }
 
-            // The service's own Success and ErrorMessage are kept, so a save the service rejects
+            // The service's own Success and Message are kept, so a save the service rejects
             // also fails here. Value is the int the service returned.
-            return new Result<int>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToSingleResult();
         }
 
         /// <summary>
@@ -94,19 +80,14 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<int>> SaveCustomDeviceCategoryAsync(AssetManagementCustomDeviceCategoryDTO category)
         {
             // Follows the same steps as SaveCustomDeviceCategory.
-            var assetManagementCustomDeviceService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomDeviceService);
-
-            var result = await assetManagementCustomDeviceService.SaveAssetManagementCustomDeviceCategory(category);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementCustomDeviceCategory(category.ToRequest()));
 
             if (result == null)
             {
                 return new Result<int>(false, "");
             }
 
-            return new Result<int>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToSingleResult();
         }
     }
 }

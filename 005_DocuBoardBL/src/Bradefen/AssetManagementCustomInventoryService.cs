@@ -4,6 +4,8 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Host.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 
 namespace DocuBoard.BL.Bradefen
@@ -21,12 +23,9 @@ namespace DocuBoard.BL.Bradefen
         /// <returns>A task representing the asynchronous operation, with a result containing the retrieved custom inventories.</returns>
         public async Task<Result<List<AssetManagementCustomInventoryDTO>>> GetCustomInventoriesAsync(GetCustomInventoriesRequest request)
         {
-            // The inventory service is looked up on each call and is not cached.
-            var assetManagementCustomInventoryService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomInventoryService);
-
             // The request goes to the remote service as it is; this method makes no checks on its
             // criteria.
-            var result = await assetManagementCustomInventoryService.GetCustomInventories(request);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetCustomInventories(request.ToRequest()));
 
             // A null reply is turned into a failed result, so callers never get null instead of a
             // Result.
@@ -35,10 +34,7 @@ namespace DocuBoard.BL.Bradefen
                 return new Result<List<AssetManagementCustomInventoryDTO>>(false, "");
             }
 
-            return new Result<List<AssetManagementCustomInventoryDTO>>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToResult();
         }
 
         /// <summary>
@@ -48,21 +44,16 @@ namespace DocuBoard.BL.Bradefen
         /// <returns></returns>
         public async Task<Result<List<AssetManagementCustomInventoryDTO>>> GetCustomInventoriesByFilter(AssetManagementCustomInventoryFilter filter)
         {
-            var assetManagementCustomInventoryService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomInventoryService);
-
             // This calls the same remote method name as GetCustomInventoriesAsync, but with a
             // filter argument, so the filter overload handles it.
-            var result = await assetManagementCustomInventoryService.GetCustomInventories(filter);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetCustomInventories(filter.ToRequest()));
 
             if (result == null)
             {
                 return new Result<List<AssetManagementCustomInventoryDTO>>(false, "");
             }
 
-            return new Result<List<AssetManagementCustomInventoryDTO>>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToResult();
         }
 
         /// <summary>
@@ -72,11 +63,9 @@ namespace DocuBoard.BL.Bradefen
         /// <returns></returns>
         public async Task<Result<AssetManagementCustomInventoryDTO>> SaveCustomInventoryAsync(AssetManagementCustomInventoryDTO customInventory)
         {
-            var assetManagementCustomInventoryService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementCustomInventoryService);
-
             // On success, Value holds the inventory object from the service's reply, not the
             // customInventory instance passed in.
-            var result = await assetManagementCustomInventoryService.SaveAssetManagementCustomInventory(customInventory);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementCustomInventory(customInventory.ToRequest()));
 
             if (result == null)
             {
@@ -84,12 +73,9 @@ namespace DocuBoard.BL.Bradefen
                 return new Result<AssetManagementCustomInventoryDTO>(false, "");
             }
 
-            // The service's Success and ErrorMessage pass through unchanged alongside the saved
+            // The service's Success and Message pass through unchanged alongside the saved
             // inventory.
-            return new Result<AssetManagementCustomInventoryDTO>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            return result.ToSingleResult();
         }
     }
 }

@@ -5,6 +5,8 @@ using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Host.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 
 namespace DocuBoard.BL.Bradefen
@@ -16,10 +18,7 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<AssetManagementDeviceRatingDTO>> SaveOrUpdateAssetManagementDeviceRating(AssetManagementDeviceRatingDTO deviceRating) 
         {
-            // The rating service is looked up on every call.
-            var assetManagementDeviceRatingService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementDeviceRatingService);
-
-            var result = await assetManagementDeviceRatingService.SaveOrUpdateAssetManagementDeviceRating(deviceRating);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementDeviceRating(deviceRating.ToRequest()));
 
             // A null reply gives a failed result instead of null.
             if (result == null)
@@ -27,10 +26,7 @@ namespace DocuBoard.BL.Bradefen
                 return new Result<AssetManagementDeviceRatingDTO>(false, "");
             }
 
-            return new Result<AssetManagementDeviceRatingDTO>
-            {
-                Value = result.Value
-            };
+            return result.ToSingleResult();
         }
 
         /// <summary>
@@ -40,9 +36,7 @@ namespace DocuBoard.BL.Bradefen
         /// <returns></returns>
         public async Task<Result<List<AssetManagementDeviceRatingDTO>>> LoadAssetManagementDeviceRatingByFilter(LoadAssetManagementDeviceRatingRequest request)
         {
-            var assetManagementDeviceRatingService = ServiceRegistration.GetService(BradefenInterfaces.IAssetManagementDeviceRatingService);
-
-            var result = await assetManagementDeviceRatingService.LoadAssetManagementDeviceRatingByFilter(request);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.LoadAssetManagementDeviceRatingByFilter(request.ToRequest()));
 
             // A null reply from the filter call is reported as a failure.
             if (result == null)
@@ -50,11 +44,8 @@ namespace DocuBoard.BL.Bradefen
                 return new Result<List<AssetManagementDeviceRatingDTO>>(false, "");
             }
 
-            // The service's Success, ErrorMessage and rating list are passed on unchanged.
-            return new Result<List<AssetManagementDeviceRatingDTO>>(result.Success, result.ErrorMessage)
-            {
-                Value = result.Value
-            };
+            // The service's Success, Message and rating list are passed on unchanged.
+            return result.ToResult();
         }
     }
 }

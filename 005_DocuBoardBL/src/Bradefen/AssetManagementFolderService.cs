@@ -3,6 +3,8 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.FolderInformation;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.ComponentRegistration;
 using DocuBoard.Contracts.Caches;
 using DocuBoard.Contracts.Bradefen;
@@ -23,50 +25,37 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<List<AssetManagementFolderInformationDTO>>> SaveAssetManagementFolderInformations(IList<AssetManagementFolderInformationDTO> data)
         {
-            // Save and delete name no route here; the helper gets only the data or the filter.
-            var response = await GenericDataService.SaveGenericDatas(data);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementFolderInformations(data.ToRequest()));
 
-            return Result<List<AssetManagementFolderInformationDTO>>.FromResponse(response);
+            return response.ToResult();
         }
 
         public async Task<Result> DeleteAssetManagementFolderInformationByFilter(AssetManagementFolderInformationFilter filter)
         {
-            var response = await GenericDataService.DeleteGenericDataByFilter(filter);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementFolderInformationByFilter(filter.ToRequest()));
 
-            return Result.FromResponse(response);
+            return response.ToResult();
         }
 
         public async Task<Result<List<AssetManagementFolderInformationShortDTO>>> GetFolderInformationShortListByFilter(AssetManagementFolderInformationFilter filter)
         {
-            // The request is an array with the filter as its one element.
-            var request = new object[] { filter };
-            string url = $"api/Monitoring/GetFolderInformationShortListByFilter";
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetFolderInformationShortListByFilter(filter.ToRequest()));
 
-            var response = await GenericDataService.GetGenericObjectResponse<AssetManagementFolderInformationShortDTO>(request, url);
-
-            return Result<List<AssetManagementFolderInformationShortDTO>>.FromResponse(response);
+            return response.ToResult();
         }
 
         public async Task<Result<List<int>>> GetFolderInformationDeviceI3DsByCustomer(IList<int> customerI3Ds)
         {
-            // The whole list is one element of the request array, so it goes over as a single
-            // argument, not one argument per customer.
-            var request = new object[] { customerI3Ds };
-            string url = $"api/Monitoring/GetFolderInformationDeviceI3DsByCustomer";
+            // The whole list goes over as a single argument, not one argument per customer.
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetFolderInformationDeviceI3DsByCustomer(customerI3Ds.ToRequest()));
 
-            // The primitive variant is used because the result is a list of ints, not objects.
-            var response = await GenericDataService.GetGenericPrimitiveResponse<int>(request, url);
-
-            return Result<List<int>>.FromResponse(response);
+            return response.ToResult();
         }
 
         public async Task<Result<AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermissionByFilter(AssetManagementFolderPermissionFilter filter)
         {
-            var request = new object[] { filter };
-            string url = $"api/Monitoring/GetAssetManagementFolderPermissionByFilter";
-
-            var response = await GenericDataService.GetGenericObjectResponse<AssetManagementFolderPermissionResponseDTO>(request, url);
-            return Result<AssetManagementFolderPermissionResponseDTO>.FromResponse(response);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementFolderPermissionByFilter(filter.ToRequest()));
+            return response.ToSingleResult();
         }
     }
 }

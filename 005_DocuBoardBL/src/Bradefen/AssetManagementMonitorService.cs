@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using AutoMapper;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;
 using Zenvirix.MVVM.Util;
 using Bradefen.Data.WebServices.Monitoring.Helper;
@@ -20,33 +21,27 @@ namespace DocuBoard.BL.Bradefen
         {
 
             var result = new Response<AssetManagementMonitorResponseDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAssetManagementMonitorByFilter(filter);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementMonitorByFilter(filter.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<AssetManagementMonitorResponseDTO>.Error(result.Message);
             }
 
-            // A Success reply is accepted even when Data is null, so callers must handle a
+            // A Success reply is accepted even when Entity is null, so callers must handle a
             // successful result that has no value.
-            return Result<AssetManagementMonitorResponseDTO>.Accept(result.Data);
+            return Result<AssetManagementMonitorResponseDTO>.Accept(result.Entity);
         }
         public async Task<DocuBoard.Common.Helper.Result<AssetManagementMonitorDTO>> SaveAssetManagementMonitor(AssetManagementMonitorDTO request)
         {
             var result = new Response<AssetManagementMonitorDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.SaveAssetManagementMonitor(request);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementMonitor(request.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 // A duplicate is reported through AlreadyExist so callers can tell it apart from
                 // other failures. Every other non-Success status becomes an error.
-                if (result.Status == ResponseStateType.AlreadyExists)
+                if (result.Status == StatusCode.AlreadyExists)
                 {
                      return Result<AssetManagementMonitorDTO>.AlreadyExist(result.Message);
                 } else
@@ -55,20 +50,17 @@ namespace DocuBoard.BL.Bradefen
                 }
             }
 
-            return Result<AssetManagementMonitorDTO>.Accept(result.Data);
+            return Result<AssetManagementMonitorDTO>.Accept(result.Entity);
         }
 
         public async Task<DocuBoard.Common.Helper.Result> DeleteAssetManagementMonitorByFilter(AssetManagementMonitorFilter filter)
         {
             var response = new Response();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                response = await utilMonitoringManagement.Channel.DeleteAssetManagementMonitorByFilter(filter);
-            }
+            response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementMonitorByFilter(filter.ToRequest()));
 
             // Only the Error status marks a failed delete. All other statuses are reported as
             // success.
-            return new DocuBoard.Common.Helper.Result { Success = response.Status != ResponseStateType.Error, Message = response.Message };
+            return new DocuBoard.Common.Helper.Result { Success = response.Status != StatusCode.Error, Message = response.Message };
         }
     }
 }

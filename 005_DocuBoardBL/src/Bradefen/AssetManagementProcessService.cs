@@ -2,6 +2,8 @@ using Bradefen.Data.WebServices.Monitoring.Processes;
 using DocuBoard.Common.DI;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DAL.Common;
+using DocuBoard.Logging;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -17,15 +19,13 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<List<AssetManagementProcessDTO>>> GetAssetManagementProcessesAsync(int customerI3D)
         {
-            ILog log = Loggers.GetLogger(this.GetType());
+            ILog log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result<List<AssetManagementProcessDTO>>();
             try
             {
-                // The operation is chosen by a string name together with the DTO type, so a typo
-                // or rename is not caught by the compiler.
-                var response = await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementProcessDTO), "GetList", new object[] { customerI3D });
-                result.ResultObject = response.ResultContent;
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementProcesses(customerI3D.ToRequest()));
+                result.ResultObject = response.Result;
                 result.Success = true;
             }
             catch(Exception ex)
@@ -39,13 +39,13 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<AssetManagementProcessItemsDTO>> GetAssetManagementProcessItems(int processI3D)
         {
-            ILog log = Loggers.GetLogger(this.GetType());
+            ILog log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result<AssetManagementProcessItemsDTO>();
             try
             {
-                var response = await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementProcessItemsDTO), "Get", new object[] { processI3D });
-                result.ResultObject = response.ResultContent;
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementProcessItems(processI3D.ToRequest()));
+                result.ResultObject = response.Entity;
                 result.Success = true;
             }
             catch (Exception ex)
@@ -58,15 +58,15 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<AssetManagementProcessDTO>> SaveAssetManagementProcessAsync(AssetManagementProcessDTO process)
         {
-            ILog log = Loggers.GetLogger(this.GetType());
+            ILog log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result<AssetManagementProcessDTO>();
             try
             {
                 // The result holds the service's response content, not the process object that was
                 // passed in.
-                var response = await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementProcessDTO), "SaveOrUpdate", new object[] { process });
-                result.ResultObject = response.ResultContent;
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateAssetManagementProcess(process.ToRequest()));
+                result.ResultObject = response.Entity;
                 result.Success = true;
             }
             catch (Exception ex)
@@ -78,13 +78,13 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteAssetManagementProcessAsync(AssetManagementProcessDTO assetManagementProcessDto)
         {
-            ILog log = Loggers.GetLogger(this.GetType());
+            ILog log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result();
             try
             {
                 // Delete has no result object, so Success alone shows whether the call threw.
-                await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementProcessDTO), "Delete", new object[] { assetManagementProcessDto });
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementProcess(assetManagementProcessDto.ToRequest()));
                 result.Success = true;
             }
             catch (Exception ex)

@@ -1,7 +1,10 @@
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Logging;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -16,16 +19,14 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<List<AssetManagementSecurityIssueDTO>>> GetSecurityIssues(AssetMangementSecurityIssueFilter filter)
         {
-            var log = Loggers.GetLogger(this.GetType());
+            var log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result<List<AssetManagementSecurityIssueDTO>>();
             try
             {
-                // The object array holds the remote operation's arguments in order; here the
-                // filter is the only one.
-                var response = await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementSecurityIssueDTO), "Get", new object[] { filter });
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetSecurityIssues(filter.ToRequest()));
                 result.Success = true;
-                result.ResultObject = response.ResultContent;
+                result.ResultObject = response.Result;
             }
             catch(Exception ex)
             {
@@ -36,15 +37,15 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result<List<AssetManagementSecurityIssueDTO>>> SaveOrUpdateSecurityIssues(List<AssetManagementSecurityIssueDTO> issues)
         {
-            var log = Loggers.GetLogger(this.GetType());
+            var log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result<List<AssetManagementSecurityIssueDTO>>();
             try
             {
-                var response = await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementSecurityIssueDTO), "SaveOrUpdate", new object[] { issues });
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateSecurityIssues(issues.ToRequest()));
                 result.Success = true;
                 // The result is whatever the service returns, not the list that was passed in.
-                result.ResultObject = response.ResultContent;
+                result.ResultObject = response.Result;
             }
             catch (Exception ex)
             {
@@ -56,14 +57,14 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteSecurityIssues(List<int> issueId)
         {
-            var log = Loggers.GetLogger(this.GetType());
+            var log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result();
             try
             {
                 // All ids go in one call, so a single exception marks the whole batch as failed
                 // without saying which ids were affected.
-                await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementSecurityIssueDTO), "DeleteSecurityIssues", new object[] { issueId });
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteSecurityIssues(issueId.ToRequest()));
                 result.Success = true;
             }
             catch (Exception ex)
@@ -76,13 +77,13 @@ namespace DocuBoard.BL.Bradefen
 
         public async Task<Result> DeleteDeviceFromIssuesByFilter(AssetMangementSecurityIssueFilter filter)
         {
-            var log = Loggers.GetLogger(this.GetType());
+            var log = DocuBoardLogging.DocuBoardBllLogger;
 
             var result = new Result();
             try
             {
                 // This acts on whatever the filter matches rather than on explicit ids.
-                await WebserviceCommunicationHelper.ExecuteWithConnectionAsync(typeof(AssetManagementSecurityIssueDTO), "DeleteDeviceFromIssuesByFilter", new object[] { filter });
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeviceFromIssuesByFilter(filter.ToRequest()));
                 result.Success = true;
             }
             catch (Exception ex)

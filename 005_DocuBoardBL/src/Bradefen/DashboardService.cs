@@ -3,6 +3,7 @@ using Bradefen.Data.WebServices.Monitoring.Contracts;
 using Bradefen.Host.DataContracts.Management.Configuration;
 using Bradefen.Host.Messages.Monitoring.Management.AssetManagement.Request;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -18,10 +19,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<DocuboardDashboardApplicationDTO>>> GetDashboardApplicationDataByCustomerI3D(
             int customerI3D)
         {
-            var request = new GetDashboardApplicationDataByCustomerI3DRequest(customerI3D);
             // ConfigureAwait(false) lets the rest of the method run off the caller's
             // synchronization context, so nothing after the await may rely on that context.
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDashboardApplicationDataByCustomerI3D(customerI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             // The Result takes its success state from the response. This method sets no value on
             // failure, so callers must check IsSuccess before reading it.
@@ -37,8 +37,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<DocuboardDashboardInventoryDTO>>> GetDashboardInventoryDataByCustomerI3D(
             int customerI3D)
         {
-            var request = new GetDashboardInventoryDataByCustomerI3DRequest(customerI3D);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDashboardInventoryDataByCustomerI3D(customerI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<List<DocuboardDashboardInventoryDTO>>(resp);
             if (result.IsSuccess)
@@ -52,8 +51,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<DocuboardDashboardLicensesDTO>>> GetDashboardLicensesDataByCustomerI3D(
             int customerI3D)
         {
-            var request = new GetDashboardLicensesDataByCustomerI3DRequest(customerI3D);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDashboardLicensesDataByCustomerI3D(customerI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<List<DocuboardDashboardLicensesDTO>>(resp);
             if (result.IsSuccess)
@@ -71,8 +69,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<DocuboardDashboardLicensesDTO>>> GetDashboardWindowsLicencesDataByCustomerI3D(
             int customerI3D)
         {
-            var request = new GetDashboardWindowsLicencesDataByCustomerI3DRequest(customerI3D);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDashboardWindowsLicencesDataByCustomerI3D(customerI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<List<DocuboardDashboardLicensesDTO>>(resp);
             if (result.IsSuccess)
@@ -88,13 +85,12 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result<bool>> DeleteAssetManagementContract(int contractI3D)
         {
-            var request = new DeleteAssetManagementContractRequest(contractI3D);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementContract(contractI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<bool>(resp);
             if (result.IsSuccess)
             {
-                result.SetValue(resp.Data);
+                result.SetValue(resp.Entity);
             }
 
             return result;
@@ -103,8 +99,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<AssetManagementContractDTO>>> GetAllAssetManagementContractsFromCustomer(
             int customerI3D)
         {
-            var request = new GetAssetManagementContractsRequest(customerI3D);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAssetManagementContracts(customerI3D.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<List<AssetManagementContractDTO>>(resp);
             if (result.IsSuccess)
@@ -122,13 +117,12 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<AssetManagementContractDTO>> SaveAssetManagementContract(
             AssetManagementContractDTO contract)
         {
-            var request = new SaveAssetManagementContractRequest(contract);
-            var resp = await SendCloudAsync(request).ConfigureAwait(continueOnCapturedContext: false);
+            var resp = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementContract(contract.ToRequest())).ConfigureAwait(continueOnCapturedContext: false);
 
             var result = new Result<AssetManagementContractDTO>(resp);
             if (result.IsSuccess)
             {
-                result.SetValue(resp.Data);
+                result.SetValue(resp.Entity);
             }
 
             return result;

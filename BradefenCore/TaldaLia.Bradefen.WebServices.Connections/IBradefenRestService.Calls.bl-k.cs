@@ -1,0 +1,38 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Bradefen.Host.Messages;
+
+namespace TaldaLia.Bradefen.WebServices.Connections
+{
+    public partial interface IBradefenRestService
+    {
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDeviceRatingDTO>> SaveOrUpdateAssetManagementDeviceRating(Request<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDeviceRatingDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementDeviceRatingDTO>> LoadAssetManagementDeviceRatingByFilter(Request<global::Bradefen.Data.WebServices.DocuBoard.LoadAssetManagementDeviceRatingRequest> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomInventoryDTO>> GetCustomInventories(Request<global::Bradefen.Host.RestRequests.GetCustomInventoriesRequest> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomInventoryDTO>> GetCustomInventories(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementCustomInventoryFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomInventoryDTO>> SaveAssetManagementCustomInventory(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementCustomInventoryDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSecurityIssueDTO>> GetSecurityIssues(Request<global::Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSecurityIssueDTO>> SaveOrUpdateSecurityIssues(Request<List<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSecurityIssueDTO>> request);
+        Task<Response> DeleteSecurityIssues(Request<List<int>> request);
+        Task<Response> DeleteDeviceFromIssuesByFilter(Request<global::Bradefen.BusinessLogic.DocuBoard.AssetMangementSecurityIssueFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Processes.AssetManagementProcessDTO>> GetAssetManagementProcesses(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Processes.AssetManagementProcessItemsDTO>> GetAssetManagementProcessItems(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Processes.AssetManagementProcessDTO>> SaveOrUpdateAssetManagementProcess(Request<global::Bradefen.Data.WebServices.Monitoring.Processes.AssetManagementProcessDTO> request);
+        Task<Response> DeleteAssetManagementProcess(Request<global::Bradefen.Data.WebServices.Monitoring.Processes.AssetManagementProcessDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Inventories.AssetManagementCustomDeviceCategoryDTO>> GetAssetManagementCustomDeviceCategories(Request<global::Bradefen.Interfaces.Monitoring.Inventories.CustomDeviceCategoryFilter> request);
+        Task<Response<int>> SaveAssetManagementCustomDeviceCategory(Request<global::Bradefen.Data.WebServices.Monitoring.Inventories.AssetManagementCustomDeviceCategoryDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementFolderInformationDTO>> SaveAssetManagementFolderInformations(Request<IList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementFolderInformationDTO>> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.FolderInformation.AssetManagementFolderInformationShortDTO>> GetFolderInformationShortListByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderInformationFilter> request);
+        Task<Response<int>> GetFolderInformationDeviceI3DsByCustomer(Request<IList<int>> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementMonitorResponseDTO>> GetAssetManagementMonitorByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementMonitorFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMonitorDTO>> SaveAssetManagementMonitor(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementMonitorDTO> request);
+        Task<Response> DeleteAssetManagementMonitorByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementMonitorFilter> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.CustomerDashboard.DocuboardDashboardApplicationDTO>> GetDashboardApplicationDataByCustomerI3D(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.CustomerDashboard.DocuboardDashboardInventoryDTO>> GetDashboardInventoryDataByCustomerI3D(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.CustomerDashboard.DocuboardDashboardLicensesDTO>> GetDashboardLicensesDataByCustomerI3D(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.DocuBoard.CustomerDashboard.DocuboardDashboardLicensesDTO>> GetDashboardWindowsLicencesDataByCustomerI3D(Request<int> request);
+        Task<Response<bool>> DeleteAssetManagementContract(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Contracts.AssetManagementContractDTO>> GetAssetManagementContracts(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.Contracts.AssetManagementContractDTO>> SaveAssetManagementContract(Request<global::Bradefen.Data.WebServices.Monitoring.Contracts.AssetManagementContractDTO> request);
+    }
+}
