@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;
 using Zenvirix.MVVM.Util;
 using Bradefen.Data.WebServices.Monitoring;
@@ -25,25 +26,22 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<AssetManagementIISServerDTO>> SaveAssetManagementIisServer(AssetManagementIISServerDTO assetManagementIisServerDto)
         {
             var result = new Response<AssetManagementIISServerDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.SaveAssetManagementIisServer(assetManagementIisServerDto);
-            }
-            // The status is checked before Data so that an error reply is reported through
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementIisServer(assetManagementIisServerDto.ToRequest()));
+            // The status is checked before Entity so that an error reply is reported through
             // Result.Error rather than as a missing record.
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<AssetManagementIISServerDTO>.Error(result.Message);
             }
 
             // A Success reply without a record still counts as a failure. The result is built
             // directly with Success false and the service's message.
-            if (result.Data == null)
+            if (result.Entity == null)
             {
                 return new DocuBoard.Common.Helper.Result<AssetManagementIISServerDTO> { Success = false, Message = result.Message, Data = null };
             }
 
-            return DocuBoard.Common.Helper.Result<AssetManagementIISServerDTO>.Accept(result.Data);
+            return DocuBoard.Common.Helper.Result<AssetManagementIISServerDTO>.Accept(result.Entity);
         }
 
         /// <summary>
@@ -53,12 +51,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISServerDTO>>> GetAllAssetManagementIisServerByCustomer(int customerI3D)
         {
             var result = new Response<AssetManagementIISServerDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisServerByCustomer(customerI3D);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisServerByCustomer(customerI3D.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISServerDTO>>.Error(result.Message);
             }
@@ -73,12 +68,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISMimeMapSettingDTO>>> GetAllAssetManagementIisMimeMapSettingByIisServerI3D(int iisServerI3D)
         {
             var result = new Response<AssetManagementIISMimeMapSettingDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisMimeMapSettingByIisServerI3D(iisServerI3D);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisMimeMapSettingByIisServerI3D(iisServerI3D.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISMimeMapSettingDTO>>.Error(result.Message);
             }
@@ -90,22 +82,19 @@ namespace DocuBoard.BL.Bradefen
 
         /// <summary>
         /// Saves a MIME map setting. Unlike the server save, the status is not inspected. Only a
-        /// missing Data makes the result fail, so any reply that carries a record is accepted.
+        /// missing Entity makes the result fail, so any reply that carries a record is accepted.
         /// </summary>
         public async Task<DocuBoard.Common.Helper.Result<AssetManagementIISMimeMapSettingDTO>> SaveAssetManagementIisMimeMapSetting(AssetManagementIISMimeMapSettingDTO assetManagementIisMimeMapSettingDto)
         {
             var result = new Response<AssetManagementIISMimeMapSettingDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.SaveAssetManagementIisMimeMapSetting(assetManagementIisMimeMapSettingDto);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementIisMimeMapSetting(assetManagementIisMimeMapSettingDto.ToRequest()));
 
-            if (result.Data == null)
+            if (result.Entity == null)
             {
                 return new DocuBoard.Common.Helper.Result<AssetManagementIISMimeMapSettingDTO> { Success = false, Message = result.Message, Data = null };
             }
 
-            return Result<AssetManagementIISMimeMapSettingDTO>.Accept(result.Data);
+            return Result<AssetManagementIISMimeMapSettingDTO>.Accept(result.Entity);
         }
 
         /// <summary>
@@ -115,12 +104,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISWebsiteDTO>>> GetAllAssetManagementIisWebsiteByIisServerId(int iisServerId)
         {
             var result = new Response<AssetManagementIISWebsiteDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisWebsiteByIisServerId(iisServerId);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisWebsiteByIisServerId(iisServerId.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISWebsiteDTO>>.Error(result.Message);
             }
@@ -131,23 +117,20 @@ namespace DocuBoard.BL.Bradefen
         }
 
         /// <summary>
-        /// Same rule as the MIME map save: the status is not inspected, and only a null Data yields
+        /// Same rule as the MIME map save: the status is not inspected, and only a null Entity yields
         /// a failed result.
         /// </summary>
         public async Task<DocuBoard.Common.Helper.Result<AssetManagementIISWebsiteDTO>> SaveAssetManagementIisWebsite(AssetManagementIISWebsiteDTO assetManagementIisWebsiteDto)
         {
             var result = new Response<AssetManagementIISWebsiteDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.SaveAssetManagementIisWebsite(assetManagementIisWebsiteDto);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveAssetManagementIisWebsite(assetManagementIisWebsiteDto.ToRequest()));
 
-            if (result.Data == null)
+            if (result.Entity == null)
             {
                 return new DocuBoard.Common.Helper.Result<AssetManagementIISWebsiteDTO> { Success = false, Message = result.Message, Data = null };
             }
 
-            return Result<AssetManagementIISWebsiteDTO>.Accept(result.Data);
+            return Result<AssetManagementIISWebsiteDTO>.Accept(result.Entity);
         }
 
         /// <summary>
@@ -158,12 +141,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result> DeleteAssetManagementIisServerById(int id)
         {
             var response = new Response();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                response = await utilMonitoringManagement.Channel.DeleteAssetManagementIisServerById(id);
-            }
+            response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementIisServerById(id.ToRequest()));
 
-            return new DocuBoard.Common.Helper.Result { Success = response.Status != ResponseStateType.Error, Message = response.Message };
+            return new DocuBoard.Common.Helper.Result { Success = response.Status != StatusCode.Error, Message = response.Message };
         }
 
         /// <summary>
@@ -173,12 +153,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISWebsiteFilterDTO>>> GetAllAssetManagementIisWebsiteFilterByIisWebsiteId(int iisWebsiteId)
         {
             var result = new Response<AssetManagementIISWebsiteFilterDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisWebsiteFilterByIisWebsiteId(iisWebsiteId);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisWebsiteFilterByIisWebsiteId(iisWebsiteId.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISWebsiteFilterDTO>>.Error(result.Message);
             }
@@ -191,12 +168,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISWebsiteScriptMapDTO>>> GetAllAssetManagementIisWebsiteScriptMapByIisWebsiteId(int iisWebsiteId)
         {
             var result = new Response<AssetManagementIISWebsiteScriptMapDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisWebsiteScriptMapByIisWebsiteId(iisWebsiteId);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisWebsiteScriptMapByIisWebsiteId(iisWebsiteId.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISWebsiteScriptMapDTO>>.Error(result.Message);
             }
@@ -209,12 +183,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISWebsiteServerBindingDTO>>> GetAllAssetManagementIisWebsiteServerBindingByIisWebsiteId(int iisWebsiteI3D)
         {
             var result = new Response<AssetManagementIISWebsiteServerBindingDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisWebsiteServerBindingByIisWebsiteId(iisWebsiteI3D);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisWebsiteServerBindingByIisWebsiteId(iisWebsiteI3D.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISWebsiteServerBindingDTO>>.Error(result.Message);
             }
@@ -227,12 +198,9 @@ namespace DocuBoard.BL.Bradefen
         public async Task<DocuBoard.Common.Helper.Result<List<AssetManagementIISWebsiteErrorDTO>>> GetAllAssetManagementIisWebsiteErrorByIisWebsiteId(int iisWebsiteId)
         {
             var result = new Response<AssetManagementIISWebsiteErrorDTO>();
-            using (var utilMonitoringManagement = MonitoringManagementUtil.GetFactory<IMonitoringManagement>())
-            {
-                result = await utilMonitoringManagement.Channel.GetAllAssetManagementIisWebsiteErrorByIisWebsiteId(iisWebsiteId);
-            }
+            result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementIisWebsiteErrorByIisWebsiteId(iisWebsiteId.ToRequest()));
 
-            if (result.Status != ResponseStateType.Success)
+            if (result.Status != StatusCode.Success)
             {
                 return Result<List<AssetManagementIISWebsiteErrorDTO>>.Error(result.Message);
             }

@@ -5,6 +5,7 @@ using Bradefen.Host.Messages;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects.TransferObjects.Bradefen;
 
@@ -19,10 +20,10 @@ namespace DocuBoard.BL.Bradefen
     {
         public async Task<Result<List<MonScriptCategoryDTO>>> GetMonScriptCategoriesByFilter(MonScriptCategoryFilter filter)
         {
-            // The token is read anew on every call, so a token renewed during the session is
+            // The ticket is read anew on every call, so a ticket renewed during the session is
             // picked up by the next request.
             Response<MonScriptCategoryDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptCategoryFilter, MonScriptCategoryDTO>(filter, "Asset", $"MonScriptCategory/GetMonScriptCategoriesByFilter?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptCategoriesByFilter(filter.ToRequest()));
 
             return Result.Ok(res.GetList());
         }
@@ -30,7 +31,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<MonScriptCategoryDTO>> SaveOrUpdateMonScriptCategory(MonScriptCategoryDTO category)
         {
             Response<MonScriptCategoryDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptCategoryDTO, MonScriptCategoryDTO>(category, "Asset", $"MonScriptCategory/SaveOrUpdateMonScriptCategory?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateMonScriptCategory(category.ToRequest()));
 
             if (res.HasError())
             {
@@ -59,7 +60,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // The server needs only the key for a delete, so every other field of this DTO keeps
             // its default value.
-            Response res = await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptCategoryDTO, MonScriptCategoryDTO>(new MonScriptCategoryDTO {I3D=categoryI3D}, "Asset", $"MonScriptCategory/DeleteMonScriptCategory?token={HttpHelper.GetToken()}");
+            Response res = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteMonScriptCategory(new MonScriptCategoryDTO {I3D=categoryI3D}.ToRequest()));
 
             if (res.HasError())
             {
@@ -71,7 +72,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<MonScriptDTO>>> GetMonScriptsByFilter(MonScriptFilter filter)
         {
             Response<MonScriptDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptFilter, MonScriptDTO>(filter, "Asset", $"MonScript/GetMonScriptsByFilter?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptsByFilter(filter.ToRequest()));
 
             return Result.Ok(res.GetList());
         }
@@ -79,7 +80,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<MonScriptDTO>> SaveOrUpdateMonScript(MonScriptDTO script)
         {
             Response<MonScriptDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptDTO, MonScriptDTO>(script, "Asset", $"MonScript/SaveOrUpdateMonScript?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateMonScript(script.ToRequest()));
 
             if (res.HasError())
             {
@@ -106,7 +107,7 @@ namespace DocuBoard.BL.Bradefen
         {
             // As with categories, only I3D is filled in. The rest of the DTO is sent with default
             // values.
-            Response res = await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptDTO, MonScriptDTO>(new MonScriptDTO { I3D = scriptI3D }, "Asset", $"MonScript/DeleteMonScript?token={HttpHelper.GetToken()}");
+            Response res = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteMonScript(new MonScriptDTO { I3D = scriptI3D }.ToRequest()));
 
             if (res.HasError())
             {
@@ -118,7 +119,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<List<MonScriptParameterDTO>> GetScriptParametersByFilter(MonScriptParameterFilter filter)
         {
             Response<MonScriptParameterDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptParameterFilter, MonScriptParameterDTO>(filter, "Asset", $"MonScriptParameter/GetMonScriptParametersByFilter?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptParametersByFilter(filter.ToRequest()));
 
             return res.GetList();
         }
@@ -126,7 +127,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<List<MonScriptParameterDTO>> GetScriptParametersByFilterResolved(MonScriptParameterResolvedFilter filter)
         {
             Response<MonScriptParameterDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptParameterResolvedFilter, MonScriptParameterDTO>(filter, "Asset", $"MonScriptParameter/GetMonScriptParametersByFilterResolved?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptParametersByFilterResolved(filter.ToRequest()));
 
             return res.GetList();
         }
@@ -136,7 +137,7 @@ namespace DocuBoard.BL.Bradefen
             // The whole list goes in a single request, and the saved rows come back as a list in
             // the same call.
             Response<MonScriptParameterDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<List<MonScriptParameterDTO>, MonScriptParameterDTO>(script, "Asset", $"MonScriptParameter/SaveOrUpdateMonScriptParameters?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateMonScriptParameters(script.ToRequest()));
 
             // On failure, the server's error message and id are returned instead of a list.
             if (res.HasError())
@@ -150,13 +151,13 @@ namespace DocuBoard.BL.Bradefen
             
             // The filter, rather than a single key, decides which parameter rows are deleted.
             Response res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptParameterFilter, MonScriptParameterDTO>(filter, "Asset", $"MonScriptParameter/DeleteMonScriptParameters?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteMonScriptParameters(filter.ToRequest()));
         }
 
         public async Task<List<MonScriptParameterValueDTO>> GetScriptParameterValuesByFilter(MonScriptParameterValueFilter filter)
         {
             Response<MonScriptParameterValueDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptParameterValueFilter, MonScriptParameterValueDTO>(filter, "Asset", $"MonScriptParameterValue/GetMonScriptParameterValuesByFilter?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptParameterValuesByFilter(filter.ToRequest()));
 
             return res.GetList();
         }
@@ -164,7 +165,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<List<MonScriptParameterValueDTO>> SaveOrUpdateScriptParameterValues(List<MonScriptParameterValueDTO> script)
         {
             Response<MonScriptParameterValueDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<List<MonScriptParameterValueDTO>, MonScriptParameterValueDTO>(script, "Asset", $"MonScriptParameterValue/SaveOrUpdateMonScriptParameterValues?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateMonScriptParameterValues(script.ToRequest()));
 
             return res.GetList();
         }
@@ -173,13 +174,13 @@ namespace DocuBoard.BL.Bradefen
         {
 
             Response res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptParameterValueFilter, MonScriptParameterValueDTO>(filter, "Asset", $"MonScriptParameterValue/DeleteMonScriptParameterValues?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteMonScriptParameterValues(filter.ToRequest()));
         }
 
         public async Task<List<MonScriptReturnParameterDTO>> SaveOrUpdateScriptReturnParameters(List<MonScriptReturnParameterDTO> parameters)
         {
             Response<MonScriptReturnParameterDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<List<MonScriptReturnParameterDTO>, MonScriptReturnParameterDTO>(parameters, "Asset", $"MonScriptReturnParameter/SaveOrUpdateMonScriptReturnParameters?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateMonScriptReturnParameters(parameters.ToRequest()));
 
             return res.GetList();
         }
@@ -187,7 +188,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<List<MonScriptReturnParameterDTO>> GetScriptReturnParametersByFilter(MonScriptReturnParameterFilter filter)
         {
             Response<MonScriptReturnParameterDTO> res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptReturnParameterFilter, MonScriptReturnParameterDTO>(filter, "Asset", $"MonScriptReturnParameter/GetMonScriptReturnParametersByFilter?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMonScriptReturnParametersByFilter(filter.ToRequest()));
 
             return res.GetList();
         }
@@ -196,7 +197,7 @@ namespace DocuBoard.BL.Bradefen
         {
 
             Response res =
-                await TransferObjectMgr.GetInstance().Communication.SendRequestAsync<MonScriptReturnParameterFilter, MonScriptReturnParameterDTO>(filter, "Asset", $"MonScriptReturnParameter/DeleteMonScriptReturnParameters?token={HttpHelper.GetToken()}");
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteMonScriptReturnParameters(filter.ToRequest()));
         }
     }
 }

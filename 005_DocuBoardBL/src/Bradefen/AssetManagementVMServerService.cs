@@ -46,7 +46,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             return ResultHelper.GetResult<AssetManagementVMHostDTO>(response.Error);
         }
 
-        return ResultHelper.Return(response.Data);
+        return ResultHelper.Return(response.Entity);
     }
 
     #endregion
@@ -78,7 +78,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             return ResultHelper.GetResult<AssetManagementVMMachineDTO>(response.Error);
         }
 
-        return ResultHelper.Return(response.Data);
+        return ResultHelper.Return(response.Entity);
     }
 
     public async Task<Result<List<AssetManagementVMSnapshotDTO>>> GetAllAssetManagementVmSnapshotByVmMachine(int vmMachineId)
@@ -102,7 +102,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             return ResultHelper.GetResult<AssetManagementVMSnapshotDTO>(response.Error);
         }
 
-        return ResultHelper.Return(response.Data);
+        return ResultHelper.Return(response.Entity);
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             // Reads Error.Code and Error.Message, so this relies on Error being set whenever
             // Succeeded is false. The request's VMHostId is logged so the failing host can be
             // traced.
-            LoggingHandler.Default.LogError($"Error while delete Virtual Machines. Code: {response.Error.Code}, Message: {response.Error.Message}, Vm host Id: {request.VMHostId}");
+            DocuBoardLogging.DocuBoardBllLogger.Error($"Error while delete Virtual Machines. Code: {response.Error.Code}, Message: {response.Error.Message}, Vm host Id: {request.VMHostId}");
             return ResultHelper.GetResult(response.Error);
         }
 
@@ -150,7 +150,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             return ResultHelper.GetResult<AssetManagementVMHardwareDTO>(response.Error);
         }
 
-        return ResultHelper.Return(response.Data);
+        return ResultHelper.Return(response.Entity);
     }
 
     public async Task<Result<AssetManagementVMHardwareDeviceDTO>> SaveAssetManagementVmHardwareDevice(AssetManagementVMHardwareDeviceDTO assetManagementVmHardwareDeviceDto)
@@ -161,7 +161,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
             return ResultHelper.GetResult<AssetManagementVMHardwareDeviceDTO>(response.Error);
         }
 
-        return ResultHelper.Return(response.Data);
+        return ResultHelper.Return(response.Entity);
     }
 
     public async Task<Result> DeleteEvteToHost(int id)
@@ -171,7 +171,7 @@ public class AssetManagementVMServerService : IAssetManagementVmServerService
         {
             // The passed id is logged alongside the error before the failure is returned to the
             // caller.
-            LoggingHandler.Default.LogError($"Error while delete TenantId. Code: {response.Error.Code}, Message: {response.Error.Message}, TenantId: {id}");
+            DocuBoardLogging.DocuBoardBllLogger.Error($"Error while delete TenantId. Code: {response.Error.Code}, Message: {response.Error.Message}, TenantId: {id}");
             return ResultHelper.GetResult(response.Error);
         }
 
