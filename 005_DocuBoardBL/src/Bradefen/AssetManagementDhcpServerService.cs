@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
 
@@ -11,7 +13,7 @@ namespace DocuBoard.BL.Bradefen
 {
     /// <summary>
     /// Thin wrapper over the remote asset management service for DHCP data. Every method makes one
-    /// awaited remote call, checks the response with DbgHelper.CheckResponseSuccess and, on
+    /// awaited remote call, checks the response's Success flag and, on
     /// failure, logs a warning that names the method and the id used. Data is loaded top down:
     /// configurations by customer id, subnets by configuration id, and ranges, leases and
     /// reservations by subnet id. The ids passed in must come from the level above.
@@ -25,13 +27,11 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<AssetManagementDHCPServerConfigurationDTO>>> GetAllAssetManagementDhcpServerConfigurationByCustomer(
             int customerId)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .GetAllAssetManagementDhcpServerConfigurationByCustomerAsync(customerId);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementDhcpServerConfigurationByCustomer(customerId.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(GetAllAssetManagementDhcpServerConfigurationByCustomer)} failed for {customerId}");
                 // On a failed call this returns null instead of a failed Result. Callers must
                 // check for null before reading the result. The warning logged here is the only
@@ -39,7 +39,7 @@ namespace DocuBoard.BL.Bradefen
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -49,19 +49,16 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<AssetManagementDHCPServerConfigurationDTO>> SaveAssetManagementDhcpServerConfiguration(
             AssetManagementDHCPServerConfigurationDTO assetManagementDhcpServerConfigurationDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpServerConfigurationAsync(
-                    assetManagementDhcpServerConfigurationDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerConfiguration(assetManagementDhcpServerConfigurationDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerConfiguration)} failed for {assetManagementDhcpServerConfigurationDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -71,19 +68,16 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<AssetManagementDHCPFilterRecordDTO>> SaveAssetManagementDhcpFilterRecord(
             AssetManagementDHCPFilterRecordDTO assetManagementDhcpFilterRecordDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpFilterRecordAsync(
-                    assetManagementDhcpFilterRecordDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpFilterRecord(assetManagementDhcpFilterRecordDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpFilterRecord)} failed for {assetManagementDhcpFilterRecordDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -93,106 +87,91 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<AssetManagementDHCPServerSubnetInfoDTO>>> GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration(
             int serverConfigurationId)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .GetAllAssetManagementDhcpServerSubnetInfoByServerConfigurationAsync(serverConfigurationId);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration(serverConfigurationId.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration)} failed for {serverConfigurationId}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToResult();
         }
 
         public async Task<Result<AssetManagementDHCPServerSubnetInfoDTO>> SaveAssetManagementDhcpServerSubnetInfo(
             AssetManagementDHCPServerSubnetInfoDTO assetManagementDhcpServerSubnetInfoDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpServerSubnetInfoAsync(
-                    assetManagementDhcpServerSubnetInfoDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerSubnetInfo(assetManagementDhcpServerSubnetInfoDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerSubnetInfo)} failed for {assetManagementDhcpServerSubnetInfoDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementDHCPServerSubnetIPRangeDTO>>> GetAllAssetManagementDhcpServerSubnetIpRangeByServerSubnetInfo(
             int subnetInfoId)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .GetAllAssetManagementDhcpServerSubnetIpRangeByServerSubnetInfoAsync(subnetInfoId);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementDhcpServerSubnetIpRangeByServerSubnetInfo(subnetInfoId.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(GetAllAssetManagementDhcpServerSubnetIpRangeByServerSubnetInfo)} failed for {subnetInfoId}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToResult();
         }
 
         public async Task<Result<AssetManagementDHCPServerSubnetIPRangeDTO>> SaveAssetManagementDhcpServerSubnetIpRangeAsync(
             AssetManagementDHCPServerSubnetIPRangeDTO assetManagementDhcpServerSubnetIpRangeDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpServerSubnetIpRangeAsync(
-                    assetManagementDhcpServerSubnetIpRangeDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerSubnetIpRange(assetManagementDhcpServerSubnetIpRangeDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerSubnetIpRangeAsync)} failed for {assetManagementDhcpServerSubnetIpRangeDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementDHCPServerSubnetLeaseInfoDTO>>> GetAllAssetManagementDhcpServerSubnetLeaseInfoByServerSubnetInfo(
             int subnetInfoId)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .GetAllAssetManagementDhcpServerSubnetLeaseInfoByServerSubnetInfoAsync(subnetInfoId);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementDhcpServerSubnetLeaseInfoByServerSubnetInfo(subnetInfoId.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(GetAllAssetManagementDhcpServerSubnetLeaseInfoByServerSubnetInfo)} failed for {subnetInfoId}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToResult();
         }
 
         public async Task<Result<AssetManagementDHCPServerSubnetLeaseInfoDTO>> SaveAssetManagementDhcpServerSubnetLeaseInfo(
             AssetManagementDHCPServerSubnetLeaseInfoDTO assetManagementDhcpServerSubnetLeaseInfoDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpServerSubnetLeaseInfoAsync(
-                    assetManagementDhcpServerSubnetLeaseInfoDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerSubnetLeaseInfo(assetManagementDhcpServerSubnetLeaseInfoDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerSubnetLeaseInfo)} failed for {assetManagementDhcpServerSubnetLeaseInfoDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -203,54 +182,46 @@ namespace DocuBoard.BL.Bradefen
             CancellationToken token)
         {
             var response =
-                await App.Connection.Service.AssetManagement
-                    .CreateOrUpdateAssetManagementDhcpServerSubnetOptionAsync(
-                        assetManagementDhcpServerSubnetOptionDto);
+                await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerSubnetOption(assetManagementDhcpServerSubnetOptionDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerSubnetOption)} failed for {assetManagementDhcpServerSubnetOptionDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<AssetManagementDHCPServerSubnetReservationsHostInfoDTO>>> GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo(
             int subnetInfoId)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfoAsync(subnetInfoId);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo(subnetInfoId.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo)} failed for {subnetInfoId}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToResult();
         }
 
         public async Task<Result<AssetManagementDHCPServerSubnetReservationsHostInfoDTO>> SaveAssetManagementDhcpServerSubnetReservationsHostInfo(
             AssetManagementDHCPServerSubnetReservationsHostInfoDTO assetManagementDhcpServerSubnetReservationsHostInfoDto)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .CreateOrUpdateAssetManagementDhcpServerSubnetReservationsHostInfoAsync(
-                    assetManagementDhcpServerSubnetReservationsHostInfoDto);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateOrUpdateAssetManagementDhcpServerSubnetReservationsHostInfo(assetManagementDhcpServerSubnetReservationsHostInfoDto.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(SaveAssetManagementDhcpServerSubnetReservationsHostInfo)} failed for {assetManagementDhcpServerSubnetReservationsHostInfoDto.Id}");
                 return null;
             }
 
-            return response.ResponseData;
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -259,13 +230,11 @@ namespace DocuBoard.BL.Bradefen
         /// </summary>
         public async Task<Result> DeleteAssetManagementDhcpServerById(int id)
         {
-            var response = await App.Connection.Service.AssetManagement
-                .DeleteAssetManagementDhcpServerAsync(id);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteAssetManagementDhcpServer(id.ToRequest()));
 
-            if (!DbgHelper.CheckResponseSuccess(response))
+            if (!response.Success)
             {
-                LogManager.LogWarning(
-                    nameof(AssetManagementDhcpServerService),
+                DocuBoardLogging.DocuBoardBllLogger.Warn(
                     $"{nameof(DeleteAssetManagementDhcpServerById)} failed for {id}");
                 // Unlike the load and save methods, a failed delete still returns a Result object
                 // carrying false, so callers can test the outcome without a null check.
@@ -274,7 +243,7 @@ namespace DocuBoard.BL.Bradefen
 
             // The success value comes from the service response, so a call the service accepts can
             // still report false here.
-            return new Result(response.ResponseData);
+            return new Result(response.Entity);
 
         }
     }
