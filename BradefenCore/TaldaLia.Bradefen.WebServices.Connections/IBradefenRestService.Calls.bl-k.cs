@@ -74,5 +74,22 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDHCPServerSubnetReservationsHostInfoDTO>> GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo(Request<int> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDHCPServerSubnetReservationsHostInfoDTO>> CreateOrUpdateAssetManagementDhcpServerSubnetReservationsHostInfo(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementDHCPServerSubnetReservationsHostInfoDTO> request);
         Task<Response<bool>> DeleteAssetManagementDhcpServer(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceSettingDTO>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVSystemServiceSettingRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVComputerSystemDTO>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVComputerSystemRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceDTO>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVSystemServiceRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceDTO> request);
+        Task<Response> DeleteWMIProvider(Request<int> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceSettingDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSystemServiceSettingDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVComputerSystemDTO>> GetWMIProvider(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVComputerSystemRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVComputerSystemDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVComputerSystemDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVVirtualSystemSettingDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVVirtualSystemSettingDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVMemoryDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVMemoryDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVProcessorDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVProcessorDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVVirtualSwitchDTO>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVVirtualSwitchRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVVirtualSwitchDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVVirtualSwitchDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSwitchPortDTO>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementHVSwitchPortRequestDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSwitchPortDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVSwitchPortDTO> request);
+        Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVPortDetailDTO>> SaveWMIProvider(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementHVPortDetailDTO> request);
+        Task<Response<global::Bradefen.Data.Lists.PagingList<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVirtualLunsDTO>>> GetWMIProviderListing(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper.AssetManagementVirtualLunsRequestDTO> request);
     }
 }

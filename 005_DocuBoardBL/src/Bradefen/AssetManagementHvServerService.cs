@@ -6,6 +6,8 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.DocuBoard.Inventory;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using DocuBoard.Common.Helper;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 
 namespace DocuBoard.BL.Bradefen;
@@ -26,12 +28,12 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
         {
             HVSystemServiceId = systemServiceId
         };
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        // BradefenError must be checked before Data is touched, because an error response carries
+        // Success must be checked before Data is touched, because an error response carries
         // no usable list. Without this check the error detail would be lost.
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVSystemServiceSettingDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVSystemServiceSettingDTO>>.AsError(response.Message);
 
         // The Data read is handed over as a delegate, so it runs inside the helper rather than
         // here.
@@ -46,10 +48,10 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             HVSystemServiceSettingId = systemServiceSettingId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVComputerSystemDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVComputerSystemDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVComputerSystemDTO>>.FromExceptionResult(() => response.Data);
     }
@@ -61,10 +63,10 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             CustomerId = customerId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVSystemServiceDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVSystemServiceDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVSystemServiceDTO>>.FromExceptionResult(() => response.Data);
     }
@@ -80,23 +82,23 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             CustomerId = customerId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVSystemServiceDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVSystemServiceDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVSystemServiceDTO>>.FromExceptionResult(() => response.Data);
     }
 
     /// <summary>
-    /// Save methods leave error handling entirely to FromBradefenResponse, whereas the read methods
-    /// check BradefenError themselves.
+    /// Save methods leave error handling entirely to ToSingleResult, whereas the read methods
+    /// check Success themselves.
     /// </summary>
     public async Task<Result<AssetManagementHVSystemServiceDTO>> SaveAssetManagementHvSystemServiceAsync(AssetManagementHVSystemServiceDTO assetManagementHvSystemServiceDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvSystemServiceDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvSystemServiceDto.ToRequest()));
 
-        return Result<AssetManagementHVSystemServiceDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     /// <summary>
@@ -105,9 +107,9 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
     /// </summary>
     public async Task<Result> DeleteAssetManagementHvSystemServiceByIdAsync(int id)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().DeleteWMIProviderAsync(id);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteWMIProvider(id.ToRequest()));
 
-        return Result.FromBradefenResponse(response);
+        return response.ToResult();
     }
     /// <summary>
     /// Sends the same request as GetAllAssetManagementHvSystemServiceSettingByHvSystemService and
@@ -120,19 +122,19 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             HVSystemServiceId = systemServiceId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVSystemServiceSettingDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVSystemServiceSettingDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVSystemServiceSettingDTO>>.FromExceptionResult(() => response.Data);
     }
 
     public async Task<Result<AssetManagementHVSystemServiceSettingDTO>> SaveAssetManagementHvSystemServiceSetting(AssetManagementHVSystemServiceSettingDTO assetManagementHvSystemServiceSettingDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvSystemServiceSettingDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvSystemServiceSettingDto.ToRequest()));
 
-        return Result<AssetManagementHVSystemServiceSettingDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     /// <summary>
@@ -146,40 +148,40 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             IdEntry = id
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProvider(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<AssetManagementHVComputerSystemDTO>(response.BradefenError);
+        if (!response.Success)
+            return Result<AssetManagementHVComputerSystemDTO>.AsError(response.Message);
 
-        return Result<AssetManagementHVComputerSystemDTO>.FromExceptionResult(() => response.Data);
+        return Result<AssetManagementHVComputerSystemDTO>.FromExceptionResult(() => response.Entity);
     }
 
     public async Task<Result<AssetManagementHVComputerSystemDTO>> SaveAssetManagementHvComputerSystem(AssetManagementHVComputerSystemDTO assetManagementHvComputerSystemDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvComputerSystemDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvComputerSystemDto.ToRequest()));
 
-        return Result<AssetManagementHVComputerSystemDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     public async Task<Result<AssetManagementHVVirtualSystemSettingDTO>> SaveAssetManagementHvVirtualSystemSetting(AssetManagementHVVirtualSystemSettingDTO assetManagementHvVirtualSystemSettingDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvVirtualSystemSettingDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvVirtualSystemSettingDto.ToRequest()));
 
-        return Result<AssetManagementHVVirtualSystemSettingDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     public async Task<Result<AssetManagementHVMemoryDTO>> SaveAssetManagementHvMemory(AssetManagementHVMemoryDTO assetManagementHvMemoryDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvMemoryDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvMemoryDto.ToRequest()));
 
-        return Result<AssetManagementHVMemoryDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     public async Task<Result<AssetManagementHVProcessorDTO>> SaveAssetManagementHvProcessor(AssetManagementHVProcessorDTO assetManagementHvProcessorDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvProcessorDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvProcessorDto.ToRequest()));
 
-        return Result<AssetManagementHVProcessorDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     /// <summary>
@@ -193,19 +195,19 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             HVSystemServiceSettingId = systemServiceSettingId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVVirtualSwitchDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVVirtualSwitchDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVVirtualSwitchDTO>>.FromExceptionResult(() => response.Data);
     }
 
     public async Task<Result<AssetManagementHVVirtualSwitchDTO>> SaveAssetManagementHvVirtualSwitch(AssetManagementHVVirtualSwitchDTO assetManagementHvVirtualVirtualSwitchDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvVirtualVirtualSwitchDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvVirtualVirtualSwitchDto.ToRequest()));
 
-        return Result<AssetManagementHVVirtualSwitchDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
     /// <summary>
     /// Filters on HVVirtualSwitchId, so callers need the id of a switch that has already been
@@ -218,26 +220,26 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
             HVVirtualSwitchId = virtualSwitchId
         };
 
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
-        if (response.BradefenError is not null)
-            return BradefenHelper.CreateBradefenExceptionResult<List<AssetManagementHVSwitchPortDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<List<AssetManagementHVSwitchPortDTO>>.AsError(response.Message);
 
         return Result<List<AssetManagementHVSwitchPortDTO>>.FromExceptionResult(() => response.Data);
     }
 
     public async Task<Result<AssetManagementHVSwitchPortDTO>> SaveAssetManagementHvSwitchPort(AssetManagementHVSwitchPortDTO assetManagementHvSwitchPortDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvSwitchPortDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvSwitchPortDto.ToRequest()));
 
-        return Result<AssetManagementHVSwitchPortDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
 
     public async Task<Result<AssetManagementHVPortDetailDTO>> SaveAssetManagementHvPortDetail(AssetManagementHVPortDetailDTO assetManagementHvPortDetailDto)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().SaveWMIProviderAsync(assetManagementHvPortDetailDto);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveWMIProvider(assetManagementHvPortDetailDto.ToRequest()));
 
-        return Result<AssetManagementHVPortDetailDTO>.FromBradefenResponse(response);
+        return response.ToSingleResult();
     }
     
     /// <summary>
@@ -246,13 +248,13 @@ public class AssetManagementHvServerService : IAssetManagementHvServerService
     /// </summary>
     public async Task<Result<PagingList<AssetManagementVirtualLunsDTO>>> GetAssetManagementVirtualLunsDetailsByFilter(AssetManagementVirtualLunsRequestDTO request)
     {
-        var response = await ContainerHelper.Resolve<IRequestServerService>().GetWMIProviderListingAsync(request);
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWMIProviderListing(request.ToRequest()));
 
         // Follows the same rule as the other reads: a server error is turned into a failed Result
         // before Data is read.
-        if (response.BradefenError != null)
-            return BradefenHelper.CreateBradefenExceptionResult<PagingList<AssetManagementVirtualLunsDTO>>(response.BradefenError);
+        if (!response.Success)
+            return Result<PagingList<AssetManagementVirtualLunsDTO>>.AsError(response.Message);
 
-        return Result<PagingList<AssetManagementVirtualLunsDTO>>.FromExceptionResult(() => response.Data);
+        return Result<PagingList<AssetManagementVirtualLunsDTO>>.FromExceptionResult(() => response.Entity);
     }
 }
