@@ -18,6 +18,25 @@ namespace Bradefen.Host.Messages
 
         public object ErrorObject { get; set; }
 
+        public string CorrelationId { get; set; }
+
+        [JsonIgnore]
+        public string StatusMessage => Message;
+
+        [JsonIgnore]
+        public string ErrorMessage => Message;
+
+        [JsonIgnore]
+        public int ErrorId => MessageCode;
+
+        public bool HasError() => !Success;
+
+        /// <summary>
+        /// The failed call's message and code in the form the callers read them; null when the call went through.
+        /// </summary>
+        [JsonIgnore]
+        public ResponseErrorException ErrorException => Success ? null : new ResponseErrorException { ErrorCode = MessageCode, ErrorMessage = Message, ErrorDetails = ErrorObject?.ToString() };
+
         [JsonIgnore]
         public int ErrorCode => MessageCode;
 
@@ -107,6 +126,10 @@ namespace Bradefen.Host.Messages
         public List<T> getResult() => Result;
 
         public List<T> ToList() => Result;
+
+        public T AsEntity() => Entity;
+
+        public T GetGenericResult() => Entity;
 
         [JsonIgnore]
         public List<T> ResultObject => Result;

@@ -28,7 +28,7 @@ namespace DocuBoard.BL.Bradefen
             if (response.Success)
             {
                 return Result<AssetManagementBackupJobDTO>.FromSuccess(
-                    response.Data
+                    response.Entity
                 );
             }
 

@@ -202,7 +202,7 @@ namespace DocuBoard.BL.Bradefen
             // change them without touching the response.
             return new Result(ResultType.FAILED)
             {
-                Messages = result.Messages.ToList()
+                Messages = result.Errors.ToList()
             };
         }
 
