@@ -19,5 +19,11 @@ namespace DocuBoard.Logging
         /// </summary>
         public static ILog DocuBoardWindowsService { get; set; } =
             LogManager.GetLogger("DocuBoard.WindowsService");
+
+        public static string LogException(string message)
+        {
+            DocuBoardBllLogger.Error(message);
+            return message;
+        }
     }
 }

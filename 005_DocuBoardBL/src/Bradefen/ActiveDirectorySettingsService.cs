@@ -22,7 +22,7 @@ namespace DocuBoard.BL.Bradefen
         public ActiveDirectorySettings GetActiveDirectorySettings()
         {
             var response = Task.Run(() => ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(x => x.GetActiveDirectorySettings(new Request { Ticket = TicketManager.Ticket }))).GetAwaiter().GetResult();
+                .CallAsync(x => x.GetActiveDirectorySettings<ActiveDirectorySettings>(new Request { Ticket = TicketManager.Ticket }))).GetAwaiter().GetResult();
 
             if (response.Status != StatusCode.OK)
             {

@@ -22,7 +22,7 @@ namespace DocuBoard.BL.Bradefen
         public BackupSettings GetBackupSettings()
         {
             var response = Task.Run(() => ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
-                .CallAsync(x => x.GetBackupSettings(new Request { Ticket = TicketManager.Ticket }))).GetAwaiter().GetResult();
+                .CallAsync(x => x.GetBackupSettings<BackupSettings>(new Request { Ticket = TicketManager.Ticket }))).GetAwaiter().GetResult();
 
             if (response.Status != StatusCode.OK)
             {
