@@ -18,7 +18,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxPermissionDTO>> SaveAssetManagementExMailboxPermission(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementExMailboxPermissionDTO> request);
         Task<Response<int>> SaveAssetManagementPrinter(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementPrinterDTO> request);
         Task<Response<int>> SaveAssetManagementOs(Request<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO> request);
-        Task<Response> DeleteAssetManagementBatteryInfos(Request<global::Bradefen.Interfaces.DocuBoard.Misc.AssetManagementBatteryInfoFilter> request);
+        Task<Response<int>> DeleteAssetManagementBatteryInfos(Request<global::Bradefen.Interfaces.DocuBoard.Misc.AssetManagementBatteryInfoFilter> request);
         Task<Response> DeleteAssetManagementApplication(Request<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementApplicationFilter> request);
         Task<Response> SaveAssetManagementServiceList(Request<List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementServiceDTO>> request);
         Task<Response> SaveAssetManagementPatchList(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementPatchDTO>> request);

@@ -56,6 +56,20 @@ namespace DocuBoard.Common.Helper
 
 		public static new Result<T> Error(string message, int? exitCode = null) => AsError(message, exitCode);
 
+		public static Result<T> Fail(int? exitCode, string message) => AsError(message, exitCode);
+
+		/// <summary>
+		/// The number of records the data layer reports for the data.
+		/// </summary>
+		public int Count { get; set; }
+
+		public static Result<T> AsSuccess(T data, int count)
+		{
+			var result = AsSuccess(data);
+			result.Count = count;
+			return result;
+		}
+
 		public new Result<T> Error(string message) => Fail(message);
 
 		public Result(bool success, string message = null)

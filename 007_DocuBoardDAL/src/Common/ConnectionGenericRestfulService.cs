@@ -22,6 +22,7 @@ using DocuBoard.Logging;
 
 namespace DocuBoard.DAL.Common
 {
+    using Bradefen = global::Bradefen;
     public class ConnectionGenericRestfulService
     {
         private static ConnectionGenericRestfulService _connectionGenericRestfulService;

@@ -7,6 +7,7 @@ using System.Linq;
 using Result = DocuBoard.Common.Helper.Result;
 
 namespace DocuBoard.DAL.Common.Extensions;
+using Bradefen = global::Bradefen;
 
 /// <summary>
 /// Maps web service responses either to result objects or to a thrown BradefenResponseException,
