@@ -47,6 +47,8 @@ public class CachedObject<T>
     /// </summary>
     public T Data { get; }
 
+    public T Object => Data;
+
 
     /// <summary>
     /// Method to evaluate if the given amount of minutes has passed since the data was cached and current date.
