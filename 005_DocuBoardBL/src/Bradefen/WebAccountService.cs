@@ -22,6 +22,8 @@ namespace DocuBoard.BL.Bradefen
 {
 	public class WebAccountService : IWebAccountService
 	{
+		private static log4net.ILog Log => DocuBoardLogging.DocuBoardBllLogger;
+
 		/// <summary>
 		/// Sends the account to the web service and returns the integer the service reports back.
 		/// Only the fields listed in the request mapping are sent, so a new DTO field has no effect
