@@ -32,7 +32,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> AssignAppUserToGroup(global::TaldaLia.Bradefen.WebServices.RestRequests.AssignAppUserToGroupRequest request);
         Task<Response> AssignGroupToRight(global::TaldaLia.Bradefen.WebServices.RestRequests.AssignGroupToRightRequest request);
         Task<Response> AuthenticateLogin(Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.AuthenticateLoginRequest> request);
-        Task<Response<int>> CheckCustomerForAssetManagementEntries(global::TaldaLia.Bradefen.WebServices.Entities.Logos.IdRequest request);
+        Task<Response<(int, bool)>> CheckCustomerForAssetManagementEntries(global::TaldaLia.Bradefen.WebServices.Entities.Logos.IdRequest request);
         Task<Response> ClearOldDeviceCheckResults(Request request, List<int> data);
         Task<Response<global::Bradefen.Interfaces.Repositories.Administration.BradefenConfigDb.BradefenConfigDbResult>> CreateBradefenConfigDb(global::Bradefen.Host.RestRequests.CreateBradefenConfigDbRequest request);
         Task<Response> CreateCometCompanyAccount(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup.CreateCometAccountRequest> request);

@@ -10,6 +10,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
             IsDeleted = x.IsDeleted;
         }
 
+        public static implicit operator DocumentationPage(DocumentationPageDTO x) => new DocumentationPage(x);
+
         public string Category { get; set; }
 
         public int I3D { get; set; }

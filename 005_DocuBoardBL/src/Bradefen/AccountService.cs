@@ -90,7 +90,7 @@ namespace DocuBoard.BL.Bradefen
         {
             Response<AccountAddressContactDTO> result = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAccountAddressContacts(request.ToRequest())).ConfigureAwait(false);
             result = result.AnalyseSuccessResult();
-            return result;
+            return DAL.Common.Extensions.ResponseExtensions.ToListResult(result);
         }
 
         /// <inheritdoc />

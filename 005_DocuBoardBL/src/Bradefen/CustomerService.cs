@@ -178,7 +178,7 @@ namespace DocuBoard.BL.Bradefen
                     return new Result<List<(int, bool)>>("Es ist ein unerwarteter Fehler aufgetreten!");
                 }
 
-                response.Add(result.Result);
+                response.Add(result.Entity);
             }
 
             return response;

@@ -104,7 +104,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
                 // The saved event carries the pages as the server returned them, mapped to the
                 // control entity type, so listeners see server-assigned values rather than the
                 // pages passed in. It is published before any deleted events.
-                IoC.Get<IEventAggregator>().PublishOnUIThreadAsync(new OnDocumentationPagesSaved(response.Data.Select(new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>).ToList()));
+                IoC.Get<IEventAggregator>().PublishOnUIThreadAsync(new OnDocumentationPagesSaved(response.Data.Select(p => new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>(p)).ToList()));
                 // Deleted pages are taken from the request list, not from the response, and each
                 // raises its own OnDocumentationPageDeleted event. IsDeleted is read through the
                 // DocumentationPageOverviewDTO view of each page.
@@ -133,7 +133,7 @@ namespace DocuBoard.BL.Bradefen.Documentation
                 // As with saving, the imported event is built from the server's response data
                 // mapped to the control entity type, not from the pages passed in. Importing
                 // raises no deleted events.
-                IoC.Get<IEventAggregator>().PublishOnUIThreadAsync(new OnDocumentationPagesImported(response.Data.Select(new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>).ToList()));
+                IoC.Get<IEventAggregator>().PublishOnUIThreadAsync(new OnDocumentationPagesImported(response.Data.Select(p => new MapperConfiguration(cfg => cfg.CreateMap<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>()).CreateMapper().Map<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPage, global::Bradefen.Controls.Documentation.Entities.DocumentationPage>(p)).ToList()));
                 return result;
             }
 
