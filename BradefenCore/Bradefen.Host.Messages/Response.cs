@@ -41,6 +41,12 @@ namespace Bradefen.Host.Messages
         public int ErrorCode => MessageCode;
 
         [JsonIgnore]
+        public int ExceptionCode => MessageCode;
+
+        [JsonIgnore]
+        public string ExceptionInfo => Success ? null : Message;
+
+        [JsonIgnore]
         public bool Success => Status == StatusCode.OK;
 
         [JsonIgnore]
@@ -93,6 +99,12 @@ namespace Bradefen.Host.Messages
     public class Response<T> : Response
     {
         public List<T> Result { get; set; } = new List<T>();
+
+        [JsonIgnore]
+        public List<T> ResponseObject => Result;
+
+        [JsonIgnore]
+        public int Count => Result?.Count ?? 0;
 
         /// <summary>
         /// The single item of a call on one item (the first result item).
