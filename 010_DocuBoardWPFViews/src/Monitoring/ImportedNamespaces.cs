@@ -1,8 +1,13 @@
 // Namespaces that files of the monitoring folders import and in which no code puts a type.
 namespace BL.Monitoring { }
 namespace Bradefen.Base.Globalization { }
+namespace Bradefen.Controls.Messages { }
+namespace Bradefen.Controls.Toasts.Infrastructure { }
 namespace Bradefen.Messaging.Services.MonitoringService { }
 namespace CometBackupApi.Models.Comet.WebhookContracts { }
+namespace DocuBoard.BL.Classes { }
+namespace DocuBoard.BL.Database.LocalEntitys { }
+namespace DocuBoard.BL.Util { }
 namespace DocuBoard.Common.Helper.Comet { }
 namespace DocuBoard.Common.Monitoring.Scripting { }
 namespace DocuBoard.Common.ResourceHelper { }
@@ -106,5 +111,6 @@ namespace PasswordServerLibrary { }
 namespace RMM.Checks.Shared.Entities.Backup { }
 namespace RMM.Checks.Shared.Entities.ExceptionCheck { }
 namespace RMM.Checks.Shared.Entities.MonitoringCheck { }
+namespace TaldaLia.Bradefen.Controls.Common.Converter { }
 namespace TaldaLia.CustomServiceClient.Observables { }
 namespace bradefen.Core { }

@@ -813,5 +813,617 @@ namespace DocuBoard.WPF.Resources {
                 return ResourceManager.GetString("WindowsServiceState_StopPending_Speicherndirestati", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Aktivitäten ähnelt.
+        /// </summary>
+        public static string ActivityFeed {
+            get {
+                return ResourceManager.GetString("ActivityFeed", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Alle ähnelt.
+        /// </summary>
+        public static string All {
+            get {
+                return ResourceManager.GetString("All", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Aufgaben ähnelt.
+        /// </summary>
+        public static string Aufgaben {
+            get {
+                return ResourceManager.GetString("Aufgaben", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Leer ähnelt.
+        /// </summary>
+        public static string Blank {
+            get {
+                return ResourceManager.GetString("Blank", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die Checkpaket-Zuweisung kann nicht gelöscht werden. ähnelt.
+        /// </summary>
+        public static string CheckpaketZuweisungCannotBeDeleted {
+            get {
+                return ResourceManager.GetString("CheckpaketZuweisungCannotBeDeleted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Clients ähnelt.
+        /// </summary>
+        public static string Clients {
+            get {
+                return ResourceManager.GetString("Clients", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string Common_ERROR {
+            get {
+                return ResourceManager.GetString("Common_ERROR", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string Common_Error {
+            get {
+                return ResourceManager.GetString("Common_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Bedingung ähnelt.
+        /// </summary>
+        public static string Condition {
+            get {
+                return ResourceManager.GetString("Condition", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Der Kunde existiert nicht. ähnelt.
+        /// </summary>
+        public static string CustomerResultsOverviewViewModel_CreateReport_Customer_do_not_exist_ {
+            get {
+                return ResourceManager.GetString("CustomerResultsOverviewViewModel_CreateReport_Customer_do_not_exist_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Bundlechecks können nicht bearbeitet werden. ähnelt.
+        /// </summary>
+        public static string CustomerResultsOverviewViewModel_EditCheck_Bundlechecks_können_nicht_bearbeitet_werden_ {
+            get {
+                return ResourceManager.GetString("CustomerResultsOverviewViewModel_EditCheck_Bundlechecks_können_nicht_bearbeitet_werden_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Server ähnelt.
+        /// </summary>
+        public static string CustomerSiteDeviceOverviewTabsViewModel_Initialize_Server {
+            get {
+                return ResourceManager.GetString("CustomerSiteDeviceOverviewTabsViewModel_Initialize_Server", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Workstations ähnelt.
+        /// </summary>
+        public static string CustomerSiteDeviceOverviewTabsViewModel_Initialize_Workstations {
+            get {
+                return ResourceManager.GetString("CustomerSiteDeviceOverviewTabsViewModel_Initialize_Workstations", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Konnte Geräteinformation nicht laden. ähnelt.
+        /// </summary>
+        public static string CustomerSiteDeviceOverviewViewModel_LoadDeviceTreeItem_Konnte_Geräteinformation_nicht_laden_ {
+            get {
+                return ResourceManager.GetString("CustomerSiteDeviceOverviewViewModel_LoadDeviceTreeItem_Konnte_Geräteinformation_nicht_laden_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Diesen Job hast du aus einem Paket als auch hier hinzugefügt ähnelt.
+        /// </summary>
+        public static string Diesen_Job_hast_du_aus_einem_Paket_als_auch_hier_hinzugefügt {
+            get {
+                return ResourceManager.GetString("Diesen_Job_hast_du_aus_einem_Paket_als_auch_hier_hinzugefügt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string DocumentMonitoringViewModel_UpdateInfoI3Dtxt_Fehler {
+            get {
+                return ResourceManager.GetString("DocumentMonitoringViewModel_UpdateInfoI3Dtxt_Fehler", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Es ist ein Fehler aufgetreten. ähnelt.
+        /// </summary>
+        public static string DocumentsDialog_OnPropertyChanged_Es_ist_ein_Fehler_aufgetreten_ {
+            get {
+                return ResourceManager.GetString("DocumentsDialog_OnPropertyChanged_Es_ist_ein_Fehler_aufgetreten_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Erfolg ähnelt.
+        /// </summary>
+        public static string Erfolg {
+            get {
+                return ResourceManager.GetString("Erfolg", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Gesamtes Dashboard ähnelt.
+        /// </summary>
+        public static string GesamtesDashboard {
+            get {
+                return ResourceManager.GetString("GesamtesDashboard", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Lade Daten... ähnelt.
+        /// </summary>
+        public static string LadeDaten_ {
+            get {
+                return ResourceManager.GetString("LadeDaten_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Lade... ähnelt.
+        /// </summary>
+        public static string Loading {
+            get {
+                return ResourceManager.GetString("Loading", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Hinweis ähnelt.
+        /// </summary>
+        public static string MessageManager_Show_Hinweis {
+            get {
+                return ResourceManager.GetString("MessageManager_Show_Hinweis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Aktivität ähnelt.
+        /// </summary>
+        public static string MonActivityItem {
+            get {
+                return ResourceManager.GetString("MonActivityItem", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Das Laden der Einstellungen ist fehlgeschlagen:{0}{1} ähnelt.
+        /// </summary>
+        public static string MonCheckBundleToDeviceCustomerNoSiteTreeItemViewModel_InitializeSupRemo_LadenEinstellungenFehlgeschlagen01 {
+            get {
+                return ResourceManager.GetString("MonCheckBundleToDeviceCustomerNoSiteTreeItemViewModel_InitializeSupRemo_LadenEinstellungenFehlgeschlagen01", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Checkpakete bearbeiten ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_ConvertBundleToAssignment_Checkpakete_bearbeiten {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_ConvertBundleToAssignment_Checkpakete_bearbeiten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Der Job wurde kopiert, bitte passen Sie diesen noch gegebenenfalls an. ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_CopyChecks_Der_Job_wurde_kopiert__bitte_passen_Sie_diesen_noch_gegebenenfalls_an_ {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_CopyChecks_Der_Job_wurde_kopiert__bitte_passen_Sie_diesen_noch_gegebenenfalls_an_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Du hast zurzeit nicht die Berechtigung, um diese Handlung auszuführen. ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_CopyChecks_Du_hast_zurzeit_nicht_die_Berechtigung__um_diese_Handlung_auszuführen_ {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_CopyChecks_Du_hast_zurzeit_nicht_die_Berechtigung__um_diese_Handlung_auszuführen_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Wollen Sie den Job löschen? ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_DeleteJob_Wollen_Sie_den_Job_löschen_ {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_DeleteJob_Wollen_Sie_den_Job_löschen_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die Zuweisung konnte nicht gelöscht werden, da kein Checktoparameter ({0}) verfügbar ist ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_Delete_Die_Zuweisung_konnte_nicht_gelöscht_werden_da_kein_Checktoparameter__0__verfügbar_ist {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_Delete_Die_Zuweisung_konnte_nicht_gelöscht_werden_da_kein_Checktoparameter__0__verfügbar_ist", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Eine Vorlage kannst du nicht löschen. ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_Delete_Eine_Vorlage_kannst_du_nicht_löschen_ {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_Delete_Eine_Vorlage_kannst_du_nicht_löschen_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Jobs bearbeiten ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_Delete_Jobs_bearbeiten {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_Delete_Jobs_bearbeiten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Löschen ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_Delete_MailLöschen {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_Delete_MailLöschen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Eine Vorlage kannst du als Kundenbenutzer nicht bearbeiten ähnelt.
+        /// </summary>
+        public static string MonDeviceDashboardViewModel_Edit_Eine_Vorlage_kannst_du_als_Kundenbenutzer_nicht_bearbeiten {
+            get {
+                return ResourceManager.GetString("MonDeviceDashboardViewModel_Edit_Eine_Vorlage_kannst_du_als_Kundenbenutzer_nicht_bearbeiten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string MonDeviceTreeItemViewModel_Soft_Error {
+            get {
+                return ResourceManager.GetString("MonDeviceTreeItemViewModel_Soft_Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Es konnte leider keine Verbindung geöffnet werden. ähnelt.
+        /// </summary>
+        public static string MonDeviceTreeItemViewModel_StartDirectNowPlusSession_Es_konnte_leider_keine_Verbindung_geöffnet_werden_ {
+            get {
+                return ResourceManager.GetString("MonDeviceTreeItemViewModel_StartDirectNowPlusSession_Es_konnte_leider_keine_Verbindung_geöffnet_werden_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Direct Now Verbindung wird geöffnet ähnelt.
+        /// </summary>
+        public static string MonDeviceTreeItemViewModel_StartDirectNowSession__Direct_Now_Verbindung__is__wird_geoeffnet {
+            get {
+                return ResourceManager.GetString("MonDeviceTreeItemViewModel_StartDirectNowSession__Direct_Now_Verbindung__is__wird_geoeffnet", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Wollen Sie diesen Job wirklich kopieren? ähnelt.
+        /// </summary>
+        public static string MonJobEditViewModel_Initialize_Wollen_Sie_diesen_Job_wirklich_kopieren_ {
+            get {
+                return ResourceManager.GetString("MonJobEditViewModel_Initialize_Wollen_Sie_diesen_Job_wirklich_kopieren_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Der Job ist einem Kunden zugewiesen, für den Sie keine Berechtigung haben. ähnelt.
+        /// </summary>
+        public static string MonJobManagementViewModel_NotEditableReason_Customer {
+            get {
+                return ResourceManager.GetString("MonJobManagementViewModel_NotEditableReason_Customer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Der Job ist Kunden zugewiesen, für die Sie keine Berechtigung haben. ähnelt.
+        /// </summary>
+        public static string MonJobManagementViewModel_NotEditableReason_Customers {
+            get {
+                return ResourceManager.GetString("MonJobManagementViewModel_NotEditableReason_Customers", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die Skripte konnten nicht geladen werden. ähnelt.
+        /// </summary>
+        public static string MonitoringDashboardViewModel_LoadScripts_Failure {
+            get {
+                return ResourceManager.GetString("MonitoringDashboardViewModel_LoadScripts_Failure", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check-Ergebnisse ähnelt.
+        /// </summary>
+        public static string Monitoring_CheckResultsDashbord_Title {
+            get {
+                return ResourceManager.GetString("Monitoring_CheckResultsDashbord_Title", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Letzter Kontakt vor mehr als einem Tag ähnelt.
+        /// </summary>
+        public static string Monitoring_RemoteAccessView_LastContactErrorMessage {
+            get {
+                return ResourceManager.GetString("Monitoring_RemoteAccessView_LastContactErrorMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Letzter Kontakt vor weniger als einer Stunde ähnelt.
+        /// </summary>
+        public static string Monitoring_RemoteAccessView_LastContactSuccessMessage {
+            get {
+                return ResourceManager.GetString("Monitoring_RemoteAccessView_LastContactSuccessMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Letzter Kontakt vor mehr als einer Stunde ähnelt.
+        /// </summary>
+        public static string Monitoring_RemoteAccessView_LastContactWarningMessage {
+            get {
+                return ResourceManager.GetString("Monitoring_RemoteAccessView_LastContactWarningMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die  -  ähnelt.
+        /// </summary>
+        public static string NavigationTreeViewModel_GetCustomerTreeItemViewModel_ {
+            get {
+                return ResourceManager.GetString("NavigationTreeViewModel_GetCustomerTreeItemViewModel_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string NoticationSettingsErrorView_Fehler {
+            get {
+                return ResourceManager.GetString("NoticationSettingsErrorView_Fehler", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Beim Entfernen der globalen Zuweisung ist ein Fehler aufgetreten. ähnelt.
+        /// </summary>
+        public static string NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimEntfernenDerGlobalenZuweisungIstEinFehlerAufgetreten {
+            get {
+                return ResourceManager.GetString("NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimEntfernenDerGlobalenZuweisungIstEinFehlerAufgetreten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Beim Erstellen der globalen Zuweisung ist ein Fehler aufgetreten: {0} ähnelt.
+        /// </summary>
+        public static string NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimErstellenDerGlobalenZuweisungIstEinFehlerAufgetreten0 {
+            get {
+                return ResourceManager.GetString("NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimErstellenDerGlobalenZuweisungIstEinFehlerAufgetreten0", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Beim Laden der aktuellen globalen Kundenzuweisungen ist ein Fehler aufgetreten. ähnelt.
+        /// </summary>
+        public static string NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimLadenDerAktuellenGlobalenKundenzuweisungenIstEinFehlerAufgetreten {
+            get {
+                return ResourceManager.GetString("NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimLadenDerAktuellenGlobalenKundenzuweisungenIstEinFehlerAufgetreten", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ähnelt.
+        /// </summary>
+        public static string NotificationSettingsConfigurationView_Fehler {
+            get {
+                return ResourceManager.GetString("NotificationSettingsConfigurationView_Fehler", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Mobile Push ähnelt.
+        /// </summary>
+        public static string NotificationSettingsConfigurationView_MobilePush {
+            get {
+                return ResourceManager.GetString("NotificationSettingsConfigurationView_MobilePush", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Fehler ist aufgetreten bei Ihrer Anfrage. Checken Sie bitte, ob Sie Berechtigungen haben, einen DirectNow Plus Connection zu erstellen. ähnelt.
+        /// </summary>
+        public static string PhyNetProductViewTreeItemViewModel_Start_PhyNetDirectNowPlus_Fehler_ist_aufgetreten_bei_Ihrer_Anfrage_Checken_Sie_bitte_ob_Sie_Berechtigungen_haben_einen_DirectNow_Plus_Connection_zu_erstellen {
+            get {
+                return ResourceManager.GetString("PhyNetProductViewTreeItemViewModel_Start_PhyNetDirectNowPlus_Fehler_ist_aufgetreten_bei_Ihrer_Anfrage_Checken_Sie_bitte_ob_Sie_Berechtigungen_haben_einen_DirectNow_Plus_Connection_zu_erstellen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Parametername ähnelt.
+        /// </summary>
+        public static string ScriptSettingsViewModel_AddParameter_ParamName {
+            get {
+                return ResourceManager.GetString("ScriptSettingsViewModel_AddParameter_ParamName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Skript ähnelt.
+        /// </summary>
+        public static string ScriptSettingsViewModel_DeleteScript_Skript {
+            get {
+                return ResourceManager.GetString("ScriptSettingsViewModel_DeleteScript_Skript", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die der Kategorie ähnelt.
+        /// </summary>
+        public static string ScriptSettingsViewModel_DeleteScript_der_Kategorie {
+            get {
+                return ResourceManager.GetString("ScriptSettingsViewModel_DeleteScript_der_Kategorie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die wurde gelöscht ähnelt.
+        /// </summary>
+        public static string ScriptSettingsViewModel_DeleteScript_wurde_gelöscht {
+            get {
+                return ResourceManager.GetString("ScriptSettingsViewModel_DeleteScript_wurde_gelöscht", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Skripte ähnelt.
+        /// </summary>
+        public static string ScriptSettingsViewModel_ScriptSettingsViewModel_Skripte {
+            get {
+                return ResourceManager.GetString("ScriptSettingsViewModel_ScriptSettingsViewModel_Skripte", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Check-Bericht ähnelt.
+        /// </summary>
+        public static string SelectMailRecipientViewModel_GenerateMail_CheckBericht {
+            get {
+                return ResourceManager.GetString("SelectMailRecipientViewModel_GenerateMail_CheckBericht", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Exportiere SNMP Einstellungen ähnelt.
+        /// </summary>
+        public static string SnmpSettingsViewModel_ExportEntrys_Exportiere_SNMP_Einstellungen {
+            get {
+                return ResourceManager.GetString("SnmpSettingsViewModel_ExportEntrys_Exportiere_SNMP_Einstellungen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Die importierte Datei kann nicht gelesen werden (Keine Json Datei). ähnelt.
+        /// </summary>
+        public static string SnmpSettingsViewModel_ImportEntrys_Die_importierte_Datei_kann_nicht_gelesen_werden__Keine_Json_Datei_ {
+            get {
+                return ResourceManager.GetString("SnmpSettingsViewModel_ImportEntrys_Die_importierte_Datei_kann_nicht_gelesen_werden__Keine_Json_Datei_", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Importiere SNMP Einstellungen ähnelt.
+        /// </summary>
+        public static string SnmpSettingsViewModel_ImportEntrys_Importiere_SNMP_Einstellungen {
+            get {
+                return ResourceManager.GetString("SnmpSettingsViewModel_ImportEntrys_Importiere_SNMP_Einstellungen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Json Datei (*.json)|*.json|All Files (*.*)|*.* ähnelt.
+        /// </summary>
+        public static string SnmpSettingsViewModel_ImportEntrys_Json_Datei__json__json_All_Files___ {
+            get {
+                return ResourceManager.GetString("SnmpSettingsViewModel_ImportEntrys_Json_Datei__json__json_All_Files___", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die  - Kopie ähnelt.
+        /// </summary>
+        public static string SnmpSettingsViewModel_ImportEntrys_kopie {
+            get {
+                return ResourceManager.GetString("SnmpSettingsViewModel_ImportEntrys_kopie", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Tab hinzufügen ähnelt.
+        /// </summary>
+        public static string TabHinzufügen {
+            get {
+                return ResourceManager.GetString("TabHinzufügen", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Tab-Namen angeben ähnelt.
+        /// </summary>
+        public static string TabNameAngeben {
+            get {
+                return ResourceManager.GetString("TabNameAngeben", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Unbekannter Computer ähnelt.
+        /// </summary>
+        public static string UnknownComputer {
+            get {
+                return ResourceManager.GetString("UnknownComputer", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Device is null! ähnelt.
+        /// </summary>
+        public static string WindowsSystemTreeItemViewModel_InstallSupRemoRemoteAgent_Device_is_null__ {
+            get {
+                return ResourceManager.GetString("WindowsSystemTreeItemViewModel_InstallSupRemoRemoteAgent_Device_is_null__", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Warnung ähnelt.
+        /// </summary>
+        public static string warning {
+            get {
+                return ResourceManager.GetString("warning", resourceCulture);
+            }
+        }
     }
 }
