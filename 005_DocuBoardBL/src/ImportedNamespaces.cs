@@ -43,13 +43,11 @@ namespace DocuBoard.BL.Listing { }
 namespace DocuBoard.BL.Service { }
 namespace DocuBoard.BL.Services.Interfaces { }
 namespace DocuBoard.BL.Snmp { }
-namespace DocuBoard.BL.SysConfig { }
 namespace DocuBoard.BL.Traits { }
 namespace DocuBoard.BL.Util { }
 namespace DocuBoard.BL.WebServices.Bradefen { }
 namespace DocuBoard.BL.WindowsServices_Services { }
 namespace DocuBoard.BL.decorators { }
-namespace DocuBoard.Common.Applications { }
 namespace DocuBoard.Common.Caching { }
 namespace DocuBoard.Common.Config { }
 namespace DocuBoard.Common.Configuration { }

@@ -91,6 +91,14 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public Bradefen.Host.Enums.ResultType ResultType => Success ? Bradefen.Host.Enums.ResultType.Success : Bradefen.Host.Enums.ResultType.Failure;
+        [JsonIgnore]
+        public bool RequestWasProcessed => Success;
+
+        /// <summary>
+        /// The failed call's message; null when the call went through.
+        /// </summary>
+        [JsonIgnore]
+        public string FaultMessage => Success ? null : Message;
     }
 
     /// <summary>

@@ -580,7 +580,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>> ScanDriverDepotModels(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.ScanDriverDepotModelsRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.AccountSearchItemDTOPagingDTO>> SearchAccountsThroughPaging(global::Bradefen.Host.RestRequests.SearchAccountsThroughPagingRequest request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSQLDatabaseSearchResultDTO>> SearchDatabaseByName(global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSearchDatabaseByNameRequest request);
-        Task<Response> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
+        Task<Response<bool>> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
         Task<Response> SendNewDirectNowCommand(Request<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO> request);
         Task<Response> SendNewDirectNowCommand(global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO>> SetCheckResultToSuccess(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO> data);

@@ -5,6 +5,10 @@ using DocuBoard.Common.Applications;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Rest;
 using DocuBoard.Contracts.Documentation;
+using Bradefen.Host.Messages;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
+using DocuBoard.DAL.Common.Extensions;
 
 namespace DocuBoard.BL.Documentation
 {
@@ -16,23 +20,23 @@ namespace DocuBoard.BL.Documentation
     {
         public async Task<Result<byte[]>> GetDocumentationFileAsync(int fileI3D)
         {
-            var result = await BradefenApis.HostClient.GetDocumentationFileAsync(fileI3D, ApplicationsInfos.DocuBoardClient.ApplicationId);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDocumentationFile(new Request { Ticket = TicketManager.Ticket }, fileI3D, ApplicationsInfos.DocuBoardClient.ApplicationId));
 
-            return result.ToResult();
+            return result.ToSingleResult();
         }
 
         public async Task<Result> SaveDocumentationFileAsync(SaveAssetManagementDocumentationFileContentRequest request)
         {
-            var result = await BradefenApis.HostClient.SaveDocumentationFileAsync(request, ApplicationsInfos.DocuBoardClient.ApplicationId);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveDocumentationFile(new Request<SaveAssetManagementDocumentationFileContentRequest> { Ticket = TicketManager.Ticket, Data = request }, ApplicationsInfos.DocuBoardClient.ApplicationId));
 
             return result.ToResult();
         }
 
         public async Task<Result<byte[]>> GetDocumentationVersionAsync(int versionI3D)
         {
-            var result = await BradefenApis.HostClient.GetDocumentationVersionAsync(versionI3D, ApplicationsInfos.DocuBoardClient.ApplicationId);
+            var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDocumentationVersion(new Request { Ticket = TicketManager.Ticket }, versionI3D, ApplicationsInfos.DocuBoardClient.ApplicationId));
 
-            return result.ToResult();
+            return result.ToSingleResult();
         }
     }
 }

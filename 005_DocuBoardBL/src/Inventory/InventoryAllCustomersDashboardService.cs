@@ -9,6 +9,8 @@ using Bradefen.Services.Wrapper;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using DocuBoard.Common.Dashboard.Helpers;
 using DocuBoard.Contracts.Inventory;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 
 namespace DocuBoard.BL.Inventory {
 	/// <summary>
@@ -21,13 +23,7 @@ namespace DocuBoard.BL.Inventory {
 			// ConfigureAwait(false) resumes without the caller's synchronization context, so a
 			// caller blocking on this task cannot deadlock.
 			var malResult =
-				await ServiceWrapper<IAssetmanagementService>.Execute("Mal am Inventory", messageAuthVersioning => {
-						var serviceClient = AssetmanagementServiceWrapper.GetServiceClient(messageAuthVersioning,
-							ManagementSuiteClientHelper.CreateDefaultClient());
-						var response = serviceClient.GetAllCustomerDevices(filter);
-
-						return response;
-					})
+				await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllCustomerDevices(new Request { Ticket = TicketManager.Ticket }, filter))
 					.ConfigureAwait(false);
 
 			// ToList copies the returned sequence into a new list; a null Data throws
@@ -38,13 +34,7 @@ namespace DocuBoard.BL.Inventory {
 		public async Task<Common.Helper.Result<List<AllCustomerSoftwareOverviewDTO>>> GetAllCustomerSoftwareOverview(
 			InventoryAllCustomerSoftwareListFilter filter) {
 			var malResult =
-				await ServiceWrapper<IAssetmanagementService>.Execute("Mal am Inventory", messageAuthVersioning => {
-						var serviceClient = AssetmanagementServiceWrapper.GetServiceClient(messageAuthVersioning,
-							ManagementSuiteClientHelper.CreateDefaultClient());
-						var response = serviceClient.GetAllCustomerSoftwares(filter);
-
-						return response;
-					})
+				await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetAllCustomerSoftwares(new Request { Ticket = TicketManager.Ticket }, filter))
 					.ConfigureAwait(false);
 
 			// Same handling as the devices overview.

@@ -3,6 +3,8 @@ using Bradefen.Host.Messages;
 using Bradefen.Host.RestRequests;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.DataManager;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Mail;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.DataObjects.Entities.Settings;
@@ -18,7 +20,7 @@ namespace DocuBoard.BL.Mail
         /// </summary>
         public async Task<Result> UpdateMailSettings(MailSettingsDTO mailSettingsDto)
         {
-            await DataManager.HostManager.Mail.SetSettings(mailSettingsDto, true);
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetMailSettings(new Request<MailSettingsDTO> { Ticket = TicketManager.Ticket, Data = mailSettingsDto }, true));
 
             return await Task.FromResult(Result.AsSuccess());
         }
@@ -28,7 +30,7 @@ namespace DocuBoard.BL.Mail
         /// </summary>
         public async Task<Result<MailSettingsDTO>> GetMailSettings()
         {
-            Response<MailSettingsDTO> response = await DataManager.HostManager.Mail.GetSettings();
+            Response<MailSettingsDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetMailSettings(new Request { Ticket = TicketManager.Ticket }));
 
             return await Task.FromResult(Result<MailSettingsDTO>.AsSuccess(response.Entity));
         }
@@ -38,7 +40,7 @@ namespace DocuBoard.BL.Mail
         /// </summary>
         public async Task<Result> SendMail(SendMailRequest sendMailRequest)
         {
-            Response<bool> response = await DataManager.HostManager.Mail.SendMail(sendMailRequest);            
+            Response<bool> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SendMail(new Request<SendMailRequest> { Ticket = TicketManager.Ticket, Data = sendMailRequest }));            
             if (response.RequestWasProcessed)
             {
                 return await Task.FromResult(Result.AsSuccess());

@@ -1,6 +1,8 @@
 using Bradefen.Host.Messages;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.PhyNet;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 using System.Threading.Tasks;
 namespace DocuBoard.BL.PhyNet;
 
@@ -8,7 +10,7 @@ public class PhyNetService : IPhyNetService
 {
     public async Task<Result<string>> DirectNowPlusConnectionRequest(int deviceI3D)
     {
-        Response<string> result = await new global::Bradefen.Host.Client.Clients.DirectNowPlusClient().DirectWakeup(deviceI3D);
+        Response<string> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DirectWakeup(new Request { Ticket = TicketManager.Ticket }, deviceI3D));
         // No response is reported through FromNull, kept apart from a failed call.
         if (result == null) return Result<string>.FromNull("NULL");
         else if (!result.Success)

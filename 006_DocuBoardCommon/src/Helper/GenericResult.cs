@@ -289,6 +289,20 @@ namespace DocuBoard.Common.Helper
 		{
 			return new Result<T> { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
 		}
+		/// <summary>
+		/// No answer came at all: an error with the given text, kept apart from FromException.
+		/// </summary>
+		public static Result<T> FromNull(string message) => new Result<T> { IsError = true, Message = message };
+
+		/// <summary>
+		/// An error result from a failed call's fault message.
+		/// </summary>
+		public static Result<T> FromException(string message) => AsError(message);
+
+		/// <summary>
+		/// A successful result with the first item of an answer's data set.
+		/// </summary>
+		public static Result<T> FromDataset(System.Collections.Generic.IEnumerable<T> data) => AsSuccess(data == null ? default(T) : System.Linq.Enumerable.FirstOrDefault(data));
 		#endregion
 	}
 }
