@@ -1,0 +1,2 @@
+// Namespaces that files of ServiceMode/ import and in which no code puts a type.
+namespace DocuBoard.WPF.ExtensionMethods { }
