@@ -48,6 +48,5 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
 namespace DocuBoard.WPF.Views.General { }
-namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.Util { }
