@@ -8,7 +8,6 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
 namespace DocuBoard.WPF.Views.AntivirusPolicyManagement { }
-namespace DocuBoard.WPF.Views.CometBackup.Helper { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
