@@ -3360,6 +3360,15 @@ namespace DocuBoard.WPF.Resources
             get { return CreateUri(beltetra.iid.CbC()); }
         }
 
+        // The 16px icons of the SupRemo time line rows (SupremoTimeLineOverview.xaml).
+        public static Uri Supremo16 => SupRemoLogoImage;
+
+        public static Uri User16 => AdUser;
+
+        public static Uri Computer16 => SquidInkWorkstation;
+
+        public static Uri Customer16 => Customer;
+
         public static Uri TeamViewerLogoImage
         {
             get { return CreateUri(beltetra.iid.Cbc()); }
