@@ -91,6 +91,53 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public Bradefen.Host.Enums.ResultType ResultType => Success ? Bradefen.Host.Enums.ResultType.Success : Bradefen.Host.Enums.ResultType.Failure;
+
+        /// <summary>
+        /// The reply as its caller reads it: an OK reply that carries the error message code is a failure,
+        /// and a failure without a message gets its error object's text or its status as message.
+        /// </summary>
+        public Response AnalyseSuccessResult()
+        {
+            if (Success && MessageCode == global::Bradefen.Interfaces.BL.DefaultMessageCodes.ErrorMessage)
+            {
+                Status = StatusCode.Error;
+            }
+
+            if (!Success && string.IsNullOrEmpty(Message))
+            {
+                Message = ErrorObject?.ToString() ?? Status.ToString();
+            }
+
+            return this;
+        }
+
+        /// <summary>
+        /// The reply's message and message code, whatever its status.
+        /// </summary>
+        [JsonIgnore]
+        public ResponseError ReturnCode => new ResponseError { Code = MessageCode, Message = Message };
+
+        /// <summary>
+        /// The reply's outcome as a command result: state, message, code, and description (kept as error object).
+        /// </summary>
+        [JsonIgnore]
+        public CommandResult CommandResult
+        {
+            get => new CommandResult { ResultState = Success ? ResultState.Succeeded : ResultState.Failed, ResultMessage = Message, ResultCode = MessageCode.ToString(), ResultDescription = ErrorObject?.ToString() };
+            set
+            {
+                Status = value.ResultState == ResultState.Succeeded ? StatusCode.OK : StatusCode.Error;
+                Message = value.ResultMessage;
+                MessageCode = int.TryParse(value.ResultCode, out var code) ? code : 0;
+                ErrorObject = value.ResultDescription;
+            }
+        }
+
+        /// <summary>
+        /// The items a reply built on the client carries (see Response&lt;T&gt;.ShowResponse(Response)).
+        /// </summary>
+        [JsonIgnore]
+        public object Result { get; set; }
     }
 
     /// <summary>
@@ -98,7 +145,7 @@ namespace Bradefen.Host.Messages
     /// </summary>
     public class Response<T> : Response
     {
-        public List<T> Result { get; set; } = new List<T>();
+        public new List<T> Result { get; set; } = new List<T>();
 
         [JsonIgnore]
         public List<T> ResponseObject => Result;
@@ -153,5 +200,27 @@ namespace Bradefen.Host.Messages
         {
             return new Response<T> { Status = StatusCode.OK, Result = new List<T>(result ?? new List<T>()) };
         }
+
+        public new Response<T> AnalyseSuccessResult()
+        {
+            base.AnalyseSuccessResult();
+            return this;
+        }
+
+        /// <summary>
+        /// The reply's data: its result items as Values.
+        /// </summary>
+        [JsonIgnore]
+        public Response<T> ReturnData => this;
+
+        [JsonIgnore]
+        public List<T> Values => Result;
+
+        /// <summary>
+        /// The reply built on the client as a reply with items: its status, message and code, and its
+        /// result items of type T.
+        /// </summary>
+        public static Response<T> ShowResponse(Response response) =>
+            new Response<T> { Status = response.Status, Message = response.Message, MessageCode = response.MessageCode, ErrorObject = response.ErrorObject, Result = new List<T>(response.Result as IEnumerable<T> ?? new List<T>()) };
     }
 }

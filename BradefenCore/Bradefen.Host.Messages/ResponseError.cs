@@ -10,5 +10,11 @@ namespace Bradefen.Host.Messages
         public string Message { get; set; }
 
         public string MessageText => Message;
+
+        /// <summary>
+        /// The error as the outcome of the call: failed, with this message and code.
+        /// </summary>
+        public TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CommandResult GetActionResultModel() =>
+            new TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CommandResult { ResultState = TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.ResultState.Failed, ResultMessage = Message, ResultCode = Code.ToString() };
     }
 }

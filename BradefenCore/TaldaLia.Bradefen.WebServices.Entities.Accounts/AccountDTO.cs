@@ -32,7 +32,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public string Fax { get; set; }
 
-        public object FlagColor { get; set; }
+        public AccountFlagColor FlagColor { get; set; }
 
         public int I3D { get; set; }
 
@@ -48,7 +48,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public int Number { get; set; }
 
-        public object PasswordComplexity { get; set; }
+        public AccountPasswordComplexity PasswordComplexity { get; set; }
 
         public string Phone { get; set; }
 

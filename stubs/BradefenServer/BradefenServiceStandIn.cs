@@ -9,6 +9,7 @@
 // - Licence calls (a method name with "License"/"Licence") always answer that no licence is held.
 // - Save*/SaveOrUpdate*/Add*/Update* keep the data they carry in memory per data type, Get* return
 //   what is kept for the type asked for, Delete* remove it.
+// - Search* calls read as one page object (no ResultType) get an empty page.
 // - Any other call gets an empty successful Response.
 using System;
 using System.Collections.Concurrent;
@@ -213,6 +214,14 @@ namespace BradefenServer
                     return Delete(method, data, arguments.FirstOrDefault() as JObject, resultType);
                 }
 
+                if (method.StartsWith("Search") && resultType == null)
+                {
+                    // A search answered with one page object (CommandResponse) finds nothing here.
+                    var answer = Response(StatusCode.OK, null);
+                    answer["Result"] = new JObject { ["Count"] = 0, ["Result"] = new JArray() };
+                    return answer;
+                }
+
                 return Response(StatusCode.OK, null);
             }
         }
@@ -398,13 +407,19 @@ namespace BradefenServer
 
         private static JObject Response(StatusCode status, string message, int code, params JToken[] result)
         {
-            return new JObject
+            // No items, no Result: an answer read as one object (CommandResponse) keeps it null.
+            var answer = new JObject
             {
                 ["Status"] = (int)status,
                 ["Message"] = message,
-                ["MessageCode"] = code,
-                ["Result"] = new JArray(result ?? new JToken[0])
+                ["MessageCode"] = code
             };
+            if (result != null && result.Length > 0)
+            {
+                answer["Result"] = new JArray(result);
+            }
+
+            return answer;
         }
     }
 }

@@ -290,5 +290,18 @@ namespace DocuBoard.Common.Helper
 			return new Result<T> { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
 		}
 		#endregion
+
+		/// <summary>
+		/// A result with the web service answer's state and message (and its code on error); the caller sets the data.
+		/// </summary>
+		public Result(Response response) : this(response.Success, response.Message)
+		{
+			ExitCode = response.Success ? (int?)null : response.MessageCode;
+		}
+
+		/// <summary>
+		/// An error result for an item that exists already, with the AlreadyExists status as exit code.
+		/// </summary>
+		public static Result<T> AlreadyExist(string message) => AsError(message, (int)StatusCode.AlreadyExists);
 	}
 }
