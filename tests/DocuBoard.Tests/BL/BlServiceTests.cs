@@ -10,6 +10,7 @@ using DocuBoard.DAL.Common;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.Tests.Connection;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
+using Bradefen.Interfaces.ScheduledTask;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -19,6 +20,7 @@ namespace DocuBoard.Tests.BL
     /// calling the web service stand-in. (The view-model installer is left out: it would load the
     /// WPF assemblies, which do not run here.)
     /// </summary>
+    [Collection("The one web service session")]
     public class BlServiceTests : IClassFixture<BradefenServerFixture>
     {
         private readonly BradefenServerFixture _fixture;

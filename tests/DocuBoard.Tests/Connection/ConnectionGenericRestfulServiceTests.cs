@@ -11,6 +11,7 @@ namespace DocuBoard.Tests.Connection
     /// <summary>
     /// The login and the call path of every job, through DocuBoard.DAL against the web service stand-in.
     /// </summary>
+    [Collection("The one web service session")]
     public class ConnectionGenericRestfulServiceTests : IClassFixture<BradefenServerFixture>
     {
         private readonly BradefenServerFixture _fixture;

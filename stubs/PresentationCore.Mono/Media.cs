@@ -1,0 +1,28 @@
+// Stand-in for WPF's PresentationCore, for Mono only, which has no WPF: the image types that the
+// BL's non-UI classes (the wizard task results and pages) hold, so that those classes load when the
+// tests and the Windows service run here. Nothing is drawn. On Windows the real assembly is used.
+using System;
+
+namespace System.Windows.Media
+{
+    public abstract class ImageSource
+    {
+    }
+}
+
+namespace System.Windows.Media.Imaging
+{
+    public class BitmapImage : ImageSource
+    {
+        public BitmapImage()
+        {
+        }
+
+        public BitmapImage(Uri uriSource)
+        {
+            UriSource = uriSource;
+        }
+
+        public Uri UriSource { get; set; }
+    }
+}
