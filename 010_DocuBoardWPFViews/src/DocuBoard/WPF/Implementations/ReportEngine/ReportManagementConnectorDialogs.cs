@@ -8,6 +8,7 @@ using System.Windows;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Interfaces.BL;
+using Caliburn.Micro;
 using DocuBoard.WPF.Styles;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using Zenvirix.MVVM.Util.Interfaces;
@@ -23,12 +24,15 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
     public class ReportManagementConnectorDialogs : IReportManagementConnectorDialogs
     {
         private readonly IMessageManager _messageManager;
-        private readonly IReportManagementConnector _reportManagementConnector;
+        private readonly Screen _owner;
 
-        public ReportManagementConnectorDialogs(IMessageManager messageManager, IReportManagementConnector reportManagementConnector)
+        /// <summary>
+        /// The owner (the report screen) shows the loading state; without one the main window does.
+        /// </summary>
+        public ReportManagementConnectorDialogs(IWindowManager windowManager, IMessageManager messageManager, Screen owner = null)
         {
             _messageManager = messageManager;
-            _reportManagementConnector = reportManagementConnector;
+            _owner = owner;
         }
 
         /// <summary>
@@ -68,12 +72,12 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
 
         public IDisposable PushMessage(string message)
         {
-            return new LoadingScope();
+            return new LoadingScope(_owner as ReportEngineContainerViewModel);
         }
 
         public IDisposable ShowProgressBar()
         {
-            return new LoadingScope();
+            return new LoadingScope(_owner as ReportEngineContainerViewModel);
         }
 
         public void OpenPdfModule(string name, byte[] pdf)
@@ -96,7 +100,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
                 return Result.AsError(nameof(groupGuid));
             }
 
-            var pdf = await _reportManagementConnector.GetReportPdfStream(reportDataI3D, group, parameters ?? new List<ReportGroupParameterDTO>());
+            var pdf = await IoC.Get<IReportManagementConnector>().GetReportPdfStream(reportDataI3D, group, parameters ?? new List<ReportGroupParameterDTO>());
             if (!pdf.IsSuccess || pdf.Data == null || !pdf.Data.Any())
             {
                 return Result.AsError(pdf.Message);
@@ -115,10 +119,12 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
         private sealed class LoadingScope : IDisposable
         {
             private static int _openScopes;
+            private readonly ReportEngineContainerViewModel _container;
             private bool _disposed;
 
-            public LoadingScope()
+            public LoadingScope(ReportEngineContainerViewModel container)
             {
+                _container = container;
                 if (System.Threading.Interlocked.Increment(ref _openScopes) == 1)
                 {
                     SetLoading(true);
@@ -139,8 +145,14 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
                 }
             }
 
-            private static void SetLoading(bool isLoading)
+            private void SetLoading(bool isLoading)
             {
+                if (_container != null)
+                {
+                    _container.IsLoading = isLoading;
+                    return;
+                }
+
                 Application.Current?.Dispatcher.Invoke(() => StandardWindowEventHandler.IsLoading = isLoading);
             }
         }
