@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams
 {
     public class DxDiagramFormDTO
     {
-        public object Category { get; set; }
+        public string Category { get; set; }
 
         public string Form { get; set; }
 

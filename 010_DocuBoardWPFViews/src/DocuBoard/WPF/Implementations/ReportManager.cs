@@ -10,7 +10,7 @@ namespace DocuBoard.WPF.Implementations
     using Caliburn.Micro;
     using Bradefen.Data.WebServices.Accounts;
     using Bradefen.Host.RestRequests;
-    using Common.Helper;
+    using DocuBoard.Common.Helper;
     using Contracts.Bradefen;
     using Core.Extensions;
     using DataObjects.Entities;

@@ -1,3 +1,5 @@
+using System;
+using System.Windows.Input;
 using DevExpress.Mvvm;
 
 namespace Bradefen.Controls.PasswordManager.Dialogs
@@ -8,6 +10,18 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
     public class LogCommentViewModel : BindableBase
     {
         private string _comment;
+
+        public LogCommentViewModel()
+        {
+            AcceptCommand = new DelegateCommand(() => AcceptDialog?.Invoke(this, EventArgs.Empty));
+            CancelCommand = new DelegateCommand(() => CancelDialog?.Invoke(this, EventArgs.Empty));
+        }
+
+        public event EventHandler CancelDialog;
+        public event EventHandler AcceptDialog;
+
+        public ICommand AcceptCommand { get; }
+        public ICommand CancelCommand { get; }
 
         public string Comment { get => _comment; set => SetProperty(ref _comment, value, () => Comment, () => RaisePropertyChanged(nameof(CanConfirm))); }
 
