@@ -5,6 +5,8 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 	public class EmployeePreviewDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public int? BranchI3D { get; set; }
 
+		public int DataID { get; set; }
+
 		public int? DefaultStorageI3D { get; set; }
 
 		public bool Dispatcher { get; set; }

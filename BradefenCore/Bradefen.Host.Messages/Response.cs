@@ -89,6 +89,17 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public string ResultMessage => Message;
 
+        /// <summary>
+        /// The call's status with the server's message, and the exception it stands for when the call failed.
+        /// </summary>
+        [JsonIgnore]
+        public ProcessingStatus ProcessingStatus => new ProcessingStatus
+        {
+            Status = Status,
+            Message = Message,
+            ServerException = Success ? null : new System.Exception(Message)
+        };
+
         [JsonIgnore]
         public Bradefen.Host.Enums.ResultType ResultType => Success ? Bradefen.Host.Enums.ResultType.Success : Bradefen.Host.Enums.ResultType.Failure;
     }
@@ -123,6 +134,9 @@ namespace Bradefen.Host.Messages
 
         [JsonIgnore]
         public List<T> Data => Result;
+
+        [JsonIgnore]
+        public List<T> ListData => Result;
 
         [JsonIgnore]
         public T ResultResponse => Entity;

@@ -42,6 +42,16 @@ namespace Bradefen.Interfaces.BL {
 		/// </summary>
 		public global::System.Exception Error { get; set; }
 
+		/// <summary>
+		/// The status under the name the report engine's answers set it by.
+		/// </summary>
+		public ResultStatus State { get => Status; set => Status = value; }
+
+		/// <summary>
+		/// The server's exception of a failed call (the same as Error).
+		/// </summary>
+		public global::System.Exception Exception { get => Error; set => Error = value; }
+
 		public bool IsSuccess => Status == ResultStatus.Successful || Status == ResultStatus.Warning;
 
 		public bool IsWarning => Status == ResultStatus.Warning;
@@ -66,6 +76,10 @@ namespace Bradefen.Interfaces.BL {
 	/// </summary>
 	public class Result<T> : Result {
 		public Result() {
+		}
+
+		public Result(T data) {
+			Data = data;
 		}
 
 		public Result(ResultStatus status, T data, string message, int? messageCode = null) : base(status, message, messageCode) {

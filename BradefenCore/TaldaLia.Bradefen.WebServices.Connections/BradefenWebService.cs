@@ -70,6 +70,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
             }
 
             _httpClient = new HttpClient(handler);
+            global::Bradefen.Interfaces.ClientFactory.Instance.WebService = this;
         }
 
         /// <summary>
@@ -95,6 +96,15 @@ namespace TaldaLia.Bradefen.WebServices.Connections
             return SendAsync<T>(executeMethod, new object[] { data }, contentTypeOverride, cancellationToken);
         }
 
+        /// <summary>
+        /// Sends a call by the method's name with its arguments and reads the answer as resultType.
+        /// </summary>
+        public async Task<object> CallMethodAsync(string method, object[] arguments, Type resultType, CancellationToken cancellationToken = default)
+        {
+            var text = await PostAsync(method, arguments ?? new object[0], resultType, null, cancellationToken).ConfigureAwait(false);
+            return JsonConvert.DeserializeObject(text, resultType, SerializerSettings);
+        }
+
         private async Task<T> SendAsync<T>(LambdaExpression executeMethod, object[] dataBeside, ContentType contentType, CancellationToken cancellationToken)
         {
             if (executeMethod is null)
@@ -115,28 +125,34 @@ namespace TaldaLia.Bradefen.WebServices.Connections
 
             // The arguments are evaluated now, so a request built in the expression (ticket and
             // all) is read at the time of this call.
-            var arguments = methodCall.Arguments.Select(Evaluate).Concat(dataBeside).ToList();
+            var arguments = methodCall.Arguments.Select(Evaluate).Concat(dataBeside).ToArray();
+            var text = await PostAsync(methodCall.Method.Name, arguments, typeof(T), contentType, cancellationToken).ConfigureAwait(false);
+            return JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+        }
+
+        private async Task<string> PostAsync(string method, object[] arguments, Type resultType, ContentType contentType, CancellationToken cancellationToken)
+        {
             var serializer = JsonSerializer.Create(SerializerSettings);
 
             var message = new JObject
             {
-                ["Method"] = methodCall.Method.Name,
+                ["Method"] = method,
                 ["Arguments"] = new JArray(arguments.Select(argument => argument is null ? JValue.CreateNull() : JToken.FromObject(argument, serializer))),
                 ["DataTypes"] = new JArray(arguments.Select(DataTypeName)),
-                ["ResultType"] = ResultTypeName(typeof(T))
+                ["ResultType"] = ResultTypeName(resultType)
             };
 
             var mediaType = (contentType ?? ContentType.JSON).MediaType;
             using (var content = new StringContent(message.ToString(Formatting.None), Encoding.UTF8, mediaType))
-            using (var httpResponse = await _httpClient.PostAsync(Url + "/" + methodCall.Method.Name, content, cancellationToken).ConfigureAwait(false))
+            using (var httpResponse = await _httpClient.PostAsync(Url + "/" + method, content, cancellationToken).ConfigureAwait(false))
             {
                 var text = await httpResponse.Content.ReadAsStringAsync().ConfigureAwait(false);
                 if (!httpResponse.IsSuccessStatusCode || string.IsNullOrWhiteSpace(text))
                 {
-                    throw new BradefenWebServiceException(methodCall.Method.Name, httpResponse.StatusCode, httpResponse.ReasonPhrase);
+                    throw new BradefenWebServiceException(method, httpResponse.StatusCode, httpResponse.ReasonPhrase);
                 }
 
-                return JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+                return text;
             }
         }
 

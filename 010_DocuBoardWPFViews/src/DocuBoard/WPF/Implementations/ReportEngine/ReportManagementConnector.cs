@@ -58,7 +58,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
             Response<EmployeePreviewDTO> response = await ClientFactory.Instance.CreateClient<IEmployeesClient>()
                 .GetLoggedInEmployee().ConfigureAwait(false);
             // Returns Data without the processing status, as the list lookups above do.
-            return response.Data;
+            return response.Entity;
         }
 
         public async Task<IList<EmployeePreviewDTO>> GetActiveEmployees()
@@ -149,9 +149,9 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
            var employee= await ClientFactory.Instance.CreateClient<IEmployeesClient>()
                 .GetLoggedInEmployee().ConfigureAwait(false);
 
-           // Reads employee.Data without checking the processing status, so if the logged-in
+           // Reads employee.Entity without checking the processing status, so if the logged-in
            // employee can't be resolved this throws instead of returning a failed result.
-           return employee.Data.DataID;
+           return employee.Entity.DataID;
         }
 
         public async Task<Result<ReportDataDTO>> CreateCopyReportComplete(int reportID, string reportName, int groupID, int sourceReportToGroupID)
@@ -163,7 +163,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
             // State comes from ProcessingStatus.ToProcessingState() and Exception carries the
             // server exception. Data is passed through even when the state is a failure, so
             // callers should check State before using it.
-            return new Result<ReportDataDTO>(response.Data)
+            return new Result<ReportDataDTO>(response.Entity)
             {
                 State = response.ProcessingStatus.ToProcessingState(),
                 Exception = response.ProcessingStatus.ServerException
@@ -224,7 +224,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
                 .GeneratePdfReport(reportID, groupGuid, parametersDTO).ConfigureAwait(false);
             // Wraps the PDF bytes together with the server state; on failure Data holds whatever
             // the service returned.
-            return new Result<byte[]>(response.Data)
+            return new Result<byte[]>(response.Entity)
             {
                 State = response.ProcessingStatus.ToProcessingState(),
                 Exception = response.ProcessingStatus.ServerException
@@ -238,7 +238,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
 
             // The statement and its parameters are sent as strings, and the result comes back as a
             // string. Its format is defined by the service.
-            return new Result<string>(response.Data)
+            return new Result<string>(response.Entity)
             {
                 State = response.ProcessingStatus.ToProcessingState(),
                 Exception = response.ProcessingStatus.ServerException
@@ -255,7 +255,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
 
             Response<string> response = await ClientFactory.Instance.CreateClient<ICreateReportClient>()
                 .GetParameterTable(groupDTO.ID, userId).ConfigureAwait(false);
-            return new Result<string>(response.Data)
+            return new Result<string>(response.Entity)
             {
                 State = response.ProcessingStatus.ToProcessingState(),
                 Exception = response.ProcessingStatus.ServerException
@@ -306,7 +306,7 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
             Response<ReportDataDTO> response = await ClientFactory.Instance.CreateClient<IReportDataDTOClient>()
                 .GetReportDataByI3D(reportDataI3D).ConfigureAwait(false);
             // Same Response-to-Result conversion as in CreateCopyReportComplete.
-            return new Result<ReportDataDTO>(response.Data)
+            return new Result<ReportDataDTO>(response.Entity)
             {
                 State = response.ProcessingStatus.ToProcessingState(),
                 Exception = response.ProcessingStatus.ServerException
