@@ -1,4 +1,6 @@
 namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
-	public class DeployablePackageConditionState {
+	public enum DeployablePackageConditionState {
+		Exists,
+		NotExists
 	}
 }

@@ -18,6 +18,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.PackageManagement.BradefenPortal;
 using DocuBoard.WPF.Views.PackageManagement.NewPackagesView;
 using DocuBoard.WPF.Views.PackageManagement.Package;
+using PackageViewModel = DocuBoard.WPF.Views.PackageManagement.Package.PackageViewModel;
 using DocuBoard.WPF.Views.PackageManagement.SelectPackageSource;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;

@@ -22,7 +22,7 @@ namespace DocuBoard.Contracts.Bradefen
         Task<Result> DeleteDeployablePackage(DeployablePackageDTO data);
 
         Task<Result<DeployablePackageSourceDTO>> SaveOrUpdateDeployablePackageSource(DeployablePackageSourceDTO data);
-        Task<Result<IList<DeployablePackageSourceDTO>>> GetDeployablePackageSource(PackageSourceFilter filter);
+        Task<Result<IList<DeployablePackageSourceDTO>>> GetDeployablePackageSource(PackageSourceFilter filter = null);
         Task<Result> DeleteDeployablePackageSource(DeployablePackageSourceDTO data);
 
         Task<Result<DeployablePackageVersionDTO>> SaveOrUpdateDeployablePackageVersion(DeployablePackageVersionDTO data);

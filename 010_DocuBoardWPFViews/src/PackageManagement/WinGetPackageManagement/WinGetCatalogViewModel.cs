@@ -378,8 +378,8 @@ namespace DocuBoard.WPF.Views.PackageManagement.WinGetPackageManagement
                             {
                                 // Versions that System.Version cannot parse sort as 0.0, which
                                 // places them after every parsable version.
-                                var parsed = Version.TryParse(x.Version, out var version);
-                                return parsed ? version : new Version(0, 0);
+                                var parsed = System.Version.TryParse(x.Version, out var version);
+                                return parsed ? version : new System.Version(0, 0);
                             })
                             .ToList();
                     }

@@ -17,6 +17,7 @@ using DocuBoard.Logging;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.PackageManagement.Package;
+using PackageViewModel = DocuBoard.WPF.Views.PackageManagement.Package.PackageViewModel;
 using GarteRex.WebServices.Core.Entities.CveArea;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -10,6 +10,8 @@ using System.Windows;
 using System.Windows.Input;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;
 using DevExpress.Mvvm;
+using IFileInfo = DevExpress.Mvvm.IFileInfo;
+using IOpenFileDialogService = DevExpress.Mvvm.IOpenFileDialogService;
 using DevExpress.Mvvm.UI;
 
 namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCreator.ViewModels

@@ -22,6 +22,7 @@ using DocuBoard.BL.VariableWizard.WizardData.Deployment;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Domain;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DataObjects.Entities;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWithDomain.GroupView;
