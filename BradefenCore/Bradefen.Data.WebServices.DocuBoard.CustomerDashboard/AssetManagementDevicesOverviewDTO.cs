@@ -14,7 +14,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 
 		public bool IsOnline { get; set; }
 
-		public object IsSystemCralwerInstalled { get; set; }
+		public bool? IsSystemCralwerInstalled { get; set; }
 
 		public static object LastUserOfDevice { get; set; }
 

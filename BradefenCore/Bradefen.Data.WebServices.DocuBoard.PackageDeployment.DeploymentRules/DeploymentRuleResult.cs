@@ -1,7 +1,7 @@
 namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules {
-	public class DeploymentRuleResult {
-		public static DeploymentRuleResult Order { get; set; }
-
-		public static DeploymentRuleResult Undefined { get; set; }
+	public enum DeploymentRuleResult {
+		Undefined,
+		Order,
+		Deny
 	}
 }

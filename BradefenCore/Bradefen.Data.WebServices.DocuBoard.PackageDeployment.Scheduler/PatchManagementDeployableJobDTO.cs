@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public DateTime CreationDate { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public bool ForceUpdate { get; set; }
 
@@ -20,7 +20,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public DateTime StartJobDateTime { get; set; }
 
-		public int TemplateJobI3D { get; set; }
+		public int? TemplateJobI3D { get; set; }
 
 		public global::System.Collections.Generic.List<string> Tags { get; set; }
 	}

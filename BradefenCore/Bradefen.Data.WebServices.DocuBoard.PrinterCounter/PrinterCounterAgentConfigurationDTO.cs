@@ -1,21 +1,21 @@
 namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 	public class PrinterCounterAgentConfigurationDTO {
-		public object CommunityString { get; set; }
+		public string CommunityString { get; set; }
 
 		public int CustomerI3D { get; set; }
 
-		public object CustomerSiteI3D { get; set; }
+		public int? CustomerSiteI3D { get; set; }
 
 		public int I3D { get; set; }
 
-		public object IPAddress { get; set; }
+		public string IPAddress { get; set; }
 
-		public object ModelI3D { get; set; }
+		public int? ModelI3D { get; set; }
 
 		public object Modes { get; set; }
 
 		public object PersonId { get; set; }
 
-		public object PrinterName { get; set; }
+		public string PrinterName { get; set; }
 	}
 }

@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure.Filter
 {
     public class AzureSecretKeyCredentialFilter
     {
-        public int CustomerI3D { get; set; }
+        public System.Collections.Generic.List<int> CustomerI3D { get; set; }
     }
 }

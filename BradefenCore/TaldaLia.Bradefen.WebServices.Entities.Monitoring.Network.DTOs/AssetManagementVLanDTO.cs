@@ -8,11 +8,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public int I3D { get; set; }
 
-        public object LowerIP { get; set; }
+        public string LowerIP { get; set; }
 
         public string Name { get; set; }
 
-        public object UpperIP { get; set; }
+        public string UpperIP { get; set; }
 
         public List<AssetManagementVLanDTO> ObjectToList()
         {

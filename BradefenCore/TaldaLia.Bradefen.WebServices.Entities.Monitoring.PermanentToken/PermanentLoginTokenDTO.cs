@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.PermanentToken
 
         public DateTime? CreatedAt { get; set; }
 
-        public string DeviceGuid { get; set; }
+        public System.Guid? DeviceGuid { get; set; }
 
         public DateTime? LastContact { get; set; }
     }

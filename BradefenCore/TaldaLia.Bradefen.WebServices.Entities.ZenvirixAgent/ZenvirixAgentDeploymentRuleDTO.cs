@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 
         public int? CustomerSiteI3D { get; set; }
 
-        public List<object> Devices { get; set; }
+        public List<ZenvirixAgentDeploymentRuleDeviceDTO> Devices { get; set; }
 
         public int I3D { get; set; }
 

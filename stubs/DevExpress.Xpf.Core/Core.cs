@@ -98,6 +98,12 @@ namespace DevExpress.Xpf.Core
         public bool AllowDrag { get; set; }
     }
 
+    /// <summary>The dragged grid records, as the drag data object carries them.</summary>
+    public class RecordDragDropData
+    {
+        public object[] Records { get; set; }
+    }
+
     public delegate void DragRecordOverEventHandler(object sender, DragRecordOverEventArgs e);
 
     public class DragRecordOverEventArgs : RoutedEventArgs

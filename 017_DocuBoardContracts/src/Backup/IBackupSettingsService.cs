@@ -37,8 +37,10 @@ namespace DocuBoard.Contracts.Backup
         /// </summary>
         Arcserve,
         /// <summary>
-        /// Acronis is last and has the implicit value three.
+        /// Acronis has the implicit value three.
         /// </summary>
-        Acronis
+        Acronis,
+        ArchiTIRIS,
+        Unitrend
     }
 }

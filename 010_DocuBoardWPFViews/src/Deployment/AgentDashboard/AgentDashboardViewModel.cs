@@ -21,6 +21,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Deployment.AgentDashboard.AgentUpdateGroupManagement;
 using DocuBoard.WPF.Views.Deployment.AgentDeploymentRules;
 using DocuBoard.WPF.Views.Deployment.CustomerSiteCredentials;
+using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 
 namespace DocuBoard.WPF.Views.Deployment.AgentDashboard

@@ -25,7 +25,7 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRules.Entities
             int ruleI3D,
             DeploymentRuleOuType ouType,
             int? customOuI3D,
-            Guid? adOuGuid)
+            Guid? adOuGuid = null)
         {
             RuleI3D = ruleI3D;
             OuType = ouType;

@@ -279,39 +279,39 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.BackupSystem
         private void BindBackupData(VeeamServerViewModel veeamServerViewModelObj, InventoryConfiguration inventoryConfigurationObj)
         {
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseUser.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Username.ToString(),
                     !string.IsNullOrEmpty(veeamServerViewModelObj.Username) ? veeamServerViewModelObj.Username : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabasePassword.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Password.ToString(),
                     !string.IsNullOrEmpty(veeamServerViewModelObj.Password) ? SecurityAesCryptoEngine.EncryptData(veeamServerViewModelObj.Password) : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.CustomerI3D.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_CustomerI3D.ToString(),
                     veeamServerViewModelObj.Server != null ? veeamServerViewModelObj.Server.CustomerI3D.ToString() : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseName.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_DatabaseName.ToString(),
                     veeamServerViewModelObj.Server != null && !string.IsNullOrEmpty(veeamServerViewModelObj.Server.DatabaseName) ? veeamServerViewModelObj.Server.DatabaseName : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseDevice.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_DeviceName.ToString(),
                     veeamServerViewModelObj.Server != null && !string.IsNullOrEmpty(veeamServerViewModelObj.Server.DeviceName) ? veeamServerViewModelObj.Server.DeviceName : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseInstance.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_InstanceName.ToString(),
                     veeamServerViewModelObj.Server != null && !string.IsNullOrEmpty(veeamServerViewModelObj.Server.InstanceName) ? veeamServerViewModelObj.Server.InstanceName : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.ServerI3D.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_ServerI3D.ToString(),
                     veeamServerViewModelObj.Server != null ? veeamServerViewModelObj.Server.ServerI3D.ToString() : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseInstanceI3D.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_InstanceI3D.ToString(),
                     veeamServerViewModelObj.Server != null ? veeamServerViewModelObj.Server.InstanceI3D.ToString() : string.Empty));
 
             inventoryConfigurationObj.ConfigurationData.Add(
-                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.DatabaseI3D.ToString(),
+                new System.Collections.Generic.KeyValuePair<string, string>(BackupsEnums.Server_DatabaseI3D.ToString(),
                     veeamServerViewModelObj.Server != null ? veeamServerViewModelObj.Server.DatabaseI3D.ToString() : string.Empty));
         }
     }

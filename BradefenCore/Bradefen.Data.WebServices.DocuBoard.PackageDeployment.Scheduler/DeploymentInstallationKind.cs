@@ -1,4 +1,0 @@
-namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
-	public class DeploymentInstallationKind {
-	}
-}
