@@ -1,5 +1,6 @@
 namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 	public class AssetManagementDevicesOverviewDTO {
+		public int CustomerI3D { get; set; }
 		public string CustomerName { get; set; }
 
 		public string DeviceClass { get; set; }

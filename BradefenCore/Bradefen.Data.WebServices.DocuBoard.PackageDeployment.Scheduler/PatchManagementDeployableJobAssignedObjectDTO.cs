@@ -6,6 +6,6 @@ namespace Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler {
 
 		public int ObjectI3D { get; set; }
 
-		public object ObjectType { get; set; }
+		public global::Bradefen.Interfaces.DocuBoard.PackageDeployment.DeployableJobAssignedObjectType ObjectType { get; set; }
 	}
 }

@@ -1,9 +1,12 @@
 namespace Bradefen.Host.RestRequests {
-	public enum GetAssetManagementDeviceByIdentifierRequest {
-		CustomerI3D,
-		SortOrderColumn,
-		SearchValue,
-		TpmModuleOnly,
-		ObjectToList
+	public class GetAssetManagementDeviceByIdentifierRequest {
+		public int CustomerI3D { get; set; }
+
+		/// <summary>The column to sort by: its name, or an AssetManagementDeviceColumn.</summary>
+		public object SortOrderColumn { get; set; }
+
+		public string SearchValue { get; set; }
+
+		public bool TpmModuleOnly { get; set; }
 	}
 }

@@ -23,7 +23,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode
 
         public string Name { get; set; }
 
-        public bool PreventCheckExecution { get; set; }
+        public bool? PreventCheckExecution { get; set; }
 
         public TimingSettingDTO TimingSetting { get; set; }
 

@@ -434,7 +434,7 @@ namespace DocuBoard.BL.ActiveDirectory
         /// Searches all computers in AD.
         /// </summary>
         /// <returns>List of ActiveDirectoryComputerSearch objects</returns>
-        public async Task<List<ActiveDirectoryComputerSearch>> SearchAllComputersAsync(IProgress<Tuple<string, int>> progress, CancellationToken token, string orgUnit = "")
+        public async Task<List<ActiveDirectoryComputerSearch>> SearchAllComputersAsync(IProgress<Tuple<string, int>> progress, CancellationToken token = default, string orgUnit = "", string filter = null)
         {
             // Unlike the other fetches, this method reports failure by throwing rather than
             // returning a Result: bad credentials and cancellation are thrown to the caller.
@@ -461,7 +461,7 @@ namespace DocuBoard.BL.ActiveDirectory
 
                 var searcher = new DirectorySearcher(de)
                 {
-                    Filter = "(objectClass=computer)",
+                    Filter = string.IsNullOrEmpty(filter) ? "(objectClass=computer)" : "(&(objectClass=computer)" + filter + ")",
                     PageSize = Int32.MaxValue
                 };
 

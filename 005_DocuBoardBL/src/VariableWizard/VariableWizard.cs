@@ -131,6 +131,7 @@ namespace DocuBoard.BL.VariableWizard
                 _knownPages.Add(page);
                 page.ShareDataEvent += PageOnShareDataEvent;
                 page.WizardAbortRequested += PageOnWizardAbortRequested;
+                page.NextPageRequested += PageOnNextPageRequested;
 
                 foreach (Tuple<object, IHaveVariableWizardData> shared in _sharedData.ToList())
                 {
@@ -174,6 +175,14 @@ namespace DocuBoard.BL.VariableWizard
         private async void PageOnWizardAbortRequested(object sender, EventArgs e)
         {
             await Cancel();
+        }
+
+        private async void PageOnNextPageRequested(object sender, EventArgs e)
+        {
+            if (ReferenceEquals(sender, ActiveItem))
+            {
+                await NextPage();
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Media;
 
@@ -19,6 +20,8 @@ namespace DocuBoard.BL.VariableWizard
     {
         private readonly HashSet<Type> _receivedDataTypes = new();
         private bool _isEnabled = true;
+        private string _requirements;
+        private readonly CancellationTokenSource _cancellation = new();
 
         protected VariableWizardPage(ImageSource pageImage, string pageName)
         {
@@ -38,7 +41,25 @@ namespace DocuBoard.BL.VariableWizard
 
         #region Properties
 
-        public ImageSource Image { get; }
+        public ImageSource Image { get; protected set; }
+
+        /// <summary>
+        /// What the page needs on the target systems, shown with the page.
+        /// </summary>
+        public string Requirements
+        {
+            get => _requirements;
+            set
+            {
+                _requirements = value;
+                NotifyOfPropertyChange(() => Requirements);
+            }
+        }
+
+        /// <summary>
+        /// Cancelled when the page asks the wizard to abort.
+        /// </summary>
+        protected CancellationToken CancellationToken => _cancellation.Token;
 
         public bool IsEnabled
         {
@@ -88,6 +109,11 @@ namespace DocuBoard.BL.VariableWizard
         /// Raised when the page asks the wizard to abort.
         /// </summary>
         public event EventHandler WizardAbortRequested;
+
+        /// <summary>
+        /// Raised when the page asks the wizard to move on to the next page.
+        /// </summary>
+        public event EventHandler NextPageRequested;
 
         #endregion
 
@@ -182,8 +208,17 @@ namespace DocuBoard.BL.VariableWizard
         /// </summary>
         protected void OnWizardAbort()
         {
+            _cancellation.Cancel();
             WorkingState.CancelWork();
             WizardAbortRequested?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Asks the wizard to move on to the next page, as its next button does.
+        /// </summary>
+        public void RequestNextPage()
+        {
+            NextPageRequested?.Invoke(this, EventArgs.Empty);
         }
 
         private void VariableWizardActionsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

@@ -47,6 +47,11 @@ namespace DocuBoard.BL.VariableWizard
 
         public string Module { get; }
 
+        /// <summary>
+        /// What the final report is made for (the device the task worked on, if any).
+        /// </summary>
+        public ReportParameter ReportParameter { get; } = new();
+
         public ImageSource Image
         {
             get => _image;

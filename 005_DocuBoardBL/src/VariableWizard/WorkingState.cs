@@ -10,11 +10,10 @@ namespace DocuBoard.BL.VariableWizard
     /// Whether a wizard page is busy, with its message and progress, and the work it runs. Only one
     /// piece of work runs at a time: starting new work cancels the running one.
     /// </summary>
-    public class WorkingState : PropertyChangedBase
+    public class WorkingState : BaseWorkingStateNotifiy
     {
         private bool _isWorking;
         private string _isWorkingMessage;
-        private int _progressStateInPercent;
         private CancellationTokenSource _cancellationTokenSource;
 
         public bool IsWorking
@@ -40,16 +39,6 @@ namespace DocuBoard.BL.VariableWizard
             {
                 _isWorkingMessage = value;
                 NotifyOfPropertyChange(() => IsWorkingMessage);
-            }
-        }
-
-        public int ProgressStateInPercent
-        {
-            get => _progressStateInPercent;
-            set
-            {
-                _progressStateInPercent = value;
-                NotifyOfPropertyChange(() => ProgressStateInPercent);
             }
         }
 

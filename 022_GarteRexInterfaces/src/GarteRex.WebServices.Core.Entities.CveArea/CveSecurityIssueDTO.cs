@@ -2,6 +2,8 @@ namespace GarteRex.WebServices.Core.Entities.CveArea {
 	public class CveSecurityIssueDTO {
 		public string AccessComplexity { get; set; }
 
+		public int BradefenId { get; set; }
+
 		public string AccessVector { get; set; }
 
 		public string Authentication { get; set; }

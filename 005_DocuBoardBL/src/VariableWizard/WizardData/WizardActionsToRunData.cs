@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 
 namespace DocuBoard.BL.VariableWizard.WizardData
 {
@@ -26,5 +28,18 @@ namespace DocuBoard.BL.VariableWizard.WizardData
         }
 
         #endregion
+
+        /// <summary>
+        /// The stored form of the actions for a scheduled task: each action's tag and payload;
+        /// actions that are not stored (tag None) are left out.
+        /// </summary>
+        public WizardActionsContainer WizardActionsToRunDataToWizardActionsContainer()
+        {
+            var container = new WizardActionsContainer();
+            container.Actions.AddRange((WizardActionsToRun ?? new List<VariableWizardEndAction>())
+                .Select(action => action.ToSerializableEndAction())
+                .Where(action => action != null && action.Item1 != SerializableEndActionType.None));
+            return container;
+        }
     }
 }

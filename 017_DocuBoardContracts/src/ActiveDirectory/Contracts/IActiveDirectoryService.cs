@@ -48,7 +48,7 @@ namespace DocuBoard.Contracts.ActiveDirectory.Contracts
         /// Returns a plain list, not a Result, so errors must surface through exceptions; an empty
         /// orgUnit leaves the search unrestricted to a unit.
         /// </summary>
-        Task<List<ActiveDirectoryComputerSearch>> SearchAllComputersAsync(IProgress<Tuple<string, int>> progress, CancellationToken token, string orgUnit = "");
+        Task<List<ActiveDirectoryComputerSearch>> SearchAllComputersAsync(IProgress<Tuple<string, int>> progress, CancellationToken token = default, string orgUnit = "", string filter = null);
 
         /// <summary>
         /// The orgUnit default is empty, which callers use to mean no unit was chosen.

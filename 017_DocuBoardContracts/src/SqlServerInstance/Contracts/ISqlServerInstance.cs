@@ -12,7 +12,7 @@ namespace DocuBoard.Contracts.SqlServerInstance.Contracts
     /// </summary>
     public interface ISqlServerinstance
     {
-        Task<IList<SqlInstanceDataObject>> GetSqlInstancesAsync(IProgress<string> progress, CancellationToken token);
+        Task<IList<SqlInstanceDataObject>> GetSqlInstancesAsync(IProgress<string> progress, CancellationToken token = default);
         /// <summary>
         /// Credentials are passed per call, so nothing is kept between checks.
         /// </summary>

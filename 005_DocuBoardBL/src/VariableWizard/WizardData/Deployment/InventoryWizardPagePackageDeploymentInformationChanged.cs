@@ -18,7 +18,7 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Deployment
         /// Every argument except the device list is optional, so callers can leave out the action
         /// lists, the mode and the organizational units.
         /// </summary>
-        public InventoryWizardPagePackageDeploymentInformationChanged(IList<DeploymentDevice> deploymentDevices,
+        public InventoryWizardPagePackageDeploymentInformationChanged(IList<DeploymentDevice> deploymentDevices = null,
             List<Func<VariableWizardEndAction>> globalBeforeDeviceWizardEndActions = null,
             List<Func<VariableWizardEndAction>> globalAfterDeviceWizardEndActions = null,
             DeploymentInstallationMode installationMode = DeploymentInstallationMode.Install,

@@ -148,7 +148,7 @@ public class ActiveDirectoryLoginViewModel : VariableWizardPage
         if (_allowSkipPage)
         {
             LoginSuccessfull = true;
-            PushData(new InventoryWizardPageDomainLoginSelected(DomainName, Username, Password, skipLogin: true));
+            PushData(new InventoryWizardPageDomainLoginSelected(DomainName, Username, Password, isValid: true));
             return;
         }
 

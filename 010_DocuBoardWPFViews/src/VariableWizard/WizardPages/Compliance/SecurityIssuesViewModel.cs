@@ -147,10 +147,10 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
                 // once all selections are cleared.
                 PushData(new InventoryWizardPagePackageDeploymentInformationChanged(
                     deploymentDevices,
-                    confirmAction: null,
-                    discardAction: null,
+                    globalBeforeDeviceWizardEndActions: null,
+                    globalAfterDeviceWizardEndActions: null,
                     installationMode: DeploymentInstallationMode.NotSet,
-                    deploymentOus: null));
+                    ous: null));
             }
         }
 

@@ -8,6 +8,7 @@ using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using System.Linq;
 using DocuBoard.Logging;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MacInventory
 {

@@ -239,7 +239,7 @@ public class ZenvirixAgentDeviceSelectionViewModel : VariableWizardPage
                                                                                     .Select(x => new DeploymentDevice(x.Data.Device.I3D,
                                                                                                                       x.Data.Device.ShortName,
                                                                                                                       x.Data.Device.DeviceClass,
-                                                                                                                      IsSystemCrawlerInstalled: x.Data.Device
+                                                                                                                      applications: null, isSystemCrawlerInstalled: x.Data.Device
                                                                                                                           .IsSystemCralwerInstalled)
                                                                                      {
                                                                                          PackagesVersionsToInstall = new ObservableCollection<VersionViewModel>
