@@ -1,8 +1,10 @@
+using Bradefen.Interfaces.Monitoring.Inventories;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
 {
     public class InventoryAllCustomerSoftwareListFilter
     {
-        public string DeviceClass { get; set; }
+        public CustomerDeviceTypeFilterEnum DeviceClass { get; set; }
 
         public string Software { get; set; }
     }

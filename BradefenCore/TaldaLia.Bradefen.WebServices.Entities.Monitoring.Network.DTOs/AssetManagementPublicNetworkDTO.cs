@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
-    public class AssetManagementPublicNetworkDTO
+    public class AssetManagementPublicNetworkDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO
     {
         public int? CustomerSiteI3D { get; set; }
 

@@ -4,7 +4,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
-    public class AssetManagementPublicNetworkIPDTO
+    public class AssetManagementPublicNetworkIPDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO
     {
         public string Comment { get; set; }
 

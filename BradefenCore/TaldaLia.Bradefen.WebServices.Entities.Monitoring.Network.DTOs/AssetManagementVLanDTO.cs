@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
-    public class AssetManagementVLanDTO
+    public class AssetManagementVLanDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO
     {
         public int? CustomerSiteI3D { get; set; }
 

@@ -3,7 +3,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
-    public class AssetManagementVLanIPDTO
+    public class AssetManagementVLanIPDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO
     {
         public AssetManagementDeviceDTO Device { get; set; }
 

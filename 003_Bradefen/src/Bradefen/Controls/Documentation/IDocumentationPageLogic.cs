@@ -23,5 +23,13 @@ namespace Bradefen.Controls.Documentation
         Task<Result<DataTable>> LoadTableVariableDataWithCondition(string variableName, DocumentationPageVariableCondition condition, int? customerI3D);
 
         Task<Result<string>> LoadTextVariableData(string variableName, int? customerI3D);
+
+        Task<Result<List<object>>> GetActiveDirectoryAdForest(int customerI3D);
+
+        Task<Result<List<object>>> GetActiveDirectoryAdDomains(int customerI3D);
+
+        Task<Result<List<object>>> GetEvteToMachines(int customerI3D);
+
+        Task<Result<List<object>>> GetEvteToHosts(int customerI3D);
     }
 }

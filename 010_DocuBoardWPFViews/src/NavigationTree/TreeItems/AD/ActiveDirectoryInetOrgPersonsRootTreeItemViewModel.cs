@@ -151,7 +151,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             }
         }
 
-        public async Task<Common.Helper.Result> DeleteAllChildrenByParent()
+        public async Task<DocuBoard.Common.Helper.Result> DeleteAllChildrenByParent()
         {
             // The service call deletes by customer, not by site, so a node limited to one site
             // still removes the entries of every site of that customer. Children is cleared only

@@ -185,7 +185,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             }
         }
 
-        public async Task<Common.Helper.Result> DeleteAllChildrenByParent()
+        public async Task<DocuBoard.Common.Helper.Result> DeleteAllChildrenByParent()
         {
             // Deletion is by customer only, not by site, so a site-limited node still removes
             // every stored user of the customer.

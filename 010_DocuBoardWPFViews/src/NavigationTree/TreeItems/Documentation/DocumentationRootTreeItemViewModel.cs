@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using Caliburn.Micro;
 using Bradefen.Controls.Documentation.Add;
 using Bradefen.Controls.Documentation.Entities;

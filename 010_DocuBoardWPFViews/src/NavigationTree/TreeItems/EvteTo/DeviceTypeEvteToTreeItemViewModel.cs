@@ -11,7 +11,7 @@ using DocuBoard.WPF.Converter;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Resources.ResourceLinks;
+using static DocuBoard.WPF.Resources.ResourceLinks;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;

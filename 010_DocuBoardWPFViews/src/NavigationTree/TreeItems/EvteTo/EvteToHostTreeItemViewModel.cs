@@ -77,7 +77,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
             new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_VerwendeterSpeicher, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.UTS), converter: new LongToBytesStringConverter()),
             new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_KonfigurationsVersion, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.VHV)),
             new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_AnzahlCPUKerne, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.NC)),
-            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_RAM, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.MMB), converter: new LongToBytesStringConverter{StartByteUnit = Common.Converter.LongToBytesStringConverter.OnlyByteUnit.Megabyte}),
+            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_RAM, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.MMB), converter: new LongToBytesStringConverter{StartByteUnit = DocuBoard.Common.Converter.LongToBytesStringConverter.OnlyByteUnit.Megabyte}),
             new DisplayColumn(LocalizedStrings.LetzteInventarisierung, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.LIds))
         };
 
@@ -113,7 +113,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
         /// Deletes without asking or touching the tree, so the caller that removes children decides
         /// what happens to this entry.
         /// </summary>
-        public async Task<Common.Helper.Result> DeleteChildrenByParent()
+        public async Task<DocuBoard.Common.Helper.Result> DeleteChildrenByParent()
         {
             var result = await _vmServerService.DeleteEvteToHost(VMHost.I3D);
             return result;

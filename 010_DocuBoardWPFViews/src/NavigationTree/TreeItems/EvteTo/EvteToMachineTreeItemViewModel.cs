@@ -84,7 +84,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
                     new DisplayColumn(LocalizedStrings.HmViewModel_Arbeitsspeicher, nameof(AssetManagementVMHardwareDTO.Ram),
                         valueConverter: new LongToBytesStringConverter()
                         {
-                            StartByteUnit = Common.Converter.LongToBytesStringConverter.OnlyByteUnit.MB
+                            StartByteUnit = DocuBoard.Common.Converter.LongToBytesStringConverter.OnlyByteUnit.MB
                         }),
                 };
             }

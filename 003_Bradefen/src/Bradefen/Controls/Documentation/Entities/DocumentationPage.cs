@@ -12,17 +12,9 @@ namespace Bradefen.Controls.Documentation.Entities
     /// (ParentType and ParentI3D, SortOrder among its siblings) and the variables placed on it.
     /// Every change raises PropertyChanged, so a preview can refresh.
     /// </summary>
-    public class DocumentationPage : BindableBase, IWordDocPart
+    public class DocumentationPage : DocumentationPageOverview, IWordDocPart
     {
-        private int _i3D;
-        private string _name;
         private string _contentRtf;
-        private int? _parentI3D;
-        private DocumentationPageParentType _parentType;
-        private int _rootI3D;
-        private int _sortOrder;
-        private bool _isDeleted;
-        private bool _isTemplate;
         private string _category;
         private bool _nameAsHeader;
         private bool _hideHeader;
@@ -35,15 +27,15 @@ namespace Bradefen.Controls.Documentation.Entities
 
         public DocumentationPage(DocumentationPageDTO dto)
         {
-            _i3D = dto.I3D;
-            _name = dto.Name;
+            I3D = dto.I3D;
+            Name = dto.Name;
             _contentRtf = dto.ContentRtf;
-            _parentI3D = dto.ParentI3D;
-            _parentType = dto.ParentType;
-            _rootI3D = dto.RootI3D;
-            _sortOrder = dto.SortOrder;
-            _isDeleted = dto.IsDeleted;
-            _isTemplate = dto.IsTemplate;
+            ParentI3D = dto.ParentI3D;
+            ParentType = dto.ParentType;
+            RootI3D = dto.RootI3D;
+            SortOrder = dto.SortOrder;
+            IsDeleted = dto.IsDeleted;
+            IsTemplate = dto.IsTemplate;
             _category = dto.Category;
             _nameAsHeader = dto.NameAsHeader;
             _hideHeader = dto.HideHeader;
@@ -51,29 +43,13 @@ namespace Bradefen.Controls.Documentation.Entities
             _variables = dto.Variables?.Select(variable => new DocumentationPageVariable(variable)).ToList() ?? new List<DocumentationPageVariable>();
         }
 
-        public int I3D { get => _i3D; set => SetProperty(ref _i3D, value, () => I3D); }
-
-        public string Name { get => _name; set => SetProperty(ref _name, value, () => Name); }
-
         public string ContentRtf { get => _contentRtf; set => SetProperty(ref _contentRtf, value, () => ContentRtf); }
-
-        public int? ParentI3D { get => _parentI3D; set => SetProperty(ref _parentI3D, value, () => ParentI3D); }
-
-        public DocumentationPageParentType ParentType { get => _parentType; set => SetProperty(ref _parentType, value, () => ParentType); }
 
         /// <summary>
         /// The parent page's I3D when the page hangs under another page; null under a customer or
         /// the documentation root.
         /// </summary>
         public int? ParentDocI3D => ParentType == DocumentationPageParentType.DocumentationPage ? ParentI3D : null;
-
-        public int RootI3D { get => _rootI3D; set => SetProperty(ref _rootI3D, value, () => RootI3D); }
-
-        public int SortOrder { get => _sortOrder; set => SetProperty(ref _sortOrder, value, () => SortOrder); }
-
-        public bool IsDeleted { get => _isDeleted; set => SetProperty(ref _isDeleted, value, () => IsDeleted); }
-
-        public bool IsTemplate { get => _isTemplate; set => SetProperty(ref _isTemplate, value, () => IsTemplate); }
 
         public string Category { get => _category; set => SetProperty(ref _category, value, () => Category); }
 

@@ -30,6 +30,7 @@ using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 {

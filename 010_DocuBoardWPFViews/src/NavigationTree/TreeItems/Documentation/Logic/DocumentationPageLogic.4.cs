@@ -14,9 +14,6 @@ using WebserviceAssignment = Bradefen.Data.WebServices.CQS.QueryParam.DTO.Bradef
 using DocuBoard.Contracts.CQS.QueryParam.Bradefen;
 using WebserviceLocation = Bradefen.Data.WebServices.CQS.QueryParam.DTO.Bradefen.CustomerLocationDTO;
 using WebserviceExtraData = Bradefen.Data.WebServices.CQS.QueryParam.DTO.Bradefen.ExtraTableValueDTO;
-using ResultWebserviceUser = TaldaLia.Bradefen.WebServices.Helper.Result<Bradefen.Data.WebServices.Users.UserDTO>;
-using ResultWebserviceRole = TaldaLia.Bradefen.WebServices.Helper.Result<Bradefen.Data.WebServices.Users.RoleDTO>;
-using ResultWebserviceExtraData = TaldaLia.Bradefen.WebServices.Helper.Result<System.Collections.Generic.List<Bradefen.Data.WebServices.CQS.QueryParam.DTO.Bradefen.ExtraTableValueDTO>>;
 using DocuBoard.Contracts;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.View;

@@ -12,6 +12,7 @@ using Bradefen.Controls.Documentation.Add;
 using Bradefen.Controls.Documentation.Entities;
 using Bradefen.Controls.Documentation.Export;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Events.Documentation;
 using DocuBoard.Common.Helper;

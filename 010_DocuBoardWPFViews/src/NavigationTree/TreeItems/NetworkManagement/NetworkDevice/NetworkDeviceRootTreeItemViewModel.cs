@@ -40,9 +40,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Network
 
         public override IList<object> Data => Children.Where(x => x is NetworkDeviceCategoryTreeItemViewModel).Cast<NetworkDeviceCategoryTreeItemViewModel>().Cast<object>().ToList();
 
-        public override DynamicGridView.DisplayColumn[] Columns => new DynamicGridView.DisplayColumn[]
+        public override DisplayColumn[] Columns => new DisplayColumn[]
         {
-            new DynamicGridView.DisplayColumn(LocalizedStrings.NetworkDeviceRootTreeItemViewModel_Columns_Kategorie, nameof(NetworkDeviceCategoryTreeItemViewModel.CategoryName))
+            new DisplayColumn(LocalizedStrings.NetworkDeviceRootTreeItemViewModel_Columns_Kategorie, nameof(NetworkDeviceCategoryTreeItemViewModel.CategoryName))
         };
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Network
     using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
     using Bradefen.Interfaces.Administration.Connections;
     using Bradefen.Interfaces.CustomCategory;
-    using Common.Extensions;
+    using DocuBoard.Common.Extensions;
     using Contracts.NetworkManagement;
     using Content;
     using CustomCategory;

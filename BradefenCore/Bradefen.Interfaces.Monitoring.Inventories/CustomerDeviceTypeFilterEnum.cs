@@ -1,0 +1,7 @@
+namespace Bradefen.Interfaces.Monitoring.Inventories {
+	public enum CustomerDeviceTypeFilterEnum {
+		All,
+		Client,
+		Server
+	}
+}
