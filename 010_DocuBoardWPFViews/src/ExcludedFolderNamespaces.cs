@@ -8,7 +8,6 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
 namespace DocuBoard.WPF.Views.AntivirusPolicyManagement { }
-namespace DocuBoard.WPF.Views.CometBackup.Helper { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
@@ -48,6 +47,5 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
 namespace DocuBoard.WPF.Views.General { }
-namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.Util { }
