@@ -106,7 +106,6 @@ namespace DocuBoard.WPF.Extensions.Base { }
 namespace DocuBoard.WPF.Helper { }
 namespace DocuBoard.WPF.Helper.Interfaces { }
 namespace DocuBoard.WPF.Helper.Utility { }
-namespace DocuBoard.WPF.Helpers.Constants { }
 namespace DocuBoard.WPF.ILocation { }
 namespace DocuBoard.WPF.Main.Taskbar { }
 namespace DocuBoard.WPF.Miscellaneous { }
