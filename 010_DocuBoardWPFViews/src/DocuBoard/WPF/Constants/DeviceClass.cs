@@ -1,0 +1,10 @@
+namespace DocuBoard.WPF.Constants
+{
+    /// <summary>
+    /// Device class texts the inventory reports.
+    /// </summary>
+    public static class DeviceClass
+    {
+        public const string IGEL = "IGEL";
+    }
+}
