@@ -154,7 +154,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPMetadataDTO>> SaveRemoteRdpMetadata(Request request, global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPMetadataDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPLocalDriveDTO>> SaveRemoteRdpLocalDrive(Request request, global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPLocalDriveDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO>> SaveRemoteVncMetadata(Request request, global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO data);
-        Task<Response> SetGDataEulaAccepted(Request request, global::Bradefen.Interfaces.Bitdefender.GDataEulaAccepted data);
+        Task<Response> SetGDataEulaAccepted(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataEulaAccepted data);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticDTO>> GetCustomerStatisticHistoryByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticPagingRequest request);
         Task<Response> UpdateAssetManagementDeviceServiceWorkState(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.UpdateAssetManagementDeviceServiceWorkStateRequest> request);
         Task<Response> DeleteTaskManagementTaskByI3D(Request request, int taskI3D);

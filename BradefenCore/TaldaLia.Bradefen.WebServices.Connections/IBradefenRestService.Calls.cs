@@ -624,7 +624,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermissionByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteConnectionDTO>> GetAllRemoteConnections(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.AddressContactDTO>> GetAddressContactsFromCustomer(Request<int> request);
-        Task<Response<global::Bradefen.Interfaces.Bitdefender.GDataEulaAccepted>> GetGDataEulaAccepted(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataEulaAccepted>> GetGDataEulaAccepted(Request request);
         Task<Response<global::Bradefen.Interfaces.Events.AssetManagementEventlogSeverityCountObject>> GetAssetManagementEventlogSeverityCount(Request<global::Bradefen.Interfaces.Events.AssetManagementEventlogFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> GetAssetManagmenetEventlogDescriptionsByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> SaveOrUpdateAssetManagmenetEventlogDescriptions(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> request);

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
     {
         public string EventCategory { get; set; }
 
-        public object EventCategoryTyp { get; set; }
+        public AssetManagementEventCategoryType? EventCategoryTyp { get; set; }
 
         public string EventDescription { get; set; }
 

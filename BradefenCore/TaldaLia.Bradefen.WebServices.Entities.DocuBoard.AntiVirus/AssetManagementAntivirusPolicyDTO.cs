@@ -36,7 +36,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool EmailProtectionEnabled { get; set; }
 
-        public object EmailProtectionEngine { get; set; }
+        public GDataEngine EmailProtectionEngine { get; set; }
 
         public bool EmailProtectionNotifyUser { get; set; }
 
@@ -48,7 +48,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public object ExploitProtectionNotifyUser { get; set; }
 
-        public object FileDetectionHandling { get; set; }
+        public AntivirusFileDetectionHandling FileDetectionHandling { get; set; }
 
         public bool FilesOrActivitiesAreBlocked { get; set; }
 
@@ -112,7 +112,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool PrivateFirewall { get; set; }
 
-        public object Product { get; set; }
+        public AntivirusProduct Product { get; set; }
 
         public bool Publicfirewall { get; set; }
 
@@ -120,7 +120,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool RecentActivityAndReviewResults { get; set; }
 
-        public object ScanEngine { get; set; }
+        public GDataEngine ScanEngine { get; set; }
 
         public List<AssetManagementAntivirusPolicyScanDTO> Scans { get; set; }
 
@@ -128,7 +128,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool ShowTrayIcon { get; set; }
 
-        public object Status { get; set; }
+        public GDataWebContentControlStatus? Status { get; set; }
 
         public bool TamperProtection { get; set; }
 

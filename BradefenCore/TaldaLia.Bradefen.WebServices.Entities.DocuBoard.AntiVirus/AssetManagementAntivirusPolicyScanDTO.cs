@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 {
-    public class AssetManagementAntivirusPolicyScanDTO
+    public class AssetManagementAntivirusPolicyScanDTO : BaseDTO
     {
         public string Directories { get; set; }
 

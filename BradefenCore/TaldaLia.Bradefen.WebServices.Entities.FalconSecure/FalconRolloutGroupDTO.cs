@@ -1,6 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.FalconSecure
 {
-    public class FalconRolloutGroupDTO
+    public class FalconRolloutGroupDTO : BaseDTO
     {
         public int I3D { get; set; }
 

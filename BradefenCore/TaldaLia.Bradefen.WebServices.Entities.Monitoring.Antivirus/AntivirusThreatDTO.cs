@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 
         public ThreatSeverity Severity { get; set; }
 
-        public object Status { get; set; }
+        public AntivirusStatus? Status { get; set; }
 
         public string ThreatGUID { get; set; }
 

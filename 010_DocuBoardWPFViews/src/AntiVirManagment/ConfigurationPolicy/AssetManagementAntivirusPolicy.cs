@@ -211,7 +211,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy
             // though false is already its default value. The port numbers are not set here and
             // stay null even though the port monitors are switched on.
             FileDetectionHandling = AntivirusFileDetectionHandling.Enabled;
-            ScanEngine = GDataEngine.A;
+            ScanEngine = GDataEngine.EngineA;
             KeyboardGuardActive = true;
             ExploitProtectionActive = true;
             BeastActive = true;
@@ -225,7 +225,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy
             IdleScanActive = true;
 
             EmailProtectionEnabled = true;
-            EmailProtectionEngine = GDataEngine.A;
+            EmailProtectionEngine = GDataEngine.EngineA;
             IncomingEmailCheckReceivedEmail = true;
             IncomingEmailCheckAttachReport = true;
             IncomingEmailCheckUnreadEmail = true;

@@ -87,7 +87,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy
         private void SetGDataDefaultValues()
         {
             Name = "Standard-Scan";
-            ScanEngine = GDataEngine.Double;
+            ScanEngine = GDataEngine.BothEngines;
             FileDetectionHandling = GDataScanDetectionHandling.DeleteFile;
             ArchiveDetectionHandling = GDataScanDetectionHandling.DeleteFile;
             Priority = GDataScanPriority.Background;

@@ -22,7 +22,7 @@ using DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy;
 using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment;
 using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities;
 using Microsoft.VisualStudio.Threading;
-using Nito.AsyncEx;
+using AsyncContext = Nito.AsyncEx.AsyncContext;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;

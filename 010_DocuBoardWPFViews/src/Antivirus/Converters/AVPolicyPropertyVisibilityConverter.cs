@@ -15,10 +15,8 @@ public class AVPolicyPropertyVisibilityConverter : IValueConverter
 {
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
-        // When the value or parameter has the wrong type, WebServiceClient.al is returned instead
-        // of a Visibility.
-        if (value is not AntivirusProduct productType) return WebServiceClient.al;
-        if (parameter is not AvPolicyProperty property) return WebServiceClient.al;
+        if (value is not AntivirusProduct productType) return Visibility.Collapsed;
+        if (parameter is not AvPolicyProperty property) return Visibility.Collapsed;
 
         // Products not listed here hide every property.
         bool visibility = productType switch

@@ -36,5 +36,16 @@ public enum AvPolicyProperty
     PasswordProtected,
     Product,
     Exclusions,
-    FileDetectionHandling
+    FileDetectionHandling,
+    Assignments,
+    PUA,
+    MachineLearning,
+    InternetWebsiteFiltering,
+    MalwareOnWebsite,
+    ApplicationToolsFiltering,
+    SocialWebsiteFiltering,
+    AdvancedRansomware,
+    AnomalyDetection,
+    NetworkPortProtection,
+    ExploitBlock
 }

@@ -1,4 +1,4 @@
-namespace Bradefen.Interfaces.Bitdefender {
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus {
 	public class GDataEulaAccepted {
 		public bool Accepted { get; set; }
 	}

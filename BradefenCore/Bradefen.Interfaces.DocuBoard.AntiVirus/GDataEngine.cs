@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
-	public class GDataEngine {
-		public static GDataEngine Double { get; set; }
-	}
-}

@@ -1,0 +1,11 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public enum AntivirusFileDetectionHandling
+    {
+        Enabled,
+        DisinfectAndCopyToQuarantine,
+        MoveToQuarantine,
+        Delete,
+        BlockFileAccess
+    }
+}

@@ -1,0 +1,8 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public enum GDataEngine
+    {
+        EngineA,
+        BothEngines
+    }
+}

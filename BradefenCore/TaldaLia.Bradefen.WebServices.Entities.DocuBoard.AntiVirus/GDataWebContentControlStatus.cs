@@ -1,0 +1,9 @@
+namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
+{
+    public enum GDataWebContentControlStatus
+    {
+        Disabled,
+        EnabledUserMode,
+        EnabledAdminMode
+    }
+}
