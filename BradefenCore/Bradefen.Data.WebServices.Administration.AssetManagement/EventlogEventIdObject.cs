@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Administration.AssetManagement {
 	public class EventlogEventIdObject {
 		public int EventId { get; set; }
 
-		public int ProviderName { get; set; }
+		public string ProviderName { get; set; }
 
 		public AssetManagementEventSeverityType Severity { get; set; }
 	}

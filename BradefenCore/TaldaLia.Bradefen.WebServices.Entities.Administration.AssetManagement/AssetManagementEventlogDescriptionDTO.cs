@@ -11,5 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
         public int EventID { get; set; }
 
         public int I3D { get; set; }
+
+        public string OptionalDescription { get; set; }
     }
 }

@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement
 {
     public class AssetManagementEventlogDescriptionFilter
     {
-        public object EventIds { get; set; }
+        public System.Collections.Generic.List<int> EventIds { get; set; }
     }
 }

@@ -10,11 +10,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool AmsiActive { get; set; }
 
-        public object AmsiNotifyUser { get; set; }
+        public bool? AmsiNotifyUser { get; set; }
 
         public bool AntiRansomActive { get; set; }
 
-        public object AntiRansomNotifyUser { get; set; }
+        public bool? AntiRansomNotifyUser { get; set; }
 
         public bool AutomaticSubmissionOfExamples { get; set; }
 
@@ -22,11 +22,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool BeastNotifyUser { get; set; }
 
-        public bool CanUserReportBlockedWebSites { get; set; }
+        public bool? CanUserReportBlockedWebSites { get; set; }
 
         public bool CloudBasedProtection { get; set; }
 
-        public GDataWebContentCategory ContentCategory { get; set; }
+        public GDataWebContentCategory? ContentCategory { get; set; }
 
         public bool DeepRayActive { get; set; }
 
@@ -46,7 +46,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool ExploitProtectionActive { get; set; }
 
-        public object ExploitProtectionNotifyUser { get; set; }
+        public bool? ExploitProtectionNotifyUser { get; set; }
 
         public AntivirusFileDetectionHandling FileDetectionHandling { get; set; }
 
@@ -56,7 +56,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool FoundThreats { get; set; }
 
-        public object GuardNotifyUser { get; set; }
+        public bool? GuardNotifyUser { get; set; }
 
         public int I3D { get; set; }
 

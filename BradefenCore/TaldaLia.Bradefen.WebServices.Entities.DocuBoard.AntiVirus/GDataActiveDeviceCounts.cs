@@ -1,9 +1,11 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 {
     public class GDataActiveDeviceCounts
     {
-        public object LastMonthCounts { get; set; }
+        public List<GDataBusinessAccountDeviceCount> LastMonthCounts { get; set; }
 
-        public object ThisMonthCounts { get; set; }
+        public List<GDataBusinessAccountDeviceCount> ThisMonthCounts { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 {
     public class GDataWebContentControlWhitelistRequestDTO
     {
-        public DateTime CreatedAt { get; set; }
+        public DateTime? CreatedAt { get; set; }
 
         public int DeviceI3D { get; set; }
 

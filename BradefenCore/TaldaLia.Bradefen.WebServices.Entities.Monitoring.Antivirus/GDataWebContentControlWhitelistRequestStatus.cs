@@ -2,6 +2,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus
 {
     public enum GDataWebContentControlWhitelistRequestStatus
     {
-        Open
+        Open,
+        Approved,
+        Rejected
     }
 }

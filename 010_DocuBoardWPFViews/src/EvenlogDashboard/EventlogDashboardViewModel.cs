@@ -130,27 +130,27 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
                 _severityCategories = new ObservableCollection<EventlogDashboardGridSeverities>();
 
                 // Critical
-                var criticalCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(202, 45, 40), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Critical, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Critical)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Critical
+                var criticalCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(202, 45, 40).ToString(), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Critical, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Critical)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Critical
                 SeverityCategories.Add(criticalCategory);
                 Severity3Amount = criticalCategory.Amount;
 
                 // Error
-                var errorCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(255, 188, 0), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Error, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Error)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Error
+                var errorCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(255, 188, 0).ToString(), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Error, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Error)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Error
                 SeverityCategories.Add(errorCategory);
                 Severity4Amount = errorCategory.Amount;
 
                 // Warning
-                var warningCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(240, 237, 0), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Warning, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Warning)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Warning
+                var warningCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(240, 237, 0).ToString(), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Warning, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Warning)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Warning
                 SeverityCategories.Add(warningCategory);
                 Severity5Amount = warningCategory.Amount;
 
                 // Notice
-                var noticeCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(149, 211, 255), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Notice, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Notice)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Notice
+                var noticeCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(149, 211, 255).ToString(), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Notice, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Notice)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Notice
                 SeverityCategories.Add(noticeCategory);
                 Severity6Amount = noticeCategory.Amount;
 
                 // Informational
-                var informationalCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(56, 239, 125), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Informational, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Informational)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Informational
+                var informationalCategory = new EventlogDashboardGridSeverities() { Color = System.Windows.Media.Color.FromRgb(56, 239, 125).ToString(), Severity = Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Informational, Amount = response.Data.FirstOrDefault(x => x.Severity == Bradefen.Interfaces.Events.AssetManagementEventSeverityType.Informational)?.HourWithCount.Sum(x => x.Amount) ?? 0 };// Informational
                 SeverityCategories.Add(informationalCategory);
                 NotifyOfPropertyChange(() => SeverityCategories);
                 Severity7Amount = informationalCategory.Amount;

@@ -48,6 +48,14 @@ namespace DocuBoard.WPF.Views.General
         #region Methods
 
         /// <summary>
+        /// Shows the message while the returned scope is not disposed.
+        /// </summary>
+        protected LoadingMessage Loading(string message)
+        {
+            return new LoadingMessage(message, this);
+        }
+
+        /// <summary>
         /// Recomputed on every change: loading while at least one message exists, showing the most
         /// recently added one, and cleared when the collection empties.
         /// </summary>

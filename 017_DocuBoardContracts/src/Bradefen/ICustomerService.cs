@@ -36,7 +36,7 @@ namespace DocuBoard.Contracts.Bradefen
 
         Task<Result<CustomerDTO>> GetCustomerByI3D(int customerId);
 
-        Task<Result<List<CustomerPreviewDTO>>> SearchCustomersWithAssetManagementEntrys(string searchText);
+        Task<Result<List<CustomerPreviewDTO>>> SearchCustomersWithAssetManagementEntrys(string searchText = null);
 
         /// <summary>
         /// Each tuple pairs a requested customer id with whether it has asset management entries,

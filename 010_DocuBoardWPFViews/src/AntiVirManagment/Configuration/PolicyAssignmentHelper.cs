@@ -70,9 +70,9 @@ public static class PolicyAssignmentHelper
             case DeviceTreeItemViewModel deviceViewModel:
                 customerI3D = deviceViewModel.Device.CustomerI3D ?? 0;
                 customerSiteI3D = deviceViewModel.Device.CustomerSiteI3D ?? 0;
-                // Only a device class equal to Enum.Device.FC() after lowercasing is a client;
+                // Only a device class equal to beltetra.iid.FC() after lowercasing is a client;
                 // every other value, including an unexpected one, becomes a server.
-                objectKind = deviceViewModel.Device.DeviceClass.ToLower() == Enum.Device.FC()
+                objectKind = deviceViewModel.Device.DeviceClass.ToLower() == beltetra.iid.FC()
                     ? ChecklistVirtualObjectKind.Client
                     : ChecklistVirtualObjectKind.Server;
                 deviceI3D = deviceViewModel.Device.I3D;

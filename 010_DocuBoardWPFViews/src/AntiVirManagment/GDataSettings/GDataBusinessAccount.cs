@@ -47,8 +47,8 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.GDataSettings
         {
             I3D = dto.I3D;
             CustomerI3D = dto.CustomerI3D;
-            // A missing or unknown title string becomes NoneForEnum rather than throwing.
-            Title = Enum.TryParse(dto.Title, out GDataTitle titleTmp) ? titleTmp : GDataTitle.NoneForEnum;
+            // A missing or unknown title string becomes None rather than throwing.
+            Title = Enum.TryParse(dto.Title, out GDataTitle titleTmp) ? titleTmp : GDataTitle.None;
             FirstName = dto.FirstName;
             LastName = dto.LastName;
             EMail = dto.EMail;

@@ -162,7 +162,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.GDataSettings
             // Only an explicit Yes continues; No, Cancel and closing the box all abort.
             var result = _messageManager.Show(LocalizedStrings.GDataSettingsViewModel_DisableAccount_Wollen_Sie_den_ausgew,
                     LocalizedStrings.GDataSettingsViewModel_DisableAccount_Account_deaktivieren,
-                    messageBoxButton: MessageBoxButton.YesNoCancel,
+                    buttons: MessageBoxButton.YesNoCancel,
                     image: MessageBoxImage.Question);
 
             if (result != MessageBoxResult.Yes) return;

@@ -41,25 +41,25 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard.BitlockerConfiguration
         public PolicyApplicationViewModel PolicyApplicationViewModel
         {
             get => _policyApplicationViewModel;
-            set => Set(ref _policyApplicationViewModel, value, () => PolicyApplicationViewModel);
+            set => Set(ref _policyApplicationViewModel, value);
         }
 
         public PolicySettingsViewModel PolicySettingsViewModel
         {
             get => _policySettingsViewModel;
-            set => Set(ref _policySettingsViewModel, value, () => PolicySettingsViewModel);
+            set => Set(ref _policySettingsViewModel, value);
         }
 
         public string WaitContent
         {
             get => _waitContent;
-            set => Set(ref _waitContent, value, () => WaitContent);
+            set => Set(ref _waitContent, value);
         }
 
         public bool IsLoading
         {
             get => _isLoading;
-            set => Set(ref _isLoading, value, () => IsLoading);
+            set => Set(ref _isLoading, value);
         }
 
         public ICommand ReloadDataCommand { get; set; }

@@ -14,13 +14,13 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard.Model
         public AssetManagementBitlockerPolicyDTO BitlockerPolicy
         {
             get => _bitlockerPolicy;
-            set => Set(ref _bitlockerPolicy, value, () => BitlockerPolicy);
+            set => Set(ref _bitlockerPolicy, value);
         }
         
         public bool IsSelectedPolicy
         {
             get => _isSelectedPolicy;
-            set => Set(ref _isSelectedPolicy, value, () => IsSelectedPolicy);
+            set => Set(ref _isSelectedPolicy, value);
         }
     }
 }

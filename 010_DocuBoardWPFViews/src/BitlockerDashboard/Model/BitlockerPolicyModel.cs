@@ -27,79 +27,79 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard.Model
         public int I3D
         {
             get => _i3D;
-            set => Set(ref _i3D, value, () => I3D);
+            set => Set(ref _i3D, value);
         }
 
         public bool DoHardwareTest
         {
             get => _doHardwareTest;
-            set => Set(ref _doHardwareTest, value, () => DoHardwareTest);
+            set => Set(ref _doHardwareTest, value);
         }
 
         public bool RestartAfterCreatePartition
         {
             get => _restartAfterCreatePartition;
-            set => Set(ref _restartAfterCreatePartition, value, () => RestartAfterCreatePartition);
+            set => Set(ref _restartAfterCreatePartition, value);
         }
 
         public bool CreateBitlockerPartition
         {
             get => _createBitlockerPartition;
-            set => Set(ref _createBitlockerPartition, value, () => CreateBitlockerPartition);
+            set => Set(ref _createBitlockerPartition, value);
         }
 
         public bool AutoTpm
         {
             get => _autoTpm;
-            set => Set(ref _autoTpm, value, () => AutoTpm);
+            set => Set(ref _autoTpm, value);
         }
 
         public bool SaveRecoveryToAd
         {
             get => _saveRecoveryToAd;
-            set => Set(ref _saveRecoveryToAd, value, () => SaveRecoveryToAd);
+            set => Set(ref _saveRecoveryToAd, value);
         }
 
         public BitlockerPolicyVolumesToEncrypt VolumesToEncrypt
         {
             get => _volumesToEncrypt;
-            set => Set(ref _volumesToEncrypt, value, () => VolumesToEncrypt);
+            set => Set(ref _volumesToEncrypt, value);
         }
 
         public BitlockerPolicyAlgortihm Algorithm
         {
             get => _algorithm;
-            set => Set(ref _algorithm, value, () => Algorithm);
+            set => Set(ref _algorithm, value);
         }
 
         public bool FallbackPassphrase
         {
             get => _fallbackPassphrase;
-            set => Set(ref _fallbackPassphrase, value, () => FallbackPassphrase);
+            set => Set(ref _fallbackPassphrase, value);
         }
 
         public BitlockerPolicyProtectionKind ProtectionKind
         {
             get => _protectionKind;
-            set => Set(ref _protectionKind, value, () => ProtectionKind);
+            set => Set(ref _protectionKind, value);
         }
 
         public BitlockerPolicyAction Action
         {
             get => _action;
-            set => Set(ref _action, value, () => Action);
+            set => Set(ref _action, value);
         }
 
         public string Description
         {
             get => _description;
-            set => Set(ref _description, value, () => Description);
+            set => Set(ref _description, value);
         }
 
         public string Name
         {
             get => _name;
-            set => Set(ref _name, value, () => Name);
+            set => Set(ref _name, value);
         }
         
         /// <summary>

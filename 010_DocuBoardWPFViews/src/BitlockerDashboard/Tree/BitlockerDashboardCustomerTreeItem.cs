@@ -26,7 +26,7 @@ public class BitlockerDashboardCustomerTreeItem : BitlockerDashboardBaseTreeItem
     public CustomerPreviewDTO Customer
     {
         get => _customer;
-        set => Set(ref _customer, value, () => Customer);
+        set => Set(ref _customer, value);
     }
 
     public BitlockerDashboardCustomerTreeItem(IEventAggregator eventAggregator) : base(eventAggregator)

@@ -20,7 +20,7 @@ public class BitlockerDashboardDeviceTreeItemViewModel : BitlockerDashboardBaseT
     public BindableCollection<AssetManagementLogicalDeviceDTO> LogicalDevices
     {
         get => _logicalDevices;
-        set => Set(ref _logicalDevices, value, () => LogicalDevices);
+        set => Set(ref _logicalDevices, value);
     }
 
     public AssetManagementDeviceDTO Device

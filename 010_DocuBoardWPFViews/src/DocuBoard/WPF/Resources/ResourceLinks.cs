@@ -335,6 +335,11 @@ namespace DocuBoard.WPF.Resources
         }
 
 
+        /// <summary>
+        /// Address of the loading animation that views show while they wait.
+        /// </summary>
+        public static string LoaderAnimationGif => CreateUri("LoaderAnimation.gif").ToString();
+
         public static Uri WinGetIcon
         {
             get { return CreateUri(beltetra.iid.bwj()); }

@@ -12,6 +12,6 @@ namespace DocuBoard.WPF
         public static string BDMessageManagerErrorCaption => "Fehler";
         public static string GDataSecurityDashboardViewModel_GDataSecurityDashboardViewModel_Bedrohungsmanagement => "Bedrohungsmanagement";
         public static string GDataSecurityDashboardViewModel_Realease_Achtung => "Achtung";
-        public static string GDataSecurityDashboardViewModel_WebContentControlHeader_Anfragen___ => "Anfragen ...";
+        public static string GDataSecurityDashboardViewModel_WebContentControlHeader_Anfragen___0__ => "Anfragen ({0})";
     }
 }

@@ -1,6 +1,0 @@
-namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
-{
-    public enum AssetManagementAntivirusPolicyExclusionKindEnum
-    {
-    }
-}
