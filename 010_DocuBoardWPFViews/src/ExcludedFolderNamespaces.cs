@@ -3,7 +3,6 @@ namespace DocuBoard.WPF.Views.Administration.Client { }
 namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
 namespace DocuBoard.WPF.Views.Administration.Customer { }
 namespace DocuBoard.WPF.Views.Administration.Personal { }
-namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
