@@ -3,7 +3,6 @@ namespace DocuBoard.WPF.Views.Administration.Client { }
 namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
 namespace DocuBoard.WPF.Views.Administration.Customer { }
 namespace DocuBoard.WPF.Views.Administration.Personal { }
-namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
@@ -13,7 +12,6 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
-namespace DocuBoard.WPF.Views.EvenlogDashboard { }
 namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
 namespace DocuBoard.WPF.Views.Inventory { }
 namespace DocuBoard.WPF.Views.LicenseContainers { }

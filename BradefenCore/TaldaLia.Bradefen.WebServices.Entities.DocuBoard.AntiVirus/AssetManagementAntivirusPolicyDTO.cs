@@ -10,11 +10,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool AmsiActive { get; set; }
 
-        public object AmsiNotifyUser { get; set; }
+        public bool? AmsiNotifyUser { get; set; }
 
         public bool AntiRansomActive { get; set; }
 
-        public object AntiRansomNotifyUser { get; set; }
+        public bool? AntiRansomNotifyUser { get; set; }
 
         public bool AutomaticSubmissionOfExamples { get; set; }
 
@@ -22,11 +22,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool BeastNotifyUser { get; set; }
 
-        public bool CanUserReportBlockedWebSites { get; set; }
+        public bool? CanUserReportBlockedWebSites { get; set; }
 
         public bool CloudBasedProtection { get; set; }
 
-        public GDataWebContentCategory ContentCategory { get; set; }
+        public GDataWebContentCategory? ContentCategory { get; set; }
 
         public bool DeepRayActive { get; set; }
 
@@ -36,7 +36,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool EmailProtectionEnabled { get; set; }
 
-        public object EmailProtectionEngine { get; set; }
+        public GDataEngine EmailProtectionEngine { get; set; }
 
         public bool EmailProtectionNotifyUser { get; set; }
 
@@ -46,9 +46,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool ExploitProtectionActive { get; set; }
 
-        public object ExploitProtectionNotifyUser { get; set; }
+        public bool? ExploitProtectionNotifyUser { get; set; }
 
-        public object FileDetectionHandling { get; set; }
+        public AntivirusFileDetectionHandling FileDetectionHandling { get; set; }
 
         public bool FilesOrActivitiesAreBlocked { get; set; }
 
@@ -56,7 +56,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool FoundThreats { get; set; }
 
-        public object GuardNotifyUser { get; set; }
+        public bool? GuardNotifyUser { get; set; }
 
         public int I3D { get; set; }
 
@@ -112,7 +112,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool PrivateFirewall { get; set; }
 
-        public object Product { get; set; }
+        public AntivirusProduct Product { get; set; }
 
         public bool Publicfirewall { get; set; }
 
@@ -120,7 +120,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool RecentActivityAndReviewResults { get; set; }
 
-        public object ScanEngine { get; set; }
+        public GDataEngine ScanEngine { get; set; }
 
         public List<AssetManagementAntivirusPolicyScanDTO> Scans { get; set; }
 
@@ -128,7 +128,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 
         public bool ShowTrayIcon { get; set; }
 
-        public object Status { get; set; }
+        public GDataWebContentControlStatus? Status { get; set; }
 
         public bool TamperProtection { get; set; }
 
