@@ -15,7 +15,6 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.EvenlogDashboard { }
-namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
 namespace DocuBoard.WPF.Views.Inventory { }
 namespace DocuBoard.WPF.Views.LicenseContainers { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other { }

@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Administration {
 
 		public int I3D { get; set; }
 
-		public object ParentI3D { get; set; }
+		public int? ParentI3D { get; set; }
 
 		public string Text { get; set; }
 	}

@@ -1,0 +1,12 @@
+namespace DocuBoard.WPF.Resources
+{
+    /// <summary>
+    /// Texts shared by several views: message captions and the name of the built-in user group.
+    /// </summary>
+    public static class CommonStrings
+    {
+        public static string EcoCockpitBenutzer => "EcoCockpit Benutzer";
+        public static string General_LabelError => "Fehler";
+        public static string Message => "Meldung";
+    }
+}
