@@ -1,8 +1,4 @@
 // Namespaces of the folders left out of the build (DocuBoard.WPF.csproj, README): files in the build import them.
-namespace DocuBoard.WPF.Views.Administration.Client { }
-namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
-namespace DocuBoard.WPF.Views.Administration.Customer { }
-namespace DocuBoard.WPF.Views.Administration.Personal { }
 namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
@@ -42,7 +38,6 @@ namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
-namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Administration.Employees {
 	public class EmployeeDepartmentDTO {
-		public global::System.Collections.Generic.List<EmployeePreviewDTO> Employees { get; set; }
+		public global::System.Collections.ObjectModel.ObservableCollection<EmployeePreviewDTO> Employees { get; set; }
 
 		public int I3D { get; set; }
 

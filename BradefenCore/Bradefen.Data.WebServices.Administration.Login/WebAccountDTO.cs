@@ -10,13 +10,13 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 
 		public object Active { get; set; }
 
-		public int AddressContactI3D { get; set; }
+		public int? AddressContactI3D { get; set; }
 
 		public int AddressI3D { get; set; }
 
 		public object AllowAPILogon { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public string Description { get; set; }
 

@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 
 		public int I3D { get; set; }
 
-		public object WebRightsCategories { get; set; }
+		public WebRightsCategoriesDTO WebRightsCategories { get; set; }
 
 		public global::System.Collections.Generic.List<WebRightsWebAccDTO> WebRightsWebAccs { get; set; }
 	}

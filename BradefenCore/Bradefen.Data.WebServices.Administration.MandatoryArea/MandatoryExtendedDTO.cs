@@ -22,7 +22,7 @@ namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 
 		public object Mail { get; set; }
 
-		public object Mandator { get; set; }
+		public string Mandator { get; set; }
 
 		public byte[] PictureEight { get; set; }
 

@@ -1,4 +1,7 @@
 namespace Bradefen.Data.WebServices.CustomerArea {
-	public enum ContactDepartmentDTO {
+	public class ContactDepartmentDTO {
+		public string Department { get; set; }
+
+		public int I3D { get; set; }
 	}
 }

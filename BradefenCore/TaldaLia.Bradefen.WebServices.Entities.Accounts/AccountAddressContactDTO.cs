@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public bool DefaultTicket { get; set; }
 
-        public int DepartmentI3D { get; set; }
+        public int? DepartmentI3D { get; set; }
 
         public string Email1 { get; set; }
 
@@ -22,10 +22,10 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public string Lastname { get; set; }
 
-        public int OldReferenceI3D { get; set; }
+        public int? OldReferenceI3D { get; set; }
 
         public string Phone1 { get; set; }
 
-        public int SalutationI3D { get; set; }
+        public int? SalutationI3D { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 {
     public class AccountCustomerDTO
     {
+        public int Number { get; set; }
     }
 }

@@ -14,17 +14,17 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Accounts
 
         public List<AccountAddressDTO> Addresses { get; set; }
 
-        public int Adviser1I3D { get; set; }
+        public int? Adviser1I3D { get; set; }
 
-        public int Adviser2I3D { get; set; }
+        public int? Adviser2I3D { get; set; }
 
-        public int Adviser3I3D { get; set; }
+        public int? Adviser3I3D { get; set; }
 
-        public int Adviser4I3D { get; set; }
+        public int? Adviser4I3D { get; set; }
 
-        public int Adviser5I3D { get; set; }
+        public int? Adviser5I3D { get; set; }
 
-        public int Adviser6I3D { get; set; }
+        public int? Adviser6I3D { get; set; }
 
         public int DisplayStructure { get; set; }
 

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Logos
 {
     public class LogoDTO
     {
-        public string Data { get; set; }
+        public byte[] Data { get; set; }
 
         public int I3D { get; set; }
 

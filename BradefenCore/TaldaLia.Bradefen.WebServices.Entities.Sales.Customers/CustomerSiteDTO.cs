@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public DateTime CreatedDate { get; set; }
 
-        public int? CustomerI3D { get; set; }
+        public int CustomerI3D { get; set; }
 
         public string Description { get; set; }
 
@@ -32,7 +32,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public string Fax { get; set; }
 
-        public int? I3D { get; set; }
+        public int I3D { get; set; }
 
         public bool IsDeleted { get; set; }
 

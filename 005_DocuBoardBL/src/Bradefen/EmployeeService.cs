@@ -53,4 +53,17 @@ public class EmployeeService : IEmployeeService
 
         return response.ToResult();
     }
+    public async Task<Result<List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeeDepartmentDTO>>> GetEmployeeDepartments()
+    {
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.GetEmployeeDepartments(new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }));
+
+        return response.ToResult();
+    }
+
+    public async Task<Result> SaveOrUpdateDepartmentList(List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeeDepartmentDTO> departments)
+    {
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.SaveOrUpdateEmployeeDepartments(new global::Bradefen.Host.Messages.Request<List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeeDepartmentDTO>> { Ticket = TicketManager.Ticket, Data = departments }));
+
+        return response.ToResult();
+    }
 }

@@ -23,5 +23,12 @@ namespace DocuBoard.Contracts.Bradefen
         Task<Result<List<EmployeeDTO>>> GetAllInactiveEmployees();
 
         Task<Result<List<EmployeePreviewDTO>>> GetEmployeePreviews(EmployeeFilter filter);
+
+        Task<Result<List<EmployeeDepartmentDTO>>> GetEmployeeDepartments();
+
+        /// <summary>
+        /// Saves the departments with their employee lists.
+        /// </summary>
+        Task<Result> SaveOrUpdateDepartmentList(List<EmployeeDepartmentDTO> departments);
     }
 }

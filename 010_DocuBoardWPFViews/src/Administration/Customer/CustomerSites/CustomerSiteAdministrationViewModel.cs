@@ -68,7 +68,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites
                     SelectedSite = site;
                 });
 
-            var settings = WindowSettings.WithSize(400, 247, MinWidth: 400, MinHeight: 247);
+            var settings = WindowSettings.WithSize(400, 247, minWidth: 400, minHeight: 247);
             _windowManager.ShowDialogAsync(vm, settings: settings);
         }
 

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Bradefen.Host.Messages;
+
+namespace TaldaLia.Bradefen.WebServices.Connections
+{
+    public partial interface IBradefenRestService
+    {
+        Task<Response> SaveOrUpdateEmployeeDepartments(Request<List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeeDepartmentDTO>> request);
+    }
+}
