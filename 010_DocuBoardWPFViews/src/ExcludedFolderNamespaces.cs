@@ -33,8 +33,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
 namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
-namespace DocuBoard.WPF.Views.Settings.Design { }
-namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
@@ -43,5 +41,4 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
 namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.ServiceMode { }
-namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.Util { }

@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementAntivirusInformationResponseDTO
     {
-        public object Result { get; set; }
+        public System.Collections.Generic.List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementAntivirusInformationDTO> Result { get; set; }
     }
 }

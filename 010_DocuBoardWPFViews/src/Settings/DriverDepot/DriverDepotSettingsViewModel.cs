@@ -129,7 +129,7 @@ namespace DocuBoard.WPF.Views.Settings.DriverDepot
             {
                 ConnectedSuccessfully = false;
                 _messageManager.ShowError(string.Format(LocalizedStrings.DriverDepotSettingsViewModel_TestConnection_DieVerbindungIstFehlgeschlagen01, Environment.NewLine, initializationResult.Message),
-                                          caption: LocalizedStrings.WPFDriverDepotSettingsViewModelFehler, MessageBoxButton.OK,
+                                          title: LocalizedStrings.WPFDriverDepotSettingsViewModelFehler, MessageBoxButton.OK,
                                           MessageBoxImage.Error);
                 return;
             }
