@@ -13,7 +13,7 @@ namespace Bradefen.Data.WebServices.Administration.Customization {
 
 		public string Name { get; set; }
 
-		public int ObjectI3D { get; set; }
+		public int? ObjectI3D { get; set; }
 
 		public BradefenObjectKindNumeric ObjectKind { get; set; }
 

@@ -49,5 +49,20 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount
 
         [DataMember]
         public string DeviceNameOID { get; set; }
+
+        public PrinterCounterModelDTO ToDto()
+        {
+            return new PrinterCounterModelDTO
+            {
+                I3D = I3D,
+                ModelName = ModelName,
+                ArticleCode = ArticleCode,
+                Description = Description,
+                SerialNumberOID = SerialNumberOID,
+                ManufacturerOID = ManufacturerOID,
+                ManufacturerName = ManufacturerName,
+                DeviceNameOID = DeviceNameOID
+            };
+        }
     }
 }
