@@ -32,7 +32,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resource
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
-namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
