@@ -21,6 +21,4 @@ namespace DocuBoard.WPF.Views.RiverAdmin.Shell { }
 namespace DocuBoard.WPF.Views.Settings.BrimeVanApisSettings.Connectivity { }
 namespace DocuBoard.WPF.Views.Settings.ZenvirixAgents.ExternalHelpdesk { }
 // Namespaces of folders still left out of the build (README).
-namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Pleasant { }
-namespace DocuBoard.WPF.Views.DynamicLayoutControl.ViewModel { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP { }
