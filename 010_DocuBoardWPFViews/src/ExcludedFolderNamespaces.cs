@@ -3,6 +3,7 @@ namespace DocuBoard.WPF.Views.Administration.Client { }
 namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
 namespace DocuBoard.WPF.Views.Administration.Customer { }
 namespace DocuBoard.WPF.Views.Administration.Personal { }
+namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
@@ -13,6 +14,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
+namespace DocuBoard.WPF.Views.EvenlogDashboard { }
 namespace DocuBoard.WPF.Views.Inventory { }
 namespace DocuBoard.WPF.Views.LicenseContainers { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other { }
@@ -34,16 +36,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resource
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
-namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
-namespace DocuBoard.WPF.Views.Settings.Design { }
-namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
 namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
-namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
 namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
+namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Util { }
