@@ -580,7 +580,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>> ScanDriverDepotModels(global::TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot.ScanDriverDepotModelsRequest request);
         Task<Response<global::Bradefen.Data.WebServices.Accounts.AccountSearchItemDTOPagingDTO>> SearchAccountsThroughPaging(global::Bradefen.Host.RestRequests.SearchAccountsThroughPagingRequest request);
         Task<Response<global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSQLDatabaseSearchResultDTO>> SearchDatabaseByName(global::Bradefen.Data.WebServices.DocuBoard.AssetManagementSearchDatabaseByNameRequest request);
-        Task<Response> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
+        Task<Response<bool>> SendMail(Request<global::Bradefen.Host.RestRequests.SendMailRequest> request);
         Task<Response> SendNewDirectNowCommand(Request<global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO> request);
         Task<Response> SendNewDirectNowCommand(global::TaldaLia.Bradefen.WebServices.Entities.DirectNow.DirectNowCommandDTO request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO>> SetCheckResultToSuccess(Request request, List<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.MonCheckDeviceResultDTO> data);
@@ -624,7 +624,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionResponseDTO>> GetAssetManagementFolderPermissionByFilter(Request<global::Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementFolderPermissionFilter> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteConnectionDTO>> GetAllRemoteConnections(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.AddressContactDTO>> GetAddressContactsFromCustomer(Request<int> request);
-        Task<Response<global::Bradefen.Interfaces.Bitdefender.GDataEulaAccepted>> GetGDataEulaAccepted(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataEulaAccepted>> GetGDataEulaAccepted(Request request);
         Task<Response<global::Bradefen.Interfaces.Events.AssetManagementEventlogSeverityCountObject>> GetAssetManagementEventlogSeverityCount(Request<global::Bradefen.Interfaces.Events.AssetManagementEventlogFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> GetAssetManagmenetEventlogDescriptionsByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> SaveOrUpdateAssetManagmenetEventlogDescriptions(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.Administration.AssetManagement.AssetManagementEventlogDescriptionDTO>> request);

@@ -2,17 +2,17 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 {
-    public class AssetManagementVLanDTO
+    public class AssetManagementVLanDTO : TaldaLia.Bradefen.WebServices.Entities.BaseDTO
     {
         public int? CustomerSiteI3D { get; set; }
 
         public int I3D { get; set; }
 
-        public object LowerIP { get; set; }
+        public string LowerIP { get; set; }
 
         public string Name { get; set; }
 
-        public object UpperIP { get; set; }
+        public string UpperIP { get; set; }
 
         public List<AssetManagementVLanDTO> ObjectToList()
         {

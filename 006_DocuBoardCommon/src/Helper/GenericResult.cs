@@ -289,6 +289,33 @@ namespace DocuBoard.Common.Helper
 		{
 			return new Result<T> { IsError = true, Message = failure.Message, Exception = failure.Exception, ExitCode = failure.ExitCode };
 		}
+		/// <summary>
+		/// No answer came at all: an error with the given text, kept apart from FromException.
+		/// </summary>
+		public static Result<T> FromNull(string message) => new Result<T> { IsError = true, Message = message };
+
+		/// <summary>
+		/// An error result from a failed call's fault message.
+		/// </summary>
+		public static Result<T> FromException(string message) => AsError(message);
+
+		/// <summary>
+		/// A successful result with the first item of an answer's data set.
+		/// </summary>
+		public static Result<T> FromDataset(System.Collections.Generic.IEnumerable<T> data) => AsSuccess(data == null ? default(T) : System.Linq.Enumerable.FirstOrDefault(data));
 		#endregion
+
+		/// <summary>
+		/// A result with the web service answer's state and message (and its code on error); the caller sets the data.
+		/// </summary>
+		public Result(Response response) : this(response.Success, response.Message)
+		{
+			ExitCode = response.Success ? (int?)null : response.MessageCode;
+		}
+
+		/// <summary>
+		/// An error result for an item that exists already, with the AlreadyExists status as exit code.
+		/// </summary>
+		public static Result<T> AlreadyExist(string message) => AsError(message, (int)StatusCode.AlreadyExists);
 	}
 }

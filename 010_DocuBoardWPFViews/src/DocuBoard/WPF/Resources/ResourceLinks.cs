@@ -335,6 +335,11 @@ namespace DocuBoard.WPF.Resources
         }
 
 
+        /// <summary>
+        /// Address of the loading animation that views show while they wait.
+        /// </summary>
+        public static string LoaderAnimationGif => CreateUri("LoaderAnimation.gif").ToString();
+
         public static Uri WinGetIcon
         {
             get { return CreateUri(beltetra.iid.bwj()); }
@@ -3359,6 +3364,15 @@ namespace DocuBoard.WPF.Resources
         {
             get { return CreateUri(beltetra.iid.CbC()); }
         }
+
+        // The 16px icons of the SupRemo time line rows (SupremoTimeLineOverview.xaml).
+        public static Uri Supremo16 => SupRemoLogoImage;
+
+        public static Uri User16 => AdUser;
+
+        public static Uri Computer16 => SquidInkWorkstation;
+
+        public static Uri Customer16 => Customer;
 
         public static Uri TeamViewerLogoImage
         {
