@@ -46,3 +46,8 @@ namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
 namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Util { }
+namespace DocuBoard.WPF.Views.Customer { }
+namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice { }
+namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment { }
+namespace DocuBoard.WPF.Views.WinUpdates.Views.ExceptionRules { }
+namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DeviceOverview.UpdateJobScheduleDialog { }

@@ -132,6 +132,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 
 #nullable disable
 
+		public static string Name => LocalizedStrings.Monitoring_CheckResultsDashbord_Title;
+
 		public CheckResultsDashboardViewModel(IMonitoringCheckService monitoringCheckService,
 			ICustomerService customerService, IWindowManager windowManager, ILocalInformationStorageService storageService,
 			ICustomerSiteService customerSiteService,
@@ -795,7 +797,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 					{
 						Tabs.Remove(tabItem);
 
-						var settings = _localInformationStorageService.LoadLocalInformation<LocalMonitoringDashboardCollection>(null);
+						var settings = _localInformationStorageService.LoadLocalInformation<LocalMonitoringDashboardCollection>();
 						settings.LocalMonitoringDashboards.RemoveWhere(x => x.LayoutKey == tabItem.ViewModel.LayoutKey);
 						_localInformationStorageService.SaveLocalInformation(settings);
 
@@ -1110,7 +1112,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 				{
 					Tabs.Remove(tabItem);
 
-					var settings = _localInformationStorageService.LoadLocalInformation<LocalMonitoringDashboardCollection>(null);
+					var settings = _localInformationStorageService.LoadLocalInformation<LocalMonitoringDashboardCollection>();
 					settings.LocalMonitoringDashboards.RemoveWhere(x => x.LayoutKey == tabItem.ViewModel.LayoutKey);
 					_localInformationStorageService.SaveLocalInformation(settings);
 
