@@ -29,7 +29,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public BradefenObjectKindNumeric? TertTargetType { get; set; }
 
-        public int UserI3D { get; set; }
+        public int? UserI3D { get; set; }
 
         public int WebAccountI3D { get; set; }
     }

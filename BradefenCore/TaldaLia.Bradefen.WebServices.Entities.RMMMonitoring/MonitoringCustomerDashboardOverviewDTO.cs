@@ -27,7 +27,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public string DeviceClass { get; set; }
 
-        public int? DeviceI3D { get; set; }
+        public int DeviceI3D { get; set; }
 
         public string DeviceName { get; set; }
 

@@ -1425,5 +1425,32 @@ namespace DocuBoard.WPF.Resources {
                 return ResourceManager.GetString("warning", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Zuweisung ähnelt.
+        /// </summary>
+        public static string MonEditCheckBundleAssignmentViewModel_Load_Assignement {
+            get {
+                return ResourceManager.GetString("MonEditCheckBundleAssignmentViewModel_Load_Assignement", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Verwaltungseinstellungen ähnelt.
+        /// </summary>
+        public static string MonEditCheckBundleAssignmentViewModel_Load_ManagementSettings {
+            get {
+                return ResourceManager.GetString("MonEditCheckBundleAssignmentViewModel_Load_ManagementSettings", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Admin ähnelt.
+        /// </summary>
+        public static string MonEventlogDashboardViewModel_Restart_Admin {
+            get {
+                return ResourceManager.GetString("MonEventlogDashboardViewModel_Restart_Admin", resourceCulture);
+            }
+        }
     }
 }

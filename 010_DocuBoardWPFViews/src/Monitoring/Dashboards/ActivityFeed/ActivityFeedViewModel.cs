@@ -164,7 +164,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
 
                 NotifyOfPropertyChange(() => EntriesPerPage);
                 CurrentPage = 1;
-                _ = Reload();
+                var _ = Reload();
                 NotifyOfPropertyChange(() => CurrentPageText);
             }
         }
@@ -276,7 +276,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
 
         private void RefreshActivityFeed()
         {
-            _ = Reload();
+            var _ = Reload();
         }
 
         private BradefenObjectKindNumeric _type;
@@ -598,14 +598,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
 		public void Next()
         {
             CurrentPage++;
-            _ = Reload();
+            var _ = Reload();
             NotifyOfPropertyChange(() => CurrentPageText);
         }
 
         public void Previous()
         {
             CurrentPage--;
-            _ = Reload();
+            var _ = Reload();
             NotifyOfPropertyChange(() => CurrentPageText);
         }
 
