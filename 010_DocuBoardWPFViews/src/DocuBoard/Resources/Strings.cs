@@ -1,7 +1,7 @@
 namespace DocuBoard.Resources
 {
     /// <summary>
-    /// Realm names that stand for no domain: users known by their e-mail address and workgroup users.
+    /// Realm names that stand for no domain (users known by their e-mail address, workgroup users) and texts of the monitoring views.
     /// </summary>
     public static class Strings
     {
@@ -10,5 +10,19 @@ namespace DocuBoard.Resources
         public const string WORKGROUP_Domain = "WORKGROUP";
 
         public const string PatchManagement = "Patch Management";
+
+        public const string UpdateManager_Sandbox_does_not_exist = "Sandbox does not exist";
+
+        public const string CustomerResultsOverviewViewModel_StartDirectNowPlusConnection_StartForward = "startforward:";
+
+        public const string MonDeviceTreeItemViewModel_IsWindowsClass_Windows = "Windows";
+
+        public const string MonDeviceTreeItemViewModel_IsWindowsClass_WindowsServer = "Windows Server";
+
+        public const string MonDeviceTreeItemViewModel_IsWindowsClass_Server = "Server";
+
+        public const string MonDeviceTreeItemViewModel_IsWindowsClass_NAS = "NAS";
+
+        public const string MonDeviceTreeItemViewModel_IsWindowsClass_Router = "Router";
     }
 }

@@ -39,6 +39,7 @@ using DocuBoard.DataObjects.Entities;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Abstractions;
 using DocuBoard.WPF.Implementations;
+using DocuBoard.Resources;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Monitoring.Checks;

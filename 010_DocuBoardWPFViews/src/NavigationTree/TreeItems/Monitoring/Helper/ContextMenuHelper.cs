@@ -18,6 +18,7 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using DocuBoard.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
