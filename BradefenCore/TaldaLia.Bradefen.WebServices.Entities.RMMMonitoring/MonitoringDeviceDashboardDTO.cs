@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class MonitoringDeviceDashboardDTO
     {
-        public int CheckI3D { get; set; }
+        public int? CheckI3D { get; set; }
 
         public int CustomerI3D { get; set; }
 
@@ -16,7 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public string DeviceClass { get; set; }
 
-        public int? DeviceI3D { get; set; }
+        public int DeviceI3D { get; set; }
 
         public string DeviceName { get; set; }
 
