@@ -46,7 +46,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
         /// <param name="loadCheckTrendAction">
         /// An action to load the Diagram for Check Trend.
         /// </param>
-        public CheckWithResult(Action<CheckWithResult> loadCheckTrendAction)
+        public CheckWithResult(Action<CheckWithResult> loadCheckTrendAction = null)
         {
             // The flag starts false so the output panel stays hidden until a caller sets it.
             HasSelfHealingOutput = false;
