@@ -31,6 +31,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed
 
         public int? UserI3D { get; set; }
 
-        public int WebAccountI3D { get; set; }
+        public int? WebAccountI3D { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class MonitoringCustomerDashboardOverviewDTO
     {
-        public int BundleI3D { get; set; }
+        public int? BundleI3D { get; set; }
 
         public string BundleName { get; set; }
 

@@ -24,5 +24,9 @@ namespace DocuBoard.Resources
         public const string MonDeviceTreeItemViewModel_IsWindowsClass_NAS = "NAS";
 
         public const string MonDeviceTreeItemViewModel_IsWindowsClass_Router = "Router";
+
+        public const string ContextMenuHelper_InstallSupRemoRemoteAgent_Selected_device_information_for_installing_supremo_configuration_is_null = "Selected device information for installing supremo configuration is null";
+
+        public const string ContextMenuHelper_InstallSupRemoRemoteAgent_Loaded_asset_managment_device_information_has_data_corruption_some_relevant_infromation_are_null = "Loaded asset managment device information has data corruption, some relevant infromation are null";
     }
 }

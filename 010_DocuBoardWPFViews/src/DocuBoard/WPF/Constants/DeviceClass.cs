@@ -6,5 +6,9 @@ namespace DocuBoard.WPF.Constants
     public static class DeviceClass
     {
         public const string IGEL = "IGEL";
+
+        public const string Server = "Server";
+
+        public const string Workstation = "Workstation";
     }
 }

@@ -22,6 +22,7 @@ using DocuBoard.WPF.Views.Monitoring.Dashboards.Device;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using Bradefen.Controls.Loading;
+using DocuBoard.WPF.Constants;
 
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Jobs
