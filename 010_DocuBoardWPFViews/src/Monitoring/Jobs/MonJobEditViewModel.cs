@@ -59,6 +59,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using Manager = Zenvirix.MVVM.Util.Implementations.Manager;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs
 {
