@@ -14,5 +14,11 @@ namespace Bradefen.Data.WebServices.DocuBoard.AntiVirus {
 		public int ProductState { get; set; }
 
 		public DateTime? QuickScanStartTime { get; set; }
+
+		/// <summary>The Security Center product state: its second nibble from the top is 1 while the product is on.</summary>
+		public bool GetIsEnabled() => ((ProductState >> 12) & 0xF) == 1;
+
+		/// <summary>The Security Center product state: its low byte is 0 while the signatures are up to date.</summary>
+		public bool GetIsUpToDate() => (ProductState & 0xFF) == 0;
 	}
 }

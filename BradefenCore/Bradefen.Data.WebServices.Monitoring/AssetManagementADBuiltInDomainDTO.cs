@@ -8,7 +8,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Creationtime { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 

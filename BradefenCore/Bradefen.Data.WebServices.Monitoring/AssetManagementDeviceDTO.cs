@@ -41,7 +41,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public bool IsOnline { get; set; }
 
-		public bool IsSystemCralwerInstalled { get; set; }
+		public bool? IsSystemCralwerInstalled { get; set; }
 
 		public DateTime LastActionDate { get; set; }
 

@@ -53,5 +53,17 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public string SystemDrive { get; set; }
 
 		public string Version { get; set; }
+
+		public string Architecture { get; set; }
+
+		public string DisplayNameWithServicePack { get; set; }
+
+		public string Manufacturer { get; set; }
+
+		public string OSLicenseKey { get; set; }
+
+		public string OSSerialNumber { get; set; }
+
+		public string UpdateState { get; set; }
 	}
 }

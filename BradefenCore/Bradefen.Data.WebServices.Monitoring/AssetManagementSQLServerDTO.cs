@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementSQLServerDTO {
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 

@@ -2,7 +2,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVMHostDTO {
 		public global::System.Collections.Generic.List<AssetManagementVMMachineDTO> AssetManagementVMMachineList { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 

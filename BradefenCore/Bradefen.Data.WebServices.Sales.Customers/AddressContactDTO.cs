@@ -19,5 +19,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 		public ContactSalutationDTO Salutation { get; set; }
 
 		public int Status { get; set; }
+
+		public string FullName() => (Firstname + " " + Lastname).Trim();
 	}
 }

@@ -1,5 +1,11 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public class AddressDTO {
-		public object Street { get; set; }
+		public string Street { get; set; }
+
+		public string Zip { get; set; }
+
+		public string City { get; set; }
+
+		public string ZipAndCity() => (Zip + " " + City).Trim();
 	}
 }

@@ -161,6 +161,7 @@ namespace Bradefen.Interfaces {
 		AssetManagementDnsDevice,
 		AssetManagementBackupTool,
 		AssetManagementEvtetoDevice,
-		AssetManagementHyperVDevice
+		AssetManagementHyperVDevice,
+		AssetManagementDhcpServer
 	}
 }

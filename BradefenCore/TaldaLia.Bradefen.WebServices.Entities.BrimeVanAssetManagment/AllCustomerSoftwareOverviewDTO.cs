@@ -2,5 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
 {
     public class AllCustomerSoftwareOverviewDTO
     {
+
+        public int? CustomerSiteI3D { get; set; }
     }
 }

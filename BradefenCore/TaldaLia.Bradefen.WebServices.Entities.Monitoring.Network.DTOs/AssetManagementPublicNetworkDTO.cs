@@ -12,5 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
         {
             return new List<AssetManagementPublicNetworkDTO> { this };
         }
+
+        public List<AssetManagementPublicNetworkIPDTO> NetworkIPs { get; set; }
     }
 }

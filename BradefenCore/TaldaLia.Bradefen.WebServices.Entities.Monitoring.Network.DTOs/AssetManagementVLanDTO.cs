@@ -18,5 +18,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
         {
             return new List<AssetManagementVLanDTO> { this };
         }
+
+        public List<AssetManagementVLanIPDTO> VLanIPs { get; set; }
     }
 }

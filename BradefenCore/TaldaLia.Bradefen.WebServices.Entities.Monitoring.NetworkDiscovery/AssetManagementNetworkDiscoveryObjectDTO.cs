@@ -27,5 +27,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery
         public string Note { get; set; }
 
         public string Vendor { get; set; }
+
+        public int? CustomerSiteI3D { get; set; }
     }
 }

@@ -187,22 +187,22 @@ namespace DocuBoard.WPF.Views.DataExplorer.SnmpDevices
 
             // A custom device name takes precedence over the reported name, but only if it holds
             // non-whitespace text.
-            Name = string.IsNullOrWhiteSpace(snmpDetail.CustomDeviceName) ? snmpDetail.DeviceName.Substitute(Common.Constants.MissingPermission) :
+            Name = string.IsNullOrWhiteSpace(snmpDetail.CustomDeviceName) ? snmpDetail.DeviceName.Substitute(DocuBoard.Common.Constants.MissingPermission) :
                 snmpDetail.CustomDeviceName;
             SerialNumber = snmpDetail.SerialNumber;
 
-            IPAddress = snmpDetail.IPAddress.Substitute(Common.Constants.MissingPermission);
-            DeviceType = snmpDetail.DeviceType.Substitute(Common.Constants.MissingPermission);
+            IPAddress = snmpDetail.IPAddress.Substitute(DocuBoard.Common.Constants.MissingPermission);
+            DeviceType = snmpDetail.DeviceType.Substitute(DocuBoard.Common.Constants.MissingPermission);
             // A non-empty custom device type replaces the reported type, mirroring the name rule.
             if(string.IsNullOrWhiteSpace(snmpDetail.CustomDeviceType) == false)
             {
-                DeviceType = snmpDetail.CustomDeviceType.Substitute(Common.Constants.MissingPermission);
+                DeviceType = snmpDetail.CustomDeviceType.Substitute(DocuBoard.Common.Constants.MissingPermission);
             }
 
-            DeviceOID = snmpDetail.DeviceOID.Substitute(Common.Constants.MissingPermission);
+            DeviceOID = snmpDetail.DeviceOID.Substitute(DocuBoard.Common.Constants.MissingPermission);
 
-            Description = snmpDetail.Description.Substitute(Common.Constants.MissingPermission);
-            Location = snmpDetail.Location.Substitute(Common.Constants.MissingPermission);
+            Description = snmpDetail.Description.Substitute(DocuBoard.Common.Constants.MissingPermission);
+            Location = snmpDetail.Location.Substitute(DocuBoard.Common.Constants.MissingPermission);
 
             // Order matters: HTTP, then HTTPS, then the others, and the first entry becomes the
             // selected protocol.
