@@ -1,5 +1,3 @@
-using System;
-
 namespace DocuBoard.WPF.Extensions
 {
     /// <summary>
@@ -7,6 +5,6 @@ namespace DocuBoard.WPF.Extensions
     /// </summary>
     public static class EnumDescriptionExtensions
     {
-        public static string GetDescription(this Enum value) => Bradefen.Core.Extensions.EnumExtensions.GetDescription(value);
+        public static string GetDescription(this System.Enum value) => Bradefen.Core.Extensions.EnumExtensions.GetDescription(value);
     }
 }
