@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public class CustomerPreviewDTO {
-		public object DefaultAddress { get; set; }
+		public AddressDTO DefaultAddress { get; set; }
 
 		public int I3D { get; set; }
 
@@ -10,6 +10,6 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public static object PropertyNames { get; set; }
 
-		public int Status { get; set; }
+		public Bradefen.Interfaces.Administration.UserStatus Status { get; set; }
 	}
 }

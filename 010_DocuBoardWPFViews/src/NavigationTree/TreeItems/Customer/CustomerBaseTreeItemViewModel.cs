@@ -20,7 +20,7 @@ public abstract class CustomerBaseTreeItemViewModel : TreeItemViewModel
     /// customerSiteI3D is null at customer level and set when the domain node sits under a specific
     /// site.
     /// </summary>
-    protected void AddCustomerBaseTreeItems(int customerI3D, int? customerSiteI3D)
+    protected void AddCustomerBaseTreeItems(int customerI3D, int? customerSiteI3D = null)
     {
         DomainTreeItemViewModel domainTreeItemViewModel = IoC.Get<DomainTreeItemViewModel>();
         domainTreeItemViewModel.Initialize(customerI3D, customerSiteI3D);

@@ -184,7 +184,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer
 
         private async void CreateReport()
         {
-            await _reportManager.CreateAndShowReport(Customer, group: ReportGroupFilter.Customer);
+            await _reportManager.CreateAndShowReport(Customer, reportGroupFilter: ReportGroupFilter.Customer);
         }
 
         private void ShowCustomerInformation()

@@ -153,7 +153,7 @@ public class DocumentationPageTreeItemViewModel : TreeItemViewModel,
 
     public Task HandleAsync(OnDocumentationPageCreated message, System.Threading.CancellationToken token)
     {
-        if (message.DocumentationPage.ParentType != Bradefen.Interfaces.Documentation.DocumentationPageType.DokuDocument)
+        if (message.DocumentationPage.ParentType != TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage)
             return Task.CompletedTask;
 
         // Only creations directly under this page are handled here; other nodes receive the same
@@ -204,7 +204,7 @@ public class DocumentationPageTreeItemViewModel : TreeItemViewModel,
 
         // Re-sorting runs only when the message carries at least one direct child of this page; a
         // message that only renames this page stops after updating DocumentationPage.
-        if (message.Pages.Any(x => x.ParentType == Bradefen.Interfaces.Documentation.DocumentationPageType.DokuDocument && x.ParentI3D == DocumentationPage.I3D))
+        if (message.Pages.Any(x => x.ParentType == TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage && x.ParentI3D == DocumentationPage.I3D))
         {
             var children = Children.OfType<DocumentationPageTreeItemViewModel>().ToList();
             children.ForEach(x =>

@@ -41,7 +41,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation
         {
             // Subscribing on the published thread lets HandleAsync touch Children directly, so a
             // creation event must be published from the UI thread.
-            EventAggregator.SubscribeOnPublishedThread(this);
+            _eventAggregator.SubscribeOnPublishedThread(this);
             
             Image = new BitmapImage(DocuBoard.WPF.Resources.ResourceLinks.DocumentationRoot16);
 

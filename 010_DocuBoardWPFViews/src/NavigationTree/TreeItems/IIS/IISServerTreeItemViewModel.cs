@@ -28,12 +28,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using Constants = DocuBoard.WPF.Helpers.Constants;
 using LocalizedStrings = DocuBoard.WPF.Resources.LocalizedStrings;
 using ResourceLinks = DocuBoard.WPF.Resources.ResourceLinks;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
 {
+	using Constants = DocuBoard.WPF.Helpers.Constants;
+
 	/// <summary>
 	/// Tree node for one inventoried IIS server. Its children are a comment root, a custom category
 	/// root and a document root, followed by one node per website.

@@ -20,8 +20,8 @@ namespace Bradefen.Controls.Documentation.Add
         private IDocumentationPageDocumentation _documentation;
         private bool _isTemplate;
         private int _customerI3D;
-        private DocumentationPage _currentPage;
-        private DocumentationPage _parentPage;
+        private DocumentationPageOverview _currentPage;
+        private DocumentationPageOverview _parentPage;
         private int _childCount;
         private int _parentChildCount;
 
@@ -64,7 +64,7 @@ namespace Bradefen.Controls.Documentation.Add
         public DelegateCommand CancelCommand { get; }
 
         public AddDocumentationPageViewModel Initialize(IDocumentationPageDocumentation documentation, bool isTemplate, int customerI3D,
-            DocumentationPage currentPage = null, DocumentationPage parentPage = null, int childCount = 0, int parentChildCount = 0)
+            DocumentationPageOverview currentPage = null, DocumentationPageOverview parentPage = null, int childCount = 0, int parentChildCount = 0)
         {
             _documentation = documentation;
             _isTemplate = isTemplate;

@@ -1,0 +1,9 @@
+namespace Bradefen.Interfaces.Administration {
+	/// <summary>
+	/// Whether an account (customer, user) is in use.
+	/// </summary>
+	public enum UserStatus {
+		Inactive,
+		Active
+	}
+}
