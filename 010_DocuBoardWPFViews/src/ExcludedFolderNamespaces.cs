@@ -39,7 +39,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
 namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
 namespace DocuBoard.WPF.Views.Settings.Design { }
 namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
-namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }

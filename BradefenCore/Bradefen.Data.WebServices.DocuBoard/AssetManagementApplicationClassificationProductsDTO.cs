@@ -4,6 +4,6 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public bool IsDsgvoRelevant { get; set; }
 
-		public object Product { get; set; }
+		public string Product { get; set; }
 	}
 }

@@ -5,5 +5,11 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 		public string Description { get; set; }
 
 		public string ShortSign { get; set; }
+
+		public int I3D { get; set; }
+
+		public int? Parent { get; set; }
+
+		public int SortOrder { get; set; }
 	}
 }

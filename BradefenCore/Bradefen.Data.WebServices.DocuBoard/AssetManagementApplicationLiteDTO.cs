@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.DocuBoard {
 	public class AssetManagementApplicationLiteDTO {
-		public object DisplayName { get; set; }
+		public string DisplayName { get; set; }
 
 		public string Publisher { get; set; }
 	}

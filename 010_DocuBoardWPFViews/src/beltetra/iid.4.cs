@@ -83,6 +83,8 @@ namespace beltetra
         public static string Gz() => antn[675] ?? anto(675, 0, 0);
         public static string gb() => antn[679] ?? anto(679, 0, 0);
         public static string ge() => antn[685] ?? anto(685, 0, 0);
+        public static string gu() => antn[717] ?? anto(717, 0, 0);
+        public static string gV() => antn[718] ?? anto(718, 0, 0);
         public static string Hr() => antn[763] ?? anto(763, 0, 0);
         public static string Hx() => antn[775] ?? anto(775, 0, 0);
         public static string iC() => antn[888] ?? anto(888, 0, 0);

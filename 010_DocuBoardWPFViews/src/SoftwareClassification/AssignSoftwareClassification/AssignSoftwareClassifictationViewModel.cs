@@ -43,7 +43,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification.AssignSoftwareClassificatio
             {
                 _messageManager.Show(LocalizedStrings
                     .AssignSoftwareClassifictationViewModel_Initialize_FolgenderFehlerIstBeimLadenDerKlassifizierungenAufgetreten
-                    + LocalizedStrings.er() + getClassificationsResult.Message, LocalizedStrings.Ba());
+                    + beltetra.iid.er() + getClassificationsResult.Message, beltetra.iid.Ba());
                 return;
             }
 
@@ -81,7 +81,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification.AssignSoftwareClassificatio
                 // Skipping equal values avoids a redundant change notification to the bound list.
                 if (Equals(value, _classifications)) return;
                 _classifications = value;
-                NotifyOfPropertyChange(LocalizedStrings.gu());
+                NotifyOfPropertyChange(beltetra.iid.gu());
             }
         }
 
@@ -93,7 +93,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification.AssignSoftwareClassificatio
                 // Re-selecting the current item raises no notification.
                 if (Equals(value, _selectedClassification)) return;
                 _selectedClassification = value;
-                NotifyOfPropertyChange(LocalizedStrings.gV());
+                NotifyOfPropertyChange(beltetra.iid.gV());
             }
         }
 
