@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int CustomerContractNumber { get; set; }
 
-		public int CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 

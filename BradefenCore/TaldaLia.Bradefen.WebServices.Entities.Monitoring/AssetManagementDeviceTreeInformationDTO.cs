@@ -61,7 +61,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public object LastSeen { get; set; }
 
-        public object LastUpdate { get; set; }
+        public DateTime? LastUpdate { get; set; }
 
         public object LastUser { get; set; }
 

@@ -46,7 +46,7 @@ namespace DocuBoard.WPF.Views.RatingWizard.Details
 			SupportsSSH    = device.IsSSHEnabled;
 			SupportsTelnet = device.IsTelnetEnabled;
 
-			var result = await _snmpService.GetAllAssetManagementSnmpOidClassBySnmpDetailId(device.I3D);
+			var result = await _snmpService.GetAllAssetManagementSnmpOidClassBySnmpDetailId(device.I3D, default);
 
 			// A null Data gives an empty grid rather than an exception.
 			OidValues = new BindableCollection<AssetManagementSNMPOidClassDTO>(result.Data.EmptyIfNull());
