@@ -1,9 +1,15 @@
-namespace Bradefen.Host.RestRequests {
-	public enum GetAssetManagementDeviceByIdentifierRequest {
-		CustomerI3D,
-		SortOrderColumn,
-		SearchValue,
-		TpmModuleOnly,
-		ObjectToList
-	}
+using Bradefen.Host.Messages;
+
+namespace Bradefen.Host.RestRequests
+{
+    public class GetAssetManagementDeviceByIdentifierRequest : Request
+    {
+        public int CustomerI3D { get; set; }
+
+        public string SortOrderColumn { get; set; }
+
+        public string SearchValue { get; set; }
+
+        public bool TpmModuleOnly { get; set; }
+    }
 }

@@ -18,11 +18,45 @@ namespace Simple.DotNMap
     public class host
     {
         /// <summary>
-        /// What nmap found for the host: its addresses and the operating system guess.
+        /// The host's first address (nmap writes the IP address first); further ones are skipped.
         /// </summary>
-        [XmlElement("address", typeof(address))]
+        [XmlElement("address")]
+        public address address { get; set; }
+
+        /// <summary>
+        /// What nmap found for the host: its ports and the operating system guess.
+        /// </summary>
         [XmlElement("os", typeof(os))]
+        [XmlElement("ports", typeof(ports))]
         public object[] Items { get; set; }
+    }
+
+    public class ports
+    {
+        [XmlElement("port")]
+        public port[] port { get; set; }
+    }
+
+    public class port
+    {
+        [XmlAttribute]
+        public string portid { get; set; }
+
+        public state state { get; set; }
+
+        public service service { get; set; }
+    }
+
+    public class state
+    {
+        [XmlAttribute("state")]
+        public string state1 { get; set; }
+    }
+
+    public class service
+    {
+        [XmlAttribute]
+        public string name { get; set; }
     }
 
     public class address
