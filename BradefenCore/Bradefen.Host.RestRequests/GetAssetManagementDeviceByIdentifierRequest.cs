@@ -1,15 +1,14 @@
-using Bradefen.Host.Messages;
+namespace Bradefen.Host.RestRequests {
+	/// <summary>
+	/// Asks for the asset management devices of a customer, searched and sorted by a column.
+	/// </summary>
+	public class GetAssetManagementDeviceByIdentifierRequest {
+		public int CustomerI3D { get; set; }
 
-namespace Bradefen.Host.RestRequests
-{
-    public class GetAssetManagementDeviceByIdentifierRequest : Request
-    {
-        public int CustomerI3D { get; set; }
+		public string SortOrderColumn { get; set; }
 
-        public string SortOrderColumn { get; set; }
+		public string SearchValue { get; set; }
 
-        public string SearchValue { get; set; }
-
-        public bool TpmModuleOnly { get; set; }
-    }
+		public bool TpmModuleOnly { get; set; }
+	}
 }
