@@ -36,7 +36,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resource
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
-namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }

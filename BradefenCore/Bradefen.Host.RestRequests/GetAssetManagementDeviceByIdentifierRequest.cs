@@ -1,4 +1,7 @@
 namespace Bradefen.Host.RestRequests {
+	/// <summary>
+	/// Asks for the asset management devices of a customer, searched and sorted by a column.
+	/// </summary>
 	public class GetAssetManagementDeviceByIdentifierRequest {
 		public int CustomerI3D { get; set; }
 
