@@ -35,6 +35,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
 
         private readonly HttpClient _httpClient;
 
+        /// <summary>
+        /// The ticket of the session's last successful login; a request built without a ticket is sent with it.
+        /// </summary>
+        private static string _sessionTicket;
+
         public BradefenWebService(string url) : this(url, null)
         {
         }
@@ -126,6 +131,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
                 ["ResultType"] = ResultTypeName(typeof(T))
             };
 
+            if (message["Arguments"].FirstOrDefault() is JObject first && string.IsNullOrEmpty((string)first["Ticket"]) && _sessionTicket != null)
+            {
+                first["Ticket"] = _sessionTicket;
+            }
+
             var mediaType = (contentType ?? ContentType.JSON).MediaType;
             using (var content = new StringContent(message.ToString(Formatting.None), Encoding.UTF8, mediaType))
             using (var httpResponse = await _httpClient.PostAsync(Url + "/" + methodCall.Method.Name, content, cancellationToken).ConfigureAwait(false))
@@ -136,7 +146,13 @@ namespace TaldaLia.Bradefen.WebServices.Connections
                     throw new BradefenWebServiceException(methodCall.Method.Name, httpResponse.StatusCode, httpResponse.ReasonPhrase);
                 }
 
-                return JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+                var answer = JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+                if (answer is Response<string> login && methodCall.Method.Name == "Login" && login.Status == StatusCode.OK)
+                {
+                    _sessionTicket = login.Result.FirstOrDefault();
+                }
+
+                return answer;
             }
         }
 

@@ -1,0 +1,228 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Bradefen.BusinessLogic.DocuBoard;
+using Bradefen.Data.WebServices.Administration.FileManagement;
+using Bradefen.Data.WebServices.DocuBoard;
+using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Monitoring.Helper;
+using Bradefen.Data.WebServices.Monitoring.Partners;
+using Bradefen.Data.WebServices.Monitoring.Processes;
+using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.Bradefen.DeviceManagement;
+using DocuBoard.Contracts.Bradefen.Documentation;
+using DocuBoard.Contracts.Bradefen.DriverDepot;
+using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
+using DocuBoard.Contracts.Bradefen.NMap;
+using DocuBoard.Contracts.Bradefen.RMMAgent;
+using DocuBoard.Contracts.Inventory;
+using DocuBoard.Contracts.NetworkManagement;
+using DocuBoard.Tests.Connection;
+using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
+using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
+using TaldaLia.Bradefen.WebServices.Entities.NMap;
+using TaldaLia.Bradefen.WebServices.Entities.ServerRack;
+using TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement;
+using TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot;
+using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
+using Xunit;
+
+namespace DocuBoard.Tests.BL
+{
+    /// <summary>
+    /// Jobs 8-27: the inventory tree's reads and documentation saves.
+    /// </summary>
+    public class InventoryTreeJobTests : BlTestBase
+    {
+        public InventoryTreeJobTests(BradefenServerFixture fixture) : base(fixture)
+        {
+        }
+
+        [Fact]
+        public async Task Job08_CustomerSearchAsksTheServer()
+        {
+            var found = await Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys(null);
+
+            Assert.True(found.IsSuccess, found.Message);
+            Assert.Equal(new[] { "Search" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job09_AllCustomersDeviceOverview()
+        {
+            var overview = await Get<IInventoryAllCustomersDashboardService>().GetAllCustomerDevicesOverview(new InventoryAllCustomerDevicesListFilter());
+
+            Assert.True(overview.IsSuccess, overview.Message);
+            Assert.Equal(new[] { "GetAllCustomerDevices" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job10_CustomerDashboardReadsTheActiveDevices()
+        {
+            var devices = await Get<IAssetManagementServerService>().GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter());
+
+            Assert.True(devices.IsSuccess, devices.Message);
+            Assert.Equal(new[] { "GetAllActiveAssetManagementDevicesFromCustomer" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job11_DeviceDashboardReadsTheOperatingSystems()
+        {
+            var os = await Get<IAssetManagementServerService>().GetAllAssetManagementOs(7);
+
+            Assert.True(os.IsSuccess, os.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job12_FastInventoryAndScriptJobReachTheServer()
+        {
+            var fast = await Get<IRMMAgentTasksService>().FastInventory(new RMMAgentTasksFilter { MonitoringAgentId = "agent" });
+            await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest() });
+
+            Assert.True(fast.IsSuccess, fast.Message);
+            Assert.Equal(new[] { "FastInventory", "SaveOrUpdateMonJobs" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job13_DevicesMoveToAnotherCustomer()
+        {
+            var moved = await Get<IDeviceManagementService>().MoveDevicesToDifferentCustomer(new MoveDevicesToDifferentCustomerRequest { DeviceI3Ds = new List<int> { 3 }, NewCustomerI3D = 9 });
+
+            Assert.True(moved.IsSuccess, moved.Message);
+            Assert.Equal(new[] { "MoveDevicesToDifferentCustomer" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job14_RoleServersOfACustomer()
+        {
+            var servers = await Get<IAssetManagementSqlServerService>().GetAllAssetManagementSqlServerByCustomer(4);
+
+            Assert.True(servers.IsSuccess, servers.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job15_SnmpDriverVersionIsSaved()
+        {
+            var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriverVersion(new AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest { Version = "1.2" });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(new[] { "SaveOrUpdateDriverDepotDriverVersion" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job16_VlansAreSavedAndComeBack()
+        {
+            var saved = await Get<IAssetManagementNetworkService>().SaveOrUpdateVLans(new List<AssetManagementVLanDTO> { new AssetManagementVLanDTO { Name = "Büro" } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Büro", saved.Data.Single().Name);
+            Assert.NotEqual(0, saved.Data.Single().I3D);
+        }
+
+        [Fact]
+        public async Task Job17_DocumentIsAddedToADirectory()
+        {
+            var added = await Get<IBradefenDirectoryService>().AddDocumentToDirectory(new AddDocumentToDirectoryRequest { Filename = "plan.pdf" });
+
+            Assert.True(added.IsSuccess, added.Message);
+            Assert.Equal(new[] { "AddDocumentToDirectory" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job18_DocumentationPagesAreSaved()
+        {
+            var saved = await Get<IDocumentationService>().SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Netz" } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Netz", saved.Data.Single().Name);
+        }
+
+        [Fact]
+        public async Task Job19_TemplatesAreImported()
+        {
+            var imported = await Get<IDocumentationService>().ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
+
+            Assert.True(imported.IsSuccess, imported.Message);
+            Assert.Equal(new[] { "ImportDocumentationPages" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job20_ServerRackCategoriesAreSaved()
+        {
+            var saved = await Get<IServerRackService>().SaveOrUpdateServerRackTreeCategories(new List<ServerRackTreeCategoryDTO> { new ServerRackTreeCategoryDTO() });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(new[] { "ServerRackTreeCategorySaveMultiple" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job21_OrgUnitIsSaved()
+        {
+            var saved = await Get<IAssetMangementOrgUnitServerService>().SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 4 });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job22_PartnerIsSaved()
+        {
+            var saved = await Get<IAssetManagementPartnerService>().SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Elektro Nord" });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Elektro Nord", saved.Data.Company);
+        }
+
+        [Fact]
+        public async Task Job23_ProcessIsSaved()
+        {
+            var saved = await Get<IAssetManagementProcessService>().SaveAssetManagementProcessAsync(new AssetManagementProcessDTO());
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job24_CustomFieldDataAndCommentsAreSaved()
+        {
+            var data = await Get<IAssetManagementCustomCategoryService>().SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO() });
+            var comment = await Get<IAssetManagementServerService>().SaveAssetManagementComment(new AssetManagementCommentDTO());
+
+            Assert.True(data.IsSuccess, data.Message);
+            Assert.True(comment.IsSuccess, comment.Message);
+            Assert.Equal(2, Calls.Length);
+        }
+
+        [Fact]
+        public async Task Job25_RatingIsSaved()
+        {
+            var saved = await Get<IAssetManagementDeviceRatingService>().SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { Rating = 4, Comment = "laut" });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(4, saved.Data.Rating);
+        }
+
+        [Fact]
+        public async Task Job26_NetworkScanHosts()
+        {
+            var hosts = await Get<IAssetManagementNetworkScanService>().GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter());
+
+            Assert.True(hosts.IsSuccess, hosts.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job27_SecurityIssuesOfADevice()
+        {
+            var issues = await Get<IAssetMangementSecurityIssuesService>().GetSecurityIssues(new AssetMangementSecurityIssueFilter());
+
+            Assert.True(issues.IsSuccess, issues.Message);
+            Assert.Single(Calls);
+        }
+    }
+}
