@@ -50,8 +50,19 @@ namespace DocuBoard.BL.VariableWizard
             CancellationToken = new();
             Dependencies = new();
             // Falls back to the constructing thread's dispatcher when no WPF Application exists.
-            _applicationDispatcher = Application.Current?.Dispatcher ?? Dispatcher.CurrentDispatcher;
+            _applicationDispatcher = ApplicationDispatcher() ?? Dispatcher.CurrentDispatcher;
         }
+
+        /// <summary>
+        /// The WPF application's dispatcher; null where WPF is absent (the Windows service under Mono has no PresentationFramework).
+        /// </summary>
+        private static Dispatcher ApplicationDispatcher()
+        {
+            try { return CurrentApplicationDispatcher(); } catch (System.IO.FileNotFoundException) { return null; }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static Dispatcher CurrentApplicationDispatcher() => Application.Current?.Dispatcher;
 
         #endregion
 

@@ -41,6 +41,8 @@ namespace DocuBoard.Tests.BL
 
         protected T Get<T>() => _container.Resolve<T>();
 
+        protected void Register(params IRegistration[] registrations) => _container.Register(registrations);
+
         protected ConnectionSettings Settings(string password) => new ConnectionSettings
         {
             WebserviceUrl = Fixture.Url,

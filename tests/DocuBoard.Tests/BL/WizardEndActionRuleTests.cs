@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Castle.DynamicProxy;
+using Castle.MicroKernel.Registration;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.SerializableEndActions;
+using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
+using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
+using DocuBoard.Contracts.Images;
+using DocuBoard.Contracts.Inventory.Contracts;
+using DocuBoard.Contracts.VariableWizard;
+using DocuBoard.Tests.Connection;
+using Bradefen.Interfaces.ScheduledTask;
+using Newtonsoft.Json;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
+using Xunit;
+
+namespace DocuBoard.Tests.BL
+{
+    /// <summary>
+    /// The wizard's end actions (jobs 28-34, 80) as the status page and the Windows service run them.
+    /// </summary>
+    public class WizardEndActionRuleTests : BlTestBase
+    {
+        public WizardEndActionRuleTests(BradefenServerFixture fixture) : base(fixture)
+        {
+            // As 005's ViewModelInstaller registers the end actions; the images (010's ImageService) are not drawn here.
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new NoImage())),
+                     Component.For<DNSInventoryWizardEndAction>().LifestyleTransient());
+        }
+
+        private sealed class NoImage : IInterceptor
+        {
+            public void Intercept(IInvocation invocation)
+            {
+            }
+        }
+
+        private static SerializableEndActionDNS DnsRun(params string[] hosts) => new SerializableEndActionDNS
+        {
+            DNSData = new DNSInventoryWizardData(hosts.ToList()),
+            AdCredentials = new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true)
+        };
+
+        /// <summary>
+        /// Job 31 (DNS): a server whose WMI inventory fails here ends as a warning with the failure;
+        /// the action itself still finishes and nothing is saved.
+        /// </summary>
+        [Fact]
+        public async Task AHostWhoseInventoryFailsEndsAsAWarningAndTheActionFinishes()
+        {
+            var action = Get<DNSInventoryWizardEndAction>();
+            action.SetData(DnsRun("127.0.0.1"));
+
+            await action.RunAction();
+
+            var host = action.PageResult.Parts.Single();
+            Assert.Equal(VariableWizardSuccessState.Warning, host.SuccessState);
+            Assert.False(string.IsNullOrEmpty(host.FinishedMessage));
+            Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.SuccessState);
+            Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// An end action whose work throws ends as an error and the exception reaches the caller.
+        /// </summary>
+        [Fact]
+        public async Task AnEndActionThatThrowsEndsAsAnErrorAndPassesTheExceptionOn()
+        {
+            var action = Get<DNSInventoryWizardEndAction>();
+
+            await Assert.ThrowsAsync<NullReferenceException>(action.RunAction);
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.SuccessState);
+        }
+
+        /// <summary>
+        /// Jobs 34 and 80: a wizard run is stored as a scheduled task and the service restores the end action from it.
+        /// </summary>
+        [Fact]
+        public async Task Job34_AScheduledRunIsStoredAndRestoredAsTheSameEndAction()
+        {
+            var planned = Get<DNSInventoryWizardEndAction>();
+            planned.SetData(DnsRun("dns1", "dns2"));
+            var container = new WizardActionsContainer { Actions = { planned.ToSerializableEndAction() } };
+            var tasks = Get<IScheduledTaskService>();
+
+            await tasks.SaveOrUpdateScheduledTasks(new List<StoredScheduledTaskDTO> { new StoredScheduledTaskDTO { Data = JsonConvert.SerializeObject(container) } });
+            var stored = JsonConvert.DeserializeObject<WizardActionsContainer>((await tasks.GetScheduledTasks(new StoredScheduledTaskFilter())).Data.Last().Data).Actions.Single();
+            var restored = Get<DNSInventoryWizardEndAction>();
+            restored.SetData(JsonConvert.DeserializeObject<SerializableEndActionDNS>(stored.Item2));
+
+            Assert.Equal(SerializableEndActionType.DNSInventoryWizardEndAction, stored.Item1);
+            Assert.Equal(planned.GetTaskSummary().Description, restored.GetTaskSummary().Description);
+        }
+    }
+}
