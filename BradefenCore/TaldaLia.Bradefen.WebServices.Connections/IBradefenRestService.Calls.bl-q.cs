@@ -13,7 +13,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
     /// </summary>
     public partial interface IBradefenRestService
     {
-        Task<Response<bool>> SetMailSettings(Request<MailSettingsDTO> request, bool verify);
+        Task<Response<bool>> UpdateMailSettings(Request<MailSettingsDTO> request, bool verify);
         Task<Response<MailSettingsDTO>> GetMailSettings(Request request);
 
         Task<Response<byte[]>> GetDocumentationFile(Request request, int fileI3D, Guid applicationId);

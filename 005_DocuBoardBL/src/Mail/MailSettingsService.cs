@@ -20,7 +20,7 @@ namespace DocuBoard.BL.Mail
         /// </summary>
         public async Task<Result> UpdateMailSettings(MailSettingsDTO mailSettingsDto)
         {
-            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetMailSettings(new Request<MailSettingsDTO> { Ticket = TicketManager.Ticket, Data = mailSettingsDto }, true));
+            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.UpdateMailSettings(new Request<MailSettingsDTO> { Ticket = TicketManager.Ticket, Data = mailSettingsDto }, true));
 
             return await Task.FromResult(Result.AsSuccess());
         }

@@ -32,6 +32,7 @@ namespace DocuBoard.BL.Windsor
                 .LifestyleTransient());
         }
 
-        private static bool IsContract(Type type) => type.Assembly == typeof(ICustomerService).Assembly;
+        // The contracts of 017, and the few service interfaces declared here (IMailSettingsService, IDeploymentRetryJobsService).
+        private static bool IsContract(Type type) => type.Assembly == typeof(ICustomerService).Assembly || type.Assembly == typeof(BradefenInstaller).Assembly && type.Name.EndsWith("Service");
     }
 }

@@ -49,7 +49,7 @@ namespace DocuBoard.Tests.BL
                      {
                          typeof(ILicenceService), typeof(IUserRightsService), typeof(IScheduledTaskService),
                          typeof(IAssetManagementEventlogService), typeof(ICustomerSiteService), typeof(IEmployeeService),
-                         typeof(IUserLoginInformationService)
+                         typeof(IUserLoginInformationService), typeof(DocuBoard.BL.Mail.IMailSettingsService), typeof(DocuBoard.BL.Bradefen.Deployment.DeploymentRules.IDeploymentRetryJobsService)
                      })
             {
                 Assert.NotNull(_container.Resolve(service));

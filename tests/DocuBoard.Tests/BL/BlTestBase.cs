@@ -43,6 +43,15 @@ namespace DocuBoard.Tests.BL
 
         protected void Register(params IRegistration[] registrations) => _container.Register(registrations);
 
+        /// <summary>
+        /// Sets the session's credentials; with a wrong password and an expired ticket every call answers InvalidTicket.
+        /// </summary>
+        protected void ConnectionSettings(string password)
+        {
+            DocuBoard.DAL.Common.ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance = Settings(password);
+            DocuBoard.Common.Extensions.TicketManager.Ticket = "expired";
+        }
+
         protected ConnectionSettings Settings(string password) => new ConnectionSettings
         {
             WebserviceUrl = Fixture.Url,
