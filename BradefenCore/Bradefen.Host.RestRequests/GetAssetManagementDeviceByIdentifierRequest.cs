@@ -1,9 +1,14 @@
 namespace Bradefen.Host.RestRequests {
-	public enum GetAssetManagementDeviceByIdentifierRequest {
-		CustomerI3D,
-		SortOrderColumn,
-		SearchValue,
-		TpmModuleOnly,
-		ObjectToList
+	/// <summary>
+	/// Asks for the asset management devices of a customer, searched and sorted by a column.
+	/// </summary>
+	public class GetAssetManagementDeviceByIdentifierRequest {
+		public int CustomerI3D { get; set; }
+
+		public string SortOrderColumn { get; set; }
+
+		public string SearchValue { get; set; }
+
+		public bool TpmModuleOnly { get; set; }
 	}
 }

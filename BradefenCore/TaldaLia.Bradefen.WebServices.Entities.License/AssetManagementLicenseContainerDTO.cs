@@ -2,7 +2,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.License
 {
     public class AssetManagementLicenseContainerDTO
     {
-        public object Category { get; set; }
+        public AssetManagementLicenseContainerCategory Category { get; set; }
 
         public int CustomerI3D { get; set; }
 

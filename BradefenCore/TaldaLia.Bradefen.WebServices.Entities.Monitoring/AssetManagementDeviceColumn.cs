@@ -1,7 +1,10 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
-    public enum AssetManagementDeviceColumn
+    /// <summary>
+    /// The device columns a device search can be sorted by.
+    /// </summary>
+    public static class AssetManagementDeviceColumn
     {
-        DeviceName
+        public const string DeviceName = "DeviceName";
     }
 }

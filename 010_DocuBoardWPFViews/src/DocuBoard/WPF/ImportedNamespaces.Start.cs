@@ -14,3 +14,4 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AssetManagement.Device { 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.District { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Document { }
 namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Viewer { }
+namespace Bradefen.ContractInterfaces.Database.WebServices { }
