@@ -7,7 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.NMap
     {
         public int CustomerI3D { get; set; }
 
-        public string DeviceGuid { get; set; }
+        public Guid? DeviceGuid { get; set; }
 
         public int DeviceId { get; set; }
 

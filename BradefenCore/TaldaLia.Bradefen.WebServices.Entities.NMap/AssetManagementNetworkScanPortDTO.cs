@@ -4,6 +4,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.NMap
     {
         public int HostI3D { get; set; }
 
+        public int I3D { get; set; }
+
         public int Port { get; set; }
 
         public string Service { get; set; }
