@@ -9,15 +9,10 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
 namespace DocuBoard.WPF.Views.Antivirus.Converters { }
 namespace DocuBoard.WPF.Views.AntivirusPolicyManagement { }
 namespace DocuBoard.WPF.Views.CometBackup.Helper { }
-namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
-namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }
-namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
-namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.EvenlogDashboard { }
 namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
 namespace DocuBoard.WPF.Views.Inventory { }
-namespace DocuBoard.WPF.Views.LicenseContainers { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other { }
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview { }
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.AntivirusCheck { }
