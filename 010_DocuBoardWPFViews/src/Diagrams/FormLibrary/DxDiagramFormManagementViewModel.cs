@@ -110,7 +110,7 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
         private async Task AddFolder()
         {
             // The loading indicator also covers the time the folder picker is open.
-            using (Loading(LocalizedStrings.DxDiagramFormManagementViewModel_AddFolder_Shapes_werden_hinzugefügt___))
+            using (this.Loading(LocalizedStrings.DxDiagramFormManagementViewModel_AddFolder_Shapes_werden_hinzugefügt___))
             {
                 CommonOpenFileDialog dialog = new CommonOpenFileDialog
                 {
@@ -234,7 +234,7 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
         /// </summary>
         public async Task Initialize()
         {
-            using (Loading(LocalizedStrings.DxDiagramFormManagementViewModel_Initialize_Lade_shapes___))
+            using (this.Loading(LocalizedStrings.DxDiagramFormManagementViewModel_Initialize_Lade_shapes___))
             {
                 await LoadDiagramForms();
             }
@@ -242,7 +242,7 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
         
         private async Task LoadDiagramForms()
         {
-            using (Loading(LocalizedStrings.DxDiagramFormManagementViewModel_LoadDiagramForms_Lade_Diagramm_Shapes___))
+            using (this.Loading(LocalizedStrings.DxDiagramFormManagementViewModel_LoadDiagramForms_Lade_Diagramm_Shapes___))
             {
                 Result<List<TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormDTO>> result = await _diagramService.GetDxDiagramForms(new TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams.DxDiagramFormFilter());
                 if (result.IsError)
