@@ -286,6 +286,11 @@ namespace DevExpress.Xpf.Editors
     {
         public static readonly DependencyProperty SourceProperty = DependencyProperty.Register("Source", typeof(ImageSource), typeof(ImageEdit));
         public ImageSource Source { get { return (ImageSource)GetValue(SourceProperty); } set { SetValue(SourceProperty, value); } }
+
+        /// <summary>Loads a picture into the editor (the editor's load command).</summary>
+        protected virtual void LoadCore()
+        {
+        }
     }
 
     public class ColorEdit : BaseEdit

@@ -15,3 +15,4 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.District { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Document { }
 namespace DocuBoard.WPF.Views.DataExplorer.DocumentView.Viewer { }
 namespace Bradefen.ContractInterfaces.Database.WebServices { }
+namespace DocuBoard.WPF.AppBase { }
