@@ -23,7 +23,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 
 		public static object LicenseTypeOfSystem { get; set; }
 
-		public global::System.Collections.Generic.List<object> OS { get; set; }
+		public string OS { get; set; }
 
 		public static object OsVersionName { get; set; }
 

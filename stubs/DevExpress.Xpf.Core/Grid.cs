@@ -550,6 +550,8 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; set; }
         public TreeListNodeCollection Nodes { get; }
         public bool HasChildren { get { return Nodes.Count > 0; } }
+        /// <summary>True when the view's filter hides the node; the stand-in does not filter.</summary>
+        public bool IsFiltered { get; set; }
         public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)
         {
             foreach (var node in nodes)

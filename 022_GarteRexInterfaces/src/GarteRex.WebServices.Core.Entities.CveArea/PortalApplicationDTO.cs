@@ -2,10 +2,10 @@ namespace GarteRex.WebServices.Core.Entities.CveArea {
 	public class PortalApplicationDTO {
 		public int BradefenId { get; set; }
 
-		public object DisplayName { get; set; }
+		public string DisplayName { get; set; }
 
-		public object Publisher { get; set; }
+		public string Publisher { get; set; }
 
-		public object Version { get; set; }
+		public string Version { get; set; }
 	}
 }

@@ -567,7 +567,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
         private bool CanAddNew()
         {
             return !string.IsNullOrWhiteSpace(NewIpRange) &&
-                   Regex.Match(NewIpRange, Constants.IpLowerRegex).Success;
+                   Regex.Match(NewIpRange, DocuBoard.Common.Constants.IpLowerRegex).Success;
         }
 
         private bool CanAddNewSNMP()
@@ -575,7 +575,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
             if (string.IsNullOrWhiteSpace(NewCommunityString))
                 return false;
 
-            return !string.IsNullOrWhiteSpace(NewSNMPIpRange) && Regex.Match(NewSNMPIpRange, Constants.IpLowerRegex).Success;
+            return !string.IsNullOrWhiteSpace(NewSNMPIpRange) && Regex.Match(NewSNMPIpRange, DocuBoard.Common.Constants.IpLowerRegex).Success;
         }
 
         /// <summary>

@@ -47,6 +47,8 @@ using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using ICommand = Zenvirix.MVVM.Util.Commands.ICommand;
 using Screen = Caliburn.Micro.Screen;
+using StatusType = Bradefen.Common.StatusType;
+using DeployablePackageVersionDTO = Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWithAgent.DeploymentJobManagement.AssignJobToDevices
 {

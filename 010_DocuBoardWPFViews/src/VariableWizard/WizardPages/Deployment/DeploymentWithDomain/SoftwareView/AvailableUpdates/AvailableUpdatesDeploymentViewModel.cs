@@ -18,6 +18,7 @@ using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;
+using AssetManagementADChildFilter = Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.AssetManagementADChildFilter;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DocuBoard.BL.VariableWizard;

@@ -240,7 +240,7 @@ public class ZenvirixAgentDeviceSelectionViewModel : VariableWizardPage
                                                                                                                       x.Data.Device.ShortName,
                                                                                                                       x.Data.Device.DeviceClass,
                                                                                                                       applications: null, isSystemCrawlerInstalled: x.Data.Device
-                                                                                                                          .IsSystemCralwerInstalled)
+                                                                                                                          .IsSystemCralwerInstalled == true)
                                                                                      {
                                                                                          PackagesVersionsToInstall = new ObservableCollection<VersionViewModel>
                                                                                          {

@@ -1,0 +1,8 @@
+namespace DocuBoard.WPF.Resources
+{
+    /// <summary>Captions that many dialogs share.</summary>
+    public static class CommonStrings
+    {
+        public static string Message => LocalizedStrings.Information;
+    }
+}

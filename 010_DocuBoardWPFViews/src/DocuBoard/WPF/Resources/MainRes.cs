@@ -1,0 +1,8 @@
+namespace DocuBoard.WPF.Resources
+{
+    /// <summary>The product name, as message captions show it.</summary>
+    public static class MainRes
+    {
+        public static string DocuBoard => WPFResourceHelper.ProductName;
+    }
+}

@@ -1,0 +1,7 @@
+namespace DocuBoard.WPF.Resources
+{
+    public static class WPFResourceHelper
+    {
+        public static string ProductName => "DocuBoard";
+    }
+}
