@@ -1,5 +1,7 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementOSFeatureDTO {
+		public int DeviceI3D { get; set; }
+
 		public int? FeatureID { get; set; }
 
 		public int? FeatureParentID { get; set; }

@@ -1,8 +1,8 @@
 namespace Bradefen.Interfaces.DocuBoard.PackageDeployment {
 	public class PatchManagementDeployableJobAssignedObjectFilter {
-		public global::System.Collections.Generic.List<object> I3Ds { get; set; }
+		public global::System.Collections.Generic.List<int> I3Ds { get; set; }
 
-		public object JobI3Ds { get; set; }
+		public global::System.Collections.Generic.List<int> JobI3Ds { get; set; }
 
 		public global::System.Collections.Generic.List<int> ObjectI3Ds { get; set; }
 

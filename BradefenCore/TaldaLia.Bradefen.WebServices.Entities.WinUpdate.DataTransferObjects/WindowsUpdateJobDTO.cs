@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
     public class WindowsUpdateJobDTO
     {
-        public int? DeviceI3D { get; set; }
+        public int DeviceI3D { get; set; }
 
         public bool ExecuteInstant { get; set; }
 

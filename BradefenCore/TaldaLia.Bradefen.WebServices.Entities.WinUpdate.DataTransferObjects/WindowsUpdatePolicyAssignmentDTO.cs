@@ -6,13 +6,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
     {
         public int? CustomerI3D { get; set; }
 
-        public int CustomerSiteI3D { get; set; }
+        public int? CustomerSiteI3D { get; set; }
 
-        public ChecklistVirtualObjectKind DeviceCategory { get; set; }
+        public ChecklistVirtualObjectKind? DeviceCategory { get; set; }
 
-        public int DeviceI3D { get; set; }
+        public int? DeviceI3D { get; set; }
 
-        public int I3D { get; set; }
+        public long I3D { get; set; }
 
         public bool IsGlobal { get; set; }
 

@@ -2,25 +2,25 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
     public class WindowsUpdatePolicyAutoApprovalSettingDTO
     {
-        public object Critical { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.AutoApprovalSettings Critical { get; set; }
 
         public int? CriticalMinAgeDays { get; set; }
 
         public int I3D { get; set; }
 
-        public object Important { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.AutoApprovalSettings Important { get; set; }
 
         public int? ImportantMinAgeDays { get; set; }
 
-        public object Low { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.AutoApprovalSettings Low { get; set; }
 
         public int? LowMinAgeDays { get; set; }
 
-        public object Moderate { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.AutoApprovalSettings Moderate { get; set; }
 
         public int? ModerateMinAgeDays { get; set; }
 
-        public object Other { get; set; }
+        public global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.AutoApprovalSettings Other { get; set; }
 
         public int? OtherMinAgeDays { get; set; }
 

@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 
         public bool Monday { get; set; }
 
-        public MonthlyTimePlanSettings MonthlyTimePlanSettings { get; set; }
+        public MonthlyTimePlanSettings? MonthlyTimePlanSettings { get; set; }
 
         public bool PatchOnSameDay { get; set; }
 

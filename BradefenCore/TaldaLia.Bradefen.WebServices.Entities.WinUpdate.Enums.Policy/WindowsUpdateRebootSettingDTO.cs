@@ -12,6 +12,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy
 
         public int? RestartRequestCount { get; set; }
 
-        public RestartRequestDelaySettings RestartRequestDelaySettings { get; set; }
+        public RestartRequestDelaySettings? RestartRequestDelaySettings { get; set; }
     }
 }

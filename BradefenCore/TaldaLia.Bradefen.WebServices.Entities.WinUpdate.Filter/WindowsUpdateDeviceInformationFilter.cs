@@ -4,6 +4,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter
 {
     public class WindowsUpdateDeviceInformationFilter
     {
-        public List<int> UpdateIDs { get; set; }
+        public List<string> UpdateIDs { get; set; }
     }
 }

@@ -1,7 +1,8 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.WindowsUpdateClientConfiguration.Policy
 {
-    public enum ApplicationSettings
+    public static class ApplicationSettings
     {
-        UPDATE_SERVER_FEED_URL
+        /// <summary>The address a Windows Update client reads from when no own update server is set.</summary>
+        public const string UPDATE_SERVER_FEED_URL = "update.microsoft.com";
     }
 }

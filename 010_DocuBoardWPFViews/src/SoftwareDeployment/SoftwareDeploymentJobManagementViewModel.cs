@@ -51,6 +51,7 @@ using Zenvirix.MVVM.Util.Events;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Bradefen.Common;
 using TaldaLia.Bradefen.WebServices.Entities.WinGet;
 

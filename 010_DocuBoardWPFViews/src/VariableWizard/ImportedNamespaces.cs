@@ -1,4 +1,4 @@
-// Namespaces of 005 that files of the wizard, deployment and Windows-update folders import and in which no code puts a type.
+// Namespaces of other parts that files of the wizard, deployment and Windows-update folders import and in which no code puts a type.
 namespace DocuBoard.BL.Annotations { }
 namespace DocuBoard.BL.DBModel { }
 namespace DocuBoard.BL.DeviceTypes { }
@@ -14,3 +14,6 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Deployment.Package { }
 namespace DocuBoard.BL.VariableWizard.WizardData.Deployment.WithDomain { }
 namespace DocuBoard.BL.VariableWizard.WizardData.Selection { }
 namespace Bradefen.Controls.Wpf.Dialog { }
+namespace DocuBoard.BL.MessageBoxes { }
+namespace DocuBoard.Common.Exceptions { }
+namespace DocuBoard.Logging.Extensions { }

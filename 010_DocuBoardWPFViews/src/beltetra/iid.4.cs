@@ -113,6 +113,7 @@ namespace beltetra
         public static string SQ() => antn[1904] ?? anto(1904, 0, 0);
         public static string TH() => antn[1990] ?? anto(1990, 0, 0);
         public static string Th() => antn[1991] ?? anto(1991, 0, 0);
+        public static string ti() => antn[2045] ?? anto(2045, 0, 0);
         public static string tJ() => antn[2046] ?? anto(2046, 0, 0);
         public static string tj() => antn[2047] ?? anto(2047, 0, 0);
         public static string UP() => antn[2110] ?? anto(2110, 0, 0);

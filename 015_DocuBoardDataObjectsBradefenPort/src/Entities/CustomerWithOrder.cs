@@ -12,9 +12,9 @@ namespace DocuBoard.DataObjects.Entities
         [DataMember]
         public AccountSearchItemDTO Customer { get; set; }
 
-        public static explicit operator CustomerWithOrder(AccountSearchItemDTO customer)
+        public static implicit operator CustomerWithOrder(AccountSearchItemDTO customer)
         {
-            return new CustomerWithOrder { Customer = customer };
+            return customer == null ? null : new CustomerWithOrder { Customer = customer };
         }
     }
 }

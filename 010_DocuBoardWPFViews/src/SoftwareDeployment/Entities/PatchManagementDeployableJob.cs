@@ -39,9 +39,9 @@ namespace DocuBoard.WPF.Views.SoftwareDeployment.Entities
             SetUnchanged();
         }
 
-        public int CustomerI3D { get; set; }
+        public int? CustomerI3D { get; set; }
 
-        public int TemplateJobI3D { get; set; }
+        public int? TemplateJobI3D { get; set; }
 
         public DateTime CreationDate { get; set; }
 

@@ -20,6 +20,8 @@ using Bradefen.Interfaces.DocuBoard.PackageDeployment;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment.Scheduler;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using DocuBoard.Common.Helper;
+using DevExpress.Mvvm.Native;
+using DeployableJobUpgradeType = Bradefen.Common.DeployableJobUpgradeType;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Deployment.Scheduler;
 using DocuBoard.Contracts.Bradefen.Monitoring;
@@ -207,8 +209,8 @@ public class PatchManagementDeployableJobModel : PropertyChangedBase
                 // own list, so the caller's list also grows. Duplicates are removed on the next
                 // line, but that creates a new list, and GetAllowedCustomerI3Ds still returns the
                 // list stored at the top of LoadData.
-                allowedCustomerI3Ds.AddRange(customerPermissions.Data.Where(customer => customer.IsAssigned == false)
-                    .Select(customer => customer.I3D));
+                allowedCustomerI3Ds.AddRange(customerPermissions.Data.Where(customer => customer.hasEntries == false)
+                    .Select(customer => customer.customerI3D));
 
                 allowedCustomerI3Ds = allowedCustomerI3Ds.Distinct().ToList();
             }

@@ -122,20 +122,20 @@ namespace DocuBoard.WPF.Views.WinUpdates.Helper
             // kinds never appear.
             if (devices.Any(dev => dev.DeviceClass == beltetra.iid.Bi()))
             {
-                model.DeviceKinds.Add(GetKindTreeItem(model, Views.WinUpdates.Models.DeviceKind.Workstation,
+                model.DeviceKinds.Add(GetKindTreeItem(model, DeviceKind.Workstation,
                     devices.Where(dev => dev.CustomerSiteI3D == siteI3D && dev.DeviceClass == beltetra.iid.Bi()).ToList()));
             }
 
             if (devices.Any(dev => dev.CustomerSiteI3D == siteI3D && dev.DeviceClass == beltetra.iid.BJ()))
             {
-                model.DeviceKinds.Add(GetKindTreeItem(model, Views.WinUpdates.Models.DeviceKind.Server,
+                model.DeviceKinds.Add(GetKindTreeItem(model, DeviceKind.Server,
                     devices.Where(dev => dev.DeviceClass == beltetra.iid.BJ()).ToList()));
             }
 
             return model;
         }
 
-        private static DeviceKindTreeModel GetKindTreeItem(CustomerSiteTreeModel parent, Views.WinUpdates.Models.DeviceKind kind, List<AssetManagementDeviceDTO> devices)
+        private static DeviceKindTreeModel GetKindTreeItem(CustomerSiteTreeModel parent, DeviceKind kind, List<AssetManagementDeviceDTO> devices)
         {
             var model = new DeviceKindTreeModel(parent)
             {
@@ -277,11 +277,11 @@ namespace DocuBoard.WPF.Views.WinUpdates.Helper
             // Each device category has its own global assignment, shown as a kind node under the
             // global root so inherited category defaults can be displayed.
             var workstationPolicy = policies.FirstOrDefault(x => x.I3D == assignments.FirstOrDefault(y => y.IsGlobal && y.DeviceCategory == ChecklistVirtualObjectKind.Workstation)?.PolicyI3D);
-            DeviceKindWithPolicyTreeModel globalWorkstations = new DeviceKindWithPolicyTreeModel(globalCustomer, Views.WinUpdates.Models.DeviceKind.Workstation, workstationPolicy);
+            DeviceKindWithPolicyTreeModel globalWorkstations = new DeviceKindWithPolicyTreeModel(globalCustomer, DeviceKind.Workstation, workstationPolicy);
             globalCustomer.DeviceKinds.Add(globalWorkstations);
 
             var serverPolicy = policies.FirstOrDefault(x => x.I3D == assignments.FirstOrDefault(y => y.IsGlobal && y.DeviceCategory == ChecklistVirtualObjectKind.Server)?.PolicyI3D);
-            DeviceKindWithPolicyTreeModel globalServers = new DeviceKindWithPolicyTreeModel(globalCustomer, Views.WinUpdates.Models.DeviceKind.Server, serverPolicy);
+            DeviceKindWithPolicyTreeModel globalServers = new DeviceKindWithPolicyTreeModel(globalCustomer, DeviceKind.Server, serverPolicy);
             globalCustomer.DeviceKinds.Add(globalServers);
 
             // The returned list always holds exactly this one global node.
@@ -372,27 +372,27 @@ namespace DocuBoard.WPF.Views.WinUpdates.Helper
 
             if (devices.Any(dev => dev.DeviceClass == beltetra.iid.Bi()))
             {
-                model.DeviceKinds.Add(GetKindTreeItem(model, Views.WinUpdates.Models.DeviceKind.Workstation,
+                model.DeviceKinds.Add(GetKindTreeItem(model, DeviceKind.Workstation,
                     devices.Where(dev => dev.CustomerSiteI3D == siteI3D && dev.DeviceClass == beltetra.iid.Bi()).ToList(), policies, assignments, globalCustomer));
             }
 
             if (devices.Any(dev => dev.CustomerSiteI3D == siteI3D && dev.DeviceClass == beltetra.iid.BJ()))
             {
-                model.DeviceKinds.Add(GetKindTreeItem(model, Views.WinUpdates.Models.DeviceKind.Server,
+                model.DeviceKinds.Add(GetKindTreeItem(model, DeviceKind.Server,
                     devices.Where(dev => dev.DeviceClass == beltetra.iid.BJ()).ToList(), policies, assignments, globalCustomer));
             }
 
             return model;
         }
 
-        private static DeviceKindWithPolicyTreeModel GetKindTreeItem(CustomerSiteWithPolicyTreeModel parent, Views.WinUpdates.Models.DeviceKind kind, List<AssetManagementDeviceDTO> devices, List<WindowsUpdatePolicyDTO> policies, List<WindowsUpdatePolicyAssignmentDTO> assignments, CustomerWithPolicyTreeModel globalCustomer)
+        private static DeviceKindWithPolicyTreeModel GetKindTreeItem(CustomerSiteWithPolicyTreeModel parent, DeviceKind kind, List<AssetManagementDeviceDTO> devices, List<WindowsUpdatePolicyDTO> policies, List<WindowsUpdatePolicyAssignmentDTO> assignments, CustomerWithPolicyTreeModel globalCustomer)
         {
             // A kind-level assignment must match the customer (read through the parent site's
             // parent), the site (-1 for devices without a site) and the device category, and must
             // not name a device. Workstation maps to the workstation category; every other kind
             // maps to server.
             var kindPolicy = policies.FirstOrDefault(x => x.I3D == assignments.FirstOrDefault(b => b.CustomerI3D == parent.GetParent().CustomerI3D && b.CustomerSiteI3D == (parent.CustomerSiteI3D ?? -1) && 
-                b.DeviceCategory == (kind == Views.WinUpdates.Models.DeviceKind.Workstation ? ChecklistVirtualObjectKind.Workstation : ChecklistVirtualObjectKind.Server) && !b.DeviceI3D.HasValue)?.PolicyI3D);
+                b.DeviceCategory == (kind == DeviceKind.Workstation ? ChecklistVirtualObjectKind.Workstation : ChecklistVirtualObjectKind.Server) && !b.DeviceI3D.HasValue)?.PolicyI3D);
             var model = new DeviceKindWithPolicyTreeModel(parent, kind, globalCustomer, kindPolicy);
 
             foreach (var dev in devices)

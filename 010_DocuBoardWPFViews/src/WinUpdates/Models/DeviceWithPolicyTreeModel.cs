@@ -36,7 +36,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Models
             }
             set
             {
-                Set(ref _deviceI3D, value, () => DeviceI3D);
+                Set(ref _deviceI3D, value);
             }
         }
 
@@ -48,7 +48,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Models
             }
             set
             {
-                Set(ref _deviceName, value, () => DeviceName);
+                Set(ref _deviceName, value);
             }
         }
 
@@ -60,7 +60,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Models
             }
             set
             {
-                Set(ref _policyTemplate, value, () => PolicyTemplate);
+                Set(ref _policyTemplate, value);
             }
         }
 

@@ -45,7 +45,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views
 												IAuthenticationHandler authenticationHandler,
 			                                    IWindowManager windowManager,
 												IWindowsUpdateService updateService)
-	    : base(messageManager, LocalizedStrings.WindowsUpdateManagementViewModel_WindowsUpdateManagementViewModel_WindowsUpdateManagement, WindowSettings.WithSize(1500, 806, width: 1000, height: 603), false)
+	    : base(messageManager, LocalizedStrings.WindowsUpdateManagementViewModel_WindowsUpdateManagementViewModel_WindowsUpdateManagement, WindowSettings.WithSize(1500, 806, minWidth: 1000, minHeight: 603), false)
         {
             _windowManager = windowManager;
             _updateService = updateService;
@@ -123,7 +123,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views
 	            // The settings view model is initialized before the window opens, so it shows
 	            // loaded data.
 	            await settingsViewModel.Initialize();
-	            var settings = WindowSettings.WithSize(870,720,width:870,height:720);
+	            var settings = WindowSettings.WithSize(870,720,minWidth:870,minHeight:720);
 	            await _windowManager.ShowWindowAsync(settingsViewModel, null, settings);
 			}
             else

@@ -458,7 +458,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
             }
             foreach (var agentConfig in PrintAgentConfigs)
             {
-                var modes = printerCounterHelper.GetModesFromFlag(agentConfig.Modes);
+                var modes = printerCounterHelper.GetModesFromFlag((PrintercounterModeFlag)agentConfig.Modes);
                 var selectedModelConfigs = ModelConfigs.Where(x => modes.Contains(x.Mode)).ToList();
                 // A model id that is not in Models leaves SelectedModel null.
                 var selectedModels = Models.FirstOrDefault(x => x.I3D == agentConfig.ModelI3D);
@@ -505,7 +505,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
                     ModelI3D = printer.Range.SelectedModel.I3D,
                     CustomerI3D = _customerI3D,
                     CustomerSiteI3D = SelectedSpecialDeviceConfiguration.CustomerSiteI3D,
-                    Modes = flag,
+                    Modes = (int)flag,
                     IPAddress = printer.Range.IPAddress,
                     PrinterName = printer.Range.DeviceName,
                     CommunityString = printer.Range.Community,

@@ -48,6 +48,14 @@ public class RiverModel : PropertyChangedBase
         HasChanges = true;
     }
 
+    /// <summary>
+    ///     Sets the field and raises the change of the property the expression names (() => Property)
+    /// </summary>
+    protected bool Set<T>(ref T field, T value, System.Linq.Expressions.Expression<System.Func<T>> property)
+    {
+        return Set(ref field, value, ((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+    }
+
     public RiverModel(bool hasChanges, Dictionary<string, object> oldValues, List<string> changedProperties)
     {
         _hasChanges = hasChanges;

@@ -770,7 +770,7 @@ public class UpdateDeviceOverviewViewModel : RiverViewModel
                 .Select(x => x.I3D).ToList(),
             DeviceKindTreeModel deviceKind => _loadedDevices.Where(x => x.CustomerI3D == deviceKind.GetParent().GetParent().CustomerI3D
                                                                         && x.CustomerSiteI3D == deviceKind.GetParent().CustomerSiteI3D
-                                                                        && x.DeviceClass.Equals(deviceKind.Kind == DeviceKindTreeModel.DeviceKind.Server
+                                                                        && x.DeviceClass.Equals(deviceKind.Kind == DeviceKind.Server
                                                                             ? LocalizedStrings.AGENT_DeviceClass_ServerAgent
                                                                             : LocalizedStrings.AGENT_DeviceClass_WorstationAgent)).Select(x => x.I3D).ToList(),
             DeviceTreeModel device => device.DeviceI3D.ObjectToList<int>(),

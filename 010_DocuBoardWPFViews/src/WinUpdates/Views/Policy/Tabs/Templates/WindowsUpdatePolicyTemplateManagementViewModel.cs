@@ -276,7 +276,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates
 					// Customers reported as not available are added to the customer list given to
 					// the model. Distinct then removes ids that were already there, so for example
 					// {1,2} plus {2,5} becomes {1,2,5}.
-					filteredCustomer.AddRange(entries.Data.Where(customer => !customer.IsAvailable).Select(customer => customer.CustomerI3D));
+					filteredCustomer.AddRange(entries.Data.Where(customer => !customer.hasEntries).Select(customer => customer.customerI3D));
 					filteredCustomer = filteredCustomer.Distinct().ToList();
 				}
 

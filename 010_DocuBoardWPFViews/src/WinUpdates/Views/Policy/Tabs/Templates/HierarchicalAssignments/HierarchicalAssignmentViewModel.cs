@@ -8,6 +8,7 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using ComputerType = TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.DeviceKind;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
@@ -208,7 +209,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates.Hierarchica
         {
             // Only customers with asset management entries are loaded, so only they appear in the
             // customer tree.
-            var list = await _customerService.SearchCustomersWithAssetManagementEntrys(true);
+            var list = await _customerService.SearchCustomersWithAssetManagementEntrys();
             if (list.IsError)
             {
                 _errorMessages.Add(LocalizedStrings.HierarchicalAssignmentViewModel_LoadCustomers_Es_ist_ein_Fehler_beim_Laden_der_Kunden_aufgetreten_);
