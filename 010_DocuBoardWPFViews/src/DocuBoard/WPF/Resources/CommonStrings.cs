@@ -1,7 +1,7 @@
 namespace DocuBoard.WPF.Resources
 {
     /// <summary>Captions that many dialogs share.</summary>
-    public static class CommonStrings
+    public static partial class CommonStrings
     {
         public static string Message => LocalizedStrings.Information;
     }

@@ -1,7 +1,7 @@
 namespace DocuBoard.WPF.Resources
 {
     /// <summary>The product name, as message captions show it.</summary>
-    public static class MainRes
+    public static partial class MainRes
     {
         public static string DocuBoard => WPFResourceHelper.ProductName;
     }

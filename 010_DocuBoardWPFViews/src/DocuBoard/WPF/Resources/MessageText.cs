@@ -1,7 +1,7 @@
 namespace DocuBoard.WPF.Resources
 {
     /// <summary>Message box captions.</summary>
-    public static class MessageText
+    public static partial class MessageText
     {
         public static string Error => LocalizedStrings.Fehler;
     }

@@ -1,6 +1,6 @@
 namespace DocuBoard.WPF.Resources
 {
-    public static class WPFResourceHelper
+    public static partial class WPFResourceHelper
     {
         public static string ProductName => "DocuBoard";
     }

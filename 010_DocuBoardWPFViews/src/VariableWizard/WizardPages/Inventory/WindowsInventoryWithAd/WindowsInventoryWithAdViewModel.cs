@@ -329,7 +329,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.WindowsInvent
                 catch (Exception ex)
                 {
                     IoC.Get<IMessageManager>().ShowError(
-                        string.Format(LocalizedStrings.FehlerBeimAbrufenDerComputerImAD01, Environment.NewLine, ex.Message), Strings.Fehler, MessageBoxButton.OK, MessageBoxImage.Hand);
+                        string.Format(LocalizedStrings.FehlerBeimAbrufenDerComputerImAD01, Environment.NewLine, ex.Message), LocalizedStrings.Fehler, MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
             });
             
