@@ -1,5 +1,6 @@
 namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 	public class AssetManagementDevicesOverviewDTO {
+		public int CustomerI3D { get; set; }
 		public string CustomerName { get; set; }
 
 		public string DeviceClass { get; set; }
@@ -14,7 +15,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 
 		public bool IsOnline { get; set; }
 
-		public object IsSystemCralwerInstalled { get; set; }
+		public bool? IsSystemCralwerInstalled { get; set; }
 
 		public static object LastUserOfDevice { get; set; }
 

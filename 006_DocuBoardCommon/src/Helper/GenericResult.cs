@@ -304,5 +304,18 @@ namespace DocuBoard.Common.Helper
 		/// </summary>
 		public static Result<T> FromDataset(System.Collections.Generic.IEnumerable<T> data) => AsSuccess(data == null ? default(T) : System.Linq.Enumerable.FirstOrDefault(data));
 		#endregion
+
+		/// <summary>
+		/// A result with the web service answer's state and message (and its code on error); the caller sets the data.
+		/// </summary>
+		public Result(Response response) : this(response.Success, response.Message)
+		{
+			ExitCode = response.Success ? (int?)null : response.MessageCode;
+		}
+
+		/// <summary>
+		/// An error result for an item that exists already, with the AlreadyExists status as exit code.
+		/// </summary>
+		public static Result<T> AlreadyExist(string message) => AsError(message, (int)StatusCode.AlreadyExists);
 	}
 }

@@ -1,6 +1,8 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
 {
-    public enum AssetManagementAntivirusPolicyExclusionKindEnum
+    public enum GDataEngine
     {
+        EngineA,
+        BothEngines
     }
 }

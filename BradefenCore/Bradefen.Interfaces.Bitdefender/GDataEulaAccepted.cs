@@ -1,5 +1,0 @@
-namespace Bradefen.Interfaces.Bitdefender {
-	public class GDataEulaAccepted {
-		public bool Accepted { get; set; }
-	}
-}
