@@ -1,10 +1,14 @@
 // Namespaces of 010 that files import but in which no code puts a type: the imports resolve.
 namespace DocuBoard.WPF.Attributes { }
 namespace DocuBoard.WPF.Common.Interfaces { }
+namespace DocuBoard.WPF.DataModels { }
+namespace DocuBoard.WPF.HelperClasses { }
+namespace DocuBoard.WPF.Interfaces.ContentTabs { }
 namespace DocuBoard.WPF.Messages { }
 namespace DocuBoard.WPF.Models { }
 namespace DocuBoard.WPF.Services.Dialog { }
 namespace DocuBoard.WPF.Services.Dialog.Enums { }
+namespace DocuBoard.WPF.Setup.AppStart { }
 namespace DocuBoard.WPF.ViewModelLib.Base { }
 namespace DocuBoard.WPF.Views.AzureMonitoring { }
 namespace DocuBoard.WPF.Views.MDI.DataStores.Deployment.DeploymentPackageStore { }

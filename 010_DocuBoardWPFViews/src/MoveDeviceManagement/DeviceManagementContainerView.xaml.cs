@@ -59,7 +59,7 @@ public sealed class DeviceManagementContainerViewModel : Screen
 
     private void OnCustomerMove(object? sender, DeviceActionKind e)
     {
-        if (e == DeviceActionKind.MoveDeviceToOtherCustomer)
+        if (e == DeviceActionKind.MoveDeviceToNewCustomer)
         {
             this.TryCloseAsync(true);
         }

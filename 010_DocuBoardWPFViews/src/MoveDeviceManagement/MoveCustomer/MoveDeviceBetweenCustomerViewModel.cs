@@ -290,7 +290,7 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer
         /// </summary>
         public async Task LoadCustomerSites(int customerI3D)
         {
-            Result<List<CustomerSiteDTO>> customerSitesResult;
+            DocuBoard.Common.Helper.Result<List<CustomerSiteDTO>> customerSitesResult;
             using (IsLoadingHelper.Set(loading => IsLoading = loading))
             {
                  customerSitesResult = await _customerSiteService.GetCustomerSites(new CustomerSiteFilter {CustomerI3Ds = customerI3D.ObjectToList()});

@@ -135,7 +135,7 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
         {
             _device = device;
             
-            AvailableCustomers = await LoadAllCustomers(device.CustomerI3D);
+            AvailableCustomers = await LoadAllCustomers(device.CustomerI3D.GetValueOrDefault());
         }
 
         public DeviceManagementCustomerModel SelectedCustomer { get; set; }
