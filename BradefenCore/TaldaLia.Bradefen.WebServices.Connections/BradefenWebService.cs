@@ -35,6 +35,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
 
         private readonly HttpClient _httpClient;
 
+        /// <summary>
+        /// The ticket of the session's last successful login; a request built without a ticket is sent with it.
+        /// </summary>
+        private static string _sessionTicket;
+
         public BradefenWebService(string url) : this(url, null)
         {
         }
@@ -127,7 +132,13 @@ namespace TaldaLia.Bradefen.WebServices.Connections
             // all) is read at the time of this call.
             var arguments = methodCall.Arguments.Select(Evaluate).Concat(dataBeside).ToArray();
             var text = await PostAsync(methodCall.Method.Name, arguments, typeof(T), contentType, cancellationToken).ConfigureAwait(false);
-            return JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+            var answer = JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+            if (answer is Response<string> login && methodCall.Method.Name == "Login" && login.Status == StatusCode.OK)
+            {
+                _sessionTicket = login.Result.FirstOrDefault();
+            }
+
+            return answer;
         }
 
         private async Task<string> PostAsync(string method, object[] arguments, Type resultType, ContentType contentType, CancellationToken cancellationToken)
@@ -141,6 +152,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
                 ["DataTypes"] = new JArray(arguments.Select(DataTypeName)),
                 ["ResultType"] = ResultTypeName(resultType)
             };
+
+            if (message["Arguments"].FirstOrDefault() is JObject first && string.IsNullOrEmpty((string)first["Ticket"]) && _sessionTicket != null)
+            {
+                first["Ticket"] = _sessionTicket;
+            }
 
             var mediaType = (contentType ?? ContentType.JSON).MediaType;
             using (var content = new StringContent(message.ToString(Formatting.None), Encoding.UTF8, mediaType))
