@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
     /// The body is a JSON object: Method (the method name), Arguments (the evaluated arguments, then
     /// the data passed beside the expression), DataTypes (per argument, the name of the data type
     /// it carries: the T of a Request&lt;T&gt; or the argument's own type, the item type for lists) and
-    /// ResultType (the T of the Response&lt;T&gt; the call returns).
+    /// ResultType (the T of the Response&lt;T&gt; the call returns); Ticket, the session's ticket, goes beside them.
     /// </remarks>
     public class BradefenWebService
     {
@@ -36,7 +36,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         private readonly HttpClient _httpClient;
 
         /// <summary>
-        /// The ticket of the session's last successful login; a request built without a ticket is sent with it.
+        /// The ticket of the session's last successful login, sent beside every call (Ticket) for the requests built without one.
         /// </summary>
         private static string _sessionTicket;
 
@@ -131,9 +131,9 @@ namespace TaldaLia.Bradefen.WebServices.Connections
                 ["ResultType"] = ResultTypeName(typeof(T))
             };
 
-            if (message["Arguments"].FirstOrDefault() is JObject first && string.IsNullOrEmpty((string)first["Ticket"]) && _sessionTicket != null)
+            if (_sessionTicket != null)
             {
-                first["Ticket"] = _sessionTicket;
+                message["Ticket"] = _sessionTicket;
             }
 
             var mediaType = (contentType ?? ContentType.JSON).MediaType;

@@ -1,7 +1,8 @@
 // Stand-in for the Bradefen web service (server side), which is not rebuilt here. It listens on
 // 127.0.0.1 and answers what BradefenWebService sends: one POST per call with a JSON body holding the
 // method name (Method), the evaluated arguments (Arguments), the data type each argument carries
-// (DataTypes) and the item type of the Response<T> expected back (ResultType).
+// (DataTypes), the item type of the Response<T> expected back (ResultType) and the session's ticket
+// (Ticket), which counts for a call whose first argument carries none.
 // - Login gives a ticket for the one configured user and a failing Response otherwise;
 //   IsValidTicket tells whether a ticket was given out; every other call needs such a ticket and
 //   is answered InvalidTicket without one.
@@ -157,6 +158,7 @@ namespace BradefenServer
             var dataTypes = call["DataTypes"] as JArray ?? new JArray();
             var resultType = (string)call["ResultType"];
             var ticket = (string)(arguments.FirstOrDefault() as JObject)?["Ticket"];
+            ticket = string.IsNullOrEmpty(ticket) ? (string)call["Ticket"] : ticket;
             Calls.Enqueue(method);
 
             if (method == "Login")

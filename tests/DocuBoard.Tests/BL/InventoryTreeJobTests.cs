@@ -78,13 +78,12 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job12_FastInventoryAndScriptJobReachTheServer()
+        public async Task Job12_FastInventoryReachesTheAgentTasks()
         {
             var fast = await Get<IRMMAgentTasksService>().FastInventory(new RMMAgentTasksFilter { MonitoringAgentId = "agent" });
-            await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest() });
 
             Assert.True(fast.IsSuccess, fast.Message);
-            Assert.Equal(new[] { "FastInventory", "SaveOrUpdateMonJobs" }, Calls);
+            Assert.Equal(new[] { "FastInventory" }, Calls);
         }
 
         [Fact]

@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DocuBoard.Contracts.ActivityFeed;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.Bradefen.Monitoring;
+using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
+using DocuBoard.Contracts.Comet;
+using DocuBoard.Contracts.SupRemo;
+using DocuBoard.Tests.Connection;
+using Bradefen.Data.WebServices.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Comet;
+using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
+using TaldaLia.Bradefen.WebServices.RestRequests;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
+using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
+using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
+using Xunit;
+
+namespace DocuBoard.Tests.BL
+{
+    /// <summary>
+    /// Jobs 52-65: the monitoring tab.
+    /// </summary>
+    public class MonitoringJobTests : BlTestBase
+    {
+        public MonitoringJobTests(BradefenServerFixture fixture) : base(fixture)
+        {
+        }
+
+        [Fact]
+        public async Task Job52_ActivityFeedIsReadByPage()
+        {
+            var feed = await Get<IActivityFeedService>().GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20 });
+
+            Assert.True(feed.IsSuccess, feed.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job53_CheckResultIsSetToSuccess()
+        {
+            var set = await Get<IMonitoringCheckService>().SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
+
+            Assert.True(set.IsSuccess, set.Message);
+            Assert.Equal(new[] { "SetCheckResultToSuccess" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job54_CheckAndItsDeviceAssignmentAreSaved()
+        {
+            var checks = Get<IMonitoringCheckService>();
+
+            var check = await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "8.8.8.8" } });
+            var assigned = await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO() });
+
+            Assert.Equal("8.8.8.8", check.Data.Single().CheckInput);
+            Assert.True(assigned.IsSuccess, assigned.Message);
+            Assert.Equal(new[] { "SaveOrUpdateMonChecks", "SaveOrUpdateMonCheckToDeviceAssignments" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job55_CheckBundleIsSaved()
+        {
+            var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest() });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job56_ScriptJobIsSaved()
+        {
+            await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest() });
+
+            Assert.Equal(new[] { "SaveOrUpdateMonJobs" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job57_ScriptIsSaved()
+        {
+            var saved = await Get<IAssetManagementMonScriptService>().SaveOrUpdateMonScript(new MonScriptDTO { Description = "Temp leeren" });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Temp leeren", saved.Data.Description);
+        }
+
+        [Fact]
+        public async Task Job58_NotificationRuleIsSaved()
+        {
+            var saved = await Get<IMonCheckNotificationSettingsService>().SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bereitschaft" } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Bereitschaft", saved.Data.Single().Name);
+        }
+
+        [Fact]
+        public async Task Job59_ServiceModeIsSaved()
+        {
+            var saved = await Get<IMonServiceModeService>().SaveOrUpdateMonServiceMode(new List<MonServiceModeDTO> { new MonServiceModeDTO { CustomerI3D = 4, DeviceI3D = 7 } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(7, saved.Data.Single().DeviceI3D);
+        }
+
+        /// <summary>Job 60 (and 13's "add devices to a site"): an unassigned agent's device is saved to a customer.</summary>
+        [Fact]
+        public async Task Job60_UnassignedDeviceIsSavedToACustomer()
+        {
+            var saved = await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4 } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job61_CustomerStatistics()
+        {
+            var statistics = await Get<ICustomerStatisticService>().GetCustomerStatisticByFilter(new CustomerStatisticFilter());
+
+            Assert.True(statistics.IsSuccess, statistics.Message);
+            Assert.Single(Calls);
+        }
+
+        /// <summary>Job 62: the planned restart goes to the server as the agent's device data.</summary>
+        [Fact]
+        public async Task Job62_PlannedRestartIsUpdated()
+        {
+            var updated = await Get<IAssetManagementServerService>().UpdateAssetManagementDeviceRestart(new AssetManagementDeviceRestartUpdateDTO { I3D = 7, IsScheduleDeviceRestart = true });
+
+            Assert.True(updated.IsSuccess, updated.Message);
+            Assert.Equal(new[] { "SyncDeviceConnectionDataFromAgent" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job64_CometClientsAreRead()
+        {
+            var clients = await Get<ICometBackupService>().GetCometClients(new CometClientsFilter { MspCustomerI3D = 4 });
+
+            Assert.True(clients.IsSuccess, clients.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job65_SupRemoInformationIsSaved()
+        {
+            var saved = await Get<ISupRemoService>().SaveOrUpdateSupRemoInformation(new List<SupRemoInformationDTO> { new SupRemoInformationDTO { RemoteID = "123 456 789" } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("123 456 789", saved.Data.Single().RemoteID);
+        }
+    }
+}
