@@ -33,9 +33,10 @@ namespace DocuBoard.Common.Helper
 
 		public T ResultObject { get => Data; set => Data = value; }
 
-		public void SetData(T data) => Data = data;
+		// Called once the answer was checked: the data of a successful call.
+		public void SetData(T data) { Data = data; IsSuccess = true; }
 
-		public void SetValue(T data) => Data = data;
+		public void SetValue(T data) => SetData(data);
 
 		/// <summary>
 		/// Marks this result successful and returns it.

@@ -1,0 +1,151 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using BitdefenderServer;
+using DocuBoard.Contracts.AntiVirus;
+using DocuBoard.Contracts.Antivirus.Bitdefender;
+using DocuBoard.Contracts.Authlogics;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.Bradefen.Deployment.DeploymentRules;
+using DocuBoard.Contracts.Bradefen.Deployment.Scheduler;
+using DocuBoard.Contracts.Bradefen.Monitoring;
+using DocuBoard.Contracts.FalconSecure;
+using DocuBoard.Tests.Connection;
+using DocuBoard.Tests.OutsideClients;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
+using Bradefen.Interfaces.Events;
+using Bradefen.Data.WebServices.DocuBoard;
+using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
+using TaldaLia.Bradefen.WebServices.RestRequests.Deployment;
+using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
+using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using Xunit;
+
+namespace DocuBoard.Tests.BL
+{
+    /// <summary>
+    /// Jobs 66-78: the patch and security tabs.
+    /// </summary>
+    public class PatchAndSecurityJobTests : BlTestBase
+    {
+        public PatchAndSecurityJobTests(BradefenServerFixture fixture) : base(fixture)
+        {
+        }
+
+        [Fact]
+        public async Task Job66_OwnPackageIsSavedAndPortalSyncIsAsked()
+        {
+            var saved = await Get<IPackageManagerService>().SaveOrUpdateDeployablePackage(new DeployablePackageDTO { Description = "7-Zip" });
+            var sync = await Get<IAssetManagementServerService>().SyncDeployablePackages();
+
+            Assert.Equal("7-Zip", saved.Data.Description);
+            Assert.True(sync.IsSuccess, sync.Message);
+            Assert.Equal(2, Calls.Length);
+        }
+
+        [Fact]
+        public async Task Job67_DeploymentJobsAreSaved()
+        {
+            var saved = await Get<IPackageSchedulerService>().PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest() });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job68_DeploymentRulesAreSaved()
+        {
+            var saved = await Get<IDeploymentRuleService>().SaveOrUpdateDeploymentRules(new List<DeploymentRuleDTO> { new DeploymentRuleDTO { CustomerI3D = 4, ForServers = true } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.True(saved.Data.Single().ForServers);
+        }
+
+        [Fact]
+        public async Task Job70_WindowsUpdateJobsAreSaved()
+        {
+            var saved = await Get<IWindowsUpdateService>().SaveOrUpdateWinUpdateJobs(new List<WindowsUpdateJobDTO> { new WindowsUpdateJobDTO { DeviceI3D = 7, ExecuteInstant = true } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(new[] { "WindowsUpdateJobSaveOrUpdate" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job71_AgentUpdateGroupsAreSaved()
+        {
+            await Get<IRMMAgentUpdateGroupService>().SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest() });
+
+            Assert.Equal(new[] { "SaveOrUpdateRMMAgentUpdateGroups" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job72_BitlockerPoliciesAreSaved()
+        {
+            var saved = await Get<IAssetManagementBitlockerService>().SaveOrUpdateBitlockerPolicies(new List<AssetManagementBitlockerPolicyDTO> { new AssetManagementBitlockerPolicyDTO { Description = "Laptops" } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal("Laptops", saved.Data.Single().Description);
+        }
+
+        [Fact]
+        public async Task Job73_EventlogsAreReadByFilter()
+        {
+            var events = await Get<IAssetManagementEventlogService>().GetAssetManagementEventlogsByFilter(new AssetManagementEventlogFilter { Amount = 50 });
+
+            Assert.True(events.IsSuccess, events.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job74_AntivirusPolicyIsSaved()
+        {
+            await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { AllowManualScan = true });
+
+            Assert.Equal(new[] { "SaveOrUpdateAssetManagementAntivirusPolicy" }, Calls);
+        }
+
+        [Fact]
+        public async Task Job75_ThreatsAreSaved()
+        {
+            var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 7 } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Equal(new[] { "SaveOrUpdateAntivirusThreats" }, Calls);
+        }
+
+        /// <summary>Job 76: the dashboard validates the API key, then reads the company it belongs to (Bitdefender stand-in).</summary>
+        [Fact]
+        public async Task Job76_BitdefenderApiIsValidatedThenThePartnerIsRead()
+        {
+            using (var bitdefender = new BitdefenderStandIn(FreePort.Next(), "key", "Partner Ltd"))
+            {
+                bitdefender.Start();
+                var service = Get<IBitdefenderService>();
+
+                Assert.True(await service.TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
+                Assert.Equal("Partner Ltd", (await service.GetCurrentCompanyDetails()).Name);
+            }
+        }
+
+        [Fact]
+        public async Task Job77_TwinverifyUsersAreSaved()
+        {
+            var saved = await Get<ITwinverifyService>().SaveOrUpdateTwinverifyUsers(new List<TwinverifyUserSaveRequest> { new TwinverifyUserSaveRequest { AccountName = "anna", CustomerI3D = 4 } });
+
+            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.Single(Calls);
+        }
+
+        [Fact]
+        public async Task Job78_FalconRolloutGroupsAreSaved()
+        {
+            await Get<IFalconAgentRolloutGroupService>().SaveOrUpdateFalconRolloutGroups(new List<SaveFalconRolloutGroupRequest> { new SaveFalconRolloutGroupRequest() });
+
+            Assert.Equal(new[] { "SaveOrUpdateFalconRolloutGroups" }, Calls);
+        }
+    }
+}
