@@ -1,0 +1,81 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Bradefen.Data.WebServices.Monitoring;
+using DocuBoard.Contracts.AntiVirus;
+using DocuBoard.Contracts.Bradefen;
+using DocuBoard.DAL.Common.Exceptions;
+using DocuBoard.Tests.Connection;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement;
+using Bradefen.Data.WebServices.Sales.Customers;
+using Xunit;
+
+namespace DocuBoard.Tests.BL
+{
+    /// <summary>
+    /// The rules the jobs rest on: how the services map the server's error answers, and their caches.
+    /// </summary>
+    public class ServiceRuleTests : BlTestBase
+    {
+        public ServiceRuleTests(BradefenServerFixture fixture) : base(fixture)
+        {
+        }
+
+        /// <summary>An Error answer becomes an error Result with the server's message (the stand-in refuses licence calls).</summary>
+        [Fact]
+        public async Task AnErrorAnswerBecomesAnErrorResultWithTheServersMessage()
+        {
+            var deleted = await Get<ILicensemanagerService>().DeleteCustomLicenseItem(new LicenseCustomItemDTO());
+
+            Assert.True(deleted.IsError);
+            Assert.Equal("No licence is held.", deleted.Message);
+        }
+
+        /// <summary>Job 28: a scan the server does not take gives no device (the end action then reports the device as failed).</summary>
+        [Fact]
+        public async Task AScanTheServerRefusesGivesNoDevice()
+        {
+            ConnectionSettings("wrong");
+
+            var device = await Get<IAssetManagementServerService>().SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO(), 4, null);
+
+            Assert.Null(device);
+        }
+
+        /// <summary>Job 74: a policy the server does not take throws with the server's answer.</summary>
+        [Fact]
+        public async Task APolicyTheServerRefusesThrows()
+        {
+            ConnectionSettings("wrong");
+
+            await Assert.ThrowsAsync<BradefenResponseException>(() => Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO()));
+        }
+
+        /// <summary>Job 2: the rights are read once, then from the cache until a reload is forced.</summary>
+        [Fact]
+        public async Task RightsAreReadOnceUntilAReloadIsForced()
+        {
+            var rights = Get<IUserRightsService>();
+
+            await rights.GetRightsFromCurrentUser();
+            await rights.GetRightsFromCurrentUser();
+            await rights.GetRightsFromCurrentUser(true);
+
+            Assert.Equal(2, Calls.Count(call => call == "GetBrimevanRelevantRights"));
+        }
+
+        /// <summary>Jobs 8 and 46: the customer list is searched in the cache until a customer is saved.</summary>
+        [Fact]
+        public async Task CustomerSearchUsesTheCacheUntilACustomerIsSaved()
+        {
+            var customers = Get<ICustomerService>();
+
+            await customers.SearchCustomersWithAssetManagementEntrys(null);
+            await customers.SearchCustomersWithAssetManagementEntrys("Nord");
+            await customers.SaveCustomer(new CustomerDTO());
+            await customers.SearchCustomersWithAssetManagementEntrys(null);
+
+            Assert.Equal(new[] { "Search", "SaveCustomer", "Search" }, Calls);
+        }
+    }
+}
