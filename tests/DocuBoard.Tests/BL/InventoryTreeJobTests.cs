@@ -13,7 +13,6 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DeviceManagement;
 using DocuBoard.Contracts.Bradefen.Documentation;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
-using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
 using DocuBoard.Contracts.Bradefen.NMap;
 using DocuBoard.Contracts.Bradefen.RMMAgent;
 using DocuBoard.Contracts.Inventory;
@@ -27,7 +26,6 @@ using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.ServerRack;
 using TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement;
 using TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot;
-using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
