@@ -28,7 +28,7 @@ namespace DocuBoard.Tests.BL
         public async Task Job46_NewCustomerAndItsLogoReachTheServer()
         {
             var created = await Get<IAccountService>().CreateNewAccount(new CreateNewAccountRequest());
-            var logo = await Get<ICustomerService>().SaveLogo(new LogoDTO { Data = "iVBORw0KGgo=" });
+            var logo = await Get<ICustomerService>().SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 } });
 
             Assert.True(created.IsSuccess, created.Message);
             Assert.True(logo.IsSuccess, logo.Message);
