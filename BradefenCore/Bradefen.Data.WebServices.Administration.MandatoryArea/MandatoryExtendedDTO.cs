@@ -2,11 +2,11 @@ using Bradefen.Data.WebServices.Administration.MasterData;
 
 namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 	public class MandatoryExtendedDTO {
-		public object Address { get; set; }
+		public string Address { get; set; }
 
-		public object BankOneBIC { get; set; }
+		public string BankOneBIC { get; set; }
 
-		public object BankOneIBAN { get; set; }
+		public string BankOneIBAN { get; set; }
 
 		public object City { get; set; }
 
@@ -16,11 +16,11 @@ namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 
 		public int ESR { get; set; }
 
-		public object Homepage { get; set; }
+		public string Homepage { get; set; }
 
 		public object I3D { get; set; }
 
-		public object Mail { get; set; }
+		public string Mail { get; set; }
 
 		public string Mandator { get; set; }
 
@@ -46,6 +46,6 @@ namespace Bradefen.Data.WebServices.Administration.MandatoryArea {
 
 		public object Street { get; set; }
 
-		public object Telephone { get; set; }
+		public string Telephone { get; set; }
 	}
 }

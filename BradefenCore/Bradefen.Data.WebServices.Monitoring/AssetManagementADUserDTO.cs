@@ -18,7 +18,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Country { get; set; }
 
-		public object CustomerI3D { get; set; }
+		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 
@@ -48,7 +48,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object ImmutableID { get; set; }
 
-		public object IsAdministrator { get; set; }
+		public bool? IsAdministrator { get; set; }
 
 		public static object LastChanceUserPassword { get; set; }
 

@@ -14,6 +14,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object LastInventory { get; set; }
 
-		public object OperationalStatus { get; set; }
+		public int? OperationalStatus { get; set; }
 	}
 }

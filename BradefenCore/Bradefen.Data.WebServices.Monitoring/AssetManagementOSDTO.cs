@@ -22,7 +22,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public DateTime? LastBootupTime { get; set; }
 
-		public object LicenseKey { get; set; }
+		public string LicenseKey { get; set; }
 
 		public object LicenseType { get; set; }
 

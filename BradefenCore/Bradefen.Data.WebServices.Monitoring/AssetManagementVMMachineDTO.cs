@@ -10,9 +10,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public static object PowerState { get; set; }
 
-		public object TotalStorage { get; set; }
+		public long TotalStorage { get; set; }
 
-		public object UsedStorage { get; set; }
+		public long UsedStorage { get; set; }
 
 		public string VMName { get; set; }
 

@@ -6,6 +6,10 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string City { get; set; }
 
+		public string Country { get; set; }
+
+		public string Comment { get; set; }
+
 		public string ZipAndCity() => (Zip + " " + City).Trim();
 	}
 }

@@ -14,8 +14,6 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public int? CustomerCategoryId { get; set; }
 
-		public object DefaultAddress { get; set; }
-
 		public string EMail { get; set; }
 
 		public string Fax { get; set; }

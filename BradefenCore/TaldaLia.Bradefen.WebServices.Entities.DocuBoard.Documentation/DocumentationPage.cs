@@ -20,7 +20,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 
         public int? ParentI3D { get; set; }
 
-        public DocumentationPageParentType ParentType { get; set; }
+        public DocumentationPageParentType? ParentType { get; set; }
 
         public object PropertyChanged { get; set; }
 

@@ -12,7 +12,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 
         public int? ParentI3D { get; set; }
 
-        public DocumentationPageParentType ParentType { get; set; }
+        public DocumentationPageParentType? ParentType { get; set; }
 
         public int RootI3D { get; set; }
 

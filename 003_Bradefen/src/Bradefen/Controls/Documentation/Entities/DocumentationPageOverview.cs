@@ -12,7 +12,7 @@ namespace Bradefen.Controls.Documentation.Entities
         private int _i3D;
         private string _name;
         private int? _parentI3D;
-        private DocumentationPageParentType _parentType;
+        private DocumentationPageParentType? _parentType;
         private int _rootI3D;
         private int _sortOrder;
         private bool _isDeleted;
@@ -40,7 +40,7 @@ namespace Bradefen.Controls.Documentation.Entities
 
         public int? ParentI3D { get => _parentI3D; set => SetProperty(ref _parentI3D, value, () => ParentI3D); }
 
-        public DocumentationPageParentType ParentType { get => _parentType; set => SetProperty(ref _parentType, value, () => ParentType); }
+        public DocumentationPageParentType? ParentType { get => _parentType; set => SetProperty(ref _parentType, value, () => ParentType); }
 
         public int RootI3D { get => _rootI3D; set => SetProperty(ref _rootI3D, value, () => RootI3D); }
 
