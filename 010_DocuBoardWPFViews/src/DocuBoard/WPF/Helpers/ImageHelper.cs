@@ -13,5 +13,9 @@ namespace DocuBoard.WPF.Helpers
         public static BitmapImage ToImage(byte[] bytes) => (BitmapImage)Zenvirix.Controls.Helper.ImageHelper.ByteToImageSource(bytes);
 
         public static byte[] ImageToByte(BitmapSource image) => Zenvirix.Controls.Helper.ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), image);
+
+        public static System.Windows.Media.ImageSource ByteToImageSource(byte[] bytes) => Zenvirix.Controls.Helper.ImageHelper.ByteToImageSource(bytes);
+
+        public static byte[] ImageSourceToBytes(BitmapEncoder encoder, System.Windows.Media.ImageSource imageSource) => Zenvirix.Controls.Helper.ImageHelper.ImageSourceToBytes(encoder, imageSource);
     }
 }

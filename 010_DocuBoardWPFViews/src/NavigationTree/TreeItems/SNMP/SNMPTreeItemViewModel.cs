@@ -51,7 +51,7 @@ using Bradefen.Data.WebServices.Monitoring;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP
 {
-    public class SNMPTreeItemViewModel : TreeItemViewModel
+    public partial class SNMPTreeItemViewModel : TreeItemViewModel
     {
         private readonly IAssetManagementServerService _browser;
         private readonly IMessageManager _messageManager;
