@@ -3,9 +3,6 @@ namespace DocuBoard.WPF.Views.Administration.Client { }
 namespace DocuBoard.WPF.Views.Administration.CreateBradefenConfigDb { }
 namespace DocuBoard.WPF.Views.Administration.Customer { }
 namespace DocuBoard.WPF.Views.Administration.Personal { }
-namespace DocuBoard.WPF.Views.Antivirus.Bitdefender { }
-namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration { }
-namespace DocuBoard.WPF.Views.Antivirus.Converters { }
 namespace DocuBoard.WPF.Views.AntivirusPolicyManagement { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel { }
 namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView { }

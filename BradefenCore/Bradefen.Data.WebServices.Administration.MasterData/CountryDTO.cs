@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Administration.MasterData {
 	public class CountryDTO {
-		public object CountryCode { get; set; }
+		public string CountryCode { get; set; }
 
 		public bool Default { get; set; }
 

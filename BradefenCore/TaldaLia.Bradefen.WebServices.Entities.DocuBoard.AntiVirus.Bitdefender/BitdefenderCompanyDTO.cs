@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.Bitdefender
 
         public string CompanyId { get; set; }
 
-        public int CustomerI3D { get; set; }
+        public int? CustomerI3D { get; set; }
 
         public int I3D { get; set; }
     }

@@ -1,6 +1,7 @@
 using Bitdefender.Net.Contracts.Enums;
 using Bitdefender.Net.Contracts.Models.Network;
 using Bitdefender.Net.Contracts.Params;
+using Bitdefender.Net.Contracts.Params.Companies;
 using Bitdefender.Net.Contracts.Params.Network;
 using Bitdefender.Net.Contracts.Results;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.Bitdefender;

@@ -8,18 +8,18 @@ namespace DocuBoard.Contracts.Antivirus.Bitdefender
         /// <summary>
         /// Explicit values fix each package to a stable number.
         /// </summary>
-        SecurityS = 0,
+        Security_S = 0,
         /// <summary>
         /// Changing a value would alter any number already stored or sent.
         /// </summary>
-        SecurityM = 1,
+        Security_M = 1,
         /// <summary>
         /// The numbers run upward with the package letter, from S at zero.
         /// </summary>
-        SecurityL = 2,
+        Security_L = 2,
         /// <summary>
         /// XL is the largest package and has the highest value, three.
         /// </summary>
-        SecurityXL = 3
+        Security_XL = 3
     }
 }

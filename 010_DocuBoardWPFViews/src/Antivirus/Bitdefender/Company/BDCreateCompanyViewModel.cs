@@ -874,6 +874,17 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company
 
         #region Public Methods
 
+        /// <summary>
+        /// False once the caller has hidden the switch between saving in Bitdefender and in the database.
+        /// </summary>
+        public bool ShowDBSwitch { get; private set; } = true;
+
+        internal void HideDBSwitch()
+        {
+            ShowDBSwitch = false;
+            NotifyOfPropertyChange(nameof(ShowDBSwitch));
+        }
+
         internal void InitializeWith(BitdefenderCompanyType type)
         {
             // The mode is written to both CreationMode and CompanyType. Going through the

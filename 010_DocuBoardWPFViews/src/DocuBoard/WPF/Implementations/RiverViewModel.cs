@@ -38,7 +38,7 @@ namespace DocuBoard.WPF.Implementations
 
         #region Ctor
 
-        protected RiverViewModel(IMessageManager messageManager, string displayName, WindowSettings windowSettings, bool validateBeforeClose = true)
+        protected RiverViewModel(IMessageManager messageManager, string displayName = null, WindowSettings windowSettings = null, bool validateBeforeClose = true)
         {
             DisplayName = displayName;
             _validateBeforeClose = validateBeforeClose;

@@ -47,7 +47,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company.Configuration
         /// Returns defaultValue unless Value was changed. Example: new
         /// ChangeState&lt;int&gt;(5).GetChanged(0) gives 0; after Value = 7 it gives 7.
         /// </summary>
-        public T GetChanged(T defaultValue)
+        public T GetChanged(T defaultValue = default)
         {
             if (!_isChanged)
             {
