@@ -52,7 +52,7 @@ namespace DocuBoard.WPF.Implementations.DirectNow
             var result = await DocuBoard.DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
             .CallAsync(x => x.GetAssetManagementDeviceByI3d(i3d));
 
-            return result.ToBradefenResult();
+            return result.ToSingleBradefenResult();
         }
 
         public async Task<Result<AssetManagementDevicesOverviewResponseDTO>> GetAssetManagementDevicesOverviewsByFilter(AssetManagementDevicesOverviewFilterDTO filter)
@@ -60,7 +60,7 @@ namespace DocuBoard.WPF.Implementations.DirectNow
             var result = await DocuBoard.DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
             .CallAsync(x => x.GetAssetManagementDevicesOverviewsByFilter(filter));
 
-            return result.ToBradefenResult();
+            return result.ToSingleBradefenResult();
         }
 
         public async Task<Result<List<AssetManagementDeviceDTO>>> GetAllActiveAssetManagementDevicesFromCustomer(AssetManagementDeviceShortFilter filter)

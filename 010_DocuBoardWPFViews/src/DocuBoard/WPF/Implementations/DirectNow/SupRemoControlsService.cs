@@ -32,7 +32,7 @@ namespace DocuBoard.WPF.Implementations.DirectNow
             var result = await DocuBoard.DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
              .CallAsync(x => x.GetSupRemoSettings(filter));
 
-            return result.ToBradefenResult();
+            return result.ToSingleBradefenResult();
         }
     }
 }
