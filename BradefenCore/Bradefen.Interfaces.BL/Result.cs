@@ -76,6 +76,10 @@ namespace Bradefen.Interfaces.BL {
 			Data = data;
 		}
 
+		public Result(bool success, string message, T data) : base(success, message) {
+			Data = data;
+		}
+
 		public T Data { get; set; }
 
 		/// <summary>
