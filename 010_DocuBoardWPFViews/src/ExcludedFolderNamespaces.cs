@@ -10,6 +10,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit { }
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement { }
 namespace DocuBoard.WPF.Views.Dsgvo.DocumentViewer { }
 namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement { }
+namespace DocuBoard.WPF.Views.EvenlogDashboard { }
 namespace DocuBoard.WPF.Views.Inventory { }
 namespace DocuBoard.WPF.Views.LicenseContainers { }
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other { }
@@ -31,16 +32,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resource
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan { }
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices { }
-namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities { }
-namespace DocuBoard.WPF.Views.Settings.Design { }
-namespace DocuBoard.WPF.Views.Settings.PortalWebservice { }
-namespace DocuBoard.WPF.Views.SoftwareClassification { }
 namespace DocuBoard.WPF.Views.WinUpdates.Models { }
 namespace DocuBoard.WPF.Views.WinUpdates.Views { }
-namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.AssignToDevice { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment { }
 namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities { }
 namespace DocuBoard.WPF.Views.General { }
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachmanagement { }
+namespace DocuBoard.WPF.Views.ServiceMode { }
 namespace DocuBoard.WPF.Views.Util { }
