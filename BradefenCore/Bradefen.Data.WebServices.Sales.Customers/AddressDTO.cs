@@ -1,5 +1,15 @@
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public class AddressDTO {
-		public object Street { get; set; }
+		public string Street { get; set; }
+
+		public string Zip { get; set; }
+
+		public string City { get; set; }
+
+		public string Country { get; set; }
+
+		public string Comment { get; set; }
+
+		public string ZipAndCity() => (Zip + " " + City).Trim();
 	}
 }

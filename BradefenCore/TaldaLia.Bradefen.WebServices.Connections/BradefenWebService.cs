@@ -24,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
     /// The body is a JSON object: Method (the method name), Arguments (the evaluated arguments, then
     /// the data passed beside the expression), DataTypes (per argument, the name of the data type
     /// it carries: the T of a Request&lt;T&gt; or the argument's own type, the item type for lists) and
-    /// ResultType (the T of the Response&lt;T&gt; the call returns).
+    /// ResultType (the T of the Response&lt;T&gt; the call returns); Ticket, the session's ticket, goes beside them.
     /// </remarks>
     public class BradefenWebService
     {
@@ -34,6 +34,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         };
 
         private readonly HttpClient _httpClient;
+
+        /// <summary>
+        /// The ticket of the session's last successful login, sent beside every call (Ticket) for the requests built without one.
+        /// </summary>
+        private static string _sessionTicket;
 
         public BradefenWebService(string url) : this(url, null)
         {
@@ -127,7 +132,13 @@ namespace TaldaLia.Bradefen.WebServices.Connections
             // all) is read at the time of this call.
             var arguments = methodCall.Arguments.Select(Evaluate).Concat(dataBeside).ToArray();
             var text = await PostAsync(methodCall.Method.Name, arguments, typeof(T), contentType, cancellationToken).ConfigureAwait(false);
-            return JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+            var answer = JsonConvert.DeserializeObject<T>(text, SerializerSettings);
+            if (answer is Response<string> login && methodCall.Method.Name == "Login" && login.Status == StatusCode.OK)
+            {
+                _sessionTicket = login.Result.FirstOrDefault();
+            }
+
+            return answer;
         }
 
         private async Task<string> PostAsync(string method, object[] arguments, Type resultType, ContentType contentType, CancellationToken cancellationToken)
@@ -141,6 +152,11 @@ namespace TaldaLia.Bradefen.WebServices.Connections
                 ["DataTypes"] = new JArray(arguments.Select(DataTypeName)),
                 ["ResultType"] = ResultTypeName(resultType)
             };
+
+            if (_sessionTicket != null)
+            {
+                message["Ticket"] = _sessionTicket;
+            }
 
             var mediaType = (contentType ?? ContentType.JSON).MediaType;
             using (var content = new StringContent(message.ToString(Formatting.None), Encoding.UTF8, mediaType))

@@ -458,7 +458,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
             }
             foreach (var agentConfig in PrintAgentConfigs)
             {
-                var modes = printerCounterHelper.GetModesFromFlag(agentConfig.Modes);
+                var modes = printerCounterHelper.GetModesFromFlag((PrintercounterModeFlag)agentConfig.Modes);
                 var selectedModelConfigs = ModelConfigs.Where(x => modes.Contains(x.Mode)).ToList();
                 // A model id that is not in Models leaves SelectedModel null.
                 var selectedModels = Models.FirstOrDefault(x => x.I3D == agentConfig.ModelI3D);
@@ -505,7 +505,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
                     ModelI3D = printer.Range.SelectedModel.I3D,
                     CustomerI3D = _customerI3D,
                     CustomerSiteI3D = SelectedSpecialDeviceConfiguration.CustomerSiteI3D,
-                    Modes = flag,
+                    Modes = (int)flag,
                     IPAddress = printer.Range.IPAddress,
                     PrinterName = printer.Range.DeviceName,
                     CommunityString = printer.Range.Community,
@@ -567,7 +567,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
         private bool CanAddNew()
         {
             return !string.IsNullOrWhiteSpace(NewIpRange) &&
-                   Regex.Match(NewIpRange, Constants.IpLowerRegex).Success;
+                   Regex.Match(NewIpRange, DocuBoard.Common.Constants.IpLowerRegex).Success;
         }
 
         private bool CanAddNewSNMP()
@@ -575,7 +575,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
             if (string.IsNullOrWhiteSpace(NewCommunityString))
                 return false;
 
-            return !string.IsNullOrWhiteSpace(NewSNMPIpRange) && Regex.Match(NewSNMPIpRange, Constants.IpLowerRegex).Success;
+            return !string.IsNullOrWhiteSpace(NewSNMPIpRange) && Regex.Match(NewSNMPIpRange, DocuBoard.Common.Constants.IpLowerRegex).Success;
         }
 
         /// <summary>
