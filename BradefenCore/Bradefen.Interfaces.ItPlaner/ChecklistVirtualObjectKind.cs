@@ -21,6 +21,9 @@ namespace Bradefen.Interfaces.ItPlaner {
 		OSUpdatesDynamicCatergory,
 		OSUpdatesCatergory,
 		Desktop,
-		Device
+		Device,
+		Linux,
+		Windows,
+		Networkdevice
 	}
 }

@@ -32,6 +32,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Comet
 
         public int CustomerI3D { get; set; }
 
-        public object TimeStamp { get; set; }
+        public System.DateTime TimeStamp { get; set; }
     }
 }

@@ -13,5 +13,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserPro
         public int RandomDelaySecs { get; set; }
 
         public int SecondsPast { get; set; }
+
+        public int Offset { get; set; }
     }
 }

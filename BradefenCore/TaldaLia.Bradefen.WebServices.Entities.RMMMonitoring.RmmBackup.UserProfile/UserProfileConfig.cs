@@ -1,7 +1,9 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserProfile
 {
     public class UserProfileConfig
     {
-        public object BackupRules { get; set; }
+        public Dictionary<string, BackupRuleConfig> BackupRules { get; set; }
     }
 }

@@ -4,9 +4,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 {
     public class SupRemoInformationDTO
     {
-        public int? CustomerI3D { get; set; }
+        public int CustomerI3D { get; set; }
 
-        public int? DeviceI3D { get; set; }
+        public int DeviceI3D { get; set; }
 
         public int I3D { get; set; }
 
@@ -16,9 +16,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.SupRemo
 
         public string RemotePassword { get; set; }
 
-        public bool SetForRepair { get; set; }
+        public bool? SetForRepair { get; set; }
 
-        public bool SetForUninstallation { get; set; }
+        public bool? SetForUninstallation { get; set; }
 
         public string Version { get; set; }
 

@@ -1,6 +1,6 @@
 using System.Security.Cryptography;
 
-namespace DocuBoard.WPF.Views.CometBackup.Helper
+namespace DocuBoard.WPF.Views.CometBackup
 {
     /// <summary>
     /// Creates random passwords for new Comet accounts and users.

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Linq;
+using Bradefen.Core.Extensions;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.ItPlaner;

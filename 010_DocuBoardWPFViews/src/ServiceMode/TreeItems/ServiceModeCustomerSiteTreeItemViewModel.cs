@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using System.Linq;
+using System.Windows.Media.Imaging;
+using Bradefen.Interfaces.ItPlaner;
 using Caliburn.Micro;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using System.Linq;
+using System.Windows.Media.Imaging;
+using Bradefen.Core.Extensions;
 using Caliburn.Micro;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

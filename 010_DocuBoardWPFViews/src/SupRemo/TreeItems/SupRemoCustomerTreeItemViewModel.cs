@@ -9,6 +9,7 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace CometBackupApi.Models.Comet.UserProfile
 {
-    public class BackupRuleConfig
+    public class BackupRuleConfig : BackupJobAdvancedOptions
     {
         public string Description { get; set; }
 

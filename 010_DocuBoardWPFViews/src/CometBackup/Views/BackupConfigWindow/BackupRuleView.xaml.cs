@@ -29,7 +29,7 @@ public partial class BackupRuleView
 	/// </summary>
 	private void Control_OnPreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
     {
-        _viewModel.EditScheduleCommand.Execute();
+        _viewModel.EditScheduleCommand.Execute(null);
     }
 
 	/// <summary>
@@ -37,6 +37,6 @@ public partial class BackupRuleView
 	/// </summary>
 	private void EditCommand_OnPreviewMouseDoubleClick(object sender, MouseButtonEventArgs e)
 	{
-		_viewModel.EditRmmBackupCommandCommand.Execute();
+		_viewModel.EditRmmBackupCommandCommand.Execute(null);
 	}
 }

@@ -22,7 +22,7 @@ public class CustomerSearchConverter : IMultiValueConverter
         // The exception is returned rather than thrown, so a wrong source type never crashes the
         // binding.
         if (values[0] is not IEnumerable<ManagedBackupClientsModel> customers)
-            return new ArgumentException(string.Format(Resources.LocalizedStrings.CustomerSearchConverter_Convert__0__is_no_search_enumerable, values[0]?.GetType()));
+            return new ArgumentException(string.Format(WPF.Resources.LocalizedStrings.CustomerSearchConverter_Convert__0__is_no_search_enumerable, values[0]?.GetType()));
 
         var searchText = values[1] as string;
 

@@ -31,7 +31,7 @@ public sealed class CometCredentialsViewModel : Screen
         _backupService = backupService;
         _messageManager = messageManager;
         SaveCometAccountCommand = new AsyncCommand(SaveCometAccount, CanSaveCometAccount);
-        DisplayName = Resources.LocalizedStrings.ViewCompanyPageMain_Zugangsdaten_;
+        DisplayName = WPF.Resources.LocalizedStrings.ViewCompanyPageMain_Zugangsdaten_;
     }
 
     public void PassCustomerI3D(int ownCustomerI3D)

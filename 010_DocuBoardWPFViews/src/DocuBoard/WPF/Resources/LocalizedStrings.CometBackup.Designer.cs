@@ -201,5 +201,23 @@ namespace DocuBoard.WPF.Resources {
                 return ResourceManager.GetString("Zugangsdaten", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die {0} is no search enumerable ähnelt.
+        /// </summary>
+        public static string CustomerSearchConverter_Convert__0__is_no_search_enumerable {
+            get {
+                return ResourceManager.GetString("CustomerSearchConverter_Convert__0__is_no_search_enumerable", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Sucht eine lokalisierte Zeichenfolge, die Letzte {0} {1}, {2} {3}, {4} {5} ähnelt.
+        /// </summary>
+        public static string RetentionDescriptionConverter_Convert_Letzte__0__Tag_e_ {
+            get {
+                return ResourceManager.GetString("RetentionDescriptionConverter_Convert_Letzte__0__Tag_e_", resourceCulture);
+            }
+        }
     }
 }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Caliburn.Micro;
 using CometBackupApi.Models.Comet.Filesystem;
+using CometBackupApi.Responses;
 using CometBackupApi.Services.Comet;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
@@ -35,7 +36,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             _liveConnectionGuid = liveConnectionGuid;
             _cometService = cometService;
             _paths = paths;
-            DisplayName = Resources.LocalizedStrings.FileBrowserViewModel_LocalFiles + deviceName;
+            DisplayName = WPF.Resources.LocalizedStrings.FileBrowserViewModel_LocalFiles + deviceName;
             IsFileBrowser = isFileBrowser;
             InitCommands();
         }

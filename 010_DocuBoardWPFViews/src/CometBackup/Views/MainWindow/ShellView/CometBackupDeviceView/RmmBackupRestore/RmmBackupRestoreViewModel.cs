@@ -10,6 +10,7 @@ using DocuBoard.WPF.Resources;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations;
 using Zenvirix.MVVM.Util.Interfaces;
+using Manager = Zenvirix.MVVM.Util.Implementations.Manager;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

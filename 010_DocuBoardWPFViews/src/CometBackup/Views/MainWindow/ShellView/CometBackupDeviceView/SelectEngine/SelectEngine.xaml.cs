@@ -41,7 +41,7 @@ public sealed class SelectEngineViewModel : Screen
     private void CloseButtonAction()
     {
         // Passes the selected type's key, not its description text.
-        _closeAction?.Invoke(SelectedBackupType.Value, Name);
+        _closeAction?.Invoke(SelectedBackupType.Key, Name);
         // The close task is not awaited.
         TryCloseAsync(true);
     }
