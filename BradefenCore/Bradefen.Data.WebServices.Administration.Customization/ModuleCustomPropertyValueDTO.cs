@@ -12,19 +12,19 @@ namespace Bradefen.Data.WebServices.Administration.Customization {
 
 		public bool Sealed { get; set; }
 
-		public bool ValueBoolean { get; set; }
+		public bool? ValueBoolean { get; set; }
 
 		public byte[] ValueBytes { get; set; }
 
 		public DateTime? ValueDateTime { get; set; }
 
-		public decimal ValueDecimal { get; set; }
+		public decimal? ValueDecimal { get; set; }
 
 		public string ValueEncryptedString { get; set; }
 
 		public byte[] ValueImage { get; set; }
 
-		public int ValueInteger { get; set; }
+		public int? ValueInteger { get; set; }
 
 		public string ValueString { get; set; }
 

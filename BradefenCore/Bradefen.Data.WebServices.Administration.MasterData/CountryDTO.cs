@@ -5,5 +5,7 @@ namespace Bradefen.Data.WebServices.Administration.MasterData {
 		public bool Default { get; set; }
 
 		public int I3D { get; set; }
+
+		public string Name { get; set; }
 	}
 }

@@ -8,6 +8,6 @@ namespace Bradefen.Data.WebServices.Monitoring.Inventories {
 
 		public global::System.Collections.Generic.List<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADForestDTO> Forests { get; set; }
 
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 	}
 }

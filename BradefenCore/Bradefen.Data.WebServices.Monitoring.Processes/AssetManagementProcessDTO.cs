@@ -1,12 +1,11 @@
 using Bradefen.Data.WebServices.Sales.Customers;
 
 namespace Bradefen.Data.WebServices.Monitoring.Processes {
-	public class AssetManagementProcessDTO {
-		public global::System.Collections.Generic.List<object> Assets { get; set; }
+	public class AssetManagementProcessDTO : global::TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
+		public global::System.Collections.Generic.List<global::TaldaLia.Bradefen.WebServices.Entities.AssetManagementProcessToAssetDTO> Assets { get; set; }
 
 		public CustomerPreviewDTO Customer { get; set; }
 
-		public int I3D { get; set; }
 
 		public string Name { get; set; }
 	}

@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int CustomerI3D { get; set; }
 
-		public int? I3D { get; set; }
+		public int I3D { get; set; }
 
 		public bool IsActive { get; set; }
 

@@ -1,10 +1,9 @@
 namespace Bradefen.Data.WebServices.Monitoring {
-	public class AssetManagementDHCPServerConfigurationDTO {
+	public class AssetManagementDHCPServerConfigurationDTO : global::TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public int? CustomerI3D { get; set; }
 
 		public int? CustomerSiteI3D { get; set; }
 
-		public int I3D { get; set; }
 
 		public string Id { get; set; }
 

@@ -14,6 +14,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string SubNetName { get; set; }
 
+		public string Subnet { get; set; }
+
 		public List<AssetManagementDHCPServerSubnetIPRangeDTO> AssetManagementDHCPServerSubnetIPRangeDtoList { get; set; }
 	}
 }

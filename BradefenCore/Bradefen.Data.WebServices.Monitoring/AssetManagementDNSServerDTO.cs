@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring {
-	public class AssetManagementDNSServerDTO {
+	public class AssetManagementDNSServerDTO : global::TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public global::System.Collections.Generic.IList<AssetManagementDNSServerSettingDTO> AssetManagementDNSServerSettings { get; set; }
 
 		public global::System.Collections.Generic.IList<AssetManagementDNSStatisticDTO> AssetManagementDNSStatistics { get; set; }
@@ -10,7 +10,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int? CustomerSiteI3D { get; set; }
 
-		public int I3D { get; set; }
 
 		public string IPAddress { get; set; }
 

@@ -4,7 +4,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Sales;
 using TaldaLia.Bradefen.WebServices.Messages;
 
 namespace Bradefen.Data.WebServices.Monitoring {
-	public class AssetManagementDeviceDTO {
+	public class AssetManagementDeviceDTO : global::TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public AssetManagementAuditStatusType AuditStatus { get; set; }
 
 		public AssetManagementBBCStatusType BbcStatus { get; set; }
@@ -37,7 +37,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DomainName { get; set; }
 
-		public int I3D { get; set; }
 
 		public bool IsOnline { get; set; }
 

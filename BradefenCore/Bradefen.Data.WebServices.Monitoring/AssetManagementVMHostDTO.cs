@@ -14,10 +14,10 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int ManagementPort { get; set; }
 
-		public object MemorySize { get; set; }
+		public double? MemorySize { get; set; }
 
-		public long? TotalStorage { get; set; }
+		public double? TotalStorage { get; set; }
 
-		public long? UsedStorage { get; set; }
+		public double? UsedStorage { get; set; }
 	}
 }

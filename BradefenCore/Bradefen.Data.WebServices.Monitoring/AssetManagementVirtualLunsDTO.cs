@@ -9,5 +9,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 		public static object MDL { get; set; }
 
 		public string SerialNumber { get; set; }
+
+		public int VirtualMachineI3D { get; set; }
 	}
 }

@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string City { get; set; }
 
-		public string Country { get; set; }
+		public global::Bradefen.Data.WebServices.Administration.MasterData.CountryDTO Country { get; set; }
 
 		public string Comment { get; set; }
 

@@ -18,7 +18,7 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string Fax { get; set; }
 
-		public object Phone { get; set; }
+		public string Phone { get; set; }
 
 		public string Website { get; set; }
 	}

@@ -11,9 +11,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.ServerRack
 
         public string Name { get; set; }
 
-        public object RackImage { get; set; }
+        public byte[] RackImage { get; set; }
 
-        public object RackRearImage { get; set; }
+        public byte[] RackRearImage { get; set; }
 
         public ServerRackTypes Type { get; set; }
 

@@ -9,6 +9,7 @@ using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
 using TaldaLia.Bradefen.WebServices.RestRequests.Monitoring;
 using Bradefen.Controls.Documentation.Entities;
+using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using Bradefen.Controls.Framework;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
@@ -271,7 +272,7 @@ namespace DocuBoard.WPF.Views.Documentation.Templates
             // Only pages whose parent is a documentation page and whose parent id matches this
             // item are attached; pages hanging under other parent types are left out. ToList takes
             // a snapshot before the recursion runs.
-            foreach (DocumentationPage page in allPages.Where(x => x.ParentType == DocumentationPageType.DOCUMENTATIONPAGE && x.ParentI3D == treeItem.DocumentationPage.I3D).ToList())
+            foreach (DocumentationPage page in allPages.Where(x => x.ParentType == DocumentationPageParentType.DocumentationPage && x.ParentI3D == treeItem.DocumentationPage.I3D).ToList())
             {
                 DocumentationPageTreeItemViewModel item = IoC.Get<DocumentationPageTreeItemViewModel>().Initialize(page, 0, treeItem.Documentation);
 

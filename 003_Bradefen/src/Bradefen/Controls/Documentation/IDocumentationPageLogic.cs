@@ -3,6 +3,7 @@ using System.Data;
 using System.Threading.Tasks;
 using Bradefen.Controls.Documentation.Entities;
 using Bradefen.Interfaces.BL;
+using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 
 namespace Bradefen.Controls.Documentation
 {
@@ -31,5 +32,7 @@ namespace Bradefen.Controls.Documentation
         Task<Result<List<object>>> GetEvteToMachines(int customerI3D);
 
         Task<Result<List<object>>> GetEvteToHosts(int customerI3D);
+
+        Task<Result<List<AssetManagementCustomCategoryColumnDTO>>> GetCustomPropertyColumns();
     }
 }

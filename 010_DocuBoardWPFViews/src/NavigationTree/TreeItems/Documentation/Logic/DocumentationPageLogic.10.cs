@@ -19,7 +19,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 {
     public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     {
-        async Task<Result<List<object>>> IDocumentationPageLogic.GetActiveDirectoryAdForest(int customerI3D)
+        public async Task<Result<List<object>>> GetActiveDirectoryAdForest(int customerI3D)
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> adDomainResult = await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
             // Assumes the domain list request always returns data, because it is filtered without
@@ -78,7 +78,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
         }
         
-        async Task<Result<List<object>>> IDocumentationPageLogic.GetActiveDirectoryAdDomains(int customerI3D)
+        public async Task<Result<List<object>>> GetActiveDirectoryAdDomains(int customerI3D)
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> adDomainResult = await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
             List<int> domainIDs = adDomainResult.Data.Where((x) => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
@@ -139,7 +139,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         /// Returns the customer's virtual machines with storage converted by the divisor. Each
         /// machine also gets its host's name and address when the host is found.
         /// </summary>
-        async Task<Result<List<object>>> IDocumentationPageLogic.GetEvteToMachines(int customerI3D)
+        public async Task<Result<List<object>>> GetEvteToMachines(int customerI3D)
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementVMHostDTO>> hostsResult =
                 await IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmHostByCustomer(customerI3D);
@@ -205,7 +205,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         /// <summary>
         /// Returns the customer's hosts with memory and storage converted by the divisor.
         /// </summary>
-        async Task<Result<List<object>>> IDocumentationPageLogic.GetEvteToHosts(int customerI3D)
+        public async Task<Result<List<object>>> GetEvteToHosts(int customerI3D)
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementVMHostDTO>> hostsResult =
                 await IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmHostByCustomer(customerI3D);

@@ -112,7 +112,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 dnsZoneObjects.AddRange(zoneServiceResult.Data.Cast<object>().ToList());
             }
 
-            // Each zone becomes an ExpandoObject so DNSZoneType can be swapped from its numeric
+            // Each zone becomes an ExpandoObject so ZoneType can be swapped from its numeric
             // enum to its name. The typed DTO can't hold a string in that slot.
             var resultObjects = dnsZoneObjects.Select(x => x.ToExpandoObject()).ToList();
             foreach (var resultObject in resultObjects)
@@ -123,7 +123,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 // The cast needs the stored value to be a boxed DNSZoneTypes or an int-compatible
                 // enum. A value with no named member comes out as its number, for example "7",
                 // because Enum.ToString falls back to digits.
-                values[nameof(DNSZoneDTO.DNSZoneType)] = ((DNSZoneTypes)values[nameof(DNSZoneDTO.DNSZoneType)]).ToString() ?? "";
+                values[nameof(AssetManagementDNSZoneDTO.ZoneType)] = ((DNSZoneTypes)values[nameof(AssetManagementDNSZoneDTO.ZoneType)]).ToString() ?? "";
             }
 
             return Result<List<object>>.AsSuccess(resultObjects.Cast<object>().ToList());

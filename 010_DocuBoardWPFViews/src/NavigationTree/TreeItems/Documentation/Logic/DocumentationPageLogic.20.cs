@@ -26,7 +26,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
     {
         private async Task<Result<List<object>>> GetLicenses(int customerI3D)
         {
-            Common.Helper.Result<List<AssetManagementApplicationDTO>> applications = 
+            DocuBoard.Common.Helper.Result<List<AssetManagementApplicationDTO>> applications = 
                 await Task.Run(() => IoC.Get<IAssetManagementServerService>().GetAssetManagementApplicationByCustomerId(customerI3D));
             // Only a null result is treated as empty; an error result with a non-null object falls
             // through and its Data is used directly.

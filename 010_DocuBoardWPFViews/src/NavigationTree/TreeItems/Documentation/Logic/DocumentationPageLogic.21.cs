@@ -314,7 +314,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     // and "B" give "A, B", even if PortBasedVLan is set.
                     if (item.VLans.EmptyIfNull().Any())
                     {
-                        foreach (var vLanDTO in item.VLans)
+                        foreach (TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO vLanDTO in item.VLans)
                         {
                             vLanName.Add(vLanDTO.Name);
                         }

@@ -104,7 +104,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     groupsWithUser.Add(temp);
                 }
                 
-                var expandoUser = user.ToExpandoObject();
+                dynamic expandoUser = user.ToExpandoObject();
                 // Users with no site id, or whose site was not returned, get the localized no-site
                 // text.
                 expandoUser.Site = customerSiteInfo.Data.FirstOrDefault(x => x.I3D == user.CustomerSiteI3D)?.Name ??
@@ -161,7 +161,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             foreach (Bradefen.Data.WebServices.Monitoring.AssetManagementADComputerDTO device in result.Data)
             {
-                var expandoDevice = device.ToExpandoObject();
+                dynamic expandoDevice = device.ToExpandoObject();
                 // Computers without a matching site get the same localized no-site text that the
                 // user list uses.
                 expandoDevice.Site = customerSiteInfo.Data.FirstOrDefault(x => x.I3D == device.CustomerSiteI3D)?.Name ??
