@@ -27,12 +27,13 @@ namespace Bradefen.Core.Extensions {
 		}
 
 		/// <summary>
-		/// Runs the action for every item.
+		/// Runs the action for every item and gives the items back.
 		/// </summary>
-		public static void ForEach<T>(this IEnumerable<T> source, Action<T> action) {
+		public static IEnumerable<T> ForEach<T>(this IEnumerable<T> source, Action<T> action) {
 			foreach (var item in source) {
 				action(item);
 			}
+			return source;
 		}
 
 		public static void AddRange<T>(this ICollection<T> source, IEnumerable<T> items) => GarteRex.Common.Extensions.EnumerableExtensions.AddRange(source, items);

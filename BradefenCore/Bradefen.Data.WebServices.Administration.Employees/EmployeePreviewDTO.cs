@@ -19,8 +19,6 @@ namespace Bradefen.Data.WebServices.Administration.Employees {
 
 		public string FullName { get; set; }
 
-		public int I3D { get; set; }
-
 		public string LastName { get; set; }
 
 		public DateTime LeavingDate { get; set; }

@@ -1,4 +1,7 @@
 namespace Bradefen.Data.WebServices.Administration.Employees {
 	public class HelpdeskCategoryDTO {
+		public int? I3D { get; set; }
+
+		public string Name { get; set; }
 	}
 }

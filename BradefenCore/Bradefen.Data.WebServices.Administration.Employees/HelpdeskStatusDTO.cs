@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Administration.Employees {
 	public class HelpdeskStatusDTO {
-		public object I3D { get; set; }
+		public int I3D { get; set; }
 	}
 }

@@ -2,7 +2,7 @@ using System;
 using Bradefen.Data.WebServices.EmployeeArea;
 
 namespace Bradefen.Data.WebServices.Administration.FileManagement {
-	public class DocumentDTO {
+	public class DocumentDTO : global::TaldaLia.Bradefen.WebServices.Entities.BaseDTO {
 		public global::Bradefen.Interfaces.Administration.Documents.DocumentFlags Flags { get; set; }
 
 		public static object Added { get; set; }
@@ -26,8 +26,6 @@ namespace Bradefen.Data.WebServices.Administration.FileManagement {
 		public static object Filename { get; set; }
 
 		public static object Filesize { get; set; }
-
-		public int I3D { get; set; }
 
 		public EmployeeDTO LockedBy { get; set; }
 

@@ -5,15 +5,15 @@ namespace Bradefen.Data.WebServices.Sales.Support {
 	public class HelpdeskDTO {
 		public string AdditionalText2 { get; set; }
 
-		public object AddressI3D { get; set; }
+		public int? AddressI3D { get; set; }
 
-		public object AdressContactI3D { get; set; }
+		public int? AdressContactI3D { get; set; }
 
 		public object ClosedDate { get; set; }
 
 		public int ConnectionNumber { get; set; }
 
-		public object CreatedBy { get; set; }
+		public EmployeePreviewDTO CreatedBy { get; set; }
 
 		public DateTime? CreatedDate { get; set; }
 
@@ -35,7 +35,7 @@ namespace Bradefen.Data.WebServices.Sales.Support {
 
 		public int HelpdeskPriorityI3D { get; set; }
 
-		public object HelpdeskStatusI3D { get; set; }
+		public int HelpdeskStatusI3D { get; set; }
 
 		public int HelpdeskTypeI3D { get; set; }
 
@@ -47,7 +47,7 @@ namespace Bradefen.Data.WebServices.Sales.Support {
 
 		public float? PlannedDurationInHours { get; set; }
 
-		public object ResponsiblePerson { get; set; }
+		public EmployeePreviewDTO ResponsiblePerson { get; set; }
 
 		public string ShortDescription { get; set; }
 

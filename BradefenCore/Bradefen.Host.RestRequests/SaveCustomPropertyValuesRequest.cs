@@ -6,6 +6,6 @@ namespace Bradefen.Host.RestRequests {
 
 		public object ObjectKind { get; set; }
 
-		public global::System.Collections.Generic.List<ModuleCustomPropertyValueDTO> PropertyValues { get; set; }
+		public global::System.Collections.Generic.IList<ModuleCustomPropertyValueDTO> PropertyValues { get; set; }
 	}
 }

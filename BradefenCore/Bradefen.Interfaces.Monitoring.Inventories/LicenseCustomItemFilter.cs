@@ -3,5 +3,7 @@ namespace Bradefen.Interfaces.Monitoring.Inventories {
 		public object CustomerI3D { get; set; }
 
 		public int? LicenseCustomCategoryI3D { get; set; }
+
+		public bool? IsActive { get; set; }
 	}
 }

@@ -4,5 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
     {
 
         public int? CustomerSiteI3D { get; set; }
+
+        public string CustomerSiteName { get; set; }
     }
 }

@@ -4,6 +4,5 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
     {
         public string Directories { get; set; }
 
-        public int I3D { get; set; }
     }
 }

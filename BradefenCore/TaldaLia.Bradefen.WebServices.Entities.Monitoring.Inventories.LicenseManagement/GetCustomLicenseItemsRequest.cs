@@ -2,6 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseM
 {
     public class GetCustomLicenseItemsRequest
     {
-        public object Filter { get; set; }
+        public global::Bradefen.Interfaces.Monitoring.Inventories.LicenseCustomItemFilter Filter { get; set; }
     }
 }

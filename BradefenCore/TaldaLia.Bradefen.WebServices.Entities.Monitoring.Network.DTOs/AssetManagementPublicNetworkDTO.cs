@@ -6,8 +6,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
     {
         public int? CustomerSiteI3D { get; set; }
 
-        public int I3D { get; set; }
-
         public List<AssetManagementPublicNetworkDTO> ObjectToList()
         {
             return new List<AssetManagementPublicNetworkDTO> { this };

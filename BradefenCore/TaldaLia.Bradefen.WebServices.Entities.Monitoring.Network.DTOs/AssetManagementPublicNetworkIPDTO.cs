@@ -14,8 +14,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
 
-        public int I3D { get; set; }
-
         public string IPAddress { get; set; }
 
         public AssetManagementNetworkDeviceDTO NetworkDevice { get; set; }

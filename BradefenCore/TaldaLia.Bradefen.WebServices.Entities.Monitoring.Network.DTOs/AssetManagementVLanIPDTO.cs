@@ -9,8 +9,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public AssetManagementNetworkDiscoveryObjectDTO DiscoveryObject { get; set; }
 
-        public int I3D { get; set; }
-
         public AssetManagementNetworkDeviceDTO NetworkDevice { get; set; }
 
         public string PrivateIPAddress { get; set; }

@@ -8,8 +8,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public DateTime? DeployStartTime { get; set; }
 
-        public int I3D { get; set; }
-
         public bool IsDefault { get; set; }
 
         public string Name { get; set; }

@@ -2,11 +2,9 @@ using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 {
-    public class BradefenConnectionHelpdeskCategoryDTO
+    public class BradefenConnectionHelpdeskCategoryDTO : global::Bradefen.Data.WebServices.Administration.Employees.HelpdeskCategoryDTO
     {
-        public int? I3D { get; set; }
 
-        public string Name { get; set; }
 
         public List<BradefenConnectionHelpdeskCategoryDTO> SubCategories { get; set; }
     }

@@ -1,7 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 {
-    public class BradefenConnectionHelpdeskPrioritiesDTO
+    public class BradefenConnectionHelpdeskPrioritiesDTO : global::Bradefen.Data.WebServices.Administration.Employees.HelpdeskPrioritiesDTO
     {
-        public int I3D { get; set; }
     }
 }

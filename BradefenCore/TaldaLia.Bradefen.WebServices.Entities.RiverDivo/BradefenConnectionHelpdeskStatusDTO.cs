@@ -1,7 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 {
-    public class BradefenConnectionHelpdeskStatusDTO
+    public class BradefenConnectionHelpdeskStatusDTO : global::Bradefen.Data.WebServices.Administration.Employees.HelpdeskStatusDTO
     {
-        public int I3D { get; set; }
     }
 }

@@ -1,7 +1,6 @@
 namespace TaldaLia.Bradefen.WebServices.Entities.RiverDivo
 {
-    public class BradefenConnectionHelpdeskTypeDTO
+    public class BradefenConnectionHelpdeskTypeDTO : global::Bradefen.Data.WebServices.Administration.Employees.HelpdeskTypeDTO
     {
-        public int I3D { get; set; }
     }
 }

@@ -10,6 +10,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 
         public int DeviceI3D { get; set; }
 
-        public CustomerSiteSpecialDeviceRole? Role { get; set; }
+        public CustomerSiteSpecialDeviceRole Role { get; set; }
     }
 }

@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities
 {
     public class BaseDTO
     {
+        public int I3D { get; set; }
     }
 }

@@ -89,6 +89,8 @@ namespace DevExpress.Xpf.LayoutControl
         public static readonly DependencyProperty IsCustomizationProperty = DependencyProperty.Register("IsCustomization", typeof(bool), typeof(LayoutControl), new PropertyMetadata(false, (d, e) => ((LayoutControl)d).OnIsCustomizationChanged()));
         public bool IsCustomization { get { return (bool)GetValue(IsCustomizationProperty); } set { SetValue(IsCustomizationProperty, value); } }
         protected virtual void OnIsCustomizationChanged() { }
+        public System.Collections.ObjectModel.ObservableCollection<FrameworkElement> AvailableItems { get; } = new System.Collections.ObjectModel.ObservableCollection<FrameworkElement>();
+        public bool AddRestoredItemsToAvailableItems { get; set; } = true;
     }
 
     public class LayoutItem : ContentControl

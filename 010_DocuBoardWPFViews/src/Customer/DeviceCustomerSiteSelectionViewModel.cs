@@ -148,7 +148,7 @@ namespace DocuBoard.WPF.Views.Customer
 
                 // This branch covers any non-zero selection, including null when the device's
                 // stored site was not found among the loaded sites.
-                List<AssetManagementDeviceDTO> devices = devicesDto.Result.ForEach(device => device.CustomerSiteI3D = SelectedSite).ToList();
+                List<AssetManagementDeviceDTO> devices = devicesDto.Result.AsEnumerable().ForEach(device => device.CustomerSiteI3D = SelectedSite).ToList();
                 List<Task<Result<AssetManagementDeviceDTO>>> tasks = new List<Task<Result<AssetManagementDeviceDTO>>>();
                 // All saves are started at once and awaited together, so one failing device does
                 // not stop the others from being written; there is no rollback for the ones that

@@ -1,17 +1,13 @@
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using DocuBoard.Compare;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DAL.Entities.Language;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;
-using DocuBoard.WPF.Language;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.ViewModels.Main;
-using DocuBoard.WPF.Views.Dialogs;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System;
 using System.Linq;

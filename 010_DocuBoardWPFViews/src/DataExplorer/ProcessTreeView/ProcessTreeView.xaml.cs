@@ -49,14 +49,14 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView
                 ViewModel.PropertyChanged += ViewModelOnPropertyChanged;
                 // Runs the handler once for the new view model so its columns are built straight
                 // away instead of on the next Columns change.
-                ViewModelOnPropertyChanged(ViewModel, new System.ComponentModel.PropertyChangedEventArgs(nameof(ViewModel.Columns)));
+                ViewModelOnPropertyChanged(ViewModel, new System.ComponentModel.PropertyChangedEventArgs(nameof(ViewModel.Table)));
             }
         }
 
         private bool _isProcessColumn;
         private void ViewModelOnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(ViewModel.Columns))
+            if (e.PropertyName == nameof(ViewModel.Table))
             {
                 // Reset before PopulateColumns so the first column of the regenerated set is
                 // treated as the device column again.

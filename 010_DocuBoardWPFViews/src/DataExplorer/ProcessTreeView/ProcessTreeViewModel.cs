@@ -39,6 +39,8 @@ public class ProcessTreeViewModel : Screen
 
     public int CustomerI3D { get; private set; }
 
+    private bool Set<T>(ref T backingField, T value, [System.Runtime.CompilerServices.CallerMemberName] string propertyName = null) => base.Set(ref backingField, value, propertyName);
+
     public ProcessDataTable Table
     {
         get => _table;

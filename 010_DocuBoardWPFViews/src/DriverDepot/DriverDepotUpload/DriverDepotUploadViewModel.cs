@@ -23,10 +23,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Monitoring = TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
 {
+    using Monitoring = TaldaLia.Bradefen.WebServices.Entities.Monitoring;
     public class DriverDepotUploadViewModel : Screen
     {
         private readonly IAssetManagementServerService _assetManagementServerService;

@@ -22,6 +22,10 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable
 
         private DeviceDataRow[] DeviceRows => Rows.OfType<DeviceDataRow>().ToArray();
 
+        public ProcessDataTable() : this(Enumerable.Empty<Process>())
+        {
+        }
+
         public ProcessDataTable(IEnumerable<Process> processes)
         {
             // Materialized once because the sequence is walked twice: all columns first, then

@@ -10,7 +10,7 @@ namespace DocuBoard.WPF.Helpers
         /// <summary>
         /// Null or empty bytes give null.
         /// </summary>
-        public static BitmapImage ToImage(byte[] bytes) => (BitmapImage)Zenvirix.Controls.Helper.ImageHelper.ByteToImageSource(bytes);
+        public static BitmapImage ToImage(this byte[] bytes) => (BitmapImage)Zenvirix.Controls.Helper.ImageHelper.ByteToImageSource(bytes);
 
         public static byte[] ImageToByte(BitmapSource image) => Zenvirix.Controls.Helper.ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), image);
 
