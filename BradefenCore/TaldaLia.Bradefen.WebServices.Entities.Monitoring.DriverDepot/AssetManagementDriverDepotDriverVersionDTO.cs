@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
 
         public int DriverI3D { get; set; }
 
-        public string FileGuid { get; set; }
+        public System.Guid? FileGuid { get; set; }
 
         public long? FileSize { get; set; }
 

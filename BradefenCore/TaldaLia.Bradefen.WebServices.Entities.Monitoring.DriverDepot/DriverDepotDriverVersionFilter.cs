@@ -9,5 +9,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
         public List<DriverDepotOperatingSystemFilter> AssignedWithMatchedOperatingSystems { get; set; }
 
         public bool FileGuidIsNull { get; set; }
+
+        public List<int> I3Ds { get; set; }
     }
 }

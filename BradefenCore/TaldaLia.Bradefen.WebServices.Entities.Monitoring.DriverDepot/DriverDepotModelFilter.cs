@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
 {
     public class DriverDepotModelFilter
@@ -5,5 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot
         public string Manufacturer { get; set; }
 
         public string Model { get; set; }
+
+        public List<int> DriverVersionI3Ds { get; set; }
     }
 }

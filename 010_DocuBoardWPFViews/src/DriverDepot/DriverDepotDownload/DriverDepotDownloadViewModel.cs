@@ -82,7 +82,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotDownload
                         driver.SelectedVersion.FileUpdateDate);
                     // Path parts are category, driver and version name. The category part is null
                     // when the driver has no category.
-                    await packageViewModel.SavePackageTo([driver.Category?.Name, driver.Name, driver.SelectedVersion.Name], dialog.SelectedPath);
+                    await packageViewModel.SavePackageTo(new object[] { driver.Category?.Name, driver.Name, driver.SelectedVersion.Name }, dialog.SelectedPath);
 
                     // Each package view model is disposed right after its save, before the next
                     // driver starts. The saves therefore run one after another.

@@ -4,6 +4,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
 using DocuBoard.WPF.Views.DriverDepot.DriverDepotDownload;
 using DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement.TreeItem.Typ;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload;
 using DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload.DriverDepotPackage;
 using Zenvirix.MVVM.Util.Implementations.Manager;

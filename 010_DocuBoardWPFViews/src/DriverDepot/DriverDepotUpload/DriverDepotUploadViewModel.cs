@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Settings;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
 using DocuBoard.WPF.Resources;

@@ -12,6 +12,8 @@ namespace Zenvirix.MVVM.Util.Implementations.Manager
     {
         #region Methods
 
+        public static WindowSettings WithSize(double width, double height, double minimumScreenWidth, double minimumScreenHeight) => WithSize(width, height, (double?)minimumScreenWidth, minimumScreenHeight);
+
         /// <summary>
         /// Creates settings that open the window with the given size. The minimum size is set only
         /// when it is given.
