@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Settings;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
 using DocuBoard.WPF.Resources;
@@ -23,10 +22,10 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Monitoring = TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 
 namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
 {
+    using Monitoring = TaldaLia.Bradefen.WebServices.Entities.Monitoring;
     public class DriverDepotUploadViewModel : Screen
     {
         private readonly IAssetManagementServerService _assetManagementServerService;
