@@ -3,7 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Castle.Windsor;
+using DocuBoard.BL.DHCP.Contracts;
 using DocuBoard.BL.Windsor;
+using DocuBoard.Contracts.Check.Contracts;
+using DocuBoard.Contracts.EvteTo.Contracts;
+using DocuBoard.Contracts.ExchangeServer.Contracts;
+using DocuBoard.Contracts.HyperV.Contracts;
+using DocuBoard.Contracts.IIS.Contracts;
+using DocuBoard.Contracts.StartupProgram;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.DAL.Common;
@@ -49,7 +56,8 @@ namespace DocuBoard.Tests.BL
                      {
                          typeof(ILicenceService), typeof(IUserRightsService), typeof(IScheduledTaskService),
                          typeof(IAssetManagementEventlogService), typeof(ICustomerSiteService), typeof(IEmployeeService),
-                         typeof(IUserLoginInformationService), typeof(DocuBoard.BL.Mail.IMailSettingsService), typeof(DocuBoard.BL.Bradefen.Deployment.DeploymentRules.IDeploymentRetryJobsService)
+                         typeof(IUserLoginInformationService), typeof(DocuBoard.BL.Mail.IMailSettingsService), typeof(DocuBoard.BL.Bradefen.Deployment.DeploymentRules.IDeploymentRetryJobsService),
+                         typeof(IDHCPService), typeof(IIISService), typeof(IHyperVService), typeof(IExchangeServerService), typeof(IExchangePowerShellService), typeof(IVMWareService), typeof(ICheckService), typeof(ICheckBradefenService), typeof(IInventoryStatusService), typeof(IStartupProgramService)
                      })
             {
                 Assert.NotNull(_container.Resolve(service));
