@@ -34,7 +34,7 @@ namespace DocuBoard.BL.DHCP
                     throw new InvalidOperationException(output.Message);
                 }
                 var server = output.Data.FirstOrDefault() ?? throw new InvalidOperationException($"{IpAddress}: no DHCP server found.");
-                return new AssetManagementDHCPServerConfigurationDTO { ServerName = server.Text("ServerName"), Id = IpAddress };
+                return new AssetManagementDHCPServerConfigurationDTO { ServerName = server.Text("ServerName") };
             }, token);
         }
 

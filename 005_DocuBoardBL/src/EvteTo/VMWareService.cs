@@ -84,8 +84,6 @@ namespace DocuBoard.BL.EvteTo
                         hosts.Add(new AssetManagementVMHostDTO
                         {
                             HostName = (string)host["name"],
-                            IPAddress = ipAddress,
-                            MemorySize = vms.Sum(vm => (long?)vm["memory_size_MiB"] ?? 0),
                             AssetManagementVMMachineList = vms.Select(vm => new AssetManagementVMMachineDTO
                             {
                                 Identifier = (string)vm["vm"],
@@ -113,14 +111,22 @@ namespace DocuBoard.BL.EvteTo
             var client = new HttpClient();
             var request = new HttpRequestMessage(HttpMethod.Post, $"https://{ipAddress}/rest/com/vmware/cis/session");
             request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes($"{username}:{password}")));
-            var response = await client.SendAsync(request, token);
-            if (!response.IsSuccessStatusCode)
+            try
+            {
+                var response = await client.SendAsync(request, token);
+                if (!response.IsSuccessStatusCode)
+                {
+                    client.Dispose();
+                    return null;
+                }
+                client.DefaultRequestHeaders.Add(SessionHeader, (string)JObject.Parse(await response.Content.ReadAsStringAsync())["value"]);
+                return client;
+            }
+            catch
             {
                 client.Dispose();
-                return null;
+                throw;
             }
-            client.DefaultRequestHeaders.Add(SessionHeader, (string)JObject.Parse(await response.Content.ReadAsStringAsync())["value"]);
-            return client;
         }
 
         private static async Task<IList<JToken>> GetValues(HttpClient client, string url, CancellationToken token)

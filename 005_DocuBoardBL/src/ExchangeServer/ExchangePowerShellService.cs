@@ -36,8 +36,7 @@ namespace DocuBoard.BL.ExchangeServer
         }
 
         /// <summary>
-        /// The servers the organisation reports whose name is <paramref name="hostName"/> (its first
-        /// label), each with the mailbox databases and mailboxes placed on it.
+        /// The server of the organisation that <paramref name="hostName"/> is, with the mailbox databases and mailboxes placed on it.
         /// </summary>
         public Result<IList<AssetManagementExServerDTO>> GetExchangeServerDetails(string hostName, string domain, string uName, string pwd, IProgress<string> progress, CancellationToken token)
         {
@@ -57,7 +56,12 @@ namespace DocuBoard.BL.ExchangeServer
                 return Result<IList<AssetManagementExServerDTO>>.AsError(mailboxes);
             }
 
-            string shortName = hostName.Split('.').First();
+            var computerName = RemoteScript.Run(hostName, domain, uName, pwd, "$env:COMPUTERNAME");
+            if (computerName.IsError)
+            {
+                return Result<IList<AssetManagementExServerDTO>>.AsError(computerName);
+            }
+            string shortName = computerName.Data.FirstOrDefault()?.BaseObject as string;
             IList<AssetManagementExServerDTO> result = servers.Data
                 .Select(s => s.Text("Name"))
                 .Where(n => string.Equals(n, shortName, StringComparison.OrdinalIgnoreCase))

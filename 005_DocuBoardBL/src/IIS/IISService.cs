@@ -18,7 +18,7 @@ namespace DocuBoard.BL.IIS
     {
         private const string ServerNameScript = "Import-Module WebAdministration; [System.Net.Dns]::GetHostEntry($env:COMPUTERNAME).HostName";
         private const string WebsitesScript = "Import-Module WebAdministration; Get-Website | Select-Object Name";
-        private const string MimeMapScript = "Import-Module WebAdministration; Get-WebConfigurationProperty -PSPath 'MACHINE/WEBROOT/APPHOST' -Filter 'system.webServer/staticContent/mimeMap' -Name . | Select-Object mimeType";
+        private const string MimeMapScript = "Import-Module WebAdministration; Get-WebConfiguration -PSPath 'MACHINE/WEBROOT/APPHOST' -Filter 'system.webServer/staticContent/mimeMap' | ForEach-Object { [PSCustomObject]@{ mimeType = $_.mimeType } }";
 
         public string IPAddress { get; set; }
 
@@ -67,7 +67,7 @@ namespace DocuBoard.BL.IIS
 
             return Result<AssetManagementIISServerDTO>.AsSuccess(new AssetManagementIISServerDTO
             {
-                ServerName = Convert.ToString(name.Data.FirstOrDefault()?.BaseObject) ?? machine.IpAddressOrHostname,
+                ServerName = name.Data.FirstOrDefault()?.BaseObject as string ?? machine.IpAddressOrHostname,
                 AssetManagementIISWebsiteList = websites.Data.Select(w => new AssetManagementIISWebsiteDTO { Name = w.Text("Name") }).ToList(),
                 AssetManagementIISMimeMapSettingList = mimeMaps.Data.Select(m => new AssetManagementIISMimeMapSettingDTO { MimeType = m.Text("mimeType") }).ToList()
             });
