@@ -10,6 +10,7 @@ namespace Bradefen.Data.Entities.Monitoring.Nable.Assets
     {
         SCRIPT = 0x1,
         ACCOUNTDISABLE = 0x2,
+        AccountDisable = ACCOUNTDISABLE,
         HOMEDIR_REQUIRED = 0x8,
         LOCKOUT = 0x10,
         PASSWD_NOTREQD = 0x20,

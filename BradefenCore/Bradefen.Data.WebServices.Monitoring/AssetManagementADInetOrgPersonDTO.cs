@@ -27,7 +27,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Distinguishedname { get; set; }
 
-		public long I3D { get; set; }
+		public int I3D { get; set; }
 
 		public string Instancetype { get; set; }
 

@@ -14,7 +14,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string ErrorReason { get; set; }
 
-		public long I3D { get; set; }
+		public int I3D { get; set; }
 
 		public string JobId { get; set; }
 

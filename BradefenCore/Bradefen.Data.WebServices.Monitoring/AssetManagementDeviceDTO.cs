@@ -95,6 +95,8 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string UserName { get; set; }
 
+		public string VendorName { get; set; }
+
 		public bool HasTpmModule { get; set; }
 
 		public string TpmVersion { get; set; }

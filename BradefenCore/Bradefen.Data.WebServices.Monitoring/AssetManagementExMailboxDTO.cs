@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int I3D { get; set; }
 
-		public static object MailboxDatabase { get; set; }
+		public object MailboxDatabase { get; set; }
 
 		public string Name { get; set; }
 	}

@@ -4,16 +4,16 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object ExServerI3D { get; set; }
 
-		public static object HasPublicFolderDatabase { get; set; }
+		public object HasPublicFolderDatabase { get; set; }
 
 		public int I3D { get; set; }
 
-		public static object IssueWarningQuota { get; set; }
+		public object IssueWarningQuota { get; set; }
 
 		public string Name { get; set; }
 
-		public static object ProhibitSendQuota { get; set; }
+		public object ProhibitSendQuota { get; set; }
 
-		public static object ProhibitSendReceiveQuota { get; set; }
+		public object ProhibitSendReceiveQuota { get; set; }
 	}
 }

@@ -8,7 +8,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
-		public object DeviceI3D { get; set; }
+		public int DeviceI3D { get; set; }
 
 		public string DeviceID { get; set; }
 

@@ -6,16 +6,16 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int VirtualMachineI3D { get; set; }
 
-		public static object CpuCores { get; set; }
+		public object CpuCores { get; set; }
 
-		public static object Ram { get; set; }
+		public object Ram { get; set; }
 
-		public static object VMHardwareVersion { get; set; }
+		public object VMHardwareVersion { get; set; }
 
-		public static object VMHostName { get; set; }
+		public object VMHostName { get; set; }
 
-		public static object Version { get; set; }
+		public object Version { get; set; }
 
-		public static object VmDiskTotalSizeNominal { get; set; }
+		public object VmDiskTotalSizeNominal { get; set; }
 	}
 }

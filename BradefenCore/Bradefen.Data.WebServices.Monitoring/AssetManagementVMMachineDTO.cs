@@ -8,7 +8,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int I3D { get; set; }
 
-		public static object PowerState { get; set; }
+		public object PowerState { get; set; }
 
 		public long TotalStorage { get; set; }
 

@@ -30,6 +30,7 @@ namespace Bradefen.Interfaces.Administration.Connections
         InboundLogin,
         InternalSystem,
         LOGINTYPE,
+        LOGINTYPE_LOGINTICKET,
         LoginWebInterface,
         MdmLogin,
         Monitoring,

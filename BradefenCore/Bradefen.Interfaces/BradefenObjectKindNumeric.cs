@@ -162,6 +162,7 @@ namespace Bradefen.Interfaces {
 		AssetManagementBackupTool,
 		AssetManagementEvtetoDevice,
 		AssetManagementHyperVDevice,
-		AssetManagementDhcpServer
+		AssetManagementDhcpServer,
+		AmMachineVm
 	}
 }

@@ -4,7 +4,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper
 {
     public class AssetManagementVirtualLunsFilter
     {
-        public List<object> VirtualMachineI3Ds { get; set; }
+        public List<int> VirtualMachineI3Ds { get; set; }
 
         public int VirtualTypeI3D { get; set; }
     }

@@ -16,7 +16,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs
 
         public int I3D { get; set; }
 
-        public IEnumerable<string> IPAddresses { get; set; }
+        public List<string> IPAddresses { get; set; }
 
         public string MacAddress { get; set; }
 

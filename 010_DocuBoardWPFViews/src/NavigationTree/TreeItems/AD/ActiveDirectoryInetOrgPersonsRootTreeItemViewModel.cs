@@ -16,7 +16,7 @@ using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Interfaces;
 using Environment = System.Environment;
-using DotNMapLocalization = Simple.DotNMap.Properties.Localization;
+using DotNMapLocalization = DocuBoard.WPF.Resources.LocalizedStrings;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 {
@@ -86,7 +86,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         /// Rebuilt from Children on every read, so the grid always shows what the tree currently
         /// holds.
         /// </summary>
-        public override IList<object> Data => Children.OfType<ActiveDirectoryInetOrgPersonsTreeItemViewModel>().Select(f => f.Person).ToList();
+        public override IList<object> Data => Children.OfType<ActiveDirectoryInetOrgPersonsTreeItemViewModel>().Select(f => f.Person).ToList<object>();
 
         #region fields
         private int _customerI3D;

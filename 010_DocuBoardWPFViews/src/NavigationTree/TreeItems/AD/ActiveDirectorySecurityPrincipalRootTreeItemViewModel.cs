@@ -35,7 +35,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             Image = new BitmapImage(Resources.ResourceLinks.LockedBlue);
             // The delete-all entry is offered only when the feature is enabled and the login is
             // not of the NonBradefen kind; other logins get no context menu entry.
-            if (Setup.Features.DeleteCustomer && Common.Extensions.TicketManager.LoginKind != Bradefen.Interfaces.Administration.Connections.WebLoginType.NonBradefen)
+            if (Setup.Features.DeleteCustomer && DocuBoard.Common.Extensions.TicketManager.LoginKind != Bradefen.Interfaces.Administration.Connections.WebLoginType.NonBradefen)
             {
                 ContextMenu.Add(new MenuItemViewModel(DeleteAllChildren, LocalizedStrings.AlleDatenLöschen, ResourceLinks.Images.Delete));
             }
@@ -153,7 +153,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         /// Built anew from the current children on every read, so the grid sees loads and deletions
         /// without extra notification.
         /// </summary>
-        public override IList<object> Data { get => Children.OfType<ActiveDirectorySecurityPrincipalTreeItemViewModel>().Select(f => f.Principal).ToList(); }
+        public override IList<object> Data { get => Children.OfType<ActiveDirectorySecurityPrincipalTreeItemViewModel>().Select(f => f.Principal).ToList<object>(); }
 
         /// <summary>
         /// Must be called before LoadData; until then _customerI3D is 0 and no site filter applies.

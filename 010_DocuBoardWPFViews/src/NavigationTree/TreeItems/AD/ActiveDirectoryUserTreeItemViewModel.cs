@@ -83,7 +83,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
                 return new DisplayColumn[]
                 {
                     new(LocalizedStrings.AgentInterface_Aktiv, BradefenResources.ID_PROPERTY_IS_ACTIVE, null, false, adStyles.UserCellStyle, null, null, 50),
-                    new(LocalizedStrings.ActiveDirectoryUserRootTreeItemViewModel_Columns_IstAdministrator, BradefenResources.ID_PROPERTY_IS_ADMINISTRATOR, null, isHidden: true, adStyles.UserCellStyle),
+                    new(LocalizedStrings.ActiveDirectoryUserRootTreeItemViewModel_Columns_IstAdministrator, BradefenResources.ID_PROPERTY_IS_ADMINISTRATOR, null, false, adStyles.UserCellStyle, visible: false),
                     new(BradefenResources.ID_PROPERTY_NAME, BradefenResources.ID_PROPERTY_NAME_HEADERTEXT, null, false, adStyles.UserCellStyle),
                     new(LocalizedStrings.Vorame, BradefenResources.ID_PROPERTY_GIVENNAME, null, false, adStyles.UserCellStyle),
                     new(LocalizedStrings.Nachname, BradefenResources.ID_PROPERTY_SN, null, false, adStyles.UserCellStyle),
@@ -94,7 +94,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
                     new(BradefenResources.ID_PROPERTY_DIRECTORYPATH, BradefenResources.ID_PROPERTY_DIRECTORYPATH, null, false, adStyles.UserCellStyle),
                     new(BradefenResources.ID_PROPERTY_MEMBEROF, BradefenResources.ID_PROPERTY_MEMBEROF_HEADERTEXT, null, false, adStyles.UserCellStyle),
                     new(LocalizedStrings.ActiveDirectoryComputerRootTreeItemViewModel_Columns_MitgliedVon, BradefenResources.ID_PROPERTY_MEMBEROF, null, false, adStyles.UserCellStyle),
-                    new(BradefenResources.ID_PROPERTY_OBJECTSID, BradefenResources.ID_PROPERTY_OBJECTSID_HEADERTEXT, null, false, adStyles.UserCellStyle, wantedWidth: 200),
+                    new(BradefenResources.ID_PROPERTY_OBJECTSID, BradefenResources.ID_PROPERTY_OBJECTSID_HEADERTEXT, null, false, adStyles.UserCellStyle, width: 200),
                     new(BradefenResources.ID_PROPERTY_OBJECTGUID, BradefenResources.ID_PROPERTY_OBJECTGUID_HEADERTEXT, null, false, adStyles.UserCellStyle),
                     new(LocalizedStrings.ActiveDirectoryUserRootTreeItemViewModel_Columns_LetztePasswortänderung, BradefenResources.ID_PROPERTY_PWDLASTSET, null, false, adStyles.UserCellStyle),
                     new(BradefenResources.ID_PROPERTY_USERPRINCIPALNAME, BradefenResources.ID_PROPERTY_USERPRINCIPALNAME, null, false, adStyles.UserCellStyle),

@@ -81,7 +81,7 @@ public class DHCPServerTreeItemViewModel : TreeItemViewModel
     {
         try
         {
-            Process process = new Process();
+            System.Diagnostics.Process process = new System.Diagnostics.Process();
             process.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\mstsc.exe");
             process.StartInfo.Arguments = "/admin /v:";
             process.Start();

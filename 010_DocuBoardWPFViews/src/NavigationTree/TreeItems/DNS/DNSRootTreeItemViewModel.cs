@@ -62,7 +62,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DNS
                                                        new DisplayColumn(LocalizedStrings.DNSRootTreeItemViewModel_Servername,
                                                                          nameof(AssetManagementDNSServerDTO
                                                                                 .ServerName),
-                                                                         maximumWidth: 197),
+                                                                         width: 197),
                                                        new DisplayColumn(LocalizedStrings.DNSRootTreeItemViewModel_IPAddresse,
                                                                          nameof(AssetManagementDNSServerDTO
                                                                                 .RemoteIP)),

@@ -77,7 +77,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DNS
             get
             {
                 return Children.OfType<DocuBoard.WPF.Views.NavigationTree.TreeItems.DHCP.DHCPServerSubnetTreeItemViewModel>()
-                    .Select(f => f.Subnet).ToList();
+                    .Select(f => f.Subnet).ToList<object>();
             }
         }
         public override DisplayColumn[] Columns => new[]

@@ -22,6 +22,7 @@ using DocuBoard.WPF.Converter;
 using Microsoft.VisualStudio.Threading;
 using DocuBoard.Common.Extensions;
 using Bradefen.Interfaces.CustomCategory;
+using Bradefen.Interfaces;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
 {

@@ -6,6 +6,23 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
     /// </summary>
     internal class cdc<TMachine, THardware>
     {
+        public cdc(TMachine machine, THardware hardware)
+        {
+            if (machine is Bradefen.Data.WebServices.Monitoring.AssetManagementVMMachineDTO m)
+            {
+                CM = m.VMName;
+                PWS = m.PowerState;
+                UTS = m.UsedStorage;
+            }
+            if (hardware is Bradefen.Data.WebServices.Monitoring.AssetManagementVMHardwareDTO h)
+            {
+                HN = h.VMHostName;
+                VHV = h.VMHardwareVersion;
+                NC = h.CpuCores;
+                MMB = h.Ram;
+            }
+        }
+
         public object CM { get; set; }
         public object GON { get; set; }
         public object HN { get; set; }

@@ -46,6 +46,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Exchange
 
 		public AssetManagementExMailboxDatabaseDTO Database { get; private set; }
 
+		public bool Monitored { get; set; }
+
 		public void Initialize(AssetManagementExMailboxDatabaseDTO database)
 		{
 			Database = database;

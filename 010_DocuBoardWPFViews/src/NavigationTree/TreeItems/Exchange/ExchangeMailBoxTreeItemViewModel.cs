@@ -34,6 +34,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Exchange
                 new DisplayColumn("",nameof(Monitored),isMinWidth: false),
             };
         public AssetManagementExMailboxDTO Mailbox { get; private set; }
+        public bool IsScanned { get; set; }
+        public bool Monitored { get; set; }
 
         public void Initialize(AssetManagementExMailboxDTO mailbox)
         {

@@ -46,7 +46,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.HyperV
 			ContextMenu.Add(
 				new MenuItemViewModel(
 					CreateReport,
-					Constants.Import.ReportImport.CreateReport,
+					LocalizedStrings.CreateReport,
 					ResourceLinks.Images.Report));
 
 			Image = new BitmapImage(ResourceLinks.HyperV);

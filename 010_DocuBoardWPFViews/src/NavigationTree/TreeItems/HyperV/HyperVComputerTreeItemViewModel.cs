@@ -68,7 +68,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.HyperV
             // A fresh instance is resolved and added on every call, so calling Initialize twice
             // adds a second custom-field child.
             var customField = IoC.Get<CustomCategoryColumnTreeItemViewModel>();
-            customField.Initialize(computer.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Computer, kunde.Customer.I3D, Captions.Customfelder);
+            customField.Initialize(computer.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Computer, kunde.Customer.I3D);
             Children.Add(customField);
         }
     }

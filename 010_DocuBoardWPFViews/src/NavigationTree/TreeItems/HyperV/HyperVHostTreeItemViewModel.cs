@@ -114,7 +114,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.HyperV
             // when the later loads stop early.
             Children.Add(customComment);
             var categoryItem = IoC.Get<DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory.CustomCategoryColumnTreeItemViewModel>();
-            categoryItem.Initialize(Server.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.AssetManagementHVServerDdo, Server.CustomerI3D, (int)Bradefen.Data.Entities.Administration.FileManagement.DirectoryReferenceKind.AssetManagementHVServerDdo);
+            categoryItem.Initialize(Server.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.AssetManagementHVServerDdo, Server.CustomerI3D);
             Children.Add(categoryItem);
             Children.Add(IoC.Get<DocuBoard.WPF.Views.NavigationTree.DeviceDocuments.DeviceDocumentRootTreeItemViewModel>().Initialize(BradefenObjectKindNumeric.AssetManagementTemplateHyperVServerLicenseDdo, Bradefen.Data.Entities.Administration.FileManagement.DirectoryReferenceKind.AssetManagementTemplateHyperVServerLicenseDdo));
             Result<List<AssetManagementHVSystemServiceSettingDTO>> hvServerSetting = await _service.GetAllAssetManagementHvSystemServiceSettingByHvSystemService(Server.I3D);

@@ -161,7 +161,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
 			Children.Add(commentRootView);
 
 			var customCategoryRoot = IoC.Get<CustomCategoryColumnTreeItemViewModel>();
-			customCategoryRoot.Initialize(IISServer.I3D, AssetManagementCustomCategoryObjectKind.AssetManagementIisServer, IISServer.CustomerI3D.GetValueOrDefault(), TicketManager.LoggedOnUserI3d);
+			customCategoryRoot.Initialize(IISServer.I3D, AssetManagementCustomCategoryObjectKind.AssetManagementIisServer, IISServer.CustomerI3D.GetValueOrDefault());
 			Children.Add(customCategoryRoot);
 
 
@@ -189,7 +189,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
 			{
 				// One Process object is started twice. Changing StartInfo after the first Start
 				// sets up the second launch, mstsc, which uses the server name as the target host.
-				var rdconnectProc = new Process();
+				var rdconnectProc = new System.Diagnostics.Process();
 				rdconnectProc.StartInfo.FileName = Environment.ExpandEnvironmentVariables("%windir%\\System32\\cmdkey.exe");
 				rdconnectProc.StartInfo.Arguments = "/GENERIC:TERMSRV/";
 				rdconnectProc.Start();

@@ -53,7 +53,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
         /// The grid rows are the same error objects the children hold, which lets DetailsRequested
         /// find a child by reference.
         /// </summary>
-        public override IList<object> Data => Children.OfType<IISWebsiteErrorTreeItemViewModel>().Select(f => f.Error).ToList();
+        public override IList<object> Data => Children.OfType<IISWebsiteErrorTreeItemViewModel>().Select(f => f.Error).ToList<object>();
 
         public override DisplayColumn[] Columns => new DisplayColumn[]
         {

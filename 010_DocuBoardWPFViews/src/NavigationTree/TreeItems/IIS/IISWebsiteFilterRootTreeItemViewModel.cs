@@ -29,7 +29,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
         /// The rows are the filters held by the children. DetailsRequested depends on these being
         /// the same instances.
         /// </summary>
-        public override IList<object> Data => Children.OfType<IISWebsiteFilterTreeItemViewModel>().Select(f => f.Filter).ToList();
+        public override IList<object> Data => Children.OfType<IISWebsiteFilterTreeItemViewModel>().Select(f => f.Filter).ToList<object>();
 
         public override DisplayColumn[] Columns => new DisplayColumn[]
         {

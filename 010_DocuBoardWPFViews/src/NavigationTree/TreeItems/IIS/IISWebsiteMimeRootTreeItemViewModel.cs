@@ -28,7 +28,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
         /// <summary>
         /// The rows are the children's Type objects, which DetailsRequested matches by reference.
         /// </summary>
-        public override IList<object> Data => Children.OfType<IISWebsiteMimeTreeItemViewModel>().Select(f => f.Type).ToList();
+        public override IList<object> Data => Children.OfType<IISWebsiteMimeTreeItemViewModel>().Select(f => f.Type).ToList<object>();
 
         public override DisplayColumn[] Columns => new DisplayColumn[]
         {

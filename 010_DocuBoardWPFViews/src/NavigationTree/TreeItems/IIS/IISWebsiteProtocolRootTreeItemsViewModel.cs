@@ -28,7 +28,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
         /// The rows are the binding objects held by the children, so DetailsRequested can compare
         /// them by reference.
         /// </summary>
-        public override IList<object> Data => Children.OfType<IISWebsiteProtocolTreeItemViewModel>().Select(f => f.Protocol).ToList();
+        public override IList<object> Data => Children.OfType<IISWebsiteProtocolTreeItemViewModel>().Select(f => f.Protocol).ToList<object>();
 
         public override DisplayColumn[] Columns => new DisplayColumn[]
         {

@@ -146,17 +146,17 @@ public class IgelSystemTreeItemViewModel : TreeItemViewModel
             CustomCommentRootTreeItemViewModel customComment = IoC.Get<CustomCommentRootTreeItemViewModel>() ;
             // The same object kind value is passed to both comments and documents so they refer to
             // the same thin client.
-            customComment.Initialize( Device.CustomerI3D , Device.I3D , (Bradefen.Interfaces.BradefenObjectKindNumeric)Constants.Bradefen.ObjectKind.IGELThinClient) ;
+            customComment.Initialize( Device.CustomerI3D , Device.I3D , Bradefen.Interfaces.BradefenObjectKindNumeric.AssetManagementDevice) ;
 
             Children.Add( customComment ) ;
 
             CustomCategoryColumnTreeItemViewModel customCategory = IoC.Get<CustomCategoryColumnTreeItemViewModel>() ;
-            customCategory.Initialize( Device.I3D , Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Device , Device.CustomerI3D , typeof( AssetManagementDeviceDTO ).AssemblyQualifiedName ) ;
+            customCategory.Initialize( Device.I3D , Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Device , Device.CustomerI3D.GetValueOrDefault() ) ;
 
             Children.Add( customCategory ) ;
 
             DeviceDocumentRootTreeItemViewModel deviceDocument = IoC.Get<DeviceDocumentRootTreeItemViewModel>() ;
-            deviceDocument.Initialize((Bradefen.Interfaces.BradefenObjectKindNumeric)Constants.Bradefen.ObjectKind.IGELThinClient, (Bradefen.Data.Entities.Administration.FileManagement.DirectoryReferenceKind)Bradefen.Interfaces.Administration.FileManagement.FileSystemAssetManagementDeviceDirectoryReferenceKind.Device);
+            deviceDocument.Initialize(Bradefen.Interfaces.BradefenObjectKindNumeric.AssetManagementDevice, Bradefen.Data.Entities.Administration.FileManagement.DirectoryReferenceKind.AssetManagementDevice);
 
             Children.Add( deviceDocument ) ;
 

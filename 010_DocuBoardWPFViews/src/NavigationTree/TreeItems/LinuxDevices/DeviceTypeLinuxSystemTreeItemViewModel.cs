@@ -129,7 +129,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.LinuxDevices
 
             // Only devices whose class equals the Linux value are kept; devices with a null class
             // are dropped.
-            Devices = result.Data.Where(f => f.DeviceClass != null && f.DeviceClass == (int)ClientClassEnum.Linux).ToList();
+            Devices = result.Data.Where(f => f.DeviceClass != null && f.DeviceClass == ClientClassEnum.Linux).ToList();
 
             NotifyOfPropertyChange(() => Devices);
             NotifyOfPropertyChange(()=>Data);

@@ -132,7 +132,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.MacDevices
 
             // The service returns devices of every class for the customer; only devices of the
             // macOS class are kept here.
-            Devices = result.Data.Where(f => f.DeviceClass != null && f.DeviceClass == (int)ClientClassEnum.MacOS).ToList();
+            Devices = result.Data.Where(f => f.DeviceClass != null && f.DeviceClass == ClientClassEnum.MacOS).ToList();
 
             NotifyOfPropertyChange(() => Devices);
             NotifyOfPropertyChange(()=>Data);

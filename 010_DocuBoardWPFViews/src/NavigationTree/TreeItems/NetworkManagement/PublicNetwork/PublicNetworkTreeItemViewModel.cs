@@ -129,7 +129,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             // stored I3D, so none are added.
             if (PublicNetwork.I3D > 0)
             {
-                Children.Add(IoC.Get<CustomCategoryColumnTreeItemViewModel>().Initialize(PublicNetwork.I3D, AssetManagementCustomCategoryObjectKind.PublicNetworks, knumanca: _customerI3D));
+                Children.Add(IoC.Get<CustomCategoryColumnTreeItemViewModel>().Initialize(PublicNetwork.I3D, AssetManagementCustomCategoryObjectKind.PublicNetworks, customerI3D: _customerI3D));
             }
 
             var publicNetworkViewModel = IoC.Get<PublicNetworkSettingsViewModel>();

@@ -19,7 +19,7 @@ public class SwitchPortModel : PropertyChangedBase
     private int _portId;
     private SwitchPortSettings _type;
     private SwitchPortDeviceModel _device;
-    private IList<object> _vLans;
+    private List<object> _vLans;
     private AssetManagementVLanDTO _portBasedVLan;
     private AssetManagementVLanDTO _hybridModeVlan;
     private string _portEncoding;
@@ -104,7 +104,7 @@ public class SwitchPortModel : PropertyChangedBase
     /// <summary>
     /// Can contain a single AssetManagementVLanDTO or multiple AssetManagementVLanDTOs
     /// </summary>
-    public IList<object> VLans
+    public List<object> VLans
     {
         get => _vLans;
         set => Set(ref _vLans, value);

@@ -245,7 +245,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Network
             {
                 var customerService = IoC.Get<ICustomerService>();
 
-                var getCustomerI3ds = await customerService.SearchCustomersWithAssetManagementEntrys(new AssetManagementCustomCategoryObjectKind().GetAssetObjectKindsForCustomer());
+                var getCustomerI3ds = await customerService.SearchCustomersWithAssetManagementEntrys();
 
                 _inventoriedCustomerI3Ds = getCustomerI3ds.Data.Select(x => x.I3D).ToList();
             }

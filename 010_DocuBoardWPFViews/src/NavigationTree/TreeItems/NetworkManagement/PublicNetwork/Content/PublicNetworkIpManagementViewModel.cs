@@ -69,7 +69,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             IWindowManager windowManager) : base
         (
             messageManager: messageManager,
-            viewTitle: LocalizedStrings.PublicNetworkIpManagementViewModel_PublicNetworkIpManagementViewModel_IP_Management,
+            displayName: LocalizedStrings.PublicNetworkIpManagementViewModel_PublicNetworkIpManagementViewModel_IP_Management,
             windowSettings: WindowSettings.WithSize(width: 700, height: 450, minWidth: 700, minHeight: 450).NoResize())
         {
             _messageManager = messageManager;
@@ -97,7 +97,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
         public ObservableCollection<IPv4Address> IpAddresses
         {
             get => _ipAddresses;
-            set => Set(field: ref _ipAddresses, value: value);
+            set => Set(oldValue: ref _ipAddresses, newValue: value);
         }
 
         public IPv4Address SelectedIpAddress
@@ -135,7 +135,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                     }
                     else if (_publicNetworkIps.Any(predicate: x => new IPv4Address(refAddress:x.IPAddress) == value))
                     {
-                        PublicNetworkIPModel = new PublicNetworkIPModel(publicNetworkIP: _publicNetworkIps
+                        PublicNetworkIPModel = new PublicNetworkIPModel(dto: _publicNetworkIps
                             .FirstOrDefault(predicate: x => new IPv4Address(refAddress: x.IPAddress) == value), devices: _devices);
                         if (PublicNetworkIPModel.Device != null)
                         {
@@ -163,26 +163,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                     PublicNetworkIPModel.SetUnchanged();
                 }
 
-                Set(field: ref _selectedIpAddress, value: value);
+                Set(oldValue: ref _selectedIpAddress, newValue: value);
             }
         }
 
         public PublicNetworkIPModel PublicNetworkIPModel
         {
             get => _publicNetworkIPModel;
-            set => Set(field: ref _publicNetworkIPModel, value: value);
+            set => Set(oldValue: ref _publicNetworkIPModel, newValue: value);
         }
 
         public ObservableCollection<CustomerPreviewDTO> Customers
         {
             get => _customers;
-            set => Set(field: ref _customers, value: value);
+            set => Set(oldValue: ref _customers, newValue: value);
         }
 
         public int CurrentPage
         {
             get => _currentPage;
-            set => Set(field: ref _currentPage, value: value);
+            set => Set(oldValue: ref _currentPage, newValue: value);
         }
 
         public ICommand NextCommand { get; set; }
@@ -246,7 +246,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
         private void GenerateIpAddresses(IPv4Address lower, IPv4Address upper)
         {
             IpAddresses.Clear();
-            IpAddresses.AddRange(items: lower.GetRangeTo(other: upper + 1));
+            IpAddresses.AddRange(items: lower.GetRangeTo(toIpAddress: upper + 1));
         }
 
         /// <summary>
@@ -350,8 +350,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             {
                 var result = MessageManager.Show(
                     message: string.Format(format: LocalizedStrings.PublicNetworkIpManagementViewModel_OpenIpOverview_Es_stehen_ungespeicherte_Änderungen_aus__0_Um_die_Übersicht_mit_den_aktuellen_Daten_anzuzeigen_müssen_diese_gespeichert_werden__0_Möchten_Sie_die_Änderungen_jetzt_speichern_, arg0: Environment.NewLine),
-                    caption: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
-                    button: MessageBoxButton.YesNoCancel);
+                    title: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
+                    buttons: MessageBoxButton.YesNoCancel);
                 if (result == MessageBoxResult.Cancel)
                 {
                     return;
@@ -371,12 +371,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             // finished initializing.
             publicNetworkIpOverviewViewModel.Initialize(param: new PublicNetworkIpOverviewInitParams(
                 publicNetworkI3D: _publicNetwork.I3D,
-                ips: _publicNetworkIps,
+                networkIps: _publicNetworkIps,
                 devices: _devices,
-                lowerIp: _lowerIp,
-                upperIp: _upperIp)).Forget();
+                lower: _lowerIp,
+                upper: _upperIp)).Forget();
 
-            await _windowManager.ShowRiverWindowAsync(model: publicNetworkIpOverviewViewModel);
+            await _windowManager.ShowRiverWindowAsync(viewModel: publicNetworkIpOverviewViewModel);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             LoadingText = LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects_Lade_Geräte_aus_Netzwerkscan____;
             // Disposing loadingState resets IsLoading on every exit path, including the early
             // returns for an error or an empty result.
-            using var loadingState = IsLoadingHelper.Set(onValueChanged: x => IsLoading = x);
+            using var loadingState = IsLoadingHelper.Set(setIsLoading: x => IsLoading = x);
 
 
 
@@ -406,8 +406,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                     string.Format(format:
                         LocalizedStrings._Fehler_beim_Laden_der_Netzwerkgeräte_ist_aufgetreten_wenden_Sie_sich_bitte_an_ihren_Administrator_0__1_,
                         arg0: Environment.NewLine,
-                        arg1: getAssetManagementNetworkDiscoveryObjectResult.Message), caption: Tools.Application,
-                    button: MessageBoxButton.OK, icon: MessageBoxImage.Error);
+                        arg1: getAssetManagementNetworkDiscoveryObjectResult.Message), title: Tools.Application,
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
                 return;
             }
             var assetManagementNetworkDiscoveryObjects = getAssetManagementNetworkDiscoveryObjectResult.Data;
@@ -422,8 +422,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             {
                 _messageManager.Show(
                     message: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects_Im_IP_Bereich_des_VLANs_wurden_keine_gescannten_Netzwerkgeräte_gefunden_,
-                    caption: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects_Keine_Netwerkgeräte_gefunden_,
-                    button: MessageBoxButton.OK, icon: MessageBoxImage.Information);
+                    title: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects_Keine_Netwerkgeräte_gefunden_,
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Information);
                 return;
             }
 
@@ -436,14 +436,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 {
                     // An address that already has a stored record keeps its I3D, so saving updates
                     // that record instead of creating a second one for the same address.
-                    model = new PublicNetworkIPModel(publicNetworkIP: existingPublicNetworkIp, devices: _devices)
+                    model = new PublicNetworkIPModel(dto: existingPublicNetworkIp, devices: _devices)
                     {
                         Customer =
                             Customers.FirstOrDefault(predicate: x =>
                                 x.I3D == device.CustomerI3D),
-                        Device = new SwitchPortDeviceModel(i3d: device.I3D, customerI3D: device.CustomerI3D,
+                        Device = new SwitchPortDeviceModel(i3d: device.I3D, customerI3d: device.CustomerI3D,
                             name: string.IsNullOrWhiteSpace(value: device.CustomName) ? device.HostName : device.CustomName,
-                            deviceKind: BradefenObjectKindNumeric.AssetManagementNetworkDevice)
+                            kind: BradefenObjectKindNumeric.AssetManagementNetworkDevice)
                     };
                 }
                 else
@@ -455,9 +455,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                         Customer =
                             _inventoriedCustomers.FirstOrDefault(predicate: x =>
                                 x.I3D == device.CustomerI3D),
-                        Device = new SwitchPortDeviceModel(i3d: device.I3D, customerI3D: device.CustomerI3D,
+                        Device = new SwitchPortDeviceModel(i3d: device.I3D, customerI3d: device.CustomerI3D,
                             name: string.IsNullOrWhiteSpace(value: device.CustomName) ? device.HostName : device.CustomName,
-                            deviceKind: BradefenObjectKindNumeric.AssetManagementNetworkDevice)
+                            kind: BradefenObjectKindNumeric.AssetManagementNetworkDevice)
                     };
                 }
 
@@ -497,8 +497,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             // pending entry.
             _messageManager.Show(
                 message: string.Format(format: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects_Es_wurden__0__gescannte_Netzwerkgeräte_im_IP_Bereich_gefunden_und_zur_Liste_zum_Speichern_hinzugefügt_, arg0: devicesWithinRange.Count),
-                caption: string.Format(format: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects__0__Netzwerkgeräte_gefunden_, arg0: devicesWithinRange.Count),
-                button: MessageBoxButton.OK, icon: MessageBoxImage.Information);
+                title: string.Format(format: LocalizedStrings.PublicNetworkIpManagementViewModel_SynchronizeDiscoveryObjects__0__Netzwerkgeräte_gefunden_, arg0: devicesWithinRange.Count),
+                buttons: MessageBoxButton.OK, image: MessageBoxImage.Information);
         }
 
         /// <summary>
@@ -525,13 +525,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 toSave.Add(item: item.SpecialToDto());
             }
 
-            var saveResult = await _networkService.SaveOrUpdatePublicNetworksIps(publicNetworkIPs: toSave);
+            var saveResult = await _networkService.SaveOrUpdatePublicNetworksIps(listToSave: toSave);
             if (saveResult.IsError)
             {
                 _messageManager.ShowError(
                     message: string.Format(format: LocalizedStrings.PublicNetworkIpManagementViewModel_Save_Beim_Speichern_der_IP_Adresse_für_das_öffentliche_Netzwerk_ist_folgender_Fehler_aufgetreten__0__1_,
-                        arg0: Environment.NewLine, arg1: saveResult.Message), caption: Tools.Application, button: MessageBoxButton.OK,
-                    icon: MessageBoxImage.Error);
+                        arg0: Environment.NewLine, arg1: saveResult.Message), title: Tools.Application, buttons: MessageBoxButton.OK,
+                    image: MessageBoxImage.Error);
                 return;
             }
 
@@ -541,8 +541,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             PublicNetworkIPModel?.SetUnchanged();
             _listToSave.Clear();
             _messageManager.Show(message: LocalizedStrings.PublicNetworkIpManagementViewModel_Save_Die_IP_Adressen_wurden_erfolgreich_gespeichert,
-                caption: LocalizedStrings.VLanSettingsViewModel_SaveVLan_Speichern_erfolgreich_, button: MessageBoxButton.OK,
-                icon: MessageBoxImage.Information);
+                title: LocalizedStrings.VLanSettingsViewModel_SaveVLan_Speichern_erfolgreich_, buttons: MessageBoxButton.OK,
+                image: MessageBoxImage.Information);
         }
 
         /// <summary>
@@ -561,8 +561,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
 
             var result = MessageManager.Show(
                 message: string.Format(format: LocalizedStrings.UnsavedChanges, arg0: Environment.NewLine),
-                caption: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
-                button: MessageBoxButton.YesNoCancel);
+                title: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
+                buttons: MessageBoxButton.YesNoCancel);
 
             // Cancel keeps the window open. Yes saves and No discards, and both close it.
             if (result == MessageBoxResult.Cancel)

@@ -12,7 +12,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.Controls.Helper;
-using CommonLocalizedStrings = Dalvidor.Common.Resources.LocalizedStrings;
+using CommonLocalizedStrings = DocuBoard.WPF.Resources.LocalizedStrings;
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork.Content
 {
     using Caliburn.Micro;
@@ -98,7 +98,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             get
             {
                 string name = this.PublicNetwork?.Name;
-                int? networkId = this.PublicNetwork?.NetworkID;
+                string networkId = this.PublicNetwork?.NetworkID;
                 // Example: Name "Office" with NetworkID 12 gives "Office (12)". With no model or
                 // empty values the result is " ()".
                 return $"{name} ({networkId})";

@@ -236,7 +236,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 			{
 				// LoadData and the rotating wait text run side by side. Loading takes at least the
 				// 1.5 s of text delays even when the data arrives sooner.
-				await System.Threading.Tasks.Task.WhenAll<System.Threading.Tasks.Task>(new System.Threading.Tasks.Task[] { this.LoadData(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Lade_Daten, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten____, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten_für_Ports____) });
+				await System.Threading.Tasks.Task.WhenAll(new System.Threading.Tasks.Task[] { this.LoadData(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Lade_Daten, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten____, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten_für_Ports____) });
 				this.NotifyOfPropertyChange((System.Linq.Expressions.Expression<Func<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementSwitchDTO?>>)(() => this._fullSwitch));
 				// Switch is replaced by a model built from the fully loaded DTO, so the setter
 				// moves the handler to it. _fullSwitch is null when the filter found no switch.
@@ -279,7 +279,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 			}
 			else
 			{
-				await System.Threading.Tasks.Task.WhenAll<System.Threading.Tasks.Task>(new System.Threading.Tasks.Task[] { this.LoadData(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Lade_Daten, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten____, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten_für_Ports____) });
+				await System.Threading.Tasks.Task.WhenAll(new System.Threading.Tasks.Task[] { this.LoadData(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Lade_Daten, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten____, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten_für_Ports____) });
 				this.NotifyOfPropertyChange((System.Linq.Expressions.Expression<Func<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementSwitchDTO?>>)(() => this._fullSwitch));
 			}
 			this.IsLoading = false;
@@ -304,7 +304,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 			{
 				// These two customer requests are awaited one after another, before the device
 				// requests are awaited together, so they are not part of the parallel wait.
-				this._inventoriedCustomerI3Ds = (from x in (await Caliburn.Micro.IoC.Get<DocuBoard.Contracts.Bradefen.ICustomerService>().SearchCustomersWithAssetManagementEntrys(TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.StateFilteration.Active)).Data
+				this._inventoriedCustomerI3Ds = (from x in (await Caliburn.Micro.IoC.Get<DocuBoard.Contracts.Bradefen.ICustomerService>().SearchCustomersWithAssetManagementEntrys()).Data
 												 select x.I3D).ToList();
 			}
 			if (!this._allActiveCustomers.Any())
@@ -506,7 +506,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 		public async System.Threading.Tasks.Task TriggerSaveSwitch()
 		{
 			this.IsLoading = true;
-			await System.Threading.Tasks.Task.WhenAll<System.Threading.Tasks.Task>(new System.Threading.Tasks.Task[] { this.SaveSwitch(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_SaveSwitch_Speichere_Switch____, string.Empty, string.Empty) });
+			await System.Threading.Tasks.Task.WhenAll(new System.Threading.Tasks.Task[] { this.SaveSwitch(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_SaveSwitch_Speichere_Switch____, string.Empty, string.Empty) });
 			if (this.ReloadTreeAfterSave)
 			{
 				await this._treeItem.ReloadTree();
@@ -585,7 +585,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 				// added once here.
 				if (!this._treeItem.Children.Any())
 				{
-					this._treeItem.Children.Add(Caliburn.Micro.IoC.Get<DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory.CustomCategoryColumnTreeItemViewModel>().Initialize(this.Switch.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Switch, this.Switch.CustomerI3D, TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.StateFilteration.Active));
+					this._treeItem.Children.Add(Caliburn.Micro.IoC.Get<DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory.CustomCategoryColumnTreeItemViewModel>().Initialize(this.Switch.I3D, Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Switch, this.Switch.CustomerI3D));
 				}
 				this._messageManager.Show(string.Format(Resources.LocalizedStrings.SwitchSettingsViewModel_SaveSwitch_Das_Switch__0__wurde_erfolgreich_gespeichert, this.Switch.Name), Resources.LocalizedStrings.SwitchSettingsViewModel_SaveSwitch_Speichern_erfolgreich_, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Asterisk);
 			}
@@ -598,7 +598,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 		private async System.Threading.Tasks.Task TriggerAdjustPort()
 		{
 			this.IsLoading = true;
-			await System.Threading.Tasks.Task.WhenAll<System.Threading.Tasks.Task>(new System.Threading.Tasks.Task[]
+			await System.Threading.Tasks.Task.WhenAll(new System.Threading.Tasks.Task[]
 			{
 				System.Threading.Tasks.Task.Run(delegate
 				{

@@ -28,7 +28,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
         public VLanIpOverviewViewModel(IMessageManager messageManager, IAssetManagementNetworkService networkService) :
           base(messageManager, Resources.LocalizedStrings.VLanIpOverviewViewModel_IpView_IP_Adressen, WindowSettings
-            .WithSize(700, 450, 700, 450), isLoadingPropertyNeeded: true)
+            .WithSize(700, 450, 700, 450))
         {
           _messagemanger = messageManager;
           _networkService = networkService;

@@ -49,7 +49,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
         public VLanSettingsViewModel(IMessageManager messageManager, ICustomerService customerService, IAssetManagementNetworkService networkService, IWindowManager windowManager) :
           base(messageManager, Resources.LocalizedStrings.VLanSettingsViewModel_Tab_VLan_Einstellungen, WindowSettings
             .WithSize(1000, 1000, 1000, 1000)
-            .NoResize(), isLoadingPropertyNeeded: true)
+            .NoResize())
         {
           _messageManager = messageManager;
           _customerService = customerService;
@@ -160,7 +160,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
         {
           if (!_inventoriedCustomerI3Ds.Any())
           {
-            var customersResult = await _customerService.SearchCustomersWithAssetManagementEntrys(AccountType.Customer);
+            var customersResult = await _customerService.SearchCustomersWithAssetManagementEntrys();
             _inventoriedCustomerI3Ds = customersResult.Data.Select(x => x.I3D).ToList();
           }
         }

@@ -1,0 +1,8 @@
+namespace DocuBoard.WPF.Resources
+{
+    /// <summary>Captions of the Bradefen user interface texts.</summary>
+    public static class BradefenObjectType12
+    {
+        public static string UI_GENERIC_ERROR => LocalizedStrings.Fehler;
+    }
+}

@@ -1,0 +1,8 @@
+namespace DocuBoard.WPF.Resources
+{
+    /// <summary>Menu labels.</summary>
+    public static partial class Labels
+    {
+        public static string Report => LocalizedStrings.PdfPreviewViewModel_SendPerEmail_Report;
+    }
+}
