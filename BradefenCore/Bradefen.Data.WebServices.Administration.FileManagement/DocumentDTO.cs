@@ -37,6 +37,6 @@ namespace Bradefen.Data.WebServices.Administration.FileManagement {
 
 		public string Name { get; set; }
 
-		public static object Version { get; set; }
+		public object Version { get; set; }
 	}
 }

@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementFolderInformationResponseDTO {
-		public global::System.Collections.Generic.List<object> Result { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementFolderInformationDTO> Result { get; set; }
 	}
 }

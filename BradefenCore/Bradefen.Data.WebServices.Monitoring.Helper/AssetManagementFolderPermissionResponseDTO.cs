@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementFolderPermissionResponseDTO {
-		public object Result { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementFolderPermissionDTO> Result { get; set; }
 	}
 }

@@ -1,5 +1,5 @@
 namespace Bradefen.Data.WebServices.Monitoring.Helper {
 	public class AssetManagementMonitorResponseDTO {
-		public global::System.Collections.Generic.List<object> Result { get; set; }
+		public global::System.Collections.Generic.List<AssetManagementMonitorDTO> Result { get; set; }
 	}
 }

@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object DeviceName { get; set; }
 
-		public object HelpdeskI3D { get; set; }
+		public int? HelpdeskI3D { get; set; }
 
 		public bool ManualCreation { get; set; }
 

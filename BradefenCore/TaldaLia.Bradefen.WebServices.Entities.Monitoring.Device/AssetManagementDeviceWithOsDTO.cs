@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device
 
         public int I3D { get; set; }
 
-        public object ReportedOsList { get; set; }
+        public System.Collections.Generic.List<global::Bradefen.Data.WebServices.Monitoring.AssetManagementOSDTO> ReportedOsList { get; set; }
 
         public string ShortName { get; set; }
     }

@@ -53,7 +53,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public bool IsLaptop { get; set; }
 
-        public DateTime LastContact { get; set; }
+        public DateTime? LastContact { get; set; }
 
         public object LastKnownContact { get; set; }
 

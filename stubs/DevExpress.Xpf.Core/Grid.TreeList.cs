@@ -5,6 +5,13 @@ using System.Windows;
 
 namespace DevExpress.Xpf.Grid.TreeList
 {
+    public class TreeListRowData : DevExpress.Xpf.Grid.RowData
+    {
+        public TreeListRowData(DevExpress.Xpf.Grid.TreeListNode node) : base(node == null ? null : node.Content) { Node = node; }
+        public DevExpress.Xpf.Grid.TreeListNode Node { get; }
+        public bool IsExpanded { get { return Node != null && Node.IsExpanded; } }
+    }
+
     public class TreeListNodeBase
     {
         public object Content { get; set; }

@@ -34,6 +34,8 @@ namespace DevExpress.Xpf.Grid
         public double Width { get { return (double)GetValue(WidthProperty); } set { SetValue(WidthProperty, value); } }
         public static readonly DependencyProperty MinWidthProperty = DependencyProperty.Register("MinWidth", typeof(double), typeof(ColumnBase), new PropertyMetadata(0d));
         public double MinWidth { get { return (double)GetValue(MinWidthProperty); } set { SetValue(MinWidthProperty, value); } }
+        public static readonly DependencyProperty MaxWidthProperty = DependencyProperty.Register("MaxWidth", typeof(double), typeof(ColumnBase), new PropertyMetadata(double.PositiveInfinity));
+        public double MaxWidth { get { return (double)GetValue(MaxWidthProperty); } set { SetValue(MaxWidthProperty, value); } }
         public static readonly DependencyProperty VisibleProperty = DependencyProperty.Register("Visible", typeof(bool), typeof(ColumnBase), new PropertyMetadata(true));
         public bool Visible { get { return (bool)GetValue(VisibleProperty); } set { SetValue(VisibleProperty, value); } }
         public static readonly DependencyProperty SortModeProperty = DependencyProperty.Register("SortMode", typeof(ColumnSortMode), typeof(ColumnBase));
@@ -584,13 +586,6 @@ namespace DevExpress.Xpf.Grid
     public class GridCellData : EditGridCellData
     {
         public GridCellData(RowData rowData, ColumnBase column) : base(rowData, column) { }
-    }
-
-    public class TreeListRowData : RowData
-    {
-        public TreeListRowData(TreeListNode node) : base(node == null ? null : node.Content) { Node = node; }
-        public TreeListNode Node { get; }
-        public bool IsExpanded { get { return Node != null && Node.IsExpanded; } }
     }
 
     public delegate void ItemsSourceChangedEventHandler(object sender, ItemsSourceChangedEventArgs e);

@@ -93,6 +93,24 @@ namespace DocuBoard.BL.Bradefen
 
             }
         }
+        public async Task<Result<global::Bradefen.Data.WebServices.Sales.Support.HelpdeskDTO>> LoadHelpdesks(int helpdeskId)
+        {
+            try
+            {
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(srv => srv.GetHelpdeskByI3D(new global::Bradefen.Host.Messages.Request<int>()
+                {
+                    Ticket = TicketManager.Ticket,
+                    Data = helpdeskId
+                }));
+
+                return response.ToSingleResult();
+            }
+            catch (Exception ex)
+            {
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during loading helpdesk occurred.", ex);
+                return Result<global::Bradefen.Data.WebServices.Sales.Support.HelpdeskDTO>.FromException(ex);
+            }
+        }
         /// <summary>
         /// deviceId goes to the service exactly as given, so null or empty strings are not filtered
         /// here.

@@ -53,7 +53,7 @@ namespace DocuBoard.WPF.Views.OrgUnitMangement
         /// <summary>
         /// Call before showing the dialog; a null existingUnit means a new unit is created.
         /// </summary>
-        public void Initialize(int customerI3D, AssetManagementOrgUnitDTO existingUnit)
+        public void Initialize(int customerI3D, AssetManagementOrgUnitDTO existingUnit = null)
         {
             this._customerI3D = customerI3D;
             this._existingUnit = existingUnit;

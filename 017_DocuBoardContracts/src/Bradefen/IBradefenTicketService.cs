@@ -17,6 +17,7 @@ namespace DocuBoard.Contracts.Bradefen
         Task<Result<AssetManagementNotificationDTO>> SaveOrUpdateNotification(AssetManagementNotificationDTO notification);
         Task<Result<List<AssetManagementNotificationDTO>>> LoadNotificationsByCustomerId(int customerId);
         Task<Result<List<AssetManagementNotificationDTO>>> LoadNotificationsByHelpdeskId(int helpdeskId);
+        Task<Result<global::Bradefen.Data.WebServices.Sales.Support.HelpdeskDTO>> LoadHelpdesks(int helpdeskId);
         /// <summary>
         /// Device ids are strings here, unlike the integer customer and helpdesk ids above.
         /// </summary>

@@ -17,7 +17,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
         /// <param name="converter">another name for valueConverter; columnWidth and visibleWidth for width</param>
         /// <param name="isMinWidth">false keeps the column at its width; so does showBestFit false</param>
         public DisplayColumn(string header, string fieldName, BaseEditSettings settings = null, bool isEditable = false, Style cellStyle = null, IValueConverter valueConverter = null, int? groupIndex = null, double? width = null,
-            IValueConverter converter = null, bool visible = true, double? minWidth = null, bool isMinWidth = true, double? columnWidth = null, double? visibleWidth = null, bool showBestFit = true)
+            IValueConverter converter = null, bool visible = true, double? minWidth = null, bool isMinWidth = true, double? columnWidth = null, double? visibleWidth = null, bool showBestFit = true, double? maxWidth = null)
         {
             Settings = settings;
             Header = header;
@@ -29,6 +29,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
             Width = width ?? columnWidth ?? visibleWidth;
             Visible = visible;
             MinWidth = minWidth;
+            MaxWidth = maxWidth;
             FixedWidth = !isMinWidth || !showBestFit;
         }
 
@@ -51,6 +52,8 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
         public bool Visible { get; set; }
 
         public double? MinWidth { get; set; }
+
+        public double? MaxWidth { get; set; }
 
         public bool FixedWidth { get; set; }
     }

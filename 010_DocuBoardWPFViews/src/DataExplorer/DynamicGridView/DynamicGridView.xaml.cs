@@ -58,6 +58,11 @@ namespace DocuBoard.WPF.Views.DataExplorer.DynamicGridView
                     gridColumn.MinWidth = column.MinWidth.Value;
                 }
 
+                if (column.MaxWidth.HasValue)
+                {
+                    gridColumn.MaxWidth = column.MaxWidth.Value;
+                }
+
                 // Width and group index are assigned only when given, so unset values keep the
                 // grid's defaults.
                 if (column.Width.HasValue)

@@ -128,7 +128,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
         /// The grid rows are the documents of the direct child nodes only. Sub-folders are not
         /// included.
         /// </summary>
-        public override IList<object> Data => Children.OfType<DocumentTreeItemViewModel>().Select(f => f.Document).ToList();
+        public override IList<object> Data => Children.OfType<DocumentTreeItemViewModel>().Select(f => f.Document).Cast<object>().ToList();
 
         public override void DetailsRequested(object data)
         {

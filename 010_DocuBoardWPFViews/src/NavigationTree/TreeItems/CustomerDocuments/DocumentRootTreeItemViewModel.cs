@@ -69,11 +69,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
         public override DisplayColumn[] Columns => new[]
         {
             new DisplayColumn(LocalizedStrings.DeploymentRuleConfigurationView_Bezeichnung, nameof(DocumentDTO.Name),
-                ColumnWidth: 317),
+                columnWidth: 317),
             new DisplayColumn(LocalizedStrings.DeploymentJobTemplateView_ErstelltAm,
                 nameof(DocumentDTO.CreationDate)),
             new DisplayColumn(LocalizedStrings.DocumentDashboardView_Größe, nameof(DocumentDTO.FileSize),
-                Converter: new LongToBytesStringConverter()),
+                converter: new LongToBytesStringConverter()),
             new DisplayColumn(LocalizedStrings.SNMPOidSettingEntryView_Version, nameof(DocumentDTO.Version)),
         };
 

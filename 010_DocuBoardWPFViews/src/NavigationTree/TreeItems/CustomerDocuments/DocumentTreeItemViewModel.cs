@@ -112,7 +112,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                 // answering.
                 if (x == MessageBoxResult.Yes && File.Exists(saveFileDialog.FileName))
                 {
-                    Process.Start(saveFileDialog.FileName);
+                    System.Diagnostics.Process.Start(saveFileDialog.FileName);
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SecurityIssues
                 // A single fixed column shows each issue's Description, 850 wide.
                 return new DisplayColumn[1]
                 {
-                    new DisplayColumn(LocalizedStrings.DeviceTypeSecurityIssueTreeItemViewModel_FehlerBeschreibung, "Description", default(string), false, default(string), default(string), default(int?), 850)
+                    new DisplayColumn(LocalizedStrings.DeviceTypeSecurityIssueTreeItemViewModel_FehlerBeschreibung, "Description", null, false, null, null, default(int?), 850)
                 };
             }
         }

@@ -75,7 +75,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SecurityIssues
                 // The column matches the parent's Description column so both grids look the same.
                 return new DisplayColumn[1]
                 {
-                    new DisplayColumn(LocalizedStrings.DeviceTypeSecurityIssueTreeItemViewModel_FehlerBeschreibung, "Description", default(string), false, default(string), default(string), default(int?), 850)
+                    new DisplayColumn(LocalizedStrings.DeviceTypeSecurityIssueTreeItemViewModel_FehlerBeschreibung, "Description", null, false, null, null, default(int?), 850)
                 };
             }
         }

@@ -95,10 +95,10 @@ public class DeviceTypWindowsTreeItemViewModel : TreeItemViewModel, IHandle<OnDe
         {
             new(LocalizedStrings.DeviceTypeIgelSystemTreeItemViewModel_Kurzbezeichnung, nameof(AssetManagementDeviceTreeInformationDTO.DisplayText)),
             new(LocalizedStrings.Art, nameof(AssetManagementDeviceTreeInformationDTO.ClassTranslated), null, false, null, null, 1),
-            new(LocalizedStrings.DeviceSelectionForLicenseRolloutView_Betriebssystem, nameof(AssetManagementDeviceTreeInformationDTO.NameDisplay), MaxWidth: 250),
-            new(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDeviceTreeInformationDTO.LastLoggedInUser), MaxWidth: 150),
-            new(LocalizedStrings.Seriennummer, nameof(AssetManagementDeviceTreeInformationDTO.SerialNumber), MaxWidth: 200),
-            new(LocalizedStrings.Hardwarehersteller, nameof(AssetManagementDeviceTreeInformationDTO.HardwareManufacturer), MaxWidth: 150),
+            new(LocalizedStrings.DeviceSelectionForLicenseRolloutView_Betriebssystem, nameof(AssetManagementDeviceTreeInformationDTO.NameDisplay), maxWidth: 250),
+            new(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDeviceTreeInformationDTO.LastLoggedInUser), maxWidth: 150),
+            new(LocalizedStrings.Seriennummer, nameof(AssetManagementDeviceTreeInformationDTO.SerialNumber), maxWidth: 200),
+            new(LocalizedStrings.Hardwarehersteller, nameof(AssetManagementDeviceTreeInformationDTO.HardwareManufacturer), maxWidth: 150),
             new(LocalizedStrings.MonWinRootTreeItemViewModel_RAMInGB, nameof(AssetManagementDeviceTreeInformationDTO.MemoryInfo)),
             new(LocalizedStrings.WindowsDeviceDashboardView_Prozessor, nameof(AssetManagementDeviceTreeInformationDTO.ProcessorInfo)),
             new(LocalizedStrings.LinuxDeviceDashboardView_Grafikkarte, nameof(AssetManagementDeviceTreeInformationDTO.GraphicsCardInfo)),
@@ -136,7 +136,7 @@ public class DeviceTypWindowsTreeItemViewModel : TreeItemViewModel, IHandle<OnDe
         // This assumes the node sits below a CustomerTreeItemViewModel. If there is no such
         // parent, parent is null and the call fails.
         var parent = GetParent<CustomerTreeItemViewModel>();
-        await _reportManager.CreateAndShowReport(parent.Customer, additionalFilter: ReportGroupFilter.Customer);
+        await _reportManager.CreateAndShowReport(parent.Customer, reportGroupFilter: ReportGroupFilter.Customer);
     }
 
     public override void DetailsRequested(object? data)

@@ -24,6 +24,7 @@ using Environment = System.Environment;
 
 namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.DeviceTreeItem
 {
+    using PermissionWay = global::DocuBoard.WPF.Views.AuthorisationAnalysis.PermissionWay;
   public sealed class DeviceTreeItem : TreeItemViewModel
   {
     private readonly LoadingTreeItem _loadingChild;

@@ -13,6 +13,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.ManagedDevice;
 
 namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.GroupTreeItem
 {
+    using PermissionWay = global::DocuBoard.WPF.Views.AuthorisationAnalysis.PermissionWay;
     public abstract class GroupTreeItem : TreeItemViewModel, IHaveCalculatedShareTreeItems
     {
         public GroupTreeItem(IEventAggregator eventAggregator)

@@ -15,6 +15,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 
 namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.ShareTreeItem
 {
+    using PermissionWay = global::DocuBoard.WPF.Views.AuthorisationAnalysis.PermissionWay;
     public class ShareTreeItem : TreeItemViewModel
     {
         public ShareTreeItem(IEventAggregator eventAggregator)

@@ -47,19 +47,19 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software
 
 				new DisplayColumn(LocalizedStrings.UpdateGridVm_Title, nameof(WindowsUpdateOverviewModel.Title)),
 
-				new DisplayColumn(LocalizedStrings.UpdateGridVm_Language, nameof(WindowsUpdateOverviewModel.Language)),
+				new DisplayColumn(LocalizedStrings.UpdateGridVm_Language, nameof(WindowsUpdateOverviewModel.Languages)),
 
-				new DisplayColumn(LocalizedStrings.UpdateGridVm_State, nameof(WindowsUpdateOverviewModel.InstallState),
+				new DisplayColumn(LocalizedStrings.UpdateGridVm_State, nameof(WindowsUpdateOverviewModel.InstallStatus),
 					converter: _installStatusConverter),
 
 				new DisplayColumn(LocalizedStrings.Beschreibung, nameof(WindowsUpdateOverviewModel.Description)),
 
-				new DisplayColumn(LocalizedStrings.UpdateGridVm_UpdateType, nameof(WindowsUpdateOverviewModel.UpdateType)),
+				new DisplayColumn(LocalizedStrings.UpdateGridVm_UpdateType, nameof(WindowsUpdateOverviewModel.CategoryNames)),
 
-				new DisplayColumn(LocalizedStrings.UpdateGridVm_RebootBehavior, nameof(WindowsUpdateOverviewModel.InstallationRebootBehavior),
+				new DisplayColumn(LocalizedStrings.UpdateGridVm_RebootBehavior, nameof(WindowsUpdateOverviewModel.IBRebootBehavior),
 					converter: _rebootBehaviorConverter),
 
-				new DisplayColumn(LocalizedStrings.UpdateGridVm_KbNr, nameof(WindowsUpdateOverviewModel.KbNumber))
+				new DisplayColumn(LocalizedStrings.UpdateGridVm_KbNr, nameof(WindowsUpdateOverviewModel.KBArticle))
 			};
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software
 				UpdatesWithInactivePolicy = true
 			};
 
-			var result = await _windowsUpdateService.GetFilteredUpdateDeviceData(filter);
+			var result = await _windowsUpdateService.GetFilteredUpdateDeviceData(filter, default);
 
 			// The failure is logged with the device id and the service message; no children are
 			// added, so the entry stays empty.

@@ -45,19 +45,19 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software
 
                 new DisplayColumn(LocalizedStrings.UpdateGridVm_Title, nameof(WindowsUpdateOverviewModel.Title)),
 
-                new DisplayColumn(LocalizedStrings.UpdateGridVm_Language, nameof(WindowsUpdateOverviewModel.Language)),
+                new DisplayColumn(LocalizedStrings.UpdateGridVm_Language, nameof(WindowsUpdateOverviewModel.Languages)),
 
-                new DisplayColumn(LocalizedStrings.UpdateGridVm_State, nameof(WindowsUpdateOverviewModel.InstallState),
+                new DisplayColumn(LocalizedStrings.UpdateGridVm_State, nameof(WindowsUpdateOverviewModel.InstallStatus),
                     converter: _installStatusConverter),
 
                 new DisplayColumn(LocalizedStrings.Beschreibung, nameof(WindowsUpdateOverviewModel.Description)),
 
-                new DisplayColumn(LocalizedStrings.UpdateGridVm_UpdateType, nameof(WindowsUpdateOverviewModel.UpdateType)),
+                new DisplayColumn(LocalizedStrings.UpdateGridVm_UpdateType, nameof(WindowsUpdateOverviewModel.CategoryNames)),
 
-                new DisplayColumn(LocalizedStrings.UpdateGridVm_RebootBehavior, nameof(WindowsUpdateOverviewModel.InstallationRebootBehavior),
+                new DisplayColumn(LocalizedStrings.UpdateGridVm_RebootBehavior, nameof(WindowsUpdateOverviewModel.IBRebootBehavior),
                     converter: _rebootBehaviorConverter),
 
-                new DisplayColumn(LocalizedStrings.UpdateGridVm_KbNr, nameof(WindowsUpdateOverviewModel.KbNumber))
+                new DisplayColumn(LocalizedStrings.UpdateGridVm_KbNr, nameof(WindowsUpdateOverviewModel.KBArticle))
             };
 
         public override IList<object> Data =>

@@ -1,0 +1,10 @@
+namespace DocuBoard.WPF.Views.DeviceDashboards.LinuxDeviceDashboard
+{
+    public partial class LinuxDeviceDashboardView
+    {
+        public LinuxDeviceDashboardView()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DocuBoard.DataObjects.Arinfo
+{
+    /// <summary>
+    /// Device class of self-test categories in the inventory data.
+    /// </summary>
+    public class PdaArSelftestCategories
+    {
+    }
+}
