@@ -291,6 +291,18 @@ namespace DevExpress.Xpf.Editors
         protected virtual void LoadCore()
         {
         }
+
+        /// <summary>The picture the editor shows.</summary>
+        protected ImageSource Image => Source;
+
+        protected ImageEditStrategy EditStrategy => new ImageEditStrategy(this);
+    }
+
+    public class ImageEditStrategy
+    {
+        private readonly ImageEdit _editor;
+        public ImageEditStrategy(ImageEdit editor) { _editor = editor; }
+        public void SetImage(ImageSource image) { _editor.Source = image; }
     }
 
     public class ColorEdit : BaseEdit

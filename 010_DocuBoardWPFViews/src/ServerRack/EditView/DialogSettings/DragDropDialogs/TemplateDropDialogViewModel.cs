@@ -224,7 +224,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.DragDropDialogs
             {
                 var name = !string.IsNullOrWhiteSpace(asset.CustomDeviceName) ? asset.CustomDeviceName : asset.DeviceName;
 
-                var deviceDropListItemModel = new DeviceDropListItemModel(name, false, true, snmpDTO: asset);
+                var deviceDropListItemModel = new DeviceDropListItemModel(name, false, true, snmp: asset);
 
                 DropBoxList.AddSorted(deviceDropListItemModel, f => f.Name);
             }
