@@ -35,6 +35,6 @@ namespace Bradefen.Data.WebServices.Administration.FileManagement {
 
 		public string Name { get; set; }
 
-		public static object Version { get; set; }
+		public object Version { get; set; }
 	}
 }
