@@ -63,7 +63,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomDevices
 
             var customCategoryRoot = IoC.Get<CustomCategoryColumnTreeItemViewModel>();
             // The category column is bound to this inventory's id and its customer.
-            customCategoryRoot.Initialize(Inventory.I3D ?? 0, AssetManagementCustomCategoryObjectKind.AssetManagementCustomInventories, Inventory.CustomerI3D);
+            customCategoryRoot.Initialize(Inventory.I3D, AssetManagementCustomCategoryObjectKind.AssetManagementCustomInventories, Inventory.CustomerI3D);
 
             Children.Add(customCategoryRoot);
 
