@@ -9,7 +9,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 namespace TaldaLia.Bradefen.WebServices.Connections
 {
     /// <summary>
-    /// The mail settings, documentation file, cross-customer overview and DirectNow Plus wake-up calls.
+    /// The mail settings, documentation file, cross-customer overview and DirectNow Plus wake-up and contact person calls.
     /// </summary>
     public partial interface IBradefenRestService
     {
@@ -24,5 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<AllCustomerSoftwareOverviewDTO>> GetAllCustomerSoftwares(Request request, InventoryAllCustomerSoftwareListFilter filter);
 
         Task<Response<string>> DirectWakeup(Request request, int deviceI3D);
+
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.ServerRack.ContactPersonDTO>> GetAllContactPersonsByCustomerI3D(Request request, int customerI3D);
     }
 }

@@ -56,7 +56,7 @@ namespace DocuBoard.Tests.BL
                      {
                          typeof(ILicenceService), typeof(IUserRightsService), typeof(IScheduledTaskService),
                          typeof(IAssetManagementEventlogService), typeof(ICustomerSiteService), typeof(IEmployeeService),
-                         typeof(IUserLoginInformationService), typeof(DocuBoard.BL.Mail.IMailSettingsService), typeof(DocuBoard.BL.Bradefen.Deployment.DeploymentRules.IDeploymentRetryJobsService),
+                         typeof(IUserLoginInformationService), typeof(IContactPersonService), typeof(DocuBoard.BL.Mail.IMailSettingsService), typeof(DocuBoard.BL.Bradefen.Deployment.DeploymentRules.IDeploymentRetryJobsService),
                          typeof(IDHCPService), typeof(IIISService), typeof(IHyperVService), typeof(IExchangeServerService), typeof(IExchangePowerShellService), typeof(IVMWareService), typeof(ICheckService), typeof(ICheckBradefenService), typeof(IInventoryStatusService), typeof(IStartupProgramService)
                      })
             {
