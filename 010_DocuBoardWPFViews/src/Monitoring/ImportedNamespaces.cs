@@ -60,7 +60,6 @@ namespace DocuBoard.WPF.Views.Coffee.ChooseCoffee { }
 namespace DocuBoard.WPF.Views.CometBackup.Services { }
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.MainRibbon { }
 namespace DocuBoard.WPF.Views.CometBackup.Views.RMM.Dialogs { }
-namespace DocuBoard.WPF.Views.Common { }
 namespace DocuBoard.WPF.Views.Contact.Mail { }
 namespace DocuBoard.WPF.Views.Customers { }
 namespace DocuBoard.WPF.Views.Customers.Buildings { }
