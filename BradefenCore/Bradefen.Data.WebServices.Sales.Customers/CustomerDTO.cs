@@ -1,16 +1,18 @@
+using Bradefen.Data.WebServices.Administration.Employees;
+
 namespace Bradefen.Data.WebServices.Sales.Customers {
 	public class CustomerDTO : CustomerPreviewDTO {
-		public object Adviser1 { get; set; }
+		public EmployeePreviewDTO Adviser1 { get; set; }
 
-		public object Adviser2 { get; set; }
+		public EmployeePreviewDTO Adviser2 { get; set; }
 
-		public object Adviser3 { get; set; }
+		public EmployeePreviewDTO Adviser3 { get; set; }
 
-		public object Adviser4 { get; set; }
+		public EmployeePreviewDTO Adviser4 { get; set; }
 
-		public object Adviser5 { get; set; }
+		public EmployeePreviewDTO Adviser5 { get; set; }
 
-		public object Adviser6 { get; set; }
+		public EmployeePreviewDTO Adviser6 { get; set; }
 
 		public int? CustomerCategoryId { get; set; }
 

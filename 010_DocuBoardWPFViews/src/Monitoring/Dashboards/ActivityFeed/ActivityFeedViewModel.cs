@@ -483,7 +483,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
             }
             if (result.IsError)
             {
-                IoC.Get<IMessageManager>().ShowError(result.Message, MessageBoxButton.OK, MessageBoxImage.Hand);
+                IoC.Get<IMessageManager>().ShowError(result.Message, buttons: MessageBoxButton.OK, image: MessageBoxImage.Hand);
             }
 
             return result.IsSuccess ? result.Data : null!;
@@ -491,7 +491,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
 
 		private async Task<BindableCollection<ActivityFeedModel>> CreateModel(PagingList<MonActivityFeedDTO> feedResultData, List<ActivityFeedUserModel> user)
         {
-            Result<List<CustomerPreviewDTO>> customerNameList = await IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys(new CustomerFilterOptionDTO());
+            Result<List<CustomerPreviewDTO>> customerNameList = await IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys();
 
             var activityFeed = new BindableCollection<ActivityFeedModel>();
             foreach (MonActivityFeedDTO feed in feedResultData.Result)

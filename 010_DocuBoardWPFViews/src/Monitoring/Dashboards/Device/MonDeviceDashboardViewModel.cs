@@ -332,7 +332,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			var viewModel = IoC.Get<WindowsUpdateJobSchedulingViewModel>().Initialize();
 
 			var result = await _windowManager.ShowDialogAsync(viewModel,
-				windowSettings: WindowSettings
+				settings: WindowSettings
 					.WithSize(520, 275, 360, 275)
 					.NoResize());
 
@@ -396,7 +396,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			_ = exceptionRuleManagementViewModel.Initialize(new ExceptionRuleManagementViewModelInitParams(
 				ExceptionRuleKind.Update,
 				updateId: SelectedUpdates.First().UpdateID,
-				searchTerm: SelectedUpdates.First().Title));
+				kbArticleId: null, title: SelectedUpdates.First().Title));
 			return _windowManager.ShowRiverWindowAsync(exceptionRuleManagementViewModel);
 		}
 
@@ -410,7 +410,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			var exceptionRuleManagementViewModel = IoC.Get<ExceptionRuleManagementViewModel>();
 			_ = exceptionRuleManagementViewModel.Initialize(new ExceptionRuleManagementViewModelInitParams(
 				ExceptionRuleKind.KbArticle,
-				kbNumber: SelectedUpdates.First().KBArticle, searchTerm: SelectedUpdates.First().Title));
+				updateId: null, kbArticleId: SelectedUpdates.First().KBArticle, title: SelectedUpdates.First().Title));
 			return _windowManager.ShowRiverWindowAsync(exceptionRuleManagementViewModel);
 		}
 
@@ -549,7 +549,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			var windowSettings = WindowSettings
 				.WithSize(850, 680, 850, 680);
 
-			await _windowManager.ShowDialogAsync(jobDeviceResults, windowSettings: windowSettings);
+			await _windowManager.ShowDialogAsync(jobDeviceResults, settings: windowSettings);
 		}
 
 		private async Task Delete()
@@ -671,7 +671,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			var viewModel = new DeviceCheckResultsDetailsViewModel(container, _customerI3D, null);
 
 			var windowSettings = WindowSettings.WithSize(1200, 900, 1200, 900);
-			IoC.Get<IWindowManager>().ShowWindowAsync(viewModel, windowSettings: windowSettings);
+			IoC.Get<IWindowManager>().ShowWindowAsync(viewModel, settings: windowSettings);
 		}
 
 		public Task HandleAsync(OnMonCheckCreated message, CancellationToken token)
@@ -1325,7 +1325,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 				.Select(x => (x.Check.I3D, _deviceI3D, x.LastResult?.BundleI3D)).ToList());
 
 			var result = await _windowManager.ShowDialogAsync(viewModel,
-				windowSettings: WindowSettings
+				settings: WindowSettings
 					.WithSize(550, 400, 400, 300));
 
 			if (result != true)

@@ -377,7 +377,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
             {
                 _messageManager.ShowError(LocalizedStrings.MonDeviceTreeItemViewModel_StartRemoteControlSession_SupRemo_konnte_leider_nicht_installiert_werden__Bitte_kontaktieren_Sie_den_Support_und_senden_Sie_uns_die_Logs_der_BrimeVan,
                     LocalizedStrings.MonDeviceTreeItemViewModel_Soft_Error,
-                    icon: System.Windows.MessageBoxImage.Stop);
+                    image: System.Windows.MessageBoxImage.Stop);
                 DocuBoardLogging.DocuBoardBllLogger.Error("StartSupremoSession");
                 return;
             }
@@ -415,7 +415,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
                 _messageManager.ShowError(LocalizedStrings.CustomerSiteDeviceOverviewViewModel_LoadDeviceTreeItem_Konnte_Geräteinformation_nicht_laden_ +
                                           assetManagementDevicesResult.Message,
                     LocalizedStrings.MonDeviceTreeItemViewModel_Soft_Error,
-                    icon: System.Windows.MessageBoxImage.Stop);
+                    image: System.Windows.MessageBoxImage.Stop);
                 return;
             }
 
@@ -847,7 +847,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
             {
                 _messageManager.ShowError(LocalizedStrings.WindowsSystemTreeItemViewModel_InstallSupRemoRemoteAgent_SupRemo_konnte_leider_nicht_installiert_werden__Bitte_kontaktieren_Sie_den_Support_und_senden_Sie_uns_die_Logs_der_BrimeVan,
                     LocalizedStrings.MonDeviceTreeItemViewModel_Soft_Error,
-                    icon: System.Windows.MessageBoxImage.Stop);
+                    image: System.Windows.MessageBoxImage.Stop);
                 DocuBoardLogging.DocuBoardBllLogger.Error($"InstallSupRemoRemoteAgent");
                 return;
             }

@@ -225,8 +225,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             if (CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Any())
             {
                 CheckResults.AddRange(CheckOutput.WindowsServiceCheckResults.Where(x => x.State == WindowsServiceState.Stopped).OrderBy(x => x.WindowsServiceDisplayName)); //Gruppen für WinServices (Offline,Online,Sonstige)
-                CheckResults.AddRange(CheckOutput.WindowsServiceCheckResults.Where(x => x.State == WindowsServiceState.NotInstalled).OrderBy(x => x.WindowsServiceDisplayName));
-                CheckResults.AddRange(CheckOutput.WindowsServiceCheckResults.Where(x => x.State != WindowsServiceState.Stopped && x.State != WindowsServiceState.NotInstalled).OrderBy(x => x.WindowsServiceDisplayName));
+                CheckResults.AddRange(CheckOutput.WindowsServiceCheckResults.Where(x => x.State == WindowsServiceState.NotFound).OrderBy(x => x.WindowsServiceDisplayName));
+                CheckResults.AddRange(CheckOutput.WindowsServiceCheckResults.Where(x => x.State != WindowsServiceState.Stopped && x.State != WindowsServiceState.NotFound).OrderBy(x => x.WindowsServiceDisplayName));
             }
 
             if (SelfHealingInput != null)
@@ -255,7 +255,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             // Every slice counts one state of the same result list. Running is counted here even
             // though it has no group of its own in CheckResults. Slices with a zero count are
             // still added.
-            var notRunningItem = new ColoredPiePart(LocalizedStrings.WindowsServiceCheckOutputResultDetailsViewModel_CreatePieChart_NotRunning, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.NotInstalled), ColoredPiePart.FlatSilver);  //Die notRunningItem zählt die Dienste die nicht gelistet und nicht ausgeschlossen sind.
+            var notRunningItem = new ColoredPiePart(LocalizedStrings.WindowsServiceCheckOutputResultDetailsViewModel_CreatePieChart_NotRunning, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.NotFound), ColoredPiePart.FlatSilver);  //Die notRunningItem zählt die Dienste die nicht gelistet und nicht ausgeschlossen sind.
             var stoppedItem = new ColoredPiePart(LocalizedStrings.Gestoppt, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Stopped), ColoredPiePart.FlatRed);
             var runningItem = new ColoredPiePart(LocalizedStrings.Ausgeführt, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Running), ColoredPiePart.FlatGreen);
             var pausedItem = new ColoredPiePart(LocalizedStrings.Pausiert, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Paused), ColoredPiePart.FlatYellow);
