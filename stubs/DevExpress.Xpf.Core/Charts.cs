@@ -14,6 +14,16 @@ namespace DevExpress.Xpf.Charts
     {
         public static readonly DependencyProperty DiagramProperty = DependencyProperty.Register("Diagram", typeof(Diagram), typeof(ChartControl));
         public Diagram Diagram { get { return (Diagram)GetValue(DiagramProperty); } set { SetValue(DiagramProperty, value); } }
+
+        /// <summary>Writes the chart as shown to a PNG file.</summary>
+        public void ExportToImage(string filePath)
+        {
+            var bitmap = new System.Windows.Media.Imaging.RenderTargetBitmap(Math.Max(1, (int)ActualWidth), Math.Max(1, (int)ActualHeight), 96, 96, System.Windows.Media.PixelFormats.Pbgra32);
+            bitmap.Render(this);
+            var encoder = new System.Windows.Media.Imaging.PngBitmapEncoder();
+            encoder.Frames.Add(System.Windows.Media.Imaging.BitmapFrame.Create(bitmap));
+            using (var stream = System.IO.File.Create(filePath)) encoder.Save(stream);
+        }
     }
 
     public abstract class Diagram : Control

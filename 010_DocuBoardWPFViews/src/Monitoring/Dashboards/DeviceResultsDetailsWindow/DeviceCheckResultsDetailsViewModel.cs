@@ -292,7 +292,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
             // names are then removed from the check input, and further down from the self-healing
             // input.
             var checksNotRunning = output.WindowsServiceCheckResults.Where(x => x.State != WindowsServiceState.Running).Select(x => x.WindowsServiceName).ToList();
-            checkEditView.CheckInput.WindowsServiceNames.RemoveWhere(serviceName => checksNotRunning.Contains(serviceName));
+            ListExtensions.RemoveWhere(checkEditView.CheckInput.WindowsServiceNames, serviceName => checksNotRunning.Contains(serviceName));
             // If removing them would leave the check with no services, the edit is not saved and
             // an error is shown instead.
             if (checkEditView.CheckInput.WindowsServiceNames.Count == 0)
@@ -303,7 +303,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
                 return;
             }
 
-            checkEditView.SelfHealInput.WindowsServiceNames.RemoveWhere(serviceName => checksNotRunning.Contains(serviceName));
+            ListExtensions.RemoveWhere(checkEditView.SelfHealInput.WindowsServiceNames, serviceName => checksNotRunning.Contains(serviceName));
             // The change is saved only through the edit view's SaveCommand, and the details window
             // closes afterwards.
             checkEditView.SaveCommand.Execute(null);
