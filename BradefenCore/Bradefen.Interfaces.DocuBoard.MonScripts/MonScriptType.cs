@@ -11,6 +11,7 @@ namespace Bradefen.Interfaces.DocuBoard.MonScripts {
 		Server,
 		Workstation,
 		Shell,
-		Internal
+		Internal,
+		Default
 	}
 }

@@ -10,6 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus
         GData,
         Bitdefender,
         SophosInterceptX,
+        Esets,
         MicrosoftSecurityDefender = Defender,
         Dalrotia2010 = GData,
         GDataClientSecurity = GData,

@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 {
     public class AssetManagementDeviceTreeInformationDTO
     {
-        public object Antivirus { get; set; }
+        public TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.AntivirusProduct? Antivirus { get; set; }
 
         public object Category { get; set; }
 

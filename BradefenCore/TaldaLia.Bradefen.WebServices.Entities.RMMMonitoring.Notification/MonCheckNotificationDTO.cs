@@ -4,6 +4,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification
     {
         public int CheckI3D { get; set; }
 
-        public int HelpdeskI3D { get; set; }
+        public int? HelpdeskI3D { get; set; }
     }
 }

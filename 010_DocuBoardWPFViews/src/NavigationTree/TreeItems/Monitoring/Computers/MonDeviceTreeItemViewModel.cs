@@ -105,6 +105,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
         private readonly BL.Database.Contracts.ILocalInformationStorageService _localInformationStorageService;
         private readonly Services.IJobScriptParameterService _jobScriptParameterService;
        
+        private const string Servers = "server";
+        private const string Virtualized = "virtual";
+
         protected static BitmapImage ServerIcon;
         protected static BitmapImage WorkstationIcon;
         protected static BitmapImage LaptopIcon;
@@ -334,7 +337,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
 
             // The agent check is awaited so the returned item already carries its final
             // description and agent icon.
-            await CheckAgent(device.DeviceGuid, device.CustomerI3D);
+            await CheckAgent(device.DeviceGuid, device.CustomerI3D.GetValueOrDefault());
 
             return this;
         }
@@ -425,7 +428,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
 
             if (Device.DeviceClass.Equals(DeviceClasses.Desktop) || Device.DeviceClass.Equals(DeviceClasses.Server))
             {
-                if (Device.DeviceClass.Equals(DeviceClasses.Desktop) || Device.Antivirus == AntiVirusProduct.Esets)
+                if (Device.DeviceClass.Equals(DeviceClasses.Desktop) || Device.Antivirus == AntivirusProduct.Esets)
                 {
                     ContextMenu.Add(new MenuItemViewModel(AddUninstallGDataJob, LocalizedStrings.MonDeviceTreeItemViewModel_AddUninstallGDataMenuItem_G_DATA_deinstallieren, new BitmapImage(ResourceLinks.GDataLogo)));
 
@@ -604,7 +607,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
 
             var supRemoManagementViewModel = IoC.Get<SupRemoManagementViewModel>();
             
-            supRemoManagementViewModel.Initialize(Device.I3D, Device.CustomerI3D, _supRemoSettings?.AllowSetOwnPassword == true, _supRemoInformation,
+            supRemoManagementViewModel.Initialize(Device.I3D, Device.CustomerI3D.GetValueOrDefault(), _supRemoSettings?.AllowSetOwnPassword == true, _supRemoInformation,
                 dto =>
                 {
                     _supRemoInformation = dto;

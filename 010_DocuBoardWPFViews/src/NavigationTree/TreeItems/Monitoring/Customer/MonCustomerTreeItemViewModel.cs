@@ -15,6 +15,7 @@ using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Dashboards;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Customer
 {

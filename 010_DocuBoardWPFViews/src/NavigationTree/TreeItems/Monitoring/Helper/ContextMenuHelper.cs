@@ -52,6 +52,7 @@ using Zenvirix.MVVM.Util.Interfaces;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper
 {
+    using Process = System.Diagnostics.Process;
     /// <summary>
     /// The device actions of the device menus, each one opening the dialog or calling the service
     /// that the tree items used to call themselves.

@@ -71,7 +71,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets
                 });
             if (notifications.IsError)
             {
-                 IoC.Get<IMessageManager>().ShowError(string.Format(LocalizedStrings.MonDeviceTicketCategoryViewModel_LoadData_Beim_Laden_der_Tickets_für_das_Gerät__0__ist_folgender_Fehler_aufgetreten__1__2_, Device.ShortName, Environment.NewLine, notifications.Message), Application.Current.MainWindow);
+                 IoC.Get<IMessageManager>().ShowError(string.Format(LocalizedStrings.MonDeviceTicketCategoryViewModel_LoadData_Beim_Laden_der_Tickets_für_das_Gerät__0__ist_folgender_Fehler_aufgetreten__1__2_, Device.ShortName, Environment.NewLine, notifications.Message));
                  return;
             }
 

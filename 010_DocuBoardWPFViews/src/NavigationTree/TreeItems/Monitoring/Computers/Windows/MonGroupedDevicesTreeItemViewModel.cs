@@ -53,8 +53,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers.Wind
         public override DisplayColumn[]? Columns => new[]
         {
             new DisplayColumn(LocalizedStrings.DeviceTypeIgelSystemTreeItemViewModel_Kurzbezeichnung, nameof(AssetManagementDeviceTreeInformationDTO.ShortName)),
-            new DisplayColumn(LocalizedStrings.Art, nameof(AssetManagementDeviceTreeInformationDTO.Category), widthPercentage: 1),
-            new DisplayColumn(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDeviceTreeInformationDTO.LastUser), fixedWidth: 150)
+            new DisplayColumn(LocalizedStrings.Art, nameof(AssetManagementDeviceTreeInformationDTO.Category)),
+            new DisplayColumn(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDeviceTreeInformationDTO.LastUser), width: 150)
         };
 
         public override IList<object>? Data => _data.EmptyIfNull().Cast<object>().ToList();
@@ -101,7 +101,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers.Wind
             {
                 CustomerI3D = _customerI3D,
                 CustomerSiteI3D = _customerSiteI3D,
-                DeviceCategory = string.Equals(_displayText, LocalizedStrings.Clients(2), StringComparison.InvariantCultureIgnoreCase) ? ChecklistVirtualObjectKind.Workstation : ChecklistVirtualObjectKind.PC,
+                DeviceCategory = string.Equals(_displayText, LocalizedStrings.Clients, StringComparison.InvariantCultureIgnoreCase) ? ChecklistVirtualObjectKind.Workstation : ChecklistVirtualObjectKind.PC,
                 TimingSetting = new TimingSetting
                 {
                     Repeat = false,

@@ -111,7 +111,7 @@ public class MonWinRootTreeItemViewModel : TreeItemViewModel,
             return new DisplayColumn[]
             {
                 new DisplayColumn(LocalizedStrings.DeviceTypeIgelSystemTreeItemViewModel_Kurzbezeichnung, nameof(AssetManagementDevicesOverviewDTO.ShortDescription)),
-                new DisplayColumn(LocalizedStrings.Art, nameof(AssetManagementDevicesOverviewDTO.OsVersionType), contentSize: 1),
+                new DisplayColumn(LocalizedStrings.Art, nameof(AssetManagementDevicesOverviewDTO.OsVersionType)),
                 new DisplayColumn(LocalizedStrings.DeviceSelectionForLicenseRolloutView_Betriebssystem, nameof(AssetManagementDevicesOverviewDTO.OsVersionName), width: 250),
                 new DisplayColumn(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDevicesOverviewDTO.LastUserOfDevice), width: 150),
 
