@@ -154,6 +154,12 @@ namespace Bradefen.Interfaces.RMMMonitoring {
 		IASERP,
 		HardDisk,
 		RMMAgentService,
-		ObjectToList
+		ObjectToList,
+		Hardware,
+		UserLogin,
+		Patch,
+		WinService,
+		FileBackup,
+		WarrantyExpiration
 	}
 }

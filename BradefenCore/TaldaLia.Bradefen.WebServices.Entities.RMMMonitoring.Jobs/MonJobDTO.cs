@@ -10,7 +10,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs
 
         public int? DeviceI3D { get; set; }
 
-        public bool ExecuteOnStartup { get; set; }
+        public bool? ExecuteOnStartup { get; set; }
 
         public int I3D { get; set; }
 
