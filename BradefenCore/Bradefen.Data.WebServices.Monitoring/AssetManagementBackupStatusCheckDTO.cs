@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public bool IntegratedSecurity { get; set; }
 
-		public object Password { get; set; }
+		public string Password { get; set; }
 
 		public string UserName { get; set; }
 	}

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementHardDriveCheckDTO {
-		public object Criteria { get; set; }
+		public string Criteria { get; set; }
 
 		public string Drive { get; set; }
 

@@ -1,4 +1,4 @@
 namespace Bradefen.Interfaces.DocuBoard.MonScripts {
-	public interface ICustomCategoryColumnParameter {
+	public interface ICustomCategoryColumnParameter : global::Bradefen.Interfaces.CustomCategory.ICustomCategoryColumnParameter {
 	}
 }

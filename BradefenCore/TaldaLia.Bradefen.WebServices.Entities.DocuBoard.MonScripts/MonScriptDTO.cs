@@ -24,9 +24,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts
 
         public string Script { get; set; }
 
-        public MonScriptKind? ScriptKind { get; set; }
+        public MonScriptKind ScriptKind { get; set; }
 
-        public MonScriptType? ScriptType { get; set; }
+        public MonScriptType ScriptType { get; set; }
 
         public int SelfHealingExitCodeError { get; set; }
 

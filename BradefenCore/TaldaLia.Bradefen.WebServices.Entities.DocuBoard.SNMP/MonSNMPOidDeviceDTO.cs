@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 
         public byte[] Image { get; set; }
 
-        public IEnumerable<MonSNMPOidSettingDTO> MonSNMPOidSettings { get; set; }
+        public List<MonSNMPOidSettingDTO> MonSNMPOidSettings { get; set; }
 
         public int MonSNMPOidVendorI3D { get; set; }
 

@@ -332,7 +332,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle
                     if (assignments.Any())
                     {
                         var customersWithEntrysResult = (await _customerService.CheckCustomerForAssetManagementEntries(assignments.Where(customer => customer.CustomerI3D.HasValue).Select(customer => customer.CustomerI3D.Value).ToList()));
-                        allowedCustomerI3Ds.AddRange(customersWithEntrysResult.Data.Where(customer => !customer.hasEntries).Select(customer => customer.id));
+                        allowedCustomerI3Ds.AddRange(customersWithEntrysResult.Data.Where(customer => !customer.hasEntries).Select(customer => customer.customerI3D));
                         // Distinct is needed because a customer can be both in the loaded list and
                         // among the assignment customers reported without entries.
                         allowedCustomerI3Ds = allowedCustomerI3Ds.Distinct().ToList();

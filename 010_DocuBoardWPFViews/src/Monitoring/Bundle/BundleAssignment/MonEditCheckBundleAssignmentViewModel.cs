@@ -241,7 +241,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment
 
         private List<MonConditionalAssignmentFilterGroup> GetAllGroupsRecursive()
         {
-            return Assignment.Groups.GetAllRecursive(group => group.Groups);
+            return Assignment.Groups.GetAllRecursive(group => group.Groups).ToList();
         }
 
         private void Cancel()

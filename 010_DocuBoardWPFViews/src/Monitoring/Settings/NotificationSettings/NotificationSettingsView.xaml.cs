@@ -29,7 +29,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings
             // Expects each tab to be a LayoutGroup whose first child is a LayoutItem that holds
             // the tab's view.
             LayoutItem selectedTab = (TabGroup?.SelectedTabChild as LayoutGroup)?.Children.OfType<UIElement>().FirstOrDefault() as LayoutItem;
-            UIElement content = selectedTab?.Content;
+            UIElement content = selectedTab?.Content as UIElement;
             if (content is null)
             {
                 return;
