@@ -1,5 +1,5 @@
 namespace Bradefen.BusinessLogic.Administration.Employees {
 	public class AppUserFilter {
-		public global::System.Collections.Generic.List<int> PersonalI3D { get; set; }
+		public global::System.Collections.Generic.List<object> PersonalI3D { get; set; }
 	}
 }

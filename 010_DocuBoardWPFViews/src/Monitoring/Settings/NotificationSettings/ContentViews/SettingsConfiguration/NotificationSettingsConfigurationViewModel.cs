@@ -33,6 +33,7 @@ using System.Threading.Tasks;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentViews.SettingsConfiguration
 {
+    using AppUserFilter = TaldaLia.Bradefen.WebServices.RestRequests.AppUserFilter;
     /// <summary>
     /// Settings screen for notification templates. It loads all template data once, holds it in the
     /// _loaded lists, and builds a NotificationSettingModel for each template.

@@ -824,7 +824,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 
 				var result = new SNMPCheckOutput();
 				result.OidResults = new List<SNMPOidResult>();
-				IAgentParameters agentParameters;
+				SnmpSharpNet.IAgentParameters agentParameters;
 
 				// Version 3 uses user-based security built from the security name and secrets;
 				// versions 1 and 2c authenticate only by community string.
