@@ -9,7 +9,7 @@ namespace Bradefen.Data.WebServices.Sales.Support {
 
 		public int? AdressContactI3D { get; set; }
 
-		public object ClosedDate { get; set; }
+		public DateTime? ClosedDate { get; set; }
 
 		public int ConnectionNumber { get; set; }
 
