@@ -425,7 +425,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks
 
                 foreach ((MonCheckDTO check, List<AssetManagementDeviceTreeInformationDTO> devices) in groupedChecksToProcess)
                 {
-                    List<IGrouping<int,AssetManagementDeviceTreeInformationDTO>> groupedDevices = devices.GroupBy(device => device.CustomerI3D).ToList();
+                    List<IGrouping<int,AssetManagementDeviceTreeInformationDTO>> groupedDevices = devices.GroupBy(device => device.CustomerI3D.Value).ToList();
                     groupedChecksToSave.AddRange(groupedDevices.Select(group => (check, group.Select(device => device.I3D).ToList())));
                 }
                 
@@ -711,7 +711,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks
                 }
 
                 // Only customers with Status 1 are kept, sorted by name.
-                result.Data.Where(x => x.Status == 1).OrderBy(x => x.Name)
+                result.Data.Where(x => (int)x.Status == 1).OrderBy(x => x.Name)
                     .ForEach(c => _allCustomers.Add(IoC.Get<ImportChecksCustomerTreeItemViewModel>().Initialize(c)));
             }
         }
