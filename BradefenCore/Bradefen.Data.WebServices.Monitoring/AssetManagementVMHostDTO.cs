@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public object IPAddress { get; set; }
 
-		public int ManagementPort { get; set; }
+		public int? ManagementPort { get; set; }
 
 		public double? MemorySize { get; set; }
 

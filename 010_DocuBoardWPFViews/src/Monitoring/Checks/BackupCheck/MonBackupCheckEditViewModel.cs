@@ -168,7 +168,7 @@ public class MonBackupCheckEditViewModel : MonCheckEditBaseViewModel
 
     private async Task LoadBackupJobs()
     {
-        Result<List<AssetManagementBackupJobDTO>> backupJobResult =
+        DocuBoard.Common.Helper.Result<List<AssetManagementBackupJobDTO>> backupJobResult =
             await IoC.Get<IAssetManagementBackupJobService>().GetAllAssetManagementBackupJobCustomerIdAsync(customerI3D);
         // On failure the protected items are not queried either, and both option areas keep their
         // constructor default of Visible.
@@ -187,7 +187,7 @@ public class MonBackupCheckEditViewModel : MonCheckEditBaseViewModel
         ArcserveJobs.Clear();
         ArcserveJobs.AddRange(backupJobResult.Data.Where(x => x.Product == BackupProduct.Arcserve));
 
-        Result<List<ProtectedItemInformationDTO>> rmmBackupProtectedItems = await IoC.Get<IAssetManagementBackupJobService>().GetProtectedItemInformation(deviceI3D);
+        DocuBoard.Common.Helper.Result<List<ProtectedItemInformationDTO>> rmmBackupProtectedItems = await IoC.Get<IAssetManagementBackupJobService>().GetProtectedItemInformation(deviceI3D);
 
         // Any error other than "no RMM backup configured" is shown and hides both areas. Without
         // the license, or with a device set, both are hidden. With the license and device 0, the

@@ -10,6 +10,7 @@ using Bradefen.Interfaces.Monitoring.Nable.Assets;
 using Bradefen.Data.WebServices.Monitoring;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.WPF.Resources;
+using Bradefen.Interfaces.RMMMonitoring;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.PingCheck {
     /// <summary>

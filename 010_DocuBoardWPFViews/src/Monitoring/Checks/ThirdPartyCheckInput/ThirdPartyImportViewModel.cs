@@ -376,7 +376,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     _247 = new _247()
                     {
                         Active = true,
-                        Interval = 120
+                        Interval = "120"
                     }
                 };
             }
