@@ -23,6 +23,7 @@ namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
 		Shellscript,
 		Update,
 		ScriptCommand,
-		ObjectToList
+		ObjectToList,
+		Folder
 	}
 }

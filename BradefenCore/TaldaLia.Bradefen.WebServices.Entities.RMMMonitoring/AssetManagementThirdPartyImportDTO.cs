@@ -1,3 +1,5 @@
+using Bradefen.Interfaces.RMMMonitoring;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 {
     public class AssetManagementThirdPartyImportDTO
@@ -6,8 +8,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring
 
         public int DeviceI3D { get; set; }
 
-        public object Type { get; set; }
+        public AssetManagementThirdPartyImportType Type { get; set; }
 
-        public object TypeSpezification { get; set; }
+        public AssetManagementThirdPartyImportTypeSpecification TypeSpezification { get; set; }
     }
 }

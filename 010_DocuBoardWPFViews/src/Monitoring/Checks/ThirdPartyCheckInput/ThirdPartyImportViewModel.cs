@@ -18,6 +18,7 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.ChecklistArea;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 using Bradefen.Interfaces.RMMMonitoring;
+using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using Bradefen.Interfaces.Time;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
@@ -42,6 +43,10 @@ using Zenvirix.MVVM.Util.Interfaces;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
 {
+    using PingCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.PingCheck;
+    using WinServiceCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.WinServiceCheck;
+    using FileSizeCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.FileSizeCheck;
+    using EventLogCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.EventLogCheck;
     /// <summary>
     /// View model for importing one customer's third-party agent configurations: Initialize builds
     /// one row per device with its mappable checks and jobs, and the import command saves the

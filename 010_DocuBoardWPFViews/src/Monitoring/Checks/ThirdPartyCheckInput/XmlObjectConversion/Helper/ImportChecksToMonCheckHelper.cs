@@ -31,6 +31,8 @@ using DalInterface = DocuBoard.Contracts.Bradefen.IAssetManagementServerService;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Helper
 {
+    using PingCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.PingCheck;
+    using WinServiceCheck = DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.Config247.WinServiceCheck;
     /// <summary>
     /// Converts checks from two third-party agent configurations, the 24/7 format and the DSC
     /// format, into MonCheckDTOs for one device. Each check's settings are serialized as JSON into

@@ -1,0 +1,5 @@
+namespace Bradefen.Interfaces.RMMMonitoring {
+	public enum AssetManagementThirdPartyImportType {
+		Agent
+	}
+}
