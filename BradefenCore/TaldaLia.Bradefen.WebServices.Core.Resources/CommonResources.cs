@@ -4,5 +4,6 @@ namespace TaldaLia.Bradefen.WebServices.Core.Resources
     public static class CommonResources
     {
         public static string uppercase_delete => "Löschen";
+        public static string SNMPCheck => "SNMP-Check";
     }
 }

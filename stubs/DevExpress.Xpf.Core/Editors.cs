@@ -132,6 +132,7 @@ namespace DevExpress.Xpf.Editors
             if (closedHandler != null)
                 closedHandler(this, new ClosePopupEventArgs(EditValue));
         }
+        public void CancelPopup() { ClosePopup(); }
         public event OpenPopupEventHandler PopupOpening;
         public event RoutedEventHandler PopupOpened;
         public event ClosePopupEventHandler PopupClosed;

@@ -35,6 +35,7 @@ using System.Windows.Input;
 using DocuBoard.BL.Extensions;
 using Bradefen.Interfaces.RMMMonitoring;
 using DocuBoard.Common.ResourceHelper;
+using TaldaLia.Bradefen.WebServices.Core.Resources;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.SNMPCheck
 {
