@@ -28,6 +28,7 @@ namespace DocuBoard.WPF.Implementations
     public abstract class RiverViewModel : Screen
     {
         private readonly bool _validateBeforeClose;
+        private readonly bool _minimizeOnClose;
         protected readonly IMessageManager MessageManager;
         #region Fields
 
@@ -38,8 +39,9 @@ namespace DocuBoard.WPF.Implementations
 
         #region Ctor
 
-        protected RiverViewModel(IMessageManager messageManager, string displayName = null, WindowSettings windowSettings = null, bool validateBeforeClose = true)
+        protected RiverViewModel(IMessageManager messageManager, string displayName = null, WindowSettings windowSettings = null, bool validateBeforeClose = true, bool minimizeOnClose = false)
         {
+            _minimizeOnClose = minimizeOnClose;
             DisplayName = displayName;
             _validateBeforeClose = validateBeforeClose;
             MessageManager = messageManager;
@@ -162,6 +164,13 @@ namespace DocuBoard.WPF.Implementations
 
         public override async Task<bool> CanCloseAsync(CancellationToken cancellationToken = new CancellationToken())
         {
+            // A screen that minimizes on close keeps its window: the window is minimized instead.
+            if (_minimizeOnClose && GetView() is DependencyObject view && Window.GetWindow(view) is Window window)
+            {
+                window.WindowState = WindowState.Minimized;
+                return false;
+            }
+
             if (!_validateBeforeClose)
                 return await base.CanCloseAsync(cancellationToken);
 
