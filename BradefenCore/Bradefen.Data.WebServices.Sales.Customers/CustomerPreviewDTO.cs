@@ -8,7 +8,20 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 
 		public string Matchcode { get; set; }
 
-		public static object PropertyNames { get; set; }
+		public string FullName { get; set; }
+
+		public string ZipCode { get; set; }
+
+		public string City { get; set; }
+
+		public string AddressLine1 { get; set; }
+
+		public static class PropertyNames {
+			public const string FullName = nameof(CustomerPreviewDTO.FullName);
+			public const string ZipCode = nameof(CustomerPreviewDTO.ZipCode);
+			public const string City = nameof(CustomerPreviewDTO.City);
+			public const string AddressLine1 = nameof(CustomerPreviewDTO.AddressLine1);
+		}
 
 		public Bradefen.Interfaces.Administration.UserStatus Status { get; set; }
 	}

@@ -1,7 +1,7 @@
 namespace DocuBoard.Common.Helper
 {
     /// <summary>
-    /// Device classes a monitoring condition can filter by.
+    /// Device classes a monitoring condition can filter by, and the generic API error texts.
     /// </summary>
     public static class Helper
     {
@@ -12,5 +12,9 @@ namespace DocuBoard.Common.Helper
         public const string MonLinClientClass = "Linux Client";
 
         public const string MonLinServerClass = "Linux Server";
+
+        public const string Generic_Api_Fehler_Titel = "Fehler";
+
+        public const string Generic_Api_Fehler_Text = "Es ist ein Fehler aufgetreten.";
     }
 }

@@ -207,7 +207,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs
 
         private async Task<IList<CustomerPreviewDTO>> LoadCustomers()
         {
-            var customers = await _customerService.SearchCustomersWithAssetManagementEntrys(ApplicationRightsContants.MonitoringKonfigurieren);
+            var customers = await _customerService.SearchCustomersWithAssetManagementEntrys();
             return customers.Data;
         }
 

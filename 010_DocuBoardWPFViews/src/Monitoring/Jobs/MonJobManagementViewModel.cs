@@ -412,7 +412,6 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs
             // states.
             if (e.PropertyName == nameof(MonJobModel.IsEditable) ||
                 e.PropertyName == nameof(MonJobModel.IsMissingGlobalCustomerRight) ||
-                e.PropertyName == nameof(MonJobModel.CanAutopilot) ||
                 e.PropertyName == nameof(MonJobModel.RestrictedCustomerI3Ds))
             {
                 NotifyOfPropertyChange(() => ShowNotEditableInfo);

@@ -65,7 +65,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Bundle
         /// New bundle with no assignments, so it is always editable. I3D stays 0 and the allowed
         /// customer list stays null.
         /// </summary>
-        public MonCheckBundle(string name, string description)
+        public MonCheckBundle(string name, string description = null)
         {
             IsEditable = true;
 
@@ -171,7 +171,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Bundle
         /// Returns the bundle, its check and device links, and all conditional assignments. Every
         /// link uses the bundle's current I3D, which is 0 for a new bundle.
         /// </summary>
-        public (MonCheckBundleDTO, List<MonCheckBundleToCheckAssignmentDTO>, List<MonCheckBundleToDeviceAssignmentDTO>, List<MonConditionalAssignmentDTO>) ToDto()
+        public (MonCheckBundleDTO bundle, List<MonCheckBundleToCheckAssignmentDTO> checkAssignments, List<MonCheckBundleToDeviceAssignmentDTO> deviceAssignments, List<MonConditionalAssignmentDTO> conditionalAssignments) ToDto()
         {
             var dto = new MonCheckBundleDTO
             {
