@@ -33,5 +33,8 @@ namespace RMM.Checks.Shared.Entities.Antivirus
 
 		[DataMember]
 		public bool HasGDataPolicy { get; set; }
+
+		[DataMember]
+		public bool GDataCheckSignatureViaSecurityCenterOnClients { get; set; }
 	}
 }

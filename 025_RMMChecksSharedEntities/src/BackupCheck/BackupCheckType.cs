@@ -9,5 +9,9 @@ namespace RMM.Checks.Shared.Entities.BackupCheck
         ArcserveUDP = 1,
         RmmBackup = 2,
         Veeam12 = 3,
+        WindowsBackup = 4,
+        VeeamV11 = Veeam,
+        Arcserve = ArcserveUDP,
+        DataProtectionManager = RmmBackup,
     }
 }

@@ -11,5 +11,6 @@ namespace RMM.Checks.Shared.Entities.EventlogCheck
         Warning = 3,
         Informational = 4,
         Verbose = 5,
+        Information = Informational,
     }
 }

@@ -7,5 +7,8 @@ namespace RMM.Checks.Shared.Entities.FileSizeCheck
     {
         File = 0,
         Directory = 1,
+        Increasing = 2,
+        Decreasing = 3,
+        Folder = Directory,
     }
 }

@@ -35,6 +35,9 @@ namespace RMM.Checks.Shared.Entities.HardDriveCheck
 		/// </summary>
 		[DataMember]
 		public decimal? MinDriveSize { get; set; }
+
+		[DataMember]
+		public string ExcludedHardDriveLetters { get; set; }
 	}
 
 	[DataContract]

@@ -30,6 +30,9 @@ namespace RMM.Checks.Shared.Entities.PowershellCheck
         /// Nullable; stays null when the script did not come from a stored script.
         /// </summary>
         [DataMember]
+        public List<PowershellCheckReturnParameter> ReturnParameters { get; set; }
+
+        [DataMember]
         public int? MonScriptI3D { get; set; }
 
         [DataMember]
@@ -56,6 +59,25 @@ namespace RMM.Checks.Shared.Entities.PowershellCheck
 
         [DataMember]
         public string Value { get; set; }
+
+        [DataMember]
+        public int? AssetManagementCustomCategoryColumnI3D { get; set; }
+    }
+
+    [DataContract]
+    public class PowershellCheckReturnParameter
+    {
+        [DataMember]
+        public string DisplayName { get; set; }
+
+        [DataMember]
+        public string ParameterName { get; set; }
+
+        [DataMember]
+        public PowershellCheckReturnValueType ValueType { get; set; }
+
+        [DataMember]
+        public int? AssetManagementCustomCategoryColumnI3D { get; set; }
     }
 
 }

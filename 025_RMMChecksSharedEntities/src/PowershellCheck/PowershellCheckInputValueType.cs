@@ -19,5 +19,13 @@ namespace RMM.Checks.Shared.Entities.PowershellCheck
 
         [EnumMember]
         Password,
+
+        [EnumMember]
+        CustomCategory,
+
+        TextItem = Text,
+        DateTime = Date,
+        Int = Number,
+        AssetManagementCustomCategory = CustomCategory,
     }
 }

@@ -7,5 +7,6 @@ namespace RMM.Checks.Shared.Entities.RaidControllerCheck
     {
         Adaptec = 0,
         LSI = 1,
+        Lsi = LSI,
     }
 }

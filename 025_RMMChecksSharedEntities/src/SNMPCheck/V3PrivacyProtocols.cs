@@ -1,7 +1,7 @@
 namespace RMM.Checks.Shared.Entities.SNMPCheck
 {
     /// <summary>
-    /// Cipher for SNMPv3 privacy; TripleDES sits last, after the AES members.
+    /// Cipher for SNMPv3 privacy; TripleDES follows the AES members; plain AES was added after it.
     /// </summary>
     public enum V3PrivacyProtocols
     {
@@ -11,5 +11,6 @@ namespace RMM.Checks.Shared.Entities.SNMPCheck
         AES192 = 3,
         AES256 = 4,
         TripleDES = 5,
+        AES = 6,
     }
 }

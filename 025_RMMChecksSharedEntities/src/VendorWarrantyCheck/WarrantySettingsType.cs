@@ -11,5 +11,7 @@ namespace RMM.Checks.Shared.Entities.VendorWarrantyCheck
         Wortmann = 3,
         DellCS = 4,
         Fujitsu = 5,
+        None = 6,
+        Hostname = 7,
     }
 }

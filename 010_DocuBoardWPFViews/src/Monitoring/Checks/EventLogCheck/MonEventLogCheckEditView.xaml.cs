@@ -52,6 +52,6 @@ public partial class MonEventLogCheckEditView
         // Both focus calls keep the caret in the entry field after Tab, instead of letting focus
         // move to the next control.
         AddEventIdField.Focus();
-        AddEventIdField.TrySetFocus();
+        AddEventIdField.TrySetFocus(nameof(AddEventIdField));
     }
 }

@@ -128,7 +128,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
             // This call is not awaited, so the column list can arrive after the fields below have
             // been set.
             GetCustomCategoryColumns();
-            var monScript = scriptViewModel.SelectedTreeItem.MonScript;
+            var monScript = ((Settings.ScriptSettings.Models.Tree.ScriptTreeItemViewModel)scriptViewModel.SelectedTreeItem).MonScript;
             CheckInput.Script = monScript.Script;
             CheckInput.ExitCodeError = monScript.ExitCodeError;
             CheckInput.ExitCodeWarning = monScript.ExitCodeWarning;
@@ -160,7 +160,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
                     DisplayName = x.DisplayName,
                     IsRequired = x.IsRequired,
                     ParameterName = x.ParameterName,
-                    ValueType = x.ValueType,
+                    ValueType = x.ValueType.ToCheckInputValueType(),
                     AssetManagementCustomCategoryColumnI3D = x.AssetManagementCustomCategoryColumnI3D
                 }).ToObservableCollection();
             
@@ -172,7 +172,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
             CheckInput.ReturnParameters = returnParameters.Select(x => new MonPowershellCheckInputReturnParameter {
                 DisplayName = x.DisplayName,
                 ParameterName = x.ParameterName,
-                ValueType = x.ValueType,
+                ValueType = x.ValueType.ToCheckReturnValueType(),
                 AssetManagementCustomCategoryColumnI3D = x.AssetManagementCustomCategoryColumnI3D
             }).ToObservableCollection();
         }

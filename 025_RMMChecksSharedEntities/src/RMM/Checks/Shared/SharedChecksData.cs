@@ -8,7 +8,10 @@ namespace RMM.Checks.Shared
 		Success = 0,
 		Error = 1,
 		Warning = 2,
-		NotDefined = 3
+		NotDefined = 3,
+		Ok = Success,
+		Failed = Error,
+		Unknown = NotDefined
 	}
 
 	public enum SelfHealingResult

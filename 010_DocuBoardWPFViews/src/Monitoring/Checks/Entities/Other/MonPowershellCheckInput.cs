@@ -287,7 +287,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
           if (monPowershellCheckInputParameter is not null)
           {
             monPowershellCheckInputParameter.DisplayName = monScriptParameterDto.DisplayName;
-            monPowershellCheckInputParameter.ValueType = monScriptParameterDto.ValueType;
+            monPowershellCheckInputParameter.ValueType = monScriptParameterDto.ValueType.ToCheckInputValueType();
             // Only a parameter bound to a custom category column has its stored value replaced by
             // the service's DefaultValue; other stored values are kept.
             if (monScriptParameterDto.AssetManagementCustomCategoryColumnI3D is not null)
@@ -304,7 +304,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
               Value = monScriptParameterDto.DefaultValue,
               DisplayName = monScriptParameterDto.DisplayName,
               IsRequired = monScriptParameterDto.IsRequired,
-              ValueType = monScriptParameterDto.ValueType,
+              ValueType = monScriptParameterDto.ValueType.ToCheckInputValueType(),
               ParameterName = monScriptParameterDto.ParameterName,
               AssetManagementCustomCategoryColumnI3D = monScriptParameterDto.AssetManagementCustomCategoryColumnI3D
             });
@@ -335,7 +335,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
           ObjectI3D = this.DeviceI3D,
         });
         // Both the update and the add path below expect a Int, Long or Decimal value type: the
-        // switch throws for any other, and the add path casts the value type across.
+        // switch throws for any other, and so does the add path's mapping.
         foreach (var monScriptReturnParameterDto in returnParameters)
         {
           var monPowershellCheckInputParameter = this.ReturnParameters.FirstOrDefault(x => x.ParameterName.Equals(monScriptReturnParameterDto.ParameterName));
@@ -357,7 +357,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
             this.ReturnParameters.Add(new MonPowershellCheckInputReturnParameter()
             {
               DisplayName = monScriptReturnParameterDto.DisplayName,
-              ValueType = (PowershellCheckReturnValueType)monScriptReturnParameterDto.ValueType,
+              ValueType = monScriptReturnParameterDto.ValueType.ToCheckReturnValueType(),
               ParameterName = monScriptReturnParameterDto.ParameterName,
             });
           }

@@ -828,7 +828,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 
 				// Version 3 uses user-based security built from the security name and secrets;
 				// versions 1 and 2c authenticate only by community string.
-				if(SelectedSNMPVersion == SNMPVersion.Version3)
+				if(SelectedSNMPVersion == SNMPVersion.V3)
 				{
 					var v3Parameter = new SecureAgentParameters();
 					// The chosen level decides which secrets are used: the auth secret and digest
@@ -836,15 +836,15 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 					// protocol only when privacy is on as well.
 					switch (AuthenticationType)
 					{
-						case V3AuthenticationType.NoAuthenticationNoPriviledge:
+						case V3AuthenticationType.NoAuthNoPriv:
 							v3Parameter.noAuthNoPriv(SecurityName);
 							break;
 
-						case V3AuthenticationType.AuthenticationNoPriviledge:
+						case V3AuthenticationType.AuthNoPriv:
 							v3Parameter.authNoPriv(SecurityName, GetAuthenticationDigests(AuthenticationDigest), AuthSecret);
 							break;
 
-						case V3AuthenticationType.AuthenticationAndPriviledge:
+						case V3AuthenticationType.AuthPriv:
 							v3Parameter.authPriv(SecurityName, GetAuthenticationDigests(AuthenticationDigest), AuthSecret, GetPrivacyProtocols(PrivacyProtocol), PrivSecret);
 							break;
 					}
@@ -1004,11 +1004,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 		{
 			switch (inputSnmpVersion)
 			{
-				case SNMPVersion.Version1:
+				case SNMPVersion.V1:
 					return SnmpVersion.Ver1;
-				case SNMPVersion.Version2:
+				case SNMPVersion.V2:
 					return SnmpVersion.Ver2;
-				case SNMPVersion.Version3:
+				case SNMPVersion.V3:
 					return SnmpVersion.Ver3;
 				default:
 					// Unmapped versions fall back to SNMP v1.
