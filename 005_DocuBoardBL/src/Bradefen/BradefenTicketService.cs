@@ -264,5 +264,24 @@ namespace DocuBoard.BL.Bradefen
 
             return response.ToResult();
         }
+
+        public async Task<Result> CloseHelpdesk(int helpdeskId)
+        {
+            try
+            {
+                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(srv => srv.CloseHelpdesk(new global::Bradefen.Host.Messages.Request<int>()
+                {
+                    Ticket = TicketManager.Ticket,
+                    Data = helpdeskId
+                }));
+
+                return response.ToResult();
+            }
+            catch (Exception ex)
+            {
+                DocuBoardLogging.DocuBoardBllLogger.Error("Exception happend during closing helpdesk occurred.", ex);
+                return Result.FromException(ex);
+            }
+        }
     }
 }

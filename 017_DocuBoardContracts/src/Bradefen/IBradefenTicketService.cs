@@ -39,5 +39,10 @@ namespace DocuBoard.Contracts.Bradefen
         /// entries.
         /// </summary>
         Task<Result<List<BradefenConnectionHelpdeskPrioritiesDTO>>> GetActiveHelpdeskPriorities();
+
+        /// <summary>
+        /// Closes the helpdesk (ticket) with the given I3D.
+        /// </summary>
+        Task<Result> CloseHelpdesk(int helpdeskId);
     }
 }

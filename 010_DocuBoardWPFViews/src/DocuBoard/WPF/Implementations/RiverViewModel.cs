@@ -130,6 +130,12 @@ namespace DocuBoard.WPF.Implementations
             }
         }
 
+        /// <summary>Sets the field and raises the change of the property the expression names (() => Property).</summary>
+        protected bool Set<T>(ref T field, T value, System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            return Set(ref field, value, property.GetMemberInfo().Name);
+        }
+
         public ICommand SaveCommand { get; set; }
 
         public WindowSettings WindowSettings { get; }

@@ -23,6 +23,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.Models
         private NotificationHelpdeskSettingModel _helpdeskSetting;
         private NotificationEmailSettingModel _emailSetting;
         private NotificationMobilePushSettingModel _mobilePushSetting;
+        private NotificationSettingDefaultCustomerAssignmentModel _defaultAssignment;
         #endregion
 
 
@@ -154,6 +155,20 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.Models
         {
             get => this._mobilePushSetting;
             set => this.Set(ref this._mobilePushSetting, value);
+        }
+
+        /// <summary>
+        /// The global assignment of this template; set when it becomes the default. It belongs to this template's I3D.
+        /// </summary>
+        public NotificationSettingDefaultCustomerAssignmentModel DefaultAssignment
+        {
+            get => this._defaultAssignment;
+            set
+            {
+                if (value != null)
+                    value.NotificationSettingI3D = this.I3D;
+                this.Set(ref this._defaultAssignment, value);
+            }
         }
         #endregion
 

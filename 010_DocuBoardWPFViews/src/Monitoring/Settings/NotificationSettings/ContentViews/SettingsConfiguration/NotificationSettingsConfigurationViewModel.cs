@@ -835,8 +835,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
             if (isNewDefault)
             {
                 // Lädt die DefaultCustomerAssignments und entfernt diese -> Dies betrifft die vorletzte Standardvorlage. Die Standardzuweisungs-Datensätze werden gelöscht.
-                var defaultCustomerAssignmentFilter = new MonCheckNotificationSettingCustomerAssignmentsFilter();
-                var currentDefaultAssignmentsResult = await _notificationSettingsService.GetMonCheckNotificationSettingCustomerAssignments(defaultCustomerAssignmentFilter);
+                var defaultCustomerAssignmentFilter = new MonCheckNotificationSettingsCustomerAssignmentsFilter();
+                var currentDefaultAssignmentsResult = await _notificationSettingsService.GetMonCheckNotificationSettingsCustomerAssignments(defaultCustomerAssignmentFilter);
                 if (currentDefaultAssignmentsResult.IsError)
                 {
                     MessageManager.ShowError(LocalizedStrings.NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimLadenDerAktuellenGlobalenKundenzuweisungenIstEinFehlerAufgetreten,
@@ -849,7 +849,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                 var customerAssignment = currentDefaultAssignments?.Where(x => x.CustomerI3D == null && x.CustomerSiteI3D == null).FirstOrDefault();
                 if (customerAssignment != null)
                 {
-                    var deleteResult = await _notificationSettingsService.DeleteMonCheckNotificationSettingCustomerAssignments(new MonCheckNotificationSettingCustomerAssignmentsFilter
+                    var deleteResult = await _notificationSettingsService.DeleteMonCheckNotificationSettingsCustomerAssignments(new MonCheckNotificationSettingsCustomerAssignmentsFilter
                     {
                         I3Ds = new List<int> { customerAssignment.I3D },
                     });
@@ -866,14 +866,16 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                 newSetting.DefaultAssignment = new NotificationSettingDefaultCustomerAssignmentModel();
             }
 
-            // The save always runs, including when isNewDefault is false. In that case it reuses
-            // the setting's existing DefaultAssignment.
+            // When isNewDefault is false, the setting's existing DefaultAssignment is saved again; a
+            // setting without one has no global assignment to save.
+            if (newSetting.DefaultAssignment == null)
+                return;
             var newDefaultAssignment = newSetting.DefaultAssignment?.ToDto() ?? new()
             {
                 I3D = newSetting.DefaultAssignment.I3D
             };
             
-            var saveResult = await _notificationSettingsService.SaveOrUpdateMonCheckNotificationSettingCustomerAssignments(newDefaultAssignment.ObjectToList());
+            var saveResult = await _notificationSettingsService.SaveOrUpdateMonCheckNotificationSettingsCustomerAssignments(newDefaultAssignment.ObjectToList());
             if (saveResult.IsError)
             {
                 MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_AssignDefaultGlobally_BeimErstellenDerGlobalenZuweisungIstEinFehlerAufgetreten0, saveResult.Message),

@@ -24,7 +24,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.ContentViews.Di
 
         public AddMonScriptCategoryViewModel()
         {
-            WaitContent = LocalizedStrings.AddAssetManagementCategoryViewModel_Lade;
+            WaitContent = Resources.LocalizedStrings.AddAssetManagementCategoryViewModel_Lade;
             IsLoading = false;
             InitiateCommands();
         }
