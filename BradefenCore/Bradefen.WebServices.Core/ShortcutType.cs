@@ -1,5 +1,5 @@
 namespace Bradefen.WebServices.Core {
-	public class ShortcutType {
-		public ShortcutType ScreenCapture { get; set; }
+	public enum ShortcutType {
+		ScreenCapture
 	}
 }

@@ -61,7 +61,8 @@ namespace DocuBoard.WPF.Views.Settings.About
 
         #region Public properties
 
-        public IProductBranding ProductBranding { get; }
+        // Set by initializer: the base constructor reads it through GetTags before this constructor runs.
+        public IProductBranding ProductBranding { get; } = Implementations.Branding.ProductBrandingConfig.ProductBranding;
 
         public ICommand CheckSqlConnectionCommand { get; set; }
 

@@ -228,7 +228,7 @@ namespace DocuBoard.WPF.Views.Settings.AgentTicketSettings
             try
             {
                 var resultCustomers =
-                        await _customerService.SearchCustomersWithAssetManagementEntrys(true);
+                        await _customerService.SearchCustomersWithAssetManagementEntrys(string.Empty);
 
                 // Any exception during the search becomes an error result, so the caller stops
                 // loading instead of letting the exception escape.

@@ -19,7 +19,6 @@ using MessageBoxButton = System.Windows.MessageBoxButton;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 using MessageBoxResult = System.Windows.MessageBoxResult;
 using UserControl = System.Windows.Controls.UserControl;
-using Constants = Zenvirix.MVVM.Util.Constants;
 using Caliburn.Micro;
 using Color = System.Windows.Media.Color;
 using DocuBoard.DAL;
@@ -28,6 +27,7 @@ using DocuBoard.Common.Helper;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 
 namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent;
+using Constants = Zenvirix.MVVM.Util.Constants;
 
 /// <summary>
 /// Settings page for branding the remote-support agent: logos, icon, colour, captions and which

@@ -29,7 +29,7 @@ namespace DocuBoard.WPF.Layout
 
         public void SaveLayout(string layoutKey, string layout)
         {
-            var storedLayouts = _localInformationStorageService.LoadLocalInformation<StoredLayouts>();
+            var storedLayouts = _localInformationStorageService.LoadLocalInformation<LocalSavedLayouts>();
             storedLayouts.Layouts ??= new Dictionary<string, string>();
             storedLayouts.Layouts[layoutKey] = layout;
             _localInformationStorageService.SaveLocalInformation(storedLayouts);
@@ -49,7 +49,7 @@ namespace DocuBoard.WPF.Layout
         public bool TryRestoreLayout(string layoutKey, out string layout)
         {
             layout = null;
-            var layouts = _localInformationStorageService.LoadLocalInformation<StoredLayouts>().Layouts;
+            var layouts = _localInformationStorageService.LoadLocalInformation<LocalSavedLayouts>().Layouts;
             return layouts != null && layouts.TryGetValue(layoutKey, out layout) && !string.IsNullOrEmpty(layout);
         }
     }
@@ -58,7 +58,7 @@ namespace DocuBoard.WPF.Layout
     /// The stored grid layouts, by key.
     /// </summary>
     [DataContract]
-    public class StoredLayouts : ILocalInformation
+    public class LocalSavedLayouts : ILocalInformation
     {
         [DataMember]
         public Dictionary<string, string> Layouts { get; set; }

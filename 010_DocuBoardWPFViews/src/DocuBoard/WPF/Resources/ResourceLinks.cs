@@ -468,6 +468,11 @@ namespace DocuBoard.WPF.Resources
             get { return CreateUri(beltetra.iid.bwv()); }
         }
 
+        public static string AgentInterfaceConfigurationDisplayName => "Agent-Oberfläche";
+
+        /// <summary>Two-letter ISO name of English, compared with the stored language.</summary>
+        public static string English => "en";
+
         public static Uri DirectNowIcon16X16
         {
             get { return CreateUri(beltetra.iid.bwW()); }

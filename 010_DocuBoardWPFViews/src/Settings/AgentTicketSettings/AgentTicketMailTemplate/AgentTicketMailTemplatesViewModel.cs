@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
+using Bradefen.Controls.MailTemplates.Helpers;
 using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Mail.Templates;
 using Bradefen.Interfaces;

@@ -45,7 +45,7 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
         private IList<Bradefen.Data.WebServices.Sales.Customers.CustomerPreviewDTO> _customers;
         private List<int> _customersWithoutAssetEntries;
 
-        public AgentShortcutsViewModel(IAuthenticationHandler authenticationHandler, IWindowManager windowManager, ICustomerService customerService, ICustomerSiteService customerSiteService, IMonConditionalAssignmentService monConditionalAssignmentService, IAgentShortcutService agentShortcutService, IMessageManager messageManager) : base(useInitializerForCheckableState: true)
+        public AgentShortcutsViewModel(IAuthenticationHandler authenticationHandler, IWindowManager windowManager, ICustomerService customerService, ICustomerSiteService customerSiteService, IMonConditionalAssignmentService monConditionalAssignmentService, IAgentShortcutService agentShortcutService, IMessageManager messageManager) : base(isActualPage: true)
         {
             _windowManager = windowManager;
             _customerService = customerService;
@@ -124,7 +124,7 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
                 // only the result for the last such shortcut, which CanEditConditionalAssignment
                 // then uses.
                 var uploadedAssets = AsyncContext.Run(() => _customerService.CheckCustomerForAssetManagementEntries(assignments.Where(customer => customer.CustomerI3D != null).Select(customer => customer.CustomerI3D.Value).ToList()));
-                _customersWithoutAssetEntries = uploadedAssets.Data.Where(customer => !customer.uploadedAssets).Select(customer => customer.customerI3D).ToList();
+                _customersWithoutAssetEntries = uploadedAssets.Data.Where(customer => !customer.hasEntries).Select(customer => customer.customerI3D).ToList();
                 // Customers bound to this shortcut that have no asset entries are added to the
                 // allowed IDs. They are missing from _customers, which only holds customers with
                 // asset entries, and without this step the model would treat their assignments as

@@ -27,6 +27,12 @@ namespace DocuBoard.WPF.Implementations.Branding
         string ManufacturerInfo { get; }
         string ContactEmail { get; }
         string SupportEmail { get; }
+        string ApplicationName { get; }
+        string ApplicationKind { get; }
+        string Systemhaus { get; }
+        string Support { get; }
+        string Hotline { get; }
+        string Email { get; }
         Uri ProductIcon { get; }
 
         Screen LogoViewModel { get; }

@@ -26,6 +26,12 @@ namespace DocuBoard.WPF.Implementations.Branding.Zenvirix
         public string ManufacturerInfo => "Contoso Software\r\nExample Street 1\r\n12345 Sample City";
         public string ContactEmail => "info@contoso.example";
         public string SupportEmail => "support@contoso.example";
+        public string ApplicationName => ConstProduct;
+        public string ApplicationKind => "Inventory";
+        public string Systemhaus => ConstCompany;
+        public string Support => SupportEmail;
+        public string Hotline => "+49 30 1234567";
+        public string Email => ContactEmail;
 
         public Uri ProductIcon => ResourceLinks.Main_DocuBoard_Icon;
         private BitmapImage _cachedImage;
