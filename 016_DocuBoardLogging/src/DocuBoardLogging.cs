@@ -20,6 +20,8 @@ namespace DocuBoard.Logging
         public static ILog DocuBoardWindowsService { get; set; } =
             LogManager.GetLogger("DocuBoard.WindowsService");
 
+        public const string ErrorPrefix = "Error: ";
+
         public static string LogException(string message)
         {
             DocuBoardBllLogger.Error(message);
