@@ -1,9 +1,9 @@
 namespace Bradefen.Interfaces.RMMMonitoring {
 	public enum MonCheckResult {
+		Success = 0,
+		Error = 1,
+		Warning = 2,
 		Fail,
-		Warning,
-		Success,
-		Error,
 		Ok,
 		Critical,
 		DetectedProblem,

@@ -5,7 +5,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOve
 {
     public class CustomerSiteDeviceOverviewDTO
     {
-        public int? CustomerI3D { get; set; }
+        public int CustomerI3D { get; set; }
 
         public string CustomerName { get; set; }
 
@@ -15,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOve
 
         public string DeviceClass { get; set; }
 
-        public int? DeviceI3D { get; set; }
+        public int DeviceI3D { get; set; }
 
         public string DeviceName { get; set; }
 
@@ -23,7 +23,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOve
 
         public bool HasAgent { get; set; }
 
-        public int? I3D { get; set; }
+        public int I3D { get; set; }
 
         public MonCheckResult? LastCheckResult { get; set; }
 

@@ -106,7 +106,7 @@ public class RestartDeviceModel : PropertyChangedBase
     /// </summary>
     public RestartDeviceModel(CustomerSiteDeviceOverviewDTO dto, MonJobDTO restartJob = null)
     {
-        DeviceI3D = dto.DeviceI3D.GetValueOrDefault();
+        DeviceI3D = dto.DeviceI3D;
         CustomerName = dto.CustomerName;
         CustomerSiteName = dto.CustomerSiteName;
         DeviceClass = dto.DeviceClass;

@@ -257,7 +257,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
                 return;
             }
 
-            supRemoHelper.StartSupRemoRemoteSessionAsync(DirectNowMainViewModel.Device.DeviceI3D.GetValueOrDefault()).Forget();
+            supRemoHelper.StartSupRemoRemoteSessionAsync(DirectNowMainViewModel.Device.DeviceI3D).Forget();
         }
 
         /// <summary>
@@ -339,7 +339,7 @@ namespace DocuBoard.WPF.Views.Shell.DirectNow
 
         private void StartTeamviewerSession()
         {
-            StartTeamviewerSession(DirectNowMainViewModel.Device.I3D.GetValueOrDefault());
+            StartTeamviewerSession(DirectNowMainViewModel.Device.I3D);
         }
 
         private async void StartTeamviewerSession(int deviceI3D)

@@ -6,7 +6,7 @@ using DocuBoard.Contracts.Properties;
 using DocuBoard.DataObjects.Models.Monitoring.Dashboards;
 using DocuBoard.Logging;
 using DocuBoard.WPF;
-using DocuBoard.WPF.Views.Common;
+using DocuBoard.WPF.Common;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.RegistryCheckOverview;

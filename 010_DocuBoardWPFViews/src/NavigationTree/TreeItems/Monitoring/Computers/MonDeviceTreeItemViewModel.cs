@@ -176,7 +176,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
                 if (_contentViewModel == null)
                 {
                     _contentViewModel = IoC.Get<MonDeviceDashboardViewModel>();
-                    _contentViewModel.Initialize(Device.I3D, Device.CustomerI3D, Device.ShortName, Device.DeviceClass, CancellationToken.None).Forget();
+                    _contentViewModel.Initialize(Device.I3D, Device.CustomerI3D.GetValueOrDefault(), Device.ShortName, Device.DeviceClass, CancellationToken.None).Forget();
                 }
 
                 return _contentViewModel;

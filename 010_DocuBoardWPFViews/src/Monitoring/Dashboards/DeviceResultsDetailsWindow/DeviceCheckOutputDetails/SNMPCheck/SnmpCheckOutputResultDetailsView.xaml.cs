@@ -60,7 +60,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             this.Oid = snmpOidResult.Oid;
             this.RawResult = snmpOidResult.RawResult;
             this.ReturnValueMessage = snmpOidResult.ReturnValueMessage;
-            this.Result = snmpOidResult.Result;
+            this.Result = (MonCheckResult)snmpOidResult.Result;
         }
 
         #endregion Constructor
