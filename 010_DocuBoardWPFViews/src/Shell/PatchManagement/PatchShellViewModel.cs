@@ -6,6 +6,7 @@ using DocuBoard.Common;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Resources;
+using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Implementations.Branding;
 using DocuBoard.WPF.Setup;

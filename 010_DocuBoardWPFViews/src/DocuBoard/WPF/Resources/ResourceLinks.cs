@@ -3378,6 +3378,26 @@ namespace DocuBoard.WPF.Resources
         public static Uri Computer16 => SquidInkWorkstation;
 
         public static Uri Customer16 => Customer;
+        // The 16px column-header icons of the IP list (IpInformationView.xaml).
+        public static Uri Client16 => ClientAdministration;
+
+        public static Uri PC16 => SquidInkWorkstation;
+
+        public static Uri IP16 => IP;
+
+        public static Uri AdressCard => Mac;
+
+        public static Uri Domain16 => Domaene;
+
+        public static Uri Vendors16 => MonVendorWarrantyIcon16;
+
+        public static Uri NewIcon16 => Neu;
+
+        public static Uri FoundEntry16 => MonLostAndFound16;
+
+        public static Uri BadgeMedia16 => ItPlannerObjectCategory;
+
+        public static Uri InfoAdd16 => Info;
 
         public static Uri TeamViewerLogoImage
         {
