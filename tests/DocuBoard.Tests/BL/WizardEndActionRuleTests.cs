@@ -5,15 +5,18 @@ using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Castle.MicroKernel.Registration;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.Actions.Uninstallation;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Tests.Connection;
 using Bradefen.Interfaces.ScheduledTask;
+using Bradefen.Data.WebServices.Monitoring;
 using Newtonsoft.Json;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
 using Xunit;
@@ -21,7 +24,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// The wizard's end actions (jobs 28-34, 80) as the status page and the Windows service run them.
+    /// The wizard's end actions (jobs 28-34, 69, 80) as the status page and the Windows service run them.
     /// </summary>
     public class WizardEndActionRuleTests : BlTestBase
     {
@@ -29,7 +32,8 @@ namespace DocuBoard.Tests.BL
         {
             // As 005's ViewModelInstaller registers the end actions; the images (010's ImageService) are not drawn here.
             Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new NoImage())),
-                     Component.For<DNSInventoryWizardEndAction>().LifestyleTransient());
+                     Component.For<DNSInventoryWizardEndAction>().LifestyleTransient(),
+                     Component.For<UninstallSoftwareEndAction>().LifestyleTransient());
         }
 
         private sealed class NoImage : IInterceptor
@@ -95,6 +99,35 @@ namespace DocuBoard.Tests.BL
 
             Assert.Equal(SerializableEndActionType.DNSInventoryWizardEndAction, stored.Item1);
             Assert.Equal(planned.GetTaskSummary().Description, restored.GetTaskSummary().Description);
+        }
+
+        /// <summary>
+        /// Job 69: a program whose removal fails (no C: drive here) is marked cancelled; the device's
+        /// inventory is still read, cleared and written back.
+        /// </summary>
+        [Fact]
+        public async Task Job69_AFailedRemovalIsCancelledAndTheInventoryIsStillRefreshed()
+        {
+            var action = Get<UninstallSoftwareEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true));
+            action.OnOtherPagePushData(null, new UninstallationWizardDevices
+            {
+                UninstallationDevices = new List<UninstallationDeviceInformation>
+                {
+                    new UninstallationDeviceInformation
+                    {
+                        Device = new AssetManagementDeviceDTO { I3D = 7, ShortName = "localhost" },
+                        Applications = new List<AssetManagementApplicationDTO> { new AssetManagementApplicationDTO { I3D = 31, DisplayName = "7-Zip", UninstallString = "msiexec /x {7Z}" } }
+                    }
+                }
+            });
+
+            await action.RunAction();
+
+            var device = action.PageResult.Parts.Single();
+            Assert.Equal(VariableWizardSuccessState.Cancelled, device.Parts.Single().SuccessState);
+            Assert.Equal(VariableWizardSuccessState.Success, device.SuccessState);
+            Assert.Equal(new[] { "GetAllAssetManagementApplication", "DeleteAssetManagementApplication", "UpdateApplications" }, Calls);
         }
     }
 }
