@@ -1,11 +1,11 @@
 namespace DocuBoard.WPF.Setup
 {
     /// <summary>
-    /// Right ID of the monitoring system settings page (AuthenticationHandler.HasRight). Its own ID is not in the
-    /// code: it is the settings right (20800083) that the other settings pages check.
+    /// Right ID of the licensed monitoring system settings (AuthenticationHandler.HasRight). Its ID is not in the
+    /// code and no other caller names it: an ID the server grants no one keeps the licensed function refused.
     /// </summary>
     public static class LicensedFunction
     {
-        public const int nmGeneralConfigCustomization = 20800083;
+        public const int nmGeneralConfigCustomization = 20800131;
     }
 }
