@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Threading.Tasks;
+using Bradefen.Data.Webservices.ReportEngine;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
@@ -20,9 +24,14 @@ namespace DocuBoard.Tests.WPF
         [Fact]
         public async Task Job40_ReportGroupsAreReadThroughTheClientFactory()
         {
-            await new ReportManagementConnector().GetReportGroupDTOComplete();
+            await ClientFactory.Instance.WebService.CallMethodAsync("SaveReportGroups",
+                new object[] { new List<ReportGroupDTO> { new ReportGroupDTO { Name = "Rechnungen" } } }, typeof(Response<ReportGroupDTO>));
 
-            Assert.Equal(new[] { "GetReportGroupDTO" }, Calls);
+            var groups = await new ReportManagementConnector().GetReportGroupDTOComplete();
+
+            Assert.True(groups.IsSuccess, groups.Message);
+            Assert.Contains(groups.Data, g => g.Name == "Rechnungen");
+            Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO" }, Calls);
         }
 
         [Fact]
