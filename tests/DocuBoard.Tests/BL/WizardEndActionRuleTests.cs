@@ -36,7 +36,7 @@ namespace DocuBoard.Tests.BL
                      Component.For<UninstallSoftwareEndAction>().LifestyleTransient());
         }
 
-        private sealed class NoImage : IInterceptor
+        internal sealed class NoImage : IInterceptor
         {
             public void Intercept(IInvocation invocation)
             {

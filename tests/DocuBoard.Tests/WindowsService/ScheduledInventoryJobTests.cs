@@ -1,16 +1,31 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Interfaces.ScheduledTask;
+using Castle.DynamicProxy;
+using Castle.MicroKernel.Registration;
+using DocuBoard.BL.VariableWizard;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.SerializableEndActions;
+using DocuBoard.BL.VariableWizard.WizardData;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
+using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
+using DocuBoard.WPF.Views.ScheduledTasks.Entities;
 using DocuBoard.WPF.Views.ScheduledTasks.Logic;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace DocuBoard.Tests.WindowsService
 {
     /// <summary>
-    /// Job 80: the Windows service's loop over the scheduled tasks of this host. A due task's run is not
-    /// tested: the status page it runs on (StatusViewModel) takes its icon from ResourceLinks.Status, a
-    /// hidden string that reads empty here, so the page cannot be built.
+    /// Job 80: the Windows service's loop over the scheduled tasks of this host. A due task's run ends
+    /// before its end actions run: the status page (StatusViewModel) takes its icon from ResourceLinks.Status,
+    /// a hidden string that reads empty here, so the page cannot be built.
     /// </summary>
     public class ScheduledInventoryJobTests : BlTestBase
     {
@@ -30,6 +45,38 @@ namespace DocuBoard.Tests.WindowsService
 
             Assert.Same(loop, await Task.WhenAny(loop, Task.Delay(10000)));
             Assert.Equal(new[] { "GetScheduledTasks", "Login" }, Calls);
+        }
+
+        /// <summary>
+        /// A due task stored for this machine (as job 34's scheduling page saves it) is picked up, and its
+        /// stored end action is rebuilt from the container with the planned data.
+        /// </summary>
+        [Fact]
+        public async Task Job80_ADueTaskOfThisHostIsPickedUpWithItsPlannedEndAction()
+        {
+            var created = new ConcurrentQueue<DNSInventoryWizardEndAction>();
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<DNSInventoryWizardEndAction>().LifestyleTransient().OnCreate(action => created.Enqueue(action)));
+            var planned = Get<DNSInventoryWizardEndAction>();
+            planned.SetData(new SerializableEndActionDNS { DNSData = new DNSInventoryWizardData(new List<string> { "dns1" }) });
+            var due = DateTime.Now.AddSeconds(1);
+            var task = new ScheduledTask(ScheduledTaskType.Inventory, -2, Environment.MachineName)
+            {
+                TaskFrequency = ScheduledTaskFrequency.Once,
+                StartDate = due.Date,
+                DailyStartTime = due.TimeOfDay,
+                Data = JsonConvert.SerializeObject(new WizardActionsToRunData(new List<VariableWizardEndAction> { planned }).WizardActionsToRunDataToWizardActionsContainer())
+            };
+            var tasks = Get<IScheduledTaskService>();
+            Assert.True((await tasks.SaveOrUpdateScheduledTasks(task.ToDto().ObjectToList())).IsSuccess);
+
+            _ = ScheduledTaskLogic.InitMainInterval(tasks);
+            for (var i = 0; i < 250 && created.ElementAtOrDefault(1)?.GetTaskSummary() == null; i++)
+            {
+                await Task.Delay(20);
+            }
+
+            Assert.Equal(planned.GetTaskSummary().Description, created.ElementAtOrDefault(1)?.GetTaskSummary()?.Description);
         }
     }
 }
