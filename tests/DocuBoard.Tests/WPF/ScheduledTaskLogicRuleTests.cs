@@ -41,6 +41,7 @@ namespace DocuBoard.Tests.WPF
             var service = new OneListService(task);
             var logger = (Logger)DocuBoardLogging.DocuBoardBllLogger.Logger;
             var log = new MemoryAppender();
+            var configured = logger.Repository.Configured;
             logger.AddAppender(log);
             logger.Repository.Configured = true;
             try
@@ -70,6 +71,7 @@ namespace DocuBoard.Tests.WPF
             finally
             {
                 logger.RemoveAppender(log);
+                logger.Repository.Configured = configured;
             }
         }
 
