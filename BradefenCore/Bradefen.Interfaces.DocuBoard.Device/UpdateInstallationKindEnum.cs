@@ -1,7 +1,6 @@
 namespace Bradefen.Interfaces.DocuBoard.Device {
-	public class UpdateInstallationKindEnum {
-		public static UpdateInstallationKindEnum Timed { get; set; }
-
-		public static UpdateInstallationKindEnum TimedInstallation { get; set; }
+	public enum UpdateInstallationKindEnum {
+		TimedInstallation = 1,
+		Timed = TimedInstallation
 	}
 }

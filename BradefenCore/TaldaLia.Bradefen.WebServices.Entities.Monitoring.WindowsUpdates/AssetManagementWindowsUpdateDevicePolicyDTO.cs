@@ -7,7 +7,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
     {
         public AssetManagementWindowsUpdateAutoUpdateApprovalDTO AutoUpdateApproval { get; set; }
 
-        public int CriticalMinAgeDays { get; set; }
+        public int? CriticalMinAgeDays { get; set; }
 
         public int? CustomerI3D { get; set; }
 
@@ -17,25 +17,25 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public int? DeviceI3D { get; set; }
 
-        public int? I3D { get; set; }
+        public int I3D { get; set; }
 
-        public int ImportantMinAgeDays { get; set; }
+        public int? ImportantMinAgeDays { get; set; }
 
-        public bool IntelligentUpdateActive { get; set; }
+        public bool? IntelligentUpdateActive { get; set; }
 
-        public int IntelligentUpdateTimerSeconds { get; set; }
+        public int? IntelligentUpdateTimerSeconds { get; set; }
 
         public bool IsActive { get; set; }
 
         public bool LogoutUsers { get; set; }
 
-        public int LowMinAgeDays { get; set; }
+        public int? LowMinAgeDays { get; set; }
 
         public int? MaxRestartRequests { get; set; }
 
-        public int ModerateMinAgeDays { get; set; }
+        public int? ModerateMinAgeDays { get; set; }
 
-        public int OtherMinAgeDays { get; set; }
+        public int? OtherMinAgeDays { get; set; }
 
         public WindowsUpdateInstallationRebootBehavior Reboot { get; set; }
 
@@ -49,7 +49,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public UpdateInstallationKindEnum UpdateInstallationKind { get; set; }
 
-        public bool UpdateOffice { get; set; }
+        public bool? UpdateOffice { get; set; }
 
         public bool WakeOnLan { get; set; }
     }

@@ -26,7 +26,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool Tuesday { get; set; }
 
-        public bool UseAllDayToPatch { get; set; }
+        public bool? UseAllDayToPatch { get; set; }
 
         public bool Wednesday { get; set; }
     }

@@ -503,7 +503,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews
         /// </summary>
         private async Task SaveUnsavedChanges(PolicySettingsViewModel settingsViewModel)
         {
-            var confirmResult = IoC.Get<IMessageManager>().Show(LocalizedStrings.OverviewUpdateView_SaveUnsavedChanges_UnsavedChanges, LocalizedStrings.OverviewUpdateView_SaveUnsavedChanges_WouldYouLikeToSaveTheChanges, MessageBoxButton.YesNo,
+            var confirmResult = IoC.Get<IMessageManager>().Show(LocalizedStrings.OverviewUpdateView_SaveUnsavedChanges_WouldYouLikeToSaveTheChanges, LocalizedStrings.OverviewUpdateView_SaveUnsavedChanges_UnsavedChanges, MessageBoxButton.YesNo,
                 MessageBoxImage.Question);
             if (confirmResult != MessageBoxResult.Yes)
                 return;

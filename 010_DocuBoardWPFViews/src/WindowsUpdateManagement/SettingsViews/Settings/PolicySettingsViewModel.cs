@@ -31,6 +31,7 @@ using Bradefen.Interfaces.RMMMonitoring.SerivceMode;
 using TaldaLia.Bradefen.WebServices.Entities;
 using DocuBoard.WPF.Views.General;
 using Microsoft.VisualStudio.Threading;
+using References = DocuBoard.WPF.Resources;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
 {
@@ -459,7 +460,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
             var serviceMode = existingServiceMode != null ? new MonServiceMode(existingServiceMode) : new MonServiceMode()
             {
                 Name = DateTime.Now.ToString(CultureInfo.CurrentCulture),
-                CustomerI3D = policy.CustomerI3D,
+                CustomerI3D = (int)policy.CustomerI3D,
                 CustomerSiteI3D = policy.CustomerSiteI3D,
                 DeviceCategory = policy.DeviceCategory,
                 DeviceI3D = policy.DeviceI3D,
@@ -532,8 +533,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
 
             UpdateInstallationKind = Policy.UpdateInstallationKind;
             SelectedTimePlan = Policy.TimedSettings.SelectedTimePlan;
-            SelectedDaySeedOptions = Policy.TimedSettings.SelectedDaySeedOptions;
-            SelectedDayOption = Policy.TimedSettings.SelectedDayOption;
+            SelectedDaySeedOptions = Policy.TimedSettings.SelectedDaySeedOptions ?? default;
+            SelectedDayOption = Policy.TimedSettings.SelectedDayOption ?? default;
             TimedInstallationStartTime = Policy.TimedSettings.TimedInstallationStartTime;
             UseAllDayToPatch = Policy.TimedSettings.UseAllDayToPatch ?? false;
 
@@ -862,7 +863,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
 
 
                 // Re-checks this item's policy state once its assignment list has changed.
-                customerTreeItemViewModel.ValidatePolicy();
+                customerTreeItemViewModel.ValidatePolicy(false);
 
 
                 foreach (var childItem in customerTreeItemViewModel.Children)
@@ -904,7 +905,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
                     }
                 }
 
-                treeItemViewItemViewModel.ValidatePolicy();
+                treeItemViewItemViewModel.ValidatePolicy(false);
 
                 if (!(treeItemViewItemViewModel is WindowsUpdateApprovalPolicyDeviceTreeItemViewModel))
                 {
