@@ -1,8 +1,9 @@
 using System.Threading.Tasks;
+using Bradefen.Interfaces.BL;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 
 namespace Bradefen.Data.WebServices.CustomerPortal.Grid {
 	public interface ICustomerPortalRequestService {
-		Task GetKbArticles(CustomerPortalGridRequest gridRequest);
+		Task<Result<CustomerPortalGridResponse<CustomerPortalUpdateDTO>>> GetKbArticles(CustomerPortalGridRequest gridRequest);
 	}
 }

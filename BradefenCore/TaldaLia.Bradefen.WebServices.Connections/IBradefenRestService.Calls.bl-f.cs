@@ -217,5 +217,6 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> WindowsUpdateInventory(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.WindowsUpdateInventoryRequest> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateGetPolicyForDevice(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdateGetAllPoliciesForDevice(Request<int> request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects.WindowsUpdatePolicyDTO>> WindowsUpdatePolicyGetByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter.WindowsUpdatePolicyFilter> request);
     }
 }

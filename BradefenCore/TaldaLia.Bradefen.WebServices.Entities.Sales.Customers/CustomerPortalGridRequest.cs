@@ -1,9 +1,12 @@
+using System.Collections.Generic;
+using Bradefen.Data.WebServices.CustomerPortal.Grid;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.Sales.Customers
 {
     public class CustomerPortalGridRequest
     {
-        public object GridRequestType { get; set; }
+        public GridRequestType GridRequestType { get; set; }
 
-        public object SearchCriteria { get; set; }
+        public List<SearchCriterion> SearchCriteria { get; set; }
     }
 }

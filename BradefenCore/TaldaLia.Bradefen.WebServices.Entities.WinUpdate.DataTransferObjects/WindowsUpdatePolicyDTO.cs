@@ -5,6 +5,8 @@ namespace TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects
 {
     public class WindowsUpdatePolicyDTO
     {
+        public System.Guid? ArticleWuid { get; set; }
+
         public WindowsUpdatePolicyAutoApprovalSettingDTO AutoApprovalSetting { get; set; }
 
         public int I3D { get; set; }

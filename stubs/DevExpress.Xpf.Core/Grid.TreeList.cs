@@ -5,6 +5,18 @@ using System.Windows;
 
 namespace DevExpress.Xpf.Grid.TreeList
 {
+    public class TreeListNodeListView
+    {
+        public TreeListNodeListView(System.Collections.Generic.IEnumerable<DevExpress.Xpf.Grid.TreeListNode> nodes) { Nodes = new System.Collections.Generic.List<DevExpress.Xpf.Grid.TreeListNode>(nodes); }
+        public System.Collections.Generic.List<DevExpress.Xpf.Grid.TreeListNode> Nodes { get; }
+    }
+
+    public static class TreeListNodeCollectionExtensions
+    {
+        /// <summary>The nodes of the collection as a list.</summary>
+        public static TreeListNodeListView GetNodeListView(this DevExpress.Xpf.Grid.TreeListNodeCollection nodes) { return new TreeListNodeListView(nodes); }
+    }
+
     public class TreeListRowData : DevExpress.Xpf.Grid.RowData
     {
         public TreeListRowData(DevExpress.Xpf.Grid.TreeListNode node) : base(node == null ? null : node.Content) { Node = node; }

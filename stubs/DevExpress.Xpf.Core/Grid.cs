@@ -552,6 +552,7 @@ namespace DevExpress.Xpf.Grid
         public int RowHandle { get; set; }
         public TreeListNodeCollection Nodes { get; }
         public bool HasChildren { get { return Nodes.Count > 0; } }
+        public DevExpress.Xpf.Grid.TreeList.TreeListRowData VisualDataRow { get { return new DevExpress.Xpf.Grid.TreeList.TreeListRowData(this); } }
         /// <summary>True when the view's filter hides the node; the stand-in does not filter.</summary>
         public bool IsFiltered { get; set; }
         public static System.Collections.Generic.IEnumerable<TreeListNode> Flatten(System.Collections.Generic.IEnumerable<TreeListNode> nodes)

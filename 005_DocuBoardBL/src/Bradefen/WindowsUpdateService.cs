@@ -270,5 +270,12 @@ namespace DocuBoard.BL.Bradefen
            
             return response.ToResult();
         }
+
+        public async Task<Result<List<WindowsUpdatePolicyDTO>>> GetWindowsUpdatePoliciesByFilter(WindowsUpdatePolicyFilter filter)
+        {
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdatePolicyGetByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(filter))).ConfigureAwait(false);
+
+            return response.ToResult();
+        }
     }
 }

@@ -74,5 +74,7 @@ namespace DocuBoard.Contracts.Bradefen
         Task<Result<WindowsUpdatePolicyDTO>> GetWindowsUpdatePolicyForDevice( int deviceI3D);
 
         Task<Result<List<WindowsUpdatePolicyDTO>>> GetAllMatchingWindowsUpdatePoliciesForDevice(int deviceI3D);
+
+        Task<Result<List<WindowsUpdatePolicyDTO>>> GetWindowsUpdatePoliciesByFilter(WindowsUpdatePolicyFilter filter);
     }
 }

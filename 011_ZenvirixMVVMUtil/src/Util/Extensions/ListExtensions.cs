@@ -124,6 +124,14 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         }
 
         /// <summary>
+        /// The items of the sequence that are not null.
+        /// </summary>
+        public static IEnumerable<T> WithoutNull<T>(this IEnumerable<T> source)
+        {
+            return source.Where(x => x != null);
+        }
+
+        /// <summary>
         /// Returns the items and, depth first, every item below them as given by the children
         /// selector.
         /// </summary>

@@ -30,6 +30,7 @@ using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Views.WinUpdates.Helper;
 using DocuBoard.WPF.Views.WinUpdates.Models;
+using DocuBoard.WPF.Views.WinUpdates.Models.Policy;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Grid;
@@ -158,7 +159,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview
             // With no selected policy the previous Details remain as they were.
             if (SelectedItem != null)
             {
-                Details = new WindowsUpdatePolicyModel(SelectedItem, _loadedCustomers, _loadedCustomerSites, _loadedDevices);
+                Details = new WindowsUpdatePolicyModel(SelectedItem, 0, false, _loadedCustomers.Select(x => x.I3D).ToList());
             }
         }
 
@@ -167,7 +168,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview
         /// </summary>
         private void LoadDetailsAsNew()
         {
-            Details = new WindowsUpdatePolicyModel(_loadedCustomers, _loadedCustomerSites, _loadedDevices);
+            Details = new WindowsUpdatePolicyModel();
             // Sets the view model to new mode after Details holds an empty policy model.
             IsNewMode = true;
         }

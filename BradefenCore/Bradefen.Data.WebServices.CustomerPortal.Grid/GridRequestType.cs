@@ -1,0 +1,5 @@
+namespace Bradefen.Data.WebServices.CustomerPortal.Grid {
+	public enum GridRequestType {
+		KBSearch
+	}
+}
