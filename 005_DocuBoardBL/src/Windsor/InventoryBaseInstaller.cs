@@ -1,7 +1,9 @@
 using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
+using DocuBoard.BL.InventoryServices;
 using DocuBoard.Inventory.Implementation;
+using DocuBoard.Inventory.Interfaces;
 
 namespace DocuBoard.BL.Windsor
 {
@@ -14,6 +16,10 @@ namespace DocuBoard.BL.Windsor
             container.Register(Classes.FromAssemblyContaining(typeof(InventoryHelperBase))
                 .BasedOn<InventoryHelperBase>()
                 .LifestyleTransient());
+
+            // The logger and localization those steps take, from this layer.
+            container.Register(Component.For<IInventoryLogger>().ImplementedBy<InventoryLogger>().LifestyleTransient(),
+                               Component.For<IBradefenLocalization>().ImplementedBy<InventoryLocalizationService>().LifestyleTransient());
         }
     }
 }
