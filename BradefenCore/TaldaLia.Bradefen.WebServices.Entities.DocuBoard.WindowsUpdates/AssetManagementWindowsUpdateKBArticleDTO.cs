@@ -2,5 +2,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates
 {
     public class AssetManagementWindowsUpdateKBArticleDTO
     {
+        public string KBArticleGUID { get; set; }
     }
 }

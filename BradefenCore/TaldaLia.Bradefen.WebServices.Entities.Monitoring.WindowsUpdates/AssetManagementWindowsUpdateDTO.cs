@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 {
@@ -23,7 +24,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool? InstallOptionsCanRequestUserInput { get; set; }
 
-        public object InstallOptionsImpact { get; set; }
+        public WindowsUpdateInstallationImpact? InstallOptionsImpact { get; set; }
 
         public WindowsUpdateInstallationRebootBehavior? InstallOptionsRebootBehavior { get; set; }
 
@@ -43,11 +44,11 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public bool IsUninstallable { get; set; }
 
-        public object KBArticles { get; set; }
+        public List<AssetManagementWindowsUpdateKBArticleDTO> KBArticles { get; set; }
 
-        public object MaxDownloadSize { get; set; }
+        public decimal? MaxDownloadSize { get; set; }
 
-        public object MinDownloadSize { get; set; }
+        public decimal? MinDownloadSize { get; set; }
 
         public string MsrcSeverity { get; set; }
 
@@ -65,13 +66,13 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates
 
         public string Title { get; set; }
 
-        public object Type { get; set; }
+        public WindowsUpdateTypes Type { get; set; }
 
         public string UninstallationNotes { get; set; }
 
         public bool? UninstallOptionsCanRequestUserInput { get; set; }
 
-        public object UninstallOptionsImpact { get; set; }
+        public WindowsUpdateInstallationImpact? UninstallOptionsImpact { get; set; }
 
         public WindowsUpdateInstallationRebootBehavior? UninstallOptionsRebootBehavior { get; set; }
 

@@ -46,5 +46,8 @@ namespace DocuBoard.WPF.Resources
         public const string DHCP = "DHCP";
         public const string Gateway = "Gateway";
         public const string VlanId = "VLAN-ID";
+
+        /// <summary>Start of the default title of an exception rule (special product), followed by the update.</summary>
+        public static string WithPrefix() => "Ausnahmeregel für ";
     }
 }

@@ -215,7 +215,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             }
 
             // Filtern nach clientspezifischen Regeln
-            if (device.DeviceClass == (int)DeviceClassEnum.Workstation)
+            if (device.DeviceClass == AssetManagementDeviceClassType.Desktop)
             {
                 var policiesCustomerAndSite = allPolicies.FirstOrDefault(x => x.CustomerI3D == device.CustomerI3D
                     && x.CustomerSiteI3D == device.CustomerSiteI3D
@@ -227,7 +227,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             }
 
             // Filtern nach serverspezifischen Regeln
-            if (device.DeviceClass == (int)DeviceClassEnum.Server)
+            if (device.DeviceClass == AssetManagementDeviceClassType.Server)
             {
                 var policiesCustomerAndSite = allPolicies.FirstOrDefault(x => x.CustomerI3D == device.CustomerI3D
                     && x.CustomerSiteI3D == device.CustomerSiteI3D
@@ -262,7 +262,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
 
             // The global fallback exists only per device class. Devices of any other class get
             // null if nothing earlier matched.
-            if (device.DeviceClass == (int)DeviceClassEnum.Workstation)
+            if (device.DeviceClass == AssetManagementDeviceClassType.Desktop)
             {
                 // Filtern nach clientspezifischen Regeln
                 if (allPolicies.FirstOrDefault(x => x.CustomerI3D == -1 && x.CustomerSiteI3D == null && x.DeviceCategory == ChecklistVirtualObjectKind.Workstation && x.DeviceI3D == null) != null)
@@ -271,7 +271,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
                 }
             }
 
-            if (device.DeviceClass == (int)DeviceClassEnum.Server)
+            if (device.DeviceClass == AssetManagementDeviceClassType.Server)
             {
                 // Filtern nach serverspezifischen Regeln
                 if (allPolicies.FirstOrDefault(x => x.CustomerI3D == -1 && x.CustomerSiteI3D == null && x.DeviceCategory == ChecklistVirtualObjectKind.Server && x.DeviceI3D == null) != null)
@@ -413,22 +413,22 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
                 if (specialProductsWithCustomerAndSite.EmptyIfNull().Any())
                 {
                     // Always
-                    if (device.DeviceClass == (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Always)
-                        || (device.DeviceClass != (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Always)))
+                    if (device.DeviceClass == AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Always)
+                        || (device.DeviceClass != AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Always)))
                     {
                         return WindowsUpdateSpecialProductSettingsEnum.Always;
                     }
 
                     // Veto 
-                    if (device.DeviceClass == (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Never)
-                        || (device.DeviceClass != (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Never)))
+                    if (device.DeviceClass == AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Never)
+                        || (device.DeviceClass != AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Never)))
                     {
                         onlyUpdateVeto = WindowsUpdateSpecialProductSettingsEnum.Never;
                     }
 
                     // Veto wenn kein Always im Kunden vorhanden ist
-                    if (device.DeviceClass == (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Turn)
-                        || (device.DeviceClass != (int)DeviceClassEnum.Workstation && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Turn)))
+                    if (device.DeviceClass == AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.WorkstationSettings == WindowsUpdateSpecialProductSettingsEnum.Turn)
+                        || (device.DeviceClass != AssetManagementDeviceClassType.Desktop && specialProductsWithCustomerAndSite.Any(x => x.ServerSettings == WindowsUpdateSpecialProductSettingsEnum.Turn)))
                     {
                         if (onlyUpdateVeto != WindowsUpdateSpecialProductSettingsEnum.Always)
                         {
@@ -622,7 +622,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             // On a load error, nothing is hidden or saved.
             if (result.IsError)
             {
-                messageManager.ShowError(string.Format(LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Beim_Laden_der_Historieneinträge_ist_folgender_Fehler_aufgetreten__0__1_, Environment.NewLine, result.Message), ApplicationHelper.GENERIC_ERROR_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
+                messageManager.ShowError(string.Format(LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Beim_Laden_der_Historieneinträge_ist_folgender_Fehler_aufgetreten__0__1_, Environment.NewLine, result.Message), LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
@@ -635,7 +635,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
 
             if (saveResult.IsError)
             {
-                messageManager.ShowError(string.Format(LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Beim_Speichern_der_Historieneinträge_ist_folgender_Fehler_aufgetreten__0__1_, Environment.NewLine, saveResult.Message), ApplicationHelper.GENERIC_ERROR_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
+                messageManager.ShowError(string.Format(LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Beim_Speichern_der_Historieneinträge_ist_folgender_Fehler_aufgetreten__0__1_, Environment.NewLine, saveResult.Message), LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
@@ -750,7 +750,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             if (saveResult.IsError)
             {
                 IoC.Get<IMessageManager>().ShowError(string.Format(LocalizedStrings.BeimSpeichernIstFolgenderFehlerAufgetreten01,
-                    Environment.NewLine, saveResult.Message), ApplicationHelper.GENERIC_ERROR_TITLE, MessageBoxButton.OK, MessageBoxImage.Error);
+                    Environment.NewLine, saveResult.Message), LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 

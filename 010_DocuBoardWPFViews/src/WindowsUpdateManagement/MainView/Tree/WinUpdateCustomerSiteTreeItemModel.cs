@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
+using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
@@ -84,17 +85,17 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Tree
 			// A site I3D of 0 means the customer's devices that have no site, so those are matched
 			// on a null CustomerSiteI3D.
 			var deviceBySite = assetManagementDevices.Data.Where(x => CustomerSite.I3D != 0 ? x.CustomerSiteI3D == CustomerSite.I3D : x.CustomerSiteI3D == null).ToList();
-			var servers = deviceBySite.Where(x => x.DeviceClass == DeviceCategory.CloudVm).ToList();
-			var workstations = deviceBySite.Where(x => x.DeviceClass == DeviceCategory.Workstation).ToList();
+			var servers = deviceBySite.Where(x => x.DeviceClass == AssetManagementDeviceClassType.Server).ToList();
+			var workstations = deviceBySite.Where(x => x.DeviceClass == AssetManagementDeviceClassType.Desktop).ToList();
 
 			var serverPlaceholder = IoC.Get<WinUpdateDeviceCategoryTreeItemModel>().Initialize(ChecklistVirtualObjectKind.Server, CustomerSite.CustomerI3D, CustomerSite.I3D);
-			foreach (var server in workstations)
+			foreach (var server in servers)
 			{
 				serverPlaceholder.Children.AddSorted(IoC.Get<WinUpdateDeviceTreeItemModel>().Initialize(server), x => x.DisplayText);
 			}
 
 			var workstationPlaceholder = IoC.Get<WinUpdateDeviceCategoryTreeItemModel>().Initialize(ChecklistVirtualObjectKind.Workstation, CustomerSite.CustomerI3D, CustomerSite.I3D);
-			foreach (var workstation in servers)
+			foreach (var workstation in workstations)
 			{
 				workstationPlaceholder.Children.AddSorted(IoC.Get<WinUpdateDeviceTreeItemModel>().Initialize(workstation), x => x.DisplayText);
 			}

@@ -20,13 +20,11 @@ using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Layout;
 using DocuBoard.WPF.Resources;
 using Microsoft.VisualStudio.Threading;
-using GarteRex.Common.Extensions;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.History;
 using Zenvirix.MVVM.Util.Interfaces;
-using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.FailedUpdateHistory;
 

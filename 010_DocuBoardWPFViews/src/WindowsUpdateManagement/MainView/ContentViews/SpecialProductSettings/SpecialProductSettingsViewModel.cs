@@ -197,7 +197,7 @@ public class SpecialProductSettingsViewModel : Screen
         if (!_parent.Customers.Any())
         {
             customerGetResult =
-                IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys(new CustomerFilter());
+                IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys();
             tasks.Add(customerGetResult);
         }
 

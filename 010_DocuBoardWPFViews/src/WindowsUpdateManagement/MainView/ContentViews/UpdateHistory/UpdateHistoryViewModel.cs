@@ -350,7 +350,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             // EmptyIfNull lets a list that was never loaded count as empty.
             if (!_parentVM.Customers.EmptyIfNull().Any())
             {
-                customerGetResult = _customerService.SearchCustomersWithAssetManagementEntrys(new CustomerFilter());
+                customerGetResult = _customerService.SearchCustomersWithAssetManagementEntrys();
                 taskList.Add(customerGetResult);
             }
             if (!_parentVM.CustomerSites.EmptyIfNull().Any())
@@ -506,7 +506,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
                 // did with them. Clearing the selection last also resets SingleSelectedHistory
                 // through the CollectionChanged handler.
                 await WindowsUpdateHelper.SetUpdateHistoryToInActive(SelectedHistoryEntries, _windowsUpdateService, _messageManager, LoadingMessage);
-                Histories.RemoveRange(SelectedHistoryEntries);
+                Bradefen.Core.Extensions.EnumerableExtensions.RemoveRange(Histories, SelectedHistoryEntries);
                 SelectedHistoryEntries.Clear();
             }
         }

@@ -43,8 +43,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.WinUpdate
             // A missing size becomes an empty string, not "0", so the view shows a blank. Sizes
             // that are present are stored only as helper-formatted text, so they sort and compare
             // as text, not as numbers.
-            MaxDownloadSize = dto.MaxDownloadSize == null ? "" : WindowsUpdateHelper.SetDownloadSize(dto.MaxDownloadSize.Value); 
-            MinDownloadSize = dto.MinDownloadSize == null ? "" : WindowsUpdateHelper.SetDownloadSize(dto.MinDownloadSize.Value);
+            MaxDownloadSize = dto.MaxDownloadSize == null ? "" : WindowsUpdateHelper.SetDownloadSize(dto.MaxDownloadSize.Value, 0); 
+            MinDownloadSize = dto.MinDownloadSize == null ? "" : WindowsUpdateHelper.SetDownloadSize(dto.MinDownloadSize.Value, 0);
             RecommendedCpuSpeed = dto.RecommendedCpuSpeed;
             RecommendedHardDiskSpace = dto.RecommendedHardDiskSpace;
             RecommendedMemory = dto.RecommendedMemory;

@@ -281,7 +281,7 @@ public class SpecialProductSettingsManagementViewModel : Conductor<object>, IVie
             _customerSites = customerSiteGetResult.Result.Data;
             // Only server and workstation devices can be chosen for device rules; every other
             // device class is dropped here.
-            _devices = deviceGetResult.Result.Data.Result.Where(x => x.DeviceClass == Device.DeviceClasses.DeviceClassServer || x.DeviceClass == Device.DeviceClasses.DeviceClassWorkstation).ToList();
+            _devices = deviceGetResult.Result.Data.Result.Where(x => x.DeviceClass == AssetManagementDeviceClassType.Server || x.DeviceClass == AssetManagementDeviceClassType.Desktop).ToList();
         }
     }
     

@@ -1,8 +1,0 @@
-namespace Bradefen.Data.WebServices.Monitoring {
-	public enum InstallationInformationenum {
-		NotInstalled,
-		Error,
-		Installed,
-		SetToInstall
-	}
-}
