@@ -11,7 +11,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring
 
         public object ClassTranslated { get; set; }
 
-        public int? CustomerI3D { get; set; }
+        public int CustomerI3D { get; set; }
 
         public object CustomerSite { get; set; }
 

@@ -108,7 +108,7 @@ namespace DocuBoard.WPF.Views.RatingWizard
 			Image = new BitmapImage(ResourceLinks.Windows);
 			ObjectI3D = device.I3D;
 			ObjectKind = BradefenObjectKindNumeric.AMDevice;
-			CustomerI3D = device.CustomerI3D.GetValueOrDefault();
+			CustomerI3D = device.CustomerI3D;
 			var details = IoC.Get<WindowsDeviceDetailsViewModel>();
 			details.Initialize(device);
 			ActivateItemAsync(details);

@@ -425,7 +425,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks
 
                 foreach ((MonCheckDTO check, List<AssetManagementDeviceTreeInformationDTO> devices) in groupedChecksToProcess)
                 {
-                    List<IGrouping<int,AssetManagementDeviceTreeInformationDTO>> groupedDevices = devices.GroupBy(device => device.CustomerI3D.Value).ToList();
+                    List<IGrouping<int,AssetManagementDeviceTreeInformationDTO>> groupedDevices = devices.GroupBy(device => device.CustomerI3D).ToList();
                     groupedChecksToSave.AddRange(groupedDevices.Select(group => (check, group.Select(device => device.I3D).ToList())));
                 }
                 

@@ -94,7 +94,7 @@ public class LostAndFoundListViewModel : BaseViewModel
         var vm = IoC.Get<DeviceCustomerSiteSelectionViewModel>();
         // The dialog is shown before its initialization finishes; the dialog is expected to fill
         // its lists once loading completes.
-        vm.Initialize(SelectedDevices.First().Device.CustomerI3D.Value, SelectedDevices.Select(item => item.Device).ToList()).Forget();
+        vm.Initialize(SelectedDevices.First().Device.CustomerI3D, SelectedDevices.Select(item => item.Device).ToList()).Forget();
 
         var settings = WindowSettings.WithSize(600, 700, 600, 700);
 
@@ -114,7 +114,7 @@ public class LostAndFoundListViewModel : BaseViewModel
     {
         // A created site is appended to AllSites through the callback, so the site list does not
         // need a reload.
-        var addSiteVM = IoC.Get<AddCustomerSiteViewModel>().Initialize(SelectedDevices.First().Device.CustomerI3D.Value, (site) =>
+        var addSiteVM = IoC.Get<AddCustomerSiteViewModel>().Initialize(SelectedDevices.First().Device.CustomerI3D, (site) =>
         {
             AllSites.Add(site);
         });

@@ -749,7 +749,7 @@ namespace DocuBoard.WPF.Views.Monitoring.MonitoringShell
             switch (selectedItemVm)
             {
                 case MonDeviceTreeItemViewModel selectedDeviceVm:
-                    return (selectedDeviceVm.Device.I3D, selectedDeviceVm.Device.CustomerI3D.GetValueOrDefault(), selectedDeviceVm.Device.DeviceClass);
+                    return (selectedDeviceVm.Device.I3D, selectedDeviceVm.Device.CustomerI3D, selectedDeviceVm.Device.DeviceClass);
                 // A customer site node yields a device only when its overview tabs currently have
                 // a selected device.
                 case MonCustomerSiteTreeItemViewModel { ContentViewModel: CustomerSiteDeviceOverviewTabsViewModel { SelectedDevice: not null } customerSiteDeviceOverview }:

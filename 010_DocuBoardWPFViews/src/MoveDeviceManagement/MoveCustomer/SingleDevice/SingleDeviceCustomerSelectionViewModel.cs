@@ -135,7 +135,7 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
         {
             _device = device;
             
-            AvailableCustomers = await LoadAllCustomers(device.CustomerI3D.GetValueOrDefault());
+            AvailableCustomers = await LoadAllCustomers(device.CustomerI3D);
         }
 
         public DeviceManagementCustomerModel SelectedCustomer { get; set; }

@@ -151,7 +151,7 @@ public class IgelSystemTreeItemViewModel : TreeItemViewModel
             Children.Add( customComment ) ;
 
             CustomCategoryColumnTreeItemViewModel customCategory = IoC.Get<CustomCategoryColumnTreeItemViewModel>() ;
-            customCategory.Initialize( Device.I3D , Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Device , Device.CustomerI3D.GetValueOrDefault() , typeof( Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO ).AssemblyQualifiedName ) ;
+            customCategory.Initialize( Device.I3D , Bradefen.Interfaces.CustomCategory.AssetManagementCustomCategoryObjectKind.Device , Device.CustomerI3D , typeof( Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO ).AssemblyQualifiedName ) ;
 
             Children.Add( customCategory ) ;
 

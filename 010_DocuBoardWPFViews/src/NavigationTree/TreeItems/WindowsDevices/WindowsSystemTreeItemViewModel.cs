@@ -296,7 +296,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices
         private async Task SelectSite()
         {
             var viewModel = IoC.Get<DeviceCustomerSiteSelectionViewModel>();
-            await viewModel.Initialize(_device.CustomerI3D ?? 0, new List<AssetManagementDeviceTreeInformationDTO> { Device });
+            await viewModel.Initialize(_device.CustomerI3D, new List<AssetManagementDeviceTreeInformationDTO> { Device });
             if (await _windowManager.ShowDialogAsync(viewModel, width: 550, height: 340) is true)
             {
                 var parent = GetParent<CustomerSitesTreeItemViewModel>();
@@ -605,13 +605,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices
             switch (Device.DeviceClass)
             {
                 case nameof(DeviceClass.Server):
-                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.ServerDevice, Device.CustomerI3D ?? 0, string.Empty);
+                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.ServerDevice, Device.CustomerI3D, string.Empty);
                     break;
                 case nameof(DeviceClass.LinuxServer):
-                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.LinuxDevice, Device.CustomerI3D ?? 0, string.Empty);
+                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.LinuxDevice, Device.CustomerI3D, string.Empty);
                     break;
                 default:
-                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.WindowsDevice, Device.CustomerI3D ?? 0, string.Empty);
+                    chosenCustomerColumn.Initialize(Device.I3D, AssetManagementCustomCategoryObjectKind.WindowsDevice, Device.CustomerI3D, string.Empty);
                     break;
             }
 

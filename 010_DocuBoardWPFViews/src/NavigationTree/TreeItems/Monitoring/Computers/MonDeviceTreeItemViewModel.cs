@@ -176,7 +176,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
                 if (_contentViewModel == null)
                 {
                     _contentViewModel = IoC.Get<MonDeviceDashboardViewModel>();
-                    _contentViewModel.Initialize(Device.I3D, Device.CustomerI3D.GetValueOrDefault(), Device.ShortName, Device.DeviceClass, CancellationToken.None).Forget();
+                    _contentViewModel.Initialize(Device.I3D, Device.CustomerI3D, Device.ShortName, Device.DeviceClass, CancellationToken.None).Forget();
                 }
 
                 return _contentViewModel;
@@ -337,7 +337,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
 
             // The agent check is awaited so the returned item already carries its final
             // description and agent icon.
-            await CheckAgent(device.DeviceGuid, device.CustomerI3D.GetValueOrDefault());
+            await CheckAgent(device.DeviceGuid, device.CustomerI3D);
 
             return this;
         }
@@ -607,7 +607,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
 
             var supRemoManagementViewModel = IoC.Get<SupRemoManagementViewModel>();
             
-            supRemoManagementViewModel.Initialize(Device.I3D, Device.CustomerI3D.GetValueOrDefault(), _supRemoSettings?.AllowSetOwnPassword == true, _supRemoInformation,
+            supRemoManagementViewModel.Initialize(Device.I3D, Device.CustomerI3D, _supRemoSettings?.AllowSetOwnPassword == true, _supRemoInformation,
                 dto =>
                 {
                     _supRemoInformation = dto;

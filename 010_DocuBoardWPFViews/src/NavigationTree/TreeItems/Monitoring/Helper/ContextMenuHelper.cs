@@ -82,7 +82,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper
             var viewModel = IoC.Get<ServiceModeEditViewModel>();
             viewModel.Initialize(new MonServiceMode
             {
-                CustomerI3D = device.CustomerI3D.GetValueOrDefault(),
+                CustomerI3D = device.CustomerI3D,
                 CustomerSiteI3D = device.CustomerSiteI3D,
                 DeviceI3D = device.I3D,
                 TimingSetting = new TimingSetting
@@ -388,7 +388,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Helper
         public async Task<bool?> SelectSite(AssetManagementDeviceTreeInformationDTO device)
         {
             var viewModel = IoC.Get<DeviceCustomerSiteSelectionViewModel>();
-            await viewModel.Initialize(device.CustomerI3D.GetValueOrDefault(), new List<AssetManagementDeviceTreeInformationDTO> { device });
+            await viewModel.Initialize(device.CustomerI3D, new List<AssetManagementDeviceTreeInformationDTO> { device });
             return await _windowManager.ShowDialogAsync(viewModel, null, WindowSettings.WithSize(550, 340));
         }
 
