@@ -2,9 +2,9 @@ namespace Bradefen.Interfaces.DocuBoard.Documentation {
 	public interface IWordDocPart {
 		string ContentRtf { get; set; }
 
-		bool HideFooter { get; set; }
+		bool? HideFooter { get; set; }
 
-		bool HideHeader { get; set; }
+		bool? HideHeader { get; set; }
 
 		int I3D { get; set; }
 

@@ -8,9 +8,9 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation
 
         public string ContentRtf { get; set; }
 
-        public bool HideFooter { get; set; }
+        public bool? HideFooter { get; set; }
 
-        public bool HideHeader { get; set; }
+        public bool? HideHeader { get; set; }
 
         public bool NameAsHeader { get; set; }
 

@@ -306,11 +306,11 @@ namespace Bradefen.Controls.WordProcessing
 			for (int i = writeAll ? 0 : sectionsCountBeforeInsert - 1; i < sectionsCountAfterInsert; i++)
 			{
 				SubDocument header = document.Sections[0].BeginUpdateHeader();
-				header.AppendText(currentDocPart.HideHeader.ToString());
+				header.AppendText(currentDocPart.HideHeader.GetValueOrDefault().ToString());
 				header.EndUpdate();
 
 				SubDocument footer = document.Sections[0].BeginUpdateFooter();
-				footer.AppendText(currentDocPart.HideFooter.ToString());
+				footer.AppendText(currentDocPart.HideFooter.GetValueOrDefault().ToString());
 				footer.EndUpdate();
 
 			}

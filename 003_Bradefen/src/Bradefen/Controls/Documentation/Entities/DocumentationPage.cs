@@ -17,8 +17,8 @@ namespace Bradefen.Controls.Documentation.Entities
         private string _contentRtf;
         private string _category;
         private bool _nameAsHeader;
-        private bool _hideHeader;
-        private bool _hideFooter;
+        private bool? _hideHeader;
+        private bool? _hideFooter;
         private List<DocumentationPageVariable> _variables = new List<DocumentationPageVariable>();
 
         public DocumentationPage()
@@ -55,9 +55,9 @@ namespace Bradefen.Controls.Documentation.Entities
 
         public bool NameAsHeader { get => _nameAsHeader; set => SetProperty(ref _nameAsHeader, value, () => NameAsHeader); }
 
-        public bool HideHeader { get => _hideHeader; set => SetProperty(ref _hideHeader, value, () => HideHeader); }
+        public bool? HideHeader { get => _hideHeader; set => SetProperty(ref _hideHeader, value, () => HideHeader); }
 
-        public bool HideFooter { get => _hideFooter; set => SetProperty(ref _hideFooter, value, () => HideFooter); }
+        public bool? HideFooter { get => _hideFooter; set => SetProperty(ref _hideFooter, value, () => HideFooter); }
 
         public List<DocumentationPageVariable> Variables { get => _variables; set => SetProperty(ref _variables, value, () => Variables); }
 
