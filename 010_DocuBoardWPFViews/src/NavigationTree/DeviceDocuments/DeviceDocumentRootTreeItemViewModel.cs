@@ -143,7 +143,7 @@ public class DeviceDocumentRootTreeItemViewModel : TreeItemViewModel
         var result = await _directoryService.GetDirectoryReference(new GetDirectoryReferenceRequest
         {
             ObjectI3D = windows?.Device.I3D ?? esxGisy?.VMHost.I3D ?? snmp?.Device.I3D ?? sql?.Server.I3D ?? hyperV?.Server.I3D ?? igel?.Device.I3D ?? iis?.IISServer.I3D ?? exchanger?.Server.I3D ?? dns?.Server.I3D ?? dhcp?.Server.I3D ?? 
-                     (int)customDevice.Inventory.I3D,
+                     customDevice.Inventory.I3D,
             ObjectKind = _objectKind,
             ReferenceKind = _referenceKind
         });
