@@ -6,7 +6,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
-		public long DeviceI3D { get; set; }
+		public int DeviceI3D { get; set; }
 
 		public string DisplayName { get; set; }
 

@@ -235,7 +235,7 @@ public class IISInventoryViewModel : VariableWizardPage
             return new List<int>();
         }
 
-        var deviceI3Ds = devices.Data.Select(x => (int)x.DeviceI3D).ToList();
+        var deviceI3Ds = devices.Data.Select(x => x.DeviceI3D).ToList();
 
         return deviceI3Ds;
     }
