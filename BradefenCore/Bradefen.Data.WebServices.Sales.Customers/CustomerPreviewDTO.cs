@@ -23,6 +23,6 @@ namespace Bradefen.Data.WebServices.Sales.Customers {
 			public const string AddressLine1 = nameof(CustomerPreviewDTO.AddressLine1);
 		}
 
-		public Bradefen.Interfaces.Administration.UserStatus Status { get; set; }
+		public int Status { get; set; }
 	}
 }

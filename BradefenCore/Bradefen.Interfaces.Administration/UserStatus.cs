@@ -1,9 +1,8 @@
 namespace Bradefen.Interfaces.Administration {
 	/// <summary>
-	/// Whether an account (customer, user) is in use.
+	/// Whether an account (customer, user) is in use: the Status values its DTOs carry.
 	/// </summary>
-	public enum UserStatus {
-		Inactive,
-		Active
+	public static class UserStatus {
+		public const int Active = 1;
 	}
 }

@@ -164,7 +164,7 @@ namespace DocuBoard.WPF.Views.LicenseContainers
         {
             Result<List<CustomerPreviewDTO>> customers = await IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys(string.Empty);
             // Only customers with Status 1 are offered, sorted by name.
-            Customers = new ObservableCollection<CustomerPreviewDTO>(customers.Data.Where(x => (int)x.Status == 1)
+            Customers = new ObservableCollection<CustomerPreviewDTO>(customers.Data.Where(x => x.Status == 1)
                 .OrderBy(x => x.Name));
 
             // Setting SelectedCustomer already starts a background load; the awaited load below

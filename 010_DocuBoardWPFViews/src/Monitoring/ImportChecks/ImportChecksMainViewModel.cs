@@ -711,7 +711,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks
                 }
 
                 // Only customers with Status 1 are kept, sorted by name.
-                result.Data.Where(x => (int)x.Status == 1).OrderBy(x => x.Name)
+                result.Data.Where(x => x.Status == 1).OrderBy(x => x.Name)
                     .ForEach(c => _allCustomers.Add(IoC.Get<ImportChecksCustomerTreeItemViewModel>().Initialize(c)));
             }
         }

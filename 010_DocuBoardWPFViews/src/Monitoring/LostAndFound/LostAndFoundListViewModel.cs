@@ -202,7 +202,7 @@ public class LostAndFoundListViewModel : BaseViewModel
 
             // Only customers with status 1 are kept; devices of any other customer are dropped in
             // Initialize.
-            Customers.AddRange(result.Data.Where(x => (int)x.Status == 1));
+            Customers.AddRange(result.Data.Where(x => x.Status == 1));
         }
     }
 }
