@@ -12,7 +12,7 @@ namespace Bradefen.Data.WebServices.DocuBoard.PrinterCounter {
 
 		public int? ModelI3D { get; set; }
 
-		public int Modes { get; set; }
+		public Bradefen.Interfaces.DocuBoard.PrintercounterModeFlag Modes { get; set; }
 
 		public object PersonId { get; set; }
 

@@ -505,7 +505,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
                     ModelI3D = printer.Range.SelectedModel.I3D,
                     CustomerI3D = _customerI3D,
                     CustomerSiteI3D = SelectedSpecialDeviceConfiguration.CustomerSiteI3D,
-                    Modes = (int)flag,
+                    Modes = flag,
                     IPAddress = printer.Range.IPAddress,
                     PrinterName = printer.Range.DeviceName,
                     CommunityString = printer.Range.Community,

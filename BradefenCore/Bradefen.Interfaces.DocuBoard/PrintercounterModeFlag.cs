@@ -1,6 +1,6 @@
 using System;
 
-namespace DocuBoard.Inventory.Implementation.Hardware
+namespace Bradefen.Interfaces.DocuBoard
 {
     /// <summary>
     /// The printer counter modes of a device as one stored flag value (see PrinterCounterHelper).
