@@ -6,7 +6,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment
 
         public string CustomerSiteName { get; set; }
 
-        public bool HasTpmModule { get; set; }
+        public bool? HasTpmModule { get; set; }
 
         public string TpmVersion { get; set; }
     }

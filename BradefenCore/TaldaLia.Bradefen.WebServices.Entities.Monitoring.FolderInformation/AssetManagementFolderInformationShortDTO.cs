@@ -8,7 +8,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.Monitoring.FolderInformation
 
         public int I3D { get; set; }
 
-        public int ParentI3DWithPermissions { get; set; }
+        public int? ParentI3DWithPermissions { get; set; }
 
         public bool PermissionsNotEqualToParent { get; set; }
     }

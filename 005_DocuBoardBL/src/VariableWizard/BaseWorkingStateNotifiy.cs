@@ -7,9 +7,9 @@ namespace DocuBoard.BL.VariableWizard
     /// </summary>
     public class BaseWorkingStateNotifiy : PropertyChangedBase
     {
-        private int _progressStateInPercent;
+        private int? _progressStateInPercent;
 
-        public int ProgressStateInPercent
+        public int? ProgressStateInPercent
         {
             get => _progressStateInPercent;
             set
