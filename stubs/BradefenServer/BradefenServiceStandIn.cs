@@ -160,6 +160,8 @@ namespace BradefenServer
             var ticket = (string)(arguments.FirstOrDefault() as JObject)?["Ticket"];
             ticket = string.IsNullOrEmpty(ticket) ? (string)call["Ticket"] : ticket;
             Calls.Enqueue(method);
+            // Calls of the asset-management area carry its name first: AssetManagementSaveAssetManagementSnmpDetail.
+            method = Regex.Replace(method, "^AssetManagement(?=(Save|Get|Delete)[A-Z])", string.Empty);
 
             if (method == "Login")
             {
@@ -250,7 +252,8 @@ namespace BradefenServer
         private JObject Save(List<(string Type, JToken Value)> data, string resultType)
         {
             var saved = new List<(string Type, JToken Item)>();
-            foreach (var (type, value) in data)
+            // A container carrying one item (AssetManagementSNMPDetailContainer) keeps that item as the type answered.
+            foreach (var (type, value) in data.Select(d => resultType != null && d.Type.EndsWith("Container") && d.Value is JObject c && c.Count == 1 ? (resultType, c.First.First) : d))
             {
                 if (!_store.TryGetValue(type, out var items))
                 {
