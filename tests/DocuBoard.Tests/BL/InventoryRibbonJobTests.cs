@@ -1,12 +1,23 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Castle.DynamicProxy;
+using Castle.MicroKernel.Registration;
+using DocuBoard.BL.InventoryServices;
 using DocuBoard.BL.Mail;
+using DocuBoard.BL.VariableWizard.Actions.SnmpInventory;
+using DocuBoard.BL.VariableWizard.WizardData.Deployment;
+using DocuBoard.BL.VariableWizard.WizardData.SnmpInventory;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
 using DocuBoard.Contracts.Bradefen.License;
+using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
+using DocuBoard.Contracts.VariableWizard;
+using DocuBoard.Inventory.Interfaces;
+using DocuBoard.Tests.Inventory;
+using Bradefen.Data.WebServices.Accounts;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Contracts.ZenvirixAgent;
 using DocuBoard.Tests.Connection;
@@ -42,13 +53,34 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "SaveAssetManagementWmiInformation" }, Calls);
         }
 
+        /// <summary>
+        /// Job 29: the SNMP wizard's end action, as the container builds it, scans the range's one
+        /// agent (on 127.0.0.1) and saves what the agent answered for the chosen customer.
+        /// </summary>
         [Fact]
-        public async Task Job29_SnmpDetailIsSaved()
+        public async Task Job29_SnmpScanOfARangeIsSavedForTheCustomer()
         {
-            var saved = await Get<IAssetManagementSnmpService>().SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO());
+            // As 005's installers register the end action and the inventory logger; INetworkBrowser is NetworkBrowser.
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<IInventoryLogger>().ImplementedBy<InventoryLogger>(),
+                     Component.For<SnmpInventoryWizardEndAction>().LifestyleTransient());
+            var action = Get<SnmpInventoryWizardEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new SnmpInventoryWizardData(new List<SnmpRangeViewModel> { new SnmpRangeViewModel { RangeFrom = "127.0.0.1", RangeTo = "127.0.0.1", Community = "public" } }, new List<ExcludedIpViewModel>(), null));
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            using (new LoopbackSnmpAgent(new Dictionary<string, byte[]>
+            {
+                { "1.3.6.1.2.1.1.5.0", LoopbackSnmpAgent.Text("sw01.lab.local") },
+                { "1.3.6.1.2.1.1.2.0", LoopbackSnmpAgent.Text("1.3.6.1.4.1.9.1.516") },
+                { "1.3.6.1.2.1.1.6.0", LoopbackSnmpAgent.Text("Serverraum") }
+            }))
+            {
+                await action.RunAction();
+            }
+
+            Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.Parts.Single().SuccessState);
+            var saved = (await Get<IAssetManagementSnmpService>().GetAllAssetManagementSnmpDetailByCustomer(4)).Data.Single();
+            Assert.Equal(new[] { "sw01", "1.3.6.1.4.1.9.1.516", "Serverraum", "127.0.0.1" }, new[] { saved.DeviceName, saved.DeviceOID, saved.Location, saved.IPAddress });
         }
 
         [Fact]

@@ -9,7 +9,8 @@ namespace DocuBoard.Tests.Inventory
 {
     /// <summary>
     /// A printer's SNMP agent on 127.0.0.1:161 for the tests: answers each Get with the value of
-    /// its table (already BER-encoded, tag and content) for the requested OID.
+    /// its table (already BER-encoded, tag and content) for the requested OID, and each GetNext or
+    /// GetBulk with endOfMibView.
     /// </summary>
     internal sealed class LoopbackSnmpAgent : IDisposable
     {
@@ -55,7 +56,7 @@ namespace DocuBoard.Tests.Inventory
             offset = 0;
             Read(message, ref offset, out byte[] version);
             Read(message, ref offset, out byte[] community);
-            byte[] pdu = Read(message, ref offset, out _);
+            byte[] pdu = Read(message, ref offset, out byte[] pduTlv);
             offset = 0;
             Read(pdu, ref offset, out byte[] requestId);
             Read(pdu, ref offset, out _);
@@ -66,7 +67,8 @@ namespace DocuBoard.Tests.Inventory
             offset = 0;
             byte[] oid = Read(binding, ref offset, out byte[] oidTlv);
 
-            byte[] value = _values.TryGetValue(OidText(oid), out byte[] known) ? known : new byte[] { 0x80, 0x00 };
+            // A walk (GetNext, GetBulk) ends at once: the table is read by Get only.
+            byte[] value = pduTlv[0] != 0xA0 ? new byte[] { 0x82, 0x00 } : _values.TryGetValue(OidText(oid), out byte[] known) ? known : new byte[] { 0x80, 0x00 };
             byte[] answer = Tlv(0xA2, requestId.Concat(new byte[] { 0x02, 0x01, 0x00, 0x02, 0x01, 0x00 })
                 .Concat(Tlv(0x30, Tlv(0x30, oidTlv.Concat(value).ToArray()))).ToArray());
             return Tlv(0x30, version.Concat(community).Concat(answer).ToArray());
