@@ -139,6 +139,15 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
+        public async Task Job63_HelpdeskTicketIsClosed()
+        {
+            var closed = await Get<IBradefenTicketService>().CloseHelpdesk(42);
+
+            Assert.True(closed.IsSuccess, closed.Message);
+            Assert.Equal(new[] { "CloseHelpdesk" }, Calls);
+        }
+
+        [Fact]
         public async Task Job64_CometClientsAreRead()
         {
             var clients = await Get<ICometBackupService>().GetCometClients(new CometClientsFilter { MspCustomerI3D = 4 });
