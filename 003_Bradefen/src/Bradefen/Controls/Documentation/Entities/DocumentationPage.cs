@@ -25,17 +25,9 @@ namespace Bradefen.Controls.Documentation.Entities
         {
         }
 
-        public DocumentationPage(DocumentationPageDTO dto)
+        public DocumentationPage(DocumentationPageDTO dto) : base(dto)
         {
-            I3D = dto.I3D;
-            Name = dto.Name;
             _contentRtf = dto.ContentRtf;
-            ParentI3D = dto.ParentI3D;
-            ParentType = dto.ParentType;
-            RootI3D = dto.RootI3D;
-            SortOrder = dto.SortOrder;
-            IsDeleted = dto.IsDeleted;
-            IsTemplate = dto.IsTemplate;
             _category = dto.Category;
             _nameAsHeader = dto.NameAsHeader;
             _hideHeader = dto.HideHeader;
