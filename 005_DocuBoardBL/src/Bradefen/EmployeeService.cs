@@ -27,7 +27,8 @@ public class EmployeeService : IEmployeeService
 
     public async Task<Result<int?>> SaveEmployee(global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO employee)
     {
-        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.SaveEmployee(new global::Bradefen.Data.WebServices.EmployeeArea.EmployeeDTO() { Ticket = TicketManager.Ticket }));
+        employee.Ticket = TicketManager.Ticket;
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.SaveEmployee(employee));
 
         return response.ToSingleResult();
     }

@@ -71,14 +71,16 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job50_EmployeeAppUserAndClientDataAreSaved()
         {
-            var employee = await Get<IEmployeeService>().SaveEmployee(new EmployeeDTO { EMail = "a@b.de" });
+            var employees = Get<IEmployeeService>();
+            var employee = await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" });
             var user = await Get<IAppUserService>().SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna" });
             var client = await Get<IMandatoryService>().SaveMandatoryExtended(new MandatoryExtendedDTO());
 
             Assert.True(employee.IsSuccess, employee.Message);
+            Assert.Contains((await employees.GetAllActivesEmployees()).Data, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
             Assert.Equal("anna", user.Data.Name);
             Assert.True(client.IsSuccess, client.Message);
-            Assert.Equal(3, Calls.Length);
+            Assert.Equal(4, Calls.Length);
         }
 
         [Fact]
