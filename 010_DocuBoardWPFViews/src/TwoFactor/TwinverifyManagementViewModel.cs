@@ -492,7 +492,7 @@ namespace DocuBoard.WPF.Views.TwoFactor
 
                 TwinverifyUserSaveRequest request = new TwinverifyUserSaveRequest()
                 {
-                    UniqueId = $"{new Guid()}",
+                    UniqueId = $"{Guid.NewGuid()}",
                     AccountName = viewModel.AccoutName,
                     FirstName = viewModel.FirstName,
                     LastName = viewModel.LastName,
