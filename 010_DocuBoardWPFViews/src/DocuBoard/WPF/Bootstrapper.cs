@@ -240,7 +240,7 @@ namespace DocuBoard.WPF
             else
             {
                 // Only the first argument that contains the marker is handed to the parser.
-                object remoteCall = new ProtocolHelper().GetParameter(arguments.FirstOrDefault(x => x.Contains(beltetra.iid.CCC().ToLower())));
+                object remoteCall = new ProtocolHelper().GetParameter(arguments.FirstOrDefault(x => x.ToLower().Contains(beltetra.iid.CCC().ToLower())));
                 if (remoteCall is SupRemoInformationDTO supRemoInformationDto)
                 {
                     string supremoPath = new SupRemoRemoteControlHelper().GetSupremoPath();
