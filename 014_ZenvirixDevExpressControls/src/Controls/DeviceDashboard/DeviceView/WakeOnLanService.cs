@@ -30,7 +30,7 @@ namespace Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView
         {
             // WOL packet contains a 6-byte header and 16 duplications of the MAC address,
             // creating a payload of 102 bytes.
-            UdpClient client = new UdpClient(); //class intended for connectionless protocol
+            UdpClient client = new UdpClient { EnableBroadcast = true }; //class intended for connectionless protocol
             var bytes = new byte[102];
 
             // Bytes 0 to 5 form the 0xFF header.
