@@ -893,6 +893,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers
         
         public override Task LoadData()
         {
+            // The device's tickets hang under one category node, which loads them when the device is expanded.
+            var ticketCategory = IoC.Get<Tickets.MonDeviceTicketCategoryTreeItemViewModel>();
+            ticketCategory.Initialize(Device);
+            Children.Add(ticketCategory);
             return Task.CompletedTask;
         }
 

@@ -115,6 +115,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets
             category.DynamicDisplayText = category.CategoryText + LocalizedStrings.NavigationTreeViewModel_GetCustomerTreeItemViewModel_ + category.Children.Count;
 
             Children.Add(category);
+            // The closed-tickets folder starts empty; a ticket closed in its view moves into it.
+            Children.Add(IoC.Get<MonDeviceSubCategoryTreeItemViewModel>().Initialize(LocalizedStrings.MonDeviceTicketCategoryTreeItemViewModel_LoadData_AbgeschlosseneTickets));
 
             IsLoaded = true;
         }
