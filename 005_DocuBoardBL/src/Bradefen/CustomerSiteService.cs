@@ -9,6 +9,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Azure.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMapping;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.RestRequests.NetworkMap;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
@@ -100,7 +101,26 @@ namespace DocuBoard.BL.Bradefen
         /// <returns>The Result.</returns>
         public async Task<Common.Helper.Result> RemoveCustomerSiteFromDevice(List<int> deviceI3Ds)
         {
-            return null;
+            // Each device is saved again with its site cleared, one after the other; the first
+            // failure ends the run and is returned.
+            var serverService = new AssetManagementServerService();
+            foreach (var deviceI3D in deviceI3Ds)
+            {
+                var device = await serverService.GetAssetManagementDeviceById(deviceI3D);
+                if (device.IsError)
+                {
+                    return device;
+                }
+
+                device.Data.CustomerSiteI3D = null;
+                var saved = await serverService.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = device.Data });
+                if (saved.IsError)
+                {
+                    return saved;
+                }
+            }
+
+            return Common.Helper.Result.AsSuccess();
         }
 
         /// <summary>

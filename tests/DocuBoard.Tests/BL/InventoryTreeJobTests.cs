@@ -24,6 +24,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.ServerRack;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.RestRequests.DeviceManagement;
 using TaldaLia.Bradefen.WebServices.RestRequests.DriverDepot;
 using Xunit;
@@ -91,6 +92,20 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(moved.IsSuccess, moved.Message);
             Assert.Equal(new[] { "MoveDevicesToDifferentCustomer" }, Calls);
+        }
+
+        [Fact]
+        public async Task DeviceAssignedToNoSiteIsSavedWithoutItsSite()
+        {
+            var devices = Get<IAssetManagementServerService>();
+            var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4, CustomerSiteI3D = 7 } })).Data;
+
+            var removed = await Get<ICustomerSiteService>().RemoveCustomerSiteFromDevice(new List<int> { device.I3D });
+
+            Assert.True(removed.IsSuccess, removed.Message);
+            var saved = (await devices.GetAssetManagementDeviceById(device.I3D)).Data;
+            Assert.Null(saved.CustomerSiteI3D);
+            Assert.Equal(4, saved.CustomerI3D);
         }
 
         [Fact]
