@@ -434,7 +434,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
         {
 	        // Guards against re-entry while SetFilter assigns several filter properties in a row;
 	        // without it each setter would save the half-built filter and start a refresh. The
-	        // field starts true, so nothing is saved or refreshed until SetFilter has run once.
+	        // field starts true, so nothing is saved or refreshed until SetFilterConditions has
+	        // applied the stored or the default filter.
 	        if (_filterOptionsBeeingSet)
 		        return;
 
@@ -483,8 +484,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
             }
 
             // Runs before the early return, so _allSetFilter.AppliedFilter mirrors the stored
-            // statuses in both branches; on the default path it may stay null until
-            // FilterBySelectedFilter or CreateViewAndLoadChecksByCustomers replaces it.
+            // statuses; on the default path the defaults below replace it.
             _allSetFilter.AppliedFilter = _appliedFilter?.Cast<MonCheckResult?>().ToList();
             _selectedDeviceClasses = _deviceClasses?.Cast<object>().ToList();
 
@@ -504,13 +504,15 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
             _hideOfflineWorkstations = false;
 
             // ShowNotRun is turned on above, but the saved default holds only the three statuses
-            // that the filter model can express.
-            _storageService.SaveLocalInformation(new AppliedFilterModel()
+            // that the filter model can express. The default is applied as a stored filter is.
+            _allSetFilter = new AppliedFilterModel()
             {
 	            AppliedFilter = new List<MonCheckResult?>{MonCheckResult.Success, MonCheckResult.Warning, MonCheckResult.Error},
 	            DeviceClasses = SelectedDeviceClasses.Cast<string>().ToList(),
 	            HideOfflineWorkstations = false,
-            });
+            };
+            _storageService.SaveLocalInformation(_allSetFilter);
+            _filterOptionsBeeingSet = false;
 		}
 
 		#endregion
