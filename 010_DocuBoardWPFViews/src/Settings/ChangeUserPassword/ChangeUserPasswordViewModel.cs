@@ -60,9 +60,9 @@ namespace DocuBoard.WPF.Views.Settings.ChangeUserPassword
                 return Result.AsSuccess();
             }
 
-            // OldPassword holds the stored value in encrypted form, so it is decrypted before
-            // comparing with what the user typed.
-            if (StringCipher.Decrypt(OldPassword) != OldPasswordConfirm)
+            // OldPassword holds the stored value as typed (the connection settings and the lock
+            // screen keep it so), so it is compared with what the user typed as it is.
+            if (OldPassword != OldPasswordConfirm)
             {
                 return Result.AsError(LocalizedStrings.ChangeUserPasswordViewModel_AcceptChanges_DasAltePasswortIstFalsch);
             }
