@@ -38,7 +38,7 @@ namespace DocuBoard.BL.Bradefen
             LicenseGuids.BrimevanDirectNowRealtimeConnection, LicenseGuids.BrimevanEnterprise,
             LicenseGuids.BrimevanThirdPartyImport, LicenseGuids.BrimevanPayPerUse, LicenseGuids.BrimevanRMMBackup,
             LicenseGuids.RiverTeamviewer, LicenseGuids.AuthlogicsRiverIntegration, LicenseGuids.Bitdefender,
-            LicenseGuids.TenantManager
+            LicenseGuids.TenantManager, LicenseGuids.INotify
         };
 
         public LicenceService()

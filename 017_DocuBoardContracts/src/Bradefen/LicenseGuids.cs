@@ -1,24 +1,25 @@
 using System;
+using Bradefen.Interfaces.Administration.Logins;
 
 namespace DocuBoard.Contracts.Bradefen
 {
     /// <summary>
     /// The licence server's ids of the licences the client checks (ILicenceService.CheckLicence).
     /// The product's own ids are not in the repository; these stand for them, so a licence server
-    /// grants a licence only under these ids.
+    /// grants a licence only under these ids. The modules' ids are ApplicationKind's.
     /// </summary>
     public static class LicenseGuids
     {
-        public static readonly Guid BrimevanPro = new Guid("d1a43b76-b38f-4f57-8733-5a30ec58f2ad");
-        public static readonly Guid BrimevanMonitoring = new Guid("b82a0a56-2ffb-481e-85ff-c07585c01d8e");
-        public static readonly Guid BrimevanRFlow = new Guid("74a19d9f-3156-465d-9900-62706789135b");
-        public static readonly Guid BrimevanSupRemo = new Guid("e279a068-d78c-48c1-bcb8-b881743ac078");
+        public static readonly Guid BrimevanPro = ApplicationKind.BrimevanPro.LicenseGuid;
+        public static readonly Guid BrimevanMonitoring = ApplicationKind.BrimevanMonitoring.LicenseGuid;
+        public static readonly Guid BrimevanRFlow = ApplicationKind.BrimevanRFlow.LicenseGuid;
+        public static readonly Guid BrimevanSupRemo = ApplicationKind.BrimevanSupRemo.LicenseGuid;
         public static readonly Guid BrimevanN13Module = new Guid("96ebec24-7f53-40e8-9a25-8c6f515bd3e4");
         public static readonly Guid SmallBrimeVanInventoryForDalrotia = new Guid("4c20a35d-9037-4b6c-8827-d8e394041868");
-        public static readonly Guid BrimevanBradefenUpdater = new Guid("0a1719c7-6cf6-4c6c-8383-280bce1124f5");
-        public static readonly Guid BrimevanInventory = new Guid("def243de-88ad-4630-b979-39cff7f5d0d9");
-        public static readonly Guid BrimevanCompliance = new Guid("a62f90ae-4958-4b9d-9757-f2470ff29413");
-        public static readonly Guid BrimevanDirectNowRealtimeConnection = new Guid("d12a5e1f-d9c0-4387-9281-a11ba0c615c1");
+        public static readonly Guid BrimevanBradefenUpdater = ApplicationKind.BrimevanBradefenUpdater.LicenseGuid;
+        public static readonly Guid BrimevanInventory = ApplicationKind.BrimevanInventory.LicenseGuid;
+        public static readonly Guid BrimevanCompliance = ApplicationKind.BrimevanCompliance.LicenseGuid;
+        public static readonly Guid BrimevanDirectNowRealtimeConnection = ApplicationKind.BrimevanDirectNowRealtimeConnection.LicenseGuid;
         public static readonly Guid BrimevanEnterprise = new Guid("6dffa639-3a10-44dd-a432-faf450a0363a");
         public static readonly Guid BrimevanThirdPartyImport = new Guid("179a5393-ad99-4cb0-bb52-5e1a008d54f9");
         public static readonly Guid BrimevanPayPerUse = new Guid("8664c9a2-8119-40a3-b895-455dc59c33df");
@@ -26,6 +27,7 @@ namespace DocuBoard.Contracts.Bradefen
         public static readonly Guid RiverTeamviewer = new Guid("a6792067-dce6-4fb4-94a7-705302dedb38");
         public static readonly Guid AuthlogicsRiverIntegration = new Guid("1a90ad1f-8756-4ab6-90e5-985e64b69403");
         public static readonly Guid Bitdefender = new Guid("7aec3ed5-911d-490e-93ee-e77c5b618cf2");
+        public static readonly Guid INotify = ApplicationKind.INotify.LicenseGuid;
         public static readonly Guid TenantManager = new Guid("9371c1f8-0b32-41ca-82eb-59b615fc7f26");
     }
 }
