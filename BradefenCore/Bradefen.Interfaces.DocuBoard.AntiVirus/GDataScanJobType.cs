@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
-	public class GDataScanJobType {
-		public static GDataScanJobType DirectScan { get; set; }
+	public enum GDataScanJobType {
+		DirectScan
 	}
 }

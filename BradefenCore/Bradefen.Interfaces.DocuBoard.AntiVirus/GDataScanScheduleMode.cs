@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.DocuBoard.AntiVirus {
-	public class GDataScanScheduleMode {
-		public static GDataScanScheduleMode FixedWeekdays { get; set; }
+	public enum GDataScanScheduleMode {
+		FixedWeekdays
 	}
 }

@@ -1,9 +1,10 @@
 namespace Bradefen.Interfaces.DocuBoard.SNMP {
-	public class MonSNMPOidTypeKind {
-		public static MonSNMPOidTypeKind FUNCTION { get; set; }
-
-		public static MonSNMPOidTypeKind Function { get; set; }
-
-		public static MonSNMPOidTypeKind Mathematical { get; set; }
+	/// <summary>
+	/// Distinct values, FUNCTION and Function too: the entry dialog keys its type list by value.
+	/// </summary>
+	public enum MonSNMPOidTypeKind {
+		FUNCTION,
+		Function,
+		Mathematical
 	}
 }

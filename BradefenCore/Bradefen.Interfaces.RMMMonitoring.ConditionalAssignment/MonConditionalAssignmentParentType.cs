@@ -1,29 +1,22 @@
 namespace Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment {
-	public class MonConditionalAssignmentParentType {
-		public static MonConditionalAssignmentParentType Antivirus { get; set; }
-
-		public static MonConditionalAssignmentParentType BDPolicyConfiguration { get; set; }
-
-		public static MonConditionalAssignmentParentType Check_Bundle { get; set; }
-
-		public static MonConditionalAssignmentParentType DeployableJob { get; set; }
-
-		public static MonConditionalAssignmentParentType FalconAgentRollout { get; set; }
-
-		public static MonConditionalAssignmentParentType Job_Definition { get; set; }
-
-		public static MonConditionalAssignmentParentType MonJob { get; set; }
-
-		public static MonConditionalAssignmentParentType MonitoringCheckBundle { get; set; }
-
-		public static MonConditionalAssignmentParentType MonitoringJob { get; set; }
-
-		public static MonConditionalAssignmentParentType RMMUpdateAgentGroup { get; set; }
-
-		public static MonConditionalAssignmentParentType Shortcut { get; set; }
-
-		public static MonConditionalAssignmentParentType SoftwareDeploymentJob { get; set; }
-
-		public static MonConditionalAssignmentParentType WindowsUpdate { get; set; }
+	/// <summary>
+	/// The kind of object a conditional assignment belongs to. Where the screens name one kind twice
+	/// (a check bundle, a monitoring job, a deployment job: saved under one name, read under the
+	/// other), the names share one value.
+	/// </summary>
+	public enum MonConditionalAssignmentParentType {
+		MonitoringCheckBundle,
+		MonitoringJob,
+		SoftwareDeploymentJob,
+		RMMUpdateAgentGroup,
+		Antivirus,
+		BDPolicyConfiguration,
+		FalconAgentRollout,
+		Shortcut,
+		WindowsUpdate,
+		Check_Bundle = MonitoringCheckBundle,
+		MonJob = MonitoringJob,
+		Job_Definition = MonitoringJob,
+		DeployableJob = SoftwareDeploymentJob
 	}
 }

@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.RMMMonitoring.Notification {
-	public class WoasiVersion {
-		public static WoasiVersion V1 { get; set; }
+	public enum WoasiVersion {
+		V1
 	}
 }

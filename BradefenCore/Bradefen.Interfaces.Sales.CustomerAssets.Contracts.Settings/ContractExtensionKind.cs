@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.Sales.CustomerAssets.Contracts.Settings {
-	public class ContractExtensionKind {
-		public static ContractExtensionKind None { get; set; }
+	public enum ContractExtensionKind {
+		None
 	}
 }
