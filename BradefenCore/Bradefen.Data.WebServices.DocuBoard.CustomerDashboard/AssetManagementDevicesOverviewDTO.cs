@@ -5,11 +5,11 @@ namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 
 		public string DeviceClass { get; set; }
 
-		public static object DeviceTitle { get; set; }
+		public string DeviceTitle { get; set; }
 
-		public static object DiskStorageAmountAvailableInGb { get; set; }
+		public double? DiskStorageAmountAvailableInGb { get; set; }
 
-		public static object DiskStorageAmountInGb { get; set; }
+		public double? DiskStorageAmountInGb { get; set; }
 
 		public int I3D { get; set; }
 
@@ -17,21 +17,21 @@ namespace Bradefen.Data.WebServices.DocuBoard.CustomerDashboard {
 
 		public bool? IsSystemCralwerInstalled { get; set; }
 
-		public static object LastUserOfDevice { get; set; }
+		public string LastUserOfDevice { get; set; }
 
-		public static object LicenseOfSystem { get; set; }
+		public string LicenseOfSystem { get; set; }
 
-		public static object LicenseTypeOfSystem { get; set; }
+		public string LicenseTypeOfSystem { get; set; }
 
 		public string OS { get; set; }
 
-		public static object OsVersionName { get; set; }
+		public string OsVersionName { get; set; }
 
-		public static object OsVersionType { get; set; }
+		public string OsVersionType { get; set; }
 
-		public static object RamInGb { get; set; }
+		public double? RamInGb { get; set; }
 
-		public static object ShortDescription { get; set; }
+		public string ShortDescription { get; set; }
 
 		public string ShortName { get; set; }
 	}

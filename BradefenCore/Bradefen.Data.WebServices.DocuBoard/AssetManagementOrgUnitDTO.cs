@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.DocuBoard {
 
 		public int I3D { get; set; }
 
-		public static object Id { get; set; }
+		public string Id { get; set; }
 
 		public string Name { get; set; }
 	}

@@ -6,13 +6,13 @@ namespace Bradefen.Data.WebServices.Monitoring.Partners {
 
 		public string Company { get; set; }
 
-		public static object ContactEMail { get; set; }
+		public string ContactEMail { get; set; }
 
 		public string ContactFirstName { get; set; }
 
 		public string ContactLastName { get; set; }
 
-		public static object ContactPhone { get; set; }
+		public string ContactPhone { get; set; }
 
 		public string Contract { get; set; }
 
@@ -30,7 +30,7 @@ namespace Bradefen.Data.WebServices.Monitoring.Partners {
 
 		public string Phone { get; set; }
 
-		public static object Residence { get; set; }
+		public string Residence { get; set; }
 
 		public string Street { get; set; }
 

@@ -12,9 +12,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int? CustomerSiteI3D { get; set; }
 
-		public static object CustomerSiteName { get; set; }
+		public string CustomerSiteName { get; set; }
 
-		public static object Description { get; set; }
+		public string Description { get; set; }
 
 		public string Distinguishedname { get; set; }
 
@@ -26,29 +26,29 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Iscriticalsystemobject { get; set; }
 
-		public static object LDAPIntegratedSecurity { get; set; }
+		public bool? LDAPIntegratedSecurity { get; set; }
 
-		public static object LDAPSearchTerm { get; set; }
+		public string LDAPSearchTerm { get; set; }
 
-		public static object LDAPSearchTermAccounts { get; set; }
+		public string LDAPSearchTermAccounts { get; set; }
 
-		public static object LDAPSearchTermBuildInGroup { get; set; }
+		public string LDAPSearchTermBuildInGroup { get; set; }
 
-		public static object LDAPSearchTermComputer { get; set; }
+		public string LDAPSearchTermComputer { get; set; }
 
-		public static object LDAPSearchTermContactForUsers { get; set; }
+		public string LDAPSearchTermContactForUsers { get; set; }
 
-		public static object LDAPSearchTermGroup { get; set; }
+		public string LDAPSearchTermGroup { get; set; }
 
-		public static object LDAPSearchTermGroupOnlyComputer { get; set; }
+		public string LDAPSearchTermGroupOnlyComputer { get; set; }
 
-		public static object LDAPSearchTermGroupOnlyUsers { get; set; }
+		public string LDAPSearchTermGroupOnlyUsers { get; set; }
 
-		public static object LDAPSearchTermMailOnlyUser { get; set; }
+		public string LDAPSearchTermMailOnlyUser { get; set; }
 
-		public static object LDAPSearchTermUser { get; set; }
+		public string LDAPSearchTermUser { get; set; }
 
-		public static object LDAPSearchTimeOutSec { get; set; }
+		public int? LDAPSearchTimeOutSec { get; set; }
 
 		public string Lockoutduration { get; set; }
 
@@ -62,7 +62,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Minpwdlength { get; set; }
 
-		public static object ModifiedOn { get; set; }
+		public DateTime? ModifiedOn { get; set; }
 
 		public string Modifiedcount { get; set; }
 
@@ -84,7 +84,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Pwdproperties { get; set; }
 
-		public static object ScanLDAPServer { get; set; }
+		public bool? ScanLDAPServer { get; set; }
 
 		public string Showinadvancedviewonly { get; set; }
 

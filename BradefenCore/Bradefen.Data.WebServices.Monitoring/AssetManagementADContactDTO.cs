@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADContactDTO {
 		public string Cn { get; set; }
 
-		public static object Country { get; set; }
+		public string Country { get; set; }
 
 		public int CustomerI3D { get; set; }
 
@@ -37,7 +37,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Samaccountname { get; set; }
 
-		public static object StreetNr { get; set; }
+		public string StreetNr { get; set; }
 
 		public string Usnchanged { get; set; }
 
@@ -47,6 +47,6 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public DateTime? Whencreated { get; set; }
 
-		public static object Zip { get; set; }
+		public string Zip { get; set; }
 	}
 }

@@ -2,11 +2,11 @@ using System;
 
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementADUserDTO {
-		public static object AccountExpiration { get; set; }
+		public DateTime? AccountExpiration { get; set; }
 
 		public DateTime? Accountexpires { get; set; }
 
-		public static object Active { get; set; }
+		public bool? Active { get; set; }
 
 		public string Address { get; set; }
 
@@ -26,17 +26,17 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Description { get; set; }
 
-		public static object DisplayName { get; set; }
+		public string DisplayName { get; set; }
 
 		public string Displayname { get; set; }
 
-		public static object DistinguishedName { get; set; }
+		public string DistinguishedName { get; set; }
 
 		public string Distinguishedname { get; set; }
 
-		public static object Domain { get; set; }
+		public string Domain { get; set; }
 
-		public static object Email { get; set; }
+		public string Email { get; set; }
 
 		public string EmailID { get; set; }
 
@@ -50,11 +50,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public bool? IsAdministrator { get; set; }
 
-		public static object LastChanceUserPassword { get; set; }
+		public DateTime? LastChanceUserPassword { get; set; }
 
 		public DateTime? Lastlogontimestamp { get; set; }
 
-		public static object MemberOf { get; set; }
+		public string MemberOf { get; set; }
 
 		public string Memberof { get; set; }
 
@@ -66,33 +66,33 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Objectsid { get; set; }
 
-		public static object OfficePhone { get; set; }
+		public string OfficePhone { get; set; }
 
 		public int? OrganizationalUnitI3D { get; set; }
 
-		public static object Pager { get; set; }
+		public string Pager { get; set; }
 
 		public string PhoneNumber { get; set; }
 
-		public static object PhysicalDeliveryOfficeName { get; set; }
+		public string PhysicalDeliveryOfficeName { get; set; }
 
 		public string PrivatePhoneNumber { get; set; }
 
 		public DateTime? Pwdlastset { get; set; }
 
-		public static object SAMAccountName { get; set; }
+		public string SAMAccountName { get; set; }
 
 		public string Samaccountname { get; set; }
 
-		public static object Surname { get; set; }
+		public string Surname { get; set; }
 
-		public static object TargetDepartment { get; set; }
+		public string TargetDepartment { get; set; }
 
 		public string Title { get; set; }
 
 		public global::Bradefen.Data.Entities.Monitoring.Nable.Assets.UserAccountControl UserAccountControl { get; set; }
 
-		public static object UserIsAdministrator { get; set; }
+		public bool? UserIsAdministrator { get; set; }
 
 		public string Usnchanged { get; set; }
 

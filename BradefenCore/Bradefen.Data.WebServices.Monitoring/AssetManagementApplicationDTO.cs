@@ -4,15 +4,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementApplicationDTO {
 		public int DeviceI3D { get; set; }
 
-		public static object DeviceName { get; set; }
+		public string DeviceName { get; set; }
 
 		public string DisplayName { get; set; }
 
 		public int I3D { get; set; }
 
-		public static object InstallDate { get; set; }
+		public DateTime? InstallDate { get; set; }
 
-		public static object InstallLocation { get; set; }
+		public string InstallLocation { get; set; }
 
 		public DateTime InstallationDate { get; set; }
 
@@ -24,9 +24,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string Publisher { get; set; }
 
-		public static object ReleaseType { get; set; }
+		public string ReleaseType { get; set; }
 
-		public static object SystemComponent { get; set; }
+		public int? SystemComponent { get; set; }
 
 		public string UninstallString { get; set; }
 

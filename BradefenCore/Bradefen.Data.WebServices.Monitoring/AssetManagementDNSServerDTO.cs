@@ -13,9 +13,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string IPAddress { get; set; }
 
-		public static object LastInventory { get; set; }
+		public global::System.DateTime? LastInventory { get; set; }
 
-		public static object RemoteIP { get; set; }
+		public string RemoteIP { get; set; }
 
 		public string ServerName { get; set; }
 	}

@@ -4,23 +4,23 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int BootMethod { get; set; }
 
-		public static object DnsTimeOut { get; set; }
+		public int? DnsTimeOut { get; set; }
 
 		public bool? EnableIPv6 { get; set; }
 
 		public bool? LocalNetPriority { get; set; }
 
-		public static object MaximumTtl { get; set; }
+		public int? MaximumTtl { get; set; }
 
-		public static object NegativeResponseTtl { get; set; }
+		public int? NegativeResponseTtl { get; set; }
 
-		public static object RecursionAllowed { get; set; }
+		public bool? RecursionAllowed { get; set; }
 
-		public static object RecursionTimeOut { get; set; }
+		public int? RecursionTimeOut { get; set; }
 
 		public bool? RoundRobin { get; set; }
 
-		public static object ServerForwarders { get; set; }
+		public string ServerForwarders { get; set; }
 
 		public bool? StrictFileParsing { get; set; }
 

@@ -12,17 +12,17 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DriverState { get; set; }
 
-		public static object DriverStatus { get; set; }
+		public string DriverStatus { get; set; }
 
 		public DateTime? InstallDate { get; set; }
 
-		public static object Name { get; set; }
+		public string Name { get; set; }
 
 		public string StartMode { get; set; }
 
 		public string StartName { get; set; }
 
-		public static object StartType { get; set; }
+		public string StartType { get; set; }
 
 		public string Status { get; set; }
 	}

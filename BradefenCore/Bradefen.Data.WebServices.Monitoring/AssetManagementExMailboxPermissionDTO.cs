@@ -1,9 +1,9 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementExMailboxPermissionDTO {
-		public static object AccessRights { get; set; }
+		public string AccessRights { get; set; }
 
 		public object ExMailboxI3D { get; set; }
 
-		public static object Name { get; set; }
+		public string Name { get; set; }
 	}
 }

@@ -8,14 +8,14 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int I3D { get; set; }
 
-		public static object Identifier { get; set; }
+		public string Identifier { get; set; }
 
-		public static object LastInventory { get; set; }
+		public global::System.DateTime? LastInventory { get; set; }
 
 		public string Name { get; set; }
 
-		public static object ServerCustomerI3D { get; set; }
+		public int? ServerCustomerI3D { get; set; }
 
-		public static object Type { get; set; }
+		public string Type { get; set; }
 	}
 }

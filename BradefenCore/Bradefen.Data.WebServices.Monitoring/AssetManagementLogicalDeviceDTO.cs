@@ -10,15 +10,15 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public global::Bradefen.Interfaces.LogicalDevice.LogicalDeviceDriveType? DriveType { get; set; }
 
-		public static object EncryptionText { get; set; }
+		public string EncryptionText { get; set; }
 
 		public string FileSystem { get; set; }
 
-		public static object Filesystem { get; set; }
+		public string Filesystem { get; set; }
 
 		public string FreeCapacity { get; set; }
 
-		public static object Id { get; set; }
+		public int? Id { get; set; }
 
 		public bool IsEncrypted { get; set; }
 

@@ -6,21 +6,21 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceID { get; set; }
 
-		public static object DiscName { get; set; }
+		public string DiscName { get; set; }
 
-		public static object DiscSerialNumber { get; set; }
+		public string DiscSerialNumber { get; set; }
 
-		public static object DriveLetter { get; set; }
+		public string DriveLetter { get; set; }
 
 		public string DriveName { get; set; }
 
 		public string FileSystem { get; set; }
 
-		public static object FreeGB { get; set; }
+		public double? FreeGB { get; set; }
 
 		public string FreeSpace { get; set; }
 
-		public static object GB { get; set; }
+		public double? GB { get; set; }
 
 		public DateTime? InstallDate { get; set; }
 

@@ -10,7 +10,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string QuantitativeNewState { get; set; }
 
-		public static object ShortInfo { get; set; }
+		public string ShortInfo { get; set; }
 
 		public object TaskIdent { get; set; }
 	}

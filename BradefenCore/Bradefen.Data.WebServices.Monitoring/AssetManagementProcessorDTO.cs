@@ -14,7 +14,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string DeviceID { get; set; }
 
-		public static object Manufacturer { get; set; }
+		public string Manufacturer { get; set; }
 
 		public string MaxClockSpeed { get; set; }
 

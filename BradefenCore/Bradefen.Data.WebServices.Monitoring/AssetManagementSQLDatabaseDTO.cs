@@ -4,11 +4,11 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public long I3D { get; set; }
 
-		public static object LastBackupFullReplica { get; set; }
+		public global::System.DateTime? LastBackupFullReplica { get; set; }
 
-		public static object LastInventory { get; set; }
+		public global::System.DateTime? LastInventory { get; set; }
 
-		public static object LastSize { get; set; }
+		public double? LastSize { get; set; }
 
 		public long SQLInstanceI3D { get; set; }
 	}

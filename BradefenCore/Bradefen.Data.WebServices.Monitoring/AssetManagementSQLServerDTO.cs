@@ -4,7 +4,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int? CustomerSiteI3D { get; set; }
 
-		public static object Description { get; set; }
+		public string Description { get; set; }
 
 		public string DeviceName { get; set; }
 
@@ -12,9 +12,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public int I3D { get; set; }
 
-		public static object I3DKu { get; set; }
+		public int? I3DKu { get; set; }
 
-		public static object LastInventory { get; set; }
+		public global::System.DateTime? LastInventory { get; set; }
 
 		public object LastSync { get; set; }
 

@@ -1,6 +1,6 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementServiceDTO {
-		public static object Account { get; set; }
+		public string Account { get; set; }
 
 		public string Caption { get; set; }
 
@@ -14,9 +14,9 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public long I3D { get; set; }
 
-		public static object Name { get; set; }
+		public string Name { get; set; }
 
-		public static object ProcessID { get; set; }
+		public int? ProcessID { get; set; }
 
 		public int? ProcessId { get; set; }
 
@@ -24,7 +24,7 @@ namespace Bradefen.Data.WebServices.Monitoring {
 
 		public string StartMode { get; set; }
 
-		public static object StartType { get; set; }
+		public string StartType { get; set; }
 
 		public bool? Started { get; set; }
 

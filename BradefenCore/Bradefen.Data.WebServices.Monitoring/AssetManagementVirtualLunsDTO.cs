@@ -1,12 +1,12 @@
 namespace Bradefen.Data.WebServices.Monitoring {
 	public class AssetManagementVirtualLunsDTO {
-		public static object BSN { get; set; }
+		public string BSN { get; set; }
 
-		public static object LT { get; set; }
+		public string LT { get; set; }
 
-		public static object LUN { get; set; }
+		public string LUN { get; set; }
 
-		public static object MDL { get; set; }
+		public string MDL { get; set; }
 
 		public string SerialNumber { get; set; }
 
