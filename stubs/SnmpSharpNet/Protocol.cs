@@ -382,8 +382,10 @@ namespace SnmpSharpNet
                     if (response.Pdu.ErrorStatus != 0)
                         return null;
                     var result = new Dictionary<Oid, AsnType>();
+                    // A v2c agent answers an OID it does not hold with noSuchObject/noSuchInstance:
+                    // that OID has no value, so it is given as Null.
                     foreach (var vb in response.Pdu.VbList)
-                        result[vb.Oid] = vb.Value;
+                        result[vb.Oid] = version == SnmpVersion.Ver2 && (vb.Value.Type == SnmpConstants.SMI_NOSUCHOBJECT || vb.Value.Type == SnmpConstants.SMI_NOSUCHINSTANCE) ? new Null() : vb.Value;
                     return result;
                 }
             }
