@@ -1,7 +1,8 @@
 // Stand-in for the GravityZone control center API that 002 BitdefenderWrapper.Client talks to:
 // JSON-RPC 2.0 posted to <url>/v1.0/jsonrpc/<area>, signed in with HTTP basic auth whose user
 // name is the API key. It keeps the companies, accounts and network inventory it was given (by
-// the client's create calls or by AddInventoryItem) in memory and answers from those only.
+// the client's create calls or by AddInventoryItem) and the installation packages it was given
+// (by AddPackage) in memory and answers from those only.
 // Numbers used on the wire: company type 0 partner / 1 customer; inventory item type 1 company,
 // 2 group, 3 computer, 4 virtual machine.
 using System;
@@ -29,6 +30,7 @@ namespace BitdefenderServer
         private readonly List<JObject> _inventory = new List<JObject>();
         private readonly Dictionary<string, JObject> _companies = new Dictionary<string, JObject>();
         private readonly List<JObject> _accounts = new List<JObject>();
+        private readonly List<JObject> _packages = new List<JObject>();
 
         /// <param name="port">Port on 127.0.0.1 to listen on.</param>
         /// <param name="apiKey">The one API key that is let in.</param>
@@ -71,6 +73,24 @@ namespace BitdefenderServer
                 stored["companyId"] = companyId;
                 _inventory.Add(stored);
                 return id;
+            });
+        }
+
+        /// <summary>
+        /// Keeps an installation package of companyId; package holds its name and type (1 endpoint
+        /// security, 2 tools) as the API lists them. Returns its id.
+        /// </summary>
+        public string AddPackage(string companyId, JObject package)
+        {
+            return Locked(() =>
+            {
+                if (!_companies.ContainsKey(companyId))
+                    throw new ArgumentException("No company has the id " + companyId, nameof(companyId));
+                var stored = (JObject)package.DeepClone();
+                stored["id"] = (string)package["id"] ?? NewId();
+                stored["companyId"] = companyId;
+                _packages.Add(stored);
+                return (string)stored["id"];
             });
         }
 
@@ -172,6 +192,9 @@ namespace BitdefenderServer
                     return NetworkInventoryItems(parameters);
                 case "licensing/getLicenseInfo":
                     return LicenseInfo(FindCompany(parameters, "companyId"));
+                case "packages/getPackagesList":
+                    var packagesOf = (string)FindCompany(parameters, "companyId")["id"];
+                    return Page(_packages.Where(p => (string)p["companyId"] == packagesOf), parameters);
                 case "accounts/createAccount":
                     return CreateAccount(parameters);
                 case "accounts/getAccountsList":
@@ -281,7 +304,7 @@ namespace BitdefenderServer
         /// <summary>
         /// Children of parentId (the key's own company when none is given), or all items below it
         /// with filters.depth.allItemsRecursively; filters.type keeps only the kinds set to true.
-        /// Companies are listed as items of type 1 with their details.
+        /// Companies are listed as items of type 1 with their details and licence.
         /// </summary>
         private JToken NetworkInventoryItems(JObject parameters)
         {
@@ -324,8 +347,10 @@ namespace BitdefenderServer
             return Page(found.Where(item => wanted.Count == 0 || wanted.Contains((int?)item["type"] ?? 0)), parameters);
         }
 
-        private static JObject CompanyItem(JObject company)
+        private JObject CompanyItem(JObject company)
         {
+            var details = CompanyDetails(company);
+            details["licenseInfo"] = LicenseInfo(company);
             return new JObject
             {
                 ["id"] = company["id"],
@@ -333,7 +358,7 @@ namespace BitdefenderServer
                 ["parentId"] = company["parentCompanyId"],
                 ["companyId"] = company["id"],
                 ["type"] = CompanyItemType,
-                ["details"] = CompanyDetails(company)
+                ["details"] = details
             };
         }
 

@@ -1,7 +1,8 @@
 // Console host of the GravityZone API stand-in (see BitdefenderStandIn).
 // Usage: BitdefenderServer.exe [--port 10002] --key <api key> [--partner <name>] [--inventory <file.json>]
 // The inventory file holds {"items": [{"parentId": "...", "name": "...", "type": 3, "details": {...}}, ...]};
-// items under the partner give "parentId": "partner".
+// items under the partner give "parentId": "partner". Installation packages go beside them:
+// "packages": [{"companyId": "partner", "name": "...", "type": 1}, ...].
 using System;
 using System.Configuration;
 using System.IO;
@@ -36,10 +37,16 @@ namespace BitdefenderServer
             {
                 if (inventory != null)
                 {
-                    foreach (JObject item in JObject.Parse(File.ReadAllText(inventory))["items"] ?? new JArray())
+                    var given = JObject.Parse(File.ReadAllText(inventory));
+                    foreach (JObject item in given["items"] ?? new JArray())
                     {
                         var parentId = (string)item["parentId"];
                         server.AddInventoryItem(parentId == "partner" ? server.PartnerCompanyId : parentId, item);
+                    }
+                    foreach (JObject package in given["packages"] ?? new JArray())
+                    {
+                        var companyId = (string)package["companyId"];
+                        server.AddPackage(companyId == "partner" ? server.PartnerCompanyId : companyId, package);
                     }
                 }
                 server.Start();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Bitdefender.Net.Contracts.Enums;
+using Bitdefender.Net.Contracts.Models.Companies;
 using Bitdefender.Net.Contracts.Params.Companies;
 using Bitdefender.Net.Contracts.Params.Network;
 using BitdefenderServer;
@@ -63,6 +64,26 @@ namespace DocuBoard.Tests.OutsideClients
             Assert.True(first.Details.IsT1);
             Assert.Equal("pc-01.example.local", first.Details.AsT1.Fqdn);
             Assert.True(first.Details.AsT1.IsManaged);
+        }
+
+        [Fact]
+        public async Task ListsACompanyWithItsLicenceAndItsInstallationPackages()
+        {
+            var client = await SignIn();
+            var companyId = (await client.CreateCompany(new CreateCompanyParams
+            {
+                Type = BitdefenderCompanyType.Customer,
+                Name = "Customer 4712",
+                LicenseSubscription = new LicenseSubscription { Type = LicenseSubscriptionType.Trial, LicenseKey = "KEY-4712" }
+            })).Result;
+            _server.AddPackage(companyId, new JObject { ["name"] = "Endpoint 4712", ["type"] = 1 });
+
+            var companies = await client.GetNetworkInventoryItems(new GetNetworkInventoryItemsParams { Filters = new NetworkInventoryFilters { Type = new TypeFilters { Companies = true } } });
+            var packages = await client.GetPackagesList(companyId);
+
+            var licence = companies.Result.Items.Single().Details.AsT0.LicenseInfo;
+            Assert.Equal(new object[] { SubscriptionType.Trial, "KEY-4712" }, new object[] { licence.SubscriptionType, licence.LicenseKey });
+            Assert.Equal(new[] { "Endpoint 4712" }, packages.Result.Items.Select(package => package.Name));
         }
 
         [Fact]
