@@ -1,12 +1,16 @@
 // Stand-in for the Comet backup server that 004 CometBackupApi's CometService talks to: form
 // posts to /api/v1/{admin|user}/{operation} signed with Username and a password or session key
 // (see CometService for the protocol). It keeps the administrators it was started with and the
-// user accounts, profiles and backup jobs it was given (by the client's calls, by AddUser/AddJob
-// or from a data file) in memory and answers from those only. Operations it does not serve answer
-// 404 with a message saying so.
+// user accounts, profiles, backup jobs and connected devices it was given (by the client's calls,
+// by AddUser/AddJob/AddDevice or from a data file), and the branding, policies, storage template,
+// vaults, install tokens and TOTP secrets clients set, in memory and answers from those only.
+// Instructions to a connected device are accepted, as no device runs here; browsing a device's
+// drives, files or snapshots and operations it does not serve answer 404 with a message saying so.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Security.Cryptography;
@@ -25,6 +29,19 @@ namespace CometServer
         private readonly Dictionary<string, string> _admins;
         private readonly Dictionary<string, Account> _users = new Dictionary<string, Account>(StringComparer.Ordinal);
         private readonly Dictionary<string, Session> _sessions = new Dictionary<string, Session>(StringComparer.Ordinal);
+        private readonly Dictionary<string, JObject> _liveConnections = new Dictionary<string, JObject>(StringComparer.Ordinal);
+        private readonly Dictionary<string, TotpSecret> _totpSecrets = new Dictionary<string, TotpSecret>(StringComparer.Ordinal);
+        private readonly Dictionary<string, JObject> _policies = new Dictionary<string, JObject>(StringComparer.Ordinal);
+        private readonly Dictionary<string, JObject> _storageTemplate = new Dictionary<string, JObject>(StringComparer.Ordinal);
+        private readonly Dictionary<string, byte[]> _resources = new Dictionary<string, byte[]>(StringComparer.Ordinal);
+        private JObject _branding = new JObject();
+
+        private static readonly HashSet<string> DeviceInstructions = new HashSet<string>
+        {
+            "dispatcher/uninstall-software", "dispatcher/update-software", "dispatcher/apply-profile", "dispatcher/test-connection",
+            "dispatcher/run-backup", "dispatcher/run-backup-custom", "dispatcher/run-restore", "dispatcher/run-restore-custom",
+            "dispatcher/apply-retention-rules", "dispatcher/reindex-storage-vault"
+        };
 
         /// <param name="port">Port on 127.0.0.1 to listen on.</param>
         /// <param name="admins">User name and password of each administrator.</param>
@@ -60,6 +77,31 @@ namespace CometServer
                 account.Jobs.Add(stored);
                 return id;
             });
+        }
+
+        /// <summary>
+        /// Registers a device in the user's profile and connects it, as the backup client on that
+        /// device would; device holds its fields ("FriendlyName", ...). Returns the id of its live
+        /// connection.
+        /// </summary>
+        public string AddDevice(string username, string deviceId, JObject device)
+        {
+            return Locked(() =>
+            {
+                if (!_users.TryGetValue(username, out var account))
+                    throw new ArgumentException("No user account " + username, nameof(username));
+                Section(account.Profile, "Devices")[deviceId] = device.DeepClone();
+                var connectionId = Guid.NewGuid().ToString();
+                _liveConnections[connectionId] = new JObject { ["Username"] = username, ["DeviceID"] = deviceId };
+                return connectionId;
+            });
+        }
+
+        private static JObject Section(JObject profile, string name)
+        {
+            if (!(profile[name] is JObject section))
+                profile[name] = section = new JObject();
+            return section;
         }
 
         private bool CreateUser(string username, string password)
@@ -109,7 +151,14 @@ namespace CometServer
                 return;
             }
 
-            var result = scope == "admin" ? AdminOperation(operation, form) : UserOperation(operation, username, form);
+            if (operation == "branding/generate-client")
+            {
+                GenerateClient(context.Response);
+                return;
+            }
+
+            var result = AnyScopeOperation(scope, username, operation, form)
+                         ?? (scope == "admin" ? AdminOperation(operation, form) : UserOperation(operation, username, form));
             Write(context.Response, result.Status, result.Body);
         }
 
@@ -121,6 +170,11 @@ namespace CometServer
             if (form["AuthType"] != "Password" || !known)
             {
                 Answer(response, 403, "Invalid username or password.");
+                return;
+            }
+            if (_totpSecrets.TryGetValue(scope + "/" + username, out var totp) && totp.Confirmed && !totp.Accepts(form["TOTP"]))
+            {
+                Answer(response, 403, "A valid TOTP code is required.");
                 return;
             }
             Write(response, 200, Message(200, "OK", ("SessionKey", NewSession(username, scope))));
@@ -149,11 +203,98 @@ namespace CometServer
             }
         }
 
+        /// <summary>
+        /// The operations both scopes call; null for the others. A user sees and instructs its
+        /// own devices only.
+        /// </summary>
+        private (int Status, JToken Body)? AnyScopeOperation(string scope, string username, string operation, NameValueCollection form)
+        {
+            var key = scope + "/" + username;
+            if (operation == "dispatcher/list-active")
+                return (200, new JObject(_liveConnections.Where(c => scope == "admin" || (string)c.Value["Username"] == username)
+                    .Select(c => new JProperty(c.Key, c.Value.DeepClone()))));
+            if (DeviceInstructions.Contains(operation))
+            {
+                var targetId = form["TargetID"];
+                if (targetId == null || !_liveConnections.TryGetValue(targetId, out var connection) || scope == "user" && (string)connection["Username"] != username)
+                    return (400, Message(400, $"The device {targetId} is not connected."));
+                if (operation == "dispatcher/uninstall-software")
+                    _liveConnections.Remove(targetId);
+                return (200, Message(200, "OK"));
+            }
+            if (operation == "account/totp/regenerate" || operation == "account/totp/validate")
+            {
+                var profileHash = scope == "user" ? Hash(_users[username].Profile) : null;
+                if (form["ProfileHash"] != null && form["ProfileHash"] != profileHash)
+                    return (409, Message(409, "The profile was changed since it was read; read it again."));
+                if (operation == "account/totp/regenerate")
+                {
+                    var secret = new TotpSecret();
+                    _totpSecrets[key] = secret;
+                    return (200, Message(200, "OK", ("URL", $"otpauth://totp/{Uri.EscapeDataString(username)}?issuer=Comet&secret={secret.Text}"), ("ProfileHash", profileHash)));
+                }
+                if (!_totpSecrets.TryGetValue(key, out var totp))
+                    return (400, Message(400, "No TOTP secret was generated for this account."));
+                if (!totp.Accepts(form["TOTP"]))
+                    return (400, Message(400, "The TOTP code is not valid."));
+                totp.Confirmed = true;
+                return (200, Message(200, "OK"));
+            }
+            return null;
+        }
+
         private (int Status, JToken Body) AdminOperation(string operation, NameValueCollection form)
         {
             var targetUser = form["TargetUser"];
             switch (operation)
             {
+                case "branding/set":
+                    _branding = ParseObject(form["Branding"]) ?? new JObject();
+                    return (200, Message(200, "OK"));
+                case "branding/get":
+                    return (200, new JObject { ["Branding"] = _branding.DeepClone() });
+                case "branding/upload-resource":
+                    var resource = Convert.FromBase64String(form["Data"] ?? string.Empty);
+                    var resourceHash = Hash(resource);
+                    _resources[resourceHash] = resource;
+                    return (200, Message(200, "OK", ("ResourceHash", resourceHash)));
+                case "policies/list":
+                    return (200, new JObject(_policies.Select(p => new JProperty(p.Key, p.Value["Description"]))));
+                case "policies/list-full":
+                    return (200, new JObject(_policies.Select(p => new JProperty(p.Key, p.Value.DeepClone()))));
+                case "policies/set":
+                    var policy = ParseObject(form["Policy"]);
+                    if (string.IsNullOrEmpty(form["PolicyID"]) || policy == null)
+                        return (400, Message(400, "PolicyID and a Policy object are required."));
+                    _policies[form["PolicyID"]] = policy;
+                    return (200, Message(200, "OK"));
+                case "constellation/status":
+                    return (200, Message(200, "OK", ("TargetNames", new JArray(_storageTemplate.Values.Select(option => option["Description"])))));
+                case "constellation/last-report":
+                    return (200, new JObject(_users.Select(user => new JProperty(user.Key, new JObject
+                    {
+                        ["Devices"] = Section(user.Value.Profile, "Devices").Count,
+                        ["Destinations"] = Section(user.Value.Profile, "Destinations").Count,
+                        ["Jobs"] = user.Value.Jobs.Count
+                    }))));
+                case "storage-template/set":
+                    JArray options;
+                    try
+                    {
+                        options = JArray.Parse(form["StorageOptions"] ?? "[]");
+                    }
+                    catch (JsonException)
+                    {
+                        return (400, Message(400, "StorageOptions is not a JSON list."));
+                    }
+                    _storageTemplate.Clear();
+                    foreach (var option in options.OfType<JObject>())
+                        _storageTemplate[Guid.NewGuid().ToString()] = option;
+                    return (200, Message(200, "OK"));
+                case "storage-template/get":
+                    return (200, new JArray(_storageTemplate.Values.Select(option => option.DeepClone())));
+                case "request-storage-vault-providers":
+                    return (200, StorageProviders());
                 case "account/session-revoke":
                     return Revoke(form);
                 case "list-users":
@@ -172,7 +313,8 @@ namespace CometServer
             }
 
             if (operation != "delete-user" && operation != "reset-user-password" && operation != "account/session-start-as-user"
-                && operation != "get-user-profile-and-hash" && operation != "set-user-profile")
+                && operation != "get-user-profile-and-hash" && operation != "set-user-profile" && operation != "revoke-device"
+                && operation != "create-install-token" && operation != "request-storage-vault")
                 return NotServed(operation);
 
             if (targetUser == null || !_users.TryGetValue(targetUser, out var account))
@@ -185,6 +327,21 @@ namespace CometServer
                     foreach (var key in _sessions.Where(s => s.Value.Scope == "user" && s.Value.Username == targetUser).Select(s => s.Key).ToList())
                         _sessions.Remove(key);
                     return (200, Message(200, "OK"));
+                case "revoke-device":
+                    var targetDevice = form["TargetDevice"];
+                    if (targetDevice == null || !Section(account.Profile, "Devices").Remove(targetDevice))
+                        return (400, Message(400, $"The user {targetUser} has no device {targetDevice}."));
+                    foreach (var key in _liveConnections.Where(c => (string)c.Value["Username"] == targetUser && (string)c.Value["DeviceID"] == targetDevice).Select(c => c.Key).ToList())
+                        _liveConnections.Remove(key);
+                    return (200, Message(200, "OK"));
+                case "create-install-token":
+                    if (account.Password != form["TargetPassword"])
+                        return (403, Message(403, "Invalid username or password."));
+                    var token = new JObject { ["Token"] = Guid.NewGuid().ToString("N"), ["ExpireTime"] = DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds() };
+                    account.InstallTokens.Add(token);
+                    return (200, Message(200, "OK", ("InstallToken", token.DeepClone())));
+                case "request-storage-vault":
+                    return AddVault(account, form["StorageProvider"]);
                 case "reset-user-password":
                     account.Password = form["NewPassword"] ?? string.Empty;
                     return (200, Message(200, "OK"));
@@ -211,6 +368,10 @@ namespace CometServer
                     return Job(operation, account.Jobs, form["JobID"]);
                 case "get-user-profile-and-hash":
                     return (200, Message(200, "OK", ("Profile", account.Profile.DeepClone()), ("ProfileHash", Hash(account.Profile))));
+                case "request-storage-vault-providers":
+                    return (200, StorageProviders());
+                case "get-storage-vault":
+                    return AddVault(account, form["StorageProvider"]);
                 case "set-user-profile-hash":
                     if (form["ProfileHash"] != Hash(account.Profile))
                         return (409, Message(409, "The profile was changed since it was read; read it again."));
@@ -225,6 +386,58 @@ namespace CometServer
             if (form["SessionKey"] != null)
                 _sessions.Remove(form["SessionKey"]);
             return (200, Message(200, "OK"));
+        }
+
+        private JObject StorageProviders()
+        {
+            return new JObject(_storageTemplate.Select(option => new JProperty(option.Key, option.Value["Description"])));
+        }
+
+        /// <summary>
+        /// Sets up a storage vault of the template's provider in the account's profile.
+        /// </summary>
+        private (int Status, JToken Body) AddVault(Account account, string providerId)
+        {
+            if (providerId == null || !_storageTemplate.TryGetValue(providerId, out var option))
+                return (400, Message(400, $"The storage provider {providerId} does not exist."));
+            var destinationId = Guid.NewGuid().ToString();
+            var destination = (JObject)option.DeepClone();
+            destination["StorageProvider"] = providerId;
+            Section(account.Profile, "Destinations")[destinationId] = destination;
+            return (200, Message(200, "OK", ("DestinationID", destinationId)));
+        }
+
+        /// <summary>
+        /// The client download: a zip with the branding it is built with, as no client is built here.
+        /// </summary>
+        private void GenerateClient(HttpListenerResponse response)
+        {
+            byte[] zip;
+            using (var buffer = new MemoryStream())
+            {
+                using (var archive = new ZipArchive(buffer, ZipArchiveMode.Create))
+                using (var writer = new StreamWriter(archive.CreateEntry("branding.json").Open()))
+                    writer.Write(_branding.ToString());
+                zip = buffer.ToArray();
+            }
+            response.StatusCode = 200;
+            response.ContentType = "application/zip";
+            response.AddHeader("Content-Disposition", "attachment; filename=\"BackupClient.zip\"");
+            response.ContentLength64 = zip.Length;
+            response.OutputStream.Write(zip, 0, zip.Length);
+            response.Close();
+        }
+
+        private static JObject ParseObject(string json)
+        {
+            try
+            {
+                return JObject.Parse(json ?? string.Empty);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
 
         private static (int Status, JToken Body) SetProfile(Account account, string username, string profileData)
@@ -265,10 +478,12 @@ namespace CometServer
             return (404, Message(404, $"The operation {operation} is not served by this stand-in."));
         }
 
-        private static string Hash(JObject profile)
+        private static string Hash(JObject profile) => Hash(Encoding.UTF8.GetBytes(profile.ToString(Formatting.None)));
+
+        private static string Hash(byte[] data)
         {
             using (var sha = SHA256.Create())
-                return BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(profile.ToString(Formatting.None)))).Replace("-", string.Empty);
+                return BitConverter.ToString(sha.ComputeHash(data)).Replace("-", string.Empty);
         }
 
         private static JObject Message(int status, string message, params (string Name, JToken Value)[] extra)
@@ -289,6 +504,54 @@ namespace CometServer
             public string Password;
             public JObject Profile;
             public readonly List<JObject> Jobs = new List<JObject>();
+            public readonly List<JObject> InstallTokens = new List<JObject>();
+        }
+
+        /// <summary>
+        /// A TOTP secret (RFC 6238: HMAC-SHA1, 30-second steps, 6 digits); once a code was validated,
+        /// signing in asks for one.
+        /// </summary>
+        private class TotpSecret
+        {
+            private const string Base32 = "ABCDEFGHIJKLMNOPQRSTUVWXYZ234567";
+            private readonly byte[] _key = new byte[20];
+
+            public TotpSecret()
+            {
+                using (var random = RandomNumberGenerator.Create())
+                    random.GetBytes(_key);
+                var text = new StringBuilder();
+                for (var bit = 0; bit < _key.Length * 8; bit += 5)
+                    text.Append(Base32[((_key[bit / 8] << 8 | (bit / 8 + 1 < _key.Length ? _key[bit / 8 + 1] : 0)) >> (11 - bit % 8)) & 31]);
+                Text = text.ToString();
+            }
+
+            public string Text { get; }
+
+            public bool Confirmed { get; set; }
+
+            /// <summary>
+            /// The code of this, the last or the next time step.
+            /// </summary>
+            public bool Accepts(string code)
+            {
+                var step = DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 30;
+                return Enumerable.Range(-1, 3).Any(offset => Code(step + offset) == code);
+            }
+
+            private string Code(long step)
+            {
+                var counter = BitConverter.GetBytes(step);
+                if (BitConverter.IsLittleEndian)
+                    Array.Reverse(counter);
+                using (var hmac = new HMACSHA1(_key))
+                {
+                    var hash = hmac.ComputeHash(counter);
+                    var offset = hash[hash.Length - 1] & 0x0F;
+                    var value = (hash[offset] & 0x7F) << 24 | hash[offset + 1] << 16 | hash[offset + 2] << 8 | hash[offset + 3];
+                    return (value % 1000000).ToString("D6");
+                }
+            }
         }
 
         private class Session

@@ -1,6 +1,7 @@
 // Console host of the Comet backup server stand-in (see CometStandIn).
 // Usage: CometServer.exe [--port 10003] --admin name:password [--data file.json]
-// The data file holds {"users": [{"Username": "...", "Password": "...", "Jobs": [{...}, ...]}, ...]}.
+// The data file holds {"users": [{"Username": "...", "Password": "...", "Jobs": [{...}, ...],
+// "Devices": {"<device id>": {"FriendlyName": "..."}, ...}}, ...]}; the devices are connected.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -45,6 +46,8 @@ namespace CometServer
                         server.AddUser(username, (string)user["Password"]);
                         foreach (JObject job in user["Jobs"] ?? new JArray())
                             server.AddJob(username, job);
+                        foreach (var device in (user["Devices"] as JObject ?? new JObject()).Properties())
+                            server.AddDevice(username, device.Name, (JObject)device.Value);
                     }
                 }
                 server.Start();

@@ -59,6 +59,37 @@ namespace DocuBoard.Tests.OutsideClients
         }
 
         [Fact]
+        public async Task ActivatingBackupSetsUpAVaultOfTheTemplateForTheUser()
+        {
+            var cometService = new CometService();
+            await cometService.CreateCometConnection(Url, "admin", "adm1n", SessionType.Admin);
+
+            await cometService.SetStorageTemplateVaultOptions(new List<RemoteStorageOption> { new RemoteStorageOption { Type = "wasabi", Description = "bucket-4711" } });
+            var providers = await cometService.GetTheAvailableOptionsForRequestingStorageVault();
+            var vault = await cometService.RequestStorageVault("customer-4711", providers.Data.Single().Key);
+            var profile = await cometService.AdminGetUserAccountProfile("customer-4711");
+
+            Assert.True(vault.IsSuccess, vault.Message);
+            Assert.Equal("bucket-4711", profile.Data.Profile.Destinations[vault.Data.DestinationID].Description);
+        }
+
+        [Fact]
+        public async Task ARevokedDeviceLeavesTheActiveDevices()
+        {
+            var connection = _server.AddDevice("customer-4711", "device-a", new JObject { ["FriendlyName"] = "PC-4711" });
+            var cometService = new CometService();
+            await cometService.CreateCometConnection(Url, "admin", "adm1n", SessionType.Admin);
+
+            var before = await cometService.ListConnectedDevices();
+            var revoked = await cometService.RevokeDevice("customer-4711", "device-a");
+            var after = await cometService.ListConnectedDevices();
+
+            Assert.Equal("device-a", before.Data[connection].DeviceID);
+            Assert.True(revoked.IsSuccess, revoked.Message);
+            Assert.Empty(after.Data);
+        }
+
+        [Fact]
         public async Task AWrongPasswordFailsTheLogin()
         {
             var cometService = new CometService();
