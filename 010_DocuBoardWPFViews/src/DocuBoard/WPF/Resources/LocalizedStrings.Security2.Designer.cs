@@ -321,13 +321,13 @@ namespace DocuBoard.WPF.Resources {
         public const string LoadEvents_Heute = "Heute";
 
         /// <summary>
-        ///   Zeitraum der Ereignisanalyse; konstant, weil die Auswahl per switch verglichen wird.
+        ///   Zeitraum der Ereignisanalyse: der Text, den die Ereignis-Shell anbietet (EventlogDashboardViewModel_Initialize_Letzte30Tage); konstant, weil die Auswahl per switch verglichen wird.
         /// </summary>
-        public const string LoadEvents_Monat = "Monat";
+        public const string LoadEvents_Monat = "Letzte 30 Tage";
 
         /// <summary>
-        ///   Zeitraum der Ereignisanalyse; konstant, weil die Auswahl per switch verglichen wird.
+        ///   Zeitraum der Ereignisanalyse: der Text, den die Ereignis-Shell anbietet (EventlogDashboardViewModel_Initialize_Letzte7Tage); konstant, weil die Auswahl per switch verglichen wird.
         /// </summary>
-        public const string LoadEvents_Woche = "Woche";
+        public const string LoadEvents_Woche = "Letzte 7 Tage";
     }
 }
