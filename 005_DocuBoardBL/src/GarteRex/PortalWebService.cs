@@ -20,7 +20,10 @@ namespace DocuBoard.BL.GarteRex
 
         private PortalWebserviceAuthentification _portalWebserviceAuthentification;
 
-        private const String _portalWebserviceURL = "https://licenses.example/PortalLicenseService";
+        /// <summary>
+        /// The portal's address; the setting PortalWebserviceURL points it elsewhere (at the stand-in).
+        /// </summary>
+        private static String _portalWebserviceURL => System.Configuration.ConfigurationManager.AppSettings["PortalWebserviceURL"] ?? "https://licenses.example/PortalLicenseService";
 
         private String applicationId => LicensingManager.GetPortalWebserviceApplicationId();
 
