@@ -27,6 +27,8 @@ namespace DocuBoard.Tests.Inventory
 
         public static byte[] Counter32(uint value) => Tlv(0x41, Enumerable.Reverse(BitConverter.GetBytes(value)).SkipWhile(b => b == 0).DefaultIfEmpty((byte)0).ToArray());
 
+        public static byte[] Integer(byte value) => Tlv(0x02, new[] { value });
+
         public static byte[] Text(string value) => Tlv(0x04, System.Text.Encoding.ASCII.GetBytes(value));
 
         private void Serve()
