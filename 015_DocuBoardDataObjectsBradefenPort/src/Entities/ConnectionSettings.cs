@@ -9,9 +9,10 @@ namespace DocuBoard.DataObjects.Entities
         public string WebserviceUrl { get; set; }
 
         /// <summary>
-        /// The base address of the real-time (remote connection) service.
+        /// The base address of the real-time (remote connection) service: the web service's address
+        /// with "/RealTime", as the device tree builds it.
         /// </summary>
-        public string RealTimeBaseUrl { get; set; }
+        public string RealTimeBaseUrl => WebserviceUrl?.Trim() + "/RealTime";
 
         public string Username { get; set; }
 

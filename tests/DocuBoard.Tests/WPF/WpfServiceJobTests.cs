@@ -1,14 +1,20 @@
 using System;
 using System.Collections.Generic;
+using System.IO.Packaging;
+using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
+using DocuBoard.Common.Extensions;
+using DocuBoard.DAL.Common;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
 using Xunit;
+using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Implementation;
 
 namespace DocuBoard.Tests.WPF
 {
@@ -22,16 +28,22 @@ namespace DocuBoard.Tests.WPF
         }
 
         [Fact]
-        public async Task Job40_ReportGroupsAreReadThroughTheClientFactory()
+        public async Task OpeningReportManagementShowsTheSavedGroupsAsATree()
         {
+            var invoices = new ReportGroupDTO { I3D = 41, Name = "Rechnungen" };
+            var reminders = new ReportGroupDTO { I3D = 42, Name = "Mahnungen", ParentGroup = invoices };
             await ClientFactory.Instance.WebService.CallMethodAsync("SaveReportGroups",
-                new object[] { new List<ReportGroupDTO> { new ReportGroupDTO { Name = "Rechnungen" } } }, typeof(Response<ReportGroupDTO>));
+                new object[] { new List<ReportGroupDTO> { invoices, reminders } }, typeof(Response<ReportGroupDTO>));
 
-            var groups = await new ReportManagementConnector().GetReportGroupDTOComplete();
+            // As WPF does at the program's start: the pack scheme of the tree's icons is known.
+            _ = PackUriHelper.UriSchemePack;
+            var tree = new ReportHierarchyViewModel(null, new ReportManagementConnector(), null);
+            await tree.LoadGroupsAsync();
 
-            Assert.True(groups.IsSuccess, groups.Message);
-            Assert.Contains(groups.Data, g => g.Name == "Rechnungen");
-            Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO" }, Calls);
+            var root = Assert.Single(tree.RootGroups);
+            Assert.Equal("Rechnungen", root.Name);
+            Assert.Equal(new[] { "Mahnungen" }, root.ReportGroup.Groups.Select(g => g.Name));
+            Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO", "LoadAllReportsToGroups" }, Calls);
         }
 
         [Fact]
@@ -44,6 +56,8 @@ namespace DocuBoard.Tests.WPF
 
             Assert.True(found.IsSuccess, found.Message);
             Assert.True(opened.IsSuccess, opened.Message);
+            var realTime = DirectNowRealTimeManager.GetWebSocketUri(ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance.RealTimeBaseUrl, TicketManager.Ticket);
+            Assert.Equal(Fixture.Url.Replace("http:", "ws:") + "/RealTime?ticket=" + TicketManager.Ticket, realTime.ToString());
             Assert.Equal(new[] { "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
         }
     }

@@ -1,5 +1,7 @@
 using Caliburn.Micro;
 using DocuBoard.WPF.Resources;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Zenvirix.MVVM.Util.Interfaces;
@@ -28,6 +30,20 @@ namespace DocuBoard.WPF.Implementations.ReportEngine
             
             // Created once per screen instance, with its content visible from the start.
             MainReportWindowViewModel = new MainReportWindowViewModel(reportManagementConnector, reportManagementConnectorDialogs, true, Visibility.Visible);
+        }
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Loads the report group tree the first time the screen is shown.
+        /// </summary>
+        protected override async Task OnInitializeAsync(CancellationToken cancellationToken)
+        {
+            IsLoading = true;
+            await MainReportWindowViewModel.ReportHierarchyViewModel.LoadGroupsAsync();
+            IsLoading = false;
         }
 
         #endregion

@@ -17,6 +17,10 @@ namespace Bradefen.Controls.Reports.ReportManagement.Interfaces
     /// </summary>
     public interface IReportManagementConnector
     {
+        Task<Result<IList<ReportGroupDTO>>> GetReportGroupDTOComplete();
+
+        Task<Result<IList<ReportToGroupSmallDTO>>> ReportsToGroupsSmallComplete();
+
         Task<IList<AppRightPreviewDTO>> CurrentUserAppRights();
 
         Task<EmployeePreviewDTO> GetCurrenUser();

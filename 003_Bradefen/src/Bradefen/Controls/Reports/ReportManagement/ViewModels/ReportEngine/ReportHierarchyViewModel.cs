@@ -51,6 +51,33 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         }
 
         /// <summary>
+        /// Reads the report groups and the reports in them; the groups without a parent become the
+        /// roots, whose subgroups and reports are filled in as GroupViewModel fills those of its children.
+        /// </summary>
+        public async Task LoadGroupsAsync()
+        {
+            var groups = await _connector.GetReportGroupDTOComplete();
+            var reportsToGroups = await _connector.ReportsToGroupsSmallComplete();
+            Result failed = groups.IsError ? groups : reportsToGroups.IsError ? reportsToGroups : null;
+            if (failed != null)
+            {
+                _connectorDialogs.ShowMessageBox(LocalizedStrings.SupportLevelManagementViewModel_RemoveSupportLevelAsync_Fehler, failed.Message);
+                return;
+            }
+
+            var groupsBase = groups.Data.ToList();
+            var reportsToGroup = reportsToGroups.Data.ToList();
+            RootGroups.Clear();
+            foreach (var root in groupsBase.Where(f => f.ParentGroup == null))
+            {
+                root.Groups = groupsBase.Where(f => f.ParentGroup?.I3D == root.I3D).ToList();
+                root.Reports = reportsToGroup.Where(f => f.ReportGroupI3D == root.I3D)
+                    .Select(r => new ReportDataDTO { I3D = r.ReportDataI3D, Name = r.ReportName, State = r.State, ReportGroupToReportDataI3D = r.I3D }).ToList();
+                RootGroups.Add(new GroupViewModel(root, null, groupsBase, reportsToGroup, _connector, _connectorDialogs));
+            }
+        }
+
+        /// <summary>
         /// Links the report into the target group as well: the same report then stands in both groups.
         /// </summary>
         public async void LinkReport(ReportViewModel report, GroupViewModel target)
