@@ -41,6 +41,12 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
         public ClientManaging ClientManager;
         private int _customerI3D;
 
+        public PleasantMainViewModel(IMessageManager messageManager, IWindowManager windowManager)
+        {
+            _messageManager = messageManager;
+            _windowManager = windowManager;
+        }
+
         /// <summary>
         /// The setter raises MainGroup rather than its own name, so the bound tree re-reads when
         /// the settings are replaced.

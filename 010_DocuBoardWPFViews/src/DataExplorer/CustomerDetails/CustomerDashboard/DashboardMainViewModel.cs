@@ -8,6 +8,7 @@ using DocuBoard.DataObjects.Entities;
 using DocuBoard.WPF.Views.Bitlocker;
 using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Pleasant;
 using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Security;
+using DocuBoard.WPF.Views.PleasantPasswordServerControl.UI;
 using Bradefen.Interfaces.Administration.Connections;
 
 namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
@@ -95,6 +96,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
             if(_pleasantServerConnectionSetting != null && _pleasantServerConnectionSetting.PleasantPasswordIntegrationActivated)
             {
                 var pleasantView = IoC.Get<PleasantPasswordDashboardViewModel>();
+                pleasantView.PleasantMainViewModel = IoC.Get<PleasantMainViewModel>();
                 pleasantView.Initialize(_pleasantServerConnectionSetting, _customerName, _customerI3D);
                 Items.Add(pleasantView);
             }
