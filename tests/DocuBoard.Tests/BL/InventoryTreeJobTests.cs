@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using AutoMapper;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard;
@@ -18,6 +19,8 @@ using DocuBoard.Contracts.Bradefen.RMMAgent;
 using DocuBoard.Contracts.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
+using DocuBoard.WPF.Utilities.AutoMapper;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
@@ -114,11 +117,18 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job16_VlansAreSavedAndComeBack()
         {
-            var saved = await Get<IAssetManagementNetworkService>().SaveOrUpdateVLans(new List<AssetManagementVLanDTO> { new AssetManagementVLanDTO { Name = "Büro" } });
+            // As the bootstrapper: the models' mappings to and from their DTOs.
+            Mapper.Reset();
+            Mapper.Initialize(configuration => configuration.AddProfile<RiverModelConfiguration>());
+            var vLan = new VLanModel(7, null) { Name = "Büro", VlanID = "20", LowerIP = "10.0.20.1", UpperIP = "10.0.20.254", SubnetMask = "255.255.255.0", Description = "2. OG", CustomerAssignmentI3D = 3 };
+
+            var saved = await Get<IAssetManagementNetworkService>().SaveOrUpdateVLans(vLan.ToDto().ObjectToList());
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Büro", saved.Data.Single().Name);
-            Assert.NotEqual(0, saved.Data.Single().I3D);
+            var back = new VLanModel(saved.Data.Single());
+            Assert.NotEqual(0, back.I3D);
+            Assert.Equal((7, "Büro", "20", "10.0.20.1", "10.0.20.254", "255.255.255.0", "2. OG", (int?)3),
+                (back.CustomerI3D, back.Name, back.VlanID, back.LowerIP, back.UpperIP, back.SubnetMask, back.Description, back.CustomerAssignmentI3D));
         }
 
         [Fact]
