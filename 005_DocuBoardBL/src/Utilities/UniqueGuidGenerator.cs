@@ -48,7 +48,8 @@ namespace DocuBoard.BL.Utilities
             }
             catch (Exception ex)
             {
-                return Result<Tuple<bool, DateTime?>>.FromException(ex);
+                // The caller reads the data of a failed look-up too: no young flag, no date.
+                return Result<Tuple<bool, DateTime?>>.AsError(ex.Message, Tuple.Create(false, (DateTime?)null));
             }
         }
 

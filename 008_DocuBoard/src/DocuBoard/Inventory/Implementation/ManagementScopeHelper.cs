@@ -71,21 +71,22 @@ namespace DocuBoard.Inventory.Implementation
 
             bool isLocal = await IsLocal().ConfigureAwait(false);
             string host = isLocal ? "." : Ip;
-            var options = new ConnectionOptions
-            {
-                Impersonation = ImpersonationLevel.Impersonate,
-                Authentication = AuthenticationLevel.PacketPrivacy,
-                EnablePrivileges = true
-            };
-            if (!isLocal && !string.IsNullOrEmpty(Username))
-            {
-                options.Username = string.IsNullOrEmpty(Domain) ? Username : $@"{Domain}\{Username}";
-                options.Password = Password;
-            }
-
-            var scope = new ManagementScope($@"\\{host}\root\{wmiNamespace.TrimStart('\\')}", options);
+            ManagementScope scope;
             try
             {
+                var options = new ConnectionOptions
+                {
+                    Impersonation = ImpersonationLevel.Impersonate,
+                    Authentication = AuthenticationLevel.PacketPrivacy,
+                    EnablePrivileges = true
+                };
+                if (!isLocal && !string.IsNullOrEmpty(Username))
+                {
+                    options.Username = string.IsNullOrEmpty(Domain) ? Username : $@"{Domain}\{Username}";
+                    options.Password = Password;
+                }
+
+                scope = new ManagementScope($@"\\{host}\root\{wmiNamespace.TrimStart('\\')}", options);
                 await Task.Run(() => scope.Connect()).ConfigureAwait(false);
             }
             catch (Exception ex)
