@@ -20,6 +20,7 @@ namespace DocuBoard.BL.VariableWizard
         private readonly List<VariableWizardPage> _knownPages = new();
         private readonly List<Tuple<object, IHaveVariableWizardData>> _sharedData = new();
         private bool _isWorking;
+        private Queue<Tuple<object, IHaveVariableWizardData>> _answers;
 
         public VariableWizard(VariableWizardPage firstVariableWizardPage, string displayName)
         {
@@ -142,13 +143,38 @@ namespace DocuBoard.BL.VariableWizard
             }
         }
 
+        /// <summary>
+        /// A page that answers a push with one of its own while it takes the push in (the backup
+        /// pages answer each other's data with theirs) is not handed back to the others, which
+        /// would answer again without end: once the push has gone round, the answer reaches the
+        /// answering page's own actions, so that they keep that page's data.
+        /// </summary>
         private void PageOnShareDataEvent(object sender, IHaveVariableWizardData wizardData)
         {
             _sharedData.Add(Tuple.Create(sender, wizardData));
-
-            foreach (VariableWizardPage page in _knownPages.ToList())
+            if (_answers != null)
             {
-                Deliver(page, sender, wizardData);
+                _answers.Enqueue(Tuple.Create(sender, wizardData));
+                return;
+            }
+
+            _answers = new Queue<Tuple<object, IHaveVariableWizardData>>();
+            try
+            {
+                foreach (VariableWizardPage page in _knownPages.ToList())
+                {
+                    Deliver(page, sender, wizardData);
+                }
+
+                while (_answers.Count > 0)
+                {
+                    Tuple<object, IHaveVariableWizardData> answer = _answers.Dequeue();
+                    Deliver((VariableWizardPage)answer.Item1, answer.Item1, answer.Item2);
+                }
+            }
+            finally
+            {
+                _answers = null;
             }
 
             NotifyOfPropertyChange(() => CanNextPage);
