@@ -4,10 +4,10 @@ namespace DocuBoard.BL.SNMP.PrinterCount
 {
     public class PrinterCountLogic
     {
-        public string GetDataThroughOid(string printerIpAdress, string oid)
+        public string GetDataThroughOid(string printerIpAdress, string community, string oid)
         {
             //Create an SNMP object
-            SimpleSnmp snmp = new SimpleSnmp(printerIpAdress);
+            SimpleSnmp snmp = new SimpleSnmp(printerIpAdress, community);
 
             // SNMP version 1 is used, and the reply maps each requested OID to its value.
             var result = snmp.Get(SnmpVersion.Ver1, new[] { oid });

@@ -83,7 +83,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.PrinterCount
 
                 foreach (PrinterCounterModelConfiguration config in configs)
                 {
-                    string value = await Task.Run(() => _printerCountLogic.GetDataThroughOid(printer.IPAddress, config.CounterOID), token);
+                    string value = await Task.Run(() => _printerCountLogic.GetDataThroughOid(printer.IPAddress, printer.Community, config.CounterOID), token);
                     if (value == null)
                     {
                         printerResult.AddErrorMessage($"{config.Mode}: {config.CounterOID}");
@@ -92,6 +92,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.PrinterCount
 
                     var saveResult = await _serverService.SaveClickCounter(new DeviceClickCounterUnassignedDTO
                     {
+                        PrinterI3D = printer.PrinterI3D,
+                        CustomerI3D = _userSelectedCustomer.Customer.I3D,
                         CounterType = config.Mode.ToString(),
                         CounterValue = value,
                         ScanDate = DateTime.Now

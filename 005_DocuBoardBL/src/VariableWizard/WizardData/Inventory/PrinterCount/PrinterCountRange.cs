@@ -30,6 +30,12 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount
                 ? _modelConfigs.Where(x => x.ModelI3D == SelectedModel.I3D).ToList()
                 : new List<PrinterCounterModelConfiguration>();
 
+        /// <summary>
+        /// The printer's SNMP detail; 0 for a printer entered by hand.
+        /// </summary>
+        [DataMember]
+        public int PrinterI3D { get; set; }
+
         [DataMember]
         public string DeviceName { get; set; }
 

@@ -184,6 +184,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
             result.Data.ForEach(x => Printers.Add(new PrinterCountRange(ModelConfigs)
             {
                 Community = Entities.Constants.NET.Networks.Printer.COMMUNITY_STRING,
+                PrinterI3D = x.I3D,
                 DeviceName = x.DeviceName,
                 IPAddress = x.IPAddress,
                 SelectedModel = _defaultModel
@@ -209,6 +210,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
 
             var newPrinter = new PrinterCountRange(ModelConfigs)
             {
+                PrinterI3D = SelectedPrinter.PrinterI3D,
                 IPAddress = SelectedPrinter.IPAddress,
                 DeviceName = SelectedPrinter.DeviceName,
                 Community = SelectedPrinter.Community,
