@@ -59,8 +59,11 @@ public class BackupInventoryHelper
         var sqlConnections = CreateSQLConnectionStrings(database);
         var sqlStatement = GetSqlStatement(product);
 
-        return GetBackupJobs(sqlStatement, sqlConnections, domain, username, password, database.Server.InstanceName,
+        var jobs = GetBackupJobs(sqlStatement, sqlConnections, domain, username, password, database.Server.InstanceName,
             token);
+        // The queries answer each product's own status codes.
+        jobs?.ForEach(job => AdjustBackupJobs(product, job));
+        return jobs;
     }
 
     /// <summary>
