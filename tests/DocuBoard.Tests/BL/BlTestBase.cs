@@ -43,6 +43,8 @@ namespace DocuBoard.Tests.BL
 
         protected void Register(params IRegistration[] registrations) => _container.Register(registrations);
 
+        protected void Install(IWindsorInstaller installer) => _container.Install(installer);
+
         /// <summary>
         /// Sets the session's credentials; with a wrong password and an expired ticket every call answers InvalidTicket.
         /// </summary>

@@ -32,6 +32,20 @@ using TaldaLia.Bradefen.WebServices.Entities.ClickCounter;
 using Bradefen.Data.WebServices.Mail;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent;
+using DocuBoard.BL.VariableWizard;
+using DocuBoard.BL.Windsor;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.PrinterCount;
+using DocuBoard.BL.VariableWizard.Actions.WindowsInventory;
+using DocuBoard.BL.VariableWizard.SerializableEndActions;
+using DocuBoard.BL.VariableWizard.WizardData;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.BackupSystem;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount;
+using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
+using DocuBoard.Contracts.Backup;
+using DocuBoard.Contracts.Inventory.DataObjects;
+using Bradefen.Interfaces.DocuBoard;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -45,12 +59,68 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>
+        /// The Windows inventory wizard's end action, as the container builds it, on a host whose WMI cannot be
+        /// read here (no inventory flag, no scan): the host's row ends with the failure instead of staying running.
+        /// </summary>
         [Fact]
-        public async Task Job28_WindowsScanIsSavedForTheCustomer()
+        public async Task WindowsScanOfAHostThatCannotBeReadEndsItsRow()
         {
-            await Get<IAssetManagementServerService>().SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO(), 4, null);
+            // As 005's installers register the end action and the inventory steps that NetworkBrowser runs.
+            Install(new InventoryBaseInstaller());
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<WindowsInventoryWizardEndAction>().LifestyleTransient());
+            var action = Get<WindowsInventoryWizardEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new WindowsInventoryWizardData(new InventorySpeedingUpParameter(), new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0.1" } }));
 
-            Assert.Equal(new[] { "SaveAssetManagementWmiInformation" }, Calls);
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
+            Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// The whole-network wizard's backup pages answer another backup page's data with their own
+        /// (as BackupSystemInventoryViewModel does); the push ends, and each page's end action keeps its own page's data.
+        /// </summary>
+        [Fact]
+        public void BackupPagesAnsweringEachOthersDataLeaveEachEndActionWithItsOwnPage()
+        {
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
+            var products = new[] { SupportedBackupProducts.Veeam, SupportedBackupProducts.Acronis, SupportedBackupProducts.Symantec };
+            var pages = products.Select(product => new AnsweringBackupPage(product)).ToList();
+            var chain = pages[0].StartConfigure;
+            foreach (var page in pages)
+            {
+                chain = (page == pages[0] ? chain : chain.NextPage(page)).ConfigureActions.AddEndAction(Get<BackupSystemInventoryWizardEndAction>()).EndConfigureActions();
+            }
+
+            _ = new DocuBoard.BL.VariableWizard.VariableWizard(chain.EndConfigure(), "Netzwerk-Gesamtscan");
+            pages[1].Push();
+
+            Assert.Equal(products, pages.Select(page => JsonConvert.DeserializeObject<SerializableEndActionBackupSystem>(((VariableWizardEndAction)page.VariableWizardActions.Single()).ToSerializableEndAction().Item2).BackupData.BackupProduct).ToArray());
+        }
+
+        private sealed class AnsweringBackupPage : VariableWizardPage
+        {
+            private readonly SupportedBackupProducts _product;
+
+            public AnsweringBackupPage(SupportedBackupProducts product) : base(null, product.ToString())
+            {
+                _product = product;
+            }
+
+            public void Push() => PushData(new BackupSystemInventoryWizardData(new List<BackupDatabase>(), _product));
+
+            protected override void OnOtherPagePushData(object sender, IHaveVariableWizardData wizardData)
+            {
+                if (wizardData is BackupSystemInventoryWizardData && sender != this)
+                {
+                    Push();
+                }
+            }
         }
 
         /// <summary>
@@ -101,22 +171,49 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("10.0.0.2", saved.Data.IPAddress);
         }
 
+        /// <summary>
+        /// The backup inventory's end action loads its product's query and asks the product's database (none listens
+        /// here): the database's row ends with the database's error and the action finishes.
+        /// </summary>
         [Fact]
-        public async Task Job32_BackupJobIsSaved()
+        public async Task BackupInventoryOfADatabaseThatCannotBeReachedEndsItsRow()
         {
-            var saved = await Get<IAssetManagementBackupJobService>().SaveAssetManagementBackupJobAsync(new AssetManagementBackupJobDTO { ErrorReason = "Band voll" });
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
+            var action = Get<BackupSystemInventoryWizardEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            var database = new BackupDatabase { Server = new AssetManagementSQLDatabaseSearchResultDTO { DeviceName = "127.0.0.1", InstanceName = "127.0.0.1", DatabaseName = "VeeamBackup" }, Port = "1", Username = "sa", Password = "pw" };
+            action.OnOtherPagePushData(null, new BackupSystemInventoryWizardData(new List<BackupDatabase> { database }, SupportedBackupProducts.Veeam));
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().Parts.Single().SuccessState);
+            Assert.Empty(Calls);
         }
 
+        /// <summary>
+        /// The printer counter wizard's end action reads the chosen counter from the printer's agent with the
+        /// printer's community and saves it for the printer and the customer; the printer's tree node reads it back by printer.
+        /// </summary>
         [Fact]
-        public async Task Job33_PrinterCounterIsSaved()
+        public async Task PrinterCounterIsReadAndSavedForThePrinterAndTheCustomer()
         {
-            var saved = await Get<IAssetManagementServerService>().SaveClickCounter(new DeviceClickCounterUnassignedDTO { CounterType = "Color", CounterValue = "1200" });
+            const string totalPagesOid = "1.3.6.1.2.1.43.10.2.1.4.1.1";
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
+                     Component.For<PrinterCountWizardEndAction>().LifestyleTransient());
+            var action = Get<PrinterCountWizardEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            var printer = new PrinterCountRange(null) { PrinterI3D = 12, IPAddress = "127.0.0.1", Community = "druck" };
+            printer.SelectedConfigs.Add(new PrinterCounterModelConfiguration { Mode = PrinterCounterMode.BlackAndWhite, CounterOID = totalPagesOid });
+            action.OnOtherPagePushData(null, new PrinterCountWizardData(new List<PrinterCountRange> { printer }));
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveClickCounter" }, Calls);
+            using (new LoopbackSnmpAgent(new Dictionary<string, byte[]> { { totalPagesOid, LoopbackSnmpAgent.Counter32(48213) } }, "druck"))
+            {
+                await action.RunAction();
+            }
+
+            var saved = (await Get<IAssetManagementServerService>().GetClickCounterByPrinterId(12)).Data.Single();
+            Assert.Equal(new object[] { 12, 4, "48213" }, new object[] { saved.PrinterI3D, saved.CustomerI3D, saved.CounterValue });
         }
 
         [Fact]

@@ -10,17 +10,19 @@ namespace DocuBoard.Tests.Inventory
     /// <summary>
     /// A printer's SNMP agent on 127.0.0.1:161 for the tests: answers each Get with the value of
     /// its table (already BER-encoded, tag and content) for the requested OID, and each GetNext or
-    /// GetBulk with endOfMibView.
+    /// GetBulk with endOfMibView. A request with another community is not answered, as by a real agent.
     /// </summary>
     internal sealed class LoopbackSnmpAgent : IDisposable
     {
         private readonly UdpClient _socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 161));
         private readonly Dictionary<string, byte[]> _values;
         private readonly Thread _thread;
+        private readonly string _community;
 
-        public LoopbackSnmpAgent(Dictionary<string, byte[]> values)
+        public LoopbackSnmpAgent(Dictionary<string, byte[]> values, string community = "public")
         {
             _values = values;
+            _community = community;
             _thread = new Thread(Serve) { IsBackground = true };
             _thread.Start();
         }
@@ -38,7 +40,8 @@ namespace DocuBoard.Tests.Inventory
                     IPEndPoint from = null;
                     byte[] request = _socket.Receive(ref from);
                     byte[] response = Answer(request);
-                    _socket.Send(response, response.Length, from);
+                    if (response != null)
+                        _socket.Send(response, response.Length, from);
                 }
             }
             catch (SocketException)
@@ -55,7 +58,8 @@ namespace DocuBoard.Tests.Inventory
             byte[] message = Read(request, ref offset, out _);
             offset = 0;
             Read(message, ref offset, out byte[] version);
-            Read(message, ref offset, out byte[] community);
+            if (System.Text.Encoding.ASCII.GetString(Read(message, ref offset, out byte[] community)) != _community)
+                return null;
             byte[] pdu = Read(message, ref offset, out byte[] pduTlv);
             offset = 0;
             Read(pdu, ref offset, out byte[] requestId);
