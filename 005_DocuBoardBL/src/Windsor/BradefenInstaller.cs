@@ -5,6 +5,7 @@ using Castle.MicroKernel.Registration;
 using Castle.MicroKernel.SubSystems.Configuration;
 using Castle.Windsor;
 using DocuBoard.BL.Bradefen;
+using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.Contracts.Bradefen;
 
 namespace DocuBoard.BL.Windsor
@@ -21,6 +22,9 @@ namespace DocuBoard.BL.Windsor
                                Component.For<IAssetManagementServerService>().ImplementedBy<AssetManagementServerService>().LifestyleTransient(),
                                Component.For<IEmployeeService>().ImplementedBy<EmployeeService>().LifestyleTransient(),
                                Component.For<IAuthenticationService>().ImplementedBy<AuthenticationService>().LifestyleSingleton(),
+                               // Both keep state for every consumer: the licences loaded at sign-in, the validated API client.
+                               Component.For<ILicenceService>().ImplementedBy<LicenceService>().LifestyleSingleton(),
+                               Component.For<IBitdefenderService>().ImplementedBy<Antivirus.Bitdefender.BitdefenderService>().LifestyleSingleton(),
                                Component.For<VariableWizard.Actions.Deployment.WithDomain.DeploymentFileHelper>().LifestyleTransient());
 
             // Every other class of this assembly that implements contracts is registered under

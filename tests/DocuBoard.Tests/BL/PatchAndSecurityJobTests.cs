@@ -117,17 +117,16 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "SaveOrUpdateAntivirusThreats" }, Calls);
         }
 
-        /// <summary>Job 76: the dashboard validates the API key, then reads the company it belongs to (Bitdefender stand-in).</summary>
+        /// <summary>Job 76: the dashboard validates the API key, then a screen resolved later reads the company it belongs to (Bitdefender stand-in).</summary>
         [Fact]
         public async Task Job76_BitdefenderApiIsValidatedThenThePartnerIsRead()
         {
             using (var bitdefender = new BitdefenderStandIn(FreePort.Next(), "key", "Partner Ltd"))
             {
                 bitdefender.Start();
-                var service = Get<IBitdefenderService>();
 
-                Assert.True(await service.TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
-                Assert.Equal("Partner Ltd", (await service.GetCurrentCompanyDetails()).Name);
+                Assert.True(await Get<IBitdefenderService>().TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
+                Assert.Equal("Partner Ltd", (await Get<IBitdefenderService>().GetCurrentCompanyDetails()).Name);
             }
         }
 
