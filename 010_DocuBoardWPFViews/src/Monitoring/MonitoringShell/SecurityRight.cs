@@ -2,7 +2,7 @@ namespace DocuBoard.WPF.Views.Monitoring.MonitoringShell
 {
     /// <summary>
     /// Right IDs that the monitoring shell checks, by name. IDs as the other shells check the same
-    /// rights; a right that no other caller names has an ID the server grants no one, so it stays refused.
+    /// rights; the others are numbered on after them, the web-account rights (WebAccount*) among the web rights.
     /// </summary>
     public enum SecurityRight
     {
@@ -22,7 +22,7 @@ namespace DocuBoard.WPF.Views.Monitoring.MonitoringShell
         ManageServiceMode = 20800126,
         MonitoringSystemCarecenterOverview = 20800127,
         ManageCustomerStatistic = 20800128,
-        WebAccountManageMonResults = 20800129,
-        WebAccountManageTemplates = 20800130
+        WebAccountManageMonResults = 60442,
+        WebAccountManageTemplates = 60443
     }
 }
