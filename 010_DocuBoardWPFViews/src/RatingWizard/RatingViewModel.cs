@@ -122,7 +122,7 @@ namespace DocuBoard.WPF.Views.RatingWizard
 			// field default used by the other overload.
 			RatingValue = 50;
 			ObjectI3D = snmp.I3D;
-			ObjectKind = BradefenObjectKindNumeric.AMDevice;
+			ObjectKind = BradefenObjectKindNumeric.AssetManagementSNMP;
 			// CustomerI3D is nullable on this DTO, and .Value throws when it holds no value.
 			CustomerI3D = snmp.CustomerI3D.Value;
 			var details = IoC.Get<SNMPDeviceDetailsViewModel>();

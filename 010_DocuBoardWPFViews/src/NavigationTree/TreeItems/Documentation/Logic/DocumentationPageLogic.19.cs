@@ -200,9 +200,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                         name = string.Format(beltetra.iid.nA(), name, i);
                     }
 
-                    // Network device rows match assets of the NetworkDevice kind only.
+                    // SNMP device rows match assets of the SNMPDevice kind, the kind the process editor saves them under.
                     dict.Add(name,
-                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.NetworkDevice)
+                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.SNMPDevice)
                             ? beltetra.iid.CkM()
                             : beltetra.iid.Ba());
                 }
