@@ -91,7 +91,7 @@ namespace Bradefen.Controls.Documentation.Add
 
             if (_currentPage == null)
             {
-                page.ParentType = _isTemplate ? DocumentationPageParentType.Documentation : DocumentationPageParentType.Customer;
+                page.ParentType = _isTemplate ? null : DocumentationPageParentType.Customer;
                 page.ParentI3D = _isTemplate ? (int?)null : _customerI3D;
                 page.SortOrder = 0;
             }
