@@ -1,7 +1,6 @@
 namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
 	public enum MonJobType {
 		SoftwareJob,
-		Restart,
 		Script,
 		CMDCommand,
 		ExecutePowershell,
@@ -10,9 +9,7 @@ namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
 		SupRemoProcess,
 		WakeOnLanMagicPackage,
 		RemoveSoftware,
-		SystemRestart,
 		ScriptExecution,
-		DeviceRestart,
 		WakeOnLan,
 		DeviceSoftwareUninstallation,
 		Backup,
@@ -24,6 +21,10 @@ namespace Bradefen.Interfaces.RMMMonitoring.Jobs {
 		Update,
 		ScriptCommand,
 		ObjectToList,
-		Folder
+		Folder,
+		// A device restart (DeviceRestartJobInput): saved as DeviceRestart, looked for as Restart and SystemRestart.
+		DeviceRestart,
+		Restart = DeviceRestart,
+		SystemRestart = DeviceRestart
 	}
 }

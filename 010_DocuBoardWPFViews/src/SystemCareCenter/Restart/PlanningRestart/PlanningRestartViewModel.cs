@@ -149,7 +149,7 @@ public class PlanningRestartViewModel : Screen
                 {
                     DeviceI3D = deviceI3D,
                     Name = Common.Messages.PC_NEUSTART,
-                    JobType = MonJobType.SoftwareJob,
+                    JobType = MonJobType.DeviceRestart,
                     Script = null,
                     CommandValue = JsonConvert.SerializeObject(new DeviceRestartJobInput()
                     {
