@@ -195,6 +195,19 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(2, Calls.Length);
         }
 
+        /// <summary>Job 18: a sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>
+        [Fact]
+        public async Task SubPageIsShownUnderItsPageAfterAReload()
+        {
+            var documentation = Get<IDocumentationService>();
+            var root = (await documentation.SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Netz", ParentType = DocumentationPageParentType.Customer, ParentI3D = 18 } })).Data.Single();
+            await documentation.SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "VLANs", ParentType = DocumentationPageParentType.DocumentationPage, ParentI3D = root.I3D, RootI3D = root.I3D } });
+
+            var pages = await documentation.GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { root.I3D } });
+
+            Assert.Contains(pages.Data, x => x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
+        }
+
         [Fact]
         public async Task Job25_RatingIsSaved()
         {
