@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.BusinessLogic.DocuBoard;
+using Bradefen.Interfaces;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
@@ -193,6 +194,18 @@ namespace DocuBoard.Tests.BL
             Assert.True(data.IsSuccess, data.Message);
             Assert.True(comment.IsSuccess, comment.Message);
             Assert.Equal(2, Calls.Length);
+        }
+
+        /// <summary>Job 25: a device rated in the rating wizard has the rating listed under its tree item, which asks by the device's object kind.</summary>
+        [Fact]
+        public async Task DeviceRatingIsListedUnderTheDevice()
+        {
+            var ratings = Get<IAssetManagementDeviceRatingService>();
+            await ratings.SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { ObjectI3D = 25, ObjectKind = BradefenObjectKindNumeric.AMDevice, Rating = 3 });
+
+            var listed = await ratings.LoadAssetManagementDeviceRatingByFilter(new LoadAssetManagementDeviceRatingRequest { I3D = 25, ObjectKind = BradefenObjectKindNumeric.AssetManagementDevice });
+
+            Assert.Contains(listed.Data, x => x.ObjectI3D == 25 && x.Rating == 3);
         }
 
         /// <summary>Job 18: a sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>

@@ -9,6 +9,8 @@ using DocuBoard.Contracts.Comet;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Interfaces.RMMMonitoring.Jobs;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
@@ -136,6 +138,18 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(updated.IsSuccess, updated.Message);
             Assert.Equal(new[] { "SyncDeviceConnectionDataFromAgent" }, Calls);
+        }
+
+        /// <summary>Job 62: a restart planned as the planning dialog saves it is among the restarts the overview lists as pending.</summary>
+        [Fact]
+        public async Task PlannedRestartIsListedAsPending()
+        {
+            var jobs = Get<IMonJobService>();
+            await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest { Job = new MonJobDTO { DeviceI3D = 62, JobType = MonJobType.DeviceRestart } } });
+
+            var pending = await jobs.GetMonJobs(new MonJobFilter { JobTypes = new List<MonJobType> { MonJobType.Restart } });
+
+            Assert.Contains(pending, x => x.DeviceI3D == 62 && x.JobType == MonJobType.Restart);
         }
 
         [Fact]
