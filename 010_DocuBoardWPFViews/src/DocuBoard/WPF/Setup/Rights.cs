@@ -12,7 +12,7 @@ namespace DocuBoard.WPF.Setup
         /// <summary>Antivirus updates, scans and tokens (the device overview checks the same right).</summary>
         public const int AntipirusManagmentUpdateAndScanTokens = 20800091;
 
-        /// <summary>Administrators' branding support actions; no other caller names its ID, an ID the server grants no one keeps the action refused.</summary>
+        /// <summary>Administrators' branding support actions; no other caller names its ID, so it takes the next ID of the numbering its siblings use.</summary>
         public const int BrandingSupportAction = 20800119;
 
         /// <summary>The custom devices settings page; its own ID is not in the code, so it is the settings right (20800083) that the other settings pages check.</summary>
