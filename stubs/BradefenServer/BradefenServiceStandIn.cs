@@ -1,16 +1,29 @@
-// Stand-in for the Bradefen web service (server side), which is not rebuilt here. It listens on
-// 127.0.0.1 and answers what BradefenWebService sends: one POST per call with a JSON body holding the
-// method name (Method), the evaluated arguments (Arguments), the data type each argument carries
-// (DataTypes), the item type of the Response<T> expected back (ResultType) and the session's ticket
-// (Ticket), which counts for a call whose first argument carries none.
-// - Login gives a ticket for the one configured user and a failing Response otherwise;
-//   IsValidTicket tells whether a ticket was given out; every other call needs such a ticket and
-//   is answered InvalidTicket without one.
-// - GetWebserviceVersion answers the configured version.
-// - Licence calls (a method name with "License"/"Licence") always answer that no licence is held.
-// - Save*/SaveOrUpdate*/Add*/Update* keep the data they carry in memory per data type, Get* return
-//   what is kept for the type asked for, Delete* remove it.
-// - Search* calls read as one page object (no ResultType) get an empty page.
+// Stand-in for the Bradefen web service (server side), which is not rebuilt here: a plain in-memory
+// store by data type, with none of the real server's business rules. It listens on 127.0.0.1 and
+// answers what BradefenWebService sends: one POST per call with a JSON body holding the method name
+// (Method), the evaluated arguments (Arguments), the data type each argument carries (DataTypes), the
+// item type of the Response<T> expected back (ResultType) and the session's ticket (Ticket). The call's
+// method on IBradefenRestService, where it has one, gives the argument and answer types.
+// - Login gives a ticket for the one configured user (UpdateUserLoginPassword changes its password);
+//   IsValidTicket tells whether a ticket was given out; every other call needs such a ticket.
+// - GET <address>version/dashboard and version/webservice answer the configured version numbers as plain text.
+// - Product-licence checks (CheckHasLicense, HasAnyValidDalrotiaLicense and the like) always answer that
+//   no licence is held; licence-management data is kept like any other data.
+// - A call is a save, read or delete by the first verb in its name (SaveOrUpdate, Save, Store, Modify,
+//   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch;
+//   Delete, Remove); a call without a verb whose data is a filter is a read.
+// - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
+//   classes), gives each a new I3D where it has none (a settings object without one replaces the earlier),
+//   and answers them in the type the client reads: items, their I3Ds, or whether something was kept.
+// - A read answers the kept items of the type asked for (customer previews and account search items from
+//   the customers and accounts kept), those the request names by I3D, by customer or device (By..., From...,
+//   an id the method names) and by the request's filter fields that the items carry, as a list, a page
+//   (PagingList, page DTOs) or the one object asked for (a new empty one when none is kept).
+// - A delete removes the items sent, or those the request names as a read does; it answers whether, or
+//   how many, were removed.
+// - Countries, salutations, the rights catalogue and the office's own account come from StandInData.json
+//   beside the stand-in; the signed-in user is its one user. The rights of a user are those granted
+//   (AssignGroupToRight) to the groups the user was assigned to (AssignAppUserToGroup).
 // - Any other call gets an empty successful Response.
 using System;
 using System.Collections.Concurrent;
@@ -18,49 +31,68 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.BL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using StandIns;
+using TaldaLia.Bradefen.WebServices.Connections;
 
 namespace BradefenServer
 {
-    public sealed class BradefenServiceStandIn : IDisposable
+    public sealed class BradefenServiceStandIn : LoopbackJsonServer
     {
         private static readonly string[] IdNames = { "I3D", "Id", "ID", "I3d" };
 
-        private static readonly Regex LicenceCall = new Regex("Licen[cs]e", RegexOptions.IgnoreCase);
+        private static readonly Regex LicenceCheck = new Regex("^(CheckHas|Has|GetHas|IsEmailIn)[A-Za-z]*Licen[cs]e", RegexOptions.IgnoreCase);
 
-        private readonly HttpListener _listener = new HttpListener();
+        private static readonly Regex Verbs = new Regex("(?<!Win(dows)?)(SaveOrUpdate|AddOrUpdate|AddAndUpdate|Save|Store|Modify|Assign|Set|Add|Update|Create|Import|Generate|Edit|Post|Change|Get|Load|Search|Fetch|Delete|Remove)(?=[A-Z0-9]|$)");
+
+        private static readonly Assembly Contracts = typeof(IBradefenRestService).Assembly;
+
+        private static readonly Dictionary<string, Type> TypesByName = Contracts.GetTypes()
+            .Where(t => t.IsPublic && !t.IsGenericTypeDefinition)
+            .GroupBy(t => t.Name)
+            .ToDictionary(g => g.Key, g => g.First());
+
+        private static readonly Dictionary<string, Type> SimpleTypes = new[] { typeof(bool), typeof(int), typeof(long), typeof(string), typeof(Guid), typeof(byte[]) }
+            .ToDictionary(t => t.Name);
+
+        /// <summary>
+        /// Kept types that stand for another by name: the rights administration's assignments.
+        /// </summary>
+        private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
+        {
+            ["AppUserMember"] = "AssignAppUserToGroupRequest",
+            ["GroupUserAssignment"] = "AssignAppUserToGroupRequest",
+            ["GroupRightAssignment"] = "AssignGroupToRightRequest"
+        };
+
+        private const int SignedInUserI3D = 1;
+
         private readonly string _userName;
-        private readonly string _password;
         private readonly string _version;
+        private readonly string _dashboardVersion;
+        private readonly string _basePath;
         private readonly HashSet<string> _tickets = new HashSet<string>();
         private readonly Dictionary<string, List<JToken>> _store = new Dictionary<string, List<JToken>>();
-        private readonly object _lock = new object();
-        private int _lastId;
-        private Thread _thread;
+        private readonly List<JToken> _rights = new List<JToken>();
+        private string _password;
+        private int _lastId = 1000;
 
-        public BradefenServiceStandIn(string address, string userName, string password, string version)
+        public BradefenServiceStandIn(string address, string userName, string password, string version, string dashboardVersion = null)
+            : base(new Uri(LoopbackAddress(address)).Port)
         {
-            if (string.IsNullOrWhiteSpace(address))
-            {
-                throw new ArgumentNullException(nameof(address));
-            }
-
-            Address = address.EndsWith("/") ? address : address + "/";
-            if (!new Uri(Address).IsLoopback)
-            {
-                throw new ArgumentException("The stand-in listens on 127.0.0.1 only.", nameof(address));
-            }
-
+            Address = LoopbackAddress(address);
+            _basePath = new Uri(Address).AbsolutePath;
             _userName = userName;
             _password = password;
             _version = version;
-            _listener.Prefixes.Add(Address);
+            _dashboardVersion = dashboardVersion;
+            Seed();
         }
 
         /// <summary>
@@ -73,160 +105,111 @@ namespace BradefenServer
         /// </summary>
         public ConcurrentQueue<string> Calls { get; } = new ConcurrentQueue<string>();
 
-        public void Start()
+        private static string LoopbackAddress(string address)
         {
-            _listener.Start();
-            _thread = new Thread(Listen) { IsBackground = true, Name = "Bradefen web service stand-in" };
-            _thread.Start();
+            if (string.IsNullOrWhiteSpace(address))
+            {
+                throw new ArgumentNullException(nameof(address));
+            }
+
+            address = address.EndsWith("/") ? address : address + "/";
+            if (new Uri(address).Host != "127.0.0.1")
+            {
+                throw new ArgumentException("The stand-in listens on 127.0.0.1 only.", nameof(address));
+            }
+
+            return address;
         }
 
-        public void Dispose()
+        protected override void Handle(HttpListenerContext context, string body)
         {
-            if (_listener.IsListening)
+            var path = context.Request.Url.AbsolutePath;
+            if (context.Request.HttpMethod == "GET" && path == _basePath + "version/dashboard")
             {
-                _listener.Stop();
+                WriteText(context.Response, _dashboardVersion);
             }
-
-            _listener.Close();
-        }
-
-        private void Listen()
-        {
-            while (_listener.IsListening)
+            else if (context.Request.HttpMethod == "GET" && path == _basePath + "version/webservice")
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = _listener.GetContext();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                ThreadPool.QueueUserWorkItem(_ => Serve(context));
+                WriteText(context.Response, _version);
             }
-        }
-
-        private void Serve(HttpListenerContext context)
-        {
-            try
+            else if (context.Request.HttpMethod == "POST" && path.StartsWith(_basePath))
             {
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
-
-                var answer = context.Request.HttpMethod == "POST"
-                    ? Answer(JObject.Parse(body))
-                    : Response(StatusCode.Error, "Calls are sent as POST.");
-                var bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
-                context.Response.ContentType = "application/json; charset=utf-8";
-                context.Response.ContentLength64 = bytes.Length;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                Write(context.Response, 200, Answer(JObject.Parse(body)));
             }
-            catch (Exception e)
+            else
             {
-                try
-                {
-                    context.Response.StatusCode = 500;
-                    var bytes = Encoding.UTF8.GetBytes(e.Message);
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                }
-                catch (Exception)
-                {
-                    // the client is gone; an exception on this pool thread would end the process
-                }
-            }
-            finally
-            {
-                try
-                {
-                    context.Response.Close();
-                }
-                catch (Exception)
-                {
-                }
+                Write(context.Response, 404, Response(StatusCode.Error, "Calls are sent as POST to " + _basePath + "; versions as GET of version/dashboard or version/webservice."));
             }
         }
 
-        private JObject Answer(JObject call)
+        private static void WriteText(HttpListenerResponse response, string text)
         {
-            var method = (string)call["Method"] ?? string.Empty;
-            var arguments = call["Arguments"] as JArray ?? new JArray();
-            var dataTypes = call["DataTypes"] as JArray ?? new JArray();
-            var resultType = (string)call["ResultType"];
-            var ticket = (string)(arguments.FirstOrDefault() as JObject)?["Ticket"];
-            ticket = string.IsNullOrEmpty(ticket) ? (string)call["Ticket"] : ticket;
-            Calls.Enqueue(method);
-            // Calls of the asset-management area carry its name first: AssetManagementSaveAssetManagementSnmpDetail.
-            method = Regex.Replace(method, "^AssetManagement(?=(Save|Get|Delete)[A-Z])", string.Empty);
+            var bytes = Encoding.UTF8.GetBytes(text ?? string.Empty);
+            response.StatusCode = text == null ? 404 : 200;
+            response.ContentType = "text/plain; charset=utf-8";
+            response.ContentLength64 = bytes.Length;
+            response.OutputStream.Write(bytes, 0, bytes.Length);
+            response.Close();
+        }
 
-            if (method == "Login")
+        private JObject Answer(JObject message)
+        {
+            var call = new Call(message);
+            var ticket = (string)(call.Arguments.FirstOrDefault() as JObject)?["Ticket"];
+            ticket = string.IsNullOrEmpty(ticket) ? (string)message["Ticket"] : ticket;
+            Calls.Enqueue(call.Method);
+
+            if (call.Method == "Login")
             {
-                return Login(arguments.FirstOrDefault() as JObject);
+                return Login(call.Arguments.FirstOrDefault() as JObject);
             }
 
-            lock (_lock)
+            if (call.Method == "IsValidTicket")
             {
-                if (method == "IsValidTicket")
-                {
-                    return Response(StatusCode.OK, null, new JValue(ticket != null && _tickets.Contains(ticket)));
-                }
+                return Response(StatusCode.OK, null, new JValue(ticket != null && _tickets.Contains(ticket)));
+            }
 
-                if (ticket == null || !_tickets.Contains(ticket))
-                {
-                    return Response(StatusCode.InvalidTicket, "Invalid ticket");
-                }
+            if (ticket == null || !_tickets.Contains(ticket))
+            {
+                return Response(StatusCode.InvalidTicket, "Invalid ticket");
+            }
 
-                if (method == "GetWebserviceVersion")
-                {
+            switch (call.Method)
+            {
+                case "GetWebserviceVersion":
                     return Response(StatusCode.OK, null, new JValue(_version));
-                }
+                case "UpdateUserLoginPassword":
+                    _password = (string)call.Arguments.FirstOrDefault()?["Data"] ?? _password;
+                    return Response(StatusCode.OK, null);
+                case "GetOwnAccountI3DFromOffice":
+                    return Response(StatusCode.OK, null, Kept("AccountDTO").Select(account => account["I3D"]).Take(1).ToArray());
+            }
 
-                if (LicenceCall.IsMatch(method))
-                {
-                    // No licence is held, whatever was sent or stored before.
-                    if (resultType == "Boolean")
-                    {
-                        return Response(StatusCode.OK, null, new JValue(false));
-                    }
+            if (LicenceCheck.IsMatch(call.Method))
+            {
+                // No licence is held, whatever was sent or stored before.
+                return call.Answered == typeof(bool)
+                    ? Response(StatusCode.OK, null, new JValue(false))
+                    : Response(StatusCode.Error, "No licence is held.");
+            }
 
-                    return resultType != null
-                        ? Response(StatusCode.OK, null)
-                        : Response(StatusCode.Error, "No licence is held.");
-                }
+            var subject = Regex.Match(call.Method, "^(Is|Has)([A-Z][A-Za-z]+?)(Available)?$").Groups[2].Value;
+            if (call.Answered == typeof(bool) && subject != string.Empty)
+            {
+                // A question (IsHotlineMasterKeyAvailable) is answered by whether its subject was kept.
+                return Response(StatusCode.OK, null, new JValue(_store.Any(s => s.Key.Contains(subject) && s.Value.Count > 0)));
+            }
 
-                var data = Enumerable.Range(0, arguments.Count)
-                    .Select(i => (Type: i < dataTypes.Count ? (string)dataTypes[i] : null, Value: DataOf(arguments[i])))
-                    .Where(d => d.Type != null && d.Value != null && d.Value.Type != JTokenType.Null)
-                    .ToList();
-
-                if (Regex.IsMatch(method, "^(Save|SaveOrUpdate|Add|AddOrUpdate|Update|Create)[A-Z]"))
-                {
-                    return Save(data, resultType);
-                }
-
-                if (method.StartsWith("Get"))
-                {
-                    return Get(method, data, arguments.FirstOrDefault() as JObject, resultType);
-                }
-
-                if (method.StartsWith("Delete"))
-                {
-                    return Delete(method, data, arguments.FirstOrDefault() as JObject, resultType);
-                }
-
-                if (method.StartsWith("Search") && resultType == null)
-                {
-                    // A search answered with one page object (CommandResponse) finds nothing here.
-                    var answer = Response(StatusCode.OK, null);
-                    answer["Result"] = new JObject { ["Count"] = 0, ["Result"] = new JArray() };
-                    return answer;
-                }
-
-                return Response(StatusCode.OK, null);
+            switch (call.Verb)
+            {
+                case "Save":
+                    return Save(call);
+                case "Get":
+                    return Get(call);
+                case "Delete":
+                    return Delete(call);
+                default:
+                    return call.Answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
             }
         }
 
@@ -241,168 +224,241 @@ namespace BradefenServer
             }
 
             var ticket = Guid.NewGuid().ToString("N");
-            lock (_lock)
-            {
-                _tickets.Add(ticket);
-            }
-
+            _tickets.Add(ticket);
             return Response(StatusCode.OK, null, new JValue(ticket));
         }
 
-        private JObject Save(List<(string Type, JToken Value)> data, string resultType)
+        private JObject Save(Call call)
         {
-            var saved = new List<(string Type, JToken Item)>();
-            // A container carrying one item (AssetManagementSNMPDetailContainer) keeps that item as the type answered.
-            foreach (var (type, value) in data.Select(d => resultType != null && d.Type.EndsWith("Container") && d.Value is JObject c && c.Count == 1 ? (resultType, c.First.First) : d))
-            {
-                if (!_store.TryGetValue(type, out var items))
-                {
-                    _store[type] = items = new List<JToken>();
-                }
-
-                foreach (var item in ItemsOf(value))
-                {
-                    var copy = item.DeepClone();
-                    var idName = IdNameOf(copy);
-                    if (idName != null)
-                    {
-                        if (copy[idName].Type == JTokenType.Integer && (long)copy[idName] == 0)
-                        {
-                            copy[idName] = ++_lastId;
-                        }
-
-                        items.RemoveAll(kept => JToken.DeepEquals(kept[idName], copy[idName]));
-                    }
-
-                    items.Add(copy);
-                    saved.Add((type, copy));
-                }
-            }
-
-            if (resultType == "Int32")
-            {
-                return Response(StatusCode.OK, null, saved.Select(s => IdNameOf(s.Item) != null ? s.Item[IdNameOf(s.Item)] : new JValue(0)).ToArray());
-            }
-
-            if (resultType == "Boolean")
-            {
-                return Response(StatusCode.OK, null, new JValue(true));
-            }
-
-            return Response(StatusCode.OK, null, saved.Where(s => s.Type == resultType).Select(s => s.Item).ToArray());
-        }
-
-        private JObject Get(string method, List<(string Type, JToken Value)> data, JObject request, string resultType)
-        {
-            if (resultType == null || !_store.TryGetValue(resultType, out var items))
+            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, item.Value))).ToList();
+            var answered = call.Answered;
+            if (answered == null)
             {
                 return Response(StatusCode.OK, null);
             }
 
-            // A call for ids (Request.Id or ints as its data) gets the kept items with those ids
-            // (GetXByCustomerI3D compares CustomerI3D, the others the item's own id).
-            var ids = IdsAsked(data, request);
-            var found = ids.Count == 0
-                ? items
-                : items.Where(item => HasIdAsked(item, method, ids) ?? true).ToList();
-            return Response(StatusCode.OK, null, found.ToArray());
+            if (answered == typeof(bool))
+            {
+                return Response(StatusCode.OK, null, new JValue(kept.Count > 0));
+            }
+
+            var ids = kept.Select(k => IdNameOf(k.Item) == null ? null : k.Item[IdNameOf(k.Item)]).Where(id => id != null);
+            if (IsSimple(answered))
+            {
+                return Response(StatusCode.OK, null, ids.Select(id => answered == typeof(string) ? new JValue((string)id) : id).ToArray());
+            }
+
+            // Items of the type the client reads; a request kept as another type is answered as a new item of that type.
+            var items = kept.Where(k => k.Type == answered.Name).Select(k => k.Item).ToList();
+            if (items.Count == 0 && kept.Count > 0 && answered.IsClass)
+            {
+                items.Add(Keep(answered.Name, Project(kept[0].Item, answered, null)));
+            }
+
+            return Shaped(call, items);
         }
 
-        private JObject Delete(string method, List<(string Type, JToken Value)> data, JObject request, string resultType)
+        private JObject Get(Call call)
+        {
+            var answered = call.Answered;
+            if (answered == null || IsSimple(answered))
+            {
+                return answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
+            }
+
+            var criteria = call.Criteria();
+            var items = answered.Name == "AppRightPreviewDTO"
+                ? Rights(call, criteria.Ids).ToList()
+                : Kept(answered).Where(item => criteria.Match(item, call.Method, answered.Name) ?? true).ToList();
+            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && answered.GetConstructor(Type.EmptyTypes) != null && Regex.IsMatch(call.Method, Noun(answered.Name) + "$"))
+            {
+                // A read of the one object of its kind (settings): a new empty one while none is kept.
+                items.Add(JObject.FromObject(Activator.CreateInstance(answered)));
+            }
+
+            return Shaped(call, items);
+        }
+
+        private JObject Delete(Call call)
         {
             var removed = 0;
-            foreach (var (type, value) in data.Where(d => d.Value.Type == JTokenType.Object || d.Value.Type == JTokenType.Array && d.Value.First?.Type == JTokenType.Object))
+            foreach (var (type, value) in call.Payload().Where(p => IdNameOf(p.Value) != null))
             {
-                if (!_store.TryGetValue(type, out var items))
-                {
-                    continue;
-                }
+                var idName = IdNameOf(value);
+                removed += KeptList(type)?.RemoveAll(kept => JToken.DeepEquals(kept[idName], value[idName])) ?? 0;
+            }
 
-                foreach (var item in ItemsOf(value))
+            var criteria = call.Criteria();
+            if (removed == 0 && !criteria.IsEmpty)
+            {
+                foreach (var kept in KeptOfNouns(call.Nouns()))
                 {
-                    var idName = IdNameOf(item);
-                    removed += items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], item[idName]) : JToken.DeepEquals(kept, item));
+                    removed += kept.RemoveAll(item => criteria.Match(item, call.Method, null) == true);
                 }
             }
 
-            // Deletes by id name the kept type: DeleteAssetManagementAdComputerById removes from
-            // the AssetManagementAdComputer... types.
-            var ids = IdsAsked(data, request);
-            if (ids.Count > 0)
-            {
-                var noun = Regex.Replace(Regex.Replace(method.Substring("Delete".Length), "By[A-Z].*$", string.Empty), "s$", string.Empty);
-                foreach (var kept in _store.Where(s => s.Key.StartsWith(noun, StringComparison.OrdinalIgnoreCase)))
-                {
-                    removed += kept.Value.RemoveAll(item => HasIdAsked(item, method, ids) == true);
-                }
-            }
-
-            return resultType == "Boolean"
-                ? Response(StatusCode.OK, null, new JValue(true))
-                : resultType == "Int32"
+            return call.Answered == typeof(bool)
+                ? Response(StatusCode.OK, null, new JValue(removed > 0))
+                : call.Answered == typeof(int)
                     ? Response(StatusCode.OK, null, new JValue(removed))
                     : Response(StatusCode.OK, null);
         }
 
         /// <summary>
-        /// Whether the item carries one of the ids: in the property the method names after "By"
-        /// (ByCustomerI3D, ByDevice...), else in its own id; null when it has no such property.
+        /// Keeps a copy of the item under its type, with a new I3D where it has none; an item of a type with
+        /// the same I3D, or a settings object without one, replaces the one kept before.
         /// </summary>
-        private static bool? HasIdAsked(JToken item, string method, HashSet<long> ids)
+        private JToken Keep(string type, JToken item)
         {
-            if (!(item is JObject obj))
+            if (!_store.TryGetValue(type, out var items))
             {
-                return null;
+                _store[type] = items = new List<JToken>();
             }
 
-            var by = Regex.Match(method, "By([A-Z][A-Za-z0-9]*)$").Groups[1].Value;
-            var names = by == string.Empty || IdNames.Any(n => by.Equals(n, StringComparison.OrdinalIgnoreCase) || by.Equals(n + "s", StringComparison.OrdinalIgnoreCase))
-                ? IdNames
-                : obj.Properties().Where(p => p.Value.Type == JTokenType.Integer && p.Name.StartsWith(by, StringComparison.OrdinalIgnoreCase)).Select(p => p.Name).ToArray();
-            var values = names.Where(n => obj[n]?.Type == JTokenType.Integer).Select(n => (long)obj[n]).ToList();
-            return values.Count == 0 ? (bool?)null : values.Any(ids.Contains);
+            var copy = item.DeepClone();
+            var idName = IdNameOf(copy);
+            var settings = type.Contains("Setting");
+            if (idName != null && (copy[idName].Type == JTokenType.Null || (long)copy[idName] == 0))
+            {
+                copy[idName] = settings && items.Count > 0 ? items[0][idName] : ++_lastId;
+            }
+
+            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName]) : settings || JToken.DeepEquals(kept, copy));
+            items.Add(copy);
+            return copy;
         }
 
-        private static HashSet<long> IdsAsked(List<(string Type, JToken Value)> data, JObject request)
+        private List<JToken> KeptList(string type) => _store.TryGetValue(type, out var items) ? items : null;
+
+        private IEnumerable<JToken> Kept(string type) => KeptList(type) ?? Enumerable.Empty<JToken>();
+
+        /// <summary>
+        /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
+        /// AccountSearchItemDTO: AccountDTO, AppUserMemberDTO: the user-to-group assignments) in its form.
+        /// </summary>
+        private IEnumerable<JToken> Kept(Type type)
         {
-            var ids = new HashSet<long>();
-            if (request?["Id"] != null && request["Id"].Type == JTokenType.Integer && (long)request["Id"] != 0)
+            if (KeptList(type.Name)?.Count > 0)
             {
-                ids.Add((long)request["Id"]);
+                return KeptList(type.Name);
             }
 
-            foreach (var (_, value) in data)
+            var noun = Noun(type.Name);
+            var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem)$", string.Empty) + "DTO";
+            return Kept(kin).Select(item => Project(item, type, Regex.Replace(kin, "DTO$", string.Empty)));
+        }
+
+        private IEnumerable<List<JToken>> KeptOfNouns(IEnumerable<string> nouns)
+        {
+            foreach (var noun in nouns.Where(n => n.Length > 0))
             {
-                foreach (var item in ItemsOf(value).Where(item => item.Type == JTokenType.Integer))
+                var singular = Regex.Replace(noun, "(?<=[a-z])s$", string.Empty);
+                var named = _store.Where(s => Noun(s.Key) == noun || Noun(s.Key) == singular || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
+                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(singular)))
                 {
-                    ids.Add((long)item);
+                    yield return kept.Value;
                 }
             }
-
-            return ids;
         }
 
         /// <summary>
-        /// The data an argument carries: the Data of a request, or the argument itself.
+        /// The rights catalogue: all of it, or the rights granted to the groups asked for (...FromGroup) or
+        /// to the groups of the user asked for (the signed-in user when the request names none).
         /// </summary>
-        private static JToken DataOf(JToken argument)
+        private IEnumerable<JToken> Rights(Call call, HashSet<long> ids)
         {
-            if (argument is JObject request && request.Property("Ticket") != null)
+            if (call.Method.Contains("All"))
             {
-                return request["Data"];
+                return _rights;
             }
 
-            return argument;
+            var groups = call.Method.Contains("Group")
+                ? ids
+                : new HashSet<long>(Kept("AssignAppUserToGroupRequest")
+                    .Where(a => (ids.Count == 0 ? SignedInUserI3D : ids.First()) == (long)a["AppUserI3D"])
+                    .Select(a => (long)a["GroupI3D"]));
+            var granted = new HashSet<long>(Kept("AssignGroupToRightRequest").Where(a => groups.Contains((long)a["AppGroupI3D"])).Select(a => (long)a["AppRightI3D"]));
+            return _rights.Where(right => granted.Contains((long)right["I3D"]));
         }
 
-        private static IEnumerable<JToken> ItemsOf(JToken value)
+        private void Seed()
         {
-            return value is JArray array ? array : new[] { value };
+            var data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInData.json")));
+            foreach (var kept in data.Properties())
+            {
+                _store[kept.Name] = kept.Value.ToList();
+            }
+
+            _rights.AddRange(_store["AppRightPreviewDTO"]);
+            _store.Remove("AppRightPreviewDTO");
+            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D };
+            foreach (var type in new[] { "AppUserDTO", "EmployeePreviewDTO", "LoggedInUserInformationDTO" })
+            {
+                _store[type] = new List<JToken> { user.DeepClone() };
+            }
         }
+
+        /// <summary>
+        /// The item in the form of another type: the properties that type has, by the same name or by the
+        /// kin's noun before it (AccountName from an account's Name).
+        /// </summary>
+        private static JObject Project(JToken item, Type type, string noun)
+        {
+            var projected = new JObject();
+            foreach (var property in type.GetProperties().Where(p => p.CanWrite))
+            {
+                var value = item[property.Name] ?? (noun != null && property.Name.StartsWith(noun) ? item[property.Name.Substring(noun.Length)] : null);
+                try
+                {
+                    if (value != null && value.Type != JTokenType.Null && value.ToObject(property.PropertyType) != null)
+                    {
+                        projected[property.Name] = value;
+                    }
+                }
+                catch (Exception)
+                {
+                    // a property of the same name and another type is left out
+                }
+            }
+
+            return projected;
+        }
+
+        /// <summary>
+        /// The answer with the items in the form the method returns: Response&lt;T&gt;, Response&lt;List&lt;T&gt;&gt;,
+        /// a page (PagingList&lt;T&gt;, page DTOs with Result and Count) or CommandResponse&lt;page&gt;.
+        /// </summary>
+        private static JObject Shaped(Call call, IList<JToken> items)
+        {
+            JToken result = new JArray(items);
+            if (call.Page != null)
+            {
+                result = new JObject { ["Count"] = items.Count, ["Result"] = result };
+                if (call.Page.GetProperty("PageCount") != null)
+                {
+                    result["PageCount"] = 1;
+                }
+            }
+
+            if (call.IsCommand)
+            {
+                var command = Response(StatusCode.OK, null);
+                command["Result"] = result;
+                return command;
+            }
+
+            var answer = Response(StatusCode.OK, null);
+            answer["Result"] = call.Page != null || call.IsList ? new JArray(result) : result;
+            return answer;
+        }
+
+        private static bool IsSimple(Type type) => !type.IsClass || type == typeof(string) || type.IsArray;
+
+        private static string Noun(string typeName) => Regex.Replace(typeName, "(DTO|Dto|Filter|Request|Container)$", string.Empty);
 
         private static string IdNameOf(JToken item)
         {
-            return item is JObject obj ? IdNames.FirstOrDefault(name => obj[name]?.Type == JTokenType.Integer) : null;
+            return item is JObject obj ? IdNames.FirstOrDefault(name => obj[name]?.Type == JTokenType.Integer || obj[name]?.Type == JTokenType.Null && name == "I3D") : null;
         }
 
         private static JObject Response(StatusCode status, string message, params JToken[] result)
@@ -412,7 +468,6 @@ namespace BradefenServer
 
         private static JObject Response(StatusCode status, string message, int code, params JToken[] result)
         {
-            // No items, no Result: an answer read as one object (CommandResponse) keeps it null.
             var answer = new JObject
             {
                 ["Status"] = (int)status,
@@ -425,6 +480,347 @@ namespace BradefenServer
             }
 
             return answer;
+        }
+
+        /// <summary>
+        /// One call: its method on IBradefenRestService (where it has one), its verb, its arguments with
+        /// their types and the type of what it answers.
+        /// </summary>
+        private sealed class Call
+        {
+            public Call(JObject message)
+            {
+                Method = (string)message["Method"] ?? string.Empty;
+                Arguments = message["Arguments"] as JArray ?? new JArray();
+                var dataTypes = message["DataTypes"] as JArray ?? new JArray();
+                var signature = typeof(IBradefenRestService).GetMethods()
+                    .Where(m => m.Name == Method && m.GetParameters().Length <= Arguments.Count && !m.ContainsGenericParameters)
+                    .OrderByDescending(m => m.GetParameters().Select((p, i) => Fits(p, Arguments[i], (string)dataTypes.ElementAtOrDefault(i))).Count(fits => fits))
+                    .FirstOrDefault();
+                var parameters = signature?.GetParameters() ?? new ParameterInfo[0];
+                Types = Arguments.Select((_, i) => i < parameters.Length ? parameters[i].ParameterType : TypeNamed((string)dataTypes.ElementAtOrDefault(i))).ToList();
+                TypeNames = Arguments.Select((_, i) => DataType(Types[i])?.Name ?? (string)dataTypes.ElementAtOrDefault(i)).ToList();
+
+                var answer = signature?.ReturnType.GetGenericArguments().FirstOrDefault();
+                IsCommand = answer?.IsGenericType == true && answer.GetGenericTypeDefinition() == typeof(CommandResponse<>);
+                if (answer?.IsGenericType == true)
+                {
+                    Answered = Nullable.GetUnderlyingType(answer.GetGenericArguments()[0]) ?? answer.GetGenericArguments()[0];
+                }
+                else if (signature == null && message["ResultType"]?.Type == JTokenType.String)
+                {
+                    Answered = TypeNamed((string)message["ResultType"]);
+                }
+
+                if (Answered?.IsGenericType == true && Answered.GetGenericArguments().Length == 1)
+                {
+                    // Response<List<T>>, Response<IList<T>>, Response<PagingList<T>>.
+                    Page = Answered.GetProperty("Result") != null ? Answered : null;
+                    IsList = Page == null;
+                    Answered = Answered.GetGenericArguments()[0];
+                }
+                else if (Answered?.GetProperty("Result")?.PropertyType is Type list && list.IsGenericType && Answered.GetProperty("Count") != null)
+                {
+                    // A page DTO (AccountSearchItemDTOPagingDTO): its Result list and Count.
+                    Page = Answered;
+                    Answered = list.GetGenericArguments()[0];
+                }
+
+                var verb = Verbs.Match(Method);
+                VerbAt = verb.Success ? verb.Index : -1;
+                VerbWord = verb.Value;
+                Verb = !verb.Success ? (TypeNames.Any(n => n != null && n.EndsWith("Filter")) ? "Get" : null)
+                    : Regex.IsMatch(verb.Value, "^(Get|Load|Search|Fetch)$") ? "Get"
+                    : Regex.IsMatch(verb.Value, "^(Delete|Remove)$") ? "Delete"
+                    : "Save";
+            }
+
+            public string Method { get; }
+
+            public JArray Arguments { get; }
+
+            public List<Type> Types { get; }
+
+            public List<string> TypeNames { get; }
+
+            /// <summary>
+            /// Save, Get or Delete; null for a call that is none of them.
+            /// </summary>
+            public string Verb { get; }
+
+            public int VerbAt { get; }
+
+            public string VerbWord { get; }
+
+            /// <summary>
+            /// The item type of the answer (T of Response&lt;T&gt;, of its list or page); null for a plain Response.
+            /// </summary>
+            public Type Answered { get; }
+
+            public bool IsList { get; }
+
+            public Type Page { get; }
+
+            public bool IsCommand { get; }
+
+            /// <summary>
+            /// The items the call carries, with the name of the type each is kept under.
+            /// </summary>
+            public IEnumerable<(string Type, JToken Value)> Payload()
+            {
+                return Arguments.SelectMany((argument, i) => Items(Types[i], TypeNames[i], argument));
+            }
+
+            private IEnumerable<(string Type, JToken Value)> Items(Type type, string typeName, JToken value)
+            {
+                if (value == null || value.Type == JTokenType.Null)
+                {
+                    yield break;
+                }
+
+                if (type?.IsGenericType == true && type.GetGenericTypeDefinition() == typeof(Request<>))
+                {
+                    type = type.GetGenericArguments()[0];
+                    value = value["Data"];
+                    typeName = type.Name;
+                }
+                else if (type == typeof(Request))
+                {
+                    // A plain request carries its data as PayLoad: the type the call answers, where that is an item.
+                    type = Answered != null && !IsSimple(Answered) ? Answered : null;
+                    value = value["PayLoad"];
+                    typeName = type?.Name;
+                }
+
+                if (value is JArray array)
+                {
+                    var itemType = type?.IsArray == true ? type.GetElementType() : type?.IsGenericType == true ? type.GetGenericArguments()[0] : type;
+                    foreach (var item in array.SelectMany(item => Items(itemType, itemType?.Name ?? typeName, item)))
+                    {
+                        yield return item;
+                    }
+
+                    yield break;
+                }
+
+                if (!(value is JObject) || typeName == null)
+                {
+                    yield break;
+                }
+
+                var parts = type == null || type.Name.EndsWith("DTO") || IdNames.Any(n => type.GetProperty(n) != null && type.GetProperty(n).DeclaringType != typeof(Request))
+                    ? new PropertyInfo[0]
+                    : type.GetProperties().Where(IsPart).ToArray();
+                if (parts.Length == 0)
+                {
+                    yield return (typeName, value);
+                    yield break;
+                }
+
+                // A request class: the items are in its properties (SaveOrUpdateDriverDepotDriverRequest.Driver).
+                foreach (var part in parts)
+                {
+                    var partType = part.PropertyType == typeof(object) ? Answered : part.PropertyType;
+                    foreach (var item in Items(partType, partType.Name, value[part.Name]))
+                    {
+                        yield return item;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Whether a property of a request class holds items: an object or list of the contracts' classes,
+            /// or an untyped one named as the type the call answers (SaveMonCheckBundleRequest.CheckBundle).
+            /// </summary>
+            private bool IsPart(PropertyInfo property)
+            {
+                var type = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : property.PropertyType;
+                return property.DeclaringType == typeof(Request) ? false
+                    : type == typeof(object)
+                    ? Answered != null && Answered.Name.Contains(property.Name)
+                    : type.Assembly == Contracts && type.IsClass && type != typeof(Request);
+            }
+
+            /// <summary>
+            /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
+            /// Id(s), I3D(s) of its data) and the other fields of its data with a value.
+            /// </summary>
+            public Criteria Criteria()
+            {
+                var criteria = new Criteria();
+                foreach (var (argument, i) in Arguments.Select((a, i) => (a, i)))
+                {
+                    var data = argument;
+                    if (Types[i] == typeof(Request) || Types[i]?.IsGenericType == true && Types[i].GetGenericTypeDefinition() == typeof(Request<>))
+                    {
+                        criteria.AddIds(argument["Id"]);
+                        data = Types[i] == typeof(Request) ? argument["PayLoad"] : argument["Data"];
+                    }
+
+                    criteria.Add(data);
+                }
+
+                return criteria;
+            }
+
+            /// <summary>
+            /// The nouns a delete names: its method's name without the verb and its By/From part, and its filter's type.
+            /// </summary>
+            public IEnumerable<string> Nouns()
+            {
+                // The noun after the verb (DocuBoardSNMPDeleteMonSNMPOidVendor), else before it (ServerRackDeleteMultiple).
+                var after = Regex.Replace(Method.Substring(Math.Max(VerbAt, 0) + VerbWord.Length), "(By|From|Multiple|For)([A-Z].*)?$", string.Empty);
+                yield return after.Length == 0 && VerbAt > 0 ? Method.Substring(0, VerbAt) : after;
+                foreach (var typeName in TypeNames.Where(n => n != null && n.EndsWith("Filter")))
+                {
+                    yield return Noun(typeName);
+                }
+            }
+
+            private static bool Fits(ParameterInfo parameter, JToken argument, string dataType)
+            {
+                var isObject = argument.Type == JTokenType.Object || argument.Type == JTokenType.Null;
+                var type = DataType(parameter.ParameterType);
+                type = type?.IsGenericType == true ? type.GetGenericArguments()[0] : type?.IsArray == true ? type.GetElementType() : type;
+                return isObject == (parameter.ParameterType.IsClass && parameter.ParameterType != typeof(string)) && (dataType == null || dataType == type?.Name);
+            }
+
+            /// <summary>
+            /// The type of the data an argument of this type carries: T of a Request&lt;T&gt;, none for a plain Request.
+            /// </summary>
+            private static Type DataType(Type type)
+            {
+                return type == typeof(Request) ? null : type?.IsGenericType == true && type.GetGenericTypeDefinition() == typeof(Request<>) ? type.GetGenericArguments()[0] : type;
+            }
+
+            private static Type TypeNamed(string name)
+            {
+                return name == null ? null : SimpleTypes.TryGetValue(name, out var simple) ? simple : TypesByName.TryGetValue(name, out var type) ? type : null;
+            }
+        }
+
+        /// <summary>
+        /// The ids and field values a read or delete names, and whether a kept item is one of them.
+        /// </summary>
+        private sealed class Criteria
+        {
+            private static readonly Regex IdField = new Regex("^(Value|Id|I3D|ID)s?$");
+
+            private readonly List<(string Name, List<JToken> Values)> _fields = new List<(string, List<JToken>)>();
+
+            public HashSet<long> Ids { get; } = new HashSet<long>();
+
+            public bool IsEmpty => Ids.Count == 0 && _fields.Count == 0;
+
+            public void AddIds(JToken value)
+            {
+                foreach (var id in Flat(value).Where(v => v.Type == JTokenType.Integer && (long)v != 0))
+                {
+                    Ids.Add((long)id);
+                }
+            }
+
+            public void Add(JToken data, int depth = 0)
+            {
+                if (!(data is JObject fields))
+                {
+                    AddIds(data);
+                    return;
+                }
+
+                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && HasValue(f.Value)))
+                {
+                    if (IdField.IsMatch(field.Name))
+                    {
+                        AddIds(field.Value);
+                    }
+                    else if (field.Value is JObject && depth == 0)
+                    {
+                        Add(field.Value, 1);
+                    }
+                    else if (!(field.Value is JObject))
+                    {
+                        _fields.Add((field.Name, Flat(field.Value).ToList()));
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Whether the item is one the call names; null when nothing the call names applies to it.
+            /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
+            /// FromCustomer, ByDevice), else with a ...I3D property whose noun the method names
+            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D.
+            /// A field is compared with the item's property of its name (XI3Ds with XI3D, CustomerI3D
+            /// with a customer's own I3D).
+            /// </summary>
+            public bool? Match(JToken item, string method, string typeName)
+            {
+                if (!(item is JObject obj))
+                {
+                    return null;
+                }
+
+                bool? match = null;
+                if (Ids.Count > 0)
+                {
+                    var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?$").Groups[1].Value;
+                    var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
+                    var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|Id)");
+                    var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).ToList()
+                        : names.Where(n => n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
+                    if (named.Count == 0 && !isBy)
+                    {
+                        named = IdNames.Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
+                    }
+
+                    match = named.Count == 0 ? (bool?)null : named.Any(n => obj[n].Type == JTokenType.Integer && Ids.Contains((long)obj[n]));
+                }
+
+                foreach (var (name, values) in _fields)
+                {
+                    var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)s$", string.Empty), "(?<=[a-z])Id$", "I3D");
+                    var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
+                        ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
+                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null);
+                    if (property != null)
+                    {
+                        match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));
+                    }
+                }
+
+                return match;
+            }
+
+            private static IEnumerable<JToken> Flat(JToken value) => value is JArray array ? array.Children() : value == null ? Enumerable.Empty<JToken>() : new[] { value };
+
+            private static bool HasValue(JToken value)
+            {
+                switch (value.Type)
+                {
+                    case JTokenType.Null:
+                        return false;
+                    case JTokenType.Integer:
+                    case JTokenType.Float:
+                        return (double)value != 0;
+                    case JTokenType.Boolean:
+                        return (bool)value;
+                    case JTokenType.String:
+                        return (string)value != string.Empty && (string)value != Guid.Empty.ToString();
+                    case JTokenType.Date:
+                        return (DateTime)value != default(DateTime);
+                    case JTokenType.Array:
+                        return value.HasValues;
+                    default:
+                        return true;
+                }
+            }
+
+            private static bool Same(JToken kept, JToken asked)
+            {
+                return kept.Type == JTokenType.String && asked.Type == JTokenType.String
+                    ? string.Equals((string)kept, (string)asked, StringComparison.OrdinalIgnoreCase)
+                    : JToken.DeepEquals(kept, asked) || (kept.Type == JTokenType.Integer || kept.Type == JTokenType.Float) && asked.Type == kept.Type && (double)kept == (double)asked;
+            }
         }
     }
 }

@@ -3,7 +3,7 @@
 // Without arguments the values of BradefenServer.exe.config (appSettings) are used. Ctrl+C stops it.
 using System;
 using System.Configuration;
-using System.Threading;
+using StandIns;
 
 namespace BradefenServer
 {
@@ -15,6 +15,7 @@ namespace BradefenServer
             var userName = ConfigurationManager.AppSettings["UserName"];
             var password = ConfigurationManager.AppSettings["Password"];
             var version = ConfigurationManager.AppSettings["WebserviceVersion"];
+            var dashboardVersion = ConfigurationManager.AppSettings["DashboardVersion"];
             for (var i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -28,18 +29,11 @@ namespace BradefenServer
                 }
             }
 
-            var stopped = new ManualResetEvent(false);
-            Console.CancelKeyPress += (sender, e) =>
-            {
-                e.Cancel = true;
-                stopped.Set();
-            };
-
-            using (var server = new BradefenServiceStandIn(address, userName, password, version))
+            using (var server = new BradefenServiceStandIn(address, userName, password, version, dashboardVersion))
             {
                 server.Start();
                 Console.WriteLine($"Bradefen web service stand-in on {server.Address} (user {userName}); Ctrl+C stops it.");
-                stopped.WaitOne();
+                LoopbackServer.WaitForCtrlC();
             }
 
             return 0;

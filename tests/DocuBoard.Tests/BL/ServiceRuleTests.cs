@@ -21,14 +21,16 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>An Error answer becomes an error Result with the server's message (the stand-in refuses licence calls).</summary>
+        /// <summary>An Error answer becomes an error Result with its message (a call whose ticket the server refuses, and the sign-in again fails).</summary>
         [Fact]
         public async Task AnErrorAnswerBecomesAnErrorResultWithTheServersMessage()
         {
+            ConnectionSettings("wrong");
+
             var deleted = await Get<ILicensemanagerService>().DeleteCustomLicenseItem(new LicenseCustomItemDTO());
 
             Assert.True(deleted.IsError);
-            Assert.Equal("No licence is held.", deleted.Message);
+            Assert.Equal("Invalid Ticket", deleted.Message);
         }
 
         /// <summary>Job 28: a scan the server does not take gives no device (the end action then reports the device as failed).</summary>

@@ -50,9 +50,11 @@ namespace DocuBoard.Tests.BL
         public async Task Job06_ChangedPasswordReachesTheServer()
         {
             var changed = await Get<IUserLoginInformationService>().UpdatePassword("new");
+            var signIn = await Get<IAuthenticationService>().GetAuthenticationTicket(Settings("new"));
+            await Get<IUserLoginInformationService>().UpdatePassword(BradefenServerFixture.Password);
 
             Assert.True(changed.IsSuccess, changed.Message);
-            Assert.Equal(new[] { "UpdateUserLoginPassword" }, Calls);
+            Assert.True(signIn.IsSuccess, signIn.Message);
         }
 
         /// <summary>Job 7: the wall display reads the customers' check overviews.</summary>
