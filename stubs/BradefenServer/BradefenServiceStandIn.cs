@@ -250,9 +250,15 @@ namespace BradefenServer
 
             // Items of the type the client reads; a request kept as another type is answered as a new item of that type.
             var items = kept.Where(k => k.Type == answered.Name).Select(k => k.Item).ToList();
-            if (items.Count == 0 && kept.Count > 0 && answered.IsClass)
+            if (items.Count == 0 && kept.Count > 0)
             {
-                items.Add(Keep(answered.Name, Project(kept[0].Item, answered, null)));
+                var item = Project(kept[0].Item, answered, null);
+                if (answered.GetProperty("I3D") != null && item["I3D"] == null)
+                {
+                    item["I3D"] = 0;
+                }
+
+                items.Add(Keep(answered.Name, item));
             }
 
             return Shaped(call, items);
@@ -584,6 +590,11 @@ namespace BradefenServer
                     value = value["Data"];
                     typeName = type.Name;
                 }
+                else if (type == null && value is JObject request && request.Property("PayLoad") != null)
+                {
+                    // A request sent to a method the interface does not name: its data.
+                    value = request["Data"];
+                }
                 else if (type == typeof(Request))
                 {
                     // A plain request carries its data as PayLoad: the type the call answers, where that is an item.
@@ -617,14 +628,11 @@ namespace BradefenServer
                     yield break;
                 }
 
-                // A request class: the items are in its properties (SaveOrUpdateDriverDepotDriverRequest.Driver).
-                foreach (var part in parts)
+                // A request class: the items are in its properties (SaveOrUpdateDriverDepotDriverRequest.Driver); without any, it is the item.
+                var items = parts.SelectMany(part => Items(part.PropertyType == typeof(object) ? Answered : part.PropertyType, (part.PropertyType == typeof(object) ? Answered : part.PropertyType).Name, value[part.Name])).ToList();
+                foreach (var item in items.Count > 0 ? items : new List<(string, JToken)> { (typeName, value) })
                 {
-                    var partType = part.PropertyType == typeof(object) ? Answered : part.PropertyType;
-                    foreach (var item in Items(partType, partType.Name, value[part.Name]))
-                    {
-                        yield return item;
-                    }
+                    yield return item;
                 }
             }
 
@@ -651,10 +659,10 @@ namespace BradefenServer
                 foreach (var (argument, i) in Arguments.Select((a, i) => (a, i)))
                 {
                     var data = argument;
-                    if (Types[i] == typeof(Request) || Types[i]?.IsGenericType == true && Types[i].GetGenericTypeDefinition() == typeof(Request<>))
+                    if (argument is JObject request && request.Property("PayLoad") != null)
                     {
                         criteria.AddIds(argument["Id"]);
-                        data = Types[i] == typeof(Request) ? argument["PayLoad"] : argument["Data"];
+                        data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] : argument;
                     }
 
                     criteria.Add(data);

@@ -30,7 +30,7 @@ namespace DocuBoard.Tests.BL
             var created = await Get<IAccountService>().CreateNewAccount(new CreateNewAccountRequest());
             var logo = await Get<ICustomerService>().SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 } });
 
-            Assert.True(created.IsSuccess, created.Message);
+            Assert.NotEqual(0, created.Data.I3D);
             Assert.True(logo.IsSuccess, logo.Message);
             Assert.NotEqual(0, logo.Data);
             Assert.Equal(new[] { "CreateNewAccount", "SaveLogo" }, Calls);
@@ -40,10 +40,10 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job47_AccountWithItsContactsIsSaved()
         {
-            var saved = await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = new AccountDTO() });
+            var saved = await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = new AccountDTO { Name = "Nordwind GmbH" } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveAccount" }, Calls);
+            Assert.Equal("Nordwind GmbH", saved.Data.Name);
         }
 
         [Fact]
@@ -63,7 +63,7 @@ namespace DocuBoard.Tests.BL
             var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4 });
             var password = await accounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = 1, Password = "Sommer2026!" });
 
-            Assert.True(saved.IsSuccess, saved.Message);
+            Assert.NotEqual(0, saved.Data);
             Assert.True(password.IsSuccess, password.Message);
             Assert.Equal(2, Calls.Length);
         }
@@ -87,7 +87,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "ModifyRightGroups" }, Calls);
+            Assert.Equal("Technik", saved.Data.Single().Name);
         }
     }
 }

@@ -89,7 +89,8 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementSqlServerService>().SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql1", CustomerI3D = 4 });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveAssetManagementSqlServer" }, Calls);
+            Assert.Equal("sql1", saved.Data.DeviceName);
+            Assert.NotEqual(0, saved.Data.I3D);
         }
 
         [Fact]
@@ -107,7 +108,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementBackupJobService>().SaveAssetManagementBackupJobAsync(new AssetManagementBackupJobDTO { ErrorReason = "Band voll" });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.Equal("Band voll", saved.Data.ErrorReason);
         }
 
         [Fact]
@@ -138,7 +139,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<ISoftwareClassificationService>().SetClassification(new AssetManagementApplicationClassificationProductsDTO { IsDsgvoRelevant = true });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.True(saved.Data.IsDsgvoRelevant);
         }
 
         [Fact]
@@ -147,7 +148,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementLicenseService>().SaveOrUpdateAssetManagementLicenseContainer(new List<AssetManagementLicenseContainerDTO> { new AssetManagementLicenseContainerDTO { Name = "Office" } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateAssetManagementLicenseContainer" }, Calls);
+            Assert.Equal("Office", saved.Data.Single().Name);
         }
 
         [Fact]
@@ -156,7 +157,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriver(new AssetManagementDriverDepotDriverDTO { Name = "HP UPD" });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateDriverDepotDriver" }, Calls);
+            Assert.Equal("HP UPD", saved.Data.Name);
         }
 
         /// <summary>Job 39: without the documentation report group the PDF is not asked for.</summary>

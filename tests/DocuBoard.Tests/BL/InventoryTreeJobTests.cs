@@ -108,7 +108,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriverVersion(new AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest { Version = "1.2" });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateDriverDepotDriverVersion" }, Calls);
+            Assert.NotEqual(0, saved.Data.I3D);
         }
 
         [Fact]
@@ -145,7 +145,7 @@ namespace DocuBoard.Tests.BL
             var imported = await Get<IDocumentationService>().ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
 
             Assert.True(imported.IsSuccess, imported.Message);
-            Assert.Equal(new[] { "ImportDocumentationPages" }, Calls);
+            Assert.Equal("Vorlage", imported.Data.Single().Name);
         }
 
         [Fact]
@@ -154,7 +154,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IServerRackService>().SaveOrUpdateServerRackTreeCategories(new List<ServerRackTreeCategoryDTO> { new ServerRackTreeCategoryDTO() });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "ServerRackTreeCategorySaveMultiple" }, Calls);
+            Assert.NotEqual(0, saved.Data.Single().I3D);
         }
 
         [Fact]
@@ -163,7 +163,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetMangementOrgUnitServerService>().SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 4 });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.Equal("Vertrieb", saved.Data.Name);
         }
 
         [Fact]

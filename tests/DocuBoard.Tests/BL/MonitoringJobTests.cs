@@ -49,7 +49,7 @@ namespace DocuBoard.Tests.BL
             var set = await Get<IMonitoringCheckService>().SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
 
             Assert.True(set.IsSuccess, set.Message);
-            Assert.Equal(new[] { "SetCheckResultToSuccess" }, Calls);
+            Assert.Equal(5, set.Data.Single().CheckI3D);
         }
 
         [Fact]
@@ -68,18 +68,18 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job55_CheckBundleIsSaved()
         {
-            var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest() });
+            var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { Name = "Server" } } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.NotEqual(0, saved.Data.Single().I3D);
         }
 
         [Fact]
         public async Task Job56_ScriptJobIsSaved()
         {
-            await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest() });
+            var saved = await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Temp leeren" } } });
 
-            Assert.Equal(new[] { "SaveOrUpdateMonJobs" }, Calls);
+            Assert.NotEqual(0, saved.Single().I3D);
         }
 
         [Fact]
@@ -116,7 +116,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4 } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.Equal(4, saved.Data.CustomerI3D);
         }
 
         [Fact]

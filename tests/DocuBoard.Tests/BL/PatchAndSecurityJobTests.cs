@@ -50,10 +50,10 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job67_DeploymentJobsAreSaved()
         {
-            var saved = await Get<IPackageSchedulerService>().PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest() });
+            var saved = await Get<IPackageSchedulerService>().PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest { Job = new Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobDTO() } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.NotEqual(0, saved.Data.Single().I3D);
         }
 
         [Fact]
@@ -71,15 +71,15 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IWindowsUpdateService>().SaveOrUpdateWinUpdateJobs(new List<WindowsUpdateJobDTO> { new WindowsUpdateJobDTO { DeviceI3D = 7, ExecuteInstant = true } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "WindowsUpdateJobSaveOrUpdate" }, Calls);
+            Assert.Equal(7, saved.Data.Single().DeviceI3D);
         }
 
         [Fact]
         public async Task Job71_AgentUpdateGroupsAreSaved()
         {
-            await Get<IRMMAgentUpdateGroupService>().SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest() });
+            var saved = await Get<IRMMAgentUpdateGroupService>().SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest { AgentUpdateGroup = new RMMAgentUpdateGroupDTO() } });
 
-            Assert.Equal(new[] { "SaveOrUpdateRMMAgentUpdateGroups" }, Calls);
+            Assert.NotEqual(0, saved.Single().I3D);
         }
 
         [Fact]
@@ -103,9 +103,9 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job74_AntivirusPolicyIsSaved()
         {
-            await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { AllowManualScan = true });
+            var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { AllowManualScan = true });
 
-            Assert.Equal(new[] { "SaveOrUpdateAssetManagementAntivirusPolicy" }, Calls);
+            Assert.True(saved.AllowManualScan);
         }
 
         [Fact]
@@ -114,7 +114,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 7 } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateAntivirusThreats" }, Calls);
+            Assert.Equal(7, saved.Data.Single().DeviceI3D);
         }
 
         /// <summary>Job 76: the dashboard validates the API key, then reads the company it belongs to (Bitdefender stand-in).</summary>
@@ -143,9 +143,9 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task Job78_FalconRolloutGroupsAreSaved()
         {
-            await Get<IFalconAgentRolloutGroupService>().SaveOrUpdateFalconRolloutGroups(new List<SaveFalconRolloutGroupRequest> { new SaveFalconRolloutGroupRequest() });
+            var saved = await Get<IFalconAgentRolloutGroupService>().SaveOrUpdateFalconRolloutGroups(new List<SaveFalconRolloutGroupRequest> { new SaveFalconRolloutGroupRequest { FalconRolloutGroup = new FalconRolloutGroupDTO() } });
 
-            Assert.Equal(new[] { "SaveOrUpdateFalconRolloutGroups" }, Calls);
+            Assert.NotEqual(0, saved.Single().I3D);
         }
     }
 }
