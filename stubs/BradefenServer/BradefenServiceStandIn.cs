@@ -245,7 +245,9 @@ namespace BradefenServer
             var ids = kept.Select(k => IdNameOf(k.Item) == null ? null : k.Item[IdNameOf(k.Item)]).Where(id => id != null);
             if (IsSimple(answered))
             {
-                return Response(StatusCode.OK, null, ids.Select(id => answered == typeof(string) ? new JValue((string)id) : id).ToArray());
+                // Their I3Ds where the client reads numbers or text (SaveAssetManagementSnmpOidClassList: Response<string>).
+                var asIds = answered == typeof(int) || answered == typeof(long) || answered == typeof(string);
+                return Shaped(call, asIds ? ids.Select(id => answered == typeof(string) ? new JValue((string)id) : id).ToList() : new List<JToken>());
             }
 
             // Items of the type the client reads; a request kept as another type is answered as a new item of that type.
@@ -307,7 +309,7 @@ namespace BradefenServer
                 ? Response(StatusCode.OK, null, new JValue(removed > 0))
                 : call.Answered == typeof(int)
                     ? Response(StatusCode.OK, null, new JValue(removed))
-                    : Response(StatusCode.OK, null);
+                    : call.Answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
         }
 
         /// <summary>
