@@ -163,7 +163,8 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementSqlServerService>().SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql1", CustomerI3D = 4 });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveAssetManagementSqlServer" }, Calls);
+            Assert.Equal("sql1", saved.Data.DeviceName);
+            Assert.NotEqual(0, saved.Data.I3D);
         }
 
         [Fact]
@@ -239,7 +240,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<ISoftwareClassificationService>().SetClassification(new AssetManagementApplicationClassificationProductsDTO { IsDsgvoRelevant = true });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.True(saved.Data.IsDsgvoRelevant);
         }
 
         [Fact]
@@ -248,7 +249,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IAssetManagementLicenseService>().SaveOrUpdateAssetManagementLicenseContainer(new List<AssetManagementLicenseContainerDTO> { new AssetManagementLicenseContainerDTO { Name = "Office" } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateAssetManagementLicenseContainer" }, Calls);
+            Assert.Equal("Office", saved.Data.Single().Name);
         }
 
         [Fact]
@@ -257,7 +258,7 @@ namespace DocuBoard.Tests.BL
             var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriver(new AssetManagementDriverDepotDriverDTO { Name = "HP UPD" });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "SaveOrUpdateDriverDepotDriver" }, Calls);
+            Assert.Equal("HP UPD", saved.Data.Name);
         }
 
         /// <summary>Job 39: without the documentation report group the PDF is not asked for.</summary>
