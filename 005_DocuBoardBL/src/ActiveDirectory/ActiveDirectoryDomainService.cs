@@ -1,5 +1,4 @@
 using Bradefen.Data.WebServices.Monitoring.Inventories;
-using Bradefen.Helper;
 using Bradefen.Host.Messages;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;

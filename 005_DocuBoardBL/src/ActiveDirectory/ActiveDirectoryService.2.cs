@@ -1,4 +1,3 @@
-using DocuBoard.BL.ActiveDirectory.LdapStrategies;
 using static DocuBoard.Common.Constants;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.DataObjects.Enums;

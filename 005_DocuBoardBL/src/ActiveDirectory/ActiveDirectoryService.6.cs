@@ -2,8 +2,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.BL.Properties;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
-using DocuBoard.Contracts.ActiveDirectory.EventArguments;
-using DocuBoard.Contracts.ActiveDirectory.Helper;
 using DocuBoard.DataObjects.Enums;
 using DocuBoard.Inventory.Common;
 using DocuBoard.Logging;

@@ -10,10 +10,8 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Xml.Linq;
-using DocuBoard.Common.Utility.Extensions;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.ActiveDirectory.DataObjects;
-using DocuBoard.DataObjects.Selnovo.DataObjects.AD;
 using log4net;
 using System.Management.Automation;
 

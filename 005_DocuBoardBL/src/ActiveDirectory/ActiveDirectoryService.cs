@@ -1,12 +1,8 @@
 using DocuBoard.BL.Localization;
 using DocuBoard.BL.Properties;
-using DocuBoard.Common.Caching;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.ActiveDirectory.DataObjects;
-using DocuBoard.Contracts.Model;
-using DocuBoard.Contracts.Monitoring;
-using DocuBoard.DAL.Repositories.TechnologyRelatedData;
 using DocuBoard.Inventory.Common;
 using DocuBoard.Logging;
 using System;

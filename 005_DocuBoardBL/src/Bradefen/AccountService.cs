@@ -10,7 +10,6 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DataObjects.Infrastructure.Miscellaneous.Features;
 
 namespace DocuBoard.BL.Bradefen
 {

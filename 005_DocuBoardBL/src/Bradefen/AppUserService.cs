@@ -12,7 +12,6 @@ using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 using global::Bradefen.BusinessLogic.Administration.Rights;
 using global::Bradefen.Data.WebServices.Administration;
-using global::Bradefen.Interfaces.Administration.User;
 
 /// <summary>
 /// Wraps the remote business web service for users, groups and rights; every method sends one

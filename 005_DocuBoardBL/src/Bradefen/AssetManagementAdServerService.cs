@@ -8,7 +8,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Host.Messages;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
-using DocuBoard.BL.Bradefen.ServiceReferences;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Bradefen.Data.Lists;
 using Bradefen.Data.WebServices;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.RestModels;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Customer;

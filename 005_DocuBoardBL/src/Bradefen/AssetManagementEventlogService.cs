@@ -1,4 +1,3 @@
-using Bradefen.Data.Helpers;
 using Bradefen.Data.Lists;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;

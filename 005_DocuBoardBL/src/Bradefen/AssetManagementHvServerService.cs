@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Bradefen.Data.Lists;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.DocuBoard.Inventory;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using DocuBoard.Common.Helper;
 using DocuBoard.DAL.Common;

@@ -7,7 +7,6 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using DocuBoard.Common.Helper;
 using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DataObjects.TransferObjects.Bradefen;
 
 namespace DocuBoard.BL.Bradefen
 {

@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Connections;
-using BradefenWebService;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Host.Messages;
 using Bradefen.Host.RestRequests;

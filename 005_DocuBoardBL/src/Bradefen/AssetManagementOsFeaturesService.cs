@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Connections;
-using BradefenWebService;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Host.Messages;

@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Connections;
-using BradefenWebService;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Host.Messages;
 using DocuBoard.Common.Extensions;

@@ -1,5 +1,4 @@
 using Bradefen.Data.WebServices.Monitoring.Processes;
-using DocuBoard.Common.DI;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;

@@ -1,4 +1,3 @@
-using TaldaLia.Bradefen.WebServices.Connections.ServiceEndpoint;
 using TaldaLia.Bradefen.WebServices.Core.Attributes;
 using TaldaLia.Bradefen.WebServices.Core.Attributes.AccessControl;
 using TaldaLia.Bradefen.WebServices.Core.Entities.Core;

@@ -10,7 +10,6 @@ using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.AssetManagement.WmiHelper;
 using Bradefen.Data.WebServices.Monitoring.AssetManagement.WmiHelper.OperatingSystemHelper;
-using Bradefen.Data.WebServices.Monitoring.BradefenService;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.DocuBoard.Misc;

@@ -15,36 +15,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.Data.WebServices.Common;
-using Bradefen.Data.WebServices.Monitoring.Decentralizer;
-using Bradefen.Data.WebServices.Monitoring.LicenseMonitoring;
-using Bradefen.Data.WebServices.Monitoring.MemoryArrayPerfData;
-using Bradefen.Helper;
 using Bradefen.Host.Enums;
-using Bradefen.Helper;
-using DhcpServerApi.DataObjects;
 using DocuBoard.Common.Enums;
-using Bradefen.Data.WebServices.Misc;
 using Bradefen.Interfaces.DocuBoard.Misc;
-using Bradefen.Interfaces.Monitoring.AssetManagement.DTOs;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
 using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.MemoryArray;
-using Bradefen.Data.WebServices.AssetManagement;
-using Bradefen.Data.WebServices.AssetManagement.Networking;
 using Bradefen.Data.WebServices.Sales.Customers;
-using Bradefen.Data.WebServices.Common.Settings;
 using TaldaLia.Bradefen.WebServices.Entities.Common.Settings;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Decentralizer;
-using Bradefen.Data.WebServices.Monitoring.BitdefenderEndpointSecurity;
-using DocuBoard.Common.Extensions.Logger;
-using Bradefen.Data.Rest.DocuBoard;
-using Bradefen.Data.WebServices.Monitoring.Device;
-using DocuBoard.Common.Models;
 using Bradefen.Host.Messages;
-using Bradefen.Host.RestRequests.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring.Ldap.Helper;
-using DocuBoard.Common.Tools;
 
 namespace DocuBoard.BL.Bradefen
 {

@@ -12,7 +12,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using DocuBoard.DAL.DAOs.BradefenWebServices.Infrastructure;
 using Bradefen.Interfaces.DocuBoard.SNMP;
 
 namespace DocuBoard.BL.Bradefen

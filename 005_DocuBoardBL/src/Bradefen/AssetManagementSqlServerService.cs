@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Clients.Common.Enums;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Host.Messages;

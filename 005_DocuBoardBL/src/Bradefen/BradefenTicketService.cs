@@ -4,7 +4,6 @@ using TaldaLia.Bradefen.WebServices.Entities.RiverDivo.Common.Type;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
 using DocuBoard.Common.Extensions;
-using DocuBoard.Common.Exceptions;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

@@ -1,7 +1,6 @@
 namespace DocuBoard.BL.Bradefen;
 
 using System.Threading.Tasks;
-using global::Bradefen.Content.DataObjects;
 using TaldaLia.Bradefen.WebServices.Contracts;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

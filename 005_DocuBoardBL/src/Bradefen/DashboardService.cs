@@ -1,7 +1,5 @@
 using Bradefen.Data.WebServices.DocuBoard.CustomerDashboard;
 using Bradefen.Data.WebServices.Monitoring.Contracts;
-using Bradefen.Host.DataContracts.Management.Configuration;
-using Bradefen.Host.Messages.Monitoring.Management.AssetManagement.Request;
 using DocuBoard.Common.Helper;
 using DocuBoard.DAL.Common;
 using DocuBoard.Contracts.Bradefen;

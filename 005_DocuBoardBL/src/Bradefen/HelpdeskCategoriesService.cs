@@ -8,7 +8,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using ZenviRix.Core.Common.WebService;
 using System;
 using System.Collections.Generic;
 using System.Threading;

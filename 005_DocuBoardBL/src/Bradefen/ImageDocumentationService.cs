@@ -1,4 +1,3 @@
-using Bradefen.Host.Interfaces;
 using Bradefen.Host.Messages;
 using System.Linq;
 using Bradefen.Interfaces.DocuBoard.ImageDocumentation;
@@ -12,7 +11,6 @@ using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;
 using System.Security.Principal;
-using Bradefen.Interfaces.Common.Device;
 using TaldaLia.Bradefen.WebServices.Entities.Common.Device;
 using DocuBoard.DAL.Common;
 using DocuBoard.Common.Extensions;

@@ -1,4 +1,3 @@
-using Bradefen.Host.Interfaces;
 using Bradefen.Host.Messages;
 using DocuBoard.DAL.Common;
 using DocuBoard.Common.Extensions;

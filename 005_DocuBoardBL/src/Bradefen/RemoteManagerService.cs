@@ -7,9 +7,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using DocuBoard.Logging.Logging;
-using GarteRex.Common.Attributes;
-using GarteRex.Common.Enums;
 using Bradefen.Data.WebServices.Monitoring.RemoteManagers;
 
 namespace DocuBoard.BL.Bradefen

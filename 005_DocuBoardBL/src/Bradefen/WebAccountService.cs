@@ -1,13 +1,9 @@
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using RMM.Agent.Shared.Entities;
-using Bradefen.Common.ConstsValues.WebPermissions;
-using Bradefen.Data.WebProxies;
 using Bradefen.Data.WebServices.Administration.Login;
 using Bradefen.Host.Messages;
-using DocuBoard.Common.Crypto;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.UserManagement;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;

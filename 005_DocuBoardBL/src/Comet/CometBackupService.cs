@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Bradefen.WebServices.Model;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
@@ -9,7 +8,6 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Comet;
 using DocuBoard.DAL.Common.Extensions;
-using global::Bradefen.Interfaces.Comet;
 using global::Bradefen.Host.Messages;
 
 

@@ -13,7 +13,6 @@ using Microsoft.Management.Infrastructure;
 using System;
 using DocuBoard.Inventory.Common;
 using System.Net.NetworkInformation;
-using Bradefen.Data.WebServices.Monitoring.Hosts;
 using DocuBoard.Logging;
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Applications;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Rest;
 using DocuBoard.Contracts.Documentation;
 using Bradefen.Host.Messages;
 using DocuBoard.Common.Extensions;

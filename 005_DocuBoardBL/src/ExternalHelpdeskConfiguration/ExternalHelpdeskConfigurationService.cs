@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.ExternalHelpdesk;
-using Bradefen.Client.Contracts;
-using Bradefen.Client.Contracts.ExternalHelpdesk;
 using Bradefen.Interfaces.ExternalHelpdesk;
 using DocuBoard.Common;
 using DocuBoard.Common.Helper;

@@ -6,7 +6,6 @@ using DocuBoard.DataObjects.Entities;
 using GarteRex.WebServices.Core.Connections;
 using GarteRex.WebServices.Core.Entities;
 using GarteRex.WebServices.Core.Messages;
-using GarteRex.WebServices.Core.Products;
 
 namespace DocuBoard.BL.GarteRex
 {

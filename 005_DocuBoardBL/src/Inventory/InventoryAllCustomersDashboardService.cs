@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.Host.Helpers;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.ManagementSuite.Services.Assetmanagement;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
-using Bradefen.Services.Wrapper;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
-using DocuBoard.Common.Dashboard.Helpers;
 using DocuBoard.Contracts.Inventory;
 using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;

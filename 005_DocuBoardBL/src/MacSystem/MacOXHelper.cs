@@ -1,10 +1,8 @@
-using Bradefen.Data.Protocol.Base;
 using Bradefen.Data.WebServices.DocuBoard.Misc;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.BL.Localization;
 using DocuBoard.Common.Helper;
 using DocuBoard.Logging;
-using DocuBoard.Protocol.DocuBoardDTOHelper;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using System;

@@ -1,7 +1,5 @@
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
-using DocuBoard.Contracts.BLL.DHCP;
-using DocuBoard.Contracts.BLL.Registry;
 using DocuBoard.Logging;
 using Microsoft.Win32;
 using System;

@@ -9,7 +9,6 @@ using Bradefen.Host.Messages;
 using Bradefen.Interfaces.Monitoring.PermanentToken;
 using Bradefen.Interfaces.ZenvirixAgent;
 using DocuBoard.Common.Extensions;
-using DocuBoard.Common.Schnittstellen.RESTful;
 using DocuBoard.Contracts.ZenvirixAgent;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;

@@ -12,7 +12,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.General;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.ViewModels.Base;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.FolderToUser;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.DeviceTreeItem;

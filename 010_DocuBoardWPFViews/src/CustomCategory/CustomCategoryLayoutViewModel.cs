@@ -20,11 +20,9 @@ using DevExpress.Xpf.LayoutControl;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Extensions.Base;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DynamicLayoutControl.ViewModel;
 using DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings;
-using zenvirix.util;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 

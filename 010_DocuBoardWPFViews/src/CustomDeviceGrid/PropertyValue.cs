@@ -4,7 +4,6 @@ using Bradefen.Interfaces.Administration.Customization;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Views.Settings.LicenseManagement;
 using System;
-using Bradefen.Interfaces.Products.Licensing;
 using DocuBoard.WPF.Resources;
 
 namespace DocuBoard.WPF.Views.CustomDeviceGrid

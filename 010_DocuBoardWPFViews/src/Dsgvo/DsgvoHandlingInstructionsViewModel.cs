@@ -3,7 +3,6 @@ using Castle.Core.Internal;
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Bradefen.Core.Extensions;
-using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Bradefen.Privacy;
 using DocuBoard.Common.Helper;

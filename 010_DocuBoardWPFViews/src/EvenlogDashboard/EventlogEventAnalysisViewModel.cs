@@ -16,7 +16,6 @@ using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Utils;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -8,7 +8,6 @@ using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Events.Security;
 using DocuBoard.WPF.Implementations;
-using DocuBoard.WPF.MessageParams;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy;
 using DocuBoard.WPF.Views.AntiVirManagment.Dashboard;

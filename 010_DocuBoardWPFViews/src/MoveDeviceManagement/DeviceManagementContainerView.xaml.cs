@@ -1,9 +1,5 @@
 using Caliburn.Micro;
 using DocuBoard.Contracts;
-using DocuBoard.WPF.DataModels;
-using DocuBoard.WPF.HelperClasses;
-using DocuBoard.WPF.Interfaces.ContentTabs;
-using DocuBoard.WPF.Setup.AppStart;
 using DocuBoard.WPF.Views.AddDevicesToCustomerSite;
 using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;
 using DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer;

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Caliburn.Micro;
-using Bradefen.Data.EntityFrameworkCore;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.Administration;
 using Bradefen.Interfaces.Administration.Connections;

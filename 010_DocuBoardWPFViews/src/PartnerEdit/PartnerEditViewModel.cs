@@ -3,7 +3,6 @@ using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Data.WebServices.Sales.Customers;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
-using Zenvirix.MVVM.Util.Extensions;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Collections.Generic;
 using System.Windows;

@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using Bradefen.Controls.PasswordManager;
 using Bradefen.Controls.PasswordManager.Dialogs;
 using Bradefen.Controls.PasswordManager.Interfaces;
-using Bradefen.DataObjects.PasswordManager;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.PasswordManager.DockPanelViewModels;
 

@@ -3,7 +3,6 @@
 using System;
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
-using Bradefen.ContractInterfaces.Database.WebServices;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Interfaces;

@@ -4,7 +4,6 @@ using DocuBoard.DataObjects.Entities.Reports;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Util;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.AssetManagement.Device;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System;
 using System.Collections.Generic;

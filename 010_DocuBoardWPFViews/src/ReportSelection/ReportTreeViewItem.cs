@@ -1,9 +1,7 @@
 using Caliburn.Micro;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects.Entities.Reports;
-using DocuBoard.DataObjects.Messages.TreeSelection;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.District;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;

@@ -6,7 +6,6 @@ using Bradefen.Interfaces.Time;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Checklist;
 using DevExpress.Mvvm;
 using DocuBoard.Contracts.Bradefen.Monitoring;
-using DocuBoard.WPF.ExtensionMethods;
 using DocuBoard.WPF.Resources;
 using GarteRex.Common.Extensions;
 using Zenvirix.MVVM.Util.Util.Extensions;

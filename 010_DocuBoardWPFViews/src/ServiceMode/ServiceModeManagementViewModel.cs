@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.ItPlaner;
 using Bradefen.Interfaces.RMMMonitoring.SerivceMode;
-using Bradefen.Interfaces.Space;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DocuBoard.Contracts.Bradefen;

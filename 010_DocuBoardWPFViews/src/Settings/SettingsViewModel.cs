@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Manager;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Events;
 using DocuBoard.WPF.Helpers;

@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Bradefen.Core.Helpers.Extensions;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.Administration.Logins;
-using Bradefen.Interfaces.Resources;
 using Bradefen.Interfaces.SupRemo;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using DevExpress.Mvvm;

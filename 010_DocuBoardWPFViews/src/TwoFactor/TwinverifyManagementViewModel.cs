@@ -19,7 +19,6 @@ using DocuBoard.WPF.Views.TwoFactor.Views.UserManagement;
 using DocuBoard.WPF.Views.TwoFactor.Views.WorkGroupInformation;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
-using Zenvirix.MVVM.Util.Util.Constants;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using System;
 using System.Collections.Generic;

@@ -4,9 +4,7 @@ using Caliburn.Micro;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Ribbon;
-using DocuBoard.BL.Helpers;
 using DocuBoard.BL.VariableWizard;
-using DocuBoard.Contracts.Interfaces;
 using Zenvirix.DevExpressControls.Interfaces;
 
 namespace DocuBoard.WPF.Views.VariableWizard;

@@ -4,7 +4,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
-using DocuBoard.Contracts.Interfaces;
 using Microsoft.VisualStudio.Threading;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Status;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Summary;

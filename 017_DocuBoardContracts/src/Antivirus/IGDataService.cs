@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
-using Bradefen.Interfaces.Bitdefender;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;

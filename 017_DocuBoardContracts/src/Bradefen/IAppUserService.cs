@@ -1,6 +1,5 @@
 using Bradefen.BusinessLogic.Administration.Rights;
 using Bradefen.Data.WebServices.Administration;
-using Bradefen.Interfaces.Administration.User;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;

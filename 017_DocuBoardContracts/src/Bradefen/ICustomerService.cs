@@ -3,7 +3,6 @@ using Bradefen.Data.WebServices.Administration.MasterData;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Host.RestRequests;
-using Bradefen.Interfaces.Sales.MasterData;
 using DocuBoard.Common.Helper;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.CustomerArea;

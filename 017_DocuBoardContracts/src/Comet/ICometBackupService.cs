@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Interfaces.Comet;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using TaldaLia.Bradefen.WebServices.RestRequests.RmmBackup;
 using DocuBoard.Common.Helper;

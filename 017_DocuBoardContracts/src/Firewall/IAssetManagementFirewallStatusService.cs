@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Firewall;
-using Bradefen.Interfaces.Monitoring.Firewall;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,6 +1,5 @@
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.RestRequests;
-using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ using Bradefen.Interfaces.ZenvirixAgent;
 using System.Threading.Tasks;
 using DocuBoard.Common.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Agent;
-using Bradefen.Interfaces.Monitoring.Agent;
 
 namespace DocuBoard.Contracts.ZenvirixAgent
 {

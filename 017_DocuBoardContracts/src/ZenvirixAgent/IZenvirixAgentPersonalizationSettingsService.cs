@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent;
 using Bradefen.Interfaces.ZenvirixAgent;
 using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.Files;
-using Bradefen.Interfaces.ZenvirixAgent.Files;
 
 namespace DocuBoard.Contracts.ZenvirixAgent
 {

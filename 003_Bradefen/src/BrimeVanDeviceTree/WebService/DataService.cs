@@ -8,8 +8,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.WebApi.Client;
-using Bradefen.Interfaces.Monitoring.SNMPDetail;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Bradefen.Data.WebServices.Monitoring.Helper;

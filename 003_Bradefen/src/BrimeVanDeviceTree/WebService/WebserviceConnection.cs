@@ -1,10 +1,8 @@
 using Bradefen.Host.Messages;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.BL;
-using Bradefen.Interfaces.DL;
 using Bradefen.Interfaces.Administration.Connections;
 using TaldaLia.Bradefen.WebServices.Connections;
-using Bradefen.Data.RestRequests;
 using System;
 using System.Linq;
 using System.Threading.Tasks;

@@ -19,7 +19,6 @@ using DocuBoard.Contracts;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using DocuBoard.DataObjects.Util;
 using Newtonsoft.Json;
 
 namespace DocuBoard.BL.Antivirus.Bitdefender

@@ -1,6 +1,5 @@
 using Bradefen.Data.WebServices.DocuBoard.AntiVirus;
 using Bradefen.Interfaces.DocuBoard.AntiVirus;
-using Bradefen.Interfaces.DocuBoard.Onboarding;
 using TaldaLia.Bradefen.WebServices.Connections.Serializer;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;

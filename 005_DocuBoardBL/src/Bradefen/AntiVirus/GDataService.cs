@@ -1,4 +1,3 @@
-using Bradefen.Interfaces.Bitdefender;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

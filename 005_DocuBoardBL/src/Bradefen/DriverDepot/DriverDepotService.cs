@@ -5,7 +5,6 @@ using DevExpress.Mvvm.Native;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.DriverDepot;
-using DocuBoard.Contracts.Bradefen.Exceptions;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 using System;

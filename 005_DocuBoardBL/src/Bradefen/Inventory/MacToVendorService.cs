@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using TaldaLia.BradefenPortal;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;
@@ -9,7 +8,6 @@ using DocuBoard.Contracts.Bradefen.Inventory;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
 using System.Linq;
-using DocuBoard.BL.WebServices.Bradefen;
 using TaldaLia.Bradefen;
 
 namespace DocuBoard.BL.Bradefen.Inventory

@@ -7,10 +7,7 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
-using Bradefen.Messages;
-using Bradefen.Message.EndPoint;
 using System.ComponentModel.Composition;
-using BradefenWpf.Core.Classes.Util;
 using Bradefen.Interfaces.ChecklistArea;
 
 namespace DocuBoard.BL.Bradefen.ItPlanner

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using DocuBoard.Common.Helper;
 using Bradefen.Host.Messages;
-using Bradefen.Message.EndPoint;
-using Bradefen.Message;
 using System.ComponentModel.Composition;
 using Bradefen.Interfaces.License;
 using System.Runtime.CompilerServices;

@@ -1,6 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
-using Bradefen.Data.Commands.Agent.Monitoring;
-using Bradefen.Data.Queries.Agent.Monitoring;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Monitoring;

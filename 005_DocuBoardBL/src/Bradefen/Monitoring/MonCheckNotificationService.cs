@@ -1,5 +1,4 @@
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification;
-using Bradefen.Data.Queries.RMM.Monitoring.Notification;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Monitoring;

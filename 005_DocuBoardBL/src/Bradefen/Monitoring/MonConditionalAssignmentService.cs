@@ -6,7 +6,6 @@ using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using DocuBoard.Contracts.Bradefen.Monitoring;
-using GarteRex.WebServices.Core.Exceptions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using static TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO;

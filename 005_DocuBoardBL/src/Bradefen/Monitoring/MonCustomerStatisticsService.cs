@@ -7,7 +7,6 @@ using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
-using GarteRex.WebServices.Core.Exceptions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

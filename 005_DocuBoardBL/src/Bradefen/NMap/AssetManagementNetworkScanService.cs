@@ -1,7 +1,5 @@
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using Bradefen.Host.Messages;
-using Bradefen.Interfaces.NMap;
-using Bradefen.Messages.Request.NMap;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.NMap;

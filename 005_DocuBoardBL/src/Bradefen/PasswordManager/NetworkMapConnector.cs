@@ -1,5 +1,3 @@
-using Bradefen.Controls.AssetManagement;
-using Bradefen.Controls.AssetManagement.NetworkMap;
 using TaldaLia.Bradefen.WebServices.Connections;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap;
@@ -10,17 +8,13 @@ using TaldaLia.Bradefen.WebServices.RestRequests.NetworkMap;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Controls.Common.Interfaces;
-using Bradefen.Controls.NetworkMap.DataObjects;
 using Bradefen.Controls.NetworkMap.Interfaces;
 using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Host.Messages;
-using TaldaLia.Bradefen.WebServices.Connections.RestAction;
 using DocuBoard.DAL.Common;
 using DocuBoard.Common;
 using Bradefen.Data.WebServices.Sales.DocumentationWizardArea;
-using Bradefen.Data.WebServices.Administration.Documentation;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Administration.Login;
 

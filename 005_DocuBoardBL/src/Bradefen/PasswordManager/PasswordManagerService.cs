@@ -5,15 +5,11 @@ using Caliburn.Micro;
 using Bradefen.Controls.PasswordManager;
 using Bradefen.Controls.PasswordManager.Interfaces;
 using Bradefen.Core.Logging;
-using Bradefen.Data.Common.Helper;
-using Bradefen.Data.Infrastructure;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Data.WebServices.Accounts.HotlineArea;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.Administration.Customization;
 using Bradefen.Data.WebServices.Administration.Employees;
-using Bradefen.Data.WebServices.Administration.Password;
-using Bradefen.Data.WebServices.Administration.User;
 using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
@@ -23,12 +19,8 @@ using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Accounts;
 using Bradefen.Interfaces.Administration.Customization;
-using Bradefen.Interfaces.Administration.Employees;
-using Bradefen.Interfaces.Administration.User;
 using Bradefen.Interfaces.BL;
-using Bradefen.Interfaces.Customers;
 using Bradefen.Interfaces.PasswordManager;
-using Bradefen.Interfaces.Management;
 using Bradefen.Settings.Core;
 using TaldaLia.Bradefen.WebServices.Connections;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
@@ -40,7 +32,6 @@ using DocuBoard.BL.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
-using Zenvirix.MVVM.Util.Helper;
 
 namespace DocuBoard.BL.Bradefen.PasswordManager
 {

@@ -1,14 +1,11 @@
 using Bradefen.Host.Client;
 using Bradefen.Host.Client.ExtensionMethods;
-using Bradefen.Host.Client.Factories;
 using Bradefen.Host.Messages;
-using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.DAL.Common;
 using TaldaLia.Bradefen.WebServices.Tools.ExtensionMethods;
 using DocuBoard.Common.Enums;
-using DocuBoard.DataObjects.AssetManagement.ModuleObjects;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;
 using System;

@@ -1,4 +1,3 @@
-using Bradefen.Extensions;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool;
 using DocuBoard.Common.Helper;

@@ -4,7 +4,6 @@ using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.EmployeeArea;
-using Bradefen.Interfaces.Administration.User;
 using Bradefen.Interfaces.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;

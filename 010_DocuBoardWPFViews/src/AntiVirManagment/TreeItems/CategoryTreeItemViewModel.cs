@@ -1,6 +1,5 @@
 using TaldaLia.Bradefen.WebServices.Client;
 using Caliburn.Micro;
-using DocuBoard.WPF.EventMessages;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

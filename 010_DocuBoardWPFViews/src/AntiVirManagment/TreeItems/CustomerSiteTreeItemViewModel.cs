@@ -3,7 +3,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects;
 using DocuBoard.WPF.Resources;
-using Zenvirix.Controls.CustomerSelectComboBox;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;

@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Sales.Customers;
 using DocuBoard.Common.Helper;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy;
-using Zenvirix.Controls.CustomerSelectComboBox;
 using System.Windows.Media.Imaging;
 
 namespace DocuBoard.WPF.Views.AntiVirManagment.TreeItems;

@@ -1,7 +1,6 @@
 using System.Security.AccessControl;
 using Caliburn.Micro;
 using DocuBoard.WPF.Resources;
-using Zenvirix.Controls.UserSelectComboBox;
 using System.Windows.Media.Imaging;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy;

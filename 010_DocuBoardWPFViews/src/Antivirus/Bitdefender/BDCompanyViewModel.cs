@@ -9,14 +9,11 @@ using DevExpress.Mvvm;
 using DevExpress.Mvvm.UI;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.WPF.Controls;
-using DocuBoard.WPF.Controls.Ribbon.Navigation;
 using DocuBoard.WPF.Implementations;
 using static DocuBoard.WPF.Locator;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Util.MVVM;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Company;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Models;
-using DocuBoard.WPF.Views.GZC.Backup;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using System;
@@ -27,11 +24,9 @@ using System.Security.Principal;
 using System.Threading.Tasks;
 using System.Windows.Documents;
 using System.Windows.Input;
-using DocuBoard.DAL.Models.Backup;
 using static TaldaLia.Bradefen.WebServices.GZC.Response.GzcResponse;
 using AsyncCommand = DevExpress.Mvvm.AsyncCommand;
 using Caliburn.Micro;
-using Zenvirix.MVVM.Util.Interfaces.Dialog;
 
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender
 {

@@ -1,7 +1,6 @@
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Models;
-using DocuBoard.WPF.Windows.Settings;
 using Zenvirix.MVVM.Util.Interfaces;
 using System;
 using System.Threading.Tasks;

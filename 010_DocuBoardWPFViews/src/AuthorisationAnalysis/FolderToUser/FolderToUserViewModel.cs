@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Caliburn.Micro;
-using Bradefen.Data.WebServices.Identity;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using DocuBoard.Contracts.Bradefen;

@@ -7,7 +7,6 @@ using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.Support;
-using DocuBoard.Common.Enums.CaliburnMicro;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;

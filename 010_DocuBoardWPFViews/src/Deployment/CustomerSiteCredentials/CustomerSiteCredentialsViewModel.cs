@@ -12,7 +12,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.ViewModelLib.Base;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using System;

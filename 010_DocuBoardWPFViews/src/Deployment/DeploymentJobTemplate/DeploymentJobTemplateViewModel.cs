@@ -13,7 +13,6 @@ using DocuBoard.BL.Extensions;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.NewDeploymentWizard;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Deployment.Scheduler;
-using DocuBoard.Contracts.Bradefen.Security;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWithAgent.Entity;
 using Environment = System.Environment;
 

@@ -20,7 +20,6 @@ using DocuBoard.Common.Helper;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using System.Linq;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Logging;
 using Svg;
 
 namespace DocuBoard.WPF.Views.Diagrams.FormLibrary

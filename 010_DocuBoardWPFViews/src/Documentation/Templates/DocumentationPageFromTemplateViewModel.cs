@@ -10,7 +10,6 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
 using TaldaLia.Bradefen.WebServices.RestRequests.Monitoring;
 using Bradefen.Controls.Documentation.Entities;
 using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
-using Bradefen.Controls.Framework;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DocuBoard.BL.Events.Documentation;

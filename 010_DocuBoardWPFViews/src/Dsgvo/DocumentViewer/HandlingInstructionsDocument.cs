@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using DocuBoard.WPF.Views.DataExplorer.DocumentView.Abstraction;
-using DocuBoard.WPF.Views.DataExplorer.DocumentView.Viewer;
 using DocuBoard.WPF.Resources;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Privacy;

@@ -2,9 +2,6 @@ using Caliburn.Micro;
 using DocuBoard.WPF.Resources;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.DevExpressControls.Interfaces;
-using Zenvirix.MVVM.Contracts.Implementation;
-using Zenvirix.MVVM.Enumerations;
-using Zenvirix.MVVM.Events;
 using System.Threading.Tasks;
 using System.Windows.Controls;
 

@@ -1,9 +1,7 @@
 using Caliburn.Micro;
-using Bradefen.Common.Commands;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Interfaces.Administration.Right;
-using Bradefen.Interfaces.Administration.User;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;

@@ -59,7 +59,6 @@ using DocuBoard.WPF.Views.Monitoring.Checks.SecurePointCheck;
 using DocuBoard.WPF.Views.Monitoring.Checks.RaidControllerCheck;
 using System.Windows;
 using DocuBoard.WPF.Views.Monitoring.Checks.FalconSecureCheck;
-using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Backup.Common;
 using DocuBoard.WPF.Views.Monitoring.Checks.FalconSecureCheck.Entities;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks

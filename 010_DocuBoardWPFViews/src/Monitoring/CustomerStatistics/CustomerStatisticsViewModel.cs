@@ -15,12 +15,9 @@ using DocuBoard.BL.Bradefen.Monitoring;
 using DocuBoard.Common;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Monitoring;
-using DocuBoard.DataObjects.TableViewModels;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.General;
 using Microsoft.VisualStudio.Threading;
-using Zenvirix.CaliburnMicro;
-using Zenvirix.MVVM.Util.Entities;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -1,11 +1,9 @@
 using System.Windows.Controls;
 using Zenvirix.DevExpressControls.Interfaces;
-using Zenvirix.DevExpressControls.Util.Extensions;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using DevExpress.Xpf.Ribbon;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Threading;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Windows.Input;
 using DevExpress.Xpf.Grid;

@@ -25,7 +25,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;
-using DocuBoard.WPF.Models.Monitoring;
 using CustomerSiteServiceContract = DocuBoard.Contracts.Bradefen.ICustomerSiteService;
 using CustomerServiceContract = DocuBoard.Contracts.Bradefen.ICustomerService;
 using AssetManagementServerServiceContract = DocuBoard.Contracts.Bradefen.IAssetManagementServerService;

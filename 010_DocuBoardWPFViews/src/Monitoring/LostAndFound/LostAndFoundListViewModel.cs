@@ -16,7 +16,6 @@ using DocuBoard.WPF.Views.Monitoring.JsonModel;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Threading;
 using System.Windows;
 using System.Windows.Input;
 using DocuBoard.Contracts.Bradefen;

@@ -1,5 +1,4 @@
 using DocuBoard.Common;
-using DocuBoard.WPF.DataModels;
 using Microsoft.VisualStudio.Threading;
 using System.Windows;
 using System.Windows.Controls;

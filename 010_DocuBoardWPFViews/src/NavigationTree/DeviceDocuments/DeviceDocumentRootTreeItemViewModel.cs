@@ -5,7 +5,6 @@ using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Contracts.Bradefen.DocumentService;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Converter;
 using DocuBoard.WPF.Resources;

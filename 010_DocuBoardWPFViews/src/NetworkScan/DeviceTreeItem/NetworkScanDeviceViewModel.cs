@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Bradefen.Interfaces;
-using Bradefen.Interfaces.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.NMap;

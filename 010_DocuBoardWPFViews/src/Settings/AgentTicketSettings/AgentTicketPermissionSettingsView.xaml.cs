@@ -1,8 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
-using DocuBoard.BL.Settings.Contracts.Entities;
-using DocuBoard.BL.Settings.Contracts.Services;
 using Zenvirix.Controls.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.AgentTicketSettings

@@ -24,8 +24,6 @@ using System.Linq;
 using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanApis.TeamViewer;
 using DocuBoard.BL.Database.Contracts;
-using DocuBoard.Contracts.BrimeVanApis.TeamViewer;
-using DocuBoard.WPF.Views.Settings.BrimeVanApisSettings.Connectivity;
 using DocuBoard.WPF.Views.Settings.BrimeVanApisSettings.RemoteConnectivity;
 using DocuBoard.WPF.Views.Settings.BrimeVanApisSettings.RSO;
 using Zenvirix.MVVM.Util.Interfaces;

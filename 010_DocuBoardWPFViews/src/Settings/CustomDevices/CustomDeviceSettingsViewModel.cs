@@ -6,7 +6,6 @@ using Bradefen.Interfaces.Administration.Customization;
 using Bradefen.Interfaces.Monitoring.Inventories;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DAL.Module.Shared.Entities;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Bradefen.Interfaces.Enums;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Bradefen.DriverDepot.Protocol;
 using DocuBoard.BL.Database.Contracts;

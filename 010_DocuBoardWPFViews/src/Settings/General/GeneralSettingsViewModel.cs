@@ -11,7 +11,6 @@ using DocuBoard.BL.Database.Contracts;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects.Entities;
-using DocuBoard.DataObjects.Entities.LocalInformation;
 using DocuBoard.DataObjects.Enums;
 using static DocuBoard.WPF.Implementations.Branding.ProductBrandingConfig;
 using DocuBoard.WPF.Properties;

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Bradefen.Core.Localization;
 using Bradefen.Data.WebServices.Administration.Customization;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Administration.Customization;

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Bradefen.Core.Localization;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Inventories.LicenseManagement;
 
 namespace DocuBoard.WPF.Views.Settings.LicenseManagement

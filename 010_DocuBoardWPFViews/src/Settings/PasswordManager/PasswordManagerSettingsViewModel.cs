@@ -4,23 +4,14 @@ using System.Windows;
 using Bradefen.Controls.PasswordManager;
 using Bradefen.Controls.PasswordManager.Dialogs;
 using Bradefen.Controls.PasswordManager.Interfaces;
-using Bradefen.Core.DTOs;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.ProductDatabase;
-using Bradefen.DataObjects.PasswordManager;
-using Bradefen.Interfaces.Monitoring.Monitorings;
-using Bradefen.Interfaces.Monitoring.NetDevices;
-using Bradefen.WebServices.Core.HelperClass;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Connectors;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.DataExplorer.NetworkMap;
-using DocuBoard.WPF.Views.DataExplorer.Networks;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Products;
 
 namespace DocuBoard.WPF.Views.Settings.PasswordManager;
 

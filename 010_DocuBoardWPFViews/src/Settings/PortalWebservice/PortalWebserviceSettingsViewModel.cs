@@ -6,7 +6,6 @@ using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Database.Contracts;
-using DocuBoard.BL.Impersonation;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.GarteRex;
 using DocuBoard.Contracts.Bradefen;

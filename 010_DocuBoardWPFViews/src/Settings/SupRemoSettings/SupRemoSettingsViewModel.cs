@@ -16,9 +16,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;
 using System.Security.Authentication;
 using Bradefen.Interfaces.SupRemo;
-using DocuBoard.WPF.NavigationHelper;
 using Caliburn.Micro;
-using DocuBoard.WPF.Views.RiverAdmin.Shell;
 using TaldaLia.Bradefen.WebServices.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.SupRemoSettings

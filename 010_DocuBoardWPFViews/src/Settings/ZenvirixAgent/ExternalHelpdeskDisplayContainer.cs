@@ -1,8 +1,5 @@
 using Bradefen.Data.WebServices.Sales.Customers;
-using Bradefen.Data.WebServices.System;
 using DevExpress.Mvvm.Native;
-using DocuBoard.WPF.Controls.MassAssignment.Entities;
-using DocuBoard.WPF.Views.Settings.ZenvirixAgents.ExternalHelpdesk;
 using TaldaLia.Bradefen.WebServices.Entities.ExternalHelpdesk;
 using TaldaLia.Bradefen.WebServices.Entities.System;
 using Bradefen.WebServices.Core;

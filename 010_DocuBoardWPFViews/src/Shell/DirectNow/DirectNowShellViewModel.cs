@@ -20,7 +20,6 @@ using DocuBoard.WPF.Views.Shell.DirectNow.Event;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.DevExpressControls.Controls.DirectNow.MainView;
 using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.ConnectionView;
-using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Window;
 using System;
 using System.Linq;
 using System.Threading;

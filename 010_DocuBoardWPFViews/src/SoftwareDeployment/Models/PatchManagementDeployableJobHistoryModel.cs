@@ -1,7 +1,6 @@
 using Bradefen.Common;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Sales.Customers;
-using Bradefen.Interfaces.Common;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.WinGet;
 using DocuBoard.WPF.Resources;

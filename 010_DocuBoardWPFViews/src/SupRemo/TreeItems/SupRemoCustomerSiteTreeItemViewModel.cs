@@ -2,7 +2,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using Bradefen.Data.WebServices.Common;
 using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using DocuBoard.Common.Helper;

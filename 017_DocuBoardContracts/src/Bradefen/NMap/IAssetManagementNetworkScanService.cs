@@ -1,4 +1,3 @@
-using Bradefen.Interfaces.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using DocuBoard.Common.Helper;
 using System.Collections.Generic;

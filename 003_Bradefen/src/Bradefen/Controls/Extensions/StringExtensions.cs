@@ -1,6 +1,5 @@
 using Bradefen.Core.Extensions;
 using Bradefen.Core.Helpers;
-using Bradefen.Data.FormData;
 using Bradefen.Data.WebServices.Mail;
 using DevExpress.BarCodes;
 using DevExpress.XtraRichEdit;

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Bradefen.Controls.Behaviors;
-using Bradefen.Controls.Navigation;
 using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Ribbon;
 using System.Threading.Tasks;

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Bradefen.BusinessLogic.Administration.Company;
 using Bradefen.Controls.EmailTemplate;
-using Bradefen.Controls.ExtensionManager;
-using Bradefen.Controls.ExtensionManager.Models;
 using Bradefen.Controls.FileViewer;
 using Bradefen.Controls.Loading;
 using Bradefen.Controls.MailTemplates.Attachments;

@@ -1,5 +1,4 @@
 using Bradefen.Controls.MyDay.Interfaces;
-using Bradefen.Core.Models;
 using Bradefen.Data.WebServices.Sales.Support;
 using DevExpress.Mvvm;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Bradefen.ControlsSource.DevExpressCustomization;
 using DevExpress.Mvvm.UI;
 using DevExpress.Xpf.Bars;
 using DevExpress.Xpf.Docking;

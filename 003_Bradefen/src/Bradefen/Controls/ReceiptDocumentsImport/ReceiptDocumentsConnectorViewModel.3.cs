@@ -12,7 +12,6 @@ using Bradefen.Core.Extensions;
 using Bradefen.Data.Entities.Administration.FileManagement;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.BusinessPartner.SupplierBooking;
-using Bradefen.Data.WebServices.Sales.Receipts;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.Sales.Receipts.SupplierReceiptDocuments;

@@ -2,7 +2,6 @@ using TaldaLia.Bradefen.WebServices.Entities.EDI;
 using Bradefen.Controls.Loading;
 using Bradefen.Controls.ReceiptDocumentsImport.ViewModels;
 using Bradefen.Core.Extensions;
-using Bradefen.Data.WebServices.Sales.Receipts;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
 using DevExpress.Mvvm;

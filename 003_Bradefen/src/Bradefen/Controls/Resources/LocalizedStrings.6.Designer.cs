@@ -1,4 +1,3 @@
-using Bradefen.Interfaces.Resources;
 
 namespace Bradefen.Controls.Resources
 {

@@ -5,7 +5,6 @@ using Bradefen.Controls.TaskManagement.Interfaces;
 using Bradefen.Controls.TaskManagement.Views;
 using Bradefen.Core.Extensions;
 using Bradefen.Core.Utils;
-using Bradefen.Data.Entities.TaskManager;
 using Bradefen.Data.Lists;
 using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts;
 using Bradefen.Data.WebServices.Sales.Customers;

@@ -9,7 +9,6 @@ using Bradefen.Controls.PasswordManager.Dialogs;
 using Bradefen.Controls.Resources;
 using Bradefen.Core;
 using Bradefen.Core.Mvvm;
-using Bradefen.Data.Entities.TaskManager;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Data.WebServices.Administration.Employees;

@@ -1,7 +1,5 @@
 using System;
 using Bradefen.Core;
-using Bradefen.Data.ServiceProxies;
-using Bradefen.Globalizing;
 using Bradefen.Interfaces.ProjectTicket;
 
 namespace Bradefen.Controls.TaskManager

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using System.Windows.Media;
 using Bradefen.Controls.Extensions;
 using Bradefen.Core;
-using Bradefen.Interfaces.MyBradefen.Phone;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using DevExpress.Mvvm;
 

@@ -4,7 +4,6 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using Bradefen.Controls.Converters;
 using Bradefen.Controls.Extensions;
-using Bradefen.Controls.WordProcessing.Interfaces;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.DocuBoard.Documentation;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings;

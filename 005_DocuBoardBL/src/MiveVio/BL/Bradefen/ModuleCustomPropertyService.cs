@@ -6,7 +6,6 @@ using Bradefen.Interfaces.Administration.Customization;
 using TaldaLia.Bradefen.WebServices.Core;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using Zenvirix.Mvvm.Util;
 using DocuBoard.DAL.Common;
 using DocuBoard.DAL.Common.Extensions;
 

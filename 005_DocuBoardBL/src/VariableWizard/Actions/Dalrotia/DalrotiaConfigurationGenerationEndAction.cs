@@ -17,7 +17,6 @@ using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Dalrotia;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;
-using DocuBoard.BL.VariableWizard.WizardData.Tasks;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Utilities;
 using DocuBoard.Contracts.Images;

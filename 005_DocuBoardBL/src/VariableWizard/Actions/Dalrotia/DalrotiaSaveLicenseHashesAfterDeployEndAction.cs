@@ -14,7 +14,6 @@ using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Dalrotia;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Helper.BradefenWebServices.Dalrotia;
 using DocuBoard.Contracts.Dalrotia;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;

@@ -8,7 +8,6 @@ using Bradefen.Data.WebServices.Monitoring;
 
 using DocuBoard.Contracts.HyperV.Enums;
 
-using Zenvirix.MVVM.Util.extensions;
 
 namespace DocuBoard.Inventory.Common
 {

@@ -1,10 +1,8 @@
 using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.ApplicationStartup;
 using DocuBoard.WPF.Utilities;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Models;
 using DevExpress.Mvvm;
-using Zenvirix.MVVM.Util.Extensions;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

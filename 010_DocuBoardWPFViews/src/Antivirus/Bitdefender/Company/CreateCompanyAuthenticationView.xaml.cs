@@ -1,9 +1,7 @@
 using Caliburn.Micro;
-using DocuBoard.WPF.ApplicationStartup;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Company;
 using DevExpress.Mvvm;
-using Zenvirix.MVVM.Util.Extensions;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Windows;
 using System.Windows.Controls;

@@ -7,13 +7,10 @@ using DevExpress.Xpf.PdfViewer;
 using Zenvirix.MVVM.Util.Interfaces;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.ApplicationStartup;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Utilities;
-using DocuBoard.WPF.Utilities.Constants;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Models;
 using Caliburn.Micro;
-using Zenvirix.MVVM.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company
 {

@@ -2,7 +2,6 @@ using System.Security.AccessControl;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.PermissionWay;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.ShareTreeItem;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.UserTreeItem;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Tree.FileTree;
 using Caliburn.Micro;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.GroupTreeItem;

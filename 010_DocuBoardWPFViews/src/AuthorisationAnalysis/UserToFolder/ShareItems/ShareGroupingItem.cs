@@ -8,7 +8,6 @@ using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.PermissionWay;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.GroupTreeItem;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.UserTreeItem;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Tree.FileTree;
 using DocuBoard.WPF.Resources;
 
 namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.ShareItems

@@ -16,7 +16,6 @@ using Zenvirix.MVVM.Util;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using DocuBoard.WPF.Helpers;
-using Zenvirix.MVVM.Util.Interfaces.Manager;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.Branding;
 

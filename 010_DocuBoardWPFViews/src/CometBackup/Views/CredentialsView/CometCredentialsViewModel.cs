@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
-using Bradefen.Helper;
 using DevExpress.Mvvm;
 using DocuBoard.Contracts.Comet;
 using Zenvirix.MVVM.Util.Interfaces;

@@ -18,7 +18,6 @@ using CometBackupApi.Services.Wasabi;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Database.Contracts;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Helper.Comet;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Comet;
 using DocuBoard.Logging;
@@ -43,7 +42,6 @@ using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
-using Bradefen.Interfaces.Comet;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
 {

@@ -10,7 +10,6 @@ using DocuBoard.Contracts.Comet;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Views.CometBackup.Helper;
 using DocuBoard.WPF.Views.CometBackup.Views.CredentialsView;
-using DocuBoard.WPF.Views.Modals;
 
 using Caliburn.Micro;
 

@@ -8,7 +8,6 @@ using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Comet;
 using DocuBoard.WPF.Implementations;
-using PasswordServerLibrary;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 

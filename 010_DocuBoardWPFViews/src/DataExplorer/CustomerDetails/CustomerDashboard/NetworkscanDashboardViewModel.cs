@@ -12,7 +12,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
-using Bradefen.Interfaces.NMap;
 using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using TaldaLia.Bradefen.WebServices.RestRequests;

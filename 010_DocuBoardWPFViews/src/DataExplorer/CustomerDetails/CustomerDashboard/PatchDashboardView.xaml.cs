@@ -1,7 +1,6 @@
 using DevExpress.Data;
 using DevExpress.Xpf.Grid;
 using DocuBoard.WPF.Layout;
-using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Patches.V3;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;

@@ -2,8 +2,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
 using DocuBoard.WPF.Layout;
-using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Software.V3;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customers.Customer;
 using System.Windows.Controls;
 
 namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard

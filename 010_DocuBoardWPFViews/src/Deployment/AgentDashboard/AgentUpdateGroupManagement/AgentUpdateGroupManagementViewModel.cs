@@ -14,7 +14,6 @@ using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.Native;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Helpers.WebServices.Mapper.RMMMonitoring;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.WPF.Implementations;

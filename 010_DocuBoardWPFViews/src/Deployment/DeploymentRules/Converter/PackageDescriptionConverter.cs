@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using Bradefen.Data.WebServices.DocuBoard;
-using Bradefen.Data.WebServices.Inventory;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules;
 using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
 using DocuBoard.WPF.Resources;

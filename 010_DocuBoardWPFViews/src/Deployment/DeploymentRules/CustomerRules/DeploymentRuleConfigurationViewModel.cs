@@ -15,7 +15,6 @@ using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules;
-using Bradefen.Languages;
 using TaldaLia.Bradefen.Base;
 using TaldaLia.Bradefen.Util.Core;
 using DevExpress.Mvvm;
@@ -31,7 +30,6 @@ using Zenvirix.MVVM.Util;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Tasks;
 
 namespace DocuBoard.WPF.Views.Deployment.DeploymentRules.CustomerRules
 {

@@ -6,7 +6,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
-using DocuBoard.BL.VariableWizard.WizardData.Deployment.Package;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using Bradefen.Data.WebServices.Base;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Diagrams;
 using DevExpress.Diagram.Core;
 using DocuBoard.Common.Helper;

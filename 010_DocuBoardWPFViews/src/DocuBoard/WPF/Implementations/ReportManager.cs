@@ -12,9 +12,7 @@ namespace DocuBoard.WPF.Implementations
     using Bradefen.Host.RestRequests;
     using DocuBoard.Common.Helper;
     using Contracts.Bradefen;
-    using Core.Extensions;
     using DataObjects.Entities;
-    using DataObjects.Entities.Enums;
     using DataObjects.Entities.Reports;
     using Extensions;
     using global::Bradefen.Data.Webservices.ReportEngine;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Controls.WordProcessing.Interfaces;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.DocuBoard.Documentation;
 using DocuBoard.Contracts.Bradefen.Documentation;

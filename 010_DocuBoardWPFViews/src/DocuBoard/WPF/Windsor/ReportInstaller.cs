@@ -26,7 +26,6 @@ using CometBackupApi.Services.Comet;
 using CometBackupApi.Services.Wasabi;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DeviceDashboard.Interfaces;
-using Bradefen.Controls.WordProcessing.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Implementation;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Interfaces;

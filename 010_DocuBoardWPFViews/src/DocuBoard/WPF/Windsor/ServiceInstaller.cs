@@ -28,7 +28,6 @@ using CometBackupApi.Services.Comet;
 using CometBackupApi.Services.Wasabi;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DeviceDashboard.Interfaces;
-using Bradefen.Controls.WordProcessing.Interfaces;
 using Bradefen.Interfaces.DocuBoard.Documentation;
 using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Implementation;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;

@@ -5,9 +5,6 @@ using DocuBoard.WPF.Abstractions;
 using DocuBoard.WPF.Layout;
 using DocuBoard.WPF.ViewModels;
 using DocuBoard.WPF.Views.BT.Archive;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Viewers.ONB;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Inventory.Common;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Views.Resources;
 using Zenvirix.DevExpressControls.Controls.DirectNow.MainView;
 using Zenvirix.MVVM.Util.Interfaces;
 

@@ -1,5 +1,4 @@
 using Caliburn.Micro;
-using Bradefen.Controls.Messages;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.RMMMonitoring.Bundle;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
@@ -7,7 +6,6 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
 using DevExpress.Mvvm;
 using DocuBoard.Contracts.Bradefen.Monitoring;
-using DocuBoard.Contracts.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;

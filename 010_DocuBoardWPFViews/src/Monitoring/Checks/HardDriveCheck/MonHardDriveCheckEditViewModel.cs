@@ -10,7 +10,6 @@ using Caliburn.Micro;
 using Bradefen.Interfaces.RMMMonitoring;
 using Bradefen.Interfaces.LogicalDevice;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Helper;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems;
 using RMM.Checks.Shared.Entities.HardDriveCheck;

@@ -10,7 +10,6 @@ using Bradefen.Interfaces.DocuBoard.MonScripts;
 using Bradefen.Interfaces.RMMMonitoring;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Resources;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other;

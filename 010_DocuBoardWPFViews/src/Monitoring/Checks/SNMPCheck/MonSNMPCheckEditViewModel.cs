@@ -13,9 +13,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
-using DocuBoard.WPF.ContentViews.Customerpages.CustomerSelect;
 using DocuBoard.WPF.Helpers;
-using DocuBoard.WPF.Infrastructure.Views;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems;
 using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dialog;
@@ -34,7 +32,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using DocuBoard.BL.Extensions;
 using Bradefen.Interfaces.RMMMonitoring;
-using DocuBoard.Common.ResourceHelper;
 using TaldaLia.Bradefen.WebServices.Core.Resources;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.SNMPCheck

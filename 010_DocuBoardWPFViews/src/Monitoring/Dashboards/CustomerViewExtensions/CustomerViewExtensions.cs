@@ -1,17 +1,12 @@
 using System.Collections.Generic;
 using System.Linq;
-using Bradefen.Controls.Toasts.Infrastructure;
 using Bradefen.Core.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SessionOverview;
 using DocuBoard.Common.Helper;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Utils.Messages;
 using DocuBoard.DataObjects.Enums;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.DocuBoardDeviceBackupTask;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.SessionDetails;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.VersionHistory;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerViewExtensions
 {

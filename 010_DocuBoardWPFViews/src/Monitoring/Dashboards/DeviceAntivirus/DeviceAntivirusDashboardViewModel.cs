@@ -18,9 +18,7 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Models;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.Remediation;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceAntivirus
 {

@@ -18,7 +18,6 @@ using DevExpress.Spreadsheet;
 using DocuBoard.BL.Mail;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Infrastructure;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 using Zenvirix.MVVM.Util.Util.Extensions;

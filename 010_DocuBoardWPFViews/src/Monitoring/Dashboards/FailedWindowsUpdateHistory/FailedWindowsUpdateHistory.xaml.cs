@@ -1,17 +1,10 @@
 using System.Windows.Controls;
-using Bradefen.Interfaces.MonDashboards.RMM;
-using DocuBoard.Contracts.Common.ViewModels;
-using DocuBoard.Contracts.Monitoring.ViewModels.Dashboards;
-using DocuBoard.Contracts.Properties;
-using DocuBoard.DataObjects.Models.Monitoring.Dashboards;
 using DocuBoard.Logging;
 using DocuBoard.WPF;
 using DocuBoard.WPF.Common;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.RegistryCheckOverview;
 using RMM.Checks.Shared.Entities.PatchesCheck;
-using Bradefen.Base.Globalization;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.FailedWindowsUpdateHistory
 {

@@ -1,7 +1,6 @@
 using RMM.Checks.Shared.Entities;
 using RMM.Checks.Shared.Entities.Antivirus;
 using RMM.Checks.Shared.Entities.ApplicationCheck;
-using RMM.Checks.Shared.Entities.Backup;
 using RMM.Checks.Shared.Entities.BackupCheck;
 using RMM.Checks.Shared.Entities.EventlogCheck;
 using RMM.Checks.Shared.Entities.FileSizeCheck;

@@ -16,7 +16,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Util.Extensions;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Device;
 using Microsoft.VisualStudio.Threading;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Bradefen.Interfaces.CustomCategory;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
-using DocuBoard.Common.Monitoring.Scripting;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using bradefen.Core;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using DocuBoard.WPF.Resources;
 

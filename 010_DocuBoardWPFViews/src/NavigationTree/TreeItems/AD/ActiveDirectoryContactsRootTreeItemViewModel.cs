@@ -16,7 +16,6 @@ using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.Helper;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Interfaces;
 using LoadingWindow = DocuBoard.WPF.Helpers.LoadingWindow;

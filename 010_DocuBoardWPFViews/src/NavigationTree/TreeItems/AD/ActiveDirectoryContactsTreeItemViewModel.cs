@@ -14,7 +14,6 @@ using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.Helper;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 
 #endregion

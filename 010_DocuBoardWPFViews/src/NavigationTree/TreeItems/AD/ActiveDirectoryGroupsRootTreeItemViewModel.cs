@@ -12,7 +12,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Resources.Styles.Images;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 

@@ -8,7 +8,6 @@ using Bradefen.Interfaces.CustomCategory;
 using DevExpress.Xpf.Core;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DataObjects.ADs;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
-using CCM;
 using DevExpress.Xpf.Core;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
@@ -17,12 +16,10 @@ using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.ViewModels;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using Zenvirix.Controls.Controls.Tabbing.ModernTabbedInterface;
 using Zenvirix.MVVM.ViewModel;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Administration.Connections;
 using Zenvirix.MVVM.Util.Interfaces;
-using Bradefen.Interfaces.Administration.License;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 {

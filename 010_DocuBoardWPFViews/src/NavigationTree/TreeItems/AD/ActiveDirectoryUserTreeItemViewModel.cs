@@ -25,7 +25,6 @@ using DocuBoard.WPF.Helpers;
 using DevExpress.Xpf.Core;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
-using Bradefen.Interfaces.Monitoring.Nable.Messages;
 using TaldaLia.Bradefen.WebServices.Entities;
 using System.Threading.Tasks;
 

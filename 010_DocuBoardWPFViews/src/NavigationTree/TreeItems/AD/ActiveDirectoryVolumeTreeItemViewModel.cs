@@ -17,15 +17,10 @@ using beltetra;
 using DevExpress.Xpf.Core;
 using TaldaLia.Bradefen.WebServices.Entities;
 using System.Threading.Tasks;
-using DocuBoard.Common.DataSync;
 using Bradefen.Data.WebServices.Monitoring;
 using Zenvirix.MVVM.Util;
 using DocuBoard.Common;
-using DocuBoard.Common.Exceptions;
 using DocuBoard.WPF.Setup;
-using DocuBoard.WPF.Views.DataExplorer.RemoteManagement.FileManagement;
-using DocuBoard.WPF.Views.DataExplorer.RemoteManagement.TaskManager;
-using Zenvirix.DevExpressControls.Grid.TableView;
 using TaskExtensions = Bradefen.Core.TaskExtensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD

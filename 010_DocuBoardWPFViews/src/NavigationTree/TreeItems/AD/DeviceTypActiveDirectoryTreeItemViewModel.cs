@@ -7,7 +7,6 @@ using Caliburn.Micro;
 using Bradefen.Interfaces.Administration.Connections;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using DevExpress.Xpf.Core;
-using DocuBoard.Common.BradefenConnection;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.Bradefen;

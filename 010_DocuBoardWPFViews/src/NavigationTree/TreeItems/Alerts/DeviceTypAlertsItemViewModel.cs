@@ -3,7 +3,6 @@ using DocuBoard.Common.Enums;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.MainWindow;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Alerts;

@@ -10,7 +10,6 @@ using Bradefen.Interfaces;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DataObjects.Helper;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
 using Microsoft.VisualStudio.Threading;

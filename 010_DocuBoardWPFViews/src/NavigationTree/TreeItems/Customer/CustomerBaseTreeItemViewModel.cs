@@ -3,7 +3,6 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.General.PathResolver;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 

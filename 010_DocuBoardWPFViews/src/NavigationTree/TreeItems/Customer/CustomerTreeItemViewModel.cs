@@ -20,7 +20,6 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkScan;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Partners;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Process;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.ServerRack;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Traffic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.OrgUnits;
 using Microsoft.VisualStudio.Threading;
 using Nito.AsyncEx;

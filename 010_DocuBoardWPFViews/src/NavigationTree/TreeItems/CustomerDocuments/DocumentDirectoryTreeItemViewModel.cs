@@ -6,7 +6,6 @@ using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.GenericMetaData;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.TemplateDocumentManagement;
 using Microsoft.Win32;

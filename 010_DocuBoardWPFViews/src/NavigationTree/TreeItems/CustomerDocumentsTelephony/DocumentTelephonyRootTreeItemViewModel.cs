@@ -15,18 +15,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
    using DevExpress.Mvvm.DataAnnotations;
    using DevExpress.Xpf.Grid;
    using DocuBoard.Common.Helper;
-   using DocuBoard.Contracts.References;
    using DocuBoard.WPF.Abstractions.ContextMenu;
    using DocuBoard.WPF.Converter;
    using DocuBoard.WPF.Extensions;
    using DocuBoard.WPF.Resources;
-   using DocuBoard.WPF.Resources.Rights;
-   using DocuBoard.WPF.Services.TableState;
    using DocuBoard.WPF.Views.DataExplorer;
    using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
    using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
    using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-   using Bradefen.Host.Management.Contracts.DataTransferObjects.Users;
    using Contracts.Bradefen;
    using TemplateDocumentManagement;
    using Microsoft.Win32;

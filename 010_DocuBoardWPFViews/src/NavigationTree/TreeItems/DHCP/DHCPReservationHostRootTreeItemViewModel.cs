@@ -5,7 +5,6 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.ViewModels;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.Ribbon.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.ViewModels;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.Ribbon.Infrastructure;
 using System.Collections.Generic;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DHCP

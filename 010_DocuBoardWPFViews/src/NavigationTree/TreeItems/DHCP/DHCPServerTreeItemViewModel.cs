@@ -28,7 +28,6 @@ using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.CustomCategory;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.General.PathResolver;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -5,7 +5,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using TaldaLia.Bradefen.WebServices.Tools;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.NavigationTree.Helpers;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 

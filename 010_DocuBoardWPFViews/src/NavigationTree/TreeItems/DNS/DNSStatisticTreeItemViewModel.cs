@@ -3,7 +3,6 @@ using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Resources.ResourceWrapper;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 

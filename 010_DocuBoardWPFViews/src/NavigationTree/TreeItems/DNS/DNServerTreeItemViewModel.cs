@@ -9,13 +9,11 @@ using Caliburn.Micro;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Administration.Connections;
 using Bradefen.Interfaces.CustomCategory;
-using Bradefen.Interfaces.Processes;
 using TaldaLia.Bradefen.WebServices.Entities;
 using DevExpress.Xpf.Core;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.DataObjects.ListTransfer;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Helpers;
@@ -26,15 +24,11 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.DHCP;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Network;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Process;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Software;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsSystem;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Extensions;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using NavigationTreeViewHelper = DocuBoard.WPF.Views.NavigationTree.Helpers.NavigationTreeViewHelper;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DNS
 {

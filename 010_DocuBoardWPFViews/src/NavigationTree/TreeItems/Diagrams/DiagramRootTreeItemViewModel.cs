@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using DocuBoard.Common.Enums;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.MainWindow;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Windows;

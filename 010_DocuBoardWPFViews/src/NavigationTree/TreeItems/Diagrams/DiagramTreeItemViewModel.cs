@@ -3,7 +3,6 @@ using DocuBoard.Common.Enums;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Diagrams;
-using DocuBoard.WPF.Views.MainWindow;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Interfaces;

@@ -16,7 +16,6 @@ using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Setup;
-using DocuBoard.WPF.SubModules.AssetManagement.IIS;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS;

@@ -4,8 +4,6 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.ImageDocumentation;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkDevices;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.UnassignedDevices;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.ImageDocumentation
 {

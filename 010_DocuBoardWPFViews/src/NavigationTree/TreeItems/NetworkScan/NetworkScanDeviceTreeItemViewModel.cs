@@ -2,7 +2,6 @@ using System;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using Bradefen.Interfaces;
-using DictionaryItemProxy.Interfaces;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NetworkScan.DeviceTreeItem;

@@ -1,8 +1,6 @@
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using Bradefen.Interfaces;
-using DictionaryItemProxy.Interfaces;
-using DocuBoard.WPF.Applications.App;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

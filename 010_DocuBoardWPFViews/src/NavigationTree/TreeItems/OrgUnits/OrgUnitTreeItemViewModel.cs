@@ -6,37 +6,23 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.DocuBoard;
-using Bradefen.Data.WebServices.Help;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Administration.Connections;
 using TaldaLia.Bradefen.WebServices.Entities.Help;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using DevExpress.Xpf.Core;
-using DictionaryItemProxy.Interfaces;
 using DocuBoard.Common.Extensions;
-using DocuBoard.Common.Services.General;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects;
-using DocuBoard.DataObjects.Monitoring;
 using DocuBoard.WPF.Abstractions.ContextMenu;
-using DocuBoard.WPF.Applications.App;
-using DocuBoard.WPF.Core.Exceptions;
 using DocuBoard.WPF.Helpers;
-using DocuBoard.WPF.Main.Taskbar;
-using DocuBoard.WPF.ModuleHelper;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.DynamicListView;
-using DocuBoard.WPF.Views.DataExplorer.HistoryView;
-using DocuBoard.WPF.Views.DataExplorer.NotificationView;
 using DocuBoard.WPF.Views.DataExplorer.OrgUnitListView;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.BitLocker;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices;
-using DocuBoard.WPF.Views.NetworkMonitoring;
 using DocuBoard.WPF.Views.OrgUnitMangement;
-using DocuBoard.WPF.Views.WindowsUpdateMonitoring;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.OrgUnits
 {

@@ -5,7 +5,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Interfaces.Administration.Connections;
-using Bradefen.WebServices.Extensions;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Abstractions.ContextMenu;

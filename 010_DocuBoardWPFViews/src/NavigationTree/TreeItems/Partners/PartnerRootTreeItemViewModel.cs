@@ -8,7 +8,6 @@ using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Interfaces.Administration.Connections;
-using Bradefen.WebServices.Extensions;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;

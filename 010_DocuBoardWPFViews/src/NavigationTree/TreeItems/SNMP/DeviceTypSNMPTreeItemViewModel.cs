@@ -14,7 +14,6 @@ using DocuBoard.Common;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Contracts.Bradefen.Customer;
 using DocuBoard.WPF.Abstractions;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Extensions;

@@ -3,7 +3,6 @@ using TaldaLia.Bradefen.WebServices.Entities.ElementRelatedDTOs;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Logging;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Abstractions;
 using DocuBoard.WPF.Abstractions.ContextMenu;

@@ -12,8 +12,6 @@ using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.SQL;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Windows;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Windows.Services;
 using DevExpress.Xpf.Core;
 using System.Collections.Generic;
 using System.Linq;

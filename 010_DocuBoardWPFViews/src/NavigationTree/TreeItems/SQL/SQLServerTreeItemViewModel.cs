@@ -28,7 +28,6 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SQL
 {

@@ -10,12 +10,10 @@ using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Abstractions.ContextMenu;
-using DocuBoard.WPF.Helper.Interfaces;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Bradefen.Interfaces.ServerRack;
-using Zenvirix.MVVM.Util.ConversionHelper;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.ServerRack

@@ -10,7 +10,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using Bradefen.Interfaces.ServerRack;
-using Zenvirix.MVVM.Util.ConversionHelper;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.ServerRack

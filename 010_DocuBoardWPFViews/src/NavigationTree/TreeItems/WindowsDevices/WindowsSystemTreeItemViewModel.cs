@@ -34,7 +34,6 @@ using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.DataObjects.Entities;
-using DocuBoard.DataObjects.Mapping.Monitoring;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Abstractions;
 using DocuBoard.WPF.Abstractions.ContextMenu;

@@ -7,7 +7,6 @@ using Bradefen.Controls.MailTemplates.Helpers;
 using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Mail.Templates;
 using Bradefen.Interfaces;
-using Bradefen.Interfaces.ViewModel;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Mail;
 using DocuBoard.WPF.Helpers;

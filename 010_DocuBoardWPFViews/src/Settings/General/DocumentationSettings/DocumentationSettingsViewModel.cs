@@ -11,8 +11,6 @@ using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSettings;
 using DevExpress.Data.PivotGrid;
 using DocuBoard.Contracts.Bradefen.Documentation;
-using DocuBoard.Contracts.Bradefen.TimeRecording;
-using DocuBoard.WPF.Helper;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Settings.General.DocumentationSettings.DesignSettingsOptions;
 using Zenvirix.MVVM.Util.Interfaces;

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using DevExpress.Mvvm.Native;
 using System.Linq;
-using DocuBoard.WPF.Controls.MassAssignment.Entities;
 using System.Windows.Data;
 using TaldaLia.Bradefen.WebServices.Entities.ExternalHelpdesk;
 using Caliburn.Micro;

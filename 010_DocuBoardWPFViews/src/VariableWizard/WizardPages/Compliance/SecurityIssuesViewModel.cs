@@ -2,8 +2,6 @@ using Caliburn.Micro;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Interfaces.Coupling;
-using DocuBoard.BL.ExceptionHandling;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
 using DocuBoard.BL.VariableWizard.WizardData;

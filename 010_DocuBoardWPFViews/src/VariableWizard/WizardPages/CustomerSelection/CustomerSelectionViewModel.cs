@@ -27,7 +27,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media.Imaging;
 using System.Text.RegularExpressions;
-using Bradefen.Data.WebServices.Licensing;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
 #endregion

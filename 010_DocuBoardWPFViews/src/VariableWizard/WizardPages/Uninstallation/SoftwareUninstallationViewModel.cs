@@ -14,7 +14,6 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation
     using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
     using DataObjects.Entities;
     using Entities;
-    using Zenvirix.MVVM.Util.Extensions;
     using DocuBoard.BL.VariableWizard;
     using DocuBoard.BL.VariableWizard.WizardData;
     using DocuBoard.BL.VariableWizard.WizardData.Deployment;
@@ -22,7 +21,6 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation
     using DocuBoard.Contracts.Bradefen;
     using DocuBoard.Common.Helper;
     using Resources;
-    using Zenvirix.MVVM.Util.Common;
     using Zenvirix.MVVM.Util.Interfaces;
     using Zenvirix.MVVM.Util.Util.Extensions;
     using DevExpress.Mvvm.Native;

@@ -1,14 +1,10 @@
 using Zenvirix.MVVM.Util.Interfaces;
 using System;
 using Zenvirix.MVVM.Util.Implementations.Manager;
-using Zenvirix.MVVM.Util.Enums;
 using DocuBoard.WPF.Implementations;
-using DocuBoard.WPF.Views.WinUpdates.Views.Policy.Variables;
-using DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.VariableManagement;
 using DocuBoard.WPF.Resources;
 using Caliburn.Micro;
 using System.Threading.Tasks;
-using DocuBoard.BL.MessageBoxes;
 using System.Windows;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates;

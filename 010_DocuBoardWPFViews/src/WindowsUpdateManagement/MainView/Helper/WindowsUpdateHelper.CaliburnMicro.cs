@@ -1,18 +1,14 @@
 using Caliburn.Micro;
-using Bradefen.Base.Tasks;
 using Bradefen.Controls;
-using Bradefen.Core.Debug.Async;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Interfaces.ItPlaner;
-using Bradefen.ObjectManager;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Services.Dialog;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.DeviceUpdateSettings;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.DeviceUpdateSettings.SetRebootSettings;
@@ -33,18 +29,9 @@ using System.Windows;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.Monitoring.Checks;
-using Bradefen.Data.WebServices.Monitoring.Query;
-using Bradefen.Interfaces.Monitoring.Checks;
-using Bradefen.Data.WebServices.Monitoring.Checks.PerformanceCounter;
 using TaldaLia.Bradefen.WebServices.Core;
-using Bradefen.Data.WebServices.Monitoring.Checks.Service;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.LAN;
-using Bradefen.Data.WebServices.LAN;
-using Bradefen.Data.WebServices.Monitoring.Checks.HealthCheck;
-using Bradefen.Data.WebServices.MonitoringBag;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Offers;
-using DocuBoard.WPF.Services.Dialog.Enums;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
 {

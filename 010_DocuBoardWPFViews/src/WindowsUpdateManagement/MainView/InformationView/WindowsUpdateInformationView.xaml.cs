@@ -1,6 +1,5 @@
 using DevExpress.Xpf.Ribbon;
 using Zenvirix.DevExpressControls.Interfaces;
-using Zenvirix.DevExpressControls.RibbonInfo;
 using System.Windows.Controls;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.InformationView

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities;
 using DocuBoard.WPF.Resources;
-using Bradefen.Data.WebServices.Monitoring.DeviceCategories;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Tree
 {

@@ -17,7 +17,6 @@ using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.BL;
-using Bradefen.Interfaces.NMap;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using Zenvirix.Controls.Extensions;

@@ -5,7 +5,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.Events;
-using Bradefen.Interfaces.NMap;
 using Bradefen.Interfaces.ServerRack;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;

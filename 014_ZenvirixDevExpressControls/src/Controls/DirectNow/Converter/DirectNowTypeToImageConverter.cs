@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Data;
-using Bradefen.Interfaces.DirectNow.CommandMessages;
 using Zenvirix.Controls.Resources;
 using Bradefen.Interfaces.DirectNow;
 namespace Zenvirix.DevExpressControls.Controls.DirectNow.Converter

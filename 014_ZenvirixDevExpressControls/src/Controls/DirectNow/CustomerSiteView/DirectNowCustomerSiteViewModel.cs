@@ -8,7 +8,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.BL;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Models;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
-using Bradefen.Data.WebServices.Monitoring.ComponentModel;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;

@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Administration.MasterData;
 using Bradefen.Data.WebServices.Warehousing;
 using Bradefen.Interfaces.Accounts;
-using Bradefen.Interfaces.Accounts.AccountContracts;
 using TaldaLia.Bradefen.Controls.BradefenFileSystem.Interfaces;
 using Bradefen.Interfaces.BL;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;

@@ -1,7 +1,6 @@
 using Bradefen.Controls.Interfaces;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Interfaces.Accounts;
-using Bradefen.Interfaces.Accounts.AccountContracts;
 using TaldaLia.Bradefen.Controls.BradefenFileSystem.Interfaces;
 
 namespace Bradefen.Controls.AccountContracts.Interfaces

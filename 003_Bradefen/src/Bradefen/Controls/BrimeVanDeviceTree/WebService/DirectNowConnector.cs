@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.RMMMonitoring;
 using Bradefen.Host.Messages;
-using Bradefen.Host.WebServices.DirectNow;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using BrimeVanDeviceTree.WebService;
 using TaldaLia.Bradefen.WebServices.Connections;

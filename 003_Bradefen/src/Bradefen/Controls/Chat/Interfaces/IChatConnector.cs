@@ -1,4 +1,3 @@
-using Bradefen.Interfaces.Chats;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.Chats;
 using Bradefen.Host.Messages;

@@ -15,9 +15,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests.ItPlanner;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts.ExtendedFilters;
-using Bradefen.Interfaces.Accounts.ExtendedFilters;
 using Bradefen.Host.RestRequests;
-using Bradefen.BusinessLogic.UserManagement;
 using Bradefen.Interfaces;
 
 namespace Bradefen.Controls.Checklist.Interfaces

@@ -8,8 +8,6 @@ using Bradefen.Controls.EmployeeManagement.AdImport.AdImportLogic;
 using Bradefen.Controls.EmployeeManagement.AdImport.AzureAdImportLogic;
 using Bradefen.Controls.EmployeeManagement.Interfaces;
 using Bradefen.Core.Extensions;
-using Bradefen.Data.Enums;
-using Bradefen.Data.Interfaces;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.Support;

@@ -12,7 +12,6 @@ using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Merchandise.MaterialGroups;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Warehousing;
-using Bradefen.Interfaces.EmployeeArea;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Core;
 using System.Collections.ObjectModel;

@@ -1,9 +1,7 @@
 using System.Windows;
 using Bradefen.Controls.EmployeeManagement.Interfaces;
 using Bradefen.Controls.Wizard;
-using Bradefen.Core.GoogleAuthenticator;
 using Bradefen.Data.WebServices.Administration;
-using Bradefen.Data.WebServices.Administration.Users;
 using DevExpress.Mvvm;
 
 namespace Bradefen.Controls.EmployeeManagement.TwoFactorAuthentication

@@ -22,7 +22,6 @@ using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Sales.DocumentationWizardArea;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.Dalrotia;
-using Bradefen.Interfaces.Monitoring.NetworkMap;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
 using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.Dalrotia;

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using AxMSTSCLib;
 using Bradefen.Controls.PasswordManager.Interfaces;
-using Bradefen.Controls.PasswordManager.Views;
 using Bradefen.Core.Utils;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using AxMSTSCLib;
 using Bradefen.Controls.PasswordManager.Interfaces;
-using Bradefen.Controls.PasswordManager.Views;
 using Bradefen.Core.Extensions;
 using DevExpress.Mvvm;
 using MsgReader;

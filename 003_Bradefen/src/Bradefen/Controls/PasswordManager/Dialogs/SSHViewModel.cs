@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using Bradefen.Controls.PasswordManager.Interfaces;
-using Bradefen.Controls.PasswordManager.Views;
 using Bradefen.Core.Extensions;
 using DevExpress.Mvvm;
 using Renci.SshNet;

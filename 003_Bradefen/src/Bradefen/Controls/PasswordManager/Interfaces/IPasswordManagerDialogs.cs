@@ -1,7 +1,6 @@
 using Bradefen.Controls.Properties;
 using Bradefen.Controls.PasswordManager.ViewModels;
 using Bradefen.Controls.PasswordManager.Dialogs;
-using Bradefen.Data.Entities.Administration.Employees;
 
 namespace Bradefen.Controls.PasswordManager.Interfaces
 {

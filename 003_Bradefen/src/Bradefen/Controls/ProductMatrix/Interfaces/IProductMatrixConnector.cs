@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Host.Messages;
-using Bradefen.Interfaces.Administration.Employees;
-using Bradefen.Interfaces.ProductMatrix;
 using TaldaLia.Bradefen.WebServices.Entities.ProductMatrix;
 using TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.ProductMatrix;
 

@@ -1,13 +1,10 @@
-using Bradefen.BusinessLogic.Sales.Support;
 using Bradefen.BusinessLogic.TaskManager;
-using Bradefen.Data.Entities.Administration.Settings.SettingGroups;
 using Bradefen.Data.Entities.Sales.CustomerAssets.Contracts.ClickContracts;
 using Bradefen.Data.Lists;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts;
-using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts.ClickContracts;
 using Bradefen.Data.WebServices.Sales.Support;
 using Bradefen.Data.WebServices.TaskManager;
 using Bradefen.Data.WebServices.TaskManager.Recurrence;

@@ -6,8 +6,6 @@ using Bradefen.Controls.TaskManagement.Interfaces;
 using Bradefen.Core;
 using Bradefen.Data.Entities.Sales.CustomerAssets.Contracts.ClickContracts;
 using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts;
-using Bradefen.Data.WebServices.Sales.CustomerAssets.Contracts.ClickContracts;
-using Bradefen.WebServices.Entities.Warehousing;
 using TaldaLia.Bradefen.WebServices.EntitiesWrongPlace.Sales.CustomerAssets.Contracts;
 using DevExpress.Mvvm;
 

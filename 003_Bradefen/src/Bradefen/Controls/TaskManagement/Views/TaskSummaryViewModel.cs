@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
-using Bradefen.BusinessLogic.Sales.Support;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Controls.TaskManagement.Interfaces;
 using Bradefen.Data.WebServices.Administration.Employees;

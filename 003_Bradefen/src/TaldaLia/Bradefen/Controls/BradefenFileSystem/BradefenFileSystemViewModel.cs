@@ -22,12 +22,10 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.BL;
 using DevExpress.Mvvm.UI;
 using DevExpress.Office.ExportHelpers;
-using TaldaLia.Bradefen.Controls.Interfaces;
 using System.Windows;
 using TaldaLia.Bradefen.WebServices.Entities;
 using Bradefen.Data.WebServices.EmployeeArea;
 using System.Collections.Generic;
-using Bradefen.Controls.LicenseAdminConnect.View;
 
 namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 {

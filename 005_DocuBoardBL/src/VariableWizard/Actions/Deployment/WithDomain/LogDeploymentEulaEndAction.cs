@@ -8,7 +8,6 @@ using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Eula;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Deployment;
-using DocuBoard.Contracts.Custom;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;
 using TaldaLia.Bradefen.WebServices.RestRequests;

@@ -1,4 +1,3 @@
-using DocuBoard.BL.VariableWizard.Actions.Deployment.Version;
 using DocuBoard.BL.VariableWizard.Actions.Summary;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.ZenvirixAgent;

@@ -18,8 +18,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Backup;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Images;
-using DocuBoard.Contracts.Plugins;
-using DocuBoard.Contracts.Plugins.EventArgs;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.Inventory.Implementation.Services.Backup;

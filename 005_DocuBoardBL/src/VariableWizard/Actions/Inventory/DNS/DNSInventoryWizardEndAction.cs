@@ -16,8 +16,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.DNS.Contracts;
 using DocuBoard.Contracts.Images;
-using DocuBoard.Contracts.Plugins;
-using DocuBoard.Contracts.Plugins.EventArgs;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.DataObjects.Entities;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -1,9 +1,7 @@
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Utilities;
-using DocuBoard.DataObjects.Entities.Application;
 using DocuBoard.Inventory.Implementation.Software;
-using DocuBoard.Inventory.Implementation.Software.Nmap.Hashing;
 using DocuBoard.Inventory.Interfaces;
 using Microsoft.Win32;
 using Zenvirix.MVVM.Util.Util.Extensions;

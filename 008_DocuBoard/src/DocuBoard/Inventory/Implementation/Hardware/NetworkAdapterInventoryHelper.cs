@@ -10,7 +10,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Monitoring.AssetManagement;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Images;
-using DocuBoard.Contracts.WmiHelpers;
 using DocuBoard.Inventory.Common;
 using DocuBoard.Inventory.Interfaces;
 

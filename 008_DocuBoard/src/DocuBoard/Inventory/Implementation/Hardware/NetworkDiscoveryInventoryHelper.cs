@@ -9,16 +9,8 @@ using System.Threading.Tasks;
 using System;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 using Microsoft.VisualBasic;
-using DocuBoard.Assets.Contract.Entities;
-using DocuBoard.Client.Services.Login;
 using DocuBoard.Common.Helper;
-using DocuBoard.Contracts.Helper.Caching;
-using DocuBoard.DataObjects.DataFolder;
-using DocuBoard.Inventory.Helper;
-using DocuBoard.Inventory.Implementation.Helper;
 using Bradefen.Core.Extensions;
-using DocuBoard.Inventory.Entities;
-using DocuBoard.Inventory.Entities.Constants;
 
 namespace DocuBoard.Inventory.Implementation.Hardware;
 

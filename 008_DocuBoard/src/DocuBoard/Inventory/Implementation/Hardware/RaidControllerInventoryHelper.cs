@@ -3,7 +3,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Inventory.Common;
-using DocuBoard.Inventory.Helper;
 using DocuBoard.Inventory.Interfaces;
 using System;
 using System.Linq;

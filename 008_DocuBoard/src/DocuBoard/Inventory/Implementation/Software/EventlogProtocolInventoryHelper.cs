@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.LogHandling;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Inventory.Common;

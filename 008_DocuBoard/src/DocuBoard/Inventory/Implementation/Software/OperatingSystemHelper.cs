@@ -6,7 +6,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.LogHandling;
 using DocuBoard.Common.Utilities;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;

@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.ShareTreeItem;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.ManagedDevice;
 
 namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.GroupTreeItem
 {

@@ -4,8 +4,6 @@ using System.Windows.Media.Imaging;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.FolderInformation;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.DBContext.Monitoring;
-using Bradefen.Picture;
 using DocuBoard.Common;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.DeviceTreeItem;

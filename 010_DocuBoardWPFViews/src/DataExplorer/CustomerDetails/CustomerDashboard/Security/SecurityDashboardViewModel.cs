@@ -18,7 +18,6 @@ using DevExpress.Mvvm.Native;
 using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Contracts.DocuBoard;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Resources;
@@ -26,7 +25,6 @@ using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Monitor
 using DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Security.OutdatedComputersView;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
-using Zenvirix.MVVM.Util.Implementations.ViewModels.LoadUnload;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using static Zenvirix.MVVM.Util.Util.Extensions.TaskExtensions;
 

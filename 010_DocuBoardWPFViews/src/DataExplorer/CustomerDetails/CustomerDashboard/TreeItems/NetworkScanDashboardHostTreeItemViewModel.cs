@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Caliburn.Micro;
 using Bradefen.Interfaces;
-using Bradefen.Interfaces.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

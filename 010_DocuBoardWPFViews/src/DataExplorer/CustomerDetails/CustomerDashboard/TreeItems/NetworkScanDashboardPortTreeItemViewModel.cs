@@ -1,6 +1,5 @@
 using System.Windows.Media;
 using Caliburn.Micro;
-using Bradefen.Interfaces.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

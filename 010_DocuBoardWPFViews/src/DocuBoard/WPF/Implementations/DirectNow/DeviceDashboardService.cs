@@ -4,7 +4,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.Events;
-using Bradefen.Interfaces.NMap;
 using Bradefen.Interfaces.ServerRack;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;

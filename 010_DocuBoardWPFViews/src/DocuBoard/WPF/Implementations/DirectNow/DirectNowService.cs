@@ -14,7 +14,6 @@ using DocuBoard.BL.Bradefen;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Interfaces.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 
 namespace DocuBoard.WPF.Implementations.DirectNow

@@ -5,7 +5,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.Events;
-using Bradefen.Interfaces.NMap;
 using Bradefen.Interfaces.ServerRack;
 using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;

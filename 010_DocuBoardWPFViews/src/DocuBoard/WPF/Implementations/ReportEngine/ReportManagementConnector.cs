@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Bradefen.Contracts.Administration.EmployeeManagement;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Bradefen.Data.DTO.ReportEngine;
 using Bradefen.Data.Entities.ReportEngine;

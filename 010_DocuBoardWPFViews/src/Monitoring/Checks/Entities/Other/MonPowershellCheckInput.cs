@@ -4,7 +4,6 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.ViewModels.Asset_Management.Category_Column_Management;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Entities;
 using RMM.Checks.Shared.Entities.PowershellCheck;

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.WPF.LanguageSystem;
-using DocuBoard.WPF.ViewModels.LanguageKeys;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using RMM.Checks.Shared.Entities.EventlogCheck;
 

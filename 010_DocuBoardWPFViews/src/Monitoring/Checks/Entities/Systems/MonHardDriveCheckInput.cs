@@ -1,7 +1,6 @@
 using Zenvirix.MVVM.Util.Util.Extensions;
 using Bradefen.Interfaces.WPF.LanguageSystem;
 using DevExpress.Mvvm.Native;
-using DocuBoard.WPF.ViewModels.LanguageKeys;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using RMM.Checks.Shared.Entities;
 using RMM.Checks.Shared.Entities.HardDriveCheck;

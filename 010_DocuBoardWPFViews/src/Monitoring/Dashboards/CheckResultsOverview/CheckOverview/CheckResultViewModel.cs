@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using Caliburn.Micro;
-using Bradefen.Data.WebServices.Monitoring.CheckRunService.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
 using GarteRex.Common.Extensions;

@@ -1,4 +1,3 @@
-using Bradefen.Controls.Toasts.Infrastructure;
 using Bradefen.Core.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.Customer;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomerSiteDeviceOverview;
@@ -8,9 +7,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MachineConfiguration;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.License;
 using DocuBoard.Common.Helper;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Utils.Messages;
 using DocuBoard.DataObjects.Enums;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.Controls.Hypervisor;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.Controls
 {

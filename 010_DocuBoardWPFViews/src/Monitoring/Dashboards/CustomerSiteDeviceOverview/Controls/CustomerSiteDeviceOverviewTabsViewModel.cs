@@ -4,7 +4,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
-using DocuBoard.Contracts.Bradefen.Monitoring.Jobs;
 using DocuBoard.DataObjects.Enums;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Layout;

@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using DevExpress.Mvvm.Native;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.Administration.Infrastructure.Devices.Lists;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 

@@ -6,8 +6,6 @@ using TaldaLia.Bradefen.WebServices.Entities;
 using DevExpress.Mvvm.Native;
 
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.Administration.Infrastructure.Devices.Lists;
-using DocuBoard.WPF.Views.Contact.Mail;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 

@@ -1,14 +1,9 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using BL.Monitoring;
 using Caliburn.Micro;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
-using DocuBoard.BL.Classes;
-using DocuBoard.Contracts.Service.Generic;
-using DocuBoard.DataObjects.MonScripts;
-using DocuBoard.WPF.Model.General;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Entities
 {

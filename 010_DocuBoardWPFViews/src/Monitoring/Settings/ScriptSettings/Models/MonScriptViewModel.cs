@@ -12,7 +12,6 @@ using Bradefen.Interfaces.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Commands;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;

@@ -4,7 +4,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
-using Bradefen.Contracts.Documentation;
 using Bradefen.Controls.Documentation;
 using Bradefen.Data.WebServices.Monitoring.Inventories;
 using Bradefen.Interfaces.BL;

@@ -4,7 +4,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.Monitoring.Entities;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
@@ -14,7 +13,6 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Models;
-using Bradefen.Data.WebServices.Monitoring.Helper.DNS;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 {

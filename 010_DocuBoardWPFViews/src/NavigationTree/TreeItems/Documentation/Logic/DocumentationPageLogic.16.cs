@@ -6,7 +6,6 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.ServerRack;
 using Bradefen.Controls.Documentation;
-using Bradefen.Data.WebServices.Logins.Users;
 using Caliburn.Micro;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;

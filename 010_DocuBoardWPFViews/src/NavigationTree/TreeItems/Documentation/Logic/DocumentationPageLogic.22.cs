@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using Castle.Core.Internal;
 using Bradefen.Interfaces.BL;
-using Bradefen.Language.LanguageKeys;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Overview.Content.IPListOverview;

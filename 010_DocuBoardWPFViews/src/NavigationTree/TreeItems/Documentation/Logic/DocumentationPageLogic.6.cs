@@ -7,7 +7,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Inventories;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.Monitoring.Inventories;
-using Bradefen.Interfaces.RemoteControl;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Helpers;

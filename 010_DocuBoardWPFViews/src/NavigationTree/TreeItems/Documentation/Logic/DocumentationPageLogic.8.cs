@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using Bradefen.Controls.Documentation;
-using Bradefen.Data.WebServices.Area;
-using Bradefen.Data.WebServices.Customer;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Inventories;

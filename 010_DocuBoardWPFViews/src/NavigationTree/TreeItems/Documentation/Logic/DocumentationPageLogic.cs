@@ -13,8 +13,6 @@ using DocuBoard.BL;
 using DocuBoard.BL.Events.Documentation;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Documentation;
-using DocuBoard.Contracts.Bradefen.PasswordServer;
-using DocuBoard.DataObjects.Documentation;
 using DocuBoard.WPF.Resources;
 using Renci.SshNet;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -1,18 +1,13 @@
 using System.Windows;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using Bradefen.Connector.UI.SNMP.Interfaces;
-using Bradefen.Connector.UI.SNMP.Views;
-using Bradefen.Controls.NetworkMap.Data;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.WebServices.Core;
-using DocuBoard.Contracts.Bradefen.SNMP;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Services;
 using DocuBoard.WPF.Views.DataExplorer.NetworkMap;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using IShellViewModel = DocuBoard.WPF.Views.NavigationTree.IShellViewModel;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets;
 

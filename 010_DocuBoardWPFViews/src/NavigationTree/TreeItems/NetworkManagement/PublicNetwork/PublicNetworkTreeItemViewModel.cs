@@ -14,18 +14,13 @@ using DocuBoard.BL.NetworkManagement;
 using DocuBoard.Common;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts.NetworkManagement;
-using DocuBoard.DataObjects.EntityHelper;
-using DocuBoard.DataObjects.EntityHelper.NetworkManagement;
 using DocuBoard.Inventory;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Extensions;
-using DocuBoard.WPF.ILocation;
-using DocuBoard.WPF.Views.NavigationTree.CustomCategory.ViewModels;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork.Content;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch;
-using PasswordServerLibrary.Entities;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using SnmpSharpNet;
@@ -36,8 +31,6 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Dialogs;
 using DevExpress.Mvvm.Native;
 using Microsoft.VisualStudio.Threading;
 using System.Windows;
-using DocuBoard.WPF.Views.NavigationTree.CustomCategory.Content;
-using DocuBoard.WPF.Views.NavigationTree.CustomCategory.Objects;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicNetwork
 {

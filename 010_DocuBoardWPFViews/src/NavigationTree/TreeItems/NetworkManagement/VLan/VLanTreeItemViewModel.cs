@@ -11,9 +11,7 @@ using DevExpress.Mvvm.Native;
 using Microsoft.VisualStudio.Threading;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Config;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Fernwartung.Content;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.WPF.Extensions;
@@ -22,11 +20,8 @@ using TaldaLia.Bradefen.WebServices.Entities;
 using Zenvirix.MVVM.Util.Interfaces;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Dialogs;
 using DocuBoard.Common.Extensions;
 using DocuBoard.Contracts;
-using DocuBoard.WPF.Replacements;
-using DocuBoard.WPF.Utilities.Dialogs;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Content;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan

@@ -1,27 +1,16 @@
 using System.Windows;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using Bradefen.Connector.UI.SNMP.Interfaces;
-using Bradefen.Controls.NetworkMap.Data;
 using Bradefen.Controls.NetworkMap.Interfaces;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.Sales.AOP;
-using Bradefen.DataObjects;
-using Bradefen.DataObjects.Monitoring;
 using Bradefen.WebServices.Core;
 using DevExpress.Internal;
-using DocuBoard.Contracts.Bradefen.SNMP;
-using DocuBoard.WPF.Connectors;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Services;
-using DocuBoard.WPF.Views.DataExplorer.DynamicGridView.AssetsFilegroups;
 using DocuBoard.WPF.Views.DataExplorer.NetworkMap;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP.SNMPDevices;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.Storages;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices;
-using IShellViewModel = DocuBoard.WPF.Views.NavigationTree.IShellViewModel;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP.NetworkMap;
 

@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using System.Windows.Media.Imaging;
 using Caliburn.Micro;
-using DocuBoard.BL.Bradefen.Device;
-using DocuBoard.BL.Bradefen.DocuPluginHelper;
 using DocuBoard.DataObjects;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Services;

@@ -6,7 +6,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.Views.DetailItemWindow.Extensions;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System.Collections.Generic;
 using System.Linq;

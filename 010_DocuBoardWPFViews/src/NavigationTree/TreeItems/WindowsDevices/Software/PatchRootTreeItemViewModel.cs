@@ -7,7 +7,6 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.Views.DetailItemWindow.Extensions;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.WinUpdates.Converter;
 using DocuBoard.WPF.Views.WinUpdates.Models;

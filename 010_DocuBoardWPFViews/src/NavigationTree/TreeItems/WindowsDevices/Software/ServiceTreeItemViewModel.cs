@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
-using DocuBoard.WPF.Views.DataExplorer.Views.DetailItemWindow.Extensions;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using System.Collections.Generic;

@@ -9,7 +9,6 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Driver;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software.AntiVirus;
 using Microsoft.Win32;
-using Zenvirix.Controls.TreeView;
 using LocalizedStrings = DocuBoard.WPF.Resources.LocalizedStrings;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software

@@ -6,7 +6,6 @@ using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.OwnDeployablePackage;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.UI;
-using DocuBoard.BL.VariableWizard.Helper;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCreator.Models;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;

@@ -7,12 +7,10 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.AppBase;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.ServerRack.EditView.Tree;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DevExpress.Mvvm;
-using Zenvirix.MVVM.Core;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.DragDropDialogs

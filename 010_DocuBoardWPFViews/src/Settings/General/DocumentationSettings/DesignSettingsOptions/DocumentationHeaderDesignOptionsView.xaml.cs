@@ -1,5 +1,4 @@
 using DevExpress.Xpf.Core;
-using DocuBoard.WPF.Helper;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using System.Windows;
 using System.Windows.Controls;

@@ -3,7 +3,6 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DocumentationDesignSetti
 using DevExpress.Xpf.Scheduler;
 using DocuBoard.Contracts.Bradefen.Documentation;
 using DocuBoard.WPF.Resources;
-using Zenvirix.BradefenWebService.Common;
 using Zenvirix.MVVM.Util.Util.Extensions;
 using Bradefen.Interfaces.DocuBoard.Documentation;
 using System;
@@ -15,7 +14,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Caliburn.Micro;
 using Zenvirix.MVVM.Util.Interfaces;
-using DocuBoard.WPF.Helper;
 
 namespace DocuBoard.WPF.Views.Settings.General.DocumentationSettings.DesignSettingsOptions;
 

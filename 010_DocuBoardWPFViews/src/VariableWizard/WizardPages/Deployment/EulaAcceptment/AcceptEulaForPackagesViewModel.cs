@@ -15,7 +15,6 @@ using DocuBoard.BL.VariableWizard.WizardData.Deployment.Eula;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Deployment;
-using Zenvirix.Helpers;
 using Zenvirix.MVVM.Util.Interfaces;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.WPF.Resources;

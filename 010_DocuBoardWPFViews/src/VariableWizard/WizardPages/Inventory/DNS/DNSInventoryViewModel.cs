@@ -4,7 +4,6 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Media.Imaging;
-using DocuBoard.BL.Annotations;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;

@@ -1,4 +1,3 @@
-using DocuBoard.BL.DeviceTypes;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
@@ -11,10 +10,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.EvteTo.Contracts;
 using DocuBoard.DataObjects;
 using DocuBoard.DataObjects.Entities;
-using DocuBoard.DataObjects.Entities.Ip;
-using DocuBoard.WPF.Messages;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.VariableWizard.WizardPages.MethodSelection;
 using Bradefen.Data.WebServices.Monitoring;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
@@ -29,7 +25,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Net = System.Net;
-using DocuBoard.Inventory.InventorySources;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.EvteTo
 {

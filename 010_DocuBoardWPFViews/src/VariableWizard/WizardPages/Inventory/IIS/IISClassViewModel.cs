@@ -3,7 +3,6 @@ using Caliburn.Micro;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.IIS.Contracts;
-using DocuBoard.DataObjects.Extensions;
 using PropertyChangedBase = Caliburn.Micro.PropertyChangedBase;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.IIS;

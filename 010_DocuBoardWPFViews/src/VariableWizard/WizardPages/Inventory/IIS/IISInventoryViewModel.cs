@@ -24,11 +24,8 @@ using DevExpress.Mvvm.Native;
 using Microsoft.VisualStudio.Threading;
 using Newtonsoft.Json;
 using Zenvirix.MVVM.Util.Interfaces;
-using Zenvirix.MVVM.Util.Messaging;
-using Zenvirix.MVVM.Util.Messaging.UserControllMessages;
 using Bradefen.Data.WebServices.Monitoring;
 using static DocuBoard.WPF.Resources.LocalizedStrings;
-using DocuBoard.DataObjects.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.IIS;

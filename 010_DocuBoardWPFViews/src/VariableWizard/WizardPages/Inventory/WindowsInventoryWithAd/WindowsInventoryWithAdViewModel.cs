@@ -22,19 +22,12 @@ using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.ActiveDirectory.DataObjects;
-using DocuBoard.Contracts.ActiveDirectory.DataObjects.Filter;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.Contracts.Bradefen.DataObjects;
 using DocuBoard.Contracts.Inventory.DataObjects;
-using DocuBoard.Contracts.Monitoring.DataObjects;
-using DocuBoard.Contracts.Monitoring.DataObjects.Devices.Inventory;
-using DocuBoard.Contracts.Monitoring.DataObjects.Devices.Inventory.MsSql;
-using DocuBoard.Contracts.Nugets.DataObjects;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;
-using Zenvirix.MVVM.Util.Util.Extensions.Entity;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.WindowsInventoryWithAd
 {

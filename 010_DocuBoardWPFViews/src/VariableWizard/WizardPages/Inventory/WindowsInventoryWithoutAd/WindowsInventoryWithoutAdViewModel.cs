@@ -7,7 +7,6 @@ using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.Inventory.DataObjects;
-using DocuBoard.Contracts.Nugets.DataObjects;
 using DocuBoard.WPF.Resources;
 using GarteRex.Common.Extensions;
 

@@ -17,7 +17,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Sales.Customers;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Helpers;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Extensions;

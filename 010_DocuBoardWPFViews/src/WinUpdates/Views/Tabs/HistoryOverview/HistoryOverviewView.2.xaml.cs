@@ -11,7 +11,6 @@ using DocuBoard.WPF.Views.WinUpdates.Models;
 using DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DistinctUpdatesOverview;
 using DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview;
 using Zenvirix.DevExpressControls.Interfaces;
-using Zenvirix.DevExpressControls.Util.Helper;
 
 namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
 {

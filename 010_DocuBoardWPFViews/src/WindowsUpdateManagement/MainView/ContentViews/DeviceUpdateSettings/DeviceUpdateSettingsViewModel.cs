@@ -1,6 +1,4 @@
 using Caliburn.Micro;
-using Zenvirix.Controls.TreeView.Model.Events;
-using Zenvirix.Controls.TreeView.Model;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -26,7 +24,6 @@ using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using DocuBoard.BL.Database.Contracts;
-using DocuBoard.WPF.Models;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;

@@ -23,7 +23,6 @@ using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.InformationView;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Bradefen.Data.WebServices.Monitoring;
-using DocuBoard.Common.Services;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.SpecialProductSettings.UpdateDeviceInformation;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Util.Extensions;

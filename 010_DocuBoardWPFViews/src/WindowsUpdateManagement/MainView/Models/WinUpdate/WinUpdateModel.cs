@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
-using DocuBoard.Common.Imports.RMM;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper;
 using System;
 using System.Windows;

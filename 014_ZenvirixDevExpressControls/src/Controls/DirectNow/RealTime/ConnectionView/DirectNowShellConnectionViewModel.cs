@@ -11,7 +11,6 @@ using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.DirectNow;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using DevExpress.Mvvm;
-using Bradefen.Interfaces.Monitoring.DirectNow;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.DevExpressControls.Controls.DirectNow.Interfaces;
 using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Events;

@@ -1,7 +1,5 @@
 using Bradefen.Common;
-using Bradefen.Controls.Checklist.Checklist.ViewModels;
 using Bradefen.Controls.Checklist.ChecklistViews.Categories;
-using Bradefen.Controls.Checklist.Controls;
 using Bradefen.Controls.Checklist.BradefenChecklist.TreeViewModels;
 using Bradefen.Controls.Checklist.BradefenChecklist.ViewModels;
 using Bradefen.Controls.Checklist.Interfaces;
@@ -10,11 +8,8 @@ using TaldaLia.Bradefen.WebServices.Entities.Accounts.ExtendedFilters;
 using TaldaLia.Bradefen.WebServices.Entities.ItPlanner;
 using Bradefen.Core.Extensions;
 using Bradefen.Core.Mvvm;
-using Bradefen.Core.Mvvm.ViewServices;
-using Bradefen.Data.Utilities;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Host.Messages;
-using Bradefen.Interfaces.Accounts.ExtendedFilters;
 using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.BradefenChecklist;
 using Bradefen.Data.WebServices.Administration.Employees;
@@ -28,7 +23,6 @@ using System.Windows.Input;
 using DevExpress.Mvvm;
 using Bradefen.Interfaces.ChecklistArea;
 using Bradefen.Core.Helpers;
-using Bradefen.Core.DependencyInjection;
 
 namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistConfiguration
 {

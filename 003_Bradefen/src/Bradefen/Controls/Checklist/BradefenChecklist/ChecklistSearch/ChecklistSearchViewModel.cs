@@ -4,7 +4,6 @@ using Bradefen.Controls.Checklist.Interfaces;
 using Bradefen.Controls.Entities;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Controls.PasswordManager.Dialogs;
-using Bradefen.Core.Base.Messages;
 using Bradefen.Core.Mvvm;
 using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Interfaces.ChecklistArea;

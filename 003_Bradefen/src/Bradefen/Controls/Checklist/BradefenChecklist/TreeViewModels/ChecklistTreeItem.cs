@@ -9,7 +9,6 @@ using Bradefen.Controls.Checklist.BradefenChecklist.ViewModels;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Controls.PasswordManager.Dialogs;
 using Bradefen.Core.Extensions;
-using Bradefen.Data.WebServices.Filters.TicketFilters;
 using Bradefen.Interfaces.ChecklistArea;
 using Bradefen.Interfaces.SelfCare;
 using DevExpress.Mvvm;

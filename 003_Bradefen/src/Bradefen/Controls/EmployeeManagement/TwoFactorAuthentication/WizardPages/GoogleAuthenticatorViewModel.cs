@@ -6,7 +6,6 @@ using Bradefen.Controls.EmployeeManagement.Interfaces;
 using Bradefen.Controls.GoogleAuthenticator;
 using Bradefen.Controls.PasswordManager;
 using Bradefen.Controls.Wizard;
-using Bradefen.Core.GoogleAuthenticator;
 using Bradefen.Interfaces.BL;
 using DevExpress.Mvvm;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices;
-using Bradefen.Data.WebServices.MiveVio;
 using DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.Contracts.Bradefen;

@@ -10,7 +10,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.Logging;
-using DocuBoard.Logging.interfaces;
 using log4net;
 using System;
 using System.Collections.Generic;

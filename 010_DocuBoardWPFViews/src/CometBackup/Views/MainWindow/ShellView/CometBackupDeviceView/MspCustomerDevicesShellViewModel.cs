@@ -36,7 +36,6 @@ using CometBackupApi.Helper;
 using CometBackupApi.Models.Comet;
 using CometBackupApi.Models.Comet.DestinationConfigModels;
 using CometBackupApi.Models.Comet.UserProfile;
-using CometBackupApi.Models.Comet.WebhookContracts;
 using CometBackupApi.Responses;
 using CometBackupApi.Services.Comet;
 using Zenvirix.MVVM.Util.Implementations.Manager;

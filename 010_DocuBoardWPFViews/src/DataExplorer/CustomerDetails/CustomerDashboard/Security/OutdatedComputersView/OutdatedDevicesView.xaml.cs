@@ -1,15 +1,11 @@
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DevExpress.Xpf.Grid;
-using DocuBoard.BL.Services;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Services;
-using DocuBoard.DAL.Helper;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Styles.Themes.Controls;
 using Zenvirix.MVVM.Util.Interfaces;
-using Zenvirix.MVVM.Util.Services;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

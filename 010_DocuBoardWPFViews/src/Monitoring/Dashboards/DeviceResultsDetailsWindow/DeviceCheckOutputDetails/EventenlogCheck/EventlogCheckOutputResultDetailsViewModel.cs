@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using Bradefen.Interfaces.RMMMonitoring;
 using RMM.Checks.Shared.Entities;
-using DocuBoard.Inventory.Checks.RMMChecks.Entities.EventlogCheck;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -5,7 +5,6 @@ using System.Windows.Media.Imaging;
 using RMM.Checks.Shared.Entities;
 using Caliburn.Micro;
 using DocuBoard.WPF.Resources;
-using RMM.Checks.Shared.Entities.ExceptionCheck;
 using RMM.Checks.Shared.Entities.HardDriveCheck;
 using Bradefen.Interfaces.RMMMonitoring;
 using Zenvirix.MVVM.Util.Util.Extensions;

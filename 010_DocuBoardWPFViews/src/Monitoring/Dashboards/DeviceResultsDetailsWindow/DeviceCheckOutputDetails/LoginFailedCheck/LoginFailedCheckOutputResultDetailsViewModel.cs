@@ -4,7 +4,6 @@ using RMM.Checks.Shared.Entities;
 using Caliburn.Micro;
 using Bradefen.Interfaces.RMMMonitoring;
 using DocuBoard.WPF.Resources;
-using RMM.Checks.Shared.Entities.ExceptionCheck;
 using RMM.Checks.Shared.Entities.LoginFailedCheck;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.LoginFailedCheck

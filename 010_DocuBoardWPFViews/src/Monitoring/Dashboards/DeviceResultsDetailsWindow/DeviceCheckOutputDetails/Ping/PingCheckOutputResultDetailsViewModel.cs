@@ -7,7 +7,6 @@ using DocuBoard.WPF.Resources;
 using Bradefen.Interfaces.RMMMonitoring;
 using RMM.Checks.Shared;
 using RMM.Checks.Shared.Entities;
-using RMM.Checks.Shared.Entities.MonitoringCheck;
 using RMM.Checks.Shared.Entities.PingCheck;
 using GarteRex.Common.Extensions;
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Caliburn.Micro;
 using System;
 using Bradefen.Interfaces.RMMMonitoring;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.Shared.Base;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.RaidCheck
 {

@@ -7,8 +7,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using Caliburn.Micro;
 using Bradefen.Interfaces.RMMMonitoring;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.Shared.Base;
-using DocuBoard.WPF.ViewModels.Monitoring.Shared;
 using GarteRex.Common;
 using GarteRex.Common.Extensions;
 

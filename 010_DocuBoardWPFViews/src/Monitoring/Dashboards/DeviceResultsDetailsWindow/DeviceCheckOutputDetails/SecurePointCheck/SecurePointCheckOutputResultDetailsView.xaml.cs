@@ -6,9 +6,7 @@ using Caliburn.Micro;
 using DocuBoard.WPF.Views.Shared;
 using RMM.Checks.Shared.Entities.SecurePointCheck;
 using System;
-using Bradefen.Interfaces.Inventory;
 using Bradefen.Interfaces.RMMMonitoring;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.Shared.Base;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.SecurePointCheck
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bradefen.Interfaces.RMMJobs;
 using Caliburn.Micro;
 using GarteRex.Common.Extensions;
 using RMM.Checks.Shared.Entities.HardDriveCheck;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Bradefen.Interfaces.RMMJobs;
 using Caliburn.Micro;
 using DevExpress.Mvvm.Native;
 using DevExpress.Xpf.Charts;

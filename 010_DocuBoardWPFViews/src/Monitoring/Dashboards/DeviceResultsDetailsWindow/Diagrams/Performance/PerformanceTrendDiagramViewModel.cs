@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bradefen.Interfaces.RMMJobs;
 using Caliburn.Micro;
 using Bradefen.Core.Extensions;
 using DevExpress.Xpf.Charts;

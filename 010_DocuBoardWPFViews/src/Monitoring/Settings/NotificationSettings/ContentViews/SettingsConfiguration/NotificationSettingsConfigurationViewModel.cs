@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Bradefen.BusinessLogic.Administration.Employees;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.Administration.Employees;
-using Bradefen.Interfaces.Administration.User;
 using Bradefen.Interfaces.RMMMonitoring;
 using Bradefen.Interfaces.RMMMonitoring.Notification;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;

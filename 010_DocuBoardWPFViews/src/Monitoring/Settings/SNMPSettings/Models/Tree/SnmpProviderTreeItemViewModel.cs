@@ -4,7 +4,6 @@ using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
-using Zenvirix.MVVM.Util.Util.Enums.Extensions;
 using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.Models.Tree

@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
-using DocuBoard.Common.Resources;
 using DocuBoard.Contracts.Bradefen;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 

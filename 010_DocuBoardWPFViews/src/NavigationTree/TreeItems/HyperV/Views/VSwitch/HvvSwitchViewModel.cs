@@ -1,6 +1,5 @@
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Interfaces.Assetmanagement.GenericTable;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using System.Diagnostics.CodeAnalysis;

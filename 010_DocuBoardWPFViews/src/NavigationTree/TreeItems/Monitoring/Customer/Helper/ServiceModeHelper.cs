@@ -1,7 +1,6 @@
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.AccessLock;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.TimeDepending;
-using DocuBoard.Common.Elements.Monitoring.Customer;
 using DocuBoard.WPF.Resources;
 using static DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.TimeSettings.MonToeSettings;
 using Zenvirix.MVVM.Util.Util.Extensions;

@@ -12,7 +12,6 @@ using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomCategory;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Content;
-using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.TreeItems;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;

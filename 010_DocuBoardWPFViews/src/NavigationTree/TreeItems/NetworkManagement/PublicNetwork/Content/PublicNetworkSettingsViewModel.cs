@@ -18,7 +18,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
     using Caliburn.Micro;
     using System.Collections.Generic;
     using System.Threading.Tasks;
-    using Bradefen.Connector.Common.Web.Filters.Filter.Customers;
     using DocuBoard.WPF.Implementations;
     using Zenvirix.MVVM.Util.Interfaces;
     using Zenvirix.MVVM.Util.Util.Extensions;

@@ -12,7 +12,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
-using DocuBoard.DataObjects.NetworkDevices;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;

@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Filter;
 using Zenvirix.Controls.Helper;
-using Zenvirix.MVVM.Util.Extensions;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using Zenvirix.MVVM.Util.Util.Extensions;

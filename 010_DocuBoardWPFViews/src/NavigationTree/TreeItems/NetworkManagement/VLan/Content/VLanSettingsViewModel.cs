@@ -17,7 +17,6 @@ using Zenvirix.MVVM.Util.Interfaces;
 using Bradefen.Core.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.NetworkManagement;
-using DocuBoard.Contracts.Types;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Implementations;
 

@@ -7,7 +7,6 @@ using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System.Collections.Generic;
 using System.Windows;
-using DocuBoard.WPF.ViewModels.Dialogs;
 using System.Runtime.ExceptionServices;
 using System.Windows.Media.Imaging;
 using Bradefen.Data.WebServices.Monitoring;

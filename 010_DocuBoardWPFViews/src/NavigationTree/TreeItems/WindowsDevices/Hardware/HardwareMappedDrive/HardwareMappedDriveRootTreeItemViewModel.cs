@@ -9,11 +9,9 @@ using System.Linq;
 using Bradefen.Data.WebServices.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using DocuBoard.WPF.Converter;
-using DocuBoard.WPF.ViewModels.Dialogs;
 using Zenvirix.MVVM.Util.Interfaces;
 using System.Windows.Media.Imaging;
 using DocuBoard.WPF.Views.DataExplorer;
-using DocuBoard.WPF.Views.Management.Overview.Dialogs;
 using Zenvirix.MVVM.Util.Util;
 using Zenvirix.MVVM.Util.Util.Extensions;
 

@@ -7,7 +7,6 @@ using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System;
 using System.Collections.Generic;
-using DocuBoard.WPF.Views.Management.Overview.Dialogs;
 using Zenvirix.MVVM.Util.Util;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware.HardwareMappedDrive

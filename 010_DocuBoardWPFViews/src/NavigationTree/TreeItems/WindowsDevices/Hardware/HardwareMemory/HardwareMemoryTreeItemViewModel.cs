@@ -1,7 +1,6 @@
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Monitoring.Nable.Assets.MemoryArray;
-using DocuBoard.Common.Helpers;
 using DocuBoard.WPF.Converter;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;

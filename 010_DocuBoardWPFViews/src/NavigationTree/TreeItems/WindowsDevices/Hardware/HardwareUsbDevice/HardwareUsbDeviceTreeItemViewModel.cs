@@ -2,7 +2,6 @@ using System.Windows.Media.Imaging;
 using Caliburn.Micro;
 using DocuBoard.Common.Helper;
 using DocuBoard.DataObjects;
-using DocuBoard.WPF.Execution;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

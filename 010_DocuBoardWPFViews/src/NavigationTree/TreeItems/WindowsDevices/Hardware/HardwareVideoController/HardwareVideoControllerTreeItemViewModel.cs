@@ -3,7 +3,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
 using DocuBoard.DataObjects;
-using DocuBoard.WPF.Execution;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.DataExplorer.DynamicGridView;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;

@@ -6,7 +6,6 @@ using Bradefen.Data.WebServices.Mail;
 using Bradefen.Host.RestRequests;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Mail;
-using DocuBoard.Contracts.Mail;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
 

@@ -6,7 +6,6 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Bradefen.Interfaces.DocuBoard.Device;
-using DocuBoard.BL.Services.Bradefen;
 using DocuBoard.Common;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts;

@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using CometBackupApi.Services.Comet;
 using DevExpress.Mvvm;
 using Bradefen.Core.Extensions;
-using DocuBoard.CommonUI.Views.Views;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;

@@ -7,7 +7,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Inventory;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Overview.Content.IPListOverview.CustomName;
-using GarteRex.Core.Helper;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
 using System;

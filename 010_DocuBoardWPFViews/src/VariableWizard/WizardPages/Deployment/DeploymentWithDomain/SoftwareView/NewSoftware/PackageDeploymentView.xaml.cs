@@ -1,4 +1,3 @@
-using DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWithDomain.SoftwareView.DeploymentFiles;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWithDomain.SoftwareView.NewSoftware;
 using Zenvirix.DevExpressControls.Interfaces;
 using System.Windows.Controls;

@@ -11,7 +11,6 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Data.WebServices.RemoteAdmin;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;
 using DevExpress.Mvvm;
 using DevExpress.Xpf.Ribbon;

@@ -1,6 +1,5 @@
 using System.Windows.Media.Imaging;
 using DocuBoard.BL.Database.Contracts;
-using DocuBoard.BL.DBModel;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.Deployment;

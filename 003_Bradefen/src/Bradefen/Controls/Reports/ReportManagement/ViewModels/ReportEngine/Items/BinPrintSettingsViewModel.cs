@@ -1,6 +1,5 @@
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Bradefen.Core.Extensions;
-using Bradefen.Interfaces.BradefenReportEngine;
 using TaldaLia.Bradefen.WebServices.Entities.BradefenReportEngine;
 using System;
 using System.Collections.Generic;

@@ -1,15 +1,9 @@
-using Bradefen.Controls.Common.Handles;
-using Bradefen.Controls.Common.Helper;
-using Bradefen.Controls.Reports.Designer;
-using Bradefen.Controls.Reports.ReportManagement.Helper;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Bradefen.Controls.Resources;
 using Bradefen.Data.Entities.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Interfaces.BL;
-using Bradefen.ManagementClient.Helpers;
 using Bradefen.Controls.Reports.ReportManagement.Logic.Client;
-using TaldaLia.DataFramework.Entity;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;

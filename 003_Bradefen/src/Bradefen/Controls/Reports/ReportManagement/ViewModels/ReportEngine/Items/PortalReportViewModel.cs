@@ -3,12 +3,10 @@ using Bradefen.Controls.Resources;
 using System;
 using Bradefen.Data.Entities.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
-using Bradefen.ManagementClient.Helpers;
 using Bradefen.Controls.Reports.ReportManagement.Logic.Client;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using System.Windows;
 using System.Windows.Media.Imaging;
-using Bradefen.Data.Entities.Lizenz;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Items

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using TaldaLia.Bradefen.WebServices.Entities.BradefenReportEngine;
 using Bradefen.Interfaces.BL;
-using Bradefen.Interfaces.BradefenReportEngine;
 using DevExpress.Mvvm;
 using System.Windows.Input;
 using System.Linq;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Bradefen.Controls.Reports.ReportManagement.Interfaces;
 using Bradefen.Controls.Resources;
 using Bradefen.Interfaces.BL;
-using Bradefen.Interfaces.BradefenReportEngine;
 using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.BradefenReportEngine;
 

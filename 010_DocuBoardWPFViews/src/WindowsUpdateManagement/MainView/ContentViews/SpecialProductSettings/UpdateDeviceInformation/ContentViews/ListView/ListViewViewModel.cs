@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.DocuBoard.Device;
-using Bradefen.Interfaces.DocuBoard.WindowsUpdate;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;

@@ -1,7 +1,0 @@
-// Client code imports this namespace but uses none of its types; this type lets the import resolve.
-namespace Bradefen.Controls.LicenseAdminConnect.View
-{
-    internal static class ImportedNamespace
-    {
-    }
-}

@@ -1,2 +1,0 @@
-// Namespaces that files of PasswordManager import and in which no code puts a type.
-namespace Bradefen.DataObjects.PasswordManager { }

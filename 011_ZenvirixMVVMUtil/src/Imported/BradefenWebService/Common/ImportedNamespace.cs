@@ -1,7 +1,0 @@
-// Client code imports this namespace but uses none of its types; this type lets the import resolve.
-namespace Zenvirix.BradefenWebService.Common
-{
-    internal static class ImportedNamespace
-    {
-    }
-}

@@ -1,7 +1,0 @@
-// Client code imports this namespace but uses none of its types; this type lets the import resolve.
-namespace Zenvirix.MVVM.Util.Interfaces.Manager
-{
-    internal static class ImportedNamespace
-    {
-    }
-}

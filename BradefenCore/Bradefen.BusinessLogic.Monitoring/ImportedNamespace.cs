@@ -1,5 +1,0 @@
-// Client code imports this namespace but uses none of its types; this type lets the import resolve.
-namespace Bradefen.BusinessLogic.Monitoring {
-	internal static class ImportedNamespace {
-	}
-}

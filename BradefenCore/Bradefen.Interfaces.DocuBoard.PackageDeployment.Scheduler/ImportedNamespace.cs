@@ -1,5 +1,0 @@
-// Client code imports this namespace but uses none of its types; this type lets the import resolve.
-namespace Bradefen.Interfaces.DocuBoard.PackageDeployment.Scheduler {
-	internal static class ImportedNamespace {
-	}
-}
