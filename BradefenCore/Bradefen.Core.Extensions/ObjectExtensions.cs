@@ -15,10 +15,6 @@ namespace Bradefen.Core.Extensions {
 			return new List<T> { value };
 		}
 
-
-		/// <summary>
-		/// The message of the exception followed by those of its inner exceptions, one a line.
-		/// </summary>
 		/// <summary>
 		/// A deep copy made by a data contract JSON round trip; knownTypes names the derived types it may meet.
 		/// </summary>

@@ -24,16 +24,6 @@ namespace DocuBoard.BL.Bradefen.Firewall
             var request = new Request<AssetManagementFirewallStatusFilter>(filter) { Ticket = TicketManager.Ticket };
             var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementFirewallStatusGet(request));
 
-            // Starting with an empty list means a null Content yields empty data instead of null
-            // or an exception.
-            var dto = new List<AssetManagementFirewallStatusDTO>();
-            if (result.Result != null)
-            {
-                dto = result.Result.ToList();
-            }
-
-            // An empty list alone cannot tell "no matches" from "no Content returned". The result
-            // code is passed through so the two can be told apart.
             return result.ToResult();
         }
 
@@ -46,8 +36,6 @@ namespace DocuBoard.BL.Bradefen.Firewall
         {
             var request = new Request<List<AssetManagementFirewallStatusDTO>>(status) { Ticket = TicketManager.Ticket };
             var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementFirewallStatusSaveOrUpdate(request));
-            // Unlike the getter, this has no null fallback, so a null Content makes ToList throw
-            // here.
             return result.ToResult();
         }
         /// <summary>

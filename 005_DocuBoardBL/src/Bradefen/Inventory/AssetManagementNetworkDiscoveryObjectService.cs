@@ -22,8 +22,6 @@ namespace DocuBoard.BL.Bradefen.Inventory
         {
             Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter) { Ticket = TicketManager.Ticket };
             Response<AssetManagementNetworkDiscoveryObjectDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementNetworkDiscoveryObjectGet(request));
-            // ToList copies Content into a new list, so changes to the returned data leave the
-            // response untouched. A null Content throws here rather than producing an empty list.
             return result.ToResult();
         }
 

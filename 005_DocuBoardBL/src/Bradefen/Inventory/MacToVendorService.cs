@@ -25,8 +25,6 @@ namespace DocuBoard.BL.Bradefen.Inventory
             var request = new Request<AssetManagementMacToVendorObjectFilter>(filter) { Ticket = TicketManager.Ticket };
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementMacToVendorObjectsGet(request));
 
-            // A failing result code does not raise an exception. It is returned alongside whatever
-            // Content holds, and a null Content makes ToList throw.
             return response.ToResult();
         }
 
