@@ -32,15 +32,5 @@ namespace DevExpress.Xpf.Editors
     public partial class BaseEdit
     {
         public event ValidateEventHandler Validate;
-
-        /// <summary>
-        /// Asks the Validate handlers about the current EditValue; true when none rejected it.
-        /// </summary>
-        public bool DoValidate()
-        {
-            var args = new ValidationEventArgs(EditValue);
-            Validate?.Invoke(this, args);
-            return args.IsValid;
-        }
     }
 }

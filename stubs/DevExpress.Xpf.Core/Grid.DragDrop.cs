@@ -28,7 +28,6 @@ namespace DevExpress.Xpf.Grid.DragDrop
         public TreeListStartDragEventArgs(TreeListDragDropManager manager, IList draggedRows) { Manager = manager; DraggedRows = draggedRows; }
         public TreeListDragDropManager Manager { get; }
         public IList DraggedRows { get; }
-        public bool CanStartDrag { get; set; }
     }
 
     public class TreeListDragOverEventArgs : RoutedEventArgs

@@ -186,7 +186,6 @@ namespace DevExpress.Xpf.Grid
         public event RoutedEventHandler FilterChanged;
         public bool IsValidRowHandle(int rowHandle) { return rowHandle >= 0 && rowHandle < Rows.Count; }
         public object GetRow(int rowHandle) { return IsValidRowHandle(rowHandle) ? Rows[rowHandle] : null; }
-        public int GetRowHandleByListIndex(int listIndex) { return IsValidRowHandle(listIndex) ? listIndex : InvalidRowHandle; }
         public int FindRow(object row) { var index = row == null ? -1 : Rows.IndexOf(row); return index < 0 ? InvalidRowHandle : index; }
         public event ItemsSourceChangedEventHandler ItemsSourceChanged;
         public event SelectedItemChangedEventHandler SelectedItemChanged;

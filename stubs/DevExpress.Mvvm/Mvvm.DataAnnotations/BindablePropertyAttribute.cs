@@ -20,7 +20,5 @@ namespace DevExpress.Mvvm.DataAnnotations
         public bool IsBindable { get; }
 
         public string OnPropertyChangedMethodName { get; set; }
-
-        public string OnPropertyChangingMethodName { get; set; }
     }
 }
