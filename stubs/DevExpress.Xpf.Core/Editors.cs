@@ -333,6 +333,15 @@ namespace DevExpress.Xpf.Editors
         public GlyphKind GlyphKind { get { return (GlyphKind)GetValue(GlyphKindProperty); } set { SetValue(GlyphKindProperty, value); } }
         public static readonly DependencyProperty ButtonKindProperty = DependencyProperty.Register("ButtonKind", typeof(ButtonKind), typeof(ButtonInfo));
         public ButtonKind ButtonKind { get { return (ButtonKind)GetValue(ButtonKindProperty); } set { SetValue(ButtonKindProperty, value); } }
+        protected virtual void OnButtonClick(object sender, RoutedEventArgs e)
+        {
+            var handler = Click;
+            if (handler != null)
+                handler(sender, e);
+            var command = Command;
+            if (command != null && command.CanExecute(CommandParameter))
+                command.Execute(CommandParameter);
+        }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));
         public ICommand Command { get { return (ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonInfo));
