@@ -9,13 +9,6 @@ namespace Bradefen.Core.Extensions {
 	/// </summary>
 	public static class ObjectExtensions {
 		/// <summary>
-		/// Wraps the value in a list of one item.
-		/// </summary>
-		public static List<T> ObjectToList<T>(this T value) {
-			return new List<T> { value };
-		}
-
-		/// <summary>
 		/// A deep copy made by a data contract JSON round trip; knownTypes names the derived types it may meet.
 		/// </summary>
 		public static T Clone<T>(this T value, Type[] knownTypes) {

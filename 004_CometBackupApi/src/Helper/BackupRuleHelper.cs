@@ -5,6 +5,7 @@ using System.Linq;
 using CometBackupApi.Models.Comet.UserProfile;
 using RmmUserProfile = TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserProfile;
 using Bradefen.Core.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace CometBackupApi.Helper
 {

@@ -14,6 +14,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.BitlockerDashboard.BitlockerConfiguration;
 using DocuBoard.WPF.Views.BitlockerDashboard.Tree;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.BitlockerDashboard
 {

@@ -25,6 +25,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Customer.Helper;
 using DocuBoard.WPF.Views.Deployment.AgentDashboard;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Customer
 {

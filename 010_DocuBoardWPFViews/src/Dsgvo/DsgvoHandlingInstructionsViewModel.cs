@@ -20,6 +20,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using HandlingInstructionsDocument = DocuBoard.WPF.Views.Dsgvo.DocumentViewer.HandlingInstructionsDocument;
 
 namespace DocuBoard.WPF.Views.Dsgvo

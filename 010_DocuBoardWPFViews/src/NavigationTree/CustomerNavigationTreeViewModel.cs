@@ -29,6 +29,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Dashboards;
 using Microsoft.VisualStudio.Threading;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree
 {

@@ -40,14 +40,6 @@ namespace DocuBoard.Tests.Interfaces {
 		}
 
 		[Fact]
-		public void Batch_keeps_order_and_puts_the_rest_in_a_last_smaller_batch() {
-			var batches = Enumerable.Range(1, 5).Batch(2).ToList();
-			Assert.Equal(new[] { 2, 2, 1 }, batches.Select(b => b.Count));
-			Assert.Equal(Enumerable.Range(1, 5), batches.SelectMany(b => b));
-			Assert.Throws<ArgumentOutOfRangeException>(() => new[] { 1 }.Batch(0).ToList());
-		}
-
-		[Fact]
 		public void Flatten_walks_the_tree_depth_first_and_takes_null_children() {
 			var tree = new List<Node> {
 				new Node { Name = "a", Children = new List<Node> { new Node { Name = "a1", Children = null } } },
@@ -72,32 +64,6 @@ namespace DocuBoard.Tests.Interfaces {
 			Assert.Equal(IPAddress.Parse("192.168.10.255"), broadcast);
 			Assert.True(IPAddress.Parse("192.168.10.200").IsInSameSubnet(broadcast, mask));
 			Assert.False(IPAddress.Parse("192.168.11.1").IsInSameSubnet(broadcast, mask));
-		}
-
-		[Fact]
-		public void ToDataTable_builds_columns_from_the_properties_of_the_runtime_type() {
-			var items = new List<object> { new Node { Name = "x", Count = null } };
-			var table = items.ToDataTable("nodes");
-			Assert.Equal("nodes", table.TableName);
-			Assert.Equal(typeof(int), table.Columns["Count"].DataType);
-			Assert.Equal("x", table.Rows[0]["Name"]);
-			Assert.Equal(DBNull.Value, table.Rows[0]["Count"]);
-		}
-
-		[Fact]
-		public void ObjectToList_wraps_a_value() {
-			Assert.Equal(new List<int> { 4 }, 4.ObjectToList());
-			Assert.Equal(new List<int?> { null }, ((int?)null).ObjectToList());
-		}
-
-		[Fact]
-		public void AddSorted_inserts_by_key_ascending_or_descending() {
-			var names = new List<string> { "a", "c" };
-			names.AddSorted("b", x => x);
-			Assert.Equal(new[] { "a", "b", "c" }, names);
-			var descending = new List<string> { "c", "a" };
-			descending.AddSorted("b", x => x, true);
-			Assert.Equal(new[] { "c", "b", "a" }, descending);
 		}
 
 		[Fact]

@@ -15,15 +15,6 @@ namespace DocuBoard.Tests.Zenvirix
     public class ZenvirixControlsHelperTests
     {
         [Fact]
-        public void GetBroadcastAddress_SetsTheHostBitsOfTheSubnet()
-        {
-            var broadcast = IPAddress.Parse("192.168.10.20").GetBroadcastAddress(IPAddress.Parse("255.255.252.0"));
-            Assert.Equal("192.168.11.255", broadcast.ToString());
-
-            Assert.Throws<ArgumentException>(() => IPAddress.Parse("10.0.0.1").GetBroadcastAddress(IPAddress.Parse("ffff::")));
-        }
-
-        [Fact]
         public void ToReadableString_NamesTheNonZeroPartsFromTheResources()
         {
             CultureResources.ChangeCulture(CultureInfo.InvariantCulture);

@@ -12,6 +12,7 @@ using System.Windows.Input;
 using DocuBoard.Contracts.AntiVirus;
 using System.Linq;
 using Bradefen.Core.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.AntiVirManagment.GDataSettings
 {

@@ -21,6 +21,7 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.AntiVirManagment.TreeItems;
 

@@ -7,6 +7,7 @@ using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.ItPlaner;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.BitlockerDashboard.Tree
 {

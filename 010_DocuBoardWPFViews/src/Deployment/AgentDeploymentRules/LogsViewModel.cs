@@ -11,6 +11,7 @@ using Bradefen.Interfaces.ZenvirixAgent;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.ZenvirixAgent;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Deployment.AgentDeploymentRules
 {

@@ -12,6 +12,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Monitoring.AssetManagement;
 using Bradefen.Interfaces.ZenvirixAgent;
 using DocuBoard.Common.Helper;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Deployment.AgentDeploymentRules
 {

@@ -17,6 +17,7 @@ using TaldaLia.Bradefen.WebServices.Entities;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment.DeploymentRules;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Deployment.DeploymentRules;
 

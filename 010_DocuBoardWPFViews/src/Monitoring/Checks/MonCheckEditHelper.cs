@@ -60,6 +60,7 @@ using DocuBoard.WPF.Views.Monitoring.Checks.RaidControllerCheck;
 using System.Windows;
 using DocuBoard.WPF.Views.Monitoring.Checks.FalconSecureCheck;
 using DocuBoard.WPF.Views.Monitoring.Checks.FalconSecureCheck.Entities;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks
 {

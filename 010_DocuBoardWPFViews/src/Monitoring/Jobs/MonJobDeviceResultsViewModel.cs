@@ -11,6 +11,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DevExpress.Mvvm;
 using Microsoft.VisualStudio.Threading;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using ObservableCollections = System.Collections.ObjectModel.ObservableCollection<TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDeviceResultDTO>;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs;

@@ -58,6 +58,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Manager = Zenvirix.MVVM.Util.Implementations.Manager;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs

@@ -24,6 +24,7 @@ using DocuBoard.Contracts.Bradefen.DeviceManagement;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Helpers;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer
 {

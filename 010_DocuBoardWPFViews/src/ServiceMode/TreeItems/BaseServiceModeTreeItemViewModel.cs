@@ -9,6 +9,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.ItPlaner;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.ServiceMode.Events;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.ServiceMode.TreeItems;
 

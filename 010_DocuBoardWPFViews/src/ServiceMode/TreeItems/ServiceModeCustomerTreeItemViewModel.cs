@@ -13,6 +13,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.ServiceMode.TreeItems;
 

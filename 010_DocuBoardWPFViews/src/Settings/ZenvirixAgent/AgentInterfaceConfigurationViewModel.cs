@@ -21,6 +21,7 @@ using Bradefen.Data.WebServices.Sales.Customers;
 using TaldaLia.Bradefen.WebServices.Entities.ExternalHelpdesk;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
 {

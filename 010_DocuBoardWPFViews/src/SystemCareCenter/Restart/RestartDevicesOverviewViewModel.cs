@@ -24,6 +24,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Computers.Views;
 using DocuBoard.WPF.Views.SystemCareCenter.Restart.PlanningRestart;
 using Zenvirix.MVVM.Util.Implementations.Manager;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.SystemCareCenter.Restart
 {

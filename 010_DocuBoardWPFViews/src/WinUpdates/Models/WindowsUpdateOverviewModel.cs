@@ -7,6 +7,7 @@ using Bradefen.Core.Extensions;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WinUpdates.Models
 {

@@ -56,15 +56,6 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         }
 
         /// <summary>
-        /// AddSorted for observable collections (tree children and the like); it is preferred over
-        /// Bradefen.Core.Extensions' IList form where a file imports both.
-        /// </summary>
-        public static void AddSorted<T, TKey>(this ObservableCollection<T> list, T item, Func<T, TKey> keySelector, bool sort = true)
-        {
-            AddSorted((IList<T>)list, item, keySelector, sort);
-        }
-
-        /// <summary>
         /// Removes every item that matches the predicate.
         /// </summary>
         /// <typeparam name="T"></typeparam>
@@ -80,14 +71,6 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
             }
 
             return toRemove.Count;
-        }
-
-        /// <summary>
-        /// RemoveWhere for lists; preferred over GarteRex.Common.Extensions' collection form where a file imports both.
-        /// </summary>
-        public static int RemoveWhere<T>(this List<T> list, Func<T, bool> predicate)
-        {
-            return RemoveWhere((ICollection<T>)list, predicate);
         }
 
         /// <summary>
@@ -113,14 +96,6 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         public static IEnumerable<T> EmptyIfNull<T>(this IEnumerable<T> source)
         {
             return source ?? Enumerable.Empty<T>();
-        }
-
-        /// <summary>
-        /// EmptyIfNull for lists; preferred over the sequence forms of other namespaces where a file imports them too.
-        /// </summary>
-        public static IEnumerable<T> EmptyIfNull<T>(this List<T> source)
-        {
-            return EmptyIfNull((IEnumerable<T>)source);
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.WebServices.Sales.Support;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.DepartmentManagement
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Media.Imaging;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.Extensions
 {

@@ -30,6 +30,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Sales.Receipts.Invoices.Dunning;
 using TaldaLia.Bradefen.WebServices.Entities.Variables;
 using DevExpress.Mvvm;
 using Microsoft.Win32;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.MailTemplates
 {

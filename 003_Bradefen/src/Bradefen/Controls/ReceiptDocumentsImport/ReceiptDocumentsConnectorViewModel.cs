@@ -61,6 +61,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Sales.Documents.Accounts.Offer;
 using TaldaLia.Bradefen.WebServices.Entities.Administration.TranslationResources;
 using DevExpress.Utils.CommonDialogs;
 using Bradefen.Controls.ReceiptDocumentsImport.Settings.ViewModels;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.ReceiptDocumentsImport
 {

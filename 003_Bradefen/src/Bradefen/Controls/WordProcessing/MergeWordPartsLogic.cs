@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Core.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using UnderlineType = DevExpress.XtraRichEdit.API.Native.UnderlineType;
 
 namespace Bradefen.Controls.WordProcessing

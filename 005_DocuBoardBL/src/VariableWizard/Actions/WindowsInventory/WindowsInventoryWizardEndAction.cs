@@ -29,6 +29,7 @@ using DocuBoard.DataObjects.Entities;
 using DocuBoard.Logging;
 using Newtonsoft.Json;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Utility = DocuBoard.Common.Utilities.Utility;
 
 namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory

@@ -11,6 +11,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Administration.Customer.CustomerSites
 {

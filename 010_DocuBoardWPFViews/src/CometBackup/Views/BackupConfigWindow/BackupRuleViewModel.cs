@@ -14,6 +14,7 @@ using DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDevi
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Bradefen.Core.Extensions;
 using System.Collections.ObjectModel;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
 {

@@ -16,6 +16,7 @@ using CometBackupApi.Services.Comet;
 using CometBackupApi.Models.Comet;
 using CometBackupApi.Models.Comet.UserProfile;
 using DocuBoard.WPF.Views.CometBackup.Views.TreeView;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.Jobs
 {

@@ -6,6 +6,7 @@ using CometBackupApi.Models;
 using DevExpress.Mvvm.Native;
 using Minio.DataModel;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.TreeView
 {

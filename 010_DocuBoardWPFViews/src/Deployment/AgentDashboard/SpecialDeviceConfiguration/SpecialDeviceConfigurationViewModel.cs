@@ -34,6 +34,7 @@ using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Deployment.DeploymentRules.SelectOu;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfiguration
 {

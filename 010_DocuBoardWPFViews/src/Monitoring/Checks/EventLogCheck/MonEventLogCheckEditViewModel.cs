@@ -17,6 +17,7 @@ using System.Windows.Input;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.EventLogCheck;
 

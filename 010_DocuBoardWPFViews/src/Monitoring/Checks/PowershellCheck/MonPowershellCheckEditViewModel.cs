@@ -23,6 +23,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using Bradefen.Interfaces.CustomCategory.Filter;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
     /// <summary>

@@ -19,6 +19,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceAntivirus
 {

@@ -16,6 +16,7 @@ using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;
 using RMM.Agent.Shared.MonJobs;
 using Microsoft.VisualStudio.Threading;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Manager = Zenvirix.MVVM.Util.Implementations.Manager;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs.Dialogs

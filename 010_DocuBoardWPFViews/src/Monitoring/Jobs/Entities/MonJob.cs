@@ -14,6 +14,7 @@ using DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Entities;
 using Newtonsoft.Json;
 using GarteRex.Common.Extensions;
 using RMM.Agent.Shared.MonJobs;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs.Entities
 {

@@ -12,6 +12,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using TreeListControl = DevExpress.Xpf.Grid.TreeListControl;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings;

@@ -16,6 +16,7 @@ using System.Windows.Input;
 using Bradefen.Core.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.WPF.Helpers;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
 {

@@ -19,6 +19,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 {

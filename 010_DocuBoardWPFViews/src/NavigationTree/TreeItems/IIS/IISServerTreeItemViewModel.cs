@@ -28,6 +28,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using LocalizedStrings = DocuBoard.WPF.Resources.LocalizedStrings;
 using ResourceLinks = DocuBoard.WPF.Resources.ResourceLinks;
 

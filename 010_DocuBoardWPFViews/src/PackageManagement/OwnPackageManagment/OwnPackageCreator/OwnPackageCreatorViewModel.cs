@@ -30,6 +30,7 @@ using Microsoft.WindowsAPICodePack.Dialogs;
 using Newtonsoft.Json;
 using Zenvirix.MVVM.Util.Interfaces;
 using DocuBoard.WPF.Views.PackageManagement.Package;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using TypeNameHandling = Newtonsoft.Json.TypeNameHandling;
 
 namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCreator

@@ -22,6 +22,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.ServerRack;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
 {

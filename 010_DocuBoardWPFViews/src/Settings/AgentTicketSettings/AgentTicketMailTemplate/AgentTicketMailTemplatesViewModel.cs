@@ -11,6 +11,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Mail;
 using DocuBoard.WPF.Helpers;
 using TaldaLia.Bradefen.WebServices.Entities.Mail.Templates;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.AgentTicketSettings.AgentTicketMailTemplate
 {

@@ -4,6 +4,7 @@ using GarteRex.Common.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.BrimeVanApisSettings.VendorWarrantySettings
 {

@@ -14,6 +14,7 @@ using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Settings.Monitoring.AvSensorList;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.Monitoring.IgnoredMonCheckErrors
 {

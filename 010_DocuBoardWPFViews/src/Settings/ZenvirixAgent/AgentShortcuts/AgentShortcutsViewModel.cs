@@ -23,6 +23,7 @@ using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using AsyncContext = Nito.AsyncEx.AsyncContext;
 
 namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts

@@ -32,6 +32,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using TaldaLia.Bradefen.WebServices.Core;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.LAN;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Offers;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
 {

@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using Zenvirix.Controls.Extensions;
 using Bradefen.Interfaces.BL;
+using Bradefen.Core.Extensions;
 namespace Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView
 {
     /// <summary>

@@ -10,6 +10,7 @@ using Bradefen.Interfaces.ServerRack;
 using TaldaLia.Bradefen.WebServices.Entities.DirectNow;
 using Microsoft.VisualStudio.Threading;
 using System.Collections.ObjectModel;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Zenvirix.DevExpressControls.Controls.DirectNow.DeviceView
 {

@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.FileViewer.Converters
 {

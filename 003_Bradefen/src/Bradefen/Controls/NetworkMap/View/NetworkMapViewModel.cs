@@ -30,6 +30,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkMap;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.RestRequests.NetworkMap;
 using DevExpress.Mvvm;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.NetworkMap.View;
 

@@ -13,6 +13,7 @@ using TaldaLia.Bradefen.WebServices.Entities.ProductMatrix;
 using DevExpress.Mvvm;
 using System.Linq;
 using System.Windows;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 #nullable enable
 

@@ -9,6 +9,7 @@ using Bradefen.Controls.Resources;
 using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.TaskManager.Recurrence;
 using DevExpress.Mvvm;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.TaskManager.Recurrence
 {

@@ -26,6 +26,7 @@ using System.Windows;
 using TaldaLia.Bradefen.WebServices.Entities;
 using Bradefen.Data.WebServices.EmployeeArea;
 using System.Collections.Generic;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 {

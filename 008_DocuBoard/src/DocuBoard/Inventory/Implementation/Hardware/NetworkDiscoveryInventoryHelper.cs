@@ -11,6 +11,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
 using Microsoft.VisualBasic;
 using DocuBoard.Common.Helper;
 using Bradefen.Core.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.Inventory.Implementation.Hardware;
 

@@ -17,6 +17,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView
 {

@@ -11,6 +11,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Views.BitlockerDashboard.Tree;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Result = DocuBoard.Common.Helper.Result;
 
 namespace DocuBoard.WPF.Views.BitlockerDashboard.BitlockerConfiguration.ContentViews.PolicyApplication;

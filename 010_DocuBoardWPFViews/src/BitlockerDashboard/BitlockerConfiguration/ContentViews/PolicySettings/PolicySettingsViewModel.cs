@@ -21,6 +21,7 @@ using DocuBoard.WPF.Views.BitlockerDashboard.Model;
 using DocuBoard.WPF.Views.BitlockerDashboard.Tree;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using Result = DocuBoard.Common.Helper.Result;
 
 namespace DocuBoard.WPF.Views.BitlockerDashboard.BitlockerConfiguration.ContentViews.PolicySettings;

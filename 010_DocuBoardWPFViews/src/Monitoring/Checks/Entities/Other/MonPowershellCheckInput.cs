@@ -11,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using LogLevel = Bradefen.Core.Logging.LogLevel;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other

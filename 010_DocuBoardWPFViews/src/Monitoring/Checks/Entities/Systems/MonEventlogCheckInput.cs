@@ -4,6 +4,7 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.WPF.LanguageSystem;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using RMM.Checks.Shared.Entities.EventlogCheck;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems
 {

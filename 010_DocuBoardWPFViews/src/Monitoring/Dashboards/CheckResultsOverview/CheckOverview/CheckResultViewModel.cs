@@ -4,6 +4,7 @@ using Caliburn.Micro;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.Helper;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview.CheckOverview
 {

@@ -63,6 +63,7 @@ using Bradefen.Interfaces.DocuBoard.MonScripts;
 using Bradefen.Interfaces.RMMMonitoring;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using Bradefen.Interfaces.SupRemo;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.Controls
 {

@@ -15,6 +15,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Models
 {

@@ -7,6 +7,7 @@ using Bradefen.Core.Extensions;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Inventory;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MacAddressVendors
 {

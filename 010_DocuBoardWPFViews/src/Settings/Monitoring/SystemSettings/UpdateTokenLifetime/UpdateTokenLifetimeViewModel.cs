@@ -14,6 +14,7 @@ using DocuBoard.Contracts.Bradefen.Login;
 using DocuBoard.WPF.Setup;
 using Microsoft.VisualStudio.Threading;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.UpdateTokenLifetime
 {

@@ -28,6 +28,7 @@ using DocuBoard.WPF.Views.WinUpdates.Views.ExceptionRules;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DistinctUpdatesOverview
 {

@@ -25,6 +25,7 @@ using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.History;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.FailedUpdateHistory;
 

@@ -23,6 +23,7 @@ using System.Windows.Input;
 using DevExpress.Mvvm;
 using Bradefen.Interfaces.ChecklistArea;
 using Bradefen.Core.Helpers;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistConfiguration
 {

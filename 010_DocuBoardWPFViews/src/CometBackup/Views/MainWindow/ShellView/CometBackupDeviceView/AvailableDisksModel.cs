@@ -3,6 +3,7 @@ using DocuBoard.WPF.Utilities;
 using DocuBoard.WPF.Views.CometBackup.Helper;
 using System;
 using System.Collections.Generic;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView
 {

@@ -2,18 +2,11 @@ using System.Xml.Serialization;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.DscConfig
 {
-    [XmlRoot(ElementName = "eventlogcheck")]
-    public class EventLogCheck : BaseCheck
+    /// <summary>
+    /// A DSC event log check reads as the 24/7 one; its own XML type name keeps the two apart for the XmlSerializer.
+    /// </summary>
+    [XmlType("DscEventLogCheck")]
+    public class EventLogCheck : Config247.EventLogCheck
     {
-        [XmlElement(ElementName = "log")]
-        public string Log { get; set; }
-        [XmlElement(ElementName = "ids")]
-        public string IDS { get; set; }
-        [XmlElement(ElementName = "flags")]
-        public string Flags { get; set; }
-        [XmlElement(ElementName = "source")]
-        public string Source { get; set; }
-        [XmlElement(ElementName = "contains")]
-        public string Contains { get; set; }
     }
 }

@@ -1,22 +1,12 @@
-using System.Collections.Generic;
 using System.Xml.Serialization;
-using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.DscConfig
 {
     /// <summary>
-    /// Script and ScriptParameters are not read from the XML; the import sets them from the matched internal script.
+    /// A DSC script check reads as the 24/7 one; its own XML type name keeps the two apart for the XmlSerializer.
     /// </summary>
-    [XmlRoot(ElementName = "scriptcheck")]
-    public class ScriptCheck : BaseCheck
+    [XmlType("DscScriptCheck")]
+    public class ScriptCheck : Config247.ScriptCheck
     {
-        [XmlElement(ElementName = "scriptname")]
-        public string Scriptname { get; set; }
-        [XmlElement(ElementName = "arguments")]
-        public string Arguments { get; set; }
-        [XmlIgnore]
-        public MonScriptDTO Script { get; set; }
-        [XmlIgnore]
-        public List<MonScriptParameterDTO> ScriptParameters { get; set; }
     }
 }

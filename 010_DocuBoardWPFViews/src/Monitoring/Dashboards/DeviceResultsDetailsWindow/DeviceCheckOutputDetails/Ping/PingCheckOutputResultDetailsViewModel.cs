@@ -9,6 +9,7 @@ using RMM.Checks.Shared;
 using RMM.Checks.Shared.Entities;
 using RMM.Checks.Shared.Entities.PingCheck;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.Ping {
 	/// <summary>

@@ -10,6 +10,7 @@ using Bradefen.Interfaces.RMMMonitoring;
 using GarteRex.Common.Extensions;
 using DocuBoard.WPF.Resources;
 using GarteRex.Common;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.SNMPCheck
 {

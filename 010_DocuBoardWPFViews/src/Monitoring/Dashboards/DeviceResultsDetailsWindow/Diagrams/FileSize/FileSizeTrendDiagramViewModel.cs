@@ -5,6 +5,7 @@ using Caliburn.Micro;
 using Bradefen.Core.Extensions;
 using DevExpress.Xpf.Charts;
 using RMM.Checks.Shared.Entities.FileSizeCheck;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.FileSize
 {

@@ -6,6 +6,7 @@ using GarteRex.Common.Extensions;
 using RMM.Checks.Shared.Entities.HardDriveCheck;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Harddrive.Charts;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Harddrive
 {

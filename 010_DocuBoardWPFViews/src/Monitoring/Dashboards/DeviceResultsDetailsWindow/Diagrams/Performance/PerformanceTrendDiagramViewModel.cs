@@ -7,6 +7,7 @@ using DevExpress.Xpf.Charts;
 using RMM.Checks.Shared.Entities.PerformanceCheck;
 using Bradefen.Interfaces.RMMMonitoring;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Performance
 {

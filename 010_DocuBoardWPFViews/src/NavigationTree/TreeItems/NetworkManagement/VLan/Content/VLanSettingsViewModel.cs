@@ -19,6 +19,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Implementations;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Content
 {

@@ -38,6 +38,7 @@ using System.Windows;
 using System.Windows.Input;
 using Bradefen.Interfaces.RMMMonitoring;
 using DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates.HierarchicalAssignments;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 #endregion Usings
 

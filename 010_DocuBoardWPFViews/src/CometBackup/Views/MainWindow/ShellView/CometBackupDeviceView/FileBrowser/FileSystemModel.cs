@@ -9,6 +9,7 @@ using CometBackupApi.Services.Comet;
 using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Helpers;
 using Microsoft.VisualStudio.Threading;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.FileBrowser
 {

@@ -10,6 +10,7 @@ using Caliburn.Micro;
 using Bradefen.Core.Extensions;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.RmmBackupRestore;
 

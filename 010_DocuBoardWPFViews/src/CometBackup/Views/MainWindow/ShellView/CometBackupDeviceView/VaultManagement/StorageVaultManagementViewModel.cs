@@ -11,6 +11,7 @@ using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Views.CometBackup.Helper;
 using Bradefen.Core.Extensions;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.VaultManagement
 {

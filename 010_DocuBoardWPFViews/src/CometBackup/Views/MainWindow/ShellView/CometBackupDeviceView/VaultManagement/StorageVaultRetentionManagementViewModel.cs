@@ -14,6 +14,7 @@ using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Utilities;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using RetentionPolicy = CometBackupApi.Models.Comet.DestinationConfigModels.RetentionPolicy;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.VaultManagement;

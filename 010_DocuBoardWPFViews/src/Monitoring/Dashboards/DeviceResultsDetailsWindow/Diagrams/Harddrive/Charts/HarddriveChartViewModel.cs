@@ -4,6 +4,7 @@ using System.Linq;
 using Caliburn.Micro;
 using Bradefen.Core.Extensions;
 using DevExpress.Xpf.Charts;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Harddrive.Charts
 {

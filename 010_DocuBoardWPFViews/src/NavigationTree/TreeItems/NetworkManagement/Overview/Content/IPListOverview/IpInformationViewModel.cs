@@ -17,6 +17,7 @@ using System.Windows;
 using System.Windows.Input;
 using Caliburn.Micro;
 using DevExpress.Mvvm;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using IWindowManager = Caliburn.Micro.IWindowManager;
 using MessageBoxImage = System.Windows.MessageBoxImage;
 using Screen = Caliburn.Micro.Screen;

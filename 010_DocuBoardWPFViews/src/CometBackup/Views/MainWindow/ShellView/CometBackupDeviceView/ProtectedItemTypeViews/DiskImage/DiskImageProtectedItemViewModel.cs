@@ -13,6 +13,7 @@ using Bradefen.Core.Extensions;
 using DevExpress.Mvvm;
 using DocuBoard.WPF.Views.CometBackup.Helper;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.ProtectedItemTypeViews.DiskImage
 {

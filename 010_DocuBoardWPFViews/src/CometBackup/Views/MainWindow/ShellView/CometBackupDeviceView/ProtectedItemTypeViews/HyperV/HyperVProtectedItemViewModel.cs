@@ -6,6 +6,7 @@ using Caliburn.Micro;
 using CometBackupApi.Models.Comet.UserProfile;
 using Bradefen.Core.Extensions;
 using DevExpress.Mvvm;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.ProtectedItemTypeViews.HyperV
 {

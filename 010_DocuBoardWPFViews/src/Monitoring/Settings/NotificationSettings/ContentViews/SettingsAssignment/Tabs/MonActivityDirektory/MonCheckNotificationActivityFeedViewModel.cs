@@ -11,6 +11,7 @@ using DevExpress.Xpf.LayoutControl;
 using DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentViews.SettingsAssignment.Helper;
 using DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.Models;
 using Newtonsoft.Json.Converters;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentViews.SettingsAssignment.Tabs.MonActivityDirektory;
 
