@@ -342,7 +342,6 @@ namespace DevExpress.Xpf.Editors
             if (command != null && command.CanExecute(CommandParameter))
                 command.Execute(CommandParameter);
         }
-        public void RaiseClick(object sender) { OnButtonClick(sender, new RoutedEventArgs()); }
         public static readonly DependencyProperty CommandProperty = DependencyProperty.Register("Command", typeof(ICommand), typeof(ButtonInfo));
         public ICommand Command { get { return (ICommand)GetValue(CommandProperty); } set { SetValue(CommandProperty, value); } }
         public static readonly DependencyProperty CommandParameterProperty = DependencyProperty.Register("CommandParameter", typeof(object), typeof(ButtonInfo));

@@ -3,7 +3,6 @@ using Castle.Core.Internal;
 using TaldaLia.Bradefen.WebServices.Entities.DataProtectionPrivacy;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Bradefen.Core.Extensions;
-using Bradefen.Interfaces.DocuBoard.DataProtectionPrivacy;
 using DevExpress.Mvvm;
 using DocuBoard.BL.Bradefen.Privacy;
 using DocuBoard.Common.Helper;
@@ -21,6 +20,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using HandlingInstructionsDocument = DocuBoard.WPF.Views.Dsgvo.DocumentViewer.HandlingInstructionsDocument;
 
 namespace DocuBoard.WPF.Views.Dsgvo

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Caliburn.Micro;
-using Bradefen.Data.EntityFrameworkCore;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.Administration;
 using Bradefen.Interfaces.Administration.Connections;
@@ -30,6 +29,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Customer;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Dashboards;
 using Microsoft.VisualStudio.Threading;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree
 {

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Host.Messages;
-using Bradefen.Interfaces.Monitoring.NetworkDiscovery;
 using TaldaLia.Bradefen;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.NetworkDiscovery;
-using TaldaLia.BradefenPortal;
-using DocuBoard.BL.WebServices.Bradefen;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;
@@ -25,8 +22,6 @@ namespace DocuBoard.BL.Bradefen.Inventory
         {
             Request<AssetManagementNetworkDiscoveryObjectFilter> request = new Request<AssetManagementNetworkDiscoveryObjectFilter>(filter) { Ticket = TicketManager.Ticket };
             Response<AssetManagementNetworkDiscoveryObjectDTO> result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementNetworkDiscoveryObjectGet(request));
-            // ToList copies Content into a new list, so changes to the returned data leave the
-            // response untouched. A null Content throws here rather than producing an empty list.
             return result.ToResult();
         }
 

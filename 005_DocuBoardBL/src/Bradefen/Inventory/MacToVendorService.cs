@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using TaldaLia.BradefenPortal;
 using DocuBoard.Common.Helper;
 using DocuBoard.Common.Extensions;
 using DocuBoard.DAL.Common;
@@ -9,7 +8,6 @@ using DocuBoard.Contracts.Bradefen.Inventory;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
 using System.Linq;
-using DocuBoard.BL.WebServices.Bradefen;
 using TaldaLia.Bradefen;
 
 namespace DocuBoard.BL.Bradefen.Inventory
@@ -27,8 +25,6 @@ namespace DocuBoard.BL.Bradefen.Inventory
             var request = new Request<AssetManagementMacToVendorObjectFilter>(filter) { Ticket = TicketManager.Ticket };
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.AssetManagementMacToVendorObjectsGet(request));
 
-            // A failing result code does not raise an exception. It is returned alongside whatever
-            // Content holds, and a null Content makes ToList throw.
             return response.ToResult();
         }
 

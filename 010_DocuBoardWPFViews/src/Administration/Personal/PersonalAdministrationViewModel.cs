@@ -4,7 +4,6 @@ using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.Administration.Employees;
 using Bradefen.Data.WebServices.EmployeeArea;
-using Bradefen.Interfaces.Administration.User;
 using Bradefen.Interfaces.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
@@ -22,6 +21,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Administration.Personal
 {

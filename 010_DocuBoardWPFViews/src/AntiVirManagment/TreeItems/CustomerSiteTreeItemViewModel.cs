@@ -3,7 +3,6 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects;
 using DocuBoard.WPF.Resources;
-using Zenvirix.Controls.CustomerSelectComboBox;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -22,6 +21,7 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.ItPlaner;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.AntiVirManagment.TreeItems;
 

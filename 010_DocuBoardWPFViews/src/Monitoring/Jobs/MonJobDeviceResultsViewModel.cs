@@ -6,13 +6,12 @@ using Bradefen.Controls.Loading;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
-using TaldaLia.CustomServiceClient.Observables;
 using DocuBoard.Contracts.Bradefen.Monitoring.Bundle;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.General.Base;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DevExpress.Mvvm;
 using Microsoft.VisualStudio.Threading;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using ObservableCollections = System.Collections.ObjectModel.ObservableCollection<TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDeviceResultDTO>;
 
 namespace DocuBoard.WPF.Views.Monitoring.Jobs;

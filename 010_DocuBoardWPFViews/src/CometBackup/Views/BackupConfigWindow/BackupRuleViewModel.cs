@@ -7,15 +7,14 @@ using System.Windows.Input;
 using CometBackupApi.Models.Comet;
 using CometBackupApi.Models.Comet.UserProfile;
 using Caliburn.Micro;
-using Bradefen.Core.DI;
 using DevExpress.Mvvm;
-using DocuBoard.WPF.Views.CometBackup.Services;
 using DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow.Commands;
 using DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow.Schedule;
 using DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Bradefen.Core.Extensions;
 using System.Collections.ObjectModel;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
 {

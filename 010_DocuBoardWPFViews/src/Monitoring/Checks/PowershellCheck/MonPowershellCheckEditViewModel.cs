@@ -10,7 +10,6 @@ using Bradefen.Interfaces.DocuBoard.MonScripts;
 using Bradefen.Interfaces.RMMMonitoring;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Resources;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other;
@@ -24,6 +23,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using Bradefen.Interfaces.CustomCategory.Filter;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
     /// <summary>

@@ -18,9 +18,8 @@ using DocuBoard.Common.Extensions;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Models;
 using DocuBoard.WPF.Resources;
-using DocuBoard.WPF.Views.Monitoring.Dashboards.Remediation;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceAntivirus
 {

@@ -7,11 +7,11 @@ using Bradefen.Controls.MailTemplates.Helpers;
 using Bradefen.Core.Extensions;
 using Bradefen.Data.WebServices.Mail.Templates;
 using Bradefen.Interfaces;
-using Bradefen.Interfaces.ViewModel;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen.Mail;
 using DocuBoard.WPF.Helpers;
 using TaldaLia.Bradefen.WebServices.Entities.Mail.Templates;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Settings.AgentTicketSettings.AgentTicketMailTemplate
 {

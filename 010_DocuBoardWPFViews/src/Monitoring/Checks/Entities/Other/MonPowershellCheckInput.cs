@@ -4,7 +4,6 @@ using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.DocuBoard.MonScripts;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.ViewModels.Asset_Management.Category_Column_Management;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Entities;
 using RMM.Checks.Shared.Entities.PowershellCheck;
@@ -12,6 +11,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Zenvirix.MVVM.Util.Util.Extensions;
 using LogLevel = Bradefen.Core.Logging.LogLevel;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other

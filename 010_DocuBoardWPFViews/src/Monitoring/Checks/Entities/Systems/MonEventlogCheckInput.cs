@@ -2,9 +2,9 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Bradefen.Core.Extensions;
 using Bradefen.Interfaces.WPF.LanguageSystem;
-using DocuBoard.WPF.ViewModels.LanguageKeys;
 using DocuBoard.WPF.Views.Monitoring.Checks.Entities.General;
 using RMM.Checks.Shared.Entities.EventlogCheck;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems
 {

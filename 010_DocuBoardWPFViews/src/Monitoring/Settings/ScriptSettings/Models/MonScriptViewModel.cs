@@ -12,10 +12,10 @@ using Bradefen.Interfaces.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using DocuBoard.Contracts.Bradefen;
-using DocuBoard.WPF.Commands;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Models
 {

@@ -17,7 +17,6 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Sales.Customers;
 using DevExpress.Mvvm;
 using DocuBoard.Common.Helper;
-using DocuBoard.Common.Helpers;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Logging;
 using DocuBoard.WPF.Extensions;
@@ -29,6 +28,7 @@ using DocuBoard.WPF.Views.WinUpdates.Views.ExceptionRules;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DistinctUpdatesOverview
 {

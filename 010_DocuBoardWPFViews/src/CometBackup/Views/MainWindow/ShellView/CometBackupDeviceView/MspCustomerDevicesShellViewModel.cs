@@ -36,11 +36,11 @@ using CometBackupApi.Helper;
 using CometBackupApi.Models.Comet;
 using CometBackupApi.Models.Comet.DestinationConfigModels;
 using CometBackupApi.Models.Comet.UserProfile;
-using CometBackupApi.Models.Comet.WebhookContracts;
 using CometBackupApi.Responses;
 using CometBackupApi.Services.Comet;
 using Zenvirix.MVVM.Util.Implementations.Manager;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView
 {

@@ -7,9 +7,9 @@ using DocuBoard.WPF.Resources;
 using Bradefen.Interfaces.RMMMonitoring;
 using RMM.Checks.Shared;
 using RMM.Checks.Shared.Entities;
-using RMM.Checks.Shared.Entities.MonitoringCheck;
 using RMM.Checks.Shared.Entities.PingCheck;
 using GarteRex.Common.Extensions;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.DeviceCheckOutputDetails.Ping {
 	/// <summary>

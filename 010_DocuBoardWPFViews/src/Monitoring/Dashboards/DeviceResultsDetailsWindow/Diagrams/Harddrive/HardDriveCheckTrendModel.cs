@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bradefen.Interfaces.RMMJobs;
 using Caliburn.Micro;
 using GarteRex.Common.Extensions;
 using RMM.Checks.Shared.Entities.HardDriveCheck;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Harddrive.Charts;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Harddrive
 {

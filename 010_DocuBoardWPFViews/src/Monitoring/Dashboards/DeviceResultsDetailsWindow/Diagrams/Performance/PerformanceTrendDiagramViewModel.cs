@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Bradefen.Interfaces.RMMJobs;
 using Caliburn.Micro;
 using Bradefen.Core.Extensions;
 using DevExpress.Xpf.Charts;
 using RMM.Checks.Shared.Entities.PerformanceCheck;
 using Bradefen.Interfaces.RMMMonitoring;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.Diagrams.Performance
 {

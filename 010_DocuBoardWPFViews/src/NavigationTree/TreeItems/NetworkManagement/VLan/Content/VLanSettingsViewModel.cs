@@ -17,9 +17,9 @@ using Zenvirix.MVVM.Util.Interfaces;
 using Bradefen.Core.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.NetworkManagement;
-using DocuBoard.Contracts.Types;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Implementations;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Content
 {

@@ -2,7 +2,6 @@ using Caliburn.Micro;
 using CometBackupApi.Services.Comet;
 using DevExpress.Mvvm;
 using Bradefen.Core.Extensions;
-using DocuBoard.CommonUI.Views.Views;
 using DocuBoard.WPF.Extensions;
 using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Implementations;
@@ -18,6 +17,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackupDeviceView.RmmBackupRestore;
 
