@@ -128,9 +128,10 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
                         {
                             foreach (Vb v in result.Pdu.VbList)
                             {
-                                // Any non-null value for either OID counts as evidence of a
-                                // switch. The first hit stops both loops.
-                                isSwitch = v?.Value != null;
+                                // A value for either OID counts as evidence of a switch (a v2c
+                                // agent answers an OID it lacks with noSuchObject/noSuchInstance,
+                                // which is no value). The first hit stops both loops.
+                                isSwitch = v?.Value != null && v.Value.Type != SnmpConstants.SMI_NOSUCHOBJECT && v.Value.Type != SnmpConstants.SMI_NOSUCHINSTANCE;
                                 if (isSwitch)
                                 {
                                     break;
@@ -178,7 +179,7 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
 
                     if (result.Pdu.ErrorStatus == 0)
                     {
-                        if (result.Pdu.VbList.Any(v => v?.Value != null))
+                        if (result.Pdu.VbList.Any(v => v?.Value != null && v.Value.Type != SnmpConstants.SMI_NOSUCHOBJECT && v.Value.Type != SnmpConstants.SMI_NOSUCHINSTANCE))
                         {
                             // A bool converts implicitly to the Result returned by this async
                             // method.
