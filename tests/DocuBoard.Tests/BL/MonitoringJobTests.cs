@@ -28,7 +28,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 52-65: the monitoring tab.
+    /// The monitoring tab: dashboards, checks, jobs, scripts, notifications, service mode, restarts, tickets, backup and remote control.
     /// </summary>
     public class MonitoringJobTests : BlTestBase
     {
@@ -37,16 +37,20 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job52_ActivityFeedIsReadByPage()
+        public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
-            var feed = await Get<IActivityFeedService>().GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20 });
+            var feeds = Get<IActivityFeedService>();
+            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52 });
+            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
+
+            var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 } } });
 
             Assert.True(feed.IsSuccess, feed.Message);
-            Assert.Single(Calls);
+            Assert.Equal("PC-52", feed.Data.Result.Single().Message);
         }
 
         [Fact]
-        public async Task Job53_CheckResultIsSetToSuccess()
+        public async Task DeviceCheckResultIsSetToOk()
         {
             var set = await Get<IMonitoringCheckService>().SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
 
@@ -55,20 +59,20 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job54_CheckAndItsDeviceAssignmentAreSaved()
+        public async Task NewCheckIsSavedAndAssignedToItsDevice()
         {
             var checks = Get<IMonitoringCheckService>();
 
-            var check = await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "8.8.8.8" } });
-            var assigned = await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO() });
+            var check = (await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "8.8.8.8" } })).Data.Single();
+            var assigned = await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO { MonCheckI3D = check.I3D, DeviceI3D = 54 } });
 
-            Assert.Equal("8.8.8.8", check.Data.Single().CheckInput);
+            Assert.Equal("8.8.8.8", check.CheckInput);
             Assert.True(assigned.IsSuccess, assigned.Message);
-            Assert.Equal(new[] { "SaveOrUpdateMonChecks", "SaveOrUpdateMonCheckToDeviceAssignments" }, Calls);
+            Assert.Equal(check.I3D, assigned.Data.Single(x => x.DeviceI3D == 54).MonCheckI3D);
         }
 
         [Fact]
-        public async Task Job55_CheckBundleIsSaved()
+        public async Task CheckBundleIsSavedWithItsId()
         {
             var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { Name = "Server" } } });
 
@@ -77,7 +81,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job56_ScriptJobIsSaved()
+        public async Task ScriptJobIsSavedWithItsId()
         {
             var saved = await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Temp leeren" } } });
 
@@ -85,7 +89,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job57_ScriptIsSaved()
+        public async Task ScriptIsSavedToTheLibrary()
         {
             var saved = await Get<IAssetManagementMonScriptService>().SaveOrUpdateMonScript(new MonScriptDTO { Description = "Temp leeren" });
 
@@ -94,7 +98,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job58_NotificationRuleIsSaved()
+        public async Task NotificationRuleIsSaved()
         {
             var saved = await Get<IMonCheckNotificationSettingsService>().SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bereitschaft" } });
 
@@ -103,7 +107,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job59_ServiceModeIsSaved()
+        public async Task ServiceModeIsSavedForTheDevice()
         {
             var saved = await Get<IMonServiceModeService>().SaveOrUpdateMonServiceMode(new List<MonServiceModeDTO> { new MonServiceModeDTO { CustomerI3D = 4, DeviceI3D = 7 } });
 
@@ -111,9 +115,9 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
         }
 
-        /// <summary>Job 60 (and 13's "add devices to a site"): an unassigned agent's device is saved to a customer.</summary>
+        /// <summary>Lost and found (and a site's "add devices"): an unassigned agent's device is saved to a customer.</summary>
         [Fact]
-        public async Task Job60_UnassignedDeviceIsSavedToACustomer()
+        public async Task UnassignedDeviceIsSavedToACustomer()
         {
             var saved = await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4 } });
 
@@ -122,7 +126,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job61_CustomerStatistics()
+        public async Task CustomerStatisticsAreAskedOfTheServer()
         {
             var statistics = await Get<ICustomerStatisticService>().GetCustomerStatisticByFilter(new CustomerStatisticFilter());
 
@@ -130,9 +134,9 @@ namespace DocuBoard.Tests.BL
             Assert.Single(Calls);
         }
 
-        /// <summary>Job 62: the planned restart goes to the server as the agent's device data.</summary>
+        /// <summary>The planned restart goes to the server as the agent's device data.</summary>
         [Fact]
-        public async Task Job62_PlannedRestartIsUpdated()
+        public async Task PlannedRestartIsSentWithTheDevicesData()
         {
             var updated = await Get<IAssetManagementServerService>().UpdateAssetManagementDeviceRestart(new AssetManagementDeviceRestartUpdateDTO { I3D = 7, IsScheduleDeviceRestart = true });
 
@@ -140,7 +144,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "SyncDeviceConnectionDataFromAgent" }, Calls);
         }
 
-        /// <summary>Job 62: a restart planned as the planning dialog saves it is among the restarts the overview lists as pending.</summary>
+        /// <summary>A restart planned as the planning dialog saves it is among the restarts the overview lists as pending.</summary>
         [Fact]
         public async Task PlannedRestartIsListedAsPending()
         {
@@ -153,7 +157,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job63_HelpdeskTicketIsClosed()
+        public async Task DevicesHelpdeskTicketIsClosed()
         {
             var closed = await Get<IBradefenTicketService>().CloseHelpdesk(42);
 
@@ -162,16 +166,19 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job64_CometClientsAreRead()
+        public async Task CustomersCometClientsAreListedWithoutOtherCustomers()
         {
-            var clients = await Get<ICometBackupService>().GetCometClients(new CometClientsFilter { MspCustomerI3D = 4 });
+            var backup = Get<ICometBackupService>();
+            await backup.SaveOrUpdateCometClients(new List<CometClientsDTO> { new CometClientsDTO { MspCustomerI3D = 64, Username = "anna" }, new CometClientsDTO { MspCustomerI3D = 65, Username = "ben" } });
+
+            var clients = await backup.GetCometClients(new CometClientsFilter { MspCustomerI3D = 64 });
 
             Assert.True(clients.IsSuccess, clients.Message);
-            Assert.Single(Calls);
+            Assert.Equal("anna", clients.Data.Single().Username);
         }
 
         [Fact]
-        public async Task Job65_SupRemoInformationIsSaved()
+        public async Task SupRemoInformationIsSaved()
         {
             var saved = await Get<ISupRemoService>().SaveOrUpdateSupRemoInformation(new List<SupRemoInformationDTO> { new SupRemoInformationDTO { RemoteID = "123 456 789" } });
 

@@ -16,6 +16,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
 using Bradefen.Interfaces.Events;
+using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using TaldaLia.Bradefen.WebServices.RestRequests.Deployment;
@@ -28,7 +29,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 66-78: the patch and security tabs.
+    /// The patch and security tabs: packages, deployment, Windows updates, agents, BitLocker, event logs, antivirus and two-factor.
     /// </summary>
     public class PatchAndSecurityJobTests : BlTestBase
     {
@@ -37,7 +38,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job66_OwnPackageIsSavedAndPortalSyncIsAsked()
+        public async Task OwnPackageIsSavedAndPortalSyncIsAsked()
         {
             var saved = await Get<IPackageManagerService>().SaveOrUpdateDeployablePackage(new DeployablePackageDTO { Description = "7-Zip" });
             var sync = await Get<IAssetManagementServerService>().SyncDeployablePackages();
@@ -48,7 +49,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job67_DeploymentJobsAreSaved()
+        public async Task DeploymentJobIsSavedWithItsId()
         {
             var saved = await Get<IPackageSchedulerService>().PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest { Job = new Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobDTO() } });
 
@@ -57,7 +58,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job68_DeploymentRulesAreSaved()
+        public async Task DeploymentRuleIsSavedForServers()
         {
             var saved = await Get<IDeploymentRuleService>().SaveOrUpdateDeploymentRules(new List<DeploymentRuleDTO> { new DeploymentRuleDTO { CustomerI3D = 4, ForServers = true } });
 
@@ -66,7 +67,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job70_WindowsUpdateJobsAreSaved()
+        public async Task WindowsUpdateJobIsSavedForTheDevice()
         {
             var saved = await Get<IWindowsUpdateService>().SaveOrUpdateWinUpdateJobs(new List<WindowsUpdateJobDTO> { new WindowsUpdateJobDTO { DeviceI3D = 7, ExecuteInstant = true } });
 
@@ -75,7 +76,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job71_AgentUpdateGroupsAreSaved()
+        public async Task AgentUpdateGroupIsSavedWithItsId()
         {
             var saved = await Get<IRMMAgentUpdateGroupService>().SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest { AgentUpdateGroup = new RMMAgentUpdateGroupDTO() } });
 
@@ -83,7 +84,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job72_BitlockerPoliciesAreSaved()
+        public async Task BitlockerPolicyIsSaved()
         {
             var saved = await Get<IAssetManagementBitlockerService>().SaveOrUpdateBitlockerPolicies(new List<AssetManagementBitlockerPolicyDTO> { new AssetManagementBitlockerPolicyDTO { Description = "Laptops" } });
 
@@ -92,16 +93,19 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job73_EventlogsAreReadByFilter()
+        public async Task DevicesEventlogListsItsEventsOnly()
         {
-            var events = await Get<IAssetManagementEventlogService>().GetAssetManagementEventlogsByFilter(new AssetManagementEventlogFilter { Amount = 50 });
+            var eventlogs = Get<IAssetManagementEventlogService>();
+            await eventlogs.SaveOrUpdateAssetManagementEventlogs(new AssetManagementEventlogSaveRequest { EventList = new List<AssetManagementEventlogDTO> { new AssetManagementEventlogDTO { DeviceI3D = 73, EventId = 4625 }, new AssetManagementEventlogDTO { DeviceI3D = 74, EventId = 7036 } } });
+
+            var events = await eventlogs.GetAssetManagementEventlogsByFilter(new AssetManagementEventlogFilter { DeviceI3D = new List<int> { 73 }, Amount = 50 });
 
             Assert.True(events.IsSuccess, events.Message);
-            Assert.Single(Calls);
+            Assert.Equal(4625, events.Data.Single().EventId);
         }
 
         [Fact]
-        public async Task Job74_AntivirusPolicyIsSaved()
+        public async Task AntivirusPolicyIsSaved()
         {
             var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { AllowManualScan = true });
 
@@ -109,7 +113,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job75_ThreatsAreSaved()
+        public async Task ThreatsAreSavedForTheDevice()
         {
             var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 7 } });
 
@@ -117,9 +121,9 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
         }
 
-        /// <summary>Job 76: the dashboard validates the API key, then a screen resolved later reads the company it belongs to (Bitdefender stand-in).</summary>
+        /// <summary>The Bitdefender dashboard validates the API key, then a screen resolved later reads the company it belongs to (Bitdefender stand-in).</summary>
         [Fact]
-        public async Task Job76_BitdefenderApiIsValidatedThenThePartnerIsRead()
+        public async Task BitdefenderApiIsValidatedThenThePartnerIsRead()
         {
             using (var bitdefender = new BitdefenderStandIn(FreePort.Next(), "key", "Partner Ltd"))
             {
@@ -131,16 +135,16 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job77_TwinverifyUsersAreSaved()
+        public async Task TwinverifyUserIsSavedForTheCustomer()
         {
             var saved = await Get<ITwinverifyService>().SaveOrUpdateTwinverifyUsers(new List<TwinverifyUserSaveRequest> { new TwinverifyUserSaveRequest { AccountName = "anna", CustomerI3D = 4 } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.Equal(4, saved.Data.Single(x => x.AccountName == "anna").CustomerI3D);
         }
 
         [Fact]
-        public async Task Job78_FalconRolloutGroupsAreSaved()
+        public async Task FalconRolloutGroupIsSavedWithItsId()
         {
             var saved = await Get<IFalconAgentRolloutGroupService>().SaveOrUpdateFalconRolloutGroups(new List<SaveFalconRolloutGroupRequest> { new SaveFalconRolloutGroupRequest { FalconRolloutGroup = new FalconRolloutGroupDTO() } });
 
