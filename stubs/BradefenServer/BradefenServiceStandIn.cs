@@ -18,7 +18,7 @@
 // - A read answers the kept items of the type asked for (customer previews and account search items from
 //   the customers and accounts kept), those the request names by I3D, by customer or device (By..., From...,
 //   an id the method names) and by the request's filter fields that the items carry, as a list, a page
-//   (PagingList, page DTOs) or the one object asked for (a new empty one when none is kept).
+//   (PagingList, page and response DTOs with a Result list) or the one object asked for (a new empty one when none is kept).
 // - A delete removes the items sent, or those the request names as a read does; it answers whether, or
 //   how many, were removed.
 // - Countries, salutations, the rights catalogue and the office's own account come from StandInData.json
@@ -434,14 +434,19 @@ namespace BradefenServer
 
         /// <summary>
         /// The answer with the items in the form the method returns: Response&lt;T&gt;, Response&lt;List&lt;T&gt;&gt;,
-        /// a page (PagingList&lt;T&gt;, page DTOs with Result and Count) or CommandResponse&lt;page&gt;.
+        /// a page (PagingList&lt;T&gt;, page and response DTOs with a Result list) or CommandResponse&lt;page&gt;.
         /// </summary>
         private static JObject Shaped(Call call, IList<JToken> items)
         {
             JToken result = new JArray(items);
             if (call.Page != null)
             {
-                result = new JObject { ["Count"] = items.Count, ["Result"] = result };
+                result = new JObject { ["Result"] = result };
+                if (call.Page.GetProperty("Count") != null)
+                {
+                    result["Count"] = items.Count;
+                }
+
                 if (call.Page.GetProperty("PageCount") != null)
                 {
                     result["PageCount"] = 1;
@@ -527,9 +532,9 @@ namespace BradefenServer
                     IsList = Page == null;
                     Answered = Answered.GetGenericArguments()[0];
                 }
-                else if (Answered?.GetProperty("Result")?.PropertyType is Type list && list.IsGenericType && Answered.GetProperty("Count") != null)
+                else if (Answered?.GetProperty("Result")?.PropertyType is Type list && list.IsGenericType)
                 {
-                    // A page DTO (AccountSearchItemDTOPagingDTO): its Result list and Count.
+                    // A page DTO (AccountSearchItemDTOPagingDTO: its Result list and Count) or a response DTO (AssetManagementCommentResponseDTO: its Result list).
                     Page = Answered;
                     Answered = list.GetGenericArguments()[0];
                 }
