@@ -765,7 +765,7 @@ namespace BradefenServer
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
             /// FromCustomer, ByDevice), else with a ...I3D property whose noun the method names
             /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D.
-            /// A field is compared with the item's property of its name (XI3Ds with XI3D, CustomerI3D
+            /// A field is compared with the item's property of its name (XI3Ds and XIdList with XI3D or XId, CustomerI3D
             /// with a customer's own I3D).
             /// </summary>
             public bool? Match(JToken item, string method, string typeName)
@@ -793,7 +793,7 @@ namespace BradefenServer
 
                 foreach (var (name, values) in _fields)
                 {
-                    var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)s$", string.Empty), "(?<=[a-z])Id$", "I3D");
+                    var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
                         ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null);
