@@ -27,6 +27,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.DocuBoard;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot;
 using TaldaLia.Bradefen.WebServices.Entities.License;
+using Bradefen.Interfaces.License;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings;
 using TaldaLia.Bradefen.WebServices.Entities.ClickCounter;
 using Bradefen.Data.WebServices.Mail;
@@ -51,7 +52,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 28-45: what the inventory wizards' end actions, the ribbon's screens and the settings dialog save.
+    /// What the inventory wizards' end actions, the ribbon's screens and the settings dialog save.
     /// </summary>
     public class InventoryRibbonJobTests : BlTestBase
     {
@@ -124,13 +125,13 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// Job 29: the SNMP wizard's end action, as the container builds it, scans the range's one
+        /// The SNMP wizard's end action, as the container builds it, scans the range's one
         /// agent (on 127.0.0.1) and saves what the agent answered for the chosen customer: a switch
         /// (bridge MIB, no forwarding, no Printer MIB: the agent answers that OID noSuchObject) is
         /// typed a switch.
         /// </summary>
         [Fact]
-        public async Task Job29_SnmpScanOfARangeIsSavedForTheCustomer()
+        public async Task SnmpScanOfARangeIsSavedForTheCustomer()
         {
             // As 005's installers register the end action and the inventory logger; INetworkBrowser is NetworkBrowser.
             Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
@@ -158,7 +159,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job30_SqlServerIsSaved()
+        public async Task SqlServerInventoryIsSaved()
         {
             var saved = await Get<IAssetManagementSqlServerService>().SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql1", CustomerI3D = 4 });
 
@@ -168,7 +169,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job31_DnsServerIsSaved()
+        public async Task DnsServerInventoryIsSaved()
         {
             var saved = await Get<IAssetManagementServerService>().SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { IPAddress = "10.0.0.2" });
 
@@ -222,20 +223,18 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job35_ScheduledTaskPreviewsAndDelete()
+        public async Task DeletedScheduledTaskLeavesTheTaskList()
         {
             var tasks = Get<IScheduledTaskService>();
+            var saved = (await tasks.SaveOrUpdateScheduledTasks(new List<StoredScheduledTaskDTO> { new StoredScheduledTaskDTO { Name = "Inventur" }, new StoredScheduledTaskDTO { Name = "Druckzähler" } })).Data;
 
-            var previews = await tasks.GetScheduledTaskPreviews(new StoredScheduledTaskFilter());
-            var deleted = await tasks.DeleteScheduledTasks(new StoredScheduledTaskFilter());
+            await tasks.DeleteScheduledTasks(new StoredScheduledTaskFilter { I3Ds = new List<int> { saved[0].I3D } });
 
-            Assert.True(previews.IsSuccess, previews.Message);
-            Assert.True(deleted.IsSuccess, deleted.Message);
-            Assert.Equal(new[] { "GetScheduledTaskPreviews", "DeleteScheduledTasks" }, Calls);
+            Assert.Equal(new[] { "Druckzähler" }, (await tasks.GetScheduledTaskPreviews(new StoredScheduledTaskFilter())).Data.Select(x => x.Name));
         }
 
         [Fact]
-        public async Task Job36_SoftwareIsClassified()
+        public async Task SoftwareIsClassified()
         {
             var saved = await Get<ISoftwareClassificationService>().SetClassification(new AssetManagementApplicationClassificationProductsDTO { IsDsgvoRelevant = true });
 
@@ -243,17 +242,20 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.Data.IsDsgvoRelevant);
         }
 
+        /// <summary>A licence container saved for a customer is among the containers the licence management loads for that customer.</summary>
         [Fact]
-        public async Task Job37_LicenceContainerIsSaved()
+        public async Task LicenceContainerSavedForACustomerIsLoadedForIt()
         {
-            var saved = await Get<IAssetManagementLicenseService>().SaveOrUpdateAssetManagementLicenseContainer(new List<AssetManagementLicenseContainerDTO> { new AssetManagementLicenseContainerDTO { Name = "Office" } });
+            var licences = Get<IAssetManagementLicenseService>();
+            await licences.SaveOrUpdateAssetManagementLicenseContainer(new List<AssetManagementLicenseContainerDTO> { new AssetManagementLicenseContainerDTO { Name = "Office", CustomerI3D = 37 }, new AssetManagementLicenseContainerDTO { Name = "Adobe", CustomerI3D = 38 } });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Office", saved.Data.Single().Name);
+            var containers = await licences.GetAssetManagementLicenseContainerByFilter(new AssetManagementLicenseContainerFilter { CustomerI3Ds = new List<int> { 37 } });
+
+            Assert.Equal(new[] { "Office" }, containers.Data.Select(x => x.Name));
         }
 
         [Fact]
-        public async Task Job38_DriverIsSaved()
+        public async Task DriverIsSavedInTheDriverDepot()
         {
             var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriver(new AssetManagementDriverDepotDriverDTO { Name = "HP UPD" });
 
@@ -261,9 +263,9 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("HP UPD", saved.Data.Name);
         }
 
-        /// <summary>Job 39: without the documentation report group the PDF is not asked for.</summary>
+        /// <summary>Without the documentation report group the PDF is not asked for.</summary>
         [Fact]
-        public async Task Job39_ReportFailsWhenTheReportGroupCannotBeRead()
+        public async Task ReportFailsWhenTheReportGroupCannotBeRead()
         {
             ConnectionSettings("wrong");
 
@@ -274,7 +276,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job41_FolderInformationIsSaved()
+        public async Task FolderInformationOfTheAuthorisationAnalysisIsSaved()
         {
             var saved = await Get<IAssetManagementFolderService>().SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO> { new AssetManagementFolderInformationDTO { FolderName = "Daten" } });
 
@@ -283,7 +285,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job42_DesignSettingsAreSaved()
+        public async Task DesignSettingsAreSaved()
         {
             var saved = await Get<IAssetManagementServerService>().SaveOrUpdateCustomBrimeVanDesignSettings(new CustomBrimeVanDesignSettingsDTO { UseCustomCompanyLogo = true });
 
@@ -292,7 +294,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job43_AgentPersonalizationIsSaved()
+        public async Task AgentPersonalizationIsSaved()
         {
             var saved = await Get<IZenvirixAgentPersonalizationSettingsService>().SaveOrUpdateZenvirixAgentPersonalizationSettings(new ZenvirixAgentPersonalizationSettingsDTO { CompanyColor = "#004080" });
 
@@ -301,7 +303,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job44_MailSettingsAreSaved()
+        public async Task MailSettingsAreSavedAndReadBack()
         {
             var saved = await Get<IMailSettingsService>().UpdateMailSettings(new MailSettingsDTO { FontFamily = "Arial" });
 
@@ -310,7 +312,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job45_SupRemoSettingsAreSaved()
+        public async Task SupRemoSettingsAreSaved()
         {
             var saved = await Get<ISupRemoService>().SaveOrUpdateSupRemoSettings(new SupRemoSettingsDTO { AllowSetOwnPassword = true });
 

@@ -4,12 +4,14 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
+using Bradefen.Interfaces.CustomCategory.Filter;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Data.WebServices.Monitoring.Processes;
+using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DeviceManagement;
@@ -36,7 +38,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 8-27: the inventory tree's reads and documentation saves.
+    /// The inventory tree's reads and documentation saves.
     /// </summary>
     public class InventoryTreeJobTests : BlTestBase
     {
@@ -45,16 +47,19 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job08_CustomerSearchAsksTheServer()
+        public async Task CustomerSearchFindsTheSavedCustomerByName()
         {
-            var found = await Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys(null);
+            var customers = Get<ICustomerService>();
+            await customers.SaveCustomer(new CustomerDTO { Name = "Elektro Nord", Matchcode = "ELNO" });
+            await customers.SaveCustomer(new CustomerDTO { Name = "Bäckerei Süd", Matchcode = "BASU" });
 
-            Assert.True(found.IsSuccess, found.Message);
-            Assert.Equal(new[] { "Search" }, Calls);
+            var found = await customers.SearchCustomersWithAssetManagementEntrys("nord");
+
+            Assert.Equal(new[] { "Elektro Nord" }, found.Data.Select(x => x.Name));
         }
 
         [Fact]
-        public async Task Job09_AllCustomersDeviceOverview()
+        public async Task AllCustomersDeviceOverviewAsksTheServer()
         {
             var overview = await Get<IInventoryAllCustomersDashboardService>().GetAllCustomerDevicesOverview(new InventoryAllCustomerDevicesListFilter());
 
@@ -63,25 +68,31 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job10_CustomerDashboardReadsTheActiveDevices()
+        public async Task CustomerDashboardListsTheCustomersDevicesOnly()
         {
-            var devices = await Get<IAssetManagementServerService>().GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter());
+            var service = Get<IAssetManagementServerService>();
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 10, ShortName = "pc-10" } });
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 11, ShortName = "pc-11" } });
 
-            Assert.True(devices.IsSuccess, devices.Message);
-            Assert.Equal(new[] { "GetAllActiveAssetManagementDevicesFromCustomer" }, Calls);
+            var devices = await service.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 10 });
+
+            Assert.Equal(new[] { "pc-10" }, devices.Data.Select(x => x.ShortName));
         }
 
         [Fact]
-        public async Task Job11_DeviceDashboardReadsTheOperatingSystems()
+        public async Task DeviceDashboardShowsTheDevicesOperatingSystem()
         {
-            var os = await Get<IAssetManagementServerService>().GetAllAssetManagementOs(7);
+            var service = Get<IAssetManagementServerService>();
+            await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 7, Description = "Windows 11 Pro" });
+            await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });
 
-            Assert.True(os.IsSuccess, os.Message);
-            Assert.Single(Calls);
+            var os = await service.GetAllAssetManagementOs(7);
+
+            Assert.Equal(new[] { "Windows 11 Pro" }, os.Data.Select(x => x.Description));
         }
 
         [Fact]
-        public async Task Job12_FastInventoryReachesTheAgentTasks()
+        public async Task FastInventoryOfADeviceReachesTheAgentTasks()
         {
             var fast = await Get<IRMMAgentTasksService>().FastInventory(new RMMAgentTasksFilter { MonitoringAgentId = "agent" });
 
@@ -90,7 +101,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job13_DevicesMoveToAnotherCustomer()
+        public async Task MovingDevicesToAnotherCustomerAsksTheServer()
         {
             var moved = await Get<IDeviceManagementService>().MoveDevicesToDifferentCustomer(new MoveDevicesToDifferentCustomerRequest { DeviceI3Ds = new List<int> { 3 }, NewCustomerI3D = 9 });
 
@@ -113,16 +124,19 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job14_RoleServersOfACustomer()
+        public async Task SqlServersOfACustomerAreListedUnderItsDomain()
         {
-            var servers = await Get<IAssetManagementSqlServerService>().GetAllAssetManagementSqlServerByCustomer(4);
+            var service = Get<IAssetManagementSqlServerService>();
+            await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
+            await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
 
-            Assert.True(servers.IsSuccess, servers.Message);
-            Assert.Single(Calls);
+            var servers = await service.GetAllAssetManagementSqlServerByCustomer(14);
+
+            Assert.Equal(new[] { "sql14" }, servers.Data.Select(x => x.DeviceName));
         }
 
         [Fact]
-        public async Task Job15_SnmpDriverVersionIsSaved()
+        public async Task SnmpDriverVersionUploadIsSaved()
         {
             var saved = await Get<IDriverDepotService>().SaveOrUpdateDriverDepotDriverVersion(new AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest { Version = "1.2" });
 
@@ -131,7 +145,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job16_VlansAreSavedAndComeBack()
+        public async Task VlansAreSavedAndComeBack()
         {
             // As the bootstrapper: the models' mappings to and from their DTOs.
             Mapper.Reset();
@@ -148,25 +162,16 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job17_DocumentIsAddedToADirectory()
+        public async Task DocumentAddedToADirectoryComesBackWithItsFileName()
         {
             var added = await Get<IBradefenDirectoryService>().AddDocumentToDirectory(new AddDocumentToDirectoryRequest { Filename = "plan.pdf" });
 
-            Assert.True(added.IsSuccess, added.Message);
-            Assert.Equal(new[] { "AddDocumentToDirectory" }, Calls);
+            Assert.Equal("plan.pdf", added.Data.Filename);
+            Assert.NotEqual(0, added.Data.I3D);
         }
 
         [Fact]
-        public async Task Job18_DocumentationPagesAreSaved()
-        {
-            var saved = await Get<IDocumentationService>().SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Netz" } });
-
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Netz", saved.Data.Single().Name);
-        }
-
-        [Fact]
-        public async Task Job19_TemplatesAreImported()
+        public async Task TemplatesAreImported()
         {
             var imported = await Get<IDocumentationService>().ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
 
@@ -175,7 +180,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job20_ServerRackCategoriesAreSaved()
+        public async Task ServerRackCategoriesAreSaved()
         {
             var saved = await Get<IServerRackService>().SaveOrUpdateServerRackTreeCategories(new List<ServerRackTreeCategoryDTO> { new ServerRackTreeCategoryDTO() });
 
@@ -184,7 +189,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job21_OrgUnitIsSaved()
+        public async Task OrgUnitIsSaved()
         {
             var saved = await Get<IAssetMangementOrgUnitServerService>().SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 4 });
 
@@ -193,7 +198,7 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job22_PartnerIsSaved()
+        public async Task PartnerIsSaved()
         {
             var saved = await Get<IAssetManagementPartnerService>().SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Elektro Nord" });
 
@@ -202,26 +207,34 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task Job23_ProcessIsSaved()
+        public async Task ProcessIsSaved()
         {
-            var saved = await Get<IAssetManagementProcessService>().SaveAssetManagementProcessAsync(new AssetManagementProcessDTO());
+            var saved = await Get<IAssetManagementProcessService>().SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf" });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Single(Calls);
+            Assert.Equal("Rechnungslauf", saved.Data.Name);
+            Assert.NotEqual(0, saved.Data.I3D);
         }
 
+        /// <summary>
+        /// A custom field filled in for a device comes back with the device's fields; a note saved from the device menu
+        /// (under AssetManagementDevice) is the one the device dashboard reads (kind 5101330).
+        /// </summary>
         [Fact]
-        public async Task Job24_CustomFieldDataAndCommentsAreSaved()
+        public async Task CustomFieldDataAndDeviceNoteComeBackForTheDevice()
         {
-            var data = await Get<IAssetManagementCustomCategoryService>().SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO() });
-            var comment = await Get<IAssetManagementServerService>().SaveAssetManagementComment(new AssetManagementCommentDTO());
+            var customFields = Get<IAssetManagementCustomCategoryService>();
+            var devices = Get<IAssetManagementServerService>();
+            await customFields.SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO { ColumnI3D = 3, ObjectI3D = 24, Value = "Keller" } });
+            await devices.SaveAssetManagementComment(new AssetManagementCommentDTO { CustomerI3D = 4, ObjectI3D = 24, ObjectKind = (int)BradefenObjectKindNumeric.AssetManagementDevice, ShortDescription = "USV tauschen" });
 
-            Assert.True(data.IsSuccess, data.Message);
-            Assert.True(comment.IsSuccess, comment.Message);
-            Assert.Equal(2, Calls.Length);
+            var data = await customFields.GetAssetManagementCustomCategoryDatasByFilter(new AssetManagementCustomCategoryDataFilter { ObjectI3Ds = new List<int> { 24 } });
+            var note = await devices.GetAssetManagementCommentByFilter(new AssetManagementCommentFilter { ObjectKind = 5101330, ObjectI3D = 24 });
+
+            Assert.Equal("Keller", data.Data.Single().Value);
+            Assert.Equal("USV tauschen", note.Data.Result.Single().ShortDescription);
         }
 
-        /// <summary>Job 25: a device rated in the rating wizard has the rating listed under its tree item, which asks by the device's object kind.</summary>
+        /// <summary>A device rated in the rating wizard has the rating listed under its tree item, which asks by the device's object kind.</summary>
         [Fact]
         public async Task DeviceRatingIsListedUnderTheDevice()
         {
@@ -233,7 +246,7 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(listed.Data, x => x.ObjectI3D == 25 && x.Rating == 3);
         }
 
-        /// <summary>Job 18: a sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>
+        /// <summary>A sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>
         [Fact]
         public async Task SubPageIsShownUnderItsPageAfterAReload()
         {
@@ -246,31 +259,35 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(pages.Data, x => x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
         }
 
+        /// <summary>The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its host only.</summary>
         [Fact]
-        public async Task Job25_RatingIsSaved()
+        public async Task NetworkScanOfADeviceShowsItsHost()
         {
-            var saved = await Get<IAssetManagementDeviceRatingService>().SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { Rating = 4, Comment = "laut" });
+            var scans = Get<IAssetManagementNetworkScanService>();
+            await scans.SaveOrUpdateAssetmanagementNSHost(new List<AssetManagementNetworkScanHostDTO>
+            {
+                new AssetManagementNetworkScanHostDTO { DeviceId = 26, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.26" },
+                new AssetManagementNetworkScanHostDTO { DeviceId = 27, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.27" }
+            });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(4, saved.Data.Rating);
+            var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
+
+            Assert.Equal(new[] { "10.0.0.26" }, hosts.Data.Select(x => x.HostIP));
         }
 
         [Fact]
-        public async Task Job26_NetworkScanHosts()
+        public async Task SecurityIssuesFoundOnADeviceAreListedUnderIt()
         {
-            var hosts = await Get<IAssetManagementNetworkScanService>().GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter());
+            var issues = Get<IAssetMangementSecurityIssuesService>();
+            await issues.SaveOrUpdateSecurityIssues(new List<AssetManagementSecurityIssueDTO>
+            {
+                new AssetManagementSecurityIssueDTO { DeviceI3D = 27, Description = "SMBv1 aktiv" },
+                new AssetManagementSecurityIssueDTO { DeviceI3D = 28, Description = "RDP offen" }
+            });
 
-            Assert.True(hosts.IsSuccess, hosts.Message);
-            Assert.Single(Calls);
-        }
+            var listed = await issues.GetSecurityIssues(new AssetMangementSecurityIssueFilter { DeviceI3D = 27 });
 
-        [Fact]
-        public async Task Job27_SecurityIssuesOfADevice()
-        {
-            var issues = await Get<IAssetMangementSecurityIssuesService>().GetSecurityIssues(new AssetMangementSecurityIssueFilter());
-
-            Assert.True(issues.IsSuccess, issues.Message);
-            Assert.Single(Calls);
+            Assert.Equal(new[] { "SMBv1 aktiv" }, listed.Data.Select(x => x.Description));
         }
     }
 }
