@@ -126,9 +126,9 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The SNMP wizard's end action, as the container builds it, scans the range's one
-        /// agent (on 127.0.0.1) and saves what the agent answered for the chosen customer: a switch
-        /// (bridge MIB, no forwarding, no Printer MIB: the agent answers that OID noSuchObject) is
-        /// typed a switch.
+        /// agent (on 127.0.0.1) and saves what the agent answered for the chosen customer: a router
+        /// (forwarding; the agent answers the bridge and Printer MIB OIDs noSuchObject, which is no
+        /// value) is typed a router.
         /// </summary>
         [Fact]
         public async Task SnmpScanOfARangeIsSavedForTheCustomer()
@@ -143,11 +143,10 @@ namespace DocuBoard.Tests.BL
 
             using (new LoopbackSnmpAgent(new Dictionary<string, byte[]>
             {
-                { "1.3.6.1.2.1.1.5.0", LoopbackSnmpAgent.Text("sw01.lab.local") },
+                { "1.3.6.1.2.1.1.5.0", LoopbackSnmpAgent.Text("rt01.lab.local") },
                 { "1.3.6.1.2.1.1.2.0", LoopbackSnmpAgent.Text("1.3.6.1.4.1.9.1.516") },
                 { "1.3.6.1.2.1.1.6.0", LoopbackSnmpAgent.Text("Serverraum") },
-                { "1.3.6.1.2.1.4.1.0", LoopbackSnmpAgent.Integer(2) },
-                { "1.3.6.1.2.1.17.1.2.0", LoopbackSnmpAgent.Integer(24) }
+                { "1.3.6.1.2.1.4.1.0", LoopbackSnmpAgent.Integer(1) }
             }))
             {
                 await action.RunAction();
@@ -155,7 +154,7 @@ namespace DocuBoard.Tests.BL
 
             Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.Parts.Single().SuccessState);
             var saved = (await Get<IAssetManagementSnmpService>().GetAllAssetManagementSnmpDetailByCustomer(4)).Data.Single();
-            Assert.Equal(new[] { "sw01", "1.3.6.1.4.1.9.1.516", "Serverraum", "127.0.0.1", "Switch" }, new[] { saved.DeviceName, saved.DeviceOID, saved.Location, saved.IPAddress, saved.DeviceType });
+            Assert.Equal(new[] { "rt01", "1.3.6.1.4.1.9.1.516", "Serverraum", "127.0.0.1", "Router" }, new[] { saved.DeviceName, saved.DeviceOID, saved.Location, saved.IPAddress, saved.DeviceType });
         }
 
         [Fact]
