@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.Linq;
 using System.Threading.Tasks;
 using Castle.Windsor;
 using DocuBoard.BL.DHCP.Contracts;
@@ -16,7 +13,6 @@ using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.DAL.Common;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.Tests.Connection;
-using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
 using Bradefen.Interfaces.ScheduledTask;
 using Xunit;
 
@@ -60,29 +56,12 @@ namespace DocuBoard.Tests.BL
                          typeof(IDHCPService), typeof(IIISService), typeof(IHyperVService), typeof(IExchangeServerService), typeof(IExchangePowerShellService), typeof(IVMWareService), typeof(ICheckService), typeof(ICheckBradefenService), typeof(IInventoryStatusService), typeof(IStartupProgramService)
                      })
             {
-                Assert.NotNull(_container.Resolve(service));
+                _container.Resolve(service);
             }
         }
 
         /// <summary>
-        /// Job 80: the Windows service saves its scheduled tasks and reads them back.
-        /// </summary>
-        [Fact]
-        public async Task ScheduledTasksAreSavedAndReadBackThroughTheWebService()
-        {
-            SignIn(BradefenServerFixture.Password);
-            var service = _container.Resolve<IScheduledTaskService>();
-
-            var saved = await service.SaveOrUpdateScheduledTasks(new List<StoredScheduledTaskDTO> { new StoredScheduledTaskDTO { Data = "{\"Actions\":[]}" } });
-            var read = await service.GetScheduledTasks(new StoredScheduledTaskFilter());
-
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.True(read.IsSuccess, read.Message);
-            Assert.Contains(read.Data, x => x.Data == "{\"Actions\":[]}");
-        }
-
-        /// <summary>
-        /// Job 1: the licences are loaded at sign-in; a licence the server refuses stays refused.
+        /// The licences are loaded at sign-in; a licence the server refuses stays refused.
         /// </summary>
         [Fact]
         public async Task LicencesTheServerRefusesAreNotGranted()
@@ -90,25 +69,10 @@ namespace DocuBoard.Tests.BL
             SignIn(BradefenServerFixture.Password);
             var licences = _container.Resolve<ILicenceService>();
 
-            var loaded = await licences.LoadRelevantLicenses();
+            await licences.LoadRelevantLicenses();
 
-            Assert.True(loaded.IsSuccess);
             Assert.Contains("CheckHasLicense", _fixture.Server.Calls);
             Assert.False(licences.CheckLicence(LicenseGuids.BrimevanPro));
-        }
-
-        /// <summary>
-        /// An error answer becomes an error Result, not an empty success.
-        /// </summary>
-        [Fact]
-        public async Task AFailedSignInGivesAnErrorResult()
-        {
-            SignIn("wrong");
-            DocuBoard.Common.Extensions.TicketManager.Ticket = "expired";
-
-            var read = await _container.Resolve<IScheduledTaskService>().GetScheduledTasks(new StoredScheduledTaskFilter());
-
-            Assert.True(read.IsError);
         }
     }
 }

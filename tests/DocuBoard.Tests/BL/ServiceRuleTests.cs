@@ -21,9 +21,9 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>An Error answer becomes an error Result with its message (a call whose ticket the server refuses, and the sign-in again fails).</summary>
+        /// <summary>With credentials the server refuses, a call (its ticket refused, the sign-in again failing) gives an error Result with the server's message.</summary>
         [Fact]
-        public async Task AnErrorAnswerBecomesAnErrorResultWithTheServersMessage()
+        public async Task WithRefusedCredentialsACallGivesAnErrorResultWithTheServersMessage()
         {
             ConnectionSettings("wrong");
 
@@ -33,7 +33,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Invalid Ticket", deleted.Message);
         }
 
-        /// <summary>Job 28: a scan the server does not take gives no device (the end action then reports the device as failed).</summary>
+        /// <summary>A scan the server does not take gives no device (the end action then reports the device as failed).</summary>
         [Fact]
         public async Task AScanTheServerRefusesGivesNoDevice()
         {
@@ -44,7 +44,7 @@ namespace DocuBoard.Tests.BL
             Assert.Null(device);
         }
 
-        /// <summary>Job 74: a policy the server does not take throws with the server's answer.</summary>
+        /// <summary>A policy the server does not take throws with the server's answer.</summary>
         [Fact]
         public async Task APolicyTheServerRefusesThrows()
         {
@@ -53,7 +53,7 @@ namespace DocuBoard.Tests.BL
             await Assert.ThrowsAsync<BradefenResponseException>(() => Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO()));
         }
 
-        /// <summary>Job 2: the rights are read once, then from the cache until a reload is forced.</summary>
+        /// <summary>The rights are read once, then from the cache until a reload is forced.</summary>
         [Fact]
         public async Task RightsAreReadOnceUntilAReloadIsForced()
         {
@@ -66,7 +66,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(2, Calls.Count(call => call == "GetBrimevanRelevantRights"));
         }
 
-        /// <summary>Jobs 8 and 46: the customer list is searched in the cache until a customer is saved.</summary>
+        /// <summary>The customer list is searched in the cache until a customer is saved.</summary>
         [Fact]
         public async Task CustomerSearchUsesTheCacheUntilACustomerIsSaved()
         {

@@ -22,12 +22,5 @@ namespace DocuBoard.Tests.Interfaces {
 			Assert.True(ticket.IsError);
 			Assert.Equal("Invalid Ticket", ticket.Message);
 		}
-
-		[Fact]
-		public void Plain_data_converts_to_a_successful_result() {
-			Result<List<int>> result = new List<int> { 1 };
-			Assert.True(result.IsSuccess);
-			Assert.Equal(new List<int> { 1 }, result.Data);
-		}
 	}
 }

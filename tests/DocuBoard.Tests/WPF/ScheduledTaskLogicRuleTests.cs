@@ -17,7 +17,7 @@ using Xunit;
 namespace DocuBoard.Tests.WPF
 {
     /// <summary>
-    /// Job 80: which of this host's tasks the service's loop leaves for later or never runs, and when each
+    /// Which of this host's tasks the service's loop leaves for later or never runs, and when each
     /// runs next, as the loop logs it (the due path is in ScheduledInventoryJobTests).
     /// </summary>
     [Collection("The one web service session")]
