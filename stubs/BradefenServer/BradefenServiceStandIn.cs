@@ -342,7 +342,8 @@ namespace BradefenServer
 
         /// <summary>
         /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
-        /// AccountSearchItemDTO: AccountDTO, AppUserMemberDTO: the user-to-group assignments) in its form.
+        /// AccountSearchItemDTO: AccountDTO, AppUserMemberDTO: the user-to-group assignments, WebAccountDTO:
+        /// the WebAccountRequest that SaveWebAccount sends) in its form.
         /// </summary>
         private IEnumerable<JToken> Kept(Type type)
         {
@@ -353,6 +354,7 @@ namespace BradefenServer
 
             var noun = Noun(type.Name);
             var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem)$", string.Empty) + "DTO";
+            kin = KeptList(kin) == null && KeptList(noun + "Request") != null ? noun + "Request" : kin;
             return Kept(kin).Select(item => Project(item, type, Regex.Replace(kin, "DTO$", string.Empty)));
         }
 
