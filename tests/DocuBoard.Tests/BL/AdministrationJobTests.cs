@@ -1,11 +1,15 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Host.RestRequests;
+using Bradefen.Interfaces;
+using Bradefen.Interfaces.Accounts;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Tests.Connection;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using Bradefen.Data.WebServices.Administration;
 using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
+using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using Bradefen.Data.WebServices.EmployeeArea;
 using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using Bradefen.Data.WebServices.Administration.MandatoryArea;
@@ -16,7 +20,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 46-51: the administration ribbon (customers, sites, web accounts, staff, rights).
+    /// The administration ribbon (customers, sites, web accounts, staff, rights).
     /// </summary>
     public class AdministrationJobTests : BlTestBase
     {
@@ -24,72 +28,91 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>A customer added with a logo is found by the list's search with its name, and the logo is its default.</summary>
         [Fact]
-        public async Task Job46_NewCustomerAndItsLogoReachTheServer()
+        public async Task AnAddedCustomerIsListedWithItsNameAndLogo()
         {
-            var created = await Get<IAccountService>().CreateNewAccount(new CreateNewAccountRequest());
-            var logo = await Get<ICustomerService>().SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 } });
+            var accounts = Get<IAccountService>();
+            var customers = Get<ICustomerService>();
+            var account = (await accounts.CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
+            account.Name = "Nordwind GmbH";
+            await accounts.SaveAccount(new SaveAccountRequest { Account = account, MixMode = true });
+            await customers.SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 }, IsDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
 
-            Assert.NotEqual(0, created.Data.I3D);
-            Assert.True(logo.IsSuccess, logo.Message);
-            Assert.NotEqual(0, logo.Data);
-            Assert.Equal(new[] { "CreateNewAccount", "SaveLogo" }, Calls);
+            var listed = await customers.SearchAccountsThroughPaging(new SearchAccountsThroughPagingRequest { Filter = new AccountSearchFilter { AccountI3DList = new List<int> { account.I3D } }, EntriesPerPage = 1, Page = 1 });
+            var logos = await customers.GetLogos(new GetLogosFilter { OnlyDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
+
+            Assert.Contains(listed.Data.Result, item => item.I3D == account.I3D && item.AccountName == "Nordwind GmbH");
+            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, logos.Data.Single().Data);
         }
 
-        /// <summary>Job 47: edited contact persons are saved with their account.</summary>
+        /// <summary>A contact person added in the customer editor is saved with the account and comes back with it.</summary>
         [Fact]
-        public async Task Job47_AccountWithItsContactsIsSaved()
+        public async Task AContactAddedToACustomerComesBackWithTheAccount()
         {
-            var saved = await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = new AccountDTO { Name = "Nordwind GmbH" } });
+            var accounts = Get<IAccountService>();
+            var contact = new AccountAddressContactDTO { Firstname = "Anna", Lastname = "Berg" };
+            var saved = await accounts.SaveAccount(new SaveAccountRequest
+            {
+                Account = new AccountDTO { Name = "Nordwind GmbH", Addresses = new List<AccountAddressDTO> { new AccountAddressDTO { City = "Kiel", Contacts = new List<AccountAddressContactDTO> { contact } } } },
+                MixMode = true
+            });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Nordwind GmbH", saved.Data.Name);
+            var read = await accounts.GetAccount(new AccountFilter { MixMode = true, OldReference = new AccountFilterOldReference { Kind = AccountTypeKind.Customer, I3D = saved.Data.I3D }, AddressIsActive = true, AddressContactIsActive = true });
+
+            Assert.Equal("Berg", read.Data.Addresses.Single().Contacts.Single().Lastname);
         }
 
+        /// <summary>A customer's sites are saved and read back for that customer only.</summary>
         [Fact]
-        public async Task Job48_CustomerSitesAreSavedAndComeBack()
+        public async Task ACustomersSitesAreReadBackForThatCustomer()
         {
-            var saved = await Get<ICustomerSiteService>().SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { new CustomerSiteDTO { City = "Kiel" } });
+            var sites = Get<ICustomerSiteService>();
+            await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { new CustomerSiteDTO { CustomerI3D = 4, City = "Kiel" }, new CustomerSiteDTO { CustomerI3D = 5, City = "Flensburg" } });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Kiel", saved.Data.Single().City);
+            var read = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 } });
+
+            Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
         }
 
+        /// <summary>A web account is saved and read back by its I3D; its new password is taken (the server keeps it apart from the account).</summary>
         [Fact]
-        public async Task Job49_WebAccountAndItsPasswordAreSaved()
+        public async Task AWebAccountIsSavedAndItsPasswordChanged()
         {
             var accounts = Get<IWebAccountService>();
 
-            var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4 });
-            var password = await accounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = 1, Password = "Sommer2026!" });
+            var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4, Email = "anna@nordwind.de" });
+            var password = await accounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = saved.Data.Value, Password = "Sommer2026!" });
 
-            Assert.NotEqual(0, saved.Data);
+            Assert.Equal("anna@nordwind.de", (await accounts.GetWebAccountsByI3Ds(new List<int> { saved.Data.Value })).Data.Single().Email);
             Assert.True(password.IsSuccess, password.Message);
-            Assert.Equal(2, Calls.Length);
         }
 
+        /// <summary>An employee, an app user and the client (Mandant) data are saved and come back in their lists.</summary>
         [Fact]
-        public async Task Job50_EmployeeAppUserAndClientDataAreSaved()
+        public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
         {
             var employees = Get<IEmployeeService>();
-            var employee = await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" });
-            var user = await Get<IAppUserService>().SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna" });
-            var client = await Get<IMandatoryService>().SaveMandatoryExtended(new MandatoryExtendedDTO());
+            var users = Get<IAppUserService>();
+            var clients = Get<IMandatoryService>();
+            await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" });
+            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna" });
+            await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
-            Assert.True(employee.IsSuccess, employee.Message);
             Assert.Contains((await employees.GetAllActivesEmployees()).Data, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
-            Assert.Equal("anna", user.Data.Name);
-            Assert.True(client.IsSuccess, client.Message);
-            Assert.Equal(4, Calls.Length);
+            Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
+            Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
 
+        /// <summary>A group saved in the rights administration is among the groups read back.</summary>
         [Fact]
-        public async Task Job51_GroupsAreSaved()
+        public async Task ASavedGroupIsReadBack()
         {
-            var saved = await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } });
+            var rights = Get<IUserRightsService>();
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Technik", saved.Data.Single().Name);
+            await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } });
+
+            Assert.Contains((await rights.GetUserGroups()).Data, group => group.Name == "Technik");
         }
     }
 }

@@ -1,14 +1,20 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Data.WebServices.Administration;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Tests.Connection;
+using DocuBoard.WPF.Setup;
+using DocuBoard.WPF.Views.Monitoring.MonitoringShell;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// Jobs 1-7: start, sign-in and session.
+    /// Start, sign-in and session.
     /// </summary>
     public class SessionJobTests : BlTestBase
     {
@@ -16,9 +22,9 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>Jobs 1 and 5: sign-in at start and unlock get a ticket for the stored credentials.</summary>
+        /// <summary>Signing in at start and unlocking the client get a ticket for the stored credentials.</summary>
         [Fact]
-        public async Task Job01_SignInGetsATicket()
+        public async Task SigningInGetsATicket()
         {
             var signIn = await Get<IAuthenticationService>().GetAuthenticationTicket(Settings(BradefenServerFixture.Password));
 
@@ -26,28 +32,33 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Login", "GetWebserviceVersion" }, Calls);
         }
 
-        /// <summary>Job 2: the dashboard asks the server for the user's rights.</summary>
+        /// <summary>The dashboard offers a module whose right the rights administration granted to a group of the user's, and no other.</summary>
         [Fact]
-        public async Task Job02_RightsOfTheUserComeFromTheServer()
+        public async Task TheDashboardOffersTheModulesGrantedToTheUsersGroups()
         {
-            var rights = await Get<IUserRightsService>().GetRightsFromCurrentUser(true);
+            var users = Get<IAppUserService>();
+            var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Monitoring" } })).Data.Single();
+            var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName);
+            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = (int)SecurityRight.MonitoringModuleAccess });
+            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
+            var handler = new AuthenticationHandler(Get<IUserRightsService>(), Get<IWebAccountService>(), Get<ILicenceService>());
 
-            Assert.True(rights.IsSuccess, rights.Message);
-            Assert.Contains("GetBrimevanRelevantRights", Calls);
+            Assert.True((await handler.HasRight((int)SecurityRight.MonitoringModuleAccess, forceReload: true)).IsSuccess);
+            Assert.False((await handler.HasRight((int)SecurityRight.ManageWindowsUpdateModuleAccess)).IsSuccess);
         }
 
-        /// <summary>Jobs 3 and 4: other credentials are tried before they are kept.</summary>
+        /// <summary>Other credentials, set up or taken with another web service instance, are tried before they are kept.</summary>
         [Fact]
-        public async Task Job03_WrongCredentialsCannotConnect()
+        public async Task TryingWrongCredentialsCannotConnect()
         {
             var tried = await Get<IAuthenticationService>().CanConnectToWebServiceWithCredentialsAsync(Settings("wrong"));
 
             Assert.True(tried.IsError);
         }
 
-        /// <summary>Job 6: the new password goes to the server for the signed-in user.</summary>
+        /// <summary>After changing the own password, signing in takes the new one.</summary>
         [Fact]
-        public async Task Job06_ChangedPasswordReachesTheServer()
+        public async Task AfterChangingTheOwnPasswordSigningInTakesTheNewOne()
         {
             var changed = await Get<IUserLoginInformationService>().UpdatePassword("new");
             var signIn = await Get<IAuthenticationService>().GetAuthenticationTicket(Settings("new"));
@@ -57,9 +68,9 @@ namespace DocuBoard.Tests.BL
             Assert.True(signIn.IsSuccess, signIn.Message);
         }
 
-        /// <summary>Job 7: the wall display reads the customers' check overviews.</summary>
+        /// <summary>The wall display reads the customers' check overviews (which the server works out; none is kept here).</summary>
         [Fact]
-        public async Task Job07_WallDisplayReadsCustomerOverviews()
+        public async Task TheWallDisplayReadsTheCustomersCheckOverviews()
         {
             var overviews = await Get<IMonitoringCheckService>().GetMonitoringCustomerDashboardOverviews(new MonitoringDashboardFilter());
 

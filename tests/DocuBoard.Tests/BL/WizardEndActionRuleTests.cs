@@ -24,7 +24,7 @@ using Xunit;
 namespace DocuBoard.Tests.BL
 {
     /// <summary>
-    /// The wizard's end actions (jobs 28-34, 69, 80) as the status page and the Windows service run them.
+    /// The wizard's end actions (inventories, their scheduling, uninstalling) as the status page and the Windows service run them.
     /// </summary>
     public class WizardEndActionRuleTests : BlTestBase
     {
@@ -50,7 +50,7 @@ namespace DocuBoard.Tests.BL
         };
 
         /// <summary>
-        /// Job 31 (DNS): a server whose WMI inventory fails here ends as a warning with the failure;
+        /// The DNS inventory: a server whose WMI inventory fails here ends as a warning with the failure;
         /// the action itself still finishes and nothing is saved.
         /// </summary>
         [Fact]
@@ -82,10 +82,10 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// Jobs 34 and 80: a wizard run is stored as a scheduled task and the service restores the end action from it.
+        /// A wizard run that the user schedules is stored as a scheduled task, and the Windows service restores the end action from it.
         /// </summary>
         [Fact]
-        public async Task Job34_AScheduledRunIsStoredAndRestoredAsTheSameEndAction()
+        public async Task AScheduledRunIsStoredAndRestoredAsTheSameEndAction()
         {
             var planned = Get<DNSInventoryWizardEndAction>();
             planned.SetData(DnsRun("dns1", "dns2"));
@@ -102,11 +102,11 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// Job 69: a program whose removal fails (no C: drive here) is marked cancelled; the device's
+        /// Uninstalling software: a program whose removal fails (no C: drive here) is marked cancelled; the device's
         /// inventory is still read, cleared and written back.
         /// </summary>
         [Fact]
-        public async Task Job69_AFailedRemovalIsCancelledAndTheInventoryIsStillRefreshed()
+        public async Task UninstallingAProgramWhoseRemovalFailsCancelsItAndStillRefreshesTheInventory()
         {
             var action = Get<UninstallSoftwareEndAction>();
             action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true));

@@ -15,7 +15,7 @@ namespace DocuBoard.Tests.Contracts
     /// <summary>
     /// The agent UI reaches the local agent API through AgentApiClient: it connects (Ping, then
     /// the version check) and hands on requests such as the restart prompt of a planned restart
-    /// (job 62). The agent's side is a loopback listener here that answers as the client expects.
+    /// (planned in the System Care Center). The agent's side is a loopback listener here that answers as the client expects.
     /// </summary>
     public class AgentApiClientTests : IDisposable
     {

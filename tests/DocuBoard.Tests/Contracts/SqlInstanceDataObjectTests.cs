@@ -4,7 +4,7 @@ using Xunit;
 namespace DocuBoard.Tests.Contracts
 {
     /// <summary>
-    /// Job 30: the SQL server inventory connects to GetFullServerName() as its data source; a
+    /// The SQL server inventory connects to GetFullServerName() as its data source; a
     /// named instance is joined with a backslash, the default instance is the server alone.
     /// </summary>
     public class SqlInstanceDataObjectTests

@@ -6,7 +6,7 @@ using Xunit;
 namespace DocuBoard.Tests.Contracts
 {
     /// <summary>
-    /// Jobs 3 and 4: the web service settings keep several instances in one stored
+    /// Setting up the connection and switching the instance: the web service settings keep several instances in one stored
     /// WebServiceInstancesCollectionDTO; switching the instance changes the active one, and a
     /// stored single login is taken over as the first instance.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 namespace DocuBoard.Tests.GarteRex
 {
     /// <summary>
-    /// Job 10: the customer dashboard's security tab asks the portal for the security issues of the
+    /// The customer dashboard's security tab asks the portal for the security issues of the
     /// installed applications through PortalCveSecurityIssueService and PortalWebService (the portal
     /// stand-in listens at the address of the setting PortalWebserviceURL).
     /// </summary>

@@ -9,7 +9,7 @@ namespace DocuBoard.Tests.Inventory
     /// The printer counter job: which counters a device is read for (stored as one flag value) and
     /// which OIDs an administrator may enter for a counter.
     /// </summary>
-    [Collection("The one web service session")] // the SNMP agent's port 161 is also taken by job 29
+    [Collection("The one web service session")] // the SNMP agent's port 161 is also taken by the SNMP inventory's tests
     public class PrinterCounterRulesTests
     {
         private static readonly PrinterCounterHelper Helper = new PrinterCounterHelper(new RecordingInventoryLogger(), null);

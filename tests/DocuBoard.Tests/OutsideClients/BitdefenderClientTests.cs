@@ -13,7 +13,7 @@ using Xunit;
 namespace DocuBoard.Tests.OutsideClients
 {
     /// <summary>
-    /// Job H 76: the Bitdefender dashboard validates the API key, then works on companies and
+    /// The Bitdefender dashboard validates the API key, then works on companies and
     /// their network inventory through BitdefenderApiClient, as BitdefenderService does.
     /// </summary>
     public class BitdefenderClientTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 namespace DocuBoard.Tests.OutsideClients
 {
     /// <summary>
-    /// Job F 64: the backup module signs in to the Comet server as administrator, lists the
+    /// The Comet backup: the backup module signs in to the Comet server as administrator, lists the
     /// backup accounts and their jobs, and opens a user's session, through CometService.
     /// </summary>
     public class CometServiceTests : IDisposable

@@ -10,7 +10,7 @@ using Xunit;
 namespace DocuBoard.Tests.OutsideClients
 {
     /// <summary>
-    /// Job B 10: the customer dashboard reads credentials from the password server through
+    /// The customer dashboard reads credentials from the password server through
     /// PassManClient, built with the token and REST addresses the way ClientManaging builds them.
     /// </summary>
     public class PassManClientTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 namespace DocuBoard.Tests.OutsideClients
 {
     /// <summary>
-    /// Job F 64, storage side: the backup module creates a customer's bucket and lists the
+    /// The Comet backup, storage side: the backup module creates a customer's bucket and lists the
     /// buckets through WasabiService, pointed at the S3 stand-in by the alternative URL setting.
     /// </summary>
     public class WasabiServiceTests : IDisposable

@@ -13,7 +13,7 @@ using Xunit;
 namespace DocuBoard.Tests.WPF
 {
     /// <summary>
-    /// Job 54: a PowerShell check linked to a library script (job 57) takes the script's text, exit codes and parameters.
+    /// Editing a PowerShell check: one linked to a script of the script library takes the script's text, exit codes and parameters.
     /// </summary>
     public class MonPowershellCheckInputTests : BlTestBase
     {

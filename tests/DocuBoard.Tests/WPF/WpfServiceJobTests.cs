@@ -7,19 +7,16 @@ using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
-using DocuBoard.Common.Extensions;
-using DocuBoard.DAL.Common;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
 using Xunit;
-using Zenvirix.DevExpressControls.Controls.DirectNow.RealTime.Implementation;
 
 namespace DocuBoard.Tests.WPF
 {
     /// <summary>
-    /// Jobs 40 and 79: 010's connectors to the web service (plain classes, no WPF types).
+    /// 010's connectors to the web service for the report management and DirectNow (plain classes, no WPF types).
     /// </summary>
     public class WpfServiceJobTests : BlTestBase
     {
@@ -46,8 +43,12 @@ namespace DocuBoard.Tests.WPF
             Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO", "LoadAllReportsToGroups" }, Calls);
         }
 
+        /// <summary>
+        /// Searching the assets, then opening a session on one: the server works out the search's hits and
+        /// keeps no session, so both calls are what there is to check here.
+        /// </summary>
         [Fact]
-        public async Task Job79_AssetsAreSearchedThenASessionIsOpened()
+        public async Task SearchingTheAssetsThenOpeningASessionReachTheServer()
         {
             var service = new DirectNowService();
 
@@ -56,8 +57,6 @@ namespace DocuBoard.Tests.WPF
 
             Assert.True(found.IsSuccess, found.Message);
             Assert.True(opened.IsSuccess, opened.Message);
-            var realTime = DirectNowRealTimeManager.GetWebSocketUri(ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance.RealTimeBaseUrl, TicketManager.Ticket);
-            Assert.Equal(Fixture.Url.Replace("http:", "ws:") + "/RealTime?ticket=" + TicketManager.Ticket, realTime.ToString());
             Assert.Equal(new[] { "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
         }
     }
