@@ -16,9 +16,10 @@
 //   classes), gives each a new I3D where it has none (a settings object without one replaces the earlier),
 //   and answers them in the type the client reads: items, their I3Ds, or whether something was kept.
 // - A read answers the kept items of the type asked for (customer previews and account search items from
-//   the customers and accounts kept), those the request names by I3D, by customer or device (By..., From...,
-//   an id the method names) and by the request's filter fields that the items carry, as a list, a page
-//   (PagingList, page DTOs) or the one object asked for (a new empty one when none is kept).
+//   the customers and accounts kept, web accounts from the WebAccountRequests kept), those the request
+//   names by I3D, by customer or device (By..., From..., an id the method names) and by the request's
+//   filter fields that the items carry, as a list, a page (PagingList, page DTOs) or the one object asked
+//   for (a new empty one when none is kept).
 // - A delete removes the items sent, or those the request names as a read does; it answers whether, or
 //   how many, were removed.
 // - Countries, salutations, the rights catalogue and the office's own account come from StandInData.json
