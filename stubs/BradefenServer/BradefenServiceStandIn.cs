@@ -16,9 +16,10 @@
 //   classes), gives each a new I3D where it has none (a settings object without one replaces the earlier),
 //   and answers them in the type the client reads: items, their I3Ds, or whether something was kept.
 // - A read answers the kept items of the type asked for (customer previews and account search items from
-//   the customers and accounts kept), those the request names by I3D, by customer or device (By..., From...,
-//   an id the method names) and by the request's filter fields that the items carry, as a list, a page
-//   (PagingList, page and response DTOs with a Result list) or the one object asked for (a new empty one when none is kept).
+//   the customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from
+//   their save requests), those the request names by I3D, by customer or device (By..., From..., an id the
+//   method names) and by the request's filter fields that the items carry, as a list, a page (PagingList,
+//   page and response DTOs with a Result list) or the one object asked for (a new empty one when none is kept).
 // - A delete removes the items sent, or those the request names as a read does; it answers whether, or
 //   how many, were removed.
 // - Countries, salutations, the rights catalogue and the office's own account come from StandInData.json
@@ -343,7 +344,7 @@ namespace BradefenServer
         /// <summary>
         /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
         /// AccountSearchItemDTO: AccountDTO, AppUserMemberDTO: the user-to-group assignments, MonActivityFeedDTO:
-        /// its save requests) in its form.
+        /// its save requests, WebAccountDTO: the WebAccountRequest that SaveWebAccount sends) in its form.
         /// </summary>
         private IEnumerable<JToken> Kept(Type type)
         {
@@ -354,7 +355,10 @@ namespace BradefenServer
 
             var noun = Noun(type.Name);
             var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem)$", string.Empty) + "DTO";
-            kin = KeptList(kin) == null && KeptList(noun + "SaveRequestDTO") != null ? noun + "SaveRequestDTO" : kin;
+            foreach (var request in new[] { noun + "SaveRequestDTO", noun + "Request" })
+            {
+                kin = KeptList(kin) == null && KeptList(request) != null ? request : kin;
+            }
             return Kept(kin).Select(item => Project(item, type, Regex.Replace(kin, "DTO$", string.Empty)));
         }
 
