@@ -128,10 +128,9 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
                         {
                             foreach (Vb v in result.Pdu.VbList)
                             {
-                                // A value for either OID counts as evidence of a switch (a v2c
-                                // agent answers an OID it lacks with noSuchObject/noSuchInstance,
-                                // which is no value). The first hit stops both loops.
-                                isSwitch = v?.Value != null && v.Value.Type != SnmpConstants.SMI_NOSUCHOBJECT && v.Value.Type != SnmpConstants.SMI_NOSUCHINSTANCE;
+                                // A value for either OID counts as evidence of a switch. The
+                                // first hit stops both loops.
+                                isSwitch = HasValue(v);
                                 if (isSwitch)
                                 {
                                     break;
@@ -179,7 +178,7 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
 
                     if (result.Pdu.ErrorStatus == 0)
                     {
-                        if (result.Pdu.VbList.Any(v => v?.Value != null && v.Value.Type != SnmpConstants.SMI_NOSUCHOBJECT && v.Value.Type != SnmpConstants.SMI_NOSUCHINSTANCE))
+                        if (result.Pdu.VbList.Any(HasValue))
                         {
                             // A bool converts implicitly to the Result returned by this async
                             // method.
@@ -208,6 +207,15 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
             {
                 return Result<bool>.FromException(e);
             }
+        }
+
+        /// <summary>
+        /// Whether the agent gave a value for the OID: a v2c agent answers an OID it lacks with
+        /// noSuchObject/noSuchInstance, which is no value.
+        /// </summary>
+        private static bool HasValue(Vb v)
+        {
+            return v?.Value != null && v.Value.Type != SnmpConstants.SMI_NOSUCHOBJECT && v.Value.Type != SnmpConstants.SMI_NOSUCHINSTANCE;
         }
 
         public async Task<Result<AssetManagementSnmpArpNetworkMapDeviceDTO>> GetDeviceBasicDetail(AssetManagementSnmpArpNetworkMapDeviceDTO assetManagementSnmpArpNetworkMapDeviceDetailDto, string communityString, SnmpVersion snmpVersion)
