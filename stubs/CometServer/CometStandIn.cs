@@ -3,7 +3,7 @@
 // (see CometService for the protocol). It keeps the administrators it was started with and the
 // user accounts, profiles, backup jobs and connected devices it was given (by the client's calls,
 // by AddUser/AddJob/AddDevice or from a data file), and the branding, policies, storage template,
-// vaults, install tokens and TOTP secrets clients set, in memory and answers from those only.
+// vaults and TOTP secrets clients set, in memory and answers from those only.
 // Instructions to a connected device are accepted, as no device runs here; browsing a device's
 // drives, files or snapshots and operations it does not serve answer 404 with a message saying so.
 using System;
@@ -33,7 +33,6 @@ namespace CometServer
         private readonly Dictionary<string, TotpSecret> _totpSecrets = new Dictionary<string, TotpSecret>(StringComparer.Ordinal);
         private readonly Dictionary<string, JObject> _policies = new Dictionary<string, JObject>(StringComparer.Ordinal);
         private readonly Dictionary<string, JObject> _storageTemplate = new Dictionary<string, JObject>(StringComparer.Ordinal);
-        private readonly Dictionary<string, byte[]> _resources = new Dictionary<string, byte[]>(StringComparer.Ordinal);
         private JObject _branding = new JObject();
 
         private static readonly HashSet<string> DeviceInstructions = new HashSet<string>
@@ -254,10 +253,7 @@ namespace CometServer
                 case "branding/get":
                     return (200, new JObject { ["Branding"] = _branding.DeepClone() });
                 case "branding/upload-resource":
-                    var resource = Convert.FromBase64String(form["Data"] ?? string.Empty);
-                    var resourceHash = Hash(resource);
-                    _resources[resourceHash] = resource;
-                    return (200, Message(200, "OK", ("ResourceHash", resourceHash)));
+                    return (200, Message(200, "OK", ("ResourceHash", Hash(Convert.FromBase64String(form["Data"] ?? string.Empty)))));
                 case "policies/list":
                     return (200, new JObject(_policies.Select(p => new JProperty(p.Key, p.Value["Description"]))));
                 case "policies/list-full":
@@ -338,8 +334,7 @@ namespace CometServer
                     if (account.Password != form["TargetPassword"])
                         return (403, Message(403, "Invalid username or password."));
                     var token = new JObject { ["Token"] = Guid.NewGuid().ToString("N"), ["ExpireTime"] = DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds() };
-                    account.InstallTokens.Add(token);
-                    return (200, Message(200, "OK", ("InstallToken", token.DeepClone())));
+                    return (200, Message(200, "OK", ("InstallToken", token)));
                 case "request-storage-vault":
                     return AddVault(account, form["StorageProvider"]);
                 case "reset-user-password":
@@ -504,7 +499,6 @@ namespace CometServer
             public string Password;
             public JObject Profile;
             public readonly List<JObject> Jobs = new List<JObject>();
-            public readonly List<JObject> InstallTokens = new List<JObject>();
         }
 
         /// <summary>
