@@ -58,6 +58,8 @@ namespace DocuBoard.Tests.BL
     {
         public InventoryRibbonJobTests(BradefenServerFixture fixture) : base(fixture)
         {
+            // The end actions' images (010's ImageService) are not drawn here.
+            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())));
         }
 
         /// <summary>
@@ -69,8 +71,7 @@ namespace DocuBoard.Tests.BL
         {
             // As 005's installers register the end action and the inventory steps that NetworkBrowser runs.
             Install(new InventoryBaseInstaller());
-            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
-                     Component.For<WindowsInventoryWizardEndAction>().LifestyleTransient());
+            Register(Component.For<WindowsInventoryWizardEndAction>().LifestyleTransient());
             var action = Get<WindowsInventoryWizardEndAction>();
             action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
             action.OnOtherPagePushData(null, new WindowsInventoryWizardData(new InventorySpeedingUpParameter(), new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0.1" } }));
@@ -88,8 +89,7 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public void BackupPagesAnsweringEachOthersDataLeaveEachEndActionWithItsOwnPage()
         {
-            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
-                     Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
+            Register(Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
             var products = new[] { SupportedBackupProducts.Veeam, SupportedBackupProducts.Acronis, SupportedBackupProducts.Symantec };
             var pages = products.Select(product => new AnsweringBackupPage(product)).ToList();
             var chain = pages[0].StartConfigure;
@@ -134,8 +134,7 @@ namespace DocuBoard.Tests.BL
         public async Task SnmpScanOfARangeIsSavedForTheCustomer()
         {
             // As 005's installers register the end action and the inventory logger; INetworkBrowser is NetworkBrowser.
-            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
-                     Component.For<IInventoryLogger>().ImplementedBy<InventoryLogger>(),
+            Register(Component.For<IInventoryLogger>().ImplementedBy<InventoryLogger>(),
                      Component.For<SnmpInventoryWizardEndAction>().LifestyleTransient());
             var action = Get<SnmpInventoryWizardEndAction>();
             action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
@@ -183,8 +182,7 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task BackupInventoryOfADatabaseThatCannotBeReachedEndsItsRow()
         {
-            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
-                     Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
+            Register(Component.For<BackupSystemInventoryWizardEndAction>().LifestyleTransient());
             var action = Get<BackupSystemInventoryWizardEndAction>();
             action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
             var database = new BackupDatabase { Server = new AssetManagementSQLDatabaseSearchResultDTO { DeviceName = "127.0.0.1", InstanceName = "127.0.0.1", DatabaseName = "VeeamBackup" }, Port = "1", Username = "sa", Password = "pw" };
@@ -204,8 +202,7 @@ namespace DocuBoard.Tests.BL
         public async Task PrinterCounterIsReadAndSavedForThePrinterAndTheCustomer()
         {
             const string totalPagesOid = "1.3.6.1.2.1.43.10.2.1.4.1.1";
-            Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new WizardEndActionRuleTests.NoImage())),
-                     Component.For<PrinterCountWizardEndAction>().LifestyleTransient());
+            Register(Component.For<PrinterCountWizardEndAction>().LifestyleTransient());
             var action = Get<PrinterCountWizardEndAction>();
             action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
             var printer = new PrinterCountRange(null) { PrinterI3D = 12, IPAddress = "127.0.0.1", Community = "druck" };
