@@ -59,7 +59,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets
                 return;
             }
 
-            // Clearing first keeps a repeated load from adding a second subcategory node.
+            // Clearing first keeps a repeated load from adding the subcategory nodes a second time.
             Children.Clear();
 
             // Notifications are filtered to this one device, so Device must be set through
