@@ -72,6 +72,24 @@ namespace BradefenServer
             ["GroupRightAssignment"] = "AssignGroupToRightRequest"
         };
 
+        /// <summary>
+        /// Settings types the client reads as one object: by a read named after the type that sends nothing to narrow
+        /// by (GetMailSettings(Request), WindowsUpdateGetPolicySetting(Request), GetSupRemoSettings with its empty filter).
+        /// </summary>
+        private static readonly HashSet<string> OneObjectTypes = new HashSet<string>(typeof(IBradefenRestService).GetMethods()
+            .Where(m => m.Name.Contains("Get") && m.GetParameters().All(p => p.ParameterType == typeof(Request) || p.ParameterType.IsClass && p.ParameterType.GetProperties().Length == 0))
+            .Select(m => (m.Name, Type: m.ReturnType.GetGenericArguments().FirstOrDefault()?.GetGenericArguments().FirstOrDefault()))
+            .Where(read => read.Type != null && read.Type.Name.Contains("Setting") && read.Name.Replace("Get", string.Empty).EndsWith(Noun(read.Type.Name)))
+            .Select(read => read.Type.Name));
+
+        /// <summary>
+        /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
+        {
+            ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" }
+        };
+
         private const int SignedInUserI3D = 1;
 
         private readonly string _userName;
@@ -258,7 +276,14 @@ namespace BradefenServer
                 var item = Project(kept[0].Item, answered, null);
                 if (answered.GetProperty("I3D") != null && item["I3D"] == null)
                 {
-                    item["I3D"] = 0;
+                    // The I3D the request names as the item's own (UnitI3D of an org unit), else a new one.
+                    item["I3D"] = (kept[0].Item as JObject)?.Properties().FirstOrDefault(p => p.Value.Type == JTokenType.Integer && OwnIdName(p.Name, answered.Name))?.Value ?? 0;
+                }
+
+                if (item["CustomerI3D"] == null && kept[0].Item["CustomerI3D"] != null)
+                {
+                    // The customer the request saves it for, though its type names none (an org unit).
+                    item["CustomerI3D"] = kept[0].Item["CustomerI3D"];
                 }
 
                 items.Add(Keep(answered.Name, item));
@@ -285,16 +310,27 @@ namespace BradefenServer
                 items.Add(JObject.FromObject(Activator.CreateInstance(answered)));
             }
 
+            var from = Regex.Match(call.Method, "From([A-Z][A-Za-z]*)$").Groups[1].Value;
+            var named = answered.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(int) && from.Length > 0 && OwnIdName(p.Name, from));
+            if (items.Count == 0 && criteria.Ids.Count == 1 && !call.IsList && named != null && answered.GetConstructor(Type.EmptyTypes) != null)
+            {
+                // A read of what the object an id names holds (GetItemsFromOrgUnit): a new empty one naming it (UnitI3D) while none is kept.
+                var empty = JObject.FromObject(Activator.CreateInstance(answered));
+                empty[named.Name] = criteria.Ids.First();
+                items.Add(empty);
+            }
+
             return Shaped(call, items);
         }
 
         private JObject Delete(Call call)
         {
             var removed = 0;
-            foreach (var (type, value) in call.Payload().Where(p => IdNameOf(p.Value) != null))
+            foreach (var (type, value) in call.Payload())
             {
+                // An item without an I3D is the equal one kept (RemoveClassification).
                 var idName = IdNameOf(value);
-                removed += KeptList(type)?.RemoveAll(kept => JToken.DeepEquals(kept[idName], value[idName])) ?? 0;
+                removed += KeptList(type)?.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], value[idName]) : JToken.DeepEquals(kept, value)) ?? 0;
             }
 
             var criteria = call.Criteria();
@@ -302,7 +338,8 @@ namespace BradefenServer
             {
                 foreach (var kept in KeptOfNouns(call.Nouns()))
                 {
-                    removed += kept.RemoveAll(item => criteria.Match(item, call.Method, null) == true);
+                    var type = _store.First(s => s.Value == kept).Key;
+                    removed += kept.RemoveAll(item => criteria.Match(item, call.Method, type) == true);
                 }
             }
 
@@ -314,8 +351,9 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// Keeps a copy of the item under its type, with a new I3D where it has none; an item of a type with
-        /// the same I3D, or a settings object without one, replaces the one kept before.
+        /// Keeps a copy of the item under its type, with a new I3D where it has none (given to the item sent too, so
+        /// that its parts can name it); an item of a type with the same I3D, or with the same key (Keys), or a settings
+        /// object read as one without an I3D, replaces the one kept before.
         /// </summary>
         private JToken Keep(string type, JToken item)
         {
@@ -326,15 +364,34 @@ namespace BradefenServer
 
             var copy = item.DeepClone();
             var idName = IdNameOf(copy);
-            var settings = type.Contains("Setting");
+            var settings = OneObjectTypes.Contains(type);
             if (idName != null && (copy[idName].Type == JTokenType.Null || (long)copy[idName] == 0))
             {
                 copy[idName] = settings && items.Count > 0 ? items[0][idName] : ++_lastId;
+                item[idName] = copy[idName];
             }
 
-            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName]) : settings || JToken.DeepEquals(kept, copy));
+            Rooted(items, copy);
+            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName])
+                : settings || (Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], copy[name])) : JToken.DeepEquals(kept, copy)));
             items.Add(copy);
             return copy;
+        }
+
+        /// <summary>
+        /// A documentation page's root (RootI3D): a sub page (ParentType DocumentationPage) has its parent page's root,
+        /// any other page is its own root.
+        /// </summary>
+        private static void Rooted(List<JToken> pages, JToken page)
+        {
+            if (page["RootI3D"] == null || page["I3D"] == null)
+            {
+                return;
+            }
+
+            var isSubPage = (int?)page["ParentType"] == (int)TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage;
+            var parent = isSubPage ? pages.FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], page["ParentI3D"])) : null;
+            page["RootI3D"] = !isSubPage ? page["I3D"] : parent?["RootI3D"] ?? page["RootI3D"];
         }
 
         private List<JToken> KeptList(string type) => _store.TryGetValue(type, out var items) ? items : null;
@@ -474,6 +531,11 @@ namespace BradefenServer
         private static bool IsSimple(Type type) => !type.IsClass || type == typeof(string) || type.IsArray;
 
         private static string Noun(string typeName) => Regex.Replace(typeName, "(DTO|Dto|Filter|Request|Container)$", string.Empty);
+
+        /// <summary>
+        /// Whether an id field names the type or object given by how its name ends (UnitI3D: AssetManagementOrgUnit, RuleI3D: DeploymentRuleDTO).
+        /// </summary>
+        private static bool OwnIdName(string field, string typeName) => field.Length > 3 && field.EndsWith("I3D") && Noun(typeName).EndsWith(field.Substring(0, field.Length - 3));
 
         private static string IdNameOf(JToken item)
         {
@@ -642,11 +704,52 @@ namespace BradefenServer
                 }
 
                 // A request class: the items are in its properties (SaveOrUpdateDriverDepotDriverRequest.Driver); without any, it is the item.
-                var items = parts.SelectMany(part => Items(part.PropertyType == typeof(object) ? Answered : part.PropertyType, (part.PropertyType == typeof(object) ? Answered : part.PropertyType).Name, value[part.Name])).ToList();
-                foreach (var item in items.Count > 0 ? items : new List<(string, JToken)> { (typeName, value) })
+                // The one of the type the call answers comes first: the others are its parts, kept with its I3D once it is kept.
+                var parent = parts.FirstOrDefault(part => PartType(part).Name == Answered?.Name);
+                var none = true;
+                foreach (var part in parts.OrderBy(part => part != parent))
                 {
-                    yield return item;
+                    foreach (var item in Items(PartType(part), PartType(part).Name, value[part.Name]))
+                    {
+                        none = false;
+                        yield return part == parent || parent == null ? item : (item.Type, Adopted(item.Value, value[parent.Name]));
+                    }
                 }
+
+                if (none)
+                {
+                    yield return (typeName, value);
+                }
+            }
+
+            /// <summary>
+            /// The type a property of a request class keeps its items as: its own, or for an untyped one the type the call
+            /// answers where named so (SaveMonCheckBundleRequest.CheckBundle), else the type named after that one and the
+            /// property (CheckAssignments: MonCheckBundleToCheckAssignmentDTO).
+            /// </summary>
+            private Type PartType(PropertyInfo property)
+            {
+                if (property.PropertyType != typeof(object) || Answered == null)
+                {
+                    return property.PropertyType == typeof(object) ? null : property.PropertyType;
+                }
+
+                return Answered.Name.Contains(property.Name) ? Answered : TypeNamed(Noun(Answered.Name) + "To" + Regex.Replace(property.Name, "s$", string.Empty) + "DTO");
+            }
+
+            /// <summary>
+            /// A part of a saved parent (a bundle's check assignments, a job's rules) naming the parent by its I3D where it
+            /// was sent without one: in Parent...I3D or in the I3D named as the parent's type ends (BundleI3D of a MonCheckBundle).
+            /// </summary>
+            private JToken Adopted(JToken part, JToken parent)
+            {
+                foreach (var field in (part as JObject)?.Properties().Where(f => f.Value.Type == JTokenType.Integer && (long)f.Value == 0
+                    && (Regex.IsMatch(f.Name, "^Parent[A-Za-z]*I3D$") || OwnIdName(f.Name, Answered.Name))).ToList() ?? new List<JProperty>())
+                {
+                    field.Value = parent?["I3D"]?.DeepClone() ?? field.Value;
+                }
+
+                return part;
             }
 
             /// <summary>
@@ -658,7 +761,7 @@ namespace BradefenServer
                 var type = property.PropertyType.IsGenericType ? property.PropertyType.GetGenericArguments()[0] : property.PropertyType;
                 return property.DeclaringType == typeof(Request) ? false
                     : type == typeof(object)
-                    ? Answered != null && Answered.Name.Contains(property.Name)
+                    ? property.PropertyType == typeof(object) && PartType(property) != null
                     : type.Assembly == Contracts && type.IsClass && type != typeof(Request);
             }
 
@@ -759,6 +862,11 @@ namespace BradefenServer
                     {
                         Add(field.Value, 1);
                     }
+                    else if (field.Name.StartsWith("Without") && fields.Property(field.Name.Substring(7)) != null)
+                    {
+                        // WithoutParentType: the items whose ParentType is not set.
+                        _fields.Add((field.Name.Substring(7), new List<JToken> { JValue.CreateNull() }));
+                    }
                     else if (!(field.Value is JObject))
                     {
                         _fields.Add((field.Name, Flat(field.Value).ToList()));
@@ -802,7 +910,7 @@ namespace BradefenServer
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
-                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null);
+                        ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null);
                     if (property != null)
                     {
                         match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));

@@ -229,13 +229,21 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Druckzähler" }, (await tasks.GetScheduledTaskPreviews(new StoredScheduledTaskFilter())).Data.Select(x => x.Name));
         }
 
+        /// <summary>Two products are classified, then one's classification is removed (as SoftwareClassificationViewModel saves): the other alone stays classified.</summary>
         [Fact]
         public async Task SoftwareIsClassified()
         {
-            var saved = await Get<ISoftwareClassificationService>().SetClassification(new AssetManagementApplicationClassificationProductsDTO { IsDsgvoRelevant = true });
+            var classifications = Get<ISoftwareClassificationService>();
+            var saved = await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Texteditor 7", IsDsgvoRelevant = true });
+            await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Packer 9", IsDsgvoRelevant = true });
+
+            await classifications.RemoveClassification((await classifications.GetAllClassifiedProducts()).Data.Single(x => x.Product == "Texteditor 7"));
+            var products = (await classifications.GetAllClassifiedProducts()).Data.Select(x => x.Product).ToList();
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.True(saved.Data.IsDsgvoRelevant);
+            Assert.DoesNotContain("Texteditor 7", products);
+            Assert.Contains("Packer 9", products);
         }
 
         /// <summary>A licence container saved for a customer is among the containers the licence management loads for that customer.</summary>

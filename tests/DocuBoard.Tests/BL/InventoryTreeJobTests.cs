@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
+using Bradefen.Controls.Documentation.Add;
+using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.CustomCategory.Filter;
@@ -23,6 +25,7 @@ using DocuBoard.Contracts.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Utilities.AutoMapper;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
@@ -170,13 +173,28 @@ namespace DocuBoard.Tests.BL
             Assert.NotEqual(0, added.Data.I3D);
         }
 
+        /// <summary>
+        /// An imported template, with a page added under it (as the add-page dialog places it), is listed among the root
+        /// templates alone, and its pages load under it, as the template management reloads them.
+        /// </summary>
         [Fact]
         public async Task TemplatesAreImported()
         {
-            var imported = await Get<IDocumentationService>().ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
+            var documentation = Get<IDocumentationService>();
+            var imported = await documentation.ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
+            var template = imported.Data.Single();
+            var page = new AddDocumentationPageViewModel { Name = "Vorlage Netz" }.Initialize(null, true, 0, new DocumentationPage(template)).CreatePage();
+            await new DocumentationPageLogic().SaveOrUpdateDocumentationPages(new List<DocumentationPage> { page });
+
+            // As DocumentationPageTemplateManagementViewModel.LoadTemplates, then DocumentationPageDocumentation.Initialize.
+            var roots = await documentation.GetDocumentationPages(new DocumentationPageFilter { IsTemplate = true, WithoutParentType = true });
+            var pages = await documentation.GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { template.I3D } });
 
             Assert.True(imported.IsSuccess, imported.Message);
-            Assert.Equal("Vorlage", imported.Data.Single().Name);
+            Assert.Equal("Vorlage", template.Name);
+            Assert.Contains(roots.Data, x => x.I3D == template.I3D);
+            Assert.DoesNotContain(roots.Data, x => x.Name == "Vorlage Netz");
+            Assert.Equal(new[] { "Vorlage", "Vorlage Netz" }, pages.Data.Select(x => x.Name));
         }
 
         [Fact]
@@ -188,13 +206,26 @@ namespace DocuBoard.Tests.BL
             Assert.NotEqual(0, saved.Data.Single().I3D);
         }
 
+        /// <summary>
+        /// An org unit saved for a customer, then renamed (as OrgUnitMangementViewModel sends the unit's I3D), is the one
+        /// unit listed for the customer, and opening it answers its items.
+        /// </summary>
         [Fact]
         public async Task OrgUnitIsSaved()
         {
-            var saved = await Get<IAssetMangementOrgUnitServerService>().SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 4 });
+            var units = Get<IAssetMangementOrgUnitServerService>();
+            var saved = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 21 });
+            var renamed = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { UnitI3D = saved.Data.I3D, Name = "Vertrieb Nord", CustomerI3D = 21 });
+
+            // As OrgUnitsRootTreeItemViewModel.LoadData, then OrgUnitTreeItemViewModel.LoadData.
+            var listed = await units.GetAllOrgUnitsFromCustomer(21);
+            var items = await units.GetItemsFromOrgUnit(saved.Data.I3D);
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Vertrieb", saved.Data.Name);
+            Assert.Equal(saved.Data.I3D, renamed.Data.I3D);
+            Assert.Equal(new[] { "Vertrieb Nord" }, listed.Data.Select(x => x.Name));
+            Assert.NotNull(items.Data);
         }
 
         [Fact]
@@ -216,14 +247,15 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A custom field filled in for a device comes back with the device's fields; a note saved from the device menu
-        /// (under AssetManagementDevice) is the one the device dashboard reads (kind 5101330).
+        /// A custom field filled in for a device, then edited, comes back with the device's fields as edited; a note saved
+        /// from the device menu (under AssetManagementDevice) is the one the device dashboard reads (kind 5101330).
         /// </summary>
         [Fact]
         public async Task CustomFieldDataAndDeviceNoteComeBackForTheDevice()
         {
             var customFields = Get<IAssetManagementCustomCategoryService>();
             var devices = Get<IAssetManagementServerService>();
+            await customFields.SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO { ColumnI3D = 3, ObjectI3D = 24, Value = "Dachboden" } });
             await customFields.SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO { ColumnI3D = 3, ObjectI3D = 24, Value = "Keller" } });
             await devices.SaveAssetManagementComment(new AssetManagementCommentDTO { CustomerI3D = 4, ObjectI3D = 24, ObjectKind = (int)BradefenObjectKindNumeric.AssetManagementDevice, ShortDescription = "USV tauschen" });
 
@@ -246,17 +278,22 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(listed.Data, x => x.ObjectI3D == 25 && x.Rating == 3);
         }
 
-        /// <summary>A sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>
+        /// <summary>
+        /// A page added under a customer and a sub page added under it (placed by the add-page dialog, saved through the
+        /// documentation's logic) are both among the pages the customer tree loads for the root page after a reload.
+        /// </summary>
         [Fact]
         public async Task SubPageIsShownUnderItsPageAfterAReload()
         {
-            var documentation = Get<IDocumentationService>();
-            var root = (await documentation.SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Netz", ParentType = DocumentationPageParentType.Customer, ParentI3D = 18 } })).Data.Single();
-            await documentation.SaveOrUpdateDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "VLANs", ParentType = DocumentationPageParentType.DocumentationPage, ParentI3D = root.I3D, RootI3D = root.I3D } });
+            var logic = new DocumentationPageLogic();
+            var root = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "Netz" }.Initialize(null, false, 18).CreatePage() })).Data.Single();
+            var sub = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "VLANs" }.Initialize(null, false, 18, root).CreatePage() })).Data.Single();
 
-            var pages = await documentation.GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { root.I3D } });
+            // As DocumentationPageDocumentation.Initialize loads the root page's documentation.
+            var pages = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { root.I3D } });
 
-            Assert.Contains(pages.Data, x => x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
+            Assert.Contains(pages.Data, x => x.I3D == root.I3D && x.ParentType == DocumentationPageParentType.Customer && x.ParentI3D == 18);
+            Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
         }
 
         /// <summary>The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its host only.</summary>

@@ -21,6 +21,8 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using Xunit;
@@ -71,21 +73,55 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(check.I3D, assigned.Data.Single(x => x.DeviceI3D == 54).MonCheckI3D);
         }
 
+        /// <summary>
+        /// A new bundle is saved with its checks, devices and rule (each naming the bundle by its I3D, 0 while new, as
+        /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D.
+        /// </summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
         {
-            var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { Name = "Server" } } });
+            var bundles = Get<IMonitoringCheckBundleService>();
+            var saved = await bundles.SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest>
+            {
+                new SaveMonCheckBundleRequest
+                {
+                    CheckBundle = new MonCheckBundleDTO { Name = "Server" },
+                    CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { CheckI3D = 55 } },
+                    DeviceAssignments = new List<MonCheckBundleToDeviceAssignmentDTO> { new MonCheckBundleToDeviceAssignmentDTO { DeviceI3D = 55 } },
+                    ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Server", ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle } }
+                }
+            });
+            var bundle = new List<int> { saved.Data.Single().I3D };
+
+            // As MonitoringCheckBundleManagementViewModel.Initialize.
+            var checks = await bundles.GetMonCheckBundleToCheckAssignments(new MonCheckBundleToCheckAssignmentFilter { BundleI3Ds = bundle });
+            var devices = await bundles.GetMonCheckBundleToDeviceAssignments(new MonCheckBundleToDeviceAssignmentFilter { BundleI3Ds = bundle });
+            var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = bundle, ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.NotEqual(0, saved.Data.Single().I3D);
+            Assert.NotEqual(0, bundle.Single());
+            Assert.Equal(new[] { 55 }, checks.Data.Select(x => x.CheckI3D));
+            Assert.Equal(new[] { 55 }, devices.Data.Select(x => x.DeviceI3D));
+            Assert.Equal(new[] { "Alle Server" }, rules.Select(x => x.Name));
         }
 
+        /// <summary>A new job is saved with its rule, which the job management reloads by the job's new I3D.</summary>
         [Fact]
         public async Task ScriptJobIsSavedWithItsId()
         {
-            var saved = await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Temp leeren" } } });
+            var saved = await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
+            {
+                new SaveMonJobRequest
+                {
+                    Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Temp leeren" },
+                    ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } }
+                }
+            });
+
+            var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = new List<int> { saved.Single().I3D }, ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob });
 
             Assert.NotEqual(0, saved.Single().I3D);
+            Assert.Equal(new[] { "Alle Clients" }, rules.Select(x => x.Name));
         }
 
         [Fact]
@@ -97,13 +133,26 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Temp leeren", saved.Data.Description);
         }
 
+        /// <summary>Two notification rules, each with its e-mail settings, are both listed when the notification settings load.</summary>
         [Fact]
         public async Task NotificationRuleIsSaved()
         {
-            var saved = await Get<IMonCheckNotificationSettingsService>().SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bereitschaft" } });
+            var notifications = Get<IMonCheckNotificationSettingsService>();
+            var saved = await notifications.SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bereitschaft" } });
+            var office = (await notifications.SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bürozeiten" } })).Data.Single();
+            await notifications.SaveOrUpdateMonCheckNotificationEmailSettings(new List<MonCheckNotificationEmailSettingDTO> { new MonCheckNotificationEmailSettingDTO { NotificationSettingI3D = saved.Data.Single().I3D, Subject = "Bereitschaft" } });
+            await notifications.SaveOrUpdateMonCheckNotificationEmailSettings(new List<MonCheckNotificationEmailSettingDTO> { new MonCheckNotificationEmailSettingDTO { NotificationSettingI3D = office.I3D, Subject = "Bürozeiten" } });
+
+            // As NotificationSettingsConfigurationViewModel loads them.
+            var rules = await notifications.GetNotificationSettings(new MonCheckNotificationSettingsFilter());
+            var mails = await notifications.GetMonCheckNotificationEmailSettings(new MonCheckNotificationEmailSettingFilter());
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Bereitschaft", saved.Data.Single().Name);
+            Assert.Contains(rules.Data, x => x.I3D == saved.Data.Single().I3D && x.Name == "Bereitschaft");
+            Assert.Contains(rules.Data, x => x.I3D == office.I3D && x.Name == "Bürozeiten");
+            Assert.Contains(mails.Data, x => x.NotificationSettingI3D == saved.Data.Single().I3D && x.Subject == "Bereitschaft");
+            Assert.Contains(mails.Data, x => x.NotificationSettingI3D == office.I3D && x.Subject == "Bürozeiten");
         }
 
         [Fact]

@@ -57,13 +57,19 @@ namespace DocuBoard.Tests.BL
             Assert.NotEqual(0, saved.Data.Single().I3D);
         }
 
+        /// <summary>Of a customer's two deployment rules, the one deleted (as DeploymentRuleConfigurationViewModel names it) is gone when the rules reload.</summary>
         [Fact]
         public async Task DeploymentRuleIsSavedForServers()
         {
-            var saved = await Get<IDeploymentRuleService>().SaveOrUpdateDeploymentRules(new List<DeploymentRuleDTO> { new DeploymentRuleDTO { CustomerI3D = 4, ForServers = true } });
+            var rules = Get<IDeploymentRuleService>();
+            var saved = await rules.SaveOrUpdateDeploymentRules(new List<DeploymentRuleDTO> { new DeploymentRuleDTO { CustomerI3D = 68, Name = "Server", ForServers = true }, new DeploymentRuleDTO { CustomerI3D = 68, Name = "Clients", ForWorkstations = true } });
+
+            await rules.DeleteDeploymentRules(new DeploymentRuleFilter { RuleI3Ds = new List<int> { saved.Data[1].I3D } });
+            var listed = await rules.GetDeploymentRules(new DeploymentRuleFilter { CustomerI3Ds = new List<int> { 68 } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.True(saved.Data.Single().ForServers);
+            Assert.True(saved.Data[0].ForServers);
+            Assert.Equal(new[] { "Server" }, listed.Data.Select(x => x.Name));
         }
 
         [Fact]
