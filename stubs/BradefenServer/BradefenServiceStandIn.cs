@@ -201,6 +201,40 @@ namespace BradefenServer
                 return Response(StatusCode.OK, null, new JValue(_store.Any(s => s.Key.Contains(subject) && s.Value.Count > 0)));
             }
 
+            switch (call.Method)
+            {
+                case "SetSnmpDetailCustomDeviceType":
+                    return Changed(call, "AssetManagementSNMPDetailDTO", "AssetManagementSNMPDetailI3D", ("CustomDeviceType", "CustomDeviceType"));
+                case "SetSnmpDetailCustomDeviceName":
+                    // The name comes in the type request's CustomDeviceType.
+                    return Changed(call, "AssetManagementSNMPDetailDTO", "AssetManagementSNMPDetailI3D", ("CustomDeviceName", "CustomDeviceType"));
+                case "SaveAssetManagementWmiInformation":
+                    return SaveWmiDevices(call);
+                case "WinUpdateAppSetting":
+                    // A save, though "Win" before Update hides its verb.
+                    return Save(call);
+                case "GetLastSyncDate":
+                case "WindowsUpdateGetPolicyDecisionSetting":
+                    return OneKept(call);
+                case "GetDirectoryReference":
+                    return DirectoryReference(call);
+                case "AddDocumentToDirectory":
+                    return AddDocument(call);
+                case "GetDocuments":
+                    // The documents added to the directory asked for.
+                    return Shaped(call, Kept("DocumentDTO").Where(document => JToken.DeepEquals(document["DirectoryID"], call.Arguments[0]["Data"])).ToList());
+                case "UpdateDocument":
+                    return Changed(call, "DocumentDTO", "DocumentID", ("Filename", "Filename"), ("FileData", "FileData"));
+                case "SyncDeployablePackages":
+                    // The sync's date, the one GetLastSyncDate answers.
+                    _store["LastDeploymentSyncDateDTO"] = new List<JToken> { new JObject { ["LastSyncDate"] = DateTime.Now } };
+                    return Response(StatusCode.OK, null);
+                case "GetDeployableJobAssignedPackagesOverviewByFilter":
+                    return AssignedPackages(call);
+                case "MoveDevicesToDifferentCustomer":
+                    return MoveDevices(call);
+            }
+
             switch (call.Verb)
             {
                 case "Save":
@@ -227,6 +261,104 @@ namespace BradefenServer
             var ticket = Guid.NewGuid().ToString("N");
             _tickets.Add(ticket);
             return Response(StatusCode.OK, null, new JValue(ticket));
+        }
+
+        /// <summary>
+        /// The kept item of the type whose I3D the request's data names in idField, its fields (Field) set from
+        /// the request's (From); answered as the call reads it, nothing while none is kept.
+        /// </summary>
+        private JObject Changed(Call call, string type, string idField, params (string Field, string From)[] fields)
+        {
+            var request = call.Arguments.FirstOrDefault()?["Data"];
+            var item = Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], request?[idField]));
+            foreach (var (field, from) in item == null ? new (string, string)[0] : fields)
+            {
+                item[field] = request[from];
+            }
+
+            return Shaped(call, item == null ? new JToken[0] : new[] { item });
+        }
+
+        /// <summary>
+        /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
+        /// customer and site sent beside it (site 0: none) and answered.
+        /// </summary>
+        private JObject SaveWmiDevices(Call call)
+        {
+            var site = (int)call.Arguments[2];
+            var devices = (call.Arguments[0]["Data"]?["AssetManagementDeviceDTO"] as JArray ?? new JArray()).Select(device =>
+            {
+                device["CustomerI3D"] = call.Arguments[1];
+                device["CustomerSiteI3D"] = site == 0 ? JValue.CreateNull() : new JValue(site);
+                return Keep("AssetManagementDeviceDTO", device);
+            });
+            return Shaped(call, devices.ToList());
+        }
+
+        /// <summary>
+        /// The one object of the type the call reads (a setting, the last sync date): the one kept last, a new
+        /// empty one while none is kept.
+        /// </summary>
+        private JObject OneKept(Call call)
+        {
+            return Shaped(call, new[] { Kept(call.Answered.Name).LastOrDefault() ?? JObject.FromObject(Activator.CreateInstance(call.Answered)) });
+        }
+
+        /// <summary>
+        /// GetDirectoryReference: the directory kept for the object and kind the request names (its ObjectKind,
+        /// ObjectI3D and ReferenceKind, kept with it); the first ask makes and keeps it, as no client call does.
+        /// </summary>
+        private JObject DirectoryReference(Call call)
+        {
+            var request = (JObject)call.Arguments[0]["Data"];
+            var directory = Kept("DirectoryDTO").FirstOrDefault(kept => request.Properties().All(named => JToken.DeepEquals(kept[named.Name], named.Value)))
+                ?? Keep("DirectoryDTO", new JObject(request.Properties()) { ["I3D"] = 0 });
+            return Shaped(call, new[] { directory });
+        }
+
+        /// <summary>
+        /// AddDocumentToDirectory: the document is kept with the directory it was added to (DirectoryID) and answered.
+        /// </summary>
+        private JObject AddDocument(Call call)
+        {
+            var request = call.Arguments[0]["Data"];
+            var document = Project(request, call.Answered, null);
+            document["I3D"] = 0;
+            document["DirectoryID"] = request["DirectoryID"];
+            return Shaped(call, new[] { Keep("DocumentDTO", document) });
+        }
+
+        /// <summary>
+        /// GetDeployableJobAssignedPackagesOverviewByFilter: the packages kept assigned to the jobs the filter
+        /// names (DeployableJobI3Ds), with the names of the kept package and version they name.
+        /// </summary>
+        private JObject AssignedPackages(Call call)
+        {
+            var jobs = call.Arguments.Last()["DeployableJobI3Ds"] as JArray ?? new JArray();
+            return Shaped(call, Kept("PatchManagementDeployableJobAssignedPackagesDTO")
+                .Where(assigned => jobs.Any(job => JToken.DeepEquals(job, assigned["JobI3D"])))
+                .Select(assigned =>
+                {
+                    var overview = Project(assigned, call.Answered, null);
+                    overview["PackageName"] = Kept("DeployablePackageDTO").FirstOrDefault(package => JToken.DeepEquals(package["I3D"], assigned["PackageI3D"]))?["PackageName"];
+                    overview["VersionName"] = Kept("DeployablePackageVersionDTO").FirstOrDefault(version => JToken.DeepEquals(version["I3D"], assigned["VersionI3D"]))?["Version"];
+                    return (JToken)overview;
+                }).ToList());
+        }
+
+        /// <summary>
+        /// MoveDevicesToDifferentCustomer: the kept devices the request names (DeviceI3Ds) take its customer and site.
+        /// </summary>
+        private JObject MoveDevices(Call call)
+        {
+            var request = call.Arguments[0];
+            foreach (var device in Kept("AssetManagementDeviceDTO").Where(device => request["DeviceI3Ds"].Any(id => JToken.DeepEquals(id, device["I3D"]))))
+            {
+                device["CustomerI3D"] = request["NewCustomerI3D"];
+                device["CustomerSiteI3D"] = request["NewCustomerSiteI3D"];
+            }
+
+            return Response(StatusCode.OK, null);
         }
 
         private JObject Save(Call call)

@@ -24,6 +24,7 @@ using DocuBoard.Tests.Connection;
 using Bradefen.Interfaces.ScheduledTask;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ScheduledTask;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.DocuBoard;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot;
 using TaldaLia.Bradefen.WebServices.Entities.License;
@@ -80,6 +81,22 @@ namespace DocuBoard.Tests.BL
 
             Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
             Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// A device the Windows inventory read, saved with the customer and site chosen in the wizard as its end
+        /// action saves it, is listed under that customer's site.
+        /// </summary>
+        [Fact]
+        public async Task InventoriedDeviceIsListedUnderTheChosenCustomersSite()
+        {
+            var devices = Get<IAssetManagementServerService>();
+            var scan = new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-136", LongName = "ws-136.lab.local" } } };
+
+            var saved = await devices.SaveAssetManagementWmiInformationAsync(scan, 136, 137);
+
+            var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 136, CustomerSiteI3D = 137 });
+            Assert.Equal(new[] { (saved.I3D, "ws-136") }, listed.Data.Select(x => (x.I3D, x.ShortName)));
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using AutoMapper;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.CustomCategory.Filter;
+using Bradefen.Data.Entities.Administration.FileManagement;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
@@ -100,13 +101,19 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "FastInventory" }, Calls);
         }
 
+        /// <summary>A device moved to another customer's site is listed there; the device beside it stays where it was.</summary>
         [Fact]
-        public async Task MovingDevicesToAnotherCustomerAsksTheServer()
+        public async Task MovedDeviceIsListedUnderTheNewCustomersSite()
         {
-            var moved = await Get<IDeviceManagementService>().MoveDevicesToDifferentCustomer(new MoveDevicesToDifferentCustomerRequest { DeviceI3Ds = new List<int> { 3 }, NewCustomerI3D = 9 });
+            var devices = Get<IAssetManagementServerService>();
+            var moving = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 130, CustomerSiteI3D = 131, ShortName = "pc-130a" } })).Data;
+            await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 130, CustomerSiteI3D = 131, ShortName = "pc-130b" } });
+
+            var moved = await Get<IDeviceManagementService>().MoveDevicesToDifferentCustomer(new MoveDevicesToDifferentCustomerRequest { DeviceI3Ds = new List<int> { moving.I3D }, NewCustomerI3D = 132, NewCustomerSiteI3D = 133 });
 
             Assert.True(moved.IsSuccess, moved.Message);
-            Assert.Equal(new[] { "MoveDevicesToDifferentCustomer" }, Calls);
+            var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 132, CustomerSiteI3D = 133 });
+            Assert.Equal(new[] { "pc-130a" }, listed.Data.Select(x => x.ShortName));
         }
 
         [Fact]
@@ -135,6 +142,20 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "sql14" }, servers.Data.Select(x => x.DeviceName));
         }
 
+        /// <summary>An SNMP device given its own type and name in the tree keeps both when the customer's SNMP devices are read again.</summary>
+        [Fact]
+        public async Task SnmpDeviceKeepsTheTypeAndNameGivenInTheTree()
+        {
+            var snmp = Get<IAssetManagementSnmpService>();
+            var device = (await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { DeviceName = "sw01", CustomerI3D = 134 })).Data;
+
+            await snmp.SetSnmpDetailCustomDeviceType(new SetSNMPDetailCustomDeviceTypeRequest { AssetManagementSNMPDetailI3D = device.I3D, CustomDeviceType = "Kernswitch" });
+            await snmp.SetSnmpDetailCustomDeviceName(new SetSNMPDetailCustomDeviceTypeRequest { AssetManagementSNMPDetailI3D = device.I3D, CustomDeviceType = "Switch Keller" });
+
+            var saved = (await snmp.GetAllAssetManagementSnmpDetailByCustomer(134)).Data.Single();
+            Assert.Equal(("sw01", "Kernswitch", "Switch Keller"), (saved.DeviceName, saved.CustomDeviceType, saved.CustomDeviceName));
+        }
+
         [Fact]
         public async Task SnmpDriverVersionUploadIsSaved()
         {
@@ -161,13 +182,25 @@ namespace DocuBoard.Tests.BL
                 (back.CustomerI3D, back.Name, back.VlanID, back.LowerIP, back.UpperIP, back.SubnetMask, back.Description, back.CustomerAssignmentI3D));
         }
 
+        /// <summary>
+        /// A document added to a customer's document directory and then changed in the document view is listed once,
+        /// changed, when the customer's documents node reads its directory again; another customer's document is not.
+        /// </summary>
         [Fact]
-        public async Task DocumentAddedToADirectoryComesBackWithItsFileName()
+        public async Task DocumentAddedToTheCustomersDirectoryAndChangedIsListedThere()
         {
-            var added = await Get<IBradefenDirectoryService>().AddDocumentToDirectory(new AddDocumentToDirectoryRequest { Filename = "plan.pdf" });
+            var directories = Get<IBradefenDirectoryService>();
+            var ofCustomer = new GetDirectoryReferenceRequest { ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = 135, ReferenceKind = DirectoryReferenceKind.DocumentDirectory };
+            var directory = (await directories.GetDirectoryReference(ofCustomer)).Data;
+            var added = (await directories.AddDocumentToDirectory(new AddDocumentToDirectoryRequest { DirectoryID = directory.I3D, Filename = "plan.pdf", FileData = new byte[] { 1 } })).Data;
+            await directories.UpdateDocument(new UpdateDocumentRequest { DocumentID = added.I3D, Filename = "plan.pdf", FileData = new byte[] { 2 } });
+            var other = (await directories.GetDirectoryReference(new GetDirectoryReferenceRequest { ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = 138, ReferenceKind = DirectoryReferenceKind.DocumentDirectory })).Data;
+            await directories.AddDocumentToDirectory(new AddDocumentToDirectoryRequest { DirectoryID = other.I3D, Filename = "angebot.pdf" });
 
-            Assert.Equal("plan.pdf", added.Data.Filename);
-            Assert.NotEqual(0, added.Data.I3D);
+            var documents = await directories.GetDocumentsFromDirectory((await directories.GetDirectoryReference(ofCustomer)).Data.I3D);
+
+            var listed = documents.Data.Single();
+            Assert.Equal((added.I3D, "plan.pdf", 2), (listed.I3D, listed.Filename, (int)listed.FileData.Single()));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -19,6 +20,9 @@ using Bradefen.Interfaces.Events;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
+using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler;
+using Bradefen.Interfaces.DocuBoard.PackageDeployment;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate;
 using TaldaLia.Bradefen.WebServices.RestRequests.Deployment;
 using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
@@ -37,24 +41,39 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>An own package is saved; the portal sync's date is what the package screen reads before its next sync.</summary>
         [Fact]
-        public async Task OwnPackageIsSavedAndPortalSyncIsAsked()
+        public async Task OwnPackageIsSavedAndThePortalSyncsDateIsReadBack()
         {
             var saved = await Get<IPackageManagerService>().SaveOrUpdateDeployablePackage(new DeployablePackageDTO { Description = "7-Zip" });
+            var before = DateTime.Now;
             var sync = await Get<IAssetManagementServerService>().SyncDeployablePackages();
+
+            var last = await Get<IAssetManagementServerService>().GetLastSyncDate();
 
             Assert.Equal("7-Zip", saved.Data.Description);
             Assert.True(sync.IsSuccess, sync.Message);
-            Assert.Equal(2, Calls.Length);
+            Assert.InRange(last.Data.LastSyncDate, before, DateTime.Now);
         }
 
+        /// <summary>An own package's version assigned to a deployment job is listed with that job (not another) by the package's name and version.</summary>
         [Fact]
-        public async Task DeploymentJobIsSavedWithItsId()
+        public async Task PackageAssignedToADeploymentJobIsListedWithItsNameAndVersion()
         {
-            var saved = await Get<IPackageSchedulerService>().PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest { Job = new Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler.PatchManagementDeployableJobDTO() } });
+            var packages = Get<IPackageManagerService>();
+            var scheduler = Get<IPackageSchedulerService>();
+            var package = (await packages.SaveOrUpdateDeployablePackage(new DeployablePackageDTO { PackageName = "Notepad++" })).Data;
+            var version = (await packages.SaveOrUpdateDeployablePackageVersion(new DeployablePackageVersionDTO { PackageI3D = package.I3D, Version = "8.6" })).Data;
+            var jobs = (await scheduler.PatchManagementSaveOrUpdateDeployableJobList(new List<SaveDeployableJobRequest> { new SaveDeployableJobRequest { Job = new PatchManagementDeployableJobDTO { Name = "Editor" } }, new SaveDeployableJobRequest { Job = new PatchManagementDeployableJobDTO { Name = "Browser" } } })).Data;
+            await scheduler.SaveOrUpdateDeployableJobAssignedPackageList(new List<PatchManagementDeployableJobAssignedPackagesDTO>
+            {
+                new PatchManagementDeployableJobAssignedPackagesDTO { JobI3D = jobs[0].I3D, PackageI3D = package.I3D, VersionI3D = version.I3D },
+                new PatchManagementDeployableJobAssignedPackagesDTO { JobI3D = jobs[1].I3D, PackageI3D = package.I3D }
+            });
 
-            Assert.True(saved.IsSuccess, saved.Message);
-            Assert.NotEqual(0, saved.Data.Single().I3D);
+            var assigned = await scheduler.GetDeployableJobAssignedPackagesOverviewByFilter(new PatchManagementDeployableJobAssignedPackagesFilter { DeployableJobI3Ds = new List<int> { jobs[0].I3D } });
+
+            Assert.Equal(new[] { ("Notepad++", "8.6") }, assigned.Data.Select(x => (x.PackageName, x.VersionName)));
         }
 
         [Fact]
@@ -66,6 +85,22 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.Data.Single().ForServers);
         }
 
+        /// <summary>The policy assignment decision saved in the settings is what the Windows update screen reads when it opens.</summary>
+        [Fact]
+        public async Task PolicyAssignmentDecisionIsReadByTheUpdateScreen()
+        {
+            var updates = Get<IWindowsUpdateService>();
+            await updates.UpdateWinUpdatePolicyDecisionSetting(new WinUpdateAppSettingRequest
+            {
+                WindowsUpdatePolicyDecisionSettingDTO = new WindowsUpdatePolicyDecisionSettingDTO { CustomerHasDecidedOnPolicyAssignmentKind = true },
+                WindowsUpdatePolicySettingDTO = new WindowsUpdatePolicySettingDTO()
+            });
+
+            var decision = await updates.GetWinUpdatePolicyDecisionSetting();
+
+            Assert.True(decision.Data.CustomerHasDecidedOnPolicyAssignmentKind);
+        }
+
         [Fact]
         public async Task WindowsUpdateJobIsSavedForTheDevice()
         {
@@ -75,12 +110,17 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
         }
 
+        /// <summary>An agent update group is saved with a version the update groups screen offers (the server's stable versions).</summary>
         [Fact]
-        public async Task AgentUpdateGroupIsSavedWithItsId()
+        public async Task AgentUpdateGroupIsSavedWithAnOfferedVersion()
         {
-            var saved = await Get<IRMMAgentUpdateGroupService>().SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest { AgentUpdateGroup = new RMMAgentUpdateGroupDTO() } });
+            var groups = Get<IRMMAgentUpdateGroupService>();
+            var offered = (await groups.GetAvailableAgentVersions()).Stable.First().Version;
+
+            var saved = await groups.SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest { AgentUpdateGroup = new RMMAgentUpdateGroupDTO { TargetVersion = offered } } });
 
             Assert.NotEqual(0, saved.Single().I3D);
+            Assert.False(string.IsNullOrEmpty(saved.Single().TargetVersion));
         }
 
         [Fact]
