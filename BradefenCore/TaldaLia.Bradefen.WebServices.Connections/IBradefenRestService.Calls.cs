@@ -117,7 +117,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response> DeleteWindowsUpdateCategoriesByFilter(Request request);
         Task<Response> DeleteWindowsUpdateKBArticlesByFilter(Request request);
         Task<Response> DeleteWindowsUpdatesByFilter(Request request);
-        Task<Response> DeleteWindowsUpdateSpecialProductSettingsByFilter(Request request);
+        Task<Response> DeleteWindowsUpdateSpecialProductSettingsByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.WindowsUpdateSpecialProductSettingsFilter> request);
         Task<Response> DeleteWindowsUpdateToCategoriesByFilter(Request request);
         Task<Response> DeleteWoasiSettings(Request request);
         Task<Response> DeleteZenvirixAgentDeploymentRule(Request<int> request);
@@ -447,7 +447,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateJobDTO>> GetWindowsUpdateJobByFilter(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateKBArticleDTO>> GetWindowsUpdateKBArticlesByFilter(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateDTO>> GetWindowsUpdatesByFilter(Request request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateSpecialProductSettingsDTO>> GetWindowsUpdateSpecialProductSettingsByFilter(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateSpecialProductSettingsDTO>> GetWindowsUpdateSpecialProductSettingsByFilter(Request<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.WindowsUpdateSpecialProductSettingsFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateCategoriesToUpdateDTO>> GetWindowsUpdateToCategoriesByFilter(Request request);
         Task<Response<int>> GetWinGetPackageCount(global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageFilter request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageDTO>> GetWinGetPackages(global::TaldaLia.Bradefen.WebServices.Entities.WinGet.WinGetPackageFilter request);
@@ -567,7 +567,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateJobDTO>> SaveOrUpdateWindowsUpdateJobs(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateKBArticleDTO>> SaveOrUpdateWindowsUpdateKBArticles(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.WindowsUpdates.AssetManagementWindowsUpdateDTO>> SaveOrUpdateWindowsUpdates(Request request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateSpecialProductSettingsDTO>> SaveOrUpdateWindowsUpdateSpecialProductSettings(Request request);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateSpecialProductSettingsDTO>> SaveOrUpdateWindowsUpdateSpecialProductSettings(Request<List<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateSpecialProductSettingsDTO>> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates.AssetManagementWindowsUpdateCategoriesToUpdateDTO>> SaveOrUpdateWindowsUpdateToCategories(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Woasi.WoasiSettingsDTO>> SaveOrUpdateWoasiSettings(Request<global::TaldaLia.Bradefen.WebServices.Entities.Woasi.WoasiSettingsDTO> request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.Partners.AssetManagementPartnerDTO>> SavePartnerAsync(Request request, global::Bradefen.Data.WebServices.Monitoring.Partners.AssetManagementPartnerDTO data);

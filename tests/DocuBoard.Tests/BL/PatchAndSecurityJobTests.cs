@@ -15,7 +15,9 @@ using DocuBoard.Tests.OutsideClients;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using Bradefen.Interfaces.Events;
+using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
@@ -66,13 +68,19 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.Data.Single().ForServers);
         }
 
+        /// <summary>An update job is saved for its device; an exception rule saved in the rules screen is listed when the screen reloads.</summary>
         [Fact]
-        public async Task WindowsUpdateJobIsSavedForTheDevice()
+        public async Task WindowsUpdateJobAndExceptionRuleAreSaved()
         {
             var saved = await Get<IWindowsUpdateService>().SaveOrUpdateWinUpdateJobs(new List<WindowsUpdateJobDTO> { new WindowsUpdateJobDTO { DeviceI3D = 7, ExecuteInstant = true } });
+            var rules = Get<IAssetManagementWindowsUpdateService>();
+            await rules.SaveOrUpdateWindowsUpdateSpecialProductSettings(new List<AssetManagementWindowsUpdateSpecialProductSettingsDTO> { new AssetManagementWindowsUpdateSpecialProductSettingsDTO { TitleFilter = "Silverlight", Settings = WindowsUpdateSpecialProductSettingsEnum.Ignorieren } });
+
+            var listed = await rules.GetWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter());
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
+            Assert.Contains(listed.Data, x => x.TitleFilter == "Silverlight" && x.Settings == WindowsUpdateSpecialProductSettingsEnum.Ignorieren);
         }
 
         [Fact]
