@@ -26,7 +26,6 @@ namespace Bradefen.Interfaces {
 		AssetManagementHVServerDdo,
 		AssetManagementTemplateHyperVServerLicenseDdo,
 		AssetManagementDNSZone,
-		TaldaLia_RMMMonitoring_Asset,
 		Bradefen_Core_Administration_Customer,
 		AssetManagementDHCPServer,
 		AssetManagementDNSServer,
@@ -166,6 +165,7 @@ namespace Bradefen.Interfaces {
 		AssetManagementIISServer = AssetManagementIisServer,
 		AssetManagementDhcpServer = AssetManagementDHCPServer,
 		AssetManagementDHCPServerConfiguration = AssetManagementDHCPServer,
+		TaldaLia_RMMMonitoring_Asset = RMMMonDevice,
 		AssetManagementSnmpDetail = AssetManagementSNMP
 	}
 }

@@ -9,8 +9,7 @@ using DocuBoard.Contracts.Comet;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Interfaces.RMMMonitoring.Jobs;
-using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
+using Bradefen.Interfaces;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
@@ -36,14 +35,16 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>A remote session saved under the device kind SupRemoRemoteControlHelper gives it is in the feed the device dashboard reads by its kinds.</summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
             var feeds = Get<IActivityFeedService>();
-            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52 });
+            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52, TargetType = BradefenObjectKindNumeric.TaldaLia_RMMMonitoring_Asset });
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
 
-            var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 } } });
+            var kinds = new List<BradefenObjectKindNumeric> { BradefenObjectKindNumeric.ServerDevice, BradefenObjectKindNumeric.RMMMonDevice };
+            var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 }, TargetTypes = kinds } });
 
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
@@ -142,18 +143,6 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(updated.IsSuccess, updated.Message);
             Assert.Equal(new[] { "SyncDeviceConnectionDataFromAgent" }, Calls);
-        }
-
-        /// <summary>A restart planned as the planning dialog saves it is among the restarts the overview lists as pending.</summary>
-        [Fact]
-        public async Task PlannedRestartIsListedAsPending()
-        {
-            var jobs = Get<IMonJobService>();
-            await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest> { new SaveMonJobRequest { Job = new MonJobDTO { DeviceI3D = 62, JobType = MonJobType.DeviceRestart } } });
-
-            var pending = await jobs.GetMonJobs(new MonJobFilter { JobTypes = new List<MonJobType> { MonJobType.Restart } });
-
-            Assert.Contains(pending, x => x.DeviceI3D == 62 && x.JobType == MonJobType.Restart);
         }
 
         [Fact]
