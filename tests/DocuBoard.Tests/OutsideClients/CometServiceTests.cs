@@ -73,12 +73,15 @@ namespace DocuBoard.Tests.OutsideClients
             Assert.Equal("bucket-4711", profile.Data.Profile.Destinations[vault.Data.DestinationID].Description);
         }
 
+        /// <summary>The user's profile is read in the user's session and written back by the administrator (as locking the backup app's UI does) before the device is revoked.</summary>
         [Fact]
         public async Task ARevokedDeviceLeavesTheActiveDevices()
         {
             var connection = _server.AddDevice("customer-4711", "device-a", new JObject { ["FriendlyName"] = "PC-4711" });
             var cometService = new CometService();
             await cometService.CreateCometConnection(Url, "admin", "adm1n", SessionType.Admin);
+            var profile = await (await cometService.GetUserSession("customer-4711")).Data.GetUserAccountProfile();
+            await cometService.SetUserProfile("customer-4711", profile.Data.Profile);
 
             var before = await cometService.ListConnectedDevices();
             var revoked = await cometService.RevokeDevice("customer-4711", "device-a");
