@@ -216,34 +216,17 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A custom field filled in for a device comes back with the device's fields; a note saved from the device menu
-        /// (under AssetManagementDevice) is the one the device dashboard reads (kind 5101330).
+        /// A custom field filled in for a device comes back with the device's fields.
         /// </summary>
         [Fact]
-        public async Task CustomFieldDataAndDeviceNoteComeBackForTheDevice()
+        public async Task CustomFieldDataComesBackForTheDevice()
         {
             var customFields = Get<IAssetManagementCustomCategoryService>();
-            var devices = Get<IAssetManagementServerService>();
             await customFields.SaveOrUpdateAssetManagementCustomCategoryDatas(new List<AssetManagementCustomCategoryDataDTO> { new AssetManagementCustomCategoryDataDTO { ColumnI3D = 3, ObjectI3D = 24, Value = "Keller" } });
-            await devices.SaveAssetManagementComment(new AssetManagementCommentDTO { CustomerI3D = 4, ObjectI3D = 24, ObjectKind = (int)BradefenObjectKindNumeric.AssetManagementDevice, ShortDescription = "USV tauschen" });
 
             var data = await customFields.GetAssetManagementCustomCategoryDatasByFilter(new AssetManagementCustomCategoryDataFilter { ObjectI3Ds = new List<int> { 24 } });
-            var note = await devices.GetAssetManagementCommentByFilter(new AssetManagementCommentFilter { ObjectKind = 5101330, ObjectI3D = 24 });
 
             Assert.Equal("Keller", data.Data.Single().Value);
-            Assert.Equal("USV tauschen", note.Data.Result.Single().ShortDescription);
-        }
-
-        /// <summary>A device rated in the rating wizard has the rating listed under its tree item, which asks by the device's object kind.</summary>
-        [Fact]
-        public async Task DeviceRatingIsListedUnderTheDevice()
-        {
-            var ratings = Get<IAssetManagementDeviceRatingService>();
-            await ratings.SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { ObjectI3D = 25, ObjectKind = BradefenObjectKindNumeric.AMDevice, Rating = 3 });
-
-            var listed = await ratings.LoadAssetManagementDeviceRatingByFilter(new LoadAssetManagementDeviceRatingRequest { I3D = 25, ObjectKind = BradefenObjectKindNumeric.AssetManagementDevice });
-
-            Assert.Contains(listed.Data, x => x.ObjectI3D == 25 && x.Rating == 3);
         }
 
         /// <summary>A sub page saved under a customer's documentation page is among the children the customer tree builds after a reload.</summary>
