@@ -59,6 +59,8 @@ namespace BradefenServer
             .GroupBy(t => t.Name)
             .ToDictionary(g => g.Key, g => g.First());
 
+        private static readonly string[] Assignments = TypesByName.Keys.Where(name => Regex.IsMatch(name, "[a-z]To[A-Z][A-Za-z]*AssignmentDTO$")).ToArray();
+
         private static readonly Dictionary<string, Type> SimpleTypes = new[] { typeof(bool), typeof(int), typeof(long), typeof(string), typeof(Guid), typeof(byte[]) }
             .ToDictionary(t => t.Name);
 
@@ -278,10 +280,10 @@ namespace BradefenServer
             var criteria = call.Criteria();
             var items = answered.Name == "AppRightPreviewDTO"
                 ? Rights(call, criteria.Ids).ToList()
-                : Kept(answered).Where(item => criteria.Match(item, call.Method, answered.Name) ?? true).ToList();
-            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && answered.GetConstructor(Type.EmptyTypes) != null && Regex.IsMatch(call.Method, Noun(answered.Name) + "$"))
+                : Kept(answered).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
+            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && answered.Name.Contains("Setting") && answered.GetConstructor(Type.EmptyTypes) != null && Regex.IsMatch(call.Method, Noun(answered.Name) + "$"))
             {
-                // A read of the one object of its kind (settings): a new empty one while none is kept.
+                // A read of the one settings object of its kind: a new empty one while none is kept.
                 items.Add(JObject.FromObject(Activator.CreateInstance(answered)));
             }
 
@@ -337,6 +339,28 @@ namespace BradefenServer
             return copy;
         }
 
+        /// <summary>
+        /// The item with the I3Ds of what the kept assignments of its type assign it to ({Noun}To{X}AssignmentDTO naming
+        /// it by {Noun}I3D: MonCheckToDeviceAssignmentDTO), as {X}I3D where it carries none, so that a read of checks by
+        /// DeviceI3Ds finds those assigned to the devices.
+        /// </summary>
+        private JToken WithAssigned(JToken item, Type type)
+        {
+            var noun = Noun(type.Name);
+            var withAssigned = item;
+            foreach (var assignment in Assignments.Where(name => item is JObject && item["I3D"] != null && name.StartsWith(noun + "To")))
+            {
+                var to = assignment.Substring(noun.Length + 2, assignment.Length - noun.Length - 2 - "AssignmentDTO".Length) + "I3D";
+                if (item[to] == null && TypesByName[assignment].GetProperty(noun + "I3D") != null && TypesByName[assignment].GetProperty(to) != null)
+                {
+                    withAssigned = withAssigned == item ? item.DeepClone() : withAssigned;
+                    withAssigned[to] = new JArray(Kept(assignment).Where(a => JToken.DeepEquals(a[noun + "I3D"], item["I3D"])).Select(a => a[to]));
+                }
+            }
+
+            return withAssigned;
+        }
+
         private List<JToken> KeptList(string type) => _store.TryGetValue(type, out var items) ? items : null;
 
         private IEnumerable<JToken> Kept(string type) => KeptList(type) ?? Enumerable.Empty<JToken>();
@@ -367,8 +391,9 @@ namespace BradefenServer
             foreach (var noun in nouns.Where(n => n.Length > 0))
             {
                 var singular = Regex.Replace(noun, "(?<=[a-z])s$", string.Empty);
-                var named = _store.Where(s => Noun(s.Key) == noun || Noun(s.Key) == singular || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
-                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(singular)))
+                // Compared whatever the case (AssetManagementSnmpDetail: AssetManagementSNMPDetailDTO).
+                var named = _store.Where(s => Noun(s.Key).Equals(noun, StringComparison.OrdinalIgnoreCase) || Noun(s.Key).Equals(singular, StringComparison.OrdinalIgnoreCase) || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
+                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(singular, StringComparison.OrdinalIgnoreCase)))
                 {
                     yield return kept.Value;
                 }
@@ -606,7 +631,7 @@ namespace BradefenServer
                 else if (type == null && value is JObject request && request.Property("PayLoad") != null)
                 {
                     // A request sent to a method the interface does not name: its data.
-                    value = request["Data"];
+                    value = request["Data"] ?? request["PayLoad"];
                 }
                 else if (type == typeof(Request))
                 {
@@ -664,7 +689,8 @@ namespace BradefenServer
 
             /// <summary>
             /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
-            /// Id(s), I3D(s) of its data) and the other fields of its data with a value.
+            /// Id(s), I3D(s) of its data), the request's CustomerI3D and the other fields of its data (a plain
+            /// request's PayLoad) with a value.
             /// </summary>
             public Criteria Criteria()
             {
@@ -675,10 +701,11 @@ namespace BradefenServer
                     if (argument is JObject request && request.Property("PayLoad") != null)
                     {
                         criteria.AddIds(argument["Id"]);
-                        data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] : argument;
+                        criteria.Add(new JObject(request.Properties().Where(p => p.Name == "CustomerI3D")));
+                        data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] ?? argument["PayLoad"] : argument;
                     }
 
-                    criteria.Add(data);
+                    criteria.Add(data, DataType(Types[i]));
                 }
 
                 return criteria;
@@ -733,6 +760,11 @@ namespace BradefenServer
 
             public bool IsEmpty => Ids.Count == 0 && _fields.Count == 0;
 
+            /// <summary>
+            /// Whether ids came as the data itself (an int or ints sent as the request's data or beside it).
+            /// </summary>
+            public bool IdsAsData { get; private set; }
+
             public void AddIds(JToken value)
             {
                 foreach (var id in Flat(value).Where(v => v.Type == JTokenType.Integer && (long)v != 0))
@@ -741,15 +773,21 @@ namespace BradefenServer
                 }
             }
 
-            public void Add(JToken data, int depth = 0)
+            /// <summary>
+            /// Adds what the data names; a member of an enum type of the data's type counts at zero too (ParentObjectType =
+            /// MonitoringCheckBundle), other members where they have a value.
+            /// </summary>
+            public void Add(JToken data, Type type = null, int depth = 0)
             {
                 if (!(data is JObject fields))
                 {
+                    var count = Ids.Count;
                     AddIds(data);
+                    IdsAsData |= Ids.Count > count;
                     return;
                 }
 
-                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && HasValue(f.Value)))
+                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnum(MemberType(type, f.Name)))))
                 {
                     if (IdField.IsMatch(field.Name))
                     {
@@ -757,7 +795,7 @@ namespace BradefenServer
                     }
                     else if (field.Value is JObject && depth == 0)
                     {
-                        Add(field.Value, 1);
+                        Add(field.Value, MemberType(type, field.Name), 1);
                     }
                     else if (!(field.Value is JObject))
                     {
@@ -770,9 +808,11 @@ namespace BradefenServer
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
             /// FromCustomer, ByDevice), else with a ...I3D property whose noun the method names
-            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D.
+            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D; ids sent as the data of
+            /// a read of several items (GetAll..., ...s, ...List) or of items without an I3D name their parent: the item's
+            /// first ...I3D, else its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
             /// A field is compared with the item's property of its name (XI3Ds and XIdList with XI3D or XId, CustomerI3D
-            /// with a customer's own I3D).
+            /// with a customer's own I3D or the I3D of the customer it holds, a list XTypes with XType).
             /// </summary>
             public bool? Match(JToken item, string method, string typeName)
             {
@@ -784,17 +824,19 @@ namespace BradefenServer
                 bool? match = null;
                 if (Ids.Count > 0)
                 {
-                    var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?$").Groups[1].Value;
+                    var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?(Async)?$").Groups[1].Value;
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
                     var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|Id)");
-                    var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).ToList()
+                    var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
                         : names.Where(n => n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
                         named = IdNames.Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
+                        var parent = names.Where(n => n.Length > 3 && n.EndsWith("I3D")).Concat(obj["Customer"] is JObject ? new[] { "Customer.I3D" } : new string[0]).Take(1).ToList();
+                        named = IdsAsData && parent.Count > 0 && (named.Count == 0 || Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$")) ? parent : named;
                     }
 
-                    match = named.Count == 0 ? (bool?)null : named.Any(n => obj[n].Type == JTokenType.Integer && Ids.Contains((long)obj[n]));
+                    match = named.Count == 0 ? (bool?)null : named.Any(n => obj.SelectToken(n)?.Type == JTokenType.Integer && Ids.Contains((long)obj.SelectToken(n)));
                 }
 
                 foreach (var (name, values) in _fields)
@@ -802,7 +844,9 @@ namespace BradefenServer
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
-                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null);
+                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null)
+                        ?? (obj[Regex.Replace(singular, "I3D$", string.Empty)] as JObject)?.Property("I3D")
+                        ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty));
                     if (property != null)
                     {
                         match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));
@@ -811,6 +855,10 @@ namespace BradefenServer
 
                 return match;
             }
+
+            private static Type MemberType(Type type, string name) => type?.GetProperties().FirstOrDefault(p => p.Name == name)?.PropertyType;
+
+            private static bool IsEnum(Type type) => type != null && (Nullable.GetUnderlyingType(type) ?? type).IsEnum;
 
             private static IEnumerable<JToken> Flat(JToken value) => value is JArray array ? array.Children() : value == null ? Enumerable.Empty<JToken>() : new[] { value };
 

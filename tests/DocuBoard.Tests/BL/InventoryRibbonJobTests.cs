@@ -46,6 +46,9 @@ using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.Backup;
 using DocuBoard.Contracts.Inventory.DataObjects;
 using Bradefen.Interfaces.DocuBoard;
+using Bradefen.Interfaces.Monitoring.Nable.Assets;
+using TaldaLia.Bradefen.WebServices.Entities;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -195,27 +198,39 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// The printer counter wizard's end action reads the chosen counter from the printer's agent with the
-        /// printer's community and saves it for the printer and the customer; the printer's tree node reads it back by printer.
+        /// The printer counter wizard fills in the customer's SNMP printers, not its router (as PrinterCountInventoryViewModel.AutoFill
+        /// asks); its end action reads the chosen counter from each printer's agent with the printer's community and saves it for
+        /// the printer and the customer; a printer's tree node reads back its own counter.
         /// </summary>
         [Fact]
         public async Task PrinterCounterIsReadAndSavedForThePrinterAndTheCustomer()
         {
             const string totalPagesOid = "1.3.6.1.2.1.43.10.2.1.4.1.1";
+            var snmp = Get<IAssetManagementSnmpService>();
+            foreach (var (name, type) in new[] { ("Drucker EG", DBConstants.ASSET_TYPE_PRINTER), ("Drucker OG", DBConstants.ASSET_TYPE_PRINTER), ("Router", "Router") })
+            {
+                await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { CustomerI3D = 33, DeviceName = name, DeviceType = type, IPAddress = "127.0.0.1" });
+            }
+
+            var printers = (await snmp.GetAllAssetManagementSnmpDetailByFilter(new GetAllAssetManagementSNMPDetailByCustomerRequest
+            {
+                Filter = new AssetManagementSNMPDetailFilter { CustomerI3Ds = new List<int?> { 33 }, DeviceTypes = new List<string> { DBConstants.ASSET_TYPE_PRINTER } }
+            })).Data;
             Register(Component.For<PrinterCountWizardEndAction>().LifestyleTransient());
             var action = Get<PrinterCountWizardEndAction>();
-            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
-            var printer = new PrinterCountRange(null) { PrinterI3D = 12, IPAddress = "127.0.0.1", Community = "druck" };
-            printer.SelectedConfigs.Add(new PrinterCounterModelConfiguration { Mode = PrinterCounterMode.BlackAndWhite, CounterOID = totalPagesOid });
-            action.OnOtherPagePushData(null, new PrinterCountWizardData(new List<PrinterCountRange> { printer }));
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 33 }));
+            var ranges = printers.Select(x => new PrinterCountRange(null) { PrinterI3D = x.I3D, DeviceName = x.DeviceName, IPAddress = x.IPAddress, Community = "druck" }).ToList();
+            ranges.ForEach(x => x.SelectedConfigs.Add(new PrinterCounterModelConfiguration { Mode = PrinterCounterMode.BlackAndWhite, CounterOID = totalPagesOid }));
+            action.OnOtherPagePushData(null, new PrinterCountWizardData(ranges));
 
             using (new LoopbackSnmpAgent(new Dictionary<string, byte[]> { { totalPagesOid, LoopbackSnmpAgent.Counter32(48213) } }, "druck"))
             {
                 await action.RunAction();
             }
 
-            var saved = (await Get<IAssetManagementServerService>().GetClickCounterByPrinterId(12)).Data.Single();
-            Assert.Equal(new object[] { 12, 4, "48213" }, new object[] { saved.PrinterI3D, saved.CustomerI3D, saved.CounterValue });
+            Assert.Equal(new[] { "Drucker EG", "Drucker OG" }, printers.Select(x => x.DeviceName));
+            var saved = (await Get<IAssetManagementServerService>().GetClickCounterByPrinterId(printers[0].I3D)).Data.Single();
+            Assert.Equal(new object[] { printers[0].I3D, 33, "48213" }, new object[] { saved.PrinterI3D, saved.CustomerI3D, saved.CounterValue });
         }
 
         [Fact]

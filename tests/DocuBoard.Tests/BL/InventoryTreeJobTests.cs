@@ -80,15 +80,19 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task DeviceDashboardShowsTheDevicesOperatingSystem()
+        public async Task DeviceDashboardShowsTheDevicesOperatingSystemAndNetworkAdapters()
         {
             var service = Get<IAssetManagementServerService>();
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 7, Description = "Windows 11 Pro" });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });
+            await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 7, Description = "Intel I219-LM" });
+            await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 8, Description = "Broadcom NetXtreme" });
 
             var os = await service.GetAllAssetManagementOs(7);
+            var adapters = await service.GetAllAssetManagementNetworkAdapter(7);
 
             Assert.Equal(new[] { "Windows 11 Pro" }, os.Data.Select(x => x.Description));
+            Assert.Equal(new[] { "Intel I219-LM" }, adapters.Data.Select(x => x.Description));
         }
 
         [Fact]
@@ -124,15 +128,33 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task SqlServersOfACustomerAreListedUnderItsDomain()
+        public async Task SqlAndExchangeServersOfACustomerAreListedUnderItsDomain()
         {
             var service = Get<IAssetManagementSqlServerService>();
+            var exchange = Get<IAssetManagementServerService>();
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
+            await exchange.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex14", CustomerI3D = 14 });
+            await exchange.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
 
             var servers = await service.GetAllAssetManagementSqlServerByCustomer(14);
+            var exchangeServers = await exchange.GetAllAssetManagementExServerByCustomer(14);
 
             Assert.Equal(new[] { "sql14" }, servers.Data.Select(x => x.DeviceName));
+            Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
+        }
+
+        /// <summary>An SNMP device deleted from the tree (by its I3D) is no longer among the customer's SNMP devices.</summary>
+        [Fact]
+        public async Task DeletedSnmpDeviceLeavesTheCustomersDevices()
+        {
+            var snmp = Get<IAssetManagementSnmpService>();
+            var device = (await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { DeviceName = "sw15", CustomerI3D = 115 })).Data;
+
+            var deleted = await Get<IAssetManagementServerService>().DeleteAssetManagementSnmpDetailById(device.I3D);
+
+            Assert.True(deleted.IsSuccess, deleted.Message);
+            Assert.Empty((await snmp.GetAllAssetManagementSnmpDetailByCustomer(115)).Data);
         }
 
         [Fact]
@@ -197,22 +219,32 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Vertrieb", saved.Data.Name);
         }
 
+        /// <summary>A partner saved for a customer (as PartnerEditViewModel ties it to the customer) is listed under that customer alone.</summary>
         [Fact]
-        public async Task PartnerIsSaved()
+        public async Task PartnerIsSavedForItsCustomer()
         {
-            var saved = await Get<IAssetManagementPartnerService>().SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Elektro Nord" });
+            var partners = Get<IAssetManagementPartnerService>();
+            var saved = await partners.SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Elektro Nord", Customer = new CustomerPreviewDTO { I3D = 22 } });
+            await partners.SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Sanitär Süd", Customer = new CustomerPreviewDTO { I3D = 122 } });
+
+            var listed = await partners.GetPartnersFromCustomerAsync(22);
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Elektro Nord", saved.Data.Company);
+            Assert.Equal(new[] { "Elektro Nord" }, listed.Data.Select(x => x.Company));
         }
 
+        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone.</summary>
         [Fact]
-        public async Task ProcessIsSaved()
+        public async Task ProcessIsSavedForItsCustomer()
         {
-            var saved = await Get<IAssetManagementProcessService>().SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf" });
+            var processes = Get<IAssetManagementProcessService>();
+            var saved = await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf", Customer = new CustomerPreviewDTO { I3D = 23 } });
+            await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 } });
 
-            Assert.Equal("Rechnungslauf", saved.Data.Name);
+            var listed = await processes.GetAssetManagementProcessesAsync(23);
+
             Assert.NotEqual(0, saved.Data.I3D);
+            Assert.Equal(new[] { "Rechnungslauf" }, listed.Data.Select(x => x.Name));
         }
 
         /// <summary>

@@ -9,7 +9,10 @@ using DocuBoard.Contracts.Comet;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Interfaces.RMMMonitoring;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
@@ -36,6 +39,7 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>The check-results dashboard of a customer with no monitored device lists no device row; a device's activity feed lists its remote session only.</summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
@@ -43,8 +47,10 @@ namespace DocuBoard.Tests.BL
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52 });
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
 
+            var devices = await Get<IMonitoringCheckService>().GetMonitoringDeviceDashboard(new MonitoringDeviceDashboardFilter { CustomerI3Ds = new List<int> { 52 } });
             var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 } } });
 
+            Assert.Empty(devices.Data);
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
         }
@@ -58,26 +64,41 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(5, set.Data.Single().CheckI3D);
         }
 
+        /// <summary>Of two new checks, the one assigned to a device is the device's one check (as the device's check details read them by device).</summary>
         [Fact]
         public async Task NewCheckIsSavedAndAssignedToItsDevice()
         {
             var checks = Get<IMonitoringCheckService>();
 
             var check = (await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "8.8.8.8" } })).Data.Single();
+            await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "1.1.1.1" } });
             var assigned = await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO { MonCheckI3D = check.I3D, DeviceI3D = 54 } });
+            var devicesChecks = await checks.GetMonChecks(new MonCheckFilter { DeviceI3Ds = new List<int> { 54 } });
 
             Assert.Equal("8.8.8.8", check.CheckInput);
             Assert.True(assigned.IsSuccess, assigned.Message);
             Assert.Equal(check.I3D, assigned.Data.Single(x => x.DeviceI3D == 54).MonCheckI3D);
+            Assert.Equal(new[] { check.I3D }, devicesChecks.Data.Select(x => x.I3D));
         }
 
+        /// <summary>A bundle's condition is read back for the bundle (as MonitoringCheckBundleManagementViewModel asks by the bundle kind), not a job's condition under the same number.</summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
         {
             var saved = await Get<IMonitoringCheckBundleService>().SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest> { new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { Name = "Server" } } });
+            var bundle = saved.Data.Single();
+            var conditions = Get<IMonConditionalAssignmentService>();
+            await conditions.SaveOrUpdateMonConditionalAssignments(new List<MonConditionalAssignmentDTO>
+            {
+                new MonConditionalAssignmentDTO { Name = "Alle Server", ParentObjectI3D = bundle.I3D, ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle },
+                new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectI3D = bundle.I3D, ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob }
+            });
+
+            var bundleConditions = await conditions.GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = new List<int> { bundle.I3D }, ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.NotEqual(0, saved.Data.Single().I3D);
+            Assert.NotEqual(0, bundle.I3D);
+            Assert.Equal(new[] { "Alle Server" }, bundleConditions.Select(x => x.Name));
         }
 
         [Fact]

@@ -112,13 +112,17 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.AllowManualScan);
         }
 
+        /// <summary>Threats saved for two devices: a device's threats, read by its filter, are its own.</summary>
         [Fact]
         public async Task ThreatsAreSavedForTheDevice()
         {
-            var saved = await Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 7 } });
+            var antivirus = Get<IAssetManagementAntivirusProductService>();
+            var saved = await antivirus.SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 75, ProcessName = "dropper.exe" }, new AntivirusThreatDTO { DeviceI3D = 76, ProcessName = "miner.exe" } });
+
+            var threats = await antivirus.GetAntivirusThreatsByFilter(new AntivirusThreatFilter { DeviceI3Ds = new List<int> { 75 } });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(7, saved.Data.Single().DeviceI3D);
+            Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
         }
 
         /// <summary>The Bitdefender dashboard validates the API key, then a screen resolved later reads the company it belongs to (Bitdefender stand-in).</summary>
