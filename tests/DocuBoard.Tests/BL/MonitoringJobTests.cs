@@ -10,6 +10,11 @@ using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces;
+using Bradefen.Interfaces.RMMMonitoring;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
+using Bradefen.Interfaces.RMMMonitoring.Jobs;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
@@ -20,8 +25,6 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
-using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
-using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using Xunit;
@@ -37,7 +40,7 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>A remote session saved under the device kind SupRemoRemoteControlHelper gives it is in the feed the device dashboard reads by its kinds.</summary>
+        /// <summary>The check-results dashboard of a customer with no monitored device lists no device row; a remote session saved under the device kind SupRemoRemoteControlHelper gives it is in the feed the device dashboard reads by its kinds.</summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
@@ -45,9 +48,11 @@ namespace DocuBoard.Tests.BL
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52, TargetType = BradefenObjectKindNumeric.TaldaLia_RMMMonitoring_Asset });
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
 
+            var devices = await Get<IMonitoringCheckService>().GetMonitoringDeviceDashboard(new MonitoringDeviceDashboardFilter { CustomerI3Ds = new List<int> { 52 } });
             var kinds = new List<BradefenObjectKindNumeric> { BradefenObjectKindNumeric.ServerDevice, BradefenObjectKindNumeric.RMMMonDevice };
             var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 }, TargetTypes = kinds } });
 
+            Assert.Empty(devices.Data);
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
         }
@@ -61,22 +66,27 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(5, set.Data.Single().CheckI3D);
         }
 
+        /// <summary>Of two new checks, the one assigned to a device is the device's one check (as the device's check details read them by device).</summary>
         [Fact]
         public async Task NewCheckIsSavedAndAssignedToItsDevice()
         {
             var checks = Get<IMonitoringCheckService>();
 
             var check = (await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "8.8.8.8" } })).Data.Single();
+            await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "1.1.1.1" } });
             var assigned = await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO { MonCheckI3D = check.I3D, DeviceI3D = 54 } });
+            var devicesChecks = await checks.GetMonChecks(new MonCheckFilter { DeviceI3Ds = new List<int> { 54 } });
 
             Assert.Equal("8.8.8.8", check.CheckInput);
             Assert.True(assigned.IsSuccess, assigned.Message);
             Assert.Equal(check.I3D, assigned.Data.Single(x => x.DeviceI3D == 54).MonCheckI3D);
+            Assert.Equal(new[] { check.I3D }, devicesChecks.Data.Select(x => x.I3D));
         }
 
         /// <summary>
         /// A new bundle is saved with its checks, devices and rule (each naming the bundle by its I3D, 0 while new, as
-        /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D.
+        /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D, asking by the bundle kind
+        /// (not a job's rule under the same number).
         /// </summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
@@ -93,6 +103,7 @@ namespace DocuBoard.Tests.BL
                 }
             });
             var bundle = new List<int> { saved.Data.Single().I3D };
+            await Get<IMonConditionalAssignmentService>().SaveOrUpdateMonConditionalAssignments(new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectI3D = bundle.Single(), ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } });
 
             // As MonitoringCheckBundleManagementViewModel.Initialize.
             var checks = await bundles.GetMonCheckBundleToCheckAssignments(new MonCheckBundleToCheckAssignmentFilter { BundleI3Ds = bundle });
