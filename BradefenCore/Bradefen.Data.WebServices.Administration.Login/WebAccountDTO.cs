@@ -34,8 +34,6 @@ namespace Bradefen.Data.WebServices.Administration.Login {
 
 		public string LastLoginIP { get; set; }
 
-		public object LoginName { get; set; }
-
 		public string Password { get; set; }
 
 		public int Status { get; set; }

@@ -23,8 +23,10 @@ namespace Bradefen.Host.Messages
         [JsonIgnore]
         public int I3D { get => Id; set => Id = value; }
 
-        [JsonIgnore]
-        public int CustomerI3D { get => Id; set => Id = value; }
+        /// <summary>
+        /// The customer a call on a customer's items is for (GetAssetManagementDnsServerList).
+        /// </summary>
+        public int CustomerI3D { get; set; }
 
         [JsonIgnore]
         public int ObjectId { get => Id; set => Id = value; }

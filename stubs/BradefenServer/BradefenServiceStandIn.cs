@@ -72,6 +72,16 @@ namespace BradefenServer
             ["GroupRightAssignment"] = "AssignGroupToRightRequest"
         };
 
+        /// <summary>
+        /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
+        /// is the user's EmployeeI3D, a web account's Username is the LoginName it was saved with.
+        /// </summary>
+        private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
+        {
+            ["PersonalI3D"] = "EmployeeI3D",
+            ["Username"] = "LoginName"
+        };
+
         private const int SignedInUserI3D = 1;
 
         private readonly string _userName;
@@ -421,7 +431,8 @@ namespace BradefenServer
             var projected = new JObject();
             foreach (var property in type.GetProperties().Where(p => p.CanWrite))
             {
-                var value = item[property.Name] ?? (noun != null && property.Name.StartsWith(noun) ? item[property.Name.Substring(noun.Length)] : null);
+                var value = item[property.Name] ?? (noun != null && property.Name.StartsWith(noun) ? item[property.Name.Substring(noun.Length)] : null)
+                    ?? (OtherNames.TryGetValue(property.Name, out var other) ? item[other] : null);
                 try
                 {
                     if (value != null && value.Type != JTokenType.Null && value.ToObject(property.PropertyType) != null)
@@ -664,7 +675,7 @@ namespace BradefenServer
 
             /// <summary>
             /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
-            /// Id(s), I3D(s) of its data) and the other fields of its data with a value.
+            /// Id(s), I3D(s) of its data), the request's customer (Request.CustomerI3D) and the other fields of its data with a value.
             /// </summary>
             public Criteria Criteria()
             {
@@ -675,6 +686,7 @@ namespace BradefenServer
                     if (argument is JObject request && request.Property("PayLoad") != null)
                     {
                         criteria.AddIds(argument["Id"]);
+                        criteria.Add(new JObject { ["CustomerI3D"] = argument["CustomerI3D"] });
                         data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] : argument;
                     }
 
@@ -802,7 +814,8 @@ namespace BradefenServer
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
-                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null);
+                        ?? (typeName != null && singular == Noun(typeName) + "I3D" ? obj.Property("I3D") : null)
+                        ?? (OtherNames.TryGetValue(singular, out var other) ? obj.Property(other) : null);
                     if (property != null)
                     {
                         match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));

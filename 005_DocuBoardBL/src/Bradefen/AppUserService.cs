@@ -31,7 +31,7 @@ public class AppUserService: IAppUserService
         // tie the call to the current session.
         var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.
                CallAsync<global::Bradefen.Host.Messages.Response<AppUserDTO>>(
-                s => s.GetAllAppUsers(new global::Bradefen.Host.Messages.Request() { Ticket = TicketManager.Ticket }));
+                s => s.GetFilteredListAppUserWithoutPassword(new global::Bradefen.Host.Messages.Request<AppUserFilter>(filter) { Ticket = TicketManager.Ticket }));
 
         Result<List<AppUserDTO>> users = response.ToResult();
 

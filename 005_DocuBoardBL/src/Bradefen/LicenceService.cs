@@ -37,7 +37,7 @@ namespace DocuBoard.BL.Bradefen
             LicenseGuids.BrimevanDirectNowRealtimeConnection, LicenseGuids.BrimevanEnterprise,
             LicenseGuids.BrimevanThirdPartyImport, LicenseGuids.BrimevanPayPerUse, LicenseGuids.BrimevanRMMBackup,
             LicenseGuids.RiverTeamviewer, LicenseGuids.AuthlogicsRiverIntegration, LicenseGuids.Bitdefender,
-            LicenseGuids.TenantManager, LicenseGuids.INotify
+            LicenseGuids.TenantManager
         };
 
         public LicenceService()

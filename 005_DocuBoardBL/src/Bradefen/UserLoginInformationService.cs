@@ -14,14 +14,21 @@ namespace DocuBoard.BL.Bradefen
     public class UserLoginInformationService : IUserLoginInformationService
     {
         /// <summary>
-        /// Sets a new password for the user the session ticket belongs to.
+        /// Sets a new password for the user the session ticket belongs to; once changed, the session's
+        /// connection signs in again with the new one.
         /// </summary>
         public async Task<Result> UpdatePassword(string newPassword)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(x => x.UpdateUserLoginPassword(new Request<string> { Ticket = TicketManager.Ticket, Data = newPassword }));
 
-            return response.ToResult();
+            var result = response.ToResult();
+            if (result.IsSuccess)
+            {
+                ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance.Password = newPassword;
+            }
+
+            return result;
         }
     }
 }

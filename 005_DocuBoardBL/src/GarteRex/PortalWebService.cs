@@ -20,7 +20,7 @@ namespace DocuBoard.BL.GarteRex
         private PortalWebserviceAuthentification _portalWebserviceAuthentification;
 
         /// <summary>
-        /// The portal's address; the setting PortalWebserviceURL points it elsewhere (at the stand-in).
+        /// The portal's address; the setting PortalWebserviceURL points it elsewhere.
         /// </summary>
         private static String _portalWebserviceURL => System.Configuration.ConfigurationManager.AppSettings["PortalWebserviceURL"] ?? "https://licenses.example/PortalLicenseService";
 

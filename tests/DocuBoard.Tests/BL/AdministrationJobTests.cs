@@ -75,32 +75,35 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
         }
 
-        /// <summary>A web account is saved and read back by its I3D; its new password is taken (the server keeps it apart from the account).</summary>
+        /// <summary>A web account is saved and read back by its I3D with its user name; its new password is taken (the server keeps it apart from the account).</summary>
         [Fact]
         public async Task AWebAccountIsSavedAndItsPasswordChanged()
         {
             var accounts = Get<IWebAccountService>();
 
-            var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4, Email = "anna@nordwind.de" });
+            var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4, Email = "anna@nordwind.de", Username = "anna.berg" });
             var password = await accounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = saved.Data.Value, Password = "Sommer2026!" });
 
-            Assert.Equal("anna@nordwind.de", (await accounts.GetWebAccountsByI3Ds(new List<int> { saved.Data.Value })).Data.Single().Email);
+            var read = (await accounts.GetWebAccountsByI3Ds(new List<int> { saved.Data.Value })).Data.Single();
+            Assert.Equal("anna@nordwind.de", read.Email);
+            Assert.Equal("anna.berg", read.Username);
             Assert.True(password.IsSuccess, password.Message);
         }
 
-        /// <summary>An employee, an app user and the client (Mandant) data are saved and come back in their lists.</summary>
+        /// <summary>An employee, an app user and the client (Mandant) data are saved and come back in their lists; the employee's account is the one the employee screen reads for the employee.</summary>
         [Fact]
         public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
         {
             var employees = Get<IEmployeeService>();
             var users = Get<IAppUserService>();
             var clients = Get<IMandatoryService>();
-            await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" });
-            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna" });
+            var employee = (await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" })).Data.Value;
+            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee });
             await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
             Assert.Contains((await employees.GetAllActivesEmployees()).Data, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
+            Assert.Equal(new[] { "anna" }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => user.Name));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
 

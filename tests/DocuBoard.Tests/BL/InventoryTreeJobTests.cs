@@ -124,15 +124,20 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task SqlServersOfACustomerAreListedUnderItsDomain()
+        public async Task SqlAndDnsServersOfACustomerAreListedUnderItsDomain()
         {
             var service = Get<IAssetManagementSqlServerService>();
+            var dns = Get<IAssetManagementServerService>();
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
+            await dns.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
+            await dns.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
 
             var servers = await service.GetAllAssetManagementSqlServerByCustomer(14);
+            var dnsServers = await dns.GetAllAssetManagementDnsServerByCustomer(14);
 
             Assert.Equal(new[] { "sql14" }, servers.Data.Select(x => x.DeviceName));
+            Assert.Equal(new[] { "dns14" }, dnsServers.Data.Select(x => x.ServerName));
         }
 
         [Fact]

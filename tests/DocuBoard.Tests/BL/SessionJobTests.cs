@@ -56,15 +56,18 @@ namespace DocuBoard.Tests.BL
             Assert.True(tried.IsError);
         }
 
-        /// <summary>After changing the own password, signing in takes the new one.</summary>
+        /// <summary>After changing the own password, the session's connection signs in again with the new one, as does signing in.</summary>
         [Fact]
         public async Task AfterChangingTheOwnPasswordSigningInTakesTheNewOne()
         {
             var changed = await Get<IUserLoginInformationService>().UpdatePassword("new");
+            DocuBoard.Common.Extensions.TicketManager.Ticket = "expired";
+            var nextCall = await Get<IAppUserService>().GetAllAppUsers();
             var signIn = await Get<IAuthenticationService>().GetAuthenticationTicket(Settings("new"));
             await Get<IUserLoginInformationService>().UpdatePassword(BradefenServerFixture.Password);
 
             Assert.True(changed.IsSuccess, changed.Message);
+            Assert.True(nextCall.IsSuccess, nextCall.Message);
             Assert.True(signIn.IsSuccess, signIn.Message);
         }
 

@@ -77,6 +77,21 @@ namespace DocuBoard.WPF.Views.Settings.ChangeUserPassword
             // The result of the service call is returned as is, so its error reaches the caller
             // unchanged.
             var loginResult = await _loginInformationService.UpdatePassword(NewPassword); 
+            if (loginResult.IsSuccess)
+            {
+                // The stored login (the start signs in with it) and the active instance, where it
+                // keeps the password, take the new one.
+                var authentication = _authenticationDatabaseService.LoadLocalInformation<BradefenAuthenticationDTO>();
+                authentication.Password = NewPassword;
+                _authenticationDatabaseService.SaveLocalInformation(authentication);
+                var instances = _authenticationDatabaseService.LoadLocalInformation<WebServiceInstancesCollectionDTO>();
+                if (instances.GetActiveInstance()?.SaveUserPassword == true)
+                {
+                    instances.GetActiveInstance().Password = NewPassword;
+                    _authenticationDatabaseService.SaveLocalInformation(instances);
+                }
+            }
+
             return loginResult;
         }
 

@@ -169,7 +169,7 @@ namespace DocuBoard.WPF.Styles
             if (stored.Username == Username)
             {
                 var storedPassword = stored.Password;
-                if (storedPassword.Equals(passEdit.Password))
+                if (string.Equals(storedPassword, passEdit.Password))
                 {
                     LoggedIn();
                     passEdit.Password = string.Empty;
