@@ -92,6 +92,16 @@ namespace BradefenServer
             ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" }
         };
 
+        /// <summary>
+        /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
+        /// is the user's EmployeeI3D, a web account's Username is the LoginName it was saved with.
+        /// </summary>
+        private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
+        {
+            ["PersonalI3D"] = "EmployeeI3D",
+            ["Username"] = "LoginName"
+        };
+
         private const int SignedInUserI3D = 1;
 
         private readonly string _userName;
@@ -635,7 +645,8 @@ namespace BradefenServer
             var projected = new JObject();
             foreach (var property in type.GetProperties().Where(p => p.CanWrite))
             {
-                var value = item[property.Name] ?? (noun != null && property.Name.StartsWith(noun) ? item[property.Name.Substring(noun.Length)] : null);
+                var value = item[property.Name] ?? (noun != null && property.Name.StartsWith(noun) ? item[property.Name.Substring(noun.Length)] : null)
+                    ?? (OtherNames.TryGetValue(property.Name, out var other) ? item[other] : null);
                 try
                 {
                     if (value != null && value.Type != JTokenType.Null && value.ToObject(property.PropertyType) != null)
@@ -1086,7 +1097,8 @@ namespace BradefenServer
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
                         ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
                         ?? (obj[Regex.Replace(singular, "I3D$", string.Empty)] as JObject)?.Property("I3D")
-                        ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty));
+                        ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty))
+                        ?? (OtherNames.TryGetValue(singular, out var other) ? obj.Property(other) : null);
                     if (property != null)
                     {
                         match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));

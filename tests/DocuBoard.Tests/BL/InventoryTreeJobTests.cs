@@ -138,45 +138,42 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task SqlAndExchangeServersOfACustomerAreListedUnderItsDomain()
+        public async Task SqlExchangeAndDnsServersOfACustomerAreListedUnderItsDomain()
         {
             var service = Get<IAssetManagementSqlServerService>();
-            var exchange = Get<IAssetManagementServerService>();
+            var servers = Get<IAssetManagementServerService>();
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
-            await exchange.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex14", CustomerI3D = 14 });
-            await exchange.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
+            await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex14", CustomerI3D = 14 });
+            await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
+            await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
+            await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
 
-            var servers = await service.GetAllAssetManagementSqlServerByCustomer(14);
-            var exchangeServers = await exchange.GetAllAssetManagementExServerByCustomer(14);
+            var sqlServers = await service.GetAllAssetManagementSqlServerByCustomer(14);
+            var exchangeServers = await servers.GetAllAssetManagementExServerByCustomer(14);
+            var dnsServers = await servers.GetAllAssetManagementDnsServerByCustomer(14);
 
-            Assert.Equal(new[] { "sql14" }, servers.Data.Select(x => x.DeviceName));
+            Assert.Equal(new[] { "sql14" }, sqlServers.Data.Select(x => x.DeviceName));
             Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
+            Assert.Equal(new[] { "dns14" }, dnsServers.Data.Select(x => x.ServerName));
         }
 
-        /// <summary>An SNMP device deleted from the tree (by its I3D) is no longer among the customer's SNMP devices.</summary>
+        /// <summary>
+        /// An SNMP device given its own type and name in the tree keeps both when the customer's SNMP devices are read
+        /// again; one deleted from the tree (by its I3D) is no longer among them.
+        /// </summary>
         [Fact]
-        public async Task DeletedSnmpDeviceLeavesTheCustomersDevices()
-        {
-            var snmp = Get<IAssetManagementSnmpService>();
-            var device = (await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { DeviceName = "sw15", CustomerI3D = 115 })).Data;
-
-            var deleted = await Get<IAssetManagementServerService>().DeleteAssetManagementSnmpDetailById(device.I3D);
-
-            Assert.True(deleted.IsSuccess, deleted.Message);
-            Assert.Empty((await snmp.GetAllAssetManagementSnmpDetailByCustomer(115)).Data);
-        }
-
-        /// <summary>An SNMP device given its own type and name in the tree keeps both when the customer's SNMP devices are read again.</summary>
-        [Fact]
-        public async Task SnmpDeviceKeepsTheTypeAndNameGivenInTheTree()
+        public async Task SnmpDeviceKeepsTheTypeAndNameGivenInTheTreeAndADeletedOneGoes()
         {
             var snmp = Get<IAssetManagementSnmpService>();
             var device = (await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { DeviceName = "sw01", CustomerI3D = 134 })).Data;
+            var other = (await snmp.SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { DeviceName = "sw02", CustomerI3D = 134 })).Data;
 
             await snmp.SetSnmpDetailCustomDeviceType(new SetSNMPDetailCustomDeviceTypeRequest { AssetManagementSNMPDetailI3D = device.I3D, CustomDeviceType = "Kernswitch" });
             await snmp.SetSnmpDetailCustomDeviceName(new SetSNMPDetailCustomDeviceTypeRequest { AssetManagementSNMPDetailI3D = device.I3D, CustomDeviceType = "Switch Keller" });
+            var deleted = await Get<IAssetManagementServerService>().DeleteAssetManagementSnmpDetailById(other.I3D);
 
+            Assert.True(deleted.IsSuccess, deleted.Message);
             var saved = (await snmp.GetAllAssetManagementSnmpDetailByCustomer(134)).Data.Single();
             Assert.Equal(("sw01", "Kernswitch", "Switch Keller"), (saved.DeviceName, saved.CustomDeviceType, saved.CustomDeviceName));
         }
