@@ -63,13 +63,14 @@ namespace BradefenServer
             .ToDictionary(t => t.Name);
 
         /// <summary>
-        /// Kept types that stand for another by name: the rights administration's assignments.
+        /// Kept types that stand for another by name: the rights administration's assignments and groups.
         /// </summary>
         private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
         {
             ["AppUserMember"] = "AssignAppUserToGroupRequest",
             ["GroupUserAssignment"] = "AssignAppUserToGroupRequest",
-            ["GroupRightAssignment"] = "AssignGroupToRightRequest"
+            ["GroupRightAssignment"] = "AssignGroupToRightRequest",
+            ["RightGroups"] = "AppGroupDTO"
         };
 
         private const int SignedInUserI3D = 1;
@@ -81,6 +82,7 @@ namespace BradefenServer
         private readonly HashSet<string> _tickets = new HashSet<string>();
         private readonly Dictionary<string, List<JToken>> _store = new Dictionary<string, List<JToken>>();
         private readonly List<JToken> _rights = new List<JToken>();
+        private readonly Dictionary<string, JToken> _values = new Dictionary<string, JToken>();
         private string _password;
         private int _lastId = 1000;
 
@@ -184,14 +186,33 @@ namespace BradefenServer
                     return Response(StatusCode.OK, null);
                 case "GetOwnAccountI3DFromOffice":
                     return Response(StatusCode.OK, null, Kept("AccountDTO").Select(account => account["I3D"]).Take(1).ToArray());
+                case "GetCustomerAdministrationWebRight":
+                    return Response(StatusCode.OK, null, Kept("WebRightsDTO").Where(right => (string)right["Caption"] == "CustomerAdministration").ToArray());
+                case "AssignGroupToRight":
+                    return AssignRight(call);
+                case "CreateNewAccount":
+                    return CreateNewAccount(call);
+                case "GetAccounts":
+                    return AccountsOfCustomer(call) ?? Get(call);
+                case "DeleteAccount":
+                    return DeleteNamed(call, "AccountDTO");
+                case "DeleteLogos":
+                    return DeleteNamed(call, "LogoDTO");
             }
 
             if (LicenceCheck.IsMatch(call.Method))
             {
-                // No licence is held, whatever was sent or stored before.
-                return call.Answered == typeof(bool)
+                // No licence is held, whatever was sent or stored before; asked whether one was revoked
+                // (GetHasRevokedDalrotiaLicense), the check is refused as the others are, not answered with none.
+                return call.Answered == typeof(bool) && !call.Method.Contains("Revoked")
                     ? Response(StatusCode.OK, null, new JValue(false))
                     : Response(StatusCode.Error, "No licence is held.");
+            }
+
+            var plain = PlainValue(call);
+            if (plain != null)
+            {
+                return plain;
             }
 
             var subject = Regex.Match(call.Method, "^(Is|Has)([A-Z][A-Za-z]+?)(Available)?$").Groups[2].Value;
@@ -278,7 +299,8 @@ namespace BradefenServer
             var criteria = call.Criteria();
             var items = answered.Name == "AppRightPreviewDTO"
                 ? Rights(call, criteria.Ids).ToList()
-                : Kept(answered).Where(item => criteria.Match(item, call.Method, answered.Name) ?? true).ToList();
+                : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(item, call.Method, answered.Name) ?? true).ToList();
+            items = Narrowed(call, answered.Name, items);
             if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && answered.GetConstructor(Type.EmptyTypes) != null && Regex.IsMatch(call.Method, Noun(answered.Name) + "$"))
             {
                 // A read of the one object of its kind (settings): a new empty one while none is kept.
@@ -395,6 +417,158 @@ namespace BradefenServer
             return _rights.Where(right => granted.Contains((long)right["I3D"]));
         }
 
+        /// <summary>
+        /// Keeps a group–right assignment (AssignGroupToRight) with an I3D of its own, by which the rights
+        /// administration removes it (RemoveRightAssignments).
+        /// </summary>
+        private JObject AssignRight(Call call)
+        {
+            foreach (var (type, value) in call.Payload())
+            {
+                Keep(type, new JObject((JObject)value) { ["I3D"] = 0 });
+            }
+
+            return Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
+        /// Keeps and answers a new account (CreateNewAccount) with one address and one contact, each the default
+        /// and its own old reference (by which web accounts name them), and an account type of the kind asked for
+        /// with a customer number: the account's I3D, as the customer administration takes a listed customer's
+        /// I3D and its number for each other.
+        /// </summary>
+        private JObject CreateNewAccount(Call call)
+        {
+            var address = ++_lastId;
+            var contact = ++_lastId;
+            var account = new JObject
+            {
+                ["I3D"] = ++_lastId,
+                ["Addresses"] = new JArray(new JObject
+                {
+                    ["I3D"] = address,
+                    ["OldReferenceI3D"] = address,
+                    ["IsDefault"] = true,
+                    ["Contacts"] = new JArray(new JObject { ["I3D"] = contact, ["OldReferenceI3D"] = contact, ["AccountAddressI3D"] = address, ["IsDefault"] = true })
+                })
+            };
+            account["AccountTypes"] = new JArray(new JObject
+            {
+                ["AccountType"] = new JObject { ["Kind"] = call.Arguments.SelectToken("$..DefaultAccountType") },
+                ["CustomerData"] = new JObject { ["Number"] = account["I3D"] }
+            });
+            return Response(StatusCode.OK, null, Keep("AccountDTO", account));
+        }
+
+        /// <summary>
+        /// The accounts a read names by their customer number (GetAccounts with an OldReference: the customer
+        /// administration opens a listed customer by its CustomerNumber); null when the read names none.
+        /// </summary>
+        private JObject AccountsOfCustomer(Call call)
+        {
+            var number = call.Arguments.SelectToken("$..OldReference.I3D");
+            return number == null || (long)number == 0 ? null : Shaped(call, Kept("AccountDTO").Where(account => JToken.DeepEquals(CustomerNumber(account), number)).ToList());
+        }
+
+        private static JToken CustomerNumber(JToken account) => account.SelectTokens("AccountTypes[*].CustomerData.Number").FirstOrDefault();
+
+        /// <summary>
+        /// A delete that names its item's own I3D by the item's noun (DeleteAccount: AccountI3D, DeleteLogos: LogoI3D).
+        /// </summary>
+        private JObject DeleteNamed(Call call, string type)
+        {
+            var named = call.Arguments.SelectTokens("$.." + Noun(type) + "I3D").ToList();
+            KeptList(type)?.RemoveAll(item => named.Any(id => JToken.DeepEquals(id, item["I3D"])));
+            return Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
+        /// The item with what it carries from another kept item: an account search item the customer number of its
+        /// account, a web account the account and customer number of the account whose address it was saved with
+        /// (its AddressI3D names the address's OldReferenceI3D).
+        /// </summary>
+        private JToken Linked(JToken item, string typeName)
+        {
+            var account = typeName == "AccountSearchItemDTO" ? Kept("AccountDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], item["I3D"]))
+                : typeName == "WebAccountDTO" && (long?)item["AddressI3D"] > 0 ? Kept("AccountDTO").FirstOrDefault(kept => kept.SelectTokens("Addresses[*].OldReferenceI3D").Any(id => JToken.DeepEquals(id, item["AddressI3D"])))
+                : null;
+            if (account == null)
+            {
+                return item;
+            }
+
+            var linked = item.DeepClone();
+            if (typeName == "WebAccountDTO")
+            {
+                linked["AccountI3D"] = account["I3D"];
+                linked["CustomerI3D"] = CustomerNumber(account);
+            }
+            else
+            {
+                linked["CustomerNumber"] = CustomerNumber(account);
+            }
+
+            return linked;
+        }
+
+        /// <summary>
+        /// What a read answers beside the kept items of its type: the group–right assignments
+        /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, and customer previews (the inventory
+        /// tree's customer search) from the accounts with a customer number, by that number and the account's name,
+        /// active (Status 1: the customer administration deletes the accounts of customers it removes).
+        /// </summary>
+        private IEnumerable<JToken> Derived(string typeName)
+        {
+            if (typeName == "AppGroupRightAssignmentDTO")
+            {
+                return Kept("AssignGroupToRightRequest").Select(assignment => new JObject { ["I3D"] = assignment["I3D"], ["GroupI3D"] = assignment["AppGroupI3D"], ["RightI3D"] = assignment["AppRightI3D"] });
+            }
+
+            return typeName == "CustomerPreviewDTO"
+                ? Kept("AccountDTO").Where(account => CustomerNumber(account) != null).Select(account => new JObject { ["I3D"] = CustomerNumber(account), ["Name"] = (string)account["Name"] ?? string.Empty, ["Status"] = 1 })
+                : Enumerable.Empty<JToken>();
+        }
+
+        /// <summary>
+        /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
+        /// accounts it names (AccountI3DList), the active and inactive employees by State (1, 2), and sites
+        /// without those marked IsDeleted unless deleted ones are asked for (ShowDeleted).
+        /// </summary>
+        private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
+        {
+            var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
+            var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
+            var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
+            return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
+                && (state == 0 || (int?)item["State"] == state)
+                && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
+        }
+
+        /// <summary>
+        /// Keeps a plain value sent beside a call's data (Request.ExtendedParameters) or as its data (SetReqObject:
+        /// Request&lt;string&gt;) by its call's noun without Is (SaveOrUpdateBradefenCustomerSyncIsEnabled and
+        /// GetIsBradefenCustomerSyncEnabled name the same), and answers a read of a plain value with the one kept
+        /// for its noun; null for any other call.
+        /// </summary>
+        private JObject PlainValue(Call call)
+        {
+            var noun = Regex.Replace(call.Method.Substring(Math.Max(call.VerbAt, 0) + call.VerbWord.Length), "Is(?=[A-Z])", string.Empty);
+            var request = call.Arguments.FirstOrDefault() as JObject;
+            var type = call.Types.FirstOrDefault();
+            var data = type?.IsGenericType == true && type.GetGenericTypeDefinition() == typeof(Request<>) && IsSimple(type.GetGenericArguments()[0]) ? request?["Data"] : null;
+            var value = (request?["ExtendedParameters"] as JArray)?.FirstOrDefault() ?? data;
+            if (noun.Length > 0 && call.Verb == "Save" && value != null)
+            {
+                _values[noun] = value;
+            }
+            else if (noun.Length > 0 && call.Verb == "Get" && call.Answered != null && IsSimple(call.Answered) && _values.TryGetValue(noun, out var kept))
+            {
+                return Response(StatusCode.OK, null, kept);
+            }
+
+            return null;
+        }
+
         private void Seed()
         {
             var data = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StandInData.json")));
@@ -405,7 +579,7 @@ namespace BradefenServer
 
             _rights.AddRange(_store["AppRightPreviewDTO"]);
             _store.Remove("AppRightPreviewDTO");
-            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D };
+            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1 };
             foreach (var type in new[] { "AppUserDTO", "EmployeePreviewDTO", "LoggedInUserInformationDTO" })
             {
                 _store[type] = new List<JToken> { user.DeepClone() };

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Data.WebServices.Accounts;
+using Bradefen.Data.WebServices.Administration.Login;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Accounts;
@@ -13,8 +15,12 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using Bradefen.Data.WebServices.EmployeeArea;
 using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using Bradefen.Data.WebServices.Administration.MandatoryArea;
+using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Data.WebServices.Administration.Login;
 using TaldaLia.Bradefen.WebServices.RestRequests;
+using DocuBoard.WPF.Setup;
+using DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView;
+using DocuBoard.WPF.Views.Monitoring.MonitoringShell;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -28,91 +34,196 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>A customer added with a logo is found by the list's search with its name, and the logo is its default.</summary>
+        /// <summary>
+        /// A customer added as the add dialog does (the new account's address and contact filled in) is found by the
+        /// list's search with its name, opens by its number with its name and the logo that replaced its first one,
+        /// and is no longer found once deleted.
+        /// </summary>
         [Fact]
-        public async Task AnAddedCustomerIsListedWithItsNameAndLogo()
+        public async Task AnAddedCustomerIsListedOpenedAndDeleted()
         {
             var accounts = Get<IAccountService>();
             var customers = Get<ICustomerService>();
-            var account = (await accounts.CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
-            account.Name = "Nordwind GmbH";
-            await accounts.SaveAccount(new SaveAccountRequest { Account = account, MixMode = true });
-            await customers.SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 }, IsDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
+            var account = await AddCustomer("Nordwind GmbH");
+            var first = await customers.SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 }, IsDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
+            // The customer details replace the default logo: the old one deleted, the new one saved.
+            await customers.DeleteLogo(first.Data);
+            await customers.SaveLogo(new LogoDTO { Data = new byte[] { 0x47, 0x49, 0x46 }, IsDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
 
-            var listed = await customers.SearchAccountsThroughPaging(new SearchAccountsThroughPagingRequest { Filter = new AccountSearchFilter { AccountI3DList = new List<int> { account.I3D } }, EntriesPerPage = 1, Page = 1 });
-            var logos = await customers.GetLogos(new GetLogosFilter { OnlyDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
+            var listed = (await Listed(account.I3D)).Single();
+            var opened = await Opened(listed);
+            var logos = await customers.GetLogos(new GetLogosFilter { OnlyDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = opened.I3D });
+            await accounts.DeleteAccount(new DeleteAccountRequest { AccountI3D = opened.I3D, MixMode = true });
 
-            Assert.Contains(listed.Data.Result, item => item.I3D == account.I3D && item.AccountName == "Nordwind GmbH");
-            Assert.Equal(new byte[] { 0x89, 0x50, 0x4E, 0x47 }, logos.Data.Single().Data);
+            Assert.Equal("Nordwind GmbH", listed.AccountName);
+            Assert.Equal("Nordwind GmbH", opened.Name);
+            Assert.Equal(new byte[] { 0x47, 0x49, 0x46 }, logos.Data.Single().Data);
+            Assert.Empty(await Listed(account.I3D));
         }
 
-        /// <summary>A contact person added in the customer editor is saved with the account and comes back with it.</summary>
+        /// <summary>
+        /// A contact person added in the customer editor (to the customer's first address, as the contacts view does)
+        /// is saved with the account and comes back when the customer is opened again.
+        /// </summary>
         [Fact]
         public async Task AContactAddedToACustomerComesBackWithTheAccount()
         {
-            var accounts = Get<IAccountService>();
-            var contact = new AccountAddressContactDTO { Firstname = "Anna", Lastname = "Berg" };
-            var saved = await accounts.SaveAccount(new SaveAccountRequest
-            {
-                Account = new AccountDTO { Name = "Nordwind GmbH", Addresses = new List<AccountAddressDTO> { new AccountAddressDTO { City = "Kiel", Contacts = new List<AccountAddressContactDTO> { contact } } } },
-                MixMode = true
-            });
+            var customer = await Opened((await Listed((await AddCustomer("Fischerei Ostsee")).I3D)).Single());
+            var address = customer.Addresses.First();
+            address.Contacts.Add(new AccountAddressContactDTO { Firstname = "Jan", Lastname = "Petersen", AccountAddressI3D = address.I3D, IsActive = true });
+            await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = customer, MixMode = true });
 
-            var read = await accounts.GetAccount(new AccountFilter { MixMode = true, OldReference = new AccountFilterOldReference { Kind = AccountTypeKind.Customer, I3D = saved.Data.I3D }, AddressIsActive = true, AddressContactIsActive = true });
+            var read = await Opened((await Listed(customer.I3D)).Single());
 
-            Assert.Equal("Berg", read.Data.Addresses.Single().Contacts.Single().Lastname);
+            Assert.Equal(new[] { "Berg", "Petersen" }, read.Addresses.Single().Contacts.Select(contact => contact.Lastname));
         }
 
-        /// <summary>A customer's sites are saved and read back for that customer only.</summary>
+        /// <summary>
+        /// A customer's sites are saved and read back for that customer only; a site deleted in the site
+        /// administration (saved marked IsDeleted) only where deleted sites are asked for.
+        /// </summary>
         [Fact]
         public async Task ACustomersSitesAreReadBackForThatCustomer()
         {
             var sites = Get<ICustomerSiteService>();
-            await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { new CustomerSiteDTO { CustomerI3D = 4, City = "Kiel" }, new CustomerSiteDTO { CustomerI3D = 5, City = "Flensburg" } });
+            var saved = await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { new CustomerSiteDTO { CustomerI3D = 4, City = "Kiel" }, new CustomerSiteDTO { CustomerI3D = 4, City = "Husum" }, new CustomerSiteDTO { CustomerI3D = 5, City = "Flensburg" } });
+            var deleted = saved.Data.Single(site => site.City == "Husum");
+            deleted.IsDeleted = true;
+            await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { deleted });
 
             var read = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 } });
+            var withDeleted = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 }, ShowDeleted = true });
 
             Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
+            Assert.Equal(new[] { "Kiel", "Husum" }, withDeleted.Data.Select(site => site.City));
         }
 
-        /// <summary>A web account is saved and read back by its I3D; its new password is taken (the server keeps it apart from the account).</summary>
+        /// <summary>
+        /// A web account added on the web accounts screen of a customer's contact is listed there again, under its
+        /// address, beside the web rights by category; its new password is taken (the server keeps it apart from the account).
+        /// </summary>
         [Fact]
-        public async Task AWebAccountIsSavedAndItsPasswordChanged()
+        public async Task AWebAccountAddedForACustomerIsListedAndItsPasswordChanged()
         {
-            var accounts = Get<IWebAccountService>();
+            var webAccounts = Get<IWebAccountService>();
+            var customer = await AddCustomer("Nordwind GmbH");
+            var contact = customer.Addresses.Single().Contacts.Single();
+            var screen = await WebAccounts().Initialize(customer, contact);
+            screen.NewWebAccountCommand.Execute(null);
+            // As the screen's Save does (its message boxes are WPF's): the new account with its password and links.
+            var added = screen.SelectedWebAccount;
+            added.WebAccount.Password = "Sommer2026!";
+            added.SaveToModel();
+            var saved = await webAccounts.SaveWebAccount(added.WebAccount);
+            var password = await webAccounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = saved.Data.Value, Password = "Herbst2026!" });
 
-            var saved = await accounts.SaveWebAccount(new WebAccountDTO { AccountI3D = 4, Email = "anna@nordwind.de" });
-            var password = await accounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = saved.Data.Value, Password = "Sommer2026!" });
+            var reopened = await WebAccounts().Initialize(customer, contact);
 
-            Assert.Equal("anna@nordwind.de", (await accounts.GetWebAccountsByI3Ds(new List<int> { saved.Data.Value })).Data.Single().Email);
+            Assert.Equal("Kiel/Hafenstraße 1", Assert.Single(reopened.WebAccounts).AddressCaption);
+            Assert.Contains(reopened.WebRightsTree, category => category.Children.Any(right => right.Right.I3D == (int)SecurityRight.WebAccountManageMonResults));
             Assert.True(password.IsSuccess, password.Message);
         }
 
-        /// <summary>An employee, an app user and the client (Mandant) data are saved and come back in their lists.</summary>
+        /// <summary>
+        /// A new employee (active, State 1), an app user and the client (Mandant) data are saved and come back in their
+        /// lists; a deleted employee (saved with State 2) is listed among the inactive ones only.
+        /// </summary>
         [Fact]
         public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
         {
             var employees = Get<IEmployeeService>();
             var users = Get<IAppUserService>();
             var clients = Get<IMandatoryService>();
-            await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg" });
+            await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg", State = 1 });
+            var deleted = await employees.SaveEmployee(new EmployeeDTO { EMail = "c@d.de", LastName = "Jensen", State = 1 });
+            await employees.SaveEmployee(new EmployeeDTO { I3D = deleted.Data.Value, EMail = "c@d.de", LastName = "Jensen", State = 2 });
             await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna" });
             await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
-            Assert.Contains((await employees.GetAllActivesEmployees()).Data, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
+            var active = (await employees.GetAllActivesEmployees()).Data;
+            var inactive = (await employees.GetAllInactiveEmployees()).Data;
+
+            Assert.Contains(active, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
+            Assert.DoesNotContain(active, saved => saved.EMail == "c@d.de");
+            Assert.Equal(new[] { "Jensen" }, inactive.Where(saved => saved.EMail == "c@d.de" || saved.EMail == "a@b.de").Select(saved => saved.LastName));
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
 
-        /// <summary>A group saved in the rights administration is among the groups read back.</summary>
+        /// <summary>
+        /// In the rights administration, a right ticked for a new group with the user ticked in the user grid unlocks
+        /// the settings pages that check it and shows ticked when the screen is opened again; unticked, it no longer
+        /// unlocks them, and a removed group is no longer listed.
+        /// </summary>
         [Fact]
-        public async Task ASavedGroupIsReadBack()
+        public async Task ARightTickedForAGroupUnlocksItsPagesUntilUnticked()
         {
             var rights = Get<IUserRightsService>();
+            var users = Get<IAppUserService>();
+            var handler = new AuthenticationHandler(rights, Get<IWebAccountService>(), Get<ILicenceService>());
+            var group = (await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } })).Data.Single();
+            // The user grid lists the active users with an enabled account.
+            var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName && x.Status == 1 && !x.IsAccountDisabled);
+            // Saving as GroupManagementViewModel.Save does: the ticks added, then those taken away by their I3D.
+            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800083 });
+            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
+            var granted = await handler.HasRight(20800083, forceReload: true);
+            var ticked = (await rights.GetGroupRightAssignments()).Data.Where(x => x.GroupI3D == group.I3D).ToList();
+            await rights.DeleteGroupToRightAssignment(new GroupRightAssignmentFilter { I3Ds = ticked.Select(x => x.I3D).ToList() });
+            var unticked = await handler.HasRight(20800083, forceReload: true);
+            // Removing the group as RemoveGroup does.
+            await rights.DeleteUserToGroupAssignments(new GroupUserAssignmentFilter { GroupI3Ds = new List<int> { group.I3D } });
+            await rights.DeleteUserGroups(new List<int> { group.I3D });
 
-            await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } });
-
-            Assert.Contains((await rights.GetUserGroups()).Data, group => group.Name == "Technik");
+            Assert.True(granted.IsSuccess, granted.Message);
+            Assert.Equal(new[] { 20800083 }, ticked.Select(x => x.RightI3D));
+            Assert.False(unticked.IsSuccess);
+            Assert.DoesNotContain((await rights.GetUserGroups()).Data, x => x.I3D == group.I3D);
         }
+
+        /// <summary>
+        /// A customer added as AddCustomerViewModel.Add does: the new account with its name, its address and its
+        /// contact filled in, then saved.
+        /// </summary>
+        private async Task<AccountDTO> AddCustomer(string name)
+        {
+            var accounts = Get<IAccountService>();
+            var account = (await accounts.CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
+            account.Name = name;
+            var address = account.Addresses.First();
+            address.Street = "Hafenstraße 1";
+            address.Zip = "24103";
+            address.City = "Kiel";
+            address.CountryI3D = 1;
+            address.IsActive = true;
+            var contact = address.Contacts.First();
+            contact.Firstname = "Anna";
+            contact.Lastname = "Berg";
+            contact.SalutationI3D = 2;
+            contact.IsActive = true;
+            return (await accounts.SaveAccount(new SaveAccountRequest { Account = account, MixMode = true })).Data;
+        }
+
+        /// <summary>The customer list's entries for an account, as the list finds an added customer.</summary>
+        private async Task<List<AccountSearchItemDTO>> Listed(int accountI3D)
+        {
+            var found = await Get<ICustomerService>().SearchAccountsThroughPaging(new SearchAccountsThroughPagingRequest { Filter = new AccountSearchFilter { AccountI3DList = new List<int> { accountI3D } }, EntriesPerPage = 1, Page = 1 });
+            return found.Data.Result;
+        }
+
+        /// <summary>A listed customer opened in the editor, as CustomerAdministrationViewModel reads it: by its customer number.</summary>
+        private async Task<AccountDTO> Opened(AccountSearchItemDTO listed)
+        {
+            var read = await Get<IAccountService>().GetAccount(new AccountFilter
+            {
+                MixMode = true,
+                OldReference = new AccountFilterOldReference { Kind = AccountTypeKind.Customer, I3D = listed.CustomerNumber.GetValueOrDefault() },
+                AddressIsActive = true,
+                AddressContactIsActive = true
+            });
+            return read.Data;
+        }
+
+        private WebAccountViewModel WebAccounts() => new WebAccountViewModel(null, Get<IWebAccountService>(), Get<IAccountService>(), null, null);
     }
 }

@@ -307,13 +307,26 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Arial", (await Get<IMailSettingsService>().GetMailSettings()).Data.FontFamily);
         }
 
+        /// <summary>
+        /// The integration settings are saved and read back: the SupRemo settings, the Bradefen web service's address
+        /// and customer sync, and the own packages' address of the portal settings.
+        /// </summary>
         [Fact]
-        public async Task SupRemoSettingsAreSaved()
+        public async Task IntegrationSettingsAreSavedAndReadBack()
         {
+            var settings = Get<IAppSettingsService>();
+            var packages = Get<IPackageManagerService>();
             var saved = await Get<ISupRemoService>().SaveOrUpdateSupRemoSettings(new SupRemoSettingsDTO { AllowSetOwnPassword = true });
+            await settings.SaveOrUpdateBradefenWebServiceUrl("https://bradefen.nordwind.de/ws");
+            await settings.SaveOrUpdateBradefenCustomerSyncIsEnabled(true);
+            await packages.SetDeployablePackagesOwnPackageUrl(@"\\srv-01\Pakete");
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.True(saved.Data.AllowSetOwnPassword);
+            Assert.Equal("https://bradefen.nordwind.de/ws", await settings.GetBradefenWebServiceUrl());
+            Assert.True(await settings.GetIsBradefenCustomerSyncEnabled());
+            Assert.Equal(@"\\srv-01\Pakete", (await packages.GetDeployablePackagesOwnPackageUrl()).Data);
+            await settings.SaveOrUpdateBradefenCustomerSyncIsEnabled(false);
         }
     }
 }

@@ -4,6 +4,8 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
+using Bradefen.Interfaces.Accounts;
+using Bradefen.Interfaces.Administration;
 using Bradefen.Interfaces.CustomCategory.Filter;
 using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard;
@@ -24,6 +26,7 @@ using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
+using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
@@ -46,16 +49,25 @@ namespace DocuBoard.Tests.BL
         {
         }
 
+        /// <summary>
+        /// The tree's customer search finds saved customers by name, among them those added in the customer
+        /// administration, active as the tree lists them.
+        /// </summary>
         [Fact]
         public async Task CustomerSearchFindsTheSavedCustomerByName()
         {
             var customers = Get<ICustomerService>();
+            var accounts = Get<IAccountService>();
             await customers.SaveCustomer(new CustomerDTO { Name = "Elektro Nord", Matchcode = "ELNO" });
             await customers.SaveCustomer(new CustomerDTO { Name = "Bäckerei Süd", Matchcode = "BASU" });
+            var added = (await accounts.CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
+            added.Name = "Elektro Nordost";
+            await accounts.SaveAccount(new SaveAccountRequest { Account = added, MixMode = true });
 
-            var found = await customers.SearchCustomersWithAssetManagementEntrys("nord");
+            var found = await customers.SearchCustomersWithAssetManagementEntrys("elektro nord");
 
-            Assert.Equal(new[] { "Elektro Nord" }, found.Data.Select(x => x.Name));
+            Assert.Equal(new[] { "Elektro Nord", "Elektro Nordost" }, found.Data.Select(x => x.Name).OrderBy(name => name));
+            Assert.Equal(UserStatus.Active, found.Data.Single(x => x.Name == "Elektro Nordost").Status);
         }
 
         [Fact]
