@@ -13,17 +13,39 @@
 //   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch;
 //   Delete, Remove); a call without a verb whose data is a filter is a read.
 // - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
-//   classes), gives each a new I3D where it has none (a settings object without one replaces the earlier),
-//   and answers them in the type the client reads: items, their I3Ds, or whether something was kept.
+//   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items,
+//   their I3Ds, or whether something was kept. One object, replaced on each save, is kept only for the settings
+//   types the client reads as one (a Get named after the type that sends no filter); other items without an
+//   I3D are added, except custom category data, which is replaced by column and object. The parts a request
+//   class carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of
+//   the parent saved with them. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
 // - A read answers the kept items of the type asked for (customer previews and account search items from
 //   the customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from
 //   their save requests), those the request names by I3D, by customer or device (By..., From..., an id the
-//   method names) and by the request's filter fields that the items carry, as a list, a page (PagingList,
-//   page and response DTOs with a Result list) or the one object asked for (a new empty one when none is kept).
-// - A delete removes the items sent, or those the request names as a read does; it answers whether, or
-//   how many, were removed.
-// - Countries, salutations, the rights catalogue and the office's own account come from StandInData.json
-//   beside the stand-in; the signed-in user is its one user. The rights of a user are those granted
+//   method names, the request's own CustomerI3D) and by the request's filter fields that the items carry (a
+//   plain request's filter is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result
+//   list) or the one object asked for (a new empty settings object while none is kept). List filters (XTypes)
+//   are compared with the item's singular field, a filter's enum members count even at zero, WithoutX reads the
+//   items whose X is unset, ids named after the item's own type (RuleI3Ds, UnitI3D) are its I3D, and an id sent
+//   alone to a read of several items, or of items without an I3D, names their parent (its first ...I3D, else
+//   Customer.I3D). Checks are read by device through the kept check-to-device assignments; a user filter's
+//   PersonalI3D is the users' EmployeeI3D, and a web account's Username the LoginName it was saved with.
+// - A delete removes the items sent (an item without an I3D: the equal one kept), or those the request names
+//   as a read does (nouns whatever their case); it answers whether, or how many, were removed.
+// - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
+//   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
+//   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
+//   directory they were added to. A package sync keeps its date (GetLastSyncDate); a deployment job's package
+//   overview lists the packages kept assigned to it with their names and versions. GetItemsFromOrgUnit answers
+//   an empty items object while none is kept; an org unit keeps the customer of the request that saved it.
+// - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
+//   (its I3D), by which reads open it and the tree's customer search lists it; employees are read by State
+//   (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
+//   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
+//   by name; group-right assignments are kept with an I3D and answered as AppGroupRightAssignmentDTO.
+// - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their
+//   categories, the available agent versions and the office's own account come from StandInData.json beside
+//   the stand-in; the signed-in user is its one (active) user. The rights of a user are those granted
 //   (AssignGroupToRight) to the groups the user was assigned to (AssignAppUserToGroup).
 // - Any other call gets an empty successful Response.
 using System;
