@@ -11,18 +11,11 @@ using Xunit;
 
 namespace DocuBoard.Tests.GarteRex
 {
-    [CollectionDefinition(nameof(AppSettingsCollection), DisableParallelization = true)]
-    public class AppSettingsCollection
-    {
-    }
-
     /// <summary>
     /// The customer dashboard's security tab asks the portal for the security issues of the
     /// installed applications through PortalCveSecurityIssueService and PortalWebService (the portal
-    /// stand-in listens at the address of the setting PortalWebserviceURL). Mono's configuration system has been
-    /// seen to read that setting as missing while other tests run beside it, so these run apart from the others.
+    /// stand-in listens at the address of the setting PortalWebserviceURL).
     /// </summary>
-    [Collection(nameof(AppSettingsCollection))]
     public class PortalCveSecurityIssueTests : IDisposable
     {
         private readonly PortalStandIn _portal = new PortalStandIn(new Uri(ConfigurationManager.AppSettings["PortalWebserviceURL"]).Port);

@@ -14,6 +14,7 @@ namespace DocuBoard.Tests.OutsideClients
     /// The Comet backup: the backup module signs in to the Comet server as administrator, lists the
     /// backup accounts and their jobs, and opens a user's session, through CometService.
     /// </summary>
+    [Collection(nameof(HttpUtilityCollection))]
     public class CometServiceTests : IDisposable
     {
         private readonly CometStandIn _server;

@@ -10,9 +10,20 @@ using Xunit;
 namespace DocuBoard.Tests.OutsideClients
 {
     /// <summary>
+    /// Tests whose code calls System.Web's HttpUtility (PassManClient, the Comet stand-in). Under Mono, that call
+    /// leaves the test domain's app settings empty from then on (the portal test reads PortalWebserviceURL), so
+    /// these run apart, after the tests that run side by side.
+    /// </summary>
+    [CollectionDefinition(nameof(HttpUtilityCollection), DisableParallelization = true)]
+    public class HttpUtilityCollection
+    {
+    }
+
+    /// <summary>
     /// The customer dashboard reads credentials from the password server through
     /// PassManClient, built with the token and REST addresses the way ClientManaging builds them.
     /// </summary>
+    [Collection(nameof(HttpUtilityCollection))]
     public class PassManClientTests : IDisposable
     {
         private readonly PassManStandIn _server;
