@@ -15,8 +15,6 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using Bradefen.Data.WebServices.EmployeeArea;
 using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using Bradefen.Data.WebServices.Administration.MandatoryArea;
-using Bradefen.Data.WebServices.Accounts;
-using Bradefen.Data.WebServices.Administration.Login;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView;
