@@ -492,7 +492,7 @@ namespace BradefenServer
                 ? Rights(call, criteria.Ids).ToList()
                 : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
-            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && answered.Name.Contains("Setting") && answered.GetConstructor(Type.EmptyTypes) != null && Regex.IsMatch(call.Method, Noun(answered.Name) + "$"))
+            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && OneObjectTypes.Contains(answered.Name) && answered.GetConstructor(Type.EmptyTypes) != null)
             {
                 // A read of the one settings object of its kind: a new empty one while none is kept.
                 items.Add(JObject.FromObject(Activator.CreateInstance(answered)));
@@ -1258,7 +1258,8 @@ namespace BradefenServer
             /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D; ids sent as the data of
             /// a read of several items (GetAll..., ...s, ...List) or of items without an I3D name their parent: the item's
             /// first ...I3D, else its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
-            /// A field is compared with the item's property of its name (XI3Ds and XIdList with XI3D or XId, CustomerI3D
+            /// A field is compared with the item's property of its name (an id named after the item's own type with its I3D before
+            /// an XId: DeviceI3Ds of a device; XI3Ds and XIdList with XI3D or XId, CustomerI3D
             /// with a customer's own I3D or the I3D of the customer it holds, a list XTypes with XType).
             /// </summary>
             public bool? Match(JToken item, string method, string typeName)
@@ -1289,9 +1290,9 @@ namespace BradefenServer
                 foreach (var (name, values) in _fields)
                 {
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
-                    var property = obj.Property(singular) ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
+                    var property = obj.Property(singular) ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
+                        ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
-                        ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
                         ?? (obj[Regex.Replace(singular, "I3D$", string.Empty)] as JObject)?.Property("I3D")
                         ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty))
                         ?? (OtherNames.TryGetValue(singular, out var other) ? obj.Property(other) : null);

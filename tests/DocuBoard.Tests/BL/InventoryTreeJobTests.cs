@@ -135,14 +135,18 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc-130a" }, listed.Data.Select(x => x.ShortName));
         }
 
+        /// <summary>The site selection's "no site" (as DeviceCustomerSiteSelectionViewModel.Save) loads the chosen device by its I3D and removes the site of the device loaded.</summary>
         [Fact]
         public async Task DeviceAssignedToNoSiteIsSavedWithoutItsSite()
         {
             var devices = Get<IAssetManagementServerService>();
             var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4, CustomerSiteI3D = 7 } })).Data;
+            await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 4, CustomerSiteI3D = 7 } });
 
-            var removed = await Get<ICustomerSiteService>().RemoveCustomerSiteFromDevice(new List<int> { device.I3D });
+            var loaded = (await devices.GetAssetManagementDeviceByFilter(new AssetManagementDeviceFilter { DeviceI3Ds = new List<int> { device.I3D } })).Data.Result;
+            var removed = await Get<ICustomerSiteService>().RemoveCustomerSiteFromDevice(loaded.Select(x => x.I3D).ToList());
 
+            Assert.Equal(new[] { device.I3D }, loaded.Select(x => x.I3D));
             Assert.True(removed.IsSuccess, removed.Message);
             var saved = (await devices.GetAssetManagementDeviceById(device.I3D)).Data;
             Assert.Null(saved.CustomerSiteI3D);

@@ -93,11 +93,15 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Server" }, listed.Data.Select(x => x.Name));
         }
 
-        /// <summary>The policy assignment decision saved in the settings is what the Windows update screen reads when it opens.</summary>
+        /// <summary>
+        /// Before any is saved, the patch management settings read an empty policy setting (as MicrosoftPatchManagementSettingsViewModel
+        /// reads its assignment kind); the policy assignment decision saved in the settings is what the Windows update screen reads when it opens.
+        /// </summary>
         [Fact]
         public async Task PolicyAssignmentDecisionIsReadByTheUpdateScreen()
         {
             var updates = Get<IWindowsUpdateService>();
+            Assert.False((await updates.GetWinUpdatePolicySetting()).Data.UseConditionalAssignmentForWindowsUpdatePatchManagement);
             await updates.UpdateWinUpdatePolicyDecisionSetting(new WinUpdateAppSettingRequest
             {
                 WindowsUpdatePolicyDecisionSettingDTO = new WindowsUpdatePolicyDecisionSettingDTO { CustomerHasDecidedOnPolicyAssignmentKind = true },
