@@ -19,17 +19,18 @@
 //   I3D are added, except custom category data, which is replaced by column and object. The parts a request
 //   class carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of
 //   the parent saved with them. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
-// - A read answers the kept items of the type asked for (customer previews and account search items from
-//   the customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from
-//   their save requests), those the request names by I3D, by customer or device (By..., From..., an id the
-//   method names, the request's own CustomerI3D) and by the request's filter fields that the items carry (a
-//   plain request's filter is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result
-//   list) or the one object asked for (a new empty settings object while none is kept). List filters (XTypes)
-//   are compared with the item's singular field, a filter's enum members count even at zero, WithoutX reads the
-//   items whose X is unset, ids named after the item's own type (RuleI3Ds, UnitI3D) are its I3D, and an id sent
-//   alone to a read of several items, or of items without an I3D, names their parent (its first ...I3D, else
-//   Customer.I3D). Checks are read by device through the kept check-to-device assignments; a user filter's
-//   PersonalI3D is the users' EmployeeI3D, and a web account's Username the LoginName it was saved with.
+// - A read answers the kept items of the type asked for (customer previews and account search items from the
+//   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
+//   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
+//   request's own CustomerI3D) and by the request's filter fields that the items carry (a plain request's filter
+//   is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result list) or the one object
+//   asked for (a new empty one, while none is kept, only of a settings type the client reads as one). List filters
+//   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero, WithoutX
+//   reads the items whose X is unset, ids named after the item's own type (RuleI3Ds, UnitI3D, a device's
+//   DeviceI3Ds) are its I3D before a field XId, and an id sent alone to a read of several items, or of items
+//   without an I3D, names their parent (its first ...I3D, else Customer.I3D). Checks are read by device through
+//   the kept check-to-device assignments; a user filter's PersonalI3D is the users' EmployeeI3D, and a web
+//   account's Username the LoginName it was saved with.
 // - A delete removes the items sent (an item without an I3D: the equal one kept), or those the request names
 //   as a read does (nouns whatever their case); it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
@@ -244,12 +245,6 @@ namespace BradefenServer
                     return AssignRight(call);
                 case "CreateNewAccount":
                     return CreateNewAccount(call);
-                case "GetAccounts":
-                    return AccountsOfCustomer(call) ?? Get(call);
-                case "DeleteAccount":
-                    return DeleteNamed(call, "AccountDTO");
-                case "DeleteLogos":
-                    return DeleteNamed(call, "LogoDTO");
             }
 
             if (LicenceCheck.IsMatch(call.Method))
@@ -706,27 +701,7 @@ namespace BradefenServer
             return Response(StatusCode.OK, null, Keep("AccountDTO", account));
         }
 
-        /// <summary>
-        /// The accounts a read names by their customer number (GetAccounts with an OldReference: the customer
-        /// administration opens a listed customer by its CustomerNumber); null when the read names none.
-        /// </summary>
-        private JObject AccountsOfCustomer(Call call)
-        {
-            var number = call.Arguments.SelectToken("$..OldReference.I3D");
-            return number == null || (long)number == 0 ? null : Shaped(call, Kept("AccountDTO").Where(account => JToken.DeepEquals(CustomerNumber(account), number)).ToList());
-        }
-
         private static JToken CustomerNumber(JToken account) => account.SelectTokens("AccountTypes[*].CustomerData.Number").FirstOrDefault();
-
-        /// <summary>
-        /// A delete that names its item's own I3D by the item's noun (DeleteAccount: AccountI3D, DeleteLogos: LogoI3D).
-        /// </summary>
-        private JObject DeleteNamed(Call call, string type)
-        {
-            var named = call.Arguments.SelectTokens("$.." + Noun(type) + "I3D").ToList();
-            KeptList(type)?.RemoveAll(item => named.Any(id => JToken.DeepEquals(id, item["I3D"])));
-            return Response(StatusCode.OK, null);
-        }
 
         /// <summary>
         /// The item with what it carries from another kept item: an account search item the customer number of its
