@@ -282,7 +282,6 @@ namespace BradefenServer
                     // A save, though "Win" before Update hides its verb.
                     return Save(call);
                 case "GetLastSyncDate":
-                case "WindowsUpdateGetPolicyDecisionSetting":
                     return OneKept(call);
                 case "GetDirectoryReference":
                     return DirectoryReference(call);
@@ -364,7 +363,7 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// The one object of the type the call reads (a setting, the last sync date): the one kept last, a new
+        /// The one object of the type the call reads (the last sync date): the one kept last, a new
         /// empty one while none is kept.
         /// </summary>
         private JObject OneKept(Call call)
