@@ -1,4 +1,4 @@
--- Acronis Backup & Recovery management server (database ABR...): one row per finished activity of a backup plan.
+-- Acronis Backup & Recovery management server: one row per finished activity of a backup plan.
 -- Status is the activity's result as Acronis stores it; BackupInventoryHelper maps it.
 SELECT CONVERT(nvarchar(36), a.id) AS JobID,
        a.name AS Name,
