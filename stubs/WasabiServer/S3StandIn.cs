@@ -106,13 +106,13 @@ namespace WasabiServer
                         ListObjects(response, bucketName, bucket, query);
                         return;
                 }
-                Error(response, 404, "NoSuchBucket", $"The bucket {bucketName} does not exist.");
+                Error(response, 404, "NoSuchBucket", $"The bucket {bucketName} does not exist.", bucketName);
                 return;
             }
 
             if (bucket == null)
             {
-                Error(response, 404, "NoSuchBucket", $"The bucket {bucketName} does not exist.");
+                Error(response, 404, "NoSuchBucket", $"The bucket {bucketName} does not exist.", bucketName);
                 return;
             }
 
@@ -248,9 +248,9 @@ namespace WasabiServer
             response.Close();
         }
 
-        private static void Error(HttpListenerResponse response, int status, string code, string message)
+        private static void Error(HttpListenerResponse response, int status, string code, string message, string bucketName = null)
         {
-            Xml(response, status, new XElement("Error", new XElement("Code", code), new XElement("Message", message), new XElement("RequestId", Guid.NewGuid().ToString("N"))));
+            Xml(response, status, new XElement("Error", new XElement("Code", code), new XElement("Message", message), bucketName == null ? null : new XElement("BucketName", bucketName), new XElement("RequestId", Guid.NewGuid().ToString("N"))));
         }
 
         private static void Empty(HttpListenerResponse response, int status)

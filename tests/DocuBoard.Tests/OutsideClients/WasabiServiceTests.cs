@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using CometBackupApi.Services.Wasabi;
+using Minio.Exceptions;
 using WasabiServer;
 using Xunit;
 
@@ -44,6 +45,10 @@ namespace DocuBoard.Tests.OutsideClients
             var buckets = await wasabiService.ListBuckets();
             Assert.True(buckets.IsSuccess, buckets.Message);
             Assert.Equal(new[] { created.Data }, buckets.Data.Select(bucket => bucket.Name));
+
+            var missing = await wasabiService.ListObjectsAsync("12-345-missing");
+            Assert.IsType<BucketNotFoundException>(missing.Exception);
+            Assert.Contains("12-345-missing", missing.Message);
         }
 
         [Fact]
