@@ -4,13 +4,17 @@ using System.IO.Packaging;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
+using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Controls.PrintSettingTabControls;
+using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
+using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
 namespace DocuBoard.Tests.WPF
@@ -41,6 +45,17 @@ namespace DocuBoard.Tests.WPF
             Assert.Equal("Rechnungen", root.Name);
             Assert.Equal(new[] { "Mahnungen" }, root.ReportGroup.Groups.Select(g => g.Name));
             Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO", "LoadAllReportsToGroups" }, Calls);
+
+            // The print settings' transfer lets a user granted right 20800041 choose any employee and delete.
+            var users = Get<IAppUserService>();
+            var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Berichte" } })).Data.Single();
+            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800041 });
+            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName).I3D, GroupI3D = group.I3D });
+            var transfer = new SettingsTransferViewModel(new ReportManagementConnector(), null);
+            // Its Init is async void and picks the target user last.
+            for (var i = 0; i < 50 && transfer.SelectedUser.Value == null; i++)
+                await Task.Delay(100);
+            Assert.True(transfer.IsDeleteEnabled);
         }
 
         /// <summary>
