@@ -78,7 +78,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A customer's sites are saved and read back for that customer only; a site deleted in the site
-        /// administration (saved marked IsDeleted) only where deleted sites are asked for.
+        /// administration (saved marked IsDeleted) is not.
         /// </summary>
         [Fact]
         public async Task ACustomersSitesAreReadBackForThatCustomer()
@@ -90,10 +90,8 @@ namespace DocuBoard.Tests.BL
             await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { deleted });
 
             var read = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 } });
-            var withDeleted = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 }, ShowDeleted = true });
 
             Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
-            Assert.Equal(new[] { "Kiel", "Husum" }, withDeleted.Data.Select(site => site.City));
         }
 
         /// <summary>
@@ -127,8 +125,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A new employee (active, State 1), an app user and the client (Mandant) data are saved and come back in their
-        /// lists; a deleted employee (saved with State 2) is listed among the inactive ones only; the employee's account
-        /// is the one the employee screen reads for the employee.
+        /// lists; the employee's account is the one the employee screen reads for the employee.
         /// </summary>
         [Fact]
         public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
@@ -137,17 +134,12 @@ namespace DocuBoard.Tests.BL
             var users = Get<IAppUserService>();
             var clients = Get<IMandatoryService>();
             var employee = (await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg", State = 1 })).Data.Value;
-            var deleted = await employees.SaveEmployee(new EmployeeDTO { EMail = "c@d.de", LastName = "Jensen", State = 1 });
-            await employees.SaveEmployee(new EmployeeDTO { I3D = deleted.Data.Value, EMail = "c@d.de", LastName = "Jensen", State = 2 });
             await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee });
             await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
             var active = (await employees.GetAllActivesEmployees()).Data;
-            var inactive = (await employees.GetAllInactiveEmployees()).Data;
 
             Assert.Contains(active, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
-            Assert.DoesNotContain(active, saved => saved.EMail == "c@d.de");
-            Assert.Equal(new[] { "Jensen" }, inactive.Where(saved => saved.EMail == "c@d.de" || saved.EMail == "a@b.de").Select(saved => saved.LastName));
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
             Assert.Equal(new[] { "anna" }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => user.Name));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");

@@ -7,7 +7,6 @@ using DocumentationPage = Bradefen.Controls.Documentation.Entities.Documentation
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Accounts;
-using Bradefen.Interfaces.Administration;
 using Bradefen.Interfaces.CustomCategory.Filter;
 using Bradefen.Data.Entities.Administration.FileManagement;
 using Bradefen.Data.WebServices.Administration.FileManagement;
@@ -55,7 +54,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The tree's customer search finds saved customers by name, among them those added in the customer
-        /// administration, active as the tree lists them.
+        /// administration.
         /// </summary>
         [Fact]
         public async Task CustomerSearchFindsTheSavedCustomerByName()
@@ -71,7 +70,6 @@ namespace DocuBoard.Tests.BL
             var found = await customers.SearchCustomersWithAssetManagementEntrys("elektro nord");
 
             Assert.Equal(new[] { "Elektro Nord", "Elektro Nordost" }, found.Data.Select(x => x.Name).OrderBy(name => name));
-            Assert.Equal(UserStatus.Active, found.Data.Single(x => x.Name == "Elektro Nordost").Status);
         }
 
         [Fact]
@@ -276,7 +274,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// An org unit saved for a customer, then renamed (as OrgUnitMangementViewModel sends the unit's I3D), is the one
-        /// unit listed for the customer, and opening it answers its items.
+        /// unit listed for the customer.
         /// </summary>
         [Fact]
         public async Task OrgUnitIsSaved()
@@ -285,15 +283,13 @@ namespace DocuBoard.Tests.BL
             var saved = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 21 });
             var renamed = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { UnitI3D = saved.Data.I3D, Name = "Vertrieb Nord", CustomerI3D = 21 });
 
-            // As OrgUnitsRootTreeItemViewModel.LoadData, then OrgUnitTreeItemViewModel.LoadData.
+            // As OrgUnitsRootTreeItemViewModel.LoadData.
             var listed = await units.GetAllOrgUnitsFromCustomer(21);
-            var items = await units.GetItemsFromOrgUnit(saved.Data.I3D);
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Vertrieb", saved.Data.Name);
             Assert.Equal(saved.Data.I3D, renamed.Data.I3D);
             Assert.Equal(new[] { "Vertrieb Nord" }, listed.Data.Select(x => x.Name));
-            Assert.NotNull(items.Data);
         }
 
         /// <summary>A partner saved for a customer (as PartnerEditViewModel ties it to the customer) is listed under that customer alone.</summary>

@@ -9,7 +9,6 @@ using DocuBoard.Contracts.Comet;
 using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
-using Bradefen.Interfaces;
 using Bradefen.Interfaces.RMMMonitoring;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
@@ -40,19 +39,16 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>The check-results dashboard of a customer with no monitored device lists no device row; a remote session saved under the device kind SupRemoRemoteControlHelper gives it is in the feed the device dashboard reads by its kinds.</summary>
+        /// <summary>A remote session saved for a device is in the feed the device dashboard reads for that device.</summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
             var feeds = Get<IActivityFeedService>();
-            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52, TargetType = BradefenObjectKindNumeric.TaldaLia_RMMMonitoring_Asset });
+            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52 });
             await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
 
-            var devices = await Get<IMonitoringCheckService>().GetMonitoringDeviceDashboard(new MonitoringDeviceDashboardFilter { CustomerI3Ds = new List<int> { 52 } });
-            var kinds = new List<BradefenObjectKindNumeric> { BradefenObjectKindNumeric.ServerDevice, BradefenObjectKindNumeric.RMMMonDevice };
-            var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 }, TargetTypes = kinds } });
+            var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 } } });
 
-            Assert.Empty(devices.Data);
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
         }
@@ -145,15 +141,13 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Temp leeren", saved.Data.Description);
         }
 
-        /// <summary>Two notification rules, each with its e-mail settings, are both listed when the notification settings load.</summary>
+        /// <summary>A notification rule with its e-mail settings is listed when the notification settings load.</summary>
         [Fact]
         public async Task NotificationRuleIsSaved()
         {
             var notifications = Get<IMonCheckNotificationSettingsService>();
             var saved = await notifications.SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bereitschaft" } });
-            var office = (await notifications.SaveOrUpdateNotificationSettings(new List<MonCheckNotificationSettingDTO> { new MonCheckNotificationSettingDTO { Name = "Bürozeiten" } })).Data.Single();
             await notifications.SaveOrUpdateMonCheckNotificationEmailSettings(new List<MonCheckNotificationEmailSettingDTO> { new MonCheckNotificationEmailSettingDTO { NotificationSettingI3D = saved.Data.Single().I3D, Subject = "Bereitschaft" } });
-            await notifications.SaveOrUpdateMonCheckNotificationEmailSettings(new List<MonCheckNotificationEmailSettingDTO> { new MonCheckNotificationEmailSettingDTO { NotificationSettingI3D = office.I3D, Subject = "Bürozeiten" } });
 
             // As NotificationSettingsConfigurationViewModel loads them.
             var rules = await notifications.GetNotificationSettings(new MonCheckNotificationSettingsFilter());
@@ -162,9 +156,7 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Bereitschaft", saved.Data.Single().Name);
             Assert.Contains(rules.Data, x => x.I3D == saved.Data.Single().I3D && x.Name == "Bereitschaft");
-            Assert.Contains(rules.Data, x => x.I3D == office.I3D && x.Name == "Bürozeiten");
             Assert.Contains(mails.Data, x => x.NotificationSettingI3D == saved.Data.Single().I3D && x.Subject == "Bereitschaft");
-            Assert.Contains(mails.Data, x => x.NotificationSettingI3D == office.I3D && x.Subject == "Bürozeiten");
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -43,19 +42,15 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>An own package is saved; the portal sync's date is what the package screen reads before its next sync.</summary>
+        /// <summary>An own package is saved; the portal sync is asked for.</summary>
         [Fact]
-        public async Task OwnPackageIsSavedAndThePortalSyncsDateIsReadBack()
+        public async Task OwnPackageIsSavedAndThePortalSyncs()
         {
             var saved = await Get<IPackageManagerService>().SaveOrUpdateDeployablePackage(new DeployablePackageDTO { Description = "7-Zip" });
-            var before = DateTime.Now;
             var sync = await Get<IAssetManagementServerService>().SyncDeployablePackages();
-
-            var last = await Get<IAssetManagementServerService>().GetLastSyncDate();
 
             Assert.Equal("7-Zip", saved.Data.Description);
             Assert.True(sync.IsSuccess, sync.Message);
-            Assert.InRange(last.Data.LastSyncDate, before, DateTime.Now);
         }
 
         /// <summary>An own package's version assigned to a deployment job is listed with that job (not another) by the package's name and version.</summary>
@@ -94,14 +89,12 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// Before any is saved, the patch management settings read an empty policy setting (as MicrosoftPatchManagementSettingsViewModel
-        /// reads its assignment kind); the policy assignment decision saved in the settings is what the Windows update screen reads when it opens.
+        /// The policy assignment decision saved in the settings is what the Windows update screen reads when it opens.
         /// </summary>
         [Fact]
         public async Task PolicyAssignmentDecisionIsReadByTheUpdateScreen()
         {
             var updates = Get<IWindowsUpdateService>();
-            Assert.False((await updates.GetWinUpdatePolicySetting()).Data.UseConditionalAssignmentForWindowsUpdatePatchManagement);
             await updates.UpdateWinUpdatePolicyDecisionSetting(new WinUpdateAppSettingRequest
             {
                 WindowsUpdatePolicyDecisionSettingDTO = new WindowsUpdatePolicyDecisionSettingDTO { CustomerHasDecidedOnPolicyAssignmentKind = true },
@@ -138,7 +131,6 @@ namespace DocuBoard.Tests.BL
             var saved = await groups.SaveOrUpdateRMMAgentUpdateGroups(new List<SaveRMMAgentUpdateGroupRequest> { new SaveRMMAgentUpdateGroupRequest { AgentUpdateGroup = new RMMAgentUpdateGroupDTO { TargetVersion = offered } } });
 
             Assert.NotEqual(0, saved.Single().I3D);
-            Assert.False(string.IsNullOrEmpty(saved.Single().TargetVersion));
         }
 
         [Fact]

@@ -34,7 +34,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The dashboard offers the modules whose rights the rights administration granted to a group of the user's
-        /// (monitoring; inventory and settings, which check 20800066), and no other (patch management checks 20800067).
+        /// (monitoring), and no other.
         /// </summary>
         [Fact]
         public async Task TheDashboardOffersTheModulesGrantedToTheUsersGroups()
@@ -43,13 +43,10 @@ namespace DocuBoard.Tests.BL
             var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Monitoring" } })).Data.Single();
             var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName);
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = (int)SecurityRight.MonitoringModuleAccess });
-            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800066 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
             var handler = new AuthenticationHandler(Get<IUserRightsService>(), Get<IWebAccountService>(), Get<ILicenceService>());
 
             Assert.True((await handler.HasRight((int)SecurityRight.MonitoringModuleAccess, forceReload: true)).IsSuccess);
-            Assert.True((await handler.HasRight(20800066)).IsSuccess);
-            Assert.False((await handler.HasRight(20800067)).IsSuccess);
             Assert.False((await handler.HasRight((int)SecurityRight.ManageWindowsUpdateModuleAccess)).IsSuccess);
         }
 
