@@ -2,7 +2,11 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 {
     public class WebAccountRequest
     {
+        public int AccountAddressContactI3D { get; set; }
+
         public object Active { get; set; }
+
+        public int? AddressContactI3D { get; set; }
 
         public int AddressI3D { get; set; }
 
@@ -26,6 +30,10 @@ namespace TaldaLia.Bradefen.WebServices.RestRequests
 
         public string Title { get; set; }
 
+        public object TypeI3D { get; set; }
+
         public object WebGrpI3D { get; set; }
+
+        public global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.Administration.Login.WebRightsDTO> WebRights { get; set; }
     }
 }

@@ -30,7 +30,7 @@
 //   DeviceI3Ds) are its I3D before a field XId, and an id sent alone to a read of several items, or of items
 //   without an I3D, names their parent (its first ...I3D, else Customer.I3D). Checks are read by device through
 //   the kept check-to-device assignments; a user filter's PersonalI3D is the users' EmployeeI3D, and a web
-//   account's Username the LoginName it was saved with.
+//   account's Username and Status the LoginName and Active it was saved with.
 // - A delete removes the items sent (an item without an I3D: the equal one kept), or those the request names
 //   as a read does (nouns whatever their case); it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
@@ -118,12 +118,13 @@ namespace BradefenServer
 
         /// <summary>
         /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
-        /// is the user's EmployeeI3D, a web account's Username is the LoginName it was saved with.
+        /// is the user's EmployeeI3D, a web account's Username and Status are the LoginName and Active it was saved with.
         /// </summary>
         private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
         {
             ["PersonalI3D"] = "EmployeeI3D",
-            ["Username"] = "LoginName"
+            ["Username"] = "LoginName",
+            ["Status"] = "Active"
         };
 
         private const int SignedInUserI3D = 1;

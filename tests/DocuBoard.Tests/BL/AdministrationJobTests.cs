@@ -97,22 +97,27 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A web account added on the web accounts screen of a customer's contact is listed there again, under its
-        /// address and with its user name, beside the web rights by category; its new password is taken (the server keeps
-        /// it apart from the account).
+        /// A web account added on the web accounts screen of a customer's contact (the customer has a second one), active
+        /// and with one right ticked, is listed there again active, under its address and contact, with its user name and
+        /// that right alone ticked among the web rights by category; its new password is taken (the server keeps it apart
+        /// from the account).
         /// </summary>
         [Fact]
         public async Task AWebAccountAddedForACustomerIsListedAndItsPasswordChanged()
         {
             var webAccounts = Get<IWebAccountService>();
             var customer = await AddCustomer("Nordwind GmbH");
-            var contact = customer.Addresses.Single().Contacts.Single();
+            customer.Addresses.Single().Contacts.Add(new AccountAddressContactDTO { Firstname = "Jan", Lastname = "Petersen", AccountAddressI3D = customer.Addresses.Single().I3D, IsActive = true });
+            customer = (await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = customer, MixMode = true })).Data;
+            var contact = customer.Addresses.Single().Contacts.First();
             var screen = await WebAccounts().Initialize(customer, contact);
             screen.NewWebAccountCommand.Execute(null);
-            // As the screen's Save does (its message boxes are WPF's): the new account with its password and links.
+            screen.WebRightsTree.SelectMany(category => category.Children).First(right => right.Right.I3D == (int)SecurityRight.WebAccountManageMonResults).IsChecked = true;
+            // As the screen's Save does (its message boxes are WPF's): the new account with its password, rights and links.
             var added = screen.SelectedWebAccount;
             added.Username = "anna.berg";
             added.WebAccount.Password = "Sommer2026!";
+            added.WebAccount.WebRights = screen.WebRightsTree.SelectMany(category => category.Children).Where(right => right.IsChecked).Select(right => right.Right).ToList();
             added.SaveToModel();
             var saved = await webAccounts.SaveWebAccount(added.WebAccount);
             var password = await webAccounts.UpdateWebAccountPassword(new WebAccountPasswordRequest { WebAccountI3D = saved.Data.Value, Password = "Herbst2026!" });
@@ -120,8 +125,8 @@ namespace DocuBoard.Tests.BL
             var reopened = await WebAccounts().Initialize(customer, contact);
 
             var listed = Assert.Single(reopened.WebAccounts);
-            Assert.Equal(("Kiel/Hafenstraße 1", "anna.berg"), (listed.AddressCaption, listed.Username));
-            Assert.Contains(reopened.WebRightsTree, category => category.Children.Any(right => right.Right.I3D == (int)SecurityRight.WebAccountManageMonResults));
+            Assert.Equal(("Kiel/Hafenstraße 1", "Anna Berg", "anna.berg", true), (listed.AddressCaption, listed.Caption, listed.Username, listed.IsActive));
+            Assert.Equal(new[] { (int)SecurityRight.WebAccountManageMonResults }, reopened.WebRightsTree.SelectMany(category => category.Children).Where(right => right.IsChecked).Select(right => right.Right.I3D));
             Assert.True(password.IsSuccess, password.Message);
         }
 
