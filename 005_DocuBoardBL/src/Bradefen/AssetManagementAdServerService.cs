@@ -40,6 +40,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdComputerByCustomer(new Request<AssetManagementADComputerDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             // The awaited response is converted here, so the generic argument of the returned
             // Result follows the service operation's response type.
@@ -70,6 +71,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdBuiltInDomainByCustomer(new Request<AssetManagementADBuiltInDomainDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -91,6 +93,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdContactByCustomer(new Request<AssetManagementADContactDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -112,6 +115,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdForeignSecurityPrincipalByCustomer(new Request<AssetManagementADForeignSecurityPrincipalDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -137,6 +141,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdInetOrgPersonByCustomer(new Request<AssetManagementADInetOrgPersonDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -160,6 +165,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdVolumeByCustomer(new Request<AssetManagementADVolumeDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -330,6 +336,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdOrganizationalUnitsByCustomer(new AssetManagementAdOrganizationalUnitInboundDTO
                 {
                     Ticket = TicketManager.Ticket,
+                    AssetManagementAdOrganizationalUnitFilter = new AssetManagementADOrganizationalUnitFilter { CustomerI3D = customerId },
                 }));
             return response.ToSingleResult();
         }
@@ -339,6 +346,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnit(new Request<AssetManagementADOrganizationalUnitDTO>()
                 {
+                    Ticket = TicketManager.Ticket,
                     Data = assetManagementAdOrganizationalUnitDto
                 }));
             return response.ToSingleResult();
@@ -353,6 +361,7 @@ namespace DocuBoard.BL.Bradefen
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                 .CallAsync(service => service.SaveAssetManagementAdOrganizationalUnitStructure(new Request<AssetManagementADSaveFilterDTO>()
                 {
+                    Ticket = TicketManager.Ticket,
                     Data = assetManagementAdSaveFilterDto
                 }));
             return response.ToSingleResult();
@@ -384,6 +393,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdUserByCustomer(new Request<AssetManagementADUserDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }
@@ -455,6 +465,7 @@ namespace DocuBoard.BL.Bradefen
                 .CallAsync(service => service.GetAllAssetManagementAdGroupByCustomer(new Request<AssetManagementADGroupDTO>()
                 {
                     Ticket = TicketManager.Ticket,
+                    CustomerI3D = customerId,
                 }));
             return response.ToResult();
         }

@@ -154,24 +154,30 @@ namespace DocuBoard.Tests.BL
         }
 
         [Fact]
-        public async Task SqlExchangeAndDnsServersOfACustomerAreListedUnderItsDomain()
+        public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
         {
             var service = Get<IAssetManagementSqlServerService>();
             var servers = Get<IAssetManagementServerService>();
+            var adServers = Get<IAssetManagementAdServerService>();
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex14", CustomerI3D = 14 });
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
+            // As the AD inventory saves a domain's units (ActiveDirectoryService.SaveAdOrganizatonalUnitRecursivlyAsync, which Mono cannot load).
+            await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou14", CustomerI3D = 14 });
+            await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou15", CustomerI3D = 15 });
 
             var sqlServers = await service.GetAllAssetManagementSqlServerByCustomer(14);
             var exchangeServers = await servers.GetAllAssetManagementExServerByCustomer(14);
             var dnsServers = await servers.GetAllAssetManagementDnsServerByCustomer(14);
+            var adUnits = await adServers.GetAllAssetManagementAdOrganizationalUnitsByCustomer(14);
 
             Assert.Equal(new[] { "sql14" }, sqlServers.Data.Select(x => x.DeviceName));
             Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "dns14" }, dnsServers.Data.Select(x => x.ServerName));
+            Assert.Equal(new[] { "ou14" }, adUnits.Data.Result.Select(x => x.Name));
         }
 
         /// <summary>
