@@ -1116,7 +1116,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
             {
                 if (SelectedNotificationSetting.EmailSetting.AdditionalMailRecipients.Any())
                 {
-                    var deleteMailRecipientsResult = await _notificationSettingsService.DeleteMonCheckNotificationHelpdeskSettingsEmployeeAssignments(new MonCheckNotificationHelpdeskEmployeeAssignmentsFilter
+                    var deleteMailRecipientsResult = await _notificationSettingsService.DeleteMonCheckNotificationEmailRecipients(new MonCheckNotificationEmailRecipientFilter
                     {
                         I3Ds = SelectedNotificationSetting.EmailSetting.AdditionalMailRecipients.Select(x => x.I3D).ToList(),
                     });
