@@ -25,14 +25,16 @@
 //   request's own CustomerI3D) and by the request's filter fields that the items carry (a plain request's filter
 //   is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result list) or the one object
 //   asked for (a new empty one, while none is kept, only of a settings type the client reads as one). List filters
-//   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero, WithoutX
-//   reads the items whose X is unset, ids named after the item's own type (RuleI3Ds, UnitI3D, a device's
-//   DeviceI3Ds) are its I3D before a field XId, and an id sent alone to a read of several items, or of items
-//   without an I3D, names their parent (its first ...I3D, else Customer.I3D). Checks are read by device through
-//   the kept check-to-device assignments; a user filter's PersonalI3D is the users' EmployeeI3D, and a web
-//   account's Username the LoginName it was saved with.
+//   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero (unless their
+//   zero is Undefined or None), WithoutX reads the items whose X (or XI3D) is unset, a read named ...WithoutX answers
+//   them without X, ids named after the item's own type (RuleI3Ds, UnitI3D, a device's DeviceI3Ds) are its I3D
+//   before a field XId, an id for items without an I3D is their ObjectI3D (a rating's device), and an id sent
+//   alone to a read of several items, or of items with neither, names their parent (its first ...I3D, else
+//   Customer.I3D). Checks are read by device through the kept check-to-device assignments; a user filter's
+//   PersonalI3D is the users' EmployeeI3D, and a web account's Username the LoginName it was saved with.
 // - A delete removes the items sent (an item without an I3D: the equal one kept), or those the request names
-//   as a read does (nouns whatever their case); it answers whether, or how many, were removed.
+//   as a read does (nouns whatever their case; of one item removed from several, the several), though ids sent
+//   alone name the items themselves, not their parent; it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
@@ -40,8 +42,9 @@
 //   overview lists the packages kept assigned to it with their names and versions. GetItemsFromOrgUnit answers
 //   an empty items object while none is kept; an org unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
-//   (its I3D), by which reads open it and the tree's customer search lists it; employees are read by State
-//   (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
+//   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
+//   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
+//   State (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
 //   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
 //   by name; group-right assignments are kept with an I3D and answered as AppGroupRightAssignmentDTO.
 // - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their
@@ -486,6 +489,9 @@ namespace BradefenServer
                 ? Rights(call, criteria.Ids).ToList()
                 : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
+            // A read named ...Without{X} (GetFilteredListAppUserWithoutPassword) answers the items without their X.
+            var without = Regex.Match(call.Method, "Without([A-Z][A-Za-z]*)$").Groups[1].Value;
+            items = items.Select(item => without.Length > 0 && item is JObject obj ? new JObject(obj.Properties().Where(p => p.Name != without)) : item).ToList();
             if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && OneObjectTypes.Contains(answered.Name) && answered.GetConstructor(Type.EmptyTypes) != null)
             {
                 // A read of the one settings object of its kind: a new empty one while none is kept.
@@ -630,7 +636,7 @@ namespace BradefenServer
                 var singular = Regex.Replace(noun, "(?<=[a-z])s$", string.Empty);
                 // Compared whatever the case (AssetManagementSnmpDetail: AssetManagementSNMPDetailDTO).
                 var named = _store.Where(s => Noun(s.Key).Equals(noun, StringComparison.OrdinalIgnoreCase) || Noun(s.Key).Equals(singular, StringComparison.OrdinalIgnoreCase) || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
-                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(singular, StringComparison.OrdinalIgnoreCase)))
+                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(noun, StringComparison.OrdinalIgnoreCase) || Noun(s.Key).EndsWith(singular, StringComparison.OrdinalIgnoreCase)))
                 {
                     yield return kept.Value;
                 }
@@ -733,9 +739,10 @@ namespace BradefenServer
 
         /// <summary>
         /// What a read answers beside the kept items of its type: the group–right assignments
-        /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, and customer previews (the inventory
-        /// tree's customer search) from the accounts with a customer number, by that number and the account's name,
-        /// active (Status 1: the customer administration deletes the accounts of customers it removes).
+        /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, and customers and customer previews (the
+        /// customer dashboard, the inventory tree's customer search) from the accounts with a customer number, by that
+        /// number and the account's name, active (Status 1: the customer administration deletes the accounts of
+        /// customers it removes).
         /// </summary>
         private IEnumerable<JToken> Derived(string typeName)
         {
@@ -744,22 +751,25 @@ namespace BradefenServer
                 return Kept("AssignGroupToRightRequest").Select(assignment => new JObject { ["I3D"] = assignment["I3D"], ["GroupI3D"] = assignment["AppGroupI3D"], ["RightI3D"] = assignment["AppRightI3D"] });
             }
 
-            return typeName == "CustomerPreviewDTO"
+            return typeName == "CustomerPreviewDTO" || typeName == "CustomerDTO"
                 ? Kept("AccountDTO").Where(account => CustomerNumber(account) != null).Select(account => new JObject { ["I3D"] = CustomerNumber(account), ["Name"] = (string)account["Name"] ?? string.Empty, ["Status"] = 1 })
                 : Enumerable.Empty<JToken>();
         }
 
         /// <summary>
         /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
-        /// accounts it names (AccountI3DList), the active and inactive employees by State (1, 2), and sites
-        /// without those marked IsDeleted unless deleted ones are asked for (ShowDeleted).
+        /// accounts it names (AccountI3DList) and, asked for customers (AccountType Customer), to those with a customer
+        /// number, the active and inactive employees by State (1, 2), and sites without those marked IsDeleted unless
+        /// deleted ones are asked for (ShowDeleted).
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
             var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
+            var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType").Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
             var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
             return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
+                && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
         }
@@ -1128,12 +1138,15 @@ namespace BradefenServer
             }
 
             /// <summary>
-            /// The nouns a delete names: its method's name without the verb and its By/From part, and its filter's type.
+            /// The nouns a delete names: its method's name without the verb, its By/From part and Async (of one item removed
+            /// from several, the several: DeleteDeviceFromIssuesByFilter removes the device's issues), and its filter's type.
             /// </summary>
             public IEnumerable<string> Nouns()
             {
                 // The noun after the verb (DocuBoardSNMPDeleteMonSNMPOidVendor), else before it (ServerRackDeleteMultiple).
-                var after = Regex.Replace(Method.Substring(Math.Max(VerbAt, 0) + VerbWord.Length), "(By|From|Multiple|For)([A-Z].*)?$", string.Empty);
+                var rest = Method.Substring(Math.Max(VerbAt, 0) + VerbWord.Length);
+                var several = Regex.Match(rest, "^[A-Z][A-Za-z]*[^s]From([A-Z][A-Za-z]*s)(By[A-Z].*)?$").Groups[1].Value;
+                var after = several.Length > 0 ? several : Regex.Replace(rest, "((By|From|Multiple|For)([A-Z].*)?|Async)$", string.Empty);
                 yield return after.Length == 0 && VerbAt > 0 ? Method.Substring(0, VerbAt) : after;
                 foreach (var typeName in TypeNames.Where(n => n != null && n.EndsWith("Filter")))
                 {
@@ -1191,7 +1204,8 @@ namespace BradefenServer
 
             /// <summary>
             /// Adds what the data names; a member of an enum type of the data's type counts at zero too (ParentObjectType =
-            /// MonitoringCheckBundle), other members where they have a value.
+            /// MonitoringCheckBundle) unless its zero is no value, Undefined or None (a DeviceType left unset), other members
+            /// where they have a value.
             /// </summary>
             public void Add(JToken data, Type type = null, int depth = 0)
             {
@@ -1203,7 +1217,7 @@ namespace BradefenServer
                     return;
                 }
 
-                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnum(MemberType(type, f.Name)))))
+                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name)))))
                 {
                     if (IdField.IsMatch(field.Name))
                     {
@@ -1213,10 +1227,10 @@ namespace BradefenServer
                     {
                         Add(field.Value, MemberType(type, field.Name), 1);
                     }
-                    else if (field.Name.StartsWith("Without") && fields.Property(field.Name.Substring(7)) != null)
+                    else if (field.Name.StartsWith("Without") && (fields.Property(field.Name.Substring(7)) ?? fields.Property(field.Name.Substring(7) + "I3D")) is JProperty unset)
                     {
-                        // WithoutParentType: the items whose ParentType is not set.
-                        _fields.Add((field.Name.Substring(7), new List<JToken> { JValue.CreateNull() }));
+                        // WithoutParentType: the items whose ParentType is not set (WithoutCustomerSite: CustomerSiteI3D).
+                        _fields.Add((unset.Name, new List<JToken> { JValue.CreateNull() }));
                     }
                     else if (!(field.Value is JObject))
                     {
@@ -1229,9 +1243,10 @@ namespace BradefenServer
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
             /// FromCustomer, ByDevice), else with a ...I3D property whose noun the method names
-            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D; ids sent as the data of
-            /// a read of several items (GetAll..., ...s, ...List) or of items without an I3D name their parent: the item's
-            /// first ...I3D, else its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
+            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D, else with the ObjectI3D of what
+            /// it is of (a device's rating); ids sent as the data of a read of several items (GetAll..., ...s, ...List; a
+            /// delete's name the items themselves) or of items with neither name their parent: the item's first ...I3D, else
+            /// its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
             /// A field is compared with the item's property of its name (an id named after the item's own type with its I3D before
             /// an XId: DeviceI3Ds of a device; XI3Ds and XIdList with XI3D or XId, CustomerI3D
             /// with a customer's own I3D or the I3D of the customer it holds, a list XTypes with XType).
@@ -1248,14 +1263,15 @@ namespace BradefenServer
                 {
                     var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?(Async)?$").Groups[1].Value;
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
-                    var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|Id)");
+                    var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|I3d|Id)");
                     var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
                         : names.Where(n => n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
-                        named = IdNames.Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
+                        named = IdNames.Concat(new[] { "ObjectI3D" }).Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
                         var parent = names.Where(n => n.Length > 3 && n.EndsWith("I3D")).Concat(obj["Customer"] is JObject ? new[] { "Customer.I3D" } : new string[0]).Take(1).ToList();
-                        named = IdsAsData && parent.Count > 0 && (named.Count == 0 || Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$")) ? parent : named;
+                        var several = Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$") && !Regex.IsMatch(Verbs.Match(method).Value, "^(Delete|Remove)$");
+                        named = IdsAsData && parent.Count > 0 && (named.Count == 0 || several) ? parent : named;
                     }
 
                     match = named.Count == 0 ? (bool?)null : named.Any(n => obj.SelectToken(n)?.Type == JTokenType.Integer && Ids.Contains((long)obj.SelectToken(n)));
@@ -1281,7 +1297,11 @@ namespace BradefenServer
 
             private static Type MemberType(Type type, string name) => type?.GetProperties().FirstOrDefault(p => p.Name == name)?.PropertyType;
 
-            private static bool IsEnum(Type type) => type != null && (Nullable.GetUnderlyingType(type) ?? type).IsEnum;
+            private static bool IsEnumValueAtZero(Type type)
+            {
+                type = type == null ? null : Nullable.GetUnderlyingType(type) ?? type;
+                return type?.IsEnum == true && !Regex.IsMatch(Enum.GetName(type, 0) ?? "None", "^(Undefined|None)$");
+            }
 
             private static IEnumerable<JToken> Flat(JToken value) => value is JArray array ? array.Children() : value == null ? Enumerable.Empty<JToken>() : new[] { value };
 

@@ -139,7 +139,7 @@ namespace DocuBoard.Tests.BL
             var employee = (await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg", State = 1 })).Data.Value;
             var deleted = await employees.SaveEmployee(new EmployeeDTO { EMail = "c@d.de", LastName = "Jensen", State = 1 });
             await employees.SaveEmployee(new EmployeeDTO { I3D = deleted.Data.Value, EMail = "c@d.de", LastName = "Jensen", State = 2 });
-            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee });
+            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee, Password = "Sommer2026!" });
             await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
             var active = (await employees.GetAllActivesEmployees()).Data;
@@ -149,7 +149,7 @@ namespace DocuBoard.Tests.BL
             Assert.DoesNotContain(active, saved => saved.EMail == "c@d.de");
             Assert.Equal(new[] { "Jensen" }, inactive.Where(saved => saved.EMail == "c@d.de" || saved.EMail == "a@b.de").Select(saved => saved.LastName));
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
-            Assert.Equal(new[] { "anna" }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => user.Name));
+            Assert.Equal(new[] { ("anna", (string)null) }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => (user.Name, user.Password)));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
 

@@ -17,6 +17,7 @@ using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Data.WebServices.Monitoring.Processes;
 using Bradefen.Data.WebServices.Sales.Customers;
+using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DeviceManagement;
@@ -27,6 +28,7 @@ using DocuBoard.Contracts.Bradefen.RMMAgent;
 using DocuBoard.Contracts.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
+using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
@@ -83,22 +85,37 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "GetAllCustomerDevices" }, Calls);
         }
 
+        /// <summary>
+        /// The dashboard of a customer added in the customer administration (found in the tree) shows that customer, read
+        /// by its number as the patch tab reads it, and the customer's devices only.
+        /// </summary>
         [Fact]
         public async Task CustomerDashboardListsTheCustomersDevicesOnly()
         {
             var service = Get<IAssetManagementServerService>();
+            var accounts = Get<IAccountService>();
             await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 10, ShortName = "pc-10" } });
             await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 11, ShortName = "pc-11" } });
+            foreach (var name in new[] { "Tischlerei West", "Tischlerei Ost" })
+            {
+                var added = (await accounts.CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
+                added.Name = name;
+                await accounts.SaveAccount(new SaveAccountRequest { Account = added, MixMode = true });
+            }
 
             var devices = await service.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 10 });
+            var customer = await Get<ICustomerService>().GetCustomerByI3D((await Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys("Tischlerei West")).Data.Single().I3D);
 
             Assert.Equal(new[] { "pc-10" }, devices.Data.Select(x => x.ShortName));
+            Assert.Equal("Tischlerei West", customer.Data.Name);
         }
 
         [Fact]
         public async Task DeviceDashboardShowsTheDevicesOperatingSystemAndNetworkAdapters()
         {
             var service = Get<IAssetManagementServerService>();
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 7, TotalPhysicalMemory = "8589934592" } });
+            var device = (await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 7, TotalPhysicalMemory = "17179869184" } })).Data;
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 7, Description = "Windows 11 Pro" });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });
             await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 7, Description = "Intel I219-LM" });
@@ -106,33 +123,54 @@ namespace DocuBoard.Tests.BL
 
             var os = await service.GetAllAssetManagementOs(7);
             var adapters = await service.GetAllAssetManagementNetworkAdapter(7);
+            // The RAM fallback of WindowsDeviceDashboardViewModel: the device read by its I3D.
+            var ram = await new DeviceDashboardService().GetAssetManagementDeviceByI3d(device.I3D);
 
             Assert.Equal(new[] { "Windows 11 Pro" }, os.Data.Select(x => x.Description));
             Assert.Equal(new[] { "Intel I219-LM" }, adapters.Data.Select(x => x.Description));
+            Assert.Equal("17179869184", ram.Data.TotalPhysicalMemory);
         }
 
+        /// <summary>The device menu's inventory now reaches the agent tasks; its delete (the device's I3D) removes that device alone.</summary>
         [Fact]
         public async Task FastInventoryOfADeviceReachesTheAgentTasks()
         {
             var fast = await Get<IRMMAgentTasksService>().FastInventory(new RMMAgentTasksFilter { MonitoringAgentId = "agent" });
+            Assert.Equal(new[] { "FastInventory" }, Calls);
+            var devices = Get<IAssetManagementServerService>();
+            var deleted = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 77, ShortName = "NB-77A" } })).Data;
+            await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 77, ShortName = "NB-77B" } });
+
+            await devices.DeleteAssetManagementDevices(new List<int> { deleted.I3D });
 
             Assert.True(fast.IsSuccess, fast.Message);
-            Assert.Equal(new[] { "FastInventory" }, Calls);
+            Assert.Equal(new[] { "NB-77B" }, (await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 77 })).Data.Select(x => x.ShortName));
         }
 
-        /// <summary>A device moved to another customer's site is listed there; the device beside it stays where it was.</summary>
+        /// <summary>
+        /// The move dialog lists the customers only (not the own firm) and, under "no site", a customer's devices without a
+        /// site; a device moved to another customer's site is listed there; the device beside it stays where it was.
+        /// </summary>
         [Fact]
         public async Task MovedDeviceIsListedUnderTheNewCustomersSite()
         {
             var devices = Get<IAssetManagementServerService>();
             var moving = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 130, CustomerSiteI3D = 131, ShortName = "pc-130a" } })).Data;
             await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 130, CustomerSiteI3D = 131, ShortName = "pc-130b" } });
+            await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 130, ShortName = "pc-130c" } });
+            var customer = (await Get<IAccountService>().CreateNewAccount(new CreateNewAccountRequest { MixMode = true, DefaultAccountType = AccountTypeKind.Customer })).Data;
 
+            // As MoveDeviceBetweenCustomerViewModel.LoadAllCustomers and LoadCustomerDevices (no site).
+            var customers = await Get<ICustomerService>().SearchAccountsThroughPaging(new SearchAccountsThroughPagingRequest { Filter = new AccountSearchFilter { IsActive = true, AccountType = AccountType.Customer, ForceSearchInOldStructure = true }, EntriesPerPage = int.MaxValue, Page = 1 });
+            var withoutSite = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 130, WithoutCustomerSite = true });
             var moved = await Get<IDeviceManagementService>().MoveDevicesToDifferentCustomer(new MoveDevicesToDifferentCustomerRequest { DeviceI3Ds = new List<int> { moving.I3D }, NewCustomerI3D = 132, NewCustomerSiteI3D = 133 });
 
             Assert.True(moved.IsSuccess, moved.Message);
             var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 132, CustomerSiteI3D = 133 });
             Assert.Equal(new[] { "pc-130a" }, listed.Data.Select(x => x.ShortName));
+            Assert.Contains(customers.Data.Result, x => x.I3D == customer.I3D);
+            Assert.DoesNotContain(customers.Data.Result, x => x.AccountName == "Eigene Firma");
+            Assert.Equal(new[] { "pc-130c" }, withoutSite.Data.Select(x => x.ShortName));
         }
 
         /// <summary>The site selection's "no site" (as DeviceCustomerSiteSelectionViewModel.Save) loads the chosen device by its I3D and removes the site of the device loaded.</summary>
@@ -296,13 +334,16 @@ namespace DocuBoard.Tests.BL
             Assert.NotNull(items.Data);
         }
 
-        /// <summary>A partner saved for a customer (as PartnerEditViewModel ties it to the customer) is listed under that customer alone.</summary>
+        /// <summary>A partner saved for a customer (as PartnerEditViewModel ties it to the customer) is listed under that customer alone; a deleted one is not.</summary>
         [Fact]
         public async Task PartnerIsSavedForItsCustomer()
         {
             var partners = Get<IAssetManagementPartnerService>();
             var saved = await partners.SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Elektro Nord", Customer = new CustomerPreviewDTO { I3D = 22 } });
             await partners.SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Sanitär Süd", Customer = new CustomerPreviewDTO { I3D = 122 } });
+            var deleted = await partners.SavePartnerAsync(new AssetManagementPartnerDTO { Company = "Dachdecker Nord", Customer = new CustomerPreviewDTO { I3D = 22 } });
+            // As PartnerItemTreeItemViewModel deletes a partner.
+            await partners.DeletePartnerAsync(deleted.Data.I3D);
 
             var listed = await partners.GetPartnersFromCustomerAsync(22);
 
@@ -357,35 +398,60 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
         }
 
-        /// <summary>The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its host only.</summary>
+        /// <summary>The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its host only; the customer's tab its customer's.</summary>
         [Fact]
         public async Task NetworkScanOfADeviceShowsItsHost()
         {
             var scans = Get<IAssetManagementNetworkScanService>();
             await scans.SaveOrUpdateAssetmanagementNSHost(new List<AssetManagementNetworkScanHostDTO>
             {
-                new AssetManagementNetworkScanHostDTO { DeviceId = 26, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.26" },
-                new AssetManagementNetworkScanHostDTO { DeviceId = 27, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.27" }
+                new AssetManagementNetworkScanHostDTO { CustomerI3D = 126, DeviceId = 26, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.26" },
+                new AssetManagementNetworkScanHostDTO { CustomerI3D = 127, DeviceId = 27, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.27" }
             });
 
             var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
+            // As the customer's network-scan tab (NetworkScanViewModel) asks by the customer alone.
+            var ofCustomer = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { CustomerI3DList = new List<int> { 126 } });
 
             Assert.Equal(new[] { "10.0.0.26" }, hosts.Data.Select(x => x.HostIP));
+            Assert.Equal(new[] { "10.0.0.26" }, ofCustomer.Data.Select(x => x.HostIP));
         }
 
+        /// <summary>A rating given in the rating wizard (as RatingViewModel saves it) is listed under its device alone.</summary>
+        [Fact]
+        public async Task DeviceRatingIsListedUnderItsDevice()
+        {
+            var ratings = Get<IAssetManagementDeviceRatingService>();
+            await ratings.SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { Caption = "pc-7", ObjectI3D = 7, ObjectKind = BradefenObjectKindNumeric.AssetManagementDevice, CustomerI3D = 25, Rating = 4 });
+            await ratings.SaveOrUpdateAssetManagementDeviceRating(new AssetManagementDeviceRatingDTO { Caption = "pc-8", ObjectI3D = 8, ObjectKind = BradefenObjectKindNumeric.AssetManagementDevice, CustomerI3D = 25, Rating = 2 });
+
+            // As RootTreeItemViewModelRating.LoadData.
+            var listed = await ratings.LoadAssetManagementDeviceRatingByFilter(new LoadAssetManagementDeviceRatingRequest { I3D = 7, ObjectKind = BradefenObjectKindNumeric.AssetManagementDevice });
+
+            Assert.Equal(new[] { "pc-7" }, listed.Data.Select(x => x.Caption));
+        }
+
+        /// <summary>A device's security issues are listed under it; a new analysis (as SecurityIssueAnalizeWizardEndAction) replaces them, leaving the device and another device's issues.</summary>
         [Fact]
         public async Task SecurityIssuesFoundOnADeviceAreListedUnderIt()
         {
             var issues = Get<IAssetMangementSecurityIssuesService>();
+            var devices = Get<IAssetManagementServerService>();
+            var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 27, ShortName = "pc-27" } })).Data;
             await issues.SaveOrUpdateSecurityIssues(new List<AssetManagementSecurityIssueDTO>
             {
-                new AssetManagementSecurityIssueDTO { DeviceI3D = 27, Description = "SMBv1 aktiv" },
+                new AssetManagementSecurityIssueDTO { DeviceI3D = device.I3D, Description = "SMBv1 aktiv" },
                 new AssetManagementSecurityIssueDTO { DeviceI3D = 28, Description = "RDP offen" }
             });
+            // As SecurityIssueAnalizeWizardEndAction saves a new analysis: the device's old findings removed first.
+            await issues.DeleteDeviceFromIssuesByFilter(new AssetMangementSecurityIssueFilter { DeviceI3D = device.I3D });
+            await issues.SaveOrUpdateSecurityIssues(new List<AssetManagementSecurityIssueDTO> { new AssetManagementSecurityIssueDTO { DeviceI3D = device.I3D, Description = "TLS 1.0 aktiv" } });
 
-            var listed = await issues.GetSecurityIssues(new AssetMangementSecurityIssueFilter { DeviceI3D = 27 });
+            var listed = await issues.GetSecurityIssues(new AssetMangementSecurityIssueFilter { DeviceI3D = device.I3D });
 
-            Assert.Equal(new[] { "SMBv1 aktiv" }, listed.Data.Select(x => x.Description));
+            Assert.Equal(new[] { "TLS 1.0 aktiv" }, listed.Data.Select(x => x.Description));
+            Assert.Equal(new[] { "RDP offen" }, (await issues.GetSecurityIssues(new AssetMangementSecurityIssueFilter { DeviceI3D = 28 })).Data.Select(x => x.Description));
+            Assert.Equal("pc-27", (await devices.GetAssetManagementDeviceById(device.I3D)).Data.ShortName);
         }
     }
 }

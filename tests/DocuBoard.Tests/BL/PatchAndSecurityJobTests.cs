@@ -113,19 +113,23 @@ namespace DocuBoard.Tests.BL
             Assert.True(decision.Data.CustomerHasDecidedOnPolicyAssignmentKind);
         }
 
-        /// <summary>An update job is saved for its device; an exception rule saved in the rules screen is listed when the screen reloads.</summary>
+        /// <summary>An update job is saved for its device; an exception rule saved in the rules screen is listed when the screen reloads, one deleted there is not.</summary>
         [Fact]
         public async Task WindowsUpdateJobAndExceptionRuleAreSaved()
         {
             var saved = await Get<IWindowsUpdateService>().SaveOrUpdateWinUpdateJobs(new List<WindowsUpdateJobDTO> { new WindowsUpdateJobDTO { DeviceI3D = 7, ExecuteInstant = true } });
             var rules = Get<IAssetManagementWindowsUpdateService>();
             await rules.SaveOrUpdateWindowsUpdateSpecialProductSettings(new List<AssetManagementWindowsUpdateSpecialProductSettingsDTO> { new AssetManagementWindowsUpdateSpecialProductSettingsDTO { TitleFilter = "Silverlight", Settings = WindowsUpdateSpecialProductSettingsEnum.Ignorieren } });
+            var deleted = (await rules.SaveOrUpdateWindowsUpdateSpecialProductSettings(new List<AssetManagementWindowsUpdateSpecialProductSettingsDTO> { new AssetManagementWindowsUpdateSpecialProductSettingsDTO { TitleFilter = "Flash", Settings = WindowsUpdateSpecialProductSettingsEnum.Ignorieren } })).Data.Single();
+            // As ExceptionRuleManagementViewModel deletes the selected rule.
+            await rules.DeleteWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter { I3Ds = new List<int> { deleted.I3D } });
 
             var listed = await rules.GetWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter());
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
             Assert.Contains(listed.Data, x => x.TitleFilter == "Silverlight" && x.Settings == WindowsUpdateSpecialProductSettingsEnum.Ignorieren);
+            Assert.DoesNotContain(listed.Data, x => x.TitleFilter == "Flash");
         }
 
         /// <summary>An agent update group is saved with a version the update groups screen offers (the server's stable versions).</summary>
