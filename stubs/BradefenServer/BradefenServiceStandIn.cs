@@ -1102,7 +1102,8 @@ namespace BradefenServer
 
             /// <summary>
             /// Whether a property of a request class holds items: an object or list of the contracts' classes,
-            /// or an untyped one named as the type the call answers (SaveMonCheckBundleRequest.CheckBundle).
+            /// or an untyped one named as the type the call answers (SaveMonCheckBundleRequest.CheckBundle) or as a part
+            /// {Noun}To{Property}DTO of it (CheckAssignments: MonCheckBundleToCheckAssignmentDTO).
             /// </summary>
             private bool IsPart(PropertyInfo property)
             {
