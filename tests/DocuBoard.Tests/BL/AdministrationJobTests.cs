@@ -139,14 +139,14 @@ namespace DocuBoard.Tests.BL
             var users = Get<IAppUserService>();
             var clients = Get<IMandatoryService>();
             var employee = (await employees.SaveEmployee(new EmployeeDTO { EMail = "a@b.de", LastName = "Berg", State = 1 })).Data.Value;
-            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee });
+            await users.SaveOrUpdateAppUserAsync(new AppUserDTO { Name = "anna", EmployeeI3D = employee, Password = "Sommer2026!" });
             await clients.SaveMandatoryExtended(new MandatoryExtendedDTO { Mandator = "Nordwind GmbH" });
 
             var active = (await employees.GetAllActivesEmployees()).Data;
 
             Assert.Contains(active, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
-            Assert.Equal(new[] { "anna" }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => user.Name));
+            Assert.Equal(new[] { ("anna", (string)null) }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => (user.Name, user.Password)));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
 
