@@ -16,7 +16,8 @@
 //   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items,
 //   their I3Ds, or whether something was kept. One object, replaced on each save, is kept only for the settings
 //   types the client reads as one (a Get named after the type that sends no filter); other items without an
-//   I3D are added, except custom category data, which is replaced by column and object. The parts a request
+//   I3D are added, except custom category data, which is replaced by column and object, and a Bitdefender company,
+//   kept with a CompanyId (its I3D where none is sent), which replaces the one of its CompanyId. The parts a request
 //   class carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of
 //   the parent saved with them. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
@@ -37,8 +38,11 @@
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
 //   directory they were added to. A package sync keeps its date (GetLastSyncDate); a deployment job's package
-//   overview lists the packages kept assigned to it with their names and versions. GetItemsFromOrgUnit answers
-//   an empty items object while none is kept; an org unit keeps the customer of the request that saved it.
+//   overview lists the packages kept assigned to it with their names and versions. A read of an items object by id
+//   (GetItemsFromOrgUnit, GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender
+//   partner's (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are
+//   read from the devices and folder records kept, GetXI3DsBy... the X I3Ds of the kept items of its noun; an org
+//   unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it and the tree's customer search lists it; employees are read by State
 //   (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
@@ -109,11 +113,13 @@ namespace BradefenServer
             .Select(read => read.Type.Name));
 
         /// <summary>
-        /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object.
+        /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object;
+        /// of a type with an I3D, the one kept that an item saved without an I3D replaces: a Bitdefender company's CompanyId.
         /// </summary>
         private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
         {
-            ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" }
+            ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" },
+            ["BitdefenderCompanyDTO"] = new[] { "CompanyId" }
         };
 
         /// <summary>
@@ -476,29 +482,43 @@ namespace BradefenServer
         private JObject Get(Call call)
         {
             var answered = call.Answered;
+            var criteria = call.Criteria();
+            var ids = Regex.Match(call.Method, "^Get([A-Z][A-Za-z]*?)([A-Z][a-z]+I3D)sBy");
+            if (answered == typeof(int) && ids.Success)
+            {
+                // A read of ids (GetFolderInformationDeviceI3DsByCustomer): those (DeviceI3D) of the kept items of its noun it names.
+                return Shaped(call, KeptOfNouns(new[] { ids.Groups[1].Value }).SelectMany(kept => kept)
+                    .Where(item => criteria.Match(item, call.Method, null) == true).Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
+            }
+
             if (answered == null || IsSimple(answered))
             {
                 return answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
             }
 
-            var criteria = call.Criteria();
             var items = answered.Name == "AppRightPreviewDTO"
                 ? Rights(call, criteria.Ids).ToList()
                 : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
-            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && OneObjectTypes.Contains(answered.Name) && answered.GetConstructor(Type.EmptyTypes) != null)
+            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && (OneObjectTypes.Contains(answered.Name) || criteria.IsEmpty && call.Method == "GetBitdefenderCompany")
+                && answered.GetConstructor(Type.EmptyTypes) != null)
             {
-                // A read of the one settings object of its kind: a new empty one while none is kept.
+                // A read of the one settings object of its kind, or of the Bitdefender partner (an empty filter): a new empty one while none is kept.
                 items.Add(JObject.FromObject(Activator.CreateInstance(answered)));
             }
 
             var from = Regex.Match(call.Method, "From([A-Z][A-Za-z]*)$").Groups[1].Value;
             var named = answered.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(int) && from.Length > 0 && OwnIdName(p.Name, from));
-            if (items.Count == 0 && criteria.Ids.Count == 1 && !call.IsList && named != null && answered.GetConstructor(Type.EmptyTypes) != null)
+            if (items.Count == 0 && criteria.Ids.Count == 1 && !call.IsList && (named != null || answered.Name.EndsWith("ItemsDTO")) && answered.GetConstructor(Type.EmptyTypes) != null)
             {
-                // A read of what the object an id names holds (GetItemsFromOrgUnit): a new empty one naming it (UnitI3D) while none is kept.
+                // A read of what the object an id names holds (GetItemsFromOrgUnit, GetAssetManagementProcessItems): a new empty
+                // one, naming it where it has a field for it (UnitI3D), while none is kept.
                 var empty = JObject.FromObject(Activator.CreateInstance(answered));
-                empty[named.Name] = criteria.Ids.First();
+                if (named != null)
+                {
+                    empty[named.Name] = criteria.Ids.First();
+                }
+
                 items.Add(empty);
             }
 
@@ -535,7 +555,7 @@ namespace BradefenServer
         /// <summary>
         /// Keeps a copy of the item under its type, with a new I3D where it has none (given to the item sent too, so
         /// that its parts can name it); an item of a type with the same I3D, or with the same key (Keys), or a settings
-        /// object read as one without an I3D, replaces the one kept before.
+        /// object read as one without an I3D, replaces the one kept before in its place.
         /// </summary>
         private JToken Keep(string type, JToken item)
         {
@@ -547,16 +567,24 @@ namespace BradefenServer
             var copy = item.DeepClone();
             var idName = IdNameOf(copy);
             var settings = OneObjectTypes.Contains(type);
+            Keys.TryGetValue(type, out var key);
             if (idName != null && (copy[idName].Type == JTokenType.Null || (long)copy[idName] == 0))
             {
-                copy[idName] = settings && items.Count > 0 ? items[0][idName] : ++_lastId;
+                // The I3D of the settings object, or of the item kept with the same key (Keys); a key sent empty is the I3D.
+                copy[idName] = items.FirstOrDefault(kept => settings || key?.All(name => JToken.DeepEquals(kept[name], copy[name])) == true)?[idName] ?? ++_lastId;
                 item[idName] = copy[idName];
+                foreach (var name in key?.Where(name => string.IsNullOrEmpty((string)copy[name])) ?? new string[0])
+                {
+                    copy[name] = copy[idName].ToString();
+                }
             }
 
             Rooted(items, copy);
-            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName])
-                : settings || (Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], copy[name])) : JToken.DeepEquals(kept, copy)));
-            items.Add(copy);
+            Predicate<JToken> replaced = kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName])
+                : settings || (key != null ? key.All(name => JToken.DeepEquals(kept[name], copy[name])) : JToken.DeepEquals(kept, copy));
+            var at = items.FindIndex(replaced);
+            items.RemoveAll(replaced);
+            items.Insert(at < 0 ? items.Count : at, copy);
             return copy;
         }
 
@@ -604,8 +632,8 @@ namespace BradefenServer
 
         /// <summary>
         /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
-        /// AccountSearchItemDTO: AccountDTO, AppUserMemberDTO: the user-to-group assignments, MonActivityFeedDTO:
-        /// its save requests, WebAccountDTO: the WebAccountRequest that SaveWebAccount sends) in its form.
+        /// AccountSearchItemDTO: AccountDTO, AssetManagementDeviceTreeInformationDTO: AssetManagementDeviceDTO,
+        /// AppUserMemberDTO: the user-to-group assignments, MonActivityFeedDTO: its save requests, WebAccountDTO: the WebAccountRequest that SaveWebAccount sends) in its form.
         /// </summary>
         private IEnumerable<JToken> Kept(Type type)
         {
@@ -615,7 +643,7 @@ namespace BradefenServer
             }
 
             var noun = Noun(type.Name);
-            var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem)$", string.Empty) + "DTO";
+            var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem|TreeInformation)$", string.Empty) + "DTO";
             foreach (var request in new[] { noun + "SaveRequestDTO", noun + "Request" })
             {
                 kin = KeptList(kin) == null && KeptList(request) != null ? request : kin;
@@ -735,13 +763,19 @@ namespace BradefenServer
         /// What a read answers beside the kept items of its type: the group–right assignments
         /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, and customer previews (the inventory
         /// tree's customer search) from the accounts with a customer number, by that number and the account's name,
-        /// active (Status 1: the customer administration deletes the accounts of customers it removes).
+        /// active (Status 1: the customer administration deletes the accounts of customers it removes), and the folder
+        /// short list from the kept folder records, read by the customer and share root they carry.
         /// </summary>
         private IEnumerable<JToken> Derived(string typeName)
         {
             if (typeName == "AppGroupRightAssignmentDTO")
             {
                 return Kept("AssignGroupToRightRequest").Select(assignment => new JObject { ["I3D"] = assignment["I3D"], ["GroupI3D"] = assignment["AppGroupI3D"], ["RightI3D"] = assignment["AppRightI3D"] });
+            }
+
+            if (typeName == "AssetManagementFolderInformationShortDTO")
+            {
+                return Kept("AssetManagementFolderInformationDTO");
             }
 
             return typeName == "CustomerPreviewDTO"
@@ -1228,7 +1262,7 @@ namespace BradefenServer
             /// <summary>
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
-            /// FromCustomer, ByDevice), else with a ...I3D property whose noun the method names
+            /// FromCustomer, ByDevice), else, sent as data, with a ...I3D property whose noun the method names
             /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D; ids sent as the data of
             /// a read of several items (GetAll..., ...s, ...List) or of items without an I3D name their parent: the item's
             /// first ...I3D, else its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
@@ -1250,7 +1284,7 @@ namespace BradefenServer
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
                     var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|Id)");
                     var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
-                        : names.Where(n => n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
+                        : names.Where(n => IdsAsData && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
                         named = IdNames.Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();

@@ -311,13 +311,31 @@ namespace DocuBoard.Tests.BL
             Assert.DoesNotContain("GetReportPdfStream", Calls);
         }
 
+        /// <summary>
+        /// The analysis saves a customer's folders beside another customer's; the browse screen lists the customer's
+        /// share roots and devices (AuthorisationAnalysisViewModel) and a device's folders (DeviceTreeItem).
+        /// </summary>
         [Fact]
         public async Task FolderInformationOfTheAuthorisationAnalysisIsSaved()
         {
-            var saved = await Get<IAssetManagementFolderService>().SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO> { new AssetManagementFolderInformationDTO { FolderName = "Daten" } });
+            var folders = Get<IAssetManagementFolderService>();
+            var saved = await folders.SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO>
+            {
+                new AssetManagementFolderInformationDTO { FolderName = "Daten", FolderPath = @"\\fs1\Daten", CustomerI3D = 6, DeviceI3D = 61, IsShareRoot = true },
+                new AssetManagementFolderInformationDTO { FolderName = "Lohn", FolderPath = @"\\fs1\Daten\Lohn", CustomerI3D = 6, DeviceI3D = 61 },
+                new AssetManagementFolderInformationDTO { FolderName = "Scans", FolderPath = @"\\fs2\Scans", CustomerI3D = 6, DeviceI3D = 62, IsShareRoot = true }
+            });
+            await folders.SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO> { new AssetManagementFolderInformationDTO { FolderName = "Privat", FolderPath = @"\\fs9\Privat", CustomerI3D = 106, DeviceI3D = 69, IsShareRoot = true } });
+
+            var roots = await folders.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter { CustomerI3D = 6, IsShareRoot = true });
+            var devices = await folders.GetFolderInformationDeviceI3DsByCustomer(new List<int> { 6 });
+            var ofDevice = await folders.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter { DeviceI3D = 61 });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal("Daten", saved.Data.Single().FolderName);
+            Assert.Equal(new[] { "Daten", "Lohn", "Scans" }, saved.Data.Select(x => x.FolderName));
+            Assert.Equal(new[] { @"\\fs1\Daten", @"\\fs2\Scans" }, roots.Data.Select(x => x.FolderPath));
+            Assert.Equal(new[] { 61, 62 }, devices.Data);
+            Assert.Equal(new[] { @"\\fs1\Daten", @"\\fs1\Daten\Lohn" }, ofDevice.Data.Select(x => x.FolderPath));
         }
 
         [Fact]

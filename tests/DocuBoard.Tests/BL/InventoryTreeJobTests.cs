@@ -34,6 +34,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
 using TaldaLia.Bradefen.WebServices.Entities.ServerRack;
@@ -95,18 +96,30 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc-10" }, devices.Data.Select(x => x.ShortName));
         }
 
+        /// <summary>
+        /// The tree's Windows and Mac nodes list the devices of their customer's site (DeviceTypWindowsTreeItemViewModel,
+        /// DeviceTypeMacSystemTreeItemViewModel), the dashboard reads the device opened by its I3D (DirectNowDeviceViewModel),
+        /// then its operating system and network adapters.
+        /// </summary>
         [Fact]
         public async Task DeviceDashboardShowsTheDevicesOperatingSystemAndNetworkAdapters()
         {
             var service = Get<IAssetManagementServerService>();
+            var pc = (await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 111, CustomerSiteI3D = 112, DeviceClass = "device", ShortName = "pc-111" } })).Data;
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 111, CustomerSiteI3D = 112, DeviceClass = "Mac", ShortName = "mac-111" } });
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 113, CustomerSiteI3D = 114, DeviceClass = "device", ShortName = "pc-113" } });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 7, Description = "Windows 11 Pro" });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });
             await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 7, Description = "Intel I219-LM" });
             await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 8, Description = "Broadcom NetXtreme" });
 
+            var site = await service.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter { CustomerI3Ds = new List<int> { 111 }, CustomerSiteI3Ds = new List<int> { 112 } });
+            var opened = await service.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter { I3Ds = new List<int> { pc.I3D } });
             var os = await service.GetAllAssetManagementOs(7);
             var adapters = await service.GetAllAssetManagementNetworkAdapter(7);
 
+            Assert.Equal(new[] { "device pc-111", "Mac mac-111" }, site.Data.Select(x => x.DeviceClass + " " + x.ShortName));
+            Assert.Equal(new[] { "pc-111" }, opened.Data.Select(x => x.ShortName));
             Assert.Equal(new[] { "Windows 11 Pro" }, os.Data.Select(x => x.Description));
             Assert.Equal(new[] { "Intel I219-LM" }, adapters.Data.Select(x => x.Description));
         }
@@ -310,7 +323,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Elektro Nord" }, listed.Data.Select(x => x.Company));
         }
 
-        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone.</summary>
+        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone, and its items are read (empty).</summary>
         [Fact]
         public async Task ProcessIsSavedForItsCustomer()
         {
@@ -319,9 +332,11 @@ namespace DocuBoard.Tests.BL
             await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 } });
 
             var listed = await processes.GetAssetManagementProcessesAsync(23);
+            var items = await processes.GetAssetManagementProcessItems(saved.Data.I3D);
 
             Assert.NotEqual(0, saved.Data.I3D);
             Assert.Equal(new[] { "Rechnungslauf" }, listed.Data.Select(x => x.Name));
+            Assert.NotNull(items.Data);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bitdefender.Net.Contracts.Params.Companies;
 using BitdefenderServer;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
@@ -183,16 +184,32 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
         }
 
-        /// <summary>The Bitdefender dashboard validates the API key, then a screen resolved later reads the company it belongs to (Bitdefender stand-in).</summary>
+        /// <summary>
+        /// The Bitdefender dashboard reads the partner (an empty one before any is registered), validates the API key, then
+        /// a screen resolved later reads the company it belongs to (Bitdefender stand-in); a registered partner, beside a
+        /// customer's company, is the one the dashboard's key update changes (ValidateConfiguration).
+        /// </summary>
         [Fact]
         public async Task BitdefenderApiIsValidatedThenThePartnerIsRead()
         {
             using (var bitdefender = new BitdefenderStandIn(FreePort.Next(), "key", "Partner Ltd"))
             {
                 bitdefender.Start();
+                var service = Get<IBitdefenderService>();
+                var none = await service.GetCurrentPartner();
 
-                Assert.True(await Get<IBitdefenderService>().TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
-                Assert.Equal("Partner Ltd", (await Get<IBitdefenderService>().GetCurrentCompanyDetails()).Name);
+                Assert.True(await service.TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
+                Assert.Equal("Partner Ltd", (await service.GetCurrentCompanyDetails()).Name);
+                Assert.True(none != null && none.I3D == 0 && none.CompanyId == null);
+
+                await service.RegisterCurrentPartner(new CreateCompanyParams { Name = "Partner Ltd" });
+                await service.RegisterCustomerForPartner(76, new CreateCompanyParams { Name = "Elektro Nord" });
+                await service.UpdateCurrentPartner("http://127.0.0.1:" + bitdefender.Port, "key");
+
+                var partner = await service.GetCurrentPartner();
+                Assert.Equal("key", partner.APISecret);
+                Assert.NotNull(partner.CompanyId);
+                Assert.Equal(2, (await service.GetCustomers()).Count);
             }
         }
 
