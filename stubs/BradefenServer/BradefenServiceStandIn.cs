@@ -16,9 +16,11 @@
 //   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items,
 //   their I3Ds, or whether something was kept. One object, replaced on each save, is kept only for the settings
 //   types the client reads as one (a Get named after the type that sends no filter); other items without an
-//   I3D are added, except custom category data, which is replaced by column and object. The parts a request
-//   class carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of
-//   the parent saved with them. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
+//   I3D are added, except custom category data, which is replaced by column and object, and classified
+//   products, replaced by product. New items in the lists of an item with an I3D (an account's new contacts) get
+//   one too. The parts a request class carries (a check bundle's check and device assignments, a job's rules) are
+//   kept with the new I3D of the parent saved with them; those without an I3D of their own replace the ones kept
+//   before with that parent. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
 //   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
 //   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
@@ -30,20 +32,25 @@
 //   DeviceI3Ds) are its I3D before a field XId, and an id sent alone to a read of several items, or of items
 //   without an I3D, names their parent (its first ...I3D, else Customer.I3D). Checks are read by device through
 //   the kept check-to-device assignments; a user filter's PersonalI3D is the users' EmployeeI3D, and a web
-//   account's Username the LoginName it was saved with.
-// - A delete removes the items sent (an item without an I3D: the equal one kept), or those the request names
-//   as a read does (nouns whatever their case); it answers whether, or how many, were removed.
+//   account's Username the LoginName it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
+//   A filter's I3Ds are the items' own I3Ds.
+// - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
+//   the request names as a read does (nouns whatever their case); it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
-//   directory they were added to. A package sync keeps its date (GetLastSyncDate); a deployment job's package
+//   directory they were added to (named by their file name where sent without a name). Save-as-template
+//   (GenerateTemplatesFromDocumentationPages) keeps a template copy of the page it names, from-template
+//   (GenerateDocumentationPagesFromTemplates) a copy of the template under the customer (or page) it names.
+//   A package sync keeps its date (GetLastSyncDate); a deployment job's package
 //   overview lists the packages kept assigned to it with their names and versions. GetItemsFromOrgUnit answers
 //   an empty items object while none is kept; an org unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it and the tree's customer search lists it; employees are read by State
 //   (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
 //   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
-//   by name; group-right assignments are kept with an I3D and answered as AppGroupRightAssignmentDTO.
+//   by name; group-right and user-group assignments are kept with an I3D (the former answered as
+//   AppGroupRightAssignmentDTO); an account read with AddressContactIsActive leaves out its inactive contacts.
 // - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their
 //   categories, the available agent versions and the office's own account come from StandInData.json beside
 //   the stand-in; the signed-in user is its one (active) user. The rights of a user are those granted
@@ -109,21 +116,25 @@ namespace BradefenServer
             .Select(read => read.Type.Name));
 
         /// <summary>
-        /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object.
+        /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object,
+        /// a classified product's row the one of its product.
         /// </summary>
         private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
         {
-            ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" }
+            ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" },
+            ["AssetManagementApplicationClassificationProductsDTO"] = new[] { "Product" }
         };
 
         /// <summary>
         /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
-        /// is the user's EmployeeI3D, a web account's Username is the LoginName it was saved with.
+        /// is the user's EmployeeI3D, a web account's Username is the LoginName it was saved with, a network-scan host
+        /// filter's IpAdressList the hosts' HostIP.
         /// </summary>
         private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
         {
             ["PersonalI3D"] = "EmployeeI3D",
-            ["Username"] = "LoginName"
+            ["Username"] = "LoginName",
+            ["IpAdressList"] = "HostIP"
         };
 
         private const int SignedInUserI3D = 1;
@@ -242,7 +253,8 @@ namespace BradefenServer
                 case "GetCustomerAdministrationWebRight":
                     return Response(StatusCode.OK, null, Kept("WebRightsDTO").Where(right => (string)right["Caption"] == "CustomerAdministration").ToArray());
                 case "AssignGroupToRight":
-                    return AssignRight(call);
+                case "AssignAppUserToGroup":
+                    return Assign(call);
                 case "CreateNewAccount":
                     return CreateNewAccount(call);
             }
@@ -287,6 +299,9 @@ namespace BradefenServer
                     return DirectoryReference(call);
                 case "AddDocumentToDirectory":
                     return AddDocument(call);
+                case "GenerateTemplatesFromDocumentationPages":
+                case "GenerateDocumentationPagesFromTemplates":
+                    return PageCopy(call);
                 case "GetDocuments":
                     // The documents added to the directory asked for.
                     return Shaped(call, Kept("DocumentDTO").Where(document => JToken.DeepEquals(document["DirectoryID"], call.Arguments[0]["Data"])).ToList());
@@ -384,7 +399,8 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// AddDocumentToDirectory: the document is kept with the directory it was added to (DirectoryID) and answered.
+        /// AddDocumentToDirectory: the document is kept with the directory it was added to (DirectoryID), named by its
+        /// file name where it comes without a name, and answered.
         /// </summary>
         private JObject AddDocument(Call call)
         {
@@ -392,7 +408,34 @@ namespace BradefenServer
             var document = Project(request, call.Answered, null);
             document["I3D"] = 0;
             document["DirectoryID"] = request["DirectoryID"];
+            document["Name"] = document["Name"] ?? document["Filename"];
             return Shaped(call, new[] { Keep("DocumentDTO", document) });
+        }
+
+        /// <summary>
+        /// A copy of a kept documentation page, kept and answered: save-as-template (GenerateTemplatesFromDocumentationPages,
+        /// the page's I3D as data) keeps a template of the page with no parent; from-template (GenerateDocumentationPagesFromTemplates)
+        /// keeps a page of the template (RootI3D) under the customer the request names, or under the page it names (ParentPageI3D).
+        /// </summary>
+        private JObject PageCopy(Call call)
+        {
+            var request = call.Arguments[0]["Data"];
+            var fromTemplate = request is JObject;
+            var page = Kept("DocumentationPageDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], fromTemplate ? request["RootI3D"] : request));
+            if (page == null)
+            {
+                return Shaped(call, new JToken[0]);
+            }
+
+            var underPage = fromTemplate && request["ParentPageI3D"]?.Type == JTokenType.Integer;
+            var parentType = underPage ? TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage
+                : TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.Customer;
+            var copy = page.DeepClone();
+            copy["I3D"] = 0;
+            copy["IsTemplate"] = !fromTemplate;
+            copy["ParentType"] = fromTemplate ? new JValue((int)parentType) : null;
+            copy["ParentI3D"] = !fromTemplate ? null : underPage ? request["ParentPageI3D"] : request["CustomerI3D"];
+            return Shaped(call, new[] { Keep("DocumentationPageDTO", copy) });
         }
 
         /// <summary>
@@ -431,6 +474,12 @@ namespace BradefenServer
         private JObject Save(Call call)
         {
             var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, item.Value))).ToList();
+            foreach (var (type, field, parent) in call.Adoptions)
+            {
+                // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.
+                KeptList(type).RemoveAll(earlier => JToken.DeepEquals(earlier[field], parent) && !kept.Any(k => ReferenceEquals(k.Item, earlier)));
+            }
+
             var answered = call.Answered;
             if (answered == null)
             {
@@ -510,9 +559,9 @@ namespace BradefenServer
             var removed = 0;
             foreach (var (type, value) in call.Payload())
             {
-                // An item without an I3D is the equal one kept (RemoveClassification).
+                // An item without an I3D is the equal one kept, or the one of the same key (RemoveClassification).
                 var idName = IdNameOf(value);
-                removed += KeptList(type)?.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], value[idName]) : JToken.DeepEquals(kept, value)) ?? 0;
+                removed += KeptList(type)?.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], value[idName]) : SameKey(type, kept, value)) ?? 0;
             }
 
             var criteria = call.Criteria();
@@ -534,8 +583,9 @@ namespace BradefenServer
 
         /// <summary>
         /// Keeps a copy of the item under its type, with a new I3D where it has none (given to the item sent too, so
-        /// that its parts can name it); an item of a type with the same I3D, or with the same key (Keys), or a settings
-        /// object read as one without an I3D, replaces the one kept before.
+        /// that its parts can name it; new items in its lists, such as an account's new contacts, get one too); an item
+        /// of a type with the same I3D, or with the same key (Keys), or a settings object read as one without an I3D,
+        /// replaces the one kept before.
         /// </summary>
         private JToken Keep(string type, JToken item)
         {
@@ -553,12 +603,22 @@ namespace BradefenServer
                 item[idName] = copy[idName];
             }
 
+            foreach (var nested in copy.SelectTokens("$..*").OfType<JObject>()
+                .Where(o => idName != null && o.Parent is JArray && IdNameOf(o) is string name && (o[name].Type == JTokenType.Null || (long)o[name] == 0)).ToList())
+            {
+                nested[IdNameOf(nested)] = ++_lastId;
+            }
+
             Rooted(items, copy);
-            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName])
-                : settings || (Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], copy[name])) : JToken.DeepEquals(kept, copy)));
+            items.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], copy[idName]) : settings || SameKey(type, kept, copy));
             items.Add(copy);
             return copy;
         }
+
+        /// <summary>
+        /// Whether a kept item of a type without an I3D is the one the item names: the one with the same key (Keys), else the equal one.
+        /// </summary>
+        private static bool SameKey(string type, JToken kept, JToken item) => Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], item[name])) : JToken.DeepEquals(kept, item);
 
         /// <summary>
         /// A documentation page's root (RootI3D): a sub page (ParentType DocumentationPage) has its parent page's root,
@@ -658,10 +718,10 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// Keeps a group–right assignment (AssignGroupToRight) with an I3D of its own, by which the rights
-        /// administration removes it (RemoveRightAssignments).
+        /// Keeps a group–right or user–group assignment (AssignGroupToRight, AssignAppUserToGroup) with an I3D of its own,
+        /// by which the rights administration removes it (RemoveRightAssignments, RemoveMembersFromGroups).
         /// </summary>
-        private JObject AssignRight(Call call)
+        private JObject Assign(Call call)
         {
             foreach (var (type, value) in call.Payload())
             {
@@ -751,14 +811,21 @@ namespace BradefenServer
 
         /// <summary>
         /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
-        /// accounts it names (AccountI3DList), the active and inactive employees by State (1, 2), and sites
-        /// without those marked IsDeleted unless deleted ones are asked for (ShowDeleted).
+        /// accounts it names (AccountI3DList), the active and inactive employees by State (1, 2), sites
+        /// without those marked IsDeleted unless deleted ones are asked for (ShowDeleted), and accounts without their
+        /// inactive contacts where only active ones are asked for (AddressContactIsActive).
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
             var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
             var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
+            if (call.Arguments.SelectTokens("$..AddressContactIsActive").Any(value => (bool?)value == true))
+            {
+                items = items.Select(item => item.DeepClone()).ToList();
+                items.SelectMany(item => item.SelectTokens("Addresses[*].Contacts[?(@.IsActive == false)]")).ToList().ForEach(contact => contact.Remove());
+            }
+
             return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
                 && (state == 0 || (int?)item["State"] == state)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
@@ -1050,7 +1117,7 @@ namespace BradefenServer
                     foreach (var item in Items(PartType(part), PartType(part).Name, value[part.Name]))
                     {
                         none = false;
-                        yield return part == parent || parent == null ? item : (item.Type, Adopted(item.Value, value[parent.Name]));
+                        yield return part == parent || parent == null ? item : (item.Type, Adopted(item.Type, item.Value, value[parent.Name]));
                     }
                 }
 
@@ -1076,15 +1143,25 @@ namespace BradefenServer
             }
 
             /// <summary>
-            /// A part of a saved parent (a bundle's check assignments, a job's rules) naming the parent by its I3D where it
-            /// was sent without one: in Parent...I3D or in the I3D named as the parent's type ends (BundleI3D of a MonCheckBundle).
+            /// The parts without an I3D of their own that name their parent: their type, the field naming it and its I3D.
             /// </summary>
-            private JToken Adopted(JToken part, JToken parent)
+            public List<(string Type, string Field, JToken Parent)> Adoptions { get; } = new List<(string, string, JToken)>();
+
+            /// <summary>
+            /// A part of a saved parent (a bundle's check assignments, a job's rules) naming the parent by its I3D where it
+            /// was sent without one: in Parent...I3D or in the I3D named as the parent's type ends (BundleI3D of a MonCheckBundle);
+            /// one without an I3D of its own is noted in Adoptions.
+            /// </summary>
+            private JToken Adopted(string type, JToken part, JToken parent)
             {
-                foreach (var field in (part as JObject)?.Properties().Where(f => f.Value.Type == JTokenType.Integer && (long)f.Value == 0
+                foreach (var field in (part as JObject)?.Properties().Where(f => f.Value.Type == JTokenType.Integer
                     && (Regex.IsMatch(f.Name, "^Parent[A-Za-z]*I3D$") || OwnIdName(f.Name, Answered.Name))).ToList() ?? new List<JProperty>())
                 {
-                    field.Value = parent?["I3D"]?.DeepClone() ?? field.Value;
+                    field.Value = (long)field.Value == 0 ? parent?["I3D"]?.DeepClone() ?? field.Value : field.Value;
+                    if (IdNameOf(part) == null)
+                    {
+                        Adoptions.Add((type, field.Name, field.Value));
+                    }
                 }
 
                 return part;
@@ -1105,8 +1182,8 @@ namespace BradefenServer
 
             /// <summary>
             /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
-            /// Id(s), I3D(s) of its data), the request's CustomerI3D and the other fields of its data (a plain
-            /// request's PayLoad) with a value.
+            /// Id(s), I3D of its data), the request's CustomerI3D and the other fields of its data (a plain
+            /// request's PayLoad) with a value, a filter's I3Ds among them.
             /// </summary>
             public Criteria Criteria()
             {
@@ -1168,7 +1245,10 @@ namespace BradefenServer
         /// </summary>
         private sealed class Criteria
         {
-            private static readonly Regex IdField = new Regex("^(Value|Id|I3D|ID)s?$");
+            /// <summary>
+            /// Fields that carry ids as such; a filter's I3Ds is compared as a field, with the items' own I3D.
+            /// </summary>
+            private static readonly Regex IdField = new Regex("^(Values?|Ids?|I3D|IDs?)$");
 
             private readonly List<(string Name, List<JToken> Values)> _fields = new List<(string, List<JToken>)>();
 

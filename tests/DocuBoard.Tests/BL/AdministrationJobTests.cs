@@ -60,8 +60,9 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A contact person added in the customer editor (to the customer's first address, as the contacts view does)
-        /// is saved with the account and comes back when the customer is opened again.
+        /// Contact persons added in the customer editor (to the customer's first address, as the contacts view does)
+        /// are saved with the account and come back when the customer is opened again; one of them deleted in the
+        /// reloaded editor (marked inactive by its I3D) and saved is no longer listed.
         /// </summary>
         [Fact]
         public async Task AContactAddedToACustomerComesBackWithTheAccount()
@@ -69,7 +70,12 @@ namespace DocuBoard.Tests.BL
             var customer = await Opened((await Listed((await AddCustomer("Fischerei Ostsee")).I3D)).Single());
             var address = customer.Addresses.First();
             address.Contacts.Add(new AccountAddressContactDTO { Firstname = "Jan", Lastname = "Petersen", AccountAddressI3D = address.I3D, IsActive = true });
-            await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = customer, MixMode = true });
+            address.Contacts.Add(new AccountAddressContactDTO { Firstname = "Ole", Lastname = "Jensen", AccountAddressI3D = address.I3D, IsActive = true });
+            var saved = (await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = customer, MixMode = true })).Data;
+            // As CustomerContactPersonViewModel.DeleteContactPerson on the editor reloaded from the saved account.
+            var contacts = saved.Addresses.SelectMany(x => x.Contacts).ToList();
+            contacts.First(x => x.I3D == contacts.Single(selected => selected.Lastname == "Jensen").I3D).IsActive = false;
+            await Get<IAccountService>().SaveAccount(new SaveAccountRequest { Account = saved, MixMode = true });
 
             var read = await Opened((await Listed(customer.I3D)).Single());
 
@@ -156,7 +162,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// In the rights administration, a right ticked for a new group with the user ticked in the user grid unlocks
         /// the settings pages that check it and shows ticked when the screen is opened again; unticked, it no longer
-        /// unlocks them, and a removed group is no longer listed.
+        /// unlocks them; the user unticked from the group is no longer its member (still another group's), and a
+        /// removed group is no longer listed.
         /// </summary>
         [Fact]
         public async Task ARightTickedForAGroupUnlocksItsPagesUntilUnticked()
@@ -165,15 +172,20 @@ namespace DocuBoard.Tests.BL
             var users = Get<IAppUserService>();
             var handler = new AuthenticationHandler(rights, Get<IWebAccountService>(), Get<ILicenceService>());
             var group = (await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Technik" } })).Data.Single();
+            var other = (await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Vertrieb" } })).Data.Single();
             // The user grid lists the active users with an enabled account.
             var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName && x.Status == 1 && !x.IsAccountDisabled);
             // Saving as GroupManagementViewModel.Save does: the ticks added, then those taken away by their I3D.
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800083 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
+            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = other.I3D });
             var granted = await handler.HasRight(20800083, forceReload: true);
             var ticked = (await rights.GetGroupRightAssignments()).Data.Where(x => x.GroupI3D == group.I3D).ToList();
             await rights.DeleteGroupToRightAssignment(new GroupRightAssignmentFilter { I3Ds = ticked.Select(x => x.I3D).ToList() });
             var unticked = await handler.HasRight(20800083, forceReload: true);
+            var member = (await rights.GetUserGroupAssignments()).Data.Where(x => x.GroupI3D == group.I3D).Select(x => x.I3D).ToList();
+            await rights.DeleteUserToGroupAssignments(new GroupUserAssignmentFilter { I3Ds = member });
+            var groups = (await rights.GetUserGroupAssignments()).Data.Where(x => x.GroupI3D == group.I3D || x.GroupI3D == other.I3D).Select(x => x.GroupI3D);
             // Removing the group as RemoveGroup does.
             await rights.DeleteUserToGroupAssignments(new GroupUserAssignmentFilter { GroupI3Ds = new List<int> { group.I3D } });
             await rights.DeleteUserGroups(new List<int> { group.I3D });
@@ -181,6 +193,7 @@ namespace DocuBoard.Tests.BL
             Assert.True(granted.IsSuccess, granted.Message);
             Assert.Equal(new[] { 20800083 }, ticked.Select(x => x.RightI3D));
             Assert.False(unticked.IsSuccess);
+            Assert.Equal(new[] { other.I3D }, groups);
             Assert.DoesNotContain((await rights.GetUserGroups()).Data, x => x.I3D == group.I3D);
         }
 

@@ -261,7 +261,10 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Druckzähler" }, (await tasks.GetScheduledTaskPreviews(new StoredScheduledTaskFilter())).Data.Select(x => x.Name));
         }
 
-        /// <summary>Two products are classified, then one's classification is removed (as SoftwareClassificationViewModel saves): the other alone stays classified.</summary>
+        /// <summary>
+        /// Two products are classified, then one's classification is removed and the other unflagged (as
+        /// SoftwareClassificationViewModel saves): the other alone stays classified, once, unflagged.
+        /// </summary>
         [Fact]
         public async Task SoftwareIsClassified()
         {
@@ -270,12 +273,16 @@ namespace DocuBoard.Tests.BL
             await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Packer 9", IsDsgvoRelevant = true });
 
             await classifications.RemoveClassification((await classifications.GetAllClassifiedProducts()).Data.Single(x => x.Product == "Texteditor 7"));
-            var products = (await classifications.GetAllClassifiedProducts()).Data.Select(x => x.Product).ToList();
+            // As UnflagSoftwareAsDsgvo: the product's loaded entry saved unflagged.
+            var packer = (await classifications.GetAllClassifiedProducts()).Data.Single(x => x.Product == "Packer 9");
+            packer.IsDsgvoRelevant = false;
+            await classifications.SetClassification(packer);
+            var products = (await classifications.GetAllClassifiedProducts()).Data;
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.True(saved.Data.IsDsgvoRelevant);
-            Assert.DoesNotContain("Texteditor 7", products);
-            Assert.Contains("Packer 9", products);
+            Assert.DoesNotContain(products, x => x.Product == "Texteditor 7");
+            Assert.False(products.Single(x => x.Product == "Packer 9").IsDsgvoRelevant);
         }
 
         /// <summary>A licence container saved for a customer is among the containers the licence management loads for that customer.</summary>

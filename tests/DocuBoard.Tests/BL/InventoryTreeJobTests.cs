@@ -30,6 +30,8 @@ using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
+using DocuBoard.WPF.Views.NetworkScan.NMapScan;
+using Simple.DotNMap;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
@@ -222,7 +224,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A document added to a customer's document directory and then changed in the document view is listed once,
-        /// changed, when the customer's documents node reads its directory again; another customer's document is not.
+        /// changed and named by its file name, when the customer's documents node reads its directory again; another
+        /// customer's document is not.
         /// </summary>
         [Fact]
         public async Task DocumentAddedToTheCustomersDirectoryAndChangedIsListedThere()
@@ -238,12 +241,13 @@ namespace DocuBoard.Tests.BL
             var documents = await directories.GetDocumentsFromDirectory((await directories.GetDirectoryReference(ofCustomer)).Data.I3D);
 
             var listed = documents.Data.Single();
-            Assert.Equal((added.I3D, "plan.pdf", 2), (listed.I3D, listed.Filename, (int)listed.FileData.Single()));
+            Assert.Equal((added.I3D, "plan.pdf", "plan.pdf", 2), (listed.I3D, listed.Name, listed.Filename, (int)listed.FileData.Single()));
         }
 
         /// <summary>
         /// An imported template, with a page added under it (as the add-page dialog places it), is listed among the root
-        /// templates alone, and its pages load under it, as the template management reloads them.
+        /// templates alone, and its pages load under it, as the template management reloads them. A page made from it for a
+        /// customer is a copy under that customer alone, not a template.
         /// </summary>
         [Fact]
         public async Task TemplatesAreImported()
@@ -253,16 +257,24 @@ namespace DocuBoard.Tests.BL
             var template = imported.Data.Single();
             var page = new AddDocumentationPageViewModel { Name = "Vorlage Netz" }.Initialize(null, true, 0, new DocumentationPage(template)).CreatePage();
             await new DocumentationPageLogic().SaveOrUpdateDocumentationPages(new List<DocumentationPage> { page });
+            // As DocumentationPageFromTemplateViewModel.Save on customer 19's documentation node.
+            var copy = (await documentation.GenerateDocumentationPagesFromTemplates(new CopyDocumentationPageTemplateRequest { RootI3D = template.I3D, CustomerI3D = 19, DocumentationPageI3Ds = new List<int> { template.I3D } })).Data.Single();
 
             // As DocumentationPageTemplateManagementViewModel.LoadTemplates, then DocumentationPageDocumentation.Initialize.
             var roots = await documentation.GetDocumentationPages(new DocumentationPageFilter { IsTemplate = true, WithoutParentType = true });
             var pages = await documentation.GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { template.I3D } });
+            // As DocumentationRootTreeItemViewModel loads a customer's pages.
+            var ofCustomer = await documentation.GetDocumentationPages(new DocumentationPageFilter { ParentI3Ds = new List<int> { 19 }, ParentType = DocumentationPageParentType.Customer });
+            var ofOther = await documentation.GetDocumentationPages(new DocumentationPageFilter { ParentI3Ds = new List<int> { 119 }, ParentType = DocumentationPageParentType.Customer });
 
             Assert.True(imported.IsSuccess, imported.Message);
             Assert.Equal("Vorlage", template.Name);
             Assert.Contains(roots.Data, x => x.I3D == template.I3D);
             Assert.DoesNotContain(roots.Data, x => x.Name == "Vorlage Netz");
             Assert.Equal(new[] { "Vorlage", "Vorlage Netz" }, pages.Data.Select(x => x.Name));
+            Assert.DoesNotContain(roots.Data, x => x.I3D == copy.I3D);
+            Assert.Equal(new[] { (copy.I3D, "Vorlage", false) }, ofCustomer.Data.Select(x => (x.I3D, x.Name, x.IsTemplate)));
+            Assert.Empty(ofOther.Data);
         }
 
         [Fact]
@@ -341,7 +353,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A page added under a customer and a sub page added under it (placed by the add-page dialog, saved through the
-        /// documentation's logic) are both among the pages the customer tree loads for the root page after a reload.
+        /// documentation's logic) are both among the pages the customer tree loads for the root page after a reload; the
+        /// sub page saved as a template is listed as a root template by the template management.
         /// </summary>
         [Fact]
         public async Task SubPageIsShownUnderItsPageAfterAReload()
@@ -349,19 +362,33 @@ namespace DocuBoard.Tests.BL
             var logic = new DocumentationPageLogic();
             var root = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "Netz" }.Initialize(null, false, 18).CreatePage() })).Data.Single();
             var sub = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "VLANs" }.Initialize(null, false, 18, root).CreatePage() })).Data.Single();
+            // As DocumentationPageDocumentation.GenerateTemplatesFromDocumentationPage for the sub page.
+            var template = (await Get<IDocumentationService>().GenerateTemplatesFromDocumentationPages(sub.I3D)).Data.Single();
 
-            // As DocumentationPageDocumentation.Initialize loads the root page's documentation.
+            // As DocumentationPageDocumentation.Initialize loads the root page's documentation, and the template management its templates.
             var pages = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { root.I3D } });
+            var templates = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { IsTemplate = true, WithoutParentType = true });
 
             Assert.Contains(pages.Data, x => x.I3D == root.I3D && x.ParentType == DocumentationPageParentType.Customer && x.ParentI3D == 18);
             Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
+            Assert.Contains(templates.Data, x => x.I3D == template.I3D && x.RootI3D == template.I3D && x.Name == "VLANs");
         }
 
-        /// <summary>The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its host only.</summary>
+        /// <summary>
+        /// The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its
+        /// host only; a customer's scans keep one host per IP address, a host scanned again replacing its earlier record.
+        /// </summary>
         [Fact]
         public async Task NetworkScanOfADeviceShowsItsHost()
         {
             var scans = Get<IAssetManagementNetworkScanService>();
+            // Three nmap runs saved for customer 126 as the network scan saves them, the last one of the first host again.
+            foreach (var ip in new[] { "127.0.0.31", "127.0.0.32", "127.0.0.31" })
+            {
+                var port = new port { portid = "22", state = new state { state1 = "open" } };
+                await new NetworkScanSaveService().SaveNmapData(new nmaprun { Items = new object[] { new host { address = new address { addr = ip }, Items = new object[] { new ports { port = new[] { port } } } } } }, 126);
+            }
+
             await scans.SaveOrUpdateAssetmanagementNSHost(new List<AssetManagementNetworkScanHostDTO>
             {
                 new AssetManagementNetworkScanHostDTO { DeviceId = 26, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.26" },
@@ -371,6 +398,7 @@ namespace DocuBoard.Tests.BL
             var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
 
             Assert.Equal(new[] { "10.0.0.26" }, hosts.Data.Select(x => x.HostIP));
+            Assert.Equal(new[] { "127.0.0.31", "127.0.0.32" }, (await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { CustomerI3DList = new List<int> { 126 } })).Data.Select(x => x.HostIP).OrderBy(x => x));
         }
 
         [Fact]

@@ -86,7 +86,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A new bundle is saved with its checks, devices and rule (each naming the bundle by its I3D, 0 while new, as
         /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D, asking by the bundle kind
-        /// (not a job's rule under the same number).
+        /// (not a job's rule under the same number). Saved again with its check list cut, the bundle has the checks sent
+        /// last; another bundle keeps its own.
         /// </summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
@@ -97,22 +98,29 @@ namespace DocuBoard.Tests.BL
                 new SaveMonCheckBundleRequest
                 {
                     CheckBundle = new MonCheckBundleDTO { Name = "Server" },
-                    CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { CheckI3D = 55 } },
+                    CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { CheckI3D = 56 }, new MonCheckBundleToCheckAssignmentDTO { CheckI3D = 55 } },
                     DeviceAssignments = new List<MonCheckBundleToDeviceAssignmentDTO> { new MonCheckBundleToDeviceAssignmentDTO { DeviceI3D = 55 } },
                     ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Server", ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle } }
-                }
+                },
+                new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { Name = "Clients" }, CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { CheckI3D = 56 } } }
             });
-            var bundle = new List<int> { saved.Data.Single().I3D };
+            var bundle = new List<int> { saved.Data.First().I3D };
+            await bundles.SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest>
+            {
+                new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { I3D = bundle.Single(), Name = "Server" }, CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { BundleI3D = bundle.Single(), CheckI3D = 55 } } }
+            });
             await Get<IMonConditionalAssignmentService>().SaveOrUpdateMonConditionalAssignments(new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectI3D = bundle.Single(), ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } });
 
             // As MonitoringCheckBundleManagementViewModel.Initialize.
             var checks = await bundles.GetMonCheckBundleToCheckAssignments(new MonCheckBundleToCheckAssignmentFilter { BundleI3Ds = bundle });
+            var otherChecks = await bundles.GetMonCheckBundleToCheckAssignments(new MonCheckBundleToCheckAssignmentFilter { BundleI3Ds = new List<int> { saved.Data.Last().I3D } });
             var devices = await bundles.GetMonCheckBundleToDeviceAssignments(new MonCheckBundleToDeviceAssignmentFilter { BundleI3Ds = bundle });
             var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = bundle, ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle });
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.NotEqual(0, bundle.Single());
             Assert.Equal(new[] { 55 }, checks.Data.Select(x => x.CheckI3D));
+            Assert.Equal(new[] { 56 }, otherChecks.Data.Select(x => x.CheckI3D));
             Assert.Equal(new[] { 55 }, devices.Data.Select(x => x.DeviceI3D));
             Assert.Equal(new[] { "Alle Server" }, rules.Select(x => x.Name));
         }
