@@ -20,8 +20,9 @@
 //   replaced by product, and a Bitdefender company, kept with a CompanyId (its I3D where none is sent), which
 //   replaces the one of its CompanyId. New items in the lists of an item with an I3D (an account's new contacts)
 //   get one too. The parts a request class carries (a check bundle's check and device assignments, a job's rules)
-//   are kept with the new I3D of the parent saved with them; those without an I3D of their own replace the ones
-//   kept before with that parent. A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
+//   are kept with the new I3D of the parent saved with them; those without an I3D of their own (an empty list too)
+//   replace the ones kept before with that parent. A documentation page's RootI3D is its own I3D, a sub page's its
+//   parent's root.
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
 //   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
 //   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
@@ -487,7 +488,7 @@ namespace BradefenServer
             foreach (var (type, field, parent) in call.Adoptions)
             {
                 // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.
-                KeptList(type).RemoveAll(earlier => JToken.DeepEquals(earlier[field], parent) && !kept.Any(k => ReferenceEquals(k.Item, earlier)));
+                KeptList(type)?.RemoveAll(earlier => JToken.DeepEquals(earlier[field], parent) && !kept.Any(k => ReferenceEquals(k.Item, earlier)));
             }
 
             var answered = call.Answered;
@@ -1163,6 +1164,13 @@ namespace BradefenServer
                     {
                         none = false;
                         yield return part == parent || parent == null ? item : (item.Type, Adopted(item.Type, item.Value, value[parent.Name]));
+                    }
+
+                    var partType = PartType(part).IsGenericType ? PartType(part).GetGenericArguments()[0] : PartType(part);
+                    if (part != parent && parent != null && value[part.Name] is JArray sent && sent.Count == 0 && partType.GetConstructor(Type.EmptyTypes) != null)
+                    {
+                        // An empty list is the parent's whole list too (a check bundle cut to no check): a blank part notes it in Adoptions.
+                        Adopted(partType.Name, JObject.FromObject(Activator.CreateInstance(partType)), value[parent.Name]);
                     }
                 }
 

@@ -82,8 +82,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A new bundle is saved with its checks, devices and rule (each naming the bundle by its I3D, 0 while new, as
         /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D, asking by the bundle kind
-        /// (not a job's rule under the same number). Saved again with its check list cut, the bundle has the checks sent
-        /// last; another bundle keeps its own.
+        /// (not a job's rule under the same number). Saved again with its check list cut and its device list emptied, the
+        /// bundle has the checks sent last and no device; another bundle keeps its own.
         /// </summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
@@ -103,7 +103,7 @@ namespace DocuBoard.Tests.BL
             var bundle = new List<int> { saved.Data.First().I3D };
             await bundles.SaveOrUpdateMonCheckBundles(new List<SaveMonCheckBundleRequest>
             {
-                new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { I3D = bundle.Single(), Name = "Server" }, CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { BundleI3D = bundle.Single(), CheckI3D = 55 } } }
+                new SaveMonCheckBundleRequest { CheckBundle = new MonCheckBundleDTO { I3D = bundle.Single(), Name = "Server" }, CheckAssignments = new List<MonCheckBundleToCheckAssignmentDTO> { new MonCheckBundleToCheckAssignmentDTO { BundleI3D = bundle.Single(), CheckI3D = 55 } }, DeviceAssignments = new List<MonCheckBundleToDeviceAssignmentDTO>() }
             });
             await Get<IMonConditionalAssignmentService>().SaveOrUpdateMonConditionalAssignments(new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectI3D = bundle.Single(), ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } });
 
@@ -117,7 +117,7 @@ namespace DocuBoard.Tests.BL
             Assert.NotEqual(0, bundle.Single());
             Assert.Equal(new[] { 55 }, checks.Data.Select(x => x.CheckI3D));
             Assert.Equal(new[] { 56 }, otherChecks.Data.Select(x => x.CheckI3D));
-            Assert.Equal(new[] { 55 }, devices.Data.Select(x => x.DeviceI3D));
+            Assert.Empty(devices.Data);
             Assert.Equal(new[] { "Alle Server" }, rules.Select(x => x.Name));
         }
 
