@@ -49,8 +49,8 @@
 //   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
 //   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
 //   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
-//   the devices and folder records kept, GetXI3DsBy... the X I3Ds of the kept items of its noun; an org unit keeps
-//   the customer of the request that saved it.
+//   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
+//   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
 //   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
@@ -325,6 +325,9 @@ namespace BradefenServer
                     return AssignedPackages(call);
                 case "MoveDevicesToDifferentCustomer":
                     return MoveDevices(call);
+                case "GetAssignedDevicesByConditionalAssignment":
+                    // The devices a conditional assignment's conditions select: none, as no conditions are evaluated here.
+                    return Shaped(call, new JToken[0]);
             }
 
             switch (call.Verb)
