@@ -632,7 +632,7 @@ namespace BradefenServer
             if (idName != null && (copy[idName].Type == JTokenType.Null || (long)copy[idName] == 0))
             {
                 // The I3D of the settings object, or of the item kept with the same key (Keys); a key sent empty is the I3D.
-                copy[idName] = items.FirstOrDefault(kept => settings || key?.All(name => JToken.DeepEquals(kept[name], copy[name])) == true)?[idName] ?? ++_lastId;
+                copy[idName] = items.FirstOrDefault(kept => settings || key != null && SameKey(type, kept, copy))?[idName] ?? ++_lastId;
                 item[idName] = copy[idName];
                 foreach (var name in key?.Where(name => string.IsNullOrEmpty((string)copy[name])) ?? new string[0])
                 {
