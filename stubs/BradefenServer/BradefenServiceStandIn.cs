@@ -37,15 +37,19 @@
 //   (its first ...I3D, else Customer.I3D). Checks are read by device through the kept check-to-device assignments; a
 //   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
 //   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
+//   The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
+//   with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
 //   the request names as a read does (nouns whatever their case; of one item removed from several, the several),
 //   though ids sent alone name the items themselves, not their parent; it answers whether, or how many, were removed.
+//   A removed SNMP OID device takes its settings with it.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
 //   directory they were added to (named by their file name where sent without a name). Save-as-template
-//   (GenerateTemplatesFromDocumentationPages) keeps a template copy of the page it names, from-template
-//   (GenerateDocumentationPagesFromTemplates) a copy of the template under the customer (or page) it names.
+//   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
+//   (GenerateDocumentationPagesFromTemplates) copies of the template pages it names, the top one under the customer (or
+//   page) it names; a sub page's copy is under its parent's copy.
 //   A package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages kept
 //   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
 //   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
@@ -427,29 +431,37 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// A copy of a kept documentation page, kept and answered: save-as-template (GenerateTemplatesFromDocumentationPages,
-        /// the page's I3D as data) keeps a template of the page with no parent; from-template (GenerateDocumentationPagesFromTemplates)
-        /// keeps a page of the template (RootI3D) under the customer the request names, or under the page it names (ParentPageI3D).
+        /// Copies of kept documentation pages, kept and answered, each sub page's copy under its parent's copy: save-as-template
+        /// (GenerateTemplatesFromDocumentationPages, the page's I3D as data) keeps templates of the page, with no parent, and of its
+        /// sub pages; from-template (GenerateDocumentationPagesFromTemplates) keeps pages of the templates the request names
+        /// (DocumentationPageI3Ds), the one whose parent it does not name under the customer the request names, or under the page it
+        /// names (ParentPageI3D).
         /// </summary>
         private JObject PageCopy(Call call)
         {
             var request = call.Arguments[0]["Data"];
-            var fromTemplate = request is JObject;
-            var page = Kept("DocumentationPageDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], fromTemplate ? request["RootI3D"] : request));
-            if (page == null)
+            var fromTemplate = call.Method == "GenerateDocumentationPagesFromTemplates";
+            var named = fromTemplate ? request["DocumentationPageI3Ds"] as JArray ?? new JArray() : null;
+            var pages = Kept("DocumentationPageDTO").Where(page => named == null || named.Any(id => JToken.DeepEquals(id, page["I3D"]))).ToList();
+            var underPage = fromTemplate && request["ParentPageI3D"]?.Type == JTokenType.Integer;
+            var subPage = (int)TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage;
+            var parentType = underPage ? subPage : (int)TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.Customer;
+            bool IsSubPage(JToken page, JToken parent) => (int?)page["ParentType"] == subPage && JToken.DeepEquals(page["ParentI3D"], parent["I3D"]);
+
+            // The copy of a page, kept before those of its sub pages, which name it.
+            List<JToken> Copies(JToken page, JToken parentCopy)
             {
-                return Shaped(call, new JToken[0]);
+                var copy = page.DeepClone();
+                copy["I3D"] = 0;
+                copy["IsTemplate"] = !fromTemplate;
+                copy["ParentType"] = parentCopy != null ? new JValue(subPage) : fromTemplate ? new JValue(parentType) : null;
+                copy["ParentI3D"] = parentCopy?["I3D"] ?? (!fromTemplate ? null : underPage ? request["ParentPageI3D"] : request["CustomerI3D"]);
+                var kept = Keep("DocumentationPageDTO", copy);
+                return new[] { kept }.Concat(pages.Where(sub => IsSubPage(sub, page)).ToList().SelectMany(sub => Copies(sub, kept))).ToList();
             }
 
-            var underPage = fromTemplate && request["ParentPageI3D"]?.Type == JTokenType.Integer;
-            var parentType = underPage ? TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.DocumentationPage
-                : TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation.DocumentationPageParentType.Customer;
-            var copy = page.DeepClone();
-            copy["I3D"] = 0;
-            copy["IsTemplate"] = !fromTemplate;
-            copy["ParentType"] = fromTemplate ? new JValue((int)parentType) : null;
-            copy["ParentI3D"] = !fromTemplate ? null : underPage ? request["ParentPageI3D"] : request["CustomerI3D"];
-            return Shaped(call, new[] { Keep("DocumentationPageDTO", copy) });
+            var tops = pages.Where(page => fromTemplate ? !pages.Any(parent => IsSubPage(page, parent)) : JToken.DeepEquals(page["I3D"], request)).ToList();
+            return Shaped(call, tops.SelectMany(top => Copies(top, null)).ToList());
         }
 
         /// <summary>
@@ -557,6 +569,7 @@ namespace BradefenServer
                 ? Rights(call, criteria.Ids).ToList()
                 : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
+            items = WithDevices(call, answered.Name, items);
             // A read named ...Without{X} (GetFilteredListAppUserWithoutPassword) answers the items without their X.
             var without = Regex.Match(call.Method, "Without([A-Z][A-Za-z]*)$").Groups[1].Value;
             items = items.Select(item => without.Length > 0 && item is JObject obj ? new JObject(obj.Properties().Where(p => p.Name != without)) : item).ToList();
@@ -588,6 +601,7 @@ namespace BradefenServer
         private JObject Delete(Call call)
         {
             var removed = 0;
+            var devices = Kept("MonSNMPOidDeviceDTO").Select(device => device["I3D"]).ToList();
             foreach (var (type, value) in call.Payload())
             {
                 // An item without an I3D is the equal one kept, or the one of the same key (RemoveClassification).
@@ -604,6 +618,10 @@ namespace BradefenServer
                     removed += kept.RemoveAll(item => criteria.Match(item, call.Method, type) == true);
                 }
             }
+
+            // A removed SNMP OID device takes its settings with it (DocuBoardSNMPDeleteMonSNMPOidDevice).
+            var removedDevices = devices.Where(id => !Kept("MonSNMPOidDeviceDTO").Any(device => JToken.DeepEquals(device["I3D"], id))).ToList();
+            KeptList("MonSNMPOidSettingDTO")?.RemoveAll(setting => removedDevices.Any(id => JToken.DeepEquals(id, setting["MonSNMPOidDeviceI3D"])));
 
             return call.Answered == typeof(bool)
                 ? Response(StatusCode.OK, null, new JValue(removed > 0))
@@ -878,6 +896,32 @@ namespace BradefenServer
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
+        }
+
+        /// <summary>
+        /// The SNMP OID library's vendors read WithDevices (SnmpSettingsViewModel.ReloadData): each with the kept devices that name
+        /// it (MonSNMPOidVendorI3D) as its MonSNMPOidDevices, each of those with the kept settings that name it (MonSNMPOidDeviceI3D)
+        /// as its MonSNMPOidSettings; any other read's items as they are.
+        /// </summary>
+        private List<JToken> WithDevices(Call call, string typeName, List<JToken> items)
+        {
+            if (typeName != "MonSNMPOidVendorDTO" || !call.Arguments.SelectTokens("$..WithDevices").Any(value => (bool?)value == true))
+            {
+                return items;
+            }
+
+            JArray Naming(JToken parent, string type, string field) => new JArray(Kept(type).Where(kept => JToken.DeepEquals(kept[field], parent["I3D"])).Select(kept => kept.DeepClone()));
+            return items.Select(item =>
+            {
+                var vendor = item.DeepClone();
+                vendor["MonSNMPOidDevices"] = Naming(vendor, "MonSNMPOidDeviceDTO", "MonSNMPOidVendorI3D");
+                foreach (var device in vendor["MonSNMPOidDevices"])
+                {
+                    device["MonSNMPOidSettings"] = Naming(device, "MonSNMPOidSettingDTO", "MonSNMPOidDeviceI3D");
+                }
+
+                return vendor;
+            }).ToList();
         }
 
         /// <summary>

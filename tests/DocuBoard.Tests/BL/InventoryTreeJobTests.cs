@@ -301,8 +301,9 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// An imported template, with a page added under it (as the add-page dialog places it), is listed among the root
-        /// templates alone, and its pages load under it, as the template management reloads them. A page made from it for a
-        /// customer is a copy under that customer alone, not a template.
+        /// templates alone, and its pages load under it, as the template management reloads them. Pages made from it for a
+        /// customer, with the page under it ticked, are copies under that customer alone, not templates, the page's copy under
+        /// the template's copy.
         /// </summary>
         [Fact]
         public async Task TemplatesAreImported()
@@ -311,9 +312,10 @@ namespace DocuBoard.Tests.BL
             var imported = await documentation.ImportDocumentationPages(new List<DocumentationPageDTO> { new DocumentationPageDTO { Name = "Vorlage", IsTemplate = true } });
             var template = imported.Data.Single();
             var page = new AddDocumentationPageViewModel { Name = "Vorlage Netz" }.Initialize(null, true, 0, new DocumentationPage(template)).CreatePage();
-            await new DocumentationPageLogic().SaveOrUpdateDocumentationPages(new List<DocumentationPage> { page });
+            var savedPage = (await new DocumentationPageLogic().SaveOrUpdateDocumentationPages(new List<DocumentationPage> { page })).Data.Single();
             // As DocumentationPageFromTemplateViewModel.Save on customer 19's documentation node.
-            var copy = (await documentation.GenerateDocumentationPagesFromTemplates(new CopyDocumentationPageTemplateRequest { RootI3D = template.I3D, CustomerI3D = 19, DocumentationPageI3Ds = new List<int> { template.I3D } })).Data.Single();
+            var copies = (await documentation.GenerateDocumentationPagesFromTemplates(new CopyDocumentationPageTemplateRequest { RootI3D = template.I3D, CustomerI3D = 19, DocumentationPageI3Ds = new List<int> { template.I3D, savedPage.I3D } })).Data;
+            var copy = copies.OrderBy(x => x.I3D).First();
 
             // As DocumentationPageTemplateManagementViewModel.LoadTemplates, then DocumentationPageDocumentation.Initialize.
             var roots = await documentation.GetDocumentationPages(new DocumentationPageFilter { IsTemplate = true, WithoutParentType = true });
@@ -321,6 +323,7 @@ namespace DocuBoard.Tests.BL
             // As DocumentationRootTreeItemViewModel loads a customer's pages.
             var ofCustomer = await documentation.GetDocumentationPages(new DocumentationPageFilter { ParentI3Ds = new List<int> { 19 }, ParentType = DocumentationPageParentType.Customer });
             var ofOther = await documentation.GetDocumentationPages(new DocumentationPageFilter { ParentI3Ds = new List<int> { 119 }, ParentType = DocumentationPageParentType.Customer });
+            var copied = await documentation.GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { copy.I3D } });
 
             Assert.True(imported.IsSuccess, imported.Message);
             Assert.Equal("Vorlage", template.Name);
@@ -330,6 +333,7 @@ namespace DocuBoard.Tests.BL
             Assert.DoesNotContain(roots.Data, x => x.I3D == copy.I3D);
             Assert.Equal(new[] { (copy.I3D, "Vorlage", false) }, ofCustomer.Data.Select(x => (x.I3D, x.Name, x.IsTemplate)));
             Assert.Empty(ofOther.Data);
+            Assert.Equal(new[] { ("Vorlage", (int?)19, false), ("Vorlage Netz", (int?)copy.I3D, false) }, copied.Data.Select(x => (x.Name, x.ParentI3D, x.IsTemplate)));
         }
 
         [Fact]
@@ -412,7 +416,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A page added under a customer and a sub page added under it (placed by the add-page dialog, saved through the
         /// documentation's logic) are both among the pages the customer tree loads for the root page after a reload; the
-        /// sub page saved as a template is listed as a root template by the template management.
+        /// sub page saved as a template is listed as a root template by the template management, its own sub page's template
+        /// under it.
         /// </summary>
         [Fact]
         public async Task SubPageIsShownUnderItsPageAfterAReload()
@@ -420,16 +425,19 @@ namespace DocuBoard.Tests.BL
             var logic = new DocumentationPageLogic();
             var root = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "Netz" }.Initialize(null, false, 18).CreatePage() })).Data.Single();
             var sub = (await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "VLANs" }.Initialize(null, false, 18, root).CreatePage() })).Data.Single();
+            await logic.SaveOrUpdateDocumentationPages(new List<DocumentationPage> { new AddDocumentationPageViewModel { Name = "Ports" }.Initialize(null, false, 18, sub).CreatePage() });
             // As DocumentationPageDocumentation.GenerateTemplatesFromDocumentationPage for the sub page.
-            var template = (await Get<IDocumentationService>().GenerateTemplatesFromDocumentationPages(sub.I3D)).Data.Single();
+            var template = (await Get<IDocumentationService>().GenerateTemplatesFromDocumentationPages(sub.I3D)).Data.OrderBy(x => x.I3D).First();
 
             // As DocumentationPageDocumentation.Initialize loads the root page's documentation, and the template management its templates.
             var pages = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { root.I3D } });
             var templates = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { IsTemplate = true, WithoutParentType = true });
+            var templatePages = await Get<IDocumentationService>().GetDocumentationPages(new DocumentationPageFilter { RootI3Ds = new List<int> { template.I3D } });
 
             Assert.Contains(pages.Data, x => x.I3D == root.I3D && x.ParentType == DocumentationPageParentType.Customer && x.ParentI3D == 18);
             Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
             Assert.Contains(templates.Data, x => x.I3D == template.I3D && x.RootI3D == template.I3D && x.Name == "VLANs");
+            Assert.Equal(new[] { ("VLANs", (int?)null, true), ("Ports", (int?)template.I3D, true) }, templatePages.Data.Select(x => (x.Name, x.ParentI3D, x.IsTemplate)));
         }
 
         /// <summary>

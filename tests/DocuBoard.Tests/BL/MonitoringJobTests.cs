@@ -22,6 +22,8 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
+using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP;
+using Bradefen.Interfaces.DocuBoard.SNMP;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
@@ -147,13 +149,35 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Alle Clients" }, rules.Select(x => x.Name));
         }
 
+        /// <summary>
+        /// A script is saved to the script library. Devices and entries saved in the SNMP OID library for two vendors are in the
+        /// tree the library reloads, each under its vendor and device; a deleted device's entries go with it.
+        /// </summary>
         [Fact]
         public async Task ScriptIsSavedToTheLibrary()
         {
             var saved = await Get<IAssetManagementMonScriptService>().SaveOrUpdateMonScript(new MonScriptDTO { Description = "Temp leeren" });
+            var snmp = Get<IAssetManagementSnmpService>();
+            // As AddSNMPVendorOrDeviceViewModel.Save and SNMPOidSettingEntryViewModel save them.
+            var vendor = (await snmp.SaveOrUpdateMonSNMPOidVendor(new MonSNMPOidVendorDTO { Name = "Drucker AG" })).Data;
+            var other = (await snmp.SaveOrUpdateMonSNMPOidVendor(new MonSNMPOidVendorDTO { Name = "Netz GmbH" })).Data;
+            var printer = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = vendor.I3D, Name = "Laser" })).Data;
+            var deleted = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = vendor.I3D, Name = "Tinte" })).Data;
+            var router = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = other.I3D, Name = "Router" })).Data;
+            await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = printer.I3D, FileName = "Toner" });
+            await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = printer.I3D, FileName = "Seiten" });
+            var gone = (await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = deleted.I3D, FileName = "Patronen" })).Data;
+            await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = router.I3D, FileName = "Uptime" });
+            // As SnmpSettingsViewModel.DeleteDevice, then ReloadData.
+            await snmp.DeleteMonSNMPOidDevice(deleted.I3D);
+            var vendors = await snmp.GetMonSNMPOidVendorsByFilter(new SNMPVendorFilter { WithDevices = true });
+            var settings = await snmp.GetMonSNMPOidSettingsByFilter(new SNMPSettingFilter());
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Temp leeren", saved.Data.Description);
+            Assert.Equal(new[] { ("Laser", "Toner, Seiten") }, vendors.Data.Single(x => x.I3D == vendor.I3D).MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
+            Assert.Equal(new[] { ("Router", "Uptime") }, vendors.Data.Single(x => x.I3D == other.I3D).MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
+            Assert.DoesNotContain(settings.Data, x => x.I3D == gone.I3D);
         }
 
         /// <summary>A notification rule with its e-mail settings is listed when the notification settings load.</summary>
