@@ -13,8 +13,9 @@
 //   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch;
 //   Delete, Remove); a call without a verb whose data is a filter is a read.
 // - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
-//   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items,
-//   their I3Ds, or whether something was kept. One object, replaced on each save, is kept only for the settings
+//   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items
+//   (each in the Result of its own ResultDTO where it reads those), their I3Ds, or whether something was kept.
+//   One object, replaced on each save, is kept only for the settings
 //   types the client reads as one (a Get named after the type that sends no filter); other items without an
 //   I3D are added, except custom category data, which is replaced by column and object, classified products,
 //   replaced by product, and a Bitdefender company, kept with a CompanyId (its I3D where none is sent), which
@@ -39,7 +40,8 @@
 //   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
 // - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
 //   the request names as a read does (nouns whatever their case; of one item removed from several, the several),
-//   though ids sent alone name the items themselves, not their parent; it answers whether, or how many, were removed.
+//   though ids sent alone name the items themselves, not their parent; it answers whether any were removed, or where
+//   the client reads ids (Response<int>, Response<List<long>>), the I3Ds of those removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
@@ -52,6 +54,8 @@
 //   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
 //   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
 //   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
+//   StoreReportData keeps the report with its link (ReportToGroupSmallDTO) to the group it was added to last and
+//   answers both I3Ds, the report's first.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
 //   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
@@ -329,6 +333,8 @@ namespace BradefenServer
                 case "GetAssignedDevicesByConditionalAssignment":
                     // The devices a conditional assignment's conditions select: none, as no conditions are evaluated here.
                     return Shaped(call, new JToken[0]);
+                case "StoreReportData":
+                    return StoreReport(call);
             }
 
             switch (call.Verb)
@@ -471,6 +477,27 @@ namespace BradefenServer
         }
 
         /// <summary>
+        /// StoreReportData: the report is kept with its link to the group it was added to last (the last of its ParentGroups),
+        /// a ReportToGroupSmallDTO with an I3D of its own, as LoadAllReportsToGroups lists it; answered as the report management
+        /// reads it: the report's I3D, then the link's.
+        /// </summary>
+        private JObject StoreReport(Call call)
+        {
+            var report = Keep("ReportDataDTO", call.Arguments[0]);
+            var group = (report["ParentGroups"] as JArray)?.LastOrDefault();
+            if (group == null)
+            {
+                return Shaped(call, new[] { report["I3D"] });
+            }
+
+            var link = Kept("ReportToGroupSmallDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["ReportDataI3D"], report["I3D"]) && JToken.DeepEquals(kept["ReportGroupI3D"], group["I3D"]))
+                ?? new JObject { ["I3D"] = 0, ["ReportDataI3D"] = report["I3D"], ["ReportGroupI3D"] = group["I3D"] };
+            link["ReportName"] = report["Name"];
+            link["State"] = report["State"];
+            return Shaped(call, new[] { report["I3D"], Keep("ReportToGroupSmallDTO", link)["I3D"] });
+        }
+
+        /// <summary>
         /// MoveDevicesToDifferentCustomer: the kept devices the request names (DeviceI3Ds) take its customer and site.
         /// </summary>
         private JObject MoveDevices(Call call)
@@ -587,6 +614,8 @@ namespace BradefenServer
 
         private JObject Delete(Call call)
         {
+            // What was kept before, so that a delete answered with ids answers those of the items it removed.
+            var before = _store.Values.SelectMany(kept => kept).ToList();
             var removed = 0;
             foreach (var (type, value) in call.Payload())
             {
@@ -605,11 +634,13 @@ namespace BradefenServer
                 }
             }
 
+            // Ids (Response<int>, Response<List<long>>: the client reads a list of the ids removed) are the removed items' I3Ds.
+            var ids = call.Answered == typeof(int) || call.Answered == typeof(long)
+                ? before.Except(_store.Values.SelectMany(kept => kept)).Select(item => IdNameOf(item) is string name ? item[name] : null).Where(id => id?.Type == JTokenType.Integer).ToList()
+                : new List<JToken>();
             return call.Answered == typeof(bool)
                 ? Response(StatusCode.OK, null, new JValue(removed > 0))
-                : call.Answered == typeof(int)
-                    ? Response(StatusCode.OK, null, new JValue(removed))
-                    : call.Answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
+                : call.Answered == null ? Response(StatusCode.OK, null) : Shaped(call, ids);
         }
 
         /// <summary>
@@ -955,7 +986,7 @@ namespace BradefenServer
         /// </summary>
         private static JObject Shaped(Call call, IList<JToken> items)
         {
-            JToken result = new JArray(items);
+            JToken result = new JArray(call.Wrapper == null ? items : items.Select(item => new JObject { ["Result"] = item }));
             if (call.Page != null)
             {
                 result = new JObject { ["Result"] = result };
@@ -1049,9 +1080,11 @@ namespace BradefenServer
 
                 if (Answered?.IsGenericType == true && Answered.GetGenericArguments().Length == 1)
                 {
-                    // Response<List<T>>, Response<IList<T>>, Response<PagingList<T>>.
-                    Page = Answered.GetProperty("Result") != null ? Answered : null;
-                    IsList = Page == null;
+                    // Response<List<T>>, Response<IList<T>>, Response<PagingList<T>>; Response<ResultDTO<T>>: each T in the Result of its own.
+                    var result = Answered.GetProperty("Result")?.PropertyType;
+                    Page = result?.IsGenericType == true ? Answered : null;
+                    Wrapper = result != null && Page == null ? Answered : null;
+                    IsList = result == null;
                     Answered = Answered.GetGenericArguments()[0];
                 }
                 else if (Answered?.GetProperty("Result")?.PropertyType is Type list && list.IsGenericType)
@@ -1095,6 +1128,11 @@ namespace BradefenServer
             public bool IsList { get; }
 
             public Type Page { get; }
+
+            /// <summary>
+            /// The type that holds each item answered in its Result (ResultDTO&lt;T&gt; of SaveAssetManagementMemoryArrays); null for the others.
+            /// </summary>
+            public Type Wrapper { get; }
 
             public bool IsCommand { get; }
 

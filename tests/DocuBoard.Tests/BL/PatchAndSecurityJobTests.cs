@@ -29,6 +29,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests.Deployment;
 using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
+using TaldaLia.Bradefen.WebServices.Entities.TwoFactor.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 using Xunit;
 
@@ -212,10 +213,15 @@ namespace DocuBoard.Tests.BL
         [Fact]
         public async Task TwinverifyUserIsSavedForTheCustomer()
         {
-            var saved = await Get<ITwinverifyService>().SaveOrUpdateTwinverifyUsers(new List<TwinverifyUserSaveRequest> { new TwinverifyUserSaveRequest { AccountName = "anna", CustomerI3D = 4 } });
+            var twinverify = Get<ITwinverifyService>();
+            var saved = await twinverify.SaveOrUpdateTwinverifyUsers(new List<TwinverifyUserSaveRequest> { new TwinverifyUserSaveRequest { AccountName = "anna", CustomerI3D = 4 } });
+            var other = (await twinverify.SaveOrUpdateTwinverifyUsers(new List<TwinverifyUserSaveRequest> { new TwinverifyUserSaveRequest { AccountName = "ben", CustomerI3D = 4 } })).Data.Single();
+            // The management screen deletes the selected user and removes the rows of the I3Ds answered.
+            var deleted = await twinverify.DeleteTwinverifyUsersByFilter(new ActivatedTwinverifyUserFilter { I3Ds = new List<long> { other.I3D } });
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(4, saved.Data.Single(x => x.AccountName == "anna").CustomerI3D);
+            Assert.Equal(new[] { other.I3D }, deleted.Data);
         }
 
         [Fact]

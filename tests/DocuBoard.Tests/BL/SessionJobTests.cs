@@ -50,13 +50,23 @@ namespace DocuBoard.Tests.BL
             Assert.False((await handler.HasRight((int)SecurityRight.ManageWindowsUpdateModuleAccess)).IsSuccess);
         }
 
-        /// <summary>Other credentials, set up or taken with another web service instance, are tried before they are kept.</summary>
+        /// <summary>
+        /// Other credentials, set up or taken with another web service instance, are tried before they are kept; the page
+        /// offers the administrator settings to a user whose group the rights administration granted right 10500.
+        /// </summary>
         [Fact]
         public async Task TryingWrongCredentialsCannotConnect()
         {
             var tried = await Get<IAuthenticationService>().CanConnectToWebServiceWithCredentialsAsync(Settings("wrong"));
+            var users = Get<IAppUserService>();
+            var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Administratoren" } })).Data.Single();
+            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 10500 });
+            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName).I3D, GroupI3D = group.I3D });
+            // The read of WebserviceSettingsViewModel.LoadWebserviceGlobalSettings (the page's WPF types cannot be loaded here).
+            var rights = await Get<IUserRightsService>().GetRightsFromCurrentUser();
 
             Assert.True(tried.IsError);
+            Assert.Contains(rights.Data, right => right.I3D == 10500);
         }
 
         /// <summary>After changing the own password, the session's connection signs in again with the new one, as does signing in.</summary>

@@ -46,6 +46,14 @@ namespace DocuBoard.Tests.WPF
             Assert.Equal(new[] { "Mahnungen" }, root.ReportGroup.Groups.Select(g => g.Name));
             Assert.Equal(new[] { "SaveReportGroups", "GetReportGroupDTO", "LoadAllReportsToGroups" }, Calls);
 
+            // A report dropped on a group (copied, linked or moved) is saved with the group added to its ParentGroups (ClientLogic.AddReportToGroup,
+            // whose message boxes cannot be loaded here); the tree reads the report's I3D, then its link's, and the reloaded tree lists it there.
+            var saved = await new ReportManagementConnector().SaveReportData(new ReportDataDTO { Name = "Rechnung", ParentGroups = new List<ReportGroupDTO> { invoices } });
+            var reloaded = new ReportHierarchyViewModel(null, new ReportManagementConnector(), null);
+            await reloaded.LoadGroupsAsync();
+            var listed = Assert.Single(Assert.Single(reloaded.RootGroups).ReportGroup.Reports);
+            Assert.Equal((saved.Data[0], saved.Data[1], "Rechnung"), (listed.I3D, listed.ReportGroupToReportDataI3D, listed.Name));
+
             // The print settings' transfer lets a user granted right 20800041 choose any employee and delete.
             var users = Get<IAppUserService>();
             var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Berichte" } })).Data.Single();
