@@ -9,7 +9,7 @@
 // - GET <address>version/dashboard and version/webservice answer the configured version numbers as plain text.
 // - Product-licence checks (CheckHasLicense, HasAnyValidDalrotiaLicense and the like) always answer that
 //   no licence is held; licence-management data is kept like any other data.
-// - A call is a save, read or delete by the first verb in its name (SaveOrUpdate, Save, Store, Modify,
+// - A call is a save, read or delete by the first verb in its name (SaveOrUpdate, Save, Store, Storedata, Modify,
 //   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch;
 //   Delete, Remove); a call without a verb whose data is a filter is a read.
 // - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
@@ -25,7 +25,8 @@
 //   parent's root.
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
 //   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
-//   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
+//   requests, the print settings transfer's list from the ReportDataSettingsDTO kept), those
+//   the request names by I3D, by customer or device (By..., From..., an id the method names, the
 //   request's own CustomerI3D) and by the request's filter fields that the items carry (a plain request's filter
 //   is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result list) or the one object
 //   asked for (a new empty one, while none is kept, only of a settings type the client reads as one). List filters
@@ -38,10 +39,12 @@
 //   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
 //   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
 // - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
-//   the request names as a read does (nouns whatever their case; of one item removed from several, the several),
+//   the request names as a read does (nouns whatever their case; of one item removed from several, the several;
+//   DeletePrinterSetting: the print settings),
 //   though ids sent alone name the items themselves, not their parent; it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
-//   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it.
+//   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it, and its applications
+//   with the scanned device and that customer; the applications' short list (GetAllApplicationsLite) lists each once.
 //   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
 //   directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps a template copy of the page it names, from-template
@@ -55,7 +58,8 @@
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
 //   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
-//   State (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
+//   State (1 active, 2 inactive), employee previews from the kept employees too (the logged-in one: the signed-in
+//   user), sites without those marked deleted unless asked for; web accounts carry the account
 //   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
 //   by name; group-right and user-group assignments are kept with an I3D (the former answered as
 //   AppGroupRightAssignmentDTO); an account read with AddressContactIsActive leaves out its inactive contacts.
@@ -88,7 +92,7 @@ namespace BradefenServer
 
         private static readonly Regex LicenceCheck = new Regex("^(CheckHas|Has|GetHas|IsEmailIn)[A-Za-z]*Licen[cs]e", RegexOptions.IgnoreCase);
 
-        private static readonly Regex Verbs = new Regex("(?<!Win(dows)?)(SaveOrUpdate|AddOrUpdate|AddAndUpdate|Save|Store|Modify|Assign|Set|Add|Update|Create|Import|Generate|Edit|Post|Change|Get|Load|Search|Fetch|Delete|Remove)(?=[A-Z0-9]|$)");
+        private static readonly Regex Verbs = new Regex("(?<!Win(dows)?)(SaveOrUpdate|AddOrUpdate|AddAndUpdate|Save|Store|Storedata|Modify|Assign|Set|Add|Update|Create|Import|Generate|Edit|Post|Change|Get|Load|Search|Fetch|Delete|Remove)(?=[A-Z0-9]|$)");
 
         private static readonly Assembly Contracts = typeof(IBradefenRestService).Assembly;
 
@@ -103,14 +107,18 @@ namespace BradefenServer
             .ToDictionary(t => t.Name);
 
         /// <summary>
-        /// Kept types that stand for another by name: the rights administration's assignments and groups.
+        /// Kept types that stand for another by name: the rights administration's assignments and groups, and the
+        /// print settings (ReportDataSettingsDTO) that the settings transfer lists (ReportSettingsListDTO) and deletes
+        /// (DeletePrinterSetting).
         /// </summary>
         private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
         {
             ["AppUserMember"] = "AssignAppUserToGroupRequest",
             ["GroupUserAssignment"] = "AssignAppUserToGroupRequest",
             ["GroupRightAssignment"] = "AssignGroupToRightRequest",
-            ["RightGroups"] = "AppGroupDTO"
+            ["RightGroups"] = "AppGroupDTO",
+            ["ReportSettingsList"] = "ReportDataSettingsDTO",
+            ["PrinterSetting"] = "ReportDataSettingsDTO"
         };
 
         /// <summary>
@@ -377,7 +385,8 @@ namespace BradefenServer
 
         /// <summary>
         /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
-        /// customer and site sent beside it (site 0: none) and answered.
+        /// customer and site sent beside it (site 0: none) and answered; its applications (AssetManagementApplicationDTO)
+        /// are kept with the scanned device (DeviceI3D) and its customer.
         /// </summary>
         private JObject SaveWmiDevices(Call call)
         {
@@ -387,8 +396,15 @@ namespace BradefenServer
                 device["CustomerI3D"] = call.Arguments[1];
                 device["CustomerSiteI3D"] = site == 0 ? JValue.CreateNull() : new JValue(site);
                 return Keep("AssetManagementDeviceDTO", device);
-            });
-            return Shaped(call, devices.ToList());
+            }).ToList();
+            foreach (var application in devices.Count == 0 ? new JArray() : call.Arguments[0]["Data"]["AssetManagementApplicationDTO"] as JArray ?? new JArray())
+            {
+                application["DeviceI3D"] = devices[0]["I3D"];
+                application["CustomerI3D"] = call.Arguments[1];
+                Keep("AssetManagementApplicationDTO", application);
+            }
+
+            return Shaped(call, devices);
         }
 
         /// <summary>
@@ -835,8 +851,9 @@ namespace BradefenServer
         /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, customers and customer previews (the
         /// customer dashboard, the inventory tree's customer search) from the accounts with a customer number, by that
         /// number and the account's name, active (Status 1: the customer administration deletes the accounts of
-        /// customers it removes), and the folder short list from the kept folder records, read by the customer and
-        /// share root they carry.
+        /// customers it removes), the folder short list from the kept folder records, read by the customer and
+        /// share root they carry, the applications' short list (AssetManagementApplicationLiteDTO) from the kept
+        /// applications, each name and publisher once, and employee previews from the kept employees too.
         /// </summary>
         private IEnumerable<JToken> Derived(string typeName)
         {
@@ -850,6 +867,17 @@ namespace BradefenServer
                 return Kept("AssetManagementFolderInformationDTO");
             }
 
+            if (typeName == "AssetManagementApplicationLiteDTO")
+            {
+                return Kept("AssetManagementApplicationDTO").Select(application => new JObject { ["DisplayName"] = application["DisplayName"], ["Publisher"] = application["Publisher"] })
+                    .Distinct(JToken.EqualityComparer);
+            }
+
+            if (typeName == "EmployeePreviewDTO")
+            {
+                return Kept("EmployeeDTO");
+            }
+
             return typeName == "CustomerPreviewDTO" || typeName == "CustomerDTO"
                 ? Kept("AccountDTO").Where(account => CustomerNumber(account) != null).Select(account => new JObject { ["I3D"] = CustomerNumber(account), ["Name"] = (string)account["Name"] ?? string.Empty, ["Status"] = 1 })
                 : Enumerable.Empty<JToken>();
@@ -858,7 +886,8 @@ namespace BradefenServer
         /// <summary>
         /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
         /// accounts it names (AccountI3DList) and, asked for customers (AccountType Customer), to those with a customer
-        /// number, the active and inactive employees by State (1, 2), sites without those marked IsDeleted unless
+        /// number, the active and inactive employees by State (1, 2), the logged-in employee to the signed-in user,
+        /// sites without those marked IsDeleted unless
         /// deleted ones are asked for (ShowDeleted), and accounts without their inactive contacts where only active ones
         /// are asked for (AddressContactIsActive).
         /// </summary>
@@ -866,7 +895,8 @@ namespace BradefenServer
         {
             var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
             var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType").Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
-            var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
+            var state = Regex.IsMatch(call.Method, "^Get(All)?ActiveEmployees$") ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
+            var signedIn = call.Method.StartsWith("GetLoggedIn");
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
             if (call.Arguments.SelectTokens("$..AddressContactIsActive").Any(value => (bool?)value == true))
             {
@@ -877,6 +907,7 @@ namespace BradefenServer
             return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
+                && (!signedIn || (int?)item["I3D"] == SignedInUserI3D)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
         }
 
@@ -915,7 +946,7 @@ namespace BradefenServer
 
             _rights.AddRange(_store["AppRightPreviewDTO"]);
             _store.Remove("AppRightPreviewDTO");
-            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1 };
+            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1, ["State"] = 1 };
             foreach (var type in new[] { "AppUserDTO", "EmployeePreviewDTO", "LoggedInUserInformationDTO" })
             {
                 _store[type] = new List<JToken> { user.DeepClone() };

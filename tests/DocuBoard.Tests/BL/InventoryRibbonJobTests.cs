@@ -262,12 +262,27 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// The screen lists the software the inventories sent, each once (two devices of two customers have the editor).
         /// Two products are classified, then one's classification is removed and the other unflagged (as
         /// SoftwareClassificationViewModel saves): the other alone stays classified, once, unflagged.
         /// </summary>
         [Fact]
         public async Task SoftwareIsClassified()
         {
+            var devices = Get<IAssetManagementServerService>();
+            await devices.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO
+            {
+                AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-361" } },
+                AssetManagementApplicationDTO = new[] { new AssetManagementApplicationDTO { DisplayName = "Texteditor 7", Publisher = "Nordsoft" }, new AssetManagementApplicationDTO { DisplayName = "Packer 9", Publisher = "Packwerk" } }
+            }, 36, null);
+            await devices.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO
+            {
+                AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-362" } },
+                AssetManagementApplicationDTO = new[] { new AssetManagementApplicationDTO { DisplayName = "Texteditor 7", Publisher = "Nordsoft" } }
+            }, 136, null);
+            // The software the screen loads (LoadCommandImpl), of these two publishers.
+            var software = (await devices.GetAllApplicationsLite()).Data.Where(x => x.Publisher == "Nordsoft" || x.Publisher == "Packwerk");
+
             var classifications = Get<ISoftwareClassificationService>();
             var saved = await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Texteditor 7", IsDsgvoRelevant = true });
             await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Packer 9", IsDsgvoRelevant = true });
@@ -279,6 +294,7 @@ namespace DocuBoard.Tests.BL
             await classifications.SetClassification(packer);
             var products = (await classifications.GetAllClassifiedProducts()).Data;
 
+            Assert.Equal(new[] { ("Packer 9", "Packwerk"), ("Texteditor 7", "Nordsoft") }, software.Select(x => (x.DisplayName, x.Publisher)).OrderBy(x => x.DisplayName));
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.True(saved.Data.IsDsgvoRelevant);
             Assert.DoesNotContain(products, x => x.Product == "Texteditor 7");

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Controls.PrintSettingTabControls;
 using Bradefen.Data.WebServices.Administration;
+using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
@@ -14,6 +15,7 @@ using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
+using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
@@ -51,11 +53,26 @@ namespace DocuBoard.Tests.WPF
             var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Berichte" } })).Data.Single();
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800041 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName).I3D, GroupI3D = group.I3D });
-            var transfer = new SettingsTransferViewModel(new ReportManagementConnector(), null);
-            // Its Init is async void and picks the target user last.
-            for (var i = 0; i < 50 && transfer.SelectedUser.Value == null; i++)
+            // It lists the print settings saved (as PrintSettingsViewModel.Save does) and the active employees as targets.
+            var connector = new ReportManagementConnector();
+            var settings = new List<int>();
+            foreach (var printer in new[] { "Kyocera", "Brother" })
+                settings.Add((await connector.ReportEngineSaveSettings(new ReportDataSettingsDTO { PrinterName = printer })).Data);
+            var employees = Get<IEmployeeService>();
+            await employees.SaveEmployee(new EmployeeDTO { LastName = "Berg", FirstName = "Anna", FullName = "Berg, Anna (AB)", State = 1 });
+            await employees.SaveEmployee(new EmployeeDTO { LastName = "Wolf", FirstName = "Jan", FullName = "Wolf, Jan (JW)", State = 1 });
+            await employees.SaveEmployee(new EmployeeDTO { LastName = "Alt", FirstName = "Uwe", FullName = "Alt, Uwe (UA)", State = 2 });
+            var transfer = new SettingsTransferViewModel(connector, null);
+            // Its Init is async void and picks the target user last, then loads the settings.
+            for (var i = 0; i < 50 && (transfer.SelectedUser.Value == null || transfer.SettingsList == null); i++)
                 await Task.Delay(100);
+            // As its DeletePrinterSettingAsync deletes the one selected.
+            await connector.DeletePrintSettings(0, 0, new List<int> { settings[0] });
+
             Assert.True(transfer.IsDeleteEnabled);
+            Assert.Equal(new[] { "Berg, Anna (AB)", "Wolf, Jan (JW)", BradefenServerFixture.UserName }, transfer.UserList.Select(x => x.Value).OrderBy(x => x, StringComparer.Ordinal));
+            Assert.Equal(settings, transfer.SettingsList.Select(x => x.I3D));
+            Assert.Equal(new[] { settings[1] }, (await connector.LoadPrintSettingsList()).Data.Select(x => x.I3D));
         }
 
         /// <summary>
