@@ -15,7 +15,8 @@
 // - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
 //   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items,
 //   their I3Ds, or whether something was kept. One object, replaced on each save, is kept only for the settings
-//   types the client reads as one (a Get named after the type that sends no filter); other items without an
+//   types the client reads as one (a Get named after the type that sends no filter, a generic Get by its own name:
+//   GetActiveDirectorySettings<T>); other items without an
 //   I3D are added, except custom category data, which is replaced by column and object, classified products,
 //   replaced by product, and a Bitdefender company, kept with a CompanyId (its I3D where none is sent), which
 //   replaces the one of its CompanyId. New items in the lists of an item with an I3D (an account's new contacts)
@@ -23,12 +24,15 @@
 //   are kept with the new I3D of the parent saved with them; those without an I3D of their own (an empty list too)
 //   replace the ones kept before with that parent. A documentation page's RootI3D is its own I3D, a sub page's its
 //   parent's root.
+//   The directory entries in the lists of an AD organisational unit or unit structure (users, computers, groups and
+//   the others) are kept also as items of their own type, with the unit's customer, one per Objectguid.
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
 //   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
 //   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
 //   request's own CustomerI3D) and by the request's filter fields that the items carry (a plain request's filter
 //   is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result list) or the one object
-//   asked for (a new empty one, while none is kept, only of a settings type the client reads as one). List filters
+//   asked for (a new empty one, while none is kept, only of a settings type the client reads as one; of a settings
+//   type the contracts do not hold, the one kept by the name the client reads it as). List filters
 //   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero (unless their
 //   zero is Undefined or None), WithoutX reads the items whose X (or XI3D) is unset, a read named ...WithoutX answers
 //   them without X, a filter's I3Ds are the items' own I3Ds, ids named after the item's own type (RuleI3Ds, UnitI3D,
@@ -48,10 +52,12 @@
 //   (GenerateDocumentationPagesFromTemplates) a copy of the template under the customer (or page) it names.
 //   A package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages kept
 //   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
-//   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
-//   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
-//   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
-//   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
+//   GetAssetManagementProcessItems) answers an empty one while none is kept, holding the kept devices that the
+//   process's Assets or the items added to the unit (AddItemToUnit) name, the Bitdefender partner's
+//   (GetBitdefenderCompany, empty filter) an empty company; device tree items, device overviews (the Igel grid, by
+//   customer or DeviceI3Ds) and folder short lists are read from the devices and folder records kept (a conditional
+//   assignment's, which its conditions select, none), GetXI3DsBy... the X I3Ds of the kept items of its noun; an org
+//   unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
 //   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
@@ -103,6 +109,12 @@ namespace BradefenServer
             .ToDictionary(t => t.Name);
 
         /// <summary>
+        /// Types whose lists carry directory entries kept also as items of their own type: an AD organisational unit's
+        /// (ADUsers, ADComputers, ADGroups and the others) and a unit structure's (SaveAssetManagementAdOrganizationalUnitStructure).
+        /// </summary>
+        private static readonly HashSet<string> DirectoryUnits = new HashSet<string> { "AssetManagementADOrganizationalUnitDTO", "AssetManagementADSaveFilterDTO" };
+
+        /// <summary>
         /// Kept types that stand for another by name: the rights administration's assignments and groups.
         /// </summary>
         private static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
@@ -115,13 +127,15 @@ namespace BradefenServer
 
         /// <summary>
         /// Settings types the client reads as one object: by a read named after the type that sends nothing to narrow
-        /// by (GetMailSettings(Request), WindowsUpdateGetPolicySetting(Request), GetSupRemoSettings with its empty filter).
+        /// by (GetMailSettings(Request), WindowsUpdateGetPolicySetting(Request), GetSupRemoSettings with its empty filter);
+        /// a generic read (GetActiveDirectorySettings&lt;T&gt;) names the type by its own name.
         /// </summary>
         private static readonly HashSet<string> OneObjectTypes = new HashSet<string>(typeof(IBradefenRestService).GetMethods()
             .Where(m => m.Name.Contains("Get") && m.GetParameters().All(p => p.ParameterType == typeof(Request) || p.ParameterType.IsClass && p.ParameterType.GetProperties().Length == 0))
             .Select(m => (m.Name, Type: m.ReturnType.GetGenericArguments().FirstOrDefault()?.GetGenericArguments().FirstOrDefault()))
-            .Where(read => read.Type != null && read.Type.Name.Contains("Setting") && read.Name.Replace("Get", string.Empty).EndsWith(Noun(read.Type.Name)))
-            .Select(read => read.Type.Name));
+            .Select(read => (read.Name, TypeName: read.Type?.IsGenericParameter == true ? read.Name.Replace("Get", string.Empty) : read.Type?.Name))
+            .Where(read => read.TypeName != null && read.TypeName.Contains("Setting") && read.Name.Replace("Get", string.Empty).EndsWith(Noun(read.TypeName)))
+            .Select(read => read.TypeName));
 
         /// <summary>
         /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object,
@@ -326,6 +340,9 @@ namespace BradefenServer
                     return AssignedPackages(call);
                 case "MoveDevicesToDifferentCustomer":
                     return MoveDevices(call);
+                case "GetAssetManagementDevicesOverview":
+                case "GetAssetManagementDevicesOverviewsByFilter":
+                    return DeviceOverviews(call);
                 case "GetAssignedDevicesByConditionalAssignment":
                     // The devices a conditional assignment's conditions select: none, as no conditions are evaluated here.
                     return Shaped(call, new JToken[0]);
@@ -485,9 +502,66 @@ namespace BradefenServer
             return Response(StatusCode.OK, null);
         }
 
+        /// <summary>
+        /// GetAssetManagementDevicesOverview(sByFilter) (the Igel grid, the monitoring device groups): the kept devices of the filter's
+        /// customer or devices (DeviceI3Ds: their I3Ds), each a row in the overview's form, as device tree items are.
+        /// </summary>
+        private JObject DeviceOverviews(Call call)
+        {
+            var criteria = call.Criteria();
+            return Shaped(call, Kept("AssetManagementDeviceDTO").Where(device => criteria.Match(device, call.Method, "AssetManagementDeviceDTO") ?? true)
+                .Select(device => (JToken)Project(device, call.Answered, null)).ToList());
+        }
+
+        /// <summary>
+        /// The kept devices an items object read by id holds (GetAssetManagementProcessItems, GetItemsFromOrgUnit): those named
+        /// (ObjectI3D) by the Assets of the kept process of that I3D, or by the items added to the unit of that I3D (AddItemToUnit:
+        /// its Items naming the unit by OrgUnitI3D).
+        /// </summary>
+        private IEnumerable<JToken> DevicesOf(string typeName, long id)
+        {
+            var named = typeName == "AssetManagementProcessItemsDTO"
+                ? Kept("AssetManagementProcessDTO").Where(process => (long?)process["I3D"] == id).SelectMany(process => process["Assets"] as JArray ?? new JArray())
+                : Kept("AddItemToUnitRequest").SelectMany(request => request["Items"] as JArray ?? new JArray()).Where(added => (long?)added["OrgUnitI3D"] == id);
+            var ids = named.Select(asset => asset["ObjectI3D"]).ToList();
+            return Kept("AssetManagementDeviceDTO").Where(device => ids.Any(objectId => JToken.DeepEquals(objectId, device["I3D"])));
+        }
+
+        /// <summary>
+        /// The item with the directory entries in its lists (of a DirectoryUnits type) kept also as items of their own type, with
+        /// the unit's customer, so that they are read by customer (GetAllAssetManagementAdUserByCustomer); an entry sent without an
+        /// I3D replaces the one kept of its Objectguid, as the unit's entries come again in each structure save. The entries sent
+        /// take their I3Ds, so that the unit kept and answered names them.
+        /// </summary>
+        private JToken WithDirectoryEntriesKept(string type, JToken item)
+        {
+            foreach (var list in DirectoryUnits.Contains(type) ? TypesByName[type].GetProperties() : new PropertyInfo[0])
+            {
+                var entryType = list.PropertyType.IsGenericType ? list.PropertyType.GetGenericArguments()[0] : null;
+                foreach (var entry in entryType == null || entryType.Name == type ? new JObject[0] : (item[list.Name] as JArray ?? new JArray()).OfType<JObject>())
+                {
+                    if (item["CustomerI3D"]?.Type == JTokenType.Integer)
+                    {
+                        entry["CustomerI3D"] = item["CustomerI3D"];
+                    }
+
+                    var guid = (string)entry["Objectguid"];
+                    var same = (long?)entry["I3D"] > 0 || string.IsNullOrEmpty(guid) ? null : Kept(entryType.Name).FirstOrDefault(kept => (string)kept["Objectguid"] == guid);
+                    if (same != null)
+                    {
+                        entry["I3D"] = same["I3D"];
+                    }
+
+                    Keep(entryType.Name, entry);
+                }
+            }
+
+            return item;
+        }
+
         private JObject Save(Call call)
         {
-            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, item.Value))).ToList();
+            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, WithDirectoryEntriesKept(item.Type, item.Value)))).ToList();
             foreach (var (type, field, parent) in call.Adoptions)
             {
                 // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.
@@ -548,6 +622,13 @@ namespace BradefenServer
                     .Where(item => criteria.Match(item, call.Method, null) == true).Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
             }
 
+            if (answered == null && OneObjectTypes.Contains(call.ResultType ?? string.Empty))
+            {
+                // The one settings object of a type the contracts do not hold (015's ActiveDirectorySettings, read through the
+                // generic GetActiveDirectorySettings<T>): the one kept, none while none is.
+                return Response(StatusCode.OK, null, Kept(call.ResultType).Take(1).ToArray());
+            }
+
             if (answered == null || IsSimple(answered))
             {
                 return answered == null ? Response(StatusCode.OK, null) : Shaped(call, new JToken[0]);
@@ -577,6 +658,13 @@ namespace BradefenServer
                 if (named != null)
                 {
                     empty[named.Name] = criteria.Ids.First();
+                }
+
+                // Its devices (Devices, WindowsDevices): the kept devices named by what was kept for it.
+                var devices = answered.GetProperties().FirstOrDefault(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericArguments()[0].Name == "AssetManagementDeviceDTO");
+                if (devices != null)
+                {
+                    empty[devices.Name] = new JArray(DevicesOf(answered.Name, criteria.Ids.First()));
                 }
 
                 items.Add(empty);
@@ -1027,6 +1115,7 @@ namespace BradefenServer
             {
                 Method = (string)message["Method"] ?? string.Empty;
                 Arguments = message["Arguments"] as JArray ?? new JArray();
+                ResultType = (string)message["ResultType"];
                 var dataTypes = message["DataTypes"] as JArray ?? new JArray();
                 var signature = typeof(IBradefenRestService).GetMethods()
                     .Where(m => m.Name == Method && m.GetParameters().Length <= Arguments.Count && !m.ContainsGenericParameters)
@@ -1093,6 +1182,12 @@ namespace BradefenServer
             public Type Answered { get; }
 
             public bool IsList { get; }
+
+            /// <summary>
+            /// The name of the answer's type as the client sends it, also of a type the contracts do not hold
+            /// (GetActiveDirectorySettings&lt;T&gt;: 015's ActiveDirectorySettings).
+            /// </summary>
+            public string ResultType { get; }
 
             public Type Page { get; }
 

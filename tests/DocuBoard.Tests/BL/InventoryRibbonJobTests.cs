@@ -44,7 +44,9 @@ using DocuBoard.BL.VariableWizard.WizardData;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.BackupSystem;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
+using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.Backup;
+using DocuBoard.DataObjects.Entities;
 using DocuBoard.Contracts.Inventory.DataObjects;
 using Bradefen.Interfaces.DocuBoard;
 using Bradefen.Interfaces.Monitoring.Nable.Assets;
@@ -363,13 +365,23 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("#004080", saved.Data.CompanyColor);
         }
 
+        /// <summary>
+        /// The mail settings and the Active Directory settings (saved twice, as the settings page saves each change) are read
+        /// back as last saved.
+        /// </summary>
         [Fact]
         public async Task MailSettingsAreSavedAndReadBack()
         {
             var saved = await Get<IMailSettingsService>().UpdateMailSettings(new MailSettingsDTO { FontFamily = "Arial" });
+            var activeDirectory = Get<IActiveDirectorySettingsService>();
+            activeDirectory.SaveActiveDirectorySettings(new ActiveDirectorySettings { MarkActiveDirectoryUsersAfterNDays = 30, MarkActiveDirectoryComputersAfterNDays = 60 });
+            activeDirectory.SaveActiveDirectorySettings(new ActiveDirectorySettings { MarkActiveDirectoryUsersAfterNDays = 45, MarkActiveDirectoryComputersAfterNDays = 90 });
+
+            var activeDirectorySettings = activeDirectory.GetActiveDirectorySettings();
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Arial", (await Get<IMailSettingsService>().GetMailSettings()).Data.FontFamily);
+            Assert.Equal((45, 90), (activeDirectorySettings.MarkActiveDirectoryUsersAfterNDays, activeDirectorySettings.MarkActiveDirectoryComputersAfterNDays));
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ using Bradefen.Interfaces.Accounts;
 using Bradefen.Interfaces.CustomCategory.Filter;
 using Bradefen.Data.Entities.Administration.FileManagement;
 using Bradefen.Data.WebServices.Administration.FileManagement;
+using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
@@ -33,6 +34,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using DocuBoard.WPF.Views.NetworkScan.NMapScan;
 using Simple.DotNMap;
+using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
@@ -204,6 +206,11 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(4, saved.CustomerI3D);
         }
 
+        /// <summary>
+        /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
+        /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
+        /// customer, and the Igel grid lists the customer's Igel devices.
+        /// </summary>
         [Fact]
         public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
         {
@@ -216,19 +223,52 @@ namespace DocuBoard.Tests.BL
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
-            // As the AD inventory saves a domain's units (ActiveDirectoryService.SaveAdOrganizatonalUnitRecursivlyAsync, which Mono cannot load).
-            await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou14", CustomerI3D = 14 });
-            await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou15", CustomerI3D = 15 });
+            foreach (var (customer, name) in new[] { (14, "igel14a"), (14, "igel14b"), (15, "igel15") })
+            {
+                await servers.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = customer, DeviceClass = "IGEL", ShortName = name } });
+            }
+
+            // As the AD inventory saves a domain's units (ActiveDirectoryService.SaveAdOrganizatonalUnitRecursivlyAsync, which Mono cannot load):
+            // each unit with its lists, then each list under the unit's I3D and customer, in one structure that keeps the lists set before, twice.
+            foreach (var (customer, userNames) in new[] { (14, new[] { "anna", "ben" }), (15, new[] { "carl" }) })
+            {
+                var users = userNames.Select(name => new AssetManagementADUserDTO { Name = name, Objectguid = name }).ToList();
+                var computers = new List<AssetManagementADComputerDTO> { new AssetManagementADComputerDTO { Name = "pc" + customer, Objectguid = "pc" + customer } };
+                var groups = new List<AssetManagementADGroupDTO> { new AssetManagementADGroupDTO { SamAccountName = "staff" + customer, Objectguid = "staff" + customer } };
+                var unit = (await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou" + customer, CustomerI3D = customer, ADUsers = users, ADComputers = computers, ADGroups = groups })).Data;
+                var structure = new AssetManagementADSaveFilterDTO { OrganizationalUnitI3D = unit.I3D, CustomerI3D = unit.CustomerI3D };
+                for (var pass = 0; pass < 2; pass++)
+                {
+                    structure.Computers = computers;
+                    structure.Type = ADTypes.ADComputer;
+                    await adServers.SaveAssetManagementAdOrganizationalUnitStructure(structure);
+                    structure.Groups = groups;
+                    structure.Type = ADTypes.ADGroup;
+                    await adServers.SaveAssetManagementAdOrganizationalUnitStructure(structure);
+                    structure.Users = users;
+                    structure.Type = ADTypes.ADUser;
+                    await adServers.SaveAssetManagementAdOrganizationalUnitStructure(structure);
+                }
+            }
 
             var sqlServers = await service.GetAllAssetManagementSqlServerByCustomer(14);
             var exchangeServers = await servers.GetAllAssetManagementExServerByCustomer(14);
             var dnsServers = await servers.GetAllAssetManagementDnsServerByCustomer(14);
             var adUnits = await adServers.GetAllAssetManagementAdOrganizationalUnitsByCustomer(14);
+            var adUsers = await adServers.GetAllAssetManagementAdUserByCustomer(14);
+            var adComputers = await adServers.GetAllAssetManagementAdComputerByCustomer(14);
+            var adGroups = await adServers.GetAllAssetManagementAdGroupByCustomer(14);
+            // As DeviceTypeIgelSystemTreeItemViewModel fills its grid.
+            var igelGrid = await servers.GetAssetManagementDevicesOverviewsByFilter(new AssetManagementDevicesOverviewFilterDTO { CustomerI3D = 14 });
 
             Assert.Equal(new[] { "sql14" }, sqlServers.Data.Select(x => x.DeviceName));
             Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "dns14" }, dnsServers.Data.Select(x => x.ServerName));
             Assert.Equal(new[] { "ou14" }, adUnits.Data.Result.Select(x => x.Name));
+            Assert.Equal(new[] { "anna", "ben" }, adUsers.Data.Select(x => x.Name).OrderBy(name => name));
+            Assert.Equal(new[] { "pc14" }, adComputers.Data.Select(x => x.Name));
+            Assert.Equal(new[] { "staff14" }, adGroups.Data.Select(x => x.SamAccountName));
+            Assert.Equal(new[] { "igel14a", "igel14b" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName));
         }
 
         /// <summary>
@@ -343,22 +383,32 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// An org unit saved for a customer, then renamed (as OrgUnitMangementViewModel sends the unit's I3D), is the one
-        /// unit listed for the customer.
+        /// unit listed for the customer; the devices added to it are the unit's Windows devices, not another unit's.
         /// </summary>
         [Fact]
         public async Task OrgUnitIsSaved()
         {
             var units = Get<IAssetMangementOrgUnitServerService>();
+            var devices = Get<IAssetManagementServerService>();
             var saved = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Vertrieb", CustomerI3D = 21 });
             var renamed = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { UnitI3D = saved.Data.I3D, Name = "Vertrieb Nord", CustomerI3D = 21 });
+            var other = await units.SaveOrUpdateAssetManagementOrgUnit(new SaveOrUpdateAssetManagementOrgUnitRequest { Name = "Einkauf", CustomerI3D = 121 });
+            foreach (var (customer, name, unit) in new[] { (21, "pc-21a", saved.Data.I3D), (21, "pc-21b", saved.Data.I3D), (121, "pc-121", other.Data.I3D) })
+            {
+                var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = customer, ShortName = name } })).Data;
+                // As AddDeploymentRuleViewModel.AddItemToUnit.
+                await units.AddItemToUnit(new AddItemToUnitRequest { Items = new List<AssetManagementOrgUnitToItemDTO> { new AssetManagementOrgUnitToItemDTO { ObjectI3D = device.I3D, ObjectKind = BradefenObjectKindNumeric.DigitalDevice, OrgUnitI3D = unit } } });
+            }
 
-            // As OrgUnitsRootTreeItemViewModel.LoadData.
+            // As OrgUnitsRootTreeItemViewModel.LoadData and OrgUnitTreeItemViewModel.LoadData.
             var listed = await units.GetAllOrgUnitsFromCustomer(21);
+            var items = await units.GetItemsFromOrgUnit(saved.Data.I3D);
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Vertrieb", saved.Data.Name);
             Assert.Equal(saved.Data.I3D, renamed.Data.I3D);
             Assert.Equal(new[] { "Vertrieb Nord" }, listed.Data.Select(x => x.Name));
+            Assert.Equal(new[] { "pc-21a", "pc-21b" }, items.Data.WindowsDevices.Select(x => x.ShortName));
         }
 
         /// <summary>A partner saved for a customer (as PartnerEditViewModel ties it to the customer) is listed under that customer alone; a deleted one is not.</summary>
@@ -378,20 +428,31 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Elektro Nord" }, listed.Data.Select(x => x.Company));
         }
 
-        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone, and its items are read (empty).</summary>
+        /// <summary>
+        /// A process saved for a customer with two of its devices (as ProcessTreeViewModel saves it) is among the customer's
+        /// processes alone, and its items hold those devices, not those of another customer's process.
+        /// </summary>
         [Fact]
         public async Task ProcessIsSavedForItsCustomer()
         {
             var processes = Get<IAssetManagementProcessService>();
-            var saved = await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf", Customer = new CustomerPreviewDTO { I3D = 23 } });
-            await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 } });
+            var devices = Get<IAssetManagementServerService>();
+            var assets = new List<AssetManagementProcessToAssetDTO>();
+            foreach (var (customer, name) in new[] { (23, "pc-23a"), (23, "pc-23b"), (123, "pc-123") })
+            {
+                var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = customer, ShortName = name } })).Data;
+                assets.Add(new AssetManagementProcessToAssetDTO { ObjectI3D = device.I3D, ObjectKind = BradefenObjectKindNumeric.Windows });
+            }
+
+            var saved = await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf", Customer = new CustomerPreviewDTO { I3D = 23 }, Assets = assets.Take(2).ToArray() });
+            await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 }, Assets = assets.Skip(2).ToArray() });
 
             var listed = await processes.GetAssetManagementProcessesAsync(23);
             var items = await processes.GetAssetManagementProcessItems(saved.Data.I3D);
 
             Assert.NotEqual(0, saved.Data.I3D);
             Assert.Equal(new[] { "Rechnungslauf" }, listed.Data.Select(x => x.Name));
-            Assert.NotNull(items.Data);
+            Assert.Equal(new[] { "pc-23a", "pc-23b" }, items.Data.Devices.Select(x => x.ShortName));
         }
 
         /// <summary>
