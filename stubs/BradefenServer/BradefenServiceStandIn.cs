@@ -36,7 +36,8 @@
 //   rating's device), and an id sent alone to a read of several items, or of items with neither, names their parent
 //   (its first ...I3D, else Customer.I3D). Checks are read by device through the kept check-to-device assignments; a
 //   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
-//   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
+//   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP. NotContainsXs reads the items whose X
+//   is none of them; an item of a kept device without a customer of its own is read by the device's customer.
 // - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
 //   the request names as a read does (nouns whatever their case; of one item removed from several, the several),
 //   though ids sent alone name the items themselves, not their parent; it answers whether, or how many, were removed.
@@ -49,8 +50,10 @@
 //   A package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages kept
 //   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
 //   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
-//   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
-//   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
+//   (GetBitdefenderCompany, empty filter) an empty company; device tree items, devices with their OS (an empty
+//   ReportedOsList) and folder short lists are read from the devices and folder records kept (a conditional assignment's,
+//   which its conditions select, none; a folder's ParentI3DWithPermissions: the nearest kept folder above it on its device
+//   with permissions of its own), folder permissions from the folder records' FolderPermissions (with its FolderI3D), GetXI3DsBy...
 //   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
@@ -545,7 +548,7 @@ namespace BradefenServer
             {
                 // A read of ids (GetFolderInformationDeviceI3DsByCustomer): those (DeviceI3D) of the kept items of its noun it names.
                 return Shaped(call, KeptOfNouns(new[] { ids.Groups[1].Value }).SelectMany(kept => kept)
-                    .Where(item => criteria.Match(item, call.Method, null) == true).Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
+                    .Where(item => criteria.Match(WithDeviceCustomer(item), call.Method, null) == true).Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
             }
 
             if (answered == null || IsSimple(answered))
@@ -555,7 +558,7 @@ namespace BradefenServer
 
             var items = answered.Name == "AppRightPreviewDTO"
                 ? Rights(call, criteria.Ids).ToList()
-                : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(item, answered), call.Method, answered.Name) ?? true).ToList();
+                : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(WithDeviceCustomer(item), answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
             // A read named ...Without{X} (GetFilteredListAppUserWithoutPassword) answers the items without their X.
             var without = Regex.Match(call.Method, "Without([A-Z][A-Za-z]*)$").Groups[1].Value;
@@ -601,7 +604,7 @@ namespace BradefenServer
                 foreach (var kept in KeptOfNouns(call.Nouns()))
                 {
                     var type = _store.First(s => s.Value == kept).Key;
-                    removed += kept.RemoveAll(item => criteria.Match(item, call.Method, type) == true);
+                    removed += kept.RemoveAll(item => criteria.Match(WithDeviceCustomer(item), call.Method, type) == true);
                 }
             }
 
@@ -697,13 +700,32 @@ namespace BradefenServer
             return withAssigned;
         }
 
+        /// <summary>
+        /// The item with the customer (CustomerI3D) of the kept device it names (DeviceI3D) where it carries none of its own,
+        /// so that a read or delete by customer finds the items of the customer's devices (a customer's local groups).
+        /// </summary>
+        private JToken WithDeviceCustomer(JToken item)
+        {
+            var device = item is JObject && item["CustomerI3D"] == null && item["DeviceI3D"]?.Type == JTokenType.Integer
+                ? Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], item["DeviceI3D"]))
+                : null;
+            if (device == null)
+            {
+                return item;
+            }
+
+            var withCustomer = item.DeepClone();
+            withCustomer["CustomerI3D"] = device["CustomerI3D"];
+            return withCustomer;
+        }
+
         private List<JToken> KeptList(string type) => _store.TryGetValue(type, out var items) ? items : null;
 
         private IEnumerable<JToken> Kept(string type) => KeptList(type) ?? Enumerable.Empty<JToken>();
 
         /// <summary>
         /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
-        /// AccountSearchItemDTO: AccountDTO, AssetManagementDeviceTreeInformationDTO: AssetManagementDeviceDTO,
+        /// AccountSearchItemDTO: AccountDTO, AssetManagementDeviceTreeInformationDTO and AssetManagementDeviceWithOsDTO (an empty ReportedOsList): AssetManagementDeviceDTO,
         /// AppUserMemberDTO: the user-to-group assignments, MonActivityFeedDTO: its save requests, WebAccountDTO: the WebAccountRequest that SaveWebAccount sends) in its form.
         /// </summary>
         private IEnumerable<JToken> Kept(Type type)
@@ -714,12 +736,13 @@ namespace BradefenServer
             }
 
             var noun = Noun(type.Name);
-            var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem|TreeInformation)$", string.Empty) + "DTO";
+            var kin = Aliases.TryGetValue(noun, out var alias) ? alias : Regex.Replace(noun, "(Preview|SearchItem|TreeInformation|WithOs)$", string.Empty) + "DTO";
             foreach (var request in new[] { noun + "SaveRequestDTO", noun + "Request" })
             {
                 kin = KeptList(kin) == null && KeptList(request) != null ? request : kin;
             }
-            return Kept(kin).Select(item => Project(item, type, Regex.Replace(kin, "DTO$", string.Empty)));
+            var projected = Kept(kin).Select(item => Project(item, type, Regex.Replace(kin, "DTO$", string.Empty)));
+            return noun.EndsWith("WithOs") ? projected.Select(item => { item["ReportedOsList"] = new JArray(); return item; }) : projected;
         }
 
         private IEnumerable<List<JToken>> KeptOfNouns(IEnumerable<string> nouns)
@@ -835,8 +858,10 @@ namespace BradefenServer
         /// (AppGroupRightAssignmentDTO) from those AssignGroupToRight keeps, customers and customer previews (the
         /// customer dashboard, the inventory tree's customer search) from the accounts with a customer number, by that
         /// number and the account's name, active (Status 1: the customer administration deletes the accounts of
-        /// customers it removes), and the folder short list from the kept folder records, read by the customer and
-        /// share root they carry.
+        /// customers it removes), the folder short list from the kept folder records, read by the customer and
+        /// share root they carry, each with the nearest kept folder above it on its device that has permissions of its
+        /// own (ParentI3DWithPermissions: its permissions apply to a folder that has none of its own), and the folder
+        /// permissions from the kept folder records' FolderPermissions, each with its folder's I3D (FolderI3D), folder by folder.
         /// </summary>
         private IEnumerable<JToken> Derived(string typeName)
         {
@@ -847,7 +872,22 @@ namespace BradefenServer
 
             if (typeName == "AssetManagementFolderInformationShortDTO")
             {
-                return Kept("AssetManagementFolderInformationDTO");
+                var folders = Kept("AssetManagementFolderInformationDTO").ToList();
+                return folders.Select(folder =>
+                {
+                    var parent = folders.Where(above => above != folder && (bool?)above["PermissionsNotEqualToParent"] == true && JToken.DeepEquals(above["DeviceI3D"], folder["DeviceI3D"])
+                            && above["FolderPath"]?.Type == JTokenType.String && ((string)folder["FolderPath"] ?? string.Empty).StartsWith(((string)above["FolderPath"]).TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase))
+                        .OrderByDescending(above => ((string)above["FolderPath"]).Length).FirstOrDefault();
+                    var shortFolder = folder.DeepClone();
+                    shortFolder["ParentI3DWithPermissions"] = parent?["I3D"];
+                    return shortFolder;
+                });
+            }
+
+            if (typeName == "AssetManagementFolderPermissionDTO")
+            {
+                return Kept("AssetManagementFolderInformationDTO").SelectMany(folder => (folder["FolderPermissions"] as JArray ?? new JArray())
+                    .Select(permission => new JObject((JObject)permission) { ["FolderI3D"] = folder["I3D"] }));
             }
 
             return typeName == "CustomerPreviewDTO" || typeName == "CustomerDTO"
@@ -1404,8 +1444,11 @@ namespace BradefenServer
                     match = named.Count == 0 ? (bool?)null : named.Any(n => obj.SelectToken(n)?.Type == JTokenType.Integer && Ids.Contains((long)obj.SelectToken(n)));
                 }
 
-                foreach (var (name, values) in _fields)
+                foreach (var (field, values) in _fields)
                 {
+                    // NotContains{X}s (NotContainsI3Ds): the items whose X is none of them.
+                    var excluded = field.StartsWith("NotContains");
+                    var name = excluded ? field.Substring("NotContains".Length) : field;
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     var property = obj.Property(singular) ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
                         ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
@@ -1415,7 +1458,7 @@ namespace BradefenServer
                         ?? (OtherNames.TryGetValue(singular, out var other) ? obj.Property(other) : null);
                     if (property != null)
                     {
-                        match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));
+                        match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v))) != excluded;
                     }
                 }
 

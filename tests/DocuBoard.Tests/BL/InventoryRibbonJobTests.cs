@@ -27,6 +27,9 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.DocuBoard;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.DriverDepot;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device;
+using Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory;
 using TaldaLia.Bradefen.WebServices.Entities.License;
 using Bradefen.Interfaces.License;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings;
@@ -319,30 +322,56 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// The analysis saves a customer's folders beside another customer's; the browse screen lists the customer's
-        /// share roots and devices (AuthorisationAnalysisViewModel) and a device's folders (DeviceTreeItem).
+        /// The analysis saves a customer's folders with their permissions and its devices' local groups beside another
+        /// customer's, a new run deleting the device's groups it did not save; the browse screen lists the customer's share
+        /// roots, devices with their OS and local groups (AuthorisationAnalysisViewModel) and a device's folders with the
+        /// permissions of those that have their own, a folder without taking the nearest above it that has (DeviceTreeItem).
         /// </summary>
         [Fact]
         public async Task FolderInformationOfTheAuthorisationAnalysisIsSaved()
         {
             var folders = Get<IAssetManagementFolderService>();
+            var server = Get<IAssetManagementServerService>();
+            var fs1 = (await server.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 6, ShortName = "fs1" } })).Data.I3D;
+            var fs2 = (await server.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 6, ShortName = "fs2" } })).Data.I3D;
+            var fs9 = (await server.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 106, ShortName = "fs9" } })).Data.I3D;
             var saved = await folders.SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO>
             {
-                new AssetManagementFolderInformationDTO { FolderName = "Daten", FolderPath = @"\\fs1\Daten", CustomerI3D = 6, DeviceI3D = 61, IsShareRoot = true },
-                new AssetManagementFolderInformationDTO { FolderName = "Lohn", FolderPath = @"\\fs1\Daten\Lohn", CustomerI3D = 6, DeviceI3D = 61 },
-                new AssetManagementFolderInformationDTO { FolderName = "Scans", FolderPath = @"\\fs2\Scans", CustomerI3D = 6, DeviceI3D = 62, IsShareRoot = true }
+                new AssetManagementFolderInformationDTO { FolderName = "Daten", FolderPath = @"\\fs1\Daten", CustomerI3D = 6, DeviceI3D = fs1, IsShareRoot = true, PermissionsNotEqualToParent = true,
+                    FolderPermissions = new List<AssetManagementFolderPermissionDTO> { new AssetManagementFolderPermissionDTO { AccountSid = "S-1-1-0" } } },
+                new AssetManagementFolderInformationDTO { FolderName = "Lohn", FolderPath = @"\\fs1\Daten\Lohn", CustomerI3D = 6, DeviceI3D = fs1, PermissionsNotEqualToParent = true,
+                    FolderPermissions = new List<AssetManagementFolderPermissionDTO> { new AssetManagementFolderPermissionDTO { AccountSid = "S-1-5-21-7-512" }, new AssetManagementFolderPermissionDTO { AccountSid = "S-1-5-32-544" } } },
+                new AssetManagementFolderInformationDTO { FolderName = "2024", FolderPath = @"\\fs1\Daten\Lohn\2024", CustomerI3D = 6, DeviceI3D = fs1, FolderPermissions = new List<AssetManagementFolderPermissionDTO>() },
+                new AssetManagementFolderInformationDTO { FolderName = "Scans", FolderPath = @"\\fs2\Scans", CustomerI3D = 6, DeviceI3D = fs2, IsShareRoot = true }
             });
-            await folders.SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO> { new AssetManagementFolderInformationDTO { FolderName = "Privat", FolderPath = @"\\fs9\Privat", CustomerI3D = 106, DeviceI3D = 69, IsShareRoot = true } });
+            await folders.SaveAssetManagementFolderInformations(new List<AssetManagementFolderInformationDTO> { new AssetManagementFolderInformationDTO { FolderName = "Privat", FolderPath = @"\\fs9\Privat", CustomerI3D = 106, DeviceI3D = fs9, IsShareRoot = true } });
+            await server.SaveOrUpdateLocalGroup(new AssetManagementLocalGroupDTO(null) { Name = "Gäste", DeviceI3D = fs1 });
+            await server.SaveOrUpdateLocalGroup(new AssetManagementLocalGroupDTO(null) { Name = "Privat", DeviceI3D = fs9 });
+            var run = new List<int>();
+            foreach (var name in new[] { "Administratoren", "Benutzer" })
+            {
+                run.Add((await server.SaveOrUpdateLocalGroup(new AssetManagementLocalGroupDTO(null) { Name = name, DeviceI3D = fs1 })).Data.I3D);
+            }
+
+            await server.DeleteLocalGroupListByFilter(new AssetManagementLocalGroupFilter { DeviceI3Ds = new List<int> { fs1 }, NotContainsI3Ds = run });
 
             var roots = await folders.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter { CustomerI3D = 6, IsShareRoot = true });
             var devices = await folders.GetFolderInformationDeviceI3DsByCustomer(new List<int> { 6 });
-            var ofDevice = await folders.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter { DeviceI3D = 61 });
+            var rows = await server.GetAssetManagementDeviceWithOsList(new AssetManagementDeviceWithOsFilter { I3Ds = devices.Data });
+            var groups = await server.GetLocalGroupListByFilter(new AssetManagementLocalGroupFilter { CustomerI3Ds = new List<int> { 6 } });
+            var ofDevice = (await folders.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter { DeviceI3D = fs1 })).Data;
+            var permissions = await folders.GetAssetManagementFolderPermissionByFilter(new AssetManagementFolderPermissionFilter { FolderI3Ds = ofDevice.Where(x => x.PermissionsNotEqualToParent).Select(x => x.I3D).ToList() });
 
             Assert.True(saved.IsSuccess, saved.Message);
-            Assert.Equal(new[] { "Daten", "Lohn", "Scans" }, saved.Data.Select(x => x.FolderName));
+            Assert.Equal(new[] { "Daten", "Lohn", "2024", "Scans" }, saved.Data.Select(x => x.FolderName));
             Assert.Equal(new[] { @"\\fs1\Daten", @"\\fs2\Scans" }, roots.Data.Select(x => x.FolderPath));
-            Assert.Equal(new[] { 61, 62 }, devices.Data);
-            Assert.Equal(new[] { @"\\fs1\Daten", @"\\fs1\Daten\Lohn" }, ofDevice.Data.Select(x => x.FolderPath));
+            Assert.Equal(new[] { fs1, fs2 }, devices.Data);
+            Assert.Equal(new[] { "fs1", "fs2" }, rows.Data.Select(x => x.ShortName));
+            Assert.All(rows.Data, row => Assert.Empty(row.ReportedOsList));
+            Assert.Equal(new[] { "Administratoren", "Benutzer" }, groups.Data.Select(x => x.Name));
+            Assert.Equal(new[] { @"\\fs1\Daten", @"\\fs1\Daten\Lohn", @"\\fs1\Daten\Lohn\2024" }, ofDevice.Select(x => x.FolderPath));
+            Assert.Equal(ofDevice[1].I3D, ofDevice[2].ParentI3DWithPermissions);
+            Assert.Equal(new[] { (ofDevice[0].I3D, "S-1-1-0"), (ofDevice[1].I3D, "S-1-5-21-7-512"), (ofDevice[1].I3D, "S-1-5-32-544") }, permissions.Data.Result.Select(x => (x.FolderI3D, x.AccountSid)));
         }
 
         [Fact]
