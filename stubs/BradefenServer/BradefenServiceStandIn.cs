@@ -36,8 +36,9 @@
 //   rating's device), and an id sent alone to a read of several items, or of items with neither, names their parent
 //   (its first ...I3D, else Customer.I3D). Checks are read by device through the kept check-to-device assignments; a
 //   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
-//   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP.
-// - A delete removes the items sent (an item without an I3D: the one kept of its key, else the equal one), or those
+//   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the
+//   APIEndPoint it was saved with.
+// - A delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the equal one), or those
 //   the request names as a read does (nouns whatever their case; of one item removed from several, the several),
 //   though ids sent alone name the items themselves, not their parent; it answers whether, or how many, were removed.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
@@ -49,7 +50,8 @@
 //   A package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages kept
 //   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
 //   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
-//   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
+//   (GetBitdefenderCompany, empty filter) an empty company, the list of Bitdefender companies (GetBitdefenderCompanys)
+//   the customers' only, not the partner's; device tree items and folder short lists are read from
 //   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
 //   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
@@ -138,14 +140,15 @@ namespace BradefenServer
         /// <summary>
         /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
         /// is the user's EmployeeI3D, a web account's Username and Status are the LoginName and Active it was saved with,
-        /// a network-scan host filter's IpAdressList the hosts' HostIP.
+        /// a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the APIEndPoint it was saved with.
         /// </summary>
         private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
         {
             ["PersonalI3D"] = "EmployeeI3D",
             ["Username"] = "LoginName",
             ["Status"] = "Active",
-            ["IpAdressList"] = "HostIP"
+            ["IpAdressList"] = "HostIP",
+            ["APIHost"] = "APIEndPoint"
         };
 
         private const int SignedInUserI3D = 1;
@@ -590,9 +593,9 @@ namespace BradefenServer
             var removed = 0;
             foreach (var (type, value) in call.Payload())
             {
-                // An item without an I3D is the equal one kept, or the one of the same key (RemoveClassification).
+                // An item without an I3D (or with I3D 0) is the equal one kept, or the one of the same key (RemoveClassification, a Bitdefender company by CompanyId).
                 var idName = IdNameOf(value);
-                removed += KeptList(type)?.RemoveAll(kept => idName != null ? JToken.DeepEquals(kept[idName], value[idName]) : SameKey(type, kept, value)) ?? 0;
+                removed += KeptList(type)?.RemoveAll(kept => idName != null && (long?)value[idName] != 0 ? JToken.DeepEquals(kept[idName], value[idName]) : SameKey(type, kept, value)) ?? 0;
             }
 
             var criteria = call.Criteria();
@@ -859,8 +862,9 @@ namespace BradefenServer
         /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
         /// accounts it names (AccountI3DList) and, asked for customers (AccountType Customer), to those with a customer
         /// number, the active and inactive employees by State (1, 2), sites without those marked IsDeleted unless
-        /// deleted ones are asked for (ShowDeleted), and accounts without their inactive contacts where only active ones
-        /// are asked for (AddressContactIsActive).
+        /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
+        /// are asked for (AddressContactIsActive), and the Bitdefender companies listed (GetBitdefenderCompanys) to the
+        /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers.
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -868,6 +872,7 @@ namespace BradefenServer
             var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType").Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
             var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
+            var withPartner = call.Method != "GetBitdefenderCompanys";
             if (call.Arguments.SelectTokens("$..AddressContactIsActive").Any(value => (bool?)value == true))
             {
                 items = items.Select(item => item.DeepClone()).ToList();
@@ -877,7 +882,8 @@ namespace BradefenServer
             return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
-                && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
+                && (withDeleted || (bool?)item["IsDeleted"] != true)
+                && (withPartner || (int?)item["CustomerI3D"] > 0)).ToList();
         }
 
         /// <summary>
@@ -1239,7 +1245,7 @@ namespace BradefenServer
 
             /// <summary>
             /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
-            /// Id(s), I3D of its data), the request's CustomerI3D and the other fields of its data (a plain
+            /// Id(s), I3D, DeleteKeys of its data), the request's CustomerI3D and the other fields of its data (a plain
             /// request's PayLoad) with a value, a filter's I3Ds among them.
             /// </summary>
             public Criteria Criteria()
@@ -1306,9 +1312,9 @@ namespace BradefenServer
         private sealed class Criteria
         {
             /// <summary>
-            /// Fields that carry ids as such; a filter's I3Ds is compared as a field, with the items' own I3D.
+            /// Fields that carry ids as such (a network-scan delete's DeleteKeys too); a filter's I3Ds is compared as a field, with the items' own I3D.
             /// </summary>
-            private static readonly Regex IdField = new Regex("^(Values?|Ids?|I3D|IDs?)$");
+            private static readonly Regex IdField = new Regex("^(Values?|Ids?|I3D|IDs?|DeleteKeys)$");
 
             private readonly List<(string Name, List<JToken> Values)> _fields = new List<(string, List<JToken>)>();
 
@@ -1369,8 +1375,9 @@ namespace BradefenServer
             /// <summary>
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
-            /// FromCustomer, ByDevice), else, sent as data, with a ...I3D property whose noun the method names
-            /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D, else with the ObjectI3D of what
+            /// FromCustomer, ByDevice), else, sent as the data of a read, with a ...I3D property whose noun the method names
+            /// (GetDeployablePackageVersions: DeployablePackageI3D; not in a delete, whose item's own name may hold a parent's noun:
+            /// DeleteAssetManagementCustomerSiteCredentials), else with the item's own I3D, else with the ObjectI3D of what
             /// it is of (a device's rating); ids sent as the data of a read of several items (GetAll..., ...s, ...List; a
             /// delete's name the items themselves) or of items with neither name their parent: the item's first ...I3D, else
             /// its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
@@ -1391,13 +1398,14 @@ namespace BradefenServer
                     var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?(Async)?$").Groups[1].Value;
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
                     var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|I3d|Id)");
+                    var isDelete = Regex.IsMatch(Verbs.Match(method).Value, "^(Delete|Remove)$");
                     var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
-                        : names.Where(n => IdsAsData && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
+                        : names.Where(n => IdsAsData && !isDelete && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
                         named = IdNames.Concat(new[] { "ObjectI3D" }).Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
                         var parent = names.Where(n => n.Length > 3 && n.EndsWith("I3D")).Concat(obj["Customer"] is JObject ? new[] { "Customer.I3D" } : new string[0]).Take(1).ToList();
-                        var several = Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$") && !Regex.IsMatch(Verbs.Match(method).Value, "^(Delete|Remove)$");
+                        var several = Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$") && !isDelete;
                         named = IdsAsData && parent.Count > 0 && (named.Count == 0 || several) ? parent : named;
                     }
 

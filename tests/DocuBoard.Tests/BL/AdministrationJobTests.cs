@@ -15,6 +15,8 @@ using TaldaLia.Bradefen.WebServices.Entities.CustomerArea;
 using Bradefen.Data.WebServices.EmployeeArea;
 using TaldaLia.Bradefen.WebServices.Entities.Logos;
 using Bradefen.Data.WebServices.Administration.MandatoryArea;
+using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Interfaces.Monitoring.AssetManagement;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView;
@@ -84,7 +86,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A customer's sites are saved and read back for that customer only; a site deleted in the site
-        /// administration (saved marked IsDeleted) is not.
+        /// administration (saved marked IsDeleted) is not. Of the site credentials saved, the one deleted by its I3D
+        /// (CustomerSiteCredentialsViewModel) is no longer listed for the customer.
         /// </summary>
         [Fact]
         public async Task ACustomersSitesAreReadBackForThatCustomer()
@@ -95,9 +98,17 @@ namespace DocuBoard.Tests.BL
             deleted.IsDeleted = true;
             await sites.SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { deleted });
 
+            var kiel = saved.Data.Single(site => site.City == "Kiel").I3D;
+            var credential = (await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 4, CustomerSiteI3D = kiel, Name = "Domäne" })).Data;
+            await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 4, CustomerSiteI3D = kiel, Name = "Router" });
+            await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 5, Name = "Flensburg" });
+            await sites.DeleteCustomerSiteCredential(credential.I3D);
+
             var read = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 } });
+            var credentials = await sites.GetCustomerSiteCredentials(new AssetManagementCustomerSiteCredentialFilter { CustomerI3Ds = new List<int> { 4 } });
 
             Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
+            Assert.Equal(new[] { "Router" }, credentials.Data.Select(x => x.Name));
         }
 
         /// <summary>

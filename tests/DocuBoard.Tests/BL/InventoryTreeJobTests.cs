@@ -435,7 +435,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its
         /// host only; the customer's tab its customer's, whose scans keep one host per IP address, a host scanned again
-        /// replacing its earlier record.
+        /// replacing its earlier record and its earlier ports.
         /// </summary>
         [Fact]
         public async Task NetworkScanOfADeviceShowsItsHost()
@@ -457,9 +457,11 @@ namespace DocuBoard.Tests.BL
             var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
             // As the customer's network-scan tab (NetworkScanViewModel) asks by the customer alone.
             var ofCustomer = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { CustomerI3DList = new List<int> { 126 } });
+            var ports = await scans.GetAssetmanagementNSPort(new AssetManagementNetworkScanPortFilter { HostI3DList = new List<int> { ofCustomer.Data.Single(x => x.HostIP == "127.0.0.31").I3D } });
 
             Assert.Equal(new[] { "10.0.0.26" }, hosts.Data.Select(x => x.HostIP));
             Assert.Equal(new[] { "10.0.0.26", "127.0.0.31", "127.0.0.32" }, ofCustomer.Data.Select(x => x.HostIP).OrderBy(x => x));
+            Assert.Equal(new[] { 22 }, ports.Data.Select(x => x.Port));
         }
 
         /// <summary>A rating given in the rating wizard (as RatingViewModel saves it) is listed under its device alone.</summary>

@@ -30,6 +30,7 @@ using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -90,7 +91,8 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// The policy assignment decision saved in the settings is what the Windows update screen reads when it opens.
+        /// The policy assignment decision saved in the settings is what the Windows update screen reads when it opens; of the
+        /// policy assignments saved, the one the assignment tree deletes by its I3D (HierarchicalAssignmentViewModel) is gone.
         /// </summary>
         [Fact]
         public async Task PolicyAssignmentDecisionIsReadByTheUpdateScreen()
@@ -102,9 +104,19 @@ namespace DocuBoard.Tests.BL
                 WindowsUpdatePolicySettingDTO = new WindowsUpdatePolicySettingDTO()
             });
 
+            var assignments = (await updates.SaveOrUpdateWindowsUpdatePolicyAssignments(new List<WindowsUpdatePolicyAssignmentDTO>
+            {
+                new WindowsUpdatePolicyAssignmentDTO { PolicyI3D = 3, CustomerI3D = 70 },
+                new WindowsUpdatePolicyAssignmentDTO { PolicyI3D = 3, CustomerI3D = 70, DeviceI3D = 7 },
+                new WindowsUpdatePolicyAssignmentDTO { PolicyI3D = 3, CustomerI3D = 71 }
+            })).Data;
+            await updates.DeleteWindowsUpdatePolicyAssignmentsByI3Ds(new List<long> { assignments[1].I3D });
+
             var decision = await updates.GetWinUpdatePolicyDecisionSetting();
+            var listed = await updates.GetWindowsUpdatePolicyAssignmentsByFilter(new WindowsUpdatePolicyFilter());
 
             Assert.True(decision.Data.CustomerHasDecidedOnPolicyAssignmentKind);
+            Assert.Equal(new[] { assignments[0].I3D, assignments[2].I3D }, listed.Data.Select(x => x.I3D));
         }
 
         /// <summary>An update job is saved for its device; an exception rule saved in the rules screen is listed when the screen reloads, one deleted there is not.</summary>
@@ -183,7 +195,9 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// The Bitdefender dashboard reads the partner (an empty one before any is registered), validates the API key, then
         /// a screen resolved later reads the company it belongs to (Bitdefender stand-in); a registered partner, beside a
-        /// customer's company, is the one the dashboard's key update changes (ValidateConfiguration).
+        /// customer's company, is the one the dashboard's key update changes (ValidateConfiguration), with its address, which a
+        /// company imported from GravityZone takes; the company view deletes that one, and lists the customers' companies, not
+        /// the partner's, for its clean-up of those GravityZone no longer holds.
         /// </summary>
         [Fact]
         public async Task BitdefenderApiIsValidatedThenThePartnerIsRead()
@@ -201,11 +215,17 @@ namespace DocuBoard.Tests.BL
                 await service.RegisterCurrentPartner(new CreateCompanyParams { Name = "Partner Ltd" });
                 await service.RegisterCustomerForPartner(76, new CreateCompanyParams { Name = "Elektro Nord" });
                 await service.UpdateCurrentPartner("http://127.0.0.1:" + bitdefender.Port, "key");
+                // As the import dialog (BDImportCompanyInstallLinksView) registers a GravityZone company, then BDCompanyViewModel deletes it.
+                var companyId = (await service.Company.CreateCompany(new CreateCompanyParams { Name = "Hafen Süd" })).Result;
+                var imported = await service.RegisterCustomerFromGravityZone(companyId, 77, "Standard", "package");
+                await service.DeleteLicensedCustomer(new CompanyRefParams { CompanyId = companyId });
 
                 var partner = await service.GetCurrentPartner();
                 Assert.Equal("key", partner.APISecret);
+                Assert.Equal("http://127.0.0.1:" + bitdefender.Port, partner.APIHost);
+                Assert.Equal(partner.APIHost, imported.APIHost);
                 Assert.NotNull(partner.CompanyId);
-                Assert.Equal(2, (await service.GetCustomers()).Count);
+                Assert.Equal(new int?[] { 76 }, (await service.GetCustomers()).Select(x => x.CustomerI3D));
             }
         }
 
