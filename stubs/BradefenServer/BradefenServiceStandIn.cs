@@ -26,11 +26,13 @@
 // - A read answers the kept items of the type asked for (customer previews and account search items from the
 //   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
 //   requests), those the request names by I3D, by customer or device (By..., From..., an id the method names, the
-//   request's own CustomerI3D) and by the request's filter fields that the items carry (a plain request's filter
-//   is its PayLoad), as a list, a page (PagingList, page and response DTOs with a Result list) or the one object
+//   request's own CustomerI3D) and by the request's filter fields that the items carry (fields named whatever their
+//   case; a plain request's filter is its PayLoad, read as the filter type its result names), as a list, a page
+//   (PagingList, page and response DTOs with a Result list) or the one object
 //   asked for (a new empty one, while none is kept, only of a settings type the client reads as one). List filters
 //   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero (unless their
-//   zero is Undefined or None), WithoutX reads the items whose X (or XI3D) is unset, a read named ...WithoutX answers
+//   zero is Undefined or None), a filter's ids do not match an item whose field is unset, WithoutX reads the items
+//   whose X (or XI3D) is unset, a read named ...WithoutX answers
 //   them without X, a filter's I3Ds are the items' own I3Ds, ids named after the item's own type (RuleI3Ds, UnitI3D,
 //   a device's DeviceI3Ds) are its I3D before a field XId, an id for items without an I3D is their ObjectI3D (a
 //   rating's device), and an id sent alone to a read of several items, or of items with neither, names their parent
@@ -51,14 +53,17 @@
 //   GetAssetManagementProcessItems) answers an empty one while none is kept, the Bitdefender partner's
 //   (GetBitdefenderCompany, empty filter) an empty company; device tree items and folder short lists are read from
 //   the devices and folder records kept (a conditional assignment's, which its conditions select, none), GetXI3DsBy...
-//   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it.
+//   the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request that saved it. An antivirus
+//   policy read by device is the one a kept policy assignment gives the device's customer; DirectNowSearchAllAssets
+//   answers the kept previews whose name holds the search text.
 // - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
 //   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
 //   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
 //   State (1 active, 2 inactive), sites without those marked deleted unless asked for; web accounts carry the account
 //   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
 //   by name; group-right and user-group assignments are kept with an I3D (the former answered as
-//   AppGroupRightAssignmentDTO); an account read with AddressContactIsActive leaves out its inactive contacts.
+//   AppGroupRightAssignmentDTO); an account read with AddressContactIsActive leaves out its inactive contacts, a job
+//   read with OnlyActivatedJobs its deactivated jobs.
 // - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their
 //   categories, the available agent versions and the office's own account come from StandInData.json beside
 //   the stand-in; the signed-in user is its one (active) user. The rights of a user are those granted
@@ -329,6 +334,10 @@ namespace BradefenServer
                 case "GetAssignedDevicesByConditionalAssignment":
                     // The devices a conditional assignment's conditions select: none, as no conditions are evaluated here.
                     return Shaped(call, new JToken[0]);
+                case "GetAssetManagementAntivirusPolicyByDeviceI3D":
+                    return DevicePolicy(call);
+                case "DirectNowSearchAllAssets":
+                    return FoundAssets(call);
             }
 
             switch (call.Verb)
@@ -483,6 +492,26 @@ namespace BradefenServer
             }
 
             return Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
+        /// GetAssetManagementAntivirusPolicyByDeviceI3D: the kept policy that a kept policy assignment
+        /// (AntivirusDeviceConfigurationAssignmentDTO) gives the customer of the kept device the request names; none where there is none.
+        /// </summary>
+        private JObject DevicePolicy(Call call)
+        {
+            var device = Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], call.Arguments[0]["PayLoad"]));
+            var assignment = Kept("AntivirusDeviceConfigurationAssignmentDTO").FirstOrDefault(kept => device != null && JToken.DeepEquals(kept["CustomerI3D"], device["CustomerI3D"]));
+            return Shaped(call, Kept("AssetManagementAntivirusPolicyDTO").Where(policy => assignment != null && JToken.DeepEquals(policy["I3D"], assignment["PolicyI3D"])).Take(1).ToList());
+        }
+
+        /// <summary>
+        /// DirectNowSearchAllAssets: the kept previews whose name holds the search text (sent alone or as the request's data), whatever its case.
+        /// </summary>
+        private JObject FoundAssets(Call call)
+        {
+            var text = (string)(call.Arguments[0] is JObject request ? request["Data"] : call.Arguments[0]) ?? string.Empty;
+            return Shaped(call, Kept(call.Answered).Where(preview => ((string)preview["Name"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToList());
         }
 
         private JObject Save(Call call)
@@ -856,11 +885,12 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// The narrowing the administration's reads ask for beside their filter fields: the account search to the
+        /// The narrowing the administration's and the job reads ask for beside their filter fields: the account search to the
         /// accounts it names (AccountI3DList) and, asked for customers (AccountType Customer), to those with a customer
         /// number, the active and inactive employees by State (1, 2), sites without those marked IsDeleted unless
-        /// deleted ones are asked for (ShowDeleted), and accounts without their inactive contacts where only active ones
-        /// are asked for (AddressContactIsActive).
+        /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
+        /// are asked for (AddressContactIsActive), and jobs without the deactivated ones where only activated ones are
+        /// asked for (OnlyActivatedJobs).
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -868,6 +898,7 @@ namespace BradefenServer
             var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType").Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
             var state = call.Method == "GetAllActiveEmployees" ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
+            var activatedOnly = call.Arguments.SelectTokens("$..OnlyActivatedJobs").Any(value => (bool?)value == true);
             if (call.Arguments.SelectTokens("$..AddressContactIsActive").Any(value => (bool?)value == true))
             {
                 items = items.Select(item => item.DeepClone()).ToList();
@@ -877,7 +908,8 @@ namespace BradefenServer
             return items.Where(item => (accounts.Count == 0 || accounts.Any(id => JToken.DeepEquals(id, item["I3D"])))
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
-                && (withDeleted || (bool?)item["IsDeleted"] != true)).ToList();
+                && (withDeleted || (bool?)item["IsDeleted"] != true)
+                && (!activatedOnly || (bool?)item["IsDeactivated"] != true)).ToList();
         }
 
         /// <summary>
@@ -1244,7 +1276,8 @@ namespace BradefenServer
             /// </summary>
             public Criteria Criteria()
             {
-                var criteria = new Criteria();
+                // An object PayLoad (a plain request's) is read as the filter type its result names (GDataWebContentControlWhitelistRequestFilter).
+                var criteria = new Criteria(Answered == null ? null : TypeNamed(Noun(Answered.Name) + "Filter"));
                 foreach (var (argument, i) in Arguments.Select((a, i) => (a, i)))
                 {
                     var data = argument;
@@ -1255,7 +1288,7 @@ namespace BradefenServer
                         data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] ?? argument["PayLoad"] : argument;
                     }
 
-                    criteria.Add(data, DataType(Types[i]));
+                    criteria.Add(data, Types[i] == typeof(Request) ? criteria.PayLoadType : DataType(Types[i]));
                 }
 
                 return criteria;
@@ -1312,7 +1345,17 @@ namespace BradefenServer
 
             private readonly List<(string Name, List<JToken> Values)> _fields = new List<(string, List<JToken>)>();
 
+            public Criteria(Type payLoadType = null)
+            {
+                PayLoadType = payLoadType;
+            }
+
             public HashSet<long> Ids { get; } = new HashSet<long>();
+
+            /// <summary>
+            /// The type an object PayLoad is read as: the filter type the call's result names.
+            /// </summary>
+            public Type PayLoadType { get; }
 
             public bool IsEmpty => Ids.Count == 0 && _fields.Count == 0;
 
@@ -1352,7 +1395,7 @@ namespace BradefenServer
                     }
                     else if (field.Value is JObject && depth == 0)
                     {
-                        Add(field.Value, MemberType(type, field.Name), 1);
+                        Add(field.Value, MemberType(type, field.Name) == typeof(object) ? PayLoadType : MemberType(type, field.Name), 1);
                     }
                     else if (field.Name.StartsWith("Without") && (fields.Property(field.Name.Substring(7)) ?? fields.Property(field.Name.Substring(7) + "I3D")) is JProperty unset)
                     {
@@ -1369,14 +1412,17 @@ namespace BradefenServer
             /// <summary>
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
-            /// FromCustomer, ByDevice), else, sent as data, with a ...I3D property whose noun the method names
+            /// FromCustomer, ByDevice; whatever its case: ByIisServerId, IISServerI3D), else, sent as data, with a ...I3D
+            /// property whose noun the method names
             /// (GetDeployablePackageVersions: DeployablePackageI3D), else with the item's own I3D, else with the ObjectI3D of what
             /// it is of (a device's rating); ids sent as the data of a read of several items (GetAll..., ...s, ...List; a
             /// delete's name the items themselves) or of items with neither name their parent: the item's first ...I3D, else
             /// its customer's. By or From an object the item holds is its I3D (FromCustomer: Customer.I3D).
-            /// A field is compared with the item's property of its name (an id named after the item's own type with its I3D before
+            /// A field is compared with the item's property of its name, whatever its case (an id named after the item's own
+            /// type with its I3D before
             /// an XId: DeviceI3Ds of a device; XI3Ds and XIdList with XI3D or XId, CustomerI3D
-            /// with a customer's own I3D or the I3D of the customer it holds, a list XTypes with XType).
+            /// with a customer's own I3D or the I3D of the customer it holds, a list XTypes with XType); ids match no item whose
+            /// field its type declares is unset.
             /// </summary>
             public bool? Match(JToken item, string method, string typeName)
             {
@@ -1391,7 +1437,7 @@ namespace BradefenServer
                     var by = Regex.Match(method, "(?:By|From)([A-Z][A-Za-z0-9]*?)(I3Ds?|Ids?)?(Async)?$").Groups[1].Value;
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
                     var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|I3d|Id)");
-                    var named = isBy ? names.Where(n => n == by + "Id" || n.EndsWith(by + "I3D")).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
+                    var named = isBy ? names.Where(n => n.Equals(by + "Id", StringComparison.OrdinalIgnoreCase) || n.EndsWith(by + "I3D", StringComparison.OrdinalIgnoreCase)).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
                         : names.Where(n => IdsAsData && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
@@ -1407,15 +1453,22 @@ namespace BradefenServer
                 foreach (var (name, values) in _fields)
                 {
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
-                    var property = obj.Property(singular) ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
-                        ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"))
-                        ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular) && singular.EndsWith("I3D"))
-                        ?? (obj[Regex.Replace(singular, "I3D$", string.Empty)] as JObject)?.Property("I3D")
-                        ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty))
+                    // Members are looked up whatever their case (SqlServerId: SQLServerI3D).
+                    var property = obj.Property(singular, StringComparison.OrdinalIgnoreCase) ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
+                        ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"), StringComparison.OrdinalIgnoreCase)
+                        ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular, StringComparison.OrdinalIgnoreCase) && singular.EndsWith("I3D"))
+                        ?? (obj.GetValue(Regex.Replace(singular, "I3D$", string.Empty), StringComparison.OrdinalIgnoreCase) as JObject)?.Property("I3D")
+                        ?? obj.Property(Regex.Replace(name, "(?<=[a-z])s$", string.Empty), StringComparison.OrdinalIgnoreCase)
                         ?? (OtherNames.TryGetValue(singular, out var other) ? obj.Property(other) : null);
                     if (property != null)
                     {
                         match = (match ?? true) && Flat(property.Value).Any(kept => values.Any(v => Same(kept, v)));
+                    }
+                    else if (singular.EndsWith("I3D") && values.Any(v => v.Type == JTokenType.Integer) && typeName != null && TypesByName.TryGetValue(typeName, out var type)
+                        && type.GetProperty(singular, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) != null)
+                    {
+                        // Ids do not match an item whose field is unset (left out of one read in another type's form: a device without a site).
+                        match = false;
                     }
                 }
 

@@ -176,14 +176,27 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "rt01", "1.3.6.1.4.1.9.1.516", "Serverraum", "127.0.0.1", "Router" }, new[] { saved.DeviceName, saved.DeviceOID, saved.Location, saved.IPAddress, saved.DeviceType });
         }
 
+        /// <summary>
+        /// The SQL inventory's end action saves each server, then its instances with the saved server's I3D
+        /// (MsSqlInventoryWizardEndAction); the server's tree node lists its own instances, not another server's.
+        /// </summary>
         [Fact]
         public async Task SqlServerInventoryIsSaved()
         {
-            var saved = await Get<IAssetManagementSqlServerService>().SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql1", CustomerI3D = 4 });
+            var service = Get<IAssetManagementSqlServerService>();
+            var saved = await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql1", CustomerI3D = 4 });
+            var other = await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql2", CustomerI3D = 5 });
+            await service.SaveAssetManagementSqlInstance(new AssetManagementSQLInstanceDTO { InstanceName = "MSSQLSERVER", SQLServerI3D = saved.Data.I3D });
+            await service.SaveAssetManagementSqlInstance(new AssetManagementSQLInstanceDTO { InstanceName = "BACKUP", SQLServerI3D = saved.Data.I3D });
+            await service.SaveAssetManagementSqlInstance(new AssetManagementSQLInstanceDTO { InstanceName = "SQLEXPRESS", SQLServerI3D = other.Data.I3D });
+
+            // As SQLServerTreeItemViewModel lists the server's instances.
+            var instances = await service.GetAllAssetManagementSqlInstanceBySqlServer(saved.Data.I3D);
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("sql1", saved.Data.DeviceName);
             Assert.NotEqual(0, saved.Data.I3D);
+            Assert.Equal(new[] { "MSSQLSERVER", "BACKUP" }, instances.Data.Select(x => x.InstanceName));
         }
 
         [Fact]

@@ -113,8 +113,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The tree's Windows and Mac nodes list the devices of their customer's site (DeviceTypWindowsTreeItemViewModel,
-        /// DeviceTypeMacSystemTreeItemViewModel), the dashboard reads the device opened by its I3D (DirectNowDeviceViewModel),
-        /// then its operating system and network adapters.
+        /// DeviceTypeMacSystemTreeItemViewModel), not the customer's devices without a site; the dashboard reads the device
+        /// opened by its I3D (DirectNowDeviceViewModel), then its operating system and network adapters.
         /// </summary>
         [Fact]
         public async Task DeviceDashboardShowsTheDevicesOperatingSystemAndNetworkAdapters()
@@ -124,6 +124,7 @@ namespace DocuBoard.Tests.BL
             var device = (await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 7, TotalPhysicalMemory = "17179869184" } })).Data;
             var pc = (await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 111, CustomerSiteI3D = 112, DeviceClass = "device", ShortName = "pc-111" } })).Data;
             await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 111, CustomerSiteI3D = 112, DeviceClass = "Mac", ShortName = "mac-111" } });
+            await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 111, DeviceClass = "device", ShortName = "pc-111-ohne-standort" } });
             await service.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 113, CustomerSiteI3D = 114, DeviceClass = "device", ShortName = "pc-113" } });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 7, Description = "Windows 11 Pro" });
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });

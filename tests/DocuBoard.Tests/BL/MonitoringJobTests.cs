@@ -128,11 +128,15 @@ namespace DocuBoard.Tests.BL
             Assert.DoesNotContain(preview, x => x.I3D == device.I3D);
         }
 
-        /// <summary>A new job is saved with its rule, which the job management reloads by the job's new I3D.</summary>
+        /// <summary>
+        /// A new job is saved with its rule, which the job management reloads by the job's new I3D; the device dashboard,
+        /// asking for a device's activated jobs, lists the device's job but not its deactivated one.
+        /// </summary>
         [Fact]
         public async Task ScriptJobIsSavedWithItsId()
         {
-            var saved = await Get<IMonJobService>().SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
+            var jobs = Get<IMonJobService>();
+            var saved = await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
             {
                 new SaveMonJobRequest
                 {
@@ -140,11 +144,20 @@ namespace DocuBoard.Tests.BL
                     ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } }
                 }
             });
+            await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
+            {
+                new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Neustart", DeviceI3D = 156 } },
+                new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Alter Neustart", DeviceI3D = 156, IsDeactivated = true } },
+                new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Fremder Neustart", DeviceI3D = 157 } }
+            });
 
             var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = new List<int> { saved.Single().I3D }, ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob });
+            // As MonDeviceDashboardViewModel loads the device's jobs.
+            var activated = await jobs.GetMonJobs(new MonJobFilter { DeviceI3Ds = new List<int> { 156 }, OnlyActivatedJobs = true });
 
             Assert.NotEqual(0, saved.Single().I3D);
             Assert.Equal(new[] { "Alle Clients" }, rules.Select(x => x.Name));
+            Assert.Equal(new[] { "Neustart" }, activated.Select(x => x.Name));
         }
 
         [Fact]

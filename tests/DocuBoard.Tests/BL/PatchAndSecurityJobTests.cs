@@ -21,6 +21,7 @@ using Bradefen.Interfaces.Events;
 using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;
+using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler;
 using Bradefen.Interfaces.DocuBoard.PackageDeployment;
@@ -30,6 +31,7 @@ using TaldaLia.Bradefen.WebServices.Entities.FalconSecure;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -167,17 +169,42 @@ namespace DocuBoard.Tests.BL
             Assert.True(saved.AllowManualScan);
         }
 
-        /// <summary>Threats saved for two devices: a device's threats, read by its filter, are its own.</summary>
+        /// <summary>
+        /// Threats saved for two devices: a device's threats, read by its filter, are its own. The G DATA dashboard lists
+        /// the open whitelist requests only, and releases a device's requests by the policy assigned to the device's
+        /// customer: another customer's device has its customer's policy, a device not kept none.
+        /// </summary>
         [Fact]
         public async Task ThreatsAreSavedForTheDevice()
         {
             var antivirus = Get<IAssetManagementAntivirusProductService>();
             var saved = await antivirus.SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 75, ProcessName = "dropper.exe" }, new AntivirusThreatDTO { DeviceI3D = 76, ProcessName = "miner.exe" } });
+            var devices = Get<IAssetManagementServerService>();
+            var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 175, ShortName = "pc-175" } })).Data;
+            var otherDevice = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 176, ShortName = "pc-176" } })).Data;
+            var policy = await antivirus.SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { Name = "Praxis" });
+            var otherPolicy = await antivirus.SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { Name = "Werkstatt" });
+            await antivirus.SaveOrUpdateAntivirusDeviceConfigurationAssignments(new List<AntivirusDeviceConfigurationAssignmentDTO> { new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 176, PolicyI3D = otherPolicy.I3D }, new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 175, PolicyI3D = policy.I3D } });
+            await antivirus.SaveOrUpdateWebContentControlWhitelistRequests(new List<GDataWebContentControlWhitelistRequestDTO>
+            {
+                new GDataWebContentControlWhitelistRequestDTO { DeviceI3D = device.I3D, Url = "https://praxis.example", Status = GDataWebContentControlWhitelistRequestStatus.Open },
+                new GDataWebContentControlWhitelistRequestDTO { DeviceI3D = device.I3D, Url = "https://approved.example", Status = GDataWebContentControlWhitelistRequestStatus.Approved },
+                new GDataWebContentControlWhitelistRequestDTO { DeviceI3D = otherDevice.I3D, Url = "https://rejected.example", Status = GDataWebContentControlWhitelistRequestStatus.Rejected }
+            });
 
             var threats = await antivirus.GetAntivirusThreatsByFilter(new AntivirusThreatFilter { DeviceI3Ds = new List<int> { 75 } });
+            // As GDataSecurityDashboardViewModel.LoadWhitelistRequests and ReleaseWhitelistRequests.
+            var open = await antivirus.GetWebContentControlWhitelistRequests(new GDataWebContentControlWhitelistRequestFilter { Status = GDataWebContentControlWhitelistRequestStatus.Open });
+            var devicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(device.I3D);
+            var otherDevicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(otherDevice.I3D);
+            var noPolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(999);
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
+            Assert.Equal(new[] { "https://praxis.example" }, open.Select(x => x.Url));
+            Assert.Equal("Praxis", devicePolicy.Data.Name);
+            Assert.Equal("Werkstatt", otherDevicePolicy.Data.Name);
+            Assert.Null(noPolicy.Data);
         }
 
         /// <summary>

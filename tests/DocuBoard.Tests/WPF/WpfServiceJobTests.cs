@@ -14,6 +14,7 @@ using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
+using TaldaLia.Bradefen.WebServices.Entities.DirectNow;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
@@ -59,20 +60,31 @@ namespace DocuBoard.Tests.WPF
         }
 
         /// <summary>
-        /// Searching the assets, then opening a session on one: the server works out the search's hits and
-        /// keeps no session, so both calls are what there is to check here.
+        /// Searching the assets, then opening a session on one: the search answers the assets whose name holds the
+        /// text, whatever its case; the server keeps no session, so its call is what there is to check here.
         /// </summary>
         [Fact]
         public async Task SearchingTheAssetsThenOpeningASessionReachTheServer()
         {
             var service = new DirectNowService();
+            // The assets the server finds, kept as the report groups above.
+            await ClientFactory.Instance.WebService.CallMethodAsync("SaveDirectNowSearchResultPreviews", new object[]
+            {
+                new List<DirectNowSearchResultPreviewDTO>
+                {
+                    new DirectNowSearchResultPreviewDTO { Name = "Praxis-PC1", CustomerI3D = 79 },
+                    new DirectNowSearchResultPreviewDTO { Name = "PC2 praxis", CustomerI3D = 79 },
+                    new DirectNowSearchResultPreviewDTO { Name = "Werkstatt-PC1", CustomerI3D = 80 }
+                }
+            }, typeof(Response<DirectNowSearchResultPreviewDTO>));
 
-            var found = await service.DirectNowSearchAllAssets("pc1");
+            var found = await service.DirectNowSearchAllAssets("praxis");
             var opened = await service.CreateNewDirectNowConnection(Guid.NewGuid().ToString());
 
             Assert.True(found.IsSuccess, found.Message);
+            Assert.Equal(new[] { "Praxis-PC1", "PC2 praxis" }, found.Data.Select(x => x.Name));
             Assert.True(opened.IsSuccess, opened.Message);
-            Assert.Equal(new[] { "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
+            Assert.Equal(new[] { "SaveDirectNowSearchResultPreviews", "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
         }
     }
 }
