@@ -107,13 +107,11 @@ namespace Bradefen.Interfaces {
 		OrderConfirmation,
 		SelfServiceStationTicket,
 		WEB,
-		AssetManagementSNMPDevice,
 		AssetManagementSNMP,
 		AMCustomDevice,
 		AMCustomInventory,
 		HotlineCustomItem,
 		HotlineCustomCategory,
-		SNMPProduct,
 		DigitalDevice,
 		CustomerMall,
 		CheckCombinationUsage,
@@ -166,6 +164,8 @@ namespace Bradefen.Interfaces {
 		AssetManagementDhcpServer = AssetManagementDHCPServer,
 		AssetManagementDHCPServerConfiguration = AssetManagementDHCPServer,
 		TaldaLia_RMMMonitoring_Asset = RMMMonDevice,
-		AssetManagementSnmpDetail = AssetManagementSNMP
+		AssetManagementSnmpDetail = AssetManagementSNMP,
+		AssetManagementSNMPDevice = AssetManagementDevice,
+		SNMPProduct = AssetManagementSNMP
 	}
 }

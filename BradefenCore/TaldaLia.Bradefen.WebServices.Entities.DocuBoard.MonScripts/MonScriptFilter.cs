@@ -7,6 +7,6 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts
     {
         public List<int> I3Ds { get; set; }
 
-        public MonScriptType ScriptType { get; set; }
+        public MonScriptType? ScriptType { get; set; }
     }
 }

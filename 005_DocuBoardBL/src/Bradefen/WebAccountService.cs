@@ -27,7 +27,28 @@ namespace DocuBoard.BL.Bradefen
 		/// </summary>
 		public async Task<Result<int?>> SaveWebAccount(WebAccountDTO webAccount)
 		{
-			Response<int?> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(service => service.SaveWebAccount(new Request<TaldaLia.Bradefen.WebServices.RestRequests.WebAccountRequest>(new TaldaLia.Bradefen.WebServices.RestRequests.WebAccountRequest{ I3D = webAccount.I3D, Active = webAccount.Status, AllowAPILogon = webAccount.AllowAPILogon, Description = webAccount.Description, Email = webAccount.Email, ForcePWChange=webAccount.ForcePWChange, FullName = webAccount.FullName, IsDSGVODoc = webAccount.IsDSGVODoc, LoginName = webAccount.Username, Title = webAccount.Title, WebGrpI3D = webAccount.WebGrpI3D, Password = webAccount.Password, AddressI3D = webAccount.AddressI3D, AddressContactI3D = webAccount.AddressContactI3D, AccountAddressContactI3D = webAccount.AccountAddressContactI3D, TypeI3D = webAccount.TypeI3D, WebRights = webAccount.WebRights })));
+			Response<int?> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
+				.CallAsync(service => service.SaveWebAccount(new Request<TaldaLia.Bradefen.WebServices.RestRequests.WebAccountRequest>(
+					new TaldaLia.Bradefen.WebServices.RestRequests.WebAccountRequest
+					{
+						I3D = webAccount.I3D,
+						Active = webAccount.Status,
+						AllowAPILogon = webAccount.AllowAPILogon,
+						Description = webAccount.Description,
+						Email = webAccount.Email,
+						ForcePWChange = webAccount.ForcePWChange,
+						FullName = webAccount.FullName,
+						IsDSGVODoc = webAccount.IsDSGVODoc,
+						LoginName = webAccount.Username,
+						Title = webAccount.Title,
+						WebGrpI3D = webAccount.WebGrpI3D,
+						Password = webAccount.Password,
+						AddressI3D = webAccount.AddressI3D,
+						AddressContactI3D = webAccount.AddressContactI3D,
+						AccountAddressContactI3D = webAccount.AccountAddressContactI3D,
+						TypeI3D = webAccount.TypeI3D,
+						WebRights = webAccount.WebRights
+					})));
 			// A failure reported by the service is logged and its message is wrapped in the failed
 			// result, so callers see the service's own text.
 			if (response.ResultType == global::Bradefen.Host.Enums.ResultType.Failure)

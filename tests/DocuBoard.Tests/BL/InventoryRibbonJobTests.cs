@@ -51,6 +51,8 @@ using Bradefen.Interfaces.Monitoring.Nable.Assets;
 using TaldaLia.Bradefen.WebServices.Entities;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Newtonsoft.Json;
+using DevExpress.Mvvm;
+using DocuBoard.WPF.Views.SoftwareClassification;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -273,10 +275,11 @@ namespace DocuBoard.Tests.BL
             await classifications.SetClassification(new AssetManagementApplicationClassificationProductsDTO { Product = "Packer 9", IsDsgvoRelevant = true });
 
             await classifications.RemoveClassification((await classifications.GetAllClassifiedProducts()).Data.Single(x => x.Product == "Texteditor 7"));
-            // As UnflagSoftwareAsDsgvo: the product's loaded entry saved unflagged.
-            var packer = (await classifications.GetAllClassifiedProducts()).Data.Single(x => x.Product == "Packer 9");
-            packer.IsDsgvoRelevant = false;
-            await classifications.SetClassification(packer);
+            // The screen's own unflag of the selected product; its load holds a WPF message box, so the product has no loaded
+            // entry there and the unflag saves one at once.
+            var screen = new SoftwareClassificationViewModel(Get<IAssetManagementServerService>(), classifications, null, null);
+            screen.SelectedSoftware.Add(new ClassificationSoftwareViewModel(new AssetManagementApplicationLiteDTO { DisplayName = "Packer 9" }, null, true));
+            await ((AsyncCommand)screen.UnflagAsDsgvo).ExecuteAsync(null);
             var products = (await classifications.GetAllClassifiedProducts()).Data;
 
             Assert.True(saved.IsSuccess, saved.Message);

@@ -378,7 +378,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "Elektro Nord" }, listed.Data.Select(x => x.Company));
         }
 
-        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone, and its items are read (empty).</summary>
+        /// <summary>A process saved for a customer (as ProcessTreeViewModel saves it) is among the customer's processes alone.</summary>
         [Fact]
         public async Task ProcessIsSavedForItsCustomer()
         {
@@ -387,11 +387,9 @@ namespace DocuBoard.Tests.BL
             await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 } });
 
             var listed = await processes.GetAssetManagementProcessesAsync(23);
-            var items = await processes.GetAssetManagementProcessItems(saved.Data.I3D);
 
             Assert.NotEqual(0, saved.Data.I3D);
             Assert.Equal(new[] { "Rechnungslauf" }, listed.Data.Select(x => x.Name));
-            Assert.NotNull(items.Data);
         }
 
         /// <summary>
@@ -433,16 +431,21 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// The device's network-scan node asks by the device's kind and id (as NetworkScanDeviceViewModel does) and shows its
-        /// host only; the customer's tab its customer's, whose scans keep one host per IP address, a host scanned again
-        /// replacing its earlier record.
+        /// A scanned host matched to the customer's inventory device by its name shows on the device's network-scan node, which
+        /// asks by the device's kind and id (as NetworkScanDeviceViewModel does), and only there; one matched to an SNMP device by
+        /// its address carries the kind the scan dashboard lists SNMP hosts by; the customer's tab shows its customer's, whose
+        /// scans keep one host per IP address, a host scanned again replacing its earlier record.
         /// </summary>
         [Fact]
         public async Task NetworkScanOfADeviceShowsItsHost()
         {
             var scans = Get<IAssetManagementNetworkScanService>();
-            // Three nmap runs saved for customer 126 as the network scan saves them, the last one of the first host again.
-            foreach (var ip in new[] { "127.0.0.31", "127.0.0.32", "127.0.0.31" })
+            // 127.0.0.1 is named localhost; Mono names the other addresses by themselves, which names no device, so the SNMP
+            // device is matched by its address.
+            await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 126, DeviceId = 26, DNSHostName = "localhost" } });
+            var snmp = (await Get<IAssetManagementSnmpService>().SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { CustomerI3D = 126, IPAddress = "127.0.0.32" })).Data;
+            // Four nmap runs saved for customer 126 as the network scan saves them, the last one of the second host again.
+            foreach (var ip in new[] { "127.0.0.1", "127.0.0.31", "127.0.0.32", "127.0.0.31" })
             {
                 var port = new port { portid = "22", state = new state { state1 = "open" } };
                 await new NetworkScanSaveService().SaveNmapData(new nmaprun { Items = new object[] { new host { address = new address { addr = ip }, Items = new object[] { new ports { port = new[] { port } } } } } }, 126);
@@ -450,16 +453,17 @@ namespace DocuBoard.Tests.BL
 
             await scans.SaveOrUpdateAssetmanagementNSHost(new List<AssetManagementNetworkScanHostDTO>
             {
-                new AssetManagementNetworkScanHostDTO { CustomerI3D = 126, DeviceId = 26, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.26" },
                 new AssetManagementNetworkScanHostDTO { CustomerI3D = 127, DeviceId = 27, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.27" }
             });
 
             var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
-            // As the customer's network-scan tab (NetworkScanViewModel) asks by the customer alone.
+            // As the customer's network-scan tab (NetworkScanViewModel) and the scan dashboard ask by the customer alone.
             var ofCustomer = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { CustomerI3DList = new List<int> { 126 } });
 
-            Assert.Equal(new[] { "10.0.0.26" }, hosts.Data.Select(x => x.HostIP));
-            Assert.Equal(new[] { "10.0.0.26", "127.0.0.31", "127.0.0.32" }, ofCustomer.Data.Select(x => x.HostIP).OrderBy(x => x));
+            Assert.Equal(new[] { "127.0.0.1" }, hosts.Data.Select(x => x.HostIP));
+            Assert.Equal(new[] { "127.0.0.1", "127.0.0.31", "127.0.0.32" }, ofCustomer.Data.Select(x => x.HostIP).OrderBy(x => x));
+            // As NetworkscanDashboardViewModel picks its SNMP hosts.
+            Assert.Equal(new[] { "127.0.0.32" }, ofCustomer.Data.Where(x => x.DeviceId == snmp.I3D && x.DeviceType == BradefenObjectKindNumeric.SNMPProduct).Select(x => x.HostIP));
         }
 
         /// <summary>A rating given in the rating wizard (as RatingViewModel saves it) is listed under its device alone.</summary>

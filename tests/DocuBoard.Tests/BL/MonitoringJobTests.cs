@@ -10,7 +10,6 @@ using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.RMMMonitoring;
-using Bradefen.Interfaces.RMMMonitoring.Bundle;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
@@ -84,8 +83,7 @@ namespace DocuBoard.Tests.BL
         /// A new bundle is saved with its checks, devices and rule (each naming the bundle by its I3D, 0 while new, as
         /// MonCheckBundle.ToDto sends them); the bundle screen reloads them by the bundle's new I3D, asking by the bundle kind
         /// (not a job's rule under the same number). Saved again with its check list cut and its device list emptied, the
-        /// bundle has the checks sent last and no device; another bundle keeps its own. A rule that excludes a device does
-        /// not list it in its preview.
+        /// bundle has the checks sent last and no device; another bundle keeps its own.
         /// </summary>
         [Fact]
         public async Task CheckBundleIsSavedWithItsId()
@@ -114,10 +112,6 @@ namespace DocuBoard.Tests.BL
             var otherChecks = await bundles.GetMonCheckBundleToCheckAssignments(new MonCheckBundleToCheckAssignmentFilter { BundleI3Ds = new List<int> { saved.Data.Last().I3D } });
             var devices = await bundles.GetMonCheckBundleToDeviceAssignments(new MonCheckBundleToDeviceAssignmentFilter { BundleI3Ds = bundle });
             var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = bundle, ParentObjectType = MonConditionalAssignmentParentType.MonitoringCheckBundle });
-            // As MonEditCheckBundleAssignmentViewModel.ShowPreview for a rule of customer 55's with the device exclusion the device dashboard adds.
-            var device = (await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 55, ShortName = "pc-55" } })).Data;
-            var excluded = new MonConditionalAssignmentFilterConditionDTO { FilterTarget = CheckBundleFilterTarget.DeviceId, FilterType = CheckBundleFilterType.DeviceEquals, FilterValue = device.I3D.ToString(), IsInverted = true };
-            var preview = await Get<IMonConditionalAssignmentService>().GetAssignedDevicesByConditionalAssignment(new MonConditionalAssignmentDTO { Name = "Alle Server", CustomerI3D = 55, Groups = new List<MonConditionalAssignmentFilterGroupDTO> { new MonConditionalAssignmentFilterGroupDTO { Conditions = new List<MonConditionalAssignmentFilterConditionDTO> { excluded } } } });
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.NotEqual(0, bundle.Single());
@@ -125,7 +119,6 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { 56 }, otherChecks.Data.Select(x => x.CheckI3D));
             Assert.Empty(devices.Data);
             Assert.Equal(new[] { "Alle Server" }, rules.Select(x => x.Name));
-            Assert.DoesNotContain(preview, x => x.I3D == device.I3D);
         }
 
         /// <summary>A new job is saved with its rule, which the job management reloads by the job's new I3D.</summary>

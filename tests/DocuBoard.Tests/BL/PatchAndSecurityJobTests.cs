@@ -18,6 +18,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using Bradefen.Interfaces.Events;
+using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
 using Bradefen.Data.WebServices.DocuBoard;
@@ -43,15 +44,17 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>An own package is saved; the portal sync is asked for.</summary>
+        /// <summary>An own package saved as the new-package dialog saves it (of no portal) is listed by the own-package screen.</summary>
         [Fact]
-        public async Task OwnPackageIsSavedAndThePortalSyncs()
+        public async Task OwnPackageIsSavedAndListedWithTheOwnPackages()
         {
-            var saved = await Get<IPackageManagerService>().SaveOrUpdateDeployablePackage(new DeployablePackageDTO { Description = "7-Zip" });
-            var sync = await Get<IAssetManagementServerService>().SyncDeployablePackages();
+            var packages = Get<IPackageManagerService>();
+            var saved = await packages.SaveOrUpdateDeployablePackage(new DeployablePackageDTO { PackageName = "7-Zip", Description = "7-Zip", PortalI3D = null });
 
-            Assert.Equal("7-Zip", saved.Data.Description);
-            Assert.True(sync.IsSuccess, sync.Message);
+            // As OwnPackageManagmentViewModel.LoadPackages.
+            var listed = await packages.GetDeployablePackages(new DeployablePackageFilter { PortalI3Ds = new List<int?> { null } });
+
+            Assert.Contains(listed.Data, x => x.I3D == saved.Data.I3D && x.PackageName == "7-Zip");
         }
 
         /// <summary>An own package's version assigned to a deployment job is listed with that job (not another) by the package's name and version.</summary>

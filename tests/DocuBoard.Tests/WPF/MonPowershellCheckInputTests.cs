@@ -29,7 +29,8 @@ namespace DocuBoard.Tests.WPF
         public async Task ALinkedCheckTakesTheLibraryScriptsParametersWithTheirKinds()
         {
             var scripts = Get<IAssetManagementMonScriptService>();
-            var script = (await scripts.SaveOrUpdateMonScript(new MonScriptDTO { Name = "disk", Script = "library", ExitCodeSuccess = 10, ExitCodeWarning = 11, ExitCodeError = 12 })).Data;
+            // With a type of the script library's choice (MonScriptViewModel.ScriptTypes), as its save sends it.
+            var script = (await scripts.SaveOrUpdateMonScript(new MonScriptDTO { Name = "disk", ScriptType = MonScriptType.PreDefined, Script = "library", ExitCodeSuccess = 10, ExitCodeWarning = 11, ExitCodeError = 12 })).Data;
             MonScriptParameterDTO Parameter(string name, MonScriptParameterValueType type, string value, int? column = null) => new MonScriptParameterDTO
             {
                 ScriptI3D = script.I3D, ParameterName = name, ValueType = type, DefaultValue = value, AssetManagementCustomCategoryColumnI3D = column

@@ -54,7 +54,9 @@ namespace DocuBoard.Tests.WPF
             var transfer = new SettingsTransferViewModel(new ReportManagementConnector(), null);
             // Its Init is async void and picks the target user last.
             for (var i = 0; i < 50 && transfer.SelectedUser.Value == null; i++)
+            {
                 await Task.Delay(100);
+            }
             Assert.True(transfer.IsDeleteEnabled);
         }
 
