@@ -66,7 +66,10 @@ namespace DocuBoard.Tests.WPF
             var connector = new ReportManagementConnector();
             var settings = new List<int>();
             foreach (var printer in new[] { "Kyocera", "Brother" })
+            {
                 settings.Add((await connector.ReportEngineSaveSettings(new ReportDataSettingsDTO { PrinterName = printer })).Data);
+            }
+
             var employees = Get<IEmployeeService>();
             await employees.SaveEmployee(new EmployeeDTO { LastName = "Berg", FirstName = "Anna", FullName = "Berg, Anna (AB)", State = 1 });
             await employees.SaveEmployee(new EmployeeDTO { LastName = "Wolf", FirstName = "Jan", FullName = "Wolf, Jan (JW)", State = 1 });
@@ -74,7 +77,10 @@ namespace DocuBoard.Tests.WPF
             var transfer = new SettingsTransferViewModel(connector, null);
             // Its Init is async void and picks the target user last, then loads the settings.
             for (var i = 0; i < 50 && (transfer.SelectedUser.Value == null || transfer.SettingsList == null); i++)
+            {
                 await Task.Delay(100);
+            }
+
             // As its DeletePrinterSettingAsync deletes the one selected.
             await connector.DeletePrintSettings(0, 0, new List<int> { settings[0] });
 
