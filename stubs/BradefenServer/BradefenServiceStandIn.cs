@@ -44,7 +44,7 @@
 //   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
 //   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the
 //   APIEndPoint it was saved with. NotContainsXs reads the items whose X
-//   is none of them; an item of a kept device without a customer of its own is read by the device's customer.
+//   is none of them; an item of a kept device that carries no CustomerI3D field is read by the device's customer.
 //   The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //   with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - A delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the equal one), or those
@@ -858,7 +858,7 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// The item with the customer (CustomerI3D) of the kept device it names (DeviceI3D) where it carries none of its own,
+        /// The item with the customer (CustomerI3D) of the kept device it names (DeviceI3D) where it carries no CustomerI3D field (one sent as null is its own),
         /// so that a read or delete by customer finds the items of the customer's devices (a customer's local groups).
         /// </summary>
         private JToken WithDeviceCustomer(JToken item)
