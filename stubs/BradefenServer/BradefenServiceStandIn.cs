@@ -51,7 +51,7 @@
 //   the request names as a read does (nouns whatever their case; of one item removed from several, the several;
 //   DeletePrinterSetting: the print settings),
 //   though ids sent alone name the items themselves, not their parent; it answers whether any were removed, or where
-//   the client reads ids (Response<int>, Response<List<long>>), the I3Ds of those removed.
+//   the client reads ids (Response<int>, Response<List<long>>), the I3Ds of those removed (0 for one without an I3D).
 //   A removed SNMP OID device takes its settings with it.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
 //   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it, and its applications
@@ -758,9 +758,10 @@ namespace BradefenServer
                 }
             }
 
-            // Ids (Response<int>, Response<List<long>>: the client reads a list of the ids removed) are the removed items' I3Ds.
+            // Ids (Response<int>, Response<List<long>>: the client reads a list of the ids removed) are the removed items' I3Ds, one
+            // per item, 0 for an item without one (a check's device assignment: an empty answer tells the device dashboard none was removed).
             var ids = call.Answered == typeof(int) || call.Answered == typeof(long)
-                ? before.Except(_store.Values.SelectMany(kept => kept)).Select(item => IdNameOf(item) is string name ? item[name] : null).Where(id => id?.Type == JTokenType.Integer).ToList()
+                ? before.Except(_store.Values.SelectMany(kept => kept)).Select(item => IdNameOf(item) is string name && item[name].Type == JTokenType.Integer ? item[name] : new JValue(0)).ToList()
                 : new List<JToken>();
 
             // A removed SNMP OID device takes its settings with it (DocuBoardSNMPDeleteMonSNMPOidDevice).
@@ -815,7 +816,7 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// Whether a kept item of a type without an I3D is the one the item names: the one with the same key (Keys), else the equal one.
+        /// Whether a kept item is the one an item without an I3D (or with I3D 0) names: the one with the same key (Keys), else the equal one.
         /// </summary>
         private static bool SameKey(string type, JToken kept, JToken item) => Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], item[name])) : JToken.DeepEquals(kept, item);
 

@@ -56,13 +56,22 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
         }
 
+        /// <summary>
+        /// A check result is set to OK; a template check deleted from a device's dashboard answers an entry for the assignment removed
+        /// (MonDeviceDashboardViewModel.Delete shows an error and keeps the row where the answer is empty).
+        /// </summary>
         [Fact]
         public async Task DeviceCheckResultIsSetToOk()
         {
-            var set = await Get<IMonitoringCheckService>().SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
+            var checks = Get<IMonitoringCheckService>();
+            var set = await checks.SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
+            var template = (await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "Spooler", IsTemplate = true } })).Data.Single();
+            await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO { MonCheckI3D = template.I3D, DeviceI3D = 53 } });
+            var deleted = await checks.DeleteMonCheckToDeviceAssignments(new MonCheckToDeviceAssignmentFilter { DeviceI3Ds = new List<int> { 53 }, MonCheckI3Ds = new List<int> { template.I3D } });
 
             Assert.True(set.IsSuccess, set.Message);
             Assert.Equal(5, set.Data.Single().CheckI3D);
+            Assert.NotEmpty(deleted.Data);
         }
 
         /// <summary>Of two new checks, the one assigned to a device is the device's one check (as the device's check details read them by device).</summary>
