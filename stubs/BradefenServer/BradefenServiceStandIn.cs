@@ -116,7 +116,8 @@ namespace BradefenServer
 
         private static readonly Regex LicenceCheck = new Regex("^(CheckHas|Has|GetHas|IsEmailIn)[A-Za-z]*Licen[cs]e", RegexOptions.IgnoreCase);
 
-        private static readonly Regex Verbs = new Regex("(?<!Win(dows)?)(SaveOrUpdate|AddOrUpdate|AddAndUpdate|Save|Store|Storedata|Modify|Assign|Set|Add|Update|Create|Import|Generate|Edit|Post|Change|Get|Load|Search|Fetch|Delete|Remove)(?=[A-Z0-9]|$)");
+        private static readonly Regex Verbs = new Regex("(?<!Win(dows)?)(SaveOrUpdate|AddOrUpdate|AddAndUpdate|Save|Store|Storedata|Modify|Assign|Set|Add|Update|"
+            + "Create|Import|Generate|Edit|Post|Change|Get|Load|Search|Fetch|Delete|Remove)(?=[A-Z0-9]|$)");
 
         private static readonly Assembly Contracts = typeof(IBradefenRestService).Assembly;
 
@@ -157,7 +158,8 @@ namespace BradefenServer
         /// a generic read (GetActiveDirectorySettings&lt;T&gt;) names the type by its own name.
         /// </summary>
         private static readonly HashSet<string> OneObjectTypes = new HashSet<string>(typeof(IBradefenRestService).GetMethods()
-            .Where(m => m.Name.Contains("Get") && m.GetParameters().All(p => p.ParameterType == typeof(Request) || p.ParameterType.IsClass && p.ParameterType.GetProperties().Length == 0))
+            .Where(m => m.Name.Contains("Get")
+                && m.GetParameters().All(p => p.ParameterType == typeof(Request) || p.ParameterType.IsClass && p.ParameterType.GetProperties().Length == 0))
             .Select(m => (m.Name, Type: m.ReturnType.GetGenericArguments().FirstOrDefault()?.GetGenericArguments().FirstOrDefault()))
             .Select(read => (read.Name, TypeName: read.Type?.IsGenericParameter == true ? read.Name.Replace("Get", string.Empty) : read.Type?.Name))
             .Where(read => read.TypeName != null && read.TypeName.Contains("Setting") && read.Name.Replace("Get", string.Empty).EndsWith(Noun(read.TypeName)))
@@ -257,7 +259,8 @@ namespace BradefenServer
             }
             else
             {
-                Write(context.Response, 404, Response(StatusCode.Error, "Calls are sent as POST to " + _basePath + "; versions as GET of version/dashboard or version/webservice."));
+                Write(context.Response, 404, Response(StatusCode.Error, "Calls are sent as POST to " + _basePath
+                    + "; versions as GET of version/dashboard or version/webservice."));
             }
         }
 
@@ -550,7 +553,8 @@ namespace BradefenServer
                 return Shaped(call, new[] { report["I3D"] });
             }
 
-            var link = Kept("ReportToGroupSmallDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["ReportDataI3D"], report["I3D"]) && JToken.DeepEquals(kept["ReportGroupI3D"], group["I3D"]))
+            var link = Kept("ReportToGroupSmallDTO")
+                .FirstOrDefault(kept => JToken.DeepEquals(kept["ReportDataI3D"], report["I3D"]) && JToken.DeepEquals(kept["ReportGroupI3D"], group["I3D"]))
                 ?? new JObject { ["I3D"] = 0, ["ReportDataI3D"] = report["I3D"], ["ReportGroupI3D"] = group["I3D"] };
             link["ReportName"] = report["Name"];
             link["State"] = report["State"];
@@ -636,8 +640,10 @@ namespace BradefenServer
         private JObject DevicePolicy(Call call)
         {
             var device = Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], call.Arguments[0]["PayLoad"]));
-            var assignment = Kept("AntivirusDeviceConfigurationAssignmentDTO").FirstOrDefault(kept => device != null && JToken.DeepEquals(kept["CustomerI3D"], device["CustomerI3D"]));
-            return Shaped(call, Kept("AssetManagementAntivirusPolicyDTO").Where(policy => assignment != null && JToken.DeepEquals(policy["I3D"], assignment["PolicyI3D"])).Take(1).ToList());
+            var assignment = Kept("AntivirusDeviceConfigurationAssignmentDTO")
+                .FirstOrDefault(kept => device != null && JToken.DeepEquals(kept["CustomerI3D"], device["CustomerI3D"]));
+            return Shaped(call, Kept("AssetManagementAntivirusPolicyDTO")
+                .Where(policy => assignment != null && JToken.DeepEquals(policy["I3D"], assignment["PolicyI3D"])).Take(1).ToList());
         }
 
         /// <summary>
@@ -709,7 +715,8 @@ namespace BradefenServer
             {
                 // A read of ids (GetFolderInformationDeviceI3DsByCustomer): those (DeviceI3D) of the kept items of its noun it names.
                 return Shaped(call, KeptOfNouns(new[] { ids.Groups[1].Value }).SelectMany(kept => kept)
-                    .Where(item => criteria.Match(WithDeviceCustomer(item), call.Method, null) == true).Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
+                    .Where(item => criteria.Match(WithDeviceCustomer(item), call.Method, null) == true)
+                    .Select(item => item[ids.Groups[2].Value]).Distinct(JToken.EqualityComparer).ToList());
             }
 
             if (answered == null && OneObjectTypes.Contains(call.ResultType ?? string.Empty))
@@ -726,13 +733,15 @@ namespace BradefenServer
 
             var items = answered.Name == "AppRightPreviewDTO"
                 ? Rights(call, criteria.Ids).ToList()
-                : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name)).Where(item => criteria.Match(WithAssigned(WithDeviceCustomer(item), answered), call.Method, answered.Name) ?? true).ToList();
+                : Kept(answered).Select(item => Linked(item, answered.Name)).Concat(Derived(answered.Name))
+                    .Where(item => criteria.Match(WithAssigned(WithDeviceCustomer(item), answered), call.Method, answered.Name) ?? true).ToList();
             items = Narrowed(call, answered.Name, items);
             items = WithDevices(call, answered.Name, items);
             // A read named ...Without{X} (GetFilteredListAppUserWithoutPassword) answers the items without their X.
             var without = Regex.Match(call.Method, "Without([A-Z][A-Za-z]*)$").Groups[1].Value;
             items = items.Select(item => without.Length > 0 && item is JObject obj ? new JObject(obj.Properties().Where(p => p.Name != without)) : item).ToList();
-            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList && (OneObjectTypes.Contains(answered.Name) || criteria.IsEmpty && call.Method == "GetBitdefenderCompany")
+            if (items.Count == 0 && criteria.Ids.Count == 0 && !call.IsList
+                && (OneObjectTypes.Contains(answered.Name) || criteria.IsEmpty && call.Method == "GetBitdefenderCompany")
                 && answered.GetConstructor(Type.EmptyTypes) != null)
             {
                 // A read of the one settings object of its kind, or of the Bitdefender partner (an empty filter): a new empty one while none is kept.
@@ -741,7 +750,8 @@ namespace BradefenServer
 
             var from = Regex.Match(call.Method, "From([A-Z][A-Za-z]*)$").Groups[1].Value;
             var named = answered.GetProperties().FirstOrDefault(p => p.PropertyType == typeof(int) && from.Length > 0 && OwnIdName(p.Name, from));
-            if (items.Count == 0 && criteria.Ids.Count == 1 && !call.IsList && (named != null || answered.Name.EndsWith("ItemsDTO")) && answered.GetConstructor(Type.EmptyTypes) != null)
+            if (items.Count == 0 && criteria.Ids.Count == 1 && !call.IsList && (named != null || answered.Name.EndsWith("ItemsDTO"))
+                && answered.GetConstructor(Type.EmptyTypes) != null)
             {
                 // A read of what the object an id names holds (GetItemsFromOrgUnit, GetAssetManagementProcessItems): a new empty
                 // one, naming it where it has a field for it (UnitI3D), while none is kept.
@@ -752,7 +762,8 @@ namespace BradefenServer
                 }
 
                 // Its devices (Devices, WindowsDevices): the kept devices named by what was kept for it.
-                var devices = answered.GetProperties().FirstOrDefault(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericArguments()[0].Name == "AssetManagementDeviceDTO");
+                var devices = answered.GetProperties()
+                    .FirstOrDefault(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericArguments()[0].Name == "AssetManagementDeviceDTO");
                 if (devices != null)
                 {
                     empty[devices.Name] = new JArray(DevicesOf(answered.Name, criteria.Ids.First()));
@@ -774,7 +785,9 @@ namespace BradefenServer
             {
                 // An item without an I3D (or with I3D 0) is the equal one kept, or the one of the same key (RemoveClassification, a Bitdefender company by CompanyId).
                 var idName = IdNameOf(value);
-                removed += KeptList(type)?.RemoveAll(kept => idName != null && (long?)value[idName] != 0 ? JToken.DeepEquals(kept[idName], value[idName]) : SameKey(type, kept, value)) ?? 0;
+                removed += KeptList(type)?.RemoveAll(kept => idName != null && (long?)value[idName] != 0
+                    ? JToken.DeepEquals(kept[idName], value[idName])
+                    : SameKey(type, kept, value)) ?? 0;
             }
 
             var criteria = call.Criteria();
@@ -790,7 +803,8 @@ namespace BradefenServer
             // Ids (Response<int>, Response<List<long>>: the client reads a list of the ids removed) are the removed items' I3Ds, one
             // per item, 0 for an item without one (a check's device assignment: an empty answer tells the device dashboard none was removed).
             var ids = call.Answered == typeof(int) || call.Answered == typeof(long)
-                ? before.Except(_store.Values.SelectMany(kept => kept)).Select(item => IdNameOf(item) is string name && item[name].Type == JTokenType.Integer ? item[name] : new JValue(0)).ToList()
+                ? before.Except(_store.Values.SelectMany(kept => kept))
+                    .Select(item => IdNameOf(item) is string name && item[name].Type == JTokenType.Integer ? item[name] : new JValue(0)).ToList()
                 : new List<JToken>();
 
             // A removed SNMP OID device takes its settings with it (DocuBoardSNMPDeleteMonSNMPOidDevice).
@@ -847,7 +861,9 @@ namespace BradefenServer
         /// <summary>
         /// Whether a kept item is the one an item without an I3D (or with I3D 0) names: the one with the same key (Keys), else the equal one.
         /// </summary>
-        private static bool SameKey(string type, JToken kept, JToken item) => Keys.TryGetValue(type, out var key) ? key.All(name => JToken.DeepEquals(kept[name], item[name])) : JToken.DeepEquals(kept, item);
+        private static bool SameKey(string type, JToken kept, JToken item) => Keys.TryGetValue(type, out var key)
+            ? key.All(name => JToken.DeepEquals(kept[name], item[name]))
+            : JToken.DeepEquals(kept, item);
 
         /// <summary>
         /// A documentation page's root (RootI3D): a sub page (ParentType DocumentationPage) has its parent page's root,
@@ -938,8 +954,11 @@ namespace BradefenServer
             {
                 var singular = Regex.Replace(noun, "(?<=[a-z])s$", string.Empty);
                 // Compared whatever the case (AssetManagementSnmpDetail: AssetManagementSNMPDetailDTO).
-                var named = _store.Where(s => Noun(s.Key).Equals(noun, StringComparison.OrdinalIgnoreCase) || Noun(s.Key).Equals(singular, StringComparison.OrdinalIgnoreCase) || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
-                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(noun, StringComparison.OrdinalIgnoreCase) || Noun(s.Key).EndsWith(singular, StringComparison.OrdinalIgnoreCase)))
+                var named = _store.Where(s => Noun(s.Key).Equals(noun, StringComparison.OrdinalIgnoreCase)
+                    || Noun(s.Key).Equals(singular, StringComparison.OrdinalIgnoreCase)
+                    || Aliases.TryGetValue(noun, out var alias) && s.Key == alias).ToList();
+                foreach (var kept in named.Count > 0 ? named : _store.Where(s => Noun(s.Key).EndsWith(noun, StringComparison.OrdinalIgnoreCase)
+                    || Noun(s.Key).EndsWith(singular, StringComparison.OrdinalIgnoreCase)))
                 {
                     yield return kept.Value;
                 }
@@ -1019,7 +1038,8 @@ namespace BradefenServer
         private JToken Linked(JToken item, string typeName)
         {
             var account = typeName == "AccountSearchItemDTO" ? Kept("AccountDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], item["I3D"]))
-                : typeName == "WebAccountDTO" && (long?)item["AddressI3D"] > 0 ? Kept("AccountDTO").FirstOrDefault(kept => kept.SelectTokens("Addresses[*].OldReferenceI3D").Any(id => JToken.DeepEquals(id, item["AddressI3D"])))
+                : typeName == "WebAccountDTO" && (long?)item["AddressI3D"] > 0 ? Kept("AccountDTO")
+                    .FirstOrDefault(kept => kept.SelectTokens("Addresses[*].OldReferenceI3D").Any(id => JToken.DeepEquals(id, item["AddressI3D"])))
                 : null;
             if (account == null)
             {
@@ -1056,7 +1076,9 @@ namespace BradefenServer
         {
             if (typeName == "AppGroupRightAssignmentDTO")
             {
-                return Kept("AssignGroupToRightRequest").Select(assignment => new JObject { ["I3D"] = assignment["I3D"], ["GroupI3D"] = assignment["AppGroupI3D"], ["RightI3D"] = assignment["AppRightI3D"] });
+                return Kept("AssignGroupToRightRequest")
+                    .Select(assignment => new JObject { ["I3D"] = assignment["I3D"], ["GroupI3D"] = assignment["AppGroupI3D"],
+                        ["RightI3D"] = assignment["AppRightI3D"] });
             }
 
             if (typeName == "AssetManagementFolderInformationShortDTO")
@@ -1064,8 +1086,11 @@ namespace BradefenServer
                 var folders = Kept("AssetManagementFolderInformationDTO").ToList();
                 return folders.Select(folder =>
                 {
-                    var parent = folders.Where(above => above != folder && (bool?)above["PermissionsNotEqualToParent"] == true && JToken.DeepEquals(above["DeviceI3D"], folder["DeviceI3D"])
-                            && above["FolderPath"]?.Type == JTokenType.String && ((string)folder["FolderPath"] ?? string.Empty).StartsWith(((string)above["FolderPath"]).TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase))
+                    var parent = folders.Where(above => above != folder && (bool?)above["PermissionsNotEqualToParent"] == true
+                            && JToken.DeepEquals(above["DeviceI3D"], folder["DeviceI3D"])
+                            && above["FolderPath"]?.Type == JTokenType.String
+                            && ((string)folder["FolderPath"] ?? string.Empty)
+                                .StartsWith(((string)above["FolderPath"]).TrimEnd('\\') + "\\", StringComparison.OrdinalIgnoreCase))
                         .OrderByDescending(above => ((string)above["FolderPath"]).Length).FirstOrDefault();
                     var shortFolder = folder.DeepClone();
                     shortFolder["ParentI3DWithPermissions"] = parent?["I3D"];
@@ -1081,7 +1106,8 @@ namespace BradefenServer
 
             if (typeName == "AssetManagementApplicationLiteDTO")
             {
-                return Kept("AssetManagementApplicationDTO").Select(application => new JObject { ["DisplayName"] = application["DisplayName"], ["Publisher"] = application["Publisher"] })
+                return Kept("AssetManagementApplicationDTO")
+                    .Select(application => new JObject { ["DisplayName"] = application["DisplayName"], ["Publisher"] = application["Publisher"] })
                     .Distinct(JToken.EqualityComparer);
             }
 
@@ -1091,7 +1117,8 @@ namespace BradefenServer
             }
 
             return typeName == "CustomerPreviewDTO" || typeName == "CustomerDTO"
-                ? Kept("AccountDTO").Where(account => CustomerNumber(account) != null).Select(account => new JObject { ["I3D"] = CustomerNumber(account), ["Name"] = (string)account["Name"] ?? string.Empty, ["Status"] = 1 })
+                ? Kept("AccountDTO").Where(account => CustomerNumber(account) != null)
+                    .Select(account => new JObject { ["I3D"] = CustomerNumber(account), ["Name"] = (string)account["Name"] ?? string.Empty, ["Status"] = 1 })
                 : Enumerable.Empty<JToken>();
         }
 
@@ -1108,7 +1135,8 @@ namespace BradefenServer
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
             var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
-            var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType").Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
+            var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType")
+                .Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
             var state = Regex.IsMatch(call.Method, "^Get(All)?ActiveEmployees$") ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var signedIn = call.Method.StartsWith("GetLoggedIn");
             var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
@@ -1141,7 +1169,8 @@ namespace BradefenServer
                 return items;
             }
 
-            JArray Naming(JToken parent, string type, string field) => new JArray(Kept(type).Where(kept => JToken.DeepEquals(kept[field], parent["I3D"])).Select(kept => kept.DeepClone()));
+            JArray Naming(JToken parent, string type, string field) => new JArray(Kept(type).Where(kept => JToken.DeepEquals(kept[field], parent["I3D"]))
+                .Select(kept => kept.DeepClone()));
             return items.Select(item =>
             {
                 var vendor = item.DeepClone();
@@ -1190,7 +1219,8 @@ namespace BradefenServer
 
             _rights.AddRange(_store["AppRightPreviewDTO"]);
             _store.Remove("AppRightPreviewDTO");
-            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName, ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1, ["State"] = 1 };
+            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName,
+                ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1, ["State"] = 1 };
             foreach (var type in new[] { "AppUserDTO", "EmployeePreviewDTO", "LoggedInUserInformationDTO" })
             {
                 _store[type] = new List<JToken> { user.DeepClone() };
@@ -1542,7 +1572,10 @@ namespace BradefenServer
                     {
                         criteria.AddIds(argument["Id"]);
                         criteria.Add(new JObject(request.Properties().Where(p => p.Name == "CustomerI3D")));
-                        data = Types[i] == null || Types[i] == typeof(Request) || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>) ? argument["Data"] ?? argument["PayLoad"] : argument;
+                        data = Types[i] == null || Types[i] == typeof(Request)
+                            || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>)
+                            ? argument["Data"] ?? argument["PayLoad"]
+                            : argument;
                     }
 
                     criteria.Add(data, Types[i] == typeof(Request) ? criteria.PayLoadType : DataType(Types[i]));
@@ -1644,7 +1677,8 @@ namespace BradefenServer
                     return;
                 }
 
-                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket" && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name)))))
+                foreach (var field in fields.Properties().Where(f => f.Name != "Ticket"
+                    && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name)))))
                 {
                     if (IdField.IsMatch(field.Name))
                     {
@@ -1696,12 +1730,16 @@ namespace BradefenServer
                     var names = obj.Properties().Where(p => p.Value.Type == JTokenType.Integer || p.Value.Type == JTokenType.Null).Select(p => p.Name).ToList();
                     var isBy = by.Length > 0 && !Regex.IsMatch(by, "^(Filter|Multiple|I3D|I3d|Id)");
                     var isDelete = Regex.IsMatch(Verbs.Match(method).Value, "^(Delete|Remove)$");
-                    var named = isBy ? names.Where(n => n.Equals(by + "Id", StringComparison.OrdinalIgnoreCase) || n.EndsWith(by + "I3D", StringComparison.OrdinalIgnoreCase)).Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
+                    var named = isBy
+                        ? names.Where(n => n.Equals(by + "Id", StringComparison.OrdinalIgnoreCase)
+                                || n.EndsWith(by + "I3D", StringComparison.OrdinalIgnoreCase))
+                            .Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
                         : names.Where(n => IdsAsData && !isDelete && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)
                     {
                         named = IdNames.Concat(new[] { "ObjectI3D" }).Where(n => obj[n]?.Type == JTokenType.Integer).Take(1).ToList();
-                        var parent = names.Where(n => n.Length > 3 && n.EndsWith("I3D")).Concat(obj["Customer"] is JObject ? new[] { "Customer.I3D" } : new string[0]).Take(1).ToList();
+                        var parent = names.Where(n => n.Length > 3 && n.EndsWith("I3D"))
+                            .Concat(obj["Customer"] is JObject ? new[] { "Customer.I3D" } : new string[0]).Take(1).ToList();
                         var several = Regex.IsMatch(method, "^[A-Z][a-z]+All|(s|List)$") && !isDelete;
                         named = IdsAsData && parent.Count > 0 && (named.Count == 0 || several) ? parent : named;
                     }
@@ -1716,7 +1754,8 @@ namespace BradefenServer
                     var name = excluded ? field.Substring("NotContains".Length) : field;
                     var singular = Regex.Replace(Regex.Replace(name, "(?<=I3D|Id)(s|List)$", string.Empty), "(?<=[a-z])Id$", "I3D");
                     // Members are looked up whatever their case (SqlServerId: SQLServerI3D).
-                    var property = obj.Property(singular, StringComparison.OrdinalIgnoreCase) ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
+                    var property = obj.Property(singular, StringComparison.OrdinalIgnoreCase)
+                        ?? (typeName != null && OwnIdName(singular, typeName) ? obj.Property("I3D") : null)
                         ?? obj.Property(Regex.Replace(singular, "I3D$", "Id"), StringComparison.OrdinalIgnoreCase)
                         ?? obj.Properties().FirstOrDefault(p => p.Name.EndsWith(singular, StringComparison.OrdinalIgnoreCase) && singular.EndsWith("I3D"))
                         ?? (obj.GetValue(Regex.Replace(singular, "I3D$", string.Empty), StringComparison.OrdinalIgnoreCase) as JObject)?.Property("I3D")
@@ -1773,7 +1812,8 @@ namespace BradefenServer
             {
                 return kept.Type == JTokenType.String && asked.Type == JTokenType.String
                     ? string.Equals((string)kept, (string)asked, StringComparison.OrdinalIgnoreCase)
-                    : JToken.DeepEquals(kept, asked) || (kept.Type == JTokenType.Integer || kept.Type == JTokenType.Float) && asked.Type == kept.Type && (double)kept == (double)asked;
+                    : JToken.DeepEquals(kept, asked)
+                        || (kept.Type == JTokenType.Integer || kept.Type == JTokenType.Float) && asked.Type == kept.Type && (double)kept == (double)asked;
             }
         }
     }
