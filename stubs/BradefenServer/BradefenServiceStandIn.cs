@@ -1139,10 +1139,10 @@ namespace BradefenServer
                 .Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
             var state = Regex.IsMatch(call.Method, "^Get(All)?ActiveEmployees$") ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var signedIn = call.Method.StartsWith("GetLoggedIn");
-            var withDeleted = typeName != "CustomerSiteDTO" || call.Arguments.SelectTokens("$..ShowDeleted").Any(value => (bool?)value == true);
+            var withDeleted = typeName != "CustomerSiteDTO" || call.Asks("ShowDeleted");
             var withPartner = call.Method != "GetBitdefenderCompanys";
-            var activatedOnly = call.Arguments.SelectTokens("$..OnlyActivatedJobs").Any(value => (bool?)value == true);
-            if (call.Arguments.SelectTokens("$..AddressContactIsActive").Any(value => (bool?)value == true))
+            var activatedOnly = call.Asks("OnlyActivatedJobs");
+            if (call.Asks("AddressContactIsActive"))
             {
                 items = items.Select(item => item.DeepClone()).ToList();
                 items.SelectMany(item => item.SelectTokens("Addresses[*].Contacts[?(@.IsActive == false)]")).ToList().ForEach(contact => contact.Remove());
@@ -1164,7 +1164,7 @@ namespace BradefenServer
         /// </summary>
         private List<JToken> WithDevices(Call call, string typeName, List<JToken> items)
         {
-            if (typeName != "MonSNMPOidVendorDTO" || !call.Arguments.SelectTokens("$..WithDevices").Any(value => (bool?)value == true))
+            if (typeName != "MonSNMPOidVendorDTO" || !call.Asks("WithDevices"))
             {
                 return items;
             }
@@ -1416,6 +1416,11 @@ namespace BradefenServer
             public Type Wrapper { get; }
 
             public bool IsCommand { get; }
+
+            /// <summary>
+            /// Whether the request sets the flag of that name (ShowDeleted, OnlyActivatedJobs) to true, wherever it carries it.
+            /// </summary>
+            public bool Asks(string flag) => Arguments.SelectTokens("$.." + flag).Any(value => (bool?)value == true);
 
             /// <summary>
             /// The items the call carries, with the name of the type each is kept under.
