@@ -1,96 +1,103 @@
-// Stand-in for the Bradefen web service (server side), which is not rebuilt here: a plain in-memory
-// store by data type, with none of the real server's business rules. It listens on 127.0.0.1 and
-// answers what BradefenWebService sends: one POST per call with a JSON body holding the method name
-// (Method), the evaluated arguments (Arguments), the data type each argument carries (DataTypes), the
-// item type of the Response<T> expected back (ResultType) and the session's ticket (Ticket). The call's
-// method on IBradefenRestService, where it has one, gives the argument and answer types.
-// - Login gives a ticket for the one configured user (UpdateUserLoginPassword changes its password);
-//   IsValidTicket tells whether a ticket was given out; every other call needs such a ticket.
+// Stand-in for the Bradefen web service (server side), which is not rebuilt here: a plain in-memory store by data type,
+// with none of the real server's business rules. It listens on 127.0.0.1 and answers what BradefenWebService sends: one
+// POST per call with a JSON body holding the method name (Method), the evaluated arguments (Arguments), the data type
+// each argument carries (DataTypes), the item type of the Response<T> expected back (ResultType) and the session's
+// ticket (Ticket). The call's method on IBradefenRestService, where it has one, gives the argument and answer types.
+// - Login gives a ticket for the one configured user (UpdateUserLoginPassword changes its password); IsValidTicket
+//   tells whether a ticket was given out; every other call needs such a ticket.
 // - GET <address>version/dashboard and version/webservice answer the configured version numbers as plain text.
-// - Product-licence checks (CheckHasLicense, HasAnyValidDalrotiaLicense and the like) always answer that
-//   no licence is held; licence-management data is kept like any other data.
+// - Product-licence checks (CheckHasLicense, HasAnyValidDalrotiaLicense and the like) always answer that no licence is
+//   held; licence-management data is kept like any other data.
 // - A call is a save, read or delete by the first verb in its name (SaveOrUpdate, Save, Store, Storedata, Modify,
-//   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch;
-//   Delete, Remove); a call without a verb whose data is a filter is a read.
-// - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request
-//   classes), gives each a new I3D where it has none, and answers them in the type the client reads: items
-//   (each in the Result of its own ResultDTO where it reads those), their I3Ds, or whether something was kept.
-//   One object, replaced on each save, is kept only for the settings
-//   types the client reads as one (a Get named after the type that sends no filter, a generic Get by its own name:
-//   GetActiveDirectorySettings<T>); other items without an
-//   I3D are added, except custom category data, which is replaced by column and object, classified products,
-//   replaced by product, and a Bitdefender company, kept with a CompanyId (its I3D where none is sent), which
-//   replaces the one of its CompanyId. New items in the lists of an item with an I3D (an account's new contacts)
-//   get one too. The parts a request class carries (a check bundle's check and device assignments, a job's rules)
-//   are kept with the new I3D of the parent saved with them; those without an I3D of their own (an empty list too)
-//   replace the ones kept before with that parent. A documentation page's RootI3D is its own I3D, a sub page's its
-//   parent's root.
-//   The directory entries in the lists of an AD organisational unit or unit structure (users, computers, groups and
-//   the others) are kept also as items of their own type, with the unit's customer, one per Objectguid.
-// - A read answers the kept items of the type asked for (customer previews and account search items from the
-//   customers and accounts kept, web accounts from the WebAccountRequests kept, activity feeds from their save
-//   requests, the print settings transfer's list from the ReportDataSettingsDTO kept), those
-//   the request names by I3D, by customer or device (By..., From..., an id the method names, the
-//   request's own CustomerI3D) and by the request's filter fields that the items carry (fields named whatever their
-//   case; a plain request's filter is its PayLoad, read as the filter type its result names), as a list, a page
-//   (PagingList, page and response DTOs with a Result list) or the one object
-//   asked for (a new empty one, while none is kept, only of a settings type the client reads as one; of a settings
-//   type the contracts do not hold, the one kept by the name the client reads it as). List filters
-//   (XTypes) are compared with the item's singular field, a filter's enum members count even at zero (unless their
-//   zero is Undefined or None), a filter's ids do not match an item whose field is unset, WithoutX reads the items
-//   whose X (or XI3D) is unset, a read named ...WithoutX answers
-//   them without X, a filter's I3Ds are the items' own I3Ds, ids named after the item's own type (RuleI3Ds, UnitI3D,
-//   a device's DeviceI3Ds) are its I3D before a field XId, an id for items without an I3D is their ObjectI3D (a
-//   rating's device), and an id sent alone to a read of several items, or of items with neither, names their parent
-//   (its first ...I3D, else Customer.I3D). Checks are read by device through the kept check-to-device assignments; a
-//   user filter's PersonalI3D is the users' EmployeeI3D, a web account's Username and Status the LoginName and Active
-//   it was saved with, a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the
-//   APIEndPoint it was saved with. NotContainsXs reads the items whose X
-//   is none of them; an item of a kept device that carries no CustomerI3D field is read by the device's customer.
-//   The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
-//   with the kept settings that name it (MonSNMPOidDeviceI3D).
-// - A delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the equal one), or those
-//   the request names as a read does (nouns whatever their case; of one item removed from several, the several;
-//   DeletePrinterSetting: the print settings),
-//   though ids sent alone name the items themselves, not their parent; it answers whether any were removed, or where
-//   the client reads ids (Response<int>, Response<List<long>>), the I3Ds of those removed (0 for one without an I3D).
-//   A removed SNMP OID device takes its settings with it.
-// - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move
-//   (customer and site). A WMI scan keeps its devices with the customer and site sent beside it, and its applications
-//   with the scanned device and that customer; the applications' short list (GetAllApplicationsLite) lists each once.
-//   GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed by, the
-//   directory they were added to (named by their file name where sent without a name). Save-as-template
+//   Assign, Set, Add, Update, Create, Import, Generate, Edit, Post, Change; Get, Load, Search, Fetch; Delete, Remove);
+//   a call without a verb whose data is a filter is a read.
+// - Saves:
+//   - A save keeps the items inside the request (Request<T>.Data, lists, the item properties of request classes), gives
+//     each a new I3D where it has none, and answers them in the type the client reads: items (each in the Result of its
+//     own ResultDTO where it reads those), their I3Ds, or whether something was kept.
+//   - One object, replaced on each save, is kept only for the settings types the client reads as one (a Get named after
+//     the type that sends no filter, a generic Get by its own name: GetActiveDirectorySettings<T>).
+//   - Other items without an I3D are added, except custom category data (replaced by column and object), classified
+//     products (replaced by product) and a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
+//     replaces the one of its CompanyId).
+//   - New items in the lists of an item with an I3D (an account's new contacts) get one too. The parts a request class
+//     carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of the parent
+//     saved with them; those without an I3D of their own (an empty list too) replace the ones kept before with that
+//     parent.
+//   - A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
+//   - The directory entries in the lists of an AD organisational unit or unit structure (users, computers, groups and
+//     the others) are kept also as items of their own type, with the unit's customer, one per Objectguid.
+// - Reads:
+//   - A read answers the kept items of the type asked for, as a list, a page (PagingList, page and response DTOs with a
+//     Result list) or the one object asked for (a new empty one, while none is kept, only of a settings type the client
+//     reads as one; of a settings type the contracts do not hold, the one kept by the name the client reads it as).
+//   - Some types are read from others kept: customer previews and account search items from the customers and accounts,
+//     web accounts from the WebAccountRequests, activity feeds from their save requests, the print settings transfer's
+//     list from the ReportDataSettingsDTO.
+//   - The items are those the request names by I3D, by customer or device (By..., From..., an id the method names, the
+//     request's own CustomerI3D) and by the request's filter fields that the items carry (fields named whatever their
+//     case). A plain request's filter is its PayLoad, read as the filter type its result names.
+//   - List filters (XTypes) are compared with the item's singular field. A filter's enum members count even at zero
+//     (unless their zero is Undefined or None); its ids do not match an item whose field is unset; its I3Ds are the
+//     items' own I3Ds. WithoutX reads the items whose X (or XI3D) is unset; a read named ...WithoutX answers them
+//     without X. NotContainsXs reads the items whose X is none of them.
+//   - Ids named after the item's own type (RuleI3Ds, UnitI3D, a device's DeviceI3Ds) are its I3D before a field XId; an
+//     id for items without an I3D is their ObjectI3D (a rating's device); an id sent alone to a read of several items,
+//     or of items with neither, names their parent (its first ...I3D, else Customer.I3D).
+//   - Other names: checks are read by device through the kept check-to-device assignments; a user filter's PersonalI3D
+//     is the users' EmployeeI3D; a web account's Username and Status the LoginName and Active it was saved with; a
+//     network-scan host filter's IpAdressList the hosts' HostIP; a Bitdefender company's APIHost the APIEndPoint it
+//     was saved with.
+//   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
+//   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
+//     with the kept settings that name it (MonSNMPOidDeviceI3D).
+// - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
+//   equal one), or those the request names as a read does (nouns whatever their case; of one item removed from several,
+//   the several; DeletePrinterSetting: the print settings), though ids sent alone name the items themselves, not their
+//   parent. It answers whether any were removed, or where the client reads ids (Response<int>, Response<List<long>>),
+//   the I3Ds of those removed (0 for one without an I3D). A removed SNMP OID device takes its settings with it.
+// - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
+//   and site).
+// - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, and its applications with the
+//   scanned device and that customer; the applications' short list (GetAllApplicationsLite) lists each once.
+// - Documentation: GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed
+//   by, the directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
 //   (GenerateDocumentationPagesFromTemplates) copies of the template pages it names, the top one under the customer (or
 //   page) it names; a sub page's copy is under its parent's copy.
-//   A package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages kept
-//   assigned to it with their names and versions. A read of an items object by id (GetItemsFromOrgUnit,
-//   GetAssetManagementProcessItems) answers an empty one while none is kept, holding the kept devices that the
-//   process's Assets or the items added to the unit (AddItemToUnit) name, the Bitdefender partner's
-//   (GetBitdefenderCompany, empty filter) an empty company, the list of Bitdefender companies (GetBitdefenderCompanys)
-//   the customers' only, not the partner's; device tree items, device overviews (the Igel grid, by
-//   customer or DeviceI3Ds), devices with their OS (an empty ReportedOsList) and folder short lists are read from the
-//   devices and folder records kept (a conditional assignment's, which its conditions select, none; a folder's
-//   ParentI3DWithPermissions: the nearest kept folder above it on its device with permissions of its own), folder
-//   permissions from the folder records' FolderPermissions (with its FolderI3D), GetXI3DsBy... the X I3Ds of the kept
-//   items of its noun; an org unit keeps the customer of the request that saved it.
-//   StoreReportData keeps the report with its link (ReportToGroupSmallDTO) to the group it was added to last and
-//   answers both I3Ds, the report's first.
-//   An antivirus policy read by device is the one a kept policy assignment gives the device's customer;
-//   DirectNowSearchAllAssets answers the kept previews whose name holds the search text.
-// - Administration: a new account (CreateNewAccount) comes with one address, one contact and a customer number
-//   (its I3D), by which reads open it (GetCustomerByI3D too) and the tree's customer search and an account
-//   search for customers (AccountType Customer: accounts with a customer number) list it; employees are read by
-//   State (1 active, 2 inactive), employee previews from the kept employees too (the logged-in one: the signed-in
-//   user), sites without those marked deleted unless asked for; web accounts carry the account
-//   and customer of their address; plain values (ExtendedParameters, simple request data) are kept and read back
-//   by name; group-right and user-group assignments are kept with an I3D (the former answered as
-//   AppGroupRightAssignmentDTO); an account read with AddressContactIsActive leaves out its inactive contacts, a job
-//   read with OnlyActivatedJobs its deactivated jobs.
-// - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their
-//   categories, the available agent versions and the office's own account come from StandInData.json beside
-//   the stand-in; the signed-in user is its one (active) user. The rights of a user are those granted
-//   (AssignGroupToRight) to the groups the user was assigned to (AssignAppUserToGroup).
+// - Deployment: a package sync keeps its date (GetLastSyncDate); a deployment job's package overview lists the packages
+//   kept assigned to it with their names and versions.
+// - Read from what is kept:
+//   - An items object read by id (GetItemsFromOrgUnit, GetAssetManagementProcessItems) is an empty one while none is
+//     kept, holding the kept devices that the process's Assets or the items added to the unit (AddItemToUnit) name.
+//   - The Bitdefender partner (GetBitdefenderCompany, empty filter) is an empty company while none is kept; the list of
+//     Bitdefender companies (GetBitdefenderCompanys) holds the customers' only, not the partner's.
+//   - Device tree items, device overviews (the Igel grid, by customer or DeviceI3Ds), devices with their OS (an empty
+//     ReportedOsList) and folder short lists are read from the devices and folder records kept (a conditional
+//     assignment's, which its conditions select, none).
+//   - A folder's ParentI3DWithPermissions is the nearest kept folder above it on its device with permissions of its
+//     own; folder permissions come from the folder records' FolderPermissions (with its FolderI3D).
+//   - GetXI3DsBy... answers the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request
+//     that saved it.
+//   - StoreReportData keeps the report with its link (ReportToGroupSmallDTO) to the group it was added to last and
+//     answers both I3Ds, the report's first.
+//   - An antivirus policy read by device is the one a kept policy assignment gives the device's customer;
+//     DirectNowSearchAllAssets answers the kept previews whose name holds the search text.
+// - Administration:
+//   - A new account (CreateNewAccount) comes with one address, one contact and a customer number (its I3D), by which
+//     reads open it (GetCustomerByI3D too) and the tree's customer search and an account search for customers
+//     (AccountType Customer: accounts with a customer number) list it.
+//   - Employees are read by State (1 active, 2 inactive), employee previews from the kept employees too (the logged-in
+//     one: the signed-in user); sites without those marked deleted unless asked for.
+//   - Web accounts carry the account and customer of their address; plain values (ExtendedParameters, simple request
+//     data) are kept and read back by name; group-right and user-group assignments are kept with an I3D (the former
+//     answered as AppGroupRightAssignmentDTO).
+//   - An account read with AddressContactIsActive leaves out its inactive contacts, a job read with OnlyActivatedJobs
+//     its deactivated jobs.
+// - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their categories,
+//   the available agent versions and the office's own account come from StandInData.json beside the stand-in; the
+//   signed-in user is its one (active) user. The rights of a user are those granted (AssignGroupToRight) to the groups
+//   the user was assigned to (AssignAppUserToGroup).
 // - Any other call gets an empty successful Response.
 using System;
 using System.Collections.Concurrent;
