@@ -101,6 +101,8 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
+using Bitdefender.Net.Contracts.Params.Companies;
+using BitdefenderWrapper.Client;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.BL;
 using Newtonsoft.Json;
@@ -382,6 +384,8 @@ namespace BradefenServer
                     return DevicePolicy(call);
                 case "DirectNowSearchAllAssets":
                     return FoundAssets(call);
+                case "SaveOrUpdateBitdefenderCompany":
+                    return SaveBitdefenderCompany(call);
             }
 
             switch (call.Verb)
@@ -653,6 +657,37 @@ namespace BradefenServer
         {
             var text = (string)(call.Arguments[0] is JObject request ? request["Data"] : call.Arguments[0]) ?? string.Empty;
             return Shaped(call, Kept(call.Answered).Where(preview => ((string)preview["Name"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToList());
+        }
+
+        /// <summary>
+        /// SaveOrUpdateBitdefenderCompany: a customer's company sent with CreateParams (RegisterCustomerForPartner) is first created
+        /// through the GravityZone API at the kept partner's APIHost with its APISecret and kept with the id answered as its CompanyId;
+        /// an error there is answered as an error. Any other company is kept as sent.
+        /// </summary>
+        private JObject SaveBitdefenderCompany(Call call)
+        {
+            var request = call.Arguments[0]["Data"];
+            if ((bool?)request["IsPartnerRegistration"] != true && !string.IsNullOrEmpty((string)request["CreateParams"]))
+            {
+                var partner = Kept("BitdefenderCompanyDTO").FirstOrDefault(company => !((int?)company["CustomerI3D"] > 0));
+                try
+                {
+                    var created = BitdefenderApiClient.CreateClient((string)partner?["APIHost"], (string)partner?["APISecret"]).Build()
+                        .CreateCompany(JsonConvert.DeserializeObject<CreateCompanyParams>((string)request["CreateParams"], BitdefenderApiClient.JsonSettings)).Result;
+                    if (created.Error != null)
+                    {
+                        return Response(StatusCode.Error, created.Error.Message);
+                    }
+
+                    request["CompanyId"] = created.Result;
+                }
+                catch (Exception e)
+                {
+                    return Response(StatusCode.Error, e.GetBaseException().Message);
+                }
+            }
+
+            return Save(call);
         }
 
         private JObject Save(Call call)

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bitdefender.Net.Contracts.Enums;
 using Bitdefender.Net.Contracts.Params.Companies;
+using Bitdefender.Net.Contracts.Params.Network;
 using BitdefenderServer;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
@@ -225,10 +227,10 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The Bitdefender dashboard reads the partner (an empty one before any is registered), validates the API key, then
-        /// a screen resolved later reads the company it belongs to (Bitdefender stand-in); a registered partner, beside a
-        /// customer's company, is the one the dashboard's key update changes (ValidateConfiguration), with its address, which a
-        /// company imported from GravityZone takes; the company view deletes that one, and lists the customers' companies, not
-        /// the partner's, for its clean-up of those GravityZone no longer holds.
+        /// a screen resolved later reads the company it belongs to (Bitdefender stand-in); a registered partner is the one the
+        /// dashboard's key update changes (ValidateConfiguration), with its address, which a company imported from GravityZone
+        /// takes; the company view deletes that one, adds a customer's company (created in GravityZone), and lists the customers'
+        /// companies, not the partner's, for its clean-up of those GravityZone no longer holds.
         /// </summary>
         [Fact]
         public async Task BitdefenderApiIsValidatedThenThePartnerIsRead()
@@ -244,8 +246,11 @@ namespace DocuBoard.Tests.BL
                 Assert.True(none != null && none.I3D == 0 && none.CompanyId == null);
 
                 await service.RegisterCurrentPartner(new CreateCompanyParams { Name = "Partner Ltd" });
-                await service.RegisterCustomerForPartner(76, new CreateCompanyParams { Name = "Elektro Nord" });
                 await service.UpdateCurrentPartner("http://127.0.0.1:" + bitdefender.Port, "key");
+                // As the company view's "add customer" (BDCreateCompanyViewModel.SaveCompany); a second company of that name GravityZone refuses.
+                await service.RegisterCustomerForPartner(76, new CreateCompanyParams { Type = BitdefenderCompanyType.Customer, Name = "Elektro Nord" });
+                var twice = service.RegisterCustomerForPartner(78, new CreateCompanyParams { Type = BitdefenderCompanyType.Customer, Name = "Elektro Nord" });
+                await Assert.ThrowsAnyAsync<System.Exception>(() => twice);
                 // As the import dialog (BDImportCompanyInstallLinksView) registers a GravityZone company, then BDCompanyViewModel deletes it.
                 var companyId = (await service.Company.CreateCompany(new CreateCompanyParams { Name = "Hafen Süd" })).Result;
                 var imported = await service.RegisterCustomerFromGravityZone(companyId, 77, "Standard", "package");
@@ -256,7 +261,15 @@ namespace DocuBoard.Tests.BL
                 Assert.Equal("http://127.0.0.1:" + bitdefender.Port, partner.APIHost);
                 Assert.Equal(partner.APIHost, imported.APIHost);
                 Assert.NotNull(partner.CompanyId);
-                Assert.Equal(new int?[] { 76 }, (await service.GetCustomers()).Select(x => x.CustomerI3D));
+                // As BDCompanyViewModel.ResolveCompanyDetails: DeleteCustomersNotInGravityZone keeps the customers GravityZone lists.
+                var inventory = new GetNetworkInventoryItemsParams
+                {
+                    Filters = new NetworkInventoryFilters { Type = new TypeFilters { Companies = true }, Depth = new DepthFilters { AllItemsRecursively = true } },
+                    Page = 1
+                };
+                var customer = (await service.GetCustomers()).Single();
+                Assert.Equal(76, customer.CustomerI3D);
+                Assert.Equal("Elektro Nord", (await service.Network.GetNetworkInventoryItems(inventory)).Result.Items.Single(x => x.Id == customer.CompanyId).Name);
             }
         }
 
