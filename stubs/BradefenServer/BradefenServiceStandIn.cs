@@ -168,19 +168,21 @@ namespace BradefenServer
         /// <summary>
         /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object,
         /// a classified product's row the one of its product; of a type with an I3D, the one kept that an item saved without an
-        /// I3D replaces: a Bitdefender company's CompanyId.
+        /// I3D replaces: a Bitdefender company's CompanyId, a VM machine's host and Identifier (an EvteTo rescan's machine).
         /// </summary>
         private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
         {
             ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" },
             ["AssetManagementApplicationClassificationProductsDTO"] = new[] { "Product" },
-            ["BitdefenderCompanyDTO"] = new[] { "CompanyId" }
+            ["BitdefenderCompanyDTO"] = new[] { "CompanyId" },
+            ["AssetManagementVMMachineDTO"] = new[] { "VirtualMachineHostI3D", "Identifier" }
         };
 
         /// <summary>
         /// Fields the client sends under another name than the kept item carries: a user filter's PersonalI3D
         /// is the user's EmployeeI3D, a web account's Username and Status are the LoginName and Active it was saved with,
-        /// a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the APIEndPoint it was saved with.
+        /// a network-scan host filter's IpAdressList the hosts' HostIP, a Bitdefender company's APIHost the APIEndPoint it was saved with;
+        /// a read by VM host or machine (GetAllVMMachinesByVMHostId, GetVMSnapshotsByVMMachine) names VirtualMachineHostI3D or VirtualMachineI3D.
         /// </summary>
         private static readonly Dictionary<string, string> OtherNames = new Dictionary<string, string>
         {
@@ -188,7 +190,9 @@ namespace BradefenServer
             ["Username"] = "LoginName",
             ["Status"] = "Active",
             ["IpAdressList"] = "HostIP",
-            ["APIHost"] = "APIEndPoint"
+            ["APIHost"] = "APIEndPoint",
+            ["VMHostI3D"] = "VirtualMachineHostI3D",
+            ["VMMachineI3D"] = "VirtualMachineI3D"
         };
 
         private const int SignedInUserI3D = 1;
@@ -370,6 +374,8 @@ namespace BradefenServer
                     return AssignedPackages(call);
                 case "MoveDevicesToDifferentCustomer":
                     return MoveDevices(call);
+                case "DeleteVMMachinesWhereIdentifierNotInPassedList":
+                    return GoneMachines(call);
                 case "GetAssetManagementDevicesOverview":
                 case "GetAssetManagementDevicesOverviewsByFilter":
                     return DeviceOverviews(call);
@@ -573,6 +579,19 @@ namespace BradefenServer
                 device["CustomerSiteI3D"] = request["NewCustomerSiteI3D"];
             }
 
+            return Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
+        /// DeleteVMMachinesWhereIdentifierNotInPassedList (an EvteTo rescan): removes the kept machines of the host the request
+        /// names (VmHostI3D) whose Identifier is not in its list.
+        /// </summary>
+        private JObject GoneMachines(Call call)
+        {
+            var request = call.Arguments[0]["Data"];
+            var kept = request["VmMachineIdentifierList"] as JArray ?? new JArray();
+            KeptList("AssetManagementVMMachineDTO")?.RemoveAll(machine => JToken.DeepEquals(machine["VirtualMachineHostI3D"], request["VmHostI3D"])
+                && !kept.Any(identifier => JToken.DeepEquals(identifier, machine["Identifier"])));
             return Response(StatusCode.OK, null);
         }
 
@@ -1564,7 +1583,7 @@ namespace BradefenServer
             /// <summary>
             /// What a read or delete names: the ids it carries (Request.Id, ints as data or beside it, Value(s),
             /// Id(s), I3D, DeleteKeys of its data), the request's CustomerI3D and the other fields of its data (a plain
-            /// request's PayLoad) with a value, a filter's I3Ds among them.
+            /// request's PayLoad, else its own fields) with a value, a filter's I3Ds among them.
             /// </summary>
             public Criteria Criteria()
             {
@@ -1581,6 +1600,8 @@ namespace BradefenServer
                             || Types[i].IsGenericType && Types[i].GetGenericTypeDefinition() == typeof(Request<>)
                             ? argument["Data"] ?? argument["PayLoad"]
                             : argument;
+                        // A plain request without data names by its own fields (SqlInstanceId of an AssetManagementGetAllRequest).
+                        data = Types[i] == typeof(Request) && data.Type == JTokenType.Null ? argument : data;
                     }
 
                     criteria.Add(data, Types[i] == typeof(Request) ? criteria.PayLoadType : DataType(Types[i]));
@@ -1708,8 +1729,8 @@ namespace BradefenServer
             /// <summary>
             /// Whether the item is one the call names; null when nothing the call names applies to it.
             /// Ids are compared with the property the method names after By or From (ByCustomerI3D,
-            /// FromCustomer, ByDevice; whatever its case: ByIisServerId, IISServerI3D), else, sent as the data of a read, with a
-            /// ...I3D property whose noun the method names
+            /// FromCustomer, ByDevice; whatever its case: ByIisServerId, IISServerI3D; or by its OtherNames: ByVMHostId), else,
+            /// sent as the data of a read, with a ...I3D property whose noun the method names
             /// (GetDeployablePackageVersions: DeployablePackageI3D; not in a delete, whose item's own name may hold a parent's noun:
             /// DeleteAssetManagementCustomerSiteCredentials), else with the item's own I3D, else with the ObjectI3D of what
             /// it is of (a device's rating); ids sent as the data of a read of several items (GetAll..., ...s, ...List; a
@@ -1737,7 +1758,7 @@ namespace BradefenServer
                     var isDelete = Regex.IsMatch(Verbs.Match(method).Value, "^(Delete|Remove)$");
                     var named = isBy
                         ? names.Where(n => n.Equals(by + "Id", StringComparison.OrdinalIgnoreCase)
-                                || n.EndsWith(by + "I3D", StringComparison.OrdinalIgnoreCase))
+                                || n.EndsWith(by + "I3D", StringComparison.OrdinalIgnoreCase) || OtherNames.TryGetValue(by + "I3D", out var other) && n == other)
                             .Concat(obj[by] is JObject ? new[] { by + ".I3D" } : new string[0]).ToList()
                         : names.Where(n => IdsAsData && !isDelete && n.Length > 3 && n.EndsWith("I3D") && method.Contains(n.Substring(0, n.Length - 3))).ToList();
                     if (named.Count == 0 && !isBy)

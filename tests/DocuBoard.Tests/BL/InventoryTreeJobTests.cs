@@ -210,7 +210,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
         /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
-        /// customer, and the Igel grid lists the customer's Igel devices.
+        /// customer, and the Igel grid lists the customer's Igel devices. An SQL instance lists its own databases; an EvteTo host
+        /// its own machines, those a rescan still finds, each with its own snapshots.
         /// </summary>
         [Fact]
         public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
@@ -252,6 +253,37 @@ namespace DocuBoard.Tests.BL
                 }
             }
 
+            var instances = new List<int>();
+            foreach (var customer in new[] { 14, 15 })
+            {
+                var instance = (await service.SaveAssetManagementSqlInstance(new AssetManagementSQLInstanceDTO { InstanceName = "MSSQL" + customer })).Data;
+                await service.SaveAssetManagementSqlDatabase(new AssetManagementSQLDatabaseDTO { DatabaseName = "db" + customer, SQLInstanceI3D = instance.I3D });
+                instances.Add(instance.I3D);
+            }
+
+            // As the EvteTo inventory saves a host (EvteToInventoryWizardEndAction.InventoryItem): its machines, each with a snapshot, then
+            // the delete of the machines it no longer finds.
+            var vmServers = Get<IAssetManagementVmServerService>();
+            async Task Scan(AssetManagementVMHostDTO host, params string[] identifiers)
+            {
+                host.I3D = (await vmServers.SaveAssetManagementVmHost(host)).Data.I3D;
+                foreach (var identifier in identifiers)
+                {
+                    var machine = (await vmServers.SaveAssetManagementVmMachine(
+                        new AssetManagementVMMachineDTO { Identifier = identifier, VirtualMachineHostI3D = host.I3D })).Data;
+                    await vmServers.SaveAssetManagementVmSnapshot(new AssetManagementVMSnapshotDTO { SnapShotName = "snap-" + identifier, VirtualMachineI3D = machine.I3D });
+                }
+
+                await vmServers.DeleteVmMachinesWhereIdentifierNotInPassedList(
+                    new DeleteVMMachinesWhereIdentifierNotInPassedListRequest { VmHostI3D = host.I3D, VmMachineIdentifierList = identifiers.ToList() });
+            }
+
+            var esx14 = new AssetManagementVMHostDTO { HostName = "esx14", CustomerI3D = 14 };
+            await Scan(esx14, "vm-a", "vm-b");
+            await Scan(new AssetManagementVMHostDTO { HostName = "esx15", CustomerI3D = 15 }, "vm-c");
+            // The rescan of the kept host, which no longer finds vm-b.
+            await Scan(esx14, "vm-a");
+
             var sqlServers = await service.GetAllAssetManagementSqlServerByCustomer(14);
             var exchangeServers = await servers.GetAllAssetManagementExServerByCustomer(14);
             var dnsServers = await servers.GetAllAssetManagementDnsServerByCustomer(14);
@@ -261,6 +293,9 @@ namespace DocuBoard.Tests.BL
             var adGroups = await adServers.GetAllAssetManagementAdGroupByCustomer(14);
             // As DeviceTypeIgelSystemTreeItemViewModel fills its grid.
             var igelGrid = await servers.GetAssetManagementDevicesOverviewsByFilter(new AssetManagementDevicesOverviewFilterDTO { CustomerI3D = 14 });
+            var databases = await service.GetAllAssetManagementSqlDatabaseBySqlInstance(instances[0]);
+            var machines = (await vmServers.GetAllAssetManagementVmMachineByVmHost(esx14.I3D)).Data;
+            var snapshots = await vmServers.GetAllAssetManagementVmSnapshotByVmMachine(machines[0].I3D);
 
             Assert.Equal(new[] { "sql14" }, sqlServers.Data.Select(x => x.DeviceName));
             Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
@@ -270,6 +305,9 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc14" }, adComputers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "staff14" }, adGroups.Data.Select(x => x.SamAccountName));
             Assert.Equal(new[] { "igel14a", "igel14b" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName));
+            Assert.Equal(new[] { "db14" }, databases.Data.Select(x => x.DatabaseName));
+            Assert.Equal(new[] { "vm-a" }, machines.Select(x => x.Identifier));
+            Assert.Equal(new[] { "snap-vm-a" }, snapshots.Data.Select(x => x.SnapShotName));
         }
 
         /// <summary>
