@@ -103,6 +103,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces.BL;
+using Bradefen.Interfaces.DirectNow;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using StandIns;
@@ -634,25 +636,39 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// GetAssetManagementAntivirusPolicyByDeviceI3D: the kept policy that a kept policy assignment
-        /// (AntivirusDeviceConfigurationAssignmentDTO) gives the customer of the kept device the request names; none where there is none.
+        /// GetAssetManagementAntivirusPolicyByDeviceI3D: the kept policy of the kept device the request names: that of the device's own kept
+        /// policy assignment (AntivirusDeviceConfigurationAssignmentDTO with its DeviceI3D), else of its customer's (one without a DeviceI3D, or
+        /// a rule assignment not disabled: MonConditionalAssignmentDTO of ParentObjectType Antivirus, the policy its ParentObjectI3D); none
+        /// where there is none.
         /// </summary>
         private JObject DevicePolicy(Call call)
         {
             var device = Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], call.Arguments[0]["PayLoad"]));
-            var assignment = Kept("AntivirusDeviceConfigurationAssignmentDTO")
-                .FirstOrDefault(kept => device != null && JToken.DeepEquals(kept["CustomerI3D"], device["CustomerI3D"]));
+            var rules = Kept("MonConditionalAssignmentDTO")
+                .Where(rule => (int?)rule["ParentObjectType"] == (int)MonConditionalAssignmentParentType.Antivirus && (bool?)rule["IsDisabled"] != true)
+                .Select(rule => new JObject { ["CustomerI3D"] = rule["CustomerI3D"], ["PolicyI3D"] = rule["ParentObjectI3D"] });
+            var assignments = device == null ? new List<JToken>() : Kept("AntivirusDeviceConfigurationAssignmentDTO").Concat(rules).ToList();
+            var assignment = assignments.FirstOrDefault(kept => JToken.DeepEquals(kept["DeviceI3D"], device["I3D"]))
+                ?? assignments.FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], device["CustomerI3D"]) && (int?)kept["DeviceI3D"] == null);
             return Shaped(call, Kept("AssetManagementAntivirusPolicyDTO")
                 .Where(policy => assignment != null && JToken.DeepEquals(policy["I3D"], assignment["PolicyI3D"])).Take(1).ToList());
         }
 
         /// <summary>
-        /// DirectNowSearchAllAssets: the kept previews whose name holds the search text (sent alone or as the request's data), whatever its case.
+        /// DirectNowSearchAllAssets: one preview per kept device whose ShortName holds the search text (sent alone or as the request's data),
+        /// whatever its case: its I3D, ShortName as name, customer and the kind the search opens as a device (HardwareConfiguration).
         /// </summary>
         private JObject FoundAssets(Call call)
         {
             var text = (string)(call.Arguments[0] is JObject request ? request["Data"] : call.Arguments[0]) ?? string.Empty;
-            return Shaped(call, Kept(call.Answered).Where(preview => ((string)preview["Name"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToList());
+            return Shaped(call, Kept("AssetManagementDeviceDTO").Where(device => ((string)device["ShortName"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+                .Select(device =>
+                {
+                    var preview = Project(device, call.Answered, null);
+                    preview["Name"] = device["ShortName"];
+                    preview["Type"] = (int)DirectNowIdentifier.HardwareConfiguration;
+                    return (JToken)preview;
+                }).ToList());
         }
 
         private JObject Save(Call call)

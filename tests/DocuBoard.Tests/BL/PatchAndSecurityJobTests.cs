@@ -18,6 +18,8 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.WindowsUpdates;
 using Bradefen.Interfaces.Events;
+using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
+using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces.DocuBoard.Device;
 using Bradefen.Data.WebServices.Administration.AssetManagement;
@@ -187,8 +189,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// Threats saved for two devices: a device's threats, read by its filter, are its own. The G DATA dashboard lists
-        /// the open whitelist requests only, and releases a device's requests by the policy assigned to the device's
-        /// customer: another customer's device has its customer's policy, a device not kept none.
+        /// the open whitelist requests only, and releases a device's requests by the policy assigned to the device, else to its
+        /// customer: another device of the customer has its own, another customer's device its customer's rule's, a device not kept none.
         /// </summary>
         [Fact]
         public async Task ThreatsAreSavedForTheDevice()
@@ -197,10 +199,19 @@ namespace DocuBoard.Tests.BL
             var saved = await antivirus.SaveOrUpdateAntivirusThreats(new List<AntivirusThreatDTO> { new AntivirusThreatDTO { DeviceI3D = 75, ProcessName = "dropper.exe" }, new AntivirusThreatDTO { DeviceI3D = 76, ProcessName = "miner.exe" } });
             var devices = Get<IAssetManagementServerService>();
             var device = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 175, ShortName = "pc-175" } })).Data;
+            var secondDevice = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 175, ShortName = "pc-175b" } })).Data;
             var otherDevice = (await devices.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 176, ShortName = "pc-176" } })).Data;
             var policy = await antivirus.SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { Name = "Praxis" });
             var otherPolicy = await antivirus.SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO { Name = "Werkstatt" });
-            await antivirus.SaveOrUpdateAntivirusDeviceConfigurationAssignments(new List<AntivirusDeviceConfigurationAssignmentDTO> { new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 176, PolicyI3D = otherPolicy.I3D }, new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 175, PolicyI3D = policy.I3D } });
+            await antivirus.SaveOrUpdateAntivirusDeviceConfigurationAssignments(new List<AntivirusDeviceConfigurationAssignmentDTO>
+            {
+                new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 175, DeviceI3D = secondDevice.I3D, PolicyI3D = otherPolicy.I3D },
+                new AntivirusDeviceConfigurationAssignmentDTO { CustomerI3D = 175, PolicyI3D = policy.I3D }
+            });
+            // The other customer's by rule, as the policy window saves it (AntivirusPolicyManagementViewModel.Save), beside a deleted (disabled) rule.
+            await Get<IMonConditionalAssignmentService>().SaveOrUpdateMonConditionalAssignments(new[] { (policy, true), (otherPolicy, false) }
+                .Select(x => new MonConditionalAssignmentDTO { CustomerI3D = 176, ParentObjectType = MonConditionalAssignmentParentType.Antivirus, ParentObjectI3D = x.Item1.I3D, IsDisabled = x.Item2 })
+                .ToList());
             await antivirus.SaveOrUpdateWebContentControlWhitelistRequests(new List<GDataWebContentControlWhitelistRequestDTO>
             {
                 new GDataWebContentControlWhitelistRequestDTO { DeviceI3D = device.I3D, Url = "https://praxis.example", Status = GDataWebContentControlWhitelistRequestStatus.Open },
@@ -212,6 +223,7 @@ namespace DocuBoard.Tests.BL
             // As GDataSecurityDashboardViewModel.LoadWhitelistRequests and ReleaseWhitelistRequests.
             var open = await antivirus.GetWebContentControlWhitelistRequests(new GDataWebContentControlWhitelistRequestFilter { Status = GDataWebContentControlWhitelistRequestStatus.Open });
             var devicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(device.I3D);
+            var secondDevicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(secondDevice.I3D);
             var otherDevicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(otherDevice.I3D);
             var noPolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(999);
 
@@ -219,6 +231,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
             Assert.Equal(new[] { "https://praxis.example" }, open.Select(x => x.Url));
             Assert.Equal("Praxis", devicePolicy.Data.Name);
+            Assert.Equal("Werkstatt", secondDevicePolicy.Data.Name);
             Assert.Equal("Werkstatt", otherDevicePolicy.Data.Name);
             Assert.Null(noPolicy.Data);
         }

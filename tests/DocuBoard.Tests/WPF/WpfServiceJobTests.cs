@@ -7,15 +7,16 @@ using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Controls.PrintSettingTabControls;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.EmployeeArea;
+using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
+using Bradefen.Interfaces.DirectNow;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
-using TaldaLia.Bradefen.WebServices.Entities.DirectNow;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
@@ -91,31 +92,28 @@ namespace DocuBoard.Tests.WPF
         }
 
         /// <summary>
-        /// Searching the assets, then opening a session on one: the search answers the assets whose name holds the
+        /// Searching the assets, then opening a session on one: the search answers the inventoried devices whose name holds the
         /// text, whatever its case; the server keeps no session, so its call is what there is to check here.
         /// </summary>
         [Fact]
         public async Task SearchingTheAssetsThenOpeningASessionReachTheServer()
         {
             var service = new DirectNowService();
-            // The assets the server finds, kept as the report groups above.
-            await ClientFactory.Instance.WebService.CallMethodAsync("SaveDirectNowSearchResultPreviews", new object[]
+            // The assets the server finds: devices saved as the Windows inventory saves them.
+            var devices = Get<IAssetManagementServerService>();
+            var saved = new List<AssetManagementDeviceDTO>();
+            foreach (var (name, customer) in new[] { ("Praxis-PC1", 79), ("PC2 praxis", 79), ("Werkstatt-PC1", 80) })
             {
-                new List<DirectNowSearchResultPreviewDTO>
-                {
-                    new DirectNowSearchResultPreviewDTO { Name = "Praxis-PC1", CustomerI3D = 79 },
-                    new DirectNowSearchResultPreviewDTO { Name = "PC2 praxis", CustomerI3D = 79 },
-                    new DirectNowSearchResultPreviewDTO { Name = "Werkstatt-PC1", CustomerI3D = 80 }
-                }
-            }, typeof(Response<DirectNowSearchResultPreviewDTO>));
+                saved.Add(await devices.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name } } }, customer, null));
+            }
 
             var found = await service.DirectNowSearchAllAssets("praxis");
             var opened = await service.CreateNewDirectNowConnection(Guid.NewGuid().ToString());
 
             Assert.True(found.IsSuccess, found.Message);
-            Assert.Equal(new[] { "Praxis-PC1", "PC2 praxis" }, found.Data.Select(x => x.Name));
+            Assert.Equal(saved.Take(2).Select(x => (x.I3D, x.ShortName, 79, DirectNowIdentifier.HardwareConfiguration)), found.Data.Select(x => (x.I3D, x.Name, x.CustomerI3D, x.Type)));
             Assert.True(opened.IsSuccess, opened.Message);
-            Assert.Equal(new[] { "SaveDirectNowSearchResultPreviews", "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
+            Assert.Equal(new[] { "SaveAssetManagementWmiInformation", "SaveAssetManagementWmiInformation", "SaveAssetManagementWmiInformation", "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
         }
     }
 }
