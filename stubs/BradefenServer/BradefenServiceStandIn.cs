@@ -661,7 +661,8 @@ namespace BradefenServer
         private JObject FoundAssets(Call call)
         {
             var text = (string)(call.Arguments[0] is JObject request ? request["Data"] : call.Arguments[0]) ?? string.Empty;
-            return Shaped(call, Kept("AssetManagementDeviceDTO").Where(device => ((string)device["ShortName"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
+            return Shaped(call, Kept("AssetManagementDeviceDTO")
+                .Where(device => ((string)device["ShortName"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
                 .Select(device =>
                 {
                     var preview = Project(device, call.Answered, null);

@@ -210,7 +210,10 @@ namespace DocuBoard.Tests.BL
             });
             // The other customer's by rule, as the policy window saves it (AntivirusPolicyManagementViewModel.Save), beside a deleted (disabled) rule.
             await Get<IMonConditionalAssignmentService>().SaveOrUpdateMonConditionalAssignments(new[] { (policy, true), (otherPolicy, false) }
-                .Select(x => new MonConditionalAssignmentDTO { CustomerI3D = 176, ParentObjectType = MonConditionalAssignmentParentType.Antivirus, ParentObjectI3D = x.Item1.I3D, IsDisabled = x.Item2 })
+                .Select(x => new MonConditionalAssignmentDTO
+                {
+                    CustomerI3D = 176, ParentObjectType = MonConditionalAssignmentParentType.Antivirus, ParentObjectI3D = x.Item1.I3D, IsDisabled = x.Item2
+                })
                 .ToList());
             await antivirus.SaveOrUpdateWebContentControlWhitelistRequests(new List<GDataWebContentControlWhitelistRequestDTO>
             {

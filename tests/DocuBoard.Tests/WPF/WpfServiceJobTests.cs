@@ -104,16 +104,18 @@ namespace DocuBoard.Tests.WPF
             var saved = new List<AssetManagementDeviceDTO>();
             foreach (var (name, customer) in new[] { ("Praxis-PC1", 79), ("PC2 praxis", 79), ("Werkstatt-PC1", 80) })
             {
-                saved.Add(await devices.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name } } }, customer, null));
+                var scan = new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name } } };
+                saved.Add(await devices.SaveAssetManagementWmiInformationAsync(scan, customer, null));
             }
 
             var found = await service.DirectNowSearchAllAssets("praxis");
             var opened = await service.CreateNewDirectNowConnection(Guid.NewGuid().ToString());
 
             Assert.True(found.IsSuccess, found.Message);
-            Assert.Equal(saved.Take(2).Select(x => (x.I3D, x.ShortName, 79, DirectNowIdentifier.HardwareConfiguration)), found.Data.Select(x => (x.I3D, x.Name, x.CustomerI3D, x.Type)));
+            Assert.Equal(saved.Take(2).Select(x => (x.I3D, x.ShortName, 79, DirectNowIdentifier.HardwareConfiguration)),
+                found.Data.Select(x => (x.I3D, x.Name, x.CustomerI3D, x.Type)));
             Assert.True(opened.IsSuccess, opened.Message);
-            Assert.Equal(new[] { "SaveAssetManagementWmiInformation", "SaveAssetManagementWmiInformation", "SaveAssetManagementWmiInformation", "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }, Calls);
+            Assert.Equal(Enumerable.Repeat("SaveAssetManagementWmiInformation", 3).Concat(new[] { "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }), Calls);
         }
     }
 }
