@@ -102,6 +102,7 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using Bradefen.Host.Messages;
+using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -136,6 +137,29 @@ namespace BradefenServer
         /// (ADUsers, ADComputers, ADGroups and the others) and a unit structure's (SaveAssetManagementAdOrganizationalUnitStructure).
         /// </summary>
         private static readonly HashSet<string> DirectoryUnits = new HashSet<string> { "AssetManagementADOrganizationalUnitDTO", "AssetManagementADSaveFilterDTO" };
+
+        /// <summary>
+        /// The type of the items that an asset's kind (ObjectKind) names: of a process's assets, the kinds ProcessTreeViewModel
+        /// gives its nodes; of the items added to a unit, DigitalDevice (AddDeploymentRuleViewModel's devices).
+        /// </summary>
+        private static readonly Dictionary<BradefenObjectKindNumeric, string> AssetTypes = new Dictionary<BradefenObjectKindNumeric, string>
+        {
+            [BradefenObjectKindNumeric.Windows] = "AssetManagementDeviceDTO",
+            [BradefenObjectKindNumeric.DigitalDevice] = "AssetManagementDeviceDTO",
+            [BradefenObjectKindNumeric.SoftwareEnvironment] = "AssetManagementApplicationDTO",
+            [BradefenObjectKindNumeric.ServiceMonitoring] = "AssetManagementServiceDTO",
+            [BradefenObjectKindNumeric.DHCPServer] = "AssetManagementDHCPServerConfigurationDTO",
+            [BradefenObjectKindNumeric.DNSServer] = "AssetManagementDNSServerDTO",
+            [BradefenObjectKindNumeric.EvteToHost] = "AssetManagementVMHostDTO",
+            [BradefenObjectKindNumeric.EvteToMachine] = "AssetManagementVMMachineDTO",
+            [BradefenObjectKindNumeric.SQLServer] = "AssetManagementSQLServerDTO",
+            [BradefenObjectKindNumeric.SQLInstance] = "AssetManagementSQLInstanceDTO",
+            [BradefenObjectKindNumeric.SQLDatabase] = "AssetManagementSQLDatabaseDTO",
+            [BradefenObjectKindNumeric.SNMPDevice] = "AssetManagementSNMPDetailDTO",
+            [BradefenObjectKindNumeric.ExchangeServer] = "AssetManagementExServerDTO",
+            [BradefenObjectKindNumeric.IISServer] = "AssetManagementIISServerDTO",
+            [BradefenObjectKindNumeric.HyperVServer] = "AssetManagementHVSystemServiceDTO"
+        };
 
         /// <summary>
         /// Kept types that stand for another by name: the rights administration's assignments and groups, and the
@@ -378,6 +402,8 @@ namespace BradefenServer
                     return Shaped(call, new JToken[0]);
                 case "StoreReportData":
                     return StoreReport(call);
+                case "CopyReportDataItem":
+                    return MoveReport(call);
                 case "GetAssetManagementAntivirusPolicyByDeviceI3D":
                     return DevicePolicy(call);
                 case "DirectNowSearchAllAssets":
@@ -562,6 +588,21 @@ namespace BradefenServer
         }
 
         /// <summary>
+        /// CopyReportDataItem (the report move, ReportManagementConnector.MoveReportDataToGroup): the kept link (ReportToGroupSmallDTO)
+        /// of the report (the first argument) to the source group (the second) names the target group (the third) instead.
+        /// </summary>
+        private JObject MoveReport(Call call)
+        {
+            foreach (var link in Kept("ReportToGroupSmallDTO")
+                .Where(link => JToken.DeepEquals(link["ReportDataI3D"], call.Arguments[0]) && JToken.DeepEquals(link["ReportGroupI3D"], call.Arguments[1])))
+            {
+                link["ReportGroupI3D"] = call.Arguments[2];
+            }
+
+            return Response(StatusCode.OK, null);
+        }
+
+        /// <summary>
         /// MoveDevicesToDifferentCustomer: the kept devices the request names (DeviceI3Ds) take its customer and site.
         /// </summary>
         private JObject MoveDevices(Call call)
@@ -588,17 +629,18 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// The kept devices an items object read by id holds (GetAssetManagementProcessItems, GetItemsFromOrgUnit): those named
-        /// (ObjectI3D) by the Assets of the kept process of that I3D, or by the items added to the unit of that I3D (AddItemToUnit:
-        /// its Items naming the unit by OrgUnitI3D).
+        /// The kept items of a type (itemType) that an items object read by id holds (GetAssetManagementProcessItems, GetItemsFromOrgUnit):
+        /// those named (ObjectI3D, with an ObjectKind of that type: AssetTypes) by the Assets of the kept process of that I3D, or by the
+        /// items added to the unit of that I3D (AddItemToUnit: its Items naming the unit by OrgUnitI3D).
         /// </summary>
-        private IEnumerable<JToken> DevicesOf(string typeName, long id)
+        private IEnumerable<JToken> ItemsOf(string typeName, long id, string itemType)
         {
             var named = typeName == "AssetManagementProcessItemsDTO"
                 ? Kept("AssetManagementProcessDTO").Where(process => (long?)process["I3D"] == id).SelectMany(process => process["Assets"] as JArray ?? new JArray())
                 : Kept("AddItemToUnitRequest").SelectMany(request => request["Items"] as JArray ?? new JArray()).Where(added => (long?)added["OrgUnitI3D"] == id);
-            var ids = named.Select(asset => asset["ObjectI3D"]).ToList();
-            return Kept("AssetManagementDeviceDTO").Where(device => ids.Any(objectId => JToken.DeepEquals(objectId, device["I3D"])));
+            var ids = named.Where(asset => AssetTypes.TryGetValue((BradefenObjectKindNumeric)(int)asset["ObjectKind"], out var type) && type == itemType)
+                .Select(asset => asset["ObjectI3D"]).ToList();
+            return Kept(itemType).Where(item => ids.Any(objectId => JToken.DeepEquals(objectId, item["I3D"])));
         }
 
         /// <summary>
@@ -761,12 +803,11 @@ namespace BradefenServer
                     empty[named.Name] = criteria.Ids.First();
                 }
 
-                // Its devices (Devices, WindowsDevices): the kept devices named by what was kept for it.
-                var devices = answered.GetProperties()
-                    .FirstOrDefault(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericArguments()[0].Name == "AssetManagementDeviceDTO");
-                if (devices != null)
+                // Its lists of assets (Devices, SNMPDevices, SQLServer, WindowsDevices): the kept items of the list's type named by what was kept for it.
+                foreach (var list in answered.GetProperties()
+                    .Where(p => p.PropertyType.IsGenericType && AssetTypes.ContainsValue(p.PropertyType.GetGenericArguments()[0].Name)))
                 {
-                    empty[devices.Name] = new JArray(DevicesOf(answered.Name, criteria.Ids.First()));
+                    empty[list.Name] = new JArray(ItemsOf(answered.Name, criteria.Ids.First(), list.PropertyType.GetGenericArguments()[0].Name));
                 }
 
                 items.Add(empty);

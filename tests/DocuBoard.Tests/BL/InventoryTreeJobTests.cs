@@ -434,8 +434,8 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A process saved for a customer with two of its devices (as ProcessTreeViewModel saves it) is among the customer's
-        /// processes alone, and its items hold those devices, not those of another customer's process.
+        /// A process saved for a customer with two of its devices, a switch and a SQL server (as ProcessTreeViewModel saves it) is
+        /// among the customer's processes alone, and its items hold those, not those of another customer's process.
         /// </summary>
         [Fact]
         public async Task ProcessIsSavedForItsCustomer()
@@ -449,8 +449,14 @@ namespace DocuBoard.Tests.BL
                 assets.Add(new AssetManagementProcessToAssetDTO { ObjectI3D = device.I3D, ObjectKind = BradefenObjectKindNumeric.Windows });
             }
 
-            var saved = await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf", Customer = new CustomerPreviewDTO { I3D = 23 }, Assets = assets.Take(2).ToArray() });
-            await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 }, Assets = assets.Skip(2).ToArray() });
+            // A switch and a SQL server in the process too, each read from the kept items of its kind.
+            var snmp = (await Get<IAssetManagementSnmpService>().SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { CustomerI3D = 23, DeviceName = "sw-23" })).Data;
+            var sql = (await Get<IAssetManagementSqlServerService>()
+                .SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { CustomerI3D = 23, DeviceName = "sql-23" })).Data;
+            assets.InsertRange(2, new[] { new AssetManagementProcessToAssetDTO { ObjectI3D = snmp.I3D, ObjectKind = BradefenObjectKindNumeric.SNMPDevice },
+                new AssetManagementProcessToAssetDTO { ObjectI3D = sql.I3D, ObjectKind = BradefenObjectKindNumeric.SQLServer } });
+            var saved = await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Rechnungslauf", Customer = new CustomerPreviewDTO { I3D = 23 }, Assets = assets.Take(4).ToArray() });
+            await processes.SaveAssetManagementProcessAsync(new AssetManagementProcessDTO { Name = "Lohnlauf", Customer = new CustomerPreviewDTO { I3D = 123 }, Assets = assets.Skip(4).ToArray() });
 
             var listed = await processes.GetAssetManagementProcessesAsync(23);
             var items = await processes.GetAssetManagementProcessItems(saved.Data.I3D);
@@ -458,6 +464,8 @@ namespace DocuBoard.Tests.BL
             Assert.NotEqual(0, saved.Data.I3D);
             Assert.Equal(new[] { "Rechnungslauf" }, listed.Data.Select(x => x.Name));
             Assert.Equal(new[] { "pc-23a", "pc-23b" }, items.Data.Devices.Select(x => x.ShortName));
+            Assert.Equal(new[] { "sw-23" }, items.Data.SNMPDevices.Select(x => x.DeviceName));
+            Assert.Equal(new[] { "sql-23" }, items.Data.SQLServer.Select(x => x.DeviceName));
         }
 
         /// <summary>

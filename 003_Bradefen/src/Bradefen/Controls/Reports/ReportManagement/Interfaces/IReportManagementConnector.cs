@@ -39,6 +39,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.Interfaces
 
         Task<Result<List<int>>> SaveReportData(ReportDataDTO report);
 
+        Task<Result> MoveReportDataToGroup(int reportDataID, int sourceGroupID, int targetGroupID);
+
         Task<Result> ReportEngineSaveGroupExportDaten(int groupID, bool active, string path, string fileName);
 
         Task<Result<int>> ReportEngineSaveSettings(ReportDataSettingsDTO settingsDTO);

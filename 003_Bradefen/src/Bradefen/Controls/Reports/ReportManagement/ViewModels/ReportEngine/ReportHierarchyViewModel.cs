@@ -137,8 +137,12 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
                 source.ReportGroup.Reports?.Remove(report.ReportData);
             }
 
-            if (!await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_MoveReport_ReportVerschieben))
+            var result = await _connector.MoveReportDataToGroup(report.ReportData.I3D, source?.ReportGroup.I3D ?? 0, target.ReportGroup.I3D);
+            if (result.Status == ResultStatus.Error)
+            {
+                _connectorDialogs.ShowMessageBox(LocalizedStrings.ReportHierarchyViewModel_MoveReport_ReportVerschieben, result.Message, MessageBoxButton.OK);
                 return;
+            }
 
             source?.Children.Remove(report);
             SelectedItem = new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
