@@ -1,4 +1,7 @@
+using System;
+
 namespace Bradefen.Data.WebServices.Monitoring {
+	[Serializable]
 	public class AssetManagementCustomerSiteCredentialDTO {
 		public int CustomerI3D { get; set; }
 

@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using Bradefen.Data.WebServices.Monitoring;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 {
+    [Serializable]
     public class MonSNMPOidDeviceDTO
     {
         public string Comment { get; set; }

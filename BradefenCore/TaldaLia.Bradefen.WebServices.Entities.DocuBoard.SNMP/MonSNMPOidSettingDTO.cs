@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using Bradefen.Interfaces.DocuBoard.SNMP;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 {
+    [Serializable]
     public class MonSNMPOidSettingDTO
     {
         public string Description { get; set; }

@@ -1,5 +1,8 @@
+using System;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 {
+    [Serializable]
     public class MonSNMPOidSettingReturnValueDTO
     {
         public string Description { get; set; }

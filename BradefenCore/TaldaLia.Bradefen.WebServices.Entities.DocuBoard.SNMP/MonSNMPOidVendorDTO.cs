@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Generic;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 {
+    [Serializable]
     public class MonSNMPOidVendorDTO
     {
         public string Comment { get; set; }

@@ -1,5 +1,8 @@
+using System;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
+    [Serializable]
     public class ProxySettingDTO
     {
         public bool BypassOnLocal { get; set; }

@@ -1,8 +1,10 @@
+using System;
 using System.Collections.Generic;
 using Bradefen.Interfaces.ZenvirixAgent;
 
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
+    [Serializable]
     public class ZenvirixAgentDeploymentRuleDTO
     {
         public string ActiveDirectoryParentOU { get; set; }

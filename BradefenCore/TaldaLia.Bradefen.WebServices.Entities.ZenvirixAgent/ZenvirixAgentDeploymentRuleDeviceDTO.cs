@@ -1,5 +1,8 @@
+using System;
+
 namespace TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent
 {
+    [Serializable]
     public class ZenvirixAgentDeploymentRuleDeviceDTO
     {
         public string DeviceName { get; set; }

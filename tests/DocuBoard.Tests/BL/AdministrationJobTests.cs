@@ -6,6 +6,7 @@ using Bradefen.Data.WebServices.Administration.Login;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.Accounts;
+using DocuBoard.BL.Extensions;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Tests.Connection;
 using TaldaLia.Bradefen.WebServices.Entities.Accounts;
@@ -87,7 +88,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A customer's sites are saved and read back for that customer only; a site deleted in the site
         /// administration (saved marked IsDeleted) is not. Of the site credentials saved, the one deleted by its I3D
-        /// (CustomerSiteCredentialsViewModel) is no longer listed for the customer.
+        /// (CustomerSiteCredentialsViewModel) is no longer listed for the customer; one duplicated there is listed twice.
         /// </summary>
         [Fact]
         public async Task ACustomersSitesAreReadBackForThatCustomer()
@@ -100,15 +101,19 @@ namespace DocuBoard.Tests.BL
 
             var kiel = saved.Data.Single(site => site.City == "Kiel").I3D;
             var credential = (await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 4, CustomerSiteI3D = kiel, Name = "Domäne" })).Data;
-            await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 4, CustomerSiteI3D = kiel, Name = "Router" });
+            var router = (await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 4, CustomerSiteI3D = kiel, Name = "Router" })).Data;
             await sites.SaveCustomerSiteCredential(new AssetManagementCustomerSiteCredentialDTO { CustomerI3D = 5, Name = "Flensburg" });
             await sites.DeleteCustomerSiteCredential(credential.I3D);
+            // As CustomerSiteCredentialsViewModel.Duplicate, then Save.
+            var duplicate = router.Clone();
+            duplicate.I3D = 0;
+            await sites.SaveCustomerSiteCredential(duplicate);
 
             var read = await sites.GetCustomerSites(new CustomerSiteFilter { CustomerI3Ds = new List<int> { 4 } });
             var credentials = await sites.GetCustomerSiteCredentials(new AssetManagementCustomerSiteCredentialFilter { CustomerI3Ds = new List<int> { 4 } });
 
             Assert.Equal(new[] { "Kiel" }, read.Data.Select(site => site.City));
-            Assert.Equal(new[] { "Router" }, credentials.Data.Select(x => x.Name));
+            Assert.Equal(new[] { "Router", "Router" }, credentials.Data.Select(x => x.Name));
         }
 
         /// <summary>

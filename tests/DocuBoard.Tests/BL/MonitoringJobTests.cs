@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using DocuBoard.BL.Extensions;
 using DocuBoard.Contracts.ActivityFeed;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.Monitoring;
@@ -166,7 +167,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A script is saved to the script library. Devices and entries saved in the SNMP OID library for two vendors are in the
-        /// tree the library reloads, each under its vendor and device; a deleted device's entries go with it.
+        /// tree the library reloads, each under its vendor and device (also in a vendor's copy for the export); a deleted device's
+        /// entries go with it.
         /// </summary>
         [Fact]
         public async Task ScriptIsSavedToTheLibrary()
@@ -187,10 +189,12 @@ namespace DocuBoard.Tests.BL
             await snmp.DeleteMonSNMPOidDevice(deleted.I3D);
             var vendors = await snmp.GetMonSNMPOidVendorsByFilter(new SNMPVendorFilter { WithDevices = true });
             var settings = await snmp.GetMonSNMPOidSettingsByFilter(new SNMPSettingFilter());
+            // As SnmpSettingsViewModel.GetVendorForExport clones the vendor and its devices.
+            var exported = vendors.Data.Single(x => x.I3D == vendor.I3D).Clone();
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Temp leeren", saved.Data.Description);
-            Assert.Equal(new[] { ("Laser", "Toner, Seiten") }, vendors.Data.Single(x => x.I3D == vendor.I3D).MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
+            Assert.Equal(new[] { ("Laser", "Toner, Seiten") }, exported.MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
             Assert.Equal(new[] { ("Router", "Uptime") }, vendors.Data.Single(x => x.I3D == other.I3D).MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
             Assert.DoesNotContain(settings.Data, x => x.I3D == gone.I3D);
         }
