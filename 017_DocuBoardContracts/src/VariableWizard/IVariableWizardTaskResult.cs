@@ -67,7 +67,7 @@ namespace DocuBoard.Contracts.VariableWizard
         Error,
         Running,
 
-        Ok = Success,
+        Ok = Running,
         Succeeded = Success,
         CompletedWithWarning = Warning,
         PartialSuccess = Warning,

@@ -14,6 +14,7 @@ using DocuBoard.Contracts.Bradefen.DriverDepot;
 using DocuBoard.Contracts.Bradefen.License;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
+using DocuBoard.Contracts.SNMP.Contracts;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Inventory.Interfaces;
 using DocuBoard.Tests.Inventory;
@@ -75,7 +76,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The Windows inventory wizard's end action, as the container builds it, on a host whose WMI cannot be
-        /// read here (no inventory flag, no scan): the host's row ends with the failure instead of staying running.
+        /// read here (no inventory flag, no scan): the host's row ends with the failure instead of staying running; a host that is
+        /// read (the browser answers its device) ends as a success, with and without its event-log row.
         /// </summary>
         [Fact]
         public async Task WindowsScanOfAHostThatCannotBeReadEndsItsRow()
@@ -91,6 +93,26 @@ namespace DocuBoard.Tests.BL
 
             Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
             Assert.Empty(Calls);
+
+            foreach (var eventLog in new[] { false, true })
+            {
+                var read = new WindowsInventoryWizardEndAction(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<INetworkBrowser>(new ReadHost()),
+                    Get<IAssetManagementServerService>(), Get<IImageService>(), Get<IAssetManagementEventlogService>());
+                read.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+                read.OnOtherPagePushData(null, new WindowsInventoryWizardData(new InventorySpeedingUpParameter { InventoryEventLog = eventLog },
+                    new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0.1" } }));
+                await read.RunAction();
+                Assert.Equal((VariableWizardSuccessState.Success, eventLog ? 1 : 0), (read.PageResult.Parts.Single().SuccessState, read.PageResult.Parts.Single().Parts.Count));
+            }
+        }
+
+        private sealed class ReadHost : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult<IList<DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>>>(new[]
+            {
+                DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(
+                    new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-28" } } })
+            });
         }
 
         /// <summary>

@@ -503,8 +503,8 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A scanned host matched to the customer's inventory device by its name shows on the device's network-scan node, which
-        /// asks by the device's kind and id (as NetworkScanDeviceViewModel does), and only there; one matched to an SNMP device by
+        /// A scanned host matched to the customer's inventory device (one with a guid) by its name shows on the device's network-scan
+        /// node, which asks by the device's kind, id and guid (as NetworkScanDeviceViewModel does), and only there; one matched to an SNMP device by
         /// its address carries the kind the scan dashboard lists SNMP hosts by; the customer's tab shows its customer's, whose
         /// scans keep one host per IP address, a host scanned again replacing its earlier record and its earlier ports.
         /// </summary>
@@ -512,9 +512,10 @@ namespace DocuBoard.Tests.BL
         public async Task NetworkScanOfADeviceShowsItsHost()
         {
             var scans = Get<IAssetManagementNetworkScanService>();
+            var guid = System.Guid.NewGuid();
             // 127.0.0.1 is named localhost; Mono names the other addresses by themselves, which names no device, so the SNMP
             // device is matched by its address.
-            await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 126, DeviceId = 26, DNSHostName = "localhost" } });
+            await Get<IAssetManagementServerService>().SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = 126, DeviceId = 26, DeviceGuid = guid, DNSHostName = "localhost" } });
             var snmp = (await Get<IAssetManagementSnmpService>().SaveAssetManagementSnmpDetail(new AssetManagementSNMPDetailDTO { CustomerI3D = 126, IPAddress = "127.0.0.32" })).Data;
             // Four nmap runs saved for customer 126 as the network scan saves them, the last one of the second host again.
             foreach (var ip in new[] { "127.0.0.1", "127.0.0.31", "127.0.0.32", "127.0.0.31" })
@@ -528,15 +529,16 @@ namespace DocuBoard.Tests.BL
                 new AssetManagementNetworkScanHostDTO { CustomerI3D = 127, DeviceId = 27, DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, HostIP = "10.0.0.27" }
             });
 
-            var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid>() });
+            var hosts = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { DeviceType = BradefenObjectKindNumeric.AssetManagementDevice, DeviceIdList = new List<int> { 26 }, DeviceGuidList = new List<System.Guid> { guid } });
             // As the customer's network-scan tab (NetworkScanViewModel) and the scan dashboard ask by the customer alone.
             var ofCustomer = await scans.GetAssetmanagementNSHost(new AssetManagementNetworkScanHostFilter { CustomerI3DList = new List<int> { 126 } });
             var ports = await scans.GetAssetmanagementNSPort(new AssetManagementNetworkScanPortFilter { HostI3DList = new List<int> { ofCustomer.Data.Single(x => x.HostIP == "127.0.0.31").I3D } });
 
             Assert.Equal(new[] { "127.0.0.1" }, hosts.Data.Select(x => x.HostIP));
             Assert.Equal(new[] { "127.0.0.1", "127.0.0.31", "127.0.0.32" }, ofCustomer.Data.Select(x => x.HostIP).OrderBy(x => x));
-            // As NetworkscanDashboardViewModel picks its SNMP hosts.
+            // As NetworkscanDashboardViewModel picks its SNMP hosts and those not in the inventory.
             Assert.Equal(new[] { "127.0.0.32" }, ofCustomer.Data.Where(x => x.DeviceId == snmp.I3D && x.DeviceType == BradefenObjectKindNumeric.SNMPProduct).Select(x => x.HostIP));
+            Assert.Equal(new[] { "127.0.0.31" }, ofCustomer.Data.Where(x => x.DeviceId == 0).Select(x => x.HostIP));
             Assert.Equal(new[] { 22 }, ports.Data.Select(x => x.Port));
         }
 

@@ -56,21 +56,22 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A check result is set to OK; a template check deleted from a device's dashboard answers an entry for the assignment removed
-        /// (MonDeviceDashboardViewModel.Delete shows an error and keeps the row where the answer is empty).
+        /// A check result is set to OK; of two template checks assigned to a device, the one deleted from its dashboard
+        /// (MonDeviceDashboardViewModel.Delete) is gone from the device's checks as the dashboard reads them, the other stays.
         /// </summary>
         [Fact]
         public async Task DeviceCheckResultIsSetToOk()
         {
             var checks = Get<IMonitoringCheckService>();
             var set = await checks.SetCheckResultToSuccess(new List<MonCheckDeviceResultDTO> { new MonCheckDeviceResultDTO { CheckI3D = 5, DeviceI3D = 7 } });
-            var template = (await checks.SaveOrUpdateMonChecks(new List<MonCheckDTO> { new MonCheckDTO { CheckInput = "Spooler", IsTemplate = true } })).Data.Single();
-            await checks.SaveOrUpdateMonCheckToDeviceAssignments(new List<MonCheckToDeviceAssignmentDTO> { new MonCheckToDeviceAssignmentDTO { MonCheckI3D = template.I3D, DeviceI3D = 53 } });
-            var deleted = await checks.DeleteMonCheckToDeviceAssignments(new MonCheckToDeviceAssignmentFilter { DeviceI3Ds = new List<int> { 53 }, MonCheckI3Ds = new List<int> { template.I3D } });
+            var templates = (await checks.SaveOrUpdateMonChecks(new[] { "Spooler", "W32Time" }.Select(x => new MonCheckDTO { CheckInput = x, IsTemplate = true }).ToList())).Data;
+            await checks.SaveOrUpdateMonCheckToDeviceAssignments(templates.Select(x => new MonCheckToDeviceAssignmentDTO { MonCheckI3D = x.I3D, DeviceI3D = 53 }).ToList());
+            await checks.DeleteMonCheckToDeviceAssignments(new MonCheckToDeviceAssignmentFilter { DeviceI3Ds = new List<int> { 53 }, MonCheckI3Ds = new List<int> { templates[0].I3D } });
+            var devicesChecks = await checks.GetMonChecks(new MonCheckFilter { DeviceI3Ds = new List<int> { 53 } });
 
             Assert.True(set.IsSuccess, set.Message);
             Assert.Equal(5, set.Data.Single().CheckI3D);
-            Assert.NotEmpty(deleted.Data);
+            Assert.Equal(new[] { templates[1].I3D }, devicesChecks.Data.Select(x => x.I3D));
         }
 
         /// <summary>Of two new checks, the one assigned to a device is the device's one check (as the device's check details read them by device).</summary>

@@ -80,16 +80,13 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
                         assetManagementDevices?.FirstOrDefault(x => x.DNSHostName == realHostnameWithoutDomain);
                     if (assetManagementDevice != null)
                     {
-                        // A device that has a DeviceGuid is linked by the GUID alone; DeviceId is
-                        // set only when there is no GUID.
+                        // The host is linked by the device's DeviceId, and by its DeviceGuid where it has one.
                         if (assetManagementDevice.DeviceGuid != null)
                         {
                             hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
                         }
-                        else
-                        {
-                            hostToSave.DeviceId = assetManagementDevice.DeviceId;
-                        }
+
+                        hostToSave.DeviceId = assetManagementDevice.DeviceId;
 
                         hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMPDevice;
                     }

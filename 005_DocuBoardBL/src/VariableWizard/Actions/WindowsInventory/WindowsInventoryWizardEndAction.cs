@@ -294,10 +294,14 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 					}
 
 					// Events are imported only when the option is set and the device result is
-					// still Ok.
+					// still Ok; without the option a device still Ok is finished here.
 					if (!_userInventoryData.InventorySpeedingUpParameter.InventoryEventLog ||
 					    deviceResults[taskIndex].SuccessState != VariableWizardSuccessState.Ok)
 					{
+						if (deviceResults[taskIndex].SuccessState == VariableWizardSuccessState.Ok)
+						{
+							deviceResults[taskIndex].FinishTask (BradefenLocalization.Instance.GetLocalizedString (45796));
+						}
 						return;
 					}
 

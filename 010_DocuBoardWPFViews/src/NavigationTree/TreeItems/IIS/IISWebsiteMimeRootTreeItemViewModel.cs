@@ -10,8 +10,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
 {
     /// <summary>
-    /// Lists the MIME mappings. The lookup passes the site's I3D to a method named for a server
-    /// I3D.
+    /// Lists the MIME mappings of the site's server, under whose I3D the inventory saves them.
     /// </summary>
     public class IISWebsiteMimeRootTreeItemViewModel : TreeItemViewModel
     {
@@ -44,7 +43,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.IIS
         {
             var parent = this.GetParent<IISWebsiteTreeItemViewModel>();
 
-            var filters = (await _assetManagementServerService.GetAllAssetManagementIisMimeMapSettingByIisServerI3D(parent.Website.I3D)).Data;
+            var filters = (await _assetManagementServerService.GetAllAssetManagementIisMimeMapSettingByIisServerI3D(parent.Website.IISServerI3D)).Data;
 
             if (filters == null)
             {
