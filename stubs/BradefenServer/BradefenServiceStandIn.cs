@@ -191,6 +191,16 @@ namespace BradefenServer
             ["APIHost"] = "APIEndPoint"
         };
 
+        /// <summary>
+        /// Fields by which an inventoried server saved without an I3D is the kept one of its customer that it inventories again
+        /// (Rescanned): a SQL server's DeviceName, a VM host's HostName.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> Rescans = new Dictionary<string, string[]>
+        {
+            ["AssetManagementSQLServerDTO"] = new[] { "DeviceName" },
+            ["AssetManagementVMHostDTO"] = new[] { "HostName" }
+        };
+
         private const int SignedInUserI3D = 1;
 
         private readonly string _userName;
@@ -430,26 +440,59 @@ namespace BradefenServer
 
         /// <summary>
         /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
-        /// customer and site sent beside it (site 0: none) and answered; its applications (AssetManagementApplicationDTO)
-        /// are kept with the scanned device (DeviceI3D) and its customer.
+        /// customer and site sent beside it (site 0: none), each as the customer's kept device it scans again (Rescanned: by
+        /// DeviceGuid, else SerialNumber, else ShortName), and answered; each of its part lists (applications, OS, processors,
+        /// drives and the others) is kept with the scanned device (DeviceI3D) and its customer, in place of the device's kept list.
         /// </summary>
         private JObject SaveWmiDevices(Call call)
         {
             var site = (int)call.Arguments[2];
-            var devices = (call.Arguments[0]["Data"]?["AssetManagementDeviceDTO"] as JArray ?? new JArray()).Select(device =>
+            var information = call.Arguments[0]["Data"] as JObject ?? new JObject();
+            var devices = (information["AssetManagementDeviceDTO"] as JArray ?? new JArray()).Select(device =>
             {
                 device["CustomerI3D"] = call.Arguments[1];
                 device["CustomerSiteI3D"] = site == 0 ? JValue.CreateNull() : new JValue(site);
-                return Keep("AssetManagementDeviceDTO", device);
+                return Keep("AssetManagementDeviceDTO", Rescanned("AssetManagementDeviceDTO", device, "DeviceGuid", "SerialNumber", "ShortName"));
             }).ToList();
-            foreach (var application in devices.Count == 0 ? new JArray() : call.Arguments[0]["Data"]["AssetManagementApplicationDTO"] as JArray ?? new JArray())
+            foreach (var list in devices.Count == 0 ? new PropertyInfo[0] : TypesByName["AssetManagementWMIInformationDTO"].GetProperties())
             {
-                application["DeviceI3D"] = devices[0]["I3D"];
-                application["CustomerI3D"] = call.Arguments[1];
-                Keep("AssetManagementApplicationDTO", application);
+                // The item type of a list, or of an untyped one the type of its name (AssetManagementVideoControllerDTO).
+                var type = list.PropertyType.IsArray ? list.PropertyType.GetElementType()
+                    : list.PropertyType.IsGenericType ? list.PropertyType.GetGenericArguments()[0] : TypesByName.TryGetValue(list.Name, out var named) ? named : null;
+                if (type == null || type == typeof(string) || type.Name == "AssetManagementDeviceDTO" || !(information[list.Name] is JArray parts))
+                {
+                    continue;
+                }
+
+                KeptList(type.Name)?.RemoveAll(kept => JToken.DeepEquals(kept["DeviceI3D"], devices[0]["I3D"]));
+                foreach (var part in parts.OfType<JObject>())
+                {
+                    part["DeviceI3D"] = devices[0]["I3D"];
+                    part["CustomerI3D"] = call.Arguments[1];
+                    Keep(type.Name, part);
+                }
             }
 
             return Shaped(call, devices);
+        }
+
+        /// <summary>
+        /// The item, sent without an I3D, with the I3D of the kept item of its type that it inventories again: the same customer's
+        /// with the same value of the first of the fields given (else of its Rescans) that names one.
+        /// </summary>
+        private JToken Rescanned(string type, JToken item, params string[] fields)
+        {
+            fields = fields.Length > 0 ? fields : Rescans.TryGetValue(type, out var names) ? names : fields;
+            var same = fields.Length == 0 || (long?)item["I3D"] > 0 ? null : fields.Where(field => !string.IsNullOrEmpty((string)item[field]))
+                .Select(field => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], item["CustomerI3D"])
+                    && string.Equals((string)kept[field], (string)item[field], StringComparison.OrdinalIgnoreCase)))
+                .FirstOrDefault(kept => kept != null);
+            if (same != null)
+            {
+                item["I3D"] = same["I3D"];
+            }
+
+            return item;
         }
 
         /// <summary>
@@ -578,13 +621,19 @@ namespace BradefenServer
 
         /// <summary>
         /// GetAssetManagementDevicesOverview(sByFilter) (the Igel grid, the monitoring device groups): the kept devices of the filter's
-        /// customer or devices (DeviceI3Ds: their I3Ds), each a row in the overview's form, as device tree items are.
+        /// customer or devices (DeviceI3Ds: their I3Ds), each a row in the overview's form, as device tree items are, titled (DeviceTitle)
+        /// by the ReportedOS of the device's kept OS.
         /// </summary>
         private JObject DeviceOverviews(Call call)
         {
             var criteria = call.Criteria();
             return Shaped(call, Kept("AssetManagementDeviceDTO").Where(device => criteria.Match(device, call.Method, "AssetManagementDeviceDTO") ?? true)
-                .Select(device => (JToken)Project(device, call.Answered, null)).ToList());
+                .Select(device =>
+                {
+                    var row = Project(device, call.Answered, null);
+                    row["DeviceTitle"] = Kept("AssetManagementOSDTO").FirstOrDefault(os => JToken.DeepEquals(os["DeviceI3D"], device["I3D"]))?["ReportedOS"];
+                    return (JToken)row;
+                }).ToList());
         }
 
         /// <summary>
@@ -657,7 +706,7 @@ namespace BradefenServer
 
         private JObject Save(Call call)
         {
-            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, WithDirectoryEntriesKept(item.Type, item.Value)))).ToList();
+            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, Rescanned(item.Type, WithDirectoryEntriesKept(item.Type, item.Value))))).ToList();
             foreach (var (type, field, parent) in call.Adoptions)
             {
                 // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.

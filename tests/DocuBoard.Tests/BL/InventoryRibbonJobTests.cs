@@ -95,15 +95,17 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A device the Windows inventory read, saved with the customer and site chosen in the wizard as its end
-        /// action saves it, is listed under that customer's site.
+        /// action saves it (each run anew, with the machine's DeviceGuid), is listed under that customer's site, once.
         /// </summary>
         [Fact]
         public async Task InventoriedDeviceIsListedUnderTheChosenCustomersSite()
         {
             var devices = Get<IAssetManagementServerService>();
-            var scan = new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-136", LongName = "ws-136.lab.local" } } };
+            var guid = System.Guid.NewGuid();
+            AssetManagementWMIInformationDTO Scan() => new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-136", LongName = "ws-136.lab.local", DeviceGuid = guid } } };
 
-            var saved = await devices.SaveAssetManagementWmiInformationAsync(scan, 136, 137);
+            var saved = await devices.SaveAssetManagementWmiInformationAsync(Scan(), 136, 137);
+            await devices.SaveAssetManagementWmiInformationAsync(Scan(), 136, 137);
 
             var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 136, CustomerSiteI3D = 137 });
             Assert.Equal(new[] { (saved.I3D, "ws-136") }, listed.Data.Select(x => (x.I3D, x.ShortName)));

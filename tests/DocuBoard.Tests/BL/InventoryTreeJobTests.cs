@@ -116,7 +116,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// The tree's Windows and Mac nodes list the devices of their customer's site (DeviceTypWindowsTreeItemViewModel,
         /// DeviceTypeMacSystemTreeItemViewModel), not the customer's devices without a site; the dashboard reads the device
-        /// opened by its I3D (DirectNowDeviceViewModel), then its operating system and network adapters.
+        /// opened by its I3D (DirectNowDeviceViewModel), then its operating system and network adapters; of a machine the Windows
+        /// inventory saved twice, the parts of its scan, once.
         /// </summary>
         [Fact]
         public async Task DeviceDashboardShowsTheDevicesOperatingSystemAndNetworkAdapters()
@@ -132,6 +133,15 @@ namespace DocuBoard.Tests.BL
             await service.SaveAssetManagementOs(new AssetManagementOSDTO { DeviceI3D = 8, Description = "Windows Server 2022" });
             await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 7, Description = "Intel I219-LM" });
             await service.SaveAssetManagementNetworkAdapter(new AssetManagementNetworkAdapterDTO { DeviceI3D = 8, Description = "Broadcom NetXtreme" });
+            AssetManagementWMIInformationDTO Scan() => new AssetManagementWMIInformationDTO
+            {
+                AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-115", SerialNumber = "SN-115" } },
+                AssetManagementOSDTO = new List<AssetManagementOSDTO> { new AssetManagementOSDTO { Description = "Windows 10 Pro" } },
+                AssetManagementProcessorDTO = new List<AssetManagementProcessorDTO> { new AssetManagementProcessorDTO { Name = "Core i5" } },
+                AssetManagementMemoryDTO = new List<AssetManagementMemoryDTO> { new AssetManagementMemoryDTO { Capacity = "8589934592" } }
+            };
+            var scanned = await service.SaveAssetManagementWmiInformationAsync(Scan(), 115, null);
+            await service.SaveAssetManagementWmiInformationAsync(Scan(), 115, null);
 
             var site = await service.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter { CustomerI3Ds = new List<int> { 111 }, CustomerSiteI3Ds = new List<int> { 112 } });
             var opened = await service.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter { I3Ds = new List<int> { pc.I3D } });
@@ -139,12 +149,16 @@ namespace DocuBoard.Tests.BL
             var adapters = await service.GetAllAssetManagementNetworkAdapter(7);
             // The RAM fallback of WindowsDeviceDashboardViewModel: the device read by its I3D.
             var ram = await new DeviceDashboardService().GetAssetManagementDeviceByI3d(device.I3D);
+            var dashboard = new DeviceDashboardService();
+            var scannedParts = new[] { (await dashboard.GetAllAssetManagementOs(scanned.I3D)).Data.Single().Description,
+                (await dashboard.GetAllAssetManagementProcessor(scanned.I3D)).Data.Single().Name, (await dashboard.GetAllAssetManagementMemory(scanned.I3D)).Data.Single().Capacity };
 
             Assert.Equal(new[] { "device pc-111", "Mac mac-111" }, site.Data.Select(x => x.DeviceClass + " " + x.ShortName));
             Assert.Equal(new[] { "pc-111" }, opened.Data.Select(x => x.ShortName));
             Assert.Equal(new[] { "Windows 11 Pro" }, os.Data.Select(x => x.Description));
             Assert.Equal(new[] { "Intel I219-LM" }, adapters.Data.Select(x => x.Description));
             Assert.Equal("17179869184", ram.Data.TotalPhysicalMemory);
+            Assert.Equal(new[] { "Windows 10 Pro", "Core i5", "8589934592" }, scannedParts);
         }
 
         /// <summary>The device menu's inventory now reaches the agent tasks; its delete (the device's I3D) removes that device alone.</summary>
@@ -210,7 +224,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
         /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
-        /// customer, and the Igel grid lists the customer's Igel devices.
+        /// customer, and the Igel grid lists the customer's Igel devices with their OS. Servers and Igel clients inventoried twice are listed once.
         /// </summary>
         [Fact]
         public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
@@ -218,15 +232,27 @@ namespace DocuBoard.Tests.BL
             var service = Get<IAssetManagementSqlServerService>();
             var servers = Get<IAssetManagementServerService>();
             var adServers = Get<IAssetManagementAdServerService>();
-            await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
+            var vmServers = Get<IAssetManagementVmServerService>();
+            for (var pass = 0; pass < 2; pass++)
+            {
+                await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
+                await vmServers.SaveAssetManagementVmHost(new AssetManagementVMHostDTO { HostName = "esx14", CustomerI3D = 14 });
+            }
+
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
+            await vmServers.SaveAssetManagementVmHost(new AssetManagementVMHostDTO { HostName = "esx14", CustomerI3D = 15 });
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex14", CustomerI3D = 14 });
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
-            foreach (var (customer, name) in new[] { (14, "igel14a"), (14, "igel14b"), (15, "igel15") })
+            // As the Igel inventory saves its clients (by serial number), twice.
+            foreach (var (customer, name) in new[] { (14, "igel14a"), (14, "igel14b"), (15, "igel15"), (14, "igel14a"), (14, "igel14b") })
             {
-                await servers.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest { Device = new AssetManagementDeviceDTO { CustomerI3D = customer, DeviceClass = "IGEL", ShortName = name } });
+                await servers.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO
+                {
+                    AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { CustomerI3D = customer, DeviceClass = "IGEL", ShortName = name, SerialNumber = "sn-" + name } },
+                    AssetManagementOSDTO = new List<AssetManagementOSDTO> { new AssetManagementOSDTO { ReportedOS = "IGEL OS 11" } }
+                }, customer, null);
             }
 
             // As the AD inventory saves a domain's units (ActiveDirectoryService.SaveAdOrganizatonalUnitRecursivlyAsync, which Mono cannot load):
@@ -253,6 +279,7 @@ namespace DocuBoard.Tests.BL
             }
 
             var sqlServers = await service.GetAllAssetManagementSqlServerByCustomer(14);
+            var vmHosts = await vmServers.GetAllAssetManagementVmHostByCustomer(14);
             var exchangeServers = await servers.GetAllAssetManagementExServerByCustomer(14);
             var dnsServers = await servers.GetAllAssetManagementDnsServerByCustomer(14);
             var adUnits = await adServers.GetAllAssetManagementAdOrganizationalUnitsByCustomer(14);
@@ -263,13 +290,14 @@ namespace DocuBoard.Tests.BL
             var igelGrid = await servers.GetAssetManagementDevicesOverviewsByFilter(new AssetManagementDevicesOverviewFilterDTO { CustomerI3D = 14 });
 
             Assert.Equal(new[] { "sql14" }, sqlServers.Data.Select(x => x.DeviceName));
+            Assert.Equal(new[] { "esx14" }, vmHosts.Data.Select(x => x.HostName));
             Assert.Equal(new[] { "ex14" }, exchangeServers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "dns14" }, dnsServers.Data.Select(x => x.ServerName));
             Assert.Equal(new[] { "ou14" }, adUnits.Data.Result.Select(x => x.Name));
             Assert.Equal(new[] { "anna", "ben" }, adUsers.Data.Select(x => x.Name).OrderBy(name => name));
             Assert.Equal(new[] { "pc14" }, adComputers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "staff14" }, adGroups.Data.Select(x => x.SamAccountName));
-            Assert.Equal(new[] { "igel14a", "igel14b" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName));
+            Assert.Equal(new[] { "igel14a IGEL OS 11", "igel14b IGEL OS 11" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName + " " + x.DeviceTitle));
         }
 
         /// <summary>
