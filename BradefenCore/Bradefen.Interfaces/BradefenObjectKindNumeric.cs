@@ -26,7 +26,6 @@ namespace Bradefen.Interfaces {
 		AssetManagementHVServerDdo,
 		AssetManagementTemplateHyperVServerLicenseDdo,
 		AssetManagementDNSZone,
-		Bradefen_Core_Administration_Customer,
 		AssetManagementDHCPServer,
 		AssetManagementDNSServer,
 		AssetManagementIisServer,
@@ -164,6 +163,7 @@ namespace Bradefen.Interfaces {
 		AssetManagementDhcpServer = AssetManagementDHCPServer,
 		AssetManagementDHCPServerConfiguration = AssetManagementDHCPServer,
 		TaldaLia_RMMMonitoring_Asset = RMMMonDevice,
+		Bradefen_Core_Administration_Customer = Customer,
 		AssetManagementSnmpDetail = AssetManagementSNMP,
 		AssetManagementSNMPDevice = AssetManagementDevice,
 		SNMPProduct = AssetManagementSNMP

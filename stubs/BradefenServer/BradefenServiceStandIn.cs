@@ -634,6 +634,25 @@ namespace BradefenServer
         }
 
         /// <summary>
+        /// The item with what the server fills in: an activity feed entry the signed-in user's I3D (UserI3D; the request
+        /// names no user), an employee without a FullName one made from its first and last name.
+        /// </summary>
+        private static JToken Completed(string type, JToken item)
+        {
+            if (type == "MonActivityFeedSaveRequestDTO")
+            {
+                item["UserI3D"] = SignedInUserI3D;
+            }
+
+            if (type == "EmployeeDTO" && string.IsNullOrEmpty((string)item["FullName"]))
+            {
+                item["FullName"] = $"{item["FirstName"]} {item["LastName"]}".Trim();
+            }
+
+            return item;
+        }
+
+        /// <summary>
         /// GetAssetManagementAntivirusPolicyByDeviceI3D: the kept policy that a kept policy assignment
         /// (AntivirusDeviceConfigurationAssignmentDTO) gives the customer of the kept device the request names; none where there is none.
         /// </summary>
@@ -657,7 +676,7 @@ namespace BradefenServer
 
         private JObject Save(Call call)
         {
-            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, WithDirectoryEntriesKept(item.Type, item.Value)))).ToList();
+            var kept = call.Payload().Select(item => (item.Type, Item: Keep(item.Type, WithDirectoryEntriesKept(item.Type, Completed(item.Type, item.Value))))).ToList();
             foreach (var (type, field, parent) in call.Adoptions)
             {
                 // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.
@@ -1070,7 +1089,7 @@ namespace BradefenServer
         /// own (ParentI3DWithPermissions: its permissions apply to a folder that has none of its own), the folder
         /// permissions from the kept folder records' FolderPermissions, each with its folder's I3D (FolderI3D), folder
         /// by folder, the applications' short list (AssetManagementApplicationLiteDTO) from the kept applications, each
-        /// name and publisher once, and employee previews from the kept employees too.
+        /// name and publisher once.
         /// </summary>
         private IEnumerable<JToken> Derived(string typeName)
         {
@@ -1109,11 +1128,6 @@ namespace BradefenServer
                 return Kept("AssetManagementApplicationDTO")
                     .Select(application => new JObject { ["DisplayName"] = application["DisplayName"], ["Publisher"] = application["Publisher"] })
                     .Distinct(JToken.EqualityComparer);
-            }
-
-            if (typeName == "EmployeePreviewDTO")
-            {
-                return Kept("EmployeeDTO");
             }
 
             return typeName == "CustomerPreviewDTO" || typeName == "CustomerDTO"
@@ -1221,7 +1235,7 @@ namespace BradefenServer
             _store.Remove("AppRightPreviewDTO");
             var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName,
                 ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1, ["State"] = 1 };
-            foreach (var type in new[] { "AppUserDTO", "EmployeePreviewDTO", "LoggedInUserInformationDTO" })
+            foreach (var type in new[] { "AppUserDTO", "EmployeeDTO", "LoggedInUserInformationDTO" })
             {
                 _store[type] = new List<JToken> { user.DeepClone() };
             }

@@ -50,7 +50,8 @@ public class EmployeeService : IEmployeeService
 
     public async Task<Result<List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeePreviewDTO>>> GetEmployeePreviews(global::Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter filter)
     {
-        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.GetLoggedInUser(new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }));
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.GetEmployeePreviews(
+            new global::Bradefen.Host.Messages.Request<global::Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter>(filter) { Ticket = TicketManager.Ticket }));
 
         return response.ToResult();
     }

@@ -20,6 +20,7 @@ using Bradefen.Interfaces.Monitoring.AssetManagement;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView;
+using EmployeeFilter = Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter;
 using DocuBoard.WPF.Views.Monitoring.MonitoringShell;
 using Xunit;
 
@@ -37,6 +38,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A customer added as the add dialog does (the new account's address and contact filled in) is found by the
         /// list's search with its name, opens by its number with its name and the logo that replaced its first one,
+        /// keeps its adviser (another employee, offered by first and last name) for the editor to save back unchanged,
         /// and is no longer found once deleted.
         /// </summary>
         [Fact]
@@ -44,7 +46,10 @@ namespace DocuBoard.Tests.BL
         {
             var accounts = Get<IAccountService>();
             var customers = Get<ICustomerService>();
+            var adviser = (await Get<IEmployeeService>().SaveEmployee(new EmployeeDTO { FirstName = "Ina", LastName = "Kranz", State = 1 })).Data;
             var account = await AddCustomer("Nordwind GmbH");
+            account.Adviser1I3D = adviser;
+            await accounts.SaveAccount(new SaveAccountRequest { Account = account, MixMode = true });
             var first = await customers.SaveLogo(new LogoDTO { Data = new byte[] { 0x89, 0x50, 0x4E, 0x47 }, IsDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = account.I3D });
             // The customer details replace the default logo: the old one deleted, the new one saved.
             await customers.DeleteLogo(first.Data);
@@ -53,11 +58,15 @@ namespace DocuBoard.Tests.BL
             var listed = (await Listed(account.I3D)).Single();
             var opened = await Opened(listed);
             var logos = await customers.GetLogos(new GetLogosFilter { OnlyDefault = true, ObjectKind = BradefenObjectKindNumeric.Customer, ObjectI3D = opened.I3D });
+            // The editor's advisers (CustomerAdministrationViewModel.LoadCustomers): CustomerDetailViewModel.Initialize picks the
+            // customer's from them, and its Save writes back the ones picked (both past the WPF stop of their message boxes).
+            var advisers = (await Get<IEmployeeService>().GetEmployeePreviews(new EmployeeFilter { OnlyActive = true })).Data;
             await accounts.DeleteAccount(new DeleteAccountRequest { AccountI3D = opened.I3D, MixMode = true });
 
             Assert.Equal("Nordwind GmbH", listed.AccountName);
             Assert.Equal("Nordwind GmbH", opened.Name);
             Assert.Equal(new byte[] { 0x47, 0x49, 0x46 }, logos.Data.Single().Data);
+            Assert.Equal((adviser, "Ina Kranz"), (opened.Adviser1I3D, advisers.SingleOrDefault(x => x.I3D == opened.Adviser1I3D)?.FullName));
             Assert.Empty(await Listed(account.I3D));
         }
 
@@ -147,7 +156,8 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// A new employee (active, State 1), an app user and the client (Mandant) data are saved and come back in their
-        /// lists; the employee's account is the one the employee screen reads for the employee.
+        /// lists, the staff list with the signed-in user's own record; the employee's account is the one the employee screen
+        /// reads for the employee.
         /// </summary>
         [Fact]
         public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
@@ -162,6 +172,7 @@ namespace DocuBoard.Tests.BL
             var active = (await employees.GetAllActivesEmployees()).Data;
 
             Assert.Contains(active, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
+            Assert.Contains(active, saved => saved.FullName == BradefenServerFixture.UserName);
             Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
             Assert.Equal(new[] { ("anna", (string)null) }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => (user.Name, user.Password)));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");

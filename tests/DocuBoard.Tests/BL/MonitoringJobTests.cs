@@ -28,6 +28,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
+using Bradefen.Interfaces;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -41,18 +42,32 @@ namespace DocuBoard.Tests.BL
         {
         }
 
-        /// <summary>A remote session saved for a device is in the feed the device dashboard reads for that device.</summary>
+        /// <summary>
+        /// A remote session saved for a device (as SupRemoRemoteControlHelper does, with the device's customer) is in the feed the
+        /// device dashboard reads for that device; the dashboards' feed (its source kind ticked) has each session with the signed-in
+        /// user and its customer by the kind the customer column reads.
+        /// </summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
             var feeds = Get<IActivityFeedService>();
-            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-52", TargetI3D = 52 });
-            await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-53", TargetI3D = 53 });
+            foreach (var (device, customer) in new[] { (52, 520), (53, 530) })
+            {
+                await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-" + device, TargetI3D = device,
+                    ActivityLevel = MonActivityLevel.Information, SourceKind = MonSourceKind.DocuBoard, SecondTargetI3D = customer,
+                    SecondTargetType = BradefenObjectKindNumeric.Bradefen_Core_Administration_Customer });
+            }
 
             var feed = await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 1, EntriesPerPage = 20, Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52 } } });
+            // As ActivityFeedViewModel.Reload reads it; CreateModel (past the WPF stop of LoadActivityFeed) makes a row of each entry with a
+            // user, named by the user's employee preview, and the customer column of a second target of the Customer kind.
+            var entries = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { SourceKinds = new List<MonSourceKind> { MonSourceKind.DocuBoard } })).Data;
+            var user = (await Get<IEmployeeService>().GetEmployeeFromTicket()).Data.Single().I3D;
 
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
+            Assert.Equal(new[] { $"PC-52 {user} 520", $"PC-53 {user} 530" },
+                entries.Where(x => x.SecondTargetType == BradefenObjectKindNumeric.Customer).Select(x => $"{x.Message} {x.UserI3D} {x.SecondTargetI3D}"));
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace DocuBoard.Tests.BL
 
         /// <summary>
         /// The dashboard offers the modules whose rights the rights administration granted to a group of the user's
-        /// (monitoring), and no other.
+        /// (monitoring), and no other; the page offers the administrator settings as the group was granted right 10500.
         /// </summary>
         [Fact]
         public async Task TheDashboardOffersTheModulesGrantedToTheUsersGroups()
@@ -43,30 +43,24 @@ namespace DocuBoard.Tests.BL
             var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Monitoring" } })).Data.Single();
             var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName);
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = (int)SecurityRight.MonitoringModuleAccess });
+            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 10500 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
             var handler = new AuthenticationHandler(Get<IUserRightsService>(), Get<IWebAccountService>(), Get<ILicenceService>());
+            // The read of WebserviceSettingsViewModel.LoadWebserviceGlobalSettings (the page's WPF types cannot be loaded here).
+            var rights = await Get<IUserRightsService>().GetRightsFromCurrentUser();
 
             Assert.True((await handler.HasRight((int)SecurityRight.MonitoringModuleAccess, forceReload: true)).IsSuccess);
             Assert.False((await handler.HasRight((int)SecurityRight.ManageWindowsUpdateModuleAccess)).IsSuccess);
+            Assert.Contains(rights.Data, right => right.I3D == 10500);
         }
 
-        /// <summary>
-        /// Other credentials, set up or taken with another web service instance, are tried before they are kept; the page
-        /// offers the administrator settings to a user whose group the rights administration granted right 10500.
-        /// </summary>
+        /// <summary>Other credentials, set up or taken with another web service instance, are tried before they are kept.</summary>
         [Fact]
         public async Task TryingWrongCredentialsCannotConnect()
         {
             var tried = await Get<IAuthenticationService>().CanConnectToWebServiceWithCredentialsAsync(Settings("wrong"));
-            var users = Get<IAppUserService>();
-            var group = (await Get<IUserRightsService>().SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Administratoren" } })).Data.Single();
-            await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 10500 });
-            await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName).I3D, GroupI3D = group.I3D });
-            // The read of WebserviceSettingsViewModel.LoadWebserviceGlobalSettings (the page's WPF types cannot be loaded here).
-            var rights = await Get<IUserRightsService>().GetRightsFromCurrentUser();
 
             Assert.True(tried.IsError);
-            Assert.Contains(rights.Data, right => right.I3D == 10500);
         }
 
         /// <summary>After changing the own password, the session's connection signs in again with the new one, as does signing in.</summary>
