@@ -18,8 +18,13 @@
 //   - One object, replaced on each save, is kept only for the settings types the client reads as one (a Get named after
 //     the type that sends no filter, a generic Get by its own name: GetActiveDirectorySettings<T>).
 //   - Other items without an I3D are added, except custom category data (replaced by column and object), classified
-//     products (replaced by product) and a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
-//     replaces the one of its CompanyId).
+//     products (replaced by product), a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
+//     replaces the one of its CompanyId), a SQL server or VM host (the same customer's kept one of its DeviceName or
+//     HostName) and a VM machine (the one kept for its host with its Identifier).
+//   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
+//     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
+//   - An activity feed entry is kept with the signed-in user's I3D (UserI3D); an employee without a FullName gets one
+//     made from its first and last name.
 //   - New items in the lists of an item with an I3D (an account's new contacts) get one too. The parts a request class
 //     carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of the parent
 //     saved with them; those without an I3D of their own (an empty list too) replace the ones kept before with that
@@ -36,7 +41,8 @@
 //     list from the ReportDataSettingsDTO.
 //   - The items are those the request names by I3D, by customer or device (By..., From..., an id the method names, the
 //     request's own CustomerI3D) and by the request's filter fields that the items carry (fields named whatever their
-//     case). A plain request's filter is its PayLoad, read as the filter type its result names.
+//     case). A plain request's filter is its PayLoad, read as the filter type its result names, or where it has none,
+//     the request's own fields (SqlInstanceId).
 //   - List filters (XTypes) are compared with the item's singular field. A filter's enum members count even at zero
 //     (unless their zero is Undefined or None); its ids do not match an item whose field is unset; its I3Ds are the
 //     items' own I3Ds. WithoutX reads the items whose X (or XI3D) is unset; a read named ...WithoutX answers them
@@ -47,7 +53,8 @@
 //   - Other names: checks are read by device through the kept check-to-device assignments; a user filter's PersonalI3D
 //     is the users' EmployeeI3D; a web account's Username and Status the LoginName and Active it was saved with; a
 //     network-scan host filter's IpAdressList the hosts' HostIP; a Bitdefender company's APIHost the APIEndPoint it
-//     was saved with.
+//     was saved with; a VM host or machine (By...VMHostId, ByVMMachine) is the VirtualMachineHostI3D or
+//     VirtualMachineI3D.
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
@@ -56,10 +63,14 @@
 //   the several; DeletePrinterSetting: the print settings), though ids sent alone name the items themselves, not their
 //   parent. It answers whether any were removed, or where the client reads ids (Response<int>, Response<List<long>>),
 //   the I3Ds of those removed (0 for one without an I3D). A removed SNMP OID device takes its settings with it.
+//   DeleteVMMachinesWhereIdentifierNotInPassedList removes the host's kept machines whose Identifier is not in the list.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
 //   and site).
-// - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, and its applications with the
-//   scanned device and that customer; the applications' short list (GetAllApplicationsLite) lists each once.
+// - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, each sent without an I3D as that
+//   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName. Each part list it carries
+//   (applications, OS, processors, drives, memory, adapters and the others) is kept with the scanned device and that
+//   customer, in place of the device's earlier list; the applications' short list (GetAllApplicationsLite) lists each
+//   once.
 // - Documentation: GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed
 //   by, the directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
@@ -69,25 +80,31 @@
 //   kept assigned to it with their names and versions.
 // - Read from what is kept:
 //   - An items object read by id (GetItemsFromOrgUnit, GetAssetManagementProcessItems) is an empty one while none is
-//     kept, holding the kept devices that the process's Assets or the items added to the unit (AddItemToUnit) name.
+//     kept, holding in each list the kept items of its type that the process's Assets or the items added to the unit
+//     (AddItemToUnit) name by ObjectI3D and ObjectKind (as ProcessTreeViewModel gives the kinds; a unit's DigitalDevice
+//     is a device).
 //   - The Bitdefender partner (GetBitdefenderCompany, empty filter) is an empty company while none is kept; the list of
 //     Bitdefender companies (GetBitdefenderCompanys) holds the customers' only, not the partner's.
-//   - Device tree items, device overviews (the Igel grid, by customer or DeviceI3Ds), devices with their OS (an empty
-//     ReportedOsList) and folder short lists are read from the devices and folder records kept (a conditional
-//     assignment's, which its conditions select, none).
+//   - Device tree items, device overviews (the Igel grid, by customer or DeviceI3Ds; DeviceTitle: the ReportedOS of the
+//     device's kept OS), devices with their OS (an empty ReportedOsList) and folder short lists are read from the
+//     devices and folder records kept (a conditional assignment's, which its conditions select, none).
 //   - A folder's ParentI3DWithPermissions is the nearest kept folder above it on its device with permissions of its
 //     own; folder permissions come from the folder records' FolderPermissions (with its FolderI3D).
 //   - GetXI3DsBy... answers the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request
 //     that saved it.
 //   - StoreReportData keeps the report with its link (ReportToGroupSmallDTO) to the group it was added to last and
-//     answers both I3Ds, the report's first.
-//   - An antivirus policy read by device is the one a kept policy assignment gives the device's customer;
-//     DirectNowSearchAllAssets answers the kept previews whose name holds the search text.
+//     answers both I3Ds, the report's first. The report move (CopyReportDataItem: report, source and target group)
+//     moves the report's link from the source group to the target.
+//   - An antivirus policy read by device is that of the device's own kept policy assignment (its DeviceI3D), else of its
+//     customer's (one without a DeviceI3D, or a rule assignment not disabled: ParentObjectType Antivirus, the policy its
+//     ParentObjectI3D).
+//   - DirectNowSearchAllAssets answers a preview (I3D, ShortName as name, customer, kind HardwareConfiguration) of each
+//     kept device whose ShortName holds the search text.
 // - Administration:
 //   - A new account (CreateNewAccount) comes with one address, one contact and a customer number (its I3D), by which
 //     reads open it (GetCustomerByI3D too) and the tree's customer search and an account search for customers
 //     (AccountType Customer: accounts with a customer number) list it.
-//   - Employees are read by State (1 active, 2 inactive), employee previews from the kept employees too (the logged-in
+//   - Employees are read by State (1 active, 2 inactive), employee previews from the kept employees (the logged-in
 //     one: the signed-in user); sites without those marked deleted unless asked for.
 //   - Web accounts carry the account and customer of their address; plain values (ExtendedParameters, simple request
 //     data) are kept and read back by name; group-right and user-group assignments are kept with an I3D (the former
@@ -96,8 +113,8 @@
 //     its deactivated jobs.
 // - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their categories,
 //   the available agent versions and the office's own account come from StandInData.json beside the stand-in; the
-//   signed-in user is its one (active) user. The rights of a user are those granted (AssignGroupToRight) to the groups
-//   the user was assigned to (AssignAppUserToGroup).
+//   signed-in user is its one (active) user, also kept as an employee. The rights of a user are those granted
+//   (AssignGroupToRight) to the groups the user was assigned to (AssignAppUserToGroup).
 // - Any other call gets an empty successful Response.
 using System;
 using System.Collections.Concurrent;
