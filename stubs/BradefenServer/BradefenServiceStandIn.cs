@@ -20,7 +20,8 @@
 //   - Other items without an I3D are added, except custom category data (replaced by column and object), classified
 //     products (replaced by product), a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
 //     replaces the one of its CompanyId), a SQL server or VM host (the same customer's kept one of its DeviceName or
-//     HostName) and a VM machine (the one kept for its host with its Identifier).
+//     HostName), a VM machine (the one kept for its host with its Identifier) and a SQL instance or database (the one
+//     kept for its server or instance with its name).
 //   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
 //     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
 //   - An activity feed entry is kept with the signed-in user's I3D (UserI3D); an employee without a FullName gets one
@@ -220,14 +221,17 @@ namespace BradefenServer
         /// <summary>
         /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object,
         /// a classified product's row the one of its product; of a type with an I3D, the one kept that an item saved without an
-        /// I3D replaces: a Bitdefender company's CompanyId, a VM machine's host and Identifier (an EvteTo rescan's machine).
+        /// I3D replaces: a Bitdefender company's CompanyId, a VM machine's host and Identifier (an EvteTo rescan's machine), a SQL
+        /// instance's server and name, a SQL database's instance and name (a SQL rescan's).
         /// </summary>
         private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
         {
             ["AssetManagementCustomCategoryDataDTO"] = new[] { "ColumnI3D", "ObjectI3D", "ObjectSid" },
             ["AssetManagementApplicationClassificationProductsDTO"] = new[] { "Product" },
             ["BitdefenderCompanyDTO"] = new[] { "CompanyId" },
-            ["AssetManagementVMMachineDTO"] = new[] { "VirtualMachineHostI3D", "Identifier" }
+            ["AssetManagementVMMachineDTO"] = new[] { "VirtualMachineHostI3D", "Identifier" },
+            ["AssetManagementSQLInstanceDTO"] = new[] { "SQLServerI3D", "InstanceName" },
+            ["AssetManagementSQLDatabaseDTO"] = new[] { "SQLInstanceI3D", "DatabaseName" }
         };
 
         /// <summary>
@@ -1040,10 +1044,10 @@ namespace BradefenServer
             Keys.TryGetValue(type, out var key);
             if (idName != null && (copy[idName].Type == JTokenType.Null || (long)copy[idName] == 0))
             {
-                // The I3D of the settings object, or of the item kept with the same key (Keys); a key sent empty is the I3D.
+                // The I3D of the settings object, or of the item kept with the same key (Keys); a one-field key sent empty is the I3D.
                 copy[idName] = items.FirstOrDefault(kept => settings || key != null && SameKey(type, kept, copy))?[idName] ?? ++_lastId;
                 item[idName] = copy[idName];
-                foreach (var name in key?.Where(name => string.IsNullOrEmpty((string)copy[name])) ?? new string[0])
+                foreach (var name in key?.Where(name => key.Length == 1 && string.IsNullOrEmpty((string)copy[name])) ?? new string[0])
                 {
                     copy[name] = copy[idName].ToString();
                 }

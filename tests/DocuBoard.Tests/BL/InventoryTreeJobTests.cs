@@ -225,7 +225,7 @@ namespace DocuBoard.Tests.BL
         /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
         /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
         /// customer, and the Igel grid lists the customer's Igel devices with their OS. Servers and Igel clients inventoried twice are listed once.
-        /// An SQL instance lists its own databases; an EvteTo host its own machines, those a rescan still finds, each with its own snapshots.
+        /// An SQL server lists its own instances, an instance its own databases, once after a rescan; an EvteTo host its own machines, those a rescan still finds, each with its own snapshots.
         /// </summary>
         [Fact]
         public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
@@ -280,9 +280,12 @@ namespace DocuBoard.Tests.BL
             }
 
             var instances = new List<int>();
-            foreach (var customer in new[] { 14, 15 })
+            // sql14's instance and database, saved again without I3Ds by its rescan.
+            var sql14 = (await service.GetAllAssetManagementSqlServerByCustomer(14)).Data[0].I3D;
+            foreach (var customer in new[] { 14, 15, 14 })
             {
-                var instance = (await service.SaveAssetManagementSqlInstance(new AssetManagementSQLInstanceDTO { InstanceName = "MSSQL" + customer })).Data;
+                var instance = (await service.SaveAssetManagementSqlInstance(
+                    new AssetManagementSQLInstanceDTO { InstanceName = "MSSQL" + customer, SQLServerI3D = customer == 14 ? sql14 : 0 })).Data;
                 await service.SaveAssetManagementSqlDatabase(new AssetManagementSQLDatabaseDTO { DatabaseName = "db" + customer, SQLInstanceI3D = instance.I3D });
                 instances.Add(instance.I3D);
             }
@@ -319,6 +322,7 @@ namespace DocuBoard.Tests.BL
             var adGroups = await adServers.GetAllAssetManagementAdGroupByCustomer(14);
             // As DeviceTypeIgelSystemTreeItemViewModel fills its grid.
             var igelGrid = await servers.GetAssetManagementDevicesOverviewsByFilter(new AssetManagementDevicesOverviewFilterDTO { CustomerI3D = 14 });
+            var sqlInstances = await service.GetAllAssetManagementSqlInstanceBySqlServer(sql14);
             var databases = await service.GetAllAssetManagementSqlDatabaseBySqlInstance(instances[0]);
             var machines = (await vmServers.GetAllAssetManagementVmMachineByVmHost(esx14.I3D)).Data;
             var snapshots = await vmServers.GetAllAssetManagementVmSnapshotByVmMachine(machines[0].I3D);
@@ -332,6 +336,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc14" }, adComputers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "staff14" }, adGroups.Data.Select(x => x.SamAccountName));
             Assert.Equal(new[] { "igel14a IGEL OS 11", "igel14b IGEL OS 11" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName + " " + x.DeviceTitle));
+            Assert.Equal(new[] { "MSSQL14" }, sqlInstances.Data.Select(x => x.InstanceName));
             Assert.Equal(new[] { "db14" }, databases.Data.Select(x => x.DatabaseName));
             Assert.Equal(new[] { "vm-a" }, machines.Select(x => x.Identifier));
             Assert.Equal(new[] { "snap-vm-a" }, snapshots.Data.Select(x => x.SnapShotName));
