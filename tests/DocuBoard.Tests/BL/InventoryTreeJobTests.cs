@@ -225,7 +225,8 @@ namespace DocuBoard.Tests.BL
         /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
         /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
         /// customer, and the Igel grid lists the customer's Igel devices with their OS. Servers and Igel clients inventoried twice are listed once.
-        /// An SQL server lists its own instances, an instance its own databases, once after a rescan; an EvteTo host its own machines, those a rescan still finds, each with its own snapshots.
+        /// An SQL server lists its own instances, an instance its own databases, once after a rescan; an EvteTo host its own machines,
+        /// those a rescan still finds, each with its own snapshots.
         /// </summary>
         [Fact]
         public async Task SqlExchangeDnsServersAndAdUnitsOfACustomerAreListedUnderItsDomain()
