@@ -495,7 +495,7 @@ namespace BradefenServer
         private JObject Changed(Call call, string type, string idField, params (string Field, string From)[] fields)
         {
             var request = call.Arguments.FirstOrDefault()?["Data"];
-            var item = Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], request?[idField]));
+            var item = KeptItem(type, request?[idField]);
             foreach (var (field, from) in item == null ? new (string, string)[0] : fields)
             {
                 item[field] = request[from];
@@ -748,7 +748,7 @@ namespace BradefenServer
         /// <summary>
         /// The item with the directory entries in its lists (of a DirectoryUnits type) kept also as items of their own type, with
         /// the unit's customer, so that they are read by customer (GetAllAssetManagementAdUserByCustomer); an entry sent without an
-        /// I3D replaces the one kept of its Objectguid, as the unit's entries come again in each structure save. The entries sent
+        /// I3D replaces the one kept of its Objectguid (Rescanned), as the unit's entries come again in each structure save. The entries sent
         /// take their I3Ds, so that the unit kept and answered names them.
         /// </summary>
         private JToken WithDirectoryEntriesKept(string type, JToken item)
@@ -763,14 +763,7 @@ namespace BradefenServer
                         entry["CustomerI3D"] = item["CustomerI3D"];
                     }
 
-                    var guid = (string)entry["Objectguid"];
-                    var same = (long?)entry["I3D"] > 0 || string.IsNullOrEmpty(guid) ? null : Kept(entryType.Name).FirstOrDefault(kept => (string)kept["Objectguid"] == guid);
-                    if (same != null)
-                    {
-                        entry["I3D"] = same["I3D"];
-                    }
-
-                    Keep(entryType.Name, entry);
+                    Keep(entryType.Name, Rescanned(entryType.Name, entry, "Objectguid"));
                 }
             }
 
@@ -804,7 +797,7 @@ namespace BradefenServer
         /// </summary>
         private JObject DevicePolicy(Call call)
         {
-            var device = Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], call.Arguments[0]["PayLoad"]));
+            var device = KeptItem("AssetManagementDeviceDTO", call.Arguments[0]["PayLoad"]);
             var rules = Kept("MonConditionalAssignmentDTO")
                 .Where(rule => (int?)rule["ParentObjectType"] == (int)MonConditionalAssignmentParentType.Antivirus && (bool?)rule["IsDisabled"] != true)
                 .Select(rule => new JObject { ["CustomerI3D"] = rule["CustomerI3D"], ["PolicyI3D"] = rule["ParentObjectI3D"] });
@@ -1119,7 +1112,7 @@ namespace BradefenServer
         private JToken WithDeviceCustomer(JToken item)
         {
             var device = item is JObject && item["CustomerI3D"] == null && item["DeviceI3D"]?.Type == JTokenType.Integer
-                ? Kept("AssetManagementDeviceDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], item["DeviceI3D"]))
+                ? KeptItem("AssetManagementDeviceDTO", item["DeviceI3D"])
                 : null;
             if (device == null)
             {
@@ -1134,6 +1127,11 @@ namespace BradefenServer
         private List<JToken> KeptList(string type) => _store.TryGetValue(type, out var items) ? items : null;
 
         private IEnumerable<JToken> Kept(string type) => KeptList(type) ?? Enumerable.Empty<JToken>();
+
+        /// <summary>
+        /// The kept item of a type with that I3D; null where there is none.
+        /// </summary>
+        private JToken KeptItem(string type, JToken i3d) => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], i3d));
 
         /// <summary>
         /// The kept items of a type; while none is kept, those of its kin (CustomerPreviewDTO: CustomerDTO,
@@ -1246,7 +1244,7 @@ namespace BradefenServer
         /// </summary>
         private JToken Linked(JToken item, string typeName)
         {
-            var account = typeName == "AccountSearchItemDTO" ? Kept("AccountDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["I3D"], item["I3D"]))
+            var account = typeName == "AccountSearchItemDTO" ? KeptItem("AccountDTO", item["I3D"])
                 : typeName == "WebAccountDTO" && (long?)item["AddressI3D"] > 0 ? Kept("AccountDTO")
                     .FirstOrDefault(kept => kept.SelectTokens("Addresses[*].OldReferenceI3D").Any(id => JToken.DeepEquals(id, item["AddressI3D"])))
                 : null;
