@@ -444,6 +444,7 @@ namespace BradefenServer
                     return GoneMachines(call);
                 case "GetAssetManagementDevicesOverview":
                 case "GetAssetManagementDevicesOverviewsByFilter":
+                case "GetCustomerSiteDeviceOverview":
                     return DeviceOverviews(call);
                 case "GetAssignedDevicesByConditionalAssignment":
                     // The devices a conditional assignment's conditions select: none, as no conditions are evaluated here.
@@ -714,9 +715,11 @@ namespace BradefenServer
         }
 
         /// <summary>
-        /// GetAssetManagementDevicesOverview(sByFilter) (the Igel grid, the monitoring device groups): the kept devices of the filter's
-        /// customer or devices (DeviceI3Ds: their I3Ds), each a row in the overview's form, as device tree items are, titled (DeviceTitle)
-        /// by the ReportedOS of the device's kept OS.
+        /// GetAssetManagementDevicesOverview(sByFilter) (the Igel grid, the monitoring device groups) and GetCustomerSiteDeviceOverview (the
+        /// site's device grid, DirectNow, the restart overview): the kept devices of the filter's customer, site or devices (DeviceI3Ds: their
+        /// I3Ds), each a row in the overview's form, as device tree items are, with its customer's and site's names (Named), its I3D as
+        /// DeviceI3D too, titled (DeviceTitle) by the ReportedOS of the device's kept OS, SupRemoInstalled where a kept SupRemo information
+        /// of the device (its DeviceI3D) is Installed.
         /// </summary>
         private JObject DeviceOverviews(Call call)
         {
@@ -724,10 +727,26 @@ namespace BradefenServer
             return Shaped(call, Kept("AssetManagementDeviceDTO").Where(device => criteria.Match(device, call.Method, "AssetManagementDeviceDTO") ?? true)
                 .Select(device =>
                 {
-                    var row = Project(device, call.Answered, null);
+                    var row = Named(device);
+                    row["DeviceI3D"] = device["I3D"];
                     row["DeviceTitle"] = Kept("AssetManagementOSDTO").FirstOrDefault(os => JToken.DeepEquals(os["DeviceI3D"], device["I3D"]))?["ReportedOS"];
-                    return (JToken)row;
+                    row["SupRemoInstalled"] = Kept("SupRemoInformationDTO")
+                        .Any(supRemo => JToken.DeepEquals(supRemo["DeviceI3D"], device["I3D"]) && (bool?)supRemo["Installed"] == true);
+                    return (JToken)Project(row, call.Answered, null);
                 }).ToList());
+        }
+
+        /// <summary>
+        /// A copy of the kept device with the names of its kept customer (CustomerName: a customer saved, or an account with its customer
+        /// number) and site (CustomerSiteName).
+        /// </summary>
+        private JObject Named(JToken device)
+        {
+            var named = (JObject)device.DeepClone();
+            named["CustomerName"] = Kept("CustomerDTO").Concat(Derived("CustomerDTO"))
+                .FirstOrDefault(customer => JToken.DeepEquals(customer["I3D"], device["CustomerI3D"]))?["Name"];
+            named["CustomerSiteName"] = KeptItem("CustomerSiteDTO", device["CustomerSiteI3D"])?["Name"];
+            return named;
         }
 
         /// <summary>
@@ -810,7 +829,8 @@ namespace BradefenServer
 
         /// <summary>
         /// DirectNowSearchAllAssets: one preview per kept device whose ShortName holds the search text (sent alone or as the request's data),
-        /// whatever its case: its I3D, ShortName as name, customer and the kind the search opens as a device (HardwareConfiguration).
+        /// whatever its case: its I3D, ShortName as name, customer with its customer's and site's names (Named) and the kind the search opens
+        /// as a device (HardwareConfiguration).
         /// </summary>
         private JObject FoundAssets(Call call)
         {
@@ -819,7 +839,7 @@ namespace BradefenServer
                 .Where(device => ((string)device["ShortName"] ?? string.Empty).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0)
                 .Select(device =>
                 {
-                    var preview = Project(device, call.Answered, null);
+                    var preview = Project(Named(device), call.Answered, null);
                     preview["Name"] = device["ShortName"];
                     preview["Type"] = (int)DirectNowIdentifier.HardwareConfiguration;
                     return (JToken)preview;

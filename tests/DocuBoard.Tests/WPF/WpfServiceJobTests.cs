@@ -8,16 +8,21 @@ using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Control
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Data.Webservices.ReportEngine;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
 using Bradefen.Interfaces.DirectNow;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.SupRemo;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Implementations.ReportEngine;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
 using TaldaLia.Bradefen.WebServices.Entities.ReportEngine;
+using TaldaLia.Bradefen.WebServices.Entities.Sales.Customers;
+using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
 
@@ -99,29 +104,40 @@ namespace DocuBoard.Tests.WPF
 
         /// <summary>
         /// Searching the assets, then opening a session on one: the search answers the inventoried devices whose name holds the
-        /// text, whatever its case; the server keeps no session, so its call is what there is to check here.
+        /// text, whatever its case, with their customer and site; a hit selected is found among the device overviews read once
+        /// with an empty filter (DirectNowMainViewModel), with what its SupRemo and TeamViewer buttons read. The server keeps no
+        /// session, so its call is what there is to check here.
         /// </summary>
         [Fact]
         public async Task SearchingTheAssetsThenOpeningASessionReachTheServer()
         {
             var service = new DirectNowService();
+            await Get<ICustomerService>().SaveCustomer(new CustomerDTO { I3D = 79, Name = "Praxis Hof" });
+            var site = (await Get<ICustomerSiteService>().SaveOrUpdateCustomerSites(new List<CustomerSiteDTO> { new CustomerSiteDTO { CustomerI3D = 79, Name = "Kasse" } })).Data.Single();
             // The assets the server finds: devices saved as the Windows inventory saves them.
             var devices = Get<IAssetManagementServerService>();
             var saved = new List<AssetManagementDeviceDTO>();
-            foreach (var (name, customer) in new[] { ("Praxis-PC1", 79), ("PC2 praxis", 79), ("Werkstatt-PC1", 80) })
+            foreach (var (name, customer, siteI3D) in new (string, int, int?)[] { ("Praxis-PC1", 79, site.I3D), ("PC2 praxis", 79, null), ("Werkstatt-PC1", 80, null) })
             {
-                var scan = new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name } } };
-                saved.Add(await devices.SaveAssetManagementWmiInformationAsync(scan, customer, null));
+                var scan = new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name, TeamviewerClientId = "123456789" } } };
+                saved.Add(await devices.SaveAssetManagementWmiInformationAsync(scan, customer, siteI3D));
             }
 
+            await Get<ISupRemoService>().SaveOrUpdateSupRemoInformation(new List<SupRemoInformationDTO> { new SupRemoInformationDTO { CustomerI3D = 79, DeviceI3D = saved[0].I3D, Installed = true } });
             var found = await service.DirectNowSearchAllAssets("praxis");
+            var overviews = await new AssetManagementServerControlsService(devices).GetCustomerSiteDeviceOverviewByFilter(new CustomerSiteDeviceOverviewFilter());
+            var selected = overviews.Single(x => x.I3D == found.Data[0].I3D);
             var opened = await service.CreateNewDirectNowConnection(Guid.NewGuid().ToString());
 
             Assert.True(found.IsSuccess, found.Message);
-            Assert.Equal(saved.Take(2).Select(x => (x.I3D, x.ShortName, 79, DirectNowIdentifier.HardwareConfiguration)),
-                found.Data.Select(x => (x.I3D, x.Name, x.CustomerI3D, x.Type)));
+            Assert.Equal(new[] { (saved[0].I3D, saved[0].ShortName, 79, "Praxis Hof", "Kasse", DirectNowIdentifier.HardwareConfiguration),
+                    (saved[1].I3D, saved[1].ShortName, 79, "Praxis Hof", null, DirectNowIdentifier.HardwareConfiguration) },
+                found.Data.Select(x => (x.I3D, x.Name, x.CustomerI3D, x.CustomerName, x.CustomerSiteName, x.Type)));
+            Assert.Equal((saved[0].I3D, "Praxis Hof", "Kasse", true, 123456789), (selected.DeviceI3D, selected.CustomerName, selected.CustomerSiteName, selected.SupRemoInstalled, selected.TeamviewerClientId));
+            Assert.False(overviews.Single(x => x.I3D == found.Data[1].I3D).SupRemoInstalled);
             Assert.True(opened.IsSuccess, opened.Message);
-            Assert.Equal(Enumerable.Repeat("SaveAssetManagementWmiInformation", 3).Concat(new[] { "DirectNowSearchAllAssets", "CreateNewDirectNowConnection" }), Calls);
+            Assert.Equal(new[] { "SaveCustomer", "SaveOrUpdateCustomerSites" }.Concat(Enumerable.Repeat("SaveAssetManagementWmiInformation", 3))
+                .Concat(new[] { "SaveOrUpdateSupRemoInformation", "DirectNowSearchAllAssets", "GetCustomerSiteDeviceOverview", "CreateNewDirectNowConnection" }), Calls);
         }
     }
 }
