@@ -672,14 +672,22 @@ namespace BradefenServer
 
         /// <summary>
         /// CopyReportDataItem (the report move, ReportManagementConnector.MoveReportDataToGroup): the kept link (ReportToGroupSmallDTO)
-        /// of the report (the first argument) to the source group (the second) names the target group (the third) instead.
+        /// of the report (the first argument) to the source group (the second) names the target group (the third) instead; where
+        /// another link of the report to the target is kept, the source link is removed.
         /// </summary>
         private JObject MoveReport(Call call)
         {
-            foreach (var link in Kept("ReportToGroupSmallDTO")
-                .Where(link => JToken.DeepEquals(link["ReportDataI3D"], call.Arguments[0]) && JToken.DeepEquals(link["ReportGroupI3D"], call.Arguments[1])))
+            bool Links(JToken link, JToken group) => JToken.DeepEquals(link["ReportDataI3D"], call.Arguments[0]) && JToken.DeepEquals(link["ReportGroupI3D"], group);
+            foreach (var link in Kept("ReportToGroupSmallDTO").Where(link => Links(link, call.Arguments[1])).ToList())
             {
-                link["ReportGroupI3D"] = call.Arguments[2];
+                if (Kept("ReportToGroupSmallDTO").Any(kept => !ReferenceEquals(kept, link) && Links(kept, call.Arguments[2])))
+                {
+                    KeptList("ReportToGroupSmallDTO").Remove(link);
+                }
+                else
+                {
+                    link["ReportGroupI3D"] = call.Arguments[2];
+                }
             }
 
             return Response(StatusCode.OK, null);
@@ -1327,8 +1335,8 @@ namespace BradefenServer
         /// <summary>
         /// The narrowing the administration's and the job reads ask for beside their filter fields: the account search to the
         /// accounts it names (AccountI3DList) and, asked for customers (AccountType Customer), to those with a customer
-        /// number, the active and inactive employees by State (1, 2), the logged-in employee to the signed-in user,
-        /// sites without those marked IsDeleted unless
+        /// number, the active and inactive employees by State (1, 2; an employee or preview read asking OnlyActive: 1),
+        /// the logged-in employee to the signed-in user, sites without those marked IsDeleted unless
         /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
         /// are asked for (AddressContactIsActive), jobs without the deactivated ones where only activated ones are
         /// asked for (OnlyActivatedJobs), and the Bitdefender companies listed (GetBitdefenderCompanys) to the
@@ -1339,7 +1347,8 @@ namespace BradefenServer
             var accounts = typeName == "AccountSearchItemDTO" ? call.Arguments.SelectTokens("$..AccountI3DList[*]").ToList() : new List<JToken>();
             var customers = typeName == "AccountSearchItemDTO" && call.Arguments.SelectTokens("$..AccountType")
                 .Any(type => type.Type == JTokenType.Integer && (int)type == (int)Bradefen.Interfaces.Accounts.AccountType.Customer);
-            var state = Regex.IsMatch(call.Method, "^Get(All)?ActiveEmployees$") ? 1 : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
+            var state = Regex.IsMatch(call.Method, "^Get(All)?ActiveEmployees$") || Regex.IsMatch(typeName, "^Employee(Preview)?DTO$") && call.Asks("OnlyActive") ? 1
+                : call.Method == "GetAllInactiveEmployees" ? 2 : 0;
             var signedIn = call.Method.StartsWith("GetLoggedIn");
             var withDeleted = typeName != "CustomerSiteDTO" || call.Asks("ShowDeleted");
             var withPartner = call.Method != "GetBitdefenderCompanys";
@@ -1421,7 +1430,7 @@ namespace BradefenServer
 
             _rights.AddRange(_store["AppRightPreviewDTO"]);
             _store.Remove("AppRightPreviewDTO");
-            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName,
+            var user = new JObject { ["I3D"] = SignedInUserI3D, ["Name"] = _userName, ["LastName"] = _userName, ["FullName"] = _userName, ["DisplayText"] = _userName,
                 ["ShortSign"] = _userName, ["EmployeeI3D"] = SignedInUserI3D, ["Status"] = 1, ["State"] = 1 };
             foreach (var type in new[] { "AppUserDTO", "EmployeeDTO", "LoggedInUserInformationDTO" })
             {

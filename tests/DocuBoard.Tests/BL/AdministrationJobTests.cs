@@ -23,6 +23,7 @@ using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAccountView;
 using EmployeeFilter = Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter;
 using DocuBoard.WPF.Views.Monitoring.MonitoringShell;
+using DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement.Entities;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -39,8 +40,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A customer added as the add dialog does (the new account's address and contact filled in) is found by the
         /// list's search with its name, opens by its number with its name and the logo that replaced its first one,
-        /// keeps its adviser (another employee, offered by first and last name) for the editor to save back unchanged,
-        /// and is no longer found once deleted.
+        /// keeps its adviser (another employee, offered by first and last name; one deleted on the staff page is not offered)
+        /// for the editor to save back unchanged, and is no longer found once deleted.
         /// </summary>
         [Fact]
         public async Task AnAddedCustomerIsListedOpenedAndDeleted()
@@ -48,6 +49,8 @@ namespace DocuBoard.Tests.BL
             var accounts = Get<IAccountService>();
             var customers = Get<ICustomerService>();
             var adviser = (await Get<IEmployeeService>().SaveEmployee(new EmployeeDTO { FirstName = "Ina", LastName = "Kranz", State = 1 })).Data;
+            // An employee deleted on the staff page (PersonalAdministrationViewModel.Delete saves it with State 2) is not offered.
+            var deleted = (await Get<IEmployeeService>().SaveEmployee(new EmployeeDTO { FirstName = "Olaf", LastName = "Brandt", State = 2 })).Data;
             var account = await AddCustomer("Nordwind GmbH");
             account.Adviser1I3D = adviser;
             await accounts.SaveAccount(new SaveAccountRequest { Account = account, MixMode = true });
@@ -68,6 +71,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Nordwind GmbH", opened.Name);
             Assert.Equal(new byte[] { 0x47, 0x49, 0x46 }, logos.Data.Single().Data);
             Assert.Equal((adviser, "Ina Kranz"), (opened.Adviser1I3D, advisers.SingleOrDefault(x => x.I3D == opened.Adviser1I3D)?.FullName));
+            Assert.DoesNotContain(advisers, x => x.I3D == deleted);
             Assert.Empty(await Listed(account.I3D));
         }
 
@@ -184,10 +188,10 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// In the rights administration, a right ticked for a new group with the user ticked in the user grid unlocks
-        /// the settings pages that check it and shows ticked when the screen is opened again; unticked, it no longer
-        /// unlocks them; the user unticked from the group is no longer its member (still another group's), and a
-        /// removed group is no longer listed.
+        /// In the rights administration, a right ticked for a new group with the user ticked in the user grid (named by its
+        /// employee's name and its user name) unlocks the settings pages that check it and shows ticked when the screen is
+        /// opened again; unticked, it no longer unlocks them; the user unticked from the group is no longer its member
+        /// (still another group's), and a removed group is no longer listed.
         /// </summary>
         [Fact]
         public async Task ARightTickedForAGroupUnlocksItsPagesUntilUnticked()
@@ -199,6 +203,8 @@ namespace DocuBoard.Tests.BL
             var other = (await rights.SaveOrUpdateGroups(new List<AppGroupDTO> { new AppGroupDTO { Name = "Vertrieb" } })).Data.Single();
             // The user grid lists the active users with an enabled account.
             var user = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName && x.Status == 1 && !x.IsAccountDisabled);
+            // Each named as UserGridItem names it from the user's active employee (GetAllActivesEmployees).
+            var named = new UserGridItem(user, (await Get<IEmployeeService>().GetAllActivesEmployees()).Data.FirstOrDefault(x => x.I3D == user.EmployeeI3D)).DisplayName;
             // Saving as GroupManagementViewModel.Save does: the ticks added, then those taken away by their I3D.
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800083 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = user.I3D, GroupI3D = group.I3D });
@@ -214,6 +220,7 @@ namespace DocuBoard.Tests.BL
             await rights.DeleteUserToGroupAssignments(new GroupUserAssignmentFilter { GroupI3Ds = new List<int> { group.I3D } });
             await rights.DeleteUserGroups(new List<int> { group.I3D });
 
+            Assert.Equal($"{BradefenServerFixture.UserName} ({BradefenServerFixture.UserName})", named.Trim());
             Assert.True(granted.IsSuccess, granted.Message);
             Assert.Equal(new[] { 20800083 }, ticked.Select(x => x.RightI3D));
             Assert.False(unticked.IsSuccess);
