@@ -772,13 +772,18 @@ namespace BradefenServer
 
         /// <summary>
         /// The item with what the server fills in: an activity feed entry the signed-in user's I3D (UserI3D; the request
-        /// names no user), an employee without a FullName one made from its first and last name.
+        /// names no user) and, where it has none (SupRemoRemoteControlHelper sends none), the time it is kept (CreatedAt),
+        /// an employee without a FullName one made from its first and last name.
         /// </summary>
         private static JToken Completed(string type, JToken item)
         {
             if (type == "MonActivityFeedSaveRequestDTO")
             {
                 item["UserI3D"] = SignedInUserI3D;
+                if (((DateTime?)item["CreatedAt"] ?? default(DateTime)) == default(DateTime))
+                {
+                    item["CreatedAt"] = DateTime.Now;
+                }
             }
 
             if (type == "EmployeeDTO" && string.IsNullOrEmpty((string)item["FullName"]))
@@ -1332,7 +1337,8 @@ namespace BradefenServer
         /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
         /// are asked for (AddressContactIsActive), jobs without the deactivated ones where only activated ones are
         /// asked for (OnlyActivatedJobs), and the Bitdefender companies listed (GetBitdefenderCompanys) to the
-        /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers.
+        /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
+        /// and the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them.
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1344,6 +1350,8 @@ namespace BradefenServer
             var withDeleted = typeName != "CustomerSiteDTO" || call.Asks("ShowDeleted");
             var withPartner = call.Method != "GetBitdefenderCompanys";
             var activatedOnly = call.Asks("OnlyActivatedJobs");
+            var dates = typeName != "MonActivityFeedDTO" ? new List<JToken>() : call.Arguments.SelectTokens("$..From").Concat(call.Arguments.SelectTokens("$..To"))
+                .Where(date => date.Type == JTokenType.Date && (DateTime)date != default(DateTime)).ToList();
             if (call.Asks("AddressContactIsActive"))
             {
                 items = items.Select(item => item.DeepClone()).ToList();
@@ -1356,7 +1364,8 @@ namespace BradefenServer
                 && (!signedIn || (int?)item["I3D"] == SignedInUserI3D)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
-                && (!activatedOnly || (bool?)item["IsDeactivated"] != true)).ToList();
+                && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
+                && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))).ToList();
         }
 
         /// <summary>
@@ -1458,22 +1467,36 @@ namespace BradefenServer
 
         /// <summary>
         /// The answer with the items in the form the method returns: Response&lt;T&gt;, Response&lt;List&lt;T&gt;&gt;,
-        /// a page (PagingList&lt;T&gt;, page and response DTOs with a Result list) or CommandResponse&lt;page&gt;.
+        /// a page (PagingList&lt;T&gt;, page and response DTOs with a Result list) or CommandResponse&lt;page&gt;. A page
+        /// the request names (Page, from 1, and EntriesPerPage; Skip and Take) holds those items of it, with all of them
+        /// as its Count and its whole pages as its PageCount (the event log's and a check's results, whose readers take it
+        /// as the last page: a partial last page too).
         /// </summary>
         private static JObject Shaped(Call call, IList<JToken> items)
         {
+            var count = items.Count;
+            var size = call.Page == null ? null : call.Arguments.SelectTokens("$..EntriesPerPage").Concat(call.Arguments.SelectTokens("$..Take"))
+                .FirstOrDefault(n => n.Type == JTokenType.Integer && (long)n > 0);
+            if (size != null)
+            {
+                var request = size.Parent.Parent;
+                var skip = request["Page"] != null ? ((long)request["Page"] - 1) * (long)size : (long)request["Skip"];
+                items = items.Skip((int)Math.Min(skip, int.MaxValue)).Take((int)size).ToList();
+            }
+
             JToken result = new JArray(call.Wrapper == null ? items : items.Select(item => new JObject { ["Result"] = item }));
             if (call.Page != null)
             {
                 result = new JObject { ["Result"] = result };
                 if (call.Page.GetProperty("Count") != null)
                 {
-                    result["Count"] = items.Count;
+                    result["Count"] = count;
                 }
 
                 if (call.Page.GetProperty("PageCount") != null)
                 {
-                    result["PageCount"] = 1;
+                    var partial = call.TypeNames.Any(n => n == "AssetManagementEventlogPagingFilter" || n == "MonCheckDeviceResultPagingRequest");
+                    result["PageCount"] = size == null ? 1 : (int)((count + (partial ? (long)size - 1 : 0)) / (long)size);
                 }
             }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -46,7 +47,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A remote session saved for a device (as SupRemoRemoteControlHelper does, with the device's customer) is in the feed the
         /// device dashboard reads for that device; the dashboards' feed (its source kind ticked) has each session with the signed-in
-        /// user and its customer by the kind the customer column reads.
+        /// user and its customer by the kind the customer column reads; the feed's page (its last 14 days, one entry a page) has the
+        /// second session, kept today, with all of them as its count and as many whole pages; a range of tomorrow has none.
         /// </summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
@@ -64,11 +66,17 @@ namespace DocuBoard.Tests.BL
             // user, named by the user's employee preview, and the customer column of a second target of the Customer kind.
             var entries = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { SourceKinds = new List<MonSourceKind> { MonSourceKind.DocuBoard } })).Data;
             var user = (await Get<IEmployeeService>().GetEmployeeFromTicket()).Data.Single().I3D;
+            var today = DateTime.Now.Date;
+            var page = (await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 2, EntriesPerPage = 1,
+                Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(-14), To = today } })).Data;
+            var tomorrow = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(1), To = today.AddDays(1) })).Data;
 
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
             Assert.Equal(new[] { $"PC-52 {user} 520", $"PC-53 {user} 530" },
                 entries.Where(x => x.SecondTargetType == BradefenObjectKindNumeric.Customer).Select(x => $"{x.Message} {x.UserI3D} {x.SecondTargetI3D}"));
+            Assert.Equal(new[] { $"PC-53 {today} 2 2" }, page.Result.Select(x => $"{x.Message} {x.CreatedAt.Date} {page.Count} {page.PageCount}"));
+            Assert.Empty(tomorrow);
         }
 
         /// <summary>
