@@ -507,8 +507,9 @@ namespace BradefenServer
         /// <summary>
         /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
         /// customer and site sent beside it (site 0: none), each as the customer's kept device it scans again (Rescanned: by
-        /// DeviceGuid, else SerialNumber, else ShortName), and answered; each of its part lists (applications, OS, processors,
-        /// drives and the others) is kept with the scanned device (DeviceI3D) and its customer, in place of the device's kept list.
+        /// DeviceGuid, else SerialNumber, else ShortName; not one with another DeviceGuid, or SerialNumber, where both carry
+        /// one), and answered; each of its part lists (applications, OS, processors, drives and the others) is kept with the
+        /// scanned device (DeviceI3D) and its customer, in place of the device's kept list.
         /// </summary>
         private JObject SaveWmiDevices(Call call)
         {
@@ -544,14 +545,17 @@ namespace BradefenServer
 
         /// <summary>
         /// The item, sent without an I3D, with the I3D of the kept item of its type that it inventories again: the same customer's
-        /// with the same value of the first of the fields given (else of its Rescans) that names one.
+        /// with the same value of the first of the fields given (else of its Rescans) that names one, and no other value of an earlier
+        /// field set on both (two machines with their own DeviceGuid and one placeholder SerialNumber stay two).
         /// </summary>
         private JToken Rescanned(string type, JToken item, params string[] fields)
         {
             fields = fields.Length > 0 ? fields : Rescans.TryGetValue(type, out var names) ? names : fields;
+            bool Same(JToken kept, string field) => string.Equals((string)kept[field], (string)item[field], StringComparison.OrdinalIgnoreCase);
             var same = fields.Length == 0 || (long?)item["I3D"] > 0 ? null : fields.Where(field => !string.IsNullOrEmpty((string)item[field]))
-                .Select(field => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], item["CustomerI3D"])
-                    && string.Equals((string)kept[field], (string)item[field], StringComparison.OrdinalIgnoreCase)))
+                .Select(field => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], item["CustomerI3D"]) && Same(kept, field)
+                    && fields.TakeWhile(earlier => earlier != field).All(earlier => string.IsNullOrEmpty((string)kept[earlier])
+                        || string.IsNullOrEmpty((string)item[earlier]) || Same(kept, earlier))))
                 .FirstOrDefault(kept => kept != null);
             if (same != null)
             {
