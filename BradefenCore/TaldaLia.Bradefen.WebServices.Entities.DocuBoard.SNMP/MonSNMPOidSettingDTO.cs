@@ -15,7 +15,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 
         public string Function { get; set; }
 
-        public List<MonSNMPOidSettingDTO> FunctionOidList { get; set; }
+        public List<MonSNMPOidSettingDTO> FunctionOidList { get; set; } = new List<MonSNMPOidSettingDTO>();
 
         public int I3D { get; set; }
 
@@ -35,7 +35,7 @@ namespace TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP
 
         public MonSNMPResultDataTypeKind ResultDataType { get; set; }
 
-        public List<MonSNMPOidSettingReturnValueDTO> ReturnValues { get; set; }
+        public List<MonSNMPOidSettingReturnValueDTO> ReturnValues { get; set; } = new List<MonSNMPOidSettingReturnValueDTO>();
 
         public MonSNMPOidTypeKind Type { get; set; }
 

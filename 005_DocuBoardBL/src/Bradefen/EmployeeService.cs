@@ -50,8 +50,7 @@ public class EmployeeService : IEmployeeService
 
     public async Task<Result<List<global::Bradefen.Data.WebServices.Administration.Employees.EmployeePreviewDTO>>> GetEmployeePreviews(global::Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter filter)
     {
-        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.GetEmployeePreviews(
-            new global::Bradefen.Host.Messages.Request<global::Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter>(filter) { Ticket = TicketManager.Ticket }));
+        var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(j => j.GetEmployeePreviews(new global::Bradefen.Host.Messages.Request<global::Bradefen.BusinessLogic.Administration.Employees.EmployeeFilter> { Ticket = TicketManager.Ticket, Data = filter }));
 
         return response.ToResult();
     }

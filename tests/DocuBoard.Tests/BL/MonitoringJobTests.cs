@@ -24,6 +24,8 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Notification;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.MonScripts;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP;
 using Bradefen.Interfaces.DocuBoard.SNMP;
+using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dialog;
+using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.Models.Tree;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
@@ -184,7 +186,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A script is saved to the script library. Devices and entries saved in the SNMP OID library for two vendors are in the
         /// tree the library reloads, each under its vendor and device (also in a vendor's copy for the export); a deleted device's
-        /// entries go with it.
+        /// entries go with it. The entry dialog opens for a new entry.
         /// </summary>
         [Fact]
         public async Task ScriptIsSavedToTheLibrary()
@@ -197,6 +199,9 @@ namespace DocuBoard.Tests.BL
             var printer = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = vendor.I3D, Name = "Laser" })).Data;
             var deleted = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = vendor.I3D, Name = "Tinte" })).Data;
             var router = (await snmp.SaveOrUpdateMonSNMPOidDevice(new MonSNMPOidDeviceDTO { MonSNMPOidVendorI3D = other.I3D, Name = "Router" })).Data;
+            // As SnmpSettingsViewModel.AddEntry opens the entry dialog for a new entry of the device.
+            var dialog = new SNMPOidSettingEntryViewModel(null);
+            dialog.Initialize(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = printer.I3D }, new List<SnmpProviderTreeItemViewModel>(), null);
             await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = printer.I3D, FileName = "Toner" });
             await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = printer.I3D, FileName = "Seiten" });
             var gone = (await snmp.SaveOrUpdateMonSNMPOidSetting(new MonSNMPOidSettingDTO { MonSNMPOidDeviceI3D = deleted.I3D, FileName = "Patronen" })).Data;
@@ -210,6 +215,7 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("Temp leeren", saved.Data.Description);
+            Assert.False(dialog.IsLoading);
             Assert.Equal(new[] { ("Laser", "Toner, Seiten") }, exported.MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
             Assert.Equal(new[] { ("Router", "Uptime") }, vendors.Data.Single(x => x.I3D == other.I3D).MonSNMPOidDevices.Select(x => (x.Name, string.Join(", ", x.MonSNMPOidSettings.Select(y => y.FileName)))));
             Assert.DoesNotContain(settings.Data, x => x.I3D == gone.I3D);
