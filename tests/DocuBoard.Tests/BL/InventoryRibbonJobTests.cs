@@ -77,7 +77,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// The Windows inventory wizard's end action, as the container builds it, on a host whose WMI cannot be
         /// read here (no inventory flag, no scan): the host's row ends with the failure instead of staying running; a host that is
-        /// read (the browser answers its device) ends as a success, with and without its event-log row.
+        /// read (the browser answers its device) ends as a success, with and without its event-log row, each of two hosts
+        /// renamed to its own machine's name; a device the server does not save ends as failed, without its event-log row.
         /// </summary>
         [Fact]
         public async Task WindowsScanOfAHostThatCannotBeReadEndsItsRow()
@@ -94,15 +95,22 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
             Assert.Empty(Calls);
 
-            foreach (var eventLog in new[] { false, true })
+            foreach (var (eventLog, refused) in new[] { (false, false), (true, false), (false, true), (true, true) })
             {
+                if (refused)
+                {
+                    ConnectionSettings("wrong");
+                }
+
+                var hosts = new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0.1" }, new DeviceConnectionInformation { HostnameOrIpAddress = "localhost" } };
                 var read = new WindowsInventoryWizardEndAction(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<INetworkBrowser>(new ReadHost()),
                     Get<IAssetManagementServerService>(), Get<IImageService>(), Get<IAssetManagementEventlogService>());
                 read.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
-                read.OnOtherPagePushData(null, new WindowsInventoryWizardData(new InventorySpeedingUpParameter { InventoryEventLog = eventLog },
-                    new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0.1" } }));
+                read.OnOtherPagePushData(null, new WindowsInventoryWizardData(new InventorySpeedingUpParameter { InventoryEventLog = eventLog }, hosts));
                 await read.RunAction();
-                Assert.Equal((VariableWizardSuccessState.Success, eventLog ? 1 : 0), (read.PageResult.Parts.Single().SuccessState, read.PageResult.Parts.Single().Parts.Count));
+                var row = (refused ? VariableWizardSuccessState.Error : VariableWizardSuccessState.Success, eventLog && !refused ? 1 : 0);
+                Assert.Equal(new[] { row, row }, read.PageResult.Parts.Select(x => (x.SuccessState, x.Parts.Count)));
+                Assert.Equal(new[] { "ws-127.0.0.1", "ws-localhost" }, hosts.Select(x => x.HostnameOrIpAddress));
             }
         }
 
@@ -111,7 +119,7 @@ namespace DocuBoard.Tests.BL
             public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult<IList<DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>>>(new[]
             {
                 DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(
-                    new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-28" } } })
+                    new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "ws-" + ((List<string>)invocation.Arguments[2])[0] } } })
             });
         }
 

@@ -264,7 +264,12 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 					// it. If no guid could be obtained, null is written.
 					SetDevicesGuid (networkDeviceResults, createDeviceGuid.Data);
 
-					Result<AssetManagementDeviceDTO> saveResult = await SaveDevice (networkDeviceResults, deviceResults[taskIndex]);
+					Result<AssetManagementDeviceDTO> saveResult = await SaveDevice (networkDeviceResults, deviceResults[taskIndex], taskIndex);
+					// A failed save ends the device as failed, unless SaveDevice already ended it.
+					if (saveResult.IsError && deviceResults[taskIndex].SuccessState == VariableWizardSuccessState.Ok)
+					{
+						deviceResults[taskIndex].CancelTask (saveResult.Message, null, VariableWizardSuccessState.CancelGarteRexWithError);
+					}
 
 					// The flag is removed before the cancellation check below, so a cancel after
 					// saving still clears it. A failed removal is only logged and does not change
@@ -307,7 +312,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 
 					try
 					{
-						// A failed save has no Data, so there is no customer to file events under.
+						// A device saved without a customer has none to file events under.
 						// The method returns here without finishing the device result.
 						if ((saveResult.Data?.CustomerI3D) == null)
 						{
@@ -466,7 +471,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 		/// asset, it returns the error text 1.
 		/// </summary>
 		private async Task<Result<AssetManagementDeviceDTO>> SaveDevice (IList<Result<AssetManagementWMIInformationDTO>> devicesToSave,
-		                                                                 VariableWizardTaskResult deviceTaskResult)
+		                                                                 VariableWizardTaskResult deviceTaskResult, int taskIndex)
 		{
 			for (var i = 0; i < devicesToSave.Count; i++)
 			{
@@ -480,9 +485,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 				foreach (AssetManagementDeviceDTO device in deviceResult.Data.AssetManagementDeviceDTO)
 				{
 					var deviceName = device.ShortName ?? device.LongName;
-					// The name reported by WMI, ShortName first, replaces the host entry at the
-					// same index.
-					_userInventoryData.DevicesToInventory[i].HostnameOrIpAddress = deviceName;
+					// The name reported by WMI, ShortName first, replaces this device's host entry.
+					_userInventoryData.DevicesToInventory[taskIndex].HostnameOrIpAddress = deviceName;
 					try
 					{
 						deviceTaskResult.UpdateWorkingMessage (BradefenLocalization.Instance.GetLocalizedString (45798) + " " + deviceName + " " +
