@@ -24,8 +24,8 @@
 //     kept for its server or instance with its name).
 //   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
 //     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
-//   - An activity feed entry is kept with the signed-in user's I3D (UserI3D); an employee without a FullName gets one
-//     made from its first and last name.
+//   - An activity feed entry is kept with the signed-in user's I3D (UserI3D) and, where it has none, the time it is
+//     kept (CreatedAt); an employee without a FullName gets one made from its first and last name.
 //   - New items in the lists of an item with an I3D (an account's new contacts) get one too. The parts a request class
 //     carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of the parent
 //     saved with them; those without an I3D of their own (an empty list too) replace the ones kept before with that
@@ -37,9 +37,13 @@
 //   - A read answers the kept items of the type asked for, as a list, a page (PagingList, page and response DTOs with a
 //     Result list) or the one object asked for (a new empty one, while none is kept, only of a settings type the client
 //     reads as one; of a settings type the contracts do not hold, the one kept by the name the client reads it as).
+//     A page the request names (Page, from 1, and EntriesPerPage; Skip and Take) holds that page's items, with all of
+//     them as its Count and its whole pages as its PageCount (for the event log's and a check's results, whose readers
+//     take it as the last page: a partial last page too).
 //   - Some types are read from others kept: customer previews and account search items from the customers and accounts,
-//     web accounts from the WebAccountRequests, activity feeds from their save requests, the print settings transfer's
-//     list from the ReportDataSettingsDTO.
+//     web accounts from the WebAccountRequests, activity feeds from their save requests (those created from the
+//     filter's From to the end of its To day, where it sets them), the print settings transfer's list from the
+//     ReportDataSettingsDTO.
 //   - The items are those the request names by I3D, by customer or device (By..., From..., an id the method names, the
 //     request's own CustomerI3D) and by the request's filter fields that the items carry (fields named whatever their
 //     case). A plain request's filter is its PayLoad, read as the filter type its result names, or where it has none,
@@ -68,10 +72,11 @@
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
 //   and site).
 // - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, each sent without an I3D as that
-//   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName. Each part list it carries
-//   (applications, OS, processors, drives, memory, adapters and the others) is kept with the scanned device and that
-//   customer, in place of the device's earlier list; the applications' short list (GetAllApplicationsLite) lists each
-//   once.
+//   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but not one whose DeviceGuid (for
+//   a SerialNumber or ShortName match) or SerialNumber (for a ShortName match) differs where both carry one. Each part
+//   list it carries (applications, OS, processors, drives, memory, adapters and the others) is kept with the scanned
+//   device and that customer, in place of the device's earlier list; the applications' short list
+//   (GetAllApplicationsLite) lists each once.
 // - Documentation: GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed
 //   by, the directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
@@ -86,8 +91,10 @@
 //     is a device).
 //   - The Bitdefender partner (GetBitdefenderCompany, empty filter) is an empty company while none is kept; the list of
 //     Bitdefender companies (GetBitdefenderCompanys) holds the customers' only, not the partner's.
-//   - Device tree items, device overviews (the Igel grid, by customer or DeviceI3Ds; DeviceTitle: the ReportedOS of the
-//     device's kept OS), devices with their OS (an empty ReportedOsList) and folder short lists are read from the
+//   - Device tree items, device overviews (the Igel grid, the site's device grid and DirectNow's: one row per kept
+//     device of the filter's customer, site or DeviceI3Ds, its I3D also as DeviceI3D, with its customer's and site's
+//     names; DeviceTitle: the ReportedOS of the device's kept OS; SupRemoInstalled: a kept SupRemo information of the
+//     device is Installed), devices with their OS (an empty ReportedOsList) and folder short lists are read from the
 //     devices and folder records kept (a conditional assignment's, which its conditions select, none).
 //   - A folder's ParentI3DWithPermissions is the nearest kept folder above it on its device with permissions of its
 //     own; folder permissions come from the folder records' FolderPermissions (with its FolderI3D).
@@ -95,18 +102,20 @@
 //     that saved it.
 //   - StoreReportData keeps the report with its link (ReportToGroupSmallDTO) to the group it was added to last and
 //     answers both I3Ds, the report's first. The report move (CopyReportDataItem: report, source and target group)
-//     moves the report's link from the source group to the target.
+//     moves the report's link from the source group to the target; where the report is linked to the target already,
+//     its source link is removed instead.
 //   - An antivirus policy read by device is that of the device's own kept policy assignment (its DeviceI3D), else of its
 //     customer's (one without a DeviceI3D, or a rule assignment not disabled: ParentObjectType Antivirus, the policy its
 //     ParentObjectI3D).
-//   - DirectNowSearchAllAssets answers a preview (I3D, ShortName as name, customer, kind HardwareConfiguration) of each
-//     kept device whose ShortName holds the search text.
+//   - DirectNowSearchAllAssets answers a preview (I3D, ShortName as name, customer with its customer's and site's
+//     names, kind HardwareConfiguration) of each kept device whose ShortName holds the search text.
 // - Administration:
 //   - A new account (CreateNewAccount) comes with one address, one contact and a customer number (its I3D), by which
 //     reads open it (GetCustomerByI3D too) and the tree's customer search and an account search for customers
 //     (AccountType Customer: accounts with a customer number) list it.
-//   - Employees are read by State (1 active, 2 inactive), employee previews from the kept employees (the logged-in
-//     one: the signed-in user); sites without those marked deleted unless asked for.
+//   - Employees are read by State (1 active, 2 inactive; an employee or preview read asking OnlyActive: the active
+//     ones), employee previews from the kept employees (the logged-in one: the signed-in user); sites without those
+//     marked deleted unless asked for.
 //   - Web accounts carry the account and customer of their address; plain values (ExtendedParameters, simple request
 //     data) are kept and read back by name; group-right and user-group assignments are kept with an I3D (the former
 //     answered as AppGroupRightAssignmentDTO).
@@ -114,8 +123,9 @@
 //     its deactivated jobs.
 // - Countries, salutations, the rights catalogue (the rights the client checks), the web rights with their categories,
 //   the available agent versions and the office's own account come from StandInData.json beside the stand-in; the
-//   signed-in user is its one (active) user, also kept as an employee. The rights of a user are those granted
-//   (AssignGroupToRight) to the groups the user was assigned to (AssignAppUserToGroup).
+//   signed-in user is its one (active) user, also kept as an employee with its user name as LastName and FullName. The
+//   rights of a user are those granted (AssignGroupToRight) to the groups the user was assigned to
+//   (AssignAppUserToGroup).
 // - Any other call gets an empty successful Response.
 using System;
 using System.Collections.Concurrent;
