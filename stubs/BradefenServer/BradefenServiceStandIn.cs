@@ -1331,8 +1331,9 @@ namespace BradefenServer
         /// sites without those marked IsDeleted unless
         /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
         /// are asked for (AddressContactIsActive), jobs without the deactivated ones where only activated ones are
-        /// asked for (OnlyActivatedJobs), and the Bitdefender companies listed (GetBitdefenderCompanys) to the
-        /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers.
+        /// asked for (OnlyActivatedJobs), the Bitdefender companies listed (GetBitdefenderCompanys) to the
+        /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
+        /// and conditional assignments without the disabled ones (the screens delete a rule by saving it with IsDisabled).
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1356,7 +1357,8 @@ namespace BradefenServer
                 && (!signedIn || (int?)item["I3D"] == SignedInUserI3D)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
-                && (!activatedOnly || (bool?)item["IsDeactivated"] != true)).ToList();
+                && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
+                && (typeName != "MonConditionalAssignmentDTO" || (bool?)item["IsDisabled"] != true)).ToList();
         }
 
         /// <summary>

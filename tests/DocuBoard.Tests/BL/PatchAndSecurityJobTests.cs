@@ -192,7 +192,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// Threats saved for two devices: a device's threats, read by its filter, are its own. The G DATA dashboard lists
         /// the open whitelist requests only, and releases a device's requests by the policy assigned to the device, else to its
-        /// customer: another device of the customer has its own, another customer's device its customer's rule's, a device not kept none.
+        /// customer: another device of the customer has its own, another customer's device its customer's rule's, a device not kept none;
+        /// the policy window lists the rules without the deleted one.
         /// </summary>
         [Fact]
         public async Task ThreatsAreSavedForTheDevice()
@@ -231,6 +232,11 @@ namespace DocuBoard.Tests.BL
             var secondDevicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(secondDevice.I3D);
             var otherDevicePolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(otherDevice.I3D);
             var noPolicy = await antivirus.GetAssetManagementAntivirusPolicyByDeviceI3D(999);
+            // As AntivirusPolicyManagementViewModel reopened: the deleted (disabled) rule is not listed again.
+            var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter
+            {
+                ParentObjectI3Ds = new List<int> { policy.I3D, otherPolicy.I3D }, ParentObjectType = MonConditionalAssignmentParentType.Antivirus
+            });
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
@@ -239,6 +245,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Werkstatt", secondDevicePolicy.Data.Name);
             Assert.Equal("Werkstatt", otherDevicePolicy.Data.Name);
             Assert.Null(noPolicy.Data);
+            Assert.Equal(new[] { otherPolicy.I3D }, rules.Select(x => x.ParentObjectI3D));
         }
 
         /// <summary>
