@@ -61,6 +61,7 @@
 //     was saved with; a VM host or machine (By...VMHostId, ByVMMachine) is the VirtualMachineHostI3D or
 //     VirtualMachineI3D.
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
+//   - Conditional assignments are read without the disabled ones (a rule screen deletes one by saving it with IsDisabled).
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
@@ -1378,9 +1379,10 @@ namespace BradefenServer
         /// the logged-in employee to the signed-in user, sites without those marked IsDeleted unless
         /// deleted ones are asked for (ShowDeleted), accounts without their inactive contacts where only active ones
         /// are asked for (AddressContactIsActive), jobs without the deactivated ones where only activated ones are
-        /// asked for (OnlyActivatedJobs), and the Bitdefender companies listed (GetBitdefenderCompanys) to the
+        /// asked for (OnlyActivatedJobs), the Bitdefender companies listed (GetBitdefenderCompanys) to the
         /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
-        /// and the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them.
+        /// the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them, and conditional
+        /// assignments without the disabled ones (the screens delete a rule by saving it with IsDisabled).
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1408,7 +1410,8 @@ namespace BradefenServer
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
                 && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
-                && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))).ToList();
+                && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))
+                && (typeName != "MonConditionalAssignmentDTO" || (bool?)item["IsDisabled"] != true)).ToList();
         }
 
         /// <summary>
