@@ -1381,8 +1381,9 @@ namespace BradefenServer
         /// are asked for (AddressContactIsActive), jobs without the deactivated ones where only activated ones are
         /// asked for (OnlyActivatedJobs), the Bitdefender companies listed (GetBitdefenderCompanys) to the
         /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
-        /// the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them, and conditional
-        /// assignments without the disabled ones (the screens delete a rule by saving it with IsDisabled).
+        /// the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them, and items
+        /// without the disabled ones unless those are asked for (LoadDisabled): the screens delete a conditional assignment or cancel a
+        /// G DATA account by saving it with IsDisabled.
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1411,7 +1412,7 @@ namespace BradefenServer
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
                 && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
                 && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))
-                && (typeName != "MonConditionalAssignmentDTO" || (bool?)item["IsDisabled"] != true)).ToList();
+                && (call.Asks("LoadDisabled") || (bool?)item["IsDisabled"] != true)).ToList();
         }
 
         /// <summary>

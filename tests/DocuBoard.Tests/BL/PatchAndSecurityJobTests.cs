@@ -193,7 +193,7 @@ namespace DocuBoard.Tests.BL
         /// Threats saved for two devices: a device's threats, read by its filter, are its own. The G DATA dashboard lists
         /// the open whitelist requests only, and releases a device's requests by the policy assigned to the device, else to its
         /// customer: another device of the customer has its own, another customer's device its customer's rule's, a device not kept none;
-        /// the policy window lists the rules without the deleted one.
+        /// the policy window lists the rules without the deleted one, the G DATA screen its accounts without the cancelled one.
         /// </summary>
         [Fact]
         public async Task ThreatsAreSavedForTheDevice()
@@ -237,6 +237,12 @@ namespace DocuBoard.Tests.BL
             {
                 ParentObjectI3Ds = new List<int> { policy.I3D, otherPolicy.I3D }, ParentObjectType = MonConditionalAssignmentParentType.Antivirus
             });
+            // As GDataSettingsViewModel: an account cancelled (saved with IsDisabled) is not listed when the screen is reopened (LoadAccounts).
+            var gdata = Get<IGDataService>();
+            var accounts = (await gdata.SaveOrUpdateBusinessAccounts(new[] { 175, 176 }.Select(x => new GDataBusinessAccountDTO { CustomerI3D = x }).ToList())).Data;
+            accounts[0].IsDisabled = true;
+            await gdata.SaveOrUpdateBusinessAccounts(accounts.Take(1).ToList());
+            var listed = await gdata.GetBusinessAccounts(new GDataBusinessAccountFilter { LoadDisabled = false });
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal(new[] { "dropper.exe" }, threats.Data.Select(x => x.ProcessName));
@@ -246,6 +252,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal("Werkstatt", otherDevicePolicy.Data.Name);
             Assert.Null(noPolicy.Data);
             Assert.Equal(new[] { otherPolicy.I3D }, rules.Select(x => x.ParentObjectI3D));
+            Assert.Equal(new[] { accounts[1].I3D }, listed.Data.Select(x => x.I3D));
         }
 
         /// <summary>
