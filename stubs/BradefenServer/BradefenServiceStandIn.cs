@@ -61,7 +61,8 @@
 //     was saved with; a VM host or machine (By...VMHostId, ByVMMachine) is the VirtualMachineHostI3D or
 //     VirtualMachineI3D.
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
-//   - Conditional assignments are read without the disabled ones (a rule screen deletes one by saving it with IsDisabled).
+//   - Items marked IsDisabled are read only where the request asks LoadDisabled (a rule screen deletes a conditional
+//     assignment, the G DATA screen cancels an account, by saving it with IsDisabled).
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
