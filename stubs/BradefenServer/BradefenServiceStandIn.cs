@@ -741,8 +741,8 @@ namespace BradefenServer
         /// GetAssetManagementDevicesOverview(sByFilter) (the Igel grid, the monitoring device groups) and GetCustomerSiteDeviceOverview (the
         /// site's device grid, DirectNow, the restart overview): the kept devices of the filter's customer, site or devices (DeviceI3Ds: their
         /// I3Ds), each a row in the overview's form, as device tree items are, with its customer's and site's names (Named), its I3D as
-        /// DeviceI3D too, titled (DeviceTitle) by the ReportedOS of the device's kept OS, SupRemoInstalled where a kept SupRemo information
-        /// of the device (its DeviceI3D) is Installed.
+        /// DeviceI3D and its ShortName as DeviceName too (the site's grid names its rows by it), titled (DeviceTitle) by the ReportedOS of the
+        /// device's kept OS, SupRemoInstalled where a kept SupRemo information of the device (its DeviceI3D) is Installed.
         /// </summary>
         private JObject DeviceOverviews(Call call)
         {
@@ -752,6 +752,7 @@ namespace BradefenServer
                 {
                     var row = Named(device);
                     row["DeviceI3D"] = device["I3D"];
+                    row["DeviceName"] = device["ShortName"];
                     row["DeviceTitle"] = Kept("AssetManagementOSDTO").FirstOrDefault(os => JToken.DeepEquals(os["DeviceI3D"], device["I3D"]))?["ReportedOS"];
                     row["SupRemoInstalled"] = Kept("SupRemoInformationDTO")
                         .Any(supRemo => JToken.DeepEquals(supRemo["DeviceI3D"], device["I3D"]) && (bool?)supRemo["Installed"] == true);
