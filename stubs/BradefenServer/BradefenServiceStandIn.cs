@@ -95,9 +95,10 @@
 //     Bitdefender companies (GetBitdefenderCompanys) holds the customers' only, not the partner's.
 //   - Device tree items, device overviews (the Igel grid, the site's device grid and DirectNow's: one row per kept
 //     device of the filter's customer, site or DeviceI3Ds, its I3D also as DeviceI3D and its ShortName as DeviceName,
-//     with its customer's and site's names; DeviceTitle: the ReportedOS of the device's kept OS; SupRemoInstalled: a kept SupRemo information of the
-//     device is Installed), devices with their OS (an empty ReportedOsList) and folder short lists are read from the
-//     devices and folder records kept (a conditional assignment's, which its conditions select, none).
+//     with its customer's and site's names; DeviceTitle: the ReportedOS of the device's kept OS; SupRemoInstalled: a
+//     kept SupRemo information of the device is Installed), devices with their OS (an empty ReportedOsList) and folder
+//     short lists are read from the devices and folder records kept (a conditional assignment's, which its conditions
+//     select, none).
 //   - A folder's ParentI3DWithPermissions is the nearest kept folder above it on its device with permissions of its
 //     own; folder permissions come from the folder records' FolderPermissions (with its FolderI3D).
 //   - GetXI3DsBy... answers the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request
