@@ -911,7 +911,7 @@ namespace BradefenServer
                 .ToList();
             foreach (var (type, field, parent) in call.Adoptions)
             {
-                // A parent's parts without an I3D of their own (a check bundle's check assignments) are its whole list: the earlier ones go.
+                // A parent's parts sent with it are its whole list (a job's rules, a check bundle's check assignments): the earlier ones go.
                 KeptList(type)?.RemoveAll(earlier => JToken.DeepEquals(earlier[field], parent) && !kept.Any(k => ReferenceEquals(k.Item, earlier)));
             }
 
@@ -1794,14 +1794,14 @@ namespace BradefenServer
             }
 
             /// <summary>
-            /// The parts without an I3D of their own that name their parent: their type, the field naming it and its I3D.
+            /// The parts that name their parent: their type, the field naming it and its I3D.
             /// </summary>
             public List<(string Type, string Field, JToken Parent)> Adoptions { get; } = new List<(string, string, JToken)>();
 
             /// <summary>
             /// A part of a saved parent (a bundle's check assignments, a job's rules) naming the parent by its I3D where it
-            /// was sent without one: in Parent...I3D or in the I3D named as the parent's type ends (BundleI3D of a MonCheckBundle);
-            /// one without an I3D of its own is noted in Adoptions.
+            /// was sent without one: in Parent...I3D or in the I3D named as the parent's type ends (BundleI3D of a MonCheckBundle),
+            /// noted in Adoptions.
             /// </summary>
             private JToken Adopted(string type, JToken part, JToken parent)
             {
@@ -1809,10 +1809,7 @@ namespace BradefenServer
                     && (Regex.IsMatch(f.Name, "^Parent[A-Za-z]*I3D$") || OwnIdName(f.Name, Answered.Name))).ToList() ?? new List<JProperty>())
                 {
                     field.Value = (long)field.Value == 0 ? parent?["I3D"]?.DeepClone() ?? field.Value : field.Value;
-                    if (IdNameOf(part) == null)
-                    {
-                        Adoptions.Add((type, field.Name, field.Value));
-                    }
+                    Adoptions.Add((type, field.Name, field.Value));
                 }
 
                 return part;

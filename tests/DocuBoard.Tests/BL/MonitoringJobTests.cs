@@ -160,34 +160,41 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
-        /// A new job is saved with its rule, which the job management reloads by the job's new I3D; the device dashboard,
-        /// asking for a device's activated jobs, lists the device's job but not its deactivated one.
+        /// A new job is saved with its two rules, which the job management reloads by the job's new I3D; one deleted in the job
+        /// editor (MonJobEditViewModel: flagged disabled, taken off the job's list, the job saved with the rest) is gone after
+        /// the reload, another job's rule stays. The device dashboard, asking for a device's activated jobs, lists the device's
+        /// job but not its deactivated one.
         /// </summary>
         [Fact]
         public async Task ScriptJobIsSavedWithItsId()
         {
             var jobs = Get<IMonJobService>();
+            var conditional = Get<IMonConditionalAssignmentService>();
             var saved = await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
             {
                 new SaveMonJobRequest
                 {
                     Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Temp leeren" },
-                    ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Clients", ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } }
+                    ConditionalAssignments = new[] { "Alle Clients", "Alle Server" }.Select(x => new MonConditionalAssignmentDTO { Name = x, ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob }).ToList()
                 }
             });
-            await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
+            var other = await jobs.SaveOrUpdateMonJobs(new List<SaveMonJobRequest>
             {
-                new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Neustart", DeviceI3D = 156 } },
+                new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Neustart", DeviceI3D = 156 },
+                    ConditionalAssignments = new List<MonConditionalAssignmentDTO> { new MonConditionalAssignmentDTO { Name = "Alle Kassen", ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob } } },
                 new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Alter Neustart", DeviceI3D = 156, IsDeactivated = true } },
                 new SaveMonJobRequest { Job = new TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO { Name = "Fremder Neustart", DeviceI3D = 157 } }
             });
+            var filter = new MonConditionalAssignmentFilter { ParentObjectI3Ds = new List<int> { saved.Single().I3D, other[0].I3D }, ParentObjectType = MonConditionalAssignmentParentType.MonJob };
+            var remaining = (await conditional.GetMonConditionalAssignments(filter)).Where(x => x.Name == "Alle Clients").ToList();
+            await jobs.SaveOrUpdateMonJobs(new SaveMonJobRequest { Job = saved.Single(), ConditionalAssignments = remaining }.ObjectToList());
 
-            var rules = await Get<IMonConditionalAssignmentService>().GetMonConditionalAssignments(new MonConditionalAssignmentFilter { ParentObjectI3Ds = new List<int> { saved.Single().I3D }, ParentObjectType = MonConditionalAssignmentParentType.MonitoringJob });
+            var rules = await conditional.GetMonConditionalAssignments(filter);
             // As MonDeviceDashboardViewModel loads the device's jobs.
             var activated = await jobs.GetMonJobs(new MonJobFilter { DeviceI3Ds = new List<int> { 156 }, OnlyActivatedJobs = true });
 
             Assert.NotEqual(0, saved.Single().I3D);
-            Assert.Equal(new[] { "Alle Clients" }, rules.Select(x => x.Name));
+            Assert.Equal(new[] { "Alle Clients", "Alle Kassen" }, rules.Select(x => x.Name).OrderBy(x => x));
             Assert.Equal(new[] { "Neustart" }, activated.Select(x => x.Name));
         }
 
