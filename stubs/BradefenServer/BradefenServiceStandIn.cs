@@ -28,8 +28,9 @@
 //     kept (CreatedAt); an employee without a FullName gets one made from its first and last name.
 //   - New items in the lists of an item with an I3D (an account's new contacts) get one too. The parts a request class
 //     carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of the parent
-//     saved with them; those without an I3D of their own (an empty list too) replace the ones kept before with that
-//     parent.
+//     saved with them; a list of them sent (an empty one too, not one left null) is the parent's whole list: the parts
+//     kept before with that parent and missing from it are removed (a rule a job, deployment job or shortcut screen
+//     takes off its list before saving the parent).
 //   - A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
 //   - The directory entries in the lists of an AD organisational unit or unit structure (users, computers, groups and
 //     the others) are kept also as items of their own type, with the unit's customer, one per Objectguid.
