@@ -80,8 +80,8 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
                         assetManagementDevices?.FirstOrDefault(x => x.DNSHostName == realHostnameWithoutDomain);
                     if (assetManagementDevice != null)
                     {
-                        // The host is linked by the device's DeviceId, and by its DeviceGuid where it
-                        // has one.
+                        // The host is linked by the device's DeviceId, and by its DeviceGuid where
+                        // it has one.
                         if (assetManagementDevice.DeviceGuid != null)
                         {
                             hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
