@@ -1400,6 +1400,7 @@ namespace BradefenServer
             var withDeleted = typeName != "CustomerSiteDTO" || call.Asks("ShowDeleted");
             var withPartner = call.Method != "GetBitdefenderCompanys";
             var activatedOnly = call.Asks("OnlyActivatedJobs");
+            var withDisabled = call.Asks("LoadDisabled");
             var dates = typeName != "MonActivityFeedDTO" ? new List<JToken>() : call.Arguments.SelectTokens("$..From").Concat(call.Arguments.SelectTokens("$..To"))
                 .Where(date => date.Type == JTokenType.Date && (DateTime)date != default(DateTime)).ToList();
             if (call.Asks("AddressContactIsActive"))
@@ -1416,7 +1417,7 @@ namespace BradefenServer
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
                 && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
                 && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))
-                && (call.Asks("LoadDisabled") || (bool?)item["IsDisabled"] != true)).ToList();
+                && (withDisabled || (bool?)item["IsDisabled"] != true)).ToList();
         }
 
         /// <summary>
