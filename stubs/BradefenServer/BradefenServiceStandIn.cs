@@ -33,7 +33,8 @@
 //     takes off its list before saving the parent).
 //   - A documentation page's RootI3D is its own I3D, a sub page's its parent's root.
 //   - The directory entries in the lists of an AD organisational unit or unit structure (users, computers, groups and
-//     the others) are kept also as items of their own type, with the unit's customer, one per Objectguid.
+//     the others) are kept also as items of their own type, with the unit's customer, one per Objectguid (whatever its
+//     case) of that customer.
 // - Reads:
 //   - A read answers the kept items of the type asked for, as a list, a page (PagingList, page and response DTOs with a
 //     Result list) or the one object asked for (a new empty one, while none is kept, only of a settings type the client
