@@ -82,11 +82,7 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
                     {
                         // The host is linked by the device's DeviceId, and by its DeviceGuid where
                         // it has one.
-                        if (assetManagementDevice.DeviceGuid != null)
-                        {
-                            hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
-                        }
-
+                        hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
                         hostToSave.DeviceId = assetManagementDevice.DeviceId;
 
                         hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMPDevice;
