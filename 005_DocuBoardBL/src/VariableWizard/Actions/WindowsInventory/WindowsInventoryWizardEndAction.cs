@@ -264,7 +264,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 					// it. If no guid could be obtained, null is written.
 					SetDevicesGuid (networkDeviceResults, createDeviceGuid.Data);
 
-					Result<AssetManagementDeviceDTO> saveResult = await SaveDevice (networkDeviceResults, deviceResults[taskIndex], taskIndex);
+					Result<AssetManagementDeviceDTO> saveResult = await SaveDevice (networkDeviceResults, deviceResults[taskIndex], device);
 					// A failed save ends the device as failed, unless SaveDevice already ended it.
 					if (saveResult.IsError && deviceResults[taskIndex].SuccessState == VariableWizardSuccessState.Ok)
 					{
@@ -471,7 +471,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 		/// asset, it returns the error text 1.
 		/// </summary>
 		private async Task<Result<AssetManagementDeviceDTO>> SaveDevice (IList<Result<AssetManagementWMIInformationDTO>> devicesToSave,
-		                                                                 VariableWizardTaskResult deviceTaskResult, int taskIndex)
+		                                                                 VariableWizardTaskResult deviceTaskResult, DeviceConnectionInformation hostEntry)
 		{
 			for (var i = 0; i < devicesToSave.Count; i++)
 			{
@@ -486,7 +486,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 				{
 					var deviceName = device.ShortName ?? device.LongName;
 					// The name reported by WMI, ShortName first, replaces this device's host entry.
-					_userInventoryData.DevicesToInventory[taskIndex].HostnameOrIpAddress = deviceName;
+					hostEntry.HostnameOrIpAddress = deviceName;
 					try
 					{
 						deviceTaskResult.UpdateWorkingMessage (BradefenLocalization.Instance.GetLocalizedString (45798) + " " + deviceName + " " +
