@@ -57,23 +57,23 @@ namespace DocuBoard.Tests.WPF
 
             // A report dropped on a group (copied, linked or moved) is saved with the group added to its ParentGroups (ClientLogic.AddReportToGroup,
             // whose message boxes cannot be loaded here); the tree reads the report's I3D, then its link's, and the reloaded tree lists it there.
-            var saved = await new ReportManagementConnector().SaveReportData(new ReportDataDTO { Name = "Rechnung", ParentGroups = new List<ReportGroupDTO> { invoices } });
+            var connector = new ReportManagementConnector();
+            var saved = await connector.SaveReportData(new ReportDataDTO { Name = "Rechnung", ParentGroups = new List<ReportGroupDTO> { invoices } });
             // A report moved (as MoveReport moves it) stands in the target group only, once where it was linked there too (LinkReport after a reload).
-            var moved = await new ReportManagementConnector().SaveReportData(new ReportDataDTO { Name = "Mahnung", ParentGroups = new List<ReportGroupDTO> { invoices } });
-            var linked = await new ReportManagementConnector().SaveReportData(new ReportDataDTO { Name = "Mahnlauf", ParentGroups = new List<ReportGroupDTO> { invoices } });
-            await new ReportManagementConnector().SaveReportData(
-                new ReportDataDTO { I3D = linked.Data[0], Name = "Mahnlauf", ParentGroups = new List<ReportGroupDTO> { reminders } });
+            var moved = await connector.SaveReportData(new ReportDataDTO { Name = "Mahnung", ParentGroups = new List<ReportGroupDTO> { invoices } });
+            var linked = await connector.SaveReportData(new ReportDataDTO { Name = "Mahnlauf", ParentGroups = new List<ReportGroupDTO> { invoices } });
+            await connector.SaveReportData(new ReportDataDTO { I3D = linked.Data[0], Name = "Mahnlauf", ParentGroups = new List<ReportGroupDTO> { reminders } });
             foreach (var report in new[] { moved.Data[0], linked.Data[0] })
             {
-                await new ReportManagementConnector().MoveReportDataToGroup(report, invoices.I3D, reminders.I3D);
+                await connector.MoveReportDataToGroup(report, invoices.I3D, reminders.I3D);
             }
 
-            var reloaded = new ReportHierarchyViewModel(null, new ReportManagementConnector(), null);
+            var reloaded = new ReportHierarchyViewModel(null, connector, null);
             await reloaded.LoadGroupsAsync();
             var listed = Assert.Single(Assert.Single(reloaded.RootGroups).ReportGroup.Reports);
             Assert.Equal((saved.Data[0], saved.Data[1], "Rechnung"), (listed.I3D, listed.ReportGroupToReportDataI3D, listed.Name));
             // The subgroup's reports come from the same links, read when it opens (with a wait cursor that cannot be shown here).
-            var links = (await new ReportManagementConnector().ReportsToGroupsSmallComplete()).Data;
+            var links = (await connector.ReportsToGroupsSmallComplete()).Data;
             Assert.Equal(new[] { (moved.Data[0], reminders.I3D), (linked.Data[0], reminders.I3D) },
                 links.Where(link => link.ReportDataI3D == moved.Data[0] || link.ReportDataI3D == linked.Data[0]).Select(link => (link.ReportDataI3D, link.ReportGroupI3D)));
 
@@ -83,7 +83,6 @@ namespace DocuBoard.Tests.WPF
             await users.AssignGroupToRight(new AssignGroupToRightRequest { AppGroupI3D = group.I3D, AppRightI3D = 20800041 });
             await users.AssignAppUserToGroup(new AssignAppUserToGroupRequest { AppUserI3D = (await users.GetAllAppUsers()).Data.Single(x => x.Name == BradefenServerFixture.UserName).I3D, GroupI3D = group.I3D });
             // It lists the print settings saved (as PrintSettingsViewModel.Save does) and the active employees as targets.
-            var connector = new ReportManagementConnector();
             var settings = new List<int>();
             foreach (var printer in new[] { "Kyocera", "Brother" })
             {
