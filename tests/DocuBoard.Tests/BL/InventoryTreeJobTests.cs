@@ -147,9 +147,9 @@ namespace DocuBoard.Tests.BL
             var opened = await service.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter { I3Ds = new List<int> { pc.I3D } });
             var os = await service.GetAllAssetManagementOs(7);
             var adapters = await service.GetAllAssetManagementNetworkAdapter(7);
-            // The RAM fallback of WindowsDeviceDashboardViewModel: the device read by its I3D.
-            var ram = await new DeviceDashboardService().GetAssetManagementDeviceByI3d(device.I3D);
             var dashboard = new DeviceDashboardService();
+            // The RAM fallback of WindowsDeviceDashboardViewModel: the device read by its I3D.
+            var ram = await dashboard.GetAssetManagementDeviceByI3d(device.I3D);
             var scannedParts = new[] { (await dashboard.GetAllAssetManagementOs(scanned.I3D)).Data.Single().Description,
                 (await dashboard.GetAllAssetManagementProcessor(scanned.I3D)).Data.Single().Name, (await dashboard.GetAllAssetManagementMemory(scanned.I3D)).Data.Single().Capacity };
 
