@@ -238,7 +238,6 @@ namespace DocuBoard.Tests.BL
             for (var pass = 0; pass < 2; pass++)
             {
                 await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql14", CustomerI3D = 14 });
-                await vmServers.SaveAssetManagementVmHost(new AssetManagementVMHostDTO { HostName = "esx14", CustomerI3D = 14 });
             }
 
             await service.SaveAssetManagementSqlServer(new AssetManagementSQLServerDTO { DeviceName = "sql15", CustomerI3D = 15 });
