@@ -1093,9 +1093,9 @@ namespace BradefenServer
                 // The I3D of the settings object, or of the item kept with the same key (Keys); a one-field key sent empty is the I3D.
                 copy[idName] = items.FirstOrDefault(kept => settings || key != null && SameKey(type, kept, copy))?[idName] ?? ++_lastId;
                 item[idName] = copy[idName];
-                foreach (var name in key?.Where(name => key.Length == 1 && string.IsNullOrEmpty((string)copy[name])) ?? new string[0])
+                if (key?.Length == 1 && string.IsNullOrEmpty((string)copy[key[0]]))
                 {
-                    copy[name] = copy[idName].ToString();
+                    copy[key[0]] = copy[idName].ToString();
                 }
             }
 
