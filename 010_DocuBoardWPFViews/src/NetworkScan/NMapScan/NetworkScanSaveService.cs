@@ -82,7 +82,11 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
                     {
                         // The host is linked by the device's DeviceId, and by its DeviceGuid where
                         // it has one.
-                        hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
+                        if (assetManagementDevice.DeviceGuid != null)
+                        {
+                            hostToSave.DeviceGuid = assetManagementDevice.DeviceGuid;
+                        }
+
                         hostToSave.DeviceId = assetManagementDevice.DeviceId;
 
                         hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMPDevice;
