@@ -56,6 +56,7 @@ namespace DocuBoard.Tests.BL
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
         {
             var feeds = Get<IActivityFeedService>();
+            var today = DateTime.Now.Date;
             foreach (var (device, customer) in new[] { (52, 520), (53, 530) })
             {
                 await feeds.SaveAndCreateSupremoConnectionActivityFeed(new MonActivityFeedSaveRequestDTO { Message = "PC-" + device, TargetI3D = device,
@@ -68,7 +69,6 @@ namespace DocuBoard.Tests.BL
             // user, named by the user's employee preview, and the customer column of a second target of the Customer kind.
             var entries = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { SourceKinds = new List<MonSourceKind> { MonSourceKind.DocuBoard } })).Data;
             var user = (await Get<IEmployeeService>().GetEmployeeFromTicket()).Data.Single().I3D;
-            var today = DateTime.Now.Date;
             var page = (await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 2, EntriesPerPage = 1,
                 Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(-14), To = today } })).Data;
             var tomorrow = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(1), To = today.AddDays(1) })).Data;
