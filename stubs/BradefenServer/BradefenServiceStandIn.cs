@@ -25,7 +25,8 @@
 //   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
 //     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
 //   - An activity feed entry is kept with the signed-in user's I3D (UserI3D) and, where it has none, the time it is
-//     kept (CreatedAt); an employee without a FullName gets one made from its first and last name.
+//     kept (CreatedAt); an employee without a FullName gets one made from its first and last name; an app user saved
+//     new (no I3D) without a Status is kept active (Status 1).
 //   - New items in the lists of an item with an I3D (an account's new contacts) get one too. The parts a request class
 //     carries (a check bundle's check and device assignments, a job's rules) are kept with the new I3D of the parent
 //     saved with them; a list of them sent (an empty one too, not one left null) is the parent's whole list: the parts
@@ -820,7 +821,8 @@ namespace BradefenServer
         /// <summary>
         /// The item with what the server fills in: an activity feed entry the signed-in user's I3D (UserI3D; the request
         /// names no user) and, where it has none (SupRemoRemoteControlHelper sends none), the time it is kept (CreatedAt),
-        /// an employee without a FullName one made from its first and last name.
+        /// an employee without a FullName one made from its first and last name, an app user saved new without a Status (the
+        /// staff page's account for an employee without one) Status 1, active.
         /// </summary>
         private static JToken Completed(string type, JToken item)
         {
@@ -836,6 +838,11 @@ namespace BradefenServer
             if (type == "EmployeeDTO" && string.IsNullOrEmpty((string)item["FullName"]))
             {
                 item["FullName"] = $"{item["FirstName"]} {item["LastName"]}".Trim();
+            }
+
+            if (type == "AppUserDTO" && ((long?)item["I3D"] ?? 0) == 0 && ((int?)item["Status"] ?? 0) == 0)
+            {
+                item["Status"] = 1;
             }
 
             return item;
@@ -1417,7 +1424,8 @@ namespace BradefenServer
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
                 && (!activatedOnly || (bool?)item["IsDeactivated"] != true)
-                && dates.All(date => ((JProperty)date.Parent).Name == "From" ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))
+                && dates.All(date => ((JProperty)date.Parent).Name == "From"
+                    ? (DateTime?)item["CreatedAt"] >= (DateTime)date : (DateTime?)item["CreatedAt"] < ((DateTime)date).Date.AddDays(1))
                 && (withDisabled || (bool?)item["IsDisabled"] != true)).ToList();
         }
 

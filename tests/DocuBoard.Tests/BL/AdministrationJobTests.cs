@@ -166,7 +166,8 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A new employee (active, State 1), an app user and the client (Mandant) data are saved and come back in their
         /// lists, the staff list with the signed-in user's own record; the employee's account is the one the employee screen
-        /// reads for the employee.
+        /// reads for the employee, saved without a Status as the staff page saves a new one and listed active, as the group
+        /// screen's user grid lists users.
         /// </summary>
         [Fact]
         public async Task EmployeeAppUserAndClientDataComeBackInTheirLists()
@@ -182,7 +183,7 @@ namespace DocuBoard.Tests.BL
 
             Assert.Contains(active, saved => saved.EMail == "a@b.de" && saved.LastName == "Berg");
             Assert.Contains(active, saved => saved.FullName == BradefenServerFixture.UserName);
-            Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna");
+            Assert.Contains((await users.GetAllAppUsers()).Data, saved => saved.Name == "anna" && saved.Status == 1 && !saved.IsAccountDisabled);
             Assert.Equal(new[] { ("anna", (string)null) }, (await users.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employee } })).Data.Select(user => (user.Name, user.Password)));
             Assert.Contains((await clients.GetAllMandatoryExtended()).Data, saved => saved.Mandator == "Nordwind GmbH");
         }
