@@ -126,22 +126,27 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// A device the Windows inventory read, saved with the customer and site chosen in the wizard as its end
         /// action saves it (each run anew, with the machine's DeviceGuid), is listed under that customer's site, once; another
-        /// machine with its own DeviceGuid and the same placeholder BIOS serial is listed beside it.
+        /// machine with its own DeviceGuid and the same placeholder BIOS serial is listed beside it, and so are two machines
+        /// scanned without a DeviceGuid (UniqueGuidGenerator's registry read failed), each found again by its serial and name.
         /// </summary>
         [Fact]
         public async Task InventoriedDeviceIsListedUnderTheChosenCustomersSite()
         {
             var devices = Get<IAssetManagementServerService>();
             var guid = System.Guid.NewGuid();
-            AssetManagementWMIInformationDTO Scan(System.Guid machine, string name) => new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[]
+            AssetManagementWMIInformationDTO Scan(System.Guid? machine, string name) => new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[]
                 { new AssetManagementDeviceDTO { ShortName = name, LongName = name + ".lab.local", DeviceGuid = machine, SerialNumber = "To be filled by O.E.M." } } };
 
             var saved = await devices.SaveAssetManagementWmiInformationAsync(Scan(guid, "ws-136"), 136, 137);
             await devices.SaveAssetManagementWmiInformationAsync(Scan(guid, "ws-136"), 136, 137);
             var other = await devices.SaveAssetManagementWmiInformationAsync(Scan(System.Guid.NewGuid(), "ws-137"), 136, 137);
+            var withoutGuid = await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-138"), 136, 137);
+            var secondWithoutGuid = await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-139"), 136, 137);
+            await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-138"), 136, 137);
 
             var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 136, CustomerSiteI3D = 137 });
-            Assert.Equal(new[] { (saved.I3D, "ws-136"), (other.I3D, "ws-137") }, listed.Data.Select(x => (x.I3D, x.ShortName)));
+            Assert.Equal(new[] { (saved.I3D, "ws-136"), (other.I3D, "ws-137"), (withoutGuid.I3D, "ws-138"), (secondWithoutGuid.I3D, "ws-139") },
+                listed.Data.Select(x => (x.I3D, x.ShortName)));
         }
 
         /// <summary>
