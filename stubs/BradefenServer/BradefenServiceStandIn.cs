@@ -76,11 +76,11 @@
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
 //   and site).
 // - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, each sent without an I3D as that
-//   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but not one whose other field of
-//   these three differs where both carry one (machines of other names and one placeholder serial stay two). Each part
-//   list it carries (applications, OS, processors, drives, memory, adapters and the others) is kept with the scanned
-//   device and that customer, in place of the device's earlier list; the applications' short list
-//   (GetAllApplicationsLite) lists each once.
+//   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but for a SerialNumber or
+//   ShortName match not one whose other field of these three differs where both carry one (machines of other names and
+//   one placeholder serial stay two; a renamed machine is found by its DeviceGuid). Each part list it carries
+//   (applications, OS, processors, drives, memory, adapters and the others) is kept with the scanned device and that
+//   customer, in place of its earlier list; the applications' short list (GetAllApplicationsLite) lists each once.
 // - Documentation: GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed
 //   by, the directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
@@ -523,8 +523,8 @@ namespace BradefenServer
         /// <summary>
         /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
         /// customer and site sent beside it (site 0: none), each as the customer's kept device it scans again (Rescanned: by
-        /// DeviceGuid, else SerialNumber, else ShortName; not one with another value of these three where both carry
-        /// one), and answered; each of its part lists (applications, OS, processors, drives and the others) is kept with the
+        /// DeviceGuid, else SerialNumber, else ShortName; for the last two not one with another value of these three where both
+        /// carry one), and answered; each of its part lists (applications, OS, processors, drives and the others) is kept with the
         /// scanned device (DeviceI3D) and its customer, in place of the device's kept list.
         /// </summary>
         private JObject SaveWmiDevices(Call call)
@@ -561,9 +561,9 @@ namespace BradefenServer
 
         /// <summary>
         /// The item, sent without an I3D, with the I3D of the kept item of its type that it inventories again: the same customer's
-        /// with the same value of the first of the fields given (else of its Rescans) that names one, and no other value of another
-        /// of them set on both (two machines with their own DeviceGuid, or without one and of other names, and one placeholder
-        /// SerialNumber stay two).
+        /// with the same value of the first of the fields given (else of its Rescans) that names one, and, where that is not the
+        /// first field, no other value of another of them set on both (two machines with their own DeviceGuid, or without one
+        /// and of other names, and one placeholder SerialNumber stay two).
         /// </summary>
         private JToken Rescanned(string type, JToken item, params string[] fields)
         {
@@ -571,8 +571,8 @@ namespace BradefenServer
             bool Same(JToken kept, string field) => string.Equals((string)kept[field], (string)item[field], StringComparison.OrdinalIgnoreCase);
             var same = fields.Length == 0 || (long?)item["I3D"] > 0 ? null : fields.Where(field => !string.IsNullOrEmpty((string)item[field]))
                 .Select(field => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], item["CustomerI3D"]) && Same(kept, field)
-                    && fields.Where(other => other != field).All(other => string.IsNullOrEmpty((string)kept[other])
-                        || string.IsNullOrEmpty((string)item[other]) || Same(kept, other))))
+                    && (field == fields[0] || fields.Where(other => other != field).All(other => string.IsNullOrEmpty((string)kept[other])
+                        || string.IsNullOrEmpty((string)item[other]) || Same(kept, other)))))
                 .FirstOrDefault(kept => kept != null);
             if (same != null)
             {
