@@ -97,10 +97,10 @@
 //     Bitdefender companies (GetBitdefenderCompanys) holds the customers' only, not the partner's.
 //   - Device tree items, device overviews (the Igel grid, the site's device grid and DirectNow's: one row per kept
 //     device of the filter's customer, site or DeviceI3Ds, its I3D also as DeviceI3D and its ShortName as DeviceName,
-//     with its customer's and site's names; DeviceTitle: the ReportedOS of the device's kept OS; SupRemoInstalled: a
-//     kept SupRemo information of the device is Installed), devices with their OS (an empty ReportedOsList) and folder
-//     short lists are read from the devices and folder records kept (a conditional assignment's, which its conditions
-//     select, none).
+//     with its customer's and site's names; DeviceTitle and DeviceUptime: the ReportedOS and LastBootupTime of the
+//     device's kept OS; SupRemoInstalled: a kept SupRemo information of the device is Installed), devices with their OS
+//     (an empty ReportedOsList) and folder short lists are read from the devices and folder records kept (a conditional
+//     assignment's, which its conditions select, none).
 //   - A folder's ParentI3DWithPermissions is the nearest kept folder above it on its device with permissions of its
 //     own; folder permissions come from the folder records' FolderPermissions (with its FolderI3D).
 //   - GetXI3DsBy... answers the X I3Ds of the kept items of its noun; an org unit keeps the customer of the request
@@ -746,7 +746,8 @@ namespace BradefenServer
         /// site's device grid, DirectNow, the restart overview): the kept devices of the filter's customer, site or devices (DeviceI3Ds: their
         /// I3Ds), each a row in the overview's form, as device tree items are, with its customer's and site's names (Named), its I3D as
         /// DeviceI3D and its ShortName as DeviceName too (the site's grid names its rows by it), titled (DeviceTitle) by the ReportedOS of the
-        /// device's kept OS, SupRemoInstalled where a kept SupRemo information of the device (its DeviceI3D) is Installed.
+        /// device's kept OS, its DeviceUptime (the restart overview's) that OS's LastBootupTime as the scan sent it, SupRemoInstalled where a
+        /// kept SupRemo information of the device (its DeviceI3D) is Installed.
         /// </summary>
         private JObject DeviceOverviews(Call call)
         {
@@ -757,7 +758,9 @@ namespace BradefenServer
                     var row = Named(device);
                     row["DeviceI3D"] = device["I3D"];
                     row["DeviceName"] = device["ShortName"];
-                    row["DeviceTitle"] = Kept("AssetManagementOSDTO").FirstOrDefault(os => JToken.DeepEquals(os["DeviceI3D"], device["I3D"]))?["ReportedOS"];
+                    var os = Kept("AssetManagementOSDTO").FirstOrDefault(kept => JToken.DeepEquals(kept["DeviceI3D"], device["I3D"]));
+                    row["DeviceTitle"] = os?["ReportedOS"];
+                    row["DeviceUptime"] = os?["LastBootupTime"];
                     row["SupRemoInstalled"] = Kept("SupRemoInformationDTO")
                         .Any(supRemo => JToken.DeepEquals(supRemo["DeviceI3D"], device["I3D"]) && (bool?)supRemo["Installed"] == true);
                     return (JToken)Project(row, call.Answered, null);

@@ -27,6 +27,7 @@ using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.SNMP;
 using Bradefen.Interfaces.DocuBoard.SNMP;
 using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dialog;
 using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.Models.Tree;
+using DocuBoard.WPF.Views.SystemCareCenter.Restart;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
@@ -282,14 +283,36 @@ namespace DocuBoard.Tests.BL
             Assert.Single(Calls);
         }
 
-        /// <summary>The planned restart goes to the server as the agent's device data.</summary>
+        /// <summary>
+        /// The planned restart goes to the server as the agent's device data. The System Care Center as it opens (Days 0, without start
+        /// time off) lists the devices whose scan sent their last boot time, of every customer; 30 days or more keeps the one booted 40
+        /// days ago.
+        /// </summary>
         [Fact]
         public async Task PlannedRestartIsSentWithTheDevicesData()
         {
-            var updated = await Get<IAssetManagementServerService>().UpdateAssetManagementDeviceRestart(new AssetManagementDeviceRestartUpdateDTO { I3D = 7, IsScheduleDeviceRestart = true });
+            var devices = Get<IAssetManagementServerService>();
+            var updated = await devices.UpdateAssetManagementDeviceRestart(new AssetManagementDeviceRestartUpdateDTO { I3D = 7, IsScheduleDeviceRestart = true });
 
             Assert.True(updated.IsSuccess, updated.Message);
             Assert.Equal(new[] { "SyncDeviceConnectionDataFromAgent" }, Calls);
+
+            // As the Windows inventory saves its scans: the OS entry carries the boot time WMI gives.
+            foreach (var (name, customer, bootedDaysAgo) in new (string, int, int?)[] { ("SRV-40", 62, 40), ("WS-2", 62, 2), ("WS-NONE", 62, null), ("FREMD-5", 63, 5) })
+            {
+                var os = new AssetManagementOSDTO { LastBootupTime = bootedDaysAgo.HasValue ? DateTime.Now.AddDays(-bootedDaysAgo.Value) : (DateTime?)null };
+                await devices.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO
+                {
+                    AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = name } },
+                    AssetManagementOSDTO = new List<AssetManagementOSDTO> { os }
+                }, customer, null);
+            }
+            var overview = new RestartDevicesOverviewViewModel(null, Get<IMonJobService>(), Get<IMonConditionalAssignmentService>(), devices);
+
+            await overview.Initialize();
+            Assert.Equal(new[] { "SRV-40", "WS-2", "FREMD-5" }, overview.CustomerSiteDevicesChosen.Select(x => x.DeviceName));
+            overview.Days = 30;
+            Assert.Equal(new[] { "SRV-40" }, overview.CustomerSiteDevicesChosen.Select(x => x.DeviceName));
         }
 
         [Fact]
