@@ -65,6 +65,8 @@
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
 //   - Items marked IsDisabled are read only where the request asks LoadDisabled (a rule screen deletes a conditional
 //     assignment, the G DATA screen cancels an account, by saving it with IsDisabled).
+//   - The update history (WindowsUpdateHistoryDTO) is read by the flags its filter sends, false too (IsSuccess), and by
+//     its ExecutionTime from the filter's FromDateTime to its ToDateTime, where it sets them.
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
@@ -1388,7 +1390,8 @@ namespace BradefenServer
         /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
         /// the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them, and items
         /// without the disabled ones unless those are asked for (LoadDisabled): the screens delete a conditional assignment or cancel a
-        /// G DATA account by saving it with IsDisabled.
+        /// G DATA account by saving it with IsDisabled; the update history to the flags its filter sends, false too (the failed
+        /// updates: IsSuccess), and to its ExecutionTime from FromDateTime to ToDateTime, where the filter sets them.
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1402,8 +1405,15 @@ namespace BradefenServer
             var withPartner = call.Method != "GetBitdefenderCompanys";
             var activatedOnly = call.Asks("OnlyActivatedJobs");
             var withDisabled = call.Asks("LoadDisabled");
-            var dates = typeName != "MonActivityFeedDTO" ? new List<JToken>() : call.Arguments.SelectTokens("$..From").Concat(call.Arguments.SelectTokens("$..To"))
+            // The dates the request sets under these names (one left at its default sets none).
+            List<JToken> Dates(params string[] names) => names.SelectMany(name => call.Arguments.SelectTokens("$.." + name))
                 .Where(date => date.Type == JTokenType.Date && (DateTime)date != default(DateTime)).ToList();
+            // The update history by the flags its filter sends, false too (IsSuccess), and by ExecutionTime from FromDateTime to ToDateTime.
+            var history = typeName == "WindowsUpdateHistoryDTO";
+            var flags = !history ? new List<JProperty>() : call.Arguments.SelectTokens("$..Data").OfType<JObject>().SelectMany(data => data.Properties())
+                .Where(flag => flag.Value.Type == JTokenType.Boolean).ToList();
+            var executed = !history ? new List<JToken>() : Dates("FromDateTime", "ToDateTime");
+            var dates = typeName != "MonActivityFeedDTO" ? new List<JToken>() : Dates("From", "To");
             if (call.Asks("AddressContactIsActive"))
             {
                 items = items.Select(item => item.DeepClone()).ToList();
@@ -1414,6 +1424,9 @@ namespace BradefenServer
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
                 && (!signedIn || (int?)item["I3D"] == SignedInUserI3D)
+                && flags.All(flag => item[flag.Name] == null || JToken.DeepEquals(item[flag.Name], flag.Value))
+                && executed.All(date => ((JProperty)date.Parent).Name == "FromDateTime"
+                    ? (DateTime?)item["ExecutionTime"] >= (DateTime)date : (DateTime?)item["ExecutionTime"] <= (DateTime)date)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
                 && (withPartner || (int?)item["CustomerI3D"] > 0)
                 && (!activatedOnly || (bool?)item["IsDeactivated"] != true)

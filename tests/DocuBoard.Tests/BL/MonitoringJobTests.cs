@@ -33,6 +33,9 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using Bradefen.Interfaces;
+using Bradefen.Host.Messages;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using Xunit;
 
 namespace DocuBoard.Tests.BL
@@ -50,7 +53,9 @@ namespace DocuBoard.Tests.BL
         /// A remote session saved for a device (as SupRemoRemoteControlHelper does, with the device's customer) is in the feed the
         /// device dashboard reads for that device; the dashboards' feed (its source kind ticked) has each session with the signed-in
         /// user and its customer by the kind the customer column reads; the feed's page (its last 14 days, one entry a page) has the
-        /// second session, kept today, with all of them as its count and as many whole pages; a range of tomorrow has none.
+        /// second session, kept today, with all of them as its count and as many whole pages; a range of tomorrow has none. The
+        /// failed-updates tab lists the device's failed update of its last 14 days, not its installed one, one failed 30 days
+        /// back or another customer's device's.
         /// </summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
@@ -72,6 +77,13 @@ namespace DocuBoard.Tests.BL
             var page = (await feeds.GetFeedsPagedByFilter(new MonActivityFeedPagingRequest { Page = 2, EntriesPerPage = 1,
                 Filter = new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(-14), To = today } })).Data;
             var tomorrow = (await feeds.GetFeedsByFilter(new MonActivityFeedFilter { TargetI3Ds = new List<int> { 52, 53 }, From = today.AddDays(1), To = today.AddDays(1) })).Data;
+            // As the devices' agents report their update installations; the tab reads them as FailedWindowsUpdateHistoryViewModel.Initialize does.
+            var reported = new (string Title, int Device, bool IsSuccess, int DaysBack)[] { ("KB1", 52, false, 0), ("KB2", 52, true, 0), ("KB3", 52, false, 30), ("KB4", 53, false, 0) };
+            await ClientFactory.Instance.WebService.CallMethodAsync("SaveWindowsUpdateHistories", new object[] { reported.Select(x => new WindowsUpdateHistoryDTO
+                { Title = x.Title, DeviceI3D = x.Device, IsSuccess = x.IsSuccess, ExecutionTime = DateTime.Now.AddHours(-1).AddDays(-x.DaysBack) }).ToList() },
+                typeof(Response<WindowsUpdateHistoryDTO>));
+            var failed = (await Get<IWindowsUpdateService>().GetWindowsUpdateHistoriesByFilter(new WindowsUpdateHistoryFilter { DeviceI3Ds = new List<int> { 52 },
+                IsSuccess = false, FromDateTime = DateTime.Now.AddDays(-14), ToDateTime = DateTime.Now })).Data;
 
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
@@ -79,6 +91,7 @@ namespace DocuBoard.Tests.BL
                 entries.Where(x => x.SecondTargetType == BradefenObjectKindNumeric.Customer).Select(x => $"{x.Message} {x.UserI3D} {x.SecondTargetI3D}"));
             Assert.Equal(new[] { $"PC-53 {today} 2 2" }, page.Result.Select(x => $"{x.Message} {x.CreatedAt.Date} {page.Count} {page.PageCount}"));
             Assert.Empty(tomorrow);
+            Assert.Equal(new[] { "KB1" }, failed.Select(x => x.Title));
         }
 
         /// <summary>
