@@ -155,7 +155,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPLocalDriveDTO>> SaveRemoteRdpLocalDrive(Request request, global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteRDPLocalDriveDTO data);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO>> SaveRemoteVncMetadata(Request request, global::Bradefen.Data.WebServices.Monitoring.RemoteManagers.RemoteVNCMetadataDTO data);
         Task<Response> SetGDataEulaAccepted(Request request, global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus.GDataEulaAccepted data);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticDTO>> GetCustomerStatisticHistoryByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticPagingRequest request);
+        Task<Response<global::Bradefen.Data.Lists.PagingList<global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticDTO>>> GetCustomerStatisticHistoryByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics.CustomerStatisticPagingRequest request);
         Task<Response> UpdateAssetManagementDeviceServiceWorkState(Request<global::TaldaLia.Bradefen.WebServices.RestRequests.Monitoring.UpdateAssetManagementDeviceServiceWorkStateRequest> request);
         Task<Response> DeleteTaskManagementTaskByI3D(Request request, int taskI3D);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs.MonJobDTO>> GetMonJobs(Request<global::Bradefen.Interfaces.RMMMonitoring.Jobs.MonJobFilter> request);

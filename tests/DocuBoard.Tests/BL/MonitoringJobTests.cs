@@ -17,6 +17,7 @@ using Bradefen.Interfaces.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ConditionalAssignment;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.CustomerStatistics;
 using TaldaLia.Bradefen.WebServices.Entities.Comet;
 using Bradefen.Interfaces.Monitoring.AssetManagement.Filters;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ActivityFeed;
@@ -32,6 +33,7 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
+using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
 using Xunit;
 
@@ -273,13 +275,34 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(4, saved.Data.CustomerI3D);
         }
 
+        /// <summary>
+        /// The statistics are asked of the server; a customer's history is read a page at a time as
+        /// CustomerStatisticsViewModel.LoadHistoryData reads it (5 entries a page, a partial last page counted): 7 entries give
+        /// 5 then 2 rows of 2 pages, another customer's 2 entries one page.
+        /// </summary>
         [Fact]
         public async Task CustomerStatisticsAreAskedOfTheServer()
         {
-            var statistics = await Get<ICustomerStatisticService>().GetCustomerStatisticByFilter(new CustomerStatisticFilter());
+            var service = Get<ICustomerStatisticService>();
+            var statistics = await service.GetCustomerStatisticByFilter(new CustomerStatisticFilter());
+            var asked = Calls;
+            await ClientFactory.Instance.WebService.CallMethodAsync("SaveCustomerStatistics", new object[] { Enumerable.Range(1, 9)
+                .Select(day => (CustomerStatisticDTO)new StatisticOfADay { CustomerI3D = day <= 7 ? 610 : 620, Day = day }).ToList() }, typeof(Response<CustomerStatisticDTO>));
+            async Task<string> History(int customer, int page)
+            {
+                var read = (await service.GetCustomerStatisticHistoryByFilter(new CustomerStatisticPagingRequest { CustomerI3D = customer, Page = page, EntriesPerPage = 5 })).Data;
+                return $"{string.Join(",", read.Result.Select(x => x.CustomerI3D))} {page} von {read.PageCount + (read.Count % 5 != 0 ? 1 : 0)}";
+            }
 
             Assert.True(statistics.IsSuccess, statistics.Message);
-            Assert.Single(Calls);
+            Assert.Single(asked);
+            Assert.Equal(new[] { "610,610,610,610,610 1 von 2", "610,610 2 von 2", "620,620 1 von 1" }, new[] { await History(610, 1), await History(610, 2), await History(620, 1) });
+        }
+
+        /// <summary>A history entry as the server keeps it, one a day (the client's DTO carries the customer only).</summary>
+        private sealed class StatisticOfADay : CustomerStatisticDTO
+        {
+            public int Day { get; set; }
         }
 
         /// <summary>The planned restart goes to the server as the agent's device data.</summary>

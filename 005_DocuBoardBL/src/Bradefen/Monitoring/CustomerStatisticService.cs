@@ -26,7 +26,7 @@ namespace DocuBoard.BL.Bradefen.Monitoring
         public async Task<Result<PagingList<CustomerStatisticDTO>>> GetCustomerStatisticHistoryByFilter(CustomerStatisticPagingRequest request)
         {
             // The caller-built request is forwarded unchanged, so the caller sets everything it
-            // needs. ToPagingResult wraps the items in a PagingList instead of a plain List.
+            // needs. ToPagingResult hands on the server's page (PagingList) instead of a plain List.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetCustomerStatisticHistoryByFilter(request));
             return response.ToPagingResult();
         }

@@ -72,15 +72,10 @@ public static class ResponseExtensions
     public static Result AsResult(this Response response) => response.ToResult();
 
     /// <summary>
-    /// The whole answer as one page: Count is the number of items received.
+    /// The page the server answers, as it is: its items, Count and PageCount.
     /// </summary>
-    public static Result<Bradefen.Data.Lists.PagingList<T>> ToPagingResult<T>(this Response<T> response)
-    {
-        var result = response.ToResult();
-        return result.IsSuccess
-            ? Result<Bradefen.Data.Lists.PagingList<T>>.AsSuccess(new Bradefen.Data.Lists.PagingList<T> { Result = result.Data, Count = result.Data?.Count ?? 0, PageCount = 1 }, result.Message, result.ExitCode)
-            : Result<Bradefen.Data.Lists.PagingList<T>>.FromResult(result);
-    }
+    public static Result<Bradefen.Data.Lists.PagingList<T>> ToPagingResult<T>(this Response<Bradefen.Data.Lists.PagingList<T>> response) =>
+        response.ToSingleResult();
 
     public static List<T> ToListThrowIfError<T>(this Response<T> response) => response.ThrowIfError();
 
