@@ -145,7 +145,9 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             }
 
             source?.Children.Remove(report);
-            SelectedItem = new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+            // Where the target holds the report already (linked there), its node is selected instead of a second one.
+            SelectedItem = target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.ReportData.I3D)
+                ?? new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
         }
 
         private async Task<bool> SaveAsync(ReportDataDTO report, string caption)
