@@ -230,7 +230,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.ExceptionRules
             }
             else
             {
-                _loadedCustomers = loadCustomers.Data;
+                _loadedCustomers = loadCustomers.Data.ToList();
             }
         }
 
