@@ -21,7 +21,8 @@
 //     products (replaced by product), a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
 //     replaces the one of its CompanyId), a SQL server or VM host (the same customer's kept one of its DeviceName or
 //     HostName), a VM machine (the one kept for its host with its Identifier) and a SQL instance or database (the one
-//     kept for its server or instance with its name).
+//     kept for its server or instance with its name); an item of a type without an I3D field replaces an equal one
+//     kept.
 //   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
 //     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
 //   - An activity feed entry is kept with the signed-in user's I3D (UserI3D) and, where it has none, the time it is
