@@ -34,7 +34,6 @@ using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
 using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
-using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
 using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
