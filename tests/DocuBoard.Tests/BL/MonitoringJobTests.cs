@@ -36,7 +36,6 @@ using TaldaLia.Bradefen.WebServices.RestRequests.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using Bradefen.Host.Messages;
 using Bradefen.Interfaces;
-using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using Xunit;
