@@ -127,7 +127,8 @@ namespace DocuBoard.Tests.BL
         /// A device the Windows inventory read, saved with the customer and site chosen in the wizard as its end
         /// action saves it (each run anew, with the machine's DeviceGuid), is listed under that customer's site, once; another
         /// machine with its own DeviceGuid and the same placeholder BIOS serial is listed beside it, and so are two machines
-        /// scanned without a DeviceGuid (UniqueGuidGenerator's registry read failed), each found again by its serial and name.
+        /// scanned without a DeviceGuid (UniqueGuidGenerator's registry read failed), the first found again by its serial and
+        /// name on its next run.
         /// </summary>
         [Fact]
         public async Task InventoriedDeviceIsListedUnderTheChosenCustomersSite()
