@@ -1402,8 +1402,8 @@ namespace BradefenServer
         /// customers' (with a CustomerI3D), without the partner's own, which the company view would clean up as none of GravityZone's customers,
         /// the activity feed to the entries created (CreatedAt) from its From to the end of its To day, where it sets them, and items
         /// without the disabled ones unless those are asked for (LoadDisabled): the screens delete a conditional assignment or cancel a
-        /// G DATA account by saving it with IsDisabled; the update history to the flags its filter sends, false too (the failed
-        /// updates: IsSuccess), and to its ExecutionTime from FromDateTime to ToDateTime, where the filter sets them.
+        /// G DATA account by saving it with IsDisabled; the update history to its ExecutionTime from FromDateTime to ToDateTime, where
+        /// the filter sets them.
         /// </summary>
         private static List<JToken> Narrowed(Call call, string typeName, List<JToken> items)
         {
@@ -1420,11 +1420,7 @@ namespace BradefenServer
             // The dates the request sets under these names (one left at its default sets none).
             List<JToken> Dates(params string[] names) => names.SelectMany(name => call.Arguments.SelectTokens("$.." + name))
                 .Where(date => date.Type == JTokenType.Date && (DateTime)date != default(DateTime)).ToList();
-            // The update history by the flags its filter sends, false too (IsSuccess), and by ExecutionTime from FromDateTime to ToDateTime.
-            var history = typeName == "WindowsUpdateHistoryDTO";
-            var flags = !history ? new List<JProperty>() : call.Arguments.SelectTokens("$..Data").OfType<JObject>().SelectMany(data => data.Properties())
-                .Where(flag => flag.Value.Type == JTokenType.Boolean).ToList();
-            var executed = !history ? new List<JToken>() : Dates("FromDateTime", "ToDateTime");
+            var executed = typeName != "WindowsUpdateHistoryDTO" ? new List<JToken>() : Dates("FromDateTime", "ToDateTime");
             var dates = typeName != "MonActivityFeedDTO" ? new List<JToken>() : Dates("From", "To");
             if (call.Asks("AddressContactIsActive"))
             {
@@ -1436,7 +1432,6 @@ namespace BradefenServer
                 && (!customers || item["CustomerNumber"]?.Type == JTokenType.Integer)
                 && (state == 0 || (int?)item["State"] == state)
                 && (!signedIn || (int?)item["I3D"] == SignedInUserI3D)
-                && flags.All(flag => item[flag.Name] == null || JToken.DeepEquals(item[flag.Name], flag.Value))
                 && executed.All(date => ((JProperty)date.Parent).Name == "FromDateTime"
                     ? (DateTime?)item["ExecutionTime"] >= (DateTime)date : (DateTime?)item["ExecutionTime"] <= (DateTime)date)
                 && (withDeleted || (bool?)item["IsDeleted"] != true)
@@ -1972,8 +1967,8 @@ namespace BradefenServer
 
             /// <summary>
             /// Adds what the data names; a member of an enum type of the data's type counts at zero too (ParentObjectType =
-            /// MonitoringCheckBundle) unless its zero is no value, Undefined or None (a DeviceType left unset), other members
-            /// where they have a value.
+            /// MonitoringCheckBundle) unless its zero is no value, Undefined or None (a DeviceType left unset), a flag of the update
+            /// history's filter false too (the failed updates: IsSuccess), other members where they have a value.
             /// </summary>
             public void Add(JToken data, Type type = null, int depth = 0)
             {
@@ -1986,7 +1981,8 @@ namespace BradefenServer
                 }
 
                 foreach (var field in fields.Properties().Where(f => f.Name != "Ticket"
-                    && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name)))))
+                    && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name))
+                        || f.Value.Type == JTokenType.Boolean && type?.Name == "WindowsUpdateHistoryFilter")))
                 {
                     if (IdField.IsMatch(field.Name))
                     {
