@@ -271,7 +271,7 @@ namespace DocuBoard.WPF.Views.TwoFactor
                 DocuBoardLogging.DocuBoardUiLogger.Error($"Fehler beim Herunterladen der Kunden: {GetType()}", res.Exception);
                 return;
             }
-            LoadedCustomers = res.Data;
+            LoadedCustomers = res.Data.ToList();
         }
 
         private async Task LoadCustomerSites()

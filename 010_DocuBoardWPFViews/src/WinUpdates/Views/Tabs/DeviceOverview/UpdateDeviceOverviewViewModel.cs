@@ -420,7 +420,7 @@ public class UpdateDeviceOverviewViewModel : RiverViewModel
             return;
         }
 
-        _loadedCustomers = customers.Data;
+        _loadedCustomers = customers.Data.ToList();
     }
 
     private async Task LoadCustomerSites()

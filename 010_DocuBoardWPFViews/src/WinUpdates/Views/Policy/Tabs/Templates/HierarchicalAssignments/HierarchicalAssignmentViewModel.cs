@@ -216,7 +216,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates.Hierarchica
                 DocuBoardUiLogger.Error($"In {GetType()}-Methode{Environment.NewLine}-{list.Message}", list.Exception);
                 return; 
             }
-            _loadedCustomers = list.Data;
+            _loadedCustomers = list.Data.ToList();
         }
 
         private async Task LoadCustomerSites()
