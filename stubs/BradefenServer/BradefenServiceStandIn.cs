@@ -67,8 +67,9 @@
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
 //   - Items marked IsDisabled are read only where the request asks LoadDisabled (a rule screen deletes a conditional
 //     assignment, the G DATA screen cancels an account, by saving it with IsDisabled).
-//   - The update history (WindowsUpdateHistoryDTO) is read by the flags its filter sends, false too (IsSuccess), and by
-//     its ExecutionTime from the filter's FromDateTime to its ToDateTime, where it sets them.
+//   - The update history (WindowsUpdateHistoryDTO) is read by the flags its filter sends, false too (IsSuccess), by its
+//     DeviceI3Ds, an empty list too (no entry: a customer without devices), and by its ExecutionTime from the filter's
+//     FromDateTime to its ToDateTime, where it sets them.
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
@@ -1968,7 +1969,8 @@ namespace BradefenServer
             /// <summary>
             /// Adds what the data names; a member of an enum type of the data's type counts at zero too (ParentObjectType =
             /// MonitoringCheckBundle) unless its zero is no value, Undefined or None (a DeviceType left unset), a flag of the update
-            /// history's filter false too (the failed updates: IsSuccess), other members where they have a value.
+            /// history's filter false too (the failed updates: IsSuccess) and its list empty too (DeviceI3Ds of a customer without
+            /// devices: no entry), other members where they have a value.
             /// </summary>
             public void Add(JToken data, Type type = null, int depth = 0)
             {
@@ -1982,7 +1984,7 @@ namespace BradefenServer
 
                 foreach (var field in fields.Properties().Where(f => f.Name != "Ticket"
                     && (HasValue(f.Value) || f.Value.Type == JTokenType.Integer && IsEnumValueAtZero(MemberType(type, f.Name))
-                        || f.Value.Type == JTokenType.Boolean && type?.Name == "WindowsUpdateHistoryFilter")))
+                        || (f.Value.Type == JTokenType.Boolean || f.Value.Type == JTokenType.Array) && type?.Name == "WindowsUpdateHistoryFilter")))
                 {
                     if (IdField.IsMatch(field.Name))
                     {

@@ -57,7 +57,7 @@ namespace DocuBoard.Tests.BL
         /// user and its customer by the kind the customer column reads; the feed's page (its last 14 days, one entry a page) has the
         /// second session, kept today, with all of them as its count and as many whole pages; a range of tomorrow has none. The
         /// failed-updates tab lists the device's failed update of its last 14 days, not its installed one, one failed 30 days
-        /// back or another customer's device's.
+        /// back or another customer's device's; for a customer without devices (no device I3Ds sent) it lists none.
         /// </summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
@@ -84,8 +84,8 @@ namespace DocuBoard.Tests.BL
             await ClientFactory.Instance.WebService.CallMethodAsync("SaveWindowsUpdateHistories", new object[] { reported.Select(x => new WindowsUpdateHistoryDTO
                 { Title = x.Title, DeviceI3D = x.Device, IsSuccess = x.IsSuccess, ExecutionTime = DateTime.Now.AddHours(-1).AddDays(-x.DaysBack) }).ToList() },
                 typeof(Response<WindowsUpdateHistoryDTO>));
-            var failed = (await Get<IWindowsUpdateService>().GetWindowsUpdateHistoriesByFilter(new WindowsUpdateHistoryFilter { DeviceI3Ds = new List<int> { 52 },
-                IsSuccess = false, FromDateTime = DateTime.Now.AddDays(-14), ToDateTime = DateTime.Now })).Data;
+            var failed = await Task.WhenAll(new[] { new List<int> { 52 }, new List<int>() }.Select(devices => Get<IWindowsUpdateService>().GetWindowsUpdateHistoriesByFilter(
+                new WindowsUpdateHistoryFilter { DeviceI3Ds = devices, IsSuccess = false, FromDateTime = DateTime.Now.AddDays(-14), ToDateTime = DateTime.Now })));
 
             Assert.True(feed.IsSuccess, feed.Message);
             Assert.Equal("PC-52", feed.Data.Result.Single().Message);
@@ -93,7 +93,8 @@ namespace DocuBoard.Tests.BL
                 entries.Where(x => x.SecondTargetType == BradefenObjectKindNumeric.Customer).Select(x => $"{x.Message} {x.UserI3D} {x.SecondTargetI3D}"));
             Assert.Equal(new[] { $"PC-53 {today} 2 2" }, page.Result.Select(x => $"{x.Message} {x.CreatedAt.Date} {page.Count} {page.PageCount}"));
             Assert.Empty(tomorrow);
-            Assert.Equal(new[] { "KB1" }, failed.Select(x => x.Title));
+            Assert.Equal(new[] { "KB1" }, failed[0].Data.Select(x => x.Title));
+            Assert.Empty(failed[1].Data);
         }
 
         /// <summary>
