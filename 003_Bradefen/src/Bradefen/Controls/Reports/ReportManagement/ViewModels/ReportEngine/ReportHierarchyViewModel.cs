@@ -88,8 +88,10 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
                 return;
 
+            // Where the target lists the report already (as another node), that node is selected instead of a second one.
             if (await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
-                SelectedItem = new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+                SelectedItem = target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.ReportData.I3D)
+                    ?? new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
         }
 
         /// <summary>
