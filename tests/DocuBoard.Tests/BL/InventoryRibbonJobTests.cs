@@ -128,7 +128,7 @@ namespace DocuBoard.Tests.BL
         /// action saves it (each run anew, with the machine's DeviceGuid), is listed under that customer's site, once; another
         /// machine with its own DeviceGuid and the same placeholder BIOS serial is listed beside it, and so are two machines
         /// scanned without a DeviceGuid (UniqueGuidGenerator's registry read failed), the first found again by its serial and
-        /// name on its next run.
+        /// name on its next run; a machine scanned once without its DeviceGuid, then renamed, is found by it.
         /// </summary>
         [Fact]
         public async Task InventoriedDeviceIsListedUnderTheChosenCustomersSite()
@@ -144,9 +144,14 @@ namespace DocuBoard.Tests.BL
             var withoutGuid = await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-138"), 136, 137);
             var secondWithoutGuid = await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-139"), 136, 137);
             await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-138"), 136, 137);
+            var renamedGuid = System.Guid.NewGuid();
+            var renamed = await devices.SaveAssetManagementWmiInformationAsync(Scan(renamedGuid, "ws-140"), 136, 137);
+            await devices.SaveAssetManagementWmiInformationAsync(Scan(null, "ws-140"), 136, 137);
+            await devices.SaveAssetManagementWmiInformationAsync(Scan(renamedGuid, "ws-141"), 136, 137);
 
             var listed = await devices.GetAllActiveAssetManagementDevicesFromCustomer(new AssetManagementDeviceShortFilter { CustomerI3D = 136, CustomerSiteI3D = 137 });
-            Assert.Equal(new[] { (saved.I3D, "ws-136"), (other.I3D, "ws-137"), (withoutGuid.I3D, "ws-138"), (secondWithoutGuid.I3D, "ws-139") },
+            Assert.Equal(new[] { (saved.I3D, "ws-136"), (other.I3D, "ws-137"), (withoutGuid.I3D, "ws-138"), (secondWithoutGuid.I3D, "ws-139"),
+                (renamed.I3D, "ws-141") },
                 listed.Data.Select(x => (x.I3D, x.ShortName)));
         }
 
