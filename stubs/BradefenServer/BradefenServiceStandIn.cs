@@ -67,8 +67,9 @@
 //   - An item of a kept device that carries no CustomerI3D field is read by the device's customer.
 //   - Items marked IsDisabled are read only where the request asks LoadDisabled (a rule screen deletes a conditional
 //     assignment, the G DATA screen cancels an account, by saving it with IsDisabled).
-//   - The update history (WindowsUpdateHistoryDTO) is read by the flags its filter sends, false too (IsSuccess), and by
-//     its ExecutionTime from the filter's FromDateTime to its ToDateTime, where it sets them.
+//   - The update history (WindowsUpdateHistoryDTO) is read by the flags its filter sends, false too (IsSuccess; IsHidden
+//     false: the entries not hidden), and by its ExecutionTime from the filter's FromDateTime to its ToDateTime, where it
+//     sets them.
 //   - The SNMP OID library's vendors read WithDevices carry the kept devices that name them (MonSNMPOidVendorI3D), each
 //     with the kept settings that name it (MonSNMPOidDeviceI3D).
 // - Deletes: a delete removes the items sent (an item without an I3D, or with I3D 0: the one kept of its key, else the
@@ -78,7 +79,8 @@
 //   the I3Ds of those removed (0 for one without an I3D). A removed SNMP OID device takes its settings with it.
 //   DeleteVMMachinesWhereIdentifierNotInPassedList removes the host's kept machines whose Identifier is not in the list.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
-//   and site).
+//   and site), the update history's hide (WindowsUpdateHistorySetToHidden: the entries whose I3Ds it sends are kept marked
+//   IsHidden, which their DTO does not carry, and answered).
 // - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, each sent without an I3D as that
 //   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but for a SerialNumber or
 //   ShortName match not one whose other field of these three differs where both carry one (machines of other names and
@@ -437,6 +439,12 @@ namespace BradefenServer
                 case "WinUpdateAppSetting":
                     // A save, though "Win" before Update hides its verb.
                     return Save(call);
+                case "WindowsUpdateHistorySetToHidden":
+                    // The update history entries whose I3Ds it sends, marked hidden and answered: a read whose filter sends IsHidden
+                    // false (the overview's) leaves them out.
+                    var hidden = Kept("WindowsUpdateHistoryDTO").Where(entry => call.Criteria().Ids.Contains((long)entry["I3D"])).ToList();
+                    hidden.ForEach(entry => entry["IsHidden"] = true);
+                    return Shaped(call, hidden);
                 case "GetLastSyncDate":
                     return OneKept(call);
                 case "GetDirectoryReference":

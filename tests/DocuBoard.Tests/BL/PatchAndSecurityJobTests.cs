@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -5,6 +6,8 @@ using Bitdefender.Net.Contracts.Enums;
 using Bitdefender.Net.Contracts.Params.Companies;
 using Bitdefender.Net.Contracts.Params.Network;
 using BitdefenderServer;
+using Bradefen.Host.Messages;
+using Bradefen.Interfaces;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Antivirus.Bitdefender;
 using DocuBoard.Contracts.Authlogics;
@@ -103,6 +106,7 @@ namespace DocuBoard.Tests.BL
         /// <summary>
         /// The policy assignment decision saved in the settings is what the Windows update screen reads when it opens; of the
         /// policy assignments saved, the one the assignment tree deletes by its I3D (HierarchicalAssignmentViewModel) is gone.
+        /// Of a customer's two devices' update history, the entry hidden in the history overview is gone when it reloads.
         /// </summary>
         [Fact]
         public async Task PolicyAssignmentDecisionIsReadByTheUpdateScreen()
@@ -124,9 +128,19 @@ namespace DocuBoard.Tests.BL
 
             var decision = await updates.GetWinUpdatePolicyDecisionSetting();
             var listed = await updates.GetWindowsUpdatePolicyAssignmentsByFilter(new WindowsUpdatePolicyFilter());
+            // As the devices' agents report them (device 72 another customer's); the overview reads them as LoadFilteredUpdateData does,
+            // hides the selected row's entries (SetHistoryToHidden) and reloads.
+            await ClientFactory.Instance.WebService.CallMethodAsync("SaveWindowsUpdateHistories", new object[] { new[] { ("KB5", 70), ("KB6", 71), ("KB7", 72) }
+                .Select(x => new WindowsUpdateHistoryDTO { Title = x.Item1, DeviceI3D = x.Item2, IsSuccess = true, ExecutionTime = DateTime.Now.AddHours(-1) }).ToList() },
+                typeof(Response<WindowsUpdateHistoryDTO>));
+            var overview = new WindowsUpdateHistoryFilter { DeviceI3Ds = new List<int> { 70, 71 }, IsSuccess = true, FromDateTime = DateTime.Today.AddDays(-14),
+                ToDateTime = DateTime.Today.AddDays(1).AddTicks(-1), IsHidden = false };
+            await updates.SetWindowsUpdateHistoriesToHidden((await updates.GetWindowsUpdateHistoriesByFilter(overview)).Data.Where(x => x.Title == "KB5").Select(x => x.I3D).ToList());
+            var shown = (await updates.GetWindowsUpdateHistoriesByFilter(overview)).Data;
 
             Assert.True(decision.Data.CustomerHasDecidedOnPolicyAssignmentKind);
             Assert.Equal(new[] { assignments[0].I3D, assignments[2].I3D }, listed.Data.Select(x => x.I3D));
+            Assert.Equal(new[] { "KB6" }, shown.Select(x => x.Title));
         }
 
         /// <summary>An update job is saved for its device; an exception rule saved in the rules screen is listed when the screen reloads, one deleted there is not.</summary>
