@@ -420,7 +420,7 @@ public class UpdateDeviceOverviewViewModel : RiverViewModel
             return;
         }
 
-        _loadedCustomers = customers.Data.ToList();
+        _loadedCustomers = customers.Data;
     }
 
     private async Task LoadCustomerSites()

@@ -348,7 +348,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
 
             // This replaces the list instead of filling it, so an earlier reference to the old
             // list no longer sees new data.
-            _loadedCustomers = customersResult.Data.ToList();
+            _loadedCustomers = customersResult.Data;
         }
 
         /// <summary>

@@ -271,7 +271,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview
                 return;
             }
 
-            _loadedCustomers = customersResult.Data.ToList();
+            _loadedCustomers = customersResult.Data;
         }
 
         /// <summary>

@@ -277,7 +277,7 @@ public class SpecialProductSettingsManagementViewModel : Conductor<object>, IVie
 
             _categories = categoryGetResult.Result.Data;
             _specialProducts = specialProductGetResult.Result.Data;
-            _customers = customerGetResult.Result.Data.ToList();
+            _customers = customerGetResult.Result.Data;
             _customerSites = customerSiteGetResult.Result.Data;
             // Only server and workstation devices can be chosen for device rules; every other
             // device class is dropped here.
