@@ -79,8 +79,8 @@
 //   the I3Ds of those removed (0 for one without an I3D). A removed SNMP OID device takes its settings with it.
 //   DeleteVMMachinesWhereIdentifierNotInPassedList removes the host's kept machines whose Identifier is not in the list.
 // - Calls that change what they name: the SNMP device type and name requests, UpdateDocument, the device move (customer
-//   and site), the update history's hide (WindowsUpdateHistorySetToHidden: the entries whose I3Ds it sends are kept marked
-//   IsHidden, which their DTO does not carry, and answered).
+//   and site), the update history's hide (WindowsUpdateHistorySetToHidden: the entries whose I3Ds it sends are kept
+//   marked IsHidden, which their DTO does not carry, and answered).
 // - Inventory: a WMI scan keeps its devices with the customer and site sent beside it, each sent without an I3D as that
 //   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but for a SerialNumber or
 //   ShortName match not one whose other field of these three differs where both carry one (machines of other names and

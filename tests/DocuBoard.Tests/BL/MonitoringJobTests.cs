@@ -57,7 +57,7 @@ namespace DocuBoard.Tests.BL
         /// user and its customer by the kind the customer column reads; the feed's page (its last 14 days, one entry a page) has the
         /// second session, kept today, with all of them as its count and as many whole pages; a range of tomorrow has none. The
         /// failed-updates tab lists the device's failed update of its last 14 days, not its installed one, one failed 30 days
-        /// back or another customer's device's; for a customer without devices (no device I3Ds sent) it lists none.
+        /// back or another customer's device's; for a customer without devices (DeviceI3Ds sent empty) it lists none.
         /// </summary>
         [Fact]
         public async Task DevicesActivityFeedListsItsRemoteSessionOnly()
