@@ -445,7 +445,8 @@ namespace BradefenServer
                 case "WindowsUpdateHistorySetToHidden":
                     // The update history entries whose I3Ds it sends, marked hidden and answered: a read whose filter sends IsHidden
                     // false (the overview's) leaves them out.
-                    var hidden = Kept("WindowsUpdateHistoryDTO").Where(entry => call.Criteria().Ids.Contains((long)entry["I3D"])).ToList();
+                    var hiddenIds = call.Criteria().Ids;
+                    var hidden = Kept("WindowsUpdateHistoryDTO").Where(entry => hiddenIds.Contains((long)entry["I3D"])).ToList();
                     hidden.ForEach(entry => entry["IsHidden"] = true);
                     return Shaped(call, hidden);
                 case "GetLastSyncDate":
