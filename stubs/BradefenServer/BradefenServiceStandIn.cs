@@ -445,8 +445,7 @@ namespace BradefenServer
                 case "WindowsUpdateHistorySetToHidden":
                     // The update history entries whose I3Ds it sends, marked hidden and answered: a read whose filter sends IsHidden
                     // false (the overview's) leaves them out.
-                    var hiddenIds = call.Criteria().Ids;
-                    var hidden = Kept("WindowsUpdateHistoryDTO").Where(entry => hiddenIds.Contains((long)entry["I3D"])).ToList();
+                    var hidden = call.Criteria().Ids.Select(id => KeptItem("WindowsUpdateHistoryDTO", id)).Where(entry => entry != null).ToList();
                     hidden.ForEach(entry => entry["IsHidden"] = true);
                     return Shaped(call, hidden);
                 case "GetLastSyncDate":

@@ -88,10 +88,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
                 return;
 
-            // Where the target lists the report already (as another node), that node is selected instead of a second one.
             if (await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
-                SelectedItem = target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.ReportData.I3D)
-                    ?? new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+                SelectedItem = NodeIn(target, report.ReportData);
         }
 
         /// <summary>
@@ -147,9 +145,15 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             }
 
             source?.Children.Remove(report);
-            // Where the target holds the report already (linked there), its node is selected instead of a second one.
-            SelectedItem = target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.ReportData.I3D)
-                ?? new ReportViewModel(report.ReportData, target, _connector, _connectorDialogs);
+            SelectedItem = NodeIn(target, report.ReportData);
+        }
+
+        /// <summary>
+        /// The target's node of the report where the target lists it already (linked there), else a new one.
+        /// </summary>
+        private ReportViewModel NodeIn(GroupViewModel target, ReportDataDTO report)
+        {
+            return target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.I3D) ?? new ReportViewModel(report, target, _connector, _connectorDialogs);
         }
 
         private async Task<bool> SaveAsync(ReportDataDTO report, string caption)
