@@ -85,11 +85,12 @@
 //   customer's kept device of the same DeviceGuid, else SerialNumber, else ShortName, but for a SerialNumber or
 //   ShortName match not one whose other field of these three differs where both carry one (machines of other names and
 //   one placeholder serial stay two; a renamed machine is found by its DeviceGuid, one renamed without a DeviceGuid kept
-//   is kept as a new device). An Igel device (DeviceClass IGEL, sent without a DeviceGuid) is found by its SerialNumber
-//   alone, as a machine by its DeviceGuid, else by its ShortName. A key field the scan does not send keeps the found
-//   device's value (a scan without a DeviceGuid keeps the machine's). Each part list it carries (applications, OS,
-//   processors, drives, memory, adapters and the others) is kept with the scanned device and that customer, in place of
-//   its earlier list; the applications' short list (GetAllApplicationsLite) lists each once.
+//   is kept as a new device). An Igel device (DeviceClass IGEL, sent without a DeviceGuid) is found among the kept Igel
+//   devices only (a Windows PC of the serial it reports stays apart), by its SerialNumber alone, as a machine by its
+//   DeviceGuid, else by its ShortName. A key field the scan does not send keeps the found device's value (a scan without
+//   a DeviceGuid keeps the machine's). Each part list it carries (applications, OS, processors, drives, memory, adapters
+//   and the others) is kept with the scanned device and that customer, in place of its earlier list; the applications'
+//   short list (GetAllApplicationsLite) lists each once.
 // - Documentation: GetDirectoryReference keeps one directory per object and kind; documents are kept with, and listed
 //   by, the directory they were added to (named by their file name where sent without a name). Save-as-template
 //   (GenerateTemplatesFromDocumentationPages) keeps template copies of the page it names and its sub pages, from-template
@@ -539,9 +540,9 @@ namespace BradefenServer
         /// SaveAssetManagementWmiInformation: the scan's devices (AssetManagementDeviceDTO) are kept with the
         /// customer and site sent beside it (site 0: none), each as the customer's kept device it scans again (Rescanned: by
         /// DeviceGuid, else SerialNumber, else ShortName; for the last two not one with another value of these three where both
-        /// carry one; an Igel device, which IgelInventoryWizardEndAction sends without a DeviceGuid, by SerialNumber alone, else
-        /// ShortName), and answered; each of its part lists (applications, OS, processors, drives and the others) is kept with the
-        /// scanned device (DeviceI3D) and its customer, in place of the device's kept list.
+        /// carry one; an Igel device, which IgelInventoryWizardEndAction sends without a DeviceGuid, as a kept Igel by
+        /// SerialNumber alone, else ShortName), and answered; each of its part lists (applications, OS, processors, drives and the
+        /// others) is kept with the scanned device (DeviceI3D) and its customer, in place of the device's kept list.
         /// </summary>
         private JObject SaveWmiDevices(Call call)
         {
@@ -578,10 +579,10 @@ namespace BradefenServer
 
         /// <summary>
         /// The item, sent without an I3D, with the I3D of the kept item of its type that it inventories again: the same customer's
-        /// with the same value of the first of the fields given (else of its Rescans) that names one, and, where that is not the
-        /// first field, no other value of another of them set on both (two machines with their own DeviceGuid, or without one
-        /// and of other names, and one placeholder SerialNumber stay two). Those fields it does not send keep the kept item's
-        /// values (a scan without a DeviceGuid keeps the machine's).
+        /// (an Igel device's: of DeviceClass IGEL) with the same value of the first of the fields given (else of its Rescans) that
+        /// names one, and, where that is not the first field, no other value of another of them set on both (two machines with
+        /// their own DeviceGuid, or without one and of other names, and one placeholder SerialNumber stay two). Those fields it
+        /// does not send keep the kept item's values (a scan without a DeviceGuid keeps the machine's).
         /// </summary>
         private JToken Rescanned(string type, JToken item, params string[] fields)
         {
@@ -589,6 +590,7 @@ namespace BradefenServer
             bool Same(JToken kept, string field) => string.Equals((string)kept[field], (string)item[field], StringComparison.OrdinalIgnoreCase);
             var same = fields.Length == 0 || (long?)item["I3D"] > 0 ? null : fields.Where(field => !string.IsNullOrEmpty((string)item[field]))
                 .Select(field => Kept(type).FirstOrDefault(kept => JToken.DeepEquals(kept["CustomerI3D"], item["CustomerI3D"]) && Same(kept, field)
+                    && ((string)item["DeviceClass"] != "IGEL" || Same(kept, "DeviceClass"))
                     && (field == fields[0] || fields.Where(other => other != field).All(other => string.IsNullOrEmpty((string)kept[other])
                         || string.IsNullOrEmpty((string)item[other]) || Same(kept, other)))))
                 .FirstOrDefault(kept => kept != null);

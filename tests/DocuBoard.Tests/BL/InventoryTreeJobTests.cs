@@ -225,7 +225,7 @@ namespace DocuBoard.Tests.BL
         /// A customer's SQL, Exchange and DNS servers and AD units are listed under its domain; the AD users, computers and
         /// groups its units were saved with (in the unit and in the unit's structure saves) are listed once each for the
         /// customer, and the Igel grid lists the customer's Igel devices with their OS. Servers and Igel clients inventoried twice
-        /// (an Igel client renamed in between) are listed once.
+        /// (an Igel client renamed in between) are listed once; a Windows PC of the serial an Igel client reports keeps its I3D.
         /// An SQL server lists its own instances, an instance its own databases, once after a rescan; an EvteTo host its own machines,
         /// those a rescan still finds, each with its own snapshots.
         /// </summary>
@@ -247,6 +247,9 @@ namespace DocuBoard.Tests.BL
             await servers.SaveAssetManagementExServer(new AssetManagementExServerDTO { Name = "ex15", CustomerI3D = 15 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns14", CustomerI3D = 14 });
             await servers.SaveAssetManagementDnsServer(new AssetManagementDNSServerDTO { ServerName = "dns15", CustomerI3D = 15 });
+            // A white-box Windows PC of customer 14, as the Windows inventory saves it, whose placeholder serial igel14a reports too.
+            var pc = await servers.SaveAssetManagementWmiInformationAsync(new AssetManagementWMIInformationDTO { AssetManagementDeviceDTO = new[]
+                { new AssetManagementDeviceDTO { DeviceClass = "Workstation", DeviceGuid = System.Guid.NewGuid(), ShortName = "pc14", SerialNumber = "sn-a" } } }, 14, null);
             // As the Igel inventory saves its clients (by serial number, without a DeviceGuid), twice: igel14b renamed in UMS in between.
             foreach (var (customer, name, serial) in new[] { (14, "igel14a", "sn-a"), (14, "igel14b", "sn-b"), (15, "igel15", "sn-c"),
                 (14, "igel14a", "sn-a"), (14, "igel14b-werkstatt", "sn-b") })
@@ -338,6 +341,7 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc14" }, adComputers.Data.Select(x => x.Name));
             Assert.Equal(new[] { "staff14" }, adGroups.Data.Select(x => x.SamAccountName));
             Assert.Equal(new[] { "igel14a IGEL OS 11", "igel14b-werkstatt IGEL OS 11" }, igelGrid.Data.Result.Where(x => x.DeviceClass == "IGEL").Select(x => x.ShortName + " " + x.DeviceTitle));
+            Assert.Equal(new[] { (pc.I3D, "pc14") }, igelGrid.Data.Result.Where(x => x.DeviceClass != "IGEL").Select(x => (x.I3D, x.ShortName)));
             Assert.Equal(new[] { "MSSQL14" }, sqlInstances.Data.Select(x => x.InstanceName));
             Assert.Equal(new[] { "db14" }, databases.Data.Select(x => x.DatabaseName));
             Assert.Equal(new[] { "vm-a" }, machines.Select(x => x.Identifier));
