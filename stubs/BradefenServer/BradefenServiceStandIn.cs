@@ -20,9 +20,9 @@
 //   - Other items without an I3D are added, except custom category data (replaced by column and object), classified
 //     products (replaced by product), a Bitdefender company (kept with a CompanyId, its I3D where none is sent, it
 //     replaces the one of its CompanyId), a SQL server or VM host (the same customer's kept one of its DeviceName or
-//     HostName), a VM machine (the one kept for its host with its Identifier) and a SQL instance or database (the one
-//     kept for its server or instance with its name); an item of a type without an I3D field replaces an equal one
-//     kept.
+//     HostName), a VM machine (the one kept for its host with its Identifier), a SQL instance or database (the one
+//     kept for its server or instance with its name) and a report parameter (the one kept for its report's link,
+//     ReportGroupToReportDataI3D, with its Name); an item of a type without an I3D field replaces an equal one kept.
 //   - A customer's Bitdefender company sent with CreateParams is first created in GravityZone at the kept partner's
 //     APIHost with its key and kept with the CompanyId answered; an error there is answered as an error.
 //   - An activity feed entry is kept with the signed-in user's I3D (UserI3D) and, where it has none, the time it is
@@ -246,7 +246,8 @@ namespace BradefenServer
         /// The fields that name a kept item of a type without an I3D: a custom field's value is the one of its column and object,
         /// a classified product's row the one of its product; of a type with an I3D, the one kept that an item saved without an
         /// I3D replaces: a Bitdefender company's CompanyId, a VM machine's host and Identifier (an EvteTo rescan's machine), a SQL
-        /// instance's server and name, a SQL database's instance and name (a SQL rescan's).
+        /// instance's server and name, a SQL database's instance and name (a SQL rescan's), a report parameter's link and name
+        /// (the query window's parameter table, saved without I3Ds).
         /// </summary>
         private static readonly Dictionary<string, string[]> Keys = new Dictionary<string, string[]>
         {
@@ -255,7 +256,8 @@ namespace BradefenServer
             ["BitdefenderCompanyDTO"] = new[] { "CompanyId" },
             ["AssetManagementVMMachineDTO"] = new[] { "VirtualMachineHostI3D", "Identifier" },
             ["AssetManagementSQLInstanceDTO"] = new[] { "SQLServerI3D", "InstanceName" },
-            ["AssetManagementSQLDatabaseDTO"] = new[] { "SQLInstanceI3D", "DatabaseName" }
+            ["AssetManagementSQLDatabaseDTO"] = new[] { "SQLInstanceI3D", "DatabaseName" },
+            ["ReportDataParameterDTO"] = new[] { "ReportGroupToReportDataI3D", "Name" }
         };
 
         /// <summary>

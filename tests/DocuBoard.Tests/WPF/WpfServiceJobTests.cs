@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO.Packaging;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine;
 using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Controls.PrintSettingTabControls;
+using Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Items;
 using Bradefen.Data.WebServices.Administration;
 using Bradefen.Data.WebServices.EmployeeArea;
 using Bradefen.Data.WebServices.Monitoring;
@@ -76,6 +78,27 @@ namespace DocuBoard.Tests.WPF
             var links = (await connector.ReportsToGroupsSmallComplete()).Data;
             Assert.Equal(new[] { (moved.Data[0], reminders.I3D), (linked.Data[0], reminders.I3D) },
                 links.Where(link => link.ReportDataI3D == moved.Data[0] || link.ReportDataI3D == linked.Data[0]).Select(link => (link.ReportDataI3D, link.ReportGroupI3D)));
+
+            // The query window saves its parameter table for the report's link each time (ReportViewModel.SaveParameters: every row without
+            // an I3D) and reads them by link (FillReportDataParameters): saved twice, a parameter is listed once, as last saved, beside another link's.
+            var table = new DataTable();
+            table.Columns.Add("Name");
+            table.Columns.Add("Expression");
+            table.Rows.Add("Praxisname", "Praxis Hof");
+            var node = new ReportViewModel(listed, null, connector, null);
+            var other = new ReportViewModel(new ReportDataDTO { I3D = moved.Data[0], ReportGroupToReportDataI3D = moved.Data[1] }, null, connector, null);
+            foreach (var report in new[] { node, other })
+            {
+                await report.SaveParameters(table);
+            }
+
+            table.Rows[0]["Expression"] = "Praxis Berg";
+            await node.SaveParameters(table);
+            foreach (var (report, expression) in new[] { (node, "Praxis Berg"), (other, "Praxis Hof") })
+            {
+                var parameter = Assert.Single((await connector.GetReportDataParameters(report.ReportData.ReportGroupToReportDataI3D, 0)).Data);
+                Assert.Equal(("Praxisname", expression), (parameter.Name, parameter.Expression));
+            }
 
             // The print settings' transfer lets a user granted right 20800041 choose any employee and delete.
             var users = Get<IAppUserService>();
