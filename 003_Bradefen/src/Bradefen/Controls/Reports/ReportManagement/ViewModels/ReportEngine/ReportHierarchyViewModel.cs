@@ -78,18 +78,27 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         }
 
         /// <summary>
-        /// Links the report into the target group as well: the same report then stands in both groups.
+        /// Links the report into the target group as well: the same report then stands in both groups. The link
+        /// is saved with a copy of the report data (cloned as CopyReport clones it, keeping its I3D and queries),
+        /// so the dragged node keeps its own link and the target's node takes the new one.
         /// </summary>
         public async void LinkReport(ReportViewModel report, GroupViewModel target)
         {
             if (report == null || target == null)
                 return;
 
-            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
+            // Its groups list the report again, a cycle that does not clone: they are left out of the copy.
+            var groups = report.ReportData.ParentGroups;
+            report.ReportData.ParentGroups = null;
+            var link = report.ReportData.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
+            report.ReportData.ParentGroups = groups;
+            link.ReportGroupToReportDataI3D = 0;
+
+            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(link, target.ReportGroup))
                 return;
 
-            if (await SaveAsync(report.ReportData, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
-                SelectedItem = NodeIn(target, report.ReportData);
+            if (await SaveAsync(link, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
+                SelectedItem = NodeIn(target, link);
         }
 
         /// <summary>
