@@ -87,11 +87,11 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             if (report == null || target == null)
                 return;
 
-            // Its groups list the report again, a cycle that does not clone: they are left out of the copy.
+            // Its groups list the report again, a cycle that does not clone: the copy shares them after cloning.
             var groups = report.ReportData.ParentGroups;
             report.ReportData.ParentGroups = null;
             var link = report.ReportData.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
-            report.ReportData.ParentGroups = groups;
+            link.ParentGroups = report.ReportData.ParentGroups = groups;
             link.ReportGroupToReportDataI3D = 0;
 
             if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(link, target.ReportGroup))
