@@ -79,19 +79,16 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
 
         /// <summary>
         /// Links the report into the target group as well: the same report then stands in both groups. The link
-        /// is saved with a copy of the report data (cloned as CopyReport clones it, keeping its I3D and queries),
-        /// so the dragged node keeps its own link and the target's node takes the new one.
+        /// is saved with a copy of the report data that keeps its I3D and queries and shares its groups, so the
+        /// dragged node keeps its own link and the target's node takes the new one.
         /// </summary>
         public async void LinkReport(ReportViewModel report, GroupViewModel target)
         {
             if (report == null || target == null)
                 return;
 
-            // Its groups list the report again, a cycle that does not clone: the copy shares them after cloning.
-            var groups = report.ReportData.ParentGroups;
-            report.ReportData.ParentGroups = null;
-            var link = report.ReportData.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
-            link.ParentGroups = report.ReportData.ParentGroups = groups;
+            var link = Cloned(report.ReportData);
+            link.ParentGroups = report.ReportData.ParentGroups;
             link.ReportGroupToReportDataI3D = 0;
 
             if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(link, target.ReportGroup))
@@ -109,10 +106,9 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             if (report == null || target == null)
                 return;
 
-            var copy = report.ReportData.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
+            var copy = Cloned(report.ReportData);
             copy.I3D = 0;
             copy.ReportGroupToReportDataI3D = 0;
-            copy.ParentGroups = null;
             if (copy.Queries != null)
                 foreach (var query in copy.Queries)
                     query.I3D = 0;
@@ -163,6 +159,19 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         private ReportViewModel NodeIn(GroupViewModel target, ReportDataDTO report)
         {
             return target.Reports.FirstOrDefault(child => child.ReportData.I3D == report.I3D) ?? new ReportViewModel(report, target, _connector, _connectorDialogs);
+        }
+
+        /// <summary>
+        /// A copy of the report data. Its groups list the report again, a cycle that does not clone: they are set aside while
+        /// cloning, and the copy has none.
+        /// </summary>
+        private static ReportDataDTO Cloned(ReportDataDTO report)
+        {
+            var groups = report.ParentGroups;
+            report.ParentGroups = null;
+            var copy = report.Clone(TaldaLia.Bradefen.WebServices.Connections.KnownTypes.GetKnownTypes(null).ToArray());
+            report.ParentGroups = groups;
+            return copy;
         }
 
         private async Task<bool> SaveAsync(ReportDataDTO report, string caption)
