@@ -78,22 +78,21 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         }
 
         /// <summary>
-        /// Links the report into the target group as well: the same report then stands in both groups. The link
-        /// is saved with a copy of the report data that keeps its I3D and queries and shares its groups, so the
-        /// dragged node keeps its own link and the target's node takes the new one.
+        /// Links the report into the target group as well: the same report then stands in both groups. The
+        /// link is saved with a copy of the report data that keeps its I3D and queries and shares its groups,
+        /// so the dragged node keeps its own link and the target's node takes the new one.
         /// </summary>
         public async void LinkReport(ReportViewModel report, GroupViewModel target)
         {
             if (report == null || target == null)
                 return;
 
+            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(report.ReportData, target.ReportGroup))
+                return;
+
             var link = Cloned(report.ReportData);
             link.ParentGroups = report.ReportData.ParentGroups;
             link.ReportGroupToReportDataI3D = 0;
-
-            if (!new ClientLogic(_connector, _connectorDialogs).AddReportToGroup(link, target.ReportGroup))
-                return;
-
             if (await SaveAsync(link, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
                 SelectedItem = NodeIn(target, link);
         }
@@ -162,8 +161,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         }
 
         /// <summary>
-        /// A copy of the report data. Its groups list the report again, a cycle that does not clone: they are set aside while
-        /// cloning, and the copy has none.
+        /// A copy of the report data. Its groups list the report again, a cycle that does not clone: they are
+        /// set aside while cloning, and the copy has none.
         /// </summary>
         private static ReportDataDTO Cloned(ReportDataDTO report)
         {
