@@ -80,7 +80,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
         /// <summary>
         /// Links the report into the target group as well: the same report then stands in both groups. The
         /// link is saved with a copy of the report data that keeps its I3D and queries and shares its groups,
-        /// so the dragged node keeps its own link and the target's node takes the new one.
+        /// so the dragged node keeps its own link and the target's node takes the new one. The target's report
+        /// list holds the copy too, so a move of the target's node takes the report out of that list.
         /// </summary>
         public async void LinkReport(ReportViewModel report, GroupViewModel target)
         {
@@ -93,6 +94,7 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
             var link = Cloned(report.ReportData);
             link.ParentGroups = report.ReportData.ParentGroups;
             link.ReportGroupToReportDataI3D = 0;
+            target.ReportGroup.Reports[target.ReportGroup.Reports.IndexOf(report.ReportData)] = link;
             if (await SaveAsync(link, LocalizedStrings.ReportHierarchyViewModel_LinkReport_LinkReport))
                 SelectedItem = NodeIn(target, link);
         }
