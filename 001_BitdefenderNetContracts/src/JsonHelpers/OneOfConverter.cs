@@ -14,7 +14,7 @@ public class OneOf2Converter<T1, T2> : JsonConverter<OneOf<T1, T2>>
 	/// <summary>
 	/// Gets a value indicating whether this converter can read JSON.
 	/// </summary>
-	public override bool CanRead => false;
+	public override bool CanRead => true;
 
 	/// <summary>
 	/// Writes the OneOf value to JSON.
@@ -95,7 +95,7 @@ public class OneOf2Converter2<T1, T2> : JsonConverter<OneOf<T1, T2>>
 	/// <summary>
 	/// Gets a value indicating whether this converter can read JSON.
 	/// </summary>
-	public override bool CanRead => false;
+	public override bool CanRead => true;
 
 	/// <summary>
 	/// Initializes a new instance of the <see cref="OneOf2Converter2{T1, T2}"/> class.
