@@ -13,7 +13,7 @@ public class AccountListItem
 	/// <summary>
 	/// The user’s account ID.
 	/// </summary>
-	[JsonProperty("count")]
+	[JsonProperty("id")]
 	public string? Count { get; set; }
 
 	/// <summary>
