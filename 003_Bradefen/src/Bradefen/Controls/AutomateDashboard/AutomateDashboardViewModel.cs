@@ -77,9 +77,9 @@ namespace Bradefen.Controls.AutomateDashboard
                 // back through the supplier.
                 if (SetProperty(ref _salesActive, value, nameof(SalesActive)))
                 {
-                    // Runs on a thread-pool task so the setter returns at once. The save shows its
+                    // Started without awaiting so the setter returns at once. The save shows its
                     // own loading message.
-                    Task.Run(() => SaveStatusChange(_dataSupplier.SetSalesStatus(_salesActive)));
+                    _ = SaveStatusChange(_dataSupplier.SetSalesStatus(_salesActive));
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace Bradefen.Controls.AutomateDashboard
                 // LoadProcessingStatus.
                 if (SetProperty(ref _processingActive, value, nameof(ProcessingActive)))
                 {
-                    Task.Run(() => SaveStatusChange(_dataSupplier.SetProcessingStatus(_processingActive)));
+                    _ = SaveStatusChange(_dataSupplier.SetProcessingStatus(_processingActive));
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace Bradefen.Controls.AutomateDashboard
             {
                 if (SetProperty(ref _reportsActive, value, nameof(ReportsActive)))
                 {
-                    Task.Run(() => SaveStatusChange(_dataSupplier.SetProcessingStatus(_reportsActive)));
+                    _ = SaveStatusChange(_dataSupplier.SetProcessingStatus(_reportsActive));
                 }
             }
         }
