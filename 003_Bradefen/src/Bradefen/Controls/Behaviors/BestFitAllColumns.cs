@@ -23,6 +23,11 @@ public class BestFitAllColumns : Behavior<TableView>
     {
         AssociatedObject.Grid.ItemsSourceChanged -= GridOnItemsSourceChanged;
         AssociatedObject.Loaded -= TableViewOnLoaded;
+        if (_lastItemsSource != null)
+        {
+            _lastItemsSource.CollectionChanged -= LastItemsSourceOnCollectionChanged;
+            _lastItemsSource = null;
+        }
     }
 
     private void GridOnItemsSourceChanged(object sender, ItemsSourceChangedEventArgs itemsSourceChangedEventArgs)
