@@ -390,6 +390,11 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistConfiguration
             // checklist gets an I3D to duplicate.
             if (checklist.NeedSaved)
             {
+                if ((checklist.Checklist.I3D == 0 && _hasRightNewChecklist == false) || (checklist.Checklist.I3D != 0 && _hasRightEditChecklist == false))
+                {
+                    _ = _messageBoxDialog.ShowMessageBox("Achtung", "Sie besitzen nicht das Recht, die Änderungen dieser Checklistenvorlage zu speichern.", MessageBoxButton.OK);
+                    return;
+                }
                 Response<BradefenChecklistDTO> response = await _connector.SaveOrUpdateBradefenChecklist(checklist.GetChecklist());
 
                 if (response.Status != StatusCode.OK || response.Result?.FirstOrDefault() == null)
@@ -759,9 +764,25 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistConfiguration
                     return;
                 }
 
-                // Only direct child checklists that were saved (I3D not 0) are deactivated;
-                // checklists in subcategories are not collected here.
-                List<BradefenChecklistDTO> checklists = categoryTreeItem.Children.Where(x => x is ChecklistTreeItem).Select(f => f as ChecklistTreeItem).Select(g => g.GetChecklist()).Where(w => w.I3D != 0).ToList();
+                // Subcategories at any depth are marked deleted as well.
+                foreach (ChecklistCategoryTreeItem subCategoryItem in categoryTreeItem.Children.Flatten(x => x.Children).OfType<ChecklistCategoryTreeItem>().ToList())
+                {
+                    var subCategory = subCategoryItem.GetCategory();
+                    subCategory.Status = StatusType.Deleted;
+                    Response<RBChecklistVirtualObjectCategoryDTO> subResponse = await _connector.SaveOrUpdateVirtualObjectCategory(subCategory);
+
+                    if (subResponse.Status != StatusCode.OK)
+                    {
+                        _ = _messageBoxDialog.ShowMessageBox("Fehler beim Kategorie Löschen", "Folgender Fehler ist beim Löschen der Kategorie " + subCategory.Name + " aufgetreten:\n" + subResponse.Message, MessageBoxButton.OK);
+                        return;
+                    }
+
+                    Categorys.Remove(subCategoryItem);
+                }
+
+                // All checklists that were saved (I3D not 0) are deactivated, including those in
+                // subcategories.
+                List<BradefenChecklistDTO> checklists = categoryTreeItem.Children.Flatten(x => x.Children).Where(x => x is ChecklistTreeItem).Select(f => f as ChecklistTreeItem).Select(g => g.GetChecklist()).Where(w => w.I3D != 0).ToList();
 
                 foreach (var checklist in checklists)
                 {
