@@ -282,6 +282,7 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistSearch
         {
             // Child categories are added and recursed into before the templates, so in each node
             // subcategories always come first and templates follow, each group sorted by name.
+            category.Children.Clear();
             category.Children.AddRange(categories.Where(x => x.Category.ParentI3D == category.Category.I3D).OrderBy(x => x.Name));
             foreach (Bradefen.Controls.Checklist.BradefenChecklist.TreeViewModels.ChecklistCategoryTreeItem subCategory in category.Children)
             {
