@@ -191,10 +191,14 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ChecklistSelection
 
         /// <summary>
         /// Rebuilds the DTO's item list from the view models, so edits and ad-hoc items are written
-        /// back; this assumes Checklist.ChecklistItems is not null.
+        /// back; a null item list on the DTO is replaced by a new one.
         /// </summary>
         public BradefenChecklistDTO GetChecklist()
         {
+            if (Checklist.ChecklistItems == null)
+            {
+                Checklist.ChecklistItems = new List<BradefenChecklistItemDTO>();
+            }
             Checklist.ChecklistItems.Clear();
             Checklist.ChecklistItems.AddRange(ChecklistItems.Select(x => x.GetChecklistItem()));
 
