@@ -199,9 +199,8 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.TreeViewModels
             SelectedExtendedSearchFilter = Config?.ExtendedSearchFilters.FirstOrDefault(x => x.I3D == Checklist.ExtendedSearchI3D);
             Description = checklist.Description;
             CanCloseHelpdesk = checklist.CanCloseHelpdesk;
-            // Clearing the baseline here means the next Description value becomes the new
-            // comparison point.
-            _orginalDescription = null;
+            // The loaded description becomes the comparison point for later edits.
+            _orginalDescription = Description ?? string.Empty;
             CustomerSearchOption = checklist.CustomerSearchOption;
 
             CustomerMappings.Clear();
@@ -568,6 +567,7 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.TreeViewModels
 
             // Update the order number for the workstep being moved
             UpdateOrderNumber(newParent.Children, checklistItem.ChecklistItem);
+            newParent.Children.Add(checklistItem);
 
             return Task.CompletedTask;
         }
