@@ -245,8 +245,8 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ViewModels
 
         /// <summary>
         /// Constructor used in the tree view. Children are sorted by OrderNumber and share this
-        /// item's TreeItem. State is taken from the DTO only for leaves, so a parent's state comes
-        /// only from what its children push up while they are built.
+        /// item's TreeItem. State is taken from the DTO only for leaves, and a parent's state is
+        /// worked out from its children once they are all added.
         /// </summary>
         public BradefenChecklistItemViewModel(BradefenChecklistItemDTO checklistItem, BradefenChecklistItemViewModel parent, ChecklistTreeItem treeItem)
         {
@@ -275,6 +275,10 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ViewModels
             else
             {
                 Duration = Children.Sum(x => x.Duration);
+                State = Children.Count(x => x.State != BradefenChecklistItemState.IsOpen) ==
+                                   Children.Count()
+                        ? BradefenChecklistItemState.IsDone
+                        : BradefenChecklistItemState.IsOpen;
             }
 
             // The editor is looked up by I3D in the configured employee list, so that Editor
