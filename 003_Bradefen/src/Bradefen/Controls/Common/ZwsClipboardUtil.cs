@@ -120,8 +120,8 @@ namespace Bradefen.Controls.Common
         public static void SetHyperlinkOnClipboard(string link, string description)
         {
             HandleErrors(() => {
-                // The placeholder offsets in this header are never replaced, and link and
-                // description are inserted into the HTML unescaped.
+                // The placeholder offsets in this header are replaced with byte offsets below, and
+                // link and description are inserted into the HTML unescaped.
                 const string htmlProlog =
                     "Version:0.9\r\n" +
                     "StartHTML:<<<<<<<1\r\n" +
@@ -137,6 +137,13 @@ namespace Bradefen.Controls.Common
                     "</html>";
                 // Both {0} placeholders receive the link, and {1} receives the description.
                 string html = string.Format(htmlProlog, link, description);
+                var utf8 = System.Text.Encoding.UTF8;
+                int startHtml = utf8.GetByteCount(html.Substring(0, html.IndexOf("<html>", StringComparison.Ordinal)));
+                int startFragment = utf8.GetByteCount(html.Substring(0, html.IndexOf("<!--StartFragment-->", StringComparison.Ordinal) + "<!--StartFragment-->".Length));
+                int endFragment = utf8.GetByteCount(html.Substring(0, html.LastIndexOf("<!--EndFragment-->", StringComparison.Ordinal)));
+                int endHtml = utf8.GetByteCount(html);
+                html = html.Replace("<<<<<<<1", startHtml.ToString("D8")).Replace("<<<<<<<2", endHtml.ToString("D8"))
+                    .Replace("<<<<<<<3", startFragment.ToString("D8")).Replace("<<<<<<<4", endFragment.ToString("D8"));
 
                 string rtf = TaldaLia.Bradefen.Controls.PositionGrid.ViewModels.TextHelper.PlainToRtf(link);
                 rtf = TaldaLia.Bradefen.Controls.PositionGrid.ViewModels.TextHelper.CreateHyperlinks(rtf, link);
