@@ -123,7 +123,7 @@ namespace Bradefen.Controls.CustomDevice
             Categories = new ObservableCollection<CustomDeviceCategoryViewModel>();
             Devices = new ObservableCollection<DeviceViewModel>();
             PropertyValues = new ObservableCollection<DevicePropertyValueViewModel>();
-            NewDeviceCommand = new AsyncCommand(NewDevice, () => SelectedCategory != null);
+            NewDeviceCommand = new AsyncCommand(NewDevice, () => SelectedCategory != null && SelectedAccount != null);
             DeleteDeviceCommand = new AsyncCommand(DeleteDevice, () => SelectedDevice != null);
             SaveDeviceCommand = new AsyncCommand(SaveDevice, () => SelectedDevice != null);
 
@@ -207,7 +207,7 @@ namespace Bradefen.Controls.CustomDevice
                 // ModuleCustomPropertyI3D.
                 var property = SelectedCategory.Properties.FirstOrDefault(f => value.ModuleCustomPropertyI3D == f.I3D);
                 if (property == null)
-                    return;
+                    continue;
                 var propertyViewModel = new DevicePropertyValueViewModel(property, value, this);
                 PropertyValues.Add(propertyViewModel);
             }
