@@ -98,9 +98,10 @@ namespace Bradefen.Controls.CustomerManagement
 		}
 		private async Task RemoveCustomerAsync()
 		{
+			if (Account == null) return;
 			using (this.Loading("Kunde wird gelöscht"))
 			{
-				// Account must be non-null here; deleting with nothing loaded throws before any
+				// Account is non-null here; with nothing loaded the command returns before any
 				// call is made.
 				var result = await _passwordManagerConnector.DeleteAccountAsync(Account.I3D, true);
 				if (result.Status != Bradefen.Interfaces.BL.ResultStatus.SUCCESS)
