@@ -81,12 +81,12 @@ namespace Bradefen.Controls.DepartmentManagement
                 SetProperty(ref _showDeactivatedDepartments, value, () => ShowDeactivatedDepartments);
 
                 // The list is rebuilt in place rather than replaced, so bindings to the same
-                // collection instance see the change. True shows Status 1 and false shows Status
-                // 0, the same filter LoadAsync applies on first load.
+                // collection instance see the change. True shows Status 0 and false shows Status
+                // 1, the latter being the filter LoadAsync applies on first load.
                 Departments.Clear();
                 Departments.AddRange(value
-                    ? _allDepartments.Where(f => f.Status == 1)
-                    : _allDepartments.Where(f => f.Status == 0));
+                    ? _allDepartments.Where(f => f.Status == 0)
+                    : _allDepartments.Where(f => f.Status == 1));
             }
         }
         #endregion
@@ -165,9 +165,8 @@ namespace Bradefen.Controls.DepartmentManagement
                     _allDepartments.Add(new DepartmentViewModel(dep));
                 }
 
-                // Only departments with Status 1 go into the visible list at first. This matches
-                // the initial false value of ShowDeactivatedDepartments only if that value is read
-                // as "show 1".
+                // Only departments with Status 1 go into the visible list at first, matching the
+                // initial false value of ShowDeactivatedDepartments.
                 Departments.AddRange(_allDepartments.Where(f => f.Status == 1));
 
                 var costCenters = new ObservableCollection<CostCenterViewModel>(loadCostCenters.Result.Data.Select(f =>
@@ -184,9 +183,9 @@ namespace Bradefen.Controls.DepartmentManagement
                         settings.Result.Data));
                 }
 
-                // Assignments are fetched one department at a time, and only for departments now
-                // in Departments. Departments with Status 0 get no employees loaded here.
-                foreach (var department in Departments)
+                // Assignments are fetched one department at a time, for every loaded department,
+                // including those with Status 0.
+                foreach (var department in _allDepartments)
                 {
                     var assignments = await _employeeManagementConnector.GetDepartmentEmployeeAssignmentsAsync(department.I3D);
 
@@ -256,9 +255,9 @@ namespace Bradefen.Controls.DepartmentManagement
                             if (departmentViewModel.Status == 1)
                             {
                                 // The whole employee list for the department is sent. Entries with
-                                // no Employee are left out, and the result of this call is not
-                                // checked or reported.
-                                await _employeeManagementConnector.SetDepartmentEmployeeAssignmentsAsync(
+                                // no Employee are left out, and a failed result is reported with
+                                // the other errors.
+                                var assignmentResult = await _employeeManagementConnector.SetDepartmentEmployeeAssignmentsAsync(
                                     departmentViewModel.Employees.Where(f => f != null && (f.Employee != null)).Select(f =>
                                         new EmployeeDepartmentAssignmentDTO()
                                         {
@@ -266,6 +265,10 @@ namespace Bradefen.Controls.DepartmentManagement
                                             EmployeeI3D = f.Employee.I3D,
                                             IsTeamLeader = f.IsTeamLeader,
                                         }).ToList());
+                                if (assignmentResult.Status != ResultStatus.Success)
+                                {
+                                    errorMessages[departmentViewModel] = assignmentResult.Message;
+                                }
                             }
                         }
                     }
@@ -346,14 +349,14 @@ namespace Bradefen.Controls.DepartmentManagement
 
         private void NewDepartment()
         {
-            // A new department starts with I3D 0 and status 1. It goes only into Departments, not
-            // _allDepartments, so toggling the filter or reactivating a department drops it from
-            // view and it is not saved.
+            // A new department starts with I3D 0 and status 1. It goes into Departments and
+            // _allDepartments, so it stays in view when the list is rebuilt.
             var newDepartment = new DepartmentViewModel()
             {
                 Status = 1,
             };
             Departments.Add(newDepartment);
+            _allDepartments.Add(newDepartment);
             SelectedDepartment = newDepartment;
         }
 
