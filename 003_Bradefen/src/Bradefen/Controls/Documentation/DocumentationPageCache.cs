@@ -127,8 +127,8 @@ namespace Bradefen.Controls.Documentation
         }
 
         /// <summary>
-        /// Uses the same cache dictionary and load call as GetImageVariableData, so both methods
-        /// share entries for equal name and condition.
+        /// Uses its own cache dictionary and load call, separate from GetImageVariableData, for
+        /// equal name and condition.
         /// </summary>
         public async Task<Result<byte[]>> LoadImageVariableDataWithCondition(string variableName, DocumentationPageVariableCondition condition)
         {
@@ -144,15 +144,15 @@ namespace Bradefen.Controls.Documentation
                 serializedCondition = JsonConvert.SerializeObject(serializedDto);
             }
 
-            if (_imageVariableDataCache.ContainsKey((variableName, serializedCondition)))
+            if (_imageVariableWithConditionDataCache.ContainsKey((variableName, serializedCondition)))
             {
-                return Result<byte[]>.AsSuccess(_imageVariableDataCache[(variableName, serializedCondition)]);
+                return Result<byte[]>.AsSuccess(_imageVariableWithConditionDataCache[(variableName, serializedCondition)]);
             }
 
-            Result<byte[]> result = await _logic.LoadImageVariableData(variableName, condition, _customerI3D);
+            Result<byte[]> result = await _logic.LoadImageVariableDataWithCondition(variableName, condition, _customerI3D);
             if (result.Status == ResultStatus.Success)
             {
-                _imageVariableDataCache[(variableName, serializedCondition)] = result.Data;
+                _imageVariableWithConditionDataCache[(variableName, serializedCondition)] = result.Data;
             }
 
             return result;
