@@ -382,7 +382,10 @@ namespace Bradefen.Controls.EmployeeAnalytics
                 {
                     // In this mode, the only employee is the current user as loaded above.
                     _loadedEmployees.Clear();
-                    _loadedEmployees.Add(_currentUser);
+                    if (_currentUser is not null)
+                    {
+                        _loadedEmployees.Add(_currentUser);
+                    }
                 }
                 else
                 {
@@ -599,7 +602,7 @@ namespace Bradefen.Controls.EmployeeAnalytics
                             if (_onlyOwnBranch)
                             {
                                 // A current user without a branch compares as 0 here.
-                                if (_currentUser.BranchI3D.GetValueOrDefault() != branch.I3D)
+                                if (_currentUser?.BranchI3D.GetValueOrDefault() != branch.I3D)
                                 {
                                     continue;
                                 }
