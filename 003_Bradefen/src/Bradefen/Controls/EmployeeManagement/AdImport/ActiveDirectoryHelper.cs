@@ -129,7 +129,7 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                     {
                         if (lastnameFitsInTotalShortCount && firstname_fitsInTotalShortCount)
                         {
-                            shortSign = employee.LastName.ToUpper() + employee.FirstName.ToUpper();
+                            shortSign = employee.LastName.ToUpper() + employee.FirstName.Truncate(numberOfLettersFromGivenName).ToUpper();
                         }
                         else if (lastnameFitsInTotalShortCount && !firstname_fitsInTotalShortCount)
                         {
@@ -137,7 +137,7 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                         }
                         else if (!lastnameFitsInTotalShortCount && firstname_fitsInTotalShortCount)
                         {
-                            shortSign = employee.LastName.Truncate(numberOfLettersFromSurName + numberOfLettersIfDoubleShortSign).ToUpper() + employee.FirstName.ToUpper();
+                            shortSign = employee.LastName.Truncate(numberOfLettersFromSurName + numberOfLettersIfDoubleShortSign).ToUpper() + employee.FirstName.Truncate(numberOfLettersFromGivenName).ToUpper();
                         }
                         else
                         {
@@ -150,15 +150,15 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                         {
                             if (lastnameFitsInTotalShortCount && firstname_fitsInTotalShortCount)
                             {
-                                shortSign = employee.LastName.ToUpper() + employee.FirstName.ToUpper();
+                                shortSign = employee.LastName.Truncate(numberOfLettersFromSurName).ToUpper() + employee.FirstName.ToUpper();
                             }
                             else if (!lastnameFitsInTotalShortCount && firstname_fitsInTotalShortCount)
                             {
-                                shortSign = employee.LastName.Truncate(numberOfLettersFromSurName + numberOfLettersIfDoubleShortSign).ToUpper() + employee.FirstName.ToUpper();
+                                shortSign = employee.LastName.Truncate(numberOfLettersFromSurName).ToUpper() + employee.FirstName.ToUpper();
                             }
                             else if (lastnameFitsInTotalShortCount && !firstname_fitsInTotalShortCount)
                             {
-                                shortSign = employee.LastName.ToUpper() + employee.FirstName.Truncate(numberOfLettersFromGivenName + numberOfLettersIfDoubleShortSign).ToUpper();
+                                shortSign = employee.LastName.Truncate(numberOfLettersFromSurName).ToUpper() + employee.FirstName.Truncate(numberOfLettersFromGivenName + numberOfLettersIfDoubleShortSign).ToUpper();
                             }
                             else
                             {
@@ -174,11 +174,11 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                     {
                         if (firstname_fitsInTotalShortCount && lastnameFitsInTotalShortCount)
                         {
-                            shortSign = employee.FirstName.ToUpper() + employee.LastName.ToUpper();
+                            shortSign = employee.FirstName.ToUpper() + employee.LastName.Truncate(numberOfLettersFromSurName).ToUpper();
                         }
                         else if (!firstname_fitsInTotalShortCount && lastnameFitsInTotalShortCount)
                         {
-                            shortSign = employee.FirstName.Truncate(numberOfLettersFromGivenName + numberOfLettersIfDoubleShortSign).ToUpper() + employee.LastName.ToUpper();
+                            shortSign = employee.FirstName.Truncate(numberOfLettersFromGivenName + numberOfLettersIfDoubleShortSign).ToUpper() + employee.LastName.Truncate(numberOfLettersFromSurName).ToUpper();
                         }
                         else if (firstname_fitsInTotalShortCount && !lastnameFitsInTotalShortCount)
                         {
@@ -195,7 +195,7 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                         {
                             if (firstname_fitsInTotalShortCount && lastnameFitsInTotalShortCount)
                             {
-                                shortSign = employee.FirstName.ToUpper() + employee.LastName.ToUpper();
+                                shortSign = employee.FirstName.Truncate(numberOfLettersFromGivenName).ToUpper() + employee.LastName.ToUpper();
                             }
                             else if (!firstname_fitsInTotalShortCount && lastnameFitsInTotalShortCount)
                             {
@@ -203,7 +203,7 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
                             }
                             else if (firstname_fitsInTotalShortCount && !lastnameFitsInTotalShortCount)
                             {
-                                shortSign = employee.FirstName.ToUpper() + employee.LastName.Truncate(numberOfLettersFromSurName + numberOfLettersIfDoubleShortSign).ToUpper();
+                                shortSign = employee.FirstName.Truncate(numberOfLettersFromGivenName).ToUpper() + employee.LastName.Truncate(numberOfLettersFromSurName + numberOfLettersIfDoubleShortSign).ToUpper();
                             }
                             else
                             {
