@@ -119,14 +119,14 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
 				{
 					EmployeeViewModel item = enumerator.Current;
 					// A sign counts as a duplicate if it occurs more than once in the selection,
-					// or more than once in the parent list. Blank signs are skipped and Equals is
+					// or at all in the parent list. Blank signs are skipped and Equals is
 					// case-sensitive. Example: selected signs AB, AB and CD flag both AB
 					// employees, so the message lists "AB, AB".
 					if (SelectedEmployees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 1 && !list5.Contains(item))
 					{
 						list5.Add(item);
 					}
-					if (_parent.Employees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 1 && !list5.Contains(item))
+					if (_parent.Employees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 0 && !list5.Contains(item))
 					{
 						list5.Add(item);
 					}
