@@ -201,7 +201,7 @@ public class SkillsManagementViewModel : BindableBase, IViewModelWithLoading
         EditSkillGroupCommand = new AsyncCommand(EditSkillGroup, () => SelectedSkillGroup != null);
         NewSkillGroupCommand = new AsyncCommand<bool>(NewSkillGroup);
         NewSubSkillGroupCommand = new AsyncCommand(NewSubSkillGroup, () => SelectedSkillGroup != null);
-        RemoveSkillCommand = new AsyncCommand(RemoveSkill);
+        RemoveSkillCommand = new AsyncCommand(RemoveSkill, () => SelectedEmployee != null && SelectedSkillGroup != null);
         AssignSkillCommand = new AsyncCommand(AssignSkill, () => SelectedEmployee != null && SelectedSkillGroup != null);
         ShowTreeCommand = new DelegateCommand(DoShowTree);
 
@@ -252,7 +252,7 @@ public class SkillsManagementViewModel : BindableBase, IViewModelWithLoading
         // _hasChanges is set by the ValidFrom, ValidTo and Comment setters and reset by
         // SetCurrentEmployeeSkillProperties. As a result, values loaded from the server do not
         // count as changes.
-        if (!_hasChanges)
+        if (!_hasChanges || CurrentEmployeeSkill == null)
         {
             return;
         }
