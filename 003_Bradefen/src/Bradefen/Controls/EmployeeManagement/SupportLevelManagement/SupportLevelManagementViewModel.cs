@@ -97,6 +97,11 @@ namespace Bradefen.Controls.EmployeeManagement.SupportLevelManagement
                     }
 
                     var result = await _employeeManagementConnector.SaveSupportLevelAsync(supportLevel.SupportLevelDTO);
+                    if (result.Status != ResultStatus.Success)
+                    {
+                        DXMessageBox.Show(result.Message, LocalizedStrings.SupportLevelManagementViewModel_RemoveSupportLevelAsync_Fehler);
+                        return;
+                    }
 
                     // An id of 0 marks a level not yet stored; the server's id is copied back so
                     // the next save updates instead of inserting again.
@@ -111,7 +116,11 @@ namespace Bradefen.Controls.EmployeeManagement.SupportLevelManagement
                 // assignments referencing them are sent.
                 foreach (EmployeeViewModel employee in Employees.Where(employee => employee.HasChanges))
                 {
-                    await _employeeManagementConnector.SaveOrUpdateEmployeeAsync(employee.EmployeeDTO);
+                    var employeeResult = await _employeeManagementConnector.SaveOrUpdateEmployeeAsync(employee.EmployeeDTO);
+                    if (employeeResult.Status != ResultStatus.Success)
+                    {
+                        DXMessageBox.Show(employeeResult.Message, LocalizedStrings.SupportLevelManagementViewModel_RemoveSupportLevelAsync_Fehler);
+                    }
                 }
             }
         }
