@@ -174,8 +174,8 @@ namespace Bradefen.Controls.Extensions
 				destY = Convert.ToInt16((height - (sourceHeight * nPercent)) / 2);
 			}
 
-			int destWidth = (int)(sourceWidth * nPercent);
-			int destHeight = (int)(sourceHeight * nPercent);
+			int destWidth = (int)Math.Ceiling(sourceWidth * nPercent);
+			int destHeight = (int)Math.Ceiling(sourceHeight * nPercent);
 
 			Bitmap resizedImage = new Bitmap(width, height, PixelFormat.Format24bppRgb);
 
