@@ -30,12 +30,16 @@ namespace Bradefen.Controls.Extensions
 		/// <returns></returns>
 		public static int IndexOfOccurence(this string self, string value, int occurence)
 		{
-			// Each search starts one past the previous hit, so a match at index 0 is never found;
+			// Each search starts one past the previous hit, beginning at index 0;
 			// returns -1 once occurrences run out.
-			var index = 0;
+			var index = -1;
 			for (var i = 0; i < occurence; i++)
 			{
 				index = self.IndexOf(value, index + 1, StringComparison.Ordinal);
+				if (index < 0)
+				{
+					break;
+				}
 			}
 
 			return index;
@@ -74,7 +78,7 @@ namespace Bradefen.Controls.Extensions
 			var server = new RichEditDocumentServer();
 			server.HtmlText = self;
 			// Tags and markup give no plain text, so markup-only HTML counts as empty.
-			return string.IsNullOrEmpty(server.Text);
+			return string.IsNullOrWhiteSpace(server.Text);
 		}
 
 		/// <summary>
