@@ -49,7 +49,7 @@ namespace Bradefen.Controls.ImprintParser.Views
         /// </summary>
         private void AddressSelectionBox_PopupClosed(object sender, ClosePopupEventArgs e)
         {
-            if (ViewModel != null)
+            if (ViewModel != null && ViewModel.SelectedContactAddress != null)
             {
                 ViewModel.StreetName = ViewModel.SelectedContactAddress.StreetName;
                 ViewModel.StreetNumber = ViewModel.SelectedContactAddress.StreetNumber;
@@ -60,7 +60,7 @@ namespace Bradefen.Controls.ImprintParser.Views
 
         private void PersonSelectionBox_PopupClosed(object sender, ClosePopupEventArgs e)
         {
-            if (ViewModel != null)
+            if (ViewModel != null && ViewModel.SelectedContactPerson != null)
             {
                 ViewModel.Firstname = ViewModel.SelectedContactPerson.Firstname;
                 ViewModel.Lastname = ViewModel.SelectedContactPerson.Lastname;
