@@ -59,10 +59,14 @@ namespace Bradefen.Controls.MailTemplates
                 // loads nothing.
                 if (SetProperty(ref _selectedMailTemplate, value, nameof(SelectedMailTemplate)))
                 {
+                    var previousRelationshipKind = MailTemplateRelationshipKind;
                     SwitchSelectedMailTemplateRelationshipKind();
                     if (value != null)
                     {
-                        _ = LoadMailTemplateDetails();
+                        if (previousRelationshipKind == MailTemplateRelationshipKind)
+                        {
+                            _ = LoadMailTemplateDetails();
+                        }
                         ShowVariable();
                     }
                 }
@@ -740,6 +744,7 @@ namespace Bradefen.Controls.MailTemplates
             _selectedBranch = SelectedMailTemplateMode.ModeValue == MailTemplatesMode.Branch ? Branches.FirstOrDefault(f => f.IsDefault == 1) : null;
             _customerSearchText = string.Empty;
             _accountI3D = null;
+            RaisePropertiesChanged(nameof(SelectedBranch), nameof(CustomerSearchText), nameof(AccountI3D));
             await LoadMailTemplateDetails();
         }
 
