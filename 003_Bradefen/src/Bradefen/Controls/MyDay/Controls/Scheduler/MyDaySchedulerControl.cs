@@ -148,7 +148,7 @@ namespace Bradefen.Controls.MyDay.Controls.Scheduler
 
             // if new calculated endtime is in the area of the fixed interval before or after the current time,
             // use the current datetime as end time because that will be more useful for the user of course
-            if (endTime - DateTime.Now < TimeSpan.FromHours(2) && endTime - DateTime.Now > TimeSpan.FromHours(-2))
+            if (endTime - DateTime.Now < TimeSpan.FromHours(2) && endTime - DateTime.Now > TimeSpan.FromHours(-2) && DateTime.Now > startTime)
             {
                 endTime = DateTime.Now;
             }
