@@ -139,6 +139,7 @@ public abstract class MyDayWorkItemSummaryBase : Control
 			{
 				myDayWorkItemStatisticsGroupViewModel.Count = currentGroup.Count;
 				myDayWorkItemStatisticsGroupViewModel.Percentage = currentGroup.Percentage;
+				myDayWorkItemStatisticsGroupViewModel.TotalDuration = currentGroup.TotalDuration;
 			}
 			else
 			{
