@@ -30,7 +30,7 @@ namespace Bradefen.Controls.MyDay {
 		private bool _isLastDayOfWeek;
 		private bool _isFirstDayOfWeek;
 		private bool _isDifferentMonth;
-		private IList<MyDayWorkItemViewModel> _allWorkItems;
+		private IList<MyDayWorkItemViewModel> _allWorkItems = new List<MyDayWorkItemViewModel>();
 		private bool _hasWorkItemsOutsideOfDisplay;
 		private bool _hasWorkItemsOutsideOfWorkTime;
 		private MyDayTimeSettingsViewModel _timeSettingsViewModel;
@@ -140,7 +140,7 @@ namespace Bradefen.Controls.MyDay {
 			_currentUser = currentUser;
 
 			// Load is the only code that fills _allWorkItems; filtering or display changes before
-			// it runs find the list null.
+			// it runs find the list empty.
 			ReloadCommand = new AsyncCommand(Load);
 		}
 
