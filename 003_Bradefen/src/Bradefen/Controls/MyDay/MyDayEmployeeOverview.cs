@@ -106,7 +106,13 @@ namespace Bradefen.Controls.MyDay
             TimeSettingsViewModel = timeSettings.Copy();
             // Changing the display settings can change which entries fall past the display end, so
             // the flags are recomputed.
-            TimeSettingsViewModel.DisplaySettingsChanged += (sender, args) => UpdateWorkItemsOutsideofWorkTimeAndOutsideofDisplay();
+            TimeSettingsViewModel.DisplaySettingsChanged += (sender, args) =>
+            {
+                if (_allWorkItems != null)
+                {
+                    UpdateWorkItemsOutsideofWorkTimeAndOutsideofDisplay();
+                }
+            };
             _view = view;
             _day = day;
             Employee = employee;
