@@ -687,6 +687,14 @@ namespace Bradefen.Controls.MyDay
 
 			{
 
+				var responses = await _connector.GetSettings();
+
+				var settings = responses.Result.First();
+
+				var settingForEmployee = settings.SpecialTimeSettings.FirstOrDefault(f => f.Employees.Any(d => d.EmployeeI3D == SelectedEmployee.I3D));
+
+				MyDayTimeSettingsViewModel = settingForEmployee != null ? new MyDayTimeSettingsViewModel(settingForEmployee) : new MyDayTimeSettingsViewModel(settings);
+
 				// After choosing an employee the view always returns to the current month,
 				// whatever period was shown.
 				await LoadMonth(DateTimeHelper.GetFirstDayOfMonth(DateTime.Today));
