@@ -298,10 +298,9 @@ namespace Bradefen.Controls.MyDay.WorkItems
             switch (result)
             {
                 case 0:
-                    // Save is started without awaiting, so the dialog closes while the request and
-                    // its confirmation prompt are still running.
-                    Save();
-                    return true;
+                    // The dialog stays open while saving and closes itself once the save completed.
+                    SaveAndClose();
+                    return false;
                 case 1:
                     return true;
                 case 2:
@@ -360,9 +359,24 @@ namespace Bradefen.Controls.MyDay.WorkItems
         {
             await Save();
 
-            // RequestClose is raised with true even if the user cancelled the confirmation inside
-            // Save.
+            // RequestClose is raised only when Save completed; a cancelled confirmation keeps the
+            // dialog open.
+            if (HasChanges)
+            {
+                return;
+            }
+
             RequestClose?.Invoke(this, true);
+        }
+
+        private async void SaveAndClose()
+        {
+            await Save();
+
+            if (!HasChanges)
+            {
+                RequestClose?.Invoke(this, true);
+            }
         }
 
         public bool HasChanges { get; set; }
