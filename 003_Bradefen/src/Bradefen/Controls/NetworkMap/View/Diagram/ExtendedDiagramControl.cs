@@ -51,10 +51,14 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram
             // for that kind of item.
             switch (viewModel.Type)
             {
-                // Shapes, devices and device ports share one menu, so a change here changes all
-                // three.
+                // Shapes, devices of every kind and device ports share one menu, so a change here
+                // changes all of them.
                 case NetworkMapItemType.Shape:
                 case NetworkMapItemType.Device:
+                case NetworkMapItemType.Generic:
+                case NetworkMapItemType.Printer:
+                case NetworkMapItemType.Workstation:
+                case NetworkMapItemType.Switch:
                 case NetworkMapItemType.DevicePort:
                     return new List<IBarManagerControllerAction>
                     {
@@ -64,6 +68,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram
                         ParentView.EditShapeShapeBarSubItem
                     };
                 case NetworkMapItemType.Container:
+                case NetworkMapItemType.ContainerGeneric:
                     return new List<IBarManagerControllerAction>
                     {
                         ParentView.DeleteSelectedItemBarButton,
