@@ -156,8 +156,8 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             var newItem = DiagramHelper.GetDefaultDiagramShape();
 
 
-            // Only this kind checks for a missing ARP detail; printers, workstations and switches
-            // read it directly.
+            // Only this kind falls back to the device name or IP without an ARP detail; printers,
+            // workstations and switches are then left without a label.
             if (model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail != null)
             {
                 newItem.Content = string.IsNullOrWhiteSpace(model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail.NetworkMapName)
@@ -198,7 +198,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
         private DiagramItem GeneratePrinter(NetworkMapDiagramItemViewModel model)
         {
             var newItem = DiagramHelper.GetDefaultDiagramShape();
-            newItem.Content = model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail.NetworkMapName;
+            newItem.Content = model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail?.NetworkMapName;
             newItem.Background = new SolidColorBrush(Colors.Gray);
             newItem.ToolTip = model.DeviceData.ToolTip;
             model.DiagramShape = newItem;
@@ -226,7 +226,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
         private DiagramItem GenerateWorkstation(NetworkMapDiagramItemViewModel model)
         {
             var newItem = DiagramHelper.GetDefaultDiagramShape();
-            newItem.Content = model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail.NetworkMapName;
+            newItem.Content = model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail?.NetworkMapName;
             newItem.Background = new SolidColorBrush(Colors.GreenYellow);
             newItem.ToolTip = model.DeviceData.ToolTip;
             model.DiagramShape = newItem;
@@ -253,7 +253,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
         /// </summary>
         private DiagramItem GenerateSwitch(NetworkMapDiagramItemViewModel model)
         {
-            var newItem = DiagramHelper.GetDefaultDiagramShape(Colors.Orange, model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail.NetworkMapName);
+            var newItem = DiagramHelper.GetDefaultDiagramShape(Colors.Orange, model.DeviceData.SnmpDetails.SnmpArpNetworkMapDeviceDetail?.NetworkMapName);
             newItem.ToolTip = model.DeviceData.ToolTip;
             // Overrides the orange passed to GetDefaultDiagramShape, so the switch ends up dark
             // red.
