@@ -59,13 +59,14 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
 
         protected virtual void GenerateConnections(IList<NetworkMapDiagramItemViewModel> segments, ConnectorType type, ArrowDescription beginArrow, ArrowDescription endArrow)
         {
+            var linkedSegments = new HashSet<NetworkMapDiagramItemViewModel>();
             foreach (var currentSegment in segments)
             {
                 var createdConnectors = new List<NetworkMapDiagramItemViewModel>();
 
                 // Only segments still marked for layout are linked, so finished segments and
                 // non-segment neighbours get no new connector.
-                foreach (var connectedSegment in currentSegment.ConnectedShapes.Where(f => f.NeedLayouting && f.Type == NetworkMapItemType.CIM_NetworkMapSegment))
+                foreach (var connectedSegment in currentSegment.ConnectedShapes.Where(f => f.NeedLayouting && f.Type == NetworkMapItemType.CIM_NetworkMapSegment && !linkedSegments.Contains(f)))
                 {
                     var connector = DiagramHelper.GetDefaultDiagramConnector(type);
                     connector.EndArrow = beginArrow;
@@ -101,6 +102,7 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
                 // The connectors are attached to the current segment and added to both the view
                 // model and the diagram only after the inner loop. This means a segment with no
                 // qualifying neighbours adds nothing.
+                linkedSegments.Add(currentSegment);
                 currentSegment.ConnectedConnectors.AddRange(createdConnectors);
                 DiagramViewModel.Items.AddRange(createdConnectors);
                 Diagram.Items.AddRange(createdConnectors.Select(f => f.DiagramConnector));
