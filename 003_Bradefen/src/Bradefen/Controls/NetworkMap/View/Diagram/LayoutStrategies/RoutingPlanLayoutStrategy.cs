@@ -115,7 +115,12 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             }
 
             // Clients are lined up 100 to the right of the right edge of the rightmost segment,
-            // starting at the topmost segment's Y. First() throws if there are no segments.
+            // starting at the topmost segment's Y. Nothing is lined up if there are no segments.
+            if (segments.Count == 0)
+            {
+                return;
+            }
+
             var newItem = segments.Select(f => f.DiagramShape).OrderByDescending(f => f.Position.X).First();
             var x = newItem.Position.X + newItem.Width;
             var y = segments.Select(f => f.DiagramShape).Min(f => f.Position.Y);
