@@ -271,7 +271,14 @@ public class NetworkMapViewModel : BindableBase, IViewModelWithLoading
     /// </summary>
     private async void OnSaveRequested(object sender, EventArgs e)
     {
-        await SaveView();
+        try
+        {
+            await SaveView();
+        }
+        catch (Exception ex)
+        {
+            DialogManager.ShowErrorMessageBox(ex.Message, "Fehler beim Speichern");
+        }
     }
 
     private async Task LoadDalrotiaInfos()
@@ -359,7 +366,11 @@ public class NetworkMapViewModel : BindableBase, IViewModelWithLoading
             // The edited model is assigned before persisting, so SaveToModel includes the dialog's
             // changes.
             SelectedView.View = viewModel.Save();
-            await Connector.SaveOrUpdateNetworkMapView(SelectedView.SaveToModel());
+            var saveResult = await Connector.SaveOrUpdateNetworkMapView(SelectedView.SaveToModel());
+            if (saveResult.Status == StatusCode.Error)
+            {
+                DialogManager.ShowErrorMessageBox(saveResult.Message, "Fehler beim Speichern");
+            }
         }
     }
 
@@ -420,7 +431,9 @@ public class NetworkMapViewModel : BindableBase, IViewModelWithLoading
             int currentUserI3d = userResult.Result.First().I3D;
             // The new view stays unsaved until SaveView runs. Selecting it makes the save and
             // export commands act on it.
-            Views.Add(new NetworkMapDiagramViewModel(Connector, DialogManager, Devices, resultDTO.LayoutStrategy, resultDTO.Text, currentUserI3d));
+            NetworkMapDiagramViewModel newView = new NetworkMapDiagramViewModel(Connector, DialogManager, Devices, resultDTO.LayoutStrategy, resultDTO.Text, currentUserI3d);
+            newView.SaveRequested += OnSaveRequested;
+            Views.Add(newView);
             SelectedView = Views.Last();
         }
     }
