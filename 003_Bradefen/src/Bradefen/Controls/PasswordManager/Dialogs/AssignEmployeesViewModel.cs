@@ -118,7 +118,7 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
             var filterByCharacter = SelectedFilterCharacter?.Equals("Alle") ?? true ? _employees : _employees.Where(employeeDTO => !string.IsNullOrEmpty(employeeDTO?.LastName) && !string.IsNullOrWhiteSpace(employeeDTO.LastName[0].ToString()) && employeeDTO.LastName[0].ToString().ToUpper() == SelectedFilterCharacter).ToObservableCollection();
             // An empty or blank search text matches everyone. A null FullName is searched as an
             // empty string, so it only matches a blank search. The match is case-insensitive.
-            var filterBySearchString = _employees.Where(employee => string.IsNullOrWhiteSpace(SearchString) || !(employee.FullName ?? string.Empty).IndexOf(SearchString, StringComparison.InvariantCultureIgnoreCase).Equals(-1)).ToObservableCollection();
+            var filterBySearchString = _employees.Where(employee => string.IsNullOrWhiteSpace(SearchString) || !(employee?.FullName ?? string.Empty).IndexOf(SearchString, StringComparison.InvariantCultureIgnoreCase).Equals(-1)).ToObservableCollection();
 
             // Both filters always start from the full list, so changing one never narrows the
             // other's input. Intersect keeps the order of the letter result and drops duplicates
