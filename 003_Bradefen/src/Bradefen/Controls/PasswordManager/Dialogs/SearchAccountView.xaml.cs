@@ -93,9 +93,13 @@ namespace Bradefen.Controls.PasswordManager.Dialogs
                 {
                     AccountsGridControl.Focus();
                     SearchAccountViewModel.SelectedAccounts.Clear();
-                    // With no hits FirstOrDefault yields null, and that null is added to
+                    // With no hits FirstOrDefault yields null, and nothing is added to
                     // SelectedAccounts.
-                    SearchAccountViewModel.SelectedAccounts.Add(SearchAccountViewModel.Accounts.FirstOrDefault());
+                    var firstAccount = SearchAccountViewModel.Accounts.FirstOrDefault();
+                    if (firstAccount != null)
+                    {
+                        SearchAccountViewModel.SelectedAccounts.Add(firstAccount);
+                    }
                     keyEventArgs.Handled = true;
                     break;
                 }
