@@ -142,6 +142,9 @@ namespace Bradefen.Controls.PasswordManager.ViewModels
                     ObjectKind = BradefenObjectKindNumeric.HotlineCustomItem
                 });
 
+                if (propertyValuesResponse.Status != Host.Messages.StatusCode.OK)
+                    return;
+
                 propertyValues = propertyValuesResponse.Result;
             }
 
