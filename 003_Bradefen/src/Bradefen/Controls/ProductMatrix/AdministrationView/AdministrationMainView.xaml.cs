@@ -58,9 +58,10 @@ namespace Bradefen.Controls.ProductMatrix.AdministrationView
 					// Produkt vor dem Zielprodukt einfügen
 					if (e.DropTargetType == DropTargetType.BeforeItem)
 					{
-						// Before a target product, the dragged product takes half the target's
-						// position: a target at 8 gives 4.
-						pDragProductData.Position = (pTargetProductData.Position / 2);
+						// Before a target product, the dragged product takes the midpoint between the
+						// preceding product (or 0) and the target: a first target at 8 gives 4.
+						int pTargetIndex = pTargetProductData.CategoryParent.Products.IndexOf(pTargetProductData);
+						pDragProductData.Position = ((pTargetIndex > 0 ? pTargetProductData.CategoryParent.Products[pTargetIndex - 1].Position : 0) + pTargetProductData.Position) / 2;
 					}
 					// Produkt nach dem Zielprodukt einfügen
 					if (e.DropTargetType == DropTargetType.AfterItem)
@@ -73,10 +74,10 @@ namespace Bradefen.Controls.ProductMatrix.AdministrationView
 						}
 						else
 						{
-							// Otherwise the position is half that of the product following the
-							// target in the category's Products list: a next sibling at 12 gives
-							// 6.
-							pDragProductData.Position = pTargetProductData.CategoryParent.Products[pTargetProductData.CategoryParent.Products.IndexOf(pTargetProductData) + 1].Position / 2;
+							// Otherwise the position is the midpoint between the target and the product
+							// following it in the category's Products list: a target at 8 and a next
+							// sibling at 12 give 10.
+							pDragProductData.Position = (pTargetProductData.Position + pTargetProductData.CategoryParent.Products[pTargetProductData.CategoryParent.Products.IndexOf(pTargetProductData) + 1].Position) / 2;
 						}
 					}
 				}
@@ -89,9 +90,10 @@ namespace Bradefen.Controls.ProductMatrix.AdministrationView
 					// Kategorie vor der Zielkategorie einfügen
 					if (e.DropTargetType == DropTargetType.BeforeItem)
 					{
-						// Categories use the same halving and quadrupling rule as products,
+						// Categories use the same midpoint and quadrupling rule as products,
 						// applied to ViewModel.Categories.
-						cDragProductData.Position = (cTargetProductData.Position / 2);
+						int cTargetIndex = ViewModel.Categories.IndexOf(cTargetProductData);
+						cDragProductData.Position = ((cTargetIndex > 0 ? ViewModel.Categories[cTargetIndex - 1].Position : 0) + cTargetProductData.Position) / 2;
 					}
 					// Kategorie nach der Zielkategorie einfügen
 					if (e.DropTargetType == DropTargetType.AfterItem)
@@ -102,7 +104,7 @@ namespace Bradefen.Controls.ProductMatrix.AdministrationView
 						}
 						else
 						{
-							cDragProductData.Position = ViewModel.Categories[ViewModel.Categories.IndexOf(cTargetProductData) + 1].Position / 2;
+							cDragProductData.Position = (cTargetProductData.Position + ViewModel.Categories[ViewModel.Categories.IndexOf(cTargetProductData) + 1].Position) / 2;
 						}
 					}
 				}
