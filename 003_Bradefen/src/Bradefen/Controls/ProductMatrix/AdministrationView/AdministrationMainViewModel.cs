@@ -181,7 +181,7 @@ namespace Bradefen.Controls.ProductMatrix.AdministrationView
         /// </summary>
         public bool CanCreateNewProduct()
         {
-            return SelectedProductMatrixData != null && (SelectedProductMatrixData.ProductMatrixType == ProductMatrixType.None || SelectedProductMatrixData.ProductMatrixType == ProductMatrixType.Product);
+            return SelectedProductMatrixData != null && (SelectedProductMatrixData.ProductMatrixType == ProductMatrixType.Category || SelectedProductMatrixData.ProductMatrixType == ProductMatrixType.Product);
         }
 
         /// <summary>
