@@ -87,7 +87,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.Dialogs
             OpenSupplierSearchCommand = new DelegateCommand(OpenSupplierSearch);
 
             NewConfigCommand = new DelegateCommand(NewConfig);
-            SaveConfigCommand = new AsyncCommand(SaveConfig);
+            SaveConfigCommand = new AsyncCommand(SaveConfig, () => SelectedSupplierPdfScanConfigsDTOViewModel != null);
             // CanExecute on the delete, export and refresh commands depends on the selection, so
             // these commands stay unavailable until a config is selected.
             DeleteConfigCommand = new AsyncCommand(DeleteConfig, () => SelectedSupplierPdfScanConfigsDTOViewModel != null);
@@ -195,6 +195,12 @@ namespace Bradefen.Controls.ReceiptDocumentsImport.Dialogs
             dto.ChangedDate = DateTime.Now;
 
             var result = await _connector.SaveOrUpdateSupplierPdfScanConfigsAsync(dto);
+
+            if (result.IsError || result.Data == null)
+            {
+                DXMessageBox.Show("Die Konfiguration konnte nicht gespeichert werden.", "Fehler beim Speichern", MessageBoxButton.OK);
+                return;
+            }
 
             // The saved DTO from the server replaces the local one, so the I3D assigned on first
             // save is picked up and a later delete goes to the server.
