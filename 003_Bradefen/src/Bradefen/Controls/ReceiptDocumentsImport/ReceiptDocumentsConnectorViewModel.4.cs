@@ -153,10 +153,13 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                 {
                     // An attachment inside an e-mail hides the whole e-mail node, so its sibling
                     // attachments are hidden with it. If several attachments share one e-mail,
-                    // that e-mail is added to toHide more than once.
+                    // that e-mail is added to toHide only once.
                     if (doc.Parent.ReceiptDocumentTreeListItemKind == ReceiptDocumentTreeListItemKind.EMail)
                     {
-                        toHide.Add(doc.Parent);
+                        if (!toHide.Contains(doc.Parent))
+                        {
+                            toHide.Add(doc.Parent);
+                        }
                     }
                     else
                     {
