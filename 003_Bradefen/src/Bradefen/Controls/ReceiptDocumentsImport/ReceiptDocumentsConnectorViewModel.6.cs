@@ -121,7 +121,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
             var pdfScanComparsionViewModel4 = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Fracht",
-                Recognized = ReplacePointAsComma(fracht.ToString("N"))
+                Recognized = ReplacePointAsComma(fracht.ToString("F2"))
 
             };
             this.PdfScanCompartions.Add(pdfScanComparsionViewModel4);
@@ -133,7 +133,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
             var pdfScanComparsionViewModel5 = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Versicherung",
-                Recognized = ReplacePointAsComma(versicherung.ToString("N"))
+                Recognized = ReplacePointAsComma(versicherung.ToString("F2"))
 
             };
             this.PdfScanCompartions.Add(pdfScanComparsionViewModel5);
@@ -141,7 +141,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
             var pdfScanComparsionViewModel6 = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Brutto Summe",
-                Recognized = ReplacePointAsComma(this.SelectedEdiHead.SupplierBrutto.ToString("N"))
+                Recognized = ReplacePointAsComma(this.SelectedEdiHead.SupplierBrutto.ToString("F2"))
             };
             this.PdfScanCompartions.Add(pdfScanComparsionViewModel6);
             // Status images are set only after all comparisons are in the list.
