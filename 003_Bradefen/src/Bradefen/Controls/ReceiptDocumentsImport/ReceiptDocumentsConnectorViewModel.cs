@@ -322,7 +322,10 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                                     _pdfDocumentLoaded = !_pdfDocumentLoaded;
                                     // Reapplies the zoom remembered at DocumentClosing, so jumping
                                     // to the end keeps the earlier zoom level.
-                                    pdfFileViewerView.PdfViewerControl.ZoomFactor = _zoomFactor;
+                                    if (_zoomFactor > 0)
+                                    {
+                                        pdfFileViewerView.PdfViewerControl.ZoomFactor = _zoomFactor;
+                                    }
                                 }
                             };
                             //Also save selected text from the pdfRichEditView as an attribute "MarkedText" from the current ViewModel.
