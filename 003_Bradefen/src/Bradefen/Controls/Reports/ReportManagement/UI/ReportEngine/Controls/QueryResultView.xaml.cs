@@ -13,12 +13,12 @@ namespace Bradefen.Controls.Reports.ReportManagement.UI.ReportEngine.Controls
         }
 
         /// <summary>
-        /// The data context must be a QueryResultViewModel when the view unloads, or this throws;
-        /// it is disposed every time the view is unloaded.
+        /// If the data context is a QueryResultViewModel, it is disposed every time the view is
+        /// unloaded.
         /// </summary>
         private void QueryResultView_Unloaded(object sender, RoutedEventArgs e)
         {
-            (this.DataContext as QueryResultViewModel).Dispose();
+            (this.DataContext as QueryResultViewModel)?.Dispose();
         }
     }
 }
