@@ -41,6 +41,10 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
 
         private ObservableCollection<ReportSettingsListDTO> _settingsList;
 
+        private List<KeyValuePair<int, string>> _userList;
+
+        private KeyValuePair<int, string> _selectedUser;
+
         public ICommand cmdStart { get; }
 
         #endregion
@@ -86,6 +90,9 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
                 IsDeleteEnabled = false; // Löschfunktion aus dem Drop Down nur für Admins
             }
 
+            // A new instance so the bound drop-down picks up the loaded entries.
+            UserList = new List<KeyValuePair<int, string>>(UserList);
+
             // The first entry becomes the default target user; for admins this is the first
             // employee alphabetically, not necessarily the current user.
             if (UserList.Count > 0)
@@ -106,11 +113,19 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
             get => _settingsList;
             set => SetProperty(ref _settingsList, value);
         }
-        public List<KeyValuePair<int, string>> UserList { get; set; }
+        public List<KeyValuePair<int, string>> UserList
+        {
+            get => _userList;
+            set => SetProperty(ref _userList, value);
+        }
         /// <summary>
-        /// Plain auto-properties, so changes to these do not raise PropertyChanged.
+        /// Changes to these raise PropertyChanged.
         /// </summary>
-        public KeyValuePair<int, string> SelectedUser { get; set; }
+        public KeyValuePair<int, string> SelectedUser
+        {
+            get => _selectedUser;
+            set => SetProperty(ref _selectedUser, value);
+        }
 
         public bool IsDelete
         {
