@@ -168,9 +168,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
                 // profile and the default changes.
                 int decide = this._connectorDialogs.ShowMessageBox(caption, message, LocalizedStrings.SettingsViewModel_CheckSelectedPrintsettings_Speichern, LocalizedStrings.SettingsViewModel_CheckSelectedPrintsettings_Verwerfen);
 
-                // Only PrintSettings is known non-null when Changed is true; if the prompt came
-                // from DefaultChanged alone, this line needs PrintSettings to be set.
-                if (this.PrintOptionsViewModel.PrintSettings.Changed)
+                // The prompt can come from DefaultChanged alone, with no PrintSettings set.
+                if (this.PrintOptionsViewModel.PrintSettings != null && this.PrintOptionsViewModel.PrintSettings.Changed)
                 {
                     if (decide == 0)
                     {
@@ -187,7 +186,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
                     }
                 }
 
-                if (this.PrintOptionsViewModel.SelectedReport.DefaultChanged)
+                var selectedReport = this.PrintOptionsViewModel.SelectedReport;
+                if (selectedReport.DefaultChanged)
                 {
                     if (decide == 0)
                     {
@@ -202,7 +202,7 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
                         this.PrintOptionsViewModel.SelectedReport.ParentGroup.UpdateImages();
                     }
 
-                    this.PrintOptionsViewModel.SelectedReport.DefaultChanged = false;
+                    selectedReport.DefaultChanged = false;
                 }
             }
         }
@@ -242,6 +242,8 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
 
             // Nothing local changes before the server confirms, so a failure leaves the group and
             // the flags untouched.
+            var selectedReport = printOptionsViewModel.SelectedReport;
+            var parentGroup = this.SelectedItem.ParentGroup;
             var result = await _connector.SaveDefaultReportsToGroup(defReports);
             if (result.Status == Bradefen.Interfaces.BL.ResultStatus.Failed)
             {
@@ -251,54 +253,54 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
 
                 // Mirrors the saved defaults into the local group entity, creating a minimal DTO
                 // that carries only the I3D.
-                if (printOptionsViewModel.SelectedReport.IsDefaultFax)
+                if (selectedReport.IsDefaultFax)
                 {
-                    if (this.SelectedItem.ParentGroup.ReportGroup.DefaultFaxReport?.I3D != printOptionsViewModel.SelectedReport.ReportData.I3D)
+                    if (parentGroup.ReportGroup.DefaultFaxReport?.I3D != selectedReport.ReportData.I3D)
                     {
-                        this.SelectedItem.ParentGroup.ReportGroup.DefaultFaxReport = new ReportDataDTO() { I3D = printOptionsViewModel.SelectedReport.ReportData.I3D };
+                        parentGroup.ReportGroup.DefaultFaxReport = new ReportDataDTO() { I3D = selectedReport.ReportData.I3D };
                     }
                 }
 
-                if (printOptionsViewModel.SelectedReport.IsDefaultMail)
+                if (selectedReport.IsDefaultMail)
                 {
-                    if (this.SelectedItem.ParentGroup.ReportGroup.DefaultMailReport?.I3D != printOptionsViewModel.SelectedReport.ReportData.I3D)
+                    if (parentGroup.ReportGroup.DefaultMailReport?.I3D != selectedReport.ReportData.I3D)
                     {
-                        this.SelectedItem.ParentGroup.ReportGroup.DefaultMailReport = new ReportDataDTO() { I3D = printOptionsViewModel.SelectedReport.ReportData.I3D };
+                        parentGroup.ReportGroup.DefaultMailReport = new ReportDataDTO() { I3D = selectedReport.ReportData.I3D };
                     }
                 }
 
-                if (printOptionsViewModel.SelectedReport.IsDefaultPrint)
+                if (selectedReport.IsDefaultPrint)
                 {
-                    if (this.SelectedItem.ParentGroup.ReportGroup.DefaultPrintReport?.I3D != printOptionsViewModel.SelectedReport.ReportData.I3D)
+                    if (parentGroup.ReportGroup.DefaultPrintReport?.I3D != selectedReport.ReportData.I3D)
                     {
-                        this.SelectedItem.ParentGroup.ReportGroup.DefaultPrintReport = new ReportDataDTO() { I3D = printOptionsViewModel.SelectedReport.ReportData.I3D };
+                        parentGroup.ReportGroup.DefaultPrintReport = new ReportDataDTO() { I3D = selectedReport.ReportData.I3D };
                     }
                 }
 
             // Each kind can have one default per group, so sibling reports whose flag no longer
             // matches the group default lose it. Example: report 5 becomes fax default, so sibling
             // 3 with IsDefaultFax is cleared.
-            foreach (var child in this.SelectedItem.ParentGroup.Children)
+            foreach (var child in parentGroup.Children)
             {
-                if (child.IsReport && child.GetReportData().I3D != printOptionsViewModel.SelectedReport.ReportData.I3D)
+                if (child.IsReport && child.GetReportData().I3D != selectedReport.ReportData.I3D)
                 {
                     if (((ReportViewModel)child).IsDefaultFax)
                     {
-                        if (this.SelectedItem.ParentGroup.ReportGroup.DefaultFaxReport?.I3D != child.GetReportData().I3D)
+                        if (parentGroup.ReportGroup.DefaultFaxReport?.I3D != child.GetReportData().I3D)
                         {
                             ((ReportViewModel)child).IsDefaultFax = false;
                         }
                     }
                     if (((ReportViewModel)child).IsDefaultMail)
                     {
-                        if (this.SelectedItem.ParentGroup.ReportGroup.DefaultMailReport?.I3D != child.GetReportData().I3D)
+                        if (parentGroup.ReportGroup.DefaultMailReport?.I3D != child.GetReportData().I3D)
                         {
                             ((ReportViewModel)child).IsDefaultMail = false;
                         }
                     }
                     if (((ReportViewModel)child).IsDefaultPrint)
                     {
-                        if (this.SelectedItem.ParentGroup.ReportGroup.DefaultPrintReport?.I3D != child.GetReportData().I3D)
+                        if (parentGroup.ReportGroup.DefaultPrintReport?.I3D != child.GetReportData().I3D)
                         {
                             ((ReportViewModel)child).IsDefaultPrint = false;
                         }
@@ -307,7 +309,7 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Con
                 
             }
 
-            this.PrintOptionsViewModel.SelectedReport.DefaultChanged = false;
+            selectedReport.DefaultChanged = false;
         }
 
         /// <summary>
