@@ -517,7 +517,9 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Ite
             var newBinSettings = BinSettings.Where(f => f.BinSetting.I3D == 0).ToList();
 
             foreach(var bs in newBinSettings) {
-                ReportDataSetting.PageSettings.Add(bs.BinSetting);
+                if(!ReportDataSetting.PageSettings.Contains(bs.BinSetting)) {
+                    ReportDataSetting.PageSettings.Add(bs.BinSetting);
+                }
             }
         }
 
