@@ -269,7 +269,10 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
                 // This call is async void and is not awaited, so the constructor returns before
                 // FRParameters is filled; the list fills later on the UI thread once the connector
                 // answers.
-                FillReportDataParameters(fr, _reportData.ReportGroupToReportDataI3D);
+                if (fr != null)
+                {
+                    FillReportDataParameters(fr, _reportData.ReportGroupToReportDataI3D);
+                }
             }
 
             #endregion
@@ -419,7 +422,7 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine
 
         /// <summary>
         /// async void, so callers cannot await it and any exception escapes to the synchronization
-        /// context. A null report (when parsing failed) throws at report.Parameters.
+        /// context.
         /// </summary>
         private async void FillReportDataParameters(Report report, int reportGroupToReportDataI3D)
         {
