@@ -570,24 +570,25 @@ namespace Bradefen.Controls.TaskManagement.Entities
         }
 
         /// <summary>
-        /// Short German label for the grid. For a monthly cycle, the label is based on MonthlySeed1
-        /// alone. For example, 1–2 gives "Monatlich", 3–5 "Quartal", 6–11 "Halbjährlich", and 12 or
-        /// more "Jährlich". A null MonthlySeed1 makes every guard false and falls through to
-        /// "Jährlich".
+        /// Short German label for the grid. For a monthly cycle, the label is based on the interval
+        /// of the active monthly option, MonthlySeed1 for Day and MonthlySeed2 for Seed. For example,
+        /// 1–2 gives "Monatlich", 3–5 "Quartal", 6–11 "Halbjährlich", and 12 or more "Jährlich". A
+        /// null interval makes every guard false and falls through to "Jährlich".
         /// </summary>
         public override string ToString()
         {
+            var monthlySeed = this.MonthlyOption == ChecklistRecurrenceMonthlyOption.Seed ? this.MonthlySeed2 : this.MonthlySeed1;
             switch (this.CycleOption)
             {
                 case ChecklistRecurrenceCycleOption.Daily:
                     return "Täglich";
                 case ChecklistRecurrenceCycleOption.Weekly:
                     return "Wöchentlich";
-                case ChecklistRecurrenceCycleOption.Monthly when MonthlySeed1 < 3:
+                case ChecklistRecurrenceCycleOption.Monthly when monthlySeed < 3:
                     return "Monatlich";
-                case ChecklistRecurrenceCycleOption.Monthly when MonthlySeed1 >= 3 && MonthlySeed1 < 6:
+                case ChecklistRecurrenceCycleOption.Monthly when monthlySeed >= 3 && monthlySeed < 6:
                     return "Quartal";
-                case ChecklistRecurrenceCycleOption.Monthly when MonthlySeed1 >= 6 && MonthlySeed1 < 12:
+                case ChecklistRecurrenceCycleOption.Monthly when monthlySeed >= 6 && monthlySeed < 12:
                     return "Halbjährlich";
                 // This label is reached by a monthly seed of 12 or more, or by a null seed.
                 case ChecklistRecurrenceCycleOption.Monthly:
