@@ -81,9 +81,10 @@ namespace Bradefen.Controls.TaskManagement
                     TaskView.ExportToXlsx(saveFileDialog.FileName);
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                //Non detectable errors 
+                // Report export errors, such as a locked file or a folder without write access.
+                System.Windows.MessageBox.Show(ex.Message, "Export", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
             }
         }
     }
