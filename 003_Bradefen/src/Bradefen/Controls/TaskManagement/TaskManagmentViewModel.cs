@@ -91,7 +91,10 @@ namespace Bradefen.Controls.TaskManagement
         public AsyncCommand DeleteTaskCommand { get; set; }
         public AsyncCommand RestoreTaskCommand { get; set; }
         public ICommand ExecuteSelectedTaskCommand { get; set; }
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog) : this(connector, connectorDialogs, messageBoxDialog, true)
+        {
+        }
+        private TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, bool loadOnCreate)
         {
             _connector = connector;
             _connectorDialogs = connectorDialogs;
@@ -106,12 +109,15 @@ namespace Bradefen.Controls.TaskManagement
             CloseTaskCommand = new AsyncCommand(CloseTask, () => SelectedTask != null);
             OpenChecklistenCommand = new DelegateCommand(OpenChecklisten);
             ExecuteSelectedTaskCommand = new AsyncCommand(ExecuteTasks);
-            // This runs before the chained constructors set EmbeddedSource, so the first load
-            // always takes the None branch and loads all tasks.
-            TaskStatus = ProjectStatus.Open;
+            // Only the unembedded constructor runs the first load here. The embedded constructors
+            // leave it to the contract or customer load.
+            if (loadOnCreate)
+                TaskStatus = ProjectStatus.Open;
+            else
+                _taskStatus = ProjectStatus.Open;
             EmbeddedSource = EmbeddedSource.None;
         }
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource, int? contractI3D, CustomerDTO customer) : this(connector, connectorDialogs, messageBoxDialog)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource, int? contractI3D, CustomerDTO customer) : this(connector, connectorDialogs, messageBoxDialog, false)
         {
             EmbeddedSource = embeddedSource;
 
@@ -125,7 +131,7 @@ namespace Bradefen.Controls.TaskManagement
             RefreshCommand = new AsyncCommand(LoadFromContractCommandMethod);
         }
 
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource) : this(connector, connectorDialogs, messageBoxDialog)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource) : this(connector, connectorDialogs, messageBoxDialog, false)
         {
             EmbeddedSource = embeddedSource;
             // Refresh has to match the embedding, because LoadFromCustomer returns without doing
