@@ -67,8 +67,8 @@ public class TaskSuggestionViewModel : BindableBase {
 	}
 
 	/// <summary>
-	/// Both accept and deny add the suggested device and checklist to the task's action; only the
-	/// status written beforehand differs.
+	/// Accept adds the suggested device and checklist to the task's action; deny only records the
+	/// rejected status.
 	/// </summary>
 	private async Task Save() {
 		await Task.CompletedTask;
@@ -76,6 +76,11 @@ public class TaskSuggestionViewModel : BindableBase {
 		// here.
 		if (_task.OriginalItem.Action is not TaskManagementChecklistAndDevicesActionDTO action) {
 			throw new InvalidCastException();
+		}
+
+		if (TaskSuggestion.Status != TaskChecklistSuggestionsStatus.Accepted) {
+			Status = TaskSuggestion.Status;
+			return;
 		}
 		 
 		// Devices are matched by I3D so accepting twice does not add the same device again.
