@@ -46,9 +46,8 @@ namespace Bradefen.Controls.TaskManager
         public MailSettingsDTO MailSettings
         {
             get => _mailSettings;
-            // The change notification is raised under the field name _mailSettings rather than the
-            // property name.
-            set => SetProperty(ref _mailSettings, value, nameof(_mailSettings));
+            // The change notification is raised under the property name MailSettings.
+            set => SetProperty(ref _mailSettings, value, nameof(MailSettings));
         }
 
         public AsyncCommand RefreshCommand { get; }
