@@ -71,7 +71,12 @@ namespace Bradefen.Controls.TaskManager
 		}
 
 		public BradefenObservableCollection<MailRecipientViewModel> MailRecipients { get; }
-		public MailRecipientViewModel SelectedMailRecipient { get; set; }
+		private MailRecipientViewModel _selectedMailRecipient;
+		public MailRecipientViewModel SelectedMailRecipient
+		{
+			get => _selectedMailRecipient;
+			set => SetProperty(ref _selectedMailRecipient, value);
+		}
 
 		public BradefenObservableCollection<ReportInfoDTO> Reports { get; }
 		public BradefenObservableCollection<ReportInfoDTO> SelectedReports { get; }
@@ -274,8 +279,9 @@ namespace Bradefen.Controls.TaskManager
 
 		private void OnPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			// Ignored so that setting HasChanges cannot re-trigger itself.
-			if (e.PropertyName == nameof(HasChanges))
+			// Ignored so that setting HasChanges cannot re-trigger itself, and so that selecting a
+			// recipient does not count as an edit.
+			if (e.PropertyName == nameof(HasChanges) || e.PropertyName == nameof(SelectedMailRecipient))
 			{
 				return;
 			}
@@ -284,8 +290,8 @@ namespace Bradefen.Controls.TaskManager
 			{
 				// Compares plain text against the last loaded or saved body. An editor re-emitting
 				// equivalent RTF therefore doesn't count as an edit, but pure formatting changes
-				// don't count either. The comparison throws if either body is null.
-				if (BodyAsRtf.RtfToPlainText().Equals(((TaskManagementReportActionDTO)_model.Action).MailBodyAsRtf.RtfToPlainText()))
+				// don't count either. A null body compares equal only to another null body.
+				if (string.Equals(BodyAsRtf?.RtfToPlainText(), ((TaskManagementReportActionDTO)_model.Action).MailBodyAsRtf?.RtfToPlainText()))
 				{
 					return;
 				}
