@@ -28,6 +28,8 @@ namespace Bradefen.Controls.Telephony
             // Refreshes the duration binding every half second, since Duration does not raise
             // change notifications while a call runs.
             var timer = new DispatcherTimer(TimeSpan.FromSeconds(0.5), DispatcherPriority.Normal, TimerElapsed, Dispatcher);
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
             Loaded += TelephonyDetailsView_Loaded;
             DataContextChanged += TelephonyDetailsView_DataContextChanged;
         }
@@ -49,7 +51,7 @@ namespace Bradefen.Controls.Telephony
         private async Task LoadHelpdeskView()
         {
             // Skips until a view model with a dialog manager and account data is present.
-            if (ViewModel?.DialogManager == null || ViewModel?.Call?.AccountRelatedInformation == null)
+            if (ViewModel?.DialogManager == null || ViewModel?.Call?.AccountRelatedInformation?.AccountInformation == null)
                 return;
 
             _helpdeskListView = await ViewModel.DialogManager.GenerateHelpdeskListView(ViewModel.Call.AccountRelatedInformation.AccountInformation.CustomerI3D, GetStartAndEndTime);
@@ -74,7 +76,7 @@ namespace Bradefen.Controls.Telephony
         {
             // Time is booked only against the ticket selected in the list; with nothing selected
             // the click does nothing.
-            var selectedId = _helpdeskListView.GetSelectedHelpdesk();
+            var selectedId = _helpdeskListView?.GetSelectedHelpdesk();
             if (selectedId == null)
                 return;
 
