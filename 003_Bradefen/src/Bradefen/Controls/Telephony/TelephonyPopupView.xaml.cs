@@ -24,6 +24,8 @@ namespace Bradefen.Controls.Telephony
             // Refreshes the duration binding every half second, since Duration does not notify
             // while the call runs.
             var timer = new DispatcherTimer(TimeSpan.FromSeconds(0.5), DispatcherPriority.Normal, TimerElapsed, Dispatcher);
+            Loaded += (s, e) => timer.Start();
+            Unloaded += (s, e) => timer.Stop();
         }
 
         private void TimerElapsed(object sender, EventArgs e)
