@@ -142,6 +142,8 @@ namespace DevExpress.XtraRichEdit.API.Native
         public ParagraphAlignment? Alignment { get; set; }
 
         public ParagraphStyle Style { get; set; }
+
+        public int? OutlineLevel { get; set; }
     }
 
     public class ParagraphStyle : CharacterPropertiesBase

@@ -275,6 +275,7 @@ namespace Bradefen.Controls.WordProcessing
 				DocumentRange docText = document.AppendText(headerText);
 				ParagraphProperties paragraphProps = document.BeginUpdateParagraphs(docText);
 				paragraphProps.Style = GetParagraphStyle(document, (WordDocParagraphStyles) level);
+				paragraphProps.OutlineLevel = level;
 				document.EndUpdateParagraphs(paragraphProps);
 			}
 
@@ -305,11 +306,11 @@ namespace Bradefen.Controls.WordProcessing
 
 			for (int i = writeAll ? 0 : sectionsCountBeforeInsert - 1; i < sectionsCountAfterInsert; i++)
 			{
-				SubDocument header = document.Sections[0].BeginUpdateHeader();
+				SubDocument header = document.Sections[i].BeginUpdateHeader();
 				header.AppendText(currentDocPart.HideHeader.GetValueOrDefault().ToString());
 				header.EndUpdate();
 
-				SubDocument footer = document.Sections[0].BeginUpdateFooter();
+				SubDocument footer = document.Sections[i].BeginUpdateFooter();
 				footer.AppendText(currentDocPart.HideFooter.GetValueOrDefault().ToString());
 				footer.EndUpdate();
 
@@ -358,10 +359,10 @@ namespace Bradefen.Controls.WordProcessing
 			IList<IWordDocPlaceholder> placeholders = dataProvider.GetAvailablePlaceholders();
 			foreach (IWordDocPlaceholder placeholder in placeholders)
 			{
-				// The greedy "(.*)" lets a suffix follow the key, such as "@@Key:42@@". The text
+				// The lazy "(.*?)" lets a suffix follow the key, such as "@@Key:42@@". The text
 				// after the first colon is parsed as the related id, here 42. A non-numeric suffix
 				// leaves the id null.
-				DocumentRange[] results = document.FindAll(new System.Text.RegularExpressions.Regex("@@" + placeholder.Key + "(.*)@@", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
+				DocumentRange[] results = document.FindAll(new System.Text.RegularExpressions.Regex("@@" + placeholder.Key + "(.*?)@@", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
 				foreach (DocumentRange resultItem in results)
 				{
 					string regexResult = document.GetText(resultItem);
