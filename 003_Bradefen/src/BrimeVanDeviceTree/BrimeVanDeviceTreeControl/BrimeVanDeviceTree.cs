@@ -257,6 +257,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
             }
             else
             {
+                _webserviceSettings = new WebserviceSettings(WebServiceUsername, WebServicePassword, WebServiceUrl, CustomerI3D, HelpdeskI3D, ShowDemoData);
                 await _viewModel.Initialize(_webserviceSettings);
             }
         }
