@@ -166,7 +166,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
                 {
                     IsLoading = true;
                     // Settings are stored before the connection is tried. If the connection then
-                    // fails, a later call with the same settings skips reloading.
+                    // fails, they are cleared again, so a later call with the same settings reloads.
                     _settings = settings;
 
                     TreeItems.Clear();
@@ -176,10 +176,9 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
                     var webService = await new WebserviceConnection().Create(_settings);
                     if (webService == null || webService.Status != global::Bradefen.Interfaces.BL.ResultStatus.SUCCESS)
                     {
-                        // A failed connection status returns without a message or demo tree, and
-                        // IsConnected keeps its previous value. Only a thrown exception reaches
-                        // the error branch.
-                        return;
+                        // A failed connection status is handled like a thrown exception by the
+                        // error branch.
+                        throw new InvalidOperationException("Verbindung zum Webservice fehlgeschlagen.");
                     }
 
                     _webService = new DataService(webService.Data, _settings);
@@ -188,7 +187,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
                     var tree = await _webService.GetTreeItems();
                     var users = await _webService.GetUsersFromDeviceByFilter();
 
-                    CreateTree(tree.Data, users.Data);
+                    CreateTree(tree.Data, users?.Data ?? new List<AssetManagementDeviceUserDTO>());
 
                     if (_settings.HelpdeskI3D != null)
                     {
@@ -210,6 +209,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
                 // If settings is null this line throws inside the catch block. That case returns
                 // before any work, so an exception is only expected after settings was checked.
                 CreateTreeOnLoginError(settings.ShowDemoData);
+                _settings = null;
                 _brimeVanDeviceTree.IsConnected = false;
             }
             finally
@@ -223,7 +223,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
         {
             if (showData)
             {
-                CreateTree(null, null);
+                CreateTree(null, new List<AssetManagementDeviceUserDTO>());
                 CurrentMessage = null;
             }
         }
@@ -311,8 +311,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
         private void GenerateTreeItems(IList<AssetManagementDeviceTreeOverviewDTO> devices, IList<AssetManagementDeviceUserDTO> deviceUsersData)
         {
             // deviceUsersData.ToList() throws on null, so callers pass an empty list rather than
-            // null. GenerateDemoTree does this; CreateTree does it only if the service returned
-            // data.
+            // null. GenerateDemoTree, Initialize and CreateTreeOnLoginError do this.
             var deviceList = AddWindowsMacLinuxDevices(devices.ToList(), deviceUsersData.ToList());
             deviceList = AddSnmpDevices(deviceList);
             deviceList = AddSqlDevices(deviceList);
