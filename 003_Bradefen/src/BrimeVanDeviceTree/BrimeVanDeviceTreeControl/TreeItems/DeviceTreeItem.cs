@@ -135,10 +135,19 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl.TreeItems
                 // Initialize runs on a worker thread to keep the UI responsive. When no
                 // DataService was supplied, a fresh one built from null arguments is passed
                 // instead.
-                await Task.Run(() => ContentViewModel.Initialize(Device.I3D,_settings, _webService ?? new DataService(null, null)));
+                try
+                {
+                    await Task.Run(() => ContentViewModel.Initialize(Device.I3D,_settings, _webService ?? new DataService(null, null)));
+                }
+                catch
+                {
+                    ContentViewModel = null;
+                    IsLoading = false;
+                    throw;
+                }
             }
 
-            // If Initialize throws, IsLoading stays true because this line is never reached.
+            // If Initialize throws, IsLoading is reset in the catch block above before rethrowing.
             IsLoading = false;
 
         }
