@@ -72,7 +72,7 @@ namespace BrimeVanDeviceTree.WebService
 
             // The object kind tells the two sources apart, because each brings I3Ds from its own
             // data set. Helpdesk calls later send this kind as TaskIdent.
-            returnList.AddRange(assetManagementDevicesResult.Data.Select(device => new AssetManagementDeviceTreeOverviewDTO
+            returnList.AddRange((assetManagementDevicesResult.Data ?? new List<AssetManagementDeviceDTO>()).Select(device => new AssetManagementDeviceTreeOverviewDTO
             {
                 BradefenObjectKind = BradefenObjectKindNumeric.AssetManagementDevice,
                 I3D = device.I3D,
