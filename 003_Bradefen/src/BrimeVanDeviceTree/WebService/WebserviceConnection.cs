@@ -39,6 +39,7 @@ namespace BrimeVanDeviceTree.WebService
                 || settings.WebServiceAddress != _instanceAddress)
             {
                 _bradefenWebServiceInstance = new BradefenWebService(settings.WebServiceAddress);
+                _instanceAddress = null;
             }
 
             var request = GetLoginRequest(settings);
