@@ -71,7 +71,21 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
                 foreach(var fileName in fileNames)
                 {
                     // The source file stays open only while its own document is being added.
-                    using(var stream = File.OpenRead(fileName))
+                    // A folder or a file that cannot be opened is skipped.
+                    FileStream stream;
+                    try
+                    {
+                        stream = File.OpenRead(fileName);
+                    }
+                    catch(IOException)
+                    {
+                        continue;
+                    }
+                    catch(UnauthorizedAccessException)
+                    {
+                        continue;
+                    }
+                    using(stream)
                     {
                         await ViewModel.AddDocument(Path.GetFileName(fileName), stream, null);
                     }
@@ -145,7 +159,21 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
                     foreach(var path in ClipboardUtils.GetFileDropList())
                     {
                         var name = Path.GetFileName(path);
-                        await ViewModel.AddDocument(name, System.IO.File.ReadAllBytes(path), null);
+                        // A folder or a file that cannot be read is skipped.
+                        byte[] bytes;
+                        try
+                        {
+                            bytes = System.IO.File.ReadAllBytes(path);
+                        }
+                        catch(IOException)
+                        {
+                            continue;
+                        }
+                        catch(UnauthorizedAccessException)
+                        {
+                            continue;
+                        }
+                        await ViewModel.AddDocument(name, bytes, null);
                     }
             }
         }
