@@ -403,14 +403,12 @@ public class RichTextBoxEx : RichTextBox
 
             if(curBlock != null)
             {
-                Paragraph curParagraph = (Paragraph)curBlock;
-                Run run = new()
+                Run run = new(string.Empty, curCaret)
                 {
                     FontFamily = this.SelectionFontFamiliy,
                     Foreground = this.SelectionForeground,
                     FontSize = size
                 };
-                curParagraph.Inlines.Add(run);
                 // The caret moves into the empty run so the next typed characters take its
                 // formatting.
                 this.CaretPosition = run.ElementStart;
