@@ -22,6 +22,14 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.Helpers
 
         protected override void OnDetaching()
         {
+            foreach (var node in GetFullHierarchy(AssociatedObject.Nodes))
+            {
+                if (((TreeListNodeBase)node).Content is ReceiptArticleViewModel receipt)
+                {
+                    receipt.DeAttachToPropertyChanged(TreeItemOnPropertyChanged);
+                }
+            }
+
             base.OnDetaching();
             AssociatedObject.NodeChanged -= AssociatedObjectOnNodeChanged;
         }
