@@ -1488,6 +1488,11 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
 
                 var n2 = Owner.InteractionLogic.CalculateNetPrice(Model.CalculationBasePrice ?? 0, Precision,
                     0, Model.CurrencyFactor, true);
+                if (n2 == 0)
+                {
+                    return;
+                }
+
                 DiscountInPercent = (new decimal(100) / n2) * (value ?? 0);
             }
         }
