@@ -37,9 +37,9 @@ namespace DocuBoard.BL.ActiveDirectory
                     token.ThrowIfCancellationRequested();
 
                     // A non-blank orgUnit is used directly as the path, except for the enum names
-                    // "ASASCo" and "ASRole". Those, and any blank or whitespace orgUnit, are
+                    // "ASCo" and "ASRole". Those, and any blank or whitespace orgUnit, are
                     // resolved through GetLdapPath.
-                    var ldapPath = (!string.IsNullOrWhiteSpace(orgUnit) && !adType.ToString().Equals("ASASCo") &&
+                    var ldapPath = (!string.IsNullOrWhiteSpace(orgUnit) && !adType.ToString().Equals("ASCo") &&
                                     !adType.ToString().Equals("ASRole"))
                         ? orgUnit
                         : GetLdapPath(Domain, orgUnit, adType.ToString());
