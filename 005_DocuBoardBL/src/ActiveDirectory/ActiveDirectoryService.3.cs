@@ -44,7 +44,7 @@ namespace DocuBoard.BL.ActiveDirectory
                     saveStructOU.OrganizationalUnits = null;
                     var assetManagementAdOrganizationalUnit = await adServiceService.SaveAssetManagementAdOrganizationalUnit(saveStructOU);
                     // If the unit save fails or returns no data, none of its content or children
-                    // is saved, and the method still returns a success result carrying the input.
+                    // is saved, and the method returns a failure result.
                     if (assetManagementAdOrganizationalUnit.IsSuccess && assetManagementAdOrganizationalUnit.Data != null)
                     {
                         // First pass: each non-empty list is saved under the unit's server I3D and
@@ -262,6 +262,10 @@ namespace DocuBoard.BL.ActiveDirectory
                         }
 
                         #endregion
+                    }
+                    else
+                    {
+                        return Result<AssetManagementADOrganizationalUnitDTO>.FromException(new InvalidOperationException("The organizational unit could not be saved."));
                     }
                 }
             }
