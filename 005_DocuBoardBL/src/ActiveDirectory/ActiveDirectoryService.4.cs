@@ -265,7 +265,8 @@ public partial class ActiveDirectoryService : IActiveDirectoryService
         {
             progress.Report("Start Collecting Group data");
             int counter = 0;
-            foreach (SearchResult result in searcher.FindAll())
+            using var searchResults = searcher.FindAll();
+            foreach (SearchResult result in searchResults)
             {
                 // The counter is incremented inside the message, so the first group reports 1.
                 // Progress must not be null, because it is called before the loop.
