@@ -597,7 +597,7 @@ namespace DocuBoard.BL.ActiveDirectory
                                     }
                                 }
 
-                                inetOrgPerson.Usncreated = Convert.ToString(this.ConvertLargeIntegerToLong(de.Properties[PropertyNameConst.Moderationcomment].Value));
+                                inetOrgPerson.Usncreated = Convert.ToString(this.ConvertLargeIntegerToLong(de.Properties[PropertyNameConst.Usncreated].Value));
 
                                 // A person in exactly one group makes this cast throw. The catch
                                 // then stores that single group as a string.
