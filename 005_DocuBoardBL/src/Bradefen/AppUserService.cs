@@ -101,7 +101,7 @@ public class AppUserService: IAppUserService
                 CallAsync<global::Bradefen.Host.Messages.Response<AppGroupDTO>>(
                 m => m.CreateGroup(new global::Bradefen.Host.Messages.Request<AppGroupDTO>(new AppGroupDTO{
                     Name = groupName
-                })));
+                }) { Ticket = TicketManager.Ticket }));
 
         var result = response.ToSingleResult();
         
