@@ -24,7 +24,10 @@ namespace DocuBoard.BL.Bradefen
                 f.DeviceI3D = device.I3D;
                 var result = await bradefenWebService.SaveAssetManagementNetworkAdapter(f);
                 f.I3D = result.Data;
-                savedNetworkAdapter.Add(f);
+                lock (savedNetworkAdapter)
+                {
+                    savedNetworkAdapter.Add(f);
+                }
                 return result;
             }));
             await networkAdapterTask;
