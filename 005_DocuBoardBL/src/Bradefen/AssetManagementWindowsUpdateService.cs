@@ -29,11 +29,12 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<AssetManagementWindowsUpdateDTO>>> GetWindowsUpdatesByFilter(AssetManagementWindowsUpdateFilter filter)
         {
             // The ticket is read when the method is called, so a ticket replaced by the session
-            // applies to the next request without recreating this service. This request carries no
-            // Data payload.
+            // applies to the next request without recreating this service. This request carries the
+            // filter as its Data payload.
             var request = new Request
             {
-                Ticket = Common.Extensions.TicketManager.Ticket
+                Ticket = Common.Extensions.TicketManager.Ticket,
+                Data = filter
             };
 
             // The operation is handed to CallAsync as a lambda over the service proxy, and the
@@ -92,7 +93,8 @@ namespace DocuBoard.BL.Bradefen
         {
             var request = new Request
             {
-                Ticket = Common.Extensions.TicketManager.Ticket
+                Ticket = Common.Extensions.TicketManager.Ticket,
+                Data = filter
             };
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWindowsUpdateCategoriesByFilter(request));
@@ -108,7 +110,8 @@ namespace DocuBoard.BL.Bradefen
         {
             var request = new Request
             {
-                Ticket = Common.Extensions.TicketManager.Ticket
+                Ticket = Common.Extensions.TicketManager.Ticket,
+                Data = filter
             };
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWindowsUpdateToCategoriesByFilter(request));
@@ -125,6 +128,7 @@ namespace DocuBoard.BL.Bradefen
             var request = new Request
             {
                 Ticket = Common.Extensions.TicketManager.Ticket,
+                Data = filter
             };
 
             var serviceResponse = await DAL.Common.ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetWindowsUpdateKBArticlesByFilter(request));
