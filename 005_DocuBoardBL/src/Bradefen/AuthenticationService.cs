@@ -25,8 +25,11 @@ namespace DocuBoard.BL.Bradefen
 			Result<(WebLoginType LoginKind, string Ticket)> result = await ConnectionGenericRestfulService.Instance.CheckIsValidTicketAsync(string.Empty);
 			// Keeping the ticket and login kind in TicketManager lets every later request built
 			// here carry this ticket.
-			TicketManager.Ticket = result.Data.Ticket;
-			TicketManager.LoginKind = result.Data.LoginKind;
+			if (!string.IsNullOrEmpty(result.Data.Ticket))
+			{
+				TicketManager.Ticket = result.Data.Ticket;
+				TicketManager.LoginKind = result.Data.LoginKind;
+			}
 
 			return result;
 		}
