@@ -137,7 +137,12 @@ namespace DocuBoard.BL.Bradefen
                     var result = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(cws =>
                         cws.Search(new GetCustomerPreviewDTOsRequest()));
 
-                    // Each load is kept for 10 seconds, so repeated searches within that window
+                    if (result.HasErrors)
+                    {
+                        return result.ToResult();
+                    }
+
+                    // Each successful load is kept for 10 seconds, so repeated searches within that window
                     // filter the same list without calling the web service.
                     _cachedCustomers = new CachedObject<Result<List<CustomerPreviewDTO>>>(result.ToResult(), TimeSpan.FromSeconds(10));
                 }
