@@ -82,12 +82,19 @@ namespace DocuBoard.BL.Bradefen.Dalrotia
             {
                 // An error status still carries a JSON body, so it is parsed the same way as a
                 // success. A WebException without a response goes to the generic catch instead.
-                using (Stream stream = e.Response.GetResponseStream())
-                using (StreamReader streamReader = new StreamReader(stream))
+                try
                 {
-                    JObject obj = JsonConvert.DeserializeObject<JObject>(streamReader.ReadToEnd());
+                    using (Stream stream = e.Response.GetResponseStream())
+                    using (StreamReader streamReader = new StreamReader(stream))
+                    {
+                        JObject obj = JsonConvert.DeserializeObject<JObject>(streamReader.ReadToEnd());
 
-                    return ConvertResultTo(obj);
+                        return ConvertResultTo(obj);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    return Result<ActivateDalrotiaByKeyResponse>.FromException(ex);
                 }
             }
             catch (Exception e)
