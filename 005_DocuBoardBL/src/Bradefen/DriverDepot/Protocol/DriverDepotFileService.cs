@@ -98,6 +98,10 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
             {
                 return Result<Stream>.AsError("Der Treiber konnte nicht geladen werden. Fehler: " + ex.Message);
             }
+            finally
+            {
+                customResult.Data?.Dispose();
+            }
         }
 
         public async Task<Result> DeleteFile(string fullFileName)
