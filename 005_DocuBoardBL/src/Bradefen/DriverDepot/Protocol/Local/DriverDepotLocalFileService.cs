@@ -20,7 +20,7 @@ using Zenvirix.MVVM.Util.Util.Extensions;
 namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol.Local
 {
     /// <summary>
-    /// Cache entries are named name + "&lt;_G&gt;" + update stamp. Freshness comes from the stamp
+    /// Cache entries are named name + "_G_" + update stamp. Freshness comes from the stamp
     /// in the name, not from file system dates.
     /// </summary>
     public class DriverDepotLocalFileService : IDriverDepotFileService, IDisposable
@@ -45,7 +45,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol.Local
 
         /// <summary>
         /// Returns the first cache entry whose name starts with the given name, or null if none
-        /// matches. This is a prefix match, so "a.zip" would also match "a.zip.old&lt;_G&gt;…".
+        /// matches. This is a prefix match, so "a.zip" would also match "a.zip.old_G_…".
         /// </summary>
         public static async Task<string> GetFullFileName(string fullFilename, DriverDepotSetting setting)
         {
@@ -61,14 +61,14 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol.Local
         {
             // The stamp puts the day before the month (year_day_month_hour_min_sec_ms).
             // GetDateFromFileName parses with the same pattern, so the two must change together.
-            return fileName + "<_G>" + fileUpdateDate.ToString("yyyy_dd_MM_HH_mm_ss_fff", CultureInfo.InvariantCulture);
+            return fileName + "_G_" + fileUpdateDate.ToString("yyyy_dd_MM_HH_mm_ss_fff", CultureInfo.InvariantCulture);
         }
 
         private DateTime GetDateFromFileName(string fileName)
         {
-            // Takes the text after the last "<_G>". A name without the marker yields the whole
+            // Takes the text after the last "_G_". A name without the marker yields the whole
             // name, which fails to parse.
-            var fileUpdateDateAsString = fileName.Split(new[] { "<_G>" }, StringSplitOptions.None).LastOrDefault();
+            var fileUpdateDateAsString = fileName.Split(new[] { "_G_" }, StringSplitOptions.None).LastOrDefault();
             try
             {
                 return DateTime.ParseExact(fileUpdateDateAsString, "yyyy_dd_MM_HH_mm_ss_fff", CultureInfo.InvariantCulture);
