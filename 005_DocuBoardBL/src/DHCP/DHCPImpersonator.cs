@@ -191,6 +191,8 @@ namespace DocuBoard.BL.DHCP
             {
                 throw new Win32Exception(Marshal.GetLastWin32Error(), "Couldn't create process as user");
             }
+            CloseHandle(pi.Thread);
+            CloseHandle(pi.Process);
         }
 
         private IDisposable Impersonate(IntPtr token)
