@@ -144,7 +144,7 @@ namespace DocuBoard.BL.DNS
             return (IList<AssetManagementDNSServerDTO>)((System.Collections.IEnumerable)new ManagementClass(scope, new ManagementPath("MicrosoftDNS_Server"), (ObjectGetOptions)null).GetInstances()).Cast<ManagementObject>().Select<ManagementObject, AssetManagementDNSServerDTO>((Func<ManagementObject, AssetManagementDNSServerDTO>)(f => new AssetManagementDNSServerDTO()
             {
                 ServerName = f.TryGetValue<string>("Name"),
-                IPAddress = string.Join(";", ((IEnumerable<string>)f.TryGetValue<string[]>("ListenAddresses")).FirstOrDefault<string>((Func<string, bool>)(d => IPAddress.Parse(d).AddressFamily == AddressFamily.InterNetwork))),
+                IPAddress = string.Join(";", ((IEnumerable<string>)(f.TryGetValue<string[]>("ListenAddresses") ?? new string[0])).FirstOrDefault<string>((Func<string, bool>)(d => IPAddress.Parse(d).AddressFamily == AddressFamily.InterNetwork))),
                 AssetManagementDNSServerSettings = (IList<AssetManagementDNSServerSettingDTO>)new AssetManagementDNSServerSettingDTO[1]
                 {
           new AssetManagementDNSServerSettingDTO()
