@@ -65,7 +65,7 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 		_isLocalMachine = Utility.IsLocalMachine(hostOrIp);
 		// A local machine uses the root of the current drive. A remote one goes through its
 		// administrative share.
-		_administrativeShare = (_isLocalMachine ? "\\" : ('\\' + _hostOrIp + "\\c$"));
+		_administrativeShare = (_isLocalMachine ? "\\" : ("\\\\" + _hostOrIp + "\\c$"));
 		_remoteTempPath = _administrativeShare + "\\Temp\\DocuBoard";
 		// The command runs on the target machine, so it needs that machine's own view of the temp
 		// folder that _remoteTempPath reaches over the share.
@@ -105,7 +105,7 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 		// account.
 		using (_isLocalMachine ? null : new RemoteImpersonator(_domain, _username, _password))
 		{
-			string text = Path.Combine(_administrativeShare, _dalrotiaInstallationPath.Replace("\\", ""));
+			string text = Path.Combine(_administrativeShare, _dalrotiaInstallationPath.TrimStart('\\'));
 			if (!Directory.Exists(text))
 			{
 				return Common.Helper.Result.AsError(BradefenLocalization.Instance.GetLocalizedString("avast_restartComputer_error_noInstallation", "Please make sure that Dalrotia is installed on the computer"));
@@ -157,7 +157,7 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 			string text = Path.Combine(_dalrotiaInstallationPath, "update.exe");
 			string text2 = Path.Combine(_remoteLocalTempPath, _licenseFileName);
 			string text3 = "/KEY=\"" + text + "\" /FILE=\"" + text2 + "\"";
-			string installscript = "msiexec.exe /quiet /i " + text3 + " /SILENT /TEMP=\"" + _remoteLocalTempPath + "\"";
+			string installscript = "\"" + text + "\" " + text3 + " /SILENT /TEMP=\"" + _remoteLocalTempPath + "\"";
 			Common.Helper.Result result;
 			if (_isLocalMachine)
 			{
@@ -239,8 +239,10 @@ public class DalrotiaUpdateLicenseHelper : IDisposable
 		CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(processTimeout);
 		Process process = new Process();
 		bool finished = false;
-		process.StartInfo.FileName = arguments.Split(' ').FirstOrDefault() ?? "";
-		process.StartInfo.Arguments = arguments.Substring(process.StartInfo.FileName.Length + 1);
+		// A quoted program name (a path with spaces, as the updater's) runs to its closing quote.
+		string programName = arguments.StartsWith("\"") ? arguments.Substring(0, arguments.IndexOf('"', 1) + 1) : (arguments.Split(' ').FirstOrDefault() ?? "");
+		process.StartInfo.FileName = programName.Trim('"');
+		process.StartInfo.Arguments = arguments.Substring(programName.Length + 1);
 		process.StartInfo.UseShellExecute = true;
 		if (!showWindow)
 		{
