@@ -136,10 +136,10 @@ namespace DocuBoard.BL.Dalrotia.Quarantine
 
         private async Task<string> GetVirusNameFromQuarantineData(string filePath)
         {
-            // Only the first 512 bytes are read, each as one ASCII char.
+            // Only the first 512 bytes are read, each as one char.
             char[] chars = new char[512];
 
-            using (var sr = new StreamReader(filePath, Encoding.ASCII))
+            using (var sr = new StreamReader(filePath, Encoding.GetEncoding("ISO-8859-1")))
             {
                 var read = await sr.ReadBlockAsync(chars, 0, chars.Length);
             }
