@@ -19,8 +19,8 @@ namespace DocuBoard.BL.Display
 {
 	/// <summary>
 	/// Reads monitor details over WMI from the machine set in the last GetDisplayDetails call.
-	/// Target address, credentials and connected scopes are kept in fields for the life of the
-	/// instance.
+	/// Target address, credentials and connected scopes are kept in fields until the next
+	/// GetDisplayDetails call.
 	/// </summary>
 	public sealed class DisplayService : IDisplayService
 	{
@@ -28,7 +28,7 @@ namespace DocuBoard.BL.Display
 		private const string Wmi = "WMI";
 		/// <summary>
 		/// Connected scopes keyed by namespace name alone ("WMI" or "CIMV2"), so each namespace is
-		/// connected at most once per instance.
+		/// connected at most once per GetDisplayDetails call.
 		/// </summary>
 		private readonly Dictionary<string, ManagementScope> _managementScopes;
 		private DomainAdminCredentials _credentials;
@@ -48,6 +48,7 @@ namespace DocuBoard.BL.Display
 			// GetOrCreateManagementScopeForWmiNamespaceAsync reads them to build the connection.
 			_credentials = credentials;
 			_ipAddress = ipAddress;
+			_managementScopes.Clear();
 
 			var display = await GetDisplayAsync(token);
 			if (display.IsError)
