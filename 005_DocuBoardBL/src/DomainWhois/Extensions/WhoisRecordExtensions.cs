@@ -95,7 +95,7 @@ namespace DocuBoard.BL.DomainWhois.Extensions
         {
             StringBuilder result = new();
 
-            input.RemoveRange(start, end);
+            input.RemoveRange(start, Math.Min(end, input.Count - start));
             result = CleanInput(input);
 
             return result;
@@ -108,7 +108,10 @@ namespace DocuBoard.BL.DomainWhois.Extensions
         {
             StringBuilder result = new();
 
-            input.RemoveRange(start, input.Count - start);
+            if (input.Count > start)
+            {
+                input.RemoveRange(start, input.Count - start);
+            }
             result = CleanInput(input);
 
             return result;
