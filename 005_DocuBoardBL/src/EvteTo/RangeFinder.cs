@@ -19,6 +19,7 @@ namespace DocuBoard.BL.EvteTo
             while (sIP <= eIP)
             {
                 yield return new IPAddress(reverseBytesArray(sIP)).ToString();
+                if (sIP == eIP) break;
                 sIP++;
             }
         }
