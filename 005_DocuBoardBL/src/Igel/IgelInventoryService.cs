@@ -96,8 +96,8 @@ namespace DocuBoard.BL.Igel
                 using (var impersonator = new DHCPImpersonator())
                 {
                     // Windows logon is attempted only when the connection string contains this
-                    // exact text. SQL logins carry their own credentials in the string.
-                    if (connectionString.Contains(";INTEGRATED SECURITY=true"))
+                    // text, ignoring case. SQL logins carry their own credentials in the string.
+                    if (connectionString.IndexOf(";INTEGRATED SECURITY=true", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         impersonator.LogOn(domain, user, password);
                     }
@@ -138,7 +138,7 @@ namespace DocuBoard.BL.Igel
             {
                 using (var impersonator = new DHCPImpersonator())
                 {
-                    if (connectionString.Contains(";INTEGRATED SECURITY=true"))
+                    if (connectionString.IndexOf(";INTEGRATED SECURITY=true", StringComparison.OrdinalIgnoreCase) >= 0)
                     {
                         impersonator.LogOn(domain, user, password);
                     }
@@ -175,7 +175,7 @@ namespace DocuBoard.BL.Igel
             // the caller.
             using (var impersonator = new DHCPImpersonator())
             {
-                if (connectionString.Contains(";INTEGRATED SECURITY=true"))
+                if (connectionString.IndexOf(";INTEGRATED SECURITY=true", StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     impersonator.LogOn(domain, user, password);
                 }
