@@ -130,7 +130,7 @@ namespace DocuBoard.BL.MacSystem
 
                             if (!string.IsNullOrWhiteSpace(response))
                             {
-                                status.IsMac = true;
+                                status.IsMac = response == "Darwin";
                                 status.IsOnline = true;
                             }
                         }
