@@ -308,6 +308,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange {
                 // in the progress entries, not in this value.
                 return exchangeServers;
             } catch (Exception ex) {
+                deviceResult.CancelTask(ex.Message);
                 return Result.FromException(ex);
             }
         }
