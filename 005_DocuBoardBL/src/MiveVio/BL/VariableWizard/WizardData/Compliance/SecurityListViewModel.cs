@@ -39,6 +39,8 @@ public class SecurityListViewModel : PropertyChangedBase
 
     private bool _isLoading;
 
+    private int _versionLoadId;
+
     public string? CveNumber
     {
         get => _cveNumber;
@@ -134,9 +136,16 @@ public class SecurityListViewModel : PropertyChangedBase
     {
         // Tells the SelectedVersion setter to skip deleting while the list is cleared and
         // refilled.
+        var loadId = ++_versionLoadId;
         _isLoading = true;
         Versions.Clear();
         var result = await _packageManagerService.GetDeployablePackageVersions(SelectedSoftware.I3D);
+
+        // A newer load was started meanwhile; it fills the list and resets the flag.
+        if (loadId != _versionLoadId)
+        {
+            return;
+        }
 
         if (result.Data != null)
         {
@@ -165,11 +174,18 @@ public class SecurityListViewModel : PropertyChangedBase
                 if (result.Data.PackagePortalI3D.HasValue)
                 {
                     // The portal id, when present, takes precedence over the local package id.
-                    SelectedSoftware = Software.FirstOrDefault(f => f.PackagePortalI3D == result.Data.PackagePortalI3D);
+                    _selectedSoftware = Software.FirstOrDefault(f => f.PackagePortalI3D == result.Data.PackagePortalI3D);
                 }
                 else
                 {
-                    SelectedSoftware = Software.FirstOrDefault(f => f.I3D == result.Data.PackageI3D);
+                    _selectedSoftware = Software.FirstOrDefault(f => f.I3D == result.Data.PackageI3D);
+                }
+
+                NotifyOfPropertyChange(() => SelectedSoftware);
+
+                if (SelectedSoftware != null)
+                {
+                    await LoadVersions();
                 }
                 
                 if (result.Data.VersionPortalI3D.HasValue)
