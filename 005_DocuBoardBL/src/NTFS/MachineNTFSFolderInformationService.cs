@@ -410,6 +410,7 @@ namespace DocuBoard.BL.NTFS
                             // GetFolderPermission, so replacing its permissions here also changes
                             // the stored entry. A folder whose rules could not be read keeps null
                             // permissions, which only equals a null parent set.
+                            IList<AssetManagementFolderPermissionDTO> childParentPermissions = lastParentPermissions;
                             if (PermissionListEqual(foldersRightsData.FolderPermissions, lastParentPermissions))
                             {
                                 //Permissions equal to the parent are not kept
@@ -420,13 +421,13 @@ namespace DocuBoard.BL.NTFS
                                 // Descendants are compared with this folder's rules rather than
                                 // with the share root's, because the recursive call below receives
                                 // this set.
-                                lastParentPermissions = foldersRightsData.FolderPermissions;
+                                childParentPermissions = foldersRightsData.FolderPermissions;
                                 foldersRightsData.PermissionsNotEqualToParent = true;
                             }
 
                             progress.Report(BradefenLocalization.Instance.GetLocalizedString(Message.NTFSSubFolderSearchingMessage, Message.NTFSFolderSearchMessage) + foldersRightsData.FolderInformationTag.Location);
                             // The recursion depth equals the folder depth below the share.
-                            DirectorySearch(foldersRightsData.FolderName, foldersRightsData.FolderPath, computer, searchComputerInner, progress, deviceI3D, customerId, foldersRightsData.FolderType, foldersRightsData, lastParentPermissions);
+                            DirectorySearch(foldersRightsData.FolderName, foldersRightsData.FolderPath, computer, searchComputerInner, progress, deviceI3D, customerId, foldersRightsData.FolderType, foldersRightsData, childParentPermissions);
                         }
                     }
 
