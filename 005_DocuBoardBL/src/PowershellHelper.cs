@@ -61,6 +61,8 @@ public static class PowershellHelper
 
         // Reached when every combination failed or was skipped, or when any of the collections is
         // empty.
+        _rememberedCombinations =
+            new Dictionary<Tuple<string, string, string, AuthenticationMechanism, Uri, string>, Result>();
         return Result<Runspace>.AsError("Could not open a winRM connection to the host");
     }
 
