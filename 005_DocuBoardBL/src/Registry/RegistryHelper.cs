@@ -502,6 +502,11 @@ namespace DocuBoard.BL.Registry
             var val = key?.GetValue(valueName);
             if (val != null)
             {
+                if (val is int dword)
+                {
+                    return unchecked((uint)dword);
+                }
+
                 // Works on the text form, so a string value "12" yields 12 and "abc" yields null.
                 if (uint.TryParse(val.ToString(), out var ret))
                 {

@@ -1016,14 +1016,13 @@ public class RegistryHelper : IDisposable
         public RegistryHive RegistryHive { get; }
         public RegistryKey RegistryKey { get; }
 
-        public RegistryScope(RegistryHive hive, string ipAddress, RegistryArchitecture view, bool canConnectDirectly)
+        public RegistryScope(RegistryHive hive, string ipAddress, RegistryArchitecture view, bool isLocal)
         {
             Architecture = view;
             RegistryHive = hive;
-            // OpenBaseKey is used whenever canConnectDirectly is true and opens the hive on this
-            // machine. OpenRemoteBaseKey, which uses ipAddress, is used only when the flag is
-            // false.
-            RegistryKey = canConnectDirectly
+            // OpenBaseKey opens the hive on this machine and is used only for the local machine.
+            // Every other target is opened by OpenRemoteBaseKey on ipAddress.
+            RegistryKey = isLocal
                 ? RegistryKey.OpenBaseKey(hive, GetRegistryArchitecture(view))
                 : RegistryKey.OpenRemoteBaseKey(hive, ipAddress, GetRegistryArchitecture(view));
         }
