@@ -59,7 +59,8 @@ namespace DocuBoard.BL.ServerFeature
                     ip.Domain,
                     ip.UserName,
                     ip.Password,
-                    progress);
+                    progress,
+                    token);
 
                 // report that the processing has finished and stopped (finished)
                 progress.Report(ip.IpAddressOrHostname + ConstantsBusinessLogic.ProgressMessageFinished);
@@ -163,12 +164,15 @@ namespace DocuBoard.BL.ServerFeature
             string key = ipAddressOrHostname + wmiNamespace;
 
             // Check if the ManagementScope is already in the dictionary
-            if (managementDictionary.ContainsKey(key))
+            lock (managementDictionary)
             {
-                // A cached scope is returned without a new ping or connect. A host that went
-                // offline since then fails only at query time, and GetMachineFeatures turns that
-                // into an error result.
-                return Result<ManagementScope>.AsSuccess(managementDictionary[key]);
+                if (managementDictionary.ContainsKey(key))
+                {
+                    // A cached scope is returned without a new ping or connect. A host that went
+                    // offline since then fails only at query time, and GetMachineFeatures turns that
+                    // into an error result.
+                    return Result<ManagementScope>.AsSuccess(managementDictionary[key]);
+                }
             }
 
             try
@@ -208,7 +212,10 @@ namespace DocuBoard.BL.ServerFeature
                     managementScope.Connect();
 
                     // Store the ManagementScope in the dictionary
-                    managementDictionary.Add(key, managementScope);
+                    lock (managementDictionary)
+                    {
+                        managementDictionary[key] = managementScope;
+                    }
 
                     // The scope is cached only after Connect succeeds. A failed connect throws
                     // into the catch below and caches nothing, so the next call tries again.
