@@ -92,6 +92,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment
             }
 
             var runningTasks = new List<Task>();
+            var faultedTasks = new List<Task>();
             var groupedDevices = devicesToValidate.GroupBy(x => x.DeviceI3D).ToList();
             for (int i = 0; i < groupedDevices.Count; i++)
             {
@@ -192,15 +193,19 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment
                 while (runningTasks.Count() >= 10)
                 {
                     // cleanup already finished tasks
+                    faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
 
                     // wait until another task finishes
-                    await Task.WhenAny(runningTasks);
+                    if (runningTasks.Count > 0)
+                    {
+                        await Task.WhenAny(runningTasks);
+                    }
                 }
             }
 
-            // Task.WhenAll rethrows the exception of any faulted task still in the list.
-            await Task.WhenAll(runningTasks);
+            // Task.WhenAll rethrows the exception of any faulted task, including those dropped by the throttle.
+            await Task.WhenAll(runningTasks.Concat(faultedTasks));
         }
     }
 }
