@@ -136,6 +136,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
                 return packageExtendedViewModels;
             });
 
+            if (packages == null)
+            {
+                return;
+            }
+
             // Sorted by vendor, then by name.
             Packages = packages.OrderBy(x => x.Vendor).ThenBy(x => x.Name).ToList();
             this.PushData(new DeploymentPackagesLoadedData(Packages));
