@@ -89,9 +89,17 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.ZenvirixAgent
             // Install.xml.
             _installerFilesPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Windows), Guid.NewGuid().ToString());
 
-            if (!Directory.Exists(_installerFilesPath))
+            try
             {
-                Directory.CreateDirectory(_installerFilesPath);
+                if (!Directory.Exists(_installerFilesPath))
+                {
+                    Directory.CreateDirectory(_installerFilesPath);
+                }
+            }
+            catch (Exception e)
+            {
+                mainTaskResult.CancelTask(string.Format(BradefenLocalization.Instance.GetLocalizedString(StringIds.Resources_DocuBoard_BL_VariableWizard_Actions_Deployment_ZenvirixAgent_Version_ZenvirixAgentConfigurationGenerationEndAction_CouldNotCreateConfigurationFile, StringIds.FallbackEmpty), e.Message), null, VariableWizardSuccessState.NegativeSuccess);
+                return;
             }
 
             // The token is requested before the version. Either failure cancels with
@@ -154,6 +162,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.ZenvirixAgent
         private async Task<Result<System.Version>> GetMonitoringVersion()
         {
             var webServiceVersion = await IoC.Get<IBradefenWebService>().GetWebServiceVersion();
+            if (webServiceVersion.IsError)
+            {
+                return Result<System.Version>.AsError(webServiceVersion.Message);
+            }
+
             return Result<System.Version>.AsSuccess(new System.Version(webServiceVersion.Data));
         }
 
