@@ -122,14 +122,6 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory
             _activeDirectoryService.Domain = _adDomainCredentials.Domain;
             _activeDirectoryService.Password = _adDomainCredentials.Password;
             _activeDirectoryService.UserName = _adDomainCredentials.Username;
-            mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete,
-                I18n.Admin_Inventory));
-            // Deletion finishes before the read and save, so the saved tree replaces the
-            // customer's earlier inventory instead of adding to it. Every delete is keyed by
-            // customer only, not by site.
-            await Task.Run(DeleteInventory, token);
-            mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));
-            mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));
             try
             {
                 // The filter, when one was pushed, is the search root. Otherwise the domain itself
@@ -138,9 +130,21 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory
                     .GetAllActiveDirectoryInformation(_activeDirectoryFilter?.Filter ?? _adDomainCredentials.Domain, _adDomainCredentials.Domain, _adDomainCredentials.Username,
                         _adDomainCredentials.Password);
                 // Only the first returned element is tagged and saved. If the read returns
-                // nothing, this is null, the tagging call returns at once, and null is handed to
-                // the save.
+                // nothing, the task stops before anything is deleted.
                 var firstOrDefault = allActiveDirectoryElements.FirstOrDefault();
+                if (firstOrDefault == null)
+                {
+                    mainTaskResult.CancelTask(BradefenLocalization.Instance.GetLocalizedString(I18n.Error_Data_Error, I18n.Admin_Inventory), null, VariableWizardSuccessState.Error);
+                    return;
+                }
+                mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete,
+                    I18n.Admin_Inventory));
+                // Deletion finishes after the read and before the save, so the saved tree replaces
+                // the customer's earlier inventory instead of adding to it. Every delete is keyed by
+                // customer only, not by site.
+                await Task.Run(DeleteInventory, token);
+                mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));
+                mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));
                 // Tagging has to happen before the save so every stored object carries customer
                 // and site.
                 SetCustomerAndCustomerSiteI3DRecursive(firstOrDefault);
@@ -174,6 +178,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory
             catch (Exception e)
             {
                 mainTaskResult.CancelTask($"{BradefenLocalization.Instance.GetLocalizedString(I18n.Error_Unknown, I18n.Admin_Inventory)}{e.Message}", null, VariableWizardSuccessState.Error);
+                return;
             }
 
             mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString(I18n.Inv_SaveEntriesSuccess, I18n.Admin_Inventory));
@@ -193,8 +198,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory
 
         /// <summary>
         /// Starts all nine deletes at once and waits for all of them. If any fails, WhenAll throws
-        /// once all have completed. The call in MainTask sits outside its try, so the exception
-        /// leaves MainTask.
+        /// once all have completed. The call in MainTask sits inside its try, so the exception
+        /// is reported there.
         /// </summary>
         private async Task DeleteInventory()
         {
