@@ -83,6 +83,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem
             // device name.
             var databaseResults = databases.Select(x => mainTaskResult.CreateSubResult(x.Server.InstanceName.Contains("@") ? x.Server.InstanceName : x.Server.DeviceName, BradefenLocalization.Instance.GetLocalizedString("Strings", "BackupSystemInventoryWizardEndAction_DatabaseCreateResult"))).ToList();
             var runningTasks = new List<Task>();
+            var finishedTasks = new List<Task>();
             for (var i = 0; i < databases.Count; i++)
             {
                 // Copies the shared for-loop variable so each task keeps its own server index.
@@ -128,7 +129,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem
                 // reaches only the helper through the token.
                 while (runningTasks.Count() >= 10)
                 {
-                    runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
+                    finishedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted));
+                    runningTasks.RemoveWhere(x => finishedTasks.Contains(x));
                     if (runningTasks.Count > 0)
                     {
                         await Task.WhenAny(runningTasks);
@@ -138,7 +140,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem
 
             // Exceptions inside a server task are not caught here, so they fault that task and are
             // rethrown by this wait.
-            await Task.WhenAll(runningTasks);
+            await Task.WhenAll(runningTasks.Concat(finishedTasks));
             mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString("Strings", "BackupSystemInventoryWizardEndAction_3"));
         }
 
