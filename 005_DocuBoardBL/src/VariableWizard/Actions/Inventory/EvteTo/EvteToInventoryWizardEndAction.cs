@@ -133,7 +133,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.EvteTo
                 {
                     deviceResult.CancelTask(
                         BradefenLocalization.Instance.GetLocalizedString("DOCUBOARD_ERROR_LOGIN_CREDENTIALS_INCOMPLETE"));
-                    return;
+                    index++;
+                    continue;
                 }
 
                 // An exception cancels only this device's result, and the loop goes on with the
@@ -198,6 +199,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.EvteTo
                 hostResult.UpdateWorkingMessage(
                     BradefenLocalization.Instance.GetLocalizedString("DOCUBOARD_ASSETMANAGEMENT_SAVE_HOST_TO_DB"));
                 Result<AssetManagementVMHostDTO> hostSaveResult = await _vmServerService.SaveAssetManagementVmHost(vmHost);
+                if (hostSaveResult.IsError)
+                {
+                    hostResult.CancelTask(hostSaveResult.Message);
+                    continue;
+                }
 
 
                 vmHost.I3D = hostSaveResult.Data.I3D;
