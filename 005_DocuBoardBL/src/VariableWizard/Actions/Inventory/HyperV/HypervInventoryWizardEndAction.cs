@@ -129,7 +129,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 				Result<AssetManagementHVSystemServiceDTO> assetManagementHVSystemServiceObj = await this._assetManagementHvServerService.SaveAssetManagementHvSystemServiceAsync(assetManagementHVSystemServiceDto.Data);
 				// Child levels are saved only when the parent save returned an I3D above zero and
 				// at least one setting exists.
-				if (assetManagementHVSystemServiceObj != null && assetManagementHVSystemServiceObj.Data.I3D > 0 && assetManagementHVSystemServiceDto.Data.AssetManagementHVSystemServiceSettingDtos != null && assetManagementHVSystemServiceDto.Data.AssetManagementHVSystemServiceSettingDtos.Count<AssetManagementHVSystemServiceSettingDTO>() > 0)
+				if (assetManagementHVSystemServiceObj != null && assetManagementHVSystemServiceObj.Data != null && assetManagementHVSystemServiceObj.Data.I3D > 0 && assetManagementHVSystemServiceDto.Data.AssetManagementHVSystemServiceSettingDtos != null && assetManagementHVSystemServiceDto.Data.AssetManagementHVSystemServiceSettingDtos.Count<AssetManagementHVSystemServiceSettingDTO>() > 0)
 				{
 					foreach (AssetManagementHVSystemServiceSettingDTO assetManagementHVSystemServiceSettingDto in assetManagementHVSystemServiceDto.Data.AssetManagementHVSystemServiceSettingDtos.EmptyIfNull<AssetManagementHVSystemServiceSettingDTO>())
 					{
@@ -142,6 +142,10 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 						// parent's save returned.
 						assetManagementHVSystemServiceSettingDto.HVSystemServiceI3D = assetManagementHVSystemServiceObj.Data.I3D;
 						Result<AssetManagementHVSystemServiceSettingDTO> objAssetManagementHVSystemServiceSetting = await this._assetManagementHvServerService.SaveAssetManagementHvSystemServiceSetting(assetManagementHVSystemServiceSettingDto);
+						if (objAssetManagementHVSystemServiceSetting == null || objAssetManagementHVSystemServiceSetting.Data == null)
+						{
+							continue;
+						}
 						foreach (AssetManagementHVComputerSystemDTO assetManagementHVComputerSystemDto in assetManagementHVSystemServiceSettingDto.AssetManagementHVComputerSystemDtos.EmptyIfNull<AssetManagementHVComputerSystemDTO>())
 						{
 							if (token.IsCancellationRequested)
@@ -197,7 +201,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 								deviceResult.CancelTask(BradefenLocalization.Instance.GetLocalizedString(xa.dxh.Nl(), xa.dxh.NM()), null, VariableWizardSuccessState.Canceled);
 								return;
 							}
-							assetManagementHVVirtualSwitchDto.HVSystemServiceSettingI3D = assetManagementHVSystemServiceObj.Data.I3D;
+							assetManagementHVVirtualSwitchDto.HVSystemServiceSettingI3D = objAssetManagementHVSystemServiceSetting.Data.I3D;
 							Result<AssetManagementHVVirtualSwitchDTO> objAssetManagementHVVirtualSwitchDto = await this._assetManagementHvServerService.SaveAssetManagementHvVirtualSwitch(assetManagementHVVirtualSwitchDto);
 							if (objAssetManagementHVVirtualSwitchDto != null && objAssetManagementHVVirtualSwitchDto.Data != null)
 							{
