@@ -84,6 +84,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.IIS
             }
 
             List<Task> runningTasks = new List<Task>();
+            List<Task> faultedTasks = new List<Task>();
 
             for (int i = 0; i < _iisInventoryInformation.DevicesToInventory.Count; i++)
             {
@@ -170,6 +171,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.IIS
                             if (savedServer.IsError)
                             {
                                 deviceResult.AddErrorMessage(savedServer.Message);
+                                continue;
                             }
 
                             // MIME map settings and websites take their IISServerI3D from the
@@ -192,18 +194,20 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.IIS
                         nameof(OkTooltip)));
                 }));
 
-                // Throttle: once ten tasks are held, finished ones are removed and the loop waits
-                // for another to end. With 25 machines, no more than ten fetch at once.
+                // Throttle: once ten tasks are held, the loop waits for another to end, then
+                // finished ones are removed (faulted ones are kept aside for the final wait). With
+                // 25 machines, no more than ten fetch at once.
                 while (runningTasks.Count() >= 10)
                 {
+                    await Task.WhenAny(runningTasks);
+                    faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion ||
                                                   x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
-                    await Task.WhenAny(runningTasks);
                 }
             }
 
             // All remaining device tasks must end before the step reports success.
-            await Task.WhenAll(runningTasks);
+            await Task.WhenAll(runningTasks.Concat(faultedTasks));
 
             mainTaskResult.FinishTask(
                 BradefenLocalization.Instance.GetLocalizedString(nameof(Ok), nameof(OkTooltip)));
