@@ -80,6 +80,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Igel
                     mainTaskResult.CreateSubResult($"{x.Server.DeviceName}{(string.IsNullOrWhiteSpace(x.Server.InstanceName) ? "" : $"\\{x.Server.InstanceName}")}",
                         BradefenLocalization.Instance.GetLocalizedString("igelMachine", "igelInventory"))).ToList();
             var runningTasks = new List<Task>();
+            var faultedTasks = new List<Task>();
             for (var i = 0; i < databases.Count; i++)
             {
                 // Cancellation only stops new servers from starting; tasks already started are not
@@ -188,19 +189,20 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Igel
                         instanceResult.FinishTask($"{BradefenLocalization.Instance.GetLocalizedString("inventory", "generalInventoryDone")} {igelresult.Data.Count} {BradefenLocalization.Instance.GetLocalizedString("igelMachine", "igelClients")}");
                     })
                     );
-                // Keeps at most ten server tasks in flight. Finished tasks are dropped from the
-                // list first, then WhenAny waits for one to end, and the loop checks the count
-                // again.
+                // Keeps at most ten server tasks in flight. WhenAny waits for one to end, then
+                // finished tasks are dropped from the list (faulted ones are kept aside), and the
+                // loop checks the count again.
                 while (runningTasks.Count() >= 10)
                 {
-                    runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                     await Task.WhenAny(runningTasks);
+                    faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
+                    runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                 }
             }
 
             // Rethrows if any server task faulted, so the overall result is finished only after
             // every server has ended.
-            await Task.WhenAll(runningTasks);
+            await Task.WhenAll(runningTasks.Concat(faultedTasks));
             mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString("inventory", "generalInventoryDone"));
         }
 
