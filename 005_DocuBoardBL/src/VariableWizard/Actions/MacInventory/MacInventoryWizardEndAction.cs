@@ -132,7 +132,10 @@ namespace DocuBoard.BL.VariableWizard.Actions.MacInventory
                 while (runningTasks.Count >= 10)
                 {
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
-                    await Task.WhenAny(runningTasks);
+                    if (runningTasks.Count >= 10)
+                    {
+                        await Task.WhenAny(runningTasks);
+                    }
                 }
             }
 
