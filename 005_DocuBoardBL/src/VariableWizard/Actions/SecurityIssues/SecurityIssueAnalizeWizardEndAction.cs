@@ -263,7 +263,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
         {
            // The invariant culture gives a time such as 14:05:09. Colons are not allowed in
            // Windows file names, so it becomes 14-05-09.
-           var dateFilename = DateTime.Now.ToString(CultureInfo.InvariantCulture).Replace(':', '-');
+           var dateFilename = DateTime.Now.ToString(CultureInfo.InvariantCulture).Replace(':', '-').Replace('/', '-');
 
             // get directory of customer
             var directoryReference = await _directoryService.GetDirectoryReference(new GetDirectoryReferenceRequest
@@ -433,7 +433,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
                     taskResult.AddErrorMessage($"Fehler beim entfernen der alte Einträge: {deleteTask.Message}");
                 }
 
-                return Result.AsError($"Softwareinventar konnte nicht abgefragt werden: {application.Message}");
+                return Result.AsError($"Softwareinventar konnte nicht abgefragt werden: {application?.Message}");
             }
 
             // get cves
