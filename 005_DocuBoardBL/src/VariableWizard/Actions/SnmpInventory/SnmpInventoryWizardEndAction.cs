@@ -109,7 +109,15 @@ namespace DocuBoard.BL.VariableWizard.Actions.SnmpInventory
                         {
                             var i1 = copiedI;
                             var deviceResult = deviceResults[i1];
-                            await InventoryItem(token, deviceResult, ipAddressesToInventory[i1].Item1, ipAddressesToInventory[i1].Item2);
+                            try
+                            {
+                                await InventoryItem(token, deviceResult, ipAddressesToInventory[i1].Item1, ipAddressesToInventory[i1].Item2);
+                            }
+                            catch (Exception ex)
+                            {
+                                DocuBoardLogging.DocuBoardBllLogger.Error(ex.Message, ex);
+                                deviceResult.CancelTask(ex.Message);
+                            }
                         }));
 
                         // At most 20 scans run at once. Finished, cancelled or faulted tasks are
@@ -123,14 +131,15 @@ namespace DocuBoard.BL.VariableWizard.Actions.SnmpInventory
                     }
                 }
 
-                // An exception thrown by any device task surfaces here. It goes to the catch
-                // below, and the main result is then not finished.
+                // Each device task ends its own sub-result when it throws. An exception reaching
+                // the catch below marks the main result aborted.
                 await Task.WhenAll(runningTasks);
                 mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString(T.VAR_WIZARD_PAGE_RESULT_FINISHED, T.FINISHED));
             }
             catch (Exception ex)
             {
                 DocuBoardLogging.DocuBoardBllLogger.Error(ex.Message, ex);
+                mainTaskResult.CancelTask(ex.Message);
             }
         }
 
