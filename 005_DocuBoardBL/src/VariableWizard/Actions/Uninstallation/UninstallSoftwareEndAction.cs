@@ -158,7 +158,13 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                     // matched by I3D. Failed, cancelled or unlisted applications stay in the list
                     // that is written back.
                     apps.RemoveWhere(x => device.Item3.Any(a => a.Key.I3D == x.I3D && a.Value.SuccessState == VariableWizardSuccessState.Succeeded));
-                    await assetManagementService.SaveAssetManagementApplication(apps.ToList());
+                    var result3 = await assetManagementService.SaveAssetManagementApplication(apps.ToList());
+                    if (result3.IsError)
+                    {
+                        device.Item2.CancelTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.ErrorWhileGettingAMAppFrom, BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.AssetManagementServer) +
+                                                result3.Message, state: VariableWizardSuccessState.Cancelled);
+                        return;
+                    }
 
                     if (CancellationToken.IsCancellationRequested)
                     {
@@ -172,13 +178,22 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                     // The device counts as finished once the inventory update went through, even
                     // if single programs on it failed.
                     device.Item2.FinishTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.Core.VariableWizardActions.TaskFinishedSuccessfully));
+                }).ContinueWith(t =>
+                {
+                    if (t.IsFaulted)
+                    {
+                        device.Item2.CancelTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization
+                                .Core.VariableWizardActions.TaskCancelationTexts.TaskCanceled1,
+                                BradefenLocalization.Core.VariableWizardActions.TaskCancelationTexts.TaskCanceled2) + t.Exception.GetBaseException().Message,
+                            state: VariableWizardSuccessState.Cancelled);
+                    }
                 }));
-                // At most ten devices run at once. Finished tasks are pruned, then the loop waits
-                // for any other task before pruning again.
+                // At most ten devices run at once. The loop waits for any task, then finished
+                // tasks are pruned.
                 while (runningTasks.Count >= 10)
                 {
-                    runningTasks.RemoveWhere(x=>x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                     await Task.WhenAny(runningTasks);
+                    runningTasks.RemoveWhere(x=>x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                 }
             }
             // The outer loop only limits how many tasks start, so the final batch of up to ten is
@@ -193,9 +208,9 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                 return null;
             var returnItem = new InventorySummary()
             {
-                Name = BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallSoftware,
+                Name = BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallSoftware),
                 Image = PageResult.Image,
-                Description = string.Format(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallingDifferentApplicationsOnComputers,
+                Description = string.Format(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallingDifferentApplicationsOnComputers),
                     _uninstallationWizardDevices.UninstallationDevices.SelectMany(x=>x.Applications).Select(y=>y.DisplayName).Distinct().Count(),_uninstallationWizardDevices.UninstallationDevices.Count)
             };
 
@@ -205,7 +220,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                 {
                     Name = device.Device.ShortName,
                     Image = _imageService.DeviceClassToImage(device.Device.DeviceClass),
-                    Description = string.Format( BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallingApplications, device.Applications.Count)
+                    Description = string.Format( BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallingApplications), device.Applications.Count)
                 };
 
                 foreach (var app in device.Applications)
@@ -214,7 +229,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                     {
                         Name = app.DisplayName,
                         Image = new BitmapImage(_imageService.RemoveSoftware),
-                        Description = BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallSoftware
+                        Description = BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.UninstallSoftware)
                     });
                 }
                 returnItem.ChildSummaries.Add(subSummary);
