@@ -250,6 +250,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 
 					if (token.IsCancellationRequested)
 					{
+						inventoryFlag.RemoveAllInventoryFlags();
 						deviceResults[taskIndex]
 							.CancelTask (BradefenLocalization.Instance.GetLocalizedString (45502), null,
 							             VariableWizardSuccessState.CancelGarteRexWithError);
@@ -462,7 +463,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.WindowsInventory
 				}
 			}
 
-			return Result<Tuple<bool, DateTime?>>.AsSuccess (new Tuple<bool, DateTime?> (false, inventoryFlagExists.Data.Item2));
+			return Result<Tuple<bool, DateTime?>>.AsSuccess (new Tuple<bool, DateTime?> (false, inventoryFlagExists.Data?.Item2));
 		}
 
 		/// <summary>
