@@ -9,9 +9,9 @@ public class ActiveDirectoryFilterWizardData : IHaveVariableWizardData
   public ActiveDirectoryFilterWizardData(string filter) => this.Filter = filter;
 
   /// <summary>
-  /// A get-only auto-property has no setter for DataContract deserialization to use, so this value
-  /// may not survive a round trip.
+  /// The private setter lets DataContract deserialization restore this value, so it
+  /// survives a round trip.
   /// </summary>
   [DataMember]
-  public string Filter { get; }
+  public string Filter { get; private set; }
 }
