@@ -33,13 +33,13 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Deployment.Eula
         public int VersionI3D { get; set; }
 
         [DataMember]
-        public string VersionName { get; }
+        public string VersionName { get; private set; }
 
         [DataMember]
-        public string Version { get; }
+        public string Version { get; private set; }
 
         [DataMember]
-        public int PackageI3D { get; }
+        public int PackageI3D { get; private set; }
 
         /// <summary>
         /// Not serialized. Built from name and version, e.g. "Tool (2.1)".
