@@ -169,10 +169,10 @@ namespace DocuBoard.BL.VariableWizard.WizardData.Deployment.Version
         public List<PackageSoftwareValidateInformationDTO> ValidateInformations { get; set; }
 
         /// <summary>
-        /// Get-only, so only the DTO constructor sets it.
+        /// Publicly get-only; in code only the DTO constructor sets it.
         /// </summary>
         [DataMember]
-        public int? VersionPortalI3D { get; }
+        public int? VersionPortalI3D { get; private set; }
 
         [DataMember]
         public DeployableVersionArchitecture Architecture
