@@ -67,9 +67,9 @@ namespace DocuBoard.BL.Windows
 			{
 				date = getDmtfFromDateTime(lastInventoryDate.Value);
 			}
-			// Type < 4 keeps types 1 to 3, which the switch below maps to Error, Warning and Info.
+			// EventType < 4 keeps types 1 to 3, which the switch below maps to Error, Warning and Info.
 			// TimeGenerated is compared against DMTF text.
-			SelectQuery query = new SelectQuery("select * from Win32_NTLogEvent where Message like '%' and Type < 4 AND TimeGenerated> '" + date + "'");
+			SelectQuery query = new SelectQuery("select * from Win32_NTLogEvent where Message like '%' and EventType < 4 AND TimeGenerated> '" + date + "'");
 			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 			ManagementObjectCollection logs;
 			try
@@ -117,7 +117,7 @@ namespace DocuBoard.BL.Windows
 				// If EventCode cannot be parsed, EventId stays 0.
 				int.TryParse(nextLog["EventCode"].ToString(), out int result);
 				entry.EventId = result;
-				ushort value = Convert.ToUInt16(nextLog["Type"]);
+				ushort value = Convert.ToUInt16(nextLog["EventType"]);
 				switch (value)
 				{
 				case 2:
