@@ -125,9 +125,9 @@ namespace DocuBoard.BL.Windows.Uninstall
 			{
 				WMIConnection wmi = new WMIConnection(new InventoryLogger());
 				wmi.Initialize(_domain, _username, _password, hostOrIp);
-				// Export-Clixml writes the script's pipeline output to Uninstall.xml, which
-				// GetProcessOutput later reads and deletes.
-				string installscript = "powershell.exe -Command \"cd C:\\" + folderName + "; & 'C:\\" + folderName + "\\Uninstall.ps1' | Export-Clixml C:\\" + folderName + "\\" + processOutputFileName + "\"";
+				// Set-Content writes the script's output as one line and its exit code on the next
+				// line to Uninstall.xml, which GetProcessOutput later reads and deletes.
+				string installscript = "powershell.exe -Command \"cd C:\\" + folderName + "; $m = (& 'C:\\" + folderName + "\\Uninstall.ps1' | Out-String).Trim() -replace '\\r?\\n', ' '; Set-Content -Path 'C:\\" + folderName + "\\" + processOutputFileName + "' -Value $m, ([int]$LASTEXITCODE)\"";
 				Result executeResult;
 				if (_isLocalMachine)
 				{
@@ -269,7 +269,7 @@ namespace DocuBoard.BL.Windows.Uninstall
 				}
 				// The file is deleted before parsing. The first line must be the message and the
 				// second the exit code.
-				string text = File.ReadAllText(targetFile)?.Trim();
+				string text = File.ReadAllText(targetFile)?.TrimEnd();
 				File.Delete(targetFile);
 				string[] array = text.Split(new string[1]
 				{
