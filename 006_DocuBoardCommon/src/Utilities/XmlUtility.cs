@@ -101,7 +101,7 @@ namespace DocuBoard.Common.Utilities
 			{
 				_xmlDoc?.Save(fileName);
 			}
-			catch { }
+			catch { throw; }
 		}
 		#endregion --- Public Methods ---
 	}
