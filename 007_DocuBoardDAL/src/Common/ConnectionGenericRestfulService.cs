@@ -355,6 +355,20 @@ namespace DocuBoard.DAL.Common
                 // nested relogin.
                 var resp = await service.CallAsync(f => f.Login(req)).ConfigureAwait(false);
 
+                if (resp.Status != StatusCode.OK && TicketManager.LoginKind == WebLoginType.InternalSystem)
+                {
+                    req.Data = new LoginRequest()
+                    {
+                        Username = req.Data.Username,
+                        Password = req.Data.Password,
+                        Device = req.Data.Device,
+                        AppVersion = req.Data.AppVersion,
+                        Application = req.Data.Application,
+                        LoginKind = WebLoginType.InternalSystem
+                    };
+                    resp = await service.CallAsync(f => f.Login(req)).ConfigureAwait(false);
+                }
+
                 if (resp.Status != StatusCode.OK)
                 {
                     return false;
