@@ -204,6 +204,8 @@ namespace DocuBoard.Inventory.Common
                   error, "CreateProcessAsUser failed");
             }
 
+            CloseHandle(pi.Thread);
+            CloseHandle(pi.Process);
         }
 
         /// <summary>
