@@ -570,6 +570,10 @@ public class DalrotiaDeviceInformationHelper
         {
             var products = new List<AssetManagementAntivirusProductDTO>();
             Result<ManagementScope> scopeResult = await scopeHelper.GetOrCreateManagementScopeForWmiNamespaceAsync(OldSecurityCenter);
+            if (scopeResult.IsError)
+            {
+                return products;
+            }
             using (ManagementObjectSearcher searcher = new(scopeResult.Data, new ObjectQuery(@"SELECT * FROM AntiVirusProduct")))
             {
                 foreach (var managementBaseObject in searcher.Get().Cast<ManagementBaseObject>())
@@ -629,6 +633,10 @@ public class DalrotiaDeviceInformationHelper
         {
             var products = new List<AssetManagementAntivirusProductDTO>();
             Result<ManagementScope> scopeResult = await scopeHelper.GetOrCreateManagementScopeForWmiNamespaceAsync(SecurityCenter);
+            if (scopeResult.IsError)
+            {
+                return products;
+            }
 
 
             using (ManagementObjectSearcher searcher = new(scopeResult.Data, new ObjectQuery(@"SELECT * FROM AntiVirusProduct")))
