@@ -81,14 +81,17 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                         }
                     }
 
-                    // Read once and shared by every device returned from the query.
-                    var clientId = GetTeamviewerClientId();
-                    var rebootPending = GetRestartPendingFromPatches();
-
-                    foreach (var matchingDevice in devices)
+                    if (_isLocal)
                     {
-                        matchingDevice.RebootPending = rebootPending;
-                        matchingDevice.TeamviewerClientId = clientId;
+                        // Read once and shared by every device returned from the query.
+                        var clientId = GetTeamviewerClientId();
+                        var rebootPending = GetRestartPendingFromPatches();
+
+                        foreach (var matchingDevice in devices)
+                        {
+                            matchingDevice.RebootPending = rebootPending;
+                            matchingDevice.TeamviewerClientId = clientId;
+                        }
                     }
 
                     wmiInformation.AssetManagementDeviceDTO = devices.ToArray();
