@@ -70,10 +70,10 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                 // flag is set here.
                 if (encryptedLogicalDevicesResult != null && encryptedLogicalDevicesResult.Data != null)
                 {
-                    // This is a left outer join on VolumeName, so every volume is kept. A volume
+                    // This is a left outer join on DeviceID, so every volume is kept. A volume
                     // with no encryption match gets IsEncrypted false. A volume whose key matches
                     // several encryption entries appears once per match.
-                    logicalDisk = logicalDevices.GroupJoin(encryptedLogicalDevicesResult.Data, device => device.VolumeName, encrypted => encrypted.VolumeName,
+                    logicalDisk = logicalDevices.GroupJoin(encryptedLogicalDevicesResult.Data, device => device.DeviceID, encrypted => encrypted.DeviceID,
                         (device, grouped) => new { device, grouped })
                         .SelectMany(c => c.grouped.DefaultIfEmpty(), (c, groupedItem) => new AssetManagementLogicalDeviceDTO
                         {
@@ -235,7 +235,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
             var logicalDevice = new AssetManagementLogicalDeviceDTO();
             // Any ProtectionStatus other than 0 marks the volume as encrypted.
             logicalDevice.IsEncrypted = item.TryGetValue<int?>("ProtectionStatus") != 0;
-            // The trailing space follows the "DriveLetter Description" layout of the volume key
+            // The trailing space follows the "DriveLetter Description" layout of the volume name
             // built in ConvertLogicalDevice.
             logicalDevice.VolumeName = $"{item["DriveLetter"]} ";
             logicalDevice.PersistentVolumeID = item.TryGetValue<string>("PersistentVolumeID");
