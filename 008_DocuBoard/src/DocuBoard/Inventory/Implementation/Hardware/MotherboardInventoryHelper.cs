@@ -94,7 +94,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
             }
             // BIOSVersion is a string array joined into one value. For example, {"A", "B"} becomes
             // "A, B".
-            return string.Join(", ", ConverterExtensions.TryGetValue<string[]>(item, "BIOSVersion"));
+            return string.Join(", ", ConverterExtensions.TryGetValue<string[]>(item, "BIOSVersion") ?? Array.Empty<string>());
         }
 
         private string? ConvertMotherboardSerialNumber(ManagementBaseObject item, CancellationToken token)
