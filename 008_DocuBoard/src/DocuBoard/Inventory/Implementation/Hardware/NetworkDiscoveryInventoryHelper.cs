@@ -81,8 +81,8 @@ public class NetworkDiscoveryInventoryHelper
             {
                 var tempIP = ipPrefix + i;
                 var ping = new Ping();
-                // Tasks from every range add to the same unsynchronised list, so results from
-                // concurrent pings can interleave.
+                // Tasks from every range add to the same shared list; each addition takes a lock
+                // on it.
                 tasks.Add(PingAndUpdateAsync(ping, tempIP, networkDiscoveryResults));
             }
 
@@ -94,7 +94,8 @@ public class NetworkDiscoveryInventoryHelper
                 tasks.RemoveWhere(x =>
                     x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled ||
                     x.Status == TaskStatus.Faulted);
-                await Task.WhenAny(tasks);
+                if (tasks.Count > 0)
+                    await Task.WhenAny(tasks);
             }
         }
         
@@ -132,7 +133,10 @@ public class NetworkDiscoveryInventoryHelper
 
                     var macAddress = GetMacAddress(ip);
                     newNetworkDiscoveryObject.MacAddress = macAddress;
-                    networkDiscoveryObjects.Add(newNetworkDiscoveryObject);
+                    lock (networkDiscoveryObjects)
+                    {
+                        networkDiscoveryObjects.Add(newNetworkDiscoveryObject);
+                    }
                 }
                 catch
                 {
