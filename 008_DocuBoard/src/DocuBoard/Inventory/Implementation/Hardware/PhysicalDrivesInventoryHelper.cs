@@ -53,7 +53,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                 // costs two queries plus the association walks.
                 foreach (var physicalDrive in queryInformation)
                 {
-                    physicalDrive.IsPrimaryDrive = this.IsPrimaryDrive(scopeResult.Data, physicalDrive.ModelNumber?.Trim());
+                    physicalDrive.IsPrimaryDrive = this.IsPrimaryDrive(scopeResult.Data, physicalDrive.DeviceID);
                 }
 
                 wmiInformation.AssetManagementPhysicalDriveDTO = queryInformation.ToArray();
@@ -124,7 +124,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
             return string.Empty;
         }
 
-        private bool IsPrimaryDrive(ManagementScope scope, string model)
+        private bool IsPrimaryDrive(ManagementScope scope, string deviceId)
         {
             try
             {
@@ -139,14 +139,14 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                     {
                         // Walks from the logical disk to its partition and then to the disk drive.
                         // It answers from the first disk drive reached, and drives are matched
-                        // only by their Model string.
+                        // by their DeviceID string.
                         foreach (ManagementObject disk in searcher.Get())
                         {
                             foreach (ManagementObject partition in disk.GetRelated("Win32_DiskPartition"))
                             {
                                 foreach (ManagementObject physical in partition.GetRelated("Win32_DiskDrive"))
                                 {
-                                    return model == physical["Model"].ToString();
+                                    return deviceId == Convert.ToString(physical["DeviceID"]);
                                 }
                             }
                         }
