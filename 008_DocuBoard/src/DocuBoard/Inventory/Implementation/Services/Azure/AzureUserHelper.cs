@@ -196,13 +196,20 @@ namespace DocuBoard.Inventory.Implementation.Services.Azure
                 // Only these properties are requested, so any other User property read from these
                 // results is null.
                 request.QueryParameters.Select = new[] {
-                        "OnPremisesImmutableId", "DisplayName", "CompanyName", "MobilePhone", "Department",
+                        "OnPremisesImmutableId", "DisplayName", "GivenName", "CompanyName", "MobilePhone", "Department",
                         "PostalCode", "City", "Country", "AccountEnabled", "JobTitle", "OfficeLocation",
                         "StreetAddress", "CreatedDateTime", "Mail", "UserPrincipalName", "OnPremisesDistinguishedName",
                         "OnPremisesLastSyncDateTime", "OnPremisesSamAccountName", "OnPremisesSecurityIdentifier",
                         "LastPasswordChangeDateTime", "UserType", "Id", "OnPremisesSyncEnabled", "PasswordPolicies"
                     };
             });
+
+            var page = users;
+            while (!string.IsNullOrEmpty(page?.OdataNextLink))
+            {
+                page = await _userClient.Users.WithUrl(page.OdataNextLink).GetAsync();
+                if (page?.Value != null) users.Value.AddRange(page.Value);
+            }
 
             return users;
         }
