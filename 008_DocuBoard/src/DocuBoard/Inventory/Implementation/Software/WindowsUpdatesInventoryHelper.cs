@@ -86,8 +86,16 @@ public class WindowsUpdatesInventoryHelper : InventoryHelperBase
                 // Any exception from the search, including a cancelled task, is logged and
                 // returned as a failed result, and no updates are stored.
                 const int TimeoutMinutes = 15;
-                var cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromMinutes(TimeoutMinutes));
-                await System.Threading.Tasks.Task.Run(async () => { searchResult = await this.SearchUpdates(updateSearcher); }, cancellationTokenSource.Token);
+                using var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(token);
+                cancellationTokenSource.CancelAfter(TimeSpan.FromMinutes(TimeoutMinutes));
+                var searchTask = System.Threading.Tasks.Task.Run(async () => { searchResult = await this.SearchUpdates(updateSearcher); }, cancellationTokenSource.Token);
+                var completedTask = await System.Threading.Tasks.Task.WhenAny(searchTask, System.Threading.Tasks.Task.Delay(Timeout.Infinite, cancellationTokenSource.Token));
+                if (completedTask != searchTask)
+                {
+                    cancellationTokenSource.Token.ThrowIfCancellationRequested();
+                }
+
+                await searchTask;
             }
             catch (Exception e)
             {
