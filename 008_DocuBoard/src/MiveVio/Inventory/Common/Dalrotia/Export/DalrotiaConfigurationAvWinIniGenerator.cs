@@ -259,15 +259,15 @@ dto.UpdateProxyLogin = data["UPDATE"]["ProxyLogin"];//ok
 
 
 // Web-Schutz
-dto.Action = (DalrotiaActionEnum)Enum.Parse(typeof(DalrotiaActionEnum), data["WebGuard"]["Action"] ?? "0");//ok
-dto.ActionMode = (DalrotiaActionModeEnum)Enum.Parse(typeof(DalrotiaActionModeEnum), data["WebGuard"]["ActionMode"] ?? "0");//ok
-dto.WebguardShowProgressBar = Convert.ToBoolean(Convert.ToInt32(data["WebGuard"]["ShowProgressBar"] ?? "0"));//ok
+dto.Action = (DalrotiaActionEnum)Enum.Parse(typeof(DalrotiaActionEnum), data["WEBGUARD"]["Action"] ?? "0");//ok
+dto.ActionMode = (DalrotiaActionModeEnum)Enum.Parse(typeof(DalrotiaActionModeEnum), data["WEBGUARD"]["ActionMode"] ?? "0");//ok
+dto.WebguardShowProgressBar = Convert.ToBoolean(Convert.ToInt32(data["WEBGUARD"]["ShowProgressBar"] ?? "0"));//ok
 
 
 //Spezielle Scanmodi
-dto.MacroVirusHeuristicWebGuard = Convert.ToBoolean(Convert.ToInt32(data["WebGuard"]["MacroVirusHeuristic"] ?? "1"));
-dto.WebguardDriveBy = Convert.ToBoolean(Convert.ToInt32(data["WebGuard"]["WebguardDriveBy"] ?? "0"));//ok
-dto.WebguardEnabled = Convert.ToBoolean(Convert.ToInt32(data["WebGuard"]["WebguardEnabled"] ?? "1"));//ok
+dto.MacroVirusHeuristicWebGuard = Convert.ToBoolean(Convert.ToInt32(data["WEBGUARD"]["MacroVirusHeuristic"] ?? "1"));
+dto.WebguardDriveBy = Convert.ToBoolean(Convert.ToInt32(data["WEBGUARD"]["WebguardDriveBy"] ?? "0"));//ok
+dto.WebguardEnabled = Convert.ToBoolean(Convert.ToInt32(data["WEBGUARD"]["WebguardEnabled"] ?? "1"));//ok
 
 
 // Reports
@@ -284,8 +284,8 @@ dto.ExclListUser = IniDataToStringList(data, "WEBGUARD", "ExclListUser");//ok
 
 // Erweiterter Block für Web-Schutz
 dto.BlockWebCatList = data["WEBGUARD"]["BlockWebCatList"].AvriaIniStringToBlockWebCatList();//ok
-// This key is read from section "WebGuard", while the neighbouring lines use "WEBGUARD".
-dto.BlockWebCategorizer = Convert.ToBoolean(Convert.ToInt32(data["WebGuard"]["BlockWebCategorizer"] ?? "1"));//ok
+// This key is read from section "WEBGUARD", like the neighbouring lines.
+dto.BlockWebCategorizer = Convert.ToBoolean(Convert.ToInt32(data["WEBGUARD"]["BlockWebCategorizer"] ?? "1"));//ok
 dto.BlockBlackList = IniDataToStringList(data, "WEBGUARD", "BlockBlackList");//ok
 
 
@@ -398,14 +398,14 @@ data["VDFCHECK"]["ShowVDFCheckMessage"] = configuration.ShowVDFCheckMessage ? "1
 
 // Ereignisprotokoll
 data["EVENTLOG"]["LimitEventLogDatabase"] = ((int)configuration.LimitEventLogDatabase).ToString();
-data["EVENTLOG"]["ReportsMaxAgeOfReports"] = configuration.ReportsMaxAgeOfReports.ToString();
-data["EVENTLOG"]["ReportsMaxCountOfReports"] = configuration.ReportsMaxCountOfReports.ToString();
+data["EVENTLOG"]["MaxAgeOfEventLogEntries"] = configuration.MaxAgeOfEventLogEntries.ToString();
+data["EVENTLOG"]["MaxCountOfEventLogEntries"] = configuration.MaxCountOfEventLogEntries.ToString();
 
 
 // Reports
-data["REPORTS"]["LimitMode"] = ((int)configuration.ReportsLimitMode).ToString();
-data["REPORTS"]["LimitMode"] = ((int)configuration.ReportsLimitMode).ToString();
-data["REPORTS"]["LimitMode"] = ((int)configuration.ReportsLimitMode).ToString();
+data["REPORTS"]["ReportsMaxAgeOfReports"] = configuration.ReportsMaxAgeOfReports.ToString();
+data["REPORTS"]["ReportsMaxCountOfReports"] = configuration.ReportsMaxCountOfReports.ToString();
+data["REPORTS"]["ReportsLimitMode"] = ((int)configuration.ReportsLimitMode).ToString();
 
 
 // E-Mail
