@@ -188,7 +188,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
             
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -255,7 +255,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -319,7 +319,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -398,7 +398,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -465,7 +465,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -526,7 +526,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, true);
@@ -619,7 +619,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // The opened key is disposed at the end of the scope. The cached base key stays open.
@@ -689,7 +689,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // CreateSubKey opens the key if it already exists, so repeated calls succeed.
@@ -751,7 +751,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // DeleteSubKey throws for a key that still has subkeys or does not exist. Either way
