@@ -246,7 +246,7 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
             if (string.IsNullOrWhiteSpace(rootOu) && string.IsNullOrWhiteSpace(domain)) return new List<AssetManagementADOrganizationalUnitDTO>();
 
             // The root unit is turned into an LDAP path before it is passed to the reader.
-            rootOu = GetLdapPath(rootOu, "", "");
+            rootOu = GetLdapPath(string.IsNullOrWhiteSpace(rootOu) ? domain : rootOu, "", "");
 
             _logger.Debug($"AD rootOu Ldap path: {rootOu}");
 
