@@ -107,6 +107,7 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 
 				AssetManagementADOrganizationalUnitDTO organizationalUnit = new AssetManagementADOrganizationalUnitDTO();
 				organizationalUnit = SetOrganizationUnitProperties(organizationalUnit, searchResult.Properties);
+				organizationalUnit.CreatedDate = DateTime.Now;
 				return organizationalUnit;
 			}
 			catch (Exception ex)
@@ -159,6 +160,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -452,6 +456,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -575,6 +582,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -846,6 +856,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -993,9 +1006,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 
 									break;
 								case "localpolicyflags":
-									if (item.Properties[propertyName].Count > 0 && item.Properties[propertyName][0] is string localpolicyflags)
+									if (item.Properties[propertyName].Count > 0 && item.Properties[propertyName][0] is int localpolicyflags)
 									{
-										assetManagementADComputerDTO.Localpolicyflags = localpolicyflags;
+										assetManagementADComputerDTO.Localpolicyflags = localpolicyflags.ToString();
 									}
 
 									break;
@@ -1014,9 +1027,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 
 									break;
 								case "countrycode":
-									if (item.Properties[propertyName].Count > 0 && item.Properties[propertyName][0] is string countrycode)
+									if (item.Properties[propertyName].Count > 0 && item.Properties[propertyName][0] is int countrycode)
 									{
-										assetManagementADComputerDTO.Countrycode = countrycode;
+										assetManagementADComputerDTO.Countrycode = countrycode.ToString();
 									}
 
 									break;
@@ -1068,6 +1081,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -1118,7 +1134,7 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 									}
 
 									break;
-								case "badpasswordcount":
+								case "badpwdcount":
 									if (item.Properties[propertyName].Count > 0 && item.Properties[propertyName][0] is int badPasswordCount)
 									{
 										assetManagementADInetOrgPersonDTO.Badpwdcount = badPasswordCount.ToString();
@@ -1245,6 +1261,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -1371,6 +1390,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -1480,6 +1502,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
@@ -1624,6 +1649,9 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
+			searchResultCollection.Dispose();
+			directorySearcher.Dispose();
+			basePath.Dispose();
 			return list;
 		}
 
