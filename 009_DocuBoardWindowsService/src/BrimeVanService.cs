@@ -88,6 +88,9 @@ namespace DocuBoard.WindowsService
                     else
                     {
                         DocuBoardLogging.DocuBoardWindowsService.Info("Scheduled Inventory Feature Disabled");
+                        // Only here does the loop end: InitMainInterval returns only after a load
+                        // error, and the loop then sets up and logs in again.
+                        break;
                     }
                 }
                 catch (Exception exception)
