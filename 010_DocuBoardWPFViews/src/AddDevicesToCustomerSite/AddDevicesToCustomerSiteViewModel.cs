@@ -107,6 +107,11 @@ public sealed class AddDevicesToCustomerSiteViewModel : Screen
     /// </summary>
     private async Task SafeDevices()
     {
+        if (Devices is null)
+        {
+            return;
+        }
+
         List<DevicesInfoModel>? devicesToAdd = Devices.SelectMany(x => x.DeviceInfo).ToList().Where(x => x.IsSelected).ToList();
 
         foreach (DevicesInfoModel device in devicesToAdd)
@@ -220,17 +225,14 @@ public sealed class AddDevicesToCustomerSiteViewModel : Screen
             List<DevicesInfoModel> checkedDevices = new List<DevicesInfoModel>(Devices.SelectMany(x => x.DeviceInfo.Where(y => y.IsSelected)));
             List<AddDevicesToCustomerSiteModel> checkedDevicesClasses = new List<AddDevicesToCustomerSiteModel>(Devices.Where(x => x.DeviceClassIsSelected));
 
-            // Remembered selections are replaced only when something is checked, so clearing every
-            // box and then searching brings back the last non-empty selection.
-            if (checkedDevices.Count > 0)
-            {
-                _selectedDevices = checkedDevices;
-            }
+            // Remembered selections for visible entries are replaced by their current state, while
+            // selections hidden by the current filter are kept.
+            List<DevicesInfoModel> visibleDevices = Devices.SelectMany(x => x.DeviceInfo).ToList();
+            _selectedDevices = (_selectedDevices ?? new List<DevicesInfoModel>())
+                .Where(x => visibleDevices.All(y => y.DeviceI3D != x.DeviceI3D)).Concat(checkedDevices).ToList();
 
-            if (checkedDevicesClasses.Count > 0)
-            {
-                _selectedDeviceClasses = checkedDevicesClasses;
-            }
+            _selectedDeviceClasses = (_selectedDeviceClasses ?? new List<AddDevicesToCustomerSiteModel>())
+                .Where(x => Devices.All(y => y.DeviceClass != x.DeviceClass)).Concat(checkedDevicesClasses).ToList();
 
             // Whitespace-only input counts as empty and shows the full list again.
             if (string.IsNullOrWhiteSpace(SearchPattern))
@@ -247,11 +249,17 @@ public sealed class AddDevicesToCustomerSiteViewModel : Screen
 
     /// <summary>
     /// Filtered lists hold fresh model objects, so earlier selections are reapplied by device id
-    /// and class name.
+    /// and class name. The unfiltered list reuses its objects, so their old checks are cleared
+    /// first.
     /// </summary>
     private void ReselectSelectedDevices(IList<AddDevicesToCustomerSiteModel> devices)
     {
         Devices = new BindableCollection<AddDevicesToCustomerSiteModel>(devices);
+        Devices.ForEach(x =>
+        {
+            x.DeviceClassIsSelected = false;
+            x.DeviceInfo.ForEach(y => y.IsSelected = false);
+        });
 
         if (_selectedDevices != null)
         {
