@@ -394,9 +394,16 @@ namespace DocuBoard.WPF.Views.Administration.Client
             // the bindings refresh the logos.
             NotifyOfPropertyChange(() => SelectedClient);
 
-            // Not awaited: the logo is saved immediately, independent of the Save command, and the
-            // result is not checked here.
-            _mandatoryService.SaveMandatoryExtended(SelectedClient);
+            // Not awaited: the logo is saved immediately, independent of the Save command. On
+            // success the identifier assigned by the service is taken over.
+            SaveLogoOfClient(SelectedClient).Forget();
+        }
+
+        private async Task SaveLogoOfClient(MandatoryExtendedDTO client)
+        {
+            Result<MandatoryExtendedDTO> result = await _mandatoryService.SaveMandatoryExtended(client);
+            if (result.IsSuccess)
+                client.I3D = result.Data.I3D;
         }
 
         private void SelectESR()
