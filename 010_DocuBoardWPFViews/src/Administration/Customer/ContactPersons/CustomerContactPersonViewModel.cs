@@ -82,10 +82,12 @@ namespace DocuBoard.WPF.Views.Administration.Customer.ContactPersons
                 _selectedContactSalutation = ContactSalutations.FirstOrDefault(x =>
                     x.I3D == _selectedAddressContact?.SalutationI3D);
                 NotifyOfPropertyChange(() => SelectedContactSalutation);
-                // This goes through the property setter, so it writes DepartmentI3D back onto the
-                // new contact; with no matching department that value becomes null.
-                SelectedDefaultContactDepartment =
+                // The backing field is set directly so the SelectedDefaultContactDepartment setter
+                // does not write DepartmentI3D back onto the contact that was just selected.
+                _selectedDefaultContactDepartment =
                     Departments.FirstOrDefault(x => x.I3D == _selectedAddressContact?.DepartmentI3D);
+                NotifyOfPropertyChange(() => SelectedDefaultContactDepartment);
+                NotifyOfPropertyChange(() => Customer);
             }
         }
 
@@ -194,8 +196,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.ContactPersons
             }
             // Deletion only marks the contact inactive. It stays in AddressContacts, and the
             // confirmation text says the change takes effect after saving.
-            AddressContacts.First(x => x.I3D
-                                       == SelectedAddressContact.I3D).IsActive = false;
+            SelectedAddressContact.IsActive = false;
             // Selection moves to the first contact, which can be the one just deactivated.
             SelectedAddressContact = AddressContacts.FirstOrDefault();
         }
