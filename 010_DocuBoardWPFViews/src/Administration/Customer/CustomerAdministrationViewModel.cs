@@ -307,7 +307,8 @@ namespace DocuBoard.WPF.Views.Administration.Customer
 
 	   private async Task SwitchCustomerViewModel()
 	   {
-		  if (this.SelectedCustomer == null)
+		  var selectedCustomer = this.SelectedCustomer;
+		  if (selectedCustomer == null)
 			 return;
 
 		  // One CustomerViewModel is reused across selections and reinitialised for each customer.
@@ -320,15 +321,18 @@ namespace DocuBoard.WPF.Views.Administration.Customer
 			 OldReference = new AccountFilterOldReference()
 			 {
 				Kind = AccountTypeKind.Customer,
-				I3D = this.SelectedCustomer.CustomerNumber.GetValueOrDefault()
+				I3D = selectedCustomer.CustomerNumber.GetValueOrDefault()
 			 },
 			 AddressIsActive = true, 
              AddressContactIsActive = true 
 		  });
 
+		  if (!ReferenceEquals(selectedCustomer, this.SelectedCustomer))
+			 return;
+
 		  // Only activated web accounts belonging to this customer, matched by I3D, are passed in.
 		  // Data loaded concurrently may still be null here.
-		  await this.CustomerViewModel.Initialize(result.Data, this.DeleteCustomer, this.Countries, this._webAccounts.EmptyIfNull().Where(x => x.CustomerI3D == this.SelectedCustomer.I3D).ToList(),
+		  await this.CustomerViewModel.Initialize(result.Data, this.DeleteCustomer, this.Countries, this._webAccounts.EmptyIfNull().Where(x => x.CustomerI3D == selectedCustomer.I3D).ToList(),
 			 this._employees, this._salutations, this._allowCustomerAdministration);
 	   }
 
@@ -349,10 +353,8 @@ namespace DocuBoard.WPF.Views.Administration.Customer
 			 return;
 		  }
 		  
-		  // The list entry is matched by comparing its I3D with the customer number of the
-		  // account's first type that carries CustomerData. First throws if no type has
-		  // CustomerData.
-		  this.Customers.RemoveWhere(x => x.I3D == customer.AccountTypes.First(f => f.CustomerData != null).CustomerData.Number);
+		  // The list entry is matched by comparing its I3D with the I3D of the deleted account.
+		  this.Customers.RemoveWhere(x => x.I3D == customer.I3D);
 		  // After deletion the first remaining customer is selected, or none if the list is empty.
 		  this.SelectedCustomer = this.Customers.FirstOrDefault();
 	   }
