@@ -206,8 +206,10 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
                 await Task.WhenAll(CustomerDetailsViewModel.Save(), CustomerSitesViewModel.SaveSites());
                 await SaveCustomer();
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                IsLoading = false;
+                _messageManager.ShowError(string.Format(LocalizedStrings.AddCustomerViewModel_Add_BeimSpeichernDesKundenIstFolgenderFehlerAufgetreten01, Environment.NewLine, ex.Message), title: LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -278,9 +280,10 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
                 return;
             }
 
-            // Appends to the existing collection. Each new Initialize call, including the reload
-            // after every save, adds the active departments again.
-            Departments.AddRange(departmentesResult.Data);
+            // Adds only departments not yet listed. The child view models share this collection
+            // and select from it, so each new Initialize call, including the reload after every
+            // save, keeps their selections and shows each department once.
+            Departments.AddRange(departmentesResult.Data.Where(x => Departments.All(y => y.I3D != x.I3D)).ToList());
         }
     }
 }
