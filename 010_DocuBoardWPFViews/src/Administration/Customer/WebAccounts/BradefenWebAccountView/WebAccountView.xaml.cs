@@ -38,9 +38,12 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
         {
             // Removing before adding keeps exactly one subscription when the same view model is
             // set again. ViewModel is null if the new DataContext is not a WebAccountViewModel,
-            // and this then throws.
-            ViewModel.ShowInactiveEvent -= ViewModel_ShowInactiveEvent;
-            ViewModel.ShowInactiveEvent += ViewModel_ShowInactiveEvent;
+            // and nothing is subscribed then.
+            var viewModel = ViewModel;
+            if (viewModel == null)
+                return;
+            viewModel.ShowInactiveEvent -= ViewModel_ShowInactiveEvent;
+            viewModel.ShowInactiveEvent += ViewModel_ShowInactiveEvent;
         }
 
         #endregion
