@@ -237,14 +237,14 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
                 }
 
                 var result = _messageManager.Show(LocalizedStrings.WebAccountView_SaveForSwitchWebAccount_Der_Webaccount_wurde_verändert, LocalizedStrings.WebAccountView_SaveForSwitchWebAccount_Änderungen_speichern_, MessageBoxButton.YesNo, MessageBoxImage.Information);
-                if(result == MessageBoxResult.No)
+                if(result == MessageBoxResult.Cancel)
                 {
                     return false;
                 }
 
-                // Yes discards rather than saves. An unsaved new entry is removed from the list,
+                // No discards the changes. An unsaved new entry is removed from the list,
                 // and a stored one is reloaded from its model.
-                if(result == MessageBoxResult.Yes)
+                if(result == MessageBoxResult.No)
                 {
                     if(SelectedWebAccount.WebAccount.I3D == 0)
                     {
@@ -257,8 +257,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
                     return true;
                 }
 
-                // Only reached for results other than Yes or No, which a YesNo box does not
-                // normally return.
+                // Yes saves the changes.
                 var saved = await Save();
                 return saved;
             }
@@ -277,7 +276,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
             if(SelectedWebAccount != null && SelectedWebAccount.HasChanges)
             {
                 var result = _messageManager.ShowError(LocalizedStrings.WebAccountView_SaveForSwitchWebAccount_Der_Webaccount_wurde_verändert, LocalizedStrings.WebAccountView_SaveForSwitchWebAccount_Änderungen_speichern_, MessageBoxButton.YesNo, MessageBoxImage.Information);
-                if(result == MessageBoxResult.None)
+                if(result == MessageBoxResult.Yes)
                 {
                     if(!await Save())
                     {
