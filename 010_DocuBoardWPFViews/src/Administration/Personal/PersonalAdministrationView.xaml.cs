@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using DevExpress.Xpf.Grid;
 
 namespace DocuBoard.WPF.Views.Administration.Personal
 {
@@ -27,6 +28,12 @@ namespace DocuBoard.WPF.Views.Administration.Personal
             if (e.ChangedButton != MouseButton.Left )
             {
                 return;
+            }
+            //angeklickte Zeile auswählen, da das Preview-Ereignis vor der Auswahl kommt
+            var clicked = ((GridControl)sender).GetRow(dgrEmployeesView.GetRowHandleByMouseEventArgs(e)) as EmployeeModel;
+            if (clicked != null && clicked != ViewModel.SelectedEmployee)
+            {
+                ViewModel.SelectedEmployee = clicked;
             }
             //ausgewählten Mitarbeiter prüfen
             var employee = ViewModel.SelectedEmployee;
