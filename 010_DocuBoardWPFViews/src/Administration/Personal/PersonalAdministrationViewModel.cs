@@ -44,6 +44,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
         private AppUserDTO _selectedEmployeeAppUser;
 
         private bool _isLoadingAppUser;
+        private int _accountLoadVersion;
         private string _newPasswordConfirm;
         private string _newPassword;
 
@@ -225,7 +226,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
 
                         // The account is linked to the employee only after the employee has a
                         // stored key. For a new employee, doing this earlier would link it to 0.
-                        SelectedEmployeeAppUser.EmployeeI3D = SelectedEmployee.I3D;
+                        if (SelectedEmployeeAppUser != null) SelectedEmployeeAppUser.EmployeeI3D = SelectedEmployee.I3D;
 
                         var accountDataSaved = await SaveOrUpdateAppUser(SelectedEmployeeAppUser);
                         if (accountDataSaved.IsError)
@@ -242,7 +243,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
                         // the DTO held in SelectedEmployeeAppUser. Only new employees are placed
                         // in the default group, so editing an existing employee leaves their group
                         // memberships untouched.
-                        if (isNewEmployee)
+                        if (isNewEmployee && accountDataSaved.Data != null)
                         {
                             await AssignUserToGroup(accountDataSaved.Data.I3D);
                         }
@@ -253,7 +254,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
                         // entry this updates that row; otherwise it saves with key 0. The list is
                         // reloaded after a successful save so a second save of the same employee
                         // finds the row it just created.
-                        SupremoPersonalData.I3D = _allSupremoPersonalData.FirstOrDefault(x => x.UserI3D == SelectedEmployee.I3D)?.I3D ?? 0;
+                        SupremoPersonalData.I3D = _allSupremoPersonalData?.FirstOrDefault(x => x.UserI3D == SelectedEmployee.I3D)?.I3D ?? 0;
                         SupremoPersonalData.UserI3D = SelectedEmployee.I3D;
                         var result = await _supRemoService.SaveOrUpdateSupremoPersonalData(SupremoPersonalData);
 
@@ -298,7 +299,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
 
                 // Push tokens are saved whenever validation passed, even after the employee save
                 // reported an error or returned no key.
-                if (SelectedEmployeeMobileDevices.Any())
+                if (SelectedEmployeeMobileDevices?.Any() == true)
                 {
                     await _notificationService.SaveOrUpdateZenvirixMobilePhonePushNotificationTokens(SelectedEmployeeMobileDevices);
                 }
@@ -589,6 +590,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
             // Commands are created only once the view is ready, so before that point the command
             // properties are null.
             InitializeCommands();
+            Refresh();
         }
 
         /// <summary>
@@ -703,14 +705,16 @@ namespace DocuBoard.WPF.Views.Administration.Personal
         }
 
         /// <summary>
-        /// Errors from the account lookup are shown, and the method then carries on with the
-        /// result's data.
+        /// Errors from the account lookup are shown, and the account is then left empty.
         /// </summary>
         private async Task LoadEmployeeAccountData(int employeeI3D)
         {
             using var loading = IsLoadingHelper.Set(x => IsLoadingAppUser = x);
+            var version = ++_accountLoadVersion;
 
             var getResultAppUser = await _appUserService.GetFilteredListAppUserWithoutPasswordAsync(new AppUserFilter { PersonalI3D = new List<int> { employeeI3D } });
+
+            if (version != _accountLoadVersion) return;
 
             if(getResultAppUser.IsError)
             {
@@ -718,6 +722,10 @@ namespace DocuBoard.WPF.Views.Administration.Personal
                     LocalizedStrings.PersonalAdministrationViewModel_VoucherPosition_Error,
                     System.Windows.MessageBoxButton.OK,
                     System.Windows.MessageBoxImage.Hand);
+                SelectedEmployeeAppUser = null;
+                SelectedEmployeeMobileDevices = null;
+                SupremoPersonalData = _allSupremoPersonalData?.FirstOrDefault(x => x.UserI3D == employeeI3D) ?? new SupremoPersonalDataDTO();
+                return;
             }
 
             // When the employee has no account, an empty AppUserDTO stands in. Save then still
@@ -731,11 +739,13 @@ namespace DocuBoard.WPF.Views.Administration.Personal
                 UserI3Ds = SelectedEmployeeAppUser.I3D.ObjectToList() as List<int>
             });
 
+            if (version != _accountLoadVersion) return;
+
             SelectedEmployeeMobileDevices = tokens.Data;
 
             // Supremo data is matched by employee I3D against the list cached at load. An employee
             // without an entry gets an empty DTO, which the Save path then inserts.
-            SupremoPersonalData = _allSupremoPersonalData.FirstOrDefault(x => x.UserI3D == SelectedEmployee.I3D) ?? new SupremoPersonalDataDTO();
+            SupremoPersonalData = _allSupremoPersonalData?.FirstOrDefault(x => x.UserI3D == SelectedEmployee.I3D) ?? new SupremoPersonalDataDTO();
         }
 
         /// <summary>
@@ -816,7 +826,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
 
             // An account with a login name requires the employee to have an e-mail address.
             // Without a name, the e-mail may stay empty.
-            if (!SelectedEmployeeAppUser.Name.IsNullOrEmpty() && SelectedEmployee.EMail.IsNullOrEmpty())
+            if (!(SelectedEmployeeAppUser?.Name).IsNullOrEmpty() && SelectedEmployee.EMail.IsNullOrEmpty())
             {
                 return Result.AsError(LocalizedStrings.PersonalAdministrationViewModel_ValidateSave_EmailDarfNichtLeerSein);
             }
