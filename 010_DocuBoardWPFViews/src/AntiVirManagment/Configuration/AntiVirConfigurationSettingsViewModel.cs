@@ -152,9 +152,14 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Configuration
             // HasAssignment, so the item is refreshed after the deletes.
             SelectedDeviceTreeItem = null;
             
-            await DeleteAssignments();
-            
-            SelectedDeviceTreeItem = treeItem;
+            try
+            {
+                await DeleteAssignments();
+            }
+            finally
+            {
+                SelectedDeviceTreeItem = treeItem;
+            }
         }
 
         private void SetSavedAssignment()
@@ -195,10 +200,15 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Configuration
                 return;
             }
             
-            // The deletes run in parallel. If any of them fails, Task.WhenAll rethrows and the
-            // Clear below is skipped, so every queued assignment stays queued, including those
-            // already deleted.
-            var deleteTasks = ToDeleteAssignments.Select(x => _antivirusProductService.DeleteAntivirusDeviceConfigurationAssignmentByI3D(x.I3D));
+            // The deletes run in parallel. Each successful delete removes its assignment from the
+            // queue, so if any of them fails, Task.WhenAll rethrows and only the failed ones stay
+            // queued.
+            var queuedAssignments = ToDeleteAssignments.ToList();
+            var deleteTasks = queuedAssignments.Select(async x =>
+            {
+                await _antivirusProductService.DeleteAntivirusDeviceConfigurationAssignmentByI3D(x.I3D);
+                ToDeleteAssignments.Remove(x);
+            }).ToList();
             await Task.WhenAll(deleteTasks);
             
             // The list is cleared only after every delete has finished, so the next save does not
