@@ -400,6 +400,10 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy
                 Status = Status,
                 CanUserReportBlockedWebSites = CanUserReportBlockedWebSites,
                 Priority = Priority,
+                GuardNotifyUser = GuardNotifyUser,
+                AmsiNotifyUser = AmsiNotifyUser,
+                AntiRansomNotifyUser = AntiRansomNotifyUser,
+                ExploitProtectionNotifyUser = ExploitProtectionNotifyUser,
                 Scans = Scans?.Select(x => x.ToDto()).ToList()
             };
         }
