@@ -85,7 +85,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.ConfigurationPolicy.GDataScan
         private void DeleteCheckDirectory()
         {
             // With no selection, or a null list, nothing is found to remove here.
-            PolicyScan.Directories.Remove(SelectedCheckDirectory);
+            PolicyScan.Directories?.Remove(SelectedCheckDirectory);
         }
 
         #region Properties
