@@ -19,6 +19,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Device
 
         private TreeItemViewModel _selectedTreeItem;
         private BindableCollection<AntivirusDeviceInformationModel> _deviceInformations;
+        private int _loadVersion;
 
         #endregion
 
@@ -66,6 +67,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Device
         /// </summary>
         public async Task LoadDeviceData()
         {
+            var loadVersion = ++_loadVersion;
             DeviceInformations.Clear();
 
             if(SelectedTreeItem == null)
@@ -84,6 +86,8 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Device
                     // products are read, and rows for one site appear before the next site's load
                     // starts.
                     await customerSiteTreeItem.LoadData();
+                    if (loadVersion != _loadVersion)
+                        return;
 
                     foreach (var product in customerSiteTreeItem.AntiVirProducts)
                     {
