@@ -235,7 +235,7 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.GDataSettings
                 return false;
             }
 
-            if (string.IsNullOrWhiteSpace(Account.Company) ||
+            if ((CanEditCompany && string.IsNullOrWhiteSpace(Account.Company)) ||
                 string.IsNullOrWhiteSpace(Account.TaxId) ||
                 string.IsNullOrWhiteSpace(Account.Zip) ||
                 string.IsNullOrWhiteSpace(Account.City) ||
