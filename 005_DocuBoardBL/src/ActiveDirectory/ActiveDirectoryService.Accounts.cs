@@ -51,8 +51,9 @@ namespace DocuBoard.BL.ActiveDirectory
         {
             using (var context = new PrincipalContext(ContextType.Domain, Domain))
             using (var searcher = new PrincipalSearcher(new GroupPrincipal(context)))
+            using (var groups = searcher.FindAll())
             {
-                return Result<List<string>>.AsSuccess(searcher.FindAll().Select(g => g.SamAccountName).OrderBy(n => n).ToList());
+                return Result<List<string>>.AsSuccess(groups.Select(g => g.SamAccountName).OrderBy(n => n).ToList());
             }
         }
 
