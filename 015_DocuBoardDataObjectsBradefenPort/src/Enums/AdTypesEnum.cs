@@ -2,7 +2,7 @@ namespace DocuBoard.DataObjects.Enums
 {
     /// <summary>
     /// The kinds of directory entries that a directory scan is run for: the object classes, the
-    /// organisational unit roots (ASASCo, ASRole, ...) and the counted device kinds.
+    /// organisational unit roots (ASCo, ASRole, ...) and the counted device kinds.
     /// </summary>
     public enum AdTypesEnum
     {
