@@ -389,8 +389,8 @@ public class RegistryHelper : IDisposable
 
     /// <summary>
     /// Returns null when the key or value is missing or its text does not parse as a uint. The
-    /// registry hands DWORDs back as int, so 0xFFFFFFFF arrives as -1, its text "-1" fails to
-    /// parse, and the result is null.
+    /// registry hands DWORDs back as int, which is taken bit for bit, so 0xFFFFFFFF gives
+    /// 4294967295.
     /// </summary>
     private uint? GetDwordValueFromRegistry(RegistryHive hive, string subKeyPath, string valueName)
     {
@@ -402,8 +402,14 @@ public class RegistryHelper : IDisposable
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
+        var val = key?.GetValue(valueName);
 
-        if (!uint.TryParse(key?.GetValue(valueName)?.ToString(), out uint value))
+        if (val is int dword)
+        {
+            return unchecked((uint)dword);
+        }
+
+        if (!uint.TryParse(val?.ToString(), out uint value))
         {
             return null;
         }
