@@ -75,6 +75,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 					return (VariableWizardTaskResult)mainTaskResult.CreateSubResult(x.HostnameOrIpAddress, BradefenLocalization.Instance.GetLocalizedString(xa.dxh.VD(), xa.dxh.Um()), false, null, null, false);
 				})));
 			List<Task> runningTasks = new List<Task>();
+			List<Task> faultedTasks = new List<Task>();
 			for (int index = 0; index < this._hyperVInventoryInformation.DevicesToInventory.Count; index++)
 			{
 				// The for loop shares one variable across iterations, so the lambda below needs
@@ -89,17 +90,18 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 					return;
 				}
 				runningTasks.Add(Task.Run(async ()=> await this.InventoryItem(token, hyperVResults[i], this._hyperVInventoryInformation.DevicesToInventory[i])));
-				// Throttles to ten: finished, cancelled or faulted tasks are dropped, then the
-				// loop waits for any one to end and checks the count again before the next host is
-				// started.
+				// Throttles to ten: the loop waits for any one to end, then finished, cancelled or
+				// faulted tasks are dropped (faulted ones are kept aside for the final wait), and the
+				// count is checked again before the next host is started.
 				while (Enumerable.Count<Task>(runningTasks) >= 10)
 				{
-					runningTasks.RemoveWhere((Task x) => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
 					await Task.WhenAny(runningTasks);
+					faultedTasks.AddRange(runningTasks.Where((Task x) => x.Status == TaskStatus.Faulted));
+					runningTasks.RemoveWhere((Task x) => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
 				}
 			}
 			// Waits for the last batch, which the throttle loop leaves running.
-			await Task.WhenAll(runningTasks);
+			await Task.WhenAll(runningTasks.Concat(faultedTasks));
 			mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString(xa.dxh.Vg(), xa.dxh.th()));
 		}
 
