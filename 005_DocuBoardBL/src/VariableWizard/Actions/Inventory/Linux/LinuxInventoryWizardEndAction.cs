@@ -75,6 +75,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Linux
                         nameof(InventoryScanLinuxMachineWaitShort)))).ToList();
 
             List<Task> runningTasks = new List<Task>();
+            List<Task> faultedTasks = new List<Task>();
 
             for (int i = 0; i < _linuxInventoryInformation.DevicesToInventory.Count; i++)
             {
@@ -135,19 +136,20 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Linux
                     deviceResult.FinishTask(nameof(OkTooltip));
                 }));
 
-                // Throttle: once ten tasks are held, finished ones are dropped and the loop waits
-                // for another to end before the next device starts. With 25 devices, at most ten
-                // run at once.
+                // Throttle: once ten tasks are held, the loop waits for another to end, then
+                // finished ones are dropped (faulted ones are kept aside for the final wait) before
+                // the next device starts. With 25 devices, at most ten run at once.
                 while (runningTasks.Count() >= 10)
                 {
+                    await Task.WhenAny(runningTasks);
+                    faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion ||
                                                   x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
-                    await Task.WhenAny(runningTasks);
                 }
             }
 
             // Waits for the last tasks before the whole step is marked finished.
-            await Task.WhenAll(runningTasks);
+            await Task.WhenAll(runningTasks.Concat(faultedTasks));
             mainTaskResult.FinishTask(nameof(OkTooltip));
         }
 
