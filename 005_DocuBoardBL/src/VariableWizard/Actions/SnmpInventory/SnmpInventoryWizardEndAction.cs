@@ -120,13 +120,13 @@ namespace DocuBoard.BL.VariableWizard.Actions.SnmpInventory
                             }
                         }));
 
-                        // At most 20 scans run at once. Finished, cancelled or faulted tasks are
-                        // dropped, then the loop waits for the next one to end before starting
+                        // At most 20 scans run at once. The loop waits for the next one to end,
+                        // then finished, cancelled or faulted tasks are dropped before starting
                         // another.
                         while (runningTasks.Count >= 20)
                         {
-                            runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                             await Task.WhenAny(runningTasks);
+                            runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
                         }
                     }
                 }
