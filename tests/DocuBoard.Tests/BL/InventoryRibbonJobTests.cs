@@ -40,11 +40,13 @@ using TaldaLia.Bradefen.WebServices.Entities.SupRemo;
 using TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent;
 using DocuBoard.BL.VariableWizard;
 using DocuBoard.BL.Windsor;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.BackupSystem;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.PrinterCount;
 using DocuBoard.BL.VariableWizard.Actions.WindowsInventory;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.WizardData;
+using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.BackupSystem;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.PrinterCount;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
@@ -259,6 +261,27 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(saved.IsSuccess, saved.Message);
             Assert.Equal("10.0.0.2", saved.Data.IPAddress);
+        }
+
+        /// <summary>
+        /// The AD inventory's end action on a domain that cannot be read here (no domain controller answers): the run
+        /// ends as an error and the customer's stored directory stays.
+        /// </summary>
+        [Fact]
+        public async Task AdInventoryOfADomainThatCannotBeReadKeepsTheStoredDirectory()
+        {
+            var adServers = Get<IAssetManagementAdServerService>();
+            await adServers.SaveAssetManagementAdOrganizationalUnit(new AssetManagementADOrganizationalUnitDTO { Name = "ou7", CustomerI3D = 7 });
+            // ActiveDirectoryService, which Mono cannot load, only takes the credentials before the read fails.
+            var action = new ActiveDirectoryInventoryWizardEndAction(Get<IImageService>(),
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IActiveDirectoryService>(new WizardEndActionRuleTests.NoImage()), adServers);
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 7 }));
+            action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab.invalid", "admin", "pw", true));
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.SuccessState);
+            Assert.Equal(new[] { "ou7" }, (await adServers.GetAllAssetManagementAdOrganizationalUnitsByCustomer(7)).Data.Result.Select(x => x.Name));
         }
 
         /// <summary>
