@@ -156,6 +156,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MsSql
         {
           var serverToCheck = Servers.Where(f => f.IsChecked).ToList();
           var runningTasks = new List<Task>();
+          var faultedTasks = new List<Task>();
           var finished = 0;
 
           for (var i = 0; i < serverToCheck.Count; i++)
@@ -185,21 +186,22 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MsSql
             // Percent is derived from finished tasks only, in integer steps; with 3 servers and 1
             // finished it reports 33 * 1 = 33.
             progress.Report(new Tuple<string, int>(LocalizedStrings.MsSqlInventoryViewModel_CheckConnectionsAsync_ÜberprüfeSQLVerbindungZu + server.GetUpdatedEntity().GetFullServerName(), (100 / serverToCheck.Count) * finished));
-            // Throttle: removes finished tasks and waits for one more to end until fewer than 20
-            // remain.
+            // Throttle: waits for one more to end, then removes finished tasks (faulted ones are
+            // kept aside for the final wait) until fewer than 20 remain.
             while (runningTasks.Count() >= 20)
             {
+              await Task.WhenAny(runningTasks);
+
               var toDelete = runningTasks.Where(
                 x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled ||
                      x.Status == TaskStatus.Faulted).ToList();
               finished += toDelete.Count;
+              faultedTasks.AddRange(toDelete.Where(x => x.Status == TaskStatus.Faulted));
               runningTasks.RemoveWhere(x => toDelete.Contains(x));
-
-              await Task.WhenAny(runningTasks);
             }
           }
 
-          await Task.WhenAll(runningTasks);
+          await Task.WhenAll(runningTasks.Concat(faultedTasks));
         })
         .ConfigureAwait(false);
     }
