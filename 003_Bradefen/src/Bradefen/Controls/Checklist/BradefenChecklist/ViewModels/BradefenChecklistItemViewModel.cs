@@ -256,10 +256,8 @@ namespace Bradefen.Controls.Checklist.BradefenChecklist.ViewModels
             Parent = parent;
             DisplayName = checklistItem.Caption;
             Description = checklistItem.Description;
-            // The constructor's own Description assignment must not count as an edit, so the
-            // baseline is cleared. The next Description assigned to an item with a TreeItem
-            // becomes the new baseline.
-            _orginalDescription = null;
+            // The loaded description becomes the comparison point for later edits.
+            _orginalDescription = Description ?? string.Empty;
             InternalNote = checklistItem.InternalNote;
 
             if (ChecklistItem?.ChecklistItems != null)
