@@ -188,7 +188,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
             
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -255,7 +255,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -319,7 +319,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -389,8 +389,8 @@ public class RegistryHelper : IDisposable
 
     /// <summary>
     /// Returns null when the key or value is missing or its text does not parse as a uint. The
-    /// registry hands DWORDs back as int, so 0xFFFFFFFF arrives as -1, its text "-1" fails to
-    /// parse, and the result is null.
+    /// registry hands DWORDs back as int, which is taken bit for bit, so 0xFFFFFFFF gives
+    /// 4294967295.
     /// </summary>
     private uint? GetDwordValueFromRegistry(RegistryHive hive, string subKeyPath, string valueName)
     {
@@ -398,12 +398,18 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
+        var val = key?.GetValue(valueName);
 
-        if (!uint.TryParse(key?.GetValue(valueName)?.ToString(), out uint value))
+        if (val is int dword)
+        {
+            return unchecked((uint)dword);
+        }
+
+        if (!uint.TryParse(val?.ToString(), out uint value))
         {
             return null;
         }
@@ -465,7 +471,7 @@ public class RegistryHelper : IDisposable
         {
             _registryScope?.Dispose();
 
-            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+            _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
         }
 
         var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, false);
@@ -526,7 +532,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             var key = _registryScope.RegistryKey.OpenSubKey(subKeyPath, true);
@@ -619,7 +625,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // The opened key is disposed at the end of the scope. The cached base key stays open.
@@ -689,7 +695,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // CreateSubKey opens the key if it already exists, so repeated calls succeed.
@@ -751,7 +757,7 @@ public class RegistryHelper : IDisposable
             {
                 _registryScope?.Dispose();
 
-                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _canRegistryDirectConnect);
+                _registryScope = new RegistryScope(hive, _ipAddress, _currentArchitecture, _isLocal);
             }
 
             // DeleteSubKey throws for a key that still has subkeys or does not exist. Either way
@@ -1016,14 +1022,13 @@ public class RegistryHelper : IDisposable
         public RegistryHive RegistryHive { get; }
         public RegistryKey RegistryKey { get; }
 
-        public RegistryScope(RegistryHive hive, string ipAddress, RegistryArchitecture view, bool canConnectDirectly)
+        public RegistryScope(RegistryHive hive, string ipAddress, RegistryArchitecture view, bool isLocal)
         {
             Architecture = view;
             RegistryHive = hive;
-            // OpenBaseKey is used whenever canConnectDirectly is true and opens the hive on this
-            // machine. OpenRemoteBaseKey, which uses ipAddress, is used only when the flag is
-            // false.
-            RegistryKey = canConnectDirectly
+            // OpenBaseKey opens the hive on this machine and is used only for the local machine.
+            // Every other target is opened by OpenRemoteBaseKey on ipAddress.
+            RegistryKey = isLocal
                 ? RegistryKey.OpenBaseKey(hive, GetRegistryArchitecture(view))
                 : RegistryKey.OpenRemoteBaseKey(hive, ipAddress, GetRegistryArchitecture(view));
         }
