@@ -17,6 +17,7 @@ using DocuBoard.WPF.Views.Administration.Customer.CustomerSites;
 using DocuBoard.WPF.Views.MoveDeviceManagement;
 using Microsoft.VisualStudio.Threading;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.AddDevicesToCustomerSite;
 
@@ -228,10 +229,10 @@ public sealed class AddDevicesToCustomerSiteViewModel : Screen
             // Remembered selections for visible entries are replaced by their current state, while
             // selections hidden by the current filter are kept.
             List<DevicesInfoModel> visibleDevices = Devices.SelectMany(x => x.DeviceInfo).ToList();
-            _selectedDevices = (_selectedDevices ?? new List<DevicesInfoModel>())
+            _selectedDevices = _selectedDevices.EmptyIfNull()
                 .Where(x => visibleDevices.All(y => y.DeviceI3D != x.DeviceI3D)).Concat(checkedDevices).ToList();
 
-            _selectedDeviceClasses = (_selectedDeviceClasses ?? new List<AddDevicesToCustomerSiteModel>())
+            _selectedDeviceClasses = _selectedDeviceClasses.EmptyIfNull()
                 .Where(x => Devices.All(y => y.DeviceClass != x.DeviceClass)).Concat(checkedDevicesClasses).ToList();
 
             // Whitespace-only input counts as empty and shows the full list again.

@@ -187,7 +187,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
                     var tree = await _webService.GetTreeItems();
                     var users = await _webService.GetUsersFromDeviceByFilter();
 
-                    CreateTree(tree.Data, users?.Data ?? new List<AssetManagementDeviceUserDTO>());
+                    CreateTree(tree.Data, users.Data);
 
                     if (_settings.HelpdeskI3D != null)
                     {
@@ -223,7 +223,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
         {
             if (showData)
             {
-                CreateTree(null, new List<AssetManagementDeviceUserDTO>());
+                CreateTree(null, null);
                 CurrentMessage = null;
             }
         }
@@ -294,7 +294,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
             deviceTreeOverviewDtos = deviceTreeOverviewDtos.OrderBy(x => x.ObjectName).ToList();
 
             GenerateTreeItems(deviceTreeOverviewDtos,
-                              deviceUsersData);
+                              deviceUsersData ?? new List<AssetManagementDeviceUserDTO>());
 
             if (TreeItems.Count == 0)
             {
@@ -311,7 +311,7 @@ namespace BrimeVanDeviceTree.BrimeVanDeviceTreeControl
         private void GenerateTreeItems(IList<AssetManagementDeviceTreeOverviewDTO> devices, IList<AssetManagementDeviceUserDTO> deviceUsersData)
         {
             // deviceUsersData.ToList() throws on null, so callers pass an empty list rather than
-            // null. GenerateDemoTree, Initialize and CreateTreeOnLoginError do this.
+            // null. GenerateDemoTree does this, and CreateTree for a missing user list.
             var deviceList = AddWindowsMacLinuxDevices(devices.ToList(), deviceUsersData.ToList());
             deviceList = AddSnmpDevices(deviceList);
             deviceList = AddSqlDevices(deviceList);

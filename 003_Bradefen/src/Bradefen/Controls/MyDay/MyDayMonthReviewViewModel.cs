@@ -384,17 +384,7 @@ namespace Bradefen.Controls.MyDay
 
 
 
-				var responses = await _connector.GetSettings();
-
-				var settings = responses.Result.First();
-
-
-
-				// An employee listed in a special time setting uses the first such setting;
-				// everyone else uses the general settings.
-				var settingForEmployee = settings.SpecialTimeSettings.FirstOrDefault(f => f.Employees.Any(d => d.EmployeeI3D == SelectedEmployee.I3D));
-
-				MyDayTimeSettingsViewModel = settingForEmployee != null ? new MyDayTimeSettingsViewModel(settingForEmployee) : new MyDayTimeSettingsViewModel(settings);
+				await LoadTimeSettings();
 
 				// On the first load FirstDateSelectedPeriod is still default, so
 				// CanLoadCurrentMonth is true and the guard in LoadCurrentMonth lets this call
@@ -402,6 +392,26 @@ namespace Bradefen.Controls.MyDay
 				await LoadCurrentMonth();
 
 			}
+
+		}
+
+
+
+		private async Task LoadTimeSettings()
+
+		{
+
+			var responses = await _connector.GetSettings();
+
+			var settings = responses.Result.First();
+
+
+
+			// An employee listed in a special time setting uses the first such setting;
+			// everyone else uses the general settings.
+			var settingForEmployee = settings.SpecialTimeSettings.FirstOrDefault(f => f.Employees.Any(d => d.EmployeeI3D == SelectedEmployee.I3D));
+
+			MyDayTimeSettingsViewModel = settingForEmployee != null ? new MyDayTimeSettingsViewModel(settingForEmployee) : new MyDayTimeSettingsViewModel(settings);
 
 		}
 
@@ -687,13 +697,7 @@ namespace Bradefen.Controls.MyDay
 
 			{
 
-				var responses = await _connector.GetSettings();
-
-				var settings = responses.Result.First();
-
-				var settingForEmployee = settings.SpecialTimeSettings.FirstOrDefault(f => f.Employees.Any(d => d.EmployeeI3D == SelectedEmployee.I3D));
-
-				MyDayTimeSettingsViewModel = settingForEmployee != null ? new MyDayTimeSettingsViewModel(settingForEmployee) : new MyDayTimeSettingsViewModel(settings);
+				await LoadTimeSettings();
 
 				// After choosing an employee the view always returns to the current month,
 				// whatever period was shown.

@@ -37,8 +37,7 @@ namespace Bradefen.Controls.TaskManagement
             get { return _taskStatus; }
             set
             {
-                // Changing the status filter reloads the list, and the constructor relies on this
-                // to run the first load when it sets Open.
+                // Changing the status filter reloads the list.
                 if (SetProperty(ref _taskStatus, value))
                     Load();
             }
@@ -91,10 +90,7 @@ namespace Bradefen.Controls.TaskManagement
         public AsyncCommand DeleteTaskCommand { get; set; }
         public AsyncCommand RestoreTaskCommand { get; set; }
         public ICommand ExecuteSelectedTaskCommand { get; set; }
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog) : this(connector, connectorDialogs, messageBoxDialog, true)
-        {
-        }
-        private TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, bool loadOnCreate)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog)
         {
             _connector = connector;
             _connectorDialogs = connectorDialogs;
@@ -109,15 +105,11 @@ namespace Bradefen.Controls.TaskManagement
             CloseTaskCommand = new AsyncCommand(CloseTask, () => SelectedTask != null);
             OpenChecklistenCommand = new DelegateCommand(OpenChecklisten);
             ExecuteSelectedTaskCommand = new AsyncCommand(ExecuteTasks);
-            // Only the unembedded constructor runs the first load here. The embedded constructors
-            // leave it to the contract or customer load.
-            if (loadOnCreate)
-                TaskStatus = ProjectStatus.Open;
-            else
-                _taskStatus = ProjectStatus.Open;
+            // Open is already the field's default, so this sets nothing and starts no load.
+            TaskStatus = ProjectStatus.Open;
             EmbeddedSource = EmbeddedSource.None;
         }
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource, int? contractI3D, CustomerDTO customer) : this(connector, connectorDialogs, messageBoxDialog, false)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource, int? contractI3D, CustomerDTO customer) : this(connector, connectorDialogs, messageBoxDialog)
         {
             EmbeddedSource = embeddedSource;
 
@@ -131,7 +123,7 @@ namespace Bradefen.Controls.TaskManagement
             RefreshCommand = new AsyncCommand(LoadFromContractCommandMethod);
         }
 
-        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource) : this(connector, connectorDialogs, messageBoxDialog, false)
+        public TaskManagmentViewModel(ITaskManagmentConnector connector, ITaskManagmentDialog connectorDialogs, IMessageBoxDialog messageBoxDialog, EmbeddedSource embeddedSource) : this(connector, connectorDialogs, messageBoxDialog)
         {
             EmbeddedSource = embeddedSource;
             // Refresh has to match the embedding, because LoadFromCustomer returns without doing

@@ -299,7 +299,7 @@ namespace Bradefen.Controls.MyDay.WorkItems
             {
                 case 0:
                     // The dialog stays open while saving and closes itself once the save completed.
-                    SaveAndClose();
+                    _ = Accept();
                     return false;
                 case 1:
                     return true;
@@ -367,16 +367,6 @@ namespace Bradefen.Controls.MyDay.WorkItems
             }
 
             RequestClose?.Invoke(this, true);
-        }
-
-        private async void SaveAndClose()
-        {
-            await Save();
-
-            if (!HasChanges)
-            {
-                RequestClose?.Invoke(this, true);
-            }
         }
 
         public bool HasChanges { get; set; }

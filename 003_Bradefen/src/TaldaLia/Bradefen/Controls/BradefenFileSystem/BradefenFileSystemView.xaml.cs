@@ -77,11 +77,7 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
                     {
                         stream = File.OpenRead(fileName);
                     }
-                    catch(IOException)
-                    {
-                        continue;
-                    }
-                    catch(UnauthorizedAccessException)
+                    catch(Exception ex) when(ex is IOException || ex is UnauthorizedAccessException)
                     {
                         continue;
                     }
@@ -165,11 +161,7 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
                         {
                             bytes = System.IO.File.ReadAllBytes(path);
                         }
-                        catch(IOException)
-                        {
-                            continue;
-                        }
-                        catch(UnauthorizedAccessException)
+                        catch(Exception ex) when(ex is IOException || ex is UnauthorizedAccessException)
                         {
                             continue;
                         }

@@ -39,11 +39,10 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
             // Removing before adding keeps exactly one subscription when the same view model is
             // set again. ViewModel is null if the new DataContext is not a WebAccountViewModel,
             // and nothing is subscribed then.
-            var viewModel = ViewModel;
-            if (viewModel == null)
+            if (ViewModel == null)
                 return;
-            viewModel.ShowInactiveEvent -= ViewModel_ShowInactiveEvent;
-            viewModel.ShowInactiveEvent += ViewModel_ShowInactiveEvent;
+            ViewModel.ShowInactiveEvent -= ViewModel_ShowInactiveEvent;
+            ViewModel.ShowInactiveEvent += ViewModel_ShowInactiveEvent;
         }
 
         #endregion
