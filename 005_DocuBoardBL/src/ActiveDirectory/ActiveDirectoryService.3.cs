@@ -265,7 +265,7 @@ namespace DocuBoard.BL.ActiveDirectory
                     }
                     else
                     {
-                        return Result<AssetManagementADOrganizationalUnitDTO>.FromException(new InvalidOperationException("The organizational unit could not be saved."));
+                        return Result<AssetManagementADOrganizationalUnitDTO>.AsError("The organizational unit could not be saved.");
                     }
                 }
             }

@@ -357,15 +357,7 @@ namespace DocuBoard.DAL.Common
 
                 if (resp.Status != StatusCode.OK && TicketManager.LoginKind == WebLoginType.InternalSystem)
                 {
-                    req.Data = new LoginRequest()
-                    {
-                        Username = req.Data.Username,
-                        Password = req.Data.Password,
-                        Device = req.Data.Device,
-                        AppVersion = req.Data.AppVersion,
-                        Application = req.Data.Application,
-                        LoginKind = WebLoginType.InternalSystem
-                    };
+                    req.Data.LoginKind = WebLoginType.InternalSystem;
                     resp = await service.CallAsync(f => f.Login(req)).ConfigureAwait(false);
                 }
 

@@ -17,6 +17,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using WUApiLib;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 using InstallationImpact = TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update.InstallationImpact;
 using InstallationRebootBehavior = TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Update.InstallationRebootBehavior;
@@ -89,7 +90,7 @@ public class WindowsUpdatesInventoryHelper : InventoryHelperBase
                 using var cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(token);
                 cancellationTokenSource.CancelAfter(TimeSpan.FromMinutes(TimeoutMinutes));
                 var searchTask = System.Threading.Tasks.Task.Run(async () => { searchResult = await this.SearchUpdates(updateSearcher); }, cancellationTokenSource.Token);
-                var completedTask = await System.Threading.Tasks.Task.WhenAny(searchTask, System.Threading.Tasks.Task.Delay(Timeout.Infinite, cancellationTokenSource.Token));
+                var completedTask = await System.Threading.Tasks.Task.WhenAny(searchTask, cancellationTokenSource.Token.AsTask());
                 if (completedTask != searchTask)
                 {
                     cancellationTokenSource.Token.ThrowIfCancellationRequested();

@@ -130,11 +130,11 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 		public List<AssetManagementADOrganizationalUnitDTO> GetAllActiveDirectoryOrganizationUnit()
 		{
 			List<AssetManagementADOrganizationalUnitDTO> list = new List<AssetManagementADOrganizationalUnitDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectCategory=organizationalUnit)(objectCategory=domain)(objectClass=container))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				// Hits without a path are skipped entirely and add no record.
@@ -160,9 +160,6 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
@@ -297,12 +294,12 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 		public List<AssetManagementADContactDTO> GetAllActiveDirectoryContacts()
 		{
 			List<AssetManagementADContactDTO> list = new List<AssetManagementADContactDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			// A single-term OR filter matches exactly the same objects as the bare term.
 			directorySearcher.Filter = "(|(objectClass=contact))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -456,20 +453,17 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADGroupDTO> GetAllActiveDirectoryGroups()
 		{
 			List<AssetManagementADGroupDTO> list = new List<AssetManagementADGroupDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=group))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -582,23 +576,20 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADUserDTO> GetAllActiveDirectoryUsers()
 		{
 			List<AssetManagementADUserDTO> list = new List<AssetManagementADUserDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			// Requiring the person category together with the user class leaves out computer
 			// accounts, which also carry the user class. inetOrgPerson entries can still match, so
 			// they may also show up in GetAllActiveDirectoryInetOrgPersons.
 			directorySearcher.Filter = "(&(objectCategory=person)(objectClass=user))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -856,20 +847,17 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADComputerDTO> GetAllActiveDirectoryComputers()
 		{
 			List<AssetManagementADComputerDTO> list = new List<AssetManagementADComputerDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=computer))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -1081,20 +1069,17 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADInetOrgPersonDTO> GetAllActiveDirectoryInetOrgPersons()
 		{
 			List<AssetManagementADInetOrgPersonDTO> list = new List<AssetManagementADInetOrgPersonDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=inetOrgPerson))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -1261,20 +1246,17 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADVolumeDTO> GetAllActiveDirectoryVolumes()
 		{
 			List<AssetManagementADVolumeDTO> list = new List<AssetManagementADVolumeDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=volume))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -1390,9 +1372,6 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
@@ -1403,11 +1382,11 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 		public List<AssetManagementADBuiltInDomainDTO> GetAllActiveDirectoryBuiltInDomains()
 		{
 			List<AssetManagementADBuiltInDomainDTO> list = new List<AssetManagementADBuiltInDomainDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=builtinDomain))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -1502,20 +1481,17 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
 		public List<AssetManagementADForeignSecurityPrincipalDTO> GetAllActiveDirectoryForeignSecurityPrincipals()
 		{
 			List<AssetManagementADForeignSecurityPrincipalDTO> list = new List<AssetManagementADForeignSecurityPrincipalDTO>();
-			DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
-			DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
+			using DirectoryEntry basePath = new DirectoryEntry(_rootOu, _username, _password);
+			using DirectorySearcher directorySearcher = new DirectorySearcher(basePath);
 			directorySearcher.Filter = "(|(objectClass=foreignSecurityPrincipal))";
 			directorySearcher.PageSize = int.MaxValue;
-			SearchResultCollection searchResultCollection = directorySearcher.FindAll();
+			using SearchResultCollection searchResultCollection = directorySearcher.FindAll();
 			foreach (SearchResult item in searchResultCollection)
 			{
 				if (!(item.Path == null))
@@ -1649,9 +1625,6 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 				}
 			}
 
-			searchResultCollection.Dispose();
-			directorySearcher.Dispose();
-			basePath.Dispose();
 			return list;
 		}
 
