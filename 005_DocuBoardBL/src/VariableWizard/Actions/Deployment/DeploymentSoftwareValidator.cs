@@ -194,7 +194,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment
                 {
                     // cleanup already finished tasks
                     faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
-                    runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
+                    runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || faultedTasks.Contains(x));
 
                     // wait until another task finishes
                     if (runningTasks.Count > 0)

@@ -97,7 +97,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 				{
 					await Task.WhenAny(runningTasks);
 					faultedTasks.AddRange(runningTasks.Where((Task x) => x.Status == TaskStatus.Faulted));
-					runningTasks.RemoveWhere((Task x) => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
+					runningTasks.RemoveWhere((Task x) => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || faultedTasks.Contains(x));
 				}
 			}
 			// Waits for the last batch, which the throttle loop leaves running.

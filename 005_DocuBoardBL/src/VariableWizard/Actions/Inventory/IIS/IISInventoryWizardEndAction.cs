@@ -202,7 +202,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.IIS
                     await Task.WhenAny(runningTasks);
                     faultedTasks.AddRange(runningTasks.Where(x => x.Status == TaskStatus.Faulted));
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion ||
-                                                  x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
+                                                  x.Status == TaskStatus.Canceled || faultedTasks.Contains(x));
                 }
             }
 
