@@ -214,7 +214,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender
         public override void InitCommands()
         {
             base.InitCommands();
-            AddConditionalAssignmentCommand = new DelegateCommand(AddConditionalAssignment);
+            AddConditionalAssignmentCommand = new DelegateCommand(AddConditionalAssignment, () => SelectedPolicy != null);
             CopyConditionalAssignmentCommand = new DelegateCommand(CopyConditionalAssignment, CanEditConditionalAssignment);
             EditConditionalAssignmentCommand = new AsyncCommand(EditConditionalAssignment, CanEditConditionalAssignment);
             DeleteConditionalAssignmentCommand = new AsyncCommand(DeleteConditionalAssignment, CanEditConditionalAssignment);
@@ -317,8 +317,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender
         }
 
         /// <summary>
-        /// The callback saves the current SelectedConditionalAssignment, not the assignment the
-        /// dialog passes in, and does not wait for that save to finish.
+        /// The callback saves the assignment the dialog passes in and waits for that save.
         /// </summary>
         private Task EditConditionalAssignment()
         {
@@ -329,7 +328,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender
                     SelectedConditionalAssignment,
                     _customersLazy,
                     _customerSitesLazy,
-                    assignment => _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(SelectedConditionalAssignment.ToDto().ObjectToList()).Forget())
+                    async assignment => await _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(assignment.ToDto().ObjectToList()))
                 .Forget();
             return _windowManager.ShowWindowAsync(viewModel, settings: windowSettings);
         }
