@@ -149,7 +149,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company
                 // are, for the selected customer's I3D.
                 if (CreationMode == BitdefenderCompanyType.Partner)
                 {
-                    baseParams.Name = LocalizedStrings.BitdefenderCompanyPrefix + baseParams.Name;
+                    baseParams.Name = LocalizedStrings.BitdefenderCompanyPrefix + CompanyName;
                     if (baseParams.LicenseSubscription != null)
                     {
                         // Partner registrations with a subscription always get HD and HDR as
@@ -386,7 +386,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender.Company
         public int EndpointCount
         {
             get => _endpointCount;
-            set => Set(ref _endpointCount, value);
+            set => SetCheck(ref _endpointCount, value);
         }
 
         public decimal TotalPrice
