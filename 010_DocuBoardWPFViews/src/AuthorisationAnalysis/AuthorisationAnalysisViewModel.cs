@@ -545,16 +545,16 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
         private void SetLocalGroupAssignments()
         {
             // Sorting by LocalGroupI3D lets one forward pass hand each group its block of rows. It
-            // only works if LocalGroupTreeItems come in the same ascending I3D order. A group
-            // whose rows are not at the current position gets none, and its rows are then left
-            // behind for later groups.
+            // only works because LocalGroupTreeItems are walked in the same ascending I3D order. A
+            // group whose rows are not at the current position gets none, and its rows are then
+            // left behind for later groups.
             _localGroupsAssignments = _localGroupsAssignments.OrderBy(x => x.LocalGroupI3D).ToList();
 
             // Shared cursor across all groups. It only moves forward, so together the groups read
             // each assignment row at most once. Example: sorted rows for groups 4,4,7 and groups 4
             // then 7 give group 4 rows 0–1; group 7 then starts at 2.
             int startIndex = 0;
-            foreach (var localGroup in LocalGroupTreeItems)
+            foreach (var localGroup in LocalGroupTreeItems.OrderBy(x => x.LocalGroup.I3D))
             {
                 var assignmentForLocalGroup = new List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementLocalGroupAssignedDTO>();
 
@@ -617,7 +617,7 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
             _adGroupToGroup = _adGroupToGroup.OrderBy(x => x.ParentGroupI3D).ToList();
 
             var startIndex = 0;
-            foreach (var adGroup in AdGroupTreeItems)
+            foreach (var adGroup in AdGroupTreeItems.OrderBy(x => x.AdGroup.I3D))
             {
                 for (int i = startIndex; i < _adGroupToGroup.Count; i++)
                 {
@@ -649,7 +649,7 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
             _userToGroups = _userToGroups.OrderBy(x => x.UserI3D).ToList();
 
             var startIndex = 0;
-            foreach (var user in AdUserTreeItems)
+            foreach (var user in AdUserTreeItems.OrderBy(x => x.AdUser.I3D))
             {
                 for (int i = startIndex; i < _userToGroups.Count; i++)
                 {
