@@ -24,6 +24,8 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.Old
 
         private AssetManagementFolderInformationDTO _selctedFolderInformation;
 
+        private int _permissionsLoadVersion;
+
         public BindableCollection<AssetManagementFolderInformationDTO> FolderInformations
         {
             get => _folderInformations;
@@ -75,6 +77,7 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.Old
         public async Task LoadFolderPermmsions(AssetManagementFolderInformationDTO folderInformationDTO)
         {
             FolderPermissions.Clear();
+            var loadVersion = ++_permissionsLoadVersion;
             // With paging off and EntriesPerPage at int.MaxValue, all permissions of the folder
             // come back in one result.
             var result = await _assetManagementServerService.GetAssetManagementFolderPermissionByFilter(
@@ -93,6 +96,10 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.Old
             if (result.IsError)
             {
                 DocuBoardLogging.DocuBoardUiLogger.Error(result.Message);
+                return;
+            }
+            if (loadVersion != _permissionsLoadVersion)
+            {
                 return;
             }
             FolderPermissions.AddRange(result.Data.Result);
