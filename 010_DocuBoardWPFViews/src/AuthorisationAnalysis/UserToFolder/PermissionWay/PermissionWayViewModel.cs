@@ -79,8 +79,14 @@ public class PermissionWayViewModel : Screen
 
     var allowRightsWithoutDeny = allowRights.Select(x => RemoveRights(x, allDenyRights)).ToList();
 
-    // First() throws when no allow entry matches, for example when only deny entries exist or none
-    // match the path Sids.
+    // When no allow entry matches, for example when only deny entries exist or none match the
+    // path Sids, there is no effective right.
+    if (allowRightsWithoutDeny.Count == 0)
+    {
+      EffectivFolderPermission = new List<FolderPermissionRight>();
+      return;
+    }
+
     var effectiveFolderPermission = AddRights(allowRightsWithoutDeny.First(), allowRightsWithoutDeny);
 
     EffectivFolderPermission = new List<FolderPermissionRight> {effectiveFolderPermission};
