@@ -160,8 +160,7 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.Group
             bool deviceExists = AllowedShareTreeItems.TryGetValue(device, out currentShareTreeItems);
             if (!deviceExists)
             {
-                // A null list is stored as an empty list here. Children still receive the null,
-                // and for a device they already hold, AddRange throws on null.
+                // A null list is stored as an empty list here. Children still receive the null.
                 currentShareTreeItems = shareTreeItems ?? new List<ShareTreeItem.ShareTreeItem>();
                 AllowedShareTreeItems.Add(device, currentShareTreeItems);
             }
@@ -190,15 +189,15 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.Group
             bool deviceExists = AllowedShareTreeItemsFromParents.TryGetValue(device, out currentShareTreeItems);
             if (!deviceExists)
             {
-                // The caller's list instance is stored as it is, so a later merge for the same
-                // device changes it before the distinct copy replaces it.
+                // The caller's list instance is stored as it is; a later merge for the same
+                // device builds a new distinct list instead of changing it.
                 currentShareTreeItems = shareTreeItems ?? new List<ShareTreeItem.ShareTreeItem>();
                 AllowedShareTreeItemsFromParents.Add(device, currentShareTreeItems);
             }
             else
             {
-                currentShareTreeItems.AddRange(shareTreeItems);
-                AllowedShareTreeItemsFromParents[device] = currentShareTreeItems.Distinct().ToList();
+                AllowedShareTreeItemsFromParents[device] = currentShareTreeItems
+                    .Concat(shareTreeItems ?? new List<ShareTreeItem.ShareTreeItem>()).Distinct().ToList();
             }
 
             foreach (AdUserTreeItem user in ChildUsers)
