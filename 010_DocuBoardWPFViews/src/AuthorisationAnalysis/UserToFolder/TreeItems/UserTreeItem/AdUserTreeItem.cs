@@ -82,8 +82,8 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.UserT
                 // For an existing device the lists are merged and duplicates removed, so shares
                 // reached through several groups appear once. The stored list is replaced, not
                 // changed in place.
-                result.AddRange(shareTreeItems);
-                this.AllowedShareTreeItemsFromParents[device] = result.Distinct().ToList();
+                this.AllowedShareTreeItemsFromParents[device] = result
+                    .Concat(shareTreeItems ?? Enumerable.Empty<ShareTreeItem.ShareTreeItem>()).Distinct().ToList();
             }
         }
     }
