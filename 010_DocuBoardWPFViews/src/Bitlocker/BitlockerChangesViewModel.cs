@@ -82,6 +82,7 @@ namespace DocuBoard.WPF.Views.Bitlocker
 				Device.BitlockerEncryption = EncryptionMethod;
 				Device.BitlockerPassword = BitlockerPassword;
 				var res1 = await _serverService.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest {Device = Device});
+				await TryCloseAsync(true);
 			}
 		}
 
