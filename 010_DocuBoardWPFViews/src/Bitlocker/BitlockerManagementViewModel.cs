@@ -187,13 +187,22 @@ namespace DocuBoard.WPF.Views.Bitlocker
 
         protected override async Task OnActivateAsync(CancellationToken cancellationToken)
         {
-            // Loading happens only on the first activation. Later activations show the data
-            // already loaded, and the flag is set before the await so that an overlapping
+            // Loading happens on activation until it has succeeded once. Later activations show
+            // the data already loaded, and the flag is set before the await so that an overlapping
             // activation does not load a second time.
             if (!_isLoaded)
             {
                 _isLoaded = true;
-                await Load();
+                try
+                {
+                    await Load();
+                }
+                catch
+                {
+                    _isLoaded = false;
+                    IsLoading = false;
+                    throw;
+                }
             }
 
             await base.OnActivateAsync(cancellationToken);
@@ -222,13 +231,13 @@ namespace DocuBoard.WPF.Views.Bitlocker
             var logicalDevicesResult = _serverService.GetAllAssetManagementLogicalDevice();
 
             // All three requests run in parallel, and the results are read only after every one
-            // has finished. If any request fails, the awaited WhenAll throws, and IsLoading stays
-            // true.
+            // has finished. If any request fails, the awaited WhenAll throws, and the caller resets
+            // IsLoading.
             await Task.WhenAll(devices, logicalDevicesResult, bitlockerInformationResult);
 
             // The device class comparison ignores case. Only these two classes are kept; all other
             // asset classes are dropped from every chart and from the grid.
-            List<AssetManagementDeviceTreeInformationDTO> winDevices = devices.Result.Data.Where(x => x.DeviceClass.ToLower() == "notebooks" || x.DeviceClass.ToLower() == "workstations").ToList();
+            List<AssetManagementDeviceTreeInformationDTO> winDevices = devices.Result.Data.Where(x => x.DeviceClass?.ToLower() == "notebooks" || x.DeviceClass?.ToLower() == "workstations").ToList();
             // Logical devices are narrowed to the kept devices, because they are only used as the
             // denominator of the derived locked share.
             List<AssetManagementLogicalDeviceDTO> logicalDevices = logicalDevicesResult.Result.Data.Where(x => winDevices.Select(f => f.I3D).Contains(x.DeviceI3D)).ToList();
@@ -241,7 +250,7 @@ namespace DocuBoard.WPF.Views.Bitlocker
             winDevices.Where(x => x.IsLaptop).ForEach(x => x.DeviceClass = "Notebooks");
             NoWindowsDevices = winDevices.Count == 0;
             NoWorkstations = winDevices.Count(x => x.DeviceClass.ToLower() == "workstations") == 0;
-            NoNotebooks = winDevices.Count(x => x.IsLaptop) == 0;
+            NoNotebooks = winDevices.Count(x => x.DeviceClass.ToLower() == "notebooks") == 0;
 
             Devices = new ObservableCollection<BitlockerGridInformationModel>();
 
@@ -350,15 +359,15 @@ namespace DocuBoard.WPF.Views.Bitlocker
                     // These notebook slices use the server-supplied LockedPercent of the device,
                     // not the value derived for the grid rows. Values that are exactly 100 or 0 go
                     // into the full and none slices; values in between count as partial.
-                    Count = winDevices.Where(x => x.IsLaptop).Count(x => x.LockedPercent == 100), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_VollVerschlüsselt, Color = ApplicationColors.Blue
+                    Count = winDevices.Where(x => x.DeviceClass.ToLower() == "notebooks").Count(x => x.LockedPercent == 100), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_VollVerschlüsselt, Color = ApplicationColors.Blue
                 },
                 new()
                 {
-                    Count = winDevices.Where(x => x.IsLaptop).Count(x => x.LockedPercent < 100 && x.LockedPercent > 0), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_TeilweiseVerschlüsselt, Color = ApplicationColors.BlueLight
+                    Count = winDevices.Where(x => x.DeviceClass.ToLower() == "notebooks").Count(x => x.LockedPercent < 100 && x.LockedPercent > 0), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_TeilweiseVerschlüsselt, Color = ApplicationColors.BlueLight
                 },
                 new()
                 {
-                    Count = winDevices.Where(x => x.IsLaptop).Count(x => x.LockedPercent == 0), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_Unverschlüsselt, Color = ApplicationColors.BlueDark
+                    Count = winDevices.Where(x => x.DeviceClass.ToLower() == "notebooks").Count(x => x.LockedPercent == 0), Argument = LocalizedStrings.BitlockerLockedPercentageTextConverter_Convert_Unverschlüsselt, Color = ApplicationColors.BlueDark
                 }
             };
 
