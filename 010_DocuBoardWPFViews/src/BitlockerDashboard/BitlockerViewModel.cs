@@ -26,6 +26,7 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard
     {
         private BindableCollection<BitlockerDashboardCustomerTreeItem> _treeItems;
         private string                                                 _searchText;
+        private int                                                    _searchVersion;
 
         private string                                     _waitContent;
         private bool                                       _isLoading;
@@ -184,17 +185,22 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard
         }
 
         /// <summary>
-        /// Shows the busy indicator for the whole load; if LoadData throws, IsLoading is never
-        /// reset.
+        /// Shows the busy indicator for the whole load; IsLoading is reset even if LoadData
+        /// throws.
         /// </summary>
         public async Task Initialize()
         {
             WaitContent = LocalizedStrings.LadeDaten;
             IsLoading   = true;
 
-            await LoadData();
-
-            IsLoading = false;
+            try
+            {
+                await LoadData();
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
 
         private async Task LoadData()
@@ -242,7 +248,13 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard
         /// </summary>
         public async Task DoSearch()
         {
+            var version = ++_searchVersion;
             await CreateTree();
+
+            if (version != _searchVersion)
+            {
+                return;
+            }
 
             FilterTree();
         }
