@@ -87,8 +87,8 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard.Tree
             if(Kind == ChecklistVirtualObjectKind.Server)
             {
                 // DeviceClass is compared case-insensitively to a fixed class name; a null
-                // DeviceClass would throw here.
-                var serverList = devicesBySite.Where(x => x.DeviceClass.ToLower().Equals("server")).ToList();
+                // DeviceClass does not match.
+                var serverList = devicesBySite.Where(x => x.DeviceClass?.ToLower().Equals("server") == true).ToList();
 
                 foreach (var device in serverList)
                 {
@@ -102,7 +102,7 @@ namespace DocuBoard.WPF.Views.BitlockerDashboard.Tree
 
             if (Kind == ChecklistVirtualObjectKind.Workstation)
             {
-                var workstationList = devicesBySite.Where(x => x.DeviceClass.ToLower().Equals("workstation")).ToList();
+                var workstationList = devicesBySite.Where(x => x.DeviceClass?.ToLower().Equals("workstation") == true).ToList();
 
                 foreach (var device in workstationList)
                 {
