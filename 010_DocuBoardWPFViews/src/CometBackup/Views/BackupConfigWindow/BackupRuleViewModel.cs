@@ -101,15 +101,15 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
         }
 
         /// <summary>
-        /// Only seconds above zero are shown. TimeSpan.Hours wraps at 24, so 90000 seconds (25 h)
-        /// shows as 1 h 0 min, and leftover seconds are dropped.
+        /// Only seconds above zero are shown. Total hours are used, so 90000 seconds (25 h)
+        /// shows as 25 h 0 min, and leftover seconds are dropped.
         /// </summary>
         private void SetAdvancedOptions()
         {
             if ((BackupRuleConfig as BackupJobAdvancedOptions)?.StopAfter > 0)
             {
                 TimeSpan ts = new TimeSpan(0, 0, 0, (BackupRuleConfig as BackupJobAdvancedOptions).StopAfter);
-                StopAfterHours = ts.Hours;
+                StopAfterHours = (int)ts.TotalHours;
                 StopAfterMinutes = ts.Minutes;
             }
             if ((BackupRuleConfig as BackupJobAdvancedOptions)?.LimitVaultSpeedBps > 0)
