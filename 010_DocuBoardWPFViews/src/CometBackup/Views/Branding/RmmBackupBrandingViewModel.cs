@@ -43,6 +43,7 @@ public class RmmBackupBrandingViewModel : RiverViewModel
     private bool _startMenuTileIconIsChecked;
     private bool _logoClientIsChecked;
     private bool _appIconIsChecked;
+    private BrandingOptions _loadedBranding;
 
     public RmmBackupBrandingViewModel(IMessageManager messageManager, ICometService cometService) :
         base(messageManager, LocalizedStrings.RmmBackup_WindowTitle, WindowSettings.WithSize(900, 600, 900, 600))
@@ -157,14 +158,21 @@ public class RmmBackupBrandingViewModel : RiverViewModel
     private async Task GetCurrentBranding()
     {
         var brandingResult = await _cometService.GetBranding();
-        // On error the fields keep their defaults and nothing is shown to the user.
+        // On error the user is told and the window closes, so blank fields are never saved.
         if (brandingResult.IsError)
         {
+            _messageManager.ShowError(
+                brandingResult.Message,
+                LocalizedStrings.Error,
+                MessageBoxButton.OK,
+                MessageBoxImage.Error);
+            await TryCloseAsync();
             
             return;
         }
         
         
+        _loadedBranding = brandingResult.Data.Branding;
         SetProperties(brandingResult.Data.Branding);
         
     }
@@ -213,23 +221,20 @@ public class RmmBackupBrandingViewModel : RiverViewModel
         LogoClientIsChecked = !string.IsNullOrWhiteSpace(brandingOptions.PathHeaderImage);
         AppIcon = brandingOptions.PathAppIconImage;
         AppIconIsChecked = !string.IsNullOrWhiteSpace(brandingOptions.PathAppIconImage);
-        // Each assignment overwrites the previous one, so AppIcon and its checkbox end up
-        // reflecting PathMenuBarIcnsFile only.
-        AppIcon = brandingOptions.PathIcoFile;
-        AppIconIsChecked = !string.IsNullOrWhiteSpace(brandingOptions.PathIcoFile);
-        AppIcon = brandingOptions.PathIcnsFile;
-        AppIconIsChecked = !string.IsNullOrWhiteSpace(brandingOptions.PathIcnsFile);
-        AppIcon = brandingOptions.PathMenuBarIcnsFile;
-        AppIconIsChecked = !string.IsNullOrWhiteSpace(brandingOptions.PathMenuBarIcnsFile);
+        // The other app icon paths are used only while no earlier one is set.
+        if (string.IsNullOrWhiteSpace(AppIcon)) AppIcon = brandingOptions.PathIcoFile;
+        if (string.IsNullOrWhiteSpace(AppIcon)) AppIcon = brandingOptions.PathIcnsFile;
+        if (string.IsNullOrWhiteSpace(AppIcon)) AppIcon = brandingOptions.PathMenuBarIcnsFile;
+        AppIconIsChecked = !string.IsNullOrWhiteSpace(AppIcon);
     }
 
     /// <summary>
-    /// Builds a fresh options object from the screen; fields the screen does not show keep their
-    /// type defaults.
+    /// Applies the screen to the loaded options; fields the screen does not show keep their
+    /// loaded values.
     /// </summary>
     private BrandingOptions ConvertBack()
     {
-        var brandingOptions = new BrandingOptions();
+        var brandingOptions = _loadedBranding ?? new BrandingOptions { HelpIsPopup = true };
 
         brandingOptions.BrandName = BrandName;
         brandingOptions.LogoImage = LogoImage;
@@ -245,8 +250,6 @@ public class RmmBackupBrandingViewModel : RiverViewModel
         brandingOptions.Favicon = Favicon;
         brandingOptions.ProductName = ProductName;
         brandingOptions.CompanyName = CompanyName;
-        // Always set, whatever the loaded value was.
-        brandingOptions.HelpIsPopup = true;
         brandingOptions.HelpURL = HelpUrl;
         brandingOptions.PathTilePng = StartMenuTileIcon;
         brandingOptions.PathHeaderImage = LogoClient;
@@ -391,8 +394,16 @@ public class RmmBackupBrandingViewModel : RiverViewModel
             await helper.SetDefaultIcon(branding, true, false,false, false, false, _cometService);
         }
 
-        // The result is not checked, so the success prompt appears even if saving failed.
-        await _cometService.SetBranding(branding);
+        var setBrandingResult = await _cometService.SetBranding(branding);
+        if (setBrandingResult.IsError)
+        {
+            _messageManager.ShowError(
+                setBrandingResult.Message,
+                LocalizedStrings.Error,
+                MessageBoxButton.OK,
+                MessageBoxImage.Error);
+            return;
+        }
         if (_messageManager.Show(
                 LocalizedStrings.RmmBackup_UpdatingBrandingSuccess,
                 LocalizedStrings.Information,
