@@ -48,9 +48,9 @@ public class RmmBackupSchedulerConverter : IMultiValueConverter
         var nextTimestamp = nextExecutionTimes.FirstOrDefault()?.Timestamp ?? 0;
         var nextExecutionTime = DateTimeOffset.FromUnixTimeSeconds(nextTimestamp).ToLocalTime().DateTime;
 
-        // Timestamp 0 lands on 1970-01-01, so that date is read as "no next run"; depending on the
-        // local offset the day can shift, so this check is date-only.
-        if (nextExecutionTime.Date == new DateTime(1970, 1, 1))
+        // Timestamp 0 is read as "no next run"; it is checked before any local offset is applied,
+        // since the offset can shift the day.
+        if (nextTimestamp == 0)
             return DateTime.MinValue;
 
         return nextExecutionTime;
