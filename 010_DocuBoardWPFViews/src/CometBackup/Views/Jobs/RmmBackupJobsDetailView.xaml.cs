@@ -63,6 +63,8 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.Jobs
             {
                 _isUnselecting = true;
                 var element = ItemsControlCustomerSites.ItemContainerGenerator.ContainerFromIndex(i) as ContentPresenter;
+                if (element == null)
+                    continue;
                 var listBoxItem = FindVisualChild<ListBox>(element);
                 if (listBoxItem != null)
                 {
