@@ -34,7 +34,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.Jobs
         private RmmBackupDeviceWithJobs _selectedRmmBackupDevice;
         private RmmBackupDeviceJobHistory _selectedRmmBackupJobHistory;
         private Dictionary<string, UserProfileConfig> _allLoadedUsers;
-        private List<BackupJobDetail> _allLoadedCustomerJobs;
+        private List<BackupJobDetail> _allLoadedCustomerJobs = new List<BackupJobDetail>();
         private bool _isUserRequest;
         private int _lastSelectedDeviceI3D;
         private string _lastSelectedHistoryGuid;
@@ -122,8 +122,9 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.Jobs
                 // BackupActive set are listed.
                 foreach (var site in _clientInformation)
                 {
-                    // This reads the fresh result, not the cache, so a null Data here throws.
-                    var matchingProfile = allProfilesResult.Data.FirstOrDefault(x => x.Key == site.Username);
+                    // This reads the cached profiles, so an empty or failed result keeps the
+                    // previous ones.
+                    var matchingProfile = _allLoadedUsers.EmptyIfNull().FirstOrDefault(x => x.Key == site.Username);
 
                     if (matchingProfile.Value != null)
                     {
