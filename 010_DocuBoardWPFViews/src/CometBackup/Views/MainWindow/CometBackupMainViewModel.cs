@@ -946,10 +946,15 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
 
             // Every site of the customer is processed, including the "no site" entry. The
             // confirmation was already given for the total count, so the per-site boxes are
-            // suppressed. A site with nothing to activate only runs the credential and vault
-            // check.
+            // suppressed. A site with nothing to activate is skipped.
             foreach (var clients in customer.MspCustomerClients)
             {
+                if (!clients.DeviceKinds.SelectMany(x => x.Devices)
+                        .Any(x => string.IsNullOrWhiteSpace(x.CometDeviceGuid) && !x.HasInstallationRequested))
+                {
+                    continue;
+                }
+
                 await ActivateBackupForSite(clients, false);
             }
         }
@@ -1004,7 +1009,16 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
             // the error, and the others still get saved.
             foreach (var device in devicesWithoutBackup)
             {
-                var tokenResult = await CreateNewInstallToken(device);
+                Result<InstallToken> tokenResult;
+                try
+                {
+                    tokenResult = await CreateNewInstallToken(device);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+
                 if (tokenResult.IsSuccess)
                 {
                     requestList.Add((device, tokenResult.Data));
