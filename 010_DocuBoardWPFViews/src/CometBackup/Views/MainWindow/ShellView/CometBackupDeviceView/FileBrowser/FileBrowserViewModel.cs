@@ -85,7 +85,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             List<string> selectedPaths = new List<string>();
             if (_isFileBrowser)
             {
-                foreach (FileSystemModel fileSystemModel in FileSystem)
+                foreach (FileSystemModel fileSystemModel in FileSystem ?? Enumerable.Empty<FileSystemModel>())
                 {
                     selectedPaths.AddRange(fileSystemModel.GetSelected());
                 }
