@@ -76,12 +76,12 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
         public bool Expanded
         {
             get => _expanded;
-            // Fetching runs only on expand, and only when the first child's name is null or blank.
-            // Collapsing never clears the loaded children.
+            // Fetching runs only on expand, and only when there is no first child or it is the
+            // placeholder. Collapsing never clears the loaded children.
             set
             {
                 _expanded = value;
-                if (!_expanded || !string.IsNullOrWhiteSpace(Children.FirstOrDefault()?.Name))
+                if (!_expanded || Children.FirstOrDefault()?._cometService != null)
                     return;
                 // Fire-and-forget, because a property setter cannot await. Exceptions thrown in
                 // AddPaths do not reach this setter.
