@@ -428,8 +428,17 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
                     restoreInfo.SnapshotId = selectedSnapshotId;
                 }
 
-                // On this branch the result is not shown to the user.
                 var restoreResult = await _cometService.RestoreProtectedItem(restoreInfo);
+
+                if (restoreResult.IsSuccess)
+                {
+                    _messageManager.Show("Restore triggered","Restore Task has been triggered!",MessageBoxButton.OK,MessageBoxImage.Information);
+                }
+                else
+                {
+                    _messageManager.ShowError("There has been an error while triggering the restore process "+restoreResult.Message, "Error",
+                        MessageBoxButton.OK, MessageBoxImage.Error);
+                }
             }
             else
             {
