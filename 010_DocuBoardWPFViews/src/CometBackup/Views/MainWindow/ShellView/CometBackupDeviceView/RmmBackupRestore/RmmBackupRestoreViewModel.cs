@@ -182,8 +182,8 @@ public class RmmBackupRestoreViewModel : RiverViewModel
         childDirectories.AddRange(result.Data.StoredObjects.Select(x => x));
 
         var basePath = string.Empty;
-        // The first subtree id found is the one reused for every partition below; with none, the
-        // list stays as it was.
+        // The subtree id of the level that holds the partitions is the one reused for every
+        // partition below; with none, the list stays as it was.
         var lastSubTreeId = result.Data.StoredObjects.FirstOrDefault(x => !string.IsNullOrWhiteSpace(x.subtree))?.subtree;
 
         if (string.IsNullOrWhiteSpace(lastSubTreeId))
@@ -193,9 +193,16 @@ public class RmmBackupRestoreViewModel : RiverViewModel
 
         // Walks down one level at a time, always taking the first entry, until a level contains
         // the system folder name. The path of names taken is collected in basePath, with no
-        // separator between them. If no level ever matches, this loop does not end.
+        // separator between them. If a level has no subtree to descend into, the list stays as
+        // it was.
         while (childDirectories.All(x => !x.name.Contains(ConstantsRmm.SystemOrdnerText)))
         {
+            lastSubTreeId = childDirectories.FirstOrDefault(x => !string.IsNullOrWhiteSpace(x.subtree))?.subtree;
+            if (string.IsNullOrWhiteSpace(lastSubTreeId))
+            {
+                return;
+            }
+
             basePath += childDirectories.FirstOrDefault()?.name;
 
             var resultSub = await _cometService.GetStoredObjectOfBackupJob(_liveConnectionGuid, _selectedSnapshot.DestinationGuid, _selectedSnapshot.SnapshotId, lastSubTreeId, new CometBackupApi.Models.Comet.Filesystem.VMDKSnapshotViewOptions
@@ -231,10 +238,15 @@ public class RmmBackupRestoreViewModel : RiverViewModel
 
     /// <summary>
     /// Collects the ticked paths from every top-level node. It needs a chosen snapshot and loaded
-    /// StoredObjects, otherwise it fails with a null reference.
+    /// StoredObjects, otherwise it does nothing.
     /// </summary>
     protected override async Task Save()
     {
+        if (_selectedSnapshot is null || StoredObjects is null)
+        {
+            return;
+        }
+
         var paths = new List<string>();
         foreach (var item in StoredObjects)
         {
