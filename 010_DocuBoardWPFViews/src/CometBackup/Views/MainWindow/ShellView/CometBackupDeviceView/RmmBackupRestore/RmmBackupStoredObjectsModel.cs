@@ -84,11 +84,16 @@ public class RmmBackupStoredObjectsModel : PropertyChangedBase
     public bool IsExpanded
     {
         get => _isExpanded;
-        // Every expansion and every collapse reloads the children from the service; nothing is
-        // cached.
+        // Expanding fetches the children only while none with a Name are loaded (the placeholder
+        // has none); collapsing and expanding again keep them and their ticks.
         set
         {
             _isExpanded = value;
+            if (!value || Children?.FirstOrDefault()?.Name != null)
+            {
+                return;
+            }
+
             if (_backupType == BackupType.DiskImage)
             {
                 LoadChildrenDiskImage().Forget();
