@@ -63,20 +63,23 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
 
         private readonly Dictionary<string, DestinationConfig> _destinations;
         private readonly Action<Dictionary<string, DestinationConfig>, List<string>> _saveAction;
+        private readonly List<string> _removedVaults = new List<string>();
 
         private void Remove()
         {
+            if (SelectedVault == null) return;
             var result = IoC.Get<IMessageManager>().Show(Texts.REMOVE_STORAGE_VAULT, Captions.StorageVaults, MessageBoxButton.YesNo, MessageBoxImage.Question);
             if (result != MessageBoxResult.Yes) return;
-            // The entry is removed from the dictionary immediately, before Save. Closing without
-            // saving still leaves the caller's dictionary altered.
-            _destinations.RemoveWhere(x => x.Key == SelectedVault.Guid);
+            // The entry is removed from the dictionary only on Save. Closing without
+            // saving leaves the caller's dictionary unaltered.
+            _removedVaults.Add(SelectedVault.Guid);
             Vaults.Remove(SelectedVault);
         }
 
         private void Save()
         {
             var newVaults = new List<string>();
+            _removedVaults.ForEach(g => _destinations.Remove(g));
             // Only vaults marked Changed are written. Loaded vaults that were not edited stay as
             // they are.
             foreach (var v in Vaults.Where(x => x.Changed))
