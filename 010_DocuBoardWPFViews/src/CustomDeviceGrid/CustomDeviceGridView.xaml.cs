@@ -26,7 +26,7 @@ public partial class CustomDeviceGridView : UserControl
     /// </summary>
     private void PasswordBoxEdit_OnClick(object sender, RoutedEventArgs e)
     {
-        var text = (sender as MenuItem)?.Tag.ToString();
+        var text = (sender as MenuItem)?.Tag?.ToString();
         if (text == null) return;
         Clipboard.SetText(text);
     }
@@ -36,7 +36,7 @@ public partial class CustomDeviceGridView : UserControl
     /// </summary>
     private void MenuItem_OnClick(object sender, RoutedEventArgs e)
     {
-        var text = (sender as MenuItem)?.Tag.ToString();
+        var text = (sender as MenuItem)?.Tag?.ToString();
         var showValue = IoC.Get<ShowValueViewModel>();
         showValue.Initialize(text);
         ViewModel.WindowManager.ShowDialogAsync(showValue);
