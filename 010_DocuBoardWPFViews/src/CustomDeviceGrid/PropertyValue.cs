@@ -50,10 +50,9 @@ namespace DocuBoard.WPF.Views.CustomDeviceGrid
                     Value = _value != null ? _value.ValueBoolean : false;
                     break;
                 case CustomizationDataTypes.Image:
-                    // Image values become whatever ToImage returns, while CreateValue casts back
-                    // to byte[], so an unedited image only round-trips if ToImage yields a byte
-                    // array.
-                    Value = _value?.ValueImage.ToImage();
+                    // Image values are kept as the stored byte array, matching the byte[] cast in
+                    // CreateValue.
+                    Value = _value?.ValueImage;
                     break;
                 case CustomizationDataTypes.Text:
                     Value = _value != null ? _value.ValueText : string.Empty;
