@@ -278,7 +278,7 @@ namespace DocuBoard.WPF.Views.Customer
                 return Result.AsError(string.Empty);
             }
 
-            if (rolesResult.Data.Any())
+            if (rolesResult.Data.Any() && (customerSiteI3D ?? 0) != (SelectedSite ?? 0))
             {
                 // A null old site is looked up under key 0, which names the "no site" entry.
                 string siteName = SiteI3DsWithNames.TryGetValue(customerSiteI3D ?? 0, out string siteNameNullable) ? siteNameNullable : string.Empty;
