@@ -184,7 +184,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
                 {
                     // Items of other object kinds are ignored when matching devices.
                     var items = contract.Items.Where(f => f.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice).ToList();
-                    if (list != null)
+                    if (list != null && list.Data != null)
                     {
                         foreach (var device in list.Data)
                         {
