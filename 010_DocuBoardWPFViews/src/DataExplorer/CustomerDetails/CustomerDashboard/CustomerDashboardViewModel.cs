@@ -150,11 +150,10 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
                             }
 
                             // The Windows tooltip also takes the count from the entry of kind
-                            // "linuxcomputer". First throws if that entry is missing, so the data
-                            // must contain it whenever a "windows" entry exists.
+                            // "linuxcomputer". If that entry is missing, its count is shown as 0.
                             WindowsToolTip = string.Format(LocalizedStrings.CustomerDashboardViewModel_SetInventoryCheckBoxes_WindowsComputerN,
                                                            inventory.DeviceCount,
-                                                           inventories.First(w => w.Kind.ToLower() == "linuxcomputer").DeviceCount);
+                                                           inventories.FirstOrDefault(w => w.Kind.ToLower() == "linuxcomputer")?.DeviceCount ?? 0);
 
                             break;
                         }
