@@ -55,7 +55,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
 
         /// <summary>
         /// _isLoaded is set before awaiting, so a reactivation during loading does not start a
-        /// second load; a failed load is not retried.
+        /// second load; a failed load is tried again on the next activation.
         /// </summary>
         protected override async Task OnActivateAsync(CancellationToken token)
         {
@@ -85,12 +85,22 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
                 _messageManager.ShowError(LocalizedStrings.DocumentDashboardViewModel_Load_BeimLadenDerDokumenteIstFolgenderFehlerAufgetreten + '\n' + directoryResult.Message, LocalizedStrings.Error, MessageBoxButton.OK,
                     MessageBoxImage.Hand);
                 IsLoading = false;
+                _isLoaded = false;
                 return;
             }
 
-            // The documents result is used without an error check; replacing the whole collection
-            // changes the grid's ItemsSource and so triggers the layout restore in the view.
+            // The documents result is checked for errors like the directory result; replacing the
+            // whole collection changes the grid's ItemsSource and so triggers the layout restore in
+            // the view.
             var documentsResult = await _directoryService.GetDocumentsFromDirectory(directoryResult.Data.I3D);
+            if (documentsResult.IsError)
+            {
+                _messageManager.ShowError(LocalizedStrings.DocumentDashboardViewModel_Load_BeimLadenDerDokumenteIstFolgenderFehlerAufgetreten + '\n' + documentsResult.Message, LocalizedStrings.Error, MessageBoxButton.OK,
+                    MessageBoxImage.Hand);
+                IsLoading = false;
+                _isLoaded = false;
+                return;
+            }
             Documents = new BindableCollection<DocumentDTO>(documentsResult.Data.ToList());
             IsLoading = false;
         }
