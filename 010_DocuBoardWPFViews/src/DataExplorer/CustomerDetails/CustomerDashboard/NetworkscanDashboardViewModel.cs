@@ -62,8 +62,8 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard {
         }
 
         /// <summary>
-        /// The data loads only on the first activation. Reactivating the tab keeps the lists
-        /// already loaded.
+        /// The data loads on the first activation, and again on a later one after a failed load.
+        /// Reactivating the tab keeps the lists already loaded.
         /// </summary>
         protected override async Task OnActivateAsync(CancellationToken token) {
             if (!_isLoaded) {
@@ -89,12 +89,14 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard {
                     SortDescending = false,
                     SortOrderColumn = nameof(AssetManagementDeviceDTO.ShortName)
                 });
-            // On either load error the method returns before IsLoading is reset. _isLoaded is
-            // already true, so later activations do not retry the load.
+            // On either load error the method resets IsLoading and _isLoaded before returning,
+            // so a later activation retries the load.
             if (devicesResult.IsError) {
                 IoC.Get<IMessageManager>().ShowError(
                     LocalizedStrings.BeimLadenDerSNMPGeräteIstFolgenderFehlerAufgetreten + Environment.NewLine +
                     devicesResult.Message, LocalizedStrings.ErrorCaption, OK, Hand);
+                IsLoading = false;
+                _isLoaded = false;
                 return;
             }
 
@@ -123,6 +125,8 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard {
                 IoC.Get<IMessageManager>().ShowError(
                     LocalizedStrings.NetworkscanDashboardViewModel_Load_BeimLadenDerSNMPDetailsIstFolgenderFehlerAufgetreten +
                     Environment.NewLine + snmps.Message, LocalizedStrings.ErrorCaption, OK, Hand);
+                IsLoading = false;
+                _isLoaded = false;
                 return;
             }
 
