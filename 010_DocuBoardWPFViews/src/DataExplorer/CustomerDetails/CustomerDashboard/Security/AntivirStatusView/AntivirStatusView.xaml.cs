@@ -60,9 +60,9 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Sec
                     DeviceI3Ds = withoutI3Ds,
                 });
 
-            // This reads Data.Result straight away, with no check of the Result first. A response
-            // with no Data therefore throws here, and the sections after it are never loaded.
-            if (antivirStatusResponseDto.Data.Result.Count > 0)
+            // A response with no Data leaves this section collapsed, and the sections after it are
+            // still loaded.
+            if (antivirStatusResponseDto.Data?.Result.Count > 0)
             {
                 DevicesWithoutAntivir = new ObservableCollection<AssetManagementDeviceDTO>(antivirStatusResponseDto.Data.Result);
                 DevicesWithoutAntivirVisibility = Visibility.Visible;
@@ -75,7 +75,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Sec
                     DeviceI3Ds = notActivatedI3Ds,
                 });
 
-            if (notActivatedAntivirResponseDto.Data.Result.Count > 0)
+            if (notActivatedAntivirResponseDto.Data?.Result.Count > 0)
             {
                 NotActivatedtAntivir = new ObservableCollection<AssetManagementDeviceDTO>(notActivatedAntivirResponseDto.Data.Result);
                 NotActivatedtAntivirVisibility = Visibility.Visible;
@@ -88,7 +88,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Sec
                     DeviceI3Ds = outdatedI3Ds,
                 });
 
-            if (outdatedAntivirResponseDto.Data.Result.Count > 0)
+            if (outdatedAntivirResponseDto.Data?.Result.Count > 0)
             {
                 OutdatedAntivir = new ObservableCollection<AssetManagementDeviceDTO>(outdatedAntivirResponseDto.Data.Result);
                 OutdatedAntivirVisibility = Visibility.Visible;
