@@ -60,6 +60,8 @@ namespace DocuBoard.WPF.Views.DataExplorer.DocumentView
             {
                 await _accessor.SaveDocumentData(_document, data);
             }
+
+            await base.OnDeactivateAsync(close, token);
         }
     }
 }
