@@ -54,12 +54,12 @@ namespace DocuBoard.WPF.Views.DataExplorer.PartnerItemsEditView
                 this.ViewModel.AddItems(partnerItems);
         }
 
-        private async void ItemsGrid_OnDragOver(object sender, DragEventArgs e)
+        private void ItemsGrid_OnDragOver(object sender, DragEventArgs e)
         {
             TreeItemViewModel viewModel = e.Data.GetTreeItemViewModel();
             var partnerItems = viewModel switch
             {
-                WindowsSystemTreeItemViewModel windowsSystemTreeItemViewModel => await CreatePartnerItems(windowsSystemTreeItemViewModel),
+                WindowsSystemTreeItemViewModel _ => new AssetManagementPartnerItemsDTO(),
                 ApplicationTreeItemViewModel applicationTreeItemViewModel => CreatePartnerItems(applicationTreeItemViewModel),
                 SNMPTreeItemViewModel snmpTreeItemViewModel => CreatePartnerItems(snmpTreeItemViewModel),
                 TreeItemViewModel treeItemViewModel => CreatePartnerItems(treeItemViewModel),
