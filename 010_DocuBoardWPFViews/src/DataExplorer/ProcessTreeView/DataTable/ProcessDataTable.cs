@@ -80,14 +80,15 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable
                 var process = processColumn.Process;
                 process.Devices.Clear();
 
-                var devicesRows = DeviceRows.Where(f => (bool)f[processColumn]);
+                var devicesRows = DeviceRows.Where(f => (bool)f[processColumn]).ToList();
+                var devices = devicesRows.ToDictionary(f => f, f => new ProcessDevice()
+                {
+                    ObjectI3D = f.ObjectI3D,
+                    ObjectKind = f.ObjectKind
+                });
                 foreach (var deviceRow in devicesRows)
                 {
-                    var device = new ProcessDevice()
-                    {
-                        ObjectI3D = deviceRow.ObjectI3D,
-                        ObjectKind = deviceRow.ObjectKind
-                    };
+                    var device = devices[deviceRow];
 
                     if (deviceRow[_parentIdColumn] == DBNull.Value)
                     {
@@ -98,13 +99,15 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable
                         var parentId = (Guid) deviceRow[_parentIdColumn];
                         var parentRow = GetRowById(parentId);
 
-                        // A parent is found only if it was already added for this process; rows
-                        // come in insertion order, so a child row added before its parent row is
-                        // dropped here.
-                        var parent = process.GetFlatDevicesList().FirstOrDefault(f => f.ObjectI3D == parentRow.ObjectI3D && f.ObjectKind == parentRow.ObjectKind);
-                        if (parent != null)
+                        // Devices for all checked rows exist before linking, so row order does not
+                        // matter; a device whose parent is unchecked in this process is top-level.
+                        if (devices.TryGetValue(parentRow, out var parent))
                         {
                             parent.Children.Add(device);
+                        }
+                        else
+                        {
+                            process.Devices.Add(device);
                         }
                     }
                 }
