@@ -176,6 +176,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.SnmpDevices
                 ServerRackDeviceImage = serverRackDeviceImage;
                 ServerRackItemSlotHeight = ServerRackDeviceImage.SlotHeight;
                 ServerRackItemImage = ImageHelper.ByteToImageSource(ServerRackDeviceImage.Image);
+                ServerRackItemImageRear = ImageHelper.ByteToImageSource(ServerRackDeviceImage.ImageRear);
             }
             else
             {
@@ -263,7 +264,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.SnmpDevices
                 }
                 else
                 {
-                    ServerRackDeviceImage.Image = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), ServerRackItemImage);
+                    ServerRackDeviceImage.Image = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), ServerRackItemImage);
                 }
                 if (ServerRackItemImageRear is BitmapImage imageRear)
                 {
@@ -271,7 +272,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.SnmpDevices
                 }
                 else
                 {
-                    ServerRackDeviceImage.ImageRear = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), ServerRackItemImageRear);
+                    ServerRackDeviceImage.ImageRear = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), ServerRackItemImageRear);
                 }
 
                 ServerRackDeviceImage.SlotHeight = ServerRackItemSlotHeight;
