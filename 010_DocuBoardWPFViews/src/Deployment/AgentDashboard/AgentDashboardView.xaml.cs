@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Threading.Tasks;
@@ -22,12 +21,14 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard
 		}
 
 		/// <summary>
-		/// Subscribes on every DataContext change and never unsubscribes, and assumes Details is an
-		/// ObservableCollection.
+		/// Moves the subscription from the previous view model's Details to the new one's.
 		/// </summary>
 		private void UserControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
 		{
-			((ObservableCollection<AgentDashboardTreeItem>)ViewModel.Details).CollectionChanged += Details_CollectionChanged;
+			if (e.OldValue is AgentDashboardViewModel oldViewModel)
+				oldViewModel.Details.CollectionChanged -= Details_CollectionChanged;
+			if (e.NewValue is AgentDashboardViewModel newViewModel)
+				newViewModel.Details.CollectionChanged += Details_CollectionChanged;
 		}
 		/// <summary>
 		/// Each change of Details re-expands the whole tree so newly loaded sites show their
@@ -62,7 +63,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard
 		private void DetailsTreeListView_OnDragRecordOver(object sender, DragRecordOverEventArgs e)
 		{
 			DataObject dataObject = e.Data as DataObject;
-			object firstRecord = (dataObject.GetData(typeof(RecordDragDropData)) as RecordDragDropData)?.Records
+			object firstRecord = (dataObject?.GetData(typeof(RecordDragDropData)) as RecordDragDropData)?.Records
 				.FirstOrDefault();
 			// A drop is only offered when a device is dragged onto a site row; dropping onto
 			// another device is refused.
@@ -81,10 +82,10 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard
 
 		private async void DetailsTreeListView_OnDropRecord(object sender, DropRecordEventArgs e)
 		{
-			await OnDrop(e);
-			// Set only after the reassignment finishes, since the await returns control to the
-			// grid before this line runs.
+			// Set before the reassignment starts, since the await returns control to the
+			// grid before the following lines run.
 			e.Handled = true;
+			await OnDrop(e);
 		}
 		private async Task OnDrop(DropRecordEventArgs e)
 		{
