@@ -360,11 +360,11 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.AgentUpdateGroupManageme
             var viewModel = IoC.Get<MonEditCheckBundleAssignmentViewModel>();
             Size size = Size.WithSize(1150, 650, 1150, 650);
 
-            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, assignment =>
+            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, async assignment =>
             {
                 // Edits are written to the service as soon as the dialog reports back, separately
-                // from Save. The call is not awaited, so a failure does not reach this screen.
-                _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(SelectedConditionalAssignment.ToDto().ObjectToList()).Forget();
+                // from Save. The save is awaited, so errors surface.
+                await _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(assignment.ToDto().ObjectToList());
 
             }).Forget();
 
