@@ -55,7 +55,7 @@ public class SelectedAgentVersionToImageConverter : IMultiValueConverter
             return new BitmapImage(ResourceLinks.MonCheckOk);
         }
 
-        if (agentVersion.ToString(3) == bestChannelVersion.ToString(3))
+        if (agentVersion.Major == bestChannelVersion.Major && agentVersion.Minor == bestChannelVersion.Minor && agentVersion.Build == bestChannelVersion.Build)
         {
             return new BitmapImage(ResourceLinks.ArrowUpRound);
         }
