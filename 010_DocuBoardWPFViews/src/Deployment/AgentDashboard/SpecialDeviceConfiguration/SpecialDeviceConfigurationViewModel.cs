@@ -484,8 +484,8 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
 
         /// <summary>
         /// Builds the save request from every printer in Printers, not just the filtered ones. The
-        /// selected modes are folded back into one flag. Every entry is given the currently
-        /// selected site, whatever the printer's own CustomerSiteI3D is.
+        /// selected modes are folded back into one flag. Every entry keeps the printer's own
+        /// CustomerSiteI3D.
         /// </summary>
         public List<PrinterCounterAgentConfigurationDTO> GetPCACDTOFromPrinters()
         {
@@ -505,7 +505,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
                 {
                     ModelI3D = printer.Range.SelectedModel.I3D,
                     CustomerI3D = _customerI3D,
-                    CustomerSiteI3D = SelectedSpecialDeviceConfiguration.CustomerSiteI3D,
+                    CustomerSiteI3D = printer.CustomerSiteI3D,
                     Modes = flag,
                     IPAddress = printer.Range.IPAddress,
                     PrinterName = printer.Range.DeviceName,
@@ -663,8 +663,7 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
 
         /// <summary>
         /// Rebuilds the IP range list of every site configuration from the stored IpRange text plus
-        /// the customer's VLANs. If loading the VLANs fails, every site is left with no entry, so
-        /// AddNewIpRange adds nothing until the next load.
+        /// the customer's VLANs. If loading the VLANs fails, every site gets only its stored ranges.
         /// </summary>
         private async Task LoadVLans()
         {
@@ -674,9 +673,6 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
             {
                 CustomerI3Ds = _customerI3D.ObjectToList()
             });
-
-            if (!vLanRsult.IsSuccess)
-                return;
 
             foreach (var configuration in SpecialDeviceConfigurations.Select(x => x.CustomerSiteSpecialDeviceConfiguration))
             {
@@ -710,7 +706,9 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
 
                 // VLAN ranges are added unchecked, named after the VLAN. A VLAN whose start and
                 // end equal an already stored range is skipped, so the stored, checked entry wins.
-                var allIpRanges = vLanRsult.Data.Select(x => new SpecialDeviceConfigurationInterfacesModel(x.LowerIP, x.UpperIP, x.Name, false)).ToList();
+                var allIpRanges = vLanRsult.IsSuccess
+                    ? vLanRsult.Data.Select(x => new SpecialDeviceConfigurationInterfacesModel(x.LowerIP, x.UpperIP, x.Name, false)).ToList()
+                    : new List<SpecialDeviceConfigurationInterfacesModel>();
                 var otherWithoutDuplicateIpRanges = allIpRanges
                     .Where(interfaceVlanModel => !configurationModel.InterfaceList.Any(x => x.StartIp == interfaceVlanModel.StartIp && x.EndIp == interfaceVlanModel.EndIp));
 
