@@ -35,6 +35,7 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentJobTemplate.ConfigureJobTempl
             // The DTO is cloned so edits made here leave the caller's instance untouched until the
             // template is saved.
             JobModel = new DeployableJob(job.CloneWithJson());
+            ForceUpdate = JobModel.Job.ForceUpdate;
             DeletedDeployablePackage = new List<DeployablePackage>();
             DisplayName = JobModel.Job.Name;
             SelectedDeployablePackage = new List<DeployablePackage>();
@@ -51,8 +52,8 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentJobTemplate.ConfigureJobTempl
             // Unlike the DTO constructor, this one wraps the caller's model directly, so every
             // edit lands on it even if the dialog is cancelled.
             JobModel = jobModel;
-            // Reading the job's flag here keeps the view in step with it; the DTO constructor
-            // leaves ForceUpdate false whatever the job says.
+            // Reading the job's flag here keeps the view in step with it, as the DTO constructor
+            // also does.
             ForceUpdate = jobModel.Job.ForceUpdate;
             _windowManager = IoC.Get<IWindowManager>();
             DeletedDeployablePackage = new List<DeployablePackage>();
