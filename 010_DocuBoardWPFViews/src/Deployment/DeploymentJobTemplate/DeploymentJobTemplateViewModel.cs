@@ -170,8 +170,13 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentJobTemplate
 
             var selectedJobTemplate = new DeployableJob(this.SelectedJobTemplate);
 
-            // The error case is not checked, so result.Data is used even after a failed load.
+            // A failed load has already been reported, so the copy is not created.
             var result = await this.LoadJobAssignedPackages(selectedJobTemplate.Job.I3D);
+
+            if (result.IsError)
+            {
+                return;
+            }
 
             var job = new DeployableJob(jobTemplateCopy);
 
