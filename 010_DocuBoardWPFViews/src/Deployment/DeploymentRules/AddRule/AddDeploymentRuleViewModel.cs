@@ -183,6 +183,13 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRules.AddRule
             // step fails.
             var orgUnitResult = await _orgUnitService.SaveOrUpdateAssetManagementOrgUnit(new() { UnitI3D = 0, Description = LocalizedStrings.AddDeploymentRuleViewModel_AddAssignments_ErstelltMitDemDeploymentRegelAssistenten, Name = unitName, CustomerI3D = _customerI3D.Value });
 
+            if (orgUnitResult.IsError)
+            {
+                _messageManager.ShowError(string.Format(LocalizedStrings.AddDeploymentRuleViewModel_AddAssignments_FehlerBeimHinzufügenDerZuweisungen01, Environment.NewLine, orgUnitResult.Message), LocalizedStrings.Error);
+                await TryCloseAsync(true);
+                return;
+            }
+
             // Only devices whose SelectAllVersions is not false (true or null) are kept.
             List<DeviceWithOlderVersion> devices = _devices.Where(x => x.SelectAllVersions != false).ToList();
             if (devices.Count == 0)
