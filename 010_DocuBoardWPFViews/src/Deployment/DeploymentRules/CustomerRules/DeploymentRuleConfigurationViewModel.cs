@@ -557,6 +557,14 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRules.CustomerRules
             LoadingMessages.Add(message);
             Result<List<AssetManagementOrgUnitDTO>> result =
                 await Task.Run(() => _orgUnitService.GetAllOrgUnitsFromCustomer(_customerI3D));
+            if (result.IsError)
+            {
+                _messageManager.ShowError(result.Message, CommonStrings.Message, MessageBoxButton.OK,
+                    MessageBoxImage.Hand);
+                LoadingMessages.Remove(message);
+                return;
+            }
+
             CustomOus = new ObservableCollection<AssetManagementOrgUnitDTO>(result.Data);
             LoadingMessages.Remove(message);
         }
