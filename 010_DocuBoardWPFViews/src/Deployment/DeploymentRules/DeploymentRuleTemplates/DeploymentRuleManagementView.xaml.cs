@@ -44,13 +44,14 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRules.DeploymentRuleTemplates
         }
 
         /// <summary>
-        /// Unsubscribes first so each selection merges only once. The ribbon is merged only when
-        /// the attached view offers a non-null one.
+        /// Unsubscribes the rule that raised the event, so each selection merges only once. The
+        /// ribbon is merged only for the rule still selected, when its view offers a non-null one.
         /// </summary>
         private void SelectedRuleOnViewAttached(object o, ViewAttachedEventArgs viewAttachedEventArgs)
         {
-            SelectedRule.ViewAttached -= SelectedRuleOnViewAttached;
-            if (SelectedRule?.GetView() is IHaveRibbonToMerge content && content.Ribbon != null)
+            var rule = (DeploymentRuleViewModel)o;
+            rule.ViewAttached -= SelectedRuleOnViewAttached;
+            if (rule == SelectedRule && rule.GetView() is IHaveRibbonToMerge content && content.Ribbon != null)
             {
                 RibbonControl.Merge(content.Ribbon);
             }
