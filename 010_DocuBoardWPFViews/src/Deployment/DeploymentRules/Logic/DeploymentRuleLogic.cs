@@ -228,8 +228,8 @@ public class DeploymentRuleLogic: PropertyChangedBase
     private async Task LoadCustomOus()
     {
         var ouResult = await Task.Run(() => _orgUnitService.GetAllOrgUnitsFromCustomer(_customerI3D));
-        // Unlike the other loaders, there is no IsError check here. Data is used directly.
-        CustomOus = ouResult.Data.ToList();
+        // Unlike the other loaders, no error is shown here; a missing Data gives an empty list.
+        CustomOus = ouResult.Data?.ToList() ?? new List<AssetManagementOrgUnitDTO>();
     }
     
     private async Task LoadCustomOuAssignments()
@@ -247,12 +247,17 @@ public class DeploymentRuleLogic: PropertyChangedBase
 
         await Task.WhenAll(tasks);
 
-        CustomOuAssignments = tasks.Select(x => x.Result).ToList();
+        CustomOuAssignments = tasks.Select(x => x.Result).Where(x => x != null).ToList();
     }
 
     private async Task<AssetManagementOrgUnitItemsDTO> LoadCustomOuSetOrgUnitI3D(int ouI3D)
     {
         var res = await Task.Run(() => _orgUnitService.GetItemsFromOrgUnit(ouI3D));
+
+        if (res.Data == null)
+        {
+            return null;
+        }
 
         // The OU I3D is stamped onto the result so the assignment can be matched back to its OU in
         // ApplyDeploymentLogic.
@@ -470,16 +475,16 @@ public class DeploymentRuleLogic: PropertyChangedBase
                     // update exactly until specific version -> check if greater than fixed version -> block
                     var latest = versionDenyResult.First();
                     
-                    // Fixed blocks whenever the newest candidate is not above the selected
-                    // version. With installed 1.0, candidates 2.0 and 1.5 and selected 2.0, the
-                    // result is Deny. With selected 1.5, it orders 2.0, the newest candidate.
-                    if (!VersionViewModel.IsVersionGreater(latest, selectedVersion))
+                    // Fixed blocks whenever the newest candidate is above the selected
+                    // version. With installed 1.0, candidates 2.0 and 1.5 and selected 1.5, the
+                    // result is Deny. With selected 2.0, it orders 2.0, the newest candidate.
+                    if (VersionViewModel.IsVersionGreater(latest, selectedVersion))
                     {
-                        // latest version is lower or equal to selected version -> block deployment
+                        // latest version is greater than selected version -> block deployment
                         return rulesDenyResult;
                     }
 
-                    // latest version is greater than the selected version -> order latest version
+                    // latest version is lower or equal to the selected version -> order latest version
                     return rulesOrderResult;
             }
 
