@@ -324,6 +324,13 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRunningJob
                     ObjectType = DeployableJobAssignedObjectType.Device,
                 }).ToList());
 
+                if (saveJobAssignedObjects.IsError)
+                {
+                    _messageManager.ShowError(saveJobAssignedObjects.Message, WPFResourceHelper.ProductName, MessageBoxButton.OK, MessageBoxImage.Hand);
+
+                    return;
+                }
+
                 // Each saved object is paired with its device by ObjectI3D; if no new device
                 // matches, the row gets a null device.
                 foreach (PatchManagementDeployableJobAssignedObjectDTO savedAssignedObject in saveJobAssignedObjects.Data)
