@@ -164,7 +164,7 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
                 dxForm.Category = category;
                 // jpg and png files get an image and a thumbnail here, but only svg files reach
                 // allShapes below, so other formats are read and then dropped.
-                if (new List<string>{ "jpg", "png", "svg" }.Contains(file.Extension.Trim('.').ToLower()))
+                if (new List<string>{ "jpg", "png" }.Contains(file.Extension.Trim('.').ToLower()))
                 {
                     dxForm.FormImage = new BitmapImage(new Uri(file.FullName));
                     dxForm.FormPreview = BitmapImageHelper.ImageToThumbnail(dxForm.FormImage, 64, 64);
@@ -178,8 +178,7 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
                     {
                         dxForm.Form = File.ReadAllText(file.FullName);
                         SvgDocument doc = SvgDocument.Open(file.FullName);
-                        // The drawn 64x64 bitmap replaces the thumbnail set above, so an svg
-                        // preview always comes from the vector source.
+                        // The svg preview is drawn from the vector source at 64x64.
                         Bitmap bitmap = doc.Draw(64, 64);
                         BitmapImage image = BitmapImageHelper.BitmapToBitmapImage(bitmap);
                         dxForm.FormPreview = image;
@@ -320,11 +319,12 @@ namespace DocuBoard.WPF.Views.Diagrams.FormLibrary
                     DxDiagramBaseTreeItemViewModel child = parent.Children.FirstOrDefault(x => x.Name == categoryName && x is DxDiagramFolderTreeItemViewModel);
                     if (child == null)
                     {
+                        DxDiagramBaseTreeItemViewModel currentParent = parent;
                         child = new DxDiagramFolderTreeItemViewModel(categoryName, t =>
                         {
                             // Captures the parent that was current when this folder was created,
                             // so the removal callback removes it from the right parent's children.
-                            parent.Children.Remove(t);
+                            currentParent.Children.Remove(t);
                         }, this);
                         parent.Children.Add(child);
                     }
