@@ -111,7 +111,7 @@ namespace DocuBoard.WPF.Abstractions.ContextMenu
         {
             // Checks canExecute again at run time, so a stale enabled state in the UI cannot run
             // the action.
-            if (_canExecute())
+            if (_canExecute() && _execute != null)
             {
                 // The action receives this item, not the command parameter.
                 _execute(this);
