@@ -136,9 +136,9 @@ namespace DocuBoard.WPF.Behaviors
                 // Extract Display Member
                 var displayMemberPropertyInfo = sourceItem.GetType().GetProperty(DisplayMember ?? string.Empty);
                 // When DisplayMember is null or names no property, the item's ToString() is used;
-                // a property that returns null throws here.
+                // a property that returns null gives null content.
                 var displayMember = displayMemberPropertyInfo != null
-                    ? displayMemberPropertyInfo.GetValue(sourceItem).ToString()
+                    ? displayMemberPropertyInfo.GetValue(sourceItem)?.ToString()
                     : sourceItem.ToString();
 
                 // Check for children
