@@ -12,7 +12,13 @@ namespace DocuBoard.WPF.Behaviors
     {
         protected override void OnAttached() => AssociatedObject.Loaded += AssociatedObjectOnLoaded;
 
-        protected override void OnDetaching() => AssociatedObject.Loaded -= AssociatedObjectOnLoaded;
+        protected override void OnDetaching()
+        {
+            AssociatedObject.Loaded -= AssociatedObjectOnLoaded;
+            var grid = AssociatedObject.Grid;
+            if (grid != null)
+                grid.ItemsSourceChanged -= AssociatedObjectGridOnItemsSourceChanged;
+        }
 
         private void AssociatedObjectOnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
