@@ -36,10 +36,12 @@ namespace DocuBoard.WPF.Behaviors
                         AssociatedObject.Text = string.Empty;
 
                     var insert = await GetDateAndEditorShortSign();
-                    var before = AssociatedObject.Text.Substring(0, selectionStart);
-                    // If the text changes during the await, these offsets can fall outside it and
-                    // Substring throws.
-                    var after = AssociatedObject.Text.Substring(selectionStart + selectionLength);
+                    var text = AssociatedObject.Text ?? string.Empty;
+                    selectionStart = Math.Min(selectionStart, text.Length);
+                    selectionLength = Math.Min(selectionLength, text.Length - selectionStart);
+                    var before = text.Substring(0, selectionStart);
+                    // If the text changes during the await, these offsets are kept within it.
+                    var after = text.Substring(selectionStart + selectionLength);
 
                     AssociatedObject.Text = before + insert + after;
 
