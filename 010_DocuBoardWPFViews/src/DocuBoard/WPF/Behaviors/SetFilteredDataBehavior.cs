@@ -59,9 +59,13 @@ namespace DocuBoard.WPF.Behaviors
 
         private void PropertyChanged_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // A property change on the source resets the result to a copy of all items and ignores
-            // the active filter.
-            FilteredItems = (AssociatedObject.ItemsSource as IList)?.Cast<object>().ToList() ?? new List<object>();
+            // A property change on the source recomputes the result from the grid's active filter
+            // once the grid has taken in the change.
+            AssociatedObject.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                if (AssociatedObject != null)
+                    FilteredItems = GetFilteredData();
+            }));
         }
 
         private void RunDeattachActions()
@@ -88,17 +92,17 @@ namespace DocuBoard.WPF.Behaviors
         }
 
         /// <summary>
-        /// Visible row order is kept; group rows are included too, because their handles also count
-        /// toward VisibleRowCount.
+        /// Visible row order is kept; group rows are left out, and data rows of collapsed groups are
+        /// included.
         /// </summary>
         private List<object> GetFilteredData()
         {
             var data = new List<object>();
 
-            for (int i = 0; i < AssociatedObject.VisibleRowCount; i++)
+            // Data row handles run from 0 in display order, also inside collapsed groups.
+            for (int rowHandle = 0; AssociatedObject.IsValidRowHandle(rowHandle); rowHandle++)
             {
-                var dataRow = AssociatedObject.GetRow(AssociatedObject.GetRowHandleByVisibleIndex(i));
-                data.Add(dataRow);
+                data.Add(AssociatedObject.GetRow(rowHandle));
             }
 
             return data;
