@@ -149,7 +149,7 @@ namespace DocuBoard.WPF.Controls.Ribbon
             {
                 foreach (RibbonPageGroup group in pair.Value)
                 {
-                    if (group.Tag is FrameworkElement elem)
+                    if (group.Tag is FrameworkElement elem && elem != this)
                     {
                         elem.DataContext = dataContext;
                     }
@@ -171,17 +171,21 @@ namespace DocuBoard.WPF.Controls.Ribbon
         #region Event Handlers
         void OnUnloaded(object sender, RoutedEventArgs e)
         {
-            Loaded -= OnLoaded;
             DefaultGroups.CollectionChanged -= OnDefaultGroupsCollectionChanged;
             ContentSource.CollectionChanged -= OnContentSourceCollectionChanged;
         }
 
         void OnLoaded(object sender, RoutedEventArgs e)
         {
-            // Initialization, the collection subscriptions and the first selection run only on the
-            // first load.
+            // Initialization and the first selection run only on the first load. The collection
+            // subscriptions are restored on every load.
             if (LoadedOnce)
             {
+                DefaultGroups.CollectionChanged -= OnDefaultGroupsCollectionChanged;
+                DefaultGroups.CollectionChanged += OnDefaultGroupsCollectionChanged;
+                ContentSource.CollectionChanged -= OnContentSourceCollectionChanged;
+                ContentSource.CollectionChanged += OnContentSourceCollectionChanged;
+                SetValue(IsMultiSourcePropertyKey, ContentSource.Count > 1);
                 return;
             }
 
