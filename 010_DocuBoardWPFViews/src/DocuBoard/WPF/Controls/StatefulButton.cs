@@ -83,7 +83,9 @@ namespace DocuBoard.WPF.Controls
                     // CompareValue from XAML is usually a string, so it is converted to the
                     // runtime type of the new value first; for example "2" becomes the int 2 to
                     // match 2.
-                    object val = Convert.ChangeType(tempVal, type);
+                    object val = type.IsEnum && tempVal is string
+                        ? Enum.Parse(type, (string)tempVal)
+                        : Convert.ChangeType(tempVal, type);
 
                     if (!Equals(newValue, val)) continue;
                     Content = stateOption.ContentOption;
