@@ -38,7 +38,7 @@ namespace DocuBoard.WPF.Converter
             double parsedBytes = bytes;
 
             // Negative sizes are scaled down by their magnitude in the same way as positive ones.
-            while (order < sizes.Length && bytes >= 1024 || bytes <= -1024)
+            while (order < sizes.Length - 1 && (bytes >= 1024 || bytes <= -1024))
             {
                 order++;
                 parsedBytes = bytes / 1024;
