@@ -246,7 +246,7 @@ namespace DocuBoard.WPF.Converter {
             }
 
           case BitdefenderIndustryType.WholesaleAndRetailWholesaleChemicals: {
-              return englishLanguage ? "Chemicals" : "Holzbearbeitung";
+              return englishLanguage ? "Chemicals" : "Chemikalien";
             }
 
           case BitdefenderIndustryType.WholesaleAndRetailWholesaleOtherSpecial: {
