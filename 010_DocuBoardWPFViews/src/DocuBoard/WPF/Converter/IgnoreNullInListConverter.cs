@@ -46,9 +46,8 @@ namespace DocuBoard.WPF.Converter
                     converted.AddRange(newColl);
                 };
             }
-            // The first fill happens after subscribing. A null value throws here because it is not
-            // an IEnumerable.
-            foreach (var item in (IEnumerable)value)
+            // The first fill happens after subscribing. A null value yields an empty collection.
+            foreach (var item in (IEnumerable)value ?? Enumerable.Empty<object>())
             {
                 if (item == null) continue;
                 converted.Add(item);
