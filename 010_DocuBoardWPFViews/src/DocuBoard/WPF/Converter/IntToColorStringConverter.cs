@@ -6,8 +6,8 @@ using DocuBoard.WPF.Resources;
 namespace DocuBoard.WPF.Converter
 {
     /// <summary>
-    /// Shows an int as a string starting with "#". ConvertBack reads that text back as a decimal
-    /// int.
+    /// Shows an int as a string starting with "#". ConvertBack reads that text back as a hex
+    /// int; text without "#" is read as a decimal int.
     /// </summary>
     public class IntToColorStringConverter : IValueConverter
     {
@@ -26,7 +26,7 @@ namespace DocuBoard.WPF.Converter
             var intValue = value as int?;
             // A non-int value produces a localized "not convertible" text instead of a colour.
             if (intValue == null) return LocalizedStrings.IntToColorStringConverter_Nicht_konvertierbar;
-            return string.Format("#{0:X6}", intValue.ToString());
+            return string.Format("#{0:X6}", intValue.Value);
         }
 
         /// <summary>
@@ -45,9 +45,11 @@ namespace DocuBoard.WPF.Converter
             try
             {
                 var newInt = 0;
-                // TryParse does not throw. Unparsable text, including text starting with "#",
-                // leaves newInt at 0.
-                int.TryParse(colorString, out newInt);
+                // TryParse does not throw. Unparsable text leaves newInt at 0.
+                if (colorString.StartsWith("#"))
+                    int.TryParse(colorString.Substring(1), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out newInt);
+                else
+                    int.TryParse(colorString, out newInt);
                 return newInt;
             }
             catch (Exception)
