@@ -132,7 +132,7 @@ namespace DocuBoard.WPF.Implementations.DirectNow
             // AssetManagementOperationsPartitioned. The comment response is a single object taken
             // from the list the service returns.
             Response<AssetManagementCommentResponseDTO> response = await WcfAccess.AssetManagement.AssetManagementOperationsGeneral.GetAssetManagementCommentByFilter(filter);
-            return new Result<AssetManagementCommentResponseDTO>(response.Success, "Success", response.Data[0]);
+            return new Result<AssetManagementCommentResponseDTO>(response.Success, "Success", response.Data?.FirstOrDefault());
 
         }
     }
