@@ -116,7 +116,7 @@ namespace DocuBoard.WPF.Implementations
             // on nested objects are not reached.
             var allProperties = this.GetAllAssignableProperties<RiverModel>();
 
-            foreach (var item in allProperties)
+            foreach (var item in allProperties.Where(x => x != null))
             {
                 // GetType() takes the runtime type, so attributes declared on derived model types
                 // are included.
