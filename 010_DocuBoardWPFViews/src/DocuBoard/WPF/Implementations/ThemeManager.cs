@@ -34,8 +34,9 @@ namespace DocuBoard.WPF.Implementations
             {
                 try
                 {
-                    // A theme that is already active ends the loop without preloading again.
-                    if (ApplicationThemeHelper.ApplicationThemeName == theme)
+                    // A theme already active before the first attempt ends the loop without
+                    // preloading again.
+                    if (i == 0 && ApplicationThemeHelper.ApplicationThemeName == theme)
                         break;
 
                     ApplicationThemeHelper.ApplicationThemeName = theme;
