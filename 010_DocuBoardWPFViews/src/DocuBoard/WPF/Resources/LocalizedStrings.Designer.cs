@@ -466,7 +466,7 @@ namespace DocuBoard.WPF.Resources {
 
         public static string ActionOnFoundTreeItemView_Interactive_OnMouseEnter_BeiAktivierterOptionErscheintWährendDerDirektsucheBeiEinemFundEinesVirusBzwUnerwünschtenProgrammsEinDialogfensterInDemSieAuswählenKönnenWasMitDerBetroffenenDateiWeiterGeschehenSollDieseEinstellungIstStandardmäßigAktiviert {
             get {
-                return ResourceManager.GetString("ActionOnFoundTreeItemView_Interactive_OnMouseEnter_BeiAktivierterOptionErscheintBeimFundEinesVirusBzwUnerwünschtenProgrammsInEinerEmailOderEinemAnhangEinDialogfensterInDemSieAuswählenKönnenWasMitDerBetroffenenEmailBzwDemAnhangGeschehenSollDieseOptionIstStandardmäßigAktiviert", resourceCulture);
+                return ResourceManager.GetString("ActionOnFoundTreeItemView_Interactive_OnMouseEnter_BeiAktivierterOptionErscheintWährendDerDirektsucheBeiEinemFundEinesVirusBzwUnerwünschtenProgrammsEinDialogfensterInDemSieAuswählenKönnenWasMitDerBetroffenenDateiWeiterGeschehenSollDieseEinstellungIstStandardmäßigAktiviert", resourceCulture);
             }
         }
 
