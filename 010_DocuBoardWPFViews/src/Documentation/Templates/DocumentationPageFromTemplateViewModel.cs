@@ -35,6 +35,7 @@ namespace DocuBoard.WPF.Views.Documentation.Templates
         private bool _isLoading;
         private ObservableCollection<DocumentationPageOverview> _rootPages;
         private DocumentationPageOverview _selectedRootPage;
+        private int _treeLoadVersion;
         private ObservableCollection<DocumentationPageTreeItemViewModel> _treeItems;
 
         #endregion
@@ -214,8 +215,9 @@ namespace DocuBoard.WPF.Views.Documentation.Templates
         private async Task UpdateTree()
         {
             // Every exit path below resets IsLoading, including both error returns and the
-            // empty-selection case.
+            // empty-selection case, unless a newer selection has superseded this load.
             IsLoading = true;
+            int version = ++_treeLoadVersion;
 
             if (SelectedRootPage == null)
             {
@@ -232,6 +234,9 @@ namespace DocuBoard.WPF.Views.Documentation.Templates
             {
                 I3Ds = SelectedRootPage.I3D.ObjectToList(),
             });
+
+            if (version != _treeLoadVersion)
+                return;
 
             if (result.IsError)
             {
@@ -256,6 +261,9 @@ namespace DocuBoard.WPF.Views.Documentation.Templates
 
             DocumentationPageDocumentation documentation = new DocumentationPageDocumentation();
             await documentation.Initialize(rootPage.I3D, rootPage.ParentI3D);
+
+            if (version != _treeLoadVersion)
+                return;
 
             DocumentationPageTreeItemViewModel treeItem = IoC.Get<DocumentationPageTreeItemViewModel>().Initialize(new DocumentationPage(rootPage), 0, documentation);
 
