@@ -180,8 +180,8 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotAddDriverVersion
         {
             // The device systems are created and selected only after the full list has been
             // requested, so their ids can match entries in AllOperatingSystems. This continuation
-            // has no scheduler and may run off the UI thread.
-            LoadAllOperatingSystems().ContinueWith(x => GetDeviceOperatingSystems(assetManagementDeviceOs));
+            // runs on the UI thread.
+            LoadAllOperatingSystems().ContinueWith(x => GetDeviceOperatingSystems(assetManagementDeviceOs), TaskScheduler.FromCurrentSynchronizationContext());
 
             LoadAllModels().ContinueWith(x =>
             {
