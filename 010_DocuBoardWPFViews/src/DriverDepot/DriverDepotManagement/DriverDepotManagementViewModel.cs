@@ -312,7 +312,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
         /// <summary>
         /// Uploads a driver version and initializes the upload view model.
         /// </summary>
-        private void UploadDriver()
+        private async void UploadDriver()
         {
             // Create new window at top level and display window
             DriverDepotUploadViewModel vm = IoC.Get<DriverDepotUploadViewModel>();
@@ -334,7 +334,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
             }
 
             WindowSettings windowSettings = WindowSettings.WithSize(950, 600, minimumScreenWidth: 700, minimumScreenHeight: 600);
-            _windowManager.ShowDialogAsync(vm, settings: windowSettings);
+            await _windowManager.ShowDialogAsync(vm, settings: windowSettings);
 
             // After the upload is completed, the data is loaded again
             LoadData().Forget();
@@ -385,11 +385,11 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
         /// <summary>
         /// Edits the selected driver version.
         /// </summary>
-        private Task EditVersion()
+        private async Task EditVersion()
         {
             // If the command cannot be interacted with return.
             if (!CanEditVersionCommand())
-                return Task.CompletedTask;
+                return;
 
             // Create new window at top level and display window.
             DriverDepotUploadViewModel vm = IoC.Get<DriverDepotUploadViewModel>();
@@ -407,12 +407,10 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
             vm.Initialize(((DriverTreeItemViewModel)SelectedTreeItems.First()).Version.I3D).Forget();
 
             WindowSettings windowSettings = WindowSettings.WithSize(950, 600, minimumScreenWidth: 700, minimumScreenHeight: 600);
-            _windowManager.ShowDialogAsync(vm, settings: windowSettings);
+            await _windowManager.ShowDialogAsync(vm, settings: windowSettings);
 
             // After the upload is completed, the data is loaded again
             LoadData().Forget();
-
-            return Task.CompletedTask;
         }
 
         private async Task SaveDriverTo()
@@ -428,7 +426,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
 
             // Distinct makes sure that a version selected under several models is saved only once.
             // For example, the same version chosen under two models gives one package.
-            foreach (DriverDepotDriverVersionViewModel driverDepotPackageViewModel in SelectedTreeItems.Cast<DriverTreeItemViewModel>().Select(x => x.Version).Distinct())
+            foreach (DriverDepotDriverVersionViewModel driverDepotPackageViewModel in SelectedTreeItems.OfType<DriverTreeItemViewModel>().Select(x => x.Version).Distinct())
             {
                 DriverDepotPackageViewModel packageViewModel = new(_messageManager, driverDepotPackageViewModel.FileGuid.Value, driverDepotPackageViewModel.FileSize, driverDepotPackageViewModel.FileUpdateDate);
                 // The path segments are category name, driver name and version name. Category and
@@ -479,12 +477,12 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
             await Task.WhenAll(loadingTasks);
 
             // Bei der Version ist das Model der Treiber u.s.w. noch nicht gesetzt => hier erst setzen
-            foreach (AssetManagementDriverDepotDriverDTO driver in AllDrivers)
+            foreach (AssetManagementDriverDepotDriverDTO driver in AllDrivers ?? new List<AssetManagementDriverDepotDriverDTO>())
             {
                 // Only the default version of each driver gets a Driver and Models here. Versions
                 // that are not the default of any driver keep Driver null, so the model branch of
                 // the tree leaves them out.
-                DriverDepotDriverVersionViewModel version = AllVersions.FirstOrDefault(x => x.I3D == driver.DefaultVersionI3D);
+                DriverDepotDriverVersionViewModel version = AllVersions?.FirstOrDefault(x => x.I3D == driver.DefaultVersionI3D);
 
                 if (version != null)
                 {
@@ -496,7 +494,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
                     // case the next line matches no models and the version gets an empty model
                     // list.
                     var assignmentsModelI3Ds = _modelToVersionAssignments?.Where(x => x.VersionI3D == version.I3D).Select(x => x.ModelI3D).ToList();
-                    var models = _allModels?.Where(x => assignmentsModelI3Ds?.Contains(x.I3D) ?? false);
+                    var models = _allModels?.Where(x => assignmentsModelI3Ds?.Contains(x.I3D) ?? false) ?? Enumerable.Empty<AssetManagementDriverDepotModelDTO>();
 
                     version.Models.AddRange(models);
                 }
@@ -518,9 +516,9 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
             // replaces the old items instead of adding to them.
             RootTreeItems.Clear();
 
-            // While the type list is missing, for example during loading or after a failed load,
-            // the tree stays empty.
-            if (TypList == null)
+            // While the type, version or model list is missing, for example during loading or
+            // after a failed load, the tree stays empty.
+            if (TypList == null || AllVersions == null || _allModels == null)
                 return;
 
             foreach (AssetManagementDriverDepotTypDTO typ in TypList)
