@@ -151,8 +151,8 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotSelectOperatingSystems
         /// </summary>
         private async Task SaveNewOperatingSystem()
         {
-            // AllOperatingSystems is used without a null check below, so saving before the load
-            // has finished would throw.
+            // AllOperatingSystems may still be null if the load failed or has not finished, so an
+            // empty list is created for the new entry.
             Result<AssetManagementDriverDepotOperatingSystemDTO> saved = await _driverDepotService.SaveOrUpdateDriverDepotOperatingSystem(NewOperatingSystem);
             if (saved.IsError)
             {
@@ -162,10 +162,12 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotSelectOperatingSystems
 
             // An I3D that is already listed means the save updated an existing entry, so nothing
             // is added twice.
-            if (saved?.Data == null || AllOperatingSystems.Any(x => x.I3D == saved.Data.I3D))
+            if (saved?.Data == null || AllOperatingSystems?.Any(x => x.I3D == saved.Data.I3D) == true)
             {
                 return;
             }
+
+            AllOperatingSystems ??= new List<AssetManagementDriverDepotOperatingSystemDTO>();
 
             AllOperatingSystems.Add(saved.Data);
             // Rebuilding keeps earlier ticks, because FilterOperatingSystems copies them over from
