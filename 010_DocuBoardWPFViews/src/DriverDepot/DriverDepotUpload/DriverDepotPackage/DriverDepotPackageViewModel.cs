@@ -281,6 +281,11 @@ public class DriverDepotPackageViewModel : INotifyPropertyChanged, IDisposable
         if (!IsDriverPackageExtractInTempFolder)
         {
             await EditDriverPackage();
+
+            if (!IsDriverPackageExtractInTempFolder)
+            {
+                return;
+            }
         }
 
         var dialog = new System.Windows.Forms.FolderBrowserDialog();
@@ -305,6 +310,11 @@ public class DriverDepotPackageViewModel : INotifyPropertyChanged, IDisposable
         if (!IsDriverPackageExtractInTempFolder)
         {
             await EditDriverPackage();
+
+            if (!IsDriverPackageExtractInTempFolder)
+            {
+                return;
+            }
         }
 
         var openFileDialog = new OpenFileDialog();
