@@ -294,9 +294,9 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
         {
             await LoadDrivers();
             await LoadDriverVersions();
-            // AllDriverVersions is null here if loading the versions failed, which makes this line
-            // throw.
-            var version = AllDriverVersions.FirstOrDefault(x => x.I3D == versionI3D);
+            // AllDriverVersions is null here if loading the versions failed, in which case nothing
+            // is selected.
+            var version = AllDriverVersions?.FirstOrDefault(x => x.I3D == versionI3D);
 
             if (version is null)
             {
@@ -376,7 +376,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
         {
             AddNewDriverCommand = new AsyncCommand(AddNewDriver, CanAddNewDriver);
             AddVersionCommand = new AsyncCommand(AddVersion, CanAddNewVersion);
-            SaveChangesCommand = new AsyncCommand(SaveChanges);
+            SaveChangesCommand = new AsyncCommand(SaveChanges, CanSaveChanges);
             AddModelsCommand = new AsyncCommand(AddModels, CanAddModels);
             AddOperatingSystemsCommand = new AsyncCommand(AddOperatingSystems, CanAddOperatingSystems);
             RemoveSelectedDriverVersionModelCommand = new DelegateCommand<Monitoring.DriverDepot.AssetManagementDriverDepotModelDTO>(RemoveSelectedDriverVersionModel);
@@ -475,6 +475,8 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
                 return;
             }
 
+            var driverToDelete = SelectedDriver;
+
             if(FilteredDriverVersions is not null)
             {
                 foreach (var driverVersion in FilteredDriverVersions)
@@ -514,7 +516,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
 
             var deleteDriverResult = await _driverDepotService.DeleteDriverDepotDriversByFilter(new Monitoring.DriverDepot.DriverDepotDriverFilter
             {
-                I3Ds = new List<int> { SelectedDriver.I3D }
+                I3Ds = new List<int> { driverToDelete.I3D }
             });
 
             if (deleteDriverResult.IsError)
@@ -525,7 +527,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
 
             // Setting SelectedDriver to null also clears the filtered versions and the selected
             // version, which disposes the package view model.
-            Drivers.Remove(SelectedDriver);
+            Drivers.Remove(driverToDelete);
             SelectedDriver = null;
         }
 
@@ -631,6 +633,11 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
 
         private async Task AddVersion()
         {
+            if (SelectedDriver is null)
+            {
+                return;
+            }
+
             NewDriverVersion = null;
             // _deviceModelDriverDepotI3D and AssetManagementDeviceOs come from the device context;
             // they stay null or empty when the screen was opened without a device.
@@ -728,6 +735,16 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
             DriverVersionModels?.AddRange(driverDepotViewModel.SelectedModels);
         }
 
+        private bool CanSaveChanges()
+        {
+            if (SelectedDriverVersion is null)
+            {
+                return true;
+            }
+
+            return DriverVersionModels is not null && DriverVersionOperatingSystems is not null;
+        }
+
         /// <summary>
         /// Saves in order driver, package file, then version with its model and OS links, and
         /// collects the errors so a failed step does not stop the later ones. The version's file
@@ -735,6 +752,11 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
         /// </summary>
         private async Task SaveChanges()
         {
+            if (!CanSaveChanges())
+            {
+                return;
+            }
+
             var listErrors = new List<string>();
 
             if (SelectedDriver is null)
@@ -775,7 +797,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
             SelectedDriverVersion.FileUpdateDate = DriverVersionPackageViewModel.FileUpdateDate;
 
             // DriverVersionModels and DriverVersionOperatingSystems are null until their loads
-            // finish, and Select throws on null.
+            // finish; CanSaveChanges keeps the save from running then.
             var versionResult = await _driverDepotService.SaveOrUpdateDriverDepotDriverVersion(new AssetManagementSaveOrUpdateDriverDepotDriverVersionRequest
             {
                 DepotDriverVersionDTO = SelectedDriverVersion,
@@ -994,6 +1016,9 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
         {
             IsLoadingOperatingSystems = true;
 
+            // Cleared before the request so the old version's operating systems are never shown or
+            // saved under the newly selected version.
+            DriverVersionOperatingSystems = null;
             var result = await _driverDepotService.GetDriverDepotOperatingSystemsByFilter(new Monitoring.DriverDepot.DriverDepotOperatingSystemFilter
             {
                 DriverVersionI3Ds = new List<int> { versionI3D }
