@@ -125,6 +125,9 @@ public class FolderTreeItemViewModel : TreeItemViewModel, IDisposable
             File.Copy(newPath, newPath.Replace(directory, path), true);
         }
 
+        // A folder that was copied over is already in the tree. The name check ignores case; its
+        // old node is replaced, so no second node is added and the copied files show.
+        Children.Remove(Children.FirstOrDefault(x => x.DisplayText.ToLower() == directory.Split('\\').Last().ToLower()));
         // The new item must be added to Children before InitializeSubFolder, which finds its
         // FullPath through Parent.
         FolderTreeItemViewModel item = IoC.Get<FolderTreeItemViewModel>();
