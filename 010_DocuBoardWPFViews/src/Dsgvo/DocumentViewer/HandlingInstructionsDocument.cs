@@ -62,8 +62,14 @@ public class HandlingInstructionsDocumentAccessor : IDocumentAccessor
     {
         var handlingInstructionsDocument = (HandlingInstructionsDocument)document;
 
-        // The service result is not checked here, so a failed save gives no message; the stored
-        // document name is kept.
-        await this._directoryService.SetDocumentByFilter(new SetHandlingInstructionsDocumentsRequest() { Document = changes, HandlingInstructionI3D = handlingInstructionsDocument.ActualDocument.I3D, DocumentName = handlingInstructionsDocument.ActualDocument.DocumentName});
+        // A failed save shows the service message; the stored document name is kept.
+        var result = await this._directoryService.SetDocumentByFilter(new SetHandlingInstructionsDocumentsRequest() { Document = changes, HandlingInstructionI3D = handlingInstructionsDocument.ActualDocument.I3D, DocumentName = handlingInstructionsDocument.ActualDocument.DocumentName});
+
+        if (result.IsError)
+        {
+            IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>()
+                .ShowError(result.Message, LocalizedStrings.Error, System.Windows.MessageBoxButton.OK,
+                    System.Windows.MessageBoxImage.Error);
+        }
     }
 }
