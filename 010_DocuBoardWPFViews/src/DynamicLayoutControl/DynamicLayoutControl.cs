@@ -81,6 +81,8 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
 
         private async Task InitializeViewModel()
         {
+            if (DynamicFieldsViewModel == null)
+                return;
             // Restored layouts must not push their items back into AvailableItems, since
             // CreateFields already placed every field there.
             AddRestoredItemsToAvailableItems = false;
@@ -163,7 +165,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
             // fields that already existed but whose Kind changed need their
             // layout controls replaced
             var changedFields = oldFields
-                .Where(x => newFields.Any(f => f.Name == x.Name))
+                .Where(x => newFields.Any(f => f.Equals(x)))
                 .Where(x => x.Kind.GetType() != newFields.FirstOrDefault(f => f.Equals(x))?.Kind.GetType())
                 .Select(x => new { x, Kind = newFields.FirstOrDefault(f => f.Equals(x))?.Kind })
                 .ToDictionary(x => x.x, x => x.Kind);
@@ -173,6 +175,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
             // fields that were deleted must be removed wholesale
             var deletedFields = oldFields.Where(f => !newFields.Contains(f));
             RemoveFields(deletedFields);
+            _allRegisteredFields.RemoveAll(f => deletedFields.Contains(f));
         }
 
         /// <summary>
@@ -188,10 +191,11 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
                 // FindName returns null for an unregistered name, so a field without a control
                 // would throw here on the cast's member access.
                 LayoutItem layoutItem = (LayoutItem)FindName(fieldname);
-                Panel parent = (Panel)layoutItem.Parent;
-                parent.Children.Remove(layoutItem);
+                Panel? parent = layoutItem.Parent as Panel;
+                parent?.Children.Remove(layoutItem);
                 UnregisterName(layoutItem.Name);
                 AvailableItems.Remove(layoutItem);
+                _allRegisteredFields.RemoveAll(f => f.Equals(entry.Key));
 
                 // The replacement is built from the old I3D and name plus the new Kind, giving the
                 // same registered name the old control had.
@@ -210,8 +214,8 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
                 string fieldname = GenerateFieldName(field);
 
                 LayoutItem layoutItem = (LayoutItem)FindName(fieldname);
-                Panel parent = (Panel)layoutItem.Parent;
-                parent.Children.Remove(layoutItem);
+                Panel? parent = layoutItem.Parent as Panel;
+                parent?.Children.Remove(layoutItem);
                 UnregisterName(layoutItem.Name);
                 AvailableItems.Remove(layoutItem);
             }
@@ -424,7 +428,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
 
         /// <summary>
         /// Removes all layout groups and dynamic entries from AvailableItems and
-        /// re-creates the dynamic entries for all registered fields.
+        /// re-creates the dynamic entries for all registered fields not placed in the layout.
         /// </summary>
         public void CleanupAvailableItems()
         {
@@ -448,6 +452,8 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
 
             foreach (DynamicField field in _allRegisteredFields)
             {
+                if (FindName(GenerateFieldName(field)) != null)
+                    continue;
                 var item = CreateLayoutItemForField(field);
                 AvailableItems.Add(item);
             }
