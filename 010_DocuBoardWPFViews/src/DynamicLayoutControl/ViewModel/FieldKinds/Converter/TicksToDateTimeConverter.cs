@@ -12,8 +12,8 @@ public class TicksToDateTimeConverter : IValueConverter
     public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
     {
         bool success = long.TryParse(value?.ToString(), out var ticks);
-        if (!success)
-            return DateTime.Now;
+        if (!success || ticks == 0)
+            return null;
         return new DateTime(ticks);
     }
 
