@@ -185,6 +185,12 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
                     TotalLogs += eventlogDashboardGridSeveritiese.Amount;
                     PieChartSeverityCategories.Add(eventlogDashboardGridSeveritiese);
                 }
+
+                Severity3Amount = SeverityCategories[0].Amount;
+                Severity4Amount = SeverityCategories[1].Amount;
+                Severity5Amount = SeverityCategories[2].Amount;
+                Severity6Amount = SeverityCategories[3].Amount;
+                Severity7Amount = SeverityCategories[4].Amount;
             }
 
             // Must run after SeverityCategories is filled, because each chart point takes its
@@ -203,32 +209,32 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
         {
             var filter = new Bradefen.Interfaces.Events.AssetManagementEventlogFilter();
 
-            // SelectedDate is compared against these literal texts. A value that matches none of
-            // them leaves both dates unset on the filter.
+            // SelectedDate is compared against the localized period texts. A value that matches
+            // none of them leaves both dates unset on the filter.
             switch (SelectedDate)
             {
-                case "Letzte 7 Tage":
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Letzte7Tage:
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-7);
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
 
-                case "Letzte 30 Tage":
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Letzte30Tage:
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-30);
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
 
-                case "Gestern":
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Gestern:
                     // From and To are both one day back. The same point in time is used for both.
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-1);
                     filter.DateOfOccurenceTo = DateTime.Now.AddDays(-1);
                     break;
 
-                case "Heute":
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Heute:
                     filter.DateOfOccurenceFrom = DateTime.Now;
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
 
-                case "Gesamt":
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Gesamt:
                     // Going back 100 years stands for the whole history.
                     filter.DateOfOccurenceFrom = DateTime.Now.AddYears(-100);
                     filter.DateOfOccurenceTo = DateTime.Now;
@@ -254,20 +260,34 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
             IsLoading = true;
             LoadingContent = LocalizedStrings.EventlogDashboardViewModel_Initialize_LadeEvents;
 
-            var eventlogs = await IoC.Get<Contracts.Bradefen.IAssetManagementEventlogService>().GetAssetManagementEventlogsPaging(new Bradefen.Interfaces.Events.AssetManagementEventlogPagingFilter()
+            try
             {
-                EntriesPerPage = EntriesPerPage,
-                Page = CurrentPage,
-                Filter = GenerateFilter()
-            });
+                var eventlogs = await IoC.Get<Contracts.Bradefen.IAssetManagementEventlogService>().GetAssetManagementEventlogsPaging(new Bradefen.Interfaces.Events.AssetManagementEventlogPagingFilter()
+                {
+                    EntriesPerPage = EntriesPerPage,
+                    Page = CurrentPage,
+                    Filter = GenerateFilter()
+                });
 
-            EventlogList = new ObservableCollection<Bradefen.Data.WebServices.Administration.AssetManagement.AssetManagementEventlogDTO>(eventlogs.Data.Result);
-            PageCount = eventlogs.Data.PageCount;
+                if (eventlogs.IsError)
+                {
+                    System.Windows.Forms.MessageBox.Show(eventlogs.Message);
+                    IsLoading = false;
+                    return;
+                }
 
-            // The page text is raised explicitly, because PageCount can change while CurrentPage
-            // stays the same.
-            NotifyOfPropertyChange(() => CurrentPageText);
-            HasLoadedEvents = true;
+                EventlogList = new ObservableCollection<Bradefen.Data.WebServices.Administration.AssetManagement.AssetManagementEventlogDTO>(eventlogs.Data.Result);
+                PageCount = eventlogs.Data.PageCount;
+
+                // The page text is raised explicitly, because PageCount can change while CurrentPage
+                // stays the same.
+                NotifyOfPropertyChange(() => CurrentPageText);
+                HasLoadedEvents = true;
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
             IsLoading = false;
         }
 
@@ -358,6 +378,11 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
         /// </summary>
         public async Task ExportExcel()
         {
+            if (SelectedCompany == null)
+            {
+                return;
+            }
+
             var saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = Bradefen.Mailing.MailLib.CapsuleStructure.All_Types_Files;
             // Backslashes in the customer name are replaced, so they cannot turn into path
@@ -497,7 +522,10 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
             // sheets at J1.
             using (MemoryStream ms = new MemoryStream(logo.Data))
             {
-                bitmap = new System.Drawing.Bitmap(ms);
+                using (var image = System.Drawing.Image.FromStream(ms))
+                {
+                    bitmap = new System.Drawing.Bitmap(image);
+                }
             }
 
             worksheet.Pictures.AddPicture(bitmap, worksheet.Range["J1"]);
@@ -518,8 +546,7 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
         public void Next()
         {
             CurrentPage++;
-            // Forget runs the load as fire-and-forget. An exception inside LoadEvents is not seen
-            // here.
+            // Forget runs the load as fire-and-forget. LoadEvents shows a failed load itself.
             LoadEvents().Forget();
         }
 
