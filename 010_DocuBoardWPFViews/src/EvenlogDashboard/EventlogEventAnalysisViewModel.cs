@@ -75,10 +75,10 @@ public class EventlogEventAnalysisViewModel : Screen
 
         var eventIds = await IoC.Get<IAssetManagementEventlogService>()
             .GetAssetManagmenetEventlogEventIds(SelectedCustomer.I3D);
-        // When the service returns no IDs, the previous tree stays in AllEvents.
+        // When the service returns no IDs, AllEvents stays empty.
+        AllEvents = new ObservableCollection<EventlogAnalysisEventTreeItemViewModel>();
         if (eventIds?.Data?.Count > 0)
         {
-            AllEvents = new ObservableCollection<EventlogAnalysisEventTreeItemViewModel>();
             // The severity roots are always added in the order Critical, Error, Warning, even if
             // one ends up empty.
             var criticalItem = IoC.Get<EventlogAnalysisEventTreeItemViewModel>();
@@ -172,25 +172,26 @@ public class EventlogEventAnalysisViewModel : Screen
                 ProviderNames = new List<string> { ((EventlogAnalysisEventTreeItemViewModel)SelectedEvent.Parent).ProviderName },
                 Severities = new List<AssetManagementEventSeverityType> { ((EventlogAnalysisEventTreeItemViewModel)SelectedEvent.Parent.Parent).SeverityType },
             };
-            // The case labels must be compile-time constant strings. Any other value, including
-            // null, sets no date bounds, so all matching occurrences are loaded.
+            // SelectedDate is compared against the localized period texts that the shell offers.
+            // Any other value, including null, sets no date bounds, so all matching occurrences
+            // are loaded.
             switch (SelectedDate)
             {
-                case LocalizedStrings.LoadEvents_Woche:
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Letzte7Tage:
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-7);
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
-                case LocalizedStrings.LoadEvents_Monat:
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Letzte30Tage:
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-30);
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
-                case LocalizedStrings.LoadEvents_Gestern:
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Gestern:
                     // Yesterday and today use the same instant for both bounds. Whatever the
                     // service does with those bounds decides what range is actually returned.
                     filter.DateOfOccurenceFrom = DateTime.Now.AddDays(-1);
                     filter.DateOfOccurenceTo = DateTime.Now.AddDays(-1);
                     break;
-                case LocalizedStrings.LoadEvents_Heute:
+                case string s when s == LocalizedStrings.EventlogDashboardViewModel_Initialize_Heute:
                     filter.DateOfOccurenceFrom = DateTime.Now;
                     filter.DateOfOccurenceTo = DateTime.Now;
                     break;
@@ -219,16 +220,18 @@ public class EventlogEventAnalysisViewModel : Screen
             }
 
             // Load Eventlog Description
+            var descriptionProviderName = ((EventlogAnalysisEventTreeItemViewModel)SelectedEvent.Parent).ProviderName;
             var eventlogDescription = await IoC.Get<IAssetManagementEventlogService>()
                 .GetAssetManagmenetEventlogDescriptionsByFilter(new AssetManagementEventlogDescriptionFilter
                 {
                     EventIds = [SelectedEvent.EventID]
                 });
-            // Only the event ID is filtered here, so the first stored description for that ID is
-            // used regardless of provider or customer.
-            if (eventlogDescription?.Data?.Count > 0)
+            // The service filters by event ID only; the description stored for the selected
+            // provider is picked here, regardless of customer.
+            var matchingDescription = eventlogDescription?.Data?.FirstOrDefault(x => x.EventCategory == descriptionProviderName);
+            if (matchingDescription != null)
             {
-                CurrentEventDescription = eventlogDescription.Data.FirstOrDefault();
+                CurrentEventDescription = matchingDescription;
                 EventLink =
                     $"https://learn.microsoft.com/de-de/search/?terms=MSG_EVT_{SelectedEvent.EventID}";
                 SelectedEventCategory = CurrentEventDescription?.EventCategoryTyp ??

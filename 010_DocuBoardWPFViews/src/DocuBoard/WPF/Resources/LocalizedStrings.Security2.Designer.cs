@@ -309,25 +309,5 @@ namespace DocuBoard.WPF.Resources {
                 return ResourceManager.GetString("Trial", resourceCulture);
             }
         }
-
-        /// <summary>
-        ///   Zeitraum der Ereignisanalyse; konstant, weil die Auswahl per switch verglichen wird.
-        /// </summary>
-        public const string LoadEvents_Gestern = "Gestern";
-
-        /// <summary>
-        ///   Zeitraum der Ereignisanalyse; konstant, weil die Auswahl per switch verglichen wird.
-        /// </summary>
-        public const string LoadEvents_Heute = "Heute";
-
-        /// <summary>
-        ///   Zeitraum der Ereignisanalyse: der Text, den die Ereignis-Shell anbietet (EventlogDashboardViewModel_Initialize_Letzte30Tage); konstant, weil die Auswahl per switch verglichen wird.
-        /// </summary>
-        public const string LoadEvents_Monat = "Letzte 30 Tage";
-
-        /// <summary>
-        ///   Zeitraum der Ereignisanalyse: der Text, den die Ereignis-Shell anbietet (EventlogDashboardViewModel_Initialize_Letzte7Tage); konstant, weil die Auswahl per switch verglichen wird.
-        /// </summary>
-        public const string LoadEvents_Woche = "Letzte 7 Tage";
     }
 }
