@@ -103,10 +103,9 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
         {
             get
             {
-                // A pane that has not finished initializing is replaced on every read by a new IoC
-                // instance with a fresh fire-and-forget Initialize, so each access before
-                // completion can start another load.
-                if (_eventlogDashboard is not { IsDataInitialized: true })
+                // The pane is created once from IoC on first read with a fire-and-forget
+                // Initialize; later reads before completion reuse the same instance.
+                if (_eventlogDashboard == null)
                 {
                     _eventlogDashboard = IoC.Get<EventlogDashboardViewModel>();
 
@@ -129,8 +128,8 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
         {
             get
             {
-                // Same pattern as the dashboard getter, but checked against IsInitialized.
-                if (_eventlogEventAnalysis is not { IsInitialized: true })
+                // Same pattern as the dashboard getter.
+                if (_eventlogEventAnalysis == null)
                 {
                     _eventlogEventAnalysis = IoC.Get<EventlogEventAnalysisViewModel>();
 
