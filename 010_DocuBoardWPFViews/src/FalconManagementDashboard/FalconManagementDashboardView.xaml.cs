@@ -286,14 +286,12 @@ namespace DocuBoard.WPF.Views.FalconManagementDashboard
 
             view.InitEdit(SelectedConditionalAssignment, _customersLazy,
                 _customerSitesLazy,
-                assignment =>
+                async assignment =>
                 {
-                    // The save runs without being awaited and sends the selected assignment, not
-                    // the callback argument, so errors are not observed and a changed selection
-                    // saves the wrong item.
-                    _conditionalAssignmentService
-                        .SaveOrUpdateMonConditionalAssignments(SelectedConditionalAssignment.ToDto().ObjectToList())
-                        .Forget();
+                    // The save is awaited and sends the callback argument, so errors surface and a
+                    // changed selection does not affect which item is saved.
+                    await _conditionalAssignmentService
+                        .SaveOrUpdateMonConditionalAssignments(assignment.ToDto().ObjectToList());
                 }).Forget();
             await _windowManager.ShowWindowAsync(view, null, settings);
         }
