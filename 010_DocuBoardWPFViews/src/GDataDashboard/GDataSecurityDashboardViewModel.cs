@@ -146,10 +146,14 @@ namespace DocuBoard.WPF.Views.GDataDashboard
             // the chart.
             ThreatDiagramData = threats.Data.GroupBy(x => x.DetectionTime.Date).Select(x => new EventlogDashboardChartItem { Amount = x.Count(), Time = x.Key }).ToObservableCollection();
 
-            // When no threats come back, Threats and the header keep their previous values. Only
-            // the chart is updated.
+            // When no threats come back, Threats is cleared and the header is updated along with
+            // the chart.
             if (!threatsList.Any())
+            {
+                Threats = [];
+                NotifyOfPropertyChange(() => ThreatsHeader);
                 return;
+            }
 
             var devices = new List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.AssetManagementDeviceTreeInformationDTO>();
             // Device lookups are sent in batches of 500 distinct device ids. For example, 1,200
@@ -188,10 +192,14 @@ namespace DocuBoard.WPF.Views.GDataDashboard
                 Status = TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus.GDataWebContentControlWhitelistRequestStatus.Open
             });
 
-            // With no open requests, the method returns before WhitelistRequests is replaced, so
-            // the previous list and header remain.
+            // With no open requests, WhitelistRequests is cleared and the header is updated before
+            // the method returns.
             if (!whitelistRequests.Any())
+            {
+                WhitelistRequests = new();
+                NotifyOfPropertyChange(() => WebContentControlHeader);
                 return;
+            }
 
             // All request device ids are sent in one call here, without batching or removing
             // duplicates.
