@@ -98,10 +98,10 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
             }
             set
             {
-                // A null selection only clears IsListSelected. The backing field keeps the
-                // previous list, so CanDelete still sees the last selected list.
+                // A null selection clears both the selected list and IsListSelected.
                 if (value is null)
                 {
+                    Set(ref _selectedCustomerList, null, nameof(SelectedCustomerList));
                     IsListSelected = false;
                     return;
                 }
@@ -503,9 +503,8 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         {
             using (this.Loading(LocalizedStrings.AppGroupCustomerAdministrationViewModel_DeleteCustomerList_Lösche_Kundenliste____))
             {
-                // The two assignment deletes and the list delete run in parallel. The service
-                // results are not inspected, so the success message and the removal from
-                // CustomerLists happen regardless of the result.
+                // The two assignment deletes and the list delete run in parallel. If any of them
+                // reports an error, the error is shown and the list stays in CustomerLists.
                 var groupAssignmentsDeleteTask = _appGroupCustomerAdministrationService.DeleteAppGroupCustomerAssignmentsByFilter(new AppGroupCustomerAssignmentFilter()
                 {
                     AppGroupListI3Ds = SelectedCustomerList.I3D.ObjectToList()
@@ -518,7 +517,13 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
                 {
                     I3Ds = SelectedCustomerList.I3D.ObjectToList()
                 });
-                await Task.WhenAll(groupAssignmentsDeleteTask, customerAssignmentDeleteTask, customerListDeleteTask);
+                var failed = (await Task.WhenAll(groupAssignmentsDeleteTask, customerAssignmentDeleteTask, customerListDeleteTask)).FirstOrDefault(x => x.IsError);
+
+                if (failed is not null)
+                {
+                    _messageManager.ShowError($"{Environment.NewLine}{failed.Message}", LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
 
                 _messageManager.Show(LocalizedStrings.AppGroupCustomerAdministrationViewModel_DeleteCustomerList_Die_Liste_und_Ihre_Zuweisungen_wurden_erfolgreich_gelöscht, LocalizedStrings.AppGroupCustomerAdministrationViewModel_DeleteCustomerList_Löschen_erfolgreich,
                     MessageBoxButton.OK, MessageBoxImage.Asterisk);
