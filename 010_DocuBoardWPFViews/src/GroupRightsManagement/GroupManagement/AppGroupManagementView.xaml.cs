@@ -18,7 +18,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
 		}
 
 		/// <summary>
-		/// Null until a view model is bound; the tab handler dereferences it without a check.
+		/// Null until a view model is bound; the tab handler skips its view model calls until then.
 		/// </summary>
 		private AppGroupManagementViewModel ViewModel => this.DataContext as AppGroupManagementViewModel;
 		public DevExpress.Xpf.Ribbon.RibbonControl Ribbon => RibbonControl;
@@ -39,7 +39,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
 
 				// Leaving the customer tab clears its data, so reopening it always reloads from
 				// scratch.
-				this.ViewModel.AppGroupCustomerAdministrationViewModel.ResetDataOnClose();
+				this.ViewModel?.AppGroupCustomerAdministrationViewModel.ResetDataOnClose();
 			}
 
 			if (TabGroup2.SelectedTabIndex == 1)
@@ -51,7 +51,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
 
 				// Fire-and-forget keeps the tab switch responsive; the customer list loads every
 				// time this tab is opened.
-				this.ViewModel.AppGroupCustomerAdministrationViewModel.LoadData().Forget();
+				this.ViewModel?.AppGroupCustomerAdministrationViewModel.LoadData().Forget();
 			}
 		}
 	}
