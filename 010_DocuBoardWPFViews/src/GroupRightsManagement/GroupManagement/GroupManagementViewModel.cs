@@ -234,9 +234,9 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         }
 
         /// <summary>
-        /// Replaces every stored assignment of the given group with the current checkbox state of
-        /// the rights tree and the user grid. A null group means nothing was shown, so there is
-        /// nothing to collect.
+        /// Replaces the stored assignments of the given group with the current checkbox state of
+        /// the rights tree and the user grid; memberships of users not listed in the grid are kept.
+        /// A null group means nothing was shown, so there is nothing to collect.
         /// </summary>
         private void BeforeGroupSelectionChanged(AppGroupDTO selectedGroup)
         {
@@ -246,7 +246,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
             }
 
             _groupRightAssignments.RemoveAll(x => x.GroupI3D == selectedGroup.I3D);
-            _userGroupAssignments.RemoveAll(x => x.GroupI3D == selectedGroup.I3D);
+            _userGroupAssignments.RemoveAll(x => x.GroupI3D == selectedGroup.I3D && Users.Any(y => y.User.I3D == x.AppUserI3D));
 
             // GetCheckedRights appends into the passed list, so one list gathers the checked
             // rights from every root of the tree.
@@ -269,6 +269,7 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         private async Task Save()
         {
             var userservice = IoC.Get<IAppUserService>();
+            var errors = new List<string>();
 
             LoadingText = LocalizedStrings.Save_SpeichereDaten;
             IsLoading = true;
@@ -285,10 +286,14 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
 
             foreach (var newRightAssignment in newRightAssignments)
             {
-                await userservice.AssignGroupToRight(new AssignGroupToRightRequest {
+                var assignRightResult = await userservice.AssignGroupToRight(new AssignGroupToRightRequest {
                     AppGroupI3D = newRightAssignment.GroupI3D,
                     AppRightI3D = newRightAssignment.RightI3D
                 });
+                if (assignRightResult.IsError)
+                {
+                    errors.Add(assignRightResult.Message);
+                }
             }
 
             var newUserAssignments =
@@ -297,10 +302,14 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
 
             foreach (var newUserAssignment in newUserAssignments)
             {
-                await userservice.AssignAppUserToGroup(new AssignAppUserToGroupRequest {
+                var assignUserResult = await userservice.AssignAppUserToGroup(new AssignAppUserToGroupRequest {
                     GroupI3D = newUserAssignment.GroupI3D,
                     AppUserI3D = newUserAssignment.AppUserI3D,
                 });
+                if (assignUserResult.IsError)
+                {
+                    errors.Add(assignUserResult.Message);
+                }
             }
 
             // Deletion goes by the I3D of the stored assignment, so removals are taken from the
@@ -311,9 +320,13 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
             // The delete call is made only when something was removed.
             if (toBeDeletedRights.Count > 0)
             {
-                await IoC.Get<IUserRightsService>().DeleteGroupToRightAssignment(new GroupRightAssignmentFilter {
+                var deleteRightsResult = await IoC.Get<IUserRightsService>().DeleteGroupToRightAssignment(new GroupRightAssignmentFilter {
                     I3Ds = toBeDeletedRights.Select(x => x.I3D).ToList()
                 });
+                if (deleteRightsResult.IsError)
+                {
+                    errors.Add(deleteRightsResult.Message);
+                }
             }
 
             var toBeDeletedUsers =
@@ -321,9 +334,42 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
                     x => _userGroupAssignments.Any(y => y.GroupI3D == x.GroupI3D && y.AppUserI3D == x.AppUserI3D) == false).ToList();
             if (toBeDeletedUsers.Count > 0)
             {
-                await IoC.Get<IUserRightsService>().DeleteUserToGroupAssignments(new GroupUserAssignmentFilter {
+                var deleteUsersResult = await IoC.Get<IUserRightsService>().DeleteUserToGroupAssignments(new GroupUserAssignmentFilter {
                     I3Ds = toBeDeletedUsers.Select(x => x.I3D).ToList()
                 });
+                if (deleteUsersResult.IsError)
+                {
+                    errors.Add(deleteUsersResult.Message);
+                }
+            }
+
+            // The lists are reloaded so the next save compares against the stored state, with I3Ds set.
+            var loadedRightIds = _oldGroupRightAssignments.Select(x => x.RightI3D).Concat(_groupRightAssignments.Select(x => x.RightI3D)).ToList();
+            var refreshedRights = await IoC.Get<UserRightsService>().GetGroupRightAssignments();
+            if (refreshedRights.IsError)
+            {
+                errors.Add(refreshedRights.Message);
+            }
+            else
+            {
+                _oldGroupRightAssignments = refreshedRights.Data.Where(x => loadedRightIds.Contains(x.RightI3D)).ToList();
+                _groupRightAssignments = _oldGroupRightAssignments.ToList();
+            }
+
+            var refreshedUsers = await IoC.Get<UserRightsService>().GetUserGroupAssignments();
+            if (refreshedUsers.IsError)
+            {
+                errors.Add(refreshedUsers.Message);
+            }
+            else
+            {
+                _oldUserGroupAssignments = refreshedUsers.Data.ToList();
+                _userGroupAssignments = refreshedUsers.Data.ToList();
+            }
+
+            if (errors.Count > 0)
+            {
+                IoC.Get<IMessageManager>().ShowError(string.Join(Environment.NewLine, errors));
             }
 
             IsLoading = false;
