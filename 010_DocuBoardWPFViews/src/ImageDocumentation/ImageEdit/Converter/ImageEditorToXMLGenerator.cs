@@ -198,10 +198,11 @@ namespace DocuBoard.WPF.Views.ImageDocumentation.ImageEdit.Converter
 			//Memorystream und bitmap umwandeln
 			System.Drawing.Bitmap bitmap;
 			// System.Drawing.Bitmap normally needs its source stream open for its lifetime; here
-			// the stream is disposed as soon as the constructor returns.
+			// the pixels are copied into a new bitmap, so the stream can be disposed afterwards.
 			using (MemoryStream ms = new MemoryStream(Zenvirix.MVVM.Util.Util.Images.BitmapImageHelper.BitmapImageToArray(img)))
 			{
-				bitmap = new System.Drawing.Bitmap(ms);
+				using (System.Drawing.Bitmap tmp = new System.Drawing.Bitmap(ms))
+					bitmap = new System.Drawing.Bitmap(tmp);
 			}
 			//zurückgeben
 			return bitmap;
