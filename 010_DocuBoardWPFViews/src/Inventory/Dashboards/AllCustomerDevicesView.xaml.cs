@@ -70,12 +70,13 @@ public partial class AllCustomerDevicesView : UserControl
         using (var stream = new FileStream(dialog.FileName, FileMode.Create))
         {
             this.TableView.ExportToXlsx(stream);
+            stream.Close();
 
             if (!File.Exists(dialog.FileName))
                 return;
 
-            // The question to open the file comes while the stream is still open, so the file
-            // stays locked until the dialog is answered.
+            // The question to open the file comes after the stream is closed, so the file
+            // is complete and not locked when it is opened.
             MessageBoxResult dialogResult = IoC.Get<IMessageManager>().Show(
                 LocalizedStrings.Bradefen_DocuBoard_Client_Quaestio_ExcelDatei,
                 LocalizedStrings.LicenseContaimenverwaltung_OeffnungNachExport, MessageBoxButton.YesNo,
