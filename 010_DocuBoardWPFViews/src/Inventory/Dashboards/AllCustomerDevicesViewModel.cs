@@ -76,7 +76,7 @@ public class AllCustomerDevicesViewModel : Screen, IViewModelWithLoading
         {
             this.Set(ref this._searchText, value);
             // Every change starts a new load that is not awaited, and nothing cancels the loads
-            // already running. Whichever load finishes last sets the list.
+            // already running. Only the most recently started load sets the list.
             this.LoadingData().Forget();
             
         }
@@ -109,10 +109,13 @@ public class AllCustomerDevicesViewModel : Screen, IViewModelWithLoading
     }
     
     public string LayoutKey { get; set; }
+
+    private int _loadVersion;
     
     [SuppressMessage("Usage", "MVVMTK0034:Direct usage of field", Justification = "<Ausstehend>")]
     public async Task LoadingData()
     {
+        int version = ++this._loadVersion;
         // The using block closes the loading indicator on every way out, also the early return
         // after an error.
         using (this.Loading(LocalizedStrings.AllCustomerDevicesViewModel_LoadingSoftwarlist))
@@ -123,6 +126,11 @@ public class AllCustomerDevicesViewModel : Screen, IViewModelWithLoading
                     FilterType = this._searchKind,
                     SearchExpression = this._searchText
                 });
+            // A newer load has started since this one; only its result is used.
+            if (version != this._loadVersion)
+            {
+                return;
+            }
             // On failure the old list is kept and only the service message is shown.
             if (!result.IsSuccess)
             {
