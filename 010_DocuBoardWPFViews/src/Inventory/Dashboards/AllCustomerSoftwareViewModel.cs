@@ -76,8 +76,7 @@ public class AllCustomerSoftwareViewModel : Screen, IViewModelWithLoading
         set
         {
             this.Set(ref this._searchText, value);
-            // Each change starts a reload that nothing cancels, and the last one to finish fills
-            // the grid.
+            // Each change starts a reload, and only the most recently started one fills the grid.
             this.LoadingData().Forget();
             
         }
@@ -111,8 +110,11 @@ public class AllCustomerSoftwareViewModel : Screen, IViewModelWithLoading
 
     public string LayoutKey { get; set; }
 
+    private int _loadVersion;
+
     public async Task LoadingData()
     {
+        var version = ++this._loadVersion;
         using (this.Loading(Resources.LocalizedStrings.AllCustomerSoftwareViewModel_LoadingSoftwareliste))
         {
             var result =
@@ -121,6 +123,11 @@ public class AllCustomerSoftwareViewModel : Screen, IViewModelWithLoading
                     Software = this._searchText,
                     DeviceClass = this._deviceType
                 });
+            // A load that was superseded by a newer one leaves the grid to that newer load.
+            if (version != this._loadVersion)
+            {
+                return;
+            }
             // On failure the list that was shown before stays as it is.
             if (!result.IsSuccess)
             {
