@@ -85,13 +85,12 @@ namespace DocuBoard.WPF.Views.LicenseManagement
             }
         }
 
-        private void Add()
+        private async void Add()
         {
             var vm = IoC.Get<LicenseManagementViewModel>();
             vm.Initialize(CustomerI3D, Category, null);
-            // The dialog is not awaited, so the reload below starts while the dialog is still
-            // open.
-            _windowManager.ShowDialogAsync(vm, null, ResizeMode.NoResize, SizeToContent.WidthAndHeight).Forget();
+            // The reload starts once the dialog has closed.
+            await _windowManager.ShowDialogAsync(vm, null, ResizeMode.NoResize, SizeToContent.WidthAndHeight);
 
             LoadData().Forget();
         }
