@@ -328,7 +328,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle
                     // having no asset management entries are also allowed, so their assignments
                     // stay editable. For example, customers {1, 2} plus an assigned customer 5
                     // without entries give {1, 2, 5}.
-                    var allowedCustomerI3Ds = Customers.Select(x => x.I3D).ToList();
+                    var allowedCustomerI3Ds = (await _customersLazy.GetValueAsync()).Select(x => x.I3D).ToList();
                     if (assignments.Any())
                     {
                         var customersWithEntrysResult = (await _customerService.CheckCustomerForAssetManagementEntries(assignments.Where(customer => customer.CustomerI3D.HasValue).Select(customer => customer.CustomerI3D.Value).ToList()));
@@ -448,7 +448,13 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle
 
                 // All changed bundles go to the service in one call, together with their check,
                 // device and conditional assignments.
-                await _monitoringCheckBundleService.SaveOrUpdateMonCheckBundles(saveRequests.ToList());
+                var saveResult = await _monitoringCheckBundleService.SaveOrUpdateMonCheckBundles(saveRequests.ToList());
+                if (saveResult.IsError)
+                {
+                    _messageManager.ShowError(saveResult.Message, LocalizedStrings.Common_Error, MessageBoxButton.OK,
+                        MessageBoxImage.Error);
+                    return;
+                }
 
                 var conditionalAssignmentsToDelete =
                     _allCheckBundles.SelectMany(x => x.DeletedAssignments).ToList();
