@@ -223,7 +223,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Bundle
             {
                 // Non-template checks are ignored; in selection mode a new template arrives
                 // already selected.
-                CheckTemplates.Add(new MonitoringCheckTemplateItem(new MonCheck(message.Check), IsSelectionMode));
+                CheckTemplates?.Add(new MonitoringCheckTemplateItem(new MonCheck(message.Check), IsSelectionMode));
             }
 
             return Task.CompletedTask;
