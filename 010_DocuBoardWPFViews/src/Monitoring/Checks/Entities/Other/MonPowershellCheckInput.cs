@@ -313,8 +313,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
 
         //remove parameters that are not in params
         parameters.RemoveWhere(x => !params1.Any(y => y.ParameterName.Equals(x.ParameterName)));
-        // When no parameters were stored for the check, without a linked script, Parameters stays
-        // null and is never filled.
+        // Parameters is still null here when it has not been filled before, so it is created first.
         if (this.Parameters is null)
         {
           this.Parameters = new ObservableCollection<MonPowershellCheckInputParameter>();
@@ -364,6 +363,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
         }
         //remove parameters that are not in params
         this.ReturnParameters.RemoveWhere(x => !returnParameters.Any(y => y.ParameterName.Equals(x.ParameterName)));
+      }
+      else
+      {
+        this.Parameters = parameters;
       }
 
     }
