@@ -154,18 +154,15 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Other
                     return;
                 }
 
-                // Clearing the credentials rebuilds the string once per change while
-                // UseWindowsAuthentication is already true, so it comes out with Integrated
-                // Security.
+                // The string is rebuilt after the credentials are cleared, also when they were
+                // already empty, so it comes out with Integrated Security.
                 if (value)
                 {
                     UserName = "";
                     Password = "";
                 }
-                else
-                {
-                    SetConnectionString();
-                }
+
+                SetConnectionString();
             }
         }
 
