@@ -45,8 +45,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems
 		}
 
 		/// <summary>
-		/// Here the edit view model is never set, so the FromRmmEntity call reaches a null
-		/// reference at the SNMP version lookup.
+		/// Here the edit view model is never set, so FromRmmEntity takes the stored enum values
+		/// as they are.
 		/// </summary>
 		public MonSNMPCheckInput(SNMPCheckInput input) : this()
 		{
@@ -165,17 +165,17 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems
 			SNMPCheckInput input = (SNMPCheckInput) checkInput;
 			IpAddress = input.IpAddress;
 			Port = input.Port;
-			// Each enum is taken from the matching lookup list. A value missing from the list
-			// yields the default key, not the stored value.
-			SelectedSNMPVersion = monSNMPCheckEditViewModel.SNMPVersions.FirstOrDefault(x=>x.Key==input.SnmpVersion).Key;
+			// With an edit view model, each enum is taken from the matching lookup list. A value
+			// missing from the list yields the default key, not the stored value.
+			SelectedSNMPVersion = monSNMPCheckEditViewModel == null ? input.SnmpVersion : monSNMPCheckEditViewModel.SNMPVersions.FirstOrDefault(x=>x.Key==input.SnmpVersion).Key;
 			Username = input.Username;
 			Password = input.Password;
 			SecurityName = input.SecurityName;
 			AuthSecret = input.AuthSecret;
 			PrivSecret = input.PrivSecret;
-			AuthenticationType = monSNMPCheckEditViewModel.AuthenticationTypes.FirstOrDefault(x => x.Key == input.AuthenticationType).Key;
-			AuthenticationDigest = monSNMPCheckEditViewModel.AuthenticationDigestsList.FirstOrDefault(x => x.Key == input.AuthenticationDigest).Key;
-			PrivacyProtocol = monSNMPCheckEditViewModel.PrivacyProtocolsList.FirstOrDefault(x => x.Key == input.PrivacyProtocols).Key;
+			AuthenticationType = monSNMPCheckEditViewModel == null ? input.AuthenticationType : monSNMPCheckEditViewModel.AuthenticationTypes.FirstOrDefault(x => x.Key == input.AuthenticationType).Key;
+			AuthenticationDigest = monSNMPCheckEditViewModel == null ? input.AuthenticationDigest : monSNMPCheckEditViewModel.AuthenticationDigestsList.FirstOrDefault(x => x.Key == input.AuthenticationDigest).Key;
+			PrivacyProtocol = monSNMPCheckEditViewModel == null ? input.PrivacyProtocols : monSNMPCheckEditViewModel.PrivacyProtocolsList.FirstOrDefault(x => x.Key == input.PrivacyProtocols).Key;
 			// Cleared and refilled in place so existing bindings keep the same collection. A null
 			// OidRequests becomes an empty list.
 			OidList.Clear();
