@@ -47,7 +47,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Systems
 		{
 			WindowsServiceSelfHealingInput input = (WindowsServiceSelfHealingInput) selfHealingInput;
 			RestartService = input.RestartService;
-			WindowsServiceNames = new BindableCollection<string>(input.WindowsServiceNames);
+			WindowsServiceNames = new BindableCollection<string>(input.WindowsServiceNames ?? Enumerable.Empty<string>());
 		}
 	}
 }
