@@ -83,7 +83,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.HyperVCheck
                 Set(ref _selectedHost, value);
 
                 // Fire-and-forget: every host change starts a new load, and an earlier load still
-                // running can add its machines after a later one cleared the lists.
+                // running drops its result once another host has been selected.
                 LoadMachines().Forget();
             }
         }
@@ -167,11 +167,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.HyperVCheck
             Machines.Clear();
             SelectedMachines.Clear();
 
+            var host = SelectedHost;
             IsLoading = true;
 
             // SelectedHost is dereferenced without a check, so setting it to null makes this call
             // throw inside the forgotten task.
-            var result = await _hvServerService.GetAllAssetManagementHvSystemServiceSettingByHvSystemServiceAsync(SelectedHost.I3D);
+            var result = await _hvServerService.GetAllAssetManagementHvSystemServiceSettingByHvSystemServiceAsync(host.I3D);
+            if (host != SelectedHost)
+                return;
 
             // Reset before the error checks so the loading indicator also stops on every failure
             // path.
@@ -194,6 +197,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.HyperVCheck
             // Only the first setting is used; machines reachable only through further settings are
             // not listed.
             var result2 = await _hvServerService.GetAllAssetManagementHvComputerSystemByHvSystemServiceSetting(result.Data.First().I3D);
+            if (host != SelectedHost)
+                return;
             if (result2.IsError)
             {
                 _messageManager.ShowError(string.Format(LocalizedStrings.MonHyperVSelectMachineViewModel_LoadMachines_BeimLadenDerHyperVVMsIstFolgenderFehlerAufgetrteten0102, Environment.NewLine, result2.Message), LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
