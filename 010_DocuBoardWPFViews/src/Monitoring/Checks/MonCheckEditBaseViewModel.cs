@@ -185,6 +185,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks
             // The returned check carries the number given by the service, which the assignment
             // needs.
             MonCheckDTO check = result.Data.First();
+            Check.FromDto(check);
             MonCheckToDeviceAssignmentDTO checkToDeviceAssignment = new MonCheckToDeviceAssignmentDTO();
             // In template mode the event carries an empty assignment rather than null.
             if (!_isTemplateMode)
