@@ -194,7 +194,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
 
         /// <summary>
         /// This method is async void: callers cannot await it, and an exception from the service is
-        /// not seen by them. result.Data is used without checking for an error.
+        /// not seen by them. When result.Data is null, the column list is left as it was.
         /// </summary>
         private async void GetCustomCategoryColumns() {
             Result<List<AssetManagementCustomCategoryColumnDTO>> result = await IoC
@@ -203,6 +203,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.PowershellCheck {
                         Include = AssetManagementCustomCategoryColumnFilterInclude.Table
                     });
             var columns = result.Data;
+            if (columns == null) {
+                return;
+            }
             CustomCategoryColumns =
                 new ObservableCollection<AssetManagementCustomCategoryColumn>(
                     columns.Select(x => new AssetManagementCustomCategoryColumn(x)));
