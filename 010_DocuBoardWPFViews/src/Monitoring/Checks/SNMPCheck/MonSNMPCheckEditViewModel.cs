@@ -209,7 +209,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.SNMPCheck
         private async Task LoadVendors()
         {
             Result<List<MonSNMPOidVendorDTO>> vendors = await IoC.Get<IAssetManagementSnmpService>().GetMonSNMPOidVendorsByFilter(new SNMPVendorFilter { WithDevices = true });
-            _loadedVendors = vendors.Data;
+            _loadedVendors = vendors?.Data ?? new List<MonSNMPOidVendorDTO>();
         }
 
         /// <summary>
@@ -276,6 +276,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.SNMPCheck
             // The community string comes from the tree item that is selected right now, not from
             // the entry's own vendor.
             IEnumerable<SNMPCheckOidRequestViewModel> snmpRequests = SelectedEntries.Select(entry => new SNMPCheckOidRequestViewModel(new SNMPCheckOidRequest { Settings = entry, CommunityString = GetCommunityString() }));
+            int firstAdded = CheckInput.OidList.Count;
 
             foreach (SNMPCheckOidRequestViewModel item in snmpRequests)
             {
@@ -300,9 +301,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.SNMPCheck
                 }
             }
 
-            // The projection is lazy, so this builds a fresh request object that is not the one
-            // added to OidList. When there is nothing selected, the selected OID becomes null.
-            CheckInput.SelectedOid = snmpRequests.FirstOrDefault();
+            // The first request added to OidList is selected, so its edits reach the saved list.
+            // When nothing was added, the selected OID becomes null.
+            CheckInput.SelectedOid = CheckInput.OidList.ElementAtOrDefault(firstAdded);
             // Clearing the entries after adding resets the selection, and so also disables the add
             // command.
             ClearEntrys();
