@@ -157,15 +157,15 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
 
                 // All performance counter checks of a device are folded into one check by a single
                 // call, outside the per-check loop below.
-                if (importDevice.ImportChecks.Any(x => x.Check is PerfCounterCheck))
+                if (importDevice.ImportChecks.Any(x => x.Check is PerfCounterCheck && x.IsSelected))
                 {
                     checks.Add(helper.Import247PerformanceChecks(importDevice));
                 }
 
-                // Every check of the device is converted here, whatever its IsSelected state; rows
-                // with no ConfigType, such as the processor queue row, match neither branch and
-                // are skipped.
-                foreach (ThirdPartyImportCheckModel checkModel in importDevice.ImportChecks)
+                // Only the selected checks of the device are converted here; rows with no
+                // ConfigType, such as the processor queue row, match neither branch and are
+                // skipped.
+                foreach (ThirdPartyImportCheckModel checkModel in importDevice.ImportChecks.Where(x => x.IsSelected))
                 {
                     if (checkModel.ConfigType == ConfigType.Config247)
                     {
@@ -680,9 +680,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
 
             foreach (EventLogCheck eventLogCheck in device._247Config.EventLogCheck.EmptyIfNull())
             {
-                // An event log check whose IDS equals this localized value is not offered. IDS is
-                // not null-checked here, unlike the DSC branch.
-                if (!eventLogCheck.IDS.Equals(LocalizedStrings.ThirdPartyImportViewModel_Get247Checks_ComputerNameIn247EventLogCheck))
+                // An event log check without IDS, or whose IDS equals this localized value, is not
+                // offered, as in the DSC branch.
+                if (eventLogCheck.IDS != null && !eventLogCheck.IDS.Equals(LocalizedStrings.ThirdPartyImportViewModel_Get247Checks_ComputerNameIn247EventLogCheck))
                 {
                     var listViewCheckModel = new ThirdPartyImportCheckModel()
                     {
@@ -945,29 +945,28 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     var scriptParameters = new List<MonJobScriptParameter>();
 
                     // Job-Parameter müssen mit den Scriptparametern von der Job-Konfiguration verknüpft werden
-                    if (!string.IsNullOrWhiteSpace(scheduledTask.Encodedarguments))
+                    var jobParameters = string.IsNullOrWhiteSpace(scheduledTask.Encodedarguments)
+                        ? new List<StConfigTaskArgument>()
+                        : JsonConvert.DeserializeObject<List<StConfigTaskArgument>>(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(scheduledTask.Encodedarguments))) ?? new List<StConfigTaskArgument>();
+
+                    // One job parameter is made for every parameter of the script. The
+                    // argument name is compared after removing all hyphens from the parameter
+                    // name, ignoring case, so "-Path" matches "path"; a missing argument falls
+                    // back to the script's default value.
+                    foreach (MonScriptParameterDTO parameter in _parameters.Where(x => x.ScriptI3D == matchingScript.I3D))
                     {
-                        var jobParameters = JsonConvert.DeserializeObject<List<StConfigTaskArgument>>(System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(scheduledTask.Encodedarguments))) ?? new List<StConfigTaskArgument>();
+                        StConfigTaskArgument? jobParam = jobParameters.FirstOrDefault(x =>
+                            x.name.Equals(parameter.ParameterName.Replace("-", string.Empty),
+                                StringComparison.InvariantCultureIgnoreCase));
 
-                        // One job parameter is made for every parameter of the script. The
-                        // argument name is compared after removing all hyphens from the parameter
-                        // name, ignoring case, so "-Path" matches "path"; a missing argument falls
-                        // back to the script's default value.
-                        foreach (MonScriptParameterDTO parameter in _parameters.Where(x => x.ScriptI3D == matchingScript.I3D))
+                        scriptParameters.Add(new MonJobScriptParameter
                         {
-                            StConfigTaskArgument? jobParam = jobParameters.FirstOrDefault(x =>
-                                x.name.Equals(parameter.ParameterName.Replace("-", string.Empty),
-                                    StringComparison.InvariantCultureIgnoreCase));
-
-                            scriptParameters.Add(new MonJobScriptParameter
-                            {
-                                Value = jobParam?.value ?? parameter.DefaultValue,
-                                DisplayName = parameter.DisplayName,
-                                IsRequired = parameter.IsRequired,
-                                ParameterName = parameter.ParameterName,
-                                ValueType = parameter.ValueType
-                            });
-                        }
+                            Value = jobParam?.value ?? parameter.DefaultValue,
+                            DisplayName = parameter.DisplayName,
+                            IsRequired = parameter.IsRequired,
+                            ParameterName = parameter.ParameterName,
+                            ValueType = parameter.ValueType
+                        });
                     }
 
                     listViewImportJob.Job.JobType = MonJobType.Script;
