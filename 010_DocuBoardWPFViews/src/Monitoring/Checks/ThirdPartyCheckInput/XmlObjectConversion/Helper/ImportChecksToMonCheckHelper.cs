@@ -525,15 +525,19 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectCo
             {
                 case "0":
                     fileSizeCheckInput.BytesError = Convert.ToInt64(check.Threshold);
+                    fileSizeCheckInput.BytesWarning = fileSizeCheckInput.BytesError - 5000;
                     break;
                 case "1":
                     fileSizeCheckInput.BytesError = Convert.ToInt64(check.Threshold) * 1000;
+                    fileSizeCheckInput.BytesWarning = fileSizeCheckInput.BytesError - 5000;
                     break;
                 case "2":
                     fileSizeCheckInput.BytesError = Convert.ToInt64(check.Threshold) * 1000 * 1000;
+                    fileSizeCheckInput.BytesWarning = fileSizeCheckInput.BytesError - 5000000;
                     break;
                 case "3":
                     fileSizeCheckInput.BytesError = Convert.ToInt64(check.Threshold) * 1000 * 1000 * 1000;
+                    fileSizeCheckInput.BytesWarning = fileSizeCheckInput.BytesError - 5000000000;
                     break;
                 default:
                     fileSizeCheckInput.BytesError = 0;
