@@ -373,6 +373,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
             }
 
             PagingList<MonActivityFeedDTO> feedResultData = await LoadActivityFeed(_targetI3D, _typesList);
+            if (feedResultData == null) return;
             // CreateModel resolves names only from the selected users. A feed entry from an
             // unselected user would be labelled as deleted, so the two lists must stay in step.
             ActivityFeed = await CreateModel(feedResultData, SelectedUser.Cast<ActivityFeedUserModel>().ToList());
@@ -431,7 +432,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
 
             Result<List<MonActivityFeedDTO>> result = await _activityFeedService.GetFeedsByFilter(filter);
 
-            return result.Data!;
+            return result.Data ?? new List<MonActivityFeedDTO>();
         }
 
         private async Task<PagingList<MonActivityFeedDTO>> LoadActivityFeed(int deviceI3D, List<BradefenObjectKindNumeric> bradefenObjectKindNumeric)
@@ -470,13 +471,16 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
             });
             // The service's PageCount is taken as a floor and raised by one when Count leaves a
             // partial page. Example: Count 120 with 50 per page gives 120 % 50 = 20, so a
-            // PageCount of 2 becomes 3. Count 100 leaves 0, so the count stays as returned. This
-            // step reads result.Data before the error check below runs.
-            PageCount = result.Data.PageCount;
-
-            if (result.Data.Count % EntriesPerPage != 0)
+            // PageCount of 2 becomes 3. Count 100 leaves 0, so the count stays as returned. A
+            // result without data leaves the page count as it was.
+            if (result.Data != null)
             {
-                PageCount++;
+                PageCount = result.Data.PageCount;
+
+                if (result.Data.Count % EntriesPerPage != 0)
+                {
+                    PageCount++;
+                }
             }
             if (result.IsError)
             {
@@ -529,7 +533,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ActivityFeed
                                     (feed.SecondTargetType == BradefenObjectKindNumeric.Customer || feed.SecondTargetType == BradefenObjectKindNumeric.CustomerMall) && feed.SecondTargetI3D != null ? feed.SecondTargetI3D.Value :
                                     (feed.TertTargetType == BradefenObjectKindNumeric.Customer || feed.TertTargetType == BradefenObjectKindNumeric.CustomerMall) && feed.TertTargetI3D != null ? feed.TertTargetI3D.Value :
                                     0;
-                feed.Kunde = customerNameList.Data!.FirstOrDefault(x => x.I3D == customerI3D)?.Name;
+                feed.Kunde = customerNameList.Data?.FirstOrDefault(x => x.I3D == customerI3D)?.Name;
                 if (customerI3D == 0)
                 {
                     feed.Kunde = MonEditCheckBundleAssignmentViewModel_Load_Global;
