@@ -56,13 +56,13 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
         private async void OnDeviceDoubleClicked(object sender, MouseButtonEventArgs e)
         {
             var item = this.GridControl.SelectedItem;
-            // CurrentColumn may be null if no cell is focused, in which case the Name access
-            // throws.
+            // CurrentColumn may be null if no cell is focused, in which case the double-click is
+            // ignored.
             var column = this.GridControl.CurrentColumn as ColumnBase;
             var eventArgs = new[] {item, column};
 
             // Double-clicks on these columns open nothing and are ignored.
-            if (column.Name == iid.aI() || column.Name == iid.ab() || column.Name == iid.aD())
+            if (column == null || column.Name == iid.aI() || column.Name == iid.ab() || column.Name == iid.aD())
             {
                 return;
             }
@@ -105,6 +105,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
                 // Exporting writes straight into the stream the user picked; FileMode.Create
                 // truncates any existing file with that name.
                 TableView.ExportToXlsx(fs);
+                fs.Close();
 
                 if (!File.Exists(dialog.FileName))
                 {
@@ -117,8 +118,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
 
                 if (fileOpenResult == MessageBoxResult.Yes)
                 {
-                    // Runs while the stream is still open, so the file handed to the shell may not
-                    // yet be flushed or closed.
+                    // The stream was closed after the export, so the file handed to the shell is
+                    // flushed and released.
                     Process.Start(dialog.FileName);
                 }
             }
