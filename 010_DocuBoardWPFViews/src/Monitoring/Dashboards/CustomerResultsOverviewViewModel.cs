@@ -172,8 +172,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
         public string LayoutKey { get; set; }
 
         /// <summary>
-        /// Must be called before any device is selected. InitDevice and CreateReport read _devices,
-        /// which stays null until this runs.
+        /// Must be called before any device is selected. CreateReport reads _devices, which stays
+        /// null until this runs.
         /// </summary>
         public void Initialize(CustomerContentContainer customerContainer)
         {
@@ -253,9 +253,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
         /// </summary>
         private async Task InitDevice()
         {
-            // Queries tree information for all devices of the tab but uses only the first returned
-            // item. The device placed here is therefore not guaranteed to be SelectedDevice.
-            var deviceI3Ds = _devices.Select(device1 => device1.DeviceI3D).ToList();
+            // Queries tree information for the selected device only and uses the first returned
+            // item.
+            var deviceI3Ds = SelectedDevice.DeviceI3D.ObjectToList();
             var treeItemResult = await _serverService.GetAssetManagementDeviceTreeInformation(new AssetManagementDeviceTreeInformationFilter()
             {
                 I3Ds = deviceI3Ds
@@ -715,8 +715,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
 
             var customerPreview = new CustomerPreviewDTO {I3D = customerI3D.Value};
 
-            // The filter callback reads SelectedDevice when it runs and fails if no device is
-            // selected.
+            // The filter callback reads SelectedDevice when it runs, so a device must be selected.
+            if (SelectedDevice == null)
+            {
+                return;
+            }
+
             await _reportManager.CreateAndShowReport(customerPreview,
                 f => { f.DeviceI3D = SelectedDevice.DeviceI3D; }, ReportGroupFilter.Device);
         }
@@ -1009,9 +1013,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
             settings.Height = SetHeight(checkResult);
             settings.SizeToContent = SizeToContent.Manual;
 
-            // This dialog call is not awaited, so SelectedCheck is read right after the dialog is
-            // started. The same pattern appears in AddOk.
-            _windowManager.ShowDialogAsync(selectCheckViewModel, null, settings);
+            // SelectedCheck is read after the dialog has closed. The same pattern appears in AddOk.
+            await _windowManager.ShowDialogAsync(selectCheckViewModel, null, settings);
 
             if (selectCheckViewModel.SelectedCheck == null)
             {
@@ -1091,7 +1094,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
             settings.Height = SetHeight(checkResult);
             settings.SizeToContent = SizeToContent.Manual;
 
-            _windowManager.ShowDialogAsync(selectCheckViewModel, null, settings);
+            await _windowManager.ShowDialogAsync(selectCheckViewModel, null, settings);
 
             if (selectCheckViewModel.SelectedCheck == null)
             {
@@ -1158,8 +1161,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards
             // Notifies the previous device dashboard before it is reused for the new device.
             DeviceChecksViewModel?.OnDeactivate?.Invoke(this, EventArgs.Empty);
             // Assigning through the property here starts InitDevice. The instance is created once
-            // and then kept, so InitDevice only runs on the first selection.
-            DeviceChecksViewModel ??= IoC.Get<MonDeviceDashboardViewModel>();
+            // and then kept; assigning it again starts InitDevice for every selection.
+            DeviceChecksViewModel = DeviceChecksViewModel ?? IoC.Get<MonDeviceDashboardViewModel>();
             // Cancels the previous device's load so a slow earlier load cannot finish after the
             // new one.
             _cancellationTokenSource?.Cancel();
