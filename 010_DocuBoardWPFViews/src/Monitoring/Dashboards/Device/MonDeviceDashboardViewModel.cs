@@ -109,6 +109,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 		private List<MonCheckBundleDTO> _bundles;
 		private MatchingDeviceAssignmentsViewModel _matchingDeviceAssignmentsViewModel;
 		private bool _showDeactivatedJobs;
+		private CancellationTokenSource _updateCancellation = new CancellationTokenSource();
 
 		public MonDeviceDashboardViewModel(
 			IMonitoringCheckService monitoringCheckService,
@@ -146,8 +147,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			SelectedJobs = new ObservableCollection<MonJobWithResultsModel>();
 			SelectedUpdates = new BindableCollection<WindowsUpdateOverviewModel>();
 			// The polling loop starts here, before Initialize has set a device id. It is not
-			// awaited, and the loop never ends, so it keeps running for the lifetime of this
-			// instance.
+			// awaited. Deactivating the screen stops it, and activating it starts it again.
 			UpdateTask().Forget();
 			InitCommands();
 		}
@@ -1360,23 +1360,40 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 		/// </summary>
 		private async Task UpdateTask()
 		{
-			while (true)
+			var token = _updateCancellation.Token;
+			while (!token.IsCancellationRequested)
 			{
 				try
 				{
-					await Task.Delay(TimeSpan.FromSeconds(60));
+					await Task.Delay(TimeSpan.FromSeconds(60), token);
 					if (_deviceI3D <= 0)
 					{
 						continue;
 					}
 
-					await LoadCheckResults(CancellationToken.None);
+					await LoadCheckResults(token);
 					ChecksWithResults.ForEach(SetResults);
 				}
 				catch
 				{
 				}
 			}
+		}
+
+		protected override Task OnActivateAsync(CancellationToken cancellationToken)
+		{
+			if (_updateCancellation.IsCancellationRequested)
+			{
+				_updateCancellation = new CancellationTokenSource();
+				UpdateTask().Forget();
+			}
+			return base.OnActivateAsync(cancellationToken);
+		}
+
+		protected override Task OnDeactivateAsync(bool close, CancellationToken cancellationToken)
+		{
+			_updateCancellation.Cancel();
+			return base.OnDeactivateAsync(close, cancellationToken);
 		}
 
 		/// <summary>
