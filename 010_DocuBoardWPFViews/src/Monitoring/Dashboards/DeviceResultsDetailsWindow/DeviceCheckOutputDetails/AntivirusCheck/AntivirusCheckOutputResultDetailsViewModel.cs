@@ -228,8 +228,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             HasThreats = true;
             foreach (AntivirusCheckThreatResult checkThreatResult in CheckOutput.ThreatResults)
             {
-                // AntivirusThreat may be null when no DTO matches, and the order actions use it
-                // without a null check.
+                // AntivirusThreat may be null when no DTO matches; the order actions skip such
+                // rows.
                 CheckResults.Add(new AntivirusCheckThreatModel { CheckThreatResult = checkThreatResult, AntivirusThreat = GetThreatDTO(serviceResultThreats.Data, checkThreatResult, CheckOutput.Antivirus) });
             }
         }
@@ -262,7 +262,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
 
         private async Task OrderRelease()
         {
-            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats)
+            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats.Where(x => x.AntivirusThreat != null))
             {
                 // The status is reset to None together with the new task, so the order is treated
                 // as a new, unprocessed request.
@@ -273,31 +273,31 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
 
             // All selected threats are sent in one batch after the local objects have been
             // changed, so the UI already shows the new values even if the save fails.
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
         }
 
         private async Task OrderDelete()
         {
-            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats)
+            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats.Where(x => x.AntivirusThreat != null))
             {
                 checkThreat.AntivirusThreat.ThreatTask = ThreatTask.Remove;
                 checkThreat.AntivirusThreat.ThreatTaskStatus = ThreatTaskStatus.None;
                 checkThreat.AntivirusThreat.LastActionTime = DateTime.Now;
             }
 
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
         }
 
         private async Task OrderDoNothing()
         {
-            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats)
+            foreach (AntivirusCheckThreatModel checkThreat in SelectedThreats.Where(x => x.AntivirusThreat != null))
             {
                 // Only the status changes here; any earlier task and the last action time are
                 // kept.
                 checkThreat.AntivirusThreat.ThreatTaskStatus = ThreatTaskStatus.ManualDesision;
             }
 
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
         }
 
         private void OrderOpenGravityZone()
