@@ -292,12 +292,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                     else
                     {
                         // Relative limits compare the free fraction. Example: 50 GB free of 500 GB
-                        // is 0.1. A zero TotalSpace throws DivideByZeroException here.
-                        if (dataStoreOutput.FreeSpace / dataStoreOutput.TotalSpace <= dataStoreConfig.DataStoreLimitConfiguration.LimitError)
+                        // is 0.1. With zero or unknown TotalSpace the datastore is shown as OK.
+                        if (dataStoreOutput.TotalSpace > 0 && dataStoreOutput.FreeSpace / dataStoreOutput.TotalSpace <= dataStoreConfig.DataStoreLimitConfiguration.LimitError)
                         {
                             redOutputs.Add(new DataStoreOutputWithStatusImageModel() { DataStoreOutput = dataStoreOutput, Image = new BitmapImage(ResourceLinks.MonCheckError) });
                         }
-                        else if (dataStoreOutput.FreeSpace / dataStoreOutput.TotalSpace <= dataStoreConfig.DataStoreLimitConfiguration.LimitWarning)
+                        else if (dataStoreOutput.TotalSpace > 0 && dataStoreOutput.FreeSpace / dataStoreOutput.TotalSpace <= dataStoreConfig.DataStoreLimitConfiguration.LimitWarning)
                         {
                             yellowOutputs.Add(new DataStoreOutputWithStatusImageModel() { DataStoreOutput = dataStoreOutput, Image = new BitmapImage(ResourceLinks.MonCheckWarning) });
                         }
