@@ -86,9 +86,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
 			ExecutedAt = executedAt;
 			CheckResult = checkResult;
 
-			// Images are derived after CheckOutput is set because SetImages reads it; both
-			// CheckOutput and the input's configurations must be non-null.
-			SetImages(checkInput as PerformanceCheckInput);
+			// Images are derived after CheckOutput is set because SetImages reads it. Without an
+			// input, as for a result whose check no longer exists, no image is set.
+			if (CheckInput != null) {
+				SetImages(checkInput as PerformanceCheckInput);
+			}
 
 			return Task.CompletedTask;
 		}
