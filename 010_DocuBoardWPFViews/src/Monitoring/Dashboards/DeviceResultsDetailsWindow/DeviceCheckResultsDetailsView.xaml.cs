@@ -48,6 +48,7 @@ public partial class DeviceCheckResultsDetailsView
         using FileStream fileStream = new(saveFileDialog.FileName, FileMode.Create);
         {
             tableView.ExportToXlsx(fileStream);
+            fileStream.Close();
 
             // Offers to open the file only if it exists on disk after the export.
             if (!File.Exists(saveFileDialog.FileName)) return;
