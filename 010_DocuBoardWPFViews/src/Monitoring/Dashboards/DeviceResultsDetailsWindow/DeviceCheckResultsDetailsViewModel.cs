@@ -77,7 +77,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
                 this.DeviceCheckResults = deviceResults.CheckWithResults.OrderByDescending(x => x.CheckI3D).ThenBy(x => x.ExecutedAt).ToObservableCollection();
             }
 
-            if (this.DeviceCheckResults.FirstOrDefault()?.CheckTrend?.FirstOrDefault()?.SelfHealingCheckOutput != null)
+            if (this.DeviceCheckResults?.FirstOrDefault()?.CheckTrend?.FirstOrDefault()?.SelfHealingCheckOutput != null)
             {
                 this.DeviceCheckResults.FirstOrDefault().HasSelfHealingOutput = true;
             }
@@ -137,7 +137,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
                 }
             }
 
-            if (this.DeviceCheckResults.FirstOrDefault()?.CheckTrend?.FirstOrDefault()?.SelfHealingCheckOutput != null)
+            if (this.DeviceCheckResults?.FirstOrDefault()?.CheckTrend?.FirstOrDefault()?.SelfHealingCheckOutput != null)
             {
                 this.DeviceCheckResults.FirstOrDefault().HasSelfHealingOutput = true;
             }
