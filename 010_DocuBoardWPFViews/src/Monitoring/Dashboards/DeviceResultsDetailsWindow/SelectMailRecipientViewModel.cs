@@ -177,6 +177,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
             // A random GUID name keeps drafts from overwriting each other in the temp folder.
             var saveName = Path.ChangeExtension(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), ".msg");
             MailUtil.Save(mailMessage, saveName, true);
+            mailMessage.Dispose();
 
             // Opens the saved file through the shell, so the program registered for .msg decides
             // what the user sees.
@@ -200,16 +201,16 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
         {
             // Duplicate adviser addresses are collapsed so each recipient appears once in the
             // joined list.
-            var addresses = EmailList.Where(x => x.IsChecked).Select(y => y.MailAddress).Distinct().ToArray();
+            var addresses = EmailList.Where(x => x.IsChecked && !string.IsNullOrWhiteSpace(x.MailAddress)).Select(y => y.MailAddress).Distinct().ToArray();
             if (addresses.Length == 0) return;
 
             var (subject, body) = GenerateMail();
 
             if (string.IsNullOrWhiteSpace(Email)) return;
 
-            // Recipients are joined with ";" into one string and passed to MailMessage as the To
+            // Recipients are joined with "," into one string and passed to MailMessage as the To
             // value.
-            var mailMessage = new MailMessage(Email, string.Join(";", addresses))
+            var mailMessage = new MailMessage(Email, string.Join(",", addresses))
             {
                 Subject = subject,
                 IsBodyHtml = true,
@@ -224,6 +225,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
 
             var saveName = Path.ChangeExtension(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), ".msg");
             MailUtil.Save(mailMessage, saveName, true);
+            mailMessage.Dispose();
 
             Process.Start(saveName);
             TryCloseAsync();
@@ -360,24 +362,24 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
             workbook.Worksheets[0]["D1"].Value = "Meldung";
             workbook.Worksheets[0]["E1"].Value = "Ausführungszeit";
 
+            int row = 2;
             foreach (CheckWithResult check in _deviceCheckResults)
             {
                 var checkTrends = check.CheckTrend;
-                // Rows start at 2 under the header and restart for every check, so each check
-                // overwrites the rows of the previous one; only the last check's trends remain
-                // beyond that.
+                // Rows start at 2 under the header and continue across checks.
                 for (int i = 0; i < checkTrends.Count; i++)
                 {
-                    workbook.Worksheets[0]["A" + (i + 2)].Value = $"{check.CheckType}";
-                    workbook.Worksheets[0]["A" + (i + 2)].ColumnWidth = 300;
+                    workbook.Worksheets[0]["A" + row].Value = $"{check.CheckType}";
+                    workbook.Worksheets[0]["A" + row].ColumnWidth = 300;
 
-                    workbook.Worksheets[0]["B" + (i + 2)].Value = $"{check.CheckName ?? String.Empty}";
-                    workbook.Worksheets[0]["B" + (i + 2)].ColumnWidth = 500;
+                    workbook.Worksheets[0]["B" + row].Value = $"{check.CheckName ?? String.Empty}";
+                    workbook.Worksheets[0]["B" + row].ColumnWidth = 500;
 
-                    workbook.Worksheets[0]["C" + (i + 2)].Value = $"{checkTrends[i].CheckResult}";
-                    workbook.Worksheets[0]["D" + (i + 2)].Value = $"{GetCheckOutputMessage(checkTrends[i].CheckOutput) ?? String.Empty}";
-                    workbook.Worksheets[0]["D" + (i + 2)].ColumnWidth = 700;
-                    workbook.Worksheets[0]["E" + (i + 2)].Value = $"{checkTrends[i].ExecutedAt}";
+                    workbook.Worksheets[0]["C" + row].Value = $"{checkTrends[i].CheckResult}";
+                    workbook.Worksheets[0]["D" + row].Value = $"{GetCheckOutputMessage(checkTrends[i].CheckOutput) ?? String.Empty}";
+                    workbook.Worksheets[0]["D" + row].ColumnWidth = 700;
+                    workbook.Worksheets[0]["E" + row].Value = $"{checkTrends[i].ExecutedAt}";
+                    row++;
                 }
             }
 
