@@ -158,16 +158,16 @@ public class FailedWindowsUpdateHistoryViewModel : Screen, ICheckResultDashboard
     }
 
     /// <summary>
-    /// Setting ToDate and FromDate here already starts two fire-and-forget reloads, and those run
-    /// before LoadData has filled the lists, so at first they query with no device ids.
+    /// ToDate and FromDate are set here through their backing fields, so no date-change reload
+    /// starts before LoadData has filled the lists.
     /// </summary>
     public async Task Initialize(int? customerI3D = null)
     {
         _customerI3D = customerI3D;
-        ToDate = DateTime.Now;
+        Set(ref _toDate, DateTime.Now, nameof(ToDate));
         // Default range is the last 14 days up to now; for example, opened at noon on day 20 it
         // covers noon on day 6 to noon on day 20.
-        FromDate = DateTime.Now.AddDays(-14);
+        Set(ref _fromDate, DateTime.Now.AddDays(-14), nameof(FromDate));
         LoadingMessage = LocalizedStrings.MicrosoftPatchManagementSettingsViewModel_Initialize_Lade_Daten____;
         using (IsLoadingHelper.Set(value => IsLoading = value))
         {
