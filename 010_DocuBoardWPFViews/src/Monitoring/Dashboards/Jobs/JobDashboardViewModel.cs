@@ -74,10 +74,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Jobs
 			{
 				var devices = await LoadDevices(customerI3Ds);
 
-				// With no server or workstation devices the method returns early, so JobResults
-				// and PageCount keep the values of the previous load.
+				// With no server or workstation devices the method clears JobResults and PageCount
+				// and returns early.
 				if (!devices.Any())
 				{
+					JobResults = new ObservableCollection<MonDeviceDashboardJobResultModel>();
+					PageCount = 0;
 					return;
 				}
 
@@ -109,10 +111,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Jobs
 
 				var devices = await LoadDevices();
 
-				// As in the customer overload, an empty device list leaves the previous results
-				// and page count on screen.
+				// As in the customer overload, an empty device list clears the results and page count.
 				if (!devices.Any())
 				{
+					JobResults = new ObservableCollection<MonDeviceDashboardJobResultModel>();
+					PageCount = 0;
 					return;
 				}
 
@@ -129,7 +132,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Jobs
 
 				NotifyOfPropertyChange(() => CurrentPageText);
 
-				CreateJobResultsWithCustomer(results, jobs, devices, customers.Data);
+				CreateJobResultsWithCustomer(results, jobs, devices, customers.Data ?? new List<CustomerPreviewDTO>());
 			}
 		}
 
