@@ -295,6 +295,7 @@ namespace DevExpress.Xpf.Grid
         public void ExportToXls(string filePath) { throw new NotSupportedException("Excel export is not part of the DevExpress stand-in."); }
         public void ExportToPdf(string filePath) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
         public void ExportToPdf(System.IO.Stream stream) { throw new NotSupportedException("PDF export is not part of the DevExpress stand-in."); }
+        public void ExportToHtml(System.IO.Stream stream) { throw new NotSupportedException("HTML export is not part of the DevExpress stand-in."); }
         public static readonly DependencyProperty AllowDragDropProperty = DependencyProperty.Register("AllowDragDrop", typeof(bool), typeof(DataViewBase));
         public bool AllowDragDrop { get { return (bool)GetValue(AllowDragDropProperty); } set { SetValue(AllowDragDropProperty, value); } }
         public event RowDoubleClickEventHandler RowDoubleClick;

@@ -41,7 +41,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ListViewDashboard
         }
 
         /// <summary>
-        /// Whichever extension is chosen, the content is always written as XLSX.
+        /// The content is written as PDF or HTML for those extensions, otherwise as XLSX.
         /// </summary>
         private void ExportToExcel(object sender, RoutedEventArgs e)
         {
@@ -58,7 +58,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ListViewDashboard
             // FileMode.Create overwrites an existing file of the same name.
             using (var file = new FileStream(saveFileDialog.FileName, FileMode.Create))
             {
-                TableView.ExportToXlsx(file);
+                var extension = Path.GetExtension(saveFileDialog.FileName).ToLowerInvariant();
+                if (extension == ".pdf")
+                    TableView.ExportToPdf(file);
+                else if (extension == ".html")
+                    TableView.ExportToHtml(file);
+                else
+                    TableView.ExportToXlsx(file);
+                file.Close();
 
                 if (File.Exists(saveFileDialog.FileName) == false)
                     return;
