@@ -275,11 +275,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.ListViewDashboard
                 return;
             }
 
-            // Bundle rows are looked up by check type, which returns every bundle-type check
-            // rather than this row's check; every other row is looked up by its own CheckI3D.
+            // Bundle rows are looked up by check type and their own CheckI3D; every other row is
+            // looked up by its own CheckI3D.
             var monCheckFilter = device.CheckType != MonCheckType.Bundle
                 ? new MonCheckFilter { I3Ds = device.CheckI3D.ObjectToList() }
-                : new MonCheckFilter { CheckTypes = device.CheckType.ObjectToList() };
+                : new MonCheckFilter { I3Ds = device.CheckI3D.ObjectToList(), CheckTypes = device.CheckType.ObjectToList() };
 
             var checks = await _monitoringCheckService.GetMonChecks(monCheckFilter);
 
