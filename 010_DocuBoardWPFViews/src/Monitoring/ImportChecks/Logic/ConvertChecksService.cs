@@ -365,13 +365,13 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                 {
                     ErrorLimit = new HardDriveLimitConfiguration()
                     {
-                        LimitIsFixed = isInPercent,
-                        Limit = isInPercent ? (decimal)oldCheck.Error * (decimal)1024 * (decimal)1024 * 1024 : ((decimal)oldCheck.Error / (decimal)100.0)
+                        LimitIsFixed = !isInPercent,
+                        Limit = isInPercent ? ((decimal)oldCheck.Error / (decimal)100.0) : (decimal)oldCheck.Error * (decimal)1024 * (decimal)1024 * 1024
                     }, 
                     WarningLimit = new HardDriveLimitConfiguration()
                     {
-                        LimitIsFixed = isInPercent,
-                        Limit = isInPercent ? (decimal)oldCheck.Warning * (decimal)1024 * (decimal)1024 * 1024 : ((decimal)oldCheck.Warning / (decimal)100.0)
+                        LimitIsFixed = !isInPercent,
+                        Limit = isInPercent ? ((decimal)oldCheck.Warning / (decimal)100.0) : (decimal)oldCheck.Warning * (decimal)1024 * (decimal)1024 * 1024
                     }, 
                     HardDriveLetter = oldCheck.Drive
                 };
@@ -536,8 +536,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                     MemoryCheckConfiguration = oldCheck.ServiceType == PerformanceCheckType.PerformanceTypeMemory ?
                     new PerformanceCheckConfiguration()
                     {
-                        ErrorPercent = (float)oldCheck.Error,
-                        WarningPercent = (float)oldCheck.Warning
+                        ErrorPercent = (float)oldCheck.Error / 100f,
+                        WarningPercent = (float)oldCheck.Warning / 100f
                     }
                     : new PerformanceCheckConfiguration()
                     {
@@ -547,8 +547,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                     ProcessorCheckConfiguration = oldCheck.ServiceType == PerformanceCheckType.PerformanceTypeProcessor ?
                     new PerformanceCheckConfiguration()
                     {
-                        ErrorPercent = (float)oldCheck.Error,
-                        WarningPercent = (float)oldCheck.Warning
+                        ErrorPercent = (float)oldCheck.Error / 100f,
+                        WarningPercent = (float)oldCheck.Warning / 100f
                     }
                     : new PerformanceCheckConfiguration()
                     {
