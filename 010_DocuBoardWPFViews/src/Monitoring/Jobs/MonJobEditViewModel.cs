@@ -253,12 +253,27 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs
         /// </summary>
         private void SetNoChanges()
         {
+            if (SelectedJob == null)
+            {
+                return;
+            }
+
             SelectedJob.SetUnchanged();
-            SelectedJob.MonJob.SetUnchanged();
-            SelectedJob.MonJob.TimingSetting.SetUnchanged();
+            SelectedJob.MonJob?.SetUnchanged();
+            SelectedJob.MonJob?.TimingSetting?.SetUnchanged();
             SelectedJob.HasChanges = false;
+
+            if (SelectedJob.MonJob == null)
+            {
+                return;
+            }
+
             SelectedJob.MonJob.HasChanges = false;
-            SelectedJob.MonJob.TimingSetting.HasChanges = false;
+
+            if (SelectedJob.MonJob.TimingSetting != null)
+            {
+                SelectedJob.MonJob.TimingSetting.HasChanges = false;
+            }
         }
 
         private async Task Cancel()
@@ -568,11 +583,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs
             var viewModel = IoC.Get<MonEditCheckBundleAssignmentViewModel>();
             var settings = Manager.WindowSettings.WithSize(1150, 650, 1150, 650);
 
-            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, assignment =>
+            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, async assignment =>
             {
                 // Edits to an existing rule are saved straight away through the rule service,
-                // separately from saving the job; the result is neither awaited nor checked.
-                _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(SelectedConditionalAssignment.ToDto().ObjectToList()).Forget();
+                // separately from saving the job; the save is awaited, so errors surface.
+                await _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(assignment.ToDto().ObjectToList());
             }).Forget();
 
             _windowManager.ShowWindowAsync(viewModel, null, settings);
