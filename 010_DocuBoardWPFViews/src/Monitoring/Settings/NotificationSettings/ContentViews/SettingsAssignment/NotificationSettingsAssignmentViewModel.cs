@@ -367,13 +367,18 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
             if (!customerSiteI3D.HasValue)
             {
                 // Tabs are cached per customer I3D when no site is given, and per site I3D
-                // otherwise. Site keys are only the site I3D, so two customers' "no site" entries,
-                // both created with site 0, share one key and the later one wins.
+                // otherwise. A customer's "no site" entry, created with site 0, is keyed by the
+                // negated customer I3D so entries of different customers stay apart.
                 _allOpenedCustomerTabsTabItems[customerI3D] = new List<MonCheckNotificationSettingAssignmentBaseTabControlItem>(tabItems);
                 return;
             }
 
-            _allOpenedCustomerSiteTabsTabItems[customerSiteI3D.Value] = new List<MonCheckNotificationSettingAssignmentBaseTabControlItem>(tabItems);
+            _allOpenedCustomerSiteTabsTabItems[GetSiteTabKey(customerI3D, customerSiteI3D.Value)] = new List<MonCheckNotificationSettingAssignmentBaseTabControlItem>(tabItems);
+        }
+
+        private static int GetSiteTabKey(int customerI3D, int customerSiteI3D)
+        {
+            return customerSiteI3D == 0 ? -customerI3D : customerSiteI3D;
         }
 
         private void SetTabItem(int customerI3D, int? customerSiteI3D = null)
@@ -388,7 +393,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
             }
             else
             {
-                TabItems.AddRange(_allOpenedCustomerSiteTabsTabItems[customerSiteI3D.Value]);
+                TabItems.AddRange(_allOpenedCustomerSiteTabsTabItems[GetSiteTabKey(customerI3D, customerSiteI3D.Value)]);
 
             }
 
