@@ -35,9 +35,9 @@ public class MonCheckNotificationHelpdeskSettingModel :PropertyChangedBase
     public MonCheckNotificationHelpdeskSettingModel(MonCheckNotificationHelpdeskSettingDTO dto)
     {
         IsEnabled = true;
-        // NotificationSettingI3D is not copied from the DTO, so it stays 0 after loading. ToDto
-        // then sends 0 unless the caller sets it.
+        // NotificationSettingI3D is copied from the DTO, so ToDto sends the loaded value back.
         this.I3D = dto.I3D;
+        this.NotificationSettingI3D = dto.NotificationSettingI3D;
         this.ShortDescription = dto.ShortDescription;
         this.Description = dto.Description;
         this.Type = dto.Type;
