@@ -624,6 +624,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 			if (result.IsError)
 			{
 				_messageManager.ShowError(result.Message, LocalizedStrings.Fehler, MessageBoxButton.OK, MessageBoxImage.Hand);
+				WaitContent = LocalizedStrings.LadeDaten_;
+				IsLoading = false;
+				return;
 			}
 
 			// The setting is replaced by the object the service returns, and the dialog then
@@ -695,10 +698,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dial
 
 			if (result.Count > 0)
 			{
+				RegexExpressionOidTestResult = string.Empty;
 				foreach (Match match in result)
 				{
-					// Matches are joined with no separator and added to the text already in the
-					// result field.
+					// Matches are joined with no separator and replace the text previously in
+					// the result field.
 					RegexExpressionOidTestResult += match.Value;
 				}
 			}
