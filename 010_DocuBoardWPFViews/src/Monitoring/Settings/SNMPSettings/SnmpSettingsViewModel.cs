@@ -408,10 +408,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings
                     {
                         if (snmpdevice.Device.MonSNMPOidSettings.Any(x => listofcalculatedEntryI3Ds.Contains(x.I3D)))
                         {
-                            // One vendor copy is added for each matching device, not once per
-                            // vendor. A vendor with several devices holding dependencies may
-                            // therefore appear in the file more than once.
+                            // One vendor copy is added once per vendor. It already holds every
+                            // matching device, so the remaining devices are skipped.
                             listofVendors.Add(GetVendorForExport(snmpVendor, listofcalculatedEntryI3Ds));
+                            break;
                         }
                     }
                 }
@@ -426,6 +426,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings
                 {
                     return;
                 }
+
+                // Entries already written with the dependencies are left out of the selected
+                // vendor's copy, so each entry is in the file once.
+                vendorDTO.MonSNMPOidDevices.ForEach(x => x.MonSNMPOidSettings.RemoveAll(y => listofcalculatedEntryI3Ds.Contains(y.I3D)));
 
                 // The name combines the vendor name with the local date and time. GetValidFileName
                 // is applied to it, since the date and time formats can contain characters that
