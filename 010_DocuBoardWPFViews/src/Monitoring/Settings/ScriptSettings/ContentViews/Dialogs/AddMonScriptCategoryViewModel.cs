@@ -111,24 +111,34 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.ContentViews.Di
         public async Task Save()
         {
             IsLoading = true;
-            // With no category, nothing is saved, but the dialog still closes with true.
-            if (Category != null)
+            try
             {
-                WaitContent = Resources.LocalizedStrings.AddMonScriptCategoryViewModel_SpeichereSkriptKategorie;
+                // With no category, nothing is saved, but the dialog still closes with true.
+                if (Category != null)
+                {
+                    WaitContent = Resources.LocalizedStrings.AddMonScriptCategoryViewModel_SpeichereSkriptKategorie;
 
-                // The fields are copied onto the shared DTO before the call, so the caller's
-                // object has the new values even if saving fails.
-                Category.Name = Name;
-                Category.Description = Description;
+                    // The fields are copied onto the shared DTO before the call, so the caller's
+                    // object has the new values even if saving fails.
+                    Category.Name = Name;
+                    Category.Description = Description;
 
-                var saveCategoryResult = await IoC.Get<IAssetManagementMonScriptService>().SaveOrUpdateMonScriptCategory(Category);
+                    var saveCategoryResult = await IoC.Get<IAssetManagementMonScriptService>().SaveOrUpdateMonScriptCategory(Category);
+                    if (saveCategoryResult.Data == null)
+                    {
+                        return;
+                    }
 
-                // The DTO is replaced with the one the server returned, which may carry a new id
-                // for a new category.
-                Category = saveCategoryResult.Data;
+                    // The DTO is replaced with the one the server returned, which may carry a new
+                    // id for a new category.
+                    Category = saveCategoryResult.Data;
+                }
             }
-            WaitContent = string.Empty;
-            IsLoading = false;
+            finally
+            {
+                WaitContent = string.Empty;
+                IsLoading = false;
+            }
             await TryCloseAsync(true);
         }
 
