@@ -42,13 +42,13 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Converters
             if (selectedColumn == null)
                 return null;
             // This converter writes to the parameter, not just the displayed value. Each
-            // evaluation stores the derived type on the parameter. SensitiveText maps to Numeric,
+            // evaluation stores the derived type on the parameter. SensitiveText maps to Text,
             // and any data kind not listed throws.
             returnParameter.ValueType = selectedColumn.DataKind switch
             {
                 AssetManagementCustomCategoryFieldType.Date => MonScriptReturnParameterValueType.Date,
                 AssetManagementCustomCategoryFieldType.Text => MonScriptReturnParameterValueType.Text,
-                AssetManagementCustomCategoryFieldType.SensitiveText => MonScriptReturnParameterValueType.Numeric,
+                AssetManagementCustomCategoryFieldType.SensitiveText => MonScriptReturnParameterValueType.Text,
                 _ => throw new NotSupportedException(string.Format(iid.Rc(), selectedColumn.DataKind))
             };
             return returnParameter.ValueType;
