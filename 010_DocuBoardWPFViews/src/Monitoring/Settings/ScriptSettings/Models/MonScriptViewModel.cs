@@ -315,6 +315,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.Models
                 // to the default MonScriptType value, and SaveDataToModel will then write that
                 // value back.
                 SelectedScriptType = ScriptTypes.FirstOrDefault(x => x.Key == MonScriptModel.ScriptType).Key;
+                NotifyOfPropertyChange(nameof(AreAdvancedParametersSupported));
                 Script = MonScriptModel.Script;
                 Description = MonScriptModel.Description;
                 ExitCodeSuccess = MonScriptModel.ExitCodeSuccess;
