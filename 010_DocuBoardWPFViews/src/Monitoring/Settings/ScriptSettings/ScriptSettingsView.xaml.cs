@@ -31,6 +31,13 @@ public partial class ScriptSettingsView : UserControl
         // Handlers attach per data context, so they are wired on change rather than once here.
         DataContextChanged += OnDataContextChanged;
         Unloaded += OnUnloaded;
+        Loaded += OnLoaded;
+    }
+
+    private void OnLoaded(object sender, RoutedEventArgs e)
+    {
+        UnsubscribeFromViewModel();
+        SubscribeToViewModel();
     }
 
     private void OnUnloaded(object sender, RoutedEventArgs e)
@@ -66,15 +73,31 @@ public partial class ScriptSettingsView : UserControl
 
         _viewModel = DataContext as ScriptSettingsViewModel;
 
+        SubscribeToViewModel();
+    }
+
+    private void SubscribeToViewModel()
+    {
         if (_viewModel?.MonScriptViewModel is null)
         {
             return;
         }
 
-        // Item PropertyChanged handlers are attached only through later collection changes; items
-        // already present at this point are not hooked.
+        // Items already present are hooked here; later items are hooked through collection changes.
         _viewModel.MonScriptViewModel.Parameters.CollectionChanged += OnParametersCollectionChanged;
         _viewModel.MonScriptViewModel.ReturnParameters.CollectionChanged += OnReturnParametersCollectionChanged;
+
+        foreach (var parameter in _viewModel.MonScriptViewModel.Parameters.EmptyIfNull())
+        {
+            parameter.PropertyChanged += OnPropertyChanged;
+        }
+
+        foreach (var returnParameter in _viewModel.MonScriptViewModel.ReturnParameters.EmptyIfNull())
+        {
+            returnParameter.PropertyChanged += OnPropertyChanged;
+        }
+
+        BuildPopupMenu();
     }
 
     /// <summary>
