@@ -740,7 +740,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
                 case "System.Int32":
                     return MonScriptParameterValueType.Integer;
                 case "System.String":
-                    return MonScriptParameterValueType.AssetManagementCustomCategory;
+                    return MonScriptParameterValueType.String;
                 default:
                     return MonScriptParameterValueType.String;
             }
@@ -1357,8 +1357,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
             returnParameter.ValueType = customCategoryColumn.DataKind switch
             {
                 AssetManagementCustomCategoryFieldType.Date =>
-                    MonScriptReturnParameterValueType.Boolean,
-                AssetManagementCustomCategoryFieldType.Bit => MonScriptReturnParameterValueType.String,
+                    MonScriptReturnParameterValueType.String,
+                AssetManagementCustomCategoryFieldType.Bit => MonScriptReturnParameterValueType.Boolean,
                 AssetManagementCustomCategoryFieldType.Number => MonScriptReturnParameterValueType.Integer,
                 _ => throw new NotSupportedException(
                     $"Column data kind {customCategoryColumn.DataKind} is not supported at the moment."),
