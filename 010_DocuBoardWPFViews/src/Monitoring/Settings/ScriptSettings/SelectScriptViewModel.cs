@@ -73,7 +73,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
 
 			ScriptCategories = new BindableCollection<ScriptCategoryTreeItemViewModel>();
 
-			foreach (var monScriptCategory in monScriptCategoryFilterResult.Data)
+			foreach (var monScriptCategory in monScriptCategoryFilterResult.Data.EmptyIfNull())
 			{
 				var scriptCategory = IoC.Get<ScriptCategoryTreeItemViewModel>();
 				scriptCategory.Initialize(monScriptCategory, scriptKind, scriptType);
