@@ -104,7 +104,7 @@ namespace DocuBoard.WPF.Views.Monitoring.TicketView
 
             var result = await IoC.Get<IBradefenTicketService>().GetAddressContactByI3D(Ticket.AdressContactI3D.Value);
 
-            AddressContact = result.Data;
+            AddressContact = result.Data ?? new AddressContactDTO();
             SetAddreesContactName();
         }
 
