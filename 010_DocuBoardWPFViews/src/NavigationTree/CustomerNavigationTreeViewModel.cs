@@ -47,6 +47,7 @@ namespace DocuBoard.WPF.Views.NavigationTree
         private string _isWorkingText;
         private string _searchText;
         private bool _isInventoryTree;
+        private int _loadVersion;
 
         //--- Constructors
         public CustomerNavigationTreeViewModel(ICustomerService customerService, IEventAggregator eventAggregator, ILocalInformationStorageService generalDatabaseService)
@@ -84,7 +85,8 @@ namespace DocuBoard.WPF.Views.NavigationTree
                 if (Set(ref _searchText, value))
                 {
                     // Each change of the search term starts a reload that is not awaited.
-                    // Overlapping reloads each clear the list and then add their results.
+                    // Only the most recent reload adds its results; older ones still running are
+                    // discarded.
                     LoadCustomers().Forget();
                 }
             }
@@ -156,6 +158,8 @@ namespace DocuBoard.WPF.Views.NavigationTree
                 return;
             }
 
+            var loadVersion = ++_loadVersion;
+
             // Clear the selection before clearing the items, so no selected item is left pointing
             // at a removed entry while the list is rebuilt.
             BasicNavigationTreeViewModel.SelectedTreeItemViewModel = null; //festlegen, ansonsten taucht im Command und im onPropertyChanged nicht alle Items auf
@@ -190,6 +194,11 @@ namespace DocuBoard.WPF.Views.NavigationTree
             }
 
             var customerListResult = await _customerService.SearchCustomersWithAssetManagementEntrys(SearchText);
+
+            if (loadVersion != _loadVersion)
+            {
+                return;
+            }
 
             // An error result and an empty or null list end the same way: the tree keeps only what
             // was added before the search.
