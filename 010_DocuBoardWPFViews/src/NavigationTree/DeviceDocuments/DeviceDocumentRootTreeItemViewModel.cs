@@ -24,6 +24,7 @@ using DocuBoard.WPF.Views.NavigationTree.TreeItems.SQL;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices;
 using Microsoft.Win32;
+using Zenvirix.MVVM.Util.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -88,7 +89,7 @@ public class DeviceDocumentRootTreeItemViewModel : TreeItemViewModel
 
     /// <summary>
     /// Async void because it runs as a context menu action; exceptions from reading the file or
-    /// uploading are not caught here.
+    /// uploading are not caught here. A failed upload is shown as an error.
     /// </summary>
     private async void AddDocument()
     {
@@ -104,8 +105,13 @@ public class DeviceDocumentRootTreeItemViewModel : TreeItemViewModel
                 FileData = filebytes,
                 Filename = openFileDialog.SafeFileName
             });
+            if (res.Data is null)
+            {
+                IoC.Get<IMessageManager>().ShowError(res.Message, LocalizedStrings.Error);
+                return;
+            }
             var documentVm = IoC.Get<DocumentTreeItemViewModel>();
-            documentVm.Initialize(res.Data!);
+            documentVm.Initialize(res.Data);
             // The new document is appended at the end, not in the descending I3D order that
             // LoadData uses.
             Children.Add(documentVm);
