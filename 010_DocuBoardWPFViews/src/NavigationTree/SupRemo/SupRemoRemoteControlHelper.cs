@@ -214,6 +214,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.SupRemo
                 return;
             }
 
+            Directory.CreateDirectory(TempDirectory);
+
             using (var client = new WebClient())
             {
                 client.Headers.Add("Cache-Control: no-cache");
