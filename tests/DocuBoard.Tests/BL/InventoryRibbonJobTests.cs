@@ -477,6 +477,41 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { (ofDevice[0].I3D, "S-1-1-0"), (ofDevice[1].I3D, "S-1-5-21-7-512"), (ofDevice[1].I3D, "S-1-5-32-544") }, permissions.Data.Result.Select(x => (x.FolderI3D, x.AccountSid)));
         }
 
+        /// <summary>
+        /// The browse screen's folder list (AuthorisationAnalysis.Old): a folder chosen while the permissions of the one
+        /// chosen before are still on their way shows its own permissions only, whichever answer comes last.
+        /// </summary>
+        [Fact]
+        public async Task AFolderChosenWhileTheLastLoadsShowsItsOwnPermissionsOnly()
+        {
+            var answers = new Dictionary<object, TaskCompletionSource<DocuBoard.Common.Helper.Result<AssetManagementFolderPermissionResponseDTO>>> { [1] = new(), [2] = new() };
+            var screen = new DocuBoard.WPF.Views.AuthorisationAnalysis.Old.AuthorisationAnalysisViewModel(
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IAssetManagementServerService>(new FolderPermissions(answers)));
+
+            var first = screen.LoadFolderPermmsions(new AssetManagementFolderInformationDTO { I3D = 1 });
+            var second = screen.LoadFolderPermmsions(new AssetManagementFolderInformationDTO { I3D = 2 });
+            foreach (var (folder, load, sid) in new[] { (2, second, "S-1-5-32-544"), (1, first, "S-1-1-0") })
+            {
+                answers[folder].SetResult(DocuBoard.Common.Helper.Result<AssetManagementFolderPermissionResponseDTO>.AsSuccess(new AssetManagementFolderPermissionResponseDTO
+                {
+                    Result = new List<AssetManagementFolderPermissionDTO> { new AssetManagementFolderPermissionDTO { AccountSid = sid } }
+                }));
+                await load;
+            }
+
+            Assert.Equal(new[] { "S-1-5-32-544" }, screen.FolderPermissions.Select(x => x.AccountSid));
+        }
+
+        private sealed class FolderPermissions : IInterceptor
+        {
+            private readonly Dictionary<object, TaskCompletionSource<DocuBoard.Common.Helper.Result<AssetManagementFolderPermissionResponseDTO>>> _answers;
+
+            public FolderPermissions(Dictionary<object, TaskCompletionSource<DocuBoard.Common.Helper.Result<AssetManagementFolderPermissionResponseDTO>>> answers) => _answers = answers;
+
+            public void Intercept(IInvocation invocation) =>
+                invocation.ReturnValue = _answers[((AssetManagementFolderPermissionFilter)invocation.Arguments[0]).FolderI3D].Task;
+        }
+
         [Fact]
         public async Task DesignSettingsAreSaved()
         {
