@@ -729,7 +729,7 @@ namespace Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView
 				}
 				else
 				{
-					ServerRackDeviceImage.Image = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), ServerRackItemImage);
+					ServerRackDeviceImage.Image = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), ServerRackItemImage);
 				}
 
 				if (ServerRackItemImageRear is BitmapImage imgSourcerear)
@@ -738,7 +738,7 @@ namespace Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView
 				}
 				else
 				{
-					ServerRackDeviceImage.ImageRear = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), ServerRackItemImageRear);
+					ServerRackDeviceImage.ImageRear = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), ServerRackItemImageRear);
 				}
 
 				ServerRackDeviceImage.SlotHeight = ServerRackItemSlotHeight;

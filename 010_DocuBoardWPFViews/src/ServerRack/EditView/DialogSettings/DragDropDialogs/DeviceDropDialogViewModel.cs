@@ -279,7 +279,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.DragDropDialogs
                 }
                 else
                 {
-                    DeviceImageModel.Image = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), Image);
+                    DeviceImageModel.Image = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), Image);
                 }
 
                 if (ImageRear is BitmapImage bitmapRearImage)
@@ -288,7 +288,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.DragDropDialogs
                 }
                 else
                 {
-                    DeviceImageModel.ImageRear = ImageHelper.ImageSourceToBytes(BitmapEncoder.Create(Guid.NewGuid()), ImageRear);
+                    DeviceImageModel.ImageRear = ImageHelper.ImageSourceToBytes(new PngBitmapEncoder(), ImageRear);
                 }
             }
 

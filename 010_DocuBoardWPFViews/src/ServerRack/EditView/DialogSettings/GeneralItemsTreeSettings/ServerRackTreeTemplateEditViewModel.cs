@@ -146,7 +146,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.GeneralItemsTre
             }
             else
             {
-                Template.Image = ImageHelper.ImageSourceToBytes(System.Windows.Media.Imaging.BitmapEncoder.Create(Guid.NewGuid()), Image);
+                Template.Image = ImageHelper.ImageSourceToBytes(new System.Windows.Media.Imaging.PngBitmapEncoder(), Image);
             }
 
             if (ImageRear is System.Windows.Media.Imaging.BitmapImage bitmapRearImage)
@@ -155,7 +155,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.GeneralItemsTre
             }
             else
             {
-                Template.ImageRear = ImageHelper.ImageSourceToBytes(System.Windows.Media.Imaging.BitmapEncoder.Create(Guid.NewGuid()), ImageRear);
+                Template.ImageRear = ImageHelper.ImageSourceToBytes(new System.Windows.Media.Imaging.PngBitmapEncoder(), ImageRear);
             }
 
             // The DTO is filled in only after every check has passed, so a failed check leaves it
