@@ -57,6 +57,13 @@ namespace DocuBoard.WPF.Views.DataExplorer.PartnerItemsEditView
         private void ItemsGrid_OnDragOver(object sender, DragEventArgs e)
         {
             TreeItemViewModel viewModel = e.Data.GetTreeItemViewModel();
+            // No tree item (e.g. a file from outside), no drop
+            if (viewModel == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
+
             var partnerItems = viewModel switch
             {
                 WindowsSystemTreeItemViewModel _ => new AssetManagementPartnerItemsDTO(),
