@@ -30,6 +30,7 @@ using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Utilities.AutoMapper;
+using DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using DocuBoard.WPF.Views.NetworkScan.NMapScan;
@@ -542,6 +543,25 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { "pc-23a", "pc-23b" }, items.Data.Devices.Select(x => x.ShortName));
             Assert.Equal(new[] { "sw-23" }, items.Data.SNMPDevices.Select(x => x.DeviceName));
             Assert.Equal(new[] { "sql-23" }, items.Data.SQLServer.Select(x => x.DeviceName));
+        }
+
+        /// <summary>
+        /// A device at the top of one process and under another device in a second process (the process grid keeps one
+        /// row for it) stays in both, in its place, when the grid gives the processes back for saving.
+        /// </summary>
+        [Fact]
+        public void ProcessGridKeepsADeviceThatIsTopLevelInOneProcessAndAChildInAnother()
+        {
+            ProcessDevice Device(long i3d) => new ProcessDevice { ObjectI3D = i3d, ObjectKind = BradefenObjectKindNumeric.Windows, Name = "pc-" + i3d };
+            var host = Device(2);
+            host.Children.Add(Device(1));
+
+            var processes = new ProcessDataTable(new[] { new Process { Name = "Lohnlauf", Devices = { Device(1) } }, new Process { Name = "Rechnungslauf", Devices = { host } } })
+                .GetProcesses().ToList();
+
+            Assert.Equal(new[] { 1L }, processes[0].GetFlatDevicesList().Select(x => x.ObjectI3D));
+            Assert.Equal(new[] { 2L }, processes[1].Devices.Select(x => x.ObjectI3D));
+            Assert.Equal(new[] { 1L }, processes[1].Devices.Single().Children.Select(x => x.ObjectI3D));
         }
 
         /// <summary>
