@@ -458,7 +458,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 
             await Task.WhenAll(loadingTasks);
 
-            var devices = loadingTasks.SelectMany(x => x.Result.Data.WindowsDevices).ToList();
+            var devices = loadingTasks.Where(x => x.Result.Data != null).SelectMany(x => x.Result.Data.WindowsDevices).ToList();
 
             deviceI3Ds.AddRange(devices.Select(x => x.I3D));
         }
