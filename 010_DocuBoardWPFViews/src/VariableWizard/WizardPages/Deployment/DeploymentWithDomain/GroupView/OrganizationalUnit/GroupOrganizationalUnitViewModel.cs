@@ -39,7 +39,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
             List<OrgUnit> tempUnits = new List<OrgUnit>();
 
             var orgUnitDtosResult = await _orgUnitServerService.GetAllOrgUnitsFromCustomer(customerI3D);
-            if (orgUnitDtosResult == null) {
+            if (orgUnitDtosResult?.Data == null) {
                 return;
             }
 
