@@ -344,12 +344,11 @@ namespace DocuBoard.WPF.Views.AntivirusPolicyManagement
         {
             var viewModel = IoC.Get<MonEditCheckBundleAssignmentViewModel>();
             var windowsSettings = WindowSettings.WithSize(1150, 650, 1150, 650);
-            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, assignment =>
+            viewModel.InitEdit(SelectedConditionalAssignment, _customersLazy, _customerSitesLazy, async assignment =>
             {
-                // The dialog's callback argument is not used. The selected assignment, which the
-                // dialog edits, is saved without being awaited, so errors from this save are not
-                // observed here.
-                _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(SelectedConditionalAssignment.ToDto().ObjectToList()).Forget();
+                // The save is awaited and sends the callback argument, so errors surface and a
+                // changed selection does not affect which item is saved.
+                await _conditionalAssignmentService.SaveOrUpdateMonConditionalAssignments(assignment.ToDto().ObjectToList());
             }).Forget();
             return _windowManager.ShowWindowAsync(viewModel, settings: windowsSettings);
         }
