@@ -73,12 +73,13 @@ public partial class AllCustomerSoftwareView : UserControl
         using (var stream = new FileStream(dialog.FileName, FileMode.Create))
         {
             this.TableView.ExportToXlsx(stream);
+            stream.Close();
 
             if (!File.Exists(dialog.FileName))
                 return;
 
-            // The question is asked inside the using block, so the file handle is still held while
-            // the user decides.
+            // The question is asked after the stream is closed, so the file is complete and not
+            // locked when it is opened.
             MessageBoxResult dialogResult = IoC.Get<IMessageManager>().Show(
                 LocalizedStrings.Bradefen_DocuBoard_Client_Quaestio_ExcelDatei,
                 LocalizedStrings.LicenseContaimenverwaltung_OeffnungNachExport, MessageBoxButton.YesNo,

@@ -70,9 +70,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
             try
             {
                 TableView.ExportToXlsx(fileStream);
+                // Closed before the open-file prompt, so the file is complete and not locked when
+                // the user opens it.
+                fileStream.Close();
 
-                // The dispose in finally closes the stream only after the open-file prompt, so the
-                // file is still held open when the user opens it.
                 if (!File.Exists(saveDlg.FileName)) return;
 
                 var dialogResult = IoC.Get<IMessageManager>().Show(DocuBoard.WPF.Resources.LocalizedStrings.DeviceOverview_Excel_Export_OpenFileTitle, DocuBoard.WPF.Resources.LocalizedStrings.DeviceOverview_Excel_Export_OpenFile, MessageBoxButton.YesNo, MessageBoxImage.None);
