@@ -71,5 +71,21 @@ namespace DocuBoard.Tests.WPF
                          agentCheck.Parameters.Select(p => (p.ParameterName, p.ValueType, p.Value)));
             Assert.Equal("Free Decimal", agentCheck.ReturnParameters.Select(p => $"{p.ParameterName} {p.ValueType}").Single());
         }
+
+        /// <summary>
+        /// A check without a library script keeps its stored parameters when it is saved again.
+        /// </summary>
+        [Fact]
+        public void AnUnlinkedCheckKeepsItsParameters()
+        {
+            var check = new MonPowershellCheckInput(new PowershellCheckInput
+            {
+                Script = "stored",
+                Parameters = new List<PowershellCheckInputParameter> { new PowershellCheckInputParameter { ParameterName = "Path", Value = "D:\\" } }
+            });
+
+            var agentCheck = (PowershellCheckInput)check.ToRmmEntity();
+            Assert.Equal(new[] { ("Path", "D:\\") }, agentCheck.Parameters.Select(p => (p.ParameterName, p.Value)));
+        }
     }
 }
