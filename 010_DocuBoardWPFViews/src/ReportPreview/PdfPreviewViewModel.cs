@@ -109,6 +109,7 @@ namespace DocuBoard.WPF.Views.ReportPreview
             message.Attachments.Add(new System.Net.Mail.Attachment(fullPath));
 
             MailUtility.SaveMailMessage(message, filePath, true);
+            message.Dispose();
             Process.Start(filePath);
         }
         /// <summary>
