@@ -40,8 +40,9 @@ namespace DocuBoard.WPF.Views.SupRemo
       try
       {
         TableView.ExportToXlsx(fileStream);
-        // The stream is still open at this point; the offer to open the file comes before it is
-        // released in finally.
+        fileStream.Close();
+        // The stream is closed before the offer to open the file, so the file handed to the shell
+        // is flushed and released.
         if (!File.Exists(saveFileDialog.FileName))
         {
           return;
