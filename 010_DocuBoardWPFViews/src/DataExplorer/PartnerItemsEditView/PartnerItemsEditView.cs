@@ -54,12 +54,19 @@ namespace DocuBoard.WPF.Views.DataExplorer.PartnerItemsEditView
                 this.ViewModel.AddItems(partnerItems);
         }
 
-        private async void ItemsGrid_OnDragOver(object sender, DragEventArgs e)
+        private void ItemsGrid_OnDragOver(object sender, DragEventArgs e)
         {
             TreeItemViewModel viewModel = e.Data.GetTreeItemViewModel();
+            // No tree item (e.g. a file from outside), no drop
+            if (viewModel == null)
+            {
+                e.Effects = DragDropEffects.None;
+                return;
+            }
+
             var partnerItems = viewModel switch
             {
-                WindowsSystemTreeItemViewModel windowsSystemTreeItemViewModel => await CreatePartnerItems(windowsSystemTreeItemViewModel),
+                WindowsSystemTreeItemViewModel _ => new AssetManagementPartnerItemsDTO(),
                 ApplicationTreeItemViewModel applicationTreeItemViewModel => CreatePartnerItems(applicationTreeItemViewModel),
                 SNMPTreeItemViewModel snmpTreeItemViewModel => CreatePartnerItems(snmpTreeItemViewModel),
                 TreeItemViewModel treeItemViewModel => CreatePartnerItems(treeItemViewModel),
