@@ -82,10 +82,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
             // loading panel is hidden.
             if (directoryResult.IsError)
             {
-                _messageManager.ShowError(LocalizedStrings.DocumentDashboardViewModel_Load_BeimLadenDerDokumenteIstFolgenderFehlerAufgetreten + '\n' + directoryResult.Message, LocalizedStrings.Error, MessageBoxButton.OK,
-                    MessageBoxImage.Hand);
-                IsLoading = false;
-                _isLoaded = false;
+                ShowLoadError(directoryResult.Message);
                 return;
             }
 
@@ -95,14 +92,23 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
             var documentsResult = await _directoryService.GetDocumentsFromDirectory(directoryResult.Data.I3D);
             if (documentsResult.IsError)
             {
-                _messageManager.ShowError(LocalizedStrings.DocumentDashboardViewModel_Load_BeimLadenDerDokumenteIstFolgenderFehlerAufgetreten + '\n' + documentsResult.Message, LocalizedStrings.Error, MessageBoxButton.OK,
-                    MessageBoxImage.Hand);
-                IsLoading = false;
-                _isLoaded = false;
+                ShowLoadError(documentsResult.Message);
                 return;
             }
             Documents = new BindableCollection<DocumentDTO>(documentsResult.Data.ToList());
             IsLoading = false;
+        }
+
+        /// <summary>
+        /// Shows a failed load's message, hides the loading panel and lets the next activation
+        /// load again.
+        /// </summary>
+        private void ShowLoadError(string message)
+        {
+            _messageManager.ShowError(LocalizedStrings.DocumentDashboardViewModel_Load_BeimLadenDerDokumenteIstFolgenderFehlerAufgetreten + '\n' + message, LocalizedStrings.Error, MessageBoxButton.OK,
+                MessageBoxImage.Hand);
+            IsLoading = false;
+            _isLoaded = false;
         }
     }
 }
