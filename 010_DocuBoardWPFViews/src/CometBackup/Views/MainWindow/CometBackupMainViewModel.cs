@@ -946,15 +946,9 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
 
             // Every site of the customer is processed, including the "no site" entry. The
             // confirmation was already given for the total count, so the per-site boxes are
-            // suppressed. A site with nothing to activate is skipped.
+            // suppressed. A site with nothing to activate is skipped in ActivateBackupForSite.
             foreach (var clients in customer.MspCustomerClients)
             {
-                if (!clients.DeviceKinds.SelectMany(x => x.Devices)
-                        .Any(x => string.IsNullOrWhiteSpace(x.CometDeviceGuid) && !x.HasInstallationRequested))
-                {
-                    continue;
-                }
-
                 await ActivateBackupForSite(clients, false);
             }
         }
@@ -983,6 +977,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
                 {
                     return;
                 }
+            }
+
+            if (!devicesWithoutBackup.Any())
+            {
+                return;
             }
 
             // A missing username or password means a new backup user is needed. An existing user
