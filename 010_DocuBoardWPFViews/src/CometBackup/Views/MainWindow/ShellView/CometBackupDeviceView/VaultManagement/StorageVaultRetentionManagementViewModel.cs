@@ -223,7 +223,7 @@ public class RetentionPolicyModel : RiverModel
     {
         I3D = 1;
         Mode = policy?.Mode ?? 801;
-        Ranges = policy?.Ranges.EmptyIfNull().Select(range => new RetentionRangeModel(range)).ToObservableCollection() ?? new ObservableCollection<RetentionRangeModel>();
+        Ranges = (policy?.Ranges).EmptyIfNull().Select(range => new RetentionRangeModel(range)).ToObservableCollection();
 
         SetUnchanged();
     }
