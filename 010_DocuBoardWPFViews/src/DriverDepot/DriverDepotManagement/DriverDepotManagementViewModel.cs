@@ -477,7 +477,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
             await Task.WhenAll(loadingTasks);
 
             // Bei der Version ist das Model der Treiber u.s.w. noch nicht gesetzt => hier erst setzen
-            foreach (AssetManagementDriverDepotDriverDTO driver in AllDrivers ?? new List<AssetManagementDriverDepotDriverDTO>())
+            foreach (AssetManagementDriverDepotDriverDTO driver in AllDrivers.EmptyIfNull())
             {
                 // Only the default version of each driver gets a Driver and Models here. Versions
                 // that are not the default of any driver keep Driver null, so the model branch of
@@ -494,7 +494,7 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotManagement
                     // case the next line matches no models and the version gets an empty model
                     // list.
                     var assignmentsModelI3Ds = _modelToVersionAssignments?.Where(x => x.VersionI3D == version.I3D).Select(x => x.ModelI3D).ToList();
-                    var models = _allModels?.Where(x => assignmentsModelI3Ds?.Contains(x.I3D) ?? false) ?? Enumerable.Empty<AssetManagementDriverDepotModelDTO>();
+                    var models = _allModels.EmptyIfNull().Where(x => assignmentsModelI3Ds?.Contains(x.I3D) ?? false);
 
                     version.Models.AddRange(models);
                 }

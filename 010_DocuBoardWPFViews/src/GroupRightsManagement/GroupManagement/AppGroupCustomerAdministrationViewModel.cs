@@ -99,15 +99,8 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
             set
             {
                 // A null selection clears both the selected list and IsListSelected.
-                if (value is null)
-                {
-                    Set(ref _selectedCustomerList, null, nameof(SelectedCustomerList));
-                    IsListSelected = false;
-                    return;
-                }
-
                 Set(ref _selectedCustomerList, value, nameof(SelectedCustomerList));
-                IsListSelected = true;
+                IsListSelected = value is not null;
             }
         }
 

@@ -424,7 +424,7 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks
                 foreach ((MonCheckDTO check, List<AssetManagementDeviceTreeInformationDTO> devices) in groupedChecksToProcess)
                 {
                     List<IGrouping<int,AssetManagementDeviceTreeInformationDTO>> groupedDevices = devices.GroupBy(device => device.CustomerI3D).ToList();
-                    groupedChecksToSave.AddRange(groupedDevices.Select(group => (Newtonsoft.Json.JsonConvert.DeserializeObject<MonCheckDTO>(Newtonsoft.Json.JsonConvert.SerializeObject(check)), group.Select(device => device.I3D).ToList())));
+                    groupedChecksToSave.AddRange(groupedDevices.Select(group => (check.CloneWithJson(), group.Select(device => device.I3D).ToList())));
                 }
                 
                 tasks = groupedChecksToSave.Select(tuple => SaveCheck(tuple.Item1, tuple.Item2)).ToList();

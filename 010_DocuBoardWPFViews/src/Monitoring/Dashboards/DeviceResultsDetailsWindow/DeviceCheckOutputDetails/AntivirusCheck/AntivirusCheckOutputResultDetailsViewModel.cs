@@ -273,7 +273,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
 
             // All selected threats are sent in one batch after the local objects have been
             // changed, so the UI already shows the new values even if the save fails.
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).WithoutNull().ToList());
         }
 
         private async Task OrderDelete()
@@ -285,7 +285,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                 checkThreat.AntivirusThreat.LastActionTime = DateTime.Now;
             }
 
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).WithoutNull().ToList());
         }
 
         private async Task OrderDoNothing()
@@ -297,7 +297,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                 checkThreat.AntivirusThreat.ThreatTaskStatus = ThreatTaskStatus.ManualDesision;
             }
 
-            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).Where(x => x != null).ToList());
+            await _antivirusProductService.SaveOrUpdateAntivirusThreats(SelectedThreats.Select(x => x.AntivirusThreat).WithoutNull().ToList());
         }
 
         private void OrderOpenGravityZone()
