@@ -42,9 +42,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         }
 
         /// <summary>
-        /// Returns the resource key name rather than the localized text.
+        /// Returns the localized text.
         /// </summary>
-        public override string DisplayText => nameof(LocalizedStrings.ActiveDirectoryBuiltDomainRootTreeItemViewModel_DisplayText_ActiveDirectoryBuiltInDomains);
+        public override string DisplayText => LocalizedStrings.ActiveDirectoryBuiltDomainRootTreeItemViewModel_DisplayText_ActiveDirectoryBuiltInDomains;
 
         public override DisplayColumn[] Columns => new[]
         {
