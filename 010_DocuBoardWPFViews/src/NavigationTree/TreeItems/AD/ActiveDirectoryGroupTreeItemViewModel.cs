@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Text.RegularExpressions;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces;
@@ -103,15 +104,20 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         public ActiveDirectoryGroupTreeItemViewModel Initialize(AssetManagementADGroupDTO group, IList<AssetManagementADUserDTO> users, IList<AssetManagementADComputerDTO> devices, int customerI3D, int? customerSiteI3D)
         {
             Group = group;
-            // Membership is a substring test on Memberof, so a group whose name is contained in
-            // another group's entry also matches. A null users list leaves Users null rather than
+            // Membership requires the group name as the first CN of an entry in Memberof, not as
+            // part of another group's name or DN. A null users list leaves Users null rather than
             // empty.
-            Users = users?.Where(f => f.Memberof != null && f.Memberof.Contains(group.GroupName)).ToList();
+            Users = users?.Where(f => f.Memberof != null && IsMemberOf(f.Memberof, group.GroupName)).ToList();
             // Unlike users, a null devices list becomes an empty list here.
-            Devices = devices.EmptyIfNull().Where(f => f.Memberof != null && f.Memberof.Contains(group.GroupName)).ToList();
+            Devices = devices.EmptyIfNull().Where(f => f.Memberof != null && IsMemberOf(f.Memberof, group.GroupName)).ToList();
             _customerI3D = customerI3D; 
             _customerSiteI3D = customerSiteI3D;
             return this;
+        }
+
+        private static bool IsMemberOf(string memberof, string groupName)
+        {
+            return Regex.IsMatch(memberof, @"(^|;)\s*CN=" + Regex.Escape(groupName) + ",");
         }
 
         /// <summary>
