@@ -69,12 +69,11 @@ public class AuthorisationAnalysisRootTreeItemViewModel : TreeItemViewModel
 
     public override async Task LoadData()
     {
-        CustomerTreeItemViewModel customerTreeItem = null;
+        CustomerTreeItemViewModel customerTreeItem = GetParent<CustomerTreeItemViewModel>();
         // The detail view model is initialized for the customer only on the first load; later
         // loads reuse it.
         if (!_viewModelWasInitialized)
         {
-            customerTreeItem = GetParent<CustomerTreeItemViewModel>();
             await _viewModel.Initialize(customerTreeItem.Customer.I3D);
             _viewModelWasInitialized = true;
         }
