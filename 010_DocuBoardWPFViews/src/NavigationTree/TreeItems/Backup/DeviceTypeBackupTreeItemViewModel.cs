@@ -85,7 +85,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Backup
                 new DisplayColumn($@"Produkt", @"Product"),
                 new DisplayColumn($@"Produktversion", @"ProductVersion"),
                 new DisplayColumn($@"{LocalizedStrings.PingCheckOutputResultDetailsView_Status}", @"Status", width: 66),
-                new DisplayColumn($@"{LocalizedStrings.MonApplicationCheckEditView_Fehler}", @"ErrorResult"),
+                new DisplayColumn($@"{LocalizedStrings.MonApplicationCheckEditView_Fehler}", @"ErrorReason"),
                 new DisplayColumn($@"{LocalizedStrings.BackupGroupedTreeItemViewModel_WeitereInformationen}", @"AdditionalInformation"),
                 new DisplayColumn($@"{LocalizedStrings.MarketplaceMain_StartedAt}", $@"StartTime", new DateEditSettings{DisplayFormat= KeyConstants.DateTime}),
                 new DisplayColumn($@"{LocalizedStrings.ContractMainView_Ende}", $@"EndTime", new DateEditSettings{DisplayFormat= KeyConstants.DateTime}),
