@@ -88,6 +88,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment
         private async Task DoSave()
         {
            
+            if (Comment == null)
+            {
+                return;
+            }
+
             // I3D 0 marks a new comment; a comment without a creation date gets the current local
             // time.
             var dto = new AssetManagementCommentDTO()
@@ -116,9 +121,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment
             var result = await _assetManagementServerService.SaveAssetManagementComment(dto);
             if(result.IsError)
             {
-                // A failed save is only reported; a separate window still closes below.
+                // A failed save is reported and a separate window stays open, so the typed text is kept.
                 _messageManager.Show(result.Message, LocalizedStrings.Speichern, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                return;
             }
+
+            await DoLoad();
 
 
             if(_isSeparateWindow)
@@ -157,6 +165,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomComment
 
         private async Task DoDelete()
         {
+            if (Comment == null)
+            {
+                return;
+            }
+
             // A comment never saved has nothing on the server, so deleting only clears the fields
             // or closes the window.
             if(Comment.I3D == 0)
