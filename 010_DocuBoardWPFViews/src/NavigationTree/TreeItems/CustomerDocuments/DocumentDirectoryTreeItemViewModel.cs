@@ -59,6 +59,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                     FileData = file,
                     Filename = dialog.SafeFileName
                 });
+                if (document.IsError)
+                {
+                    IoC.Get<IMessageManager>().ShowError(document.Message, LocalizedStrings.Error);
+                    return;
+                }
                 // Only the new document's node is added locally. The other children are not
                 // reloaded.
                 var tvm = IoC.Get<DocumentTreeItemViewModel>();
@@ -100,9 +105,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                 var newDocumentResult = await _directoryService.AddDocumentToDirectory(new AddDocumentToDirectoryRequest
                 {
                     DirectoryID = Directory.I3D,
-                    Filename = string.Format("{0}_{1}", documentResult.Data.Name, System.DateTime.Now.Date.ToShortDateString()),
+                    Filename = string.Format("{0}_{1}{2}", Path.GetFileNameWithoutExtension(documentResult.Data.Name), System.DateTime.Now.Date.ToShortDateString().Replace('/', '-'), Path.GetExtension(documentResult.Data.Name)),
                     FileData = documentResult.Data.FileData
                 });
+                if (newDocumentResult.IsError)
+                {
+                    IoC.Get<IMessageManager>().ShowError(newDocumentResult.Message, LocalizedStrings.Error);
+                    return;
+                }
 
                 
 
@@ -179,6 +189,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
             }
 
             var result = await _directoryService.GetDocumentsFromDirectory(Directory.I3D);
+            if (result.IsError)
+            {
+                IoC.Get<IMessageManager>().ShowError(result.Message, LocalizedStrings.Error);
+                return;
+            }
             foreach (var document in result.Data)
             {
                 var tvm = IoC.Get<DocumentTreeItemViewModel>();
