@@ -109,13 +109,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                 }
 
                 // The new name is the template name plus today's short date, for example "Offer -
-                // 12.03.2024"; colons are replaced with dashes because they are not valid in file
-                // names.
+                // 12.03.2024", with the template's extension kept at the end; colons and slashes are
+                // replaced with dashes because they are not valid in file names.
                 var datestring = DateTime.Now.Date.ToShortDateString();
                 var newDocumentResult = await _directoryService.AddDocumentToDirectory(new AddDocumentToDirectoryRequest()
                 {
                     DirectoryID = Directory.I3D,
-                    Filename = $"{document.Data.Name} - {datestring.Replace(':', '-')}",
+                    Filename = $"{System.IO.Path.GetFileNameWithoutExtension(document.Data.Name)} - {datestring.Replace(':', '-').Replace('/', '-')}{System.IO.Path.GetExtension(document.Data.Name)}",
                     FileData = document.Data.FileData
                 });
                 // The node points at the stored copy, not at the template, so deleting or saving
