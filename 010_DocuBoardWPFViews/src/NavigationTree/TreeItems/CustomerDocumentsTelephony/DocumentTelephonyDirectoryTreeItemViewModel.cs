@@ -71,6 +71,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
                FileData = fileData,
                Filename = fileDialog.SafeFileName
             });
+            if (added.IsError)
+            {
+               IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>().ShowError(added.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+               return;
+            }
+
             DocumentTelephonyTreeItemViewModel newItem = IoC.Get<DocumentTelephonyTreeItemViewModel>();
             newItem.Initialize(added.Data);
 
@@ -121,6 +127,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
                Filename = string.Format("{0}-{1}", templateResult.Data.Name, DateTime.Now.Date.ToShortDateString()),
                FileData = templateResult.Data.FileData
             });
+            if (added.IsError)
+            {
+               IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>().ShowError(added.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+               return;
+            }
+
             // The node first initialised with the template is re-initialised with the stored copy,
             // so it shows the new document rather than the template.
             viewModel.Initialize(added.Data);
@@ -183,6 +195,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
          }
 
          Result<List<DocumentDTO>> documentsResult = await this._directoryService.GetDocumentsFromDirectory(this.Directory.I3D);
+
+         if (documentsResult.IsError)
+         {
+            IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>().ShowError(documentsResult.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+            return;
+         }
 
          foreach (DocumentDTO document in documentsResult.Data)
          {
