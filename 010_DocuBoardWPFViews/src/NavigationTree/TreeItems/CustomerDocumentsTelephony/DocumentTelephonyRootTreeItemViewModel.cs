@@ -130,6 +130,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
                FileData = fileData,
                Filename = fileDialog.SafeFileName
             });
+            if (added.IsError)
+            {
+               IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>().ShowError(added.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+               return;
+            }
+
             DocumentTelephonyTreeItemViewModel newItem = IoC.Get<DocumentTelephonyTreeItemViewModel>();
             newItem.Initialize(added.Data);
 
@@ -204,6 +210,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
          // The service call is started on the thread pool, so the request itself is prepared off
          // the UI thread.
          Result<List<DocumentDTO>> documents = await Task.Run(() => this._directoryService.GetDocumentsFromDirectory(this.Directory.I3D));
+
+         if (documents.IsError)
+         {
+            IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>().ShowError(documents.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Hand);
+            return;
+         }
 
          foreach (DocumentDTO document in documents.Data.OrderByDescending(f => f.I3D))
          {
