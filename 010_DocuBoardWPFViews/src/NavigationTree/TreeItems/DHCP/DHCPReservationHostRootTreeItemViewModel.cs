@@ -81,8 +81,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DHCP
 
         /// <summary>
         /// Two headers here are the raw property names from nameof rather than localized text, so
-        /// they show untranslated. The second of them names ReservationHostInfoIpAddress while the
-        /// column binds ReservationHostInfoIsAssigned.
+        /// they show untranslated.
         /// </summary>
         public override DisplayColumn[] Columns
         {
@@ -101,7 +100,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.DHCP
                     new DisplayColumn(LocalizedStrings.DHCPReservationHostRootTreeItemViewModel_Columns_Reserviert,
                         nameof(AssetManagementDHCPServerSubnetReservationsHostInfoDTO.ReservationHostInfoIsReserved)),
                     new DisplayColumn(nameof(AssetManagementDHCPServerSubnetReservationsHostInfoDTO.ReservationHostInfoIpAddress),
-                        nameof(AssetManagementDHCPServerSubnetReservationsHostInfoDTO.ReservationHostInfoIsAssigned)),
+                        nameof(AssetManagementDHCPServerSubnetReservationsHostInfoDTO.ReservationHostInfoIpAddress)),
                     new DisplayColumn(LocalizedStrings.AddSNMPVendorOrDeviceView_Kommentar,
                         nameof(AssetManagementDHCPServerSubnetReservationsHostInfoDTO.Comments)),
                 };
