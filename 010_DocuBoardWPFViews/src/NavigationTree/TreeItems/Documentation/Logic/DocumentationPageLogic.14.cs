@@ -212,6 +212,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             var resultAll = await IoC
                 .Get<IAssetManagementDhcpServerService>()
                 .GetAllAssetManagementDhcpServerConfigurationByCustomer(customerI3D);
+            if (resultAll == null || resultAll.IsError)
+            {
+                return Result<List<object>>.AsError(resultAll?.Message);
+            }
+
             var resultReserv = new List<AssetManagementDHCPServerSubnetReservationsHostInfoDTO>();
             foreach (var obj in resultAll.Data)
             {
@@ -225,7 +230,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 {
                     var resultReservations = await IoC
                         .Get<IAssetManagementDhcpServerService>()
-                        .GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo(obj.I3D);
+                        .GetAllAssetManagementDhcpServerSubnetReservationsHostInfoByServerSubnetInfo(resultSubnet.Data.First().I3D);
                     // A failing reservation call is skipped silently and the remaining
                     // configurations are still processed.
                     if (!resultReservations.IsError)
