@@ -81,8 +81,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         }
         /// <summary>
         /// Builds DNS zone rows for every DNS server the customer owns. If any single zone lookup
-        /// fails, the whole call fails. If a zone lookup returns null data, the zones already
-        /// gathered are dropped.
+        /// fails, the whole call fails. A zone lookup that returns null data is skipped.
         /// </summary>
         private async Task<Result<List<object>>> GetDnsZones(int customerI3D)
         {
@@ -100,11 +99,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     return Result<List<object>>.AsError(zoneServiceResult.Message);
                 }
 
-                // A null zone list for one server ends the loop and returns an empty list. Zones
-                // collected from earlier servers are lost, and later servers are never queried.
+                // A null zone list for one server is skipped, and the remaining servers are still
+                // queried.
                 if (zoneServiceResult.Data == null)
                 {
-                    return Result<List<object>>.AsSuccess(new List<object>());
+                    continue;
                 }
 
                 dnsZoneObjects.AddRange(zoneServiceResult.Data.Cast<object>().ToList());
@@ -140,9 +139,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             var subnetObjects = new List<AssetManagementDHCPServerSubnetInfoDTO>();
             foreach (var dhcpServerConfigurationId in dhcpServerConfigurationIds)
             {
-                // Unlike the other loaders, this result is not checked for IsError. Whatever comes
-                // back in Data is added as is.
+                // An error ends the call; a null data set for one configuration is skipped.
                 var subnetServiceResult = await IoC.Get<IAssetManagementDhcpServerService>().GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration(dhcpServerConfigurationId);
+                if (subnetServiceResult == null || subnetServiceResult.IsError) { return Result<List<object>>.AsError(subnetServiceResult?.Message); }
+                if (subnetServiceResult.Data == null) { continue; }
                 subnetObjects.AddRange(subnetServiceResult.Data);
             }
 
