@@ -46,8 +46,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         {
             DocuBoard.Common.Helper.Result<List<ContactPersonDTO>> contactPersons = await IoC.Get<IContactPersonService>().GetAllContactPersonCustomerIdAsync(customerI3D);
 
-            // Unlike GetBackupJobs, an error result from the service is not checked before Data is
+            // As in GetBackupJobs, an error result from the service is checked before Data is
             // read.
+            if (contactPersons.IsError) return Result<List<object>>.AsError(contactPersons.Message);
             return Result<List<object>>.AsSuccess(contactPersons.Data.Select(dto => (object)dto).ToList());
         }
 
