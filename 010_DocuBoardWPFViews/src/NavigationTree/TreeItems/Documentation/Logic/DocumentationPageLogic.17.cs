@@ -121,6 +121,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                         ColumnI3Ds = customCategoryColumns.Select(x => x.I3D).ToList()
                     });
 
+            if (customCategoryCustomersResult.IsError)
+            {
+                DocuBoardLogging.DocuBoardBllLogger.Error("CustomCategoryService->GetAssetManagementCustomCategoryDatasByFilter" + Environment.NewLine + customCategoryCustomersResult.Message);
+                return rows;
+            }
+
             //foreach custom kategorie spalte wird eintrag hinzugefügt
             foreach (var customCategoryColumn in customCategoryColumns)
             {
@@ -129,8 +135,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 dynamic row5 = new ExpandoObject();
                 row5.Property = customCategoryColumn.Name;
                 // Uses the first stored value for this column and falls back to the column's
-                // default when the customer has none. The data call's error state is not checked
-                // here, so its Data must be non-null even on failure.
+                // default when the customer has none. The data call's error state is checked
+                // above, so Data is only read after a successful lookup.
                 row5.Name = (customCategoryCustomersResult.Data.FirstOrDefault(x => x.ColumnI3D == customCategoryColumn.I3D)?.Value ?? customCategoryColumn.DefaultValue);
                 rows.Add(row5);
             }
