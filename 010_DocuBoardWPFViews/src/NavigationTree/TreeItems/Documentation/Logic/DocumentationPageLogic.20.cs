@@ -28,11 +28,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         {
             DocuBoard.Common.Helper.Result<List<AssetManagementApplicationDTO>> applications = 
                 await Task.Run(() => IoC.Get<IAssetManagementServerService>().GetAssetManagementApplicationByCustomerId(customerI3D));
-            // Only a null result is treated as empty; an error result with a non-null object falls
-            // through and its Data is used directly.
+            // Only a null result is treated as empty; an error result is returned as such.
             if (applications == null)
             {
                 return Result<List<object>>.AsSuccess(new List<object>());
+            }
+            if (applications.IsError)
+            {
+                return Result<List<object>>.AsError(applications.Message);
             }
             // Only applications with a non-null license key are listed; an empty string key still
             // passes this filter, unlike the whitespace check used for OS keys below.
@@ -85,9 +88,17 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 {
                     CustomerI3D = customerI3D,
                 });
+            if (!string.IsNullOrWhiteSpace(allCustomerDevices.Message))
+            {
+                return Result<List<object>>.AsError(allCustomerDevices.Message);
+            }
             // The OS list is fetched for all devices, not per customer; it is matched to this
             // customer's devices by DeviceI3D below.
             var allCustomerOs = await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementOsList();
+            if (allCustomerOs.IsError)
+            {
+                return Result<List<object>>.AsError(allCustomerOs.Message);
+            }
             
             foreach (var device in allCustomerDevices.Data.Result)
             {
@@ -180,10 +191,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 return null;
             }
             // Takes the first non-null typed value in this fixed priority order; text fields win
-            // over boolean, integer, decimal and date values. A date value yields only its short
-            // time part, not the date.
+            // over boolean, integer, decimal and date values. A date value yields its date and
+            // time.
             return value.ValueText ?? value.ValueString ?? value.ValueEncryptedString ?? value.ValueBoolean?.ToString() ?? value.ValueInteger?.ToString() ?? value.ValueDecimal?.ToString() ??
-                value.ValueDateTime?.ToShortTimeString();
+                value.ValueDateTime?.ToString();
         }
 
         private string GetEmployeeName([NotNull] IList<EmployeeDTO> employees, List<int> ids)
@@ -222,9 +233,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 return ((char)0x5f8e).Mc7();
             }
-            // Unlike the other customer getters, Data itself is not checked for null here, only
-            // its DefaultAddress.
-            if (customer.Data.DefaultAddress == null)
+            // Missing customer data is treated like a missing DefaultAddress.
+            if (customer.Data?.DefaultAddress == null)
             {
                 return ((char)0x89e4).E7();
             }
@@ -364,9 +374,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 return ((char)0x37aa).ugJ();
             }
-            // Data is dereferenced without a null check, so a successful result with null Data
-            // throws here.
-            if (customer.Data.DefaultAddress == null)
+            // Missing customer data is treated like a missing DefaultAddress.
+            if (customer.Data?.DefaultAddress == null)
             {
                 return ((char)0x37aa).ugI();
             }
