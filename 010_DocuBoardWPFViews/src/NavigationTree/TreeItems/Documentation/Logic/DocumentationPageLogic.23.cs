@@ -250,8 +250,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             // The customer I3D is used as the object id for the custom category data.
             var customCategoryDataGetTask = await IoC.Get<IAssetManagementCustomCategoryService>().GetAssetManagementCustomCategoryDatasByFilter(new AssetManagementCustomCategoryDataFilter { ObjectI3Ds = customerI3D.ObjectToList(), ColumnI3Ds = columns.Select(x => x.I3D).ToList() });
-            // The data result is not checked for an error before its Data is cast. A null Data
-            // throws here, and the caller gets no error result.
+            // The data result is checked for an error before its Data is cast, and an error is
+            // returned to the caller as an error result.
+            if (customCategoryDataGetTask.IsError)
+            {
+                DocuBoardLogging.DocuBoardBllLogger.Error(Localize.DocumentationPageLogic_GetServerRackImage_ErrorWhileGettingDataFromDB + Environment.NewLine + customCategoryDataGetTask.Message);
+                return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
+            }
             return Result<List<object>>.AsSuccess(customCategoryDataGetTask.Data.Cast<object>().ToList());
         }
     }
