@@ -35,12 +35,17 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 return Result<List<object>>.AsError(bitlockerResult.Message);
             }
 
-            // The device lookup's error state is not checked, unlike the bitlocker result above.
+            // The device lookup's error state is checked, like the bitlocker result above.
             var result = await IoC.Get<IAssetManagementServerService>()
                 .GetAssetManagementDeviceByFilter(new AssetManagementDeviceFilter
                 {
                     CustomerI3D = customerI3D
                 });
+            if (result.IsError)
+            {
+                return Result<List<object>>.AsError(result.Message);
+            }
+
             var data = new List<ExpandoObject>();
             foreach (var info in bitlockerResult.Data)
             {
