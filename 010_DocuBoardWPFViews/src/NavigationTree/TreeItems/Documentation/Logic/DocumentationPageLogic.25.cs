@@ -15,6 +15,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         public async Task<Bradefen.Interfaces.BL.Result<List<object>>> GetCustomerAddressContactsForDocumentation(int customerI3D)
         {
             var response = await Caliburn.Micro.IoC.Get<IAssetManagementServerService>().GetAddressContactsFromCustomer(customerI3D);
+            if (response?.IsError == true)
+            {
+                return Bradefen.Interfaces.BL.Result<List<object>>.AsError(response.Message);
+            }
             if (response != null)
             {
                 var list = response.Data.Select(x => x.ToExpandoObject()).ToList();
