@@ -128,8 +128,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             var response = await IoC.Get<IAssetManagementServerService>().GetAssetManagementApplicationByCustomerId(customerI3D);
             if (response == null || response.IsError)
             {
-                // Only the application query is checked for errors; the device overview result is
-                // read below without a check.
+                // Only the application query is checked for errors; a missing device overview
+                // result only leaves the device fields empty below.
                 return Bradefen.Interfaces.BL.Result<List<object>>.AsError(response?.Message.Trim());
             }
 
@@ -152,8 +152,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 // Each lookup scans the whole device list once per application, twice per row; a
                 // device that is not found leaves DeviceName and UserName null.
-                expando.DeviceName = devices.Data.Result.FirstOrDefault(x => x.I3D == expando.DeviceI3D)?.ShortName;
-                expando.UserName = devices.Data.Result.FirstOrDefault(x => x.I3D == expando.DeviceI3D)?.DeviceClass;
+                expando.DeviceName = devices.Data?.Result.FirstOrDefault(x => x.I3D == expando.DeviceI3D)?.ShortName;
+                expando.UserName = devices.Data?.Result.FirstOrDefault(x => x.I3D == expando.DeviceI3D)?.DeviceClass;
             }
 
             return Bradefen.Interfaces.BL.Result<List<object>>.AsSuccess(softwares.Cast<object>().ToList());
