@@ -127,13 +127,16 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 DeviceGuids = devices.Select(x => x.DeviceGuid ?? Guid.Empty).ToList()
             });
 
-            // Unlike the OS, drive, adapter and remote sections, this loop does not check IsError
+            // Like the OS, drive, adapter and remote sections, this loop checks IsError
             // before reading permanentLoginTokens.Data.
-            foreach (dynamic device in allDevicesExpando)
+            if (!permanentLoginTokens.IsError)
             {
-                device.AppVersion =
-                    string.Join(", ", permanentLoginTokens.Data.Where(x => x.DeviceGuid == device.DeviceGuid).Select(x => x.ApplicationVersion)
-                        .ToList()) ?? "";
+                foreach (dynamic device in allDevicesExpando)
+                {
+                    device.AppVersion =
+                        string.Join(", ", permanentLoginTokens.Data.Where(x => x.DeviceGuid == device.DeviceGuid).Select(x => x.ApplicationVersion)
+                            .ToList()) ?? "";
+                }
             }
 
             //SiteName
@@ -150,7 +153,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 {
                     // Devices without a site, or whose site was not returned, are labelled "(Nicht
                     // definiert)".
-                    device.SiteName = customerSite.Data.FirstOrDefault(x => x.I3D == deviceInfo.CustomerSiteI3D)?.Name ?? "(Nicht definiert)";
+                    device.SiteName = customerSite.Data?.FirstOrDefault(x => x.I3D == deviceInfo.CustomerSiteI3D)?.Name ?? "(Nicht definiert)";
                 }
             }
 
