@@ -83,9 +83,10 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
             new AssetManagementCustomCategoryDataFilter {ObjectI3Ds = objectIds, ColumnI3Ds = columnIds});
         if (dataResult.IsError) return Result<List<object>>.AsError(dataResult.Message);
 
-        // Unlike every lookup above, an error here is not checked before adUsers.Data is read in
+        // Like every lookup above, an error here is checked before adUsers.Data is read in
         // the loop below.
         var adUsers = await IoC.Get<IAssetManagementAdServerService>().GetAllAssetManagementAdUserByCustomer(customerI3D);
+        if (adUsers.IsError) return Result<List<object>>.AsError(adUsers.Message);
 
         // Entries are ExpandoObjects with AdUser, Server and DeviceClass; callers read these
         // member names, so they have to stay the same in every case.
