@@ -95,9 +95,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                 // Each group link is turned into a group name; a link whose group is not in the
                 // customer's list is shown with the localized no-group text.
-                foreach (var groupId in tempList.Data)
+                foreach (var groupId in tempList.Data.EmptyIfNull())
                 {
-                    string temp = groups.Data.FirstOrDefault(x => x.I3D == groupId.GroupI3D)?.GroupName ??
+                    string temp = groups.Data?.FirstOrDefault(x => x.I3D == groupId.GroupI3D)?.GroupName ??
                                   LocalizedStrings.DocumentationPageLogic_GetAdUsers_Ohne_Gruppe;
                     groupsWithUser.Add(temp);
                 }
@@ -105,7 +105,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 dynamic expandoUser = user.ToExpandoObject();
                 // Users with no site id, or whose site was not returned, get the localized no-site
                 // text.
-                expandoUser.Site = customerSiteInfo.Data.FirstOrDefault(x => x.I3D == user.CustomerSiteI3D)?.Name ??
+                expandoUser.Site = customerSiteInfo.Data?.FirstOrDefault(x => x.I3D == user.CustomerSiteI3D)?.Name ??
                                    LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryComputer_Ohne_Standort;
                 // Group names are joined into one text, e.g. "Admins, Sales"; a user with no group
                 // links gets an empty text.
@@ -162,7 +162,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 dynamic expandoDevice = device.ToExpandoObject();
                 // Computers without a matching site get the same localized no-site text that the
                 // user list uses.
-                expandoDevice.Site = customerSiteInfo.Data.FirstOrDefault(x => x.I3D == device.CustomerSiteI3D)?.Name ??
+                expandoDevice.Site = customerSiteInfo.Data?.FirstOrDefault(x => x.I3D == device.CustomerSiteI3D)?.Name ??
                     LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryComputer_Ohne_Standort;
                 deviceListExpando.Add(expandoDevice);
             }
@@ -179,10 +179,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             if (result == null)
                 return Result<List<object>>.AsSuccess(new List<object>());
+            if (result.IsError)
+                return Result<List<object>>.AsError(result.Message);
+            if (result.Data?.Result == null)
+                return Result<List<object>>.AsSuccess(new List<object>());
             
 
-            // Unlike the other loaders, this one never checks IsError; a null result gives an
-            // empty list, otherwise the OU list is read from Data.Result.
+            // Service errors are passed on with their message; a null result or missing data gives
+            // an empty list, otherwise the OU list is read from Data.Result.
             return Result<List<object>>.AsSuccess(result.Data.Result.Cast<object>().ToList());
         }
         
@@ -206,6 +210,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domains =
                 await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
 
+            if (domains.IsError)
+                return Result<List<object>>.AsError(domains.Message);
             // A customer without any domain is reported as an error, not as an empty list, unlike
             // the other loaders in this class.
             List<int> domainI3Ds = domains.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
