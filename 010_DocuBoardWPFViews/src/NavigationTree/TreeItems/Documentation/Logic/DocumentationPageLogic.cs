@@ -100,6 +100,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 ObjectKind = BradefenObjectKindNumeric.Customer,
                 ReferenceKind = DirectoryReferenceKind.DocuBoardDocumentationDirectory
             });
+            if (directoryResult.IsError || directoryResult.Data == null)
+            {
+                return Result.AsError(directoryResult.Message);
+            }
             var addDocumentResult = await IoC.Get<IBradefenDirectoryService>().AddDocumentToDirectory(new AddDocumentToDirectoryRequest
             {
                 DirectoryID = directoryResult.Data.I3D,
@@ -137,6 +141,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 ObjectKind = BradefenObjectKindNumeric.Customer,
                 ReferenceKind = DirectoryReferenceKind.DocuBoardDocumentationDirectory
             });
+            if (directoryResult.IsError || directoryResult.Data == null)
+            {
+                return Result.AsError(directoryResult.Message);
+            }
             var addDocumentResult = await IoC.Get<IBradefenDirectoryService>().AddDocumentToDirectory(new AddDocumentToDirectoryRequest
             {
                 DirectoryID = directoryResult.Data.I3D,
