@@ -404,7 +404,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.General
                 // fails or is cancelled, so a failed action does not leave the node stuck in the
                 // working state.
                 await Task.Run(new Action(() => { action.Invoke(_tokenSource.Token, Progress); }))
-                    .ContinueWith(t => { IsWorking = false; });
+                    .ContinueWith(t => { IsWorking = false; t.GetAwaiter().GetResult(); });
             }
             catch (TaskCanceledException)
             {
