@@ -119,15 +119,20 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.HyperV
             Children.Add(IoC.Get<DocuBoard.WPF.Views.NavigationTree.DeviceDocuments.DeviceDocumentRootTreeItemViewModel>().Initialize(BradefenObjectKindNumeric.AssetManagementTemplateHyperVServerLicenseDdo, Bradefen.Data.Entities.Administration.FileManagement.DirectoryReferenceKind.AssetManagementTemplateHyperVServerLicenseDdo));
             Result<List<AssetManagementHVSystemServiceSettingDTO>> hvServerSetting = await _service.GetAllAssetManagementHvSystemServiceSettingByHvSystemService(Server.I3D);
             // Only the first settings record is used for machines and switches; with no settings
-            // the host gets no machine or switch children. Data itself is not null-checked.
-            if (hvServerSetting?.Data.FirstOrDefault() != null)
+            // the host gets no machine or switch children.
+            if (hvServerSetting?.Data?.FirstOrDefault() != null)
             {
                 Server.AssetManagementHVSystemServiceSettingDtos = hvServerSetting.Data;
                 Result<List<AssetManagementHVComputerSystemDTO>> computerResult = await _service.GetAllAssetManagementHvComputerSystemByHvSystemServiceSetting(hvServerSetting.Data.FirstOrDefault().I3D);
-                // A null result ends loading without a message and skips the switches; an error
-                // result with data still goes on.
+                // A null result ends loading without a message; an error result shows its message.
+                // Both skip the switches.
                 if (computerResult == null)
                     return;
+                if (computerResult.IsError)
+                {
+                    _messageManager.ShowError(computerResult.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 foreach (var item in computerResult.Data)
                 {
                     // Entries named like the host itself are left out, here and for switches
