@@ -81,6 +81,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets
                 {
                     I3Ds = notifications.Data.Select(x => x.CheckI3D).ToList()
                 });
+            if (checksResult.IsError)
+            {
+                 IoC.Get<IMessageManager>().ShowError(string.Format(LocalizedStrings.MonDeviceTicketCategoryViewModel_LoadData_Beim_Laden_der_Tickets_für_das_Gerät__0__ist_folgender_Fehler_aufgetreten__1__2_, Device.ShortName, Environment.NewLine, checksResult.Message));
+                 return;
+            }
             var checks = checksResult.Data;
 
             var ticketLoadTasks = new System.Collections.Generic.List<Task<DocuBoard.Common.Helper.Result<Bradefen.Data.WebServices.Sales.Support.HelpdeskDTO>>>();
@@ -103,6 +108,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Monitoring.Tickets
             var category = IoC.Get<MonDeviceSubCategoryTreeItemViewModel>().Initialize(LocalizedStrings.MonDeviceTicketCategoryTreeItemViewModel_LoadData_OffeneTickets);
             foreach (var task in ticketLoadTasks)
             {
+                if (task.Result.IsError)
+                {
+                    continue;
+                }
                 // Each loaded ticket is matched back to its check through the notification
                 // carrying the same HelpdeskI3D.
                 var assignmentForOpenTicket = notifications.Data.FirstOrDefault(x => x.HelpdeskI3D == task.Result.Data.I3D);
