@@ -159,16 +159,21 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Network
             // without a service call.
             if (NetworkDevice.I3D > 0)
             {
+                // The service call is awaited before the tree item is removed; if it fails, the
+                // error is shown and the item stays in the tree and in the shared list.
+                var deleteResult = await _networkService.DeleteNetworkDevicesByFilter(new AssetManagementNetworkDeviceFilter() { I3Ds = NetworkDevice.I3D.ObjectToList() });
+                if (deleteResult.IsError)
+                {
+                    IoC.Get<IMessageManager>().Show(deleteResult.Message, DocuBoard.WPF.Resources.LocalizedStrings.NetworkDeviceTreeItemViewModel_DeleteNetworkDevice_Löschen, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+
                 // Removing from the shared list keeps the settings panels of sibling items from
                 // still offering the deleted device.
                 if (_networkDevices.FirstOrDefault(x => x.I3D == NetworkDevice.I3D) != null)
                 {
                     _networkDevices.Remove(_networkDevices.FirstOrDefault(x => x.I3D == NetworkDevice.I3D));
                 }
-
-                // The service call is awaited before the tree item is removed; if it throws, the
-                // exception escapes this async void method and the item stays in the tree.
-                await _networkService.DeleteNetworkDevicesByFilter(new AssetManagementNetworkDeviceFilter() { I3Ds = NetworkDevice.I3D.ObjectToList() });
             }
 
             var networkDeviceRootTreeItemViewModel = GetParent<NetworkDeviceRootTreeItemViewModel>();
