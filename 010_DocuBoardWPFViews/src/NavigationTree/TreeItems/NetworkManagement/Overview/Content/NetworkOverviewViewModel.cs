@@ -549,7 +549,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Overvie
                 // The predicate runs lazily against the list that is growing inside the loop. Two
                 // discovered hosts with the same upper-case MAC address therefore yield only the
                 // first one, provided its stored MAC address is upper case.
-                foreach (var networkDiscoveryObject in networkDiscoveries.Where(x =>
+                foreach (var networkDiscoveryObject in networkDiscoveries.Where(x => x.MacAddress == null ||
                              ipInformationList.All(y => y.MACAddress != x.MacAddress.ToUpper())))
                 {
                     // Only discovered hosts pass their id, custom type, note and the first-found
