@@ -215,12 +215,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             {
                 PublicNetworkI3Ds = new List<int> {_publicNetwork.I3D}, LoadAllInformation = true
             });
+            if (publicNetworkIpsResult.IsError)
+            {
+                _messageManager.ShowError(message: publicNetworkIpsResult.Message, title: Tools.Application,
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
+                return;
+            }
+
             _publicNetworkIps = publicNetworkIpsResult.Data;
         }
 
         private async Task LoadCustomer()
         {
             var inventoriedCustomersResult = await _customerService.SearchCustomersWithAssetManagementEntrys();
+            if (inventoriedCustomersResult.IsError)
+            {
+                _messageManager.ShowError(message: inventoriedCustomersResult.Message, title: Tools.Application,
+                    buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
+                return;
+            }
+
             _inventoriedCustomers = inventoriedCustomersResult.Data;
         }
 
@@ -491,8 +505,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
         }
 
         /// <summary>
-        /// Sends every pending model in one call. Records with I3D &gt; 0 are removed from
-        /// _publicNetworkIps first, and after a successful save the returned DTOs are appended, so
+        /// Sends every pending model in one call. After a successful save, records with I3D &gt; 0 are
+        /// removed from _publicNetworkIps and the returned DTOs are appended, so
         /// each address is held once with the data the server returned.
         /// </summary>
         protected override async Task Save()
@@ -504,13 +518,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
             var toSave = new List<AssetManagementPublicNetworkIPDTO>();
             foreach (var item in _listToSave)
             {
-                // I3D > 0 marks a model that already has a stored record. New models have nothing
-                // in _publicNetworkIps to remove.
-                if (item.I3D > 0)
-                {
-                    _publicNetworkIps.Remove(item: _publicNetworkIps.FirstOrDefault(predicate: x => x.I3D == item.I3D));
-                }
-
                 toSave.Add(item: item.SpecialToDto());
             }
 
@@ -524,11 +531,23 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 return;
             }
 
+            foreach (var item in _listToSave)
+            {
+                // I3D > 0 marks a model that already has a stored record. New models have nothing
+                // in _publicNetworkIps to remove.
+                if (item.I3D > 0)
+                {
+                    _publicNetworkIps.Remove(item: _publicNetworkIps.FirstOrDefault(predicate: x => x.I3D == item.I3D));
+                }
+            }
+
             _publicNetworkIps.AddRange(collection: saveResult.Data);
             // The shown model now matches what was saved, so it must not be counted as changed
             // again when the selection moves.
             PublicNetworkIPModel?.SetUnchanged();
             _listToSave.Clear();
+            if (PublicNetworkIPModel != null)
+                SelectedIpAddress = SelectedIpAddress;
             _messageManager.Show(message: LocalizedStrings.PublicNetworkIpManagementViewModel_Save_Die_IP_Adressen_wurden_erfolgreich_gespeichert,
                 title: LocalizedStrings.VLanSettingsViewModel_SaveVLan_Speichern_erfolgreich_, buttons: MessageBoxButton.OK,
                 image: MessageBoxImage.Information);
@@ -553,12 +572,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 title: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
                 buttons: MessageBoxButton.YesNoCancel);
 
-            // Cancel keeps the window open. Yes saves and No discards, and both close it.
+            // Cancel keeps the window open. Yes saves and closes unless saving fails; No discards and closes.
             if (result == MessageBoxResult.Cancel)
                 return false;
             if (result == MessageBoxResult.Yes)
             {
                 await Save();
+                if (_listToSave.Any())
+                    return false;
             }
 
             return true;
