@@ -73,7 +73,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 // would keep raising Header updates here and keep this view model referenced.
                 if (this._publicNetwork != null)
                     this._publicNetwork.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(this.PublicNetworkOnPropertyChanged);
-                this.Set<PublicNetworkModel>(ref this._publicNetwork, value, "Header");
+                this.Set<PublicNetworkModel>(ref this._publicNetwork, value, "PublicNetwork");
                 if (this._publicNetwork != null)
                     this._publicNetwork.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.PublicNetworkOnPropertyChanged);
                 // Header is derived from the model, so it has to be refreshed whenever the model
