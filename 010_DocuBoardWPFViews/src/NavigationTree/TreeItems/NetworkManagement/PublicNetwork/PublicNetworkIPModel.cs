@@ -236,7 +236,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                             
                         };
                         dto.SwitchDevice = null;
-                        dto.NetworkDevice = null;
+                        dto.DiscoveryObject = null;
                         break;
                     case BradefenObjectKindNumeric.SwitchDevice:
                         dto.Device = null;
