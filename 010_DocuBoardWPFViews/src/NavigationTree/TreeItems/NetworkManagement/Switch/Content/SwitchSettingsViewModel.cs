@@ -239,8 +239,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 				await System.Threading.Tasks.Task.WhenAll(new System.Threading.Tasks.Task[] { this.LoadData(), this.SetLoadingText(Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Lade_Daten, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten____, Resources.LocalizedStrings.SwitchSettingsViewModel_OnActivateAsync_Generiere_Daten_für_Ports____) });
 				this.NotifyOfPropertyChange((System.Linq.Expressions.Expression<Func<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementSwitchDTO?>>)(() => this._fullSwitch));
 				// Switch is replaced by a model built from the fully loaded DTO, so the setter
-				// moves the handler to it. _fullSwitch is null when the filter found no switch.
-				this.Switch = new SwitchModel(this._fullSwitch);
+				// moves the handler to it. _fullSwitch is null when the request failed or found no
+				// switch; editing then goes on with the model passed in.
+				if (this._fullSwitch != null)
+					this.Switch = new SwitchModel(this._fullSwitch);
 				// Port device and VLAN objects from the DTO are swapped for the matching instances
 				// in Devices and VLanComboBoxItems, matched by kind and I3D. Combo boxes select by
 				// reference, so without this the stored values would not show as selected. A value
@@ -337,8 +339,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 			if (tasks.Any())
 			{
 				await System.Threading.Tasks.Task.WhenAll(tasks);
-				// Reads Data without checking IsError, unlike the device results below.
-				this._fullSwitch = switchGetTask.Result.Data.FirstOrDefault();
+				// Reads Data only when the request did not fail, like the device results below.
+				this._fullSwitch = switchGetTask.Result.IsError ? null : switchGetTask.Result.Data?.FirstOrDefault();
 				if (windowsDevicesGetTask != null && !windowsDevicesGetTask.Result.IsError)
 				{
 					using List<Bradefen.Data.WebServices.Monitoring.AssetManagementDeviceDTO>.Enumerator enumerator = windowsDevicesGetTask.Result.Data.ToList().GetEnumerator();
