@@ -175,10 +175,10 @@ public class SwitchModel : PropertyChangedBase
         ManagementIP = dto.ManagementIP;
         PortCount = dto.PortCount;
         CustomerAssignmentI3D = dto.CustomerAssignmentI3D;
-        // Unlike the constructor, this path keeps duplicate PortIDs and ports above PortCount, and
-        // a null dto.Ports list is not treated as empty.
+        // Unlike the constructor, this path keeps duplicate PortIDs and ports above PortCount; as
+        // there, a null dto.Ports list is treated as empty.
         Ports.Clear();
-        foreach (var port in dto.Ports)
+        foreach (var port in dto.Ports.EmptyIfNull())
         {
             Ports.Add(new SwitchPortModel(port));
         }
