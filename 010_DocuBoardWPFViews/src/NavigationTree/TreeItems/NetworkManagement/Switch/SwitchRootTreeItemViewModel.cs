@@ -38,10 +38,10 @@ public class SwitchRootTreeItemViewModel : TreeItemViewModel
 
     public override string DisplayText => LocalizedStrings.SwitchRootTreeItemViewModel_DisplayText_Switch;
     /// <summary>
-    /// The grid shows the switch child nodes; the columns bind to SwitchModel property names, so a
-    /// rename there breaks them.
+    /// The grid shows the models of the switch child nodes; the columns bind to SwitchModel
+    /// property names, so a rename there breaks them.
     /// </summary>
-    public override IList<object> Data => Children.Where(x => x is SwitchTreeItemViewModel).Cast<SwitchTreeItemViewModel>().Cast<object>().ToList();
+    public override IList<object> Data => Children.OfType<SwitchTreeItemViewModel>().Select(x => (object)x.Switch).ToList();
     public override DisplayColumn[] Columns =>
     [
          new DisplayColumn("Name", nameof(SwitchModel.Name)),
