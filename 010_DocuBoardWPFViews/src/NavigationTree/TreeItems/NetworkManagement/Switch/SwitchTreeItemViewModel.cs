@@ -119,15 +119,19 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
       // call.
       if (this.Switch.I3D > 0)
       {
-        // The shared switch list is trimmed before the service call, so it no longer holds this
-        // switch even if the delete then fails.
-        if (this._switches.FirstOrDefault<AssetManagementSwitchDTO>((Func<AssetManagementSwitchDTO, bool>) (x => x.I3D == this.Switch.I3D)) != null)
-          this._switches.Remove(this._switches.FirstOrDefault<AssetManagementSwitchDTO>((Func<AssetManagementSwitchDTO, bool>) (x => x.I3D == this.Switch.I3D)));
         AssetManagementSwitchFilter networkDeviceByFilter = new AssetManagementSwitchFilter()
         {
           I3Ds = this.Switch.I3D.ObjectToList<int>()
         };
-        await this._networkService.DeleteSwitchesByFilter(networkDeviceByFilter);
+        var deleteResult = await this._networkService.DeleteSwitchesByFilter(networkDeviceByFilter);
+        if (deleteResult.IsError)
+        {
+          IoC.Get<IMessageManager>((string) null).Show(deleteResult.Message, LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Löschen, MessageBoxButton.OK, MessageBoxImage.Error);
+          return;
+        }
+        // The shared switch list is trimmed only after the service call has succeeded.
+        if (this._switches.FirstOrDefault<AssetManagementSwitchDTO>((Func<AssetManagementSwitchDTO, bool>) (x => x.I3D == this.Switch.I3D)) != null)
+          this._switches.Remove(this._switches.FirstOrDefault<AssetManagementSwitchDTO>((Func<AssetManagementSwitchDTO, bool>) (x => x.I3D == this.Switch.I3D)));
       }
       // Removing itself from the parent happens last, after the awaited delete, and also for
       // unsaved switches.
