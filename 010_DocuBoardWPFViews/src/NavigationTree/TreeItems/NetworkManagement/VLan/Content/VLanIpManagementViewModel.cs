@@ -349,6 +349,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 VLanI3Ds = _vLan.I3D.ObjectToList(),
                 LoadAllInformation = true
             });
+            if (result.IsError)
+            {
+                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             _vLanIps = result.Data;
         }
 
@@ -374,7 +379,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             Result<List<AssetManagementSNMPDetailDTO>> result = await _assetManagementSnmpService.GetAllAssetManagementSnmpDetailByFilter(
                 new GetAllAssetManagementSNMPDetailByCustomerRequest());
 
-            _snmpDevices = result.Data;
+            _snmpDevices = result.Data.Where(x => x.CustomerI3D == _vLan.CustomerI3D).ToList();
         }
 
         /// <summary>
@@ -672,8 +677,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             if (IpModel != null)
             {
                 // The current model now matches the stored row, so the next switch of address does
-                // not mark it as pending again.
+                // not mark it as pending again; selecting the address anew rebuilds it from the
+                // saved row, with its I3D.
                 IpModel.SetUnchanged();
+                SelectedPrivateIpAddress = SelectedPrivateIpAddress;
             }
 
             _messageManager.Show(LocalizedStrings.VLanIpManagementViewModel_Save_Die_IP_Adressen_wurden_erfolgreich_gespeichert, LocalizedStrings.VLanSettingsViewModel_SaveVLan_Speichern_erfolgreich_, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -704,8 +711,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 else if (result == MessageBoxResult.Yes)
                 {
                     await Save();
+                    return !_listToSave.Any();
                 }
-                // Closing goes ahead after a Yes even when the save failed, and after a No the
+                // Closing goes ahead after a Yes only when the save succeeded, and after a No the
                 // pending edits are discarded.
                 return true;
             }
