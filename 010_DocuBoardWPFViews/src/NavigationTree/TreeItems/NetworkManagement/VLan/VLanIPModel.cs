@@ -111,7 +111,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan
 					var network = _publicNetworks.EmptyIfNull().FirstOrDefault(x =>
 						x.NetworkIPs.EmptyIfNull().Any(y => y.Device?.I3D ==  Device.I3D));
 
-					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.Device.I3D == Device.I3D)?.IPAddress;
+					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.Device?.I3D == Device.I3D)?.IPAddress;
 					return;
 				}
 
@@ -120,7 +120,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan
 					var network = _publicNetworks.EmptyIfNull().FirstOrDefault(x =>
 						x.NetworkIPs.EmptyIfNull().Any(y => y.SnmpDevice?.I3D == Device.I3D));
 
-					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.SnmpDevice.I3D == Device.I3D)?.IPAddress;
+					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.SnmpDevice?.I3D == Device.I3D)?.IPAddress;
 					return;
 				}
 				case BradefenObjectKindNumeric.BradefenNetworkDevice:
@@ -128,7 +128,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan
 					var network = _publicNetworks.EmptyIfNull().FirstOrDefault(x =>
 						x.NetworkIPs.EmptyIfNull().Any(y => y.NetworkDevice?.I3D == Device.I3D));
 
-					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.NetworkDevice.I3D == Device.I3D)?.IPAddress;
+					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.NetworkDevice?.I3D == Device.I3D)?.IPAddress;
 					return;
                 }
                 case BradefenObjectKindNumeric.BradefenSwitch:
@@ -136,7 +136,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan
 					var network = _publicNetworks.EmptyIfNull().FirstOrDefault(x =>
 						x.NetworkIPs.EmptyIfNull().Any(y => y.SwitchDevice?.I3D == Device.I3D));
 
-					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.SwitchDevice.I3D == Device.I3D)?.IPAddress;
+					PublicIpAddress = network?.NetworkIPs.FirstOrDefault(z => z.SwitchDevice?.I3D == Device.I3D)?.IPAddress;
 					return;
                 }
 				// Kinds without a public-network lookup, such as discovery objects, clear the
