@@ -79,8 +79,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.OrgUnits
 
         public override Task LoadData()
         {
-            // Children are not cleared first, so every units already loaded stay and a second load
-            // duplicates them.
+            // Children are cleared first, so a second load replaces the units already loaded.
+            Children.Clear();
             CreateChildren();
             return Task.CompletedTask;
         }
