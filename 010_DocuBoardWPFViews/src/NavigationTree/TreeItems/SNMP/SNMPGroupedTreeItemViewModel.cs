@@ -53,7 +53,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP
         /// <summary>
         /// A new list on every read; the grid sees a snapshot of the current children.
         /// </summary>
-        public override IList<object> Data => this.Children.OfType<SNMPTreeItemViewModel>().Select(f => (object)f).ToList();
+        public override IList<object> Data => this.Children.OfType<SNMPTreeItemViewModel>().Select(f => (object)f.Device).ToList();
 
         public async Task Initialize(string group, IEnumerable<AssetManagementSNMPDetailDTO> devices)
         {
@@ -123,16 +123,20 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.SNMP
             try
             {
                 // Unlike DeleteChildren, this enumerates Children directly and does not remove
-                // anything, so the collection is not modified during the loop. Per-child results
-                // are ignored; only a thrown exception produces a failed Result.
+                // anything, so the collection is not modified during the loop. Every child is
+                // tried and the first failed per-child result is returned at the end; a thrown
+                // exception also produces a failed Result.
+                Result failed = null;
                 foreach (TreeItemViewModel child in this.Children)
                 {
                     var viewModel = (SNMPTreeItemViewModel)child;
 
-                    await viewModel.DeleteChildrenByParent();
+                    var childResult = await viewModel.DeleteChildrenByParent();
+                    if (!childResult.IsSuccess && failed == null)
+                        failed = childResult;
                 }
 
-                return Result.AsSuccess();
+                return failed ?? Result.AsSuccess();
             }
             catch (Exception ex)
             {
