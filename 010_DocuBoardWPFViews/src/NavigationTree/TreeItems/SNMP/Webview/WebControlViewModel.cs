@@ -50,7 +50,7 @@ public class WebControlViewModel : Screen
             return;
 
         const string port = "8080";
-        Link = string.Format("{0}://{1}:{2}", protocol, port, deviceName);
+        Link = string.Format("{0}://{1}:{2}", protocol, deviceName, port);
 
         if (WebBrowser == null)
             return;
