@@ -36,10 +36,10 @@ public class AlertsTreeItemViewModel : TreeItemViewModel
     public HelpdeskDTO Ticket { get; set; }
 
     /// <summary>
-    /// Throws when no ticket was loaded, as for a notification without a helpdesk id or after a
-    /// failed load.
+    /// Shows only the marker when no ticket was loaded, as for a notification without a helpdesk id
+    /// or after a failed load.
     /// </summary>
-    public override string DisplayText => $"#{Ticket.Number}";
+    public override string DisplayText => $"#{Ticket?.Number}";
 
     public override IList<object> Data => new[] { Notification as object };
 
