@@ -333,8 +333,14 @@ public class DeviceTypWindowsTreeItemViewModel : TreeItemViewModel, IHandle<OnDe
 
             loadingWindow.Dispose();
 
-            // Devices itself is not changed here, so Data still lists the devices that were there
-            // before the delete.
+            // Devices is cleared only when every group was deleted. After a partial failure, Data
+            // still lists the devices that were there before the delete.
+            if (errorResults.Count == 0)
+            {
+                Devices.Clear();
+                NotifyOfPropertyChange(() => Devices);
+            }
+
             NotifyOfPropertyChange(()=>Data);
 
             if (errorResults.Count > 0)
