@@ -58,7 +58,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware
 			var id = system.Device.I3D;
 			// The groups behind this check are left out for docking stations. Memory, network
 			// adapters, physical drives and processors are always added, in the order shown.
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var logicalDevices = IoC.Get<HardwareLogicalDeviceRootTreeItemViewModel>();
 				logicalDevices.Initialize(id);
@@ -69,7 +69,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware
 			memories.Initialize(id);
 			Children.Add(memories);
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var motherboard = IoC.Get<HardwareMotherboardRootTreeItemViewModel>();
 				motherboard.Initialize(id);
@@ -84,7 +84,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware
 			physicalDrives.Initialize(id);
 			Children.Add(physicalDrives);
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var printer = IoC.Get<HardwarePrinterRootTreeItemViewModel>();
 				printer.Initialize(id);
@@ -96,35 +96,35 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware
 			Children.Add(processors);
 			
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var raidController = IoC.Get<HardwareRaidRootTreeItemViewModel>();
 				raidController.Initialize(id);
 				Children.Add(raidController);
 			}
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var usbDevice = IoC.Get<HardwareUsbDeviceRootTreeItemViewModel>();
 				usbDevice.Initialize(id);
 				Children.Add(usbDevice);
 			}
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var videoController = IoC.Get<HardwareVideoControllerRootTreeItemViewModel>();
 				videoController.Initialize(id);
 				Children.Add(videoController);
 			}
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var monitor = IoC.Get<HardwareMonitorRootTreeItemViewModel>();
 				monitor.Initialize(id);
 				Children.Add(monitor);
 			}
 
-			if (DeviceClass != nameof(PortableDockingStation))
+			if (DeviceClass != nameof(PortableDockingStation).ToLower())
 			{
 				var mappedDrive = IoC.Get<HardwareMappedDriveRootTreeItemViewModel>();
 				mappedDrive.Initialize(id);
