@@ -34,11 +34,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software
 		public AssetManagementOSFeatureDTO[] OsFeatures { get; set; }
 
 		/// <summary>
-		/// Until LoadData has stored a successful result, OsFeatures is null and Cast throws, so
-		/// this is only read after loading.
+		/// Null until LoadData has stored a successful result, which the grid shows as no rows.
 		/// </summary>
 		public override IList<object> Data =>
-			OsFeatures.Cast<object>().ToList();
+			OsFeatures?.Cast<object>().ToList();
 
 		public override DisplayColumn[] Columns =>
 			new[]
