@@ -71,9 +71,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Software
             // or paging.
             var result = await _assetManagementServerService.GetAllAssetManagementService(windowsDevice.Device.I3D);
 
-            // Only a null result is rejected; IsError is not checked, so an error result whose
-            // Data is null throws in the loop.
-            if (result == null) return;
+            // A null result or a result without Data is rejected; IsError is not checked.
+            if (result?.Data == null) return;
             // Sorted by Caption so the tree and the grid list services alphabetically. Children
             // are not cleared first, so a second load duplicates them.
             foreach (var service in result.Data.OrderBy(x => x.Caption))
