@@ -997,7 +997,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices
                 {
                     if (Device.DeviceClass?.ToLower() != "switch")
                     {
-                        if (Device.DeviceClass?.ToLower() != "yubikeydevice")
+                        if (Device.DeviceClass?.ToLower() != "yubikeydevice" && DalrotiaMenuItem != null)
                         {
                             ContextMenu.Add(DalrotiaMenuItem);
                         }
