@@ -116,9 +116,8 @@ namespace DocuBoard.WPF.Views.NetworkScan.DeviceTreeItem
             // entry with PortCount 3.
             foreach (var port in Ports.ToArray())
             {
-                // Ports that are neither Open nor Closed still pass this check and can create an
-                // entry whose open-port list and count are 0.
-                if (port.Status != AssetManagementNetworkScanStatus.Closed)
+                // Only open ports pass this check, so every entry has at least one open port.
+                if (port.Status == AssetManagementNetworkScanStatus.Open)
                 {
                     if (!PortSummariesCategory.Any(x => x.Status == port.Service))
                     {
