@@ -66,9 +66,8 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
                     CustomerI3D = customerI3D,
                 };
 
-                // Matching by hostname needs a successful reverse DNS lookup. When it fails, the
-                // host is saved without any device link, and the IP-based SNMP match below is not
-                // tried either.
+                // Matching by hostname needs a successful reverse DNS lookup. When it fails, only
+                // the IP-based SNMP match below is tried.
                 var realHostname = await GetHostName(hostToSave.HostIP);
                 if (realHostname != null)
                 {
@@ -91,17 +90,18 @@ namespace DocuBoard.WPF.Views.NetworkScan.NMapScan
 
                         hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMPDevice;
                     }
-                    else
+                }
+
+                if (hostToSave.DeviceType != BradefenObjectKindNumeric.AssetManagementSNMPDevice)
+                {
+                    // The SNMP entry is looked up by IP when no device had that hostname, or when
+                    // the reverse lookup gave no name.
+                    var assetManagementSnmpDescrip =
+                        assetManagementSnmpDescrips?.FirstOrDefault(x => x.IPAddress == hostToSave.HostIP);
+                    if (assetManagementSnmpDescrip != null)
                     {
-                        // The SNMP entry is only looked up by IP when the reverse lookup gave a
-                        // name but no device had that hostname.
-                        var assetManagementSnmpDescrip =
-                            assetManagementSnmpDescrips?.FirstOrDefault(x => x.IPAddress == hostToSave.HostIP);
-                        if (assetManagementSnmpDescrip != null)
-                        {
-                            hostToSave.DeviceId = assetManagementSnmpDescrip.I3D;
-                            hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMP;
-                        }
+                        hostToSave.DeviceId = assetManagementSnmpDescrip.I3D;
+                        hostToSave.DeviceType = BradefenObjectKindNumeric.AssetManagementSNMP;
                     }
                 }
 
