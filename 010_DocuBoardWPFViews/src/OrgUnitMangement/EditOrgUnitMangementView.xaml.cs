@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Microsoft.VisualStudio.Threading;
@@ -13,15 +14,31 @@ namespace DocuBoard.WPF.Views.OrgUnitMangement
 
         public EditOrgUnitMangementViewModel ViewModel => DataContext as EditOrgUnitMangementViewModel;
 
+        private bool _isSaving;
+
         /// <summary>
-        /// Pressing Return saves as if the save button were pressed, even when CanSave is false.
+        /// Pressing Return saves as if the save button were pressed, only when CanSave is true
+        /// and no save is running.
         /// </summary>
         private void EditOrgUnitMangementView_OnKeyDown(object sender, KeyEventArgs e)
         {
-            if(e.Key == Key.Return)
+            if(e.Key == Key.Return && !_isSaving && ViewModel.CanSave)
             {
                 // Forget drops the task, so an exception from Save is not seen here.
-                ViewModel.Save().Forget();
+                SaveOnceAsync().Forget();
+            }
+        }
+
+        private async Task SaveOnceAsync()
+        {
+            _isSaving = true;
+            try
+            {
+                await ViewModel.Save();
+            }
+            finally
+            {
+                _isSaving = false;
             }
         }
     }
