@@ -205,6 +205,8 @@ namespace DocuBoard.WPF.Views.PackageManagement.BradefenPortal
 
             var counter = 1;
             DownloadIsRunning = true;
+            try
+            {
             foreach (var package in allSelectedPackages)
             {
                 // The folder is asked for only once: after the first pick LocalFilePath is set and
@@ -311,8 +313,11 @@ namespace DocuBoard.WPF.Views.PackageManagement.BradefenPortal
                 
                 counter += 1;
             }
-
-            DownloadIsRunning = false;
+            }
+            finally
+            {
+                DownloadIsRunning = false;
+            }
 
             _messageManager.Show(
                 LocalizedStrings.BradefenPackagePortalViewModel_DownloadSelectedPackages_AlleDownloadsWurdenAbgeschlossen,
