@@ -137,7 +137,10 @@ namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCr
                 _package.Icon = BitmapImageHelper.BitmapImageToArray(Icon);
                 _package.PortalI3D = null;
                 _package.ChangedAt = DateTime.Now;
-                _package.CreatedAt = DateTime.Now;
+                if (_package.CreatedAt == default)
+                {
+                    _package.CreatedAt = DateTime.Now;
+                }
             }
 
             // Tags are replaced with an empty list on every save.
