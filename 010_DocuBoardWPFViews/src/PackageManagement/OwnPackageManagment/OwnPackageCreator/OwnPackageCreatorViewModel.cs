@@ -583,7 +583,7 @@ namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCr
 
                     if (step is OwnPackageRebootStepViewModel rebootStepViewModel)
                     {
-                        var value = @"Shutdown /R";
+                        var value = @"Shutdown";
                         if (rebootStepViewModel.ShutdownOnly)
                         {
                             value += " /S";
