@@ -62,9 +62,9 @@ namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCr
 
         private void Content_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // Only a change of the Package property refreshes the label; other property changes
-            // are ignored.
-            if(e.PropertyName == nameof(OwnPackageRootViewModel.Package ))
+            // Only a change of the package's Name property refreshes the label; other property
+            // changes are ignored.
+            if(e.PropertyName == nameof(Content.Package.Name))
             {
                 NotifyOfPropertyChange(() => DisplayText);
             }
