@@ -140,10 +140,18 @@ namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCr
 
                             long size = 0;
                             // Walks every subfolder, so a large tree makes each path change slow;
-                            // access errors while listing are not caught here.
-                            foreach (var file in Directory.GetFiles("*", SearchOption.AllDirectories))
+                            // access errors while listing leave the details empty.
+                            try
                             {
-                                size += file.Length;
+                                foreach (var file in Directory.GetFiles("*", SearchOption.AllDirectories))
+                                {
+                                    size += file.Length;
+                                }
+                            }
+                            catch (UnauthorizedAccessException)
+                            {
+                                SourceDetails = string.Empty;
+                                return;
                             }
 
                             // Sum of all file sizes in the tree, in MB, e.g. two files of 1048576
