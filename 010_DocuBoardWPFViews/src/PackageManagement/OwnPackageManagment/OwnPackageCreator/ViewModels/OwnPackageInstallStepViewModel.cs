@@ -303,12 +303,13 @@ namespace DocuBoard.WPF.Views.PackageManagement.OwnPackageManagment.OwnPackageCr
         {
             // Install takes precedence over uninstall, then repair; with none set it falls back to
             // "/i".
-            string cmd = IsInstall ? "/i" : IsUninstall ? "/uinstall" : IsRepair ? "/f" : "/i";
+            string cmd = IsInstall ? "/i" : IsUninstall ? "/x" : IsRepair ? "/f" : "/i";
             // A non-blank InstallParameter replaces the whole argument string; otherwise it is
-            // mode, quoted comma-joined Parameters and "/qn", e.g. mode "/i" with parameters A and
-            // B gives the argument text /i"A,B,"/qn. Values are inserted without escaping.
+            // mode, the quoted package path, space-joined Parameters and "/qn", e.g. mode "/i" with
+            // parameters A and B gives the argument text /i "<file>" A B /qn. Values are inserted
+            // without escaping.
             Script = "$msiFilePath = " + '\u0022' + FileName + '\u0022' + Environment.NewLine
-                    + (!String.IsNullOrWhiteSpace(InstallParameter) ? "$processArgs = \"" + InstallParameter + "\"" + Environment.NewLine : "$processArgs = \"" + cmd + "\u0022" + (Parameters != null ? String.Join(",", Parameters) + "," : String.Empty) + "\u0022/qn\"" + Environment.NewLine)
+                    + (!String.IsNullOrWhiteSpace(InstallParameter) ? "$processArgs = \"" + InstallParameter + "\"" + Environment.NewLine : "$processArgs = \"" + cmd + " `\"$msiFilePath`\" " + (Parameters != null ? String.Join(" ", Parameters) + " " : String.Empty) + "/qn\"" + Environment.NewLine)
                     + "Start-Process \"msiexec.exe\" -ArgumentList $processArgs -NoNewWindow";
         }
 
