@@ -133,7 +133,7 @@ public sealed class OwnPackageManagmentViewModel : Conductor<PackageManagementPa
         
         var outputFolderName = Path.GetFileNameWithoutExtension(fileDialog.FileName);
         var outputPath = Path.Combine(Path.GetDirectoryName(fileDialog.FileName), outputFolderName);
-        var zipPath = outputPath + ".zip";
+        var zipPath = outputPath + ".decrypted.zip";
 
         try
         {
@@ -148,12 +148,12 @@ public sealed class OwnPackageManagmentViewModel : Conductor<PackageManagementPa
         
         ZipFile.ExtractToDirectory(zipPath, outputPath);
         var directoryInfo = new DirectoryInfo(outputPath); 
-        var packageInformationFile = directoryInfo.GetFiles().First(x => x.Name.Equals("package.json", StringComparison.InvariantCultureIgnoreCase));
 
         OwnPackageCreator.Models.OwnPackageModel packageInformation;
         
         try
         {
+            var packageInformationFile = directoryInfo.GetFiles().First(x => x.Name.Equals("package.json", StringComparison.InvariantCultureIgnoreCase));
             var packageJson = File.ReadAllText(packageInformationFile.FullName);
             if (!ContainsOnlyPackageTypes(JToken.Parse(packageJson)))
                 throw new JsonSerializationException("package.json references an unsupported type.");
@@ -164,6 +164,8 @@ public sealed class OwnPackageManagmentViewModel : Conductor<PackageManagementPa
         catch (Exception efe)
         {
             _messageManager.ShowError(DocuBoard.WPF.Resources.LocalizedStrings.OwnPackageManagmentViewModel_ImportVersion_Fehler_beim_Entschlüsseln_des_Pakets__ + efe.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Hand);
+            File.Delete(zipPath);
+            Directory.Delete(outputPath, true);
             return;
         }
         
@@ -175,6 +177,13 @@ public sealed class OwnPackageManagmentViewModel : Conductor<PackageManagementPa
         version.EncryptedFileName = Path.GetFileName(fileDialog.FileName);
 
         Result<DeployablePackageVersionDTO> savedVersion = await _packageManagerService.SaveOrUpdateDeployablePackageVersion(version);
+        if (savedVersion.IsError || savedVersion.Data == null)
+        {
+            _messageManager.Show(savedVersion.Message, DocuBoard.WPF.Resources.LocalizedStrings.MonApplicationCheckEditView_Fehler, MessageBoxButton.OK, MessageBoxImage.Hand);
+            File.Delete(zipPath);
+            Directory.Delete(outputPath, true);
+            return;
+        }
 
         foreach (var step in packageInformation.InstallationSteps)
         {
