@@ -170,12 +170,12 @@ namespace DocuBoard.WPF.Views.PackageManagement.Package
         }
 
         /// <summary>
-        /// Replaces the package's whole tag list with the current Tags before saving; Tags must not
-        /// be null here.
+        /// Replaces the package's whole tag list with the current Tags before saving; null Tags
+        /// save an empty list.
         /// </summary>
         public async Task SaveTags()
         {
-            _package.Tags = Tags.Select(tag => new DeployablePackageTagDTO
+            _package.Tags = (Tags ?? Array.Empty<string>()).Select(tag => new DeployablePackageTagDTO
             { Tag = tag, PackageI3D = _packageI3D }).ToList();
             await _packageManagerService.SaveOrUpdateDeployablePackage(_package);
         }
