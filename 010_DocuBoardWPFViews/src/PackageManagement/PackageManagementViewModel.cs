@@ -45,6 +45,7 @@ namespace DocuBoard.WPF.Views.PackageManagement
         private List<PackageViewModel> _selectedPackages;
         private bool _isDeployablePackageSyncRunning;
         private bool _stopMethods;
+        private int _refreshGeneration;
 
         public PackageManagementViewModel(IEventAggregator eventAggregator, IMessageManager messageManager, IWindowManager windowManager,
                                           IPackageManagerService packageManagerService, IEmployeeService employeeService, IAssetManagementServerService assetManagementServerService)
@@ -212,9 +213,8 @@ namespace DocuBoard.WPF.Views.PackageManagement
                     List<BL.VariableWizard.WizardData.Deployment.Version.VersionViewModel> versions = new List<BL.VariableWizard.WizardData.Deployment.Version.VersionViewModel>();
                     if (PackageDownloadOption.DownloadNewestVersion == packageSource.SelectedDownloadOption)
                     {
-                        // With DownloadNewestVersion, First throws when the package has no
-                        // versions. The caller's AsyncCommand then receives the exception.
-                        versions.Add(BL.VariableWizard.WizardData.Deployment.Version.VersionViewModel.OrderByVersionDescending(package.Versions).First());
+                        // With DownloadNewestVersion, a package without versions adds nothing.
+                        versions.AddRange(BL.VariableWizard.WizardData.Deployment.Version.VersionViewModel.OrderByVersionDescending(package.Versions).Take(1));
                     }
                     else if (PackageDownloadOption.DownloadAllVersions == packageSource.SelectedDownloadOption)
                     {
@@ -276,9 +276,10 @@ namespace DocuBoard.WPF.Views.PackageManagement
         private async Task RefreshSyncStatus()
         {
             bool errorShown = false;
+            var generation = ++_refreshGeneration;
             // Polls every 10 seconds until deactivated or disposed. Only the first error is shown,
             // so an unreachable server does not open a message box each cycle.
-            while (!_stopMethods)
+            while (!_stopMethods && generation == _refreshGeneration)
             {
                 var getSyncStatus = await GetSyncStatus();
                 if (getSyncStatus.IsError && !errorShown)
@@ -426,7 +427,6 @@ namespace DocuBoard.WPF.Views.PackageManagement
             }
 
             var newVersion = new BL.VariableWizard.WizardData.Deployment.Version.VersionViewModel(new DeployablePackageVersionDTO { Version = string.Empty, PackageID = string.Empty });
-            // Versions is null until LoadVersions completes, and Add then throws.
             SelectedPackage.Versions.Add(newVersion);
             SelectedPackage.SelectedVersion = newVersion;
         }
