@@ -74,11 +74,13 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.PasswordManaging
             if (notes == null)
                 notes = string.Empty;
 
-            // Unlike the placeholder overload, this object sets neither Id nor Created from the
-            // arguments; credentialGuid is only checked for being non-empty.
+            // Like the placeholder overload, this object takes its Id from credentialGuid and
+            // sets Created to now.
             var credential = new SCredential
             {
                 GroupId = groupid,
+                Id = credentialGuid,
+                Created = DateTimeOffset.Now,
                 Name = name,
                 Username = username,
                 Password = password,
