@@ -81,7 +81,7 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
 			{
 				// Each level must contain the Guid at position Layer; when no match is found, the
 				// descent stops at that level.
-				if (uiCredentialGroup.Id == ListofFolder[Layer])
+				if (Layer < ListofFolder.Count && uiCredentialGroup.Id == ListofFolder[Layer])
 				{
 					await uiCredentialGroup.SetIsExpandAndLoad(true);
 
