@@ -82,8 +82,8 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
         {
             if (!_isLoad)
             {
-                await LoadData();
                 _isLoad = true;
+                await LoadData();
                 _isExpanded = false;
             }
 
@@ -94,8 +94,8 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
                     child._isExpanded = false;
                     if (!child._isLoad)
                     {
-                        await child.LoadData();
                         child._isLoad = true;
+                        await child.LoadData();
                     }
                 }
             }
@@ -181,7 +181,7 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
         public IEnumerable<UiCredentialGroup> GetGroupWithIdentifierNote(string identifier)
         {
             // first we remove all empty spaces 
-            string[] strNotes = Notes.Split(' ');
+            string[] strNotes = (Notes ?? string.Empty).Split(' ');
             string[] strIdentifier = identifier.Split(' ');
             string dNote = string.Empty;
             string dIdentifier = string.Empty;
