@@ -88,6 +88,8 @@ namespace DocuBoard.WPF.Views.ReportPreview
             // Ticks keep each draft filename distinct between runs.
             var filePath = tempFolderName + @"\" + DateTime.Now.Ticks.ToString() + ".eml";
             var loggedInUserResult = await Task.Run(() => IoC.Get<IAssetManagementServerService>().GetLoggedInUser());
+            if (loggedInUserResult.IsError)
+                return;
             // The localized placeholder sender is the fallback. MailAddress throws on an empty or
             // malformed address, and the empty catch then keeps this fallback.
             var fromAddress = new MailAddress(LocalizedStrings.PdfPreviewViewModel_SendPerEmail_KeineEmailHinterlegtExampleCom, loggedInUserResult.Data.FullName);
@@ -103,9 +105,8 @@ namespace DocuBoard.WPF.Views.ReportPreview
                 From = fromAddress,
                 IsBodyHtml = true
             };
-            // There is no fallback here; if the user's stored address is invalid, this line
-            // throws.
-            message.To.Add(new MailAddress(loggedInUserResult.Data.Email, loggedInUserResult.Data.FullName));
+            // The recipient is the same address chosen as sender, including its fallback.
+            message.To.Add(fromAddress);
             message.Attachments.Add(new System.Net.Mail.Attachment(fullPath));
 
             MailUtility.SaveMailMessage(message, filePath, true);
