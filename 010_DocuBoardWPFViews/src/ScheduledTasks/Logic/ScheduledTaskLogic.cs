@@ -73,6 +73,9 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
             // A passed-in service takes precedence over the container, so a mock can be supplied.
             _service = scheduledTaskService ?? IoC.Get<IScheduledTaskService>();
             _agent = new ScheduledTaskLogic();
+            // Due times already started per task, so a task that two passes both find due (the
+            // second pass loaded faster than the first) is started only once.
+            var started = new Dictionary<int, DateTime>();
             while (true)
             {
                 DateTime start = DateTime.Now;
@@ -116,6 +119,11 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                         DocuBoardLogging.DocuBoardBllLogger.Info(string.Format(StringTable.ScheduledTaskLogicIsLater,task.Name, taskWaitTime));
                         continue;
                     }
+
+                    var due = DateTime.Now + taskWaitTime.Value;
+                    if (started.TryGetValue(task.I3D, out var startedDue) && (due - startedDue).Duration() < TimeSpan.FromSeconds(1))
+                        continue;
+                    started[task.I3D] = due;
 
                     // The loop does not wait for the job. Each due task waits and runs on its own,
                     // so several jobs can overlap, and a job can still be running when the next
