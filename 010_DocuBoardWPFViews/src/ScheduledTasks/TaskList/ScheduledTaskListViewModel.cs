@@ -111,6 +111,12 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.TaskList
             var customers =
                 await IoC.Get<ICustomerService>().SearchCustomersWithAssetManagementEntrys();
 
+            if (customers.IsError)
+            {
+                _messageManager.ShowError(string.Format(LocalizedStrings.ScheduledTaskListViewModel_Initialize_FolgenderFehlerIstBeimLadenDerAufgabenAufgetreten01, Environment.NewLine, customers.Message), LocalizedStrings.FORM_Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+
             // Only previews whose CustomerI3D matches a customer with asset management entries are
             // shown. Tasks is replaced as a whole, which raises one change notification for the
             // view.
