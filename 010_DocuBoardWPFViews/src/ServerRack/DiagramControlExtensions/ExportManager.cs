@@ -48,9 +48,9 @@ namespace DocuBoard.WPF.Views.ServerRack.DiagramControlExtensions
                     OpenFolder(path);
                     return;
                 case ".pdf":
-                    // OpenOrCreate does not truncate, so a shorter PDF over an existing longer
-                    // file keeps its old trailing bytes.
-                    using (var fileStream = new FileStream(path, FileMode.OpenOrCreate))
+                    // Create truncates an existing file, so no old trailing bytes remain after
+                    // a shorter PDF is written.
+                    using (var fileStream = new FileStream(path, FileMode.Create))
                     {
                         diagramControl.ExportToPdf(fileStream);
                         fileStream.Flush();
