@@ -16,12 +16,6 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.GeneralItemsTre
     {
         protected override void LoadCore()
         {
-            // With no current image, nothing is loaded.
-            if (Image == null)
-            {
-                return;
-            }
-
             var image = LoadImage();
             if (image != null)
             {
