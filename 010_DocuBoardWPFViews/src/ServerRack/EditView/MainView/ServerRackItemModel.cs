@@ -96,6 +96,8 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
             // A null transfer object throws here before any property is set.
             I3d = serverRackItemDto.I3D;
             ServerRackI3d = serverRackItemDto.ServerRackI3D;
+            DeviceI3d = serverRackItemDto.DeviceI3D;
+            DeviceKind = serverRackItemDto.DeviceKind;
             Name = serverRackItemDto.Name;
             PositionX = serverRackItemDto.PositionX;
             PositionY = serverRackItemDto.PositionY;
