@@ -313,11 +313,18 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
 
 
                 // The saved entity returned by the service replaces the local one so the tree item
-                // carries the server's I3D, which later edits and deletes use. The result is not
-                // checked for errors.
+                // carries the server's I3D, which later edits and deletes use. On an error the
+                // message is shown and nothing is added.
                 var resultSaving = await IoC.Get<IServerRackService>().SaveOrUpdateServerRackTreeCategories(category.Category.ObjectToList());
 
+                if (resultSaving.IsError || resultSaving.Data?.FirstOrDefault() == null)
+                {
+                    _messageManager.ShowError(resultSaving.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+
                 category.Category = resultSaving.Data.FirstOrDefault();
+                _treeCategories?.Add(category.Category);
                 ServerRackTreeItems.AddSorted(category, x => x.DisplayText);
             }
         }
@@ -352,7 +359,14 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
                 });
                 var resultSaving = await IoC.Get<IServerRackService>().SaveOrUpdateServerRackTreeManufacturer(manufacturer.Manufacturer.ObjectToList());
 
+                if (resultSaving.IsError || resultSaving.Data?.FirstOrDefault() == null)
+                {
+                    _messageManager.ShowError(resultSaving.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+
                 manufacturer.Manufacturer = resultSaving.Data.FirstOrDefault();
+                _treeManufacturer?.Add(manufacturer.Manufacturer);
                 categoryTreeItemViewModel.Children.AddSorted(manufacturer, x => x.DisplayText);
             }
         }
@@ -387,7 +401,14 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
 
                 var resultSaving = await IoC.Get<IServerRackService>().SaveOrUpdateServerRackTreeTemplates(template.Template.ObjectToList());
 
+                if (resultSaving.IsError || resultSaving.Data?.FirstOrDefault() == null)
+                {
+                    _messageManager.ShowError(resultSaving.Message, LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
+
                 template.Template = resultSaving.Data.FirstOrDefault();
+                _treeTemplates?.Add(template.Template);
                 manufacturerTreeItemViewModel.Children.AddSorted(template, x => x.DisplayText);
             }
         }
@@ -476,6 +497,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
             // The node leaves the tree before the service call, and the result of the delete is
             // not checked, so the tree can differ from stored data until the next load.
             ServerRackTreeItems.Remove(categoryTreeItemViewModel);
+            _treeCategories?.RemoveAll(x => x.I3D == categoryTreeItemViewModel.Category.I3D);
             await IoC.Get<IServerRackService>().DeleteServerRackTreeCategoriesByFilter(new ServerRackTreeCategoryFilter()
             {
                 I3Ds = categoryTreeItemViewModel.Category.I3D.ObjectToList()
@@ -499,6 +521,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
             // Manufacturers and templates are removed through their Parent's Children because they
             // live under another node, not in the root collection.
             manufacturerTreeItemViewModel.Parent.Children.Remove(manufacturerTreeItemViewModel);
+            _treeManufacturer?.RemoveAll(x => x.I3D == manufacturerTreeItemViewModel.Manufacturer.I3D);
             await IoC.Get<IServerRackService>().DeleteServerRackTreeManufacturerByFilter(new ServerRackTreeManufacturerFilter()
             {
                 I3Ds = manufacturerTreeItemViewModel.Manufacturer.I3D.ObjectToList()
@@ -522,6 +545,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.MainView
                 return;
             }
             templateTreeItemViewModel.Parent.Children.Remove(templateTreeItemViewModel);
+            _treeTemplates?.RemoveAll(x => x.I3D == templateTreeItemViewModel.Template.I3D);
             await IoC.Get<IServerRackService>().DeleteServerRackTreeTemplatesByFilter(new ServerRackTreeTemplateFilter()
             {
                 I3Ds = templateTreeItemViewModel.Template.I3D.ObjectToList()
