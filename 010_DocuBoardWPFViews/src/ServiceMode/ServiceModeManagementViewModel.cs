@@ -205,7 +205,7 @@ public class ServiceModeManagementViewModel : Screen
     private async Task Edit()
     {
         var editViewModel = IoC.Get<ServiceModeEditViewModel>();
-        editViewModel.Initialize(SelectedServiceMode);
+        editViewModel.Initialize(new MonServiceMode(SelectedServiceMode.ToDto()));
 
         bool? result = await _windowManager.ShowDialogAsync(editViewModel, settings: WindowSettings.WithSize(450, 350, 450, 350));
         if (result != true)
