@@ -147,13 +147,16 @@ public abstract class BaseServiceModeTreeItemViewModel : TreeItemViewModel,
             _allServiceModes.Add(message.ServiceMode);
         }
 
-        // Matches a window on the device's category with no device set, one on the device's site
-        // with no category, or one on the customer with no site.
+        // Matches a window on the device's category at its customer and site (0 without one) with
+        // no device set, one on the device's site with no category, or one on the customer with no
+        // site.
         if (this is ServiceModeDeviceTreeItemViewModel
             {
             } serviceModeDeviceTreeItemViewModel
             && (message.ServiceMode.DeviceCategory == GetDeviceCategory(serviceModeDeviceTreeItemViewModel)
                 && message.ServiceMode.DeviceI3D is null
+                && message.ServiceMode.CustomerI3D == serviceModeDeviceTreeItemViewModel.Device.CustomerI3D
+                && message.ServiceMode.CustomerSiteI3D == (serviceModeDeviceTreeItemViewModel.Device.CustomerSiteI3D ?? 0)
                 || (message.ServiceMode.DeviceCategory is null
                     && message.ServiceMode.CustomerSiteI3D == serviceModeDeviceTreeItemViewModel.Device.CustomerSiteI3D)
                 || (!message.ServiceMode.CustomerSiteI3D.HasValue
@@ -176,6 +179,7 @@ public abstract class BaseServiceModeTreeItemViewModel : TreeItemViewModel,
         CancellationToken token)
     {
         ServiceModes?.RemoveWhere(x => x.I3D == message.ServiceModeI3D);
+        HasServiceMode = ServiceModes?.Count > 0;
         InheritedServiceModes?.RemoveWhere(x => x.I3D == message.ServiceModeI3D);
         _allServiceModes?.RemoveWhere(x => x.I3D == message.ServiceModeI3D);
         return Task.CompletedTask;
