@@ -143,8 +143,7 @@ namespace DocuBoard.WPF.Views.Settings.About
                     //Mail
                     var versionResult = await Caliburn.Micro.IoC.Get<IAuthenticationService>().GetWebServiceVersion();
 
-                    var body = LocalizedStrings.SaveLogPackageAsync_SehrGeehrteDamenUndHerren00AnbeiMeinLogPaket0IchNutze + Environment.NewLine;
-                    body += string.Format(LocalizedStrings.SaveLogPackageAsync_SehrGeehrteDamenUndHerren00AnbeiMeinLogPaket0IchNutze, Environment.NewLine) + AssemblyExtensions.ProductName + " " + GetType().Assembly.GetName().Version + LocalizedStrings.SaveLogPackageAsync_UndMeineWebserviceVersionIstDie + versionResult.Data + ".";
+                    var body = string.Format(LocalizedStrings.SaveLogPackageAsync_SehrGeehrteDamenUndHerren00AnbeiMeinLogPaket0IchNutze, Environment.NewLine) + AssemblyExtensions.ProductName + " " + GetType().Assembly.GetName().Version + LocalizedStrings.SaveLogPackageAsync_UndMeineWebserviceVersionIstDie + versionResult.Data + ".";
                     // _sqlSettings contributes whatever its ToString returns, reflecting the last
                     // connection check if one ran.
                     body += sb + sb.ToString() + Environment.NewLine + _sqlSettings;
