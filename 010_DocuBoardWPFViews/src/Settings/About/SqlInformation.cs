@@ -208,38 +208,43 @@ namespace DocuBoard.WPF.Views.Settings.About
 		}
 
 		/// <summary>
-		/// Each fetch is wrapped on its own, so one failing call does not stop the others. A failed
-		/// fetch leaves its field null (or the previous value), and the [0] indexing below then
-		/// throws. Empty result lists also throw there, because only the first row of each list is
-		/// read.
+		/// Each fetch is wrapped on its own, so one failing call does not stop the others. Failures,
+		/// error results included, are collected and thrown together as an AggregateException once
+		/// all fetches have run.
+		/// Empty result lists throw at the [0] indexing below, because only the first row of each
+		/// list is read.
 		/// </summary>
 		public async Task LoadingData()
 		{
+			var errors = new List<Exception>();
 			try
 			{
 				var resultSysfile = await _inventorySqlToolSettingsService.GetSysSysfiles();
-				_sysfile = resultSysfile.Data;
+				_sysfile = resultSysfile.IsError ? throw new InvalidOperationException(resultSysfile.Message) : resultSysfile.Data;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				errors.Add(ex);
 			}
 
 			try
 			{
 				var resultDatabases = await _inventorySqlToolSettingsService.GetSysDatabases();
-				_databases = resultDatabases.Data;
+				_databases = resultDatabases.IsError ? throw new InvalidOperationException(resultDatabases.Message) : resultDatabases.Data;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				errors.Add(ex);
 			}
 
 			try
 			{
 				var resultConfigurations = await _inventorySqlToolSettingsService.GetSysConfigurations();
-				_configurations = resultConfigurations.Data;
+				_configurations = resultConfigurations.IsError ? throw new InvalidOperationException(resultConfigurations.Message) : resultConfigurations.Data;
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				errors.Add(ex);
 			}
 
 			try
@@ -248,10 +253,16 @@ namespace DocuBoard.WPF.Views.Settings.About
 				// This goes through the property setter rather than the field, so the table list
 				// raises a change notification. Sysfile, Databases and Configurations are get-only
 				// and never notify.
-				SysTables = resultSysTables.Data.ToObservableCollection();
+				SysTables = (resultSysTables.IsError ? throw new InvalidOperationException(resultSysTables.Message) : resultSysTables.Data).ToObservableCollection();
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				errors.Add(ex);
+			}
+
+			if (errors.Count > 0)
+			{
+				throw new AggregateException(errors);
 			}
 
 			var sysfile = Sysfile;
