@@ -161,9 +161,8 @@ namespace DocuBoard.WPF.Views.Settings.AgentTicketSettings.AgentTicketMailTempla
         /// </summary>
         private List<MailTemplateDTO> GetMailTemplateDTOs()
         {
-            // TemplateOptions is assigned whenever the template list is, so it is non-null
-            // whenever this loop is reached from a save that got past the null check.
-            foreach (var templates in TemplateOptions)
+            // TemplateOptions stays null when loading failed, so the loop then runs over nothing.
+            foreach (var templates in TemplateOptions.EmptyIfNull())
             {
                 switch (templates.Type)
                 {
