@@ -77,6 +77,11 @@ namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings
                 new System.Collections.Generic.List<AssetManagementCustomCategoryColumnDTO>() {
                     ColumnModel.Column.ToDTO()
                 });
+            if (result.IsError)
+            {
+                _messageManager.ShowError(result.Message, DisplayName, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             ColumnModel.Column = new Entities.AssetManagementCustomCategoryColumn(result.Data?.FirstOrDefault());
 
             await ColumnModel.Save();
