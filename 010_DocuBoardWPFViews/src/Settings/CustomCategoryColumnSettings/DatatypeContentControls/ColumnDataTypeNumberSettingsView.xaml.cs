@@ -15,12 +15,12 @@ namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.DatatypeCont
         }
 
         /// <summary>
-        /// Keys are compared with strict bounds, so D0, D9, NumPad0 and NumPad9 are also blocked.
+        /// Keys are compared with inclusive bounds, so D0 to D9 and NumPad0 to NumPad9 are allowed.
         /// Any key held with left Shift is blocked too.
         /// </summary>
         private void UIElement_OnKeyDown(object sender, KeyEventArgs e)
         {
-            if ((!(e.Key > Key.D0 && e.Key < Key.D9) && !(e.Key > Key.NumPad0 && e.Key < Key.NumPad9)) || Keyboard.IsKeyDown(Key.LeftShift))
+            if ((!(e.Key >= Key.D0 && e.Key <= Key.D9) && !(e.Key >= Key.NumPad0 && e.Key <= Key.NumPad9)) || Keyboard.IsKeyDown(Key.LeftShift))
             {
                 e.Handled = true;
             }
