@@ -93,8 +93,8 @@ public class DocumentationHeaderDesignOptionsViewModel : Caliburn.Micro.Screen
                 foreach (var style in headerStyles.EmptyIfNull())
                 {
                     // The comparison ignores case, so "Title" and "TITLE" count as the same name;
-                    // a null name on either side throws here.
-                    if (style.HeaderStyleName.ToUpper() == this.HeaderStyleName.ToUpper())
+                    // a null name matches only another null name.
+                    if (style.HeaderStyleName?.ToUpper() == this.HeaderStyleName?.ToUpper())
                     {
                         IoC.Get<IMessageManager>().Show(LocalizedStrings.DocumentationTableDesignOptionsViewModel_Der_Name + HeaderStyleName +
                             LocalizedStrings.DocumentationTableDesignOptionsViewModel_ist_bereits_vergeben__Bitte_wählen_sie_einen_Anderen_und_versuchen_sie_es_erneut_,
