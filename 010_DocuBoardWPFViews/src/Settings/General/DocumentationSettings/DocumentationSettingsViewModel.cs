@@ -215,8 +215,11 @@ public class DocumentationSettingsViewModel : Caliburn.Micro.Screen
             switch (result)
             {
                 case MessageBoxResult.Yes:
-                   // The filter passed here sets no I3Ds, unlike the header delete below.
-                   await IoC.Get<IDocumentationDesignSettingsService>().DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new DocumentationPagesTableStyleFilter());
+                   // Restricts the delete to the selected table style's I3D, like the header delete below.
+                   await IoC.Get<IDocumentationDesignSettingsService>().DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new DocumentationPagesTableStyleFilter()
+                   {
+                       I3Ds = SelectedStyle.I3D.ObjectToList()
+                   });
                    await Initialize();
                     break;
             }
