@@ -239,7 +239,7 @@ namespace DocuBoard.WPF.Views.Settings.General
         /// Builds a fresh settings object from every property, so any field not copied here is
         /// written back as its default.
         /// </summary>
-        public override Task<Result> AcceptChanges()
+        public override async Task<Result> AcceptChanges()
         {
             var generalSettings = new DocuBoardGeneralSettings
             {
@@ -259,6 +259,7 @@ namespace DocuBoard.WPF.Views.Settings.General
             };
 
 
+            Result serverResult = Result.AsSuccess();
             // The server copy is written only when the user may see the logo settings and picked
             // or deleted a logo on this page, so toggling UseCompanyLogo alone does not reach the
             // server.
@@ -269,7 +270,7 @@ namespace DocuBoard.WPF.Views.Settings.General
                     CustomCompanyLogo = CompanyLogoForRSInventory,
                     UseCustomCompanyLogo = UseCompanyLogo
                 };
-                _serverService.SaveOrUpdateCustomBrimeVanDesignSettings(customBrimeVanDesignSettingsDto);
+                serverResult = await _serverService.SaveOrUpdateCustomBrimeVanDesignSettings(customBrimeVanDesignSettingsDto);
             }
             
             // Local settings are always saved, including the logo bytes and flag, whether or not
@@ -279,9 +280,9 @@ namespace DocuBoard.WPF.Views.Settings.General
             // Clears cached branding so the next read picks up the logo just saved.
             ProductBranding.ResetCache();
 
-            // Always reports success; the server and local save calls are not awaited or checked
-            // here.
-            return Task.FromResult(Result.AsSuccess());
+            // Reports the server update's result, success when it did not run; the local save call
+            // is not checked here.
+            return serverResult;
         }
 
         protected override string[] GetTags()
