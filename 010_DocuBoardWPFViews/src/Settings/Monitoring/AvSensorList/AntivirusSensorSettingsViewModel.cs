@@ -20,7 +20,8 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.AvSensorList
 {
     /// <summary>
     /// Lists the antivirus product names the monitoring recognises and lets staff add or remove
-    /// them. AvSensors stays null until Initialize has loaded successfully once.
+    /// them. AvSensors stays null until Initialize has loaded successfully once or an entry is
+    /// added.
     /// </summary>
     public class AntivirusSensorSettingsViewModel : Caliburn.Micro.PropertyChangedBase
     {
@@ -135,8 +136,9 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.AvSensorList
                 return;
             }
 
-            // Relies on Initialize having created AvSensors earlier. This method does not create
+            // Usually AvSensors was created by Initialize. If that load failed, this method creates
             // the collection.
+            AvSensors ??= new ObservableCollection<AssetManagementAntivirusInformationDTO>();
             AvSensors.Add(response.Data);
         }
 
