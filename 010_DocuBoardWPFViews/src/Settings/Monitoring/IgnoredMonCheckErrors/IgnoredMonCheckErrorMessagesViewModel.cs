@@ -83,8 +83,9 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.IgnoredMonCheckErrors
                 return;
             }
 
-            // Throws if Initialize has not filled the list first. If the service returns no
+            // Creates the list if Initialize has not filled it first. If the service returns no
             // object, a row with I3D 0 and an empty message is added.
+            IgnoredMonCheckErrorMessages ??= new ObservableCollection<BlacklistedMonCheckErrorMessageModel>();
             IgnoredMonCheckErrorMessages.Add(new BlacklistedMonCheckErrorMessageModel
             {
                 I3D = insertResult.Data.FirstOrDefault()?.I3D ?? default,
@@ -134,8 +135,7 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.IgnoredMonCheckErrors
 
         public async Task Initialize()
         {
-            // A failed load leaves the list unset, and later adds or removes then fail on a null
-            // collection.
+            // A failed load leaves the list unset until a later add creates it.
             using (IsLoadingHelper.Set(loading => { IsLoading = loading; }))
             {
                 var result = await _monitoringCheckService.GetBlacklistedMonCheckErrorMessages();
