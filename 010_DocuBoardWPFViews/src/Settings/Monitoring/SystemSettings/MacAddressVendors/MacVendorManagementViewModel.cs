@@ -102,14 +102,14 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MacAddressVendo
 
         /// <summary>
         /// Reduces an address to its first three octets in upper case. "aa:bb:cc:dd:ee:ff" gives
-        /// "AABBCC"; "aabbccddeeff" gives "AABBCC". Without colons, fewer than six characters throw
-        /// in Substring, and other separators are kept as they stand.
+        /// "AABBCC"; "aabbccddeeff" gives "AABBCC". Without colons, other separators are dropped and
+        /// at most the first six remaining characters are kept.
         /// </summary>
         private string FormatMacAddress(string newMacAddress)
         {
             if (!newMacAddress.Contains(':'))
             {
-                return newMacAddress.Substring(0, 6).ToUpper();
+                return new string(newMacAddress.Where(c => char.IsLetterOrDigit(c)).Take(6).ToArray()).ToUpper();
             }
 
             return string.Join(string.Empty, newMacAddress.Split(':').Take(3)).ToUpper();
