@@ -201,6 +201,8 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MicrosoftPachma
                     DocuBoardLogging.DocuBoardUiLogger.Error(result.Message, result.Exception);
                     return;
                 }
+
+                _hasDecided = true;
             }
         }
     }
