@@ -201,7 +201,7 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings
             {
                 _messageManager.Show(LocalizedStrings.SystemViewModel_AcceptChanges_Keine_gueltige_Webservice_Adresse, "Hinweis", MessageBoxButton.OK);
             }
-            _monitoringSettingsService.SaveOrUpdateMonSettings(dto).Forget();
+            var monSettingsResult = await _monitoringSettingsService.SaveOrUpdateMonSettings(dto);
             _appGroupCustomerAdministrationService.UpdateCustomerAdministrationSettings(CustomerAdministrationSettingsViewModel
                 .CustomerAdministrationSettings).Forget();
             // Only tokens whose expiry date was edited are included. An unchanged list yields an
@@ -218,6 +218,10 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings
             if (result.IsError)
             {
                 return result;
+            }
+            if (monSettingsResult.IsError)
+            {
+                return monSettingsResult;
             }
             
             if (!tokensToUpdate.Any())
