@@ -31,6 +31,7 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.UpdateTokenLife
         private ObservableCollection<InstallationTokenInfoDTO> _installTokensList;
         private bool _showExpiredTokens;
         private List<CustomerSiteDTO> _sites;
+        private int _loadVersion;
 
         public UpdateTokenLifetimeViewModel(ILoginTokenService loginTokenService, ICustomerSiteService customerSiteService, IAuthenticationHandler authenticationHandler)
         {
@@ -95,10 +96,11 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.UpdateTokenLife
         {
             // The list is cleared before the request runs. If the request fails, the list stays
             // empty.
+            var version = ++_loadVersion;
             InstallTokens.Clear();
             var filter = new InstallationTokenFilter();
             var result = await _loginTokenService.GetInstallationTokens(filter);
-            if (result.IsError) return;
+            if (version != _loadVersion || result.IsError) return;
             // The comparison is strict in both directions, so a token expiring exactly at
             // DateTime.Now appears in neither group.
             foreach (var tokens in result.Data.EmptyIfNull().Where(x => ShowExpiredTokens ? x.ValidUntil < DateTime.Now : x.ValidUntil > DateTime.Now))
