@@ -51,6 +51,10 @@ namespace DocuBoard.WPF.Views.Settings.Monitoring.WinServiceSettings
         {
             var toSaveDto = new List<AssetManagementExcludedWindowsServiceDTO>();
 
+            // Initialize fills both only after a successful load; without it they start empty.
+            _filteredServices ??= new BindableCollection<AssetManagementServiceNameDTO>();
+            ExcludedServices ??= new ObservableCollection<ExcludedWinServiceModel>();
+
             var vm = IoC.Get<MonitoringExcludedServiceCheckAddNameViewModel>();
             // The callback fills toSaveDto only when the dialog saves, so an empty list after the
             // dialog closes means it was cancelled.
