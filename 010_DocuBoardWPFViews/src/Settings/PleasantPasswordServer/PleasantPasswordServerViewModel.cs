@@ -205,8 +205,8 @@ public class PleasantPasswordServerViewModel : SettingsPage
         }
         else
         {
-            // The format string has placeholders up to {12}, but only ten arguments follow.
-            var message = string.Format("{0}{1}{2}: {3}{4}: {5}{6}{7} \r\n{8}{9}\r\n\r\n{10}:{11}\r\n{12}",
+            // The format string has placeholders up to {9}, one for each of the ten arguments.
+            var message = string.Format("{0}{1}{1}{2}: {3}{1}{4}: {7}\r\n{8}\r\n{9}\r\n\r\n{5}:{1}{6}",
                 LocalizedStrings.DieVerbindungWurdeErfolgreichAufgebaut,
                 Environment.NewLine,
                 LocalizedStrings.PleasantPasswort,
