@@ -111,6 +111,7 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.ConfigurationPage
             if (newConfig.IsError)
             {
                 IoC.Get<IMessageManager>().Show(LocalizedStrings.ConfigPageViewModel_Save_FehlerBeimHinzufügenEinesNeuenModellKonfiguration, "", MessageBoxButton.OK, MessageBoxImage.None);
+                return;
             }
 
             // The service result replaces the local entry, so the collection holds the saved
