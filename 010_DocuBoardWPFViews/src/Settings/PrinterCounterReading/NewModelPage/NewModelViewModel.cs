@@ -71,11 +71,11 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.NewModelPage
                     Description = NewDescription
                 };
                 var newModelResult = await IoC.Get<IPrinterCounterService>().SaveOrUpdatePrinterCounterModels(newModel.ObjectToList());
-                // An error result only shows a message; execution still goes on to read Data and
-                // close the dialog.
+                // An error result shows a message and keeps the dialog open.
                 if (newModelResult.IsError)
                 {
                     MessageBox.Show(LocalizedStrings.NewModelViewModel_Save_FehlerBeimHinzufügenEinesNeuenModells);
+                    return;
                 }
 
                 // Only the first returned model is used, since exactly one was sent.
