@@ -179,6 +179,7 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
+            PrinterCounterModel model = SelectedModel;
             PrinterCounterModelFilter filter = new PrinterCounterModelFilter()
             {
                 I3Ds = SelectedModel.I3D.ObjectToList()
@@ -193,8 +194,9 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
-            Models.Remove(SelectedModel);
-            SelectedModel = null;
+            Models.Remove(model);
+            if (SelectedModel == model)
+                SelectedModel = null;
         }
 
         private void OpenNewConfig()
