@@ -81,11 +81,12 @@ public sealed class SettingsViewModel : Conductor<SettingsPage>.Collection.OneAc
 
             // Initialize runs once per page, on a pool thread. IsLoading is driven by the helper
             // around it.
-            if (!_selectedPage.Initialized)
+            var page = _selectedPage;
+            if (page != null && !page.Initialized)
                 Task.Run(async () =>
                 {
-                    using var setter = IsLoadingHelper.Set(f => _selectedPage.IsLoading = f);
-                    await _selectedPage.Initialize();
+                    using var setter = IsLoadingHelper.Set(f => page.IsLoading = f);
+                    await page.Initialize();
                 });
         }
     }
