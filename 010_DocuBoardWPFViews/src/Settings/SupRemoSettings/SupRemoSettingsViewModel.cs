@@ -134,17 +134,19 @@ namespace DocuBoard.WPF.Views.Settings.SupRemoSettings
         private async Task<Result> SaveSupRemoSettings()
         {
             var newSupRemoSettings = await _supRemoService.GetSupRemoSettings(new SupRemoSettingsFilter());
-            if (!newSupRemoSettings.IsError)
+            if (newSupRemoSettings.IsError)
             {
-                newSupRemoSettings.Data.SupRemoDownloadLink = SupRemoDownloadLink;
-                newSupRemoSettings.Data.SupRemoConnectorDownloadLink = SupRemoConnectorDownloadLink;
-                newSupRemoSettings.Data.AllowSetOwnPassword = AllowOwnPasswords;
-                newSupRemoSettings.Data.RequestPermissionWorkstation = RequestPermissionWorkstation;
-                newSupRemoSettings.Data.RequestPermissionTerminalServer = RequestPermissionTerminalServer;
+                return newSupRemoSettings;
             }
 
-            // Runs even when the read failed; the data passed then is whatever the failed read
-            // returned.
+            newSupRemoSettings.Data.SupRemoDownloadLink = SupRemoDownloadLink;
+            newSupRemoSettings.Data.SupRemoConnectorDownloadLink = SupRemoConnectorDownloadLink;
+            newSupRemoSettings.Data.AllowSetOwnPassword = AllowOwnPasswords;
+            newSupRemoSettings.Data.RequestPermissionWorkstation = RequestPermissionWorkstation;
+            newSupRemoSettings.Data.RequestPermissionTerminalServer = RequestPermissionTerminalServer;
+
+            // Runs only after a successful read; the data passed is the stored record with this
+            // page's fields applied.
             var result = await _supRemoService.SaveOrUpdateSupRemoSettings(newSupRemoSettings.Data);
 
             return result;
