@@ -403,15 +403,14 @@ namespace DocuBoard.WPF.Views.Settings.Webservice
             bool connectionSettingsChanged = HasConnectionSettingsChanged(SelectedInstance);
             bool shouldPublishEvent = shouldActivateInstance || connectionSettingsChanged;
 
-            // Save UI values to the selected instance (always save UI state)
-            SaveUIToInstance(SelectedInstance);
-            // The selected object is normally the same reference as the one in the collection,
-            // since Instances is built from it, so this replacement keeps it in place.
-            UpdateInstanceInCollection(SelectedInstance);
-
             // If nothing changed, just save and return success
             if (!shouldPublishEvent)
             {
+                // Save UI values to the selected instance
+                SaveUIToInstance(SelectedInstance);
+                // The selected object is normally the same reference as the one in the collection,
+                // since Instances is built from it, so this replacement keeps it in place.
+                UpdateInstanceInCollection(SelectedInstance);
                 _authenticationDatabaseService.SaveLocalInformation(_instancesCollection);
 
                 BradefenAuthenticationDTO bradefenAuthentication = SelectedInstance.ToBradefenAuthenticationDTO();
@@ -429,25 +428,25 @@ namespace DocuBoard.WPF.Views.Settings.Webservice
             // Connection settings changed - verify and apply
             ConnectionSettings connectionSettings = new ConnectionSettings
             {
-                WebserviceUrl = SelectedInstance.WebserviceURL,
-                Username = SelectedInstance.Username,
-                Password = SelectedInstance.Password,
+                WebserviceUrl = WebserviceUrl,
+                Username = Username,
+                Password = Password,
                 WindowsAuthenification = SelectedInstance.WindowsAuthenification,
-                TrustCertificate = SelectedInstance.TrustCertificate,
-                CertificateHash = SelectedInstance.CertificateHash,
-                UseCustomProxy = SelectedInstance.UseCustomProxy,
-                ProxyAddress = SelectedInstance.ProxyAddress,
-                ProxyPort = SelectedInstance.ProxyPort,
-                ProxyUsername = SelectedInstance.ProxyUsername,
-                ProxyPassword = SelectedInstance.ProxyPassword,
-                BypassProxyOnLocal = SelectedInstance.BypassProxyOnLocal
+                TrustCertificate = Trust,
+                CertificateHash = Hash,
+                UseCustomProxy = UseCustomProxy,
+                ProxyAddress = ProxyAddress,
+                ProxyPort = ProxyPort,
+                ProxyUsername = ProxyUsername,
+                ProxyPassword = ProxyPassword,
+                BypassProxyOnLocal = BypassProxyOnLocal
             };
 
             // Validate the connection settings FIRST before saving
             Result<(Bradefen.Interfaces.Administration.Connections.WebLoginType, string)> connectionValidation = await _authenticationService.CanConnectToWebServiceWithCredentialsAsync(connectionSettings);
 
-            // On failure nothing is persisted and the active instance stays the same, although the
-            // in-memory instance already holds the page values.
+            // On failure nothing is persisted, the active instance stays the same and the
+            // in-memory instance keeps its previous values.
             if (!connectionValidation.IsSuccess)
             {
                 // Connection failed - return error without saving
@@ -455,6 +454,8 @@ namespace DocuBoard.WPF.Views.Settings.Webservice
             }
 
             // Connection successful - save the instance
+            SaveUIToInstance(SelectedInstance);
+            UpdateInstanceInCollection(SelectedInstance);
             ConnectionGenericRestfulService.Instance.ConnectionSettingsInstance = connectionSettings;
             // The second tuple item from the connection check becomes the ticket; it must be set
             // before the login information call below.
