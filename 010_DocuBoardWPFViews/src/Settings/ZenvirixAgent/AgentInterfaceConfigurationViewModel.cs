@@ -142,6 +142,10 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
 
         public async override Task<Result> AcceptChanges()
         {
+            if (CustomerModels == null)
+            {
+                return await TicketPreConfigurationViewModel.Save();
+            }
             // Only rows switched off that already have a stored configuration (I3D above 0) are
             // candidates for deletion. Rows that were never saved have nothing to delete.
             List<int> intList = CustomerModels.Where((AgentInterfaceConfigurationModel x) => !x.Active && x.AgentInterfaceConfiguration != null && x.AgentInterfaceConfiguration.I3D > 0).Select(delegate (AgentInterfaceConfigurationModel x)
@@ -375,7 +379,7 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
                     }
 
                     return false;
-                }), helpdeskConfigs.Data.FirstOrDefault((ExternalHelpdeskConfigurationDTO helpdeskConfigurationDto) => helpdeskConfigurationDto.CustomerI3D == customerPreviewDto.I3D));
+                }), helpdeskConfigs.Data.FirstOrDefault((ExternalHelpdeskConfigurationDTO helpdeskConfigurationDto) => helpdeskConfigurationDto.CustomerI3D == customerPreviewDto.I3D && !helpdeskConfigurationDto.CustomerSiteI3D.HasValue));
             }).ToList());
             models.AddRange(customerSites.Data.EmptyIfNull().Select(delegate (CustomerSiteDTO customerSiteDto)
             {
