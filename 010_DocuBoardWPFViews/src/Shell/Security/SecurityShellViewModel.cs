@@ -326,9 +326,9 @@ namespace DocuBoard.WPF.Views.Shell.Security
 
                 var twinverifyParticipateDialog = IoC.Get<TwinverifyParticipateDialogViewModel>();
 
-                // Blocks on the dialog result; only an explicit false cancels, a null result
+                // Awaits the dialog result; only an explicit false cancels, a null result
                 // continues to the rights check.
-                bool? dialogResult = twinverifyParticipateDialog.ShowDialog().Result;
+                bool? dialogResult = await twinverifyParticipateDialog.ShowDialog();
                 if (dialogResult == false)
                 {
                     return;
