@@ -160,14 +160,14 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 			InitLists();
 			InitCommands();
 
-			// This handler is bound to the collection created in InitLists; a collection assigned
-			// later through the setter refreshes only at assignment, not on its own item changes.
+			// This handler is bound to the collection created in InitLists; Initialize binds the
+			// collection it assigns in the same way.
 			SelectedPublisher.CollectionChanged += (s, e) => { PublisherChanged(); };
 		}
 
 		private void InitCommands()
 		{
-			SaveCommand = new DelegateCommand(SaveCommandImpl, CanSaveCommand);
+			SaveCommand = new AsyncCommand(SaveCommandImpl, CanSaveCommand);
 			LoadCommand = new AsyncCommand(LoadCommandImpl);
 			SetClassificationCommand = new DelegateCommand<ClassificationViewModel>(SetClassificationImpl);
 			RemoveClassificationCommand = new DelegateCommand(RemoveClassificationImpl);
@@ -206,6 +206,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 			// Every loaded publisher is selected at start so the initial filter covers all
 			// software; replacing the collection also triggers a refresh through the setter.
 			SelectedPublisher = new ObservableCollection<SoftwarePublisher>(Publisher);
+			SelectedPublisher.CollectionChanged += (s, e) => { PublisherChanged(); };
 
 			NotifyOfPropertyChange(() => SelectedPublisher);
 		}
@@ -230,18 +231,28 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 			return _toSave.Count > 0 || _toRemove.Count > 0;
 		}
 
-		private void SaveCommandImpl()
+		private async Task SaveCommandImpl()
 		{
-			// Saves go before removals, and both lists are cleared afterwards, so an entry in both
-			// ends up removed.
+			// Saves go before removals, so an entry in both ends up removed; both lists are
+			// cleared only when every call succeeded.
 			foreach (var classificationProduct in _toSave)
 			{
-				_softwareClassificationService.SetClassification(classificationProduct);
+				var result = await _softwareClassificationService.SetClassification(classificationProduct);
+				if (result.IsError)
+				{
+					_messageManager.ShowError(result.Message, "Solution-Point", MessageBoxButton.OK, MessageBoxImage.Hand);
+					return;
+				}
 			}
 
 			foreach (var classificationProduct in _toRemove)
 			{
-				_softwareClassificationService.RemoveClassification(classificationProduct);
+				var result = await _softwareClassificationService.RemoveClassification(classificationProduct);
+				if (result.IsError)
+				{
+					_messageManager.ShowError(result.Message, "Solution-Point", MessageBoxButton.OK, MessageBoxImage.Hand);
+					return;
+				}
 			}
 
 			_toRemove.Clear();
@@ -258,7 +269,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 
 				if (messageBoxResult == MessageBoxResult.Yes)
 				{
-					SaveCommand.Execute(null);
+					await SaveCommandImpl();
 				}
 				else if (messageBoxResult == MessageBoxResult.Cancel)
 				{
@@ -366,8 +377,10 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 
 				IsLoadingData = false;
 			}
-			catch
+			catch (Exception ex)
 			{
+				IsLoadingData = false;
+				_messageManager.ShowError(ex.Message, "Solution-Point", MessageBoxButton.OK, MessageBoxImage.Hand);
 			}
 		}
 
@@ -618,7 +631,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 			return SelectedSoftware.Count > 0;
 		}
 
-		public override Task<bool> CanCloseAsync(CancellationToken token)
+		public override async Task<bool> CanCloseAsync(CancellationToken token)
 		{
 			if (CanSaveCommand())
 			{
@@ -628,11 +641,11 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 
 				if (messageBoxResult == MessageBoxResult.Yes)
 				{
-					SaveCommand.Execute(null);
+					await SaveCommandImpl();
 				}
 			}
 
-			return Task.FromResult(true);
+			return true;
 		}
 
 		private void RemovePublisherClassificationImpl()
