@@ -518,13 +518,10 @@ public class PatchManagementDeployableJobModel : PropertyChangedBase
                     };
                 }
                 
-                // A row whose device has no matching customer is deleted from the database by its
-                // DeviceI3D, not just hidden. This removes every history row of that device,
-                // including rows on other pages. Several rows for the same device each trigger the
-                // delete.
+                // A row whose device has no matching customer is hidden and not shown in History.
                 if (customer == null)
                 {
-                    await _packageSchedulerService.DeletePatchManagementDeployableJobInstallationHistoryFromDbByDeviceI3D(installationHistory.DeviceI3D);
+                    continue;
                 }
                 else
                 {
