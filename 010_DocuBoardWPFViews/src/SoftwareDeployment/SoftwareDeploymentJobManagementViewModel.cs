@@ -329,7 +329,7 @@ public class SoftwareDeploymentJobManagementViewModel : Screen
         {
             // A job matches when its name or any of its tags contains the text, ignoring case
             // under the invariant culture. For example, "Office" matches the tag "office-2019".
-            Jobs.AddRange(_loadedJobs.Where(x=> x.Job.Tags.Any(y => y.Contains(SearchText, StringComparison.InvariantCultureIgnoreCase)) || x.Job.Name.Contains(SearchText, StringComparison.InvariantCultureIgnoreCase)));
+            Jobs.AddRange(_loadedJobs.Where(x=> x.Job.Tags.Any(y => y.Contains(SearchText, StringComparison.InvariantCultureIgnoreCase)) || x.Job.Name?.Contains(SearchText, StringComparison.InvariantCultureIgnoreCase) == true));
         }
 
         // The first visible job becomes selected. When nothing matches, the selection becomes null
@@ -357,7 +357,7 @@ public class SoftwareDeploymentJobManagementViewModel : Screen
         {
             // Jobs still loading, or never loaded, are skipped so half-loaded data is not written.
             // ToList takes a snapshot because the awaits inside the loop yield to the UI.
-            foreach (var job in Jobs.Where(x=> x.DataLoaded && !x.IsLoading).ToList())
+            foreach (var job in _loadedJobs.Where(x=> x.DataLoaded && !x.IsLoading).ToList())
             {
                 var savedJobsResult = await _packageSchedulerService.PatchManagementSaveOrUpdateDeployableJobList(new SaveDeployableJobRequest
                 {
@@ -464,7 +464,7 @@ public class SoftwareDeploymentJobManagementViewModel : Screen
     {
         // CanPrevious keeps CurrentPage at 1 or above, so the index passed never drops below 0.
         CurrentPage--;
-        await _selectedJob?.LoadHistory(CurrentPage - 1)!;
+        await (_selectedJob?.LoadHistory(CurrentPage - 1) ?? Task.CompletedTask);
         NotifyOfPropertyChange(() => CurrentPageText);
     }
 
