@@ -208,15 +208,15 @@ namespace DocuBoard.WPF.Views.SupRemo
     }
 
     /// <summary>
-    /// Collects every configured device under the currently visible customers and sends them in one
+    /// Collects every configured device under all loaded customers and sends them in one
     /// call.
     /// </summary>
     private async Task Save()
     {
       List<SupRemoInformationDTO> objectsToSave = new List<SupRemoInformationDTO>();
-      // Iterates CustomerTreeItems, not _allCustomers: while a search is active, customers hidden
-      // by the filter are not saved.
-      using (IEnumerator<SupRemoCustomerTreeItemViewModel> enumerator1 = CustomerTreeItems.GetEnumerator())
+      // Iterates _allCustomers, not CustomerTreeItems: while a search is active, customers hidden
+      // by the filter are saved as well.
+      using (IEnumerator<SupRemoCustomerTreeItemViewModel> enumerator1 = _allCustomers.GetEnumerator())
       {
         while (enumerator1.MoveNext())
         {
