@@ -42,6 +42,7 @@ namespace DocuBoard.WPF.Views.SupRemo
         private List<EmployeeDTO> _cachedEmployeeData;
         private DateTime _fromDate;
         private bool _isLoading;
+        private int _loadVersion;
         private string _loadingMessage;
         private DateTime _toDate;
 
@@ -79,7 +80,7 @@ namespace DocuBoard.WPF.Views.SupRemo
             {
                 Set(ref _fromDate, value);
                 // The load is fire-and-forget, so rapid date changes can run several loads at
-                // once, and whichever finishes last decides the grid contents.
+                // once; only the most recently started load writes the grid contents.
                 LoadSupremoData().Forget();
             }
         }
@@ -108,6 +109,7 @@ namespace DocuBoard.WPF.Views.SupRemo
 
         private async Task LoadSupremoData()
         {
+            int loadVersion = ++_loadVersion;
             LoadingMessage = LocalizedStrings.SupremoTimeLineOverviewViewModel_LoadSupremoData_Daten_werden_geladen;
 
             using (IsLoadingHelper.Set(x => IsLoading = x))
@@ -146,8 +148,14 @@ namespace DocuBoard.WPF.Views.SupRemo
 
                 if (_cachedEmployeeData is null)
                 {
-                    // This result is not checked for success before Data is used.
+                    // This result is checked for success before Data is used.
                     Result<List<EmployeeDTO>> employees = await _employeeService.GetAllActivesEmployees();
+                    if (!employees.IsSuccess || employees.Data is null)
+                    {
+                        _messageManager.ShowError(LocalizedStrings.Error, LocalizedStrings.GenericErrorMessage,
+                            MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                     // Employees whose last name equals either localized marker string are dropped,
                     // so their sessions never appear in the grid.
                     employees.Data.RemoveWhere(x =>
@@ -193,9 +201,9 @@ namespace DocuBoard.WPF.Views.SupRemo
 
                             Result<CustomerDTO> customer =
                                 await _customerService.GetCustomerByI3D(supCustomerInfoDto.CustomerI3D);
-                            // customer.Data is dereferenced without a null check, unlike the
-                            // device lookup above.
-                            customerName = customer.Data.Name;
+                            // customer.Data is null-checked like the device lookup above, keeping
+                            // the placeholder when no customer is returned.
+                            customerName = customer.Data?.Name ?? customerName;
                             customerI3D = supCustomerInfoDto.CustomerI3D;
                             deviceI3D = supCustomerInfoDto.DeviceI3D;
                         }
@@ -217,6 +225,11 @@ namespace DocuBoard.WPF.Views.SupRemo
                             CustomerName = customerName
                         });
                     }
+                }
+
+                if (loadVersion != _loadVersion)
+                {
+                    return;
                 }
 
                 // The list is cleared and refilled in place, so the grid keeps the same collection
