@@ -480,6 +480,10 @@ namespace DocuBoard.WPF.Views.SystemCareCenter.Restart
             }
             // A null result counts as failure.
             System.Windows.MessageBox.Show(result2 != null && result2.IsSuccess ? LocalizedStrings.RestartDevicesOverviewViewModel_Gerät_erfolgreich_entfernt : LocalizedStrings.RestartDevicesOverviewViewModel_Geräte_konnten_nicht_entfernt_werden, LocalizedStrings.DeleteChildren_LöscheGerät, MessageBoxButton.OK);
+            if (result2 != null && result2.IsSuccess)
+            {
+                await LoadData();
+            }
         }
 
         private async Task RestartDevices(object deviceList)
