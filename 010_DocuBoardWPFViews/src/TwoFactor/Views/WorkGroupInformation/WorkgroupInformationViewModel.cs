@@ -180,9 +180,9 @@ namespace DocuBoard.WPF.Views.TwoFactor.Views.WorkGroupInformation
 
             using (IsLoadingHelper.Set(f => IsLoading = f))
             {
-                // UserName must have the form "prefix\name". Only the part after the first
-                // backslash is used, so a name without a backslash throws here.
-                var userName = SelectedWorkGroupDevice.UserName.Split('\\')[1];
+                // UserName usually has the form "prefix\name". Only the part after the first
+                // backslash is used, and a name without a backslash is used as it is.
+                var userName = SelectedWorkGroupDevice.UserName.Split('\\').ElementAtOrDefault(1) ?? SelectedWorkGroupDevice.UserName;
                 // The duplicate check uses the account name together with the device GUID. The
                 // same account on another device is still allowed.
                 if (DoesUserAlreadyExist(userName, SelectedWorkGroupDevice.DeviceGuid.ToString()))
