@@ -173,9 +173,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                 foreach (var deploymentDevice in deploymentDevices)
                 {
                     // Every selected device gets the same package versions, the ones assigned to
-                    // the job. JobAssignedPackages is null until LoadPackages succeeds, so a
-                    // selection change before then would throw here.
-                    deploymentDevice.PackagesVersionsToInstall.AddRange(JobAssignedPackages.Select(
+                    // the job. Until LoadPackages succeeds, no package versions are added.
+                    deploymentDevice.PackagesVersionsToInstall.AddRange(JobAssignedPackages.EmptyIfNull().Select(
                                                                             f => new VersionViewModel(
                                                                                      new DeployablePackageVersionDTO
                                                                                      {
@@ -252,9 +251,12 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                 _deviceList = await LoadDevices(customerI3D);
 
                 // With no devices the group view is not initialised and the old Devices collection
-                // is left as it was. The package task is not awaited on this path.
+                // is cleared.
                 if (_deviceList.Count == 0)
                 {
+                    CreateDeviceList(_deviceList, _operatingSystems);
+                    PushData(new InventoryWizardPagePackageDeploymentInformationChanged());
+                    await Task.WhenAll(packageTask);
                     return;
                 }
 
