@@ -17,12 +17,12 @@ public class CurrentEulaAcceptedConverter : IMultiValueConverter
     {
         var currentDevice = (int)values[0];
         var eulaItems = (BL.VariableWizard.WizardData.Deployment.Eula.EulaVersion[])values[1];
-        if (eulaItems?.Length == 0 || eulaItems?[currentDevice]?.Accepted == null)
+        if (eulaItems?.Length == 0 || currentDevice < 0 || currentDevice >= eulaItems?.Length || eulaItems?[currentDevice]?.Accepted == null)
         {
             return string.Empty;
         }
 
-        // An index outside the array or a null array throws here and is shown as an empty cell.
+        // Any failure here is shown as an empty cell.
         try
         {
             var isAccepted = eulaItems[currentDevice].Accepted;
