@@ -108,8 +108,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 
             if (IsLoading) return;
             IsLoading = true;
-            await LoadOrganizationalUnits(customerI3D, deviceI3Ds);
-            IsLoading = false;
+            try {
+                await LoadOrganizationalUnits(customerI3D, deviceI3Ds);
+            } finally {
+                IsLoading = false;
+            }
         }
 
         /// <summary>
