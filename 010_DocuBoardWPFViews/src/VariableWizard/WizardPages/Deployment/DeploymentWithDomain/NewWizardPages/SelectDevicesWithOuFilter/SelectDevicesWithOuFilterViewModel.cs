@@ -323,6 +323,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 				// skipped. The finally block still clears the loading flag.
 				if (_deviceList.Count == 0)
 				{
+					CreateDeviceList(_deviceList,
+					                 new List<AssetManagementOSDTO>());
 					return;
 				}
 
