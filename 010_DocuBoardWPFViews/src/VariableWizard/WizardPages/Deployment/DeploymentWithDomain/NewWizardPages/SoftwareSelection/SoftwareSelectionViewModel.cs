@@ -96,12 +96,12 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
         }
 
         /// <summary>
-        /// Removal does not call PushWizardData, so other pages keep the earlier package list until
-        /// the next addition.
+        /// Removal calls PushWizardData, so other pages receive the updated package list.
         /// </summary>
         private void RemoveSelectedSoftware()
         {
             AddedPackages.Remove(SelectedPackage);
+            PushWizardData();
         }
 
         protected override void OnOtherPagePushData(object sender, IHaveVariableWizardData wizardData)
