@@ -244,6 +244,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
             if (SelectedDevices.Count == 0)
                 return false;
 
+            if (SelectedPackage == null)
+                return false;
+
             // With one selected device that already has this package queued there is nothing to
             // add; with several devices the command stays enabled and the loop skips the ones
             // already queued.
