@@ -101,6 +101,12 @@ public class ZenvirixAgentDeviceSelectionViewModel : VariableWizardPage
                                          CustomerI3D = _userSelectedCustomer.Customer.I3D
                                      });
 
+        if (devicesResult?.Data?.Result == null)
+        {
+            WorkingState.IsWorking = false;
+            return;
+        }
+
         // Devices can occur more than once in the overview result; grouping by I3D and taking the
         // first keeps one entry per device. The three excluded device classes are dropped before
         // anything else is built from the list.
@@ -119,6 +125,12 @@ public class ZenvirixAgentDeviceSelectionViewModel : VariableWizardPage
                                      DeviceI3Ds = devicesResult.Data.Result.Select(x => x.I3D).ToList(),
                                      DisplayName = beltetra.iid.ChW()
                                  });
+
+        if (software?.Data == null)
+        {
+            WorkingState.IsWorking = false;
+            return;
+        }
 
         // A device stays in the list only when no matching application entry was found for its
         // I3D, so devices that already have the software are never offered.
