@@ -207,7 +207,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.EulaAcceptme
         public void clickNext()
         {
             // Wenn wir schon bei der letzten Seite sind dann dürfen wir nicht weiter
-            if (CurrentEulaNumber >= EulaStrings.Length - 1)
+            if (EulaStrings == null || CurrentEulaNumber >= EulaStrings.Length - 1)
             {
                 return;
             }
@@ -261,8 +261,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.EulaAcceptme
 
         public void ClickAccept()
         {
-            // Also throws if EulaStrings is still null, i.e. before any load.
-            if (EulaStrings.Length == 0)
+            // Also returns if EulaStrings is still null, i.e. before any load.
+            if (EulaStrings == null || EulaStrings.Length == 0)
             {
                 return;
             }
@@ -284,7 +284,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.EulaAcceptme
 
         public void ClickDecline()
         {
-            if (EulaStrings.Length == 0)
+            if (EulaStrings == null || EulaStrings.Length == 0)
             {
                 return;
             }
