@@ -21,7 +21,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.EulaAcceptme
                 return FalseColor;
             }
             // Null Accepted, meaning not yet answered, is shown like a declined one.
-            if (eulaVersions?[number] == null || eulaVersions[number].Accepted == null)
+            if (number >= eulaVersions.Length || eulaVersions[number] == null || eulaVersions[number].Accepted == null)
             {
                 return FalseColor;
             }
