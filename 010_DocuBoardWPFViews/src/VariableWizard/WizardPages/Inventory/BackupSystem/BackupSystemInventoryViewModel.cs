@@ -142,7 +142,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.BackupSystem
 
             // Set before the await, so an activation during the request that has the same customer
             // returns early rather than starting a second search.
-            _latestCustomerUsedForSearchingDatabases = _userSelectedCustomer;
+            CustomerWithOrder searchedCustomer = _userSelectedCustomer;
+            _latestCustomerUsedForSearchingDatabases = searchedCustomer;
             _latestFoundDatabases = new List<VeeamServerViewModel>();
             
             Result<List<AssetManagementSQLDatabaseSearchResultDTO>> databaseResult =
@@ -152,8 +153,19 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.BackupSystem
                     SearchText = GetDatabaseSearchText(_backupProduct),
                 });
 
-            // Assumes databaseResult.Data is non-null; a failed call that returns null Data throws
-            // here.
+            // A later activation with another customer has started its own search; drop this one.
+            if (_latestCustomerUsedForSearchingDatabases != searchedCustomer)
+            {
+                return;
+            }
+
+            // A failed call that returns null Data allows the next activation to search again.
+            if (databaseResult.Data == null)
+            {
+                _latestCustomerUsedForSearchingDatabases = null;
+                return;
+            }
+
             var mappedData = databaseResult.Data
                 .ToList()
                 .Select(f => new VeeamServerViewModel(f));
@@ -180,12 +192,13 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.BackupSystem
         }
 
         /// <summary>
-        /// When nothing is selected, Remove(null) does nothing. A removed row that was ticked
-        /// triggers no new push by itself.
+        /// When nothing is selected, Remove(null) does nothing. The remaining rows are pushed
+        /// again after the removal.
         /// </summary>
         public void Delete()
         {
             VeeamServer.Remove(SelectedVeeamServer);
+            PushInventoryData();
         }
 
         private void OnVeeamServerPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
