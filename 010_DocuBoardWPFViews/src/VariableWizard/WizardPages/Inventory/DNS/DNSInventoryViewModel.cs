@@ -72,7 +72,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.DNS
         public DNSClassViewModel SelectedDNSServer
         {
             get { return _selectedDNSServer; }
-            set { Set(ref _selectedDNSServer, value); }
+            set
+            {
+                Set(ref _selectedDNSServer, value);
+                NotifyOfPropertyChange(() => CanDelete);
+            }
         }
 
         /// <summary>
@@ -154,6 +158,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.DNS
         public void Delete()
         {
             DNSServerList.Remove(SelectedDNSServer);
+            PushInventoryData();
         }
     }
 }
