@@ -171,8 +171,8 @@ public class IISInventoryViewModel : VariableWizardPage
         }
 
         // Duplicate device ids are reduced to their first entry, and only the selected customer's
-        // devices are kept. This dereferences the customer, so it needs one to be selected.
-        devices.Data.Result = devices.Data.Result.GroupBy(x => x.I3D).Select(x => x.First()).Where(f => f.CustomerI3D == _userSelectedCustomer.Customer.I3D).ToList();
+        // devices are kept. Without a selected customer all devices are kept.
+        devices.Data.Result = devices.Data.Result.GroupBy(x => x.I3D).Select(x => x.First()).Where(f => _userSelectedCustomer?.Customer == null || f.CustomerI3D == _userSelectedCustomer.Customer.I3D).ToList();
 
         // The device short name is used as the host for the connection test and as the display
         // name.
@@ -247,7 +247,7 @@ public class IISInventoryViewModel : VariableWizardPage
     }
 
     /// <summary>
-    /// Removing goes through CollectionChanged, which detaches the row, but nothing pushes the data
+    /// Removing goes through CollectionChanged, which detaches the row, and the data is pushed
     /// again here.
     /// </summary>
     public void Remove()
@@ -257,6 +257,7 @@ public class IISInventoryViewModel : VariableWizardPage
             if (Connections != null)
             {
                 Connections.Remove(SelectedConnection);
+                PushInventoryData();
             }
         }
     }
