@@ -148,6 +148,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Igel
         {
             // Remove with no selection matches nothing and leaves the list unchanged.
             IgelInventoryDatabases.Remove(SelectedIgelDatabase);
+            PushInventoryData();
         }
     }
 }
