@@ -33,7 +33,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MacInventory
     public MacDeviceViewModel SelectedDevice
     {
       get { return _selectedDevice; }
-      set { Set(ref _selectedDevice, value); }
+      set
+      {
+        Set(ref _selectedDevice, value);
+        NotifyOfPropertyChange(() => CanRemove);
+      }
     }
 
     public void New()
