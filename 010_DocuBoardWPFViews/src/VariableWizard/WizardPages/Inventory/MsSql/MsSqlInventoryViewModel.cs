@@ -144,6 +144,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MsSql
     public void Delete()
     {
       Servers.Remove(SelectedServer);
+      OnServerPropertyChanged(this, new PropertyChangedEventArgs(nameof(Servers)));
     }
 
     /// <summary>
