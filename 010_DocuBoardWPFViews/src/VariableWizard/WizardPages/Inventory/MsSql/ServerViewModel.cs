@@ -85,8 +85,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MsSql
     
 
     /// <summary>
-    /// Resets selection and authentication mode; username and password keep whatever the row held
-    /// before.
+    /// Resets selection and loads server, instance, authentication mode, username and password from
+    /// the entity.
     /// </summary>
     public void Initialize(SqlInstanceDataObject entity)
     {
@@ -95,7 +95,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.MsSql
       Server = entity.ServerName;
       Instance = entity.InstanceName;
       
-      UseSqlServerAuthentification = false;
+      Username = entity.Username;
+      Password = entity.Password;
+      UseSqlServerAuthentification = entity.UseSqlServerAuthentification;
     }
 
     /// <summary>
