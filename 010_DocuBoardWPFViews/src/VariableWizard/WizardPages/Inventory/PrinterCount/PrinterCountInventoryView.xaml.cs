@@ -2,6 +2,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount;
 
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
 /// <summary>
@@ -29,7 +30,7 @@ public partial class PrinterCountInventoryView : UserControl
     /// </summary>
     private void PrinterCountInventoryView_OnPreviewKeyDown(object sender, KeyEventArgs e)
     {
-        if (e.Key != Key.Delete)
+        if (e.Key != Key.Delete || e.OriginalSource is TextBoxBase)
             return;
         // Does nothing while the DataContext is not the expected view model.
         ViewModel?.DeleteRange();
