@@ -57,8 +57,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
         {
             InitCommands();
             Printers = new ObservableCollection<PrinterCountRange>();
-            // Subscribed only on this first collection; OrderPrinter replaces Printers, so this
-            // handler stops firing after the first add.
+            // OrderPrinter replaces Printers and moves this subscription to the new collection.
             Printers.CollectionChanged += PrintersOnCollectionChanged;
             AutofillEnabled = true;
             _defaultModel = new PrinterCounterModel(new PrinterCounterModelDTO
@@ -181,6 +180,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
 
             // Assets are appended as they are, with no check against printers already in the list,
             // so running autofill twice adds duplicates.
+            var existingCount = Printers.Count;
             result.Data.ForEach(x => Printers.Add(new PrinterCountRange(ModelConfigs)
             {
                 Community = Entities.Constants.NET.Networks.Printer.COMMUNITY_STRING,
@@ -189,9 +189,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
                 IPAddress = x.IPAddress,
                 SelectedModel = _defaultModel
             }));
-            // Runs for every printer, not just the new ones, so existing rows get their first
-            // configuration added again.
-            foreach (var printer in Printers) SelectFirstConfig(printer);
+            // Runs only for the rows just appended, so existing rows keep their configurations.
+            foreach (var printer in Printers.Skip(existingCount)) SelectFirstConfig(printer);
             OrderPrinter();
 
             AutofillEnabled = true;
@@ -311,7 +310,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
         public void OrderPrinter()
         {
             // Sorting by DeviceName puts rows with a null name first.
+            Printers.CollectionChanged -= PrintersOnCollectionChanged;
             Printers = new ObservableCollection<PrinterCountRange>(Printers.OrderBy(printer => printer.DeviceName).ToList());
+            Printers.CollectionChanged += PrintersOnCollectionChanged;
             NotifyOfPropertyChange(() => Printers);
         }
 
@@ -323,7 +324,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.PrinterCount
                     // The cast result is not checked; the collection only ever holds
                     // PrinterCountRange items.
                     var newPrinterCountRange = item as PrinterCountRange;
-                    newPrinterCountRange.SelectedModel = _defaultModel;
+                    newPrinterCountRange.SelectedModel ??= _defaultModel;
                 }
         }
     }
