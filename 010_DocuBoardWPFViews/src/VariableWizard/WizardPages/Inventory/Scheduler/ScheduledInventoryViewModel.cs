@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Principal;
 using System.ServiceProcess;
 using System.Threading.Tasks;
 using System.Windows;
@@ -465,7 +466,7 @@ public class ScheduledInventoryViewModel : VariableWizardPage
 
         // The descriptor is expected to contain at least one ")(" pair; with none, splittedSd has
         // one element and indexing [1] throws.
-        string[] splittedSd = presentSd.Data.Split(new[] { Convert.ToChar(")(") });
+        string[] splittedSd = presentSd.Data.Split(new[] { ")(" }, 2, StringSplitOptions.None);
 
         // Inserts an allow entry with RPRC rights for the SID between the first two ACEs.
         string dataToInsert = splittedSd[0] + ")(A;;RPRC;;;" + adminSid.Data + ");(" + splittedSd[1];
@@ -475,28 +476,13 @@ public class ScheduledInventoryViewModel : VariableWizardPage
     {
         try
         {
-            // The command runs while impersonating the domain login so the domain query uses that
+            // The lookup runs while impersonating the domain login so the domain query uses that
             // account.
             using (new RemoteImpersonator(_domainLoginData.Domain + @"\" + _domainLoginData.Username, _domainLoginData.Password))
             {
-                Process process = new();
-                ProcessStartInfo startInfo = new ProcessStartInfo()
-                {
-                    WindowStyle = ProcessWindowStyle.Hidden,
-                    FileName = "cmd.exe",
-                    Arguments = @"/C net group ""Domain Admins"" /do",
-                    RedirectStandardOutput = true
-                };
-                process.StartInfo = startInfo;
-                process.Start();
-                process.WaitForExit();
-                string rawText = process.StandardOutput.ReadToEnd();
-                process.Dispose();
-                // The output is split into lines and the SID is taken as the second
-                // space-separated token of the seventh line; other output layouts throw and return
+                // The SID is resolved from the group account; a failed lookup throws and returns
                 // the error result.
-                string[] strings = rawText.Split(new[] { Convert.ToChar(Environment.NewLine) });
-                string sid = strings[6].Split(new[] { ' ' })[1];
+                string sid = new NTAccount(_domainLoginData.Domain, "Domain Admins").Translate(typeof(SecurityIdentifier)).Value;
                 return sid;
             }
         }
@@ -656,9 +642,9 @@ public class ScheduledInventoryViewModel : VariableWizardPage
         {
             try
             {
-                // Service files are renamed on copy, so RIVERScan.exe becomes
-                // RIVERScanService.exe; a failed copy is ignored.
-                file.CopyTo(Path.Combine(serviceDirectory.FullName, file.Name.Replace("RIVERScan", "RIVERScanService")), true);
+                // Service files keep their names on copy, so RIVERScan.exe matches the installed
+                // path; a failed copy is ignored.
+                file.CopyTo(Path.Combine(serviceDirectory.FullName, file.Name), true);
             }
             catch
             {
