@@ -182,7 +182,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.SnmpInventory
                             RangeFrom = f.IpRangeLowAddress,
                             RangeTo = f.IpRangeHighAddress,
                             Community = BradefenConstants.DEFAULT_COMMUNITY_OID
-                        }).Where(x => !Ranges.Any(r => r.RangeFrom == x.RangeFrom && r.RangeTo == x.RangeTo)));
+                        }).Where(x => !Ranges.Any(r => r.RangeFrom == x.RangeFrom && r.RangeTo == x.RangeTo)).Select(x =>
+                        {
+                            x.PropertyChanged += RangeOnPropertyChanged;
+                            return x;
+                        }));
                     }
                 }
             }
