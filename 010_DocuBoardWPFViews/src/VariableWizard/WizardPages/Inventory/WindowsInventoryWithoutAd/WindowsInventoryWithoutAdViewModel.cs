@@ -46,7 +46,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.WindowsInvent
         public WindowsDeviceViewModel SelectedDevice
         {
             get { return _selectedDevice; }
-            set { Set(ref _selectedDevice, value); }
+            set
+            {
+                Set(ref _selectedDevice, value);
+                NotifyOfPropertyChange(nameof(CanRemove));
+            }
         }
 
         public InventorySpeedingUpParameter InventorySpeedingUpParameter { get; set; }
