@@ -14,7 +14,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation.Converte
             if (values == null
                 || values.Length == 0
                 || values[0] == DependencyProperty.UnsetValue
-                || ((System.Collections.Generic.IList<object>)values[0]).Any(x => x is not Entities.GridUninstallationDevice)
+                || values[0] is not System.Collections.Generic.IList<object> selected
+                || selected.Any(x => x is not Entities.GridUninstallationDevice)
             )
             {
                 return Visibility.Collapsed;
