@@ -511,6 +511,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Uninstallation
 
         private void FilterDevices()
         {
+            if (this._loadedDevices is null)
+            {
+                return;
+            }
+
             // The filters are combined with AND, starting from a predicate that accepts every
             // device. With no filter set, every loaded device is shown.
             Func<GridUninstallationDevice, bool> where = x => true;
