@@ -394,7 +394,15 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.ExceptionRules
                 // removed from the local list.
                 if (SelectedExceptionRule.I3D > 0)
                 {
-                    await _assetManagementWindowsUpdateService.DeleteWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter { I3Ds = SelectedExceptionRule.I3D.ObjectToList() });
+                    var deleteResult = await _assetManagementWindowsUpdateService.DeleteWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter { I3Ds = SelectedExceptionRule.I3D.ObjectToList() });
+
+                    if (deleteResult.IsError)
+                    {
+                        MessageManager.ShowError(deleteResult.Message, LocalizedStrings.MicrosoftPatchManagementSettingsViewModel_Initialize_Es_sind_Fehler_aufgetreten);
+                        DocuBoardLogging.DocuBoardUiLogger.Error(String.Format("{0} - DeleteExceptionRule: {1}", GetType(), deleteResult.Message), deleteResult.Exception);
+
+                        return;
+                    }
                 }
 
                 // The name is read before the rule is removed and the selection cleared, because
