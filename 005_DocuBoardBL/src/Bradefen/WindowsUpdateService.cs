@@ -235,9 +235,11 @@ namespace DocuBoard.BL.Bradefen
             return response.ToResult();
         }
 
-        public async Task DeleteWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request)
+        public async Task<Result> DeleteWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request)
         {
-            await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateJobDeleteByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
+            var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(api => api.WindowsUpdateJobDeleteByFilter(new Request { Ticket = TicketManager.Ticket }.SetReqObject(request))).ConfigureAwait(false);
+
+            return response.ToResult();
         }
 
         public async Task SaveInventoriedUpdates(WindowsUpdateInventoryRequest request)

@@ -67,7 +67,7 @@ namespace DocuBoard.Contracts.Bradefen
 
         Task<Result<List<WindowsUpdateJobDTO>>> SaveOrUpdateWinUpdateJobs(List<WindowsUpdateJobDTO> request);
 
-        Task DeleteWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request);
+        Task<Result> DeleteWindowsUpdateJobsByFilter(WindowsUpdateJobFilter request);
 
         Task SaveInventoriedUpdates(WindowsUpdateInventoryRequest request);
 

@@ -298,13 +298,21 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Jobs
                 // the server call is skipped when no stored job is selected.
                 if (SelectedJobOverviews.Any(x => x.JobI3D > 0))
                 {
-                    await _windowsUpdateService.DeleteWindowsUpdateJobsByFilter(new WindowsUpdateJobFilter
+                    var deleteResult = await _windowsUpdateService.DeleteWindowsUpdateJobsByFilter(new WindowsUpdateJobFilter
                     {
                         I3Ds = SelectedJobOverviews
                                .Where(x => x.JobI3D > 0)
                                .Select(x => x.JobI3D)
                                .ToList()
                     });
+                    if (deleteResult.IsError)
+                    {
+                        MessageManager.ShowError(deleteResult.Message, LocalizedStrings.ErrorDialogTitle);
+
+                        DocuBoardLogging.DocuBoardUiLogger.Error($"An error occured in {GetType()}. Message: {deleteResult.Message}", deleteResult.Exception);
+
+                        return;
+                    }
                 }
 
                 // The selection is copied first because removing rows from JobOverviews can change
