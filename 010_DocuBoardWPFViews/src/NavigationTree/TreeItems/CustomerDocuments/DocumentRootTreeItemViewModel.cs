@@ -118,6 +118,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                     Filename = $"{System.IO.Path.GetFileNameWithoutExtension(document.Data.Name)} - {datestring.Replace(':', '-').Replace('/', '-')}{System.IO.Path.GetExtension(document.Data.Name)}",
                     FileData = document.Data.FileData
                 });
+                if (newDocumentResult.IsError)
+                {
+                    IoC.Get<IMessageManager>().ShowError(newDocumentResult.Message, LocalizedStrings.Error);
+                    return;
+                }
                 // The node points at the stored copy, not at the template, so deleting or saving
                 // it acts on the copy.
                 viewModel.Initialize(newDocumentResult.Data);
@@ -141,6 +146,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
                     DirectoryID = Directory.I3D, FileData = System.IO.File.ReadAllBytes(dialog.FileName),
                     Filename = dialog.SafeFileName
                 });
+                if (passwordResult.IsError)
+                {
+                    IoC.Get<IMessageManager>().ShowError(passwordResult.Message, LocalizedStrings.Error);
+                    return;
+                }
 
                 var documentDirectoryTreeItemViewModel = IoC.Get<DocumentTreeItemViewModel>();
                 documentDirectoryTreeItemViewModel.Initialize(passwordResult.Data);
@@ -212,6 +222,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
             }
 
             var documentTask = await _directoryService.GetDocumentsFromDirectory(Directory.I3D);
+            if (documentTask.IsError)
+            {
+                IoC.Get<IMessageManager>().ShowError(documentTask.Message, LocalizedStrings.Error);
+                return;
+            }
             foreach (var document in documentTask.Data.OrderByDescending(f => f.I3D))
             {
                 var documentDirectoryTreeItemViewModel = IoC.Get<DocumentTreeItemViewModel>();
