@@ -86,7 +86,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
 
       /// <summary>
       /// Asks the user to choose a template and stores a copy of it in this folder under the name
-      /// "&lt;template name&gt;-&lt;today's short date&gt;".
+      /// "&lt;template name&gt;-&lt;today's short date&gt;&lt;template extension&gt;".
       /// </summary>
       private async void AddTemplateDocument()
       {
@@ -124,7 +124,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocumentsTelephon
             Result<DocumentDTO> added = await this._directoryService.AddDocumentToDirectory(new AddDocumentToDirectoryRequest
             {
                DirectoryID = this.Directory.I3D,
-               Filename = string.Format("{0}-{1}", templateResult.Data.Name, DateTime.Now.Date.ToShortDateString()),
+               Filename = string.Format("{0}-{1}{2}", Path.GetFileNameWithoutExtension(templateResult.Data.Name), DateTime.Now.Date.ToShortDateString().Replace('/', '-'), Path.GetExtension(templateResult.Data.Name)),
                FileData = templateResult.Data.FileData
             });
             if (added.IsError)
