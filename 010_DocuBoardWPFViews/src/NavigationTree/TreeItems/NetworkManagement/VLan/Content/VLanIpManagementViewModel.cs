@@ -651,13 +651,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
             foreach (VLanIPModel item in _listToSave)
             {
-                // Rows already stored are taken out of the cache before saving, and the server
-                // result is added back below, so the cache never holds two copies of a row.
-                if (item.I3D > 0)
-                {
-                    _vLanIps.Remove(_vLanIps.FirstOrDefault(x => x.I3D == item.I3D));
-                }
-
                 list.Add(item.SpecialModelToDto());
             }
 
@@ -665,12 +658,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
             if (result.IsError)
             {
-                // On error the pending list is kept, so the user can retry, but stored rows
-                // removed above stay missing from _vLanIps until the view is reloaded.
+                // On error the pending list is kept, so the user can retry.
                 _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
+            // Rows already stored are replaced by the server result, so the cache never holds two
+            // copies of a row.
+            _vLanIps.RemoveAll(x => x.I3D > 0 && _listToSave.Any(y => y.I3D == x.I3D));
             _vLanIps.AddRange(result.Data);
             _listToSave.Clear();
 
