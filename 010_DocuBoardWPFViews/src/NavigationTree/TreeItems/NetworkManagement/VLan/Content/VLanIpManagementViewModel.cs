@@ -368,7 +368,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3D = _vLan.CustomerI3D
             });
 
-            _windowsDevices = result.Data;
+            _windowsDevices = result.Data ?? _windowsDevices;
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             Result<List<AssetManagementSNMPDetailDTO>> result = await _assetManagementSnmpService.GetAllAssetManagementSnmpDetailByFilter(
                 new GetAllAssetManagementSNMPDetailByCustomerRequest());
 
-            _snmpDevices = result.Data.Where(x => x.CustomerI3D == _vLan.CustomerI3D).ToList();
+            _snmpDevices = result.Data?.Where(x => x.CustomerI3D == _vLan.CustomerI3D).ToList() ?? _snmpDevices;
         }
 
         /// <summary>
@@ -392,7 +392,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
             });
 
-            _switchDevices = result.Data;
+            _switchDevices = result.Data ?? _switchDevices;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
             });
 
-            _networkDevices = result.Data;
+            _networkDevices = result.Data ?? _networkDevices;
         }
 
         /// <summary>
@@ -419,7 +419,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                     CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
                 });
 
-            _networkDiscovery = result.Data;
+            _networkDiscovery = result.Data ?? _networkDiscovery;
         }
 
         /// <summary>
