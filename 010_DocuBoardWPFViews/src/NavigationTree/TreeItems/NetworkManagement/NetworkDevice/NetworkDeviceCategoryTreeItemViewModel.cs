@@ -45,7 +45,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Network
         /// Only device rows are listed, so any other kind of child never reaches the grid bound to
         /// these columns.
         /// </summary>
-        public override IList<object> Data => Children.Where(x => x is NetworkDeviceTreeItemViewModel).Cast<NetworkDeviceTreeItemViewModel>().Cast<object>().ToList();
+        public override IList<object> Data => Children.OfType<NetworkDeviceTreeItemViewModel>().Select(x => (object)x.NetworkDevice).ToList();
 
         public override Views.DataExplorer.DynamicGridView.DisplayColumn[] Columns => new Views.DataExplorer.DynamicGridView.DisplayColumn[]
         {

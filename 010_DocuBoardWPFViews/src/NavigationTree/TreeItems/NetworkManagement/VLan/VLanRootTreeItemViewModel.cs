@@ -44,7 +44,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan
         /// <summary>
         /// Only VLAN children feed the grid; other child kinds are left out.
         /// </summary>
-        public override IList<object> Data => Children.Where(x => x is VLanTreeItemViewModel).Cast<VLanTreeItemViewModel>().Cast<object>().ToList();
+        public override IList<object> Data => Children.OfType<VLanTreeItemViewModel>().Select(x => (object)x.VLan).ToList();
 
         /// <summary>
         /// Binding paths must match VLanModel property names exactly, or the column stays blank.
