@@ -132,20 +132,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomDevices
         }
 
         /// <summary>
-        /// Deactivates every device below this category and reports success even when single saves
-        /// fail, since their results are ignored; only an exception yields a failed result, which
-        /// stops at the first device that throws.
+        /// Deactivates every device below this category and returns the first failed save at the
+        /// end; an exception yields a failed result and stops at that device.
         /// </summary>
         public async Task<Result> DeleteChildrenByParent()
         {
             try
             {
                 // Iterates Children directly, so the collection must not change while this runs.
+                Result failed = null;
                 foreach (CustomDeviceTreeItemViewModel viewModel in Children)
                 {
-                    await viewModel.DeleteChildrenByParent();
+                    var childResult = await viewModel.DeleteChildrenByParent();
+                    if (!childResult.IsSuccess && failed == null)
+                        failed = childResult;
                 }
-                return Result.AsSuccess();
+                return failed ?? Result.AsSuccess();
             }
             catch (Exception ex)
             {
