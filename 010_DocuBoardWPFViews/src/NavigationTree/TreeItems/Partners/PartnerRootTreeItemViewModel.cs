@@ -47,10 +47,10 @@ public class PartnerRootTreeItemViewModel : TreeItemViewModel
 
 
     /// <summary>
-    /// The grid rows are the child tree entries themselves, so column paths resolve against those
-    /// items.
+    /// The grid rows are the partners of the child tree entries, so column paths resolve against
+    /// AssetManagementPartnerDTO.
     /// </summary>
-    public override IList<object> Data => Children.Where(x => x is PartnerItemTreeItemViewModel).Cast<PartnerItemTreeItemViewModel>().Cast<object>().ToList();
+    public override IList<object> Data => Children.OfType<PartnerItemTreeItemViewModel>().Select(x => (object)x.Partner).ToList();
 
     /// <summary>
     /// Company, Postcode and Phone are plain strings while the other columns use nameof, so

@@ -43,7 +43,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.ServerRack
         }
 
         /// <inheritdoc />
-        public override IList<object> Data => Children.Where(x => x is ServerRackTreeItemViewModel).Cast<ServerRackTreeItemViewModel>().Cast<object>().ToList();
+        public override IList<object> Data => Children.OfType<ServerRackTreeItemViewModel>().Select(x => (object)x.ServerRack).ToList();
 
         /// <inheritdoc />
         public override DisplayColumn[] Columns => new[]
