@@ -14,10 +14,9 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView
 
         private void EditProcessView_OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.Return)
+            if (e.Key == Key.Return && ViewModel.CanSave)
             {
-                // Return saves even when CanSave is false, since this handler does not check it;
-                // ViewModel must be set or this throws.
+                // Return saves only when CanSave allows it; ViewModel must be set or this throws.
                 ViewModel.Save();
             }
 
