@@ -5,6 +5,7 @@ using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Bitlocker;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.BitlockerDashboard.Tree;
 
@@ -103,6 +104,6 @@ public class BitlockerDashboardDeviceTreeItemViewModel : BitlockerDashboardBaseT
                 .GetAllAssetManagementLogicalDeviceByDeviceI3D(Device.I3D);
 
         // Adds to the existing collection, so loading twice would list each volume twice.
-        LogicalDevices.AddRange(result.Data);
+        LogicalDevices.AddRange(result.Data.EmptyIfNull());
     }
 }
