@@ -319,7 +319,7 @@ namespace DocuBoard.WPF.Views.PackageManagement
                     var result = await _packageManagerService.DeleteDeployablePackage(new DeployablePackageDTO
                     {
                         I3D = SelectedPackage._packageI3D,
-                        Tags = SelectedPackage.Tags.Select(f => new DeployablePackageTagDTO { Tag = f, PackageI3D = SelectedPackage._packageI3D }).ToList()
+                        Tags = SelectedPackage.Tags.EmptyIfNull().Select(f => new DeployablePackageTagDTO { Tag = f, PackageI3D = SelectedPackage._packageI3D }).ToList()
                     });
                     if (result.IsSuccess)
                     {
