@@ -220,6 +220,8 @@ public class ServiceModeManagementViewModel : Screen
         // Removal relies on the list holding the very same object that was selected.
         SelectedTreeItem.ServiceModes.Remove(SelectedServiceMode);
         SelectedTreeItem.ServiceModes.Add(editViewModel.ServiceMode);
+        // The delete event above cleared HasServiceMode when this was the node's only window.
+        SelectedTreeItem.HasServiceMode = true;
     }
 
     private bool CanEdit()
