@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security;
+using System.Threading.Tasks;
+using DocuBoard.WPF.Views.PleasantPasswordServerControl.PasswordManaging;
+using DocuBoard.WPF.Views.PleasantPasswordServerControl.UI;
 using PassMan.Client;
 using PassMan.Client.ServiceModels;
 using PassManServer;
@@ -70,6 +73,36 @@ namespace DocuBoard.Tests.OutsideClients
             Assert.Equal(credentialId, credential.Id);
             Assert.Equal("admin", credential.Username);
             Assert.Equal("s3cret", client.GetCredentialPassword(credential.Id));
+        }
+
+        [Fact]
+        public async Task TheCustomersGroupIsFoundByItsNoteBesideGroupsWithoutNotes()
+        {
+            var client = Connect("pa55word");
+            var rootId = client.GetRootCredentialGroupId();
+            client.AddCredentialGroup(new SCredentialGroup { ParentId = rootId, Name = "Intern" });
+            client.AddCredentialGroup(new SCredentialGroup { ParentId = rootId, Name = "Customer 4711", Notes = "Kunde 4711" });
+            var root = new UiCredentialGroup(client, rootId);
+            await root.LoadData();
+
+            Assert.Equal(new[] { "Customer 4711" }, root.GetGroupWithIdentifierNote("Kunde 4711").Select(group => group.Name));
+        }
+
+        [Fact]
+        public async Task AStoredRootFolderPathOfOnlyTheRootSelectsTheRoot()
+        {
+            var client = Connect("pa55word");
+            var rootId = client.GetRootCredentialGroupId();
+            client.AddCredentialGroup(new SCredentialGroup { ParentId = rootId, Name = "Customer 4711" });
+            var password = new SecureString();
+            foreach (var character in "pa55word")
+                password.AppendChar(character);
+            var chooser = new ChooseRootFolderViewModel();
+
+            // As the password server settings page with the root chosen and saved before.
+            await chooser.Initialize(new ClientManaging("127.0.0.1", _server.Port, "tech", password), rootId, new List<Guid> { rootId });
+
+            Assert.Equal(rootId, chooser.SelectedItem.Id);
         }
 
         [Fact]
