@@ -153,6 +153,8 @@ namespace DocuBoard.WPF.Views.Settings.About
                     path += "InventoryLogPaket" + DateTime.Now.Ticks + ".eml";
 
                     var employeePreviewDTOResult = await Caliburn.Micro.IoC.Get<IAssetManagementServerService>().GetLoggedInUser();
+                    if (employeePreviewDTOResult.IsError)
+                        return;
                     // The support address is the fallback sender; it is replaced below when the
                     // logged-in user's own address parses.
                     var from = new MailAddress("support@vendor-support.example", employeePreviewDTOResult.Data.FullName);

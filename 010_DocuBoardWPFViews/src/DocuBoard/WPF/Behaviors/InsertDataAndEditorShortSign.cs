@@ -56,7 +56,7 @@ namespace DocuBoard.WPF.Behaviors
         {
             var assetManagementService = new AssetManagementServerService();
             var editor = await assetManagementService.GetLoggedInUser();
-            if (editor == null)
+            if (editor?.Data == null)
                 return string.Empty;
 
             // The "d" format gives the short date of the current culture.
