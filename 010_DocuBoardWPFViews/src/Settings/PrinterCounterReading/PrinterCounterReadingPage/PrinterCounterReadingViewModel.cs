@@ -231,6 +231,7 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
+            PrinterCounterModelConfiguration config = SelectedModelConfig;
             PrinterCounterModelConfigurationFilter filter = new PrinterCounterModelConfigurationFilter()
             {
                 I3Ds = SelectedModelConfig.I3D.ObjectToList()
@@ -246,8 +247,9 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
             }
 
             // Removing it raises CollectionChanged, which refreshes FilteredConfigs.
-            ModelConfigs.Remove(SelectedModelConfig);
-            SelectedModelConfig = null;
+            ModelConfigs.Remove(config);
+            if (SelectedModelConfig == config)
+                SelectedModelConfig = null;
         }
 
 
