@@ -4,7 +4,9 @@ using System.Threading.Tasks;
 using Bradefen.Interfaces.Administration.Logins;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Castle.MicroKernel.Registration;
+using DevExpress.Mvvm;
 using DocuBoard.Contracts.Bradefen;
+using DocuBoard.Contracts.Bradefen.Inventory;
 using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Tests.BL;
 using DocuBoard.Tests.Connection;
@@ -13,6 +15,8 @@ using DocuBoard.WPF.Setup;
 using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Models;
+using DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MacAddressVendors;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
 using Xunit;
 
@@ -58,6 +62,18 @@ namespace DocuBoard.Tests.WPF
             await job.Initialize(true, new List<int>());
 
             Assert.Equal(new[] { "Alle Server" }, job.ConditionalAssignments.Select(x => x.Name));
+        }
+
+        [Fact]
+        public async Task AMacWrittenWithDashesFindsItsStoredVendor()
+        {
+            var vendors = Get<IMacToVendorService>();
+            await vendors.SaveOrUpdateMacToVendorObjects(new List<AssetManagementMacToVendorObjectDTO> { new AssetManagementMacToVendorObjectDTO { MacAddress = "001A2B", VendorName = "Acme" } });
+            var page = new MacVendorManagementViewModel(vendors) { NewMacAddress = "00-1a-2b-3c-4d-5e", NewVendor = "Acme" };
+
+            await ((AsyncCommand)page.ValidateNewMacAddressCommand).ExecuteAsync(null);
+
+            Assert.Equal("Acme", page.ExistingMacAddressObject?.VendorName);
         }
     }
 }
