@@ -136,8 +136,14 @@ public class GroupActiveDirectoryViewModel : Screen, IDeploymentGroupView
         if (!IsLoading)
         {
             IsLoading = true;
-            await LoadData(customerI3D, deviceI3Ds);
-            IsLoading = false;
+            try
+            {
+                await LoadData(customerI3D, deviceI3Ds);
+            }
+            finally
+            {
+                IsLoading = false;
+            }
         }
     }
 
