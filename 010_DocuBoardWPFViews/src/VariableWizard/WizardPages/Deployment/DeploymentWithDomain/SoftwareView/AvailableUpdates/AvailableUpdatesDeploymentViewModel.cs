@@ -478,9 +478,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 
         private async Task PingDevices(IList<DeploymentDevice> devices)
         {
-            // Pings at most once per device set. A new DeploymentDevicesLoadedData clears the flag
-            // only through _devicesWasPinged staying as it is, so a repeat push will not ping
-            // again unless the flag is reset.
+            // Pings at most once per device set. A new DeploymentDevicesLoadedData clears the flag,
+            // so a newly pushed device set is pinged again.
             if (Devices.Count == 0 || _devicesWasPinged)
                 return;
 
@@ -809,6 +808,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                 {
                     Devices.Clear();
                     Devices.AddRange(tmpDevices);
+                    _devicesWasPinged = false;
                     PingDevices(Devices).Forget();
                 }
             }
