@@ -19,6 +19,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DataObjects.Entities;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Igel;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Igel
 {
@@ -87,7 +88,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Igel
                 // Needs a customer already pushed by another page; with none, this line throws on
                 // the null customer.
                 var res = await _sqlService.GetDataBaseBySearchText(new AssetManagementSearchDatabaseByNameRequest { CustomerI3D = _userSelectedCustomer.Customer.I3D, SearchText = "igel" });
-                foreach (var database in res.Data.ToList().Select(f => new IgelInventoryDatabaseViewModel(f)))
+                foreach (var database in res.Data.EmptyIfNull().Select(f => new IgelInventoryDatabaseViewModel(f)))
                 {
                     // Found databases start checked so they are inventoried unless the user opts
                     // out.
