@@ -33,7 +33,11 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.Linux
     public LinuxDeviceViewModel SelectedDevice
     {
       get { return _selectedDevice; }
-      set { Set(ref _selectedDevice, value); }
+      set
+      {
+        Set(ref _selectedDevice, value);
+        NotifyOfPropertyChange(() => CanRemove);
+      }
     }
 
     public override void BeforeNextPage(VariableWizardPage nextPage)
