@@ -136,9 +136,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Inventory.DHCP
 
         public void DeleteDHCPServer()
         {
-            // Does nothing when no row is selected.
+            // Removes nothing when no row is selected.
             DHCPServerList.Remove(SelectedDHCPServer);
-
+            PushInventoryData();
         }
 
         /// <summary>
