@@ -499,10 +499,15 @@ public class SpecialProductSettingsManagementViewModel : Conductor<object>, IVie
             // Rules never saved exist only in the list and are just removed locally.
             if (SelectedSpecialProductModel.SpecialProduct.I3D > 0)
             {
-                await _windowsUpdateService.DeleteWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter()
+                var result = await _windowsUpdateService.DeleteWindowsUpdateSpecialProductSettingsByFilter(new WindowsUpdateSpecialProductSettingsFilter()
                 {
                     I3Ds = SelectedSpecialProductModel.SpecialProduct.I3D.ObjectToList<int>()
                 });
+                // On error the rule stays in the list, as it stays on the server.
+                if (result.IsError)
+                {
+                    return;
+                }
             }
 
             // The title shown in the confirmation is the update name, which is empty for rules
