@@ -18,6 +18,7 @@ using DocuBoard.Contracts.Bradefen.Monitoring;
 using DocuBoard.Contracts.FalconSecure;
 using DocuBoard.Tests.Connection;
 using DocuBoard.Tests.OutsideClients;
+using DocuBoard.WPF.Views.WinUpdates.Models.Policy;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Antivirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.AntiVirus;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Bitlocker;
@@ -40,6 +41,7 @@ using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring;
 using TaldaLia.Bradefen.WebServices.Entities.TwoFactor;
 using TaldaLia.Bradefen.WebServices.Entities.TwoFactor.Filter;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.DataTransferObjects;
+using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy;
 using TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Filter;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using Xunit;
@@ -160,6 +162,19 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(7, saved.Data.Single().DeviceI3D);
             Assert.Contains(listed.Data, x => x.TitleFilter == "Silverlight" && x.Settings == WindowsUpdateSpecialProductSettingsEnum.Ignorieren);
             Assert.DoesNotContain(listed.Data, x => x.TitleFilter == "Flash");
+        }
+
+        /// <summary>A schedule loaded as monthly (first Monday), switched to the timed plan with Wednesday chosen, is saved with Wednesday alone.</summary>
+        [Fact]
+        public void MonthlyScheduleSwitchedToTimedSavesTheChosenWeekdays()
+        {
+            var plan = new WindowsUpdateTimedTimePlanSettingModel(new WindowsUpdateTimedTimePlanSettingDTO { TimePlanSettings = TimePlanSettings.MonthlyFirstDayOfMonth, MonthlyTimePlanSettings = MonthlyTimePlanSettings.First, Monday = true });
+
+            plan.TimePlanSettings = TimePlanSettings.Timed;
+            plan.Wednesday = true;
+            var saved = plan.ToDto();
+
+            Assert.Equal(new[] { false, false, true, false, false, false, false }, new[] { saved.Monday, saved.Tuesday, saved.Wednesday, saved.Thursday, saved.Friday, saved.Saturday, saved.Sunday });
         }
 
         /// <summary>An agent update group is saved with a version the update groups screen offers (the server's stable versions).</summary>
