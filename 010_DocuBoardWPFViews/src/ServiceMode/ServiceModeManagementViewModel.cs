@@ -205,7 +205,7 @@ public class ServiceModeManagementViewModel : Screen
     private async Task Edit()
     {
         var editViewModel = IoC.Get<ServiceModeEditViewModel>();
-        editViewModel.Initialize(SelectedServiceMode);
+        editViewModel.Initialize(new MonServiceMode(SelectedServiceMode.ToDto()));
 
         bool? result = await _windowManager.ShowDialogAsync(editViewModel, settings: WindowSettings.WithSize(450, 350, 450, 350));
         if (result != true)
@@ -220,6 +220,8 @@ public class ServiceModeManagementViewModel : Screen
         // Removal relies on the list holding the very same object that was selected.
         SelectedTreeItem.ServiceModes.Remove(SelectedServiceMode);
         SelectedTreeItem.ServiceModes.Add(editViewModel.ServiceMode);
+        // The delete event above cleared HasServiceMode when this was the node's only window.
+        SelectedTreeItem.HasServiceMode = true;
     }
 
     private bool CanEdit()

@@ -179,6 +179,7 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
+            PrinterCounterModel model = SelectedModel;
             PrinterCounterModelFilter filter = new PrinterCounterModelFilter()
             {
                 I3Ds = SelectedModel.I3D.ObjectToList()
@@ -193,8 +194,9 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
-            Models.Remove(SelectedModel);
-            SelectedModel = null;
+            Models.Remove(model);
+            if (SelectedModel == model)
+                SelectedModel = null;
         }
 
         private void OpenNewConfig()
@@ -229,6 +231,7 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
                 return;
             }
 
+            PrinterCounterModelConfiguration config = SelectedModelConfig;
             PrinterCounterModelConfigurationFilter filter = new PrinterCounterModelConfigurationFilter()
             {
                 I3Ds = SelectedModelConfig.I3D.ObjectToList()
@@ -244,8 +247,9 @@ namespace DocuBoard.WPF.Views.Settings.PrinterCounterReading.PrinterCounterReadi
             }
 
             // Removing it raises CollectionChanged, which refreshes FilteredConfigs.
-            ModelConfigs.Remove(SelectedModelConfig);
-            SelectedModelConfig = null;
+            ModelConfigs.Remove(config);
+            if (SelectedModelConfig == config)
+                SelectedModelConfig = null;
         }
 
 

@@ -349,6 +349,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 VLanI3Ds = _vLan.I3D.ObjectToList(),
                 LoadAllInformation = true
             });
+            if (result.IsError)
+            {
+                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             _vLanIps = result.Data;
         }
 
@@ -363,7 +368,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3D = _vLan.CustomerI3D
             });
 
-            _windowsDevices = result.Data;
+            _windowsDevices = result.Data ?? _windowsDevices;
         }
 
         /// <summary>
@@ -374,7 +379,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             Result<List<AssetManagementSNMPDetailDTO>> result = await _assetManagementSnmpService.GetAllAssetManagementSnmpDetailByFilter(
                 new GetAllAssetManagementSNMPDetailByCustomerRequest());
 
-            _snmpDevices = result.Data;
+            _snmpDevices = result.Data?.Where(x => x.CustomerI3D == _vLan.CustomerI3D).ToList() ?? _snmpDevices;
         }
 
         /// <summary>
@@ -387,7 +392,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
             });
 
-            _switchDevices = result.Data;
+            _switchDevices = result.Data ?? _switchDevices;
         }
 
         /// <summary>
@@ -400,7 +405,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
             });
 
-            _networkDevices = result.Data;
+            _networkDevices = result.Data ?? _networkDevices;
         }
 
         /// <summary>
@@ -414,7 +419,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                     CustomerI3Ds = _vLan.CustomerI3D.ObjectToList()
                 });
 
-            _networkDiscovery = result.Data;
+            _networkDiscovery = result.Data ?? _networkDiscovery;
         }
 
         /// <summary>
@@ -646,13 +651,6 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
             foreach (VLanIPModel item in _listToSave)
             {
-                // Rows already stored are taken out of the cache before saving, and the server
-                // result is added back below, so the cache never holds two copies of a row.
-                if (item.I3D > 0)
-                {
-                    _vLanIps.Remove(_vLanIps.FirstOrDefault(x => x.I3D == item.I3D));
-                }
-
                 list.Add(item.SpecialModelToDto());
             }
 
@@ -660,20 +658,24 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
             if (result.IsError)
             {
-                // On error the pending list is kept, so the user can retry, but stored rows
-                // removed above stay missing from _vLanIps until the view is reloaded.
+                // On error the pending list is kept, so the user can retry.
                 _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 
+            // Rows already stored are replaced by the server result, so the cache never holds two
+            // copies of a row.
+            _vLanIps.RemoveAll(x => x.I3D > 0 && _listToSave.Any(y => y.I3D == x.I3D));
             _vLanIps.AddRange(result.Data);
             _listToSave.Clear();
 
             if (IpModel != null)
             {
                 // The current model now matches the stored row, so the next switch of address does
-                // not mark it as pending again.
+                // not mark it as pending again; selecting the address anew rebuilds it from the
+                // saved row, with its I3D.
                 IpModel.SetUnchanged();
+                SelectedPrivateIpAddress = SelectedPrivateIpAddress;
             }
 
             _messageManager.Show(LocalizedStrings.VLanIpManagementViewModel_Save_Die_IP_Adressen_wurden_erfolgreich_gespeichert, LocalizedStrings.VLanSettingsViewModel_SaveVLan_Speichern_erfolgreich_, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -704,8 +706,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
                 else if (result == MessageBoxResult.Yes)
                 {
                     await Save();
+                    return !_listToSave.Any();
                 }
-                // Closing goes ahead after a Yes even when the save failed, and after a No the
+                // Closing goes ahead after a Yes only when the save succeeded, and after a No the
                 // pending edits are discarded.
                 return true;
             }
