@@ -97,11 +97,7 @@ namespace DocuBoard.Common.Utilities
 		/// </summary>
 		public void SaveXml(string fileName)
 		{
-			try
-			{
-				_xmlDoc?.Save(fileName);
-			}
-			catch { throw; }
+			_xmlDoc?.Save(fileName);
 		}
 		#endregion --- Public Methods ---
 	}
