@@ -1,7 +1,6 @@
 using Bradefen.Data.WebServices.Administration.Customization;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Interfaces.Administration.Customization;
-using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Views.Settings.LicenseManagement;
 using System;
 using DocuBoard.WPF.Resources;

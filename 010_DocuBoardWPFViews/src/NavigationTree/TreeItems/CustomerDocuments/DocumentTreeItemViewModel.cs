@@ -95,7 +95,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.CustomerDocuments
             var saveFileDialog = new SaveFileDialog();
             // The filter is built from the text after the last dot; a name without a dot puts the
             // whole name into the filter.
-            saveFileDialog.Filter = "*." + Document.Name.Split('.').LastOrDefault() + "|*." + Document.Name.Split('.').LastOrDefault();
+            saveFileDialog.Filter = string.Format("*.{0}|*.{0}", Document.Name.Split('.').LastOrDefault());
             saveFileDialog.Title = DocuBoard.WPF.Resources.LocalizedStrings.DocumentTreeItemViewModel_DocumentTreeItemViewModel_DokumentSpeichernUnter;
             // Everything from the first dot on is dropped, so "a.b.pdf" is offered as "a".
             var FilenameWithoutExtension = Document.Name.Split('.')[0];

@@ -531,15 +531,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 return;
             }
 
-            foreach (var item in _listToSave)
-            {
-                // I3D > 0 marks a model that already has a stored record. New models have nothing
-                // in _publicNetworkIps to remove.
-                if (item.I3D > 0)
-                {
-                    _publicNetworkIps.Remove(item: _publicNetworkIps.FirstOrDefault(predicate: x => x.I3D == item.I3D));
-                }
-            }
+            // I3D > 0 marks a model that already has a stored record. New models have nothing
+            // in _publicNetworkIps to remove.
+            _publicNetworkIps.RemoveWhere(predicate: x => x.I3D > 0 && _listToSave.Any(predicate: y => y.I3D == x.I3D));
 
             _publicNetworkIps.AddRange(collection: saveResult.Data);
             // The shown model now matches what was saved, so it must not be counted as changed
@@ -572,7 +566,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.PublicN
                 title: LocalizedStrings.DiagramViewModel_CanClose_UngespeicherteÄnderungen,
                 buttons: MessageBoxButton.YesNoCancel);
 
-            // Cancel keeps the window open. Yes saves and closes unless saving fails; No discards and closes.
+            // Cancel keeps the window open. Yes saves and closes unless saving fails; No discards
+            // and closes.
             if (result == MessageBoxResult.Cancel)
                 return false;
             if (result == MessageBoxResult.Yes)

@@ -67,7 +67,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices.Hardware.H
         {
             var assetManagementLogicalDeviceDtosResult = await _assetManagementService.GetAllAssetManagementLogicalDeviceByDeviceI3D(_deviceId);
             // A null result adds no children, and neither does a result whose Data is null.
-            if (assetManagementLogicalDeviceDtosResult != null && assetManagementLogicalDeviceDtosResult.Data != null)
+            if (assetManagementLogicalDeviceDtosResult?.Data != null)
             {
                 // Sorted by VolumeName so the tree and the grid rows appear in alphabetical order.
                 foreach (var logicalDevice in assetManagementLogicalDeviceDtosResult.Data.OrderBy(x => x.VolumeName))
