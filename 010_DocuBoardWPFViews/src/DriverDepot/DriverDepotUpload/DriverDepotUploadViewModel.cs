@@ -752,11 +752,6 @@ namespace DocuBoard.WPF.Views.DriverDepot.DriverDepotUpload
         /// </summary>
         private async Task SaveChanges()
         {
-            if (!CanSaveChanges())
-            {
-                return;
-            }
-
             var listErrors = new List<string>();
 
             if (SelectedDriver is null)

@@ -215,7 +215,8 @@ public class DocumentationSettingsViewModel : Caliburn.Micro.Screen
             switch (result)
             {
                 case MessageBoxResult.Yes:
-                   // Restricts the delete to the selected table style's I3D, like the header delete below.
+                   // Restricts the delete to the selected table style's I3D, like the header
+                   // delete below.
                    await IoC.Get<IDocumentationDesignSettingsService>().DeleteAssetManagementDocumentationDesignSettingsTableObjectsByFilter(new DocumentationPagesTableStyleFilter()
                    {
                        I3Ds = SelectedStyle.I3D.ObjectToList()

@@ -179,19 +179,20 @@ namespace DocuBoard.WPF.Views.WinUpdates.Models.Policy
       /// </summary>
       public WindowsUpdateTimedTimePlanSettingDTO ToDto()
       {
+         var monthly = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue;
          return new WindowsUpdateTimedTimePlanSettingDTO {
             I3D = I3D == -1 ? 0 : I3D,
             WindowsUpdateTimePlanSettingsI3D = WindowsUpdateTimePlanSettingsI3D,
             TimePlanSettings = TimePlanSettings,
             MonthlyTimePlanSettings = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth ? MonthlyTimePlanSettings : null,
             PatchTime = PatchTime,
-            Monday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Monday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Monday),
-            Tuesday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Tuesday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Tuesday),
-            Wednesday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Wednesday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Wednesday),
-            Thursday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Thursday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Thursday),
-            Friday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Friday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Friday),
-            Saturday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Saturday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Saturday),
-            Sunday = TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.MonthlyFirstDayOfMonth && MonthlyTimePlanSettings.HasValue ? MonthlyDayOption == MonthlyDayOptions.Sunday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Sunday),
+            Monday = monthly ? MonthlyDayOption == MonthlyDayOptions.Monday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Monday),
+            Tuesday = monthly ? MonthlyDayOption == MonthlyDayOptions.Tuesday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Tuesday),
+            Wednesday = monthly ? MonthlyDayOption == MonthlyDayOptions.Wednesday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Wednesday),
+            Thursday = monthly ? MonthlyDayOption == MonthlyDayOptions.Thursday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Thursday),
+            Friday = monthly ? MonthlyDayOption == MonthlyDayOptions.Friday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Friday),
+            Saturday = monthly ? MonthlyDayOption == MonthlyDayOptions.Saturday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Saturday),
+            Sunday = monthly ? MonthlyDayOption == MonthlyDayOptions.Sunday : (TimePlanSettings == TaldaLia.Bradefen.WebServices.Entities.WinUpdate.Enums.Policy.TimePlanSettings.Timed && Sunday),
             PatchOnSameDay = PatchOnSameDay
          };
       }
