@@ -142,8 +142,8 @@ namespace DocuBoard.BL.Bradefen
                         return result.ToResult();
                     }
 
-                    // Each successful load is kept for 10 seconds, so repeated searches within that window
-                    // filter the same list without calling the web service.
+                    // Each successful load is kept for 10 seconds, so repeated searches within
+                    // that window filter the same list without calling the web service.
                     _cachedCustomers = new CachedObject<Result<List<CustomerPreviewDTO>>>(result.ToResult(), TimeSpan.FromSeconds(10));
                 }
 

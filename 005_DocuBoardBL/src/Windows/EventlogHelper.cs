@@ -67,8 +67,8 @@ namespace DocuBoard.BL.Windows
 			{
 				date = getDmtfFromDateTime(lastInventoryDate.Value);
 			}
-			// EventType < 4 keeps types 1 to 3, which the switch below maps to Error, Warning and Info.
-			// TimeGenerated is compared against DMTF text.
+			// EventType < 4 keeps types 1 to 3, which the switch below maps to Error, Warning and
+			// Info. TimeGenerated is compared against DMTF text.
 			SelectQuery query = new SelectQuery("select * from Win32_NTLogEvent where Message like '%' and EventType < 4 AND TimeGenerated> '" + date + "'");
 			ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, query);
 			ManagementObjectCollection logs;

@@ -204,7 +204,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment
                 }
             }
 
-            // Task.WhenAll rethrows the exception of any faulted task, including those dropped by the throttle.
+            // Task.WhenAll rethrows the exception of any faulted task, including those dropped by
+            // the throttle.
             await Task.WhenAll(runningTasks.Concat(faultedTasks));
         }
     }

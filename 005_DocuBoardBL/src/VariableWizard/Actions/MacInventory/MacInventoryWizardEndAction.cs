@@ -127,15 +127,12 @@ namespace DocuBoard.BL.VariableWizard.Actions.MacInventory
                     }
                 }));
 
-                // At most 10 Mac scans run at once. Finished tasks are dropped before waiting for
-                // the next one to end.
+                // At most 10 Mac scans run at once. The loop waits for the next one to end, then
+                // finished tasks are dropped.
                 while (runningTasks.Count >= 10)
                 {
+                    await Task.WhenAny(runningTasks);
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion || x.Status == TaskStatus.Canceled || x.Status == TaskStatus.Faulted);
-                    if (runningTasks.Count >= 10)
-                    {
-                        await Task.WhenAny(runningTasks);
-                    }
                 }
             }
 

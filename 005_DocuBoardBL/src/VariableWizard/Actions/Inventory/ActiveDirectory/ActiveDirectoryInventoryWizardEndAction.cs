@@ -139,9 +139,9 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.ActiveDirectory
                 }
                 mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete,
                     I18n.Admin_Inventory));
-                // Deletion finishes after the read and before the save, so the saved tree replaces
-                // the customer's earlier inventory instead of adding to it. Every delete is keyed by
-                // customer only, not by site.
+                // Deletion finishes after the read and before the save, so the saved tree
+                // replaces the customer's earlier inventory instead of adding to it. Every delete
+                // is keyed by customer only, not by site.
                 await Task.Run(DeleteInventory, token);
                 mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));
                 mainTaskResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString(I18n.Admin_Delete_Successful, I18n.Common_Data));

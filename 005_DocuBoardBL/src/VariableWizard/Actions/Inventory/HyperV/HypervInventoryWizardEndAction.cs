@@ -91,8 +91,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 				}
 				runningTasks.Add(Task.Run(async ()=> await this.InventoryItem(token, hyperVResults[i], this._hyperVInventoryInformation.DevicesToInventory[i])));
 				// Throttles to ten: the loop waits for any one to end, then finished, cancelled or
-				// faulted tasks are dropped (faulted ones are kept aside for the final wait), and the
-				// count is checked again before the next host is started.
+				// faulted tasks are dropped (faulted ones are kept aside for the final wait), and
+				// the count is checked again before the next host is started.
 				while (Enumerable.Count<Task>(runningTasks) >= 10)
 				{
 					await Task.WhenAny(runningTasks);

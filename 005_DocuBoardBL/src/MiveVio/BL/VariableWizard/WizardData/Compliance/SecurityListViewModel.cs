@@ -134,9 +134,9 @@ public class SecurityListViewModel : PropertyChangedBase
     
     private async Task LoadVersions()
     {
+        var loadId = ++_versionLoadId;
         // Tells the SelectedVersion setter to skip deleting while the list is cleared and
         // refilled.
-        var loadId = ++_versionLoadId;
         _isLoading = true;
         Versions.Clear();
         var result = await _packageManagerService.GetDeployablePackageVersions(SelectedSoftware.I3D);
