@@ -11,6 +11,7 @@ using DocuBoard.BL.VariableWizard.WizardData.Deployment.Version;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Resources;
 using Zenvirix.MVVM.Util.Interfaces;
+using Zenvirix.MVVM.Util.Util.Extensions;
 
 namespace DocuBoard.WPF.Views.PackageManagement.Package
 {
@@ -175,7 +176,7 @@ namespace DocuBoard.WPF.Views.PackageManagement.Package
         /// </summary>
         public async Task SaveTags()
         {
-            _package.Tags = (Tags ?? Array.Empty<string>()).Select(tag => new DeployablePackageTagDTO
+            _package.Tags = Tags.EmptyIfNull().Select(tag => new DeployablePackageTagDTO
             { Tag = tag, PackageI3D = _packageI3D }).ToList();
             await _packageManagerService.SaveOrUpdateDeployablePackage(_package);
         }

@@ -663,7 +663,8 @@ namespace DocuBoard.WPF.Views.Deployment.AgentDashboard.SpecialDeviceConfigurati
 
         /// <summary>
         /// Rebuilds the IP range list of every site configuration from the stored IpRange text plus
-        /// the customer's VLANs. If loading the VLANs fails, every site gets only its stored ranges.
+        /// the customer's VLANs. If loading the VLANs fails, every site gets only its stored
+        /// ranges.
         /// </summary>
         private async Task LoadVLans()
         {

@@ -17,7 +17,7 @@ public class CurrentEulaAcceptedConverter : IMultiValueConverter
     {
         var currentDevice = (int)values[0];
         var eulaItems = (BL.VariableWizard.WizardData.Deployment.Eula.EulaVersion[])values[1];
-        if (eulaItems?.Length == 0 || currentDevice < 0 || currentDevice >= eulaItems?.Length || eulaItems?[currentDevice]?.Accepted == null)
+        if (currentDevice < 0 || currentDevice >= eulaItems?.Length || eulaItems?[currentDevice]?.Accepted == null)
         {
             return string.Empty;
         }
