@@ -223,13 +223,13 @@ public class UpdateDeviceOverviewViewModel : RiverViewModel
     }
 
     /// <summary>
-    /// Cancels only the first registered source, then registers this id, so a newer load cancels
-    /// the one already running. Every caller must remove its id again, or later loads keep
+    /// Cancels every registered source, then registers this id, so a newer load cancels
+    /// all loads already running. Every caller must remove its id again, or later loads keep
     /// cancelling a stale entry.
     /// </summary>
     private void SetWebserviceIsBusy(Guid id)
     {
-        if (_operationCancellationTokens.Count > 0) _operationCancellationTokens.FirstOrDefault().Value.Cancel();
+        foreach (CancellationTokenSource source in _operationCancellationTokens.Values) source.Cancel();
         _operationCancellationTokens.Add(id, new CancellationTokenSource());
     }
 
@@ -668,7 +668,7 @@ public class UpdateDeviceOverviewViewModel : RiverViewModel
     /// <summary>
     /// Rebuilds the server filter from the tree selection, install-state toggles, policy toggles
     /// and column filters, then loads page 1 and the total count. It runs on every filter setter,
-    /// so several calls can overlap; each registers its own id and cancels an older one.
+    /// so several calls can overlap; each registers its own id and cancels the older ones.
     /// </summary>
     private async Task LoadFilteredUpdateData()
     {
