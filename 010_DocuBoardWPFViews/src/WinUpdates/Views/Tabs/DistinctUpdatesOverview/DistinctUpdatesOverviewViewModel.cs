@@ -215,8 +215,8 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DistinctUpdatesOverview
 				return;
 			}
 
-			// Result.Data may be null. GenerateUpdateList handles that through EmptyIfNull, but
-			// the Clear call in ReloadData does not.
+			// Result.Data may be null. GenerateUpdateList handles that through EmptyIfNull, and
+			// the Clear call in ReloadData skips a null list.
 			_loadedUpdates = result.Data;
 		}
 
@@ -247,7 +247,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.DistinctUpdatesOverview
 			// Clearing the selection first blocks the exception-rule commands from acting on an
 			// update that is about to disappear from the list.
 			SelectedUpdate = null;
-			_loadedUpdates.Clear();
+			_loadedUpdates?.Clear();
 			DistinctUpdates.Clear();
 
 			// Load errors during a reload are added to _errorMessages but not shown here; only
