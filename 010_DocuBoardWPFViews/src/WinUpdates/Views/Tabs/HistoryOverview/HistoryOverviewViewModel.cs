@@ -119,6 +119,11 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
         /// follow the parallel load in LoadData.
         /// </summary>
         private List<string> _errorMessages;
+
+        /// <summary>
+        /// Incremented on every history load so that only the latest load fills <see cref="Histories"/>.
+        /// </summary>
+        private int _historyLoadVersion;
         #endregion
 
         #region Constructor
@@ -195,7 +200,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
             {
                 Set(ref _selectedTreeItem, value);
                 // Each selection change starts a fresh history load that nobody awaits, so several
-                // loads can overlap and fill the same Histories collection.
+                // loads can overlap; only the latest one fills the Histories collection.
                 LoadFilteredUpdateData().Forget();
             }
         }
@@ -467,12 +472,13 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
                 return;
             }
 
+            var loadVersion = ++_historyLoadVersion;
             // The grid and its selection are cleared before the request, so a failed request
             // leaves an empty grid.
             Histories.Clear();
             SelectedBundledHistory = null;
             LoadingText = LocalizedStrings.HistoryOverviewViewModel_LoadFilteredUpdateData_Lade_Historien____;
-            using (IsLoadingHelper.Set(x => IsLoading = x))
+            using (IsLoadingHelper.Set(x => IsLoading = x || (loadVersion != _historyLoadVersion && IsLoading)))
             {
                 var historiesResult = await _windowsUpdateService.GetWindowsUpdateHistoriesByFilter(new WindowsUpdateHistoryFilter
                 {
@@ -482,6 +488,11 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
                     ToDateTime = ToDateFilter,
                     IsHidden = false
                 });
+
+                if (loadVersion != _historyLoadVersion)
+                {
+                    return;
+                }
 
                 if (historiesResult.IsError)
                 {
