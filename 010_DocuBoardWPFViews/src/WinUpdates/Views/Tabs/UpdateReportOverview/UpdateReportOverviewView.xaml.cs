@@ -65,8 +65,8 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview
             if (sender is TreeListControl treeList && treeList.DataContext is KbArticleModel model)
             {
                 // Records which nodes are expanded, keyed by node content, before the layout is
-                // restored; two nodes with the same content would make ToDictionary throw.
-                model.Children = treeList.Nodes.GetNodeListView().Nodes.ToDictionary(x => (string)x.Content, x => x.VisualDataRow.IsExpanded);
+                // restored; for nodes with the same content, the first such node is recorded.
+                model.Children = treeList.Nodes.GetNodeListView().Nodes.GroupBy(x => (string)x.Content).ToDictionary(g => g.Key, g => g.First().VisualDataRow.IsExpanded);
             }
         }
     }
