@@ -371,9 +371,9 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.UpdateReportOverview
                 // lookup fails.
                 Items.AddRange(policiesResult.Data);
 
-                // Every policy triggers one request after another rather than in parallel, and two
-                // policies with the same ArticleWuid add their KB rows twice.
-                foreach (var wuid in policiesResult.Data.WithoutNull().Select(x => x.ArticleWuid))
+                // One request after another rather than in parallel, one for each distinct
+                // ArticleWuid, so policies that share it do not add their KB rows twice.
+                foreach (var wuid in policiesResult.Data.WithoutNull().Select(x => x.ArticleWuid).Distinct())
                 {
                     await GetKbArticles(wuid);
                 }
