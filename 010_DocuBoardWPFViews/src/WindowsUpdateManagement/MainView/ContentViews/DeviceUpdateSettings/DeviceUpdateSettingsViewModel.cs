@@ -59,6 +59,7 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
     private bool _showUpdatesWithoutManagedSettings;
     private WindowsUpdateManagementViewModel _parentVM;
     private List<WinUpdateInformationModel> _loadedUpdates;
+    private int _loadVersion;
 
     #endregion
 
@@ -149,7 +150,7 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
             Set(ref _showUpdatesWithAutomatedInstall, value);
             // Every filter change re-queries the service for the current devices, not just a
             // refilter of the cache. The call is fire-and-forget, so overlapping changes can run
-            // loads concurrently.
+            // loads concurrently; only the newest of them fills the list.
             LoadUpdateData(_deviceI3DsFromSelectedTreeItem).Forget();
         }
     }
@@ -536,6 +537,13 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
         {
             await Task.WhenAll(tasks);
 
+            if (HasError(customerGetResult) || HasError(customerSiteGetResult) || HasError(devicesGetResult) ||
+                HasError(policyGetResult) || HasError(specialProductGetResult) || HasError(jobGetResult))
+            {
+                _messageManager.ShowError("Die Daten konnten nicht geladen werden.", "Fehler");
+                return;
+            }
+
             // Customers are assigned first because the site and device filters below read
             // _parentVM.Customers. On later loads, when customers are not fetched, the cached list
             // is used instead.
@@ -579,6 +587,7 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
     /// </summary>
     private async Task LoadUpdateData(List<int> deviceI3Ds)
     {
+        var loadVersion = ++_loadVersion;
         _loadedUpdates.Clear();
 
         if (!deviceI3Ds.Any())
@@ -589,6 +598,11 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
         using (this.Loading("Lade Update verfügbarkeiten"))
         {
             var result = await _windowsUpdateService.GetWindowsUpdatesByFilter(new() { DeviceI3Ds = deviceI3Ds });
+            if (loadVersion != _loadVersion)
+            {
+                return;
+            }
+
             if (result.IsError)
             {
                 _messageManager.ShowError(
@@ -656,6 +670,11 @@ public class DeviceUpdateSettingsViewModel : Screen, IViewModelWithLoading
         SearchText = null;
         TreeItems.Clear();
         TreeItems.AddRange(WindowsUpdateHelper.GenerateTreeData(_parentVM.Customers, _parentVM.CustomerSites, SearchText));
+    }
+
+    private static bool HasError<T>(Task<Result<T>> task)
+    {
+        return task != null && task.Result.IsError;
     }
 
     private bool CanSetToInstall()
