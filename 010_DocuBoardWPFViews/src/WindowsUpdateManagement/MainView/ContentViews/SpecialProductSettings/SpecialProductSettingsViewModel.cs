@@ -41,6 +41,7 @@ public class SpecialProductSettingsViewModel : Screen
     private bool _isChartLoading;
     private string _chartLoadingWaitContent;
     private string _chartLabelContent;
+    private int _chartLoadVersion;
 
     public SpecialProductSettingsViewModel()
     {
@@ -90,7 +91,7 @@ public class SpecialProductSettingsViewModel : Screen
         {
             Set(ref _selectedUpdate, value);
             NotifyOfPropertyChange();
-            CreateChartForSelectedUpdate().Forget();
+            LoadChartForSelectedUpdate().Forget();
         }
     }
 
@@ -210,7 +211,7 @@ public class SpecialProductSettingsViewModel : Screen
         if (tasks.Any())
         {
             await Task.WhenAll(tasks);
-            if (updateDataGetTask != null)
+            if (updateDataGetTask is { Result.IsError: false })
             {
                 _parent.Updates = updateDataGetTask.Result.Data;
             }
@@ -263,8 +264,9 @@ public class SpecialProductSettingsViewModel : Screen
             {
                 Update = update,
                 KBArticle = update.KBArticles.FirstOrDefault()?.KBArticleGUID,
-                CategoryName =
-                    string.Join(LocalizedStrings.DeviceUpdate_Comma,
+                CategoryName = update.Categories.IsNullOrEmpty()
+                    ? string.Empty
+                    : string.Join(LocalizedStrings.DeviceUpdate_Comma,
                         update.Categories.Select(x => x.Name)),
                 LinkToKBNumber = LocalizedStrings.DeviceUpdate_Link + "kb/" +
                                  update.KBArticles.FirstOrDefault()?.KBArticleGUID,
@@ -279,6 +281,21 @@ public class SpecialProductSettingsViewModel : Screen
         SelectedUpdate = null;
     }
 
+    private async Task LoadChartForSelectedUpdate()
+    {
+        Task chartLoad = CreateChartForSelectedUpdate();
+        int loadVersion = _chartLoadVersion;
+        try
+        {
+            await chartLoad;
+        }
+        finally
+        {
+            if (loadVersion == _chartLoadVersion)
+                IsChartLoading = false;
+        }
+    }
+
     /// <summary>
     /// Device IDs come from both the parent's update entries and the update history, so the ID list
     /// may contain the same ID twice before it goes to the device filter.
@@ -286,8 +303,10 @@ public class SpecialProductSettingsViewModel : Screen
     private async Task CreateChartForSelectedUpdate()
     {
         PieChart.Clear();
+        int loadVersion = ++_chartLoadVersion;
+        WindowsUpdateManagementSettingsModel selectedUpdate = SelectedUpdate;
         
-        if (SelectedUpdate?.Update == null)
+        if (selectedUpdate?.Update == null)
             return;
 
         ChartLoadingWaitContent = LocalizedStrings
@@ -302,11 +321,13 @@ public class SpecialProductSettingsViewModel : Screen
 
         Result<List<AssetManagementWindowsUpdateHistoryDTO>> result =
             await IoC.Get<IAssetManagementWindowsUpdateService>()
-                .GetWindowsUpdateHistoryByUpdateGUID(SelectedUpdate.Update.UpdateGUID);
+                .GetWindowsUpdateHistoryByUpdateGUID(selectedUpdate.Update.UpdateGUID);
+        if (result.IsError)
+            return;
         List<AssetManagementWindowsUpdateHistoryDTO> updateHistories = result.Data;
 
         List<int> updateDeviceI3d = _parent.Updates
-            .Where(x => x.UpdateGUID == SelectedUpdate.Update.UpdateGUID).DistinctBy(x => x.DeviceI3D)
+            .Where(x => x.UpdateGUID == selectedUpdate.Update.UpdateGUID).DistinctBy(x => x.DeviceI3D)
             .Select(x => x.DeviceI3D)
             .ToList();
         List<int> updateHistoryDeviceI3Ds = updateHistories
@@ -327,10 +348,12 @@ public class SpecialProductSettingsViewModel : Screen
             await IoC.Get<IAssetManagementWindowsUpdateService>().GetWindowsUpdateJobByFilter(
                 new WindowsUpdateJobFilter
                 {
-                    UpdateGUID = SelectedUpdate.Update.UpdateGUID
+                    UpdateGUID = selectedUpdate.Update.UpdateGUID
                 });
 
         
+        if (devicesGetResult.IsError || updateJobResult.IsError || loadVersion != _chartLoadVersion)
+            return;
         List<AssetManagementDeviceDTO> resultData = devicesGetResult.Data.Result.ToList();
         List<AssetManagementWindowsUpdateJobDTO> updateJobs = updateJobResult.Data;
         
@@ -346,14 +369,14 @@ public class SpecialProductSettingsViewModel : Screen
         
         // Devices in Grid that are IsInstalled false but have an active Job
         List<AssetManagementDeviceDTO> isSetToInstallDevices = resultData.Where(x =>
-                updateJobs.Any(y => y.UpdateGUID == SelectedUpdate.Update.UpdateGUID && y.DeviceI3D == x.I3D &&
+                updateJobs.Any(y => y.UpdateGUID == selectedUpdate.Update.UpdateGUID && y.DeviceI3D == x.I3D &&
                                     y.JobState == UpdateInstallationJobStateEnum.Install) &&
                 !updateHistories.Any(f => f.IsInstalled && x.I3D == f.DeviceI3D))
             .ToList();
         
         // Devices in Grid that have a failed installation job
         List<AssetManagementDeviceDTO> errorDevices = resultData.Where(x =>
-                updateJobs.Any(y => y.UpdateGUID == SelectedUpdate.Update.UpdateGUID && y.DeviceI3D == x.I3D &&
+                updateJobs.Any(y => y.UpdateGUID == selectedUpdate.Update.UpdateGUID && y.DeviceI3D == x.I3D &&
                                     y.JobState == UpdateInstallationJobStateEnum.InstallationFailed))
             .ToList();
 
@@ -399,7 +422,7 @@ public class SpecialProductSettingsViewModel : Screen
         else
             ChartLabelContent = string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_CreateChartForSelectedUpdate_DevicesCount, totalDeviceCount);
         
-        // The busy flag is cleared only on this path. The early return above never set it.
+        // The busy flag is also cleared by LoadChartForSelectedUpdate when the latest load ends.
         IsChartLoading = false;
     }
 
