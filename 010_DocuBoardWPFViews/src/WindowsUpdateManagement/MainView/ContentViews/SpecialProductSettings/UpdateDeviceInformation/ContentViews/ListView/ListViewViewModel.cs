@@ -119,10 +119,10 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
         private async Task LoadData()
         {
             // Only jobs for this update's GUID are fetched; the per-device checks below rely on
-            // that list. A failed call is not checked here, so Data is taken as returned.
+            // that list. When the call returns no data, an empty list is used instead.
             Result<List<AssetManagementWindowsUpdateJobDTO>> jobResult = await IoC.Get<IAssetManagementWindowsUpdateService>().GetWindowsUpdateJobByFilter(new WindowsUpdateJobFilter { UpdateGUID = Update.Update.UpdateGUID });
 
-            _updateJobs = jobResult.Data;           
+            _updateJobs = jobResult.Data ?? new List<AssetManagementWindowsUpdateJobDTO>();           
         }
 
         private void CreateAllDeviceInformation()
@@ -162,10 +162,10 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                 }
 
                 // Checked last and without the installed test, so a failed job for this update
-                // sets SetToInstall even when history says installed.
+                // sets Error even when history says installed.
                 if (_updateJobs.Any(x => x.UpdateGUID == Update.Update.UpdateGUID && x.DeviceI3D == device.I3D && x.JobState == UpdateInstallationJobStateEnum.Failed))
                 {
-                    info.InstallationInformation = Tree.InstallationInformationenum.SetToInstall;
+                    info.InstallationInformation = Tree.InstallationInformationenum.Error;
                 }
 
                 // Rows are inserted in order of customer name rather than appended, keeping the
@@ -285,7 +285,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
                                 AssetManagementWindowsUpdateJobDTO job = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = model.Update.DeviceI3D,
+                                    DeviceI3D = SelectedInformation.Device.I3D,
                                     UpdateGUID = model.Update.UpdateGUID,
                                     RebootDateTime = null,
                                     JobState = UpdateInstallationJobStateEnum.Waiting,
@@ -315,7 +315,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
                                 AssetManagementWindowsUpdateJobDTO job = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = model.Update.DeviceI3D,
+                                    DeviceI3D = SelectedInformation.Device.I3D,
                                     UpdateGUID = model.Update.UpdateGUID,
                                     JobState = UpdateInstallationJobStateEnum.Waiting,
                                     Info = string.Empty
@@ -357,7 +357,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
                                 AssetManagementWindowsUpdateJobDTO job = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = model.Update.DeviceI3D,
+                                    DeviceI3D = SelectedInformation.Device.I3D,
                                     UpdateGUID = model.Update.UpdateGUID,
                                     Reboot = false,
                                     RebootDateTime = null,
@@ -383,7 +383,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
                         AssetManagementWindowsUpdateJobDTO job = new AssetManagementWindowsUpdateJobDTO
                         {
-                            DeviceI3D = model.Update.DeviceI3D,
+                            DeviceI3D = SelectedInformation.Device.I3D,
                             UpdateGUID = model.Update.UpdateGUID,
                             Reboot = false,
                             RebootDateTime = null,
@@ -407,7 +407,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
                     AssetManagementWindowsUpdateJobDTO job = new AssetManagementWindowsUpdateJobDTO
                     {
-                        DeviceI3D = model.Update.DeviceI3D,
+                        DeviceI3D = SelectedInformation.Device.I3D,
                         UpdateGUID = model.Update.UpdateGUID,
                         Reboot = false,
                         RebootDateTime = null,
@@ -432,6 +432,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             // Shows the state of the saved job for this update; it becomes null when the saved
             // result holds no job with this GUID.
             Update.InstallationStatus = resultJobs.Data.FirstOrDefault(x => x.UpdateGUID == Update.Update.UpdateGUID)?.JobState;
+            SelectedInformation.InstallationInformation = Tree.InstallationInformationenum.SetToInstall;
             #endregion
         }
         #endregion
