@@ -161,6 +161,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
         private void CreateTree()
         {
+            TreeItems.Clear();
+
             // Only customers that own at least one device get a node, so customers without devices
             // never appear in the tree.
             foreach (var customer in _customers.Where(x => _devices.Select(f => f.CustomerI3D).Contains(x.I3D)))
@@ -281,6 +283,9 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             var canCounter = 0;
             var updatesToInstantInstall = new List<WindowsUpdateManagementSettingsModel>();
             var newUpdateJobs = new List<AssetManagementWindowsUpdateJobDTO>();
+
+            if (SelectedDevice == null)
+                return;
 
             // The existing jobs are queried for the selected device. If the query fails, an error
             // is shown and the method stops before any prompt or save.
