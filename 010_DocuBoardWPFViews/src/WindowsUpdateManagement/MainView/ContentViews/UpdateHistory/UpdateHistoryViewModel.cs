@@ -47,6 +47,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
         private ObservableCollection<WindowsUpdateHistoryWithTimelineModel> _selectedHistoryEntries;
         private WindowsUpdateManagementViewModel _parentVM;
         private WindowsUpdateHistoryWithTimelineModel _singleSelectedHistory;
+        private int _historyLoadVersion;
 
         public UpdateHistoryViewModel(ICustomerService customerService, ICustomerSiteService customerSiteService, IAssetManagementServerService assetManagementServerService,
                                       IAssetManagementWindowsUpdateService windowsUpdateService, IMessageManager messageManager)
@@ -427,6 +428,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             // Clears first, so a selection that has no devices leaves an empty grid and not the
             // previous results.
             Histories.Clear();
+            var loadVersion = ++_historyLoadVersion;
             if (SelectedTreeItem == null)
             {
                 return;
@@ -458,6 +460,10 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             }
 
             var histories = await LoadHistoryData(deviceI3Ds);
+            if (loadVersion != _historyLoadVersion)
+            {
+                return;
+            }
 
             // One row is made per pair of UpdateGUID and DeviceI3D. All raw entries of that pair
             // are collected below and passed on together to build its timeline.
