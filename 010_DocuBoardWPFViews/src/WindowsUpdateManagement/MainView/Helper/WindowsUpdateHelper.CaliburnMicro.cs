@@ -274,7 +274,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
         /// <summary>
         /// Returns every rule in priority order: device, site, customer without site, generic.
         /// Nothing is deduplicated. A rule can appear in several groups, and a device without a
-        /// site picks up every rule without a site in the site group.
+        /// site gets no rules in the site group.
         /// </summary>
         public static List<AssetManagementWindowsUpdateSpecialProductSettingsDTO> GetSpecialProductsForDevice(
             AssetManagementDeviceDTO device,
@@ -283,9 +283,10 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             var prioritizedSpecialProducts = new List<AssetManagementWindowsUpdateSpecialProductSettingsDTO>();
 
             var specialProductsWithDevice = allSpecialProducts.Where(x => x.DeviceI3D == device.I3D).ToList();
-            // When the device has no site, this compares null with null and matches all rules that
-            // have no site.
-            var specialProductsWithSite = allSpecialProducts.Where(x => x.CustomerSiteI3D == device.CustomerSiteI3D).ToList();
+            // When the device has no site, no rule matches here. Rules of other devices at the
+            // site are skipped.
+            var specialProductsWithSite = allSpecialProducts.Where(x => x.CustomerSiteI3D != null && x.CustomerSiteI3D == device.CustomerSiteI3D
+                && (x.DeviceI3D == null || x.DeviceI3D == device.I3D)).ToList();
             var specialProductsWithCustomerAndNoSite = allSpecialProducts.Where(x => x.CustomerI3D == device.CustomerI3D && x.CustomerSiteI3D == null).ToList();
             var specialProductsWithNoCustomerOrSite = allSpecialProducts.Where(x => x.CustomerI3D == null && x.CustomerSiteI3D == null).ToList();
 
@@ -595,8 +596,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             string loadingMessage)
         {
             // Reloads only the still-visible history entries for the given update GUIDs and
-            // devices, from the start of 2018 up to now. These are then marked hidden and saved in
-            // one call.
+            // devices, from the start of 2018 up to now. Those matching a given pair of update and
+            // device are then marked hidden and saved in one call.
             Result<List<AssetManagementWindowsUpdateHistoryDTO>> result = await windowsUpdateService
                 .GetWindowsUpdateHistoryByFilter(new AssetManagementWindowsUpdateHistoryFilter()
                 {
@@ -615,7 +616,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Helper
             }
 
             loadingMessage = LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Setze_Einträge_auf_inaktiv____;
-            List<AssetManagementWindowsUpdateHistoryDTO> historiesWithInActiveUpdates = result.Data;
+            List<AssetManagementWindowsUpdateHistoryDTO> historiesWithInActiveUpdates = result.Data
+                .Where(x => histories.Any(h => h.History.UpdateGUID == x.UpdateGUID && h.History.DeviceI3D == x.DeviceI3D)).ToList();
             historiesWithInActiveUpdates.ForEach(x => x.IsHidden = true);
 
             loadingMessage = LocalizedStrings.WindowsUpdateHelper_SetUpdateHistoryToInActive_Speichere_inaktiv_gesetze_Historieneinträge____;
