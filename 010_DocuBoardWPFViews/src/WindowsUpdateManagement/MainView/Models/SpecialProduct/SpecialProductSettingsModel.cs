@@ -204,7 +204,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.SpecialPro
                 WorkstationSettings = null;
                 ServerSettings = null;
             }
-            else if (dto.CustomerI3D != null && dto.CustomerSiteI3D != null && dto.DeviceI3D == null && dto.Settings != null)
+            else if (dto.CustomerI3D != null && dto.CustomerSiteI3D != null && dto.DeviceI3D == null)
             {
                 AssignmentKind = SpecialProductAssignmentKind.CustomerSite; 
                 CustomerI3D = dto.CustomerI3D;
