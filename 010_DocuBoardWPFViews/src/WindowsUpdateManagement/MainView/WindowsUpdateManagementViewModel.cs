@@ -265,9 +265,15 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView
 			ApprovalPolicySettingsViewModel viewModel = IoC.Get<ApprovalPolicySettingsViewModel>();
 			WaitContent = LocalizedStrings.WindowsUpdateManagementViewModel_OpenPolicyApprovalSettings_LadeRichtlinien;
 			IsLoading = true;
-			await viewModel.Initialize();
-			IsLoading = false;
-			WaitContent = string.Empty;
+			try
+			{
+				await viewModel.Initialize();
+			}
+			finally
+			{
+				IsLoading = false;
+				WaitContent = string.Empty;
+			}
 			
 			// Passing the same width and height as both minimum and initial size gives an 850 x
 			// 740 window that cannot be made smaller.
@@ -310,7 +316,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView
 		private async Task RefreshData()
 		{
 			WaitContent = LocalizedStrings.AktualisiereDaten;
-			IsLoading = true;
+			using var loading = IsLoadingHelper.Set(x => IsLoading = x);
 			SpecialProductSettingsViewModel.IsLoaded = false;
 			DeviceUpdateSettingsViewModel.IsLoaded = false;
 			WinUpdateListViewViewModel.IsLoaded = false;
@@ -352,9 +358,6 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView
 			{
 				await FailedWindowsUpdateHistoryViewModel.CreateHistoryGrid();
 			}
-			// This is not in a finally block, so an exception in any load leaves IsLoading set to
-			// true.
-			IsLoading = false;
 		}
 
 		#endregion
