@@ -10,6 +10,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews
     {
         public ApprovalPolicySettingsViewModel ViewModel => DataContext as ApprovalPolicySettingsViewModel;
 
+        private int _selectionVersion;
+
         public ApprovalPolicySettingsView()
         {
             InitializeComponent();
@@ -42,6 +44,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews
         {
             e.Handled = true;
             var selectedItem = e.NewItem;
+            var version = ++_selectionVersion;
             // A customer item loads only when its Customer is not null.
             if (selectedItem is WindowsUpdateApprovalPolicyCustomerTreeItemViewModel { Customer: { } } customer)
             {
@@ -63,7 +66,13 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews
                 await device.InitializePolicy(ViewModel);
             }
 
-            // Set for every selection; items that are not TreeItemViewModel set it to null.
+            // Set only for the most recent selection; items that are not TreeItemViewModel set it
+            // to null.
+            if (version != _selectionVersion)
+            {
+                return;
+            }
+
             ViewModel.SelectedTreeItem = selectedItem as TreeItemViewModel;
         }
 
