@@ -288,14 +288,12 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews
         }
 
         /// <summary>
-        /// Setting SearchText already triggers DoSearch; the extra CreateTree afterwards leaves an
-        /// unfiltered tree, so the active, inherited and inactive flags are not applied until the
-        /// next change.
+        /// Setting SearchText already triggers DoSearch, which rebuilds the tree with the active,
+        /// inherited and inactive flags applied.
         /// </summary>
         public void ClearSearchText()
         {
             SearchText = null;
-            CreateTree();
         }
 
         /// <summary>
