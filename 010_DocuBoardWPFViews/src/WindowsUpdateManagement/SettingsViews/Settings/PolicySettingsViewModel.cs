@@ -271,6 +271,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
                 // GetData.
                 filter.CustomerI3D = x.Customer?.I3D ?? -1;
                 filter.CustomerSiteI3D = null;
+                filter.IsCustomerSiteI3DNull = true;
             }
 
             var result = await IoC.Get<IAssetManagementWindowsUpdateService>().GetDeviceUpdatePolicyByFilter(filter);
@@ -542,6 +543,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
             Saturday = Policy.TimedSettings.Saturday;
             Sunday = Policy.TimedSettings.Sunday;
 
+            AllowUserToDelayRestart = false;
+
             // When both Restart and Shutdown are set, shutdown wins. GetData never writes both as
             // true, so this only matters for stored data.
             if (Policy.Restart && Policy.Shutdown)
@@ -788,6 +791,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
             Sunday = false;
 
             RebootOptions= RestartOptions.AlwaysReboot;
+            AllowUserToDelayRestart = false;
 
             WakeOnLan = false;
             EnableIntelligentUpdate = false;
