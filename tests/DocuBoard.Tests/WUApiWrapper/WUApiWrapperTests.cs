@@ -22,8 +22,8 @@ namespace DocuBoard.Tests.WindowsUpdates
         {
             var args = new UpdateSearchArgs { UpdateType = URType.Software, IsInstalled = false, IsHidden = true };
 
-            Assert.Equal(" Type = 'Software'  And  IsInstalled = 0  And  IsHidden = 1 And  DeploymentAction = Installation ", args.ToQuery());
-            Assert.Equal(" DeploymentAction = * ", new UpdateSearchArgs { DeploymentAction = URDeploymentAction.All }.ToQuery());
+            Assert.Equal(" Type = 'Software'  And  IsInstalled = 0  And  IsHidden = 1 And  DeploymentAction = 'Installation' ", args.ToQuery());
+            Assert.Equal(" DeploymentAction = '*' ", new UpdateSearchArgs { DeploymentAction = URDeploymentAction.All }.ToQuery());
         }
 
         [Fact]

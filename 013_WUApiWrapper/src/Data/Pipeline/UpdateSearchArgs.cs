@@ -37,7 +37,7 @@ namespace WUApiWrapper.Data.Pipeline
 
         /// <summary>
         /// Only the properties tested below add terms. For example, IsInstalled=false gives "
-        /// IsInstalled = 0  And  DeploymentAction = Installation ".
+        /// IsInstalled = 0  And  DeploymentAction = 'Installation' ".
         /// </summary>
         public string ToQuery()
         {
@@ -68,7 +68,7 @@ namespace WUApiWrapper.Data.Pipeline
                 AppendQuery(sb, $" AutoSelectOnWebSites = {BtI(AutoSelectOnWebSites)}");
 
             // This term is always appended, so the query is never empty.
-            AppendQuery(sb, $" DeploymentAction = {DeploymentActionString} ");
+            AppendQuery(sb, $" DeploymentAction = '{DeploymentActionString}' ");
 
             return sb.ToString();
         }
