@@ -328,8 +328,10 @@ namespace WUApiWrapper.Data
         public static bool operator ==(Update self, IUpdate update)
         {
             // This compares the wrapped handle by reference against a raw IUpdate, not against
-            // another Update. The left operand must not be null, because its handle is read
-            // directly. A null right operand is equal only when the wrapped handle is also null.
+            // another Update. A null left operand is equal only to a null right operand.
+            // A null right operand is equal only when the wrapped handle is also null.
+            if (ReferenceEquals(self, null))
+                return update == null;
             return self.IUpdate == update;
         }
 
@@ -345,7 +347,7 @@ namespace WUApiWrapper.Data
         public static bool operator !=(Update self, IUpdate update)
         {
             // This is defined as the exact negation of ==, so the two operators cannot disagree.
-            // It has the same non-null rule for the left operand.
+            // It has the same null rule for the left operand.
             return !(self == update);
         }
         #endregion
@@ -360,8 +362,10 @@ namespace WUApiWrapper.Data
         /// </returns>
         public override bool Equals(object obj)
         {
-            // Only an argument that is an IUpdate can compare equal. Any other type, including
-            // null or another Update wrapper, falls through to false.
+            // Another Update wrapper is compared by its handle. Otherwise only an IUpdate argument
+            // can compare equal; any other type, including null, falls through to false.
+            if (obj is Update)
+                return Equals((Update)obj);
             var iUpdate = obj as IUpdate;
             // Equality is delegated to the COM handle's own Equals, with the argument as the
             // receiver and this wrapper's handle as the operand.
