@@ -61,8 +61,15 @@ namespace WUApiWrapper
             // resolved.
             var completionAction = new Action<IDownloadJob, IDownloadCompletedCallbackArgs>((job, _) =>
             {
-                WUADownloadResult result = End(job);
-                completionSource.TrySetResult(result);
+                try
+                {
+                    WUADownloadResult result = End(job);
+                    completionSource.TrySetResult(result);
+                }
+                catch (Exception ex)
+                {
+                    completionSource.TrySetException(ex);
+                }
             });
 
             // Convert to COM-visible callback implementations
@@ -74,11 +81,10 @@ namespace WUApiWrapper
             Prepare(args);
             IDownloadJob curJob = Worker.BeginDownload(progressCallbackImp, completedCallbackImp, state);
 
-            // Cancelling ends the job, asks for an abort and marks the task cancelled.
+            // Cancelling asks for an abort and marks the task cancelled; the callback ends the job.
             // TrySetCanceled has no effect if completion already set a result.
             cancelToken.Register(() =>
             {
-                Worker.EndDownload(curJob);
                 curJob.RequestAbort();
                 completionSource.TrySetCanceled();
             });
