@@ -51,11 +51,11 @@ namespace WUApiWrapper
             uint batchFlags = 0;
             try
             {
-                // Worker4 is a direct cast, so an unsupported worker throws before this null check
-                // can return Unsupported.
-                if (Worker4 != null)
+                // The worker is tested for the fourth interface so an unsupported worker
+                // returns Unsupported.
+                if (Worker is IUpdateInstaller4 worker4)
                 {
-                    Worker4.Commit(batchFlags);
+                    worker4.Commit(batchFlags);
                     return Data.Pipeline.Results.CommitResult.Success;
                 }
                 else return Data.Pipeline.Results.CommitResult.Unsupported;
@@ -93,8 +93,15 @@ namespace WUApiWrapper
             });
             var completionAction = new Action<IInstallationJob, IInstallationCompletedCallbackArgs>((job, _) =>
             {
-                WUAInstallResult result = End(job);
-                completionSource.TrySetResult(result);
+                try
+                {
+                    WUAInstallResult result = End(job);
+                    completionSource.TrySetResult(result);
+                }
+                catch (Exception ex)
+                {
+                    completionSource.TrySetException(ex);
+                }
 
             });
 
@@ -107,11 +114,10 @@ namespace WUApiWrapper
             Prepare(args);
             IInstallationJob curJob = Worker.BeginInstall(progressCallbackImp, completedCallbackImp, state);
 
-            // Cancel sequence: end the job, request an abort, then cancel the task unless a result
-            // was already set.
+            // Cancel sequence: request an abort, then cancel the task unless a result
+            // was already set. The completion callback ends the job.
             cancelToken.Register(() =>
             {
-                Worker.EndInstall(curJob);
                 curJob.RequestAbort();
                 completionSource.TrySetCanceled();
             });
