@@ -70,7 +70,7 @@ namespace Zenvirix.DevExpressControls.Controls.DirectNow.MainView
 
             SearchResult = new ObservableCollection<DirectNowDataModel>();
             StartSupRemoSessionCommand = new DelegateCommand(StartSupRemoSession, CanStartSupRemoSession);
-            StartDirectNowSessionCommand = new DelegateCommand(StartDirectNowSession, SelectedResult?.IsCategory == false);
+            StartDirectNowSessionCommand = new DelegateCommand(StartDirectNowSession, () => SelectedResult?.IsCategory == false);
             StartTeamviewerSessionCommand = new DelegateCommand(StartTeamviewerSession, CanStartTeamviewerSession);
             _devices = new List<CustomerSiteDeviceOverviewDTO>();
         }
@@ -119,8 +119,8 @@ namespace Zenvirix.DevExpressControls.Controls.DirectNow.MainView
         {
             get => _searchText;
             // Every change that is not a repeat updates the hint and panels first, then starts a
-            // search that is not awaited. A search that finishes later can replace SearchResult
-            // with hits for older text.
+            // search that is not awaited. A search whose text has changed meanwhile discards its
+            // hits.
             set
             {
                 if (_searchText == value) return;
@@ -298,8 +298,8 @@ namespace Zenvirix.DevExpressControls.Controls.DirectNow.MainView
                     LoadWindowsDeviceView(selectedResult);
                     return;
                 case DirectNowIdentifier.HardwareConfigurationLinux:
-                    LoadWindowsDeviceView(selectedResult);
                     SelectedResultViewModel = null;
+                    LoadWindowsDeviceView(selectedResult);
                     return;
                 case DirectNowIdentifier.RawDevice:
                     SelectedResultViewModel = null;
@@ -360,7 +360,10 @@ namespace Zenvirix.DevExpressControls.Controls.DirectNow.MainView
                 return;
             }
 
-            var resultList = await _directNowService.DirectNowSearchAllAssets(_searchText);
+            var searchText = _searchText;
+            var resultList = await _directNowService.DirectNowSearchAllAssets(searchText);
+
+            if (searchText != _searchText) return;
 
             // On a failed status the previous results stay in place.
             if (resultList.Status != Bradefen.Interfaces.BL.ResultStatus.Success)
