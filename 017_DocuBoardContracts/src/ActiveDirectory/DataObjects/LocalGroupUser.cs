@@ -68,12 +68,16 @@ namespace DocuBoard.Contracts.ActiveDirectory.DataObjects
             }
 
             // Same domain as the group counts as local: a group then becomes Group, while a local
-            // user leaves the type unchanged.
+            // user has no type.
             if(PartDomain == GroupDomain)
             {
                 if(PartComponent.Contains("Win32_Group"))
                 {
                     AssigneType = LocalGroupAssigneType.Group;
+                }
+                else if(PartComponent.Contains("Win32_UserAccount"))
+                {
+                    AssigneType = null;
                 }
                 return;
             }
