@@ -186,7 +186,14 @@ namespace TaldaLia.Bradefen.Core.Events
                 // drain.
                 while (_backgroundQueue.TryDequeue(out message))
                 {
-                    Publish(message);
+                    try
+                    {
+                        Publish(message);
+                    }
+                    catch (Exception)
+                    {
+                        // A failing handler or a null message must not stop later deliveries.
+                    }
                 }
             }
         }
