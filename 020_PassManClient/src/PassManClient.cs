@@ -7,6 +7,7 @@ using System.Net.Security;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using System.Web;
 using System.Linq;
 using Newtonsoft.Json;
@@ -91,19 +92,21 @@ namespace PassMan.Client
         private readonly string _tokenEndpoint;
         private readonly string _username;
         private readonly SecureString _password;
-        private static DateTimeOffset _tokenExpiry;
-        private static string _token;
+        private DateTimeOffset _tokenExpiry;
+        private string _token;
+        private long _tokenEpoch;
+        private static long _clearEpoch;
         public string TwoFactorProvider { get; set; }
         public string TwoFactorToken { get; set; }
 
-        private static string Token
+        private string Token
         {
             get
             {
-                if (DateTimeOffset.Now < _tokenExpiry)
+                if (DateTimeOffset.Now < _tokenExpiry && _tokenEpoch == Interlocked.Read(ref _clearEpoch))
                     return _token;
 
-                ClearToken();
+                _token = null;
                 return null;
             }
             set => _token = value;
@@ -111,8 +114,7 @@ namespace PassMan.Client
 
         public static void ClearToken()
         {
-            Token = null;
-            _tokenExpiry = DateTimeOffset.Now;
+            Interlocked.Increment(ref _clearEpoch);
         }
 
         private static bool NullSslValidator(Object sender, X509Certificate cert, X509Chain chain, SslPolicyErrors errors)
@@ -173,9 +175,11 @@ namespace PassMan.Client
 
         private string GetAccessToken()
         {
-            if (Token != null)
-                return Token;
+            var cached = Token;
+            if (cached != null)
+                return cached;
 
+            var epoch = Interlocked.Read(ref _clearEpoch);
             using (var wc = new PassManWebClient())
             {
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
@@ -206,6 +210,7 @@ namespace PassMan.Client
 
                 Token = json["access_token"];
                 _tokenExpiry = DateTimeOffset.Now.AddSeconds(double.Parse(json["expires_in"]));
+                _tokenEpoch = epoch;
                 return json["access_token"];
             }
         }
