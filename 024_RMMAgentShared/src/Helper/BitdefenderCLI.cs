@@ -75,10 +75,7 @@ namespace RMM.Agent.Shared.Helper
                 string archFolder = Environment.Is64BitOperatingSystem ? "x64" : "Win32";
                 string downloadUrl = $"{BASE_URL_WIN}{version}/{archFolder}/eps.rmm.exe";
 
-                if (!File.Exists(epsRmm._exePath))
-                {
-                    await DownloadFileAsStream(epsRmm._httpClient, downloadUrl, epsRmm._exePath);
-                }
+                await DownloadFileAsStream(epsRmm._httpClient, downloadUrl, epsRmm._exePath);
 
                 return epsRmm;
             }
@@ -118,7 +115,9 @@ namespace RMM.Agent.Shared.Helper
                 };
                 process.Start();
 
+                var errorTask = process.StandardError.ReadToEndAsync();
                 var output = await process.StandardOutput.ReadToEndAsync();
+                await errorTask;
                 await Task.Run(() => process.WaitForExit());
 
                 return (output, process.ExitCode);
@@ -319,7 +318,15 @@ namespace RMM.Agent.Shared.Helper
                 if (entryCount == 0)
                     throw new InvalidDataException("ZIP file is empty or contains no entries.");
 
-                ZipFile.ExtractToDirectory(zipFilePath, outputDirectory);
+                foreach (ZipArchiveEntry entry in archive.Entries)
+                {
+                    string target = Path.GetFullPath(Path.Combine(outputDirectory, entry.FullName));
+                    if (!target.StartsWith(Path.GetFullPath(outputDirectory) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                        throw new IOException("Archive entry " + entry.FullName + " lies outside the installer folder.");
+                    Directory.CreateDirectory(Path.GetDirectoryName(target));
+                    if (entry.Name.Length > 0)
+                        entry.ExtractToFile(target, true);
+                }
 
                 // Attempt final forced deletion (in case something holds a stale handle)
                 try
