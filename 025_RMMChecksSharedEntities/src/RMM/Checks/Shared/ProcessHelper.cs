@@ -22,7 +22,7 @@ namespace RMM.Checks.Shared
                 StartInfo = new ProcessStartInfo(path, arguments)
                 {
                     UseShellExecute = false,
-                    RedirectStandardOutput = true,
+                    RedirectStandardOutput = false,
                     CreateNoWindow = true
                 },
                 EnableRaisingEvents = true
@@ -78,7 +78,14 @@ namespace RMM.Checks.Shared
 
                 // Exited needs EnableRaisingEvents set to true; without it this await would never
                 // finish.
-                await taskCompletionSource.Task;
+                using (token.Register(() =>
+                {
+                    try { process.Kill(); } catch (Exception) { }
+                    taskCompletionSource.TrySetCanceled();
+                }))
+                {
+                    await taskCompletionSource.Task;
+                }
 
                 string output = await outputTask;
 
