@@ -364,7 +364,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     RebootDateTime = null,
                                     JobState = UpdateInstallationJobStateEnum.New,
@@ -391,7 +391,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     JobState = UpdateInstallationJobStateEnum.New,
                                     Info = string.Empty
@@ -429,7 +429,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     Reboot = false,
                                     RebootDateTime = null,
@@ -455,7 +455,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                     {
                         var updateJob = new AssetManagementWindowsUpdateJobDTO
                         {
-                            DeviceI3D = configuraionModel.Update.DeviceI3D,
+                            DeviceI3D = SelectedDevice.I3D,
                             UpdateGUID = configuraionModel.Update.UpdateGUID,
                             Reboot = false,
                             RebootDateTime = null,
@@ -474,7 +474,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                 {
                     var updateJob = new AssetManagementWindowsUpdateJobDTO
                     {
-                        DeviceI3D = configuraionModel.Update.DeviceI3D,
+                        DeviceI3D = SelectedDevice.I3D,
                         UpdateGUID = configuraionModel.Update.UpdateGUID,
                         Reboot = false,
                         RebootDateTime = null,
