@@ -424,9 +424,9 @@ public class SpecialProductSettingsManagementViewModel : Conductor<object>, IVie
             }
             if (item.SpecialProduct.AssignmentKind == SpecialProductAssignmentKind.Category)
             {
-                if (item.SpecialProduct.CustomerSiteI3D == null
-                    && item.SpecialProduct.WorkstationSettings == null
-                    || item.SpecialProduct.ServerSettings == null)
+                if ((item.SpecialProduct.WorkstationSettings == null
+                    && item.SpecialProduct.ServerSettings == null)
+                    || item.SpecialProduct.CustomerSiteI3D == null)
                 {
                     CanSave = false;
                 }
