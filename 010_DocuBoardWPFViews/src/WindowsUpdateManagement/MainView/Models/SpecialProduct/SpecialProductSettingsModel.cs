@@ -730,9 +730,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.SpecialPro
             }
             if (AssignmentKind == SpecialProductAssignmentKind.Category)
             {
-                // The grouping here means a Category rule fails whenever ServerSettings is null,
-                // and also when both CustomerSiteI3D and WorkstationSettings are null.
-                if ((CustomerSiteI3D == null && WorkstationSettings == null) || ServerSettings == null)
+                if ((WorkstationSettings == null && ServerSettings == null) || CustomerSiteI3D == null)
                 {
                     Image = new System.Windows.Media.Imaging.BitmapImage(ResourceLinks.Error);
                 }
