@@ -370,6 +370,12 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             using (this.Loading(LocalizedStrings.MicrosoftPatchManagementSettingsViewModel_Initialize_Lade_Daten____))
             {
                 await Task.WhenAll(taskList);
+                if (customerGetResult?.Result.IsError == true || customerSiteGetResult?.Result.IsError == true ||
+                    devicesGetResult?.Result.IsError == true)
+                {
+                    _messageManager.ShowError("Die Daten konnten nicht geladen werden.", "Fehler");
+                    return;
+                }
                 if (customerGetResult != null)
                 {
                     // Customers must be assigned first, because the site and device filters below
