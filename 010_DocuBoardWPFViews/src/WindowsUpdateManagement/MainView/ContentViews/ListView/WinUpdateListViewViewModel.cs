@@ -324,6 +324,15 @@ public class WinUpdateListViewViewModel : Screen, IViewModelWithLoading
             // has finished. If any request throws, WhenAll rethrows and none of the results below
             // are applied to the parent.
             await Task.WhenAll(tasks);
+            if (updateDataGetTask?.Result.IsError == true || customerGetResult?.Result.IsError == true ||
+                customerSiteGetResult?.Result.IsError == true || devicesGetResult?.Result.IsError == true ||
+                policyGetResult?.Result.IsError == true || specialProductGetResult?.Result.IsError == true ||
+                jobGetResult.Result.IsError)
+            {
+                _messageManager.ShowError("Die Daten konnten nicht geladen werden.", "Fehler");
+                return;
+            }
+
             if (updateDataGetTask != null)
             {
                 _parentVM.Updates = updateDataGetTask.Result.Data;
