@@ -160,8 +160,7 @@ public class ExceptionRuleModel : RiverModel
         Comment = dto.Comment;
         // The assignment kind is inferred from which IDs the stored rule carries, checked in this
         // order. A rule with a site but no customer falls through every test to the Category
-        // branch, and a rule with customer and site but neither device nor Settings also lands
-        // there.
+        // branch.
         if (!dto.CustomerI3D.HasValue && !dto.CustomerSiteI3D.HasValue)
         {
             AssignmentKind = ExceptionRuleAssignmentKind.Global;
@@ -199,7 +198,7 @@ public class ExceptionRuleModel : RiverModel
             WorkstationSetting = null;
             ServerSetting = null;
         }
-        else if (dto.CustomerI3D.HasValue && dto.CustomerSiteI3D.HasValue && !dto.DeviceI3D.HasValue && dto.Settings.HasValue)
+        else if (dto.CustomerI3D.HasValue && dto.CustomerSiteI3D.HasValue && !dto.DeviceI3D.HasValue)
         {
             AssignmentKind = ExceptionRuleAssignmentKind.CustomerSite;
             CustomerI3D = dto.CustomerI3D;
