@@ -11,6 +11,7 @@ using DocuBoard.Common.Helper;
 using DocuBoard.Contracts;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Inventory;
+using DocuBoard.WPF.Helpers;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
 using DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.SpecialProductSettings.UpdateDeviceInformation.ContentViews.ListView;
@@ -69,7 +70,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
         /// <summary>
         /// The parent's loading overlay stays on until both child views are built; an exception
-        /// before the end leaves it shown.
+        /// before the end also clears it.
         /// </summary>
         public async Task Initialize(WindowsUpdateManagementViewModel parent, List<AssetManagementWindowsUpdateDTO> allUpdates, IList<CustomerPreviewDTO> customers, WindowsUpdateManagementSettingsModel update)
         {
@@ -81,7 +82,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             Update = update;
 
             _parent.WaitContent = LocalizedStrings.PackageView_LadeDaten;
-            _parent.IsLoading = true;
+            using var loading = IsLoadingHelper.Set(x => _parent.IsLoading = x);
 
             // LoadData must finish first because both child views receive the collections it
             // fills.
@@ -91,7 +92,6 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             // other.
             StandardViewViewModel = IoC.Get<StandardViewViewModel>().Initialize(this, Update, _allUpdates, _customers.ToList(), _customerSites, _webserviceDevices, _updateHistoryData);
             ListViewViewModel = await IoC.Get<ListViewViewModel>().Initialize(this, Update, _allUpdates, _customers.ToList(), _customerSites, _webserviceDevices, _updateHistoryData);
-            _parent.IsLoading = false;
         }
 
         private async Task LoadData()
