@@ -96,8 +96,15 @@ namespace WUApiWrapper
             // Define callbacks as Action
             var completionAction = new Action<ISearchJob, ISearchCompletedCallbackArgs>((job, _) =>
             {
-                WUASearchResult result = End(job);
-                completionSource.TrySetResult(result);
+                try
+                {
+                    WUASearchResult result = End(job);
+                    completionSource.TrySetResult(result);
+                }
+                catch (Exception ex)
+                {
+                    completionSource.TrySetException(ex);
+                }
             });
 
             SearchCompletedCallback completedCallbackImg = new SearchCompletedCallback(completionAction);
