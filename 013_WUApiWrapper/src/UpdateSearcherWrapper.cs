@@ -114,7 +114,6 @@ namespace WUApiWrapper
 
                 cancelToken.Register(() =>
                 {
-                    Worker.EndSearch(curJob);
                     curJob.RequestAbort();
                     completionSource.TrySetCanceled();
                 });
