@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Threading.Tasks;
 using WUApiLib;
 using WUApiWrapper;
@@ -75,6 +76,21 @@ namespace DocuBoard.Tests.WindowsUpdates
 
             Assert.Equal(UpdateProcessStage.Init, result.Stage);
             Assert.Equal(100, processor.InstallPercent);
+        }
+
+        [Fact]
+        public async Task Cancelling_a_running_download_cancels_its_task()
+        {
+            var updates = new UpdateCollectionClass { new FakeUpdate { IsDownloadedValue = true }, new FakeUpdate { IsDownloadedValue = true } };
+            var cancel = new CancellationTokenSource();
+            var started = new ManualResetEventSlim();
+
+            // The first update's progress cancels while the second is still to come.
+            var task = NewInstance().Downloader.BeginAsync(new UpdateDownloadArgs(updates), _ => { started.Wait(); cancel.Cancel(); }, cancel.Token);
+            started.Set();
+
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            Assert.True(task.IsCanceled);
         }
 
         [Fact]
