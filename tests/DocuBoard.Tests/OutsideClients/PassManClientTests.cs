@@ -35,7 +35,7 @@ namespace DocuBoard.Tests.OutsideClients
         {
             _server = new PassManStandIn(FreePort.Next(), new Dictionary<string, string> { ["tech"] = "pa55word" });
             _server.Start();
-            // The client keeps its token in a static field; each test signs in afresh.
+            // ClearToken drops the token of every client; each test signs in afresh.
             PassManClient.ClearToken();
         }
 
@@ -112,6 +112,15 @@ namespace DocuBoard.Tests.OutsideClients
 
             var error = Assert.Throws<PassManAuthException>(() => client.GetRootCredentialGroupId());
             Assert.Equal("The user name or password is incorrect.", error.Message);
+        }
+
+        [Fact]
+        public void AWrongPasswordFailsTheLoginAfterAnotherClientSignedIn()
+        {
+            Connect("pa55word").GetRootCredentialGroupId();
+            var client = Connect("wrong");
+
+            Assert.Throws<PassManAuthException>(() => client.GetRootCredentialGroupId());
         }
     }
 }

@@ -135,5 +135,14 @@ namespace DocuBoard.Tests.RMMChecks
             Assert.Equal("checked", output.Trim());
             await Assert.ThrowsAsync<OperationCanceledException>(() => ProcessHelper.RunProcess("/bin/sh", "-c true", new CancellationToken(true)));
         }
+
+        [Fact]
+        public async Task RunProcess_ends_a_running_process_when_the_token_is_cancelled()
+        {
+            using (var cancellation = new CancellationTokenSource(TimeSpan.FromMilliseconds(200)))
+            {
+                await Assert.ThrowsAnyAsync<OperationCanceledException>(() => ProcessHelper.RunProcess("/bin/sleep", "30", cancellation.Token));
+            }
+        }
     }
 }
