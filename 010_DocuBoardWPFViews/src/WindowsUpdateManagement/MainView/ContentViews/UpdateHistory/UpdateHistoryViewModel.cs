@@ -47,6 +47,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
         private ObservableCollection<WindowsUpdateHistoryWithTimelineModel> _selectedHistoryEntries;
         private WindowsUpdateManagementViewModel _parentVM;
         private WindowsUpdateHistoryWithTimelineModel _singleSelectedHistory;
+        private int _historyLoadVersion;
 
         public UpdateHistoryViewModel(ICustomerService customerService, ICustomerSiteService customerSiteService, IAssetManagementServerService assetManagementServerService,
                                       IAssetManagementWindowsUpdateService windowsUpdateService, IMessageManager messageManager)
@@ -369,6 +370,12 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             using (this.Loading(LocalizedStrings.MicrosoftPatchManagementSettingsViewModel_Initialize_Lade_Daten____))
             {
                 await Task.WhenAll(taskList);
+                if (customerGetResult?.Result.IsError == true || customerSiteGetResult?.Result.IsError == true ||
+                    devicesGetResult?.Result.IsError == true)
+                {
+                    _messageManager.ShowError("Die Daten konnten nicht geladen werden.", "Fehler");
+                    return;
+                }
                 if (customerGetResult != null)
                 {
                     // Customers must be assigned first, because the site and device filters below
@@ -427,6 +434,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             // Clears first, so a selection that has no devices leaves an empty grid and not the
             // previous results.
             Histories.Clear();
+            var loadVersion = ++_historyLoadVersion;
             if (SelectedTreeItem == null)
             {
                 return;
@@ -458,6 +466,10 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Upda
             }
 
             var histories = await LoadHistoryData(deviceI3Ds);
+            if (loadVersion != _historyLoadVersion)
+            {
+                return;
+            }
 
             // One row is made per pair of UpdateGUID and DeviceI3D. All raw entries of that pair
             // are collected below and passed on together to build its timeline.

@@ -204,7 +204,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.SpecialPro
                 WorkstationSettings = null;
                 ServerSettings = null;
             }
-            else if (dto.CustomerI3D != null && dto.CustomerSiteI3D != null && dto.DeviceI3D == null && dto.Settings != null)
+            else if (dto.CustomerI3D != null && dto.CustomerSiteI3D != null && dto.DeviceI3D == null)
             {
                 AssignmentKind = SpecialProductAssignmentKind.CustomerSite; 
                 CustomerI3D = dto.CustomerI3D;
@@ -730,9 +730,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.Models.SpecialPro
             }
             if (AssignmentKind == SpecialProductAssignmentKind.Category)
             {
-                // The grouping here means a Category rule fails whenever ServerSettings is null,
-                // and also when both CustomerSiteI3D and WorkstationSettings are null.
-                if ((CustomerSiteI3D == null && WorkstationSettings == null) || ServerSettings == null)
+                if ((WorkstationSettings == null && ServerSettings == null) || CustomerSiteI3D == null)
                 {
                     Image = new System.Windows.Media.Imaging.BitmapImage(ResourceLinks.Error);
                 }

@@ -161,6 +161,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
 
         private void CreateTree()
         {
+            TreeItems.Clear();
+
             // Only customers that own at least one device get a node, so customers without devices
             // never appear in the tree.
             foreach (var customer in _customers.Where(x => _devices.Select(f => f.CustomerI3D).Contains(x.I3D)))
@@ -282,6 +284,9 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             var updatesToInstantInstall = new List<WindowsUpdateManagementSettingsModel>();
             var newUpdateJobs = new List<AssetManagementWindowsUpdateJobDTO>();
 
+            if (SelectedDevice == null)
+                return;
+
             // The existing jobs are queried for the selected device. If the query fails, an error
             // is shown and the method stops before any prompt or save.
             var updateJobsResult = await IoC.Get<IAssetManagementWindowsUpdateService>().GetWindowsUpdateJobByFilter(new WindowsUpdateJobFilter { DeviceI3D = SelectedDevice.I3D });
@@ -359,7 +364,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     RebootDateTime = null,
                                     JobState = UpdateInstallationJobStateEnum.New,
@@ -386,7 +391,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     JobState = UpdateInstallationJobStateEnum.New,
                                     Info = string.Empty
@@ -424,7 +429,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                             {
                                 var updateJob = new AssetManagementWindowsUpdateJobDTO
                                 {
-                                    DeviceI3D = configuraionModel.Update.DeviceI3D,
+                                    DeviceI3D = SelectedDevice.I3D,
                                     UpdateGUID = configuraionModel.Update.UpdateGUID,
                                     Reboot = false,
                                     RebootDateTime = null,
@@ -450,7 +455,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                     {
                         var updateJob = new AssetManagementWindowsUpdateJobDTO
                         {
-                            DeviceI3D = configuraionModel.Update.DeviceI3D,
+                            DeviceI3D = SelectedDevice.I3D,
                             UpdateGUID = configuraionModel.Update.UpdateGUID,
                             Reboot = false,
                             RebootDateTime = null,
@@ -469,7 +474,7 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                 {
                     var updateJob = new AssetManagementWindowsUpdateJobDTO
                     {
-                        DeviceI3D = configuraionModel.Update.DeviceI3D,
+                        DeviceI3D = SelectedDevice.I3D,
                         UpdateGUID = configuraionModel.Update.UpdateGUID,
                         Reboot = false,
                         RebootDateTime = null,
