@@ -478,7 +478,7 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Tabs.HistoryOverview
             Histories.Clear();
             SelectedBundledHistory = null;
             LoadingText = LocalizedStrings.HistoryOverviewViewModel_LoadFilteredUpdateData_Lade_Historien____;
-            using (IsLoadingHelper.Set(x => IsLoading = x || (loadVersion != _historyLoadVersion && IsLoading)))
+            using (IsLoadingHelper.Set(x => { if (loadVersion == _historyLoadVersion) IsLoading = x; }))
             {
                 var historiesResult = await _windowsUpdateService.GetWindowsUpdateHistoriesByFilter(new WindowsUpdateHistoryFilter
                 {
