@@ -421,9 +421,6 @@ public class SpecialProductSettingsViewModel : Screen
             ChartLabelContent = string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_CreateChartForSelectedUpdate_DeviceCount, totalDeviceCount);
         else
             ChartLabelContent = string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_CreateChartForSelectedUpdate_DevicesCount, totalDeviceCount);
-        
-        // The busy flag is also cleared by LoadChartForSelectedUpdate when the latest load ends.
-        IsChartLoading = false;
     }
 
     private void OpenKBArticle(string url)
