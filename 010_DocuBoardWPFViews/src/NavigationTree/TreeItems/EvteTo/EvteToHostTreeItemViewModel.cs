@@ -65,27 +65,27 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
         public override string DisplayText => VMHost.HostName ?? BradefenResources.LabelDevice;
 
         /// <summary>
-        /// Column keys are property names of cdc, so they stay in step with the row objects that
+        /// Column keys are property names of HostMachineRow, so they stay in step with the row objects that
         /// Data builds.
         /// </summary>
         public override DisplayColumn[] Columns => new DisplayColumn[]
         {
-            new DisplayColumn(LocalizedStrings.HyperVCheckOutputResultDetailsView_Maschine, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.CM)),
-            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_Hostet, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.HN), width: 210),
-            new DisplayColumn(LocalizedStrings.PingCheckOutputResultDetailsView_Status, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.PWS), converter: new VirtualMachinePowerStateToStringConverter()),
-            new DisplayColumn(LocalizedStrings.PingCheckOutputResultDetailsView_Betriebssystem, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.GON)),
-            new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_VerwendeterSpeicher, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.UTS), converter: new LongToBytesStringConverter()),
-            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_KonfigurationsVersion, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.VHV)),
-            new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_AnzahlCPUKerne, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.NC)),
-            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_RAM, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.MMB), converter: new LongToBytesStringConverter{StartByteUnit = DocuBoard.Common.Converter.LongToBytesStringConverter.OnlyByteUnit.Megabyte}),
-            new DisplayColumn(LocalizedStrings.LetzteInventarisierung, nameof(cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.LIds))
+            new DisplayColumn(LocalizedStrings.HyperVCheckOutputResultDetailsView_Maschine, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.CM)),
+            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_Hostet, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.HN), width: 210),
+            new DisplayColumn(LocalizedStrings.PingCheckOutputResultDetailsView_Status, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.PWS), converter: new VirtualMachinePowerStateToStringConverter()),
+            new DisplayColumn(LocalizedStrings.PingCheckOutputResultDetailsView_Betriebssystem, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.GON)),
+            new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_VerwendeterSpeicher, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.UTS), converter: new LongToBytesStringConverter()),
+            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_KonfigurationsVersion, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.VHV)),
+            new DisplayColumn(LocalizedStrings.DeviceTypeEvteToTreeItemViewModel_AnzahlCPUKerne, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.NC)),
+            new DisplayColumn(LocalizedStrings.EvteToHostTreeItemViewModel_RAM, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.MMB), converter: new LongToBytesStringConverter{StartByteUnit = DocuBoard.Common.Converter.LongToBytesStringConverter.OnlyByteUnit.Megabyte}),
+            new DisplayColumn(LocalizedStrings.LetzteInventarisierung, nameof(HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>.LIds))
         };
 
         public override IList<object> Data
         {
             // Rows come only from machine children already loaded; before LoadData, or when the
             // host has no machines, the list is empty.
-            get { return Children.OfType<EvteToMachineTreeItemViewModel>().Select(f => new cdc<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>(f.Machine, f.Hardware)).ToList<object>();}
+            get { return Children.OfType<EvteToMachineTreeItemViewModel>().Select(f => new HostMachineRow<AssetManagementVMMachineDTO, AssetManagementVMHardwareDTO>(f.Machine, f.Hardware)).ToList<object>();}
         }
 
         /// <summary>

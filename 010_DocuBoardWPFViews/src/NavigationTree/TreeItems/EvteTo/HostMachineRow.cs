@@ -4,9 +4,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.EvteTo
     /// One grid row of a host's machines: a machine together with its hardware. The grid columns are keyed by
     /// these member names.
     /// </summary>
-    internal class cdc<TMachine, THardware>
+    internal class HostMachineRow<TMachine, THardware>
     {
-        public cdc(TMachine machine, THardware hardware)
+        public HostMachineRow(TMachine machine, THardware hardware)
         {
             if (machine is Bradefen.Data.WebServices.Monitoring.AssetManagementVMMachineDTO m)
             {
