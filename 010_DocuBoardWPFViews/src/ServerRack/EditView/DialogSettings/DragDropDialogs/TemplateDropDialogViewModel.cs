@@ -194,9 +194,9 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.DialogSettings.DragDropDialogs
 
             var devices = deviceResult.Data;
 
-            // Keeps only devices whose class equals DrawingOverlandObjectType; the two power
+            // Keeps only devices whose class equals DrawingObjectServer; the two power
             // exclusions only matter if those values can equal it.
-            foreach (var device in devices.EmptyIfNull().Where(f => f.DeviceClass == DrawingOverlandObjectType && f.DeviceClass != DrawingObjectPowerOutlet && f.DeviceClass != DrawingObjectPowerConnector))
+            foreach (var device in devices.EmptyIfNull().Where(f => f.DeviceClass == DrawingObjectServer && f.DeviceClass != DrawingObjectPowerOutlet && f.DeviceClass != DrawingObjectPowerConnector))
             {
                 // Short name wins; a blank or whitespace short name falls back to the long name.
                 var name = !string.IsNullOrWhiteSpace(device.ShortName) ? device.ShortName : device.LongName;
