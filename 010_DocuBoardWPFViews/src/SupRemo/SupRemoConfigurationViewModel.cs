@@ -84,7 +84,7 @@ namespace DocuBoard.WPF.Views.SupRemo
       SetUninstallCommand = new AsyncCommand(new Func<Task>(SetUninstall));
       SetRepairCommand = new AsyncCommand(new Func<Task>(SetRepair));
       SaveCommand = new AsyncCommand(new Func<Task>(Save));
-      CopyToClipboardCommand = new DelegateCommand(CopyToClipboard, CanCopyToClipboard, (bool?) null);
+      CopyToClipboardCommand = new DelegateCommand(CopyToClipboard, CanCopyToClipboard, null);
       OpenMonSupRemoPersonalDataOverviewCommand = new AsyncCommand(new Func<Task>(OpenMonSupRemoPersonalDataOverview));
     }
 
@@ -145,11 +145,11 @@ namespace DocuBoard.WPF.Views.SupRemo
         // device is taken regardless of class.
         selectedDevices = deviceSelfOrChildren.Where((SupRemoDeviceTreeItemViewModel x) => x.Device.DeviceClass == beltetra.iid.BJ() || x.Device.DeviceClass == beltetra.iid.Bi()).ToList();
       }
-      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)selectedDevices))
+      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>(selectedDevices))
         return;
       // A confirmation is asked when more than one device is affected or the single device has one
       // of the two classes; any other single device is changed silently.
-      if (selectedDevices.Count > 1 || Enumerable.First<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)selectedDevices).Device.DeviceClass == beltetra.iid.BJ() || Enumerable.First<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)selectedDevices).Device.DeviceClass == beltetra.iid.Bi())
+      if (selectedDevices.Count > 1 || Enumerable.First<SupRemoDeviceTreeItemViewModel>(selectedDevices).Device.DeviceClass == beltetra.iid.BJ() || Enumerable.First<SupRemoDeviceTreeItemViewModel>(selectedDevices).Device.DeviceClass == beltetra.iid.Bi())
       {
         MessageBoxResult num = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetNewRandomPassword_Wollen_Sie_wirklich_für__0__Geräte_eine_SupRemo_Konfiguration_anlegen__bzw__das_Passwort_neu_setzen_, selectedDevices.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
         // Both No and Cancel abort the whole batch.
@@ -159,7 +159,7 @@ namespace DocuBoard.WPF.Views.SupRemo
       }
 
       foreach (SupRemoDeviceTreeItemViewModel supRemoDeviceTreeItemViewModel in selectedDevices)
-        supRemoDeviceTreeItemViewModel.SetPassword((string)null);
+        supRemoDeviceTreeItemViewModel.SetPassword(null);
     }
 
     private async Task SetUninstall()
@@ -168,7 +168,7 @@ namespace DocuBoard.WPF.Views.SupRemo
       // Only devices that already have remote-support information can be uninstalled; devices
       // without a configuration are skipped.
       List<SupRemoDeviceTreeItemViewModel> deviceSelfOrChildren = Enumerable.ToList<SupRemoDeviceTreeItemViewModel>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>(SelectedTreeItem.GetSelfOrChildren<SupRemoDeviceTreeItemViewModel>(), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null && (x.Device.DeviceClass == beltetra.iid.BJ() || x.Device.DeviceClass == beltetra.iid.Bi())));
-      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)deviceSelfOrChildren))
+      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>(deviceSelfOrChildren))
         return;
       MessageBoxResult num = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetUninstall_Wollen_Sie_SupRemo_wirklich_von__0__Geräten_deinstallieren_, deviceSelfOrChildren.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
       if (num != MessageBoxResult.Yes)
@@ -185,7 +185,7 @@ namespace DocuBoard.WPF.Views.SupRemo
     {
       await SelectedTreeItem.ForceLoadAllChildrenRecursive();
       List<SupRemoDeviceTreeItemViewModel> deviceSelfOrChildren = Enumerable.ToList<SupRemoDeviceTreeItemViewModel>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>(SelectedTreeItem.GetSelfOrChildren<SupRemoDeviceTreeItemViewModel>(), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null && (x.Device.DeviceClass == beltetra.iid.BJ() || x.Device.DeviceClass == beltetra.iid.Bi())));
-      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)deviceSelfOrChildren))
+      if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>(deviceSelfOrChildren))
         return;
       using (List<SupRemoDeviceTreeItemViewModel>.Enumerator enumerator = deviceSelfOrChildren.GetEnumerator())
       {
@@ -199,9 +199,9 @@ namespace DocuBoard.WPF.Views.SupRemo
 
     private async Task OpenMonSupRemoPersonalDataOverview()
     {
-      SupremoTimeLineOverviewViewModel viewModel = IoC.Get<SupremoTimeLineOverviewViewModel>((string)null);
+      SupremoTimeLineOverviewViewModel viewModel = IoC.Get<SupremoTimeLineOverviewViewModel>(null);
       // Fixed initial size of 1000×669, with a minimum of 900×600.
-      WindowSettings windowSettings = (WindowSettings)WindowSettings.WithSize(1000, 669, 900, 600);
+      WindowSettings windowSettings = WindowSettings.WithSize(1000, 669, 900, 600);
       // Data is loaded before the dialog opens, so the window never shows empty.
       await viewModel.Initialize();
       await _windowManager.ShowDialogAsync(viewModel, null, windowSettings);
@@ -222,7 +222,7 @@ namespace DocuBoard.WPF.Views.SupRemo
         {
           SupRemoCustomerTreeItemViewModel customer = enumerator1.Current;
           List<SupRemoDeviceTreeItemViewModel> list = Enumerable.ToList<SupRemoDeviceTreeItemViewModel>(customer.GetSelfOrChildren<SupRemoDeviceTreeItemViewModel>());
-          objectsToSave.AddRange(Enumerable.Select<SupRemoDeviceTreeItemViewModel, SupRemoInformationDTO>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>((IEnumerable<SupRemoDeviceTreeItemViewModel>)list, (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation));
+          objectsToSave.AddRange(Enumerable.Select<SupRemoDeviceTreeItemViewModel, SupRemoInformationDTO>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>(list, (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation));
         }
       }
       await _supRemoService.SaveOrUpdateSupRemoInformation(objectsToSave);
@@ -235,7 +235,7 @@ namespace DocuBoard.WPF.Views.SupRemo
       // Case-insensitive substring match on the customer name; whitespace-only text counts as
       // empty and shows all customers.
       if (!string.IsNullOrWhiteSpace(SearchText))
-        CustomerTreeItems = ((IEnumerable<SupRemoCustomerTreeItemViewModel>)Enumerable.Where<SupRemoCustomerTreeItemViewModel>((IEnumerable<SupRemoCustomerTreeItemViewModel>)_allCustomers, (SupRemoCustomerTreeItemViewModel x) => x.Customer.Name.IndexOf(SearchText, StringComparison.InvariantCultureIgnoreCase) != -1)).ToObservableCollection<SupRemoCustomerTreeItemViewModel>();
+        CustomerTreeItems = (Enumerable.Where<SupRemoCustomerTreeItemViewModel>(_allCustomers, (SupRemoCustomerTreeItemViewModel x) => x.Customer.Name.IndexOf(SearchText, StringComparison.InvariantCultureIgnoreCase) != -1)).ToObservableCollection<SupRemoCustomerTreeItemViewModel>();
       else
         CustomerTreeItems = ((IEnumerable<SupRemoCustomerTreeItemViewModel>)_allCustomers).ToObservableCollection<SupRemoCustomerTreeItemViewModel>();
     }
