@@ -97,23 +97,23 @@ namespace DocuBoard.WPF.Views.SupRemo
       {
         // Rights are queried before any data loads; the password flags are settled by the time the
         // tree is built.
-        Result result = await _authenticationHandler.HasRight(20800062, false, null, false);
-        CanShowPassword = result.IsSuccess;
+        Result showPasswordRight = await _authenticationHandler.HasRight(20800062, false, null, false);
+        CanShowPassword = showPasswordRight.IsSuccess;
         SupRemoSettingsDTO supRemoSettings = (await _supRemoService.GetSupRemoSettings(new SupRemoSettingsFilter())).Data;
-        Result result2 = await _authenticationHandler.HasRight(20800060, false, null, false);
+        Result setOwnPasswordRight = await _authenticationHandler.HasRight(20800060, false, null, false);
         // Setting an own password needs both the user right and the global setting; either one
         // alone leaves it disabled.
-        CanSetOwnPassword = result2.IsSuccess && supRemoSettings.AllowSetOwnPassword;
+        CanSetOwnPassword = setOwnPasswordRight.IsSuccess && supRemoSettings.AllowSetOwnPassword;
         _allCustomers = new List<SupRemoCustomerTreeItemViewModel>();
         // An empty search string loads every customer with asset entries; filtering by name
         // happens locally in SearchCustomers.
         Result<List<CustomerPreviewDTO>> customers = await _customerService.SearchCustomersWithAssetManagementEntrys(string.Empty);
-        foreach (CustomerPreviewDTO val in customers.Data.OrderBy((CustomerPreviewDTO x) => x.Name).ToList())
+        foreach (CustomerPreviewDTO customerPreview in customers.Data.OrderBy((CustomerPreviewDTO x) => x.Name).ToList())
         {
           SupRemoCustomerTreeItemViewModel supRemoCustomerTreeItemViewModel = IoC.Get<SupRemoCustomerTreeItemViewModel>(null);
           // Each customer item loads without being awaited, so the tree can appear before its
           // children finish loading.
-          supRemoCustomerTreeItemViewModel.Initialize(val).Forget();
+          supRemoCustomerTreeItemViewModel.Initialize(customerPreview).Forget();
           _allCustomers.Add(supRemoCustomerTreeItemViewModel);
         }
 
@@ -151,9 +151,9 @@ namespace DocuBoard.WPF.Views.SupRemo
       // of the two classes; any other single device is changed silently.
       if (selectedDevices.Count > 1 || Enumerable.First<SupRemoDeviceTreeItemViewModel>(selectedDevices).Device.DeviceClass == beltetra.iid.BJ() || Enumerable.First<SupRemoDeviceTreeItemViewModel>(selectedDevices).Device.DeviceClass == beltetra.iid.Bi())
       {
-        MessageBoxResult num = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetNewRandomPassword_Wollen_Sie_wirklich_für__0__Geräte_eine_SupRemo_Konfiguration_anlegen__bzw__das_Passwort_neu_setzen_, selectedDevices.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
+        MessageBoxResult answer = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetNewRandomPassword_Wollen_Sie_wirklich_für__0__Geräte_eine_SupRemo_Konfiguration_anlegen__bzw__das_Passwort_neu_setzen_, selectedDevices.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
         // Both No and Cancel abort the whole batch.
-        if (num != MessageBoxResult.Yes)
+        if (answer != MessageBoxResult.Yes)
           return;
 
       }
@@ -170,8 +170,8 @@ namespace DocuBoard.WPF.Views.SupRemo
       List<SupRemoDeviceTreeItemViewModel> deviceSelfOrChildren = Enumerable.ToList<SupRemoDeviceTreeItemViewModel>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>(SelectedTreeItem.GetSelfOrChildren<SupRemoDeviceTreeItemViewModel>(), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null && (x.Device.DeviceClass == beltetra.iid.BJ() || x.Device.DeviceClass == beltetra.iid.Bi())));
       if (!Enumerable.Any<SupRemoDeviceTreeItemViewModel>(deviceSelfOrChildren))
         return;
-      MessageBoxResult num = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetUninstall_Wollen_Sie_SupRemo_wirklich_von__0__Geräten_deinstallieren_, deviceSelfOrChildren.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
-      if (num != MessageBoxResult.Yes)
+      MessageBoxResult answer = _messageManager.Show(string.Format(LocalizedStrings.SupRemoConfigurationViewModel_SetUninstall_Wollen_Sie_SupRemo_wirklich_von__0__Geräten_deinstallieren_, deviceSelfOrChildren.Count), LocalizedStrings.Warnung, MessageBoxButton.YesNoCancel, MessageBoxImage.None);
+      if (answer != MessageBoxResult.Yes)
         return;
 
       foreach (SupRemoDeviceTreeItemViewModel supRemoDeviceTreeItemViewModel in deviceSelfOrChildren)
@@ -216,11 +216,11 @@ namespace DocuBoard.WPF.Views.SupRemo
       List<SupRemoInformationDTO> objectsToSave = new List<SupRemoInformationDTO>();
       // Iterates _allCustomers, not CustomerTreeItems: while a search is active, customers hidden
       // by the filter are saved as well.
-      using (IEnumerator<SupRemoCustomerTreeItemViewModel> enumerator1 = _allCustomers.GetEnumerator())
+      using (IEnumerator<SupRemoCustomerTreeItemViewModel> customerEnumerator = _allCustomers.GetEnumerator())
       {
-        while (enumerator1.MoveNext())
+        while (customerEnumerator.MoveNext())
         {
-          SupRemoCustomerTreeItemViewModel customer = enumerator1.Current;
+          SupRemoCustomerTreeItemViewModel customer = customerEnumerator.Current;
           List<SupRemoDeviceTreeItemViewModel> list = Enumerable.ToList<SupRemoDeviceTreeItemViewModel>(customer.GetSelfOrChildren<SupRemoDeviceTreeItemViewModel>());
           objectsToSave.AddRange(Enumerable.Select<SupRemoDeviceTreeItemViewModel, SupRemoInformationDTO>(Enumerable.Where<SupRemoDeviceTreeItemViewModel>(list, (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation != null), (SupRemoDeviceTreeItemViewModel x) => x.SupRemoInformation));
         }
