@@ -48,7 +48,7 @@ namespace DocuBoard.WPF.Views.SupRemo
           return;
 
         }
-        MessageBoxResult messageBoxResult = IoC.Get<IMessageManager>((string)null).Show(beltetra.iid.GU(), beltetra.iid.Gu(), MessageBoxButton.YesNo, MessageBoxImage.None);
+        MessageBoxResult messageBoxResult = IoC.Get<IMessageManager>(null).Show(beltetra.iid.GU(), beltetra.iid.Gu(), MessageBoxButton.YesNo, MessageBoxImage.None);
         if (messageBoxResult == MessageBoxResult.Yes)
         {
           Process.Start(saveFileDialog.FileName);

@@ -63,7 +63,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
       : base(eventAggregator)
     {
       this._switches = new List<AssetManagementSwitchDTO>();
-      this._networkService = IoC.Get<IAssetManagementNetworkService>((string) null);
+      this._networkService = IoC.Get<IAssetManagementNetworkService>(null);
       this.ContextMenu.Add(new MenuItemViewModel(new System.Action(this.SelectSiteAsync), (Func<bool>) (() => true), LocalizedStrings.MonDeviceTreeItemViewModel_MonDeviceTreeItemViewModel_Infrastrukturstandort_auswählen, (ImageSource) new BitmapImage(ResourceLinks.Site16)));
       this.Image = (ImageSource) new BitmapImage(ResourceLinks.Switch);
       if (TicketManager.LoginKind != WebLoginType.Customer)
@@ -100,10 +100,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
       // A switch with I3D of zero or less has never been stored, so it gets no custom-category
       // child.
       if (this.Switch.I3D > 0)
-        this.Children.Add((TreeItemViewModel) IoC.Get<CustomCategoryColumnTreeItemViewModel>((string) null).Initialize(this.Switch.I3D, AssetManagementCustomCategoryObjectKind.Switch, this._customerI3D, beltetra.iid.Ba()));
+        this.Children.Add(IoC.Get<CustomCategoryColumnTreeItemViewModel>(null).Initialize(this.Switch.I3D, AssetManagementCustomCategoryObjectKind.Switch, this._customerI3D, beltetra.iid.Ba()));
       // The settings panel receives this item, so it can act on the tree entry it belongs to.
-      SwitchSettingsViewModel settingsViewModel = IoC.Get<SwitchSettingsViewModel>((string) null).Initialize(this.Switch, this._switches, this._networkDevices, this._vLans, this);
-      this.ContentViewModel = (object) settingsViewModel;
+      SwitchSettingsViewModel settingsViewModel = IoC.Get<SwitchSettingsViewModel>(null).Initialize(this.Switch, this._switches, this._networkDevices, this._vLans, this);
+      this.ContentViewModel = settingsViewModel;
       return this;
     }
 
@@ -113,7 +113,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
     /// </summary>
     public async void DeleteSwitch()
     {
-      if (IoC.Get<IMessageManager>((string) null).Show(LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Wollen_sie_das_Switch_wirklich_löschen_, LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Löschen, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
+      if (IoC.Get<IMessageManager>(null).Show(LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Wollen_sie_das_Switch_wirklich_löschen_, LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Löschen, MessageBoxButton.YesNo, MessageBoxImage.Question) != MessageBoxResult.Yes)
         return;
       // An unsaved switch (I3D of zero or less) is only removed from the tree, with no service
       // call.
@@ -126,7 +126,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
         var deleteResult = await this._networkService.DeleteSwitchesByFilter(networkDeviceByFilter);
         if (deleteResult.IsError)
         {
-          IoC.Get<IMessageManager>((string) null).Show(deleteResult.Message, LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Löschen, MessageBoxButton.OK, MessageBoxImage.Error);
+          IoC.Get<IMessageManager>(null).Show(deleteResult.Message, LocalizedStrings.SwitchTreeItemViewModel_DeleteSwitch_Löschen, MessageBoxButton.OK, MessageBoxImage.Error);
           return;
         }
         // The shared switch list is trimmed only after the service call has succeeded.
@@ -135,7 +135,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
       }
       // Removing itself from the parent happens last, after the awaited delete, and also for
       // unsaved switches.
-      this.GetParent<SwitchRootTreeItemViewModel>().Children.Remove((TreeItemViewModel) this);
+      this.GetParent<SwitchRootTreeItemViewModel>().Children.Remove(this);
     }
 
     private async void SelectSiteAsync()
@@ -145,8 +145,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
 
     public async Task SelectSite()
     {
-      NetworkManagementSiteSelectionViewModel viewModel = IoC.Get<NetworkManagementSiteSelectionViewModel>((string) null).Initialize(this._customerI3D, this.Switch);
-      bool? nullable = await IoC.Get<IWindowManager>((string) null).ShowDialogAsync((object) viewModel, (object) null, ResizeMode.CanResize, new double?(550.0), new double?(340.0));
+      NetworkManagementSiteSelectionViewModel viewModel = IoC.Get<NetworkManagementSiteSelectionViewModel>(null).Initialize(this._customerI3D, this.Switch);
+      bool? nullable = await IoC.Get<IWindowManager>(null).ShowDialogAsync(viewModel, null, ResizeMode.CanResize, new double?(550.0), new double?(340.0));
       // A cancelled or closed dialog returns false or null, and both leave the tree unchanged.
       if (!nullable.GetValueOrDefault())
         return;
