@@ -146,9 +146,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch
     public async Task SelectSite()
     {
       NetworkManagementSiteSelectionViewModel viewModel = IoC.Get<NetworkManagementSiteSelectionViewModel>(null).Initialize(this._customerI3D, this.Switch);
-      bool? nullable = await IoC.Get<IWindowManager>(null).ShowDialogAsync(viewModel, null, ResizeMode.CanResize, new double?(550.0), new double?(340.0));
+      bool? dialogResult = await IoC.Get<IWindowManager>(null).ShowDialogAsync(viewModel, null, ResizeMode.CanResize, new double?(550.0), new double?(340.0));
       // A cancelled or closed dialog returns false or null, and both leave the tree unchanged.
-      if (!nullable.GetValueOrDefault())
+      if (!dialogResult.GetValueOrDefault())
         return;
       // With ReloadTreeAfterSave set, the reload is handed to the settings panel instead of being
       // done here.
