@@ -367,11 +367,11 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
             };
             models.AddRange(customersWithDevices.Data.Select(delegate (CustomerPreviewDTO customerPreviewDto)
             {
-                var num = id;
-                id = num + 1;
+                var rowId = id;
+                id = rowId + 1;
                 // The customer row takes only the agent configuration without a site, so a
                 // site-level entry of the same customer is not shown on the customer row.
-                return new AgentInterfaceConfigurationModel(num, null, customerPreviewDto.I3D, null, customerPreviewDto.Name, string.Empty, _agentConfigurations.FirstOrDefault(delegate (TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentInterfaceConfigurationDTO interfaceConfigurationDto)
+                return new AgentInterfaceConfigurationModel(rowId, null, customerPreviewDto.I3D, null, customerPreviewDto.Name, string.Empty, _agentConfigurations.FirstOrDefault(delegate (TaldaLia.Bradefen.WebServices.Entities.ZenvirixAgent.AgentInterfaceConfigurationDTO interfaceConfigurationDto)
                 {
                     if (interfaceConfigurationDto.CustomerI3D == customerPreviewDto.I3D)
                     {
@@ -383,12 +383,12 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
             }).ToList());
             models.AddRange(customerSites.Data.EmptyIfNull().Select(delegate (CustomerSiteDTO customerSiteDto)
             {
-                var num = id;
-                id = num + 1;
+                var rowId = id;
+                id = rowId + 1;
                 // The parent is the customer row, the one with the same customer ID and no
                 // ParentID. Customer rows are added before sites so that this lookup finds them.
                 // If no customer matches, the site row has no parent.
-                return new AgentInterfaceConfigurationModel(num, models.FirstOrDefault(delegate (AgentInterfaceConfigurationModel y)
+                return new AgentInterfaceConfigurationModel(rowId, models.FirstOrDefault(delegate (AgentInterfaceConfigurationModel y)
                 {
                     if (y.CustomerI3D == customerSiteDto.CustomerI3D)
                     {

@@ -326,10 +326,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Overvie
 		private List<IPInformationModel> SortIpList(List<IPInformationModel> ipInformationModels)
 		{
 			var array = ipInformationModels.ToArray();
-			var num = array.Length;
+			var count = array.Length;
 			IPInformationModel ipInformationModel = null;
-			for (var i = 0; i < num; i++)
-			for (var j = i + 1; j < num; j++)
+			for (var i = 0; i < count; i++)
+			for (var j = i + 1; j < count; j++)
 				if (array[i].IPAddress > array[j].IPAddress)
 				{
 					ipInformationModel = array[i];
