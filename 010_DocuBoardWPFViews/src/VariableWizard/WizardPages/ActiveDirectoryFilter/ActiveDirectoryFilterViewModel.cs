@@ -160,24 +160,24 @@ public class ActiveDirectoryFilterViewModel : VariableWizardPage
     /// </summary>
     private string ParseLdapToReadableString(string ldap)
     {
-        string str = "\\";
+        string readable = "\\";
         ldap = ldap.ToLower();
         List<string> list = ldap.Split('=').ToList();
-        string text = list.Last();
+        string lastPart = list.Last();
         list.RemoveAt(list.Count - 1);
-        string text2 = list.Last();
+        string secondLastPart = list.Last();
         list.RemoveAt(list.Count - 1);
-        str += text2.Split(',')[0];
-        str = str + "/" + text;
+        readable += secondLastPart.Split(',')[0];
+        readable = readable + "/" + lastPart;
         while (list.Count > 1)
         {
-            str = str + "/" + list.Last().Split(',')[0];
+            readable = readable + "/" + list.Last().Split(',')[0];
             list.RemoveAt(list.Count - 1);
         }
 
         // Every "dc" is replaced, including inside unit names.
-        str = str.Replace("dc", "\\");
-        return str;
+        readable = readable.Replace("dc", "\\");
+        return readable;
     }
     
     protected override void OnOtherPagePushData(object sender, IHaveVariableWizardData wizardData)
