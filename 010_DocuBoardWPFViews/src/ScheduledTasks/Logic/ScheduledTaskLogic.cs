@@ -165,10 +165,10 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                 {
                     try
                     {
-                        SerializableEndAction data2 = JsonConvert.DeserializeObject<SerializableEndAction>(action.Item2);
-                        if(data2.AdCredentials != null)
+                        SerializableEndAction endAction = JsonConvert.DeserializeObject<SerializableEndAction>(action.Item2);
+                        if(endAction.AdCredentials != null)
                         {
-                            credentials = data2.AdCredentials;
+                            credentials = endAction.AdCredentials;
                             break;
                         }
                     }
@@ -181,9 +181,9 @@ namespace DocuBoard.WPF.Views.ScheduledTasks.Logic
                 {
                     // With stored credentials, the job runs under a service logon of that domain
                     // account. Otherwise it runs under the current process identity.
-                    UserCredentials credentials2 = new SimpleImpersonation.UserCredentials(credentials.Domain, credentials.Username, credentials.Password);
+                    UserCredentials userCredentials = new SimpleImpersonation.UserCredentials(credentials.Domain, credentials.Username, credentials.Password);
 
-                    await Impersonation.RunAsUser(credentials2, LogonType.Service, async() =>
+                    await Impersonation.RunAsUser(userCredentials, LogonType.Service, async() =>
                     {
                         await DoInventoryJob(data);
                     });

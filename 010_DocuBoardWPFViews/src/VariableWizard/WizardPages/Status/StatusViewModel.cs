@@ -196,7 +196,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Status
 			Parallel.For(0, tasksToRun.Count, i =>
 			{
 				var wizardAction = tasksToRun[i];
-				List<VariableWizardEndAction> tasksToRun2;
+				List<VariableWizardEndAction> unblockedTasks;
 				try
 				{
 					wizardAction.PageResult.UpdateWorkingMessage(LocalizedStrings.StatusViewModel_RunParallel_AufgabeWirdAusgeführt);
@@ -228,14 +228,14 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Status
 					tasksWithDependencies.ForEach(x => { x.Dependencies.Remove(wizardAction); });
 					// An action whose GetTaskSummary returns null is not started, even when it has
 					// no dependencies left.
-					tasksToRun2 = tasksWithDependencies.Where(x => x.Dependencies.Count == 0 && x.GetTaskSummary() != null).ToList();
+					unblockedTasks = tasksWithDependencies.Where(x => x.Dependencies.Count == 0 && x.GetTaskSummary() != null).ToList();
 
 					var remainingTasks = new List<VariableWizardEndAction>();
 					// The queue has no remove operation, so it is drained and refilled with only
 					// the actions that were not just picked.
 					while (tasksWithDependencies.TryDequeue(out var queuedTask))
 					{
-						if (!tasksToRun2.Contains(queuedTask))
+						if (!unblockedTasks.Contains(queuedTask))
 						{
 							remainingTasks.Add(queuedTask);
 						}
@@ -243,9 +243,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Status
 					remainingTasks.ForEach(tasksWithDependencies.Enqueue);
 				}
 
-				if (tasksToRun2.Count > 0)
+				if (unblockedTasks.Count > 0)
 				{
-					RunParallel(finishedTasks, errorTasks, tasksWithDependencies, tasksToRun2);
+					RunParallel(finishedTasks, errorTasks, tasksWithDependencies, unblockedTasks);
 				}
 			});
 		}

@@ -395,25 +395,25 @@ public class SpecialProductSettingsViewModel : Screen
         foreach (AssetManagementDeviceDTO _ in errorDevices)
             errorDeviceCount++;
 
-        ColoredPiePart installedDevices1 = new(LocalizedStrings
+        ColoredPiePart installedSlice = new(LocalizedStrings
             .SpecialProductSettingsViewModel_CreateChartForSelectedUpdate_Installiert, installedDeviceCount,
             ColoredPiePart.FlatGreen);
-        ColoredPiePart notInstalledDevices1 = new(LocalizedStrings
+        ColoredPiePart notInstalledSlice = new(LocalizedStrings
             .SpecialProductSettingsViewModel_CreateChartForSelectedUpdate_NichtInstalliert, notInstalledDeviceCount,
             ColoredPiePart.FlatOrange);
         ColoredPiePart deviceIsSetToInstall = new(
             LocalizedStrings.SpecialProductSettingsViewModel_CreateChartForSelectedUpdate_InstallationAusstehend,
             isSetToInstallDeviceCount, ColoredPiePart.FlatYellow);
-        ColoredPiePart errorDevices1 = new(LocalizedStrings
+        ColoredPiePart errorSlice = new(LocalizedStrings
             .SpecialProductSettingsViewModel_CreateChartForSelectedUpdate_Error, errorDeviceCount,
             ColoredPiePart.FlatRed);
         
         // The slices are added in a fixed order with fixed colours: installed, not installed,
         // pending, error.
-        PieChart.Add(installedDevices1);
-        PieChart.Add(notInstalledDevices1);
+        PieChart.Add(installedSlice);
+        PieChart.Add(notInstalledSlice);
         PieChart.Add(deviceIsSetToInstall);
-        PieChart.Add(errorDevices1);
+        PieChart.Add(errorSlice);
 
         int totalDeviceCount = installedDeviceCount + notInstalledDeviceCount + isSetToInstallDeviceCount + errorDeviceCount;
         // The singular label is used only when the total is exactly 1, and zero takes the plural.
