@@ -157,12 +157,12 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.PasswordManaging
                 return uiCredentialGroup.Id;
             }
 
-            foreach (UiCredentialGroup child2 in children)
+            foreach (UiCredentialGroup child in children)
             {
-                var guidFromChild2 = await GetChildGuidFromNote(note, child2);
-                if (guidFromChild2 != Guid.Empty)
+                var guidFromChild = await GetChildGuidFromNote(note, child);
+                if (guidFromChild != Guid.Empty)
                 {
-                    return guidFromChild2;
+                    return guidFromChild;
                 }
             }
 

@@ -247,35 +247,35 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 				// in Devices and VLanComboBoxItems, matched by kind and I3D. Combo boxes select by
 				// reference, so without this the stored values would not show as selected. A value
 				// with no match becomes null.
-				foreach (SwitchPortModel port2 in this.Switch.Ports)
+				foreach (SwitchPortModel port in this.Switch.Ports)
 				{
-					if (port2.Device != null)
+					if (port.Device != null)
 					{
-						port2.Device = this.Devices.FirstOrDefault((SwitchPortDeviceModel x) => x.DeviceKind == port2.Device.DeviceKind && x.I3D == port2.Device.I3D);
+						port.Device = this.Devices.FirstOrDefault((SwitchPortDeviceModel x) => x.DeviceKind == port.Device.DeviceKind && x.I3D == port.Device.I3D);
 					}
 					// A trunk port uses only PortBasedVLan, so its VLAN list and hybrid VLAN are
 					// left as they are.
-					if (port2.Type == TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations.SwitchPortSettings.Trunk)
+					if (port.Type == TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations.SwitchPortSettings.Trunk)
 					{
-						if (port2.PortBasedVLan != null)
+						if (port.PortBasedVLan != null)
 						{
-							port2.PortBasedVLan = this.VLanComboBoxItems.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D == port2.PortBasedVLan.I3D);
+							port.PortBasedVLan = this.VLanComboBoxItems.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D == port.PortBasedVLan.I3D);
 						}
 						continue;
 					}
-					if (port2.VLans.Any())
+					if (port.VLans.Any())
 					{
 						List<int> vLanI3Ds = new List<int>();
 						// The I3Ds are copied before Clear, because the list being cleared is the
 						// source. The rebuilt list follows the name order of VLanComboBoxItems,
 						// and IDs with no match are dropped.
-						vLanI3Ds.AddRange(Enumerable.Cast<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO>(port2.VLans).Select((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D));
-						port2.VLans.Clear();
-						port2.VLans.AddRange(this.VLanComboBoxItems.Where((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => vLanI3Ds.Contains(x.I3D)));
+						vLanI3Ds.AddRange(Enumerable.Cast<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO>(port.VLans).Select((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D));
+						port.VLans.Clear();
+						port.VLans.AddRange(this.VLanComboBoxItems.Where((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => vLanI3Ds.Contains(x.I3D)));
 					}
-					if (port2.Type == TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations.SwitchPortSettings.Hybrid && port2.HybridModeVlan != null)
+					if (port.Type == TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.Enumerations.SwitchPortSettings.Hybrid && port.HybridModeVlan != null)
 					{
-						port2.HybridModeVlan = this.VLanComboBoxItems.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D == port2.HybridModeVlan.I3D);
+						port.HybridModeVlan = this.VLanComboBoxItems.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO x) => x.I3D == port.HybridModeVlan.I3D);
 					}
 				}
 			}
@@ -524,14 +524,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.Switch.
 			{
 				this._switches.Remove(this._switches.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementSwitchDTO x) => x.I3D == this.Switch.I3D));
 			}
-			foreach (SwitchPortModel port2 in this.Switch.Ports)
+			foreach (SwitchPortModel port in this.Switch.Ports)
 			{
 				// Network devices attached to ports are removed here and re-added from the saved
 				// ports' NetworkDevice below, so the shared list ends up with the versions the
 				// server returned.
-				if (port2.Device != null && port2.Device.DeviceKind == (Bradefen.Interfaces.BradefenObjectKindNumeric)7600111 && this._networkDevices.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementNetworkDeviceDTO x) => x.I3D == port2.Device.I3D) != null)
+				if (port.Device != null && port.Device.DeviceKind == (Bradefen.Interfaces.BradefenObjectKindNumeric)7600111 && this._networkDevices.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementNetworkDeviceDTO x) => x.I3D == port.Device.I3D) != null)
 				{
-					this._networkDevices.Remove(this._networkDevices.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementNetworkDeviceDTO x) => x.I3D == port2.Device.I3D));
+					this._networkDevices.Remove(this._networkDevices.FirstOrDefault((TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementNetworkDeviceDTO x) => x.I3D == port.Device.I3D));
 				}
 			}
 			DocuBoard.Common.Helper.Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementSwitchDTO>> saveResult = await this._networkService.SaveOrUpdateSwitchesByFilter(this.Switch.ToDto().ObjectToList());
