@@ -41,7 +41,7 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 		private ObservableCollection<ClassificationSoftwareViewModel> _selectedSoftware;
 		private ObservableCollection<SoftwarePublisher> _publisher;
 		private ObservableCollection<SoftwarePublisher> _selectedPublisher;
-		private ObservableCollection<ClassificationViewModel> _classifications1;
+		private ObservableCollection<ClassificationViewModel> _classificationViewModels;
 
 		private List<AssetManagementApplicationClassificationProductsDTO> _toRemove;
 		private List<AssetManagementApplicationClassificationProductsDTO> _toSave;
@@ -76,8 +76,8 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 
 		public ObservableCollection<ClassificationViewModel> Classifications
 		{
-			get => _classifications1;
-			set => Set(ref _classifications1, value);
+			get => _classificationViewModels;
+			set => Set(ref _classificationViewModels, value);
 		}
 
 		public List<ClassificationSoftwareViewModel> FilteredSoftware
@@ -320,30 +320,30 @@ namespace DocuBoard.WPF.Views.SoftwareClassification
 
 				LoadingDataContent = LocalizedStrings.DatenWerdenAufbereitet;
 
-				var classifications1 = _classifications.Select(source => new ClassificationViewModel(source)).ToList();
+				var classificationViewModels = _classifications.Select(source => new ClassificationViewModel(source)).ToList();
 
 				// Each classification with a Parent is attached to the matching entry's Child
 				// list; the parent must be among the loaded classifications.
-				foreach (var classificationViewModel in classifications1)
+				foreach (var classificationViewModel in classificationViewModels)
 				{
 					if (classificationViewModel.Self.Parent.HasValue)
 					{
-						var parent = classifications1.FirstOrDefault(f => f.Self.I3D == classificationViewModel.Self.Parent.Value);
+						var parent = classificationViewModels.FirstOrDefault(f => f.Self.I3D == classificationViewModel.Self.Parent.Value);
 						parent.Child.Add(classificationViewModel);
 					}
 				}
 
 				// A second pass over a copy removes children from the top-level list; removing
 				// during the first pass would change the list being searched for parents.
-				foreach (var classificationViewModel in classifications1.ToList())
+				foreach (var classificationViewModel in classificationViewModels.ToList())
 				{
 					if (classificationViewModel.Self.Parent.HasValue)
 					{
-						classifications1.Remove(classificationViewModel);
+						classificationViewModels.Remove(classificationViewModel);
 					}
 				}
 
-				Classifications = new BindableCollection<ClassificationViewModel>(classifications1);
+				Classifications = new BindableCollection<ClassificationViewModel>(classificationViewModels);
 
 				var publisherList = new List<SoftwarePublisher>();
 				await Task.Run(() =>
