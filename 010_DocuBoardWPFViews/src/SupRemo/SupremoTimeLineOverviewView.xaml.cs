@@ -20,16 +20,15 @@ namespace DocuBoard.WPF.Views.SupRemo
 
     private void ExportToExcel(object sender, RoutedEventArgs e)
     {
-      SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-      saveFileDialog1.DefaultExt = beltetra.iid.GS();
+      SaveFileDialog saveFileDialog = new SaveFileDialog();
+      saveFileDialog.DefaultExt = beltetra.iid.GS();
       // The default file name is a prefix followed by today's short date with separators replaced,
       // so the name contains no path characters.
-      saveFileDialog1.FileName = beltetra.iid.Gs() + DateTime.Now.ToShortDateString().Replace(beltetra.iid.fh(), beltetra.iid.Ba()).Replace(beltetra.iid.fI(), beltetra.iid.GT());
-      saveFileDialog1.Filter = beltetra.iid.Gt();
-      SaveFileDialog saveFileDialog = saveFileDialog1;
-      bool? nullable = saveFileDialog.ShowDialog();
+      saveFileDialog.FileName = beltetra.iid.Gs() + DateTime.Now.ToShortDateString().Replace(beltetra.iid.fh(), beltetra.iid.Ba()).Replace(beltetra.iid.fI(), beltetra.iid.GT());
+      saveFileDialog.Filter = beltetra.iid.Gt();
+      bool? dialogResult = saveFileDialog.ShowDialog();
       // A null result (dialog closed) counts as a cancel, the same as false.
-      if (!nullable.GetValueOrDefault())
+      if (!dialogResult.GetValueOrDefault())
       {
         return;
       }
