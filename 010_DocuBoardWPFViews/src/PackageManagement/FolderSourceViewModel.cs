@@ -90,11 +90,11 @@ namespace DocuBoard.WPF.Views.PackageManagement
         /// </summary>
         public void DoFolderExplorer()
         {
-            var folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+            var folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
 
-            var result = folderBrowserDialog1.ShowDialog();
+            var result = folderBrowserDialog.ShowDialog();
             if (result == System.Windows.Forms.DialogResult.OK)
-                Path = folderBrowserDialog1.SelectedPath;
+                Path = folderBrowserDialog.SelectedPath;
         }
 
         #endregion
