@@ -31,8 +31,7 @@ namespace DocuBoard.WPF.Views.ServerRack.EditView.Converter
                     imageSrc.StreamSource = stream;
                     imageSrc.EndInit();
 
-                    ImageSource imageSource = imageSrc;
-                    return imageSource;
+                    return imageSrc;
                 }
             }
 

@@ -147,8 +147,7 @@ public class DocumentationHeaderDesignOptionsViewModel : Caliburn.Micro.Screen
             try
             {
                 System.Drawing.Color color = System.Drawing.Color.FromArgb(argb);
-                System.Windows.Media.Color retColor = System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
-                return retColor;
+                return System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
             }
             catch
             {

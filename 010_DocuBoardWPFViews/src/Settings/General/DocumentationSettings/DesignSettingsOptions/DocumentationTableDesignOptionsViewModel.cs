@@ -211,8 +211,7 @@ namespace DocuBoard.WPF.Views.Settings.General.DocumentationSettings.DesignSetti
                 // System.Drawing is used to split the packed int into channels, and they are then
                 // copied into a WPF colour.
                 var argb = System.Drawing.Color.FromArgb(value);
-                var color = Color.FromArgb(argb.A, argb.R, argb.G, argb.B);
-                return color;
+                return Color.FromArgb(argb.A, argb.R, argb.G, argb.B);
             }
 
             // Fallback for null, empty or non-numeric input.

@@ -514,8 +514,7 @@ public class ScheduledInventoryViewModel : VariableWizardPage
                 process.Dispose();
                 // Trimmed so the descriptor can be compared and spliced without the surrounding
                 // line breaks.
-                string result = servicesd.Trim();
-                return result;
+                return servicesd.Trim();
             }
         }
         catch (Exception e)
