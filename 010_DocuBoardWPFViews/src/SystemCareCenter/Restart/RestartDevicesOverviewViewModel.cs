@@ -471,16 +471,16 @@ namespace DocuBoard.WPF.Views.SystemCareCenter.Restart
             {
                 return;
             }
-            Result result2;
+            Result deleteResult;
             using (LoadingWindow.Show(LocalizedStrings.DeleteChildren_LöscheGerät))
             {
                 // The loading window closes before the message box is shown, so the result message
                 // is not hidden behind it.
-                result2 = await _assetManagementServerService.DeleteAssetManagementDevices(i3dList);
+                deleteResult = await _assetManagementServerService.DeleteAssetManagementDevices(i3dList);
             }
             // A null result counts as failure.
-            System.Windows.MessageBox.Show(result2 != null && result2.IsSuccess ? LocalizedStrings.RestartDevicesOverviewViewModel_Gerät_erfolgreich_entfernt : LocalizedStrings.RestartDevicesOverviewViewModel_Geräte_konnten_nicht_entfernt_werden, LocalizedStrings.DeleteChildren_LöscheGerät, MessageBoxButton.OK);
-            if (result2 != null && result2.IsSuccess)
+            System.Windows.MessageBox.Show(deleteResult != null && deleteResult.IsSuccess ? LocalizedStrings.RestartDevicesOverviewViewModel_Gerät_erfolgreich_entfernt : LocalizedStrings.RestartDevicesOverviewViewModel_Geräte_konnten_nicht_entfernt_werden, LocalizedStrings.DeleteChildren_LöscheGerät, MessageBoxButton.OK);
+            if (deleteResult != null && deleteResult.IsSuccess)
             {
                 await LoadData();
             }

@@ -178,14 +178,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
                 // error.
                 using (LoadingWindow.Show(LocalizedStrings.ActiveDirectoryBuiltDomainRootTreeItemViewModel_DeleteAllChildren_DatenLöschen))
                 {
-                    var result2 = await DeleteAllChildrenByParent();
-                    if (result2.IsError)
+                    var deleteResult = await DeleteAllChildrenByParent();
+                    if (deleteResult.IsError)
                     {
                         _messageManager.ShowError(
                             string.Format(
                                 LocalizedStrings
                                     .EsIstFolgenderFehlerBeimLöschenDerActiveDirectoryKontakteAufgetreten01,
-                                Environment.NewLine, result2.Message),
+                                Environment.NewLine, deleteResult.Message),
                             LocalizedStrings.Fehler);
                     }
                 }

@@ -58,8 +58,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             {
                 using (LoadingWindow.Show(LocalizedStrings.ActiveDirectoryContactsTreeItemViewModel_DeleteContact_KontaktLöschen))
                 {
-                    var result2 = await _service.DeleteAssetManagementAdContactById(Contact.I3D);
-                    if (result2.IsSuccess)
+                    var deleteResult = await _service.DeleteAssetManagementAdContactById(Contact.I3D);
+                    if (deleteResult.IsSuccess)
                     {
                         // Removing from the parent only after a successful call keeps the tree in
                         // step with the server; with no parent nothing is removed.

@@ -140,10 +140,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
                 // delete finishes or fails.
                 using (LoadingWindow.Show(LocalizedStrings.ActiveDirectoryBuiltDomainRootTreeItemViewModel_DeleteAllChildren_DatenLöschen))
                 {
-                    var result2 = await DeleteAllChildrenByParent();
-                    if (result2.IsError)
+                    var deleteResult = await DeleteAllChildrenByParent();
+                    if (deleteResult.IsError)
                     {
-                        _messageManager.ShowError(string.Format(LocalizedStrings.EsIstFolgenderFehlerBeimLöschenDerActiveDirectoryGruppenAufgetreten01, Environment.NewLine, result2.Message), beltetra.iid.Dw(), MessageBoxButton.OK, MessageBoxImage.Hand);
+                        _messageManager.ShowError(string.Format(LocalizedStrings.EsIstFolgenderFehlerBeimLöschenDerActiveDirectoryGruppenAufgetreten01, Environment.NewLine, deleteResult.Message), beltetra.iid.Dw(), MessageBoxButton.OK, MessageBoxImage.Hand);
                     }
                 }
             }

@@ -89,9 +89,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AuthorisationAnalysis
             {
                 using (LoadingWindow.Show($"{LocalizedStrings.DeleteInformations_Lösche}{Device.ShortName}"))
                 {
-                    Result result2 = await DeleteChildrenByParent();
+                    Result deleteResult = await DeleteChildrenByParent();
 
-                    if (result2.IsSuccess)
+                    if (deleteResult.IsSuccess)
                     {
                         Parent?.Children.Remove(this);
                     }

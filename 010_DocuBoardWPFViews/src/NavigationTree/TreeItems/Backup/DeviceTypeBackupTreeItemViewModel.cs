@@ -166,8 +166,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Backup
                     // BackupGroupedTreeItemViewModel.
                     foreach (BackupGroupedTreeItemViewModel viewModel in childrens)
                     {
-                        Result result2 = await viewModel.DeleteChildrenByParent();
-                        if (result2.IsSuccess)
+                        Result deleteResult = await viewModel.DeleteChildrenByParent();
+                        if (deleteResult.IsSuccess)
                         {
                             Children.Remove(viewModel);
                         }

@@ -160,10 +160,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Exchange
                         // Assumes every child is an ExchangeServerTreeItemViewModel, which
                         // LoadData guarantees. Any other child type would throw here.
                         var viewModel = (ExchangeServerTreeItemViewModel)child;
-                        var result2 =  await viewModel.DeleteChildrenByParent();
+                        var deleteResult =  await viewModel.DeleteChildrenByParent();
                         // A server that fails to delete stays in the tree, so the remaining nodes
                         // show what is still stored.
-                        if (result2.IsSuccess)
+                        if (deleteResult.IsSuccess)
                         {
                             Children.Remove(viewModel);
                         }
