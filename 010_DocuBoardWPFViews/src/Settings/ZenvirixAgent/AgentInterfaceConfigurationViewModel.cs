@@ -171,11 +171,10 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent
                 // stay deleted and nothing below runs.
                 foreach (List<int> batch in intListToRemove.Batch(50))
                 {
-                    Result result2 = await _agentInterfaceConfigurationService.DeleteAgentInterfaceConfigurations(new Bradefen.Interfaces.ZenvirixAgent.AgentInterfaceConfigurationFilter
+                    result = await _agentInterfaceConfigurationService.DeleteAgentInterfaceConfigurations(new Bradefen.Interfaces.ZenvirixAgent.AgentInterfaceConfigurationFilter
                     {
                         I3Ds = batch
                     });
-                    result = result2;
                     if (result.IsError)
                     {
                         return result;
