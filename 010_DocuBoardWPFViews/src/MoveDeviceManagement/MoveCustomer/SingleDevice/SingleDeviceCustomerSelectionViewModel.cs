@@ -94,7 +94,7 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
 
                     // Same request sent again with IgnoreWarning set, so the server performs the
                     // move despite the role assignments.
-                    var result2 = await _deviceManagementService.MoveDevicesToDifferentCustomer(
+                    var forcedMoveResult = await _deviceManagementService.MoveDevicesToDifferentCustomer(
                         new MoveDevicesToDifferentCustomerRequest
                         {
                             DeviceI3Ds = _device.I3D.ObjectToList(),
@@ -102,7 +102,7 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
                             NewCustomerI3D = SelectedCustomer.CustomerI3D
                         });
 
-                    if (result2.IsSuccess && result2.ExitCode == Bradefen.Interfaces.BL.DefaultMessageCodes.DefaultMessage)
+                    if (forcedMoveResult.IsSuccess && forcedMoveResult.ExitCode == Bradefen.Interfaces.BL.DefaultMessageCodes.DefaultMessage)
                     {
                         DocuBoardLogging.DocuBoardBllLogger.Info(string.Format(
                             LocalizedStrings.__0__wurde_zum_Kunde__1__verschoben__Warnung_bezueglich_Zuweisungen_wurde_ignoriert_,
@@ -112,9 +112,9 @@ namespace DocuBoard.WPF.Views.MoveDeviceManagement.MoveCustomer.SingleDevice
                         return;
                     }
 
-                    DocuBoardLogging.DocuBoardBllLogger.Error(result2.Message);
-                    // Unlike the first error path, result2.Message has no fallback text here.
-                    _messageManager.ShowError(result2.Message, LocalizedStrings.Fehler, MessageBoxButton.OK,
+                    DocuBoardLogging.DocuBoardBllLogger.Error(forcedMoveResult.Message);
+                    // Unlike the first error path, forcedMoveResult.Message has no fallback text here.
+                    _messageManager.ShowError(forcedMoveResult.Message, LocalizedStrings.Fehler, MessageBoxButton.OK,
                         MessageBoxImage.Error);
                     return;
                 }

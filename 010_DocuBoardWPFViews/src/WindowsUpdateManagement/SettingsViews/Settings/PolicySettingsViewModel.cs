@@ -429,11 +429,11 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.SettingsViews.Settings
             }
             else if (existingServiceMode != null)
             {
-                var result2 = IoC.Get<IMessageManager>().Show(References.LocalizedStrings.PolicySettingsViewModel_SavePolicy_Für_diese_Richtline_existiert_ein_Wartungsmodus__Soll_dieser_gelöscht_werden_,
+                var deleteServiceModeAnswer = IoC.Get<IMessageManager>().Show(References.LocalizedStrings.PolicySettingsViewModel_SavePolicy_Für_diese_Richtline_existiert_ein_Wartungsmodus__Soll_dieser_gelöscht_werden_,
                     References.LocalizedStrings.ServiceModeEditViewModel_ServiceModeEditViewModel_Wartungsmodus,
                     MessageBoxButton.YesNo, MessageBoxImage.None);
 
-                if (result2 != MessageBoxResult.Yes)
+                if (deleteServiceModeAnswer != MessageBoxResult.Yes)
                 {
                     return;
                 }

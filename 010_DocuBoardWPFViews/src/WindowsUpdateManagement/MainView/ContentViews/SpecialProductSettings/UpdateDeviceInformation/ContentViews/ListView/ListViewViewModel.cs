@@ -255,9 +255,9 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
             // localized text is blank, in which case jobs are queued without reboot.
             if (!string.IsNullOrWhiteSpace(message))
             {
-                var result1 = IoC.Get<IMessageManager>().Show(string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall__0__1_Möchten_Sie_einen_Neustart_konfigurieren_, message, Environment.NewLine), LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Neustart_konfigurieren_, MessageBoxButton.YesNo, MessageBoxImage.Question);
+                var configureRestartAnswer = IoC.Get<IMessageManager>().Show(string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall__0__1_Möchten_Sie_einen_Neustart_konfigurieren_, message, Environment.NewLine), LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Neustart_konfigurieren_, MessageBoxButton.YesNo, MessageBoxImage.Question);
                 // No skips the reboot dialog and queues jobs without reboot.
-                if (result1 == MessageBoxResult.Yes)
+                if (configureRestartAnswer == MessageBoxResult.Yes)
                 {
                     // Dialog für das Setzen der Neustart-Optionen anzeigen
 
@@ -343,8 +343,8 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                     {
                         // After cancelling the reboot dialog the user may still queue without
                         // reboot; No returns with nothing saved.
-                        MessageBoxResult result2 = IoC.Get<IMessageManager>().Show(string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Der_Konfigurationsvorgang_wurde_abgebrochen__0_Möchten_Sie_die_Updates_ohne_Neustart_zur_Installation_freigeben_, Environment.NewLine), LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Neustartkonfiguration_abgebrochen, MessageBoxButton.YesNo, MessageBoxImage.Question);
-                        if (result2 == MessageBoxResult.Yes)
+                        MessageBoxResult withoutRestartAnswer = IoC.Get<IMessageManager>().Show(string.Format(LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Der_Konfigurationsvorgang_wurde_abgebrochen__0_Möchten_Sie_die_Updates_ohne_Neustart_zur_Installation_freigeben_, Environment.NewLine), LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Neustartkonfiguration_abgebrochen, MessageBoxButton.YesNo, MessageBoxImage.Question);
+                        if (withoutRestartAnswer == MessageBoxResult.Yes)
                         {
                             // Neustarkonfigaktion wurde abgebrochen.
                             // Updates werden INSTANT ohne Neustart installiert.

@@ -418,12 +418,12 @@ namespace DocuBoard.WPF.Views.WindowsUpdateManagement.MainView.ContentViews.Spec
                     {
                         // The reboot dialog was closed without confirming, so the user is asked
                         // whether to release the updates without a reboot.
-                        var result1 = IoC.Get<IMessageManager>().Show(
+                        var withoutRestartAnswer = IoC.Get<IMessageManager>().Show(
                             string.Format(LocalizedStrings.
                                 DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Der_Konfigurationsvorgang_wurde_abgebrochen__0_Möchten_Sie_die_Updates_ohne_Neustart_zur_Installation_freigeben_, Environment.NewLine), LocalizedStrings.DeviceUpdateSettingsViewModel_SetUpdateToInstantInstall_Neustartkonfiguration_abgebrochen, MessageBoxButton.YesNo,
                             MessageBoxImage.Question);
 
-                        if (result1 == MessageBoxResult.Yes)
+                        if (withoutRestartAnswer == MessageBoxResult.Yes)
                         {
                             foreach (var configuraionModel in updatesToInstantInstall)
                             {
