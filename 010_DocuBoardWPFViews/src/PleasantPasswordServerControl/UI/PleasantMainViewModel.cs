@@ -346,13 +346,13 @@ namespace DocuBoard.WPF.Views.PleasantPasswordServerControl.UI
                 ClientManager.Client.DeleteCredentialGroup(SelectedItem.Id);
                 // The parent becomes the selection before the deleted node is removed from its
                 // Childs, so the tree never keeps a selection on a node that is gone.
-                var temp = SelectedItem;
+                var deletedItem = SelectedItem;
                 SelectedItem = SelectedItem.Parent;
                 if (SelectedItem == null)
                 {
                     return;
                 }
-                SelectedItem.Childs.Remove(temp);
+                SelectedItem.Childs.Remove(deletedItem);
 
                 
                 // Not awaited, because this method is synchronous.

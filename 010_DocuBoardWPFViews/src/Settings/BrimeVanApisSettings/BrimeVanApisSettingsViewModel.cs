@@ -83,9 +83,9 @@ namespace DocuBoard.WPF.Views.Settings.BrimeVanApisSettings
 
             // Blocks until the right check finishes; the page is enabled only when right 20800083
             // is granted.
-            var tmp = _authenticationHandler.HasRight(20800083).WaitAndUnwrapException();
+            var settingsRight = _authenticationHandler.HasRight(20800083).WaitAndUnwrapException();
 
-            IsEnabled = tmp.IsSuccess;
+            IsEnabled = settingsRight.IsSuccess;
         }
 
         public BradefenSettingsViewModel BradefenSettingsViewModel

@@ -63,8 +63,8 @@ namespace DocuBoard.WPF.Views.Settings.SupRemoSettings
                 .SetRequiredRights(20800058);
             // Blocks the constructor until the right check finishes; the page is enabled only when
             // right 20800083 is granted, separately from the edit right set above.
-            var tmp = _authenticationHandler.HasRight(20800083).WaitAndUnwrapException();
-            IsEnabled = tmp.IsSuccess;
+            var settingsRight = _authenticationHandler.HasRight(20800083).WaitAndUnwrapException();
+            IsEnabled = settingsRight.IsSuccess;
         }
 
         public bool AllowOwnPasswords

@@ -267,10 +267,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices
 
         private async void SelectSiteSync()
         {
-            var tmp = await _contextMenuHelper.SelectSite(Device);
+            var dialogResult = await _contextMenuHelper.SelectSite(Device);
             // Anything other than true, including null for a dialog closed without an answer,
             // leaves the tree unchanged.
-            if (tmp is not true)
+            if (dialogResult is not true)
                 return;
 
             var parent = GetParent<CustomerSitesTreeItemViewModel>();
@@ -283,8 +283,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.WindowsDevices
 
         private async void SelectNewCustomer()
         {
-            var tmp = await _contextMenuHelper.SelectNewCustomer(Device);
-            if (tmp is not true)
+            var dialogResult = await _contextMenuHelper.SelectNewCustomer(Device);
+            if (dialogResult is not true)
                 return;
 
             // A change of customer is announced as an event on the UI thread instead of reloading

@@ -706,7 +706,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                 {
                     foreach (var device in devices)
                     {
-                        var tmp = new DeviceWithOlderVersion(device);
+                        var deviceWithOlderVersion = new DeviceWithOlderVersion(device);
 
                         foreach (var package in packages)
                         {
@@ -726,7 +726,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                             // Skips a pair that is already listed with the same target version
                             // object and the same installed version, so a device gets each
                             // old-to-new pair once.
-                            if (tmp.NewerVersions.Any(x =>
+                            if (deviceWithOlderVersion.NewerVersions.Any(x =>
                                     x.NewVersion == deploymentRuleLogicResult.Item2 &&
                                     x.OldVersion.Version == deviceLatestVersion.Version))
                                 continue;
@@ -740,7 +740,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                                 // portal id this becomes 0. Matching by package elsewhere
                                 // (templates, per-package toggle) relies on this id.
                                 newVersion.PackageI3D = package.PackagePortalI3D.GetValueOrDefault();
-                                tmp.NewerVersions.Add(new DeploymentOldNewVersionItem(
+                                deviceWithOlderVersion.NewerVersions.Add(new DeploymentOldNewVersionItem(
                                     newVersion,
                                     deviceLatestVersion));
                             }
@@ -748,7 +748,7 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
                             {
                                 var newVersion = deploymentRuleLogicResult.Item2;
                                 newVersion.PackageI3D = package.PackagePortalI3D.GetValueOrDefault();
-                                tmp.NewerVersions.Add(new DeploymentOldNewVersionItem(
+                                deviceWithOlderVersion.NewerVersions.Add(new DeploymentOldNewVersionItem(
                                     newVersion,
                                     deviceLatestVersion)
                                 {
@@ -759,9 +759,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
 
                         // Devices with nothing to change or forbid are left out of the list and
                         // out of the totals below.
-                        if (tmp.NewerVersions.Any())
+                        if (deviceWithOlderVersion.NewerVersions.Any())
                         {
-                            DevicesWithSoftwareToUpdate.Add(tmp);
+                            DevicesWithSoftwareToUpdate.Add(deviceWithOlderVersion);
                         }
                     }
                 });
