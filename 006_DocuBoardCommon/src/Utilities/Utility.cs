@@ -115,15 +115,15 @@ namespace DocuBoard.Common.Utilities
 		/// <summary>
 		/// Checks if IP address or hostname is answering to PING.
 		/// </summary>
-		/// <param name="mac"></param>
+		/// <param name="hostNameOrAddress"></param>
 		/// <returns>True if ping successful otherwise false.</returns>
-		public static bool Ping(string mac)
+		public static bool Ping(string hostNameOrAddress)
 		{
 			Ping pingSender = new Ping();
 			try
 			{
-				PingReply replay = pingSender.Send(mac);
-				return (replay != null && replay.Status == IPStatus.Success);
+				PingReply reply = pingSender.Send(hostNameOrAddress);
+				return (reply != null && reply.Status == IPStatus.Success);
 			}
 			catch
 			{
