@@ -35,9 +35,9 @@ namespace DocuBoard.Common.Utilities
 			{
 				if (request != null)
 				{
-					XmlSerializer xsLegitimation = new XmlSerializer(request.GetType());
+					XmlSerializer serializer = new XmlSerializer(request.GetType());
 					StringWriter txtWriter = new StringWriter();
-					xsLegitimation.Serialize(txtWriter, request);
+					serializer.Serialize(txtWriter, request);
 					xml = txtWriter.ToString();
 					txtWriter.Dispose();
 				}
@@ -154,8 +154,8 @@ namespace DocuBoard.Common.Utilities
 				hostEntry = await Dns.GetHostEntryAsync(hostnameOrIpAddress).ConfigureAwait(false);
 				IPAddress[] foundIPs = hostEntry.AddressList;
 
-				IEnumerable<IPAddress> iPv4Addresses = GetLocalIpAddresses();
-				return iPv4Addresses.Any(f => foundIPs.Any(d => d.Equals(f)));
+				IEnumerable<IPAddress> localIPs = GetLocalIpAddresses();
+				return localIPs.Any(f => foundIPs.Any(d => d.Equals(f)));
 			}
 			catch { return false; }
 		}
