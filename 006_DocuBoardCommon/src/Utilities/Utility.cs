@@ -52,10 +52,9 @@ namespace DocuBoard.Common.Utilities
 		/// <returns>List of IP Address</returns>
 		public static List<IPAddress> GetLocalIpAddresses()
 		{
-			var ipList = NetworkInterface.GetAllNetworkInterfaces().
+			return NetworkInterface.GetAllNetworkInterfaces().
 						SelectMany(networkInterface => networkInterface.GetIPProperties().
 						UnicastAddresses, (networkInterface, address) => IPAddress.Parse(address.Address.ToString())).ToList();
-			return ipList;
 		}
 
 		/// <summary>
