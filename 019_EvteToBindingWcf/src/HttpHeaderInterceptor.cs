@@ -18,17 +18,17 @@ namespace EvteTo.Binding.Wcf
 
         public object BeforeSendRequest(ref Message request, IClientChannel channel)
         {
-            var userAgent = _headerValueProvider();
+            var headerValue = _headerValueProvider();
             object httpRequestMessage;
             if (request.Properties.TryGetValue(HttpRequestMessageProperty.Name, out httpRequestMessage))
             {
-                var obj = (HttpRequestMessageProperty)httpRequestMessage;
-                obj.Headers[_headerName] = userAgent;
+                var existingProperty = (HttpRequestMessageProperty)httpRequestMessage;
+                existingProperty.Headers[_headerName] = headerValue;
             }
             else
             {
                 var httpRequestMessageProperty = new HttpRequestMessageProperty();
-                httpRequestMessageProperty.Headers[_headerName] = userAgent;
+                httpRequestMessageProperty.Headers[_headerName] = headerValue;
                 request.Properties.Add(HttpRequestMessageProperty.Name, httpRequestMessageProperty);
             }
 
