@@ -158,10 +158,10 @@ namespace DocuBoard.Common.Helper
 
 			try
 			{
-				var otherStream = Convert.FromBase64String(text);
+				var encryptedBytes = Convert.FromBase64String(text);
 
 				var aes = new AesCryptoServiceProvider();
-				var memoryStream = new MemoryStream(otherStream);
+				var memoryStream = new MemoryStream(encryptedBytes);
 				var cryptoStream = new CryptoStream(memoryStream, aes.CreateDecryptor(key, iv), CryptoStreamMode.Read);
 				var decryptedBytes = new MemoryStream();
 
