@@ -16,8 +16,8 @@ namespace Zenvirix.MVVM.Util.Util.Extensions
         {
             // GetUnderlyingType gives null for anything that is not Nullable<T>, so a plain enum
             // returns false.
-            Type u = Nullable.GetUnderlyingType(t);
-            return (u != null) && u.IsEnum;
+            Type underlyingType = Nullable.GetUnderlyingType(t);
+            return (underlyingType != null) && underlyingType.IsEnum;
         }
     }
 }
