@@ -221,10 +221,10 @@ namespace DocuBoard.DAL.Common
                         Application = applicationId,
                         LoginKind = WebLoginType.InternalSystem
                     };
-                    var response2 = await BradefenWebServiceInstance.CallAsync(f => f.Login(request));
-                    if (response2.Status == StatusCode.OK)
+                    var retryResponse = await BradefenWebServiceInstance.CallAsync(f => f.Login(request));
+                    if (retryResponse.Status == StatusCode.OK)
                     {
-                        response = response2;
+                        response = retryResponse;
                         warningMessage = string.Empty;
                     }
                     else
@@ -237,7 +237,7 @@ namespace DocuBoard.DAL.Common
                             ConnectionSettingsInstance.InvalidUser = true;
                             return Result<(WebLoginType loginType, string ticket)>.AsError("Login failed");
                         }
-                        return Result<(WebLoginType loginType, string ticket)>.AsError(response.Message + "\n\n" + response2.Message);
+                        return Result<(WebLoginType loginType, string ticket)>.AsError(response.Message + "\n\n" + retryResponse.Message);
                     }
                 }
 
