@@ -367,47 +367,39 @@ namespace RMM.Agent.Shared
         public async Task<Result<List<RBChecklistVirtualObjectCategoryDTO>>> GetChecklistVirtualObjectCategoriesByFilter(RBChecklistVirtualObjectCategoryFilter filter)
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<RBChecklistVirtualObjectCategoryFilter, List<RBChecklistVirtualObjectCategoryDTO>>("TicketPatterns/GetChecklistVirtualObjectCategoriesByFilter", HttpMethod.Post, filter);
-            return result;
+            return await _core.Send<RBChecklistVirtualObjectCategoryFilter, List<RBChecklistVirtualObjectCategoryDTO>>("TicketPatterns/GetChecklistVirtualObjectCategoriesByFilter", HttpMethod.Post, filter);
         }
 
         public async Task<List<AssetManagementDeviceDTO>> GetAllAssetManagementDeviceByCustomer(int customerI3D)
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<int, List<AssetManagementDeviceDTO>>("AssetManagement/GetAllAssetManagementDeviceByCustomer", HttpMethod.Post, customerI3D);
-            return result;
+            return await _core.Send<int, List<AssetManagementDeviceDTO>>("AssetManagement/GetAllAssetManagementDeviceByCustomer", HttpMethod.Post, customerI3D);
         }
 
         public async Task<List<AssetManagementSNMPDetailDTO>> GetAllAssetManagementSNMPDetailByCustomer(int customerI3D)
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<int, List<AssetManagementSNMPDetailDTO>>("AssetManagement/GetAllAssetManagementSNMPDetailByCustomer", HttpMethod.Post, customerI3D);
-            return result;
+            return await _core.Send<int, List<AssetManagementSNMPDetailDTO>>("AssetManagement/GetAllAssetManagementSNMPDetailByCustomer", HttpMethod.Post, customerI3D);
         }
 
         public async Task<List<AssetManagementADUserDTO>> GetAllAssetManagementAdUserByCustomer(int customerI3D)
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<int, List<AssetManagementADUserDTO>>("AssetManagement/GetAllAssetManagementADUserByCustomer", HttpMethod.Post, customerI3D);
-            return result;
+            return await _core.Send<int, List<AssetManagementADUserDTO>>("AssetManagement/GetAllAssetManagementADUserByCustomer", HttpMethod.Post, customerI3D);
         }
 
         public async Task<List<SupRemoInformationDTO>> GetSupRemoInformation(SupRemoInformationFilter filter)
         {
             ThrowIfNotInitialized();
 
-            var result = await _core.Send<SupRemoInformationFilter, List<SupRemoInformationDTO>>("SupRemo/GetSupRemoInformation", HttpMethod.Post, filter);
-
-            return result;
+            return await _core.Send<SupRemoInformationFilter, List<SupRemoInformationDTO>>("SupRemo/GetSupRemoInformation", HttpMethod.Post, filter);
         }
 
         public async Task<List<SupRemoInformationDTO>> SaveOrUpdateSupRemoInformation(List<SupRemoInformationDTO> information)
         {
             ThrowIfNotInitialized();
 
-            var result = await _core.Send<List<SupRemoInformationDTO>, List<SupRemoInformationDTO>>("SupRemo/SaveOrUpdateSupRemoInformation", HttpMethod.Post, information);
-
-            return result;
+            return await _core.Send<List<SupRemoInformationDTO>, List<SupRemoInformationDTO>>("SupRemo/SaveOrUpdateSupRemoInformation", HttpMethod.Post, information);
         }
 
         public async Task<AgentInterfaceConfigurationDTO> GetAgentInterfaceConfigurationDto(string sid)
@@ -524,8 +516,7 @@ namespace RMM.Agent.Shared
         public async Task<string> DownloadVersion(DeployablePackageVersionDTO version)
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<DeployablePackageVersionDTO>("Deployment/DownloadVersion", HttpMethod.Post, version);
-            return result;
+            return await _core.Send<DeployablePackageVersionDTO>("Deployment/DownloadVersion", HttpMethod.Post, version);
         }
 
         public async Task InstallVersion(SoftwareKioskInstallationRequest request)
@@ -563,8 +554,7 @@ namespace RMM.Agent.Shared
         public async Task<(string, string)> GetGDataUser()
         {
             ThrowIfNotInitialized();
-            var result = await _core.Send<(string, string)>("GData/GetCredentials", HttpMethod.Get).ConfigureAwait(false);
-            return result;
+            return await _core.Send<(string, string)>("GData/GetCredentials", HttpMethod.Get).ConfigureAwait(false);
         }
 
         public async Task<WoasiSettingsDTO> GetWoasiSettings()

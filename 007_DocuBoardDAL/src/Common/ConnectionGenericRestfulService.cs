@@ -280,16 +280,12 @@ namespace DocuBoard.DAL.Common
 
         public async Task<Response<AgentUpdateManifestDTO>> GetAvailableAgentVersions(Request request)
         {
-            var result = await BradefenWebServiceInstance.CallAsync(f => f.GetAvailableAgentVersions(request));
-
-            return result;
+            return await BradefenWebServiceInstance.CallAsync(f => f.GetAvailableAgentVersions(request));
         }
 
         public async Task<Response<RMMAgentUpdateGroupDTO>> GetRMMAgentUpdateGroups(Request request)
         {
-            var result = await BradefenWebServiceInstance.CallAsync(f => f.GetRMMAgentUpdateGroups(request));
-
-            return result;
+            return await BradefenWebServiceInstance.CallAsync(f => f.GetRMMAgentUpdateGroups(request));
         }
 
         public async Task<Response<RMMAgentUpdateGroupDTO>> SaveOrUpdateRMMAgentUpdateGroups(List<SaveRMMAgentUpdateGroupRequest> updateGroupRequests, Request request)
@@ -299,9 +295,7 @@ namespace DocuBoard.DAL.Common
                 Ticket = request.Ticket,
                 Data = updateGroupRequests
             };
-            var result = await BradefenWebServiceInstance.CallAsync(f => f.SaveOrUpdateRMMAgentUpdateGroups(saveRequest));
-
-            return result;
+            return await BradefenWebServiceInstance.CallAsync(f => f.SaveOrUpdateRMMAgentUpdateGroups(saveRequest));
         }
 
         public async Task<Response> DeleteRMMAgentUpdateGroup(int updateGroupI3D, Request request)
@@ -311,9 +305,7 @@ namespace DocuBoard.DAL.Common
                 Ticket = request.Ticket,
                 Data = updateGroupI3D
             };
-            var result = await BradefenWebServiceInstance.CallAsync(f => f.DeleteRMMAgentUpdateGroup(deleteRequest));
-
-            return result;
+            return await BradefenWebServiceInstance.CallAsync(f => f.DeleteRMMAgentUpdateGroup(deleteRequest));
         }
 
         /// <summary>
