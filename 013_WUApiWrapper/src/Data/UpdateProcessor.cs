@@ -215,24 +215,24 @@ namespace WUApiWrapper.Data
         /// </summary>
         public void ForceInstall()
         {
-            var iu = Update.IUpdate;
-            var ic = new UpdateCollectionClass { iu };
+            var update = Update.IUpdate;
+            var updates = new UpdateCollectionClass { update };
             if (!Update.IUpdate.EulaAccepted)
                 Update.IUpdate.AcceptEula();
 
             // After starting a download, the method returns without installing. Installing needs a
             // later call made once IsDownloaded is true.
-            if (!iu.IsDownloaded)
+            if (!update.IsDownloaded)
             {
-                _session.Downloader.Begin(new Pipeline.UpdateDownloadArgs(ic));
+                _session.Downloader.Begin(new Pipeline.UpdateDownloadArgs(updates));
                 return;
             }
 
-            if (iu.IsInstalled)
+            if (update.IsInstalled)
                 return;
 
-            var ib = iu.InstallationBehavior;
-            _session.Installer.Begin(new Pipeline.UpdateInstallArgs(ic));
+            var installationBehavior = update.InstallationBehavior;
+            _session.Installer.Begin(new Pipeline.UpdateInstallArgs(updates));
         }
 
         private void UpdateDownloadPercent(IDownloadProgressChangedCallbackArgs args)
