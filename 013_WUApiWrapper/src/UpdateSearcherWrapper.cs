@@ -143,11 +143,11 @@ namespace WUApiWrapper
         /// </summary>
         public override void Invoke(ISearchJob job, ISearchCompletedCallbackArgs args)
         {
-            WUASearchResult r = End(job);
+            WUASearchResult searchResult = End(job);
             OnCompleted.Invoke(new SearchCompletedEventArgs()
             {
                 Job = job,
-                Result = r.Result,
+                Result = searchResult.Result,
                 CallbackArgs = args
             });
         }
