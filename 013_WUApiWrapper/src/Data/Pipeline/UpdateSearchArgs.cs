@@ -33,7 +33,7 @@ namespace WUApiWrapper.Data.Pipeline
         /// Null and false both map to 0. Each caller checks for null first, so null properties add
         /// no term.
         /// </summary>
-        private static int BtI(bool? b) => b.GetValueOrDefault() ? 1 : 0;
+        private static int BoolToInt(bool? b) => b.GetValueOrDefault() ? 1 : 0;
 
         /// <summary>
         /// Only the properties tested below add terms. For example, IsInstalled=false gives "
@@ -47,25 +47,25 @@ namespace WUApiWrapper.Data.Pipeline
                 AppendQuery(sb, $" Type = '{UpdateType}' ");
 
             if (IsInstalled != null)
-                AppendQuery(sb, $" IsInstalled = {BtI(IsInstalled)} ");
+                AppendQuery(sb, $" IsInstalled = {BoolToInt(IsInstalled)} ");
 
             if (IsHidden != null) 
-                AppendQuery(sb, $" IsHidden = {BtI(IsHidden)}");
+                AppendQuery(sb, $" IsHidden = {BoolToInt(IsHidden)}");
 
             if (IsAssigned != null) 
-                AppendQuery(sb, $" IsAssigned = {BtI(IsAssigned)}");
+                AppendQuery(sb, $" IsAssigned = {BoolToInt(IsAssigned)}");
 
             if (IsPresent != null) 
-                AppendQuery(sb, $" IsPresent = {BtI(IsPresent)}");
+                AppendQuery(sb, $" IsPresent = {BoolToInt(IsPresent)}");
 
             if (RebootRequired != null) 
-                AppendQuery(sb, $" RebootRequired = {BtI(RebootRequired)}");
+                AppendQuery(sb, $" RebootRequired = {BoolToInt(RebootRequired)}");
 
             if (BrowseOnly != null) 
-                AppendQuery(sb, $" BrowseOnly = {BtI(BrowseOnly)}");
+                AppendQuery(sb, $" BrowseOnly = {BoolToInt(BrowseOnly)}");
 
             if (AutoSelectOnWebSites != null) 
-                AppendQuery(sb, $" AutoSelectOnWebSites = {BtI(AutoSelectOnWebSites)}");
+                AppendQuery(sb, $" AutoSelectOnWebSites = {BoolToInt(AutoSelectOnWebSites)}");
 
             // This term is always appended, so the query is never empty.
             AppendQuery(sb, $" DeploymentAction = '{DeploymentActionString}' ");
