@@ -30,7 +30,7 @@ namespace RMM.Agent.Shared.Helpers
                 if (activePorts.Any(f => f == port) == false)
                 {
                     if(port != SharedConstants.DefaultPort)
-                        WriteNoneDefaultPath(port, windows);
+                        WriteNonDefaultPortFile(port, windows);
                     
                     return port;
                 }
@@ -39,7 +39,7 @@ namespace RMM.Agent.Shared.Helpers
             }
         }
 
-        private static void WriteNoneDefaultPath(int port, bool windows)
+        private static void WriteNonDefaultPortFile(int port, bool windows)
         {
         }
 
