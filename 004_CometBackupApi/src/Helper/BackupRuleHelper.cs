@@ -17,7 +17,7 @@ namespace CometBackupApi.Helper
         /// </summary>
         public static void AddWeeklySchedules(this RmmUserProfile.BackupRuleConfig config)
         {
-            List<RmmUserProfile.ScheduleConfig> forSetting = config.Schedules?.Where(x => x.FrequencyType == 8013)?.ToList();
+            List<RmmUserProfile.ScheduleConfig> forSetting = config.Schedules?.Where(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly)?.ToList();
             if (forSetting is null || forSetting.Count <= 0)
                 return;
 
@@ -44,7 +44,7 @@ namespace CometBackupApi.Helper
 
             // Must run before the AddRange below, since the new entries share this frequency type
             // and would be removed too.
-            config.Schedules.RemoveWhere(x => x.FrequencyType == 8013);
+            config.Schedules.RemoveWhere(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly);
 
 
             RmmUserProfile.ScheduleConfig AddWeeklySchedule(DayOfWeek day, RmmUserProfile.ScheduleConfig scheduleConfig)
@@ -52,7 +52,7 @@ namespace CometBackupApi.Helper
                 DateTime startWeek = DateTime.Now.StartOfWeek(DayOfWeek.Sunday);
                 var trueConfig = new RmmUserProfile.ScheduleConfig()
                 {
-                    FrequencyType = 8013,
+                    FrequencyType = (int)FrequencyTypeEnum.Weekly,
                     RandomDelaySecs = scheduleConfig.RandomDelaySecs
 
                 };
@@ -79,7 +79,7 @@ namespace CometBackupApi.Helper
         public static void AddWeeklySchedules(this BackupRuleConfig config)
         {
             var forSetting = config.Schedules?
-                .Where(x => x.FrequencyType == 8013 && x.Placeholder)
+                .Where(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly && x.Placeholder)
                 .ToList();
 
             if (forSetting == null || forSetting.Count == 0)
@@ -99,7 +99,7 @@ namespace CometBackupApi.Helper
             }
 
             // Removal precedes AddRange so the freshly built entries survive.
-            config.Schedules.RemoveWhere(x => x.FrequencyType == 8013);
+            config.Schedules.RemoveWhere(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly);
 
             ScheduleConfig AddWeeklySchedule(DayOfWeek day, ScheduleConfig scheduleConfig)
             {
@@ -107,7 +107,7 @@ namespace CometBackupApi.Helper
 
                 var trueConfig = new ScheduleConfig
                 {
-                    FrequencyType = 8013,
+                    FrequencyType = (int)FrequencyTypeEnum.Weekly,
                     RandomDelaySecs = scheduleConfig.RandomDelaySecs
                 };
 
@@ -137,7 +137,7 @@ namespace CometBackupApi.Helper
         /// </summary>
         public static void CheckForWeeklySchedules(this BackupRuleConfig config)
         {
-            var toCheck = config.Schedules?.Where(x => x.FrequencyType == 8013 && !x.Placeholder).ToList();
+            var toCheck = config.Schedules?.Where(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly && !x.Placeholder).ToList();
             if (toCheck is null || !toCheck.Any())
                 return;
 
@@ -168,7 +168,7 @@ namespace CometBackupApi.Helper
                 var scheduleToAdd = new ScheduleConfig
                 {
                     Placeholder = true,
-                    FrequencyType = 8013, // Weekly
+                    FrequencyType = (int)FrequencyTypeEnum.Weekly,
                     FromTime = new HourSchedConfig
                     {
                         Hour = tempdate.Hour,
@@ -188,7 +188,7 @@ namespace CometBackupApi.Helper
             }
 
 
-            config.Schedules.RemoveWhere(x => x.FrequencyType == 8013 && !x.Placeholder);
+            config.Schedules.RemoveWhere(x => x.FrequencyType == (int)FrequencyTypeEnum.Weekly && !x.Placeholder);
             config.Schedules.AddRange(returnList);
 
             void MarkDay(DayOfWeek day, ScheduleConfig scheduleConfig)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CometBackupApi.Models.Comet.UserProfile;
 using RmmUserProfile = TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RmmBackup.UserProfile;
 
 namespace CometBackupApi.Helper
@@ -42,7 +43,7 @@ namespace CometBackupApi.Helper
 
         private static long? GetNextRun(RmmUserProfile.ScheduleConfig schedule, long now, TimeZoneInfo zone)
         {
-            if (schedule.FrequencyType == 8010)
+            if (schedule.FrequencyType == (int)FrequencyTypeEnum.Minutes)
             {
                 if (schedule.Offset <= 0)
                 {
@@ -58,19 +59,19 @@ namespace CometBackupApi.Helper
             Func<DateTime, DateTime> nextPeriod;
             switch (schedule.FrequencyType)
             {
-                case 8011:
+                case (int)FrequencyTypeEnum.Hours:
                     periodStart = local.Date.AddHours(local.Hour);
                     nextPeriod = x => x.AddHours(1);
                     break;
-                case 8012:
+                case (int)FrequencyTypeEnum.Daily:
                     periodStart = local.Date;
                     nextPeriod = x => x.AddDays(1);
                     break;
-                case 8013:
+                case (int)FrequencyTypeEnum.Weekly:
                     periodStart = local.Date.AddDays(-(int)local.DayOfWeek);
                     nextPeriod = x => x.AddDays(7);
                     break;
-                case 8014:
+                case (int)FrequencyTypeEnum.Monthly:
                     periodStart = new DateTime(local.Year, local.Month, 1);
                     nextPeriod = x => x.AddMonths(1);
                     break;
