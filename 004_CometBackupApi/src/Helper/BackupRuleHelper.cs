@@ -147,10 +147,10 @@ namespace CometBackupApi.Helper
             {
                 // Any Sunday midnight gives the same weekday and time, so a week rolling over
                 // between calls does not change the grouping.
-                var tempvar = StartOfWeek(DateTime.Now, DayOfWeek.Sunday);
-                var tempdate = tempvar.AddSeconds(schedule.SecondsPast);
+                var startOfWeek = StartOfWeek(DateTime.Now, DayOfWeek.Sunday);
+                var runTime = startOfWeek.AddSeconds(schedule.SecondsPast);
                 // Unpadded, e.g. "9:5", but the colon keeps keys distinct ("1:15" vs "11:5").
-                var timeString = tempdate.Hour.ToString() + ":" + tempdate.Minute.ToString();
+                var timeString = runTime.Hour.ToString() + ":" + runTime.Minute.ToString();
                 forSettingSorter.Add((timeString, schedule));
             }
 
@@ -163,7 +163,7 @@ namespace CometBackupApi.Helper
                 // RandomDelaySecs is taken from the first entry only. Entries with the same time
                 // but a different delay are merged regardless.
                 var exampleSchedule = section.First().Item2;
-                var tempdate = StartOfWeek(DateTime.Now, DayOfWeek.Sunday).AddSeconds(exampleSchedule.SecondsPast);
+                var runTime = StartOfWeek(DateTime.Now, DayOfWeek.Sunday).AddSeconds(exampleSchedule.SecondsPast);
 
                 var scheduleToAdd = new ScheduleConfig
                 {
@@ -171,8 +171,8 @@ namespace CometBackupApi.Helper
                     FrequencyType = (int)FrequencyTypeEnum.Weekly,
                     FromTime = new HourSchedConfig
                     {
-                        Hour = tempdate.Hour,
-                        Minutes = tempdate.Minute,
+                        Hour = runTime.Hour,
+                        Minutes = runTime.Minute,
                     },
                     DaysSelect = new DaysOfWeekConfig(),
                     RandomDelaySecs = exampleSchedule.RandomDelaySecs
@@ -180,8 +180,8 @@ namespace CometBackupApi.Helper
 
                 foreach (var scheduledSection in section.Select(x => x.Item2))
                 {
-                    var temp = StartOfWeek(DateTime.Now, DayOfWeek.Sunday).AddSeconds(scheduledSection.SecondsPast);
-                    MarkDay(temp.DayOfWeek, scheduleToAdd);
+                    var entryRunTime = StartOfWeek(DateTime.Now, DayOfWeek.Sunday).AddSeconds(scheduledSection.SecondsPast);
+                    MarkDay(entryRunTime.DayOfWeek, scheduleToAdd);
                 }
 
                 returnList.Add(scheduleToAdd);
