@@ -167,10 +167,10 @@ namespace RMM.Checks.Shared
         private Task<T> ReadInput<T>()
         {
             string rawInput = Console.ReadLine();
-            byte[] convertedInput = Convert.FromBase64String(rawInput);
-            string deserializedInput = Encoding.UTF8.GetString(convertedInput);
+            byte[] inputBytes = Convert.FromBase64String(rawInput);
+            string inputJson = Encoding.UTF8.GetString(inputBytes);
 
-            return Task.FromResult(JsonConvert.DeserializeObject<T>(deserializedInput));
+            return Task.FromResult(JsonConvert.DeserializeObject<T>(inputJson));
         }
 
         /// <summary>
