@@ -52,8 +52,8 @@ namespace BitdefenderWrapper.Client.Data
         /// A null response or null result yields zero APIs and a default date rather than throwing.
         /// </summary>
         public async Task<APIKeyState> ValidateState() {
-            var bapis = new BitdefenderApiClient(this._client);
-            var key = await bapis.GetApiKeyDetails();
+            var apiClient = new BitdefenderApiClient(this._client);
+            var key = await apiClient.GetApiKeyDetails();
             return new APIKeyState() { 
                 EnabledApis = key?.Result?.EnabledApis?.Length ?? 0,
                 CreatedAt = key?.Result?.CreatedAt ?? default(System.DateTime)
