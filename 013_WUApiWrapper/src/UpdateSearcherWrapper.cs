@@ -107,10 +107,10 @@ namespace WUApiWrapper
                 }
             });
 
-            SearchCompletedCallback completedCallbackImg = new SearchCompletedCallback(completionAction);
+            SearchCompletedCallback completedCallbackImp = new SearchCompletedCallback(completionAction);
             try
             {
-                ISearchJob curJob = Worker.BeginSearch(args.ToQuery(), completedCallbackImg, state);
+                ISearchJob curJob = Worker.BeginSearch(args.ToQuery(), completedCallbackImp, state);
 
                 cancelToken.Register(() =>
                 {
