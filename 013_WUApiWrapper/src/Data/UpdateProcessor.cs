@@ -176,8 +176,7 @@ namespace WUApiWrapper.Data
                     result.RequiresRestart = iResult.RebootRequired;
 
                     // commit the update regardless of install mode.
-                    var cResult = _session.Installer.CommitUpdates();
-                    result.CommitResult = cResult;
+                    result.CommitResult = _session.Installer.CommitUpdates();
                 }
                 else
                 {
