@@ -33,12 +33,12 @@ public class IPv4Address
     /// <param name="ipAddress"></param>
     public IPv4Address(string ipAddress)
     {
-        var spliced = ipAddress.Split('.');
+        var blocks = ipAddress.Split('.');
 
-        Block0 = int.Parse(spliced[0]);
-        Block1 = int.Parse(spliced[1]);
-        Block2 = int.Parse(spliced[2]);
-        Block3 = int.Parse(spliced[3]);
+        Block0 = int.Parse(blocks[0]);
+        Block1 = int.Parse(blocks[1]);
+        Block2 = int.Parse(blocks[2]);
+        Block3 = int.Parse(blocks[3]);
     }
 
     protected bool Equals(IPv4Address other)
@@ -61,17 +61,17 @@ public class IPv4Address
     /// <returns></returns>
     public IEnumerable<IPv4Address> GetRangeTo(IPv4Address toIpAddress)
     {
-        var otherip = new IPv4Address(this);
+        var currentAddress = new IPv4Address(this);
 
-        if (toIpAddress < otherip)
+        if (toIpAddress < currentAddress)
         {
             throw new ArgumentException(
-                $"IPAddress {otherip} is bigger than {toIpAddress}");
+                $"IPAddress {currentAddress} is bigger than {toIpAddress}");
         }
 
-        for (; otherip <= toIpAddress; otherip++)
+        for (; currentAddress <= toIpAddress; currentAddress++)
         {
-            yield return new IPv4Address(otherip);
+            yield return new IPv4Address(currentAddress);
         }
     }
 
