@@ -188,11 +188,11 @@ namespace PassMan.Client
                     wc.Headers[TwoFactorHeader] = TwoFactorToken;
                     wc.Headers[TwoFactorProviderHeader] = TwoFactorProvider;
                 }
-                var postBodyBuilder = $"grant_type=password&username={HttpUtility.UrlEncode(_username)}&password={HttpUtility.UrlEncode(DecodeSecureString(_password))}";
+                var postBody = $"grant_type=password&username={HttpUtility.UrlEncode(_username)}&password={HttpUtility.UrlEncode(DecodeSecureString(_password))}";
                 string authBody;
                 try
                 {
-                    authBody = wc.UploadString(_tokenEndpoint, "POST", postBodyBuilder);
+                    authBody = wc.UploadString(_tokenEndpoint, "POST", postBody);
                 }
                 catch (WebException ex)
                 {
@@ -470,8 +470,8 @@ namespace PassMan.Client
                 }
                 catch (WebException ex)
                 {
-                    WebException we = ex.InnerException as WebException;
-                    if (we?.Response != null)                    
+                    WebException innerWebException = ex.InnerException as WebException;
+                    if (innerWebException?.Response != null)                    
                         throw new PassManAuthException(ex.Message, ex);                    
                     else
                         throw;
