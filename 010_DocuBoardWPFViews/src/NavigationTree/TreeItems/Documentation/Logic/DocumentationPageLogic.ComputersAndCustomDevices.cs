@@ -5,6 +5,7 @@ using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Inventories;
+using Bradefen.Interfaces;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.Monitoring.Inventories;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring;
@@ -58,12 +59,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 		/// </summary>
 		private async Task<Result<List<object>>> GetWindowsDeviceComments(int customerI3D)
 		{
-			// The object kind 5101330 limits the query to comments attached to devices, because
+			// The AssetManagementDevice object kind limits the query to comments attached to devices, because
 			// ObjectI3D is then looked up as a device I3D.
 			var commentResult = await IoC.Get<IAssetManagementServerService>().GetAssetManagementCommentByFilter(new AssetManagementCommentFilter()
 			{
 				CustomerI3D = customerI3D,
-				ObjectKind = 5101330
+				ObjectKind = (int)BradefenObjectKindNumeric.AssetManagementDevice
 			});
 
 			if (commentResult.IsError)

@@ -2,6 +2,7 @@ using Caliburn.Micro;
 using Bradefen.Controls.Documentation;
 using Bradefen.Data.WebServices.Monitoring;
 using Bradefen.Data.WebServices.Monitoring.Processes;
+using Bradefen.Interfaces;
 using TaldaLia.Bradefen.WebServices.Entities;
 using DocuBoard.Common.Helper;
 using DocuBoard.Contracts.Bradefen;
@@ -89,9 +90,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 						name = string.Format("{0} ({1})", process2.Name, count);
 					}
 					// The cell is marked only when the process links this device's I3D with object
-					// kind 5101330; the kind check keeps an asset of another kind with the same
+					// kind AssetManagementDevice; the kind check keeps an asset of another kind with the same
 					// I3D from matching. Unlinked cells get "-".
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && (int)y.ObjectKind == 5101330) ? "?" : "-");
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -134,8 +135,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 						name = string.Format("{0} ({1})", process2.Name, count);
 					}
 					// Same marking rule as for devices, but DHCP server links are identified by
-					// object kind 7600006.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && (int)y.ObjectKind == 7600006) ? "?" : "-");
+					// the DHCPServer object kind.
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.DHCPServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -177,9 +178,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 						}
 						name = string.Format("{0} ({1})", process2.Name, count);
 					}
-					// DNS server links are identified by object kind 7600007; the column and
+					// DNS server links are identified by the DNSServer object kind; the column and
 					// suffix rules match the other builders so the joined rows line up.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && (int)y.ObjectKind == 7600007) ? "?" : "-");
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.DNSServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
