@@ -59,7 +59,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     DeviceName = devices.Data.Result.FirstOrDefault(x => x.I3D == application.DeviceI3D)
                                      ?.ShortName ?? LocalizedStrings.DocumentationPageLogic_GetLicenses_AufKeinemGerätInstalliert,
                     DisplayName = application.DisplayName,
-                    I3D = (int)application.I3D,
+                    I3D = application.I3D,
                     LicenseKey = application.LicenseKey,
                     LicenseType = application.LicenseType,
                     Publisher = application.Publisher,

@@ -77,8 +77,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                             var note = notes.Data.Result.FirstOrDefault(x => x.ObjectI3D == (int)i3d);
                             // Rows with no matching note still get both fields, set to an empty
                             // string, so every returned row has the same keys.
-                            expando[nameof(AssetManagementCommentDTO.ShortDescription)] = (object)((note?.ShortDescription) ?? string.Empty);
-                            expando[nameof(AssetManagementCommentDTO.Description)] = (object)((note?.Description) ?? string.Empty);
+                            expando[nameof(AssetManagementCommentDTO.ShortDescription)] = note?.ShortDescription ?? string.Empty;
+                            expando[nameof(AssetManagementCommentDTO.Description)] = note?.Description ?? string.Empty;
                             newData.Add(expando);
                         }
                     }

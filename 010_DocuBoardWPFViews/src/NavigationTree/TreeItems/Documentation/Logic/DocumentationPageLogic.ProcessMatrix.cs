@@ -54,12 +54,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 			{
 				// One service call per process; the calls run sequentially, so the cost grows with
 				// the number of processes.
-				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(((BaseDTO)process).I3D).ConfigureAwait(false);
+				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(process.I3D).ConfigureAwait(false);
 				processItems.Add(processItemResult.Data);
 			}
 			// Devices are grouped by I3D and the first of each group kept, so a device used by
 			// several processes yields one row, not one per process.
-			foreach (AssetManagementDeviceDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.Devices).GroupBy((AssetManagementDeviceDTO x) => ((BaseDTO)x).I3D)
+			foreach (AssetManagementDeviceDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.Devices).GroupBy((AssetManagementDeviceDTO x) => x.I3D)
 			select x.FirstOrDefault<AssetManagementDeviceDTO>()))
 			{
 				dynamic row = new ExpandoObject();
@@ -92,7 +92,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 					// The cell is marked only when the process links this device's I3D with object
 					// kind AssetManagementDevice; the kind check keeps an asset of another kind with the same
 					// I3D from matching. Unlinked cells get "-".
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice) ? "?" : "-");
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -107,11 +107,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 			List<AssetManagementProcessItemsDTO> processItems = new List<AssetManagementProcessItemsDTO>();
 			foreach (AssetManagementProcessDTO process in processes.Data)
 			{
-				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(((BaseDTO)process).I3D).ConfigureAwait(false);
+				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(process.I3D).ConfigureAwait(false);
 				processItems.Add(processItemResult.Data);
 			}
 			// DHCP servers are deduplicated by I3D like devices, giving one row per server.
-			foreach (AssetManagementDHCPServerConfigurationDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.DHCPServer).GroupBy((AssetManagementDHCPServerConfigurationDTO x) => ((BaseDTO)x).I3D)
+			foreach (AssetManagementDHCPServerConfigurationDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.DHCPServer).GroupBy((AssetManagementDHCPServerConfigurationDTO x) => x.I3D)
 			select x.FirstOrDefault<AssetManagementDHCPServerConfigurationDTO>()))
 			{
 				dynamic row = new ExpandoObject();
@@ -136,7 +136,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 					}
 					// Same marking rule as for devices, but DHCP server links are identified by
 					// the DHCPServer object kind.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.DHCPServer) ? "?" : "-");
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DHCPServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -151,11 +151,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 			List<AssetManagementProcessItemsDTO> processItems = new List<AssetManagementProcessItemsDTO>();
 			foreach (AssetManagementProcessDTO process in processes.Data)
 			{
-				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(((BaseDTO)process).I3D).ConfigureAwait(false);
+				Result<AssetManagementProcessItemsDTO> processItemResult = await IoC.Get<IAssetManagementProcessService>(null).GetAssetManagementProcessItems(process.I3D).ConfigureAwait(false);
 				processItems.Add(processItemResult.Data);
 			}
 			// DNS servers are deduplicated by I3D, giving one row per server.
-			foreach (AssetManagementDNSServerDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.DNSServer).GroupBy((AssetManagementDNSServerDTO x) => ((BaseDTO)x).I3D)
+			foreach (AssetManagementDNSServerDTO device in (from x in processItems.SelectMany((AssetManagementProcessItemsDTO x) => x.DNSServer).GroupBy((AssetManagementDNSServerDTO x) => x.I3D)
 			select x.FirstOrDefault<AssetManagementDNSServerDTO>()))
 			{
 				dynamic row = new ExpandoObject();
@@ -180,7 +180,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 					}
 					// DNS server links are identified by the DNSServer object kind; the column and
 					// suffix rules match the other builders so the joined rows line up.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == ((BaseDTO)device).I3D && y.ObjectKind == BradefenObjectKindNumeric.DNSServer) ? "?" : "-");
+					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DNSServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}

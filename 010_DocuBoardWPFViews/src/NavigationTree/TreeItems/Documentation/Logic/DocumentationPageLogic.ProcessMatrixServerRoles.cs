@@ -79,7 +79,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     // I3D with the Exchange object kind. Matching on I3D alone would also mark
                     // assets of other kinds that share the number.
                     dict.Add(name,
-                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.AssetManagemenExchangeServer)
+                        process.Assets.Any(y => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagemenExchangeServer)
                             ? beltetra.iid.CkM()
                             : beltetra.iid.Ba());
                 }
@@ -141,7 +141,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     // The kind check keeps IIS rows from matching assets of other kinds that carry
                     // the same I3D.
                     dict.Add(name,
-                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.AssetManagemenIISServer)
+                        process.Assets.Any(y => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagemenIISServer)
                             ? beltetra.iid.CkM()
                             : beltetra.iid.Ba());
                 }
@@ -202,7 +202,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                     // SNMP device rows match assets of the SNMPDevice kind, the kind the process editor saves them under.
                     dict.Add(name,
-                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.SNMPDevice)
+                        process.Assets.Any(y => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.SNMPDevice)
                             ? beltetra.iid.CkM()
                             : beltetra.iid.Ba());
                 }
@@ -262,7 +262,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                     // SQL rows match assets of the SQL server kind only.
                     dict.Add(name,
-                        process.Assets.Any(y => y.ObjectI3D == device.I3D && (int)y.ObjectKind == (int)BradefenObjectKindNumeric.AssetManagemenSQLServer)
+                        process.Assets.Any(y => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagemenSQLServer)
                             ? beltetra.iid.CkM()
                             : beltetra.iid.Ba());
                 }
