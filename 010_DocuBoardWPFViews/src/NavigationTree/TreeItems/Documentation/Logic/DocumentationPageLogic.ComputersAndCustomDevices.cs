@@ -25,32 +25,27 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 		/// </summary>
 		private async Task<Result<List<object>>> GetWinComputers(int customerI3D)
 		{
-			Result<List<object>> result = await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsWorkstation() || device.DeviceClass == DeviceClassIds.WindowsServer());
-			return result;
+			return await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsWorkstation() || device.DeviceClass == DeviceClassIds.WindowsServer());
 		}
 
 		private async Task<Result<List<object>>> GetWinWorkstations(int customerI3D)
 		{
-			Result<List<object>> result = await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsWorkstation());
-			return result;
+			return await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsWorkstation());
 		}
 
 		private async Task<Result<List<object>>> GetWinServers(int customerI3D)
 		{
-			Result<List<object>> result = await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsServer());
-			return result;
+			return await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.WindowsServer());
 		}
 
 		private async Task<Result<List<object>>> GetMacWorkstations(int customerI3D)
 		{
-			Result<List<object>> result = await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.MacWorkstation());
-			return result;
+			return await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.MacWorkstation());
 		}
 
 		private async Task<Result<List<object>>> GetLinuxWorkstations(int customerI3D)
 		{
-			Result<List<object>> result = await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.LinuxWorkstation());
-			return result;
+			return await GetDevices(customerI3D, (AssetManagementDeviceDTO device) => device.DeviceClass == DeviceClassIds.LinuxWorkstation());
 		}
 
 		/// <summary>

@@ -160,8 +160,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             // Columns are added only after memory has been converted, so they see the gigabyte
             // text.
-            var displayDevices = await AddColumnsToDevices(customerI3D, devices);
-            return displayDevices;
+            return await AddColumnsToDevices(customerI3D, devices);
         }
         #endregion all Devices
     }
