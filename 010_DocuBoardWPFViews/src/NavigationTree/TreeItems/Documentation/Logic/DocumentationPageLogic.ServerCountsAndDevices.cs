@@ -99,24 +99,24 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
         private async Task<string> GetExchangeServerCount(int customerI3D)
         {
-            var hostsResult =
+            var exchangeServersResult =
                 await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementExServerByCustomer(customerI3D);
 
             // Exchange and DNS counts return the same error text as the virtualization host count.
-            if (hostsResult.IsError)
+            if (exchangeServersResult.IsError)
                 return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
-            if (hostsResult.Data == null) return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
-            return hostsResult.Data.ToList().Count.ToString();
+            if (exchangeServersResult.Data == null) return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
+            return exchangeServersResult.Data.ToList().Count.ToString();
         }
         private async Task<string> GetDnsServerCount(int customerI3D)
         {
-            var hostsResult =
+            var dnsServersResult =
                 await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementDnsServerByCustomer(customerI3D);
 
-            if (hostsResult.IsError)
+            if (dnsServersResult.IsError)
                 return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
-            if (hostsResult.Data == null) return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
-            return hostsResult.Data.ToList().Count.ToString();
+            if (dnsServersResult.Data == null) return LocalizedStrings.DocumentationPageLogic_GetVmHostsCount_FehlerBeimLadenDerVMHosts;
+            return dnsServersResult.Data.ToList().Count.ToString();
         }
 
         #endregion Server
@@ -144,17 +144,17 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 // appended.
                 if (!string.IsNullOrEmpty(dto.TotalPhysicalMemory))
                 {
-                    long value = 0;
+                    long megabytes = 0;
                     // Integer division by 1048576 (1024 × 1024) turns bytes into whole megabytes
                     // and drops the remainder; long.Parse throws on text that is not a whole
                     // number.
-                    value += (long.Parse(dto.TotalPhysicalMemory)) / 1048576;
+                    megabytes += (long.Parse(dto.TotalPhysicalMemory)) / 1048576;
                     // Megabytes divided by 1024 and rounded to one decimal give gigabytes, e.g.
                     // 17179869184 bytes → 16384 MB → 16.0, and 8589934591 bytes → 8191 MB → 8.0.
-                    double Value = Math.Round((Convert.ToDouble(value)) / 1024, 1);
+                    double gigabytes = Math.Round((Convert.ToDouble(megabytes)) / 1024, 1);
                     // The DTO's own field is overwritten with display text, so these device
                     // objects no longer hold a raw byte count after this loop.
-                    dto.TotalPhysicalMemory = Value.ToString() + LocalizedStrings.Gigabytes;
+                    dto.TotalPhysicalMemory = gigabytes.ToString() + LocalizedStrings.Gigabytes;
                 }
             }
 
