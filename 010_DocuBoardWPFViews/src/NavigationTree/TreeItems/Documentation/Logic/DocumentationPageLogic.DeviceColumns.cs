@@ -49,14 +49,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
 
             //DevicesAndOS
-            var devicesAndOs = await IoC.Get<IAssetManagementServerService>().GetAssetManagementLogicalDeviceByCustomerId(customerI3D);
-            if (!devicesAndOs.IsError)
+            var logicalDevicesResult = await IoC.Get<IAssetManagementServerService>().GetAssetManagementLogicalDeviceByCustomerId(customerI3D);
+            if (!logicalDevicesResult.IsError)
             {
                 foreach (dynamic device in allDevicesExpando)
                 {
                     // Drives are only counted when both capacity strings are filled in. This keeps
                     // the two sums over the same set of drives.
-                    var devicesOS = devicesAndOs.Data
+                    var deviceDrives = logicalDevicesResult.Data
                     .Where(drive
                     => drive.DeviceI3D == device.I3D
                     && !string.IsNullOrWhiteSpace(drive.MaxCapacity)
@@ -67,27 +67,27 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     // With long arithmetic, every drive drops its fraction, so two drives of 1.5
                     // units each add up to 2, not 3. A non-numeric capacity string makes
                     // long.Parse throw.
-                    var dbMaxCapacity = devicesOS.Sum(drive => long.Parse(drive.MaxCapacity) / ByteToGbMultiplier);
-                    var dbFreeCapacity = devicesOS.Sum(drive => long.Parse(drive.FreeCapacity) / ByteToGbMultiplier);
+                    var maxCapacityGb = deviceDrives.Sum(drive => long.Parse(drive.MaxCapacity) / ByteToGbMultiplier);
+                    var freeCapacityGb = deviceDrives.Sum(drive => long.Parse(drive.FreeCapacity) / ByteToGbMultiplier);
 
                     // Both values use the HDMaximalDouble format. A device with no qualifying
                     // drives shows a formatted 0.
-                    device.MaxCapacity = string.Format(Resources.DocumentationPageResource.HDMaximalDouble, dbMaxCapacity);
-                    device.FreeCapacity = string.Format(Resources.DocumentationPageResource.HDMaximalDouble, dbFreeCapacity);
+                    device.MaxCapacity = string.Format(Resources.DocumentationPageResource.HDMaximalDouble, maxCapacityGb);
+                    device.FreeCapacity = string.Format(Resources.DocumentationPageResource.HDMaximalDouble, freeCapacityGb);
                 }
             }
 
             //Netzwerkkarten
-            var netWorkadapter = await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementNetworkAdapterByCustomer(customerI3D);
-            if (!netWorkadapter.IsError)
+            var networkAdaptersResult = await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementNetworkAdapterByCustomer(customerI3D);
+            if (!networkAdaptersResult.IsError)
             {
                 foreach (dynamic device in allDevicesExpando)
                 {
-                    device.IPAddress = string.Join(", ", netWorkadapter.Data
-                        .Where(netWorkAdapter
-                        => netWorkAdapter.DeviceI3D == device.I3D
-                        && !string.IsNullOrWhiteSpace(netWorkAdapter.IPAddress))
-                        .Select(netWorkAdapter => netWorkAdapter.IPAddress)
+                    device.IPAddress = string.Join(", ", networkAdaptersResult.Data
+                        .Where(networkAdapter
+                        => networkAdapter.DeviceI3D == device.I3D
+                        && !string.IsNullOrWhiteSpace(networkAdapter.IPAddress))
+                        .Select(networkAdapter => networkAdapter.IPAddress)
                         .ToList()) ?? "";
                 }
             }
@@ -158,10 +158,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
 
             //Notes
-            List<object> notes = await LoadNotes(allDevicesExpando.Cast<object>().ToList(), BradefenObjectKindNumeric.Computer, customerI3D);
+            List<object> devicesWithNotes = await LoadNotes(allDevicesExpando.Cast<object>().ToList(), BradefenObjectKindNumeric.Computer, customerI3D);
 
             // The rows returned are the list produced by LoadNotes, not allDevicesExpando itself.
-            return Result<List<object>>.AsSuccess(notes);
+            return Result<List<object>>.AsSuccess(devicesWithNotes);
         }
     }
 }
