@@ -60,12 +60,12 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
             new CustomDeviceCategoryFilter());
         if (customDeviceCategoryResult.IsError) return Result<List<object>>.AsError(customDeviceCategoryResult.Message);
 
-        var customDeviceGetResult = await IoC.Get<IAssetManagementCustomInventoryService>().GetCustomInventoriesByFilter(
+        var customInventoryResult = await IoC.Get<IAssetManagementCustomInventoryService>().GetCustomInventoriesByFilter(
             new AssetManagementCustomInventoryFilter
             {
                 CustomerI3D = customerI3D, CategoryI3Ds = customDeviceCategoryResult.Data.Select(x => x.I3D).ToList()
             });
-        if (customDeviceGetResult.IsError) return Result<List<object>>.AsError(customDeviceGetResult.Message);
+        if (customInventoryResult.IsError) return Result<List<object>>.AsError(customInventoryResult.Message);
 
         // Ids of every kind go into one list; the category data query then filters by these
         // objects together with the columns, and the column decides which result set each row is
@@ -74,7 +74,7 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
         objectIds.AddRange(deviceResults.Data.Result.Select(x => x.I3D));
         objectIds.AddRange(exchangeServerResults.Data.Select(x => x.I3D));
         objectIds.AddRange(snmpDeviceResults.Data.Select(x => x.I3D));
-        objectIds.AddRange(customDeviceGetResult.Data.Select(x => x.I3D));
+        objectIds.AddRange(customInventoryResult.Data.Select(x => x.I3D));
 
         // A null column list gives an empty column filter here, while the loop below still reads
         // columnResult.Data directly.
@@ -128,18 +128,18 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
                         list.Add(item);
                         break;
                     case AssetManagementCustomCategoryObjectKind.ServerAzure:
-                        var server2 = deviceResults.Data.Result.FirstOrDefault(x => x.I3D == data.ObjectI3D);
+                        var azureServer = deviceResults.Data.Result.FirstOrDefault(x => x.I3D == data.ObjectI3D);
                         item.AdUser = user.Name;
-                        item.Server = server2.ShortName;
-                        item.DeviceClass = server2.DeviceClass;
+                        item.Server = azureServer.ShortName;
+                        item.DeviceClass = azureServer.DeviceClass;
 
                         list.Add(item);
                         break;
                     case AssetManagementCustomCategoryObjectKind.ServerLocal:
-                        var server1 = deviceResults.Data.Result.FirstOrDefault(x => x.I3D == data.ObjectI3D);
+                        var localServer = deviceResults.Data.Result.FirstOrDefault(x => x.I3D == data.ObjectI3D);
                         item.AdUser = user.Name;
-                        item.Server = server1.ShortName;
-                        item.DeviceClass = server1.DeviceClass;
+                        item.Server = localServer.ShortName;
+                        item.DeviceClass = localServer.DeviceClass;
 
                         list.Add(item);
                         break;
@@ -164,7 +164,7 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
                         break;
                     case AssetManagementCustomCategoryObjectKind.CustomDevice:
                         var customInventory =
-                            customDeviceGetResult.Data.FirstOrDefault(x => x.I3D == data.ObjectI3D);
+                            customInventoryResult.Data.FirstOrDefault(x => x.I3D == data.ObjectI3D);
                         item.AdUser = user.Name;
                         item.Server = customInventory.Name;
                         item.DeviceClass = GarteRexConstants.CustomDevice;

@@ -104,7 +104,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
 			// Each inventory record becomes an expando object, so the grid can bind to whatever
 			// fields the record carries.
-			var items = customInventoryResult.Data.Select(customDeviceGetResult => customDeviceGetResult.ToExpandoObject()).ToList();
+			var items = customInventoryResult.Data.Select(customInventory => customInventory.ToExpandoObject()).ToList();
 
 			return Result<List<object>>.AsSuccess(items.Cast<object>().ToList());
 		}
