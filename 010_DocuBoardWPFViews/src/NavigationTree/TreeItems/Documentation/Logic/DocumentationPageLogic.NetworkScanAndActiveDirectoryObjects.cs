@@ -81,7 +81,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 List<string> groupsWithUser = new();
 
-                DocuBoard.Common.Helper.Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupDTO>> tempList =
+                DocuBoard.Common.Helper.Result<List<TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory.AssetManagementADUserToGroupDTO>> userGroupLinks =
                     await IoC.Get<IAssetManagementAdServerService>().GetAdUserToGroupList(
                         new ADUserToGroupFilter
                         {
@@ -95,11 +95,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                 // Each group link is turned into a group name; a link whose group is not in the
                 // customer's list is shown with the localized no-group text.
-                foreach (var groupId in tempList.Data.EmptyIfNull())
+                foreach (var groupLink in userGroupLinks.Data.EmptyIfNull())
                 {
-                    string temp = groups.Data?.FirstOrDefault(x => x.I3D == groupId.GroupI3D)?.GroupName ??
+                    string groupName = groups.Data?.FirstOrDefault(x => x.I3D == groupLink.GroupI3D)?.GroupName ??
                                   LocalizedStrings.DocumentationPageLogic_GetAdUsers_Ohne_Gruppe;
-                    groupsWithUser.Add(temp);
+                    groupsWithUser.Add(groupName);
                 }
                 
                 dynamic expandoUser = user.ToExpandoObject();
