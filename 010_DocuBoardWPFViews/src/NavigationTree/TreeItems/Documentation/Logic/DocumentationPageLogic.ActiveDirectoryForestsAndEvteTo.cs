@@ -91,8 +91,8 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     domains.Add(domainResult.Data);
             }
             // Flattens the domains of every forest of every loaded domain into one list.
-            List<AssetManagementADDomainDTO> forests = domains.SelectMany(x => x.Forests.SelectMany(y => y.Domains)).ToList();
-            List<ExpandoObject> result = forests.Select(x => x.ToExpandoObject()).ToList();
+            List<AssetManagementADDomainDTO> adDomains = domains.SelectMany(x => x.Forests.SelectMany(y => y.Domains)).ToList();
+            List<ExpandoObject> result = adDomains.Select(x => x.ToExpandoObject()).ToList();
             // Replaces the DomainMode value with its localized label under the same key. The cast
             // assumes that the stored value is an ADDomainMode.
             foreach (ExpandoObject expando in result)
@@ -180,7 +180,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 machine.TotalStorage = machine.TotalStorage / BitToGbMultiplier;
                 machine.UsedStorage = machine.UsedStorage / BitToGbMultiplier;
 
-                dynamic exp = machine.ToExpandoObject();
+                dynamic expandoMachine = machine.ToExpandoObject();
 
                 // If several hosts share this I3D, the first one is used. A machine without a
                 // matching host keeps no host name or address fields.
@@ -191,11 +191,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 {
                     // These two members exist only on the expando; the machine DTO has no
                     // properties for them.
-                    exp.VirtualMachineHost = host.HostName;
-                    exp.VirtualMachineHostIPAddress = host.IPAddress;
+                    expandoMachine.VirtualMachineHost = host.HostName;
+                    expandoMachine.VirtualMachineHostIPAddress = host.IPAddress;
                 }
                 
-                result.Add(exp);
+                result.Add(expandoMachine);
             }
 
             return Result<List<object>>.AsSuccess(result.Cast<object>().ToList());
