@@ -16,26 +16,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
     {
         private async Task<Result<List<dynamic>>> GetLuns(int customerI3D)
         {
-            var result = await IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmHostByCustomer(customerI3D);
-            if (result.IsError)
-                return Result<List<dynamic>>.AsError(result.Message);
+            var hostsResult = await IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmHostByCustomer(customerI3D);
+            if (hostsResult.IsError)
+                return Result<List<dynamic>>.AsError(hostsResult.Message);
 
             // No hosts yields an empty success without further service calls.
-            if (result.Data == null)
+            if (hostsResult.Data == null)
                 return Result<List<dynamic>>.AsSuccess(new List<dynamic>());
 
             // All hosts are queried in parallel, and every call finishes before any error is
             // checked, so the first failing host in host order decides the error message.
-            var getLun = await Task.WhenAll(result.Data.Select(x => IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmMachineByVmHost(x.I3D)));
+            var machineResults = await Task.WhenAll(hostsResult.Data.Select(x => IoC.Get<IAssetManagementVmServerService>().GetAllAssetManagementVmMachineByVmHost(x.I3D)));
 
-            foreach (var item in getLun)
-                if (item.IsError)
-                    return Result<List<dynamic>>.AsError(item.Message);
+            foreach (var machineResult in machineResults)
+                if (machineResult.IsError)
+                    return Result<List<dynamic>>.AsError(machineResult.Message);
 
             // Hosts whose result carries no data add no machines.
-            var allMachines = getLun.Where(x => x.Data != null).SelectMany(x => x.Data).ToList();
+            var allMachines = machineResults.Where(x => x.Data != null).SelectMany(x => x.Data).ToList();
 
-            var allLun = await IoC.Get<IAssetManagementHvServerService>().GetAssetManagementVirtualLunsDetailsByFilter(new AssetManagementVirtualLunsRequestDTO
+            var lunsResult = await IoC.Get<IAssetManagementHvServerService>().GetAssetManagementVirtualLunsDetailsByFilter(new AssetManagementVirtualLunsRequestDTO
             {
                 Filter = new AssetManagementVirtualLunsFilter
                 {
@@ -43,12 +43,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 }
             });
 
-            if (allLun.IsError)
-                return Result<List<dynamic>>.AsError(allLun.Message);
+            if (lunsResult.IsError)
+                return Result<List<dynamic>>.AsError(lunsResult.Message);
 
             var luns = new List<ExpandoObject>();
 
-            foreach (var lun in allLun.Data.Result.ToList())
+            foreach (var lun in lunsResult.Data.Result.ToList())
             {
                 // Volumes are merged by serial number, so the first volume seen with a serial
                 // becomes the entry and later ones only add their machine name to it.
