@@ -137,17 +137,17 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
         private async Task<Result<List<object>>> GetExchangeDatabases(int customerI3D)
         {
-            var resultAlll = await IoC
+            var exServersResult = await IoC
                 .Get<IAssetManagementServerService>()
                 .GetAllAssetManagementExServerByCustomer(customerI3D);
             // Any non-blank message counts as failure here, even when the response is not flagged
             // as an error.
-            if (!string.IsNullOrWhiteSpace(resultAlll.Message))
+            if (!string.IsNullOrWhiteSpace(exServersResult.Message))
             {
-                return Result<List<object>>.AsError(resultAlll.Message);
+                return Result<List<object>>.AsError(exServersResult.Message);
             }
 
-            if (resultAlll.Data == null)
+            if (exServersResult.Data == null)
             {
                 return Result<List<object>>.AsSuccess(new List<object>());
             }
@@ -155,19 +155,19 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             var allDatabases = new List<AssetManagementExMailboxDatabaseDTO>();
             // One service call per server, in order; the first failing server aborts the whole
             // result and the databases gathered so far are discarded.
-            foreach (var exServer in resultAlll.Data)
+            foreach (var exServer in exServersResult.Data)
             {
-                var resultMbd =
+                var mailboxDatabasesResult =
                     await IoC.Get<IAssetManagementServerService>()
                         .GetAllAssetManagementExMailboxDatabaseByExServer(exServer.I3D);
-                if (resultMbd.IsError)
+                if (mailboxDatabasesResult.IsError)
                 {
-                    return Result<List<object>>.AsError(resultMbd.Message);
+                    return Result<List<object>>.AsError(mailboxDatabasesResult.Message);
                 }
 
-                if (resultMbd.Data != null)
+                if (mailboxDatabasesResult.Data != null)
                 {
-                    allDatabases.AddRange(resultMbd.Data);
+                    allDatabases.AddRange(mailboxDatabasesResult.Data);
                 }
             }
 
@@ -217,12 +217,12 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 return Result<List<object>>.AsError(resultAll?.Message);
             }
 
-            var resultReserv = new List<AssetManagementDHCPServerSubnetReservationsHostInfoDTO>();
-            foreach (var obj in resultAll.Data)
+            var reservations = new List<AssetManagementDHCPServerSubnetReservationsHostInfoDTO>();
+            foreach (var serverConfiguration in resultAll.Data)
             {
                 var resultSubnet = await IoC
                     .Get<IAssetManagementDhcpServerService>()
-                    .GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration(obj.I3D);
+                    .GetAllAssetManagementDhcpServerSubnetInfoByServerConfiguration(serverConfiguration.I3D);
                 // Only the first subnet entry of each configuration is compared, with
                 // case-sensitive string equality; a null filter never matches, so the result is
                 // then empty.
@@ -235,7 +235,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     // configurations are still processed.
                     if (!resultReservations.IsError)
                     {
-                        resultReserv.AddRange(resultReservations.Data);
+                        reservations.AddRange(resultReservations.Data);
                         // The items were already copied into the collected list, so clearing the
                         // service's list leaves them in place.
                         resultReservations.Data.Clear();
@@ -245,11 +245,11 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             // Returns before loading notes when nothing matched, so no notes request is made for
             // an empty list.
-            if (resultReserv.IsNullOrEmpty())
+            if (reservations.IsNullOrEmpty())
             {
                 return Result<List<object>>.AsSuccess(new List<object>());
             }
-            var result = await LoadNotes(resultReserv.Cast<object>().ToList(), BradefenObjectKindNumeric.AssetManagementDhcpServerReservations, customerI3D);
+            var result = await LoadNotes(reservations.Cast<object>().ToList(), BradefenObjectKindNumeric.AssetManagementDhcpServerReservations, customerI3D);
 
             return Result<List<object>>.AsSuccess(result);
         }
