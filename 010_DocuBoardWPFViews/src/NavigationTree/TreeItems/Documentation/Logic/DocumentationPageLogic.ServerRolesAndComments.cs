@@ -220,14 +220,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 return Result<List<object>>.AsError(commentResult.Message);
             }
 
-            var networkConfigurationResult = await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementDnsServerByCustomer(customerI3D);
-            if (!string.IsNullOrWhiteSpace(networkConfigurationResult.Message))
+            var dnsServerResult = await IoC.Get<IAssetManagementServerService>().GetAllAssetManagementDnsServerByCustomer(customerI3D);
+            if (!string.IsNullOrWhiteSpace(dnsServerResult.Message))
             {
-                return Result<List<object>>.AsError(networkConfigurationResult.Message);
+                return Result<List<object>>.AsError(dnsServerResult.Message);
             }
 
             var commentObjects = commentResult.Data.Result.Select(
-                    x => new AssetManagementCommentModel(x, networkConfigurationResult.Data.FirstOrDefault(y => y.I3D == x.ObjectI3D)?.ServerName ?? LocalizedStrings.DocumentationPageLogic_GetWindowsDeviceComments_UnbekanntesGerät))
+                    x => new AssetManagementCommentModel(x, dnsServerResult.Data.FirstOrDefault(y => y.I3D == x.ObjectI3D)?.ServerName ?? LocalizedStrings.DocumentationPageLogic_GetWindowsDeviceComments_UnbekanntesGerät))
                 .Cast<object>()
                 .ToList();
 
@@ -266,7 +266,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         /// <summary>
         /// Same pattern, with IIS servers resolved by ServerName.
         /// </summary>
-        private async Task<Result<List<object>>> GetIlsComments(int customerI3D)
+        private async Task<Result<List<object>>> GetIisComments(int customerI3D)
         {
             var commentResult = await IoC.Get<IAssetManagementServerService>().GetAssetManagementCommentByFilter(new AssetManagementCommentFilter()
             {

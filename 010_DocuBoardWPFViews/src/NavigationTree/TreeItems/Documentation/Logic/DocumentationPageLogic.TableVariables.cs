@@ -235,7 +235,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
             else if (variableName == ContentExchangeExtension.CnH)
             {
-                data = await GetIlsComments(customerI3D.Value);
+                data = await GetIisComments(customerI3D.Value);
             }
             else if (variableName == ContentExchangeExtension.Cnh)
             {
