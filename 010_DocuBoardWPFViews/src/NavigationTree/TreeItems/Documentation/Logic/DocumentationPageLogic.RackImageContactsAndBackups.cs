@@ -64,15 +64,15 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
         private async Task<Result<string>> GetCustomerName(int customerI3D)
         {
-            DocuBoard.Common.Helper.Result<Bradefen.Data.WebServices.Sales.Customers.CustomerDTO> sen = await IoC.Get<ICustomerService>().GetCustomerByI3D(customerI3D);
+            DocuBoard.Common.Helper.Result<Bradefen.Data.WebServices.Sales.Customers.CustomerDTO> customerResult = await IoC.Get<ICustomerService>().GetCustomerByI3D(customerI3D);
 
             // A null result is mapped to the generic "no data" message, because it has no Message
             // to pass on.
-            if (sen == null) return Result<string>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
+            if (customerResult == null) return Result<string>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
 
-            if (sen.IsError) return Result<string>.AsError(sen.Message);
+            if (customerResult.IsError) return Result<string>.AsError(customerResult.Message);
 
-            return sen.Data.Name;
+            return customerResult.Data.Name;
         }
 
 
