@@ -54,35 +54,35 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             var rows = new List<dynamic>();
                 //Name
-            dynamic row = new ExpandoObject();
-            row.Property = LocalizedStrings.DalrotiaActivationView_Kundenname;
-            row.Name = customerResult.Data.Name;
-            rows.Add(row);
+            dynamic nameRow = new ExpandoObject();
+            nameRow.Property = LocalizedStrings.DalrotiaActivationView_Kundenname;
+            nameRow.Name = customerResult.Data.Name;
+            rows.Add(nameRow);
                 //Anschrift
-            dynamic row1 = new ExpandoObject();
-            row1.Property = LocalizedStrings.ClientAdministrationView_Anschrift;
-            var customerAdress = customerResult.Data.DefaultAddress;
+            dynamic addressRow = new ExpandoObject();
+            addressRow.Property = LocalizedStrings.ClientAdministrationView_Anschrift;
+            var customerAddress = customerResult.Data.DefaultAddress;
             // Each part is null-propagated, so a missing address or country yields empty segments,
             // not an exception. With no address at all the text is just the separators ", , , ".
-            row1.Name = customerAdress?.Street +", "+ customerAdress?.Zip + ", " + customerAdress?.City + ", " + customerAdress?.Country?.Name;
-            rows.Add(row1);
+            addressRow.Name = customerAddress?.Street +", "+ customerAddress?.Zip + ", " + customerAddress?.City + ", " + customerAddress?.Country?.Name;
+            rows.Add(addressRow);
             //Telefon
-            dynamic row2 = new ExpandoObject();
-            row2.Property = LocalizedStrings.ClientAdministrationView_Telefon;
-            row2.Name = customerResult.Data.Phone;
-            rows.Add(row2);
+            dynamic phoneRow = new ExpandoObject();
+            phoneRow.Property = LocalizedStrings.ClientAdministrationView_Telefon;
+            phoneRow.Name = customerResult.Data.Phone;
+            rows.Add(phoneRow);
             //Email
-            dynamic row3 = new ExpandoObject();
+            dynamic emailRow = new ExpandoObject();
             // Unlike the other labels, "Email" and "Webseite" are literal strings and are not
             // localized.
-            row3.Property = "Email";
-            row3.Name = customerResult.Data.EMail;
-            rows.Add(row3);
+            emailRow.Property = "Email";
+            emailRow.Name = customerResult.Data.EMail;
+            rows.Add(emailRow);
             //Webseite
-            dynamic row4 = new ExpandoObject();
-            row4.Property = "Webseite";
-            row4.Name = customerResult.Data.Website;
-            rows.Add(row4);
+            dynamic websiteRow = new ExpandoObject();
+            websiteRow.Property = "Webseite";
+            websiteRow.Name = customerResult.Data.Website;
+            rows.Add(websiteRow);
 
             //Custom Kategoriefelder laden
 
@@ -132,13 +132,13 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 // Rows follow the order of the filtered column list, which is also the list the
                 // values were requested for.
-                dynamic row5 = new ExpandoObject();
-                row5.Property = customCategoryColumn.Name;
+                dynamic customFieldRow = new ExpandoObject();
+                customFieldRow.Property = customCategoryColumn.Name;
                 // Uses the first stored value for this column and falls back to the column's
                 // default when the customer has none. The data call's error state is checked
                 // above, so Data is only read after a successful lookup.
-                row5.Name = (customCategoryCustomersResult.Data.FirstOrDefault(x => x.ColumnI3D == customCategoryColumn.I3D)?.Value ?? customCategoryColumn.DefaultValue);
-                rows.Add(row5);
+                customFieldRow.Name = (customCategoryCustomersResult.Data.FirstOrDefault(x => x.ColumnI3D == customCategoryColumn.I3D)?.Value ?? customCategoryColumn.DefaultValue);
+                rows.Add(customFieldRow);
             }
 
             // Returns a list of five rows plus one per displayable custom field, e.g. 3
