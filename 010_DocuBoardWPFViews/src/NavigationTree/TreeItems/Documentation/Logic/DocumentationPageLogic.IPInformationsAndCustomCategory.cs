@@ -234,30 +234,30 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         {
             // Columns are filtered only by object kind. The customer is applied only to the data
             // query below.
-            var columnsGetTask = await IoC.Get<IAssetManagementCustomCategoryService>().GetAssetManagementCustomCategoryColumnsByFilter(new AssetManagementCustomCategoryColumnFilter { ObjectKinds = new List<AssetManagementCustomCategoryObjectKind> { objectKind } });
-            if (columnsGetTask.IsError)
+            var columnsResult = await IoC.Get<IAssetManagementCustomCategoryService>().GetAssetManagementCustomCategoryColumnsByFilter(new AssetManagementCustomCategoryColumnFilter { ObjectKinds = new List<AssetManagementCustomCategoryObjectKind> { objectKind } });
+            if (columnsResult.IsError)
             {
                 // The service message is logged, but the caller only gets a generic localized
                 // error.
-                DocuBoardLogging.DocuBoardBllLogger.Error(Localize.DocumentationPageLogic_GetServerRackImage_ErrorWhileGettingDataFromDB + Environment.NewLine + columnsGetTask.Message);
+                DocuBoardLogging.DocuBoardBllLogger.Error(Localize.DocumentationPageLogic_GetServerRackImage_ErrorWhileGettingDataFromDB + Environment.NewLine + columnsResult.Message);
                 return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
             }
 
             // Binary columns are dropped, so their values are never requested. If only binary
             // columns exist, this counts as "no columns" and is returned as an error.
-            var columns = columnsGetTask.Data.EmptyIfNull().Where(x => x.DataKind != AssetManagementCustomCategoryFieldType.Data_Binary_Objects).ToList();
+            var columns = columnsResult.Data.EmptyIfNull().Where(x => x.DataKind != AssetManagementCustomCategoryFieldType.Data_Binary_Objects).ToList();
             if (!columns.Any()) return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
 
             // The customer I3D is used as the object id for the custom category data.
-            var customCategoryDataGetTask = await IoC.Get<IAssetManagementCustomCategoryService>().GetAssetManagementCustomCategoryDatasByFilter(new AssetManagementCustomCategoryDataFilter { ObjectI3Ds = customerI3D.ObjectToList(), ColumnI3Ds = columns.Select(x => x.I3D).ToList() });
+            var customCategoryDataResult = await IoC.Get<IAssetManagementCustomCategoryService>().GetAssetManagementCustomCategoryDatasByFilter(new AssetManagementCustomCategoryDataFilter { ObjectI3Ds = customerI3D.ObjectToList(), ColumnI3Ds = columns.Select(x => x.I3D).ToList() });
             // The data result is checked for an error before its Data is cast, and an error is
             // returned to the caller as an error result.
-            if (customCategoryDataGetTask.IsError)
+            if (customCategoryDataResult.IsError)
             {
-                DocuBoardLogging.DocuBoardBllLogger.Error(Localize.DocumentationPageLogic_GetServerRackImage_ErrorWhileGettingDataFromDB + Environment.NewLine + customCategoryDataGetTask.Message);
+                DocuBoardLogging.DocuBoardBllLogger.Error(Localize.DocumentationPageLogic_GetServerRackImage_ErrorWhileGettingDataFromDB + Environment.NewLine + customCategoryDataResult.Message);
                 return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetServerRackImage_EsKonntenKeineDatenGeladenWerden);
             }
-            return Result<List<object>>.AsSuccess(customCategoryDataGetTask.Data.Cast<object>().ToList());
+            return Result<List<object>>.AsSuccess(customCategoryDataResult.Data.Cast<object>().ToList());
         }
     }
 }
