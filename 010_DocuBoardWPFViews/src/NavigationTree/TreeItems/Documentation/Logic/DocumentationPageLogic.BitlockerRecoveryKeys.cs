@@ -36,14 +36,14 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
 
             // The device lookup's error state is checked, like the bitlocker result above.
-            var result = await IoC.Get<IAssetManagementServerService>()
+            var devicesResult = await IoC.Get<IAssetManagementServerService>()
                 .GetAssetManagementDeviceByFilter(new AssetManagementDeviceFilter
                 {
                     CustomerI3D = customerI3D
                 });
-            if (result.IsError)
+            if (devicesResult.IsError)
             {
-                return Result<List<object>>.AsError(result.Message);
+                return Result<List<object>>.AsError(devicesResult.Message);
             }
 
             var data = new List<ExpandoObject>();
@@ -51,7 +51,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             {
                 // Only bitlocker entries whose device is found in the device lookup produce a row;
                 // unmatched entries are dropped silently.
-                var device = result.Data.Result.FirstOrDefault(x => x.I3D == info.DeviceI3D);
+                var device = devicesResult.Data.Result.FirstOrDefault(x => x.I3D == info.DeviceI3D);
                 if (device == null)
                 {
                     continue;
