@@ -69,9 +69,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 				// "Server" is added first, so a process literally named "Server" falls into the
 				// suffix path and becomes "Server (0)".
 				dic.Add("Server", device.ShortName);
-				foreach (AssetManagementProcessDTO process2 in processes.Data)
+				foreach (AssetManagementProcessDTO process in processes.Data)
 				{
-					string name = process2.Name;
+					string name = process.Name;
 					if (dic.ContainsKey(name))
 					{
 						// Duplicate process names get a numbered suffix so the Add below never
@@ -80,19 +80,19 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 						int count = 0;
 						for (;;)
 						{
-							string newname = string.Format("{0} ({1})", process2.Name, count);
+							string newname = string.Format("{0} ({1})", process.Name, count);
 							if (!dic.ContainsKey(newname))
 							{
 								break;
 							}
 							count++;
 						}
-						name = string.Format("{0} ({1})", process2.Name, count);
+						name = string.Format("{0} ({1})", process.Name, count);
 					}
 					// The cell is marked only when the process links this device's I3D with object
 					// kind AssetManagementDevice; the kind check keeps an asset of another kind with the same
 					// I3D from matching. Unlinked cells get "-".
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice) ? "?" : "-");
+					dic.Add(name, process.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.AssetManagementDevice) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -117,26 +117,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 				dynamic row = new ExpandoObject();
 				IDictionary<string, object> dic = row;
 				dic.Add("Server", device.ServerName);
-				foreach (AssetManagementProcessDTO process2 in processes.Data)
+				foreach (AssetManagementProcessDTO process in processes.Data)
 				{
-					string name = process2.Name;
+					string name = process.Name;
 					if (dic.ContainsKey(name))
 					{
 						int count = 0;
 						for (;;)
 						{
-							string newname = string.Format("{0} ({1})", process2.Name, count);
+							string newname = string.Format("{0} ({1})", process.Name, count);
 							if (!dic.ContainsKey(newname))
 							{
 								break;
 							}
 							count++;
 						}
-						name = string.Format("{0} ({1})", process2.Name, count);
+						name = string.Format("{0} ({1})", process.Name, count);
 					}
 					// Same marking rule as for devices, but DHCP server links are identified by
 					// the DHCPServer object kind.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DHCPServer) ? "?" : "-");
+					dic.Add(name, process.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DHCPServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
@@ -161,26 +161,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 				dynamic row = new ExpandoObject();
 				IDictionary<string, object> dic = row;
 				dic.Add("Server", device.ServerName);
-				foreach (AssetManagementProcessDTO process2 in processes.Data)
+				foreach (AssetManagementProcessDTO process in processes.Data)
 				{
-					string name = process2.Name;
+					string name = process.Name;
 					if (dic.ContainsKey(name))
 					{
 						int count = 0;
 						for (;;)
 						{
-							string newname = string.Format("{0} ({1})", process2.Name, count);
+							string newname = string.Format("{0} ({1})", process.Name, count);
 							if (!dic.ContainsKey(newname))
 							{
 								break;
 							}
 							count++;
 						}
-						name = string.Format("{0} ({1})", process2.Name, count);
+						name = string.Format("{0} ({1})", process.Name, count);
 					}
 					// DNS server links are identified by the DNSServer object kind; the column and
 					// suffix rules match the other builders so the joined rows line up.
-					dic.Add(name, process2.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DNSServer) ? "?" : "-");
+					dic.Add(name, process.Assets.Any((AssetManagementProcessToAssetDTO y) => y.ObjectI3D == device.I3D && y.ObjectKind == BradefenObjectKindNumeric.DNSServer) ? "?" : "-");
 				}
 				deviceMatrix.Add(row);
 			}
