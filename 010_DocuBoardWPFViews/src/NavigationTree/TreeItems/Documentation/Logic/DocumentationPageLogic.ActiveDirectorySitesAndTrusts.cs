@@ -61,15 +61,15 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     /// </summary>
     private async Task<Result<List<object>>> GetActiveDirectoryAdSites(int customerI3D)
     {
-        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainDto =
+        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainsResult =
             await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
-        // Filters the full domain list on the client by customer; this assumes domainDto.Data is
+        // Filters the full domain list on the client by customer; this assumes domainsResult.Data is
         // not null even when the service call fails.
-        List<int> domains = domainDto.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
+        List<int> domainI3Ds = domainsResult.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
 
         // A customer with no domains gets an error result rather than an empty list; all the
         // Active Directory getters here share this rule and message.
-        if (domains.Count==0)
+        if (domainI3Ds.Count==0)
         {
             return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryDomainController_FehlerBeimLadenDerDomains);
         }
@@ -77,9 +77,9 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
         // Domains are loaded one after another; a domain whose full load returns no data is
         // skipped silently, so the result can be empty even though the customer has domains.
         var fullDomains=new List<AssetManagementDomainDTO>();
-        foreach (int domain in domains)
+        foreach (int domainI3D in domainI3Ds)
         {
-            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domain);
+            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domainI3D);
             if (fullDomain.Data!=null)
                 fullDomains.Add(fullDomain.Data);
         }
@@ -97,19 +97,19 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     /// </summary>
     private async Task<Result<List<object>>> GetActiveDirectoryAdSiteLinks(int customerI3D)
     {
-        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainDto =
+        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainsResult =
             await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
-        List<int> domains = domainDto.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
+        List<int> domainI3Ds = domainsResult.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
 
-        if (domains.Count==0)
+        if (domainI3Ds.Count==0)
         {
             return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryDomainController_FehlerBeimLadenDerDomains);
         }
 
         var fullDomains=new List<AssetManagementDomainDTO>();
-        foreach (int domain in domains)
+        foreach (int domainI3D in domainI3Ds)
         {
-            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domain);
+            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domainI3D);
             if (fullDomain.Data!=null)
                 fullDomains.Add(fullDomain.Data);
         }
@@ -125,19 +125,19 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     /// </summary>
     private async Task<Result<List<object>>> GetActiveDirectoryReplications(int customerI3D)
     {
-        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainDto =
+        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainsResult =
             await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
-        List<int> domains = domainDto.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
+        List<int> domainI3Ds = domainsResult.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
 
-        if (domains.Count==0)
+        if (domainI3Ds.Count==0)
         {
             return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryDomainController_FehlerBeimLadenDerDomains);
         }
 
         var fullDomains=new List<AssetManagementDomainDTO>();
-        foreach (int domain in domains)
+        foreach (int domainI3D in domainI3Ds)
         {
-            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domain);
+            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domainI3D);
             if (fullDomain.Data!=null)
                 fullDomains.Add(fullDomain.Data);
         }
@@ -153,19 +153,19 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     /// </summary>
     private async Task<Result<List<object>>> GetActiveDirectoryAdTrusts(int customerI3D)
     {
-        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainDto =
+        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainsResult =
             await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
-        List<int> domains = domainDto.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
+        List<int> domainI3Ds = domainsResult.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
 
-        if (domains.Count==0)
+        if (domainI3Ds.Count==0)
         {
             return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryDomainController_FehlerBeimLadenDerDomains);
         }
 
         var fullDomains=new List<AssetManagementDomainDTO>();
-        foreach (int domain in domains)
+        foreach (int domainI3D in domainI3Ds)
         {
-            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domain);
+            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domainI3D);
             if (fullDomain.Data!=null)
                 fullDomains.Add(fullDomain.Data);
         }
@@ -213,19 +213,19 @@ public sealed partial class DocumentationPageLogic : IDocumentationPageLogic
     /// </summary>
     private async Task<Result<List<object>>> GetActiveDirectoryAdSubnets(int customerI3D)
     {
-        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainDto =
+        DocuBoard.Common.Helper.Result<List<AssetManagementDomainDTO>> domainsResult =
             await IoC.Get<IAssetManagementAdServerService>().GetAssetManagementDomains();
-        List<int> domains = domainDto.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
+        List<int> domainI3Ds = domainsResult.Data.Where(x => x.CustomerI3D == customerI3D).Select(y => y.I3D).ToList();
 
-        if (domains.Count==0)
+        if (domainI3Ds.Count==0)
         {
             return Result<List<object>>.AsError(LocalizedStrings.DocumentationPageLogic_GetActiveDirectoryDomainController_FehlerBeimLadenDerDomains);
         }
 
         var fullDomains=new List<AssetManagementDomainDTO>();
-        foreach (int domain in domains)
+        foreach (int domainI3D in domainI3Ds)
         {
-            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domain);
+            DocuBoard.Common.Helper.Result<AssetManagementDomainDTO> fullDomain = await IoC.Get<IActiveDirectoryDomainService>().GetFullDomain(domainI3D);
             if (fullDomain.Data!=null)
                 fullDomains.Add(fullDomain.Data);
         }
