@@ -39,7 +39,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         /// Adds each asset's stored note (ShortDescription, Description) to the rows for one object
         /// kind of one customer, returning a new list of expando rows.
         /// </summary>
-        private async Task<List<object>> LoadNotes(List<object> data, BradefenObjectKindNumeric variableNameType, int customerI3D)
+        private async Task<List<object>> LoadNotes(List<object> data, BradefenObjectKindNumeric objectKind, int customerI3D)
         {
             // Null or empty input is returned as it is, with no service call.
             if (!data.EmptyIfNull().Any())
@@ -49,7 +49,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
             try
             {
-                var notes = (await IoC.Get<IAssetManagementServerService>().GetAssetManagementCommentByFilter(new Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter() { CustomerI3D = customerI3D, ObjectKind = ((int)variableNameType) }));
+                var notes = (await IoC.Get<IAssetManagementServerService>().GetAssetManagementCommentByFilter(new Bradefen.Data.WebServices.Monitoring.Helper.AssetManagementCommentFilter() { CustomerI3D = customerI3D, ObjectKind = ((int)objectKind) }));
                 // If the service reports an error, returns nothing, or has no notes, the original
                 // rows are returned unchanged, so callers never get an empty list just because
                 // notes are missing.
