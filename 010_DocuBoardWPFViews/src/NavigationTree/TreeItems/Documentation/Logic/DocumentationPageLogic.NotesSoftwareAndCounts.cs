@@ -134,18 +134,18 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
             }
 
             var softwares = new List<ExpandoObject>();
-            foreach (var i in response.Data)
+            foreach (var application in response.Data)
             {
-                dynamic r = new ExpandoObject();
-                r.I3D = i.I3D;
-                r.DeviceI3D = i.DeviceI3D;
+                dynamic row = new ExpandoObject();
+                row.I3D = application.I3D;
+                row.DeviceI3D = application.DeviceI3D;
                 // UserName is filled with the device id for now and replaced by the device class
                 // in the next loop.
-                r.UserName = i.DeviceI3D;
-                r.Name = i.DisplayName;
-                r.Version = i.Version;
-                r.Publisher = i.Publisher;
-                softwares.Add(r);
+                row.UserName = application.DeviceI3D;
+                row.Name = application.DisplayName;
+                row.Version = application.Version;
+                row.Publisher = application.Publisher;
+                softwares.Add(row);
             }
 
             foreach (dynamic expando in softwares)
