@@ -288,7 +288,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 for (int i = 0; i < switchDTO.Ports.Count; i++)
                 {
                     dynamic expando = new ExpandoObject();
-                    var item = new SwitchPortModel(switchDTO.Ports[i]);
+                    var port = new SwitchPortModel(switchDTO.Ports[i]);
 
                     // Later rows get an empty Name, not a missing member, so every row has the
                     // same set of members for the table binding.
@@ -297,35 +297,35 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                     else
                         expando.Name = string.Empty;
 
-                    expando.PortID = item.PortID;
-                    expando.PortType = item.Type.ToString();
+                    expando.PortID = port.PortID;
+                    expando.PortType = port.Type.ToString();
 
                     // If no device is linked to the port, DeviceName is an empty string rather
                     // than null, so every row has a value in that column.
-                    if (item.Device != null)
-                        expando.DeviceName = item.Device.DeviceName;
+                    if (port.Device != null)
+                        expando.DeviceName = port.Device.DeviceName;
                     else
                         expando.DeviceName = string.Empty;
 
-                    var vLanName = new List<string>();
+                    var vLanNames = new List<string>();
 
                     // A port's tagged VLAN list comes before its port-based VLAN. The port-based
                     // VLAN is shown only when the list is null or empty. Example: VLans named "A"
                     // and "B" give "A, B", even if PortBasedVLan is set.
-                    if (item.VLans.EmptyIfNull().Any())
+                    if (port.VLans.EmptyIfNull().Any())
                     {
-                        foreach (TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO vLanDTO in item.VLans)
+                        foreach (TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs.AssetManagementVLanDTO vLanDTO in port.VLans)
                         {
-                            vLanName.Add(vLanDTO.Name);
+                            vLanNames.Add(vLanDTO.Name);
                         }
                     }
-                    else if (item.PortBasedVLan != null)
+                    else if (port.PortBasedVLan != null)
                     {
-                        vLanName.Add(item.PortBasedVLan.Name);
+                        vLanNames.Add(port.PortBasedVLan.Name);
                     }
                     // If a port has neither VLAN list entries nor a port-based VLAN, this gives an
                     // empty string.
-                    expando.VLans = string.Join(", ", vLanName);
+                    expando.VLans = string.Join(", ", vLanNames);
 
                     data.Add(expando);
                 }
