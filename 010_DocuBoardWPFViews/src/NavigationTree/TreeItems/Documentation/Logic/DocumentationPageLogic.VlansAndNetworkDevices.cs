@@ -174,7 +174,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
         {
             var ipInformations = await CreateIPInformations(customerI3D);
 
-            var ipInformation = new List<dynamic>();
+            var ipOverviewRows = new List<dynamic>();
 
             foreach (var ipInformationsModel in ipInformations)
             {
@@ -229,10 +229,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                         break;
                 }
 
-                ipInformation.Add(expObject);
+                ipOverviewRows.Add(expObject);
             }
 
-            return Result<List<object>>.AsSuccess(ipInformation.Cast<object>().ToList());
+            return Result<List<object>>.AsSuccess(ipOverviewRows.Cast<object>().ToList());
         }
     }
 }
