@@ -25,7 +25,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
         /// <summary>
         /// Loads the EDI receipt items of the selected EDI head and builds the scan comparisons.
         /// </summary>
-        private async Task LoadingIndicatorHandler()
+        private async Task LoadEdiItemsAndComparisons()
         {
             var filter = new EDIReceiptFilter
             {

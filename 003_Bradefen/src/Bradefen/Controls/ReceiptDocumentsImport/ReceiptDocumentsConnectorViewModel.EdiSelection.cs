@@ -24,7 +24,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
         {
             using (this.Loading())
             {
-                await LoadingIndicatorHandler();
+                await LoadEdiItemsAndComparisons();
             }
         }
     }
