@@ -106,13 +106,13 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
 		private string CheckMandatoryFields()
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			List<EmployeeViewModel> list = SelectedEmployees.Where((EmployeeViewModel f) => string.IsNullOrWhiteSpace(f.ShortSign)).ToList();
+			List<EmployeeViewModel> employeesWithoutShortSign = SelectedEmployees.Where((EmployeeViewModel f) => string.IsNullOrWhiteSpace(f.ShortSign)).ToList();
 			// Login names are only required and checked for accounts that are not disabled.
-			List<EmployeeViewModel> list2 = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
-			List<EmployeeViewModel> list3 = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && !string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
-			List<EmployeeViewModel> list4 = _parent.Employees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && !string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
-			List<EmployeeViewModel> list5 = new List<EmployeeViewModel>();
-			List<EmployeeViewModel> list6 = new List<EmployeeViewModel>();
+			List<EmployeeViewModel> activeEmployeesWithoutUserName = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
+			List<EmployeeViewModel> selectedActiveEmployeesWithUserName = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && !string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
+			List<EmployeeViewModel> existingActiveEmployeesWithUserName = _parent.Employees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled && !string.IsNullOrWhiteSpace(f.AppUserName)).ToList();
+			List<EmployeeViewModel> employeesWithDuplicateShortSign = new List<EmployeeViewModel>();
+			List<EmployeeViewModel> employeesWithDuplicateUserName = new List<EmployeeViewModel>();
 			using (IEnumerator<EmployeeViewModel> enumerator = SelectedEmployees.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -122,63 +122,63 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
 					// or at all in the parent list. Blank signs are skipped and Equals is
 					// case-sensitive. Example: selected signs AB, AB and CD flag both AB
 					// employees, so the message lists "AB, AB".
-					if (SelectedEmployees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 1 && !list5.Contains(item))
+					if (SelectedEmployees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 1 && !employeesWithDuplicateShortSign.Contains(item))
 					{
-						list5.Add(item);
+						employeesWithDuplicateShortSign.Add(item);
 					}
-					if (_parent.Employees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 0 && !list5.Contains(item))
+					if (_parent.Employees.Where((EmployeeViewModel f) => !string.IsNullOrWhiteSpace(f.ShortSign)).Count((EmployeeViewModel f) => f.ShortSign.Equals(item.ShortSign)) > 0 && !employeesWithDuplicateShortSign.Contains(item))
 					{
-						list5.Add(item);
+						employeesWithDuplicateShortSign.Add(item);
 					}
-					// list3 and list4 hold only non-blank names, so Equals here never runs on
+					// Both active user-name lists hold only non-blank names, so Equals here never runs on
 					// null.
-					if (list3.Where((EmployeeViewModel f) => f.AppUserName.Equals(item.AppUserName)).Count() > 1 && !list6.Contains(item))
+					if (selectedActiveEmployeesWithUserName.Where((EmployeeViewModel f) => f.AppUserName.Equals(item.AppUserName)).Count() > 1 && !employeesWithDuplicateUserName.Contains(item))
 					{
-						list6.Add(item);
+						employeesWithDuplicateUserName.Add(item);
 					}
-					if (list4.Where((EmployeeViewModel f) => f.AppUserName.Equals(item.AppUserName)).Count() > 1 && !list6.Contains(item))
+					if (existingActiveEmployeesWithUserName.Where((EmployeeViewModel f) => f.AppUserName.Equals(item.AppUserName)).Count() > 1 && !employeesWithDuplicateUserName.Contains(item))
 					{
-						list6.Add(item);
+						employeesWithDuplicateUserName.Add(item);
 					}
 				}
 			}
-			bool flag = list.Any();
-			bool flag2 = list5.Any();
-			bool flag3 = list2.Any();
-			bool flag4 = list6.Any();
-			bool flag5 = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled).Any();
+			bool hasMissingShortSign = employeesWithoutShortSign.Any();
+			bool hasDuplicateShortSign = employeesWithDuplicateShortSign.Any();
+			bool hasMissingUserName = activeEmployeesWithoutUserName.Any();
+			bool hasDuplicateUserName = employeesWithDuplicateUserName.Any();
+			bool hasActiveAccount = SelectedEmployees.Where((EmployeeViewModel f) => !f.AppUserIsAccountDisabled).Any();
 			// The extra blank line is written only when another message follows.
-			bool flag6 = flag && (flag2 || flag3 || flag4);
-			bool flag7 = flag2 && (flag3 || flag4);
-			if (flag6)
+			bool moreFollowMissingShortSign = hasMissingShortSign && (hasDuplicateShortSign || hasMissingUserName || hasDuplicateUserName);
+			bool moreFollowDuplicateShortSign = hasDuplicateShortSign && (hasMissingUserName || hasDuplicateUserName);
+			if (moreFollowMissingShortSign)
 			{
-				stringBuilder.AppendLine("Folgende Mitarbeiter haben kein Kurzzeichen: " + list.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
+				stringBuilder.AppendLine("Folgende Mitarbeiter haben kein Kurzzeichen: " + employeesWithoutShortSign.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
 				stringBuilder.AppendLine();
 			}
-			else if (flag)
+			else if (hasMissingShortSign)
 			{
-				stringBuilder.AppendLine("Folgende Mitarbeiter haben kein Kurzzeichen: " + list.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
+				stringBuilder.AppendLine("Folgende Mitarbeiter haben kein Kurzzeichen: " + employeesWithoutShortSign.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
 			}
-			if (flag7)
+			if (moreFollowDuplicateShortSign)
 			{
-				stringBuilder.AppendLine("Folgende Kurzzeichen sind mehrfach vorhanden: " + list5.Select((EmployeeViewModel f) => f.ShortSign).JoinWithSeparator(", "));
+				stringBuilder.AppendLine("Folgende Kurzzeichen sind mehrfach vorhanden: " + employeesWithDuplicateShortSign.Select((EmployeeViewModel f) => f.ShortSign).JoinWithSeparator(", "));
 				stringBuilder.AppendLine();
 			}
-			else if (flag2)
+			else if (hasDuplicateShortSign)
 			{
-				stringBuilder.AppendLine("Folgende Kurzzeichen sind mehrfach vorhanden: " + list5.Select((EmployeeViewModel f) => f.ShortSign).JoinWithSeparator(", "));
+				stringBuilder.AppendLine("Folgende Kurzzeichen sind mehrfach vorhanden: " + employeesWithDuplicateShortSign.Select((EmployeeViewModel f) => f.ShortSign).JoinWithSeparator(", "));
 			}
 			// Login-name messages appear only if some selected account is active. A missing name
 			// is reported instead of duplicate names, not alongside them.
-			if (flag5)
+			if (hasActiveAccount)
 			{
-				if (flag3)
+				if (hasMissingUserName)
 				{
-					stringBuilder.AppendLine("Folgende Mitarbeiter besitzen einen aktiven Account, allerdings keinen Benutzernamen: " + list2.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
+					stringBuilder.AppendLine("Folgende Mitarbeiter besitzen einen aktiven Account, allerdings keinen Benutzernamen: " + activeEmployeesWithoutUserName.Select((EmployeeViewModel f) => f.LastName).JoinWithSeparator(", "));
 				}
-				else if (flag4)
+				else if (hasDuplicateUserName)
 				{
-					stringBuilder.AppendLine("Folgende Benutzername sind bereits vergeben: " + list6.Select((EmployeeViewModel f) => f.AppUserName).JoinWithSeparator(", "));
+					stringBuilder.AppendLine("Folgende Benutzername sind bereits vergeben: " + employeesWithDuplicateUserName.Select((EmployeeViewModel f) => f.AppUserName).JoinWithSeparator(", "));
 				}
 			}
 			// Trim drops the trailing line break, so a valid selection yields an empty string.
