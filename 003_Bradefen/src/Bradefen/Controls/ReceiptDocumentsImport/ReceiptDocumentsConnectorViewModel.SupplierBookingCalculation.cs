@@ -113,25 +113,24 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                         // GetValueOrDefault never falls back to 0 here, because the query keeps
                         // only IDs that have a value.
                         Result<CommissionOrderEmailDTO> result = await _receiptDocumentsConnector.ComposeCommissionOrderEmail(receiptOrderI3D.GetValueOrDefault(), sendEmailManually: false);
-                        Result<CommissionOrderEmailDTO> result2 = result;
                         // A compose error is shown and only that order is skipped. The other
                         // orders and the tree removal still run.
-                        if (result2.Status == ResultStatus.Error)
+                        if (result.Status == ResultStatus.Error)
                         {
-                            _receiptDocumentsConnector.ShowMessageBox("Hinweis", result2.Message, MessageBoxButton.OK);
+                            _receiptDocumentsConnector.ShowMessageBox("Hinweis", result.Message, MessageBoxButton.OK);
                             continue;
                         }
 
                         // A composed e-mail with no body, no subject and no recipients is skipped
                         // silently, without a message.
-                        if (string.IsNullOrEmpty(result2.Data.BodyRtf) && string.IsNullOrEmpty(result2.Data.Subject) && !result2.Data.To.Any())
+                        if (string.IsNullOrEmpty(result.Data.BodyRtf) && string.IsNullOrEmpty(result.Data.Subject) && !result.Data.To.Any())
                         {
                             continue;
                         }
 
                         using (this.Loading("Kommissionierungs E-Mail senden..."))
                         {
-                            await _receiptDocumentsConnector.SendCommissionEmail(result2.Data);
+                            await _receiptDocumentsConnector.SendCommissionEmail(result.Data);
                         }
                     }
 
