@@ -24,15 +24,15 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
             using (this.Loading("Kalkuliere"))
             using (LockUi())
             {
-                PdfScanComparsionViewModel pdfScanComparsionViewModel = PdfScanCompartions.FirstOrDefault(f => f.Kind.Equals("Rechnungsnummer"));
-                if (pdfScanComparsionViewModel == null || string.IsNullOrWhiteSpace(pdfScanComparsionViewModel.Value))
+                PdfScanComparsionViewModel invoiceNumberComparison = PdfScanCompartions.FirstOrDefault(f => f.Kind.Equals("Rechnungsnummer"));
+                if (invoiceNumberComparison == null || string.IsNullOrWhiteSpace(invoiceNumberComparison.Value))
                 {
                     _receiptDocumentsConnector.ShowMessageBox("WE-Kalk nicht möglich.", "Keine Rechnungsnummer gefunden.", MessageBoxButton.OK);
                     return;
                 }
 
-                PdfScanComparsionViewModel pdfScanComparsionViewModel2 = PdfScanCompartions.FirstOrDefault(f => f.Kind.Equals("Rechnungsdatum"));
-                if (pdfScanComparsionViewModel2 == null || string.IsNullOrWhiteSpace(pdfScanComparsionViewModel2.Value))
+                PdfScanComparsionViewModel invoiceDateComparison = PdfScanCompartions.FirstOrDefault(f => f.Kind.Equals("Rechnungsdatum"));
+                if (invoiceDateComparison == null || string.IsNullOrWhiteSpace(invoiceDateComparison.Value))
                 {
                     _receiptDocumentsConnector.ShowMessageBox("WE-Kalk nicht möglich.", "Keine Rechnungsdatum gefunden.", MessageBoxButton.OK);
                     return;
@@ -40,9 +40,9 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 
                 // TryParse uses the current culture, so the accepted date formats depend on the
                 // machine settings.
-                if (!DateTime.TryParse(pdfScanComparsionViewModel2.Value, out var date))
+                if (!DateTime.TryParse(invoiceDateComparison.Value, out var date))
                 {
-                    _receiptDocumentsConnector.ShowMessageBox("Falsches Format.", "Das Rechnungsdatum \"" + pdfScanComparsionViewModel2.Value + "\" konnte nicht in ein Datum umgewandelt werden.", MessageBoxButton.OK);
+                    _receiptDocumentsConnector.ShowMessageBox("Falsches Format.", "Das Rechnungsdatum \"" + invoiceDateComparison.Value + "\" konnte nicht in ein Datum umgewandelt werden.", MessageBoxButton.OK);
                     return;
                 }
 
@@ -105,10 +105,10 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 
                     // Each receipt order is mailed at most once per supplier, even when several
                     // items refer to it.
-                    IEnumerable<int?> source = (from f in supplierBooking.Items
+                    IEnumerable<int?> receiptOrderI3Ds = (from f in supplierBooking.Items
                                                 where f.DTO.ReceiptOrderI3D.HasValue
                                                 select f.DTO.ReceiptOrderI3D).Distinct();
-                    foreach (int? receiptOrderI3D in source)
+                    foreach (int? receiptOrderI3D in receiptOrderI3Ds)
                     {
                         // GetValueOrDefault never falls back to 0 here, because the query keeps
                         // only IDs that have a value.
