@@ -73,15 +73,15 @@ namespace Bradefen.Controls.NetworkMap.View.Diagram.LayoutStrategies
             var firstOrderedSegments = orderedSegments.Half().OrderByMiddleHighest(f => f.ConnectedShapes.Count).ToList();
             var secondOrderedSegments = orderedSegments.SecondHalf().OrderByMiddleHighest(f => f.ConnectedShapes.Count).ToList();
 
-            var results = Diagram.ApplyRow(firstOrderedSegments.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(0, 0), 400, Direction.Right);
-            var result2 = Diagram.ApplyRow(secondOrderedSegments.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(0, 1500), 400, Direction.Right);
+            var firstRowResult = Diagram.ApplyRow(firstOrderedSegments.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(0, 0), 400, Direction.Right);
+            var secondRowResult = Diagram.ApplyRow(secondOrderedSegments.Select(f => f.DiagramShape).Cast<DiagramItem>().ToList(), new Point(0, 1500), 400, Direction.Right);
 
             // Width and height come from the first row only; both row positions are kept.
             _segmentsLayoutResults = new LayoutAppliedResults
             {
-                NewWidth = results.NewWidth,
-                NewHeight = results.NewHeight,
-                RowPositions = new List<Point> { results.Position, result2.Position }
+                NewWidth = firstRowResult.NewWidth,
+                NewHeight = firstRowResult.NewHeight,
+                RowPositions = new List<Point> { firstRowResult.Position, secondRowResult.Position }
             };
         }
     }
