@@ -122,7 +122,7 @@ public abstract class MyDayWorkItemSummaryBase : Control
 		// Groups items by type, one group per type present. Percentage follows CalculationType and
 		// TotalDuration is in hours: three items of which two are of one type give that group
 		// 66.67 by count.
-		List<MyDayWorkItemStatisticsGroupViewModel> list = (from f in WorkItems.GroupBy((MyDayWorkItemViewModel f) => f.Type)
+		List<MyDayWorkItemStatisticsGroupViewModel> currentGroups = (from f in WorkItems.GroupBy((MyDayWorkItemViewModel f) => f.Type)
 			select new MyDayWorkItemStatisticsGroupViewModel
 			{
 				Type = f.Key,
@@ -132,14 +132,14 @@ public abstract class MyDayWorkItemSummaryBase : Control
 			}).ToList();
 		// Existing group objects are updated in place, so any view already bound to a group keeps
 		// its instance; only types not seen before are appended.
-		foreach (MyDayWorkItemStatisticsGroupViewModel currentGroup in list)
+		foreach (MyDayWorkItemStatisticsGroupViewModel currentGroup in currentGroups)
 		{
-			MyDayWorkItemStatisticsGroupViewModel myDayWorkItemStatisticsGroupViewModel = StatisticsGroups.FirstOrDefault((MyDayWorkItemStatisticsGroupViewModel f) => f.Type == currentGroup.Type);
-			if (myDayWorkItemStatisticsGroupViewModel != null)
+			MyDayWorkItemStatisticsGroupViewModel existingGroup = StatisticsGroups.FirstOrDefault((MyDayWorkItemStatisticsGroupViewModel f) => f.Type == currentGroup.Type);
+			if (existingGroup != null)
 			{
-				myDayWorkItemStatisticsGroupViewModel.Count = currentGroup.Count;
-				myDayWorkItemStatisticsGroupViewModel.Percentage = currentGroup.Percentage;
-				myDayWorkItemStatisticsGroupViewModel.TotalDuration = currentGroup.TotalDuration;
+				existingGroup.Count = currentGroup.Count;
+				existingGroup.Percentage = currentGroup.Percentage;
+				existingGroup.TotalDuration = currentGroup.TotalDuration;
 			}
 			else
 			{
@@ -148,8 +148,8 @@ public abstract class MyDayWorkItemSummaryBase : Control
 		}
 		// Types that no longer occur in WorkItems are handed to the derived control so it can
 		// clear their views.
-		List<MyDayWorkItemStatisticsGroupViewModel> list2 = StatisticsGroups.Where((MyDayWorkItemStatisticsGroupViewModel f) => !list.Any((MyDayWorkItemStatisticsGroupViewModel g) => g.Type == f.Type)).ToList();
-		ClearStatisticsGroupsViews(list2);
+		List<MyDayWorkItemStatisticsGroupViewModel> vanishedGroups = StatisticsGroups.Where((MyDayWorkItemStatisticsGroupViewModel f) => !currentGroups.Any((MyDayWorkItemStatisticsGroupViewModel g) => g.Type == f.Type)).ToList();
+		ClearStatisticsGroupsViews(vanishedGroups);
 		OrderStatisticsGroups();
 	}
 
@@ -171,11 +171,11 @@ public abstract class MyDayWorkItemSummaryBase : Control
 	{
 		// Largest share first; equal shares fall back to the type name so the order stays the same
 		// between runs.
-		List<MyDayWorkItemStatisticsGroupViewModel> list = StatisticsGroups.OrderByDescending((MyDayWorkItemStatisticsGroupViewModel f) => f.Percentage).ThenBy((MyDayWorkItemStatisticsGroupViewModel f) => f.Type.ToString()).ToList();
+		List<MyDayWorkItemStatisticsGroupViewModel> orderedGroups = StatisticsGroups.OrderByDescending((MyDayWorkItemStatisticsGroupViewModel f) => f.Percentage).ThenBy((MyDayWorkItemStatisticsGroupViewModel f) => f.Type.ToString()).ToList();
 		// The list is cleared and refilled rather than replaced because the field is readonly and
 		// derived controls hold this instance.
 		StatisticsGroups.Clear();
-		StatisticsGroups.AddRange(list);
+		StatisticsGroups.AddRange(orderedGroups);
 	}
 
 	/// <summary>
