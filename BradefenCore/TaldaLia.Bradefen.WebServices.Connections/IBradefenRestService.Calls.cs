@@ -297,7 +297,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::Bradefen.Data.WebServices.CustomerArea.ContactDepartmentDTO>> GetContactDepartmentList(Request request, global::Bradefen.BusinessLogic.CustomerArea.ContactDepartmentFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Sales.Customers.ContactSalutationDTO>> GetContactSalutations(Request<int> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.DocuBoard.CustomSettings.CustomBrimeVanDesignSettingsDTO>> GetCustomBrimeVanDesignSettings(Request request);
-        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> data, Request<bool> data2);
+        Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportDTO>> GetCustomerAccessDataForExport(Request<int> request, Request<global::TaldaLia.Bradefen.WebServices.Entities.PasswordManager.Guideline.CustomerAccessDataExportType> type, Request<bool> exportFileAndImageData);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment.CustomerAdministrationSettingsDTO>> GetCustomerAdministrationSettings(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Administration.Login.WebRightsDTO>> GetCustomerAdministrationWebRight(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Logos.CustomerOverviewResponseDTO>> GetCustomerOverviewByFilter(global::TaldaLia.Bradefen.WebServices.Entities.Logos.CustomerOverviewFilter request);
@@ -420,7 +420,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<string>> GetProductID(Request request);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementRAIDControllerDTO>> GetRaidDevices(Request request);
         Task<Response<global::Bradefen.Data.Webservices.ReportEngine.ReportGroupDTO>> GetReportGroupsComplete(Request request);
-        Task<Response<global::Bradefen.Data.Webservices.ReportEngine.ReportInfoV2DTO>> GetReportInfoListByGroupV2(Request request, string data, global::System.Guid data2);
+        Task<Response<global::Bradefen.Data.Webservices.ReportEngine.ReportInfoV2DTO>> GetReportInfoListByGroupV2(Request request, string ticket, global::System.Guid groupGuid);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RequestedBackupInstallationDTO>> GetRequestedBackupInstallation(Request<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RequestedBackupInstallationFilter> request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.RMMAgentUpdateGroupDTO>> GetRMMAgentUpdateGroups(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.Comet.RmmBackupCustomerStatisticDTO>> GetRmmBackupCustomerStatistic(Request request);
@@ -431,7 +431,7 @@ namespace TaldaLia.Bradefen.WebServices.Connections
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysDatabasesDTO>> GetSysDatabases(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysSysfilesDTO>> GetSysSysfiles(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.SQLSettingstool.SysTablesDTO>> GetSysTables(Request request);
-        Task<Response<global::Bradefen.Data.Lists.PagingList<global::Bradefen.Data.WebServices.TaskManager.TaskManagementTaskDTO>>> GetTasks(Request request, string[] data, object data2, object data3, object data4, object data5, object data6, object data7, int? data8, object data9, object data10, object data11, object data12, object data13, object data14, object data15, object data16, object data17);
+        Task<Response<global::Bradefen.Data.Lists.PagingList<global::Bradefen.Data.WebServices.TaskManager.TaskManagementTaskDTO>>> GetTasks(Request request, string[] tags, object assignedTodosI3DStandard, object assignedTodosI3DCustomer, object assignedTodosEI3DExpert, object taskSearch, object areTasksDone, object isTaskTimeteringTasksActiveOrClosedSince, int? todoTypeFilter, object minDueOn, object maxDueOn, object sortBy, object taskSortColumn, object filterSetI3D, object filterSistemChangeI3D, object filterProcSetI3D, object filterProcI3D, object filterIsFromAppointment);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementUSBDeviceDTO>> GetUsbDevicesList(Request request);
         Task<Response<global::TaldaLia.Bradefen.WebServices.Entities.VendorWarrantyApi.VendorWarrantyApiSettingsDTO>> GetVendorWarrantySettingsByFilter(Request request, global::TaldaLia.Bradefen.WebServices.Entities.VendorWarrantyApi.VendorWarrantyApiSettingFilter filter);
         Task<Response<global::Bradefen.Data.WebServices.Monitoring.AssetManagementVideoControllerDTO>> GetVideoControllers(Request request);
