@@ -10,17 +10,17 @@ namespace Bradefen.Data.WebServices.Accounts {
 	public interface IReportServerConnector {
 		Task<global::System.Collections.Generic.IList<EmployeePreviewDTO>> GetAllEmployees();
 
-		Task<global::System.Collections.Generic.IList<AddressContactDTO>> GetCustomerContactPersons(int c);
+		Task<global::System.Collections.Generic.IList<AddressContactDTO>> GetCustomerContactPersons(int customerI3D);
 
 		Task<MailSettingsDTO> GetMailSettings();
 
 		Task<global::System.Collections.Generic.List<global::Bradefen.Data.WebServices.TaskManager.Actions.ReportInfoDTO>> GetReportsFromGroup(string reportGroupGuid);
 
-		Task<global::System.Collections.Generic.List<TaskManagementTaskDTO>> GetTasks(int value, int maxValue, GetTasksFilter value2);
+		Task<global::System.Collections.Generic.List<TaskManagementTaskDTO>> GetTasks(int page, int entriesPerPage, GetTasksFilter filter);
 
 		Task<TaskManagementTaskDTO> SaveTask(TaskManagementTaskDTO model);
 
-		Task<global::System.Collections.Generic.IList<AccountSearchItemDTO>> SearchAccounts(SearchAccountsThroughPagingRequest value);
+		Task<global::System.Collections.Generic.IList<AccountSearchItemDTO>> SearchAccounts(SearchAccountsThroughPagingRequest request);
 
 		Task TestTaskNow(int i3D);
 	}

@@ -1,5 +1,5 @@
 namespace Bradefen.Interfaces.Accounts {
 	public interface IImprintParserDialogManager {
-		int ShowMessageBox(string value, string value1, string[] value2);
+		int ShowMessageBox(string caption, string message, string[] buttons);
 	}
 }
