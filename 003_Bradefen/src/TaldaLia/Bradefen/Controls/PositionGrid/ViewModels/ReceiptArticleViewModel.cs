@@ -1292,16 +1292,14 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                 }
 
                 var raw = (Price / PurchasePrice);
-                decimal n1 = one;
-                var diff = raw - n1;
-                decimal n2 = oneHundred;
+                var diff = raw - one;
 
                 if (diff == null)
                 {
                     return null;
                 }
 
-                return diff * n2;
+                return diff * oneHundred;
             }
             set
             {
@@ -1351,16 +1349,14 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                     return 0;
                 }
 
-                decimal n1 = one;
                 var raw = (PurchasePrice / Price);
-                var diff = (n1 - raw);
-                decimal n2 = oneHundred;
+                var diff = (one - raw);
                 if (diff == null)
                 {
                     return null;
                 }
 
-                return diff * n2;
+                return diff * oneHundred;
             }
             set
             {
@@ -1465,19 +1461,17 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                 var discountInPercent = DiscountInPercent;
                 if (discountInPercent == null)
                 {
-                    decimal n1 = 0;
-                    return n1;
+                    return 0;
                 }
 
                 var netPrice = Owner.InteractionLogic.CalculateNetPrice(Model.CalculationBasePrice ?? 0, Precision,
                     0, Model.CurrencyFactor, true);
-                decimal n2 = netPrice;
                 if (Price == null)
                 {
                     return null;
                 }
 
-                return n2 - Price;
+                return netPrice - Price;
             }
             set
             {
