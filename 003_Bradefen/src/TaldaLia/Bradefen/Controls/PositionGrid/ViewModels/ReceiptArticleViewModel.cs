@@ -1382,11 +1382,11 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
 
                 if (MargePercent != null)
                 {
-                    decimal n2 = new decimal(100);
-                    decimal n1 = 1 - (value ?? 0) / n2;
+                    decimal oneHundred = new decimal(100);
+                    decimal purchaseShare = 1 - (value ?? 0) / oneHundred;
                     // Price = purchase / (1 - margin/100). Example: purchase 100 at a 20 % margin
                     // gives 125.
-                    Price = (PurchasePrice / n1);
+                    Price = (PurchasePrice / purchaseShare);
                 }
             }
         }
@@ -1480,14 +1480,14 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                     return;
                 }
 
-                var n2 = Owner.InteractionLogic.CalculateNetPrice(Model.CalculationBasePrice ?? 0, Precision,
+                var netPrice = Owner.InteractionLogic.CalculateNetPrice(Model.CalculationBasePrice ?? 0, Precision,
                     0, Model.CurrencyFactor, true);
-                if (n2 == 0)
+                if (netPrice == 0)
                 {
                     return;
                 }
 
-                DiscountInPercent = (new decimal(100) / n2) * (value ?? 0);
+                DiscountInPercent = (new decimal(100) / netPrice) * (value ?? 0);
             }
         }
 
@@ -2390,23 +2390,23 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                         Model.Discount, Model.CurrencyFactor, true);
                     TaxPrice = Owner.InteractionLogic.CalculateTaxPrice(Model.CalculationBasePrice ?? 0, Precision,
                         Model.Discount, Model.CurrencyFactor, true, Model.VATRate ?? 0);
-                    decimal? p1 = Price;
-                    decimal? n3 = TaxPrice;
-                    decimal? n2;
+                    decimal? price = Price;
+                    decimal? taxPrice = TaxPrice;
+                    decimal? grossPrice;
                     // A non-short-circuit OR, so the gross price is null whenever either part is
                     // null.
-                    if (!(p1 == null | n3 == null))
+                    if (!(price == null | taxPrice == null))
                     {
-                        var n1 = p1 ?? 0;
-                        decimal n4 = n3 ?? 0;
-                        n2 = n1 + n4;
+                        var priceValue = price ?? 0;
+                        decimal taxPriceValue = taxPrice ?? 0;
+                        grossPrice = priceValue + taxPriceValue;
                     }
                     else
                     {
-                        n2 = null;
+                        grossPrice = null;
                     }
 
-                    GrossPrice = n2;
+                    GrossPrice = grossPrice;
                     PurchasePrice = Owner.InteractionLogic.CalculateNetPrice(
                         Model.CalculationPurchasePriceBase ?? 0, Precision, 0, Model.CurrencyFactor, true);
                 }
