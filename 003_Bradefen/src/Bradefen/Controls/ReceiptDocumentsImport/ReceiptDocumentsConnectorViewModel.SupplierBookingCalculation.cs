@@ -84,7 +84,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                 // calls cannot break the enumeration.
                 foreach (OpenBookingViewModel supplierBooking in new List<OpenBookingViewModel>(SupplierBookings))
                 {
-                    List<GoodInwardsViewModel> list =
+                    List<GoodInwardsViewModel> selectedGoodInwards =
                         (from x in supplierBooking.GoodInwards
                          where x.IsSelected.GetValueOrDefault() || !x.IsSelected.HasValue
                          select x).ToList();
@@ -93,7 +93,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                         // A false result stops the whole run: later suppliers, their commission
                         // e-mails and the tree removal are skipped. An exception is only reported,
                         // and processing goes on with e-mails and removal for this supplier.
-                        if (!await SaveGoodsInwards(list))
+                        if (!await SaveGoodsInwards(selectedGoodInwards))
                         {
                             return;
                         }
@@ -169,9 +169,9 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                             SelectedReceiptDocument = SelectedReceiptDocument?.Parent?.Parent?.ReceiptDocuments?.FirstOrDefault()?.ReceiptDocuments?.FirstOrDefault();
                         }
                     }
-                    catch (Exception ex2)
+                    catch (Exception ex)
                     {
-                        _receiptDocumentsConnector.ShowMessageBox("Rechnung aus dem Baum entfernen", "Beim entfernen der Rechnung aus dem linken Baum ist ein Fehler aufgetreten. " + ex2.Message, MessageBoxButton.OK);
+                        _receiptDocumentsConnector.ShowMessageBox("Rechnung aus dem Baum entfernen", "Beim entfernen der Rechnung aus dem linken Baum ist ein Fehler aufgetreten. " + ex.Message, MessageBoxButton.OK);
                     }
                     finally
                     {
