@@ -78,18 +78,18 @@ namespace Bradefen.Controls.MyDay.EmployeeSelection
 
         public async Task Load()
         {
-            var ret = await _connector.GetDepartments();
+            var departments = await _connector.GetDepartments();
 
-            foreach (var item in ret.Result)
+            foreach (var item in departments.Result)
             {
                 Departments.Add(new EmployeeSelectionListItem(item));
             }
 
-            var ret2 = await _connector.GetMyDayEmployeeSelection(_employeeI3D);
+            var savedSelection = await _connector.GetMyDayEmployeeSelection(_employeeI3D);
 
             // Grouping by department means each department is looked up once, however many saved
             // employees it has.
-            foreach (var deparmentGroup in ret2.Result.GroupBy(f => f.DepartementI3D))
+            foreach (var deparmentGroup in savedSelection.Result.GroupBy(f => f.DepartementI3D))
             {
                 // Every department in the saved choice must be among the loaded departments, since
                 // First throws InvalidOperationException when none matches.
