@@ -121,8 +121,7 @@ namespace Zenvirix.DevExpressControls.Controls.DeviceDashboard.DeviceView
 		{
 			get
 			{
-				var str = Device?.UserName;
-				return str?.Split('\\').LastOrDefault();
+				return Device?.UserName?.Split('\\').LastOrDefault();
 			}
 		}
 
