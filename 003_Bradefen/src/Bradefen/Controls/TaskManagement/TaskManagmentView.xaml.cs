@@ -73,8 +73,8 @@ namespace Bradefen.Controls.TaskManagement
                 saveFileDialog.Filter = "Excel file|*.xlsx";
                 saveFileDialog.DefaultExt = "xlsx";
                 // A cancelled or closed dialog yields false, so nothing is exported.
-                bool b = saveFileDialog.ShowDialog().GetValueOrDefault();
-                if (b)
+                bool fileChosen = saveFileDialog.ShowDialog().GetValueOrDefault();
+                if (fileChosen)
                 {
                     // Exports the table view, so the file follows the grid's current columns and
                     // rows.
