@@ -102,8 +102,8 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport.ShortSignSettingsDialog
         /// </summary>
         private bool CanOpen()
         {
-            int num = NumberOfLettersFromSurName + NumberOfLettersFromGivenName + NumberOfLettersIfDoubleShortSign;
-            return num <= 5 && num > 0;
+            int totalLetters = NumberOfLettersFromSurName + NumberOfLettersFromGivenName + NumberOfLettersIfDoubleShortSign;
+            return totalLetters <= 5 && totalLetters > 0;
         }
 
         /// <summary>
