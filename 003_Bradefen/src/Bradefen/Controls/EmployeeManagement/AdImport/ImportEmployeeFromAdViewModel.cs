@@ -81,10 +81,10 @@ namespace Bradefen.Controls.EmployeeManagement.AdImport
 		{
 			// Any validation message blocks the whole import, so no employee is added in that
 			// case.
-			string text = CheckMandatoryFields();
-			if (!string.IsNullOrWhiteSpace(text))
+			string validationMessage = CheckMandatoryFields();
+			if (!string.IsNullOrWhiteSpace(validationMessage))
 			{
-				DXMessageBox.Show(text, "Speichern nicht möglich", System.Windows.MessageBoxButton.OK);
+				DXMessageBox.Show(validationMessage, "Speichern nicht möglich", System.Windows.MessageBoxButton.OK);
 				return;
 			}
 
