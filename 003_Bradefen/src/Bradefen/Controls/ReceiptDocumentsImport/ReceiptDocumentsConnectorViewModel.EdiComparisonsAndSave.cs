@@ -53,13 +53,13 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 
             this.PdfScanCompartions.Clear();
 
-            var pdfScanComparsionViewModel1 = new PdfScanComparsionViewModel(this)
+            var invoiceNumberComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Rechnungsnummer",
                 Recognized = this.SelectedEdiHead.SupplierReceiptNumber,
                 Value = this.SelectedEdiHead.SupplierReceiptNumber
             };
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel1);
+            this.PdfScanCompartions.Add(invoiceNumberComparison);
 
 
             var SupplierReceiptDate = new PdfScanComparsionViewModel(this)
@@ -73,15 +73,15 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
 
 
             this.PdfScanCompartions.Add(SupplierReceiptDate);
-            var pdfScanComparsionViewModel2 = new PdfScanComparsionViewModel(this)
+            var ownOrderNumberComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Eigene Bestellnummer",
                 Recognized = this.SelectedEdiHead.BradefenOrderNumber.ToString(),
                 Value = this.SupplierBookings.FirstOrDefault(f => ((ReceiptBaseDTO)f.DTO).Number == this.SelectedEdiHead.BradefenOrderNumber)?.DTO?.Number.ToString() ?? string.Empty
             };
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel2);
+            this.PdfScanCompartions.Add(ownOrderNumberComparison);
 
-            var pdfScanComparsionViewModel3 = new PdfScanComparsionViewModel(this)
+            var netSumComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Netto Summe",
                 Recognized = ReplacePointAsComma(this.SelectedEdiHead.SupplierNetto.ToString()),
@@ -94,7 +94,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                 // The recognised net text is parsed with the current culture, so it must already
                 // use that culture's decimal separator; a value Convert.ToDecimal cannot parse
                 // throws here.
-                var difference = (Convert.ToDecimal(pdfScanComparsionViewModel3.Recognized) - item.NetPrice);
+                var difference = (Convert.ToDecimal(netSumComparison.Recognized) - item.NetPrice);
 
                 // A goods receipt counts as matching when its net price is at most 5 below the
                 // recognised net, e.g. recognised 1000 and net price 996 gives a difference of 4
@@ -104,46 +104,46 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                     item.IsSelected = true;
                     // Each matching receipt adds to Value, so several matches sum up; Value starts
                     // unset, which Convert.ToDecimal treats as zero for the first match.
-                    pdfScanComparsionViewModel3.Value = (Convert.ToDecimal(pdfScanComparsionViewModel3.Value) + item.NetPrice).ToString("N");
+                    netSumComparison.Value = (Convert.ToDecimal(netSumComparison.Value) + item.NetPrice).ToString("N");
                 }
             }
 
             // Difference is the recognised net minus the summed matched receipts, e.g. 1000 - 996
             // = 4; with no match it is the whole net.
-            pdfScanComparsionViewModel3.Difference = (this.SelectedEdiHead.SupplierNetto - Convert.ToDecimal(pdfScanComparsionViewModel3.Value)).ToString("N");
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel3);
+            netSumComparison.Difference = (this.SelectedEdiHead.SupplierNetto - Convert.ToDecimal(netSumComparison.Value)).ToString("N");
+            this.PdfScanCompartions.Add(netSumComparison);
 
 
             // Freight is the sum of prices of EDI lines whose description contains "Fracht" or
             // "Shipment" in any case; with no such line the sum is 0.
             var fracht = this.EDIPos.Where(x => Regex.IsMatch(x.Description, "Fracht", RegexOptions.IgnoreCase) || Regex.IsMatch(x.Description, "Shipment", RegexOptions.IgnoreCase))?.Sum(x => x.Price) ?? 0;
 
-            var pdfScanComparsionViewModel4 = new PdfScanComparsionViewModel(this)
+            var freightComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Fracht",
                 Recognized = ReplacePointAsComma(fracht.ToString("F2"))
 
             };
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel4);
+            this.PdfScanCompartions.Add(freightComparison);
 
             // Insurance is summed the same way from descriptions containing "Versicherung" or
             // "Insurance".
             var versicherung = this.EDIPos.Where(x => Regex.IsMatch(x.Description, "Versicherung", RegexOptions.IgnoreCase) || Regex.IsMatch(x.Description, "Insurance", RegexOptions.IgnoreCase))?.Sum(x => x.Price) ?? 0;
 
-            var pdfScanComparsionViewModel5 = new PdfScanComparsionViewModel(this)
+            var insuranceComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Versicherung",
                 Recognized = ReplacePointAsComma(versicherung.ToString("F2"))
 
             };
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel5);
+            this.PdfScanCompartions.Add(insuranceComparison);
 
-            var pdfScanComparsionViewModel6 = new PdfScanComparsionViewModel(this)
+            var grossSumComparison = new PdfScanComparsionViewModel(this)
             {
                 Kind = "Brutto Summe",
                 Recognized = ReplacePointAsComma(this.SelectedEdiHead.SupplierBrutto.ToString("F2"))
             };
-            this.PdfScanCompartions.Add(pdfScanComparsionViewModel6);
+            this.PdfScanCompartions.Add(grossSumComparison);
             // Status images are set only after all comparisons are in the list.
             this.SetStatusImagesAtComparisons();
             this.OnPdfScanned?.Invoke(this, EventArgs.Empty);
