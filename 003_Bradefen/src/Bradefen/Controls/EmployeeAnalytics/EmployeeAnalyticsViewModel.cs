@@ -545,23 +545,23 @@ namespace Bradefen.Controls.EmployeeAnalytics
                     ReportI3D = SelectedReport.I3D,
                     ParameterDTOs = _reportParamsForDisplayedReport
                 };
-                Response<byte[]> dataGetReportPdfStream2 =
+                Response<byte[]> reportPdf =
                     await _connector.GetReportPdfStream(request);
-                if (dataGetReportPdfStream2.Status == StatusCode.OK)
+                if (reportPdf.Status == StatusCode.OK)
                 {
                     CanExportReport = true;
                     // Only the first element of the result is used as the PDF.
-                    byte[] t = dataGetReportPdfStream2.Result[0];
+                    byte[] pdfData = reportPdf.Result[0];
                     // This copy is the data that save, print and mail use, independent of the
                     // viewer.
-                    _currentReportFileData = dataGetReportPdfStream2.Result[0];
+                    _currentReportFileData = reportPdf.Result[0];
                     // If no report loaded successfully, this still holds the last successful PDF,
                     // while CanExportReport stays false.
-                    PdfFileViewerViewModel.Initialize(SelectedReport.Name, t);
+                    PdfFileViewerViewModel.Initialize(SelectedReport.Name, pdfData);
                 }
                 else
                 {
-                    _dialogManager.ShowMessageBox("Achtung", $"Beim Report erstellen ist ein Fehler aufgetreten{Environment.NewLine}{dataGetReportPdfStream2.Message}", MessageBoxButton.OK);
+                    _dialogManager.ShowMessageBox("Achtung", $"Beim Report erstellen ist ein Fehler aufgetreten{Environment.NewLine}{reportPdf.Message}", MessageBoxButton.OK);
                 }
             }
         }
@@ -751,17 +751,17 @@ namespace Bradefen.Controls.EmployeeAnalytics
                 GetReportsRequest serviceReq = new() { Guid = Guid.Parse(GUID_SERVICEAUSLASTUNG) };
                 GetReportsRequest salesReq = new() { Guid = Guid.Parse(GUID_VERTRIEBSAUSLASTUNG) };
 
-                Response<ReportGroupDTO> dataGetReportGroupsSales =
+                Response<ReportGroupDTO> serviceReportGroups =
                     await _connector.GetReportGroups(serviceReq);
-                Response<ReportGroupDTO> dataGetReportGroupsSales2 =
+                Response<ReportGroupDTO> salesReportGroups =
                     await _connector.GetReportGroups(salesReq);
-                if (dataGetReportGroupsSales.Status == StatusCode.OK)
+                if (serviceReportGroups.Status == StatusCode.OK)
                 {
-                    if (dataGetReportGroupsSales.Result.Count != 0)
+                    if (serviceReportGroups.Result.Count != 0)
                     {
-                        ReportGroups.AddRange(dataGetReportGroupsSales.Result);
+                        ReportGroups.AddRange(serviceReportGroups.Result);
 
-                        foreach (ReportGroupDTO reportGroup in dataGetReportGroupsSales.Result)
+                        foreach (ReportGroupDTO reportGroup in serviceReportGroups.Result)
                         {
                             // Parameters are collected only from the service groups.
                             // LoadReportAsync uses this list for every selected group.
@@ -784,15 +784,15 @@ namespace Bradefen.Controls.EmployeeAnalytics
                 else
                 {
                     // A failed service request does not stop the sales group from loading.
-                    _dialogManager.ShowMessageBox("Achtung", $"Die Anfrage um die Report-Gruppe 'Serviceauslastung' zu laden war nicht erfolgreich:{Environment.NewLine}{dataGetReportGroupsSales.Message}", MessageBoxButton.OK);
+                    _dialogManager.ShowMessageBox("Achtung", $"Die Anfrage um die Report-Gruppe 'Serviceauslastung' zu laden war nicht erfolgreich:{Environment.NewLine}{serviceReportGroups.Message}", MessageBoxButton.OK);
                 }
-                if (dataGetReportGroupsSales2.Status == StatusCode.OK)
+                if (salesReportGroups.Status == StatusCode.OK)
                 {
-                    if (dataGetReportGroupsSales2.Result.Count != 0)
+                    if (salesReportGroups.Result.Count != 0)
                     {
-                        ReportGroups.AddRange(dataGetReportGroupsSales2.Result);
+                        ReportGroups.AddRange(salesReportGroups.Result);
 
-                        foreach (ReportGroupDTO reportGroup in dataGetReportGroupsSales2.Result)
+                        foreach (ReportGroupDTO reportGroup in salesReportGroups.Result)
                         {
                             if (reportGroup.Reports.Count > 0)
                             {
@@ -803,7 +803,7 @@ namespace Bradefen.Controls.EmployeeAnalytics
                 }
                 else
                 {
-                    _dialogManager.ShowMessageBox("Achtung", $"Die Anfrage um die Report-Gruppe 'Vertriebsauslastung' zu laden war nicht erfolgreich:{Environment.NewLine}{dataGetReportGroupsSales2.Message}", MessageBoxButton.OK);
+                    _dialogManager.ShowMessageBox("Achtung", $"Die Anfrage um die Report-Gruppe 'Vertriebsauslastung' zu laden war nicht erfolgreich:{Environment.NewLine}{salesReportGroups.Message}", MessageBoxButton.OK);
                 }
             }
         }
