@@ -75,10 +75,10 @@ namespace Bradefen.Controls.Helper
 
                 // After the await the code may run off the UI thread, so the visual tree is
                 // touched only through the control's dispatcher.
-                bool r = _contentControl.Dispatcher.CheckAccess()
+                bool closeButtonAdded = _contentControl.Dispatcher.CheckAccess()
                 ? TryAddCloseButton()
                 : _contentControl.Dispatcher.Invoke(TryAddCloseButton);
-                if (r)
+                if (closeButtonAdded)
                 {
                     break;
                 }

@@ -332,19 +332,19 @@ namespace Zenvirix.DevExpressControls.Controls.DirectNow.MainView
         private void LoadWindowsDeviceView(DirectNowDataModel selectedResult)
         {
             // Initialize returns at once; checks and dashboard fill in on their own.
-            var e = new DirectNowDeviceViewModel(selectedResult, _directNowService, _dashboardService);
-            e.Initialize();
-            SelectedResultViewModel = e;
+            var deviceViewModel = new DirectNowDeviceViewModel(selectedResult, _directNowService, _dashboardService);
+            deviceViewModel.Initialize();
+            SelectedResultViewModel = deviceViewModel;
         }
 
         //LoadCustomerSiteView
         private void LoadWCustomerSiteView(DirectNowDataModel selectedResult)
         {
-            var e = new Controls.DirectNow.CustomerSiteView.DirectNowCustomerSiteViewModel(selectedResult, _directNowService);
+            var customerSiteViewModel = new Controls.DirectNow.CustomerSiteView.DirectNowCustomerSiteViewModel(selectedResult, _directNowService);
             // Loading runs without being awaited; the view model is shown at once and fills in
             // when loading completes.
-            e.Initialize().Forget();
-            SelectedResultViewModel = e;
+            customerSiteViewModel.Initialize().Forget();
+            SelectedResultViewModel = customerSiteViewModel;
         }
         #endregion
 

@@ -2589,7 +2589,7 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
         /// </summary>
         internal static bool IsRoundingPositionUpToDate(ReceiptArticleViewModel existingRoundingPosition, decimal difference)
         {
-            var q = 1;
+            var fixQuantity = 1;
 
             if (existingRoundingPosition == null)
             {
@@ -2597,7 +2597,7 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
             }
 
             // A fix line whose quantity is not 1 is never treated as current, so it gets reset.
-            if (existingRoundingPosition.Quantity != q)
+            if (existingRoundingPosition.Quantity != fixQuantity)
             {
                 return false;
             }

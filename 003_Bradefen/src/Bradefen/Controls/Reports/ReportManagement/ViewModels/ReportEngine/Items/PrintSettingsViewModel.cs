@@ -528,9 +528,9 @@ namespace Bradefen.Controls.Reports.ReportManagement.ViewModels.ReportEngine.Ite
             if(Changed == false) { return true; }
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             if(_settingChanged) {
-                var r = RefreshSettings();
+                var answer = RefreshSettings();
                 // 1 means the user refused to keep settings for a printer that is missing.
-                if (r == 1) { return false; }
+                if (answer == 1) { return false; }
             }
             // With no printer, every bin setting is discarded, because trays belong to a specific
             // printer.
