@@ -2520,11 +2520,11 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                 var remainder = roundedPositionPrice - difference;
                 // Scaling by the quantity turns the per-unit remainder into the amount the fix
                 // line carries at quantity 1. Example: 0.0044 × 3 = 0.0132.
-                var difference2 = remainder * anzahl;
+                var fixLineAmount = remainder * anzahl;
 
                 // A zero correction means no fix line is needed, so any existing fix line is
                 // removed instead of being left at price 0.
-                if (difference2 == 0)
+                if (fixLineAmount == 0)
                 {
                     if (fixArticle != null)
                     {
@@ -2536,7 +2536,7 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
 
                 // Skipping an update that is already current keeps the fix line's own Price setter
                 // from starting a further recalculation.
-                if (IsRoundingPositionUpToDate(fixArticle, difference2))
+                if (IsRoundingPositionUpToDate(fixArticle, fixLineAmount))
                 {
                     return;
                 }
@@ -2566,7 +2566,7 @@ namespace TaldaLia.Bradefen.Controls.PositionGrid.ViewModels
                 }
 
                 fixArticle.Quantity = quantity;
-                fixArticle.Price = difference2;
+                fixArticle.Price = fixLineAmount;
 
                 // Yielding lets the fix line's own price changes settle before the owner
                 // recalculates the special positions.
