@@ -18,32 +18,32 @@ public class DalrotiaQuarantineDecryptor
 {
 	public async Task DecryptVirus(string sourcePath, FileStream destinationStream, IProgress<int> progress = null)
 	{
-		int num = await GetIndexOfHeaderEnd(sourcePath);
+		int headerLength = await GetIndexOfHeaderEnd(sourcePath);
 		using (FileStream fileStream = File.OpenRead(sourcePath))
 		{
 			// The whole file is read into one buffer, so files over int.MaxValue bytes are not
 			// supported.
-			int num2 = (int)fileStream.Length;
-			byte[] array = new byte[num2];
-			int num3 = 0;
-			int num4 = 4048;
-			int num5;
-			while ((num5 = fileStream.Read(array, num3, (num2 - num3 <= num4) ? (num2 - num3) : num4)) > 0)
+			int fileLength = (int)fileStream.Length;
+			byte[] buffer = new byte[fileLength];
+			int position = 0;
+			int chunkSize = 4048;
+			int bytesRead;
+			while ((bytesRead = fileStream.Read(buffer, position, (fileLength - position <= chunkSize) ? (fileLength - position) : chunkSize)) > 0)
 			{
-				// Only the first chunk skips the header: its first num bytes are not written.
-				if (num3 == 0)
+				// Only the first chunk skips the header: its first headerLength bytes are not written.
+				if (position == 0)
 				{
-					destinationStream.Write(DecryptBuffer(array, num, num5 - num), num, num5 - num);
+					destinationStream.Write(DecryptBuffer(buffer, headerLength, bytesRead - headerLength), headerLength, bytesRead - headerLength);
 				}
 				else
 				{
-					destinationStream.Write(DecryptBuffer(array, num3, num5), num3, num5);
+					destinationStream.Write(DecryptBuffer(buffer, position, bytesRead), position, bytesRead);
 				}
-				Array.Clear(array, num3, num5);
-				num3 += num5;
+				Array.Clear(buffer, position, bytesRead);
+				position += bytesRead;
 				// Progress is a percentage of bytes read. For example, 4048 of 8096 bytes reports
 				// 50.
-				progress?.Report((int)Math.Round(100m / (decimal)num2 * (decimal)num3, 1, MidpointRounding.ToEven));
+				progress?.Report((int)Math.Round(100m / (decimal)fileLength * (decimal)position, 1, MidpointRounding.ToEven));
 			}
 		}
 	}
@@ -67,23 +67,23 @@ public class DalrotiaQuarantineDecryptor
 	{
 		int offsetIndex = 0;
 		string filePath = await GetFilePathFromQuarantineData(sourcePath);
-		char[] array = new char[1536];
+		char[] chars = new char[1536];
 		using (StreamReader streamReader = new StreamReader(sourcePath, Encoding.Unicode))
 		{
-			await streamReader.ReadBlockAsync(array, 0, array.Length);
+			await streamReader.ReadBlockAsync(chars, 0, chars.Length);
 		}
-		string text = new string(array);
-		// Only the first 1536 chars are searched. If the path is missing there, array2[1] throws.
-		string[] array2 = text.Split(new string[1] { filePath }, StringSplitOptions.None);
-		offsetIndex += Encoding.Unicode.GetByteCount(array2[0]) + Encoding.Unicode.GetByteCount(filePath);
-		text = array2[1];
+		string text = new string(chars);
+		// Only the first 1536 chars are searched. If the path is missing there, parts[1] throws.
+		string[] parts = text.Split(new string[1] { filePath }, StringSplitOptions.None);
+		offsetIndex += Encoding.Unicode.GetByteCount(parts[0]) + Encoding.Unicode.GetByteCount(filePath);
+		text = parts[1];
 		// An optional "!end" marker, matched case-insensitively, is skipped along with the text
 		// before it.
 		if (text.ToLower().Contains("!end"))
 		{
-			array2 = Regex.Split(text, "!end", RegexOptions.IgnoreCase);
-			text = array2[1];
-			offsetIndex += Encoding.Unicode.GetByteCount(array2[0]) + Encoding.Unicode.GetByteCount("!end");
+			parts = Regex.Split(text, "!end", RegexOptions.IgnoreCase);
+			text = parts[1];
+			offsetIndex += Encoding.Unicode.GetByteCount(parts[0]) + Encoding.Unicode.GetByteCount("!end");
 		}
 		text = text.Split('\0').FirstOrDefault();
 		if (text != null)
@@ -97,24 +97,24 @@ public class DalrotiaQuarantineDecryptor
 
 	private async Task<string> GetFilePathFromQuarantineData(string filePath)
 	{
-		char[] array = new char[1536];
+		char[] chars = new char[1536];
 		using (StreamReader streamReader = new StreamReader(filePath, Encoding.Unicode))
 		{
-			await streamReader.ReadBlockAsync(array, 0, array.Length);
+			await streamReader.ReadBlockAsync(chars, 0, chars.Length);
 		}
-		string text = new string(array);
+		string text = new string(chars);
 		// The marker must appear within the first 1536 chars, or indexing [1] throws.
-		string text2 = Regex.Split(text, "StorageObjects\\\\AVLab", RegexOptions.IgnoreCase)[1];
-		string text3 = text.Substring(0, text.Length - text2.Length);
+		string path = Regex.Split(text, "StorageObjects\\\\AVLab", RegexOptions.IgnoreCase)[1];
+		string prefix = text.Substring(0, text.Length - path.Length);
 		// Re-attaches the two characters just before the marker.
-		text3 = text3.Substring(text3.Length - 2);
-		text2 = text3 + text2;
-		text2 = Regex.Split(text2 ?? "", "PROGRA~2", RegexOptions.IgnoreCase).FirstOrDefault()?.Trim();
-		text2 = Regex.Split(text2 ?? "", "PROGRA~1", RegexOptions.IgnoreCase).FirstOrDefault()?.Trim();
+		prefix = prefix.Substring(prefix.Length - 2);
+		path = prefix + path;
+		path = Regex.Split(path ?? "", "PROGRA~2", RegexOptions.IgnoreCase).FirstOrDefault()?.Trim();
+		path = Regex.Split(path ?? "", "PROGRA~1", RegexOptions.IgnoreCase).FirstOrDefault()?.Trim();
 		// Keeps everything from the first drive-letter pattern on. If there is no match, the
 		// result is an empty string.
-		text2 = Regex.Match(text2 ?? "", "[a-zA-Z]:\\\\.*").Value;
-		Console.WriteLine(text2);
-		return text2;
+		path = Regex.Match(path ?? "", "[a-zA-Z]:\\\\.*").Value;
+		Console.WriteLine(path);
+		return path;
 	}
 }
