@@ -63,28 +63,28 @@ namespace DocuBoard.BL.HyperV
                     int startIndex = text.IndexOf(':');
                     dictionary.Add("ServerName", text.Substring(0, startIndex));
                     startIndex++;
-                    string text2 = text.Substring(startIndex, text.Length - startIndex);
-                    startIndex = text2.IndexOf(".");
-                    dictionary.Add("InstanceID", text2.Substring(0, startIndex));
+                    string rest = text.Substring(startIndex, text.Length - startIndex);
+                    startIndex = rest.IndexOf(".");
+                    dictionary.Add("InstanceID", rest.Substring(0, startIndex));
                     startIndex++;
-                    text2 = text2.Substring(startIndex, text2.Length - startIndex);
-                    string[] array = text2.Split(new char[]
+                    rest = rest.Substring(startIndex, rest.Length - startIndex);
+                    string[] pairs = rest.Split(new char[]
                     {
                         ','
                     });
-                    for (int i = 0; i < array.Length; i++)
+                    for (int i = 0; i < pairs.Length; i++)
                     {
                         // A pair without '=' is skipped. For a value containing another '=' or
                         // ',', only the text up to that character is kept.
-                        string[] array2 = array[i].Split(new char[]
+                        string[] keyAndValue = pairs[i].Split(new char[]
                         {
                             '='
                         });
-                        if (array2.Length > 1)
+                        if (keyAndValue.Length > 1)
                         {
                             // A repeated key makes Add throw, which empties the whole result. All
                             // double quotes are stripped from the value, and keys are not trimmed.
-                            dictionary.Add(array2[0], array2[1].Replace("\"", ""));
+                            dictionary.Add(keyAndValue[0], keyAndValue[1].Replace("\"", ""));
                         }
                     }
                     result = dictionary;
