@@ -136,12 +136,12 @@ namespace DocuBoard.BL.Windows
 					entry.Severity = AssetManagementEventSeverityType.Unknown;
 					break;
 				}
-				DateTime value2 = default(DateTime);
-				DateTime value3 = value2.EnsureMinValue();
-				// TryParse resets value3 to DateTime.MinValue on failure, so an unreadable
+				DateTime unsetDate = default(DateTime);
+				DateTime occurredDateTime = unsetDate.EnsureMinValue();
+				// TryParse resets occurredDateTime to DateTime.MinValue on failure, so an unreadable
 				// TimeGenerated becomes MinValue.
-				DateTime.TryParse(getDateTimeFromDmtfDate(nextLog["TimeGenerated"].ToString()), out value3);
-				entry.OccuredDateTime = value3;
+				DateTime.TryParse(getDateTimeFromDmtfDate(nextLog["TimeGenerated"].ToString()), out occurredDateTime);
+				entry.OccuredDateTime = occurredDateTime;
 				eventlogEntries.Add(entry);
 				// Batches are capped at 10000 so a large log is not held in memory all at once.
 				if (eventlogEntries.Count >= 10000)
