@@ -269,28 +269,28 @@ namespace DocuBoard.BL.Windows.Uninstall
 				}
 				// The file is deleted before parsing. The first line must be the message and the
 				// second the exit code.
-				string text = File.ReadAllText(targetFile)?.TrimEnd();
+				string output = File.ReadAllText(targetFile)?.TrimEnd();
 				File.Delete(targetFile);
-				string[] array = text.Split(new string[1]
+				string[] lines = output.Split(new string[1]
 				{
 					"\r\n"
 				}, StringSplitOptions.None);
-				int item = Convert.ToInt32(array[1]);
-				string item2 = array[0];
-				return new Tuple<int?, string>(item, item2);
+				int exitCode = Convert.ToInt32(lines[1]);
+				string message = lines[0];
+				return new Tuple<int?, string>(exitCode, message);
 			}
 		}
 
 		private string GetTempFolderPath()
 		{
 			// Retries until a GUID-named folder does not yet exist, then creates it.
-			string text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-			while (Directory.Exists(text))
+			string tempFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			while (Directory.Exists(tempFolder))
 			{
-				text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+				tempFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
 			}
-			Directory.CreateDirectory(text);
-			return text;
+			Directory.CreateDirectory(tempFolder);
+			return tempFolder;
 		}
 
 		/// <summary>
