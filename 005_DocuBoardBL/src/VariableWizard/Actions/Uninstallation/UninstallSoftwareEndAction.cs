@@ -131,38 +131,38 @@ namespace DocuBoard.BL.VariableWizard.Actions.Uninstallation
                     // The inventory is refreshed after all programs on the device, even when some
                     // failed or were cancelled.
                     var assetManagementService = IoC.Get<IAssetManagementServerService>();
-                    var result1 = await assetManagementService.GetAllAssetManagementApplication(device.Item1.Device.I3D);
-                    if (result1.IsError)
+                    var applicationsResult = await assetManagementService.GetAllAssetManagementApplication(device.Item1.Device.I3D);
+                    if (applicationsResult.IsError)
                     {
                         device.Item2.CancelTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.ErrorWhileGettingAMAppFrom, BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.AssetManagementServer) +
-                                                result1.Message, state: VariableWizardSuccessState.Cancelled);
+                                                applicationsResult.Message, state: VariableWizardSuccessState.Cancelled);
                         return;
                     }
 
                     // All inventory entries for this device are deleted and the remainder saved
                     // again below. The list is therefore fetched first so it outlives the delete.
-                    var result2 = await assetManagementService.DeleteAssetManagementApplication(
+                    var deleteResult = await assetManagementService.DeleteAssetManagementApplication(
                         new AssetManagementApplicationFilter()
                         {
                             DeviceI3Ds = device.Item1.Device.I3D.ObjectToList()
                         });
-                    if (result2.IsError)
+                    if (deleteResult.IsError)
                     {
                         device.Item2.CancelTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.ErrorWhileGettingAMAppFrom, BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.AssetManagementServer) +
-                                                result2.Message, state: VariableWizardSuccessState.Cancelled);
+                                                deleteResult.Message, state: VariableWizardSuccessState.Cancelled);
                         return;
                     }
 
-                    var apps = result1.Data ?? new List<AssetManagementApplicationDTO>();
+                    var apps = applicationsResult.Data ?? new List<AssetManagementApplicationDTO>();
                     // Only applications whose removal succeeded on this device are dropped,
                     // matched by I3D. Failed, cancelled or unlisted applications stay in the list
                     // that is written back.
                     apps.RemoveWhere(x => device.Item3.Any(a => a.Key.I3D == x.I3D && a.Value.SuccessState == VariableWizardSuccessState.Succeeded));
-                    var result3 = await assetManagementService.SaveAssetManagementApplication(apps.ToList());
-                    if (result3.IsError)
+                    var saveResult = await assetManagementService.SaveAssetManagementApplication(apps.ToList());
+                    if (saveResult.IsError)
                     {
                         device.Item2.CancelTask(BradefenLocalization.Instance.GetLocalizedString(BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.ErrorWhileGettingAMAppFrom, BradefenLocalization.DocuBoardCentral.VariableWizard.Actions.Uninstallation.UninstallSoftwareEndAction.AssetManagementServer) +
-                                                result3.Message, state: VariableWizardSuccessState.Cancelled);
+                                                saveResult.Message, state: VariableWizardSuccessState.Cancelled);
                         return;
                     }
 
