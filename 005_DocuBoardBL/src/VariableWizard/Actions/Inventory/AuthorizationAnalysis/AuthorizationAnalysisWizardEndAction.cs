@@ -342,16 +342,16 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.AuthorizationAnalysis
 
             // This recounts the same entries as totalCount. Exactly 1 gets the singular text; 0 or
             // more than 1 gets the plural text.
-            var result2 = result.Data.Sum(x => x?.Data?.FolderInformationList?.Count ?? 0);
+            var entryCount = result.Data.Sum(x => x?.Data?.FolderInformationList?.Count ?? 0);
 
-            if (result2 == 1)
+            if (entryCount == 1)
             {
                 taskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Success", "Es wurde gespeichert."));
                 return Result.AsSuccess(BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Success", "Es wurde gespeichert."));
             }
 
-            taskResult.FinishTask(result2 + BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Multiple_Success", "Einträge erfolgreich gespeichert."));
-            return Result.AsSuccess(result2 + BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Multiple_Success", "Einträge erfolgreich gespeichert."));
+            taskResult.FinishTask(entryCount + BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Multiple_Success", "Einträge erfolgreich gespeichert."));
+            return Result.AsSuccess(entryCount + BradefenLocalization.Instance.GetLocalizedString("Saved_Analysed_Result_Multiple_Success", "Einträge erfolgreich gespeichert."));
         }
 
         public override InventorySummary GetTaskSummary()
