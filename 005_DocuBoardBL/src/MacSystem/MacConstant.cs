@@ -33,22 +33,22 @@ namespace DocuBoard.BL.MacOperatingSystem
 		public const string HardwareName = "Computer Name:";
 		public const string Operatingsystem = "System Version";
 		public const string SystemVersion = "System Version";
-		public const string Applecomputer = "arm64";
-		public const string SystemArchitecture = "ARM 64-bit";
-		public const string SystemArchitecture1 = "64-bit";
+		public const string Arm64Machine = "arm64";
+		public const string Arm64Architecture = "ARM 64-bit";
+		public const string Architecture64Bit = "64-bit";
 
 		// SPHardwareDataType, SPMemoryDataType, SPNVMeDataType / SPSerialATADataType
 		public const string HardwareModel = "Model Name";
 		public const string HardwareSerialNumber = "Serial Number";
-		public const string SerialNumberxmac = "Serial Number (system)";
+		public const string SystemSerialNumber = "Serial Number (system)";
 		public const string Memory = "Memory:";
-		public const string SerialNumber = "Size:";
-		public const string Model = "DIMM";
+		public const string MemorySize = "Size:";
+		public const string MemorySlot = "DIMM";
 		public const string Manufacturer = "Manufacturer:";
 		public const string PartNumber = "Part Number:";
-		public const string tipe = "Type:";
+		public const string MemoryType = "Type:";
 		public const string Speed = "Speed:";
-		public const string apfsContainerReference = "Capacity:";
+		public const string StorageCapacity = "Capacity:";
 		public const string byteWithSpaceString = " bytes";
 		public const string model = "Model:";
 
@@ -74,10 +74,10 @@ namespace DocuBoard.BL.MacOperatingSystem
 		public const string strBrandLabel = "Brand: ";
 		public const string strModelLabel = ", Model: ";
 		public const string Core = ", Cores: ";
-		public const string ctl = "machdep.cpu.brand_string:";
+		public const string CpuBrandString = "machdep.cpu.brand_string:";
 		public const string brandString = "Apple";
-		public const string ratio = "GHz";
-		public const string brand = "hw.cpufrequency:";
+		public const string GigahertzUnit = "GHz";
+		public const string CpuFrequency = "hw.cpufrequency:";
 		public const string clockSpeedstring = " GHz";
 		public const string footline_core = "machdep.cpu.core_count:";
 		public const string footline_architecture = "hw.machine:";

@@ -331,7 +331,7 @@ namespace DocuBoard.BL.MacSystem
 					assetManagementOSDTO.SerialNumber = string.Empty;
 					assetManagementOSDTO.SupportedOS = string.Empty;
 					assetManagementOSDTO.LastBootupTime = null;
-					assetManagementOSDTO.OSArchitecture = (value1.Trim() == Applecomputer ? SystemArchitecture : SystemArchitecture1);
+					assetManagementOSDTO.OSArchitecture = (value1.Trim() == Arm64Machine ? Arm64Architecture : Architecture64Bit);
 					AssetManagementOSDTODTOs.Add(assetManagementOSDTO);
 				}
 			}
@@ -403,11 +403,11 @@ namespace DocuBoard.BL.MacSystem
 				if (!string.IsNullOrEmpty(value))
 				{
 					Result = value.Split(new string[] { strSeparatorValue }, StringSplitOptions.RemoveEmptyEntries).ToList();
-					int memoryCount = Result.Where(f => f.Contains(SerialNumber) && !f.Contains(SerialNumberxmac)).ToList().Count();
+					int memoryCount = Result.Where(f => f.Contains(MemorySize) && !f.Contains(SystemSerialNumber)).ToList().Count();
 					for (int i = 0; i < memoryCount; i++)
 					{
 						AssetManagementMemoryDTO assetManagementMemoryDTO = new AssetManagementMemoryDTO();
-						String memory = Result.Where(f => f.Contains(SerialNumber)).ToList()[i].Split(':')[1].Trim();
+						String memory = Result.Where(f => f.Contains(MemorySize)).ToList()[i].Split(':')[1].Trim();
 						String physicalMemory = Regex.Replace(memory, @"[A-Za-z]", string.Empty);
 						long totalmemory = 0;
 						if (long.TryParse(physicalMemory, out totalmemory))
@@ -415,12 +415,12 @@ namespace DocuBoard.BL.MacSystem
 							totalmemory = (long)(totalmemory * 1024.0 * 1024.0 * 1024.0);
 							assetManagementMemoryDTO.Capacity = totalmemory.ToString();
 						}
-						assetManagementMemoryDTO.Location = Result.Where(f => f.Contains(Model)).ToList()[i].Split(':')[0].Trim();
+						assetManagementMemoryDTO.Location = Result.Where(f => f.Contains(MemorySlot)).ToList()[i].Split(':')[0].Trim();
 						assetManagementMemoryDTO.Tag = assetManagementMemoryDTO.Location;
 						assetManagementMemoryDTO.Manufacturer = Result.Where(f => f.Contains(Manufacturer)).ToList()[i].Split(':')[1].Trim();
 						assetManagementMemoryDTO.PartNumber = Result.Where(f => f.Contains(PartNumber)).ToList()[i].Split(':')[1].Trim();
 						assetManagementMemoryDTO.SerialNumber = Result.Where(f => f.Contains(HardwareSerialNumber)).ToList()[i].Split(':')[1].Trim();
-						assetManagementMemoryDTO.Type = Result.Where(f => f.Contains(tipe)).ToList()[i].Split(':')[1].Trim();
+						assetManagementMemoryDTO.Type = Result.Where(f => f.Contains(MemoryType)).ToList()[i].Split(':')[1].Trim();
 						assetManagementMemoryDTO.Speed = Result.Where(f => f.Contains(Speed)).ToList()[i].Split(':')[1].Trim();
 						AssetManagementMemoryDTOs.Add(assetManagementMemoryDTO);
 					}
@@ -468,11 +468,11 @@ namespace DocuBoard.BL.MacSystem
 				if (!string.IsNullOrEmpty(value))
 				{
 					Result = value.Split(new string[] { strSeparatorValue }, StringSplitOptions.RemoveEmptyEntries).ToList();
-					int memoryCount = Result.Where(f => f.Contains(HardwareSerialNumber) && !f.Contains(SerialNumberxmac)).ToList().Count();
+					int memoryCount = Result.Where(f => f.Contains(HardwareSerialNumber) && !f.Contains(SystemSerialNumber)).ToList().Count();
 					for (int i = 0; i < memoryCount; i++)
 					{
 						AssetManagementPhysicalDriveDTO assetManagementPhysicalDriveDTO = new AssetManagementPhysicalDriveDTO();
-						String memory = Result.Where(f => f.Contains(apfsContainerReference)).ToList()[i].Split(':')[1];
+						String memory = Result.Where(f => f.Contains(StorageCapacity)).ToList()[i].Split(':')[1];
 						int strt = memory.IndexOf('(');
 						assetManagementPhysicalDriveDTO.Capacity = memory.Substring(strt).Replace(byteWithSpaceString, string.Empty).Replace('(', ' ').Replace(')', ' ').Trim();
 						assetManagementPhysicalDriveDTO.ModelNumber = Result.Where(f => f.Contains(model)).ToList()[i].Split(':')[1].Trim();
@@ -647,17 +647,17 @@ namespace DocuBoard.BL.MacSystem
 					String strCore = strCPUArr.Where(f => f.Contains(TotalNumberOfCores)).FirstOrDefault().Replace(TotalNumberOfCores, string.Empty);
 					assetManagementProcessorDTO.Description = strBrandLabel + strBrndName + strModelLabel + strMdlName + MacOperatingSystem.MacConstant.Core + strCore;
 				}
-				if (strCPUArr.Where(f => f.Contains(ctl)).Count() > 0)
+				if (strCPUArr.Where(f => f.Contains(CpuBrandString)).Count() > 0)
 				{
-					String strBrandName = strCPUArr.Where(f => f.Contains(ctl)).FirstOrDefault().Replace(ctl, string.Empty);
+					String strBrandName = strCPUArr.Where(f => f.Contains(CpuBrandString)).FirstOrDefault().Replace(CpuBrandString, string.Empty);
 					assetManagementProcessorDTO.Name = strBrandName;
 					if (!strBrandName.Contains(brandString))
 					{
-						assetManagementProcessorDTO.MaxClockSpeed = (Convert.ToDouble(strBrandName.Substring((strBrandName.LastIndexOf(ratio) - 4), 4)) * 1000).ToString();
+						assetManagementProcessorDTO.MaxClockSpeed = (Convert.ToDouble(strBrandName.Substring((strBrandName.LastIndexOf(GigahertzUnit) - 4), 4)) * 1000).ToString();
 					}
-					else if (strCPUArr.FirstOrDefault(f => f.Contains(brand)) != null)
+					else if (strCPUArr.FirstOrDefault(f => f.Contains(CpuFrequency)) != null)
 					{
-						var Clockspped = strCPUArr.FirstOrDefault(f => f.Contains(brand))?.Replace(brand, String.Empty);
+						var Clockspped = strCPUArr.FirstOrDefault(f => f.Contains(CpuFrequency))?.Replace(CpuFrequency, String.Empty);
 						Double Val;
 						if (Double.TryParse(Clockspped, out Val))
 						{
