@@ -63,7 +63,6 @@ namespace DocuBoard.BL.MacOperatingSystem
 		public const string HardwareAddress = "ether ";
 		public const string inet = "inet ";
 		public const string router = "router (ip_mult):";
-		public const string headerattendant = "router (ip_mult):";
 		public const string domain_name_server = "domain_name_server (ip_mult):";
 		public const string dhcp_server_identifier = "server_identifier (ip):";
 
@@ -89,10 +88,7 @@ namespace DocuBoard.BL.MacOperatingSystem
 		// SPPrintersDataType
 		public const string IsDefault = "Default:";
 		public const string MacNoString = "No";
-		public const string seperatortag = "URI:";
-		public const string lpdhost = "URI:";
-		public const string device_uri = "URI:";
-		public const string headers_IP = "URI:";
+		public const string PrinterUri = "URI:";
 
 		public const string MacEmptyResultMessage = "The Mac hardware details could not be read.";
 		public const string MacBindResultMessage = "Error while reading the details of the Mac {0}\n{1}";

@@ -584,7 +584,7 @@ namespace DocuBoard.BL.MacSystem
 					}
 					if (remainArr1.Where(f => f.Contains(router)).Count() > 0)
 					{
-						assetManagementNetworkAdapterDTO.Gateway = remainArr1.Where(f => f.Contains(router)).FirstOrDefault().Replace(headerattendant, string.Empty).Trim();
+						assetManagementNetworkAdapterDTO.Gateway = remainArr1.Where(f => f.Contains(router)).FirstOrDefault().Replace(router, string.Empty).Trim();
 					}
 					if (remainArr1.Where(f => f.Contains(inet)).Count() > 0)
 					{
@@ -723,10 +723,10 @@ namespace DocuBoard.BL.MacSystem
 					AssetManagementPrinterDTO assetManagementPrinterDTO = new AssetManagementPrinterDTO();
 					assetManagementPrinterDTO.Name = strArrayApplication[iCount];
 					assetManagementPrinterDTO.SystemDefault = remainPrinterArr.Where(f => f.Contains(IsDefault)).FirstOrDefault().Replace(IsDefault, string.Empty).Trim() == MacNoString ? false : true;
-					if (remainPrinterArr.Where(f => f.Contains(seperatortag)).Count() > 0)
-						assetManagementPrinterDTO.Path = remainPrinterArr.Where(f => f.Contains(seperatortag)).FirstOrDefault().Replace(lpdhost, string.Empty);
-					if (remainPrinterArr.Where(f => f.Contains(device_uri)).Count() > 0)
-						assetManagementPrinterDTO.Port = remainPrinterArr.Where(f => f.Contains(device_uri)).FirstOrDefault().Replace(headers_IP, string.Empty);
+					if (remainPrinterArr.Where(f => f.Contains(PrinterUri)).Count() > 0)
+						assetManagementPrinterDTO.Path = remainPrinterArr.Where(f => f.Contains(PrinterUri)).FirstOrDefault().Replace(PrinterUri, string.Empty);
+					if (remainPrinterArr.Where(f => f.Contains(PrinterUri)).Count() > 0)
+						assetManagementPrinterDTO.Port = remainPrinterArr.Where(f => f.Contains(PrinterUri)).FirstOrDefault().Replace(PrinterUri, string.Empty);
 					assetManagementPrinterDTOs.Add(assetManagementPrinterDTO);
 				}
 			}
