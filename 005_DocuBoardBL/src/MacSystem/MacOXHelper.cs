@@ -296,10 +296,10 @@ namespace DocuBoard.BL.MacSystem
 			try
 			{
 				var Result = ExecuteCommand(Command_GetHardware, out Message);
-				var res = ExecuteCommand(Command_Architecture, out Message);
+				var architecture = ExecuteCommand(Command_Architecture, out Message);
 				if (!String.IsNullOrEmpty(Result))
 				{
-					AssetManagementOSDTODTOs = BindSoftwareDetails(Result, res);
+					AssetManagementOSDTODTOs = BindSoftwareDetails(Result, architecture);
 					return Result<AssetManagementOSDTO[]>.AsSuccess(AssetManagementOSDTODTOs.ToArray());
 				}
 				else
@@ -312,7 +312,7 @@ namespace DocuBoard.BL.MacSystem
 			}
 		}
 
-		private List<AssetManagementOSDTO> BindSoftwareDetails(String value , String value1)
+		private List<AssetManagementOSDTO> BindSoftwareDetails(String value , String architecture)
 		{
 			List<AssetManagementOSDTO> AssetManagementOSDTODTOs = new List<AssetManagementOSDTO>();
 			try
@@ -331,7 +331,7 @@ namespace DocuBoard.BL.MacSystem
 					assetManagementOSDTO.SerialNumber = string.Empty;
 					assetManagementOSDTO.SupportedOS = string.Empty;
 					assetManagementOSDTO.LastBootupTime = null;
-					assetManagementOSDTO.OSArchitecture = (value1.Trim() == Arm64Machine ? Arm64Architecture : Architecture64Bit);
+					assetManagementOSDTO.OSArchitecture = (architecture.Trim() == Arm64Machine ? Arm64Architecture : Architecture64Bit);
 					AssetManagementOSDTODTOs.Add(assetManagementOSDTO);
 				}
 			}
