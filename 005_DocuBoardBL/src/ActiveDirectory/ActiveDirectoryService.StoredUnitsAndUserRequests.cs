@@ -237,26 +237,22 @@ public partial class ActiveDirectoryService : IActiveDirectoryService
     /// </summary>
     public async Task<Result<List<string>>> GetGroupsAsync()
     {
-        var groups = await Task.Run(() => GetGroups());
-        return groups;
+        return await Task.Run(() => GetGroups());
     }
 
     public string CreateEmailFromInput(string userName,string domain)
     {
-        var email = userName  + '@' + domain + ".com";
-        return email;
+        return userName  + '@' + domain + ".com";
     }
 
     public async Task<Result<ActiveDirectoryUser>> CreateUserAccountAsync(ActiveDirectoryUser newUserDetail)
     {
-        var result = await Task.Run(() => CreateUserAccount(newUserDetail));
-        return result;
+        return await Task.Run(() => CreateUserAccount(newUserDetail));
     }
 
     public async Task<Result<bool>> DisableUserAsync(string userName)
     {
-        var result = await Task.Run(() => DisableUser(userName));
-        return result;
+        return await Task.Run(() => DisableUser(userName));
     }
    private List<AssetManagementADGroupDTO> GetListOfActiveDirectoryGroupInfo(DirectorySearcher searcher, IProgress<string> progress)
     {

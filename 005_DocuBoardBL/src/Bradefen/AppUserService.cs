@@ -43,9 +43,7 @@ public class AppUserService: IAppUserService
         // The same call serves both saving and updating; the DTO goes to the service unchanged.
         global::Bradefen.Host.Messages.Response<AppUserDTO> response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync<global::Bradefen.Host.Messages.Response<AppUserDTO>>(service => service.AddOrUpdateAppUser(new global::Bradefen.Host.Messages.Request<AppUserDTO>(appUser) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToSingleResult();
-
-        return result;
+        return response.ToSingleResult();
     }
     
     public async Task<Result<IList<AppGroupDTO>>> GetGroups(GroupFilter filter) 
@@ -53,9 +51,7 @@ public class AppUserService: IAppUserService
         var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync<global::Bradefen.Host.Messages.Response<IList<AppGroupDTO>>>(
             s => s.GetGroups(new global::Bradefen.Host.Messages.Request<GroupFilter>(filter) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToSingleResult();
-
-        return result;
+        return response.ToSingleResult();
     }
     
     public async Task<Result<List<AppRightPreviewDTO>>> GetAppRightsFromGroup(int appGroupI3D)
@@ -64,9 +60,7 @@ public class AppUserService: IAppUserService
         var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync<global::Bradefen.Host.Messages.Response<AppRightPreviewDTO>>(
             s => s.GetAppRightsFromGroup(new global::Bradefen.Host.Messages.Request<int>(appGroupI3D) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToResult();
-
-        return result;
+        return response.ToResult();
     }
 
     public async Task<Result> AssignAppUserToGroup(AssignAppUserToGroupRequest request) {
@@ -77,9 +71,7 @@ public class AppUserService: IAppUserService
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                     .CallAsync<global::Bradefen.Host.Messages.Response>(s => s.AssignAppUserToGroup(request));
 
-        var result = response.ToResult();
-
-        return result;
+        return response.ToResult();
     }
 
     public async Task<Result> AssignGroupToRight(AssignGroupToRightRequest request) {
@@ -90,9 +82,7 @@ public class AppUserService: IAppUserService
                 ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance
                     .CallAsync<global::Bradefen.Host.Messages.Response>(s => s.AssignGroupToRight(request));
 
-        var result = response.ToResult();
-
-        return result;
+        return response.ToResult();
     }
 
     public async Task<Result<AppGroupDTO>> CreateRightGroup(string groupName) 
@@ -103,9 +93,7 @@ public class AppUserService: IAppUserService
                     Name = groupName
                 }) { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToSingleResult();
-        
-        return result;
+        return response.ToSingleResult();
     }
 
     public async Task<Result<List<AppUserDTO>>> GetAllAppUsers()
@@ -114,8 +102,6 @@ public class AppUserService: IAppUserService
                 CallAsync<global::Bradefen.Host.Messages.Response<AppUserDTO>>(
                 s => s.GetAllAppUsers(new global::Bradefen.Host.Messages.Request() { Ticket = TicketManager.Ticket }));
 
-        var result = response.ToResult();
-
-        return result;
+        return response.ToResult();
     }
 }

@@ -31,8 +31,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new  AssetManagementSnmpOidInformationListContainer() {OidInformationList = assetManagementSnmpOidInformationDtoList.ToList()} )));
-            var restResponse = response.ToResult<string>();
-            return restResponse;
+            return response.ToResult<string>();
         }
 
         /// <summary>
@@ -137,8 +136,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new Int32Container(){Value = snmpDetailI3D})));
-            var restResponse = response.ToResult<string>();
-            return restResponse;
+            return response.ToResult<string>();
         }
 
         /// <summary>
@@ -151,8 +149,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new AssetManagementSNMPOidClassListContainer() {Oids = snmpOidClassDtos})));
-            var result = response.ToResult<string>();
-            return result;
+            return response.ToResult<string>();
         }
         
         public async Task<Result<List<AssetManagementSNMPOidClassDTO>>> GetAllAssetManagementSnmpOidClassBySnmpDetailId(int snmpDetailId,CancellationToken token)
@@ -190,8 +187,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -228,8 +224,7 @@ namespace DocuBoard.BL.Bradefen
                 {
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -267,8 +262,7 @@ namespace DocuBoard.BL.Bradefen
                     Ticket = TicketManager.Ticket
                 }.SetBody(filter)));
 
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -295,8 +289,7 @@ namespace DocuBoard.BL.Bradefen
             {
                 Ticket = TicketManager.Ticket
             }.SetBody(new Int32Container{Values = oidSettingI3Ds})));
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
     }
 }

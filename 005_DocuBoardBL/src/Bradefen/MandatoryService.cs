@@ -17,25 +17,19 @@ namespace DocuBoard.BL.Bradefen
         {
             // No mandator id is passed. The token is the only argument sent with this call.
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetLogoFromCurrentMandator(ConnectionGenericRestfulService.GetRequestBody()));
-            var result = response.ToSingleResult();
-
-            return result;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<MandatoryExtendedDTO>> SaveMandatoryExtended(MandatoryExtendedDTO mandatoryExtended)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveMandatoryExtended(ConnectionGenericRestfulService.GetRequestBody(mandatoryExtended)));
-            var result = response.ToSingleResult();
-
-            return result;
+            return response.ToSingleResult();
         }
 
         public async Task<Result<List<MandatoryExtendedDTO>>> GetAllMandatoryExtended()
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetAllMandatoryExtended(ConnectionGenericRestfulService.GetRequestBody()));
-            var result = response.ToResult();
-
-            return result;
+            return response.ToResult();
         }
     }
 }

@@ -20,9 +20,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<ModuleCustomPropertyDTO>>> GetCustomPropertyStructure(CustomPropertyFilter customPropertyFilter)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(customPropertyFilter)));
-            var result = response.ToResult();
-
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -31,17 +29,13 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result> SaveCustomPropertyStructure(SaveCustomPropertyStructureRequest request)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveCustomPropertyStructure(ConnectionGenericRestfulService.GetRequestBody(request)));
-            var result = response.ToResult();
-
-            return result;
+            return response.ToResult();
         }
         
         public async Task<Result<List<ModuleCustomPropertyValueDTO>>> GetCustomPropertyValues(CustomPropertyValueFilter filter)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.GetCustomPropertyValues(ConnectionGenericRestfulService.GetRequestBody(filter)));
-            var result = response.ToResult();
-
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -50,9 +44,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result> SaveCustomPropertyValues(SaveCustomPropertyValuesRequest request)
         {
             var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(s => s.SaveCustomPropertyValues(ConnectionGenericRestfulService.GetRequestBody(request)));
-            var result = response.ToResult();
-
-            return result;
+            return response.ToResult();
         }
     }
 }

@@ -30,65 +30,49 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>> SaveOrUpdateDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackage(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackage(request))).ToSingleResult();
         }
 
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO>>> GetDeployablePackages(global::Bradefen.BusinessLogic.DocuBoard.DeployablePackageFilter filter)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackages(request))).ToIListResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackages(request))).ToIListResult();
         }
 
         public async Task<Result> DeleteDeployablePackage(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackage(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackage(request))).ToResult();
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>> SaveOrUpdateDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageSource(request))).ToSingleResult();
         }
 
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO>>> GetDeployablePackageSource(global::Bradefen.BusinessLogic.DocuBoard.PackageSourceFilter filter)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageSource(request))).ToIListResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageSource(request))).ToIListResult();
         }
 
         public async Task<Result> DeleteDeployablePackageSource(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageSourceDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageSource(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageSource(request))).ToResult();
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>> SaveOrUpdateDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersion(request))).ToSingleResult();
         }
 
         public async Task<Result<IList<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersions(int i3D)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(i3D);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersions(request))).ToIListResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersions(request))).ToIListResult();
         }
 
         /// <summary>
@@ -98,9 +82,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<List<global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionDTO>>> GetDeployablePackageVersionsByFilter(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter filter)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(filter);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageVersionsByFilter(request))).ToResult();
         }
 
         /// <summary>
@@ -109,9 +91,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result> DeleteDeployablePackageVersion(global::Bradefen.Data.WebServices.DocuBoard.DeployablePackageVersionFilter data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageVersion(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageVersion(request))).ToResult();
         }
 
         /// <summary>
@@ -121,33 +101,25 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result<global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO>> CreateDeploymentInstallationHistory(global::Bradefen.Data.WebServices.DocuBoard.DeploymentInstallationHistoryDTO data = null)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateDeploymentInstallationHistory(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.CreateDeploymentInstallationHistory(request))).ToSingleResult();
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> SaveOrUpdateDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageToCveNumber(request))).ToSingleResult();
         }
 
         public async Task<Result<global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO>> GetDeployablePackageByCveNumber(string data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageByCveNumber(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.GetDeployablePackageByCveNumber(request))).ToSingleResult();
         }
 
         public async Task<Result> DeleteDeployablePackageToCveNumber(global::Bradefen.Data.WebServices.DeployablePackageToCveNumberDTO data)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(data);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.DeleteDeployablePackageToCveNumber(request))).ToResult();
         }
 
         /// <summary>
@@ -169,9 +141,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result> SaveOrUpdateDeployablePackageVersionStep(DeployablePackageVersionStepDTO version)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(version);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request))).ToSingleResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SaveOrUpdateDeployablePackageVersionStep(request))).ToSingleResult();
         }
 
         /// <summary>
@@ -181,9 +151,7 @@ namespace DocuBoard.BL.Bradefen
         public async Task<Result> SetDeployablePackagesOwnPackageUrl(string url)
         {
             var request = new global::Bradefen.Host.Messages.Request { Ticket = TicketManager.Ticket }.SetReqObject(url);
-            var result = (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request))).ToResult();
-
-            return result;
+            return (await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(x => x.SetDeployablePacakgesOwnPackageUrl(request))).ToResult();
         }
 
         public async Task<Result<string>> GetDeployablePackagesOwnPackageUrl()

@@ -180,9 +180,7 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
             var request = (filter ?? new BitdefenderCompanyFilter()).ToRequest();
 
             //load
-            var response = await RunList<BitdefenderCompanyDTO>(s => s.GetBitdefenderCompanys(request));
-
-            return response;
+            return await RunList<BitdefenderCompanyDTO>(s => s.GetBitdefenderCompanys(request));
         }
 
         /// <summary>
@@ -198,9 +196,7 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
             }.ToRequest();
 
             //load
-            var response = await Run<BitdefenderCompanyDTO>(s => s.GetBitdefenderCompany(request));
-
-            return response;
+            return await Run<BitdefenderCompanyDTO>(s => s.GetBitdefenderCompany(request));
         }
 
         /// <summary>
@@ -347,8 +343,7 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
                 CustomerI3D = customerI3D
             }.ToRequest();
 
-            var response = await Run<BitdefenderInstallPackageDTO>(s => s.GetBitdefenderInstallationPackage(request));
-            return response;
+            return await Run<BitdefenderInstallPackageDTO>(s => s.GetBitdefenderInstallationPackage(request));
         }
 
         /// <summary>
@@ -417,8 +412,7 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
         {
             try
             {
-                var response = await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(func);
-                return response;
+                return await ConnectionGenericRestfulService.Instance.BradefenWebServiceInstance.CallAsync(func);
             }
             catch (Exception e)
             {

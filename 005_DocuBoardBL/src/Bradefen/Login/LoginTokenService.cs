@@ -35,8 +35,7 @@ namespace DocuBoard.BL.Bradefen.Login
                 Ticket = TicketManager.Ticket,
                 Data = request,
             }));
-            var result = response.ToSingleResult();
-            return result;
+            return response.ToSingleResult();
         }
 
         /// <summary>
@@ -50,8 +49,7 @@ namespace DocuBoard.BL.Bradefen.Login
                     Ticket = TicketManager.Ticket,
                     Data = request,
                 }));
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
 
         /// <summary>
@@ -65,8 +63,7 @@ namespace DocuBoard.BL.Bradefen.Login
                     Ticket = TicketManager.Ticket,
                     Data = token,
                 }));
-            var result = response.ToResult();
-            return result;
+            return response.ToResult();
         }
     }
 }

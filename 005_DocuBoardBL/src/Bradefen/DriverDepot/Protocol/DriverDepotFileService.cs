@@ -51,9 +51,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
             await _customProtocolService.Initialize(setting);
 
             _localProtocolService = new DriverDepotLocalFileService();
-            var result = await _localProtocolService.Initialize(setting);
-
-            return result;
+            return await _localProtocolService.Initialize(setting);
         }
 
         /// <summary>
@@ -91,8 +89,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
 
                 // SaveFile copied the remote stream to its end, so the caller gets a fresh stream
                 // opened from the cached file, tracked by the local service.
-                var fileResult = await _localProtocolService.GetFile(fullfilename, fileUpdateDate);
-                return fileResult;
+                return await _localProtocolService.GetFile(fullfilename, fileUpdateDate);
             }
             catch (Exception ex)
             {
@@ -114,8 +111,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
 
             // Runs only when the cache delete succeeded; a local failure leaves the repository
             // untouched.
-            var customResult = await _customProtocolService.DeleteFile(fullFileName);
-            return customResult;
+            return await _customProtocolService.DeleteFile(fullFileName);
         }
 
         public async Task<Result> SaveFile(Stream fileStream, string fileName, DateTime fileUpdateDate)
@@ -128,8 +124,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
 
             // The same stream goes to both services; the FTP SaveFile rewinds it to position 0
             // before uploading.
-            var customResult = await _customProtocolService.SaveFile(fileStream, fileName, fileUpdateDate);
-            return customResult;
+            return await _customProtocolService.SaveFile(fileStream, fileName, fileUpdateDate);
         }
 
         public async Task<Result> TestConnection()
@@ -140,8 +135,7 @@ namespace DocuBoard.BL.Bradefen.DriverDepot.Protocol
                 return localResult;
             }
 
-            var customResult = await _customProtocolService.TestConnection();
-            return customResult;
+            return await _customProtocolService.TestConnection();
         }
 
         /// <summary>

@@ -253,8 +253,7 @@ namespace DocuBoard.BL.VariableWizard.Actions.SecurityIssues
                 using (var stream = new MemoryStream())
                 {
                     spreadsheetControl.SaveDocument(stream, DevExpress.Spreadsheet.DocumentFormat.Xlsx);
-                    var bytes = stream.ToArray();
-                    return bytes;
+                    return stream.ToArray();
                 }
             }
         }
