@@ -45,7 +45,7 @@ namespace DocuBoard.BL.Dalrotia.Quarantine
         {
             // Impersonation lasts only until this block ends, so every remote file access has to
             // stay inside it.
-            using (var impersonator = new RemoteImpersonator2())
+            using (var impersonator = new RemoteImpersonatorBase())
             {
                 var impersonateResult = impersonator.Impersonate(this._loginData?.Domain, this._loginData?.Username, this._loginData?.Password);
                 if (impersonateResult.IsError)
@@ -162,7 +162,7 @@ namespace DocuBoard.BL.Dalrotia.Quarantine
                 return Result.AsSuccess();
             }
 
-            using (var impersonator = new RemoteImpersonator2())
+            using (var impersonator = new RemoteImpersonatorBase())
             {
                 var impersonateResult = impersonator.Impersonate(this._loginData?.Domain, this._loginData?.Username, this._loginData?.Password);
                 if (impersonateResult.IsError)

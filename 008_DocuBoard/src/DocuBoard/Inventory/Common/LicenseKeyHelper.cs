@@ -95,7 +95,7 @@ namespace DocuBoard.Inventory.Common
             string path = Path.Combine(root, DalrotiaDefaultInstallationPath, DalrotiaLicenseFileName);
             try
             {
-                using (var impersonator = isLocalMachine ? null : new RemoteImpersonator2())
+                using (var impersonator = isLocalMachine ? null : new RemoteImpersonatorBase())
                 {
                     var impersonation = impersonator?.Impersonate(domain, username, password);
                     if (impersonation != null && impersonation.IsError)
@@ -125,7 +125,7 @@ namespace DocuBoard.Inventory.Common
                     }
                 }
 
-                using (var impersonator = new RemoteImpersonator2())
+                using (var impersonator = new RemoteImpersonatorBase())
                 {
                     var impersonation = impersonator.Impersonate(domain, username, password);
                     if (impersonation.IsError)

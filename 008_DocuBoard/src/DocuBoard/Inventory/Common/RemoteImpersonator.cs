@@ -8,7 +8,7 @@ namespace DocuBoard.Inventory.Common
     /// thread; the local identity stays (logon type NEW_CREDENTIALS). A failed logon throws.
     /// Callers that only impersonate for remote machines pass null to their using block instead.
     /// </summary>
-    public class RemoteImpersonator : RemoteImpersonator2
+    public class RemoteImpersonator : RemoteImpersonatorBase
     {
         public RemoteImpersonator(string domain, string username, string password)
         {

@@ -45,7 +45,7 @@ namespace DocuBoard.Inventory.Common.Application
             var applications = new List<AssetManagementApplicationDTO>();
             try
             {
-                using (var impersonator = _isLocalMachine ? null : new RemoteImpersonator2())
+                using (var impersonator = _isLocalMachine ? null : new RemoteImpersonatorBase())
                 {
                     if (impersonator != null)
                     {

@@ -96,7 +96,7 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 
 			// The impersonation lasts for the whole using block, so all share and file access
 			// below runs under the stored credentials.
-			using (var user = new RemoteImpersonator2())
+			using (var user = new RemoteImpersonatorBase())
 			{
 				// Impersinate Username und Domain
 				if (!isLocalMachine)
@@ -171,7 +171,7 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 			var baseCPath = GetBasicCPath(hostname, isLocalMachine);
 
 
-			using (var user = new RemoteImpersonator2())
+			using (var user = new RemoteImpersonatorBase())
 			{
 				// Impersinate Username und Domain
 				if (!isLocalMachine)

@@ -110,7 +110,7 @@ namespace DocuBoard.Inventory.Implementation.Services
 
             try
             {
-                using (var impersonator = sqlInstance.UseSqlServerAuthentification || string.IsNullOrWhiteSpace(username) ? null : new RemoteImpersonator2())
+                using (var impersonator = sqlInstance.UseSqlServerAuthentification || string.IsNullOrWhiteSpace(username) ? null : new RemoteImpersonatorBase())
                 {
                     if (impersonator != null)
                     {

@@ -11,7 +11,7 @@ namespace DocuBoard.Inventory.Common
     /// domain login while the local identity stays as it is (logon type NEW_CREDENTIALS, so logins
     /// of another domain work too). Dispose returns the thread to the process identity.
     /// </summary>
-    public class RemoteImpersonator2 : IDisposable
+    public class RemoteImpersonatorBase : IDisposable
     {
         private const int LOGON32_LOGON_NEW_CREDENTIALS = 9;
         private const int LOGON32_PROVIDER_WINNT50 = 3;
