@@ -317,7 +317,7 @@ namespace DocuBoard.BL.General
         /// <returns></returns>
         public bool SaveServiceConnectorAppSettings(ConfigurationSettings configurationSetting)
         {
-            bool flag = false;
+            bool saved = false;
 
             try
             {
@@ -392,14 +392,14 @@ namespace DocuBoard.BL.General
                 // is written too. The method returns true only when the save completed; any
                 // exception is logged and yields false.
                 xmlDoc.Save(xmlFileLocation);
-                flag = true;
+                saved = true;
             }
             catch (Exception ex)
             {
                 DocuBoardLogging.DocuBoardBllLogger.Error(ex);
             }
 
-            return flag;
+            return saved;
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace DocuBoard.BL.General
         /// <returns></returns>
         public bool SaveSnmpDataInXML(string path, List<SNMPOIDInformation> DataList)
         {
-            bool flag = false;
+            bool saved = false;
             try
             {
                 // This replaces the document held by the instance. Every later read or save on
@@ -633,15 +633,15 @@ namespace DocuBoard.BL.General
 
                 // Writes to the given path, not to the file the instance was loaded from.
                 xmlDoc.Save(path);
-                flag = true;
+                saved = true;
             }
             catch (Exception ex)
             {
                 DocuBoardLogging.DocuBoardBllLogger.Error(ex);
-                flag = false;
+                saved = false;
             }
 
-            return flag;
+            return saved;
         }
 
         /// <summary>
