@@ -259,8 +259,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.HyperV
 			}
 			else
 			{
-				bool flag = this._hyperVInventoryInformation.DevicesToInventory == null || this._hyperVInventoryInformation.DevicesToInventory.Count == 0;
-				if (flag)
+				bool noDevicesToInventory = this._hyperVInventoryInformation.DevicesToInventory == null || this._hyperVInventoryInformation.DevicesToInventory.Count == 0;
+				if (noDevicesToInventory)
 				{
 					result = null;
 				}
