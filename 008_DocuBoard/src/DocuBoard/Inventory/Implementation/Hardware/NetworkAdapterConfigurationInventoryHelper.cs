@@ -76,7 +76,7 @@ namespace DocuBoard.Inventory.Implementation.Hardware
             // Only the first two DNS suffixes are kept, and missing ones become empty strings. For
             // example, {"a.local", "b.local", "c.local"} gives primary "a.local" and secondary
             // "b.local", and the third is dropped. A null or empty array leaves both fields empty.
-            string[] array = ConverterExtensions.TryGetValue<string[]>(item, "DNSDomainSuffixSearchOrder");
+            string[] dnsSuffixes = ConverterExtensions.TryGetValue<string[]>(item, "DNSDomainSuffixSearchOrder");
             AssetManagementPortDTO assetManagementPortDTO = new AssetManagementPortDTO
             {
                 ServiceName = ConverterExtensions.TryGetValue<string>(item, "ServiceName"),
@@ -84,8 +84,8 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                 DHCPLeaseExpires = ConverterExtensions.TryGetValue<DateTime?>(item, "DHCPLeaseExpires"),
                 DNSDomain = ConverterExtensions.TryGetValue<string>(item, "DNSDomain"),
                 DNSHostName = ConverterExtensions.TryGetValue<string>(item, "DNSHostName"),
-                DNSDomainSuffixSearchOrderPrimary = ((array != null && array.Length != 0) ? array[0] : string.Empty),
-                DNSDomainSuffixSearchOrderSecondary = ((array != null && array.Length > 1) ? array[1] : string.Empty)
+                DNSDomainSuffixSearchOrderPrimary = ((dnsSuffixes != null && dnsSuffixes.Length != 0) ? dnsSuffixes[0] : string.Empty),
+                DNSDomainSuffixSearchOrderSecondary = ((dnsSuffixes != null && dnsSuffixes.Length > 1) ? dnsSuffixes[1] : string.Empty)
             };
             return assetManagementPortDTO;
         }
