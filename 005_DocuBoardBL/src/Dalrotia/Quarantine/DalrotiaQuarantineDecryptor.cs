@@ -43,7 +43,7 @@ public class DalrotiaQuarantineDecryptor
 				position += bytesRead;
 				// Progress is a percentage of bytes read. For example, 4048 of 8096 bytes reports
 				// 50.
-				progress?.Report((int)Math.Round(100m / (decimal)fileLength * (decimal)position, 1, MidpointRounding.ToEven));
+				progress?.Report((int)Math.Round(100m / fileLength * position, 1, MidpointRounding.ToEven));
 			}
 		}
 	}
