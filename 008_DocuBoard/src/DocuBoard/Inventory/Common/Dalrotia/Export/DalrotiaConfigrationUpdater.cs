@@ -119,26 +119,26 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 				var ayConfAvWin = new DalrotiaConfigurationAvWinIniGenerator(_localization, _logger);
 				// Each reader receives the result of the previous one and adds to it, so the
 				// CONFIG, WMI and JOBS steps build one configuration in this order.
-				var ris1 = ayConfAvWin.ReadConfiguration(System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\CONFIG"), oldConfiguration);
-				if (ris1.IsError)
+				var configResult = ayConfAvWin.ReadConfiguration(System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\CONFIG"), oldConfiguration);
+				if (configResult.IsError)
 				{
-					return ris1;
+					return configResult;
 				}
 
 
-				oldConfiguration = ris1.Data;
+				oldConfiguration = configResult.Data;
 
 				var wmiHelper =
 					new DalrotiaConfigurationWmiHelper(this.Domain, this.Username, this.Password, hostname, _logger,_localization);
 				// The WMI helper gets the credentials and hostname itself instead of relying on
 				// the file share impersonation.
-				var ris2 = await wmiHelper.ReadConfiguration(oldConfiguration);
-				if (ris2.IsError)
+				var wmiResult = await wmiHelper.ReadConfiguration(oldConfiguration);
+				if (wmiResult.IsError)
 				{
-					return ris2;
+					return wmiResult;
 				}
 
-				oldConfiguration = ris2.Data;
+				oldConfiguration = wmiResult.Data;
 
 				// The product version is read before the JOBS files because their reader needs it.
 				var productVersion = await wmiHelper.GetDalrotiaProduct();
@@ -148,14 +148,14 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 				}
 
 				var ayConfigUpdJob = new DalrotiaConfigurationUpdJobIniGenerator(_localization, _logger);
-				var ris3 = ayConfigUpdJob.ReadConfiguration(System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\JOBS"),
+				var jobsResult = ayConfigUpdJob.ReadConfiguration(System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\JOBS"),
 					oldConfiguration, productVersion.Data);
-				if (ris3.IsError)
+				if (jobsResult.IsError)
 				{
-					return ris3;
+					return jobsResult;
 				}
 
-				oldConfiguration = ris3.Data;
+				oldConfiguration = jobsResult.Data;
 
 				return Result<AssetManagementDalrotiaConfigurationDTO>.AsSuccess(oldConfiguration);
 			}
@@ -193,18 +193,18 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 				var ayConfAvWin = new DalrotiaConfigurationAvWinIniGenerator(_localization, _logger);
 				// CONFIG is written before JOBS; a failure in either stops before any WMI call, so
 				// an error can leave CONFIG already changed.
-				var ris1 = ayConfAvWin.SaveConfiguration(configuration, System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\CONFIG"));
-				if (ris1.IsError)
+				var configResult = ayConfAvWin.SaveConfiguration(configuration, System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\CONFIG"));
+				if (configResult.IsError)
 				{
-					return ris1;
+					return configResult;
 				}
 
 				var ayConfigUpdJob = new DalrotiaConfigurationUpdJobIniGenerator(_localization, _logger);
-				var ris2 = ayConfigUpdJob.SaveConfiguration(configuration,
+				var jobsResult = ayConfigUpdJob.SaveConfiguration(configuration,
 					System.IO.Path.Combine(baseCPath, @"ProgramData\Dalrotia\Antivirus\JOBS"));
-				if (ris2.IsError)
+				if (jobsResult.IsError)
 				{
-					return ris2;
+					return jobsResult;
 				}
 
 				var wmiHelper =
@@ -212,16 +212,16 @@ namespace DocuBoard.Inventory.Common.Dalrotia.Export
 
 				// The active configuration is set through WMI only after both ini folders have
 				// been written.
-				var ris5 = await wmiHelper.SetActiveConfig();
-				if (ris5.IsError)
+				var activeConfigResult = await wmiHelper.SetActiveConfig();
+				if (activeConfigResult.IsError)
 				{
-					return ris5;
+					return activeConfigResult;
 				}
 
-				var ris3 = await wmiHelper.SetOnlyWmiPropertiesByConfiguration(configuration);
-				if (ris3.IsError)
+				var wmiPropertiesResult = await wmiHelper.SetOnlyWmiPropertiesByConfiguration(configuration);
+				if (wmiPropertiesResult.IsError)
 				{
-					return ris3;
+					return wmiPropertiesResult;
 				}
 
 			}
