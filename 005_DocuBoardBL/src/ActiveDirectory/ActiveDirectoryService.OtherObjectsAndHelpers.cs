@@ -97,9 +97,9 @@ namespace DocuBoard.BL.ActiveDirectory
                                 // A missing objectGUID casts to null and is stored as the empty
                                 // Guid. A present value must be exactly 16 bytes for the Guid
                                 // constructor.
-                                var byteArray1 = (byte[])de.Properties["objectGUID"].Value;
-                                var guid1 = byteArray1 != null ? new Guid(byteArray1) : Guid.Empty;
-                                foreignSecurityPrincipal.Objectguid = Convert.ToString(guid1);
+                                var objectGuidBytes = (byte[])de.Properties["objectGUID"].Value;
+                                var objectGuid = objectGuidBytes != null ? new Guid(objectGuidBytes) : Guid.Empty;
+                                foreignSecurityPrincipal.Objectguid = Convert.ToString(objectGuid);
                                 foreignSecurityPrincipal.Systemflags = de.TryGetValue<string>("systemFlags");
                                 foreignSecurityPrincipal.Objectcategory = de.TryGetValue<string>("objectCategory");
                                 foreignSecurityPrincipal.Iscriticalsystemobject = de.TryGetValue<string>("isCriticalSystemObject");
@@ -180,14 +180,14 @@ namespace DocuBoard.BL.ActiveDirectory
                                     }
                                 }
 
-                                var byteArray1 = de.TryGetValue<byte[]>("objectGUID");
-                                var guid1 = byteArray1 != null ? new Guid(byteArray1) : Guid.Empty;
-                                builtInDomain.Objectguid = Convert.ToString(guid1);
-                                var byteArray2 = de.TryGetValue<byte[]>("objectSid");
+                                var objectGuidBytes = de.TryGetValue<byte[]>("objectGUID");
+                                var objectGuid = objectGuidBytes != null ? new Guid(objectGuidBytes) : Guid.Empty;
+                                builtInDomain.Objectguid = Convert.ToString(objectGuid);
+                                var objectSidBytes = de.TryGetValue<byte[]>("objectSid");
                                 // The SID is read from the start of the byte array. A missing SID
                                 // gives null, which Convert.ToString turns into an empty string.
-                                var securityIdentifier1 = byteArray2 != null ? new SecurityIdentifier(byteArray2, 0) : null;
-                                builtInDomain.Objectsid = Convert.ToString(securityIdentifier1);
+                                var objectSid = objectSidBytes != null ? new SecurityIdentifier(objectSidBytes, 0) : null;
+                                builtInDomain.Objectsid = Convert.ToString(objectSid);
                                 builtInDomain.Pwdhistorylength = de.TryGetValue<string>("pwdHistoryLength");
                                 builtInDomain.Pwdproperties = de.TryGetValue<string>("pwdProperties");
                                 builtInDomain.Showinadvancedviewonly = de.TryGetValue<string>("showInAdvancedViewOnly");
@@ -277,13 +277,13 @@ namespace DocuBoard.BL.ActiveDirectory
                                 volume.Objectclasscategory = de.TryGetValue<string>("objectClassCategory");
                                 volume.Ldapdisplayname = de.TryGetValue<string>("lDAPDisplayName");
                                 volume.Name = de.TryGetValue<string>("name");
-                                var byteArray1 = de.TryGetValue<byte[]>("objectGUID");
-                                var guid1 = byteArray1 != null ? new Guid(byteArray1) : Guid.Empty;
-                                volume.Objectguid = Convert.ToString(guid1);
+                                var objectGuidBytes = de.TryGetValue<byte[]>("objectGUID");
+                                var objectGuid = objectGuidBytes != null ? new Guid(objectGuidBytes) : Guid.Empty;
+                                volume.Objectguid = Convert.ToString(objectGuid);
 
-                                var byteArray2 = de.TryGetValue<byte[]>("schemaIDGUID");
-                                var guid2 = byteArray2 != null ? new Guid(byteArray2) : Guid.Empty;
-                                volume.Schemaidguid = Convert.ToString(guid2);
+                                var schemaIdGuidBytes = de.TryGetValue<byte[]>("schemaIDGUID");
+                                var schemaIdGuid = schemaIdGuidBytes != null ? new Guid(schemaIdGuidBytes) : Guid.Empty;
+                                volume.Schemaidguid = Convert.ToString(schemaIdGuid);
 
                                 volume.Systemonly = de.TryGetValue<string>("systemOnly");
                                 // systemPossSuperiors uses the same pattern as objectClass:
