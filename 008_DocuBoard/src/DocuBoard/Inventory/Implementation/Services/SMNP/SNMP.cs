@@ -448,7 +448,7 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
             var target = new UdpTarget((IPAddress)address, 161, 2000, 5);
 
             var rootOid = new Oid("1.3.6.1");
-            var rootOid2 = (Oid)rootOid.Clone();
+            var nextOid = (Oid)rootOid.Clone();
 
             Pdu request;
             request = new Pdu(PduType.GetNext);
@@ -458,7 +458,7 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
             {
                 request = new Pdu(PduType.GetBulk);
             }
-            while (rootOid2 != null)
+            while (nextOid != null)
             {
 
                 // A RequestId of 0 is left alone so the library can assign one; afterwards each
@@ -470,7 +470,7 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
                 /* Clear Oids from the Vb list. */
                 request.VbList.Clear();
                 /* Initialize request Oids to the next available. */
-                request.VbList.Add(rootOid2);
+                request.VbList.Add(nextOid);
 
                 // Caps the walk at roughly 2000 rows; because the check runs before each request,
                 // a GetBulk reply of up to 200 bindings can push the final count past 2000.
@@ -516,11 +516,11 @@ namespace DocuBoard.Inventory.Implementation.Services.SMNP
                                     SNMPDetailI3D = device.I3D
                                 });
                                 // Set up the variable binding list for the next request.
-                                rootOid2 = v.Oid;
+                                nextOid = v.Oid;
                             }
                             else
                             {
-                                rootOid2 = null;
+                                nextOid = null;
                             }
                         }
                     }
