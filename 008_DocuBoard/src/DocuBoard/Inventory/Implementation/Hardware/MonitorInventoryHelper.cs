@@ -84,10 +84,10 @@ namespace DocuBoard.Inventory.Implementation.Hardware
                 this.InventoryLogger.Error(ex.Message, ex);
                 return Result<AssetManagementWMIInformationDTO>.FromException(ex);
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                this.InventoryLogger.Error(ex2.Message, ex2);
-                return Result<AssetManagementWMIInformationDTO>.FromException(ex2);
+                this.InventoryLogger.Error(ex.Message, ex);
+                return Result<AssetManagementWMIInformationDTO>.FromException(ex);
             }
         }
 
