@@ -113,14 +113,14 @@ namespace DocuBoard.Inventory.Implementation.Services.ActiveDirectory
 
                 foreach (TrustRelationshipInformation trust in dom.GetAllTrustRelationships())
                 {
-                    var trust2 = new AssetManagementADTrustDTO
+                    var trustDto = new AssetManagementADTrustDTO
                     {
                         Type = trust.TrustType,
                         Domain1 = trust.SourceName,
                         Domain2 = trust.TargetName,
                         TrustDirection = trust.TrustDirection
                     };
-                    domainDto.Trusts.Add(trust2);
+                    domainDto.Trusts.Add(trustDto);
                 }
 
                 assetForest.Domains.Add(domainDto);
