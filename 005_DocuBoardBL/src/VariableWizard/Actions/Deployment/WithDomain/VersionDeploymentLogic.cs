@@ -302,11 +302,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.Deployment.WithDomain
                         // below turns that into an error result.
                         if (!entryPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                             throw new IOException("Zip entry '" + entry.FullName + "' is outside of the target directory.");
-                        string directoryPath1 = Path.GetDirectoryName(entryPath);
-                        if (directoryPath1 != null)
+                        string entryDirectory = Path.GetDirectoryName(entryPath);
+                        if (entryDirectory != null)
                         {
-                            if (!Directory.Exists(directoryPath1))
-                                Directory.CreateDirectory(directoryPath1);
+                            if (!Directory.Exists(entryDirectory))
+                                Directory.CreateDirectory(entryDirectory);
                             // Entries whose names end in "/" are directory entries. Only their
                             // folder is created, and nothing is extracted for them.
                             if (entry.FullName?.EndsWith("/") == false)
