@@ -1,7 +1,7 @@
 namespace DocuBoard.WPF.Resources
 {
     /// <summary>
-    /// The resource-name table that LocalizedStrings.22.Designer.cs reads its keys from. The
+    /// The resource-name table that LocalizedStrings.MonHardDriveCheckEditViewModel-MonPowershellCheckEditView.Designer.cs reads its keys from. The
     /// table's data is not in the repository, so nothing is decoded: every key stays unavailable
     /// and reads as an empty string, which the resource manager answers with null.
     /// </summary>
