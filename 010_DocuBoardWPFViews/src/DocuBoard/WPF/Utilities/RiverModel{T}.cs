@@ -20,7 +20,6 @@ public class RiverModel<T> : RiverModel where T : BaseDTO, new()
     /// </summary>
     public T ToDto()
     {
-        var dto = Mapper.Map(this, GetType(), typeof(T)) as T;
-        return dto;
+        return Mapper.Map(this, GetType(), typeof(T)) as T;
     }
 }
