@@ -351,7 +351,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             });
             if (result.IsError)
             {
-                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenUiCaptions.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
             _vLanIps = result.Data;
@@ -557,7 +557,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
 
                 if (objectResult.IsError)
                 {
-                    _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, objectResult.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                    _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, objectResult.Message), BradefenUiCaptions.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
@@ -659,7 +659,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan.Co
             if (result.IsError)
             {
                 // On error the pending list is kept, so the user can retry.
-                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenObjectType12.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
+                _messageManager.ShowError(string.Format(LocalizedStrings._, Environment.NewLine, result.Message), BradefenUiCaptions.UI_GENERIC_ERROR, MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
 

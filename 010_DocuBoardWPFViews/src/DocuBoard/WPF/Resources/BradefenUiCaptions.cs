@@ -1,7 +1,7 @@
 namespace DocuBoard.WPF.Resources
 {
     /// <summary>Captions of the Bradefen user interface texts.</summary>
-    public static class BradefenObjectType12
+    public static class BradefenUiCaptions
     {
         public static string UI_GENERIC_ERROR => LocalizedStrings.Fehler;
     }
