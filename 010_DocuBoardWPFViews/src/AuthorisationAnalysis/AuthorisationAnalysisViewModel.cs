@@ -333,15 +333,15 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
 
             foreach (var folderI3Ds in _rootFolderInformations.Select(x => x.I3D).Batch(2000))
             {
-                var result2 = await Task.Run(() => _assetManagementFolderService.GetAssetManagementFolderPermissionByFilter(new AssetManagementFolderPermissionFilter { FolderI3Ds = folderI3Ds }));
-                if (result2.IsError)
+                var permissionsResult = await Task.Run(() => _assetManagementFolderService.GetAssetManagementFolderPermissionByFilter(new AssetManagementFolderPermissionFilter { FolderI3Ds = folderI3Ds }));
+                if (permissionsResult.IsError)
                 {
-                    _messageManager.ShowError(string.Format(LocalizedStrings.DeviceTreeItem_LoadFolderInformations_EsIstFolgenderFehlerBeimLadenDerBerechtigungenAufgetreten01, Environment.NewLine, result2.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    _messageManager.ShowError(string.Format(LocalizedStrings.DeviceTreeItem_LoadFolderInformations_EsIstFolgenderFehlerBeimLadenDerBerechtigungenAufgetreten01, Environment.NewLine, permissionsResult.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
                 // Created lazily, and appended across batches and across calls.
                 _rootFolderPermissions = _rootFolderPermissions ?? new List<AssetManagementFolderPermissionDTO>();
-                _rootFolderPermissions.AddRange(result2.Data.Result);
+                _rootFolderPermissions.AddRange(permissionsResult.Data.Result);
             }
         }
 
@@ -380,14 +380,14 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
 
             foreach (var assets in _adUsers.Batch(2000))
             {
-                var result2 = await _adServerService.GetAdUserToGroupList(new Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.ADUserToGroupFilter { UserI3Ds = assets.Select(x => x.I3D).ToList() });
+                var userToGroupsResult = await _adServerService.GetAdUserToGroupList(new Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.ADUserToGroupFilter { UserI3Ds = assets.Select(x => x.I3D).ToList() });
 
-                if (result2.IsError)
+                if (userToGroupsResult.IsError)
                 {
-                    _messageManager.ShowError(string.Format(LocalizedStrings.AuthorisationAnalysisViewModel_LoadAdUsers_EsIstFolgenderFehlerBeimLadenDerBenutzerGruppenZuweisungAufgetreten01, Environment.NewLine, result2.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    _messageManager.ShowError(string.Format(LocalizedStrings.AuthorisationAnalysisViewModel_LoadAdUsers_EsIstFolgenderFehlerBeimLadenDerBenutzerGruppenZuweisungAufgetreten01, Environment.NewLine, userToGroupsResult.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
-                _userToGroups.AddRange(result2.Data);
+                _userToGroups.AddRange(userToGroupsResult.Data);
             }
 
             return true;
@@ -418,14 +418,14 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis
 
             foreach (var assets in _adGroups.Batch(2000))
             {
-                var result2 = await _adServerService.GetAdGroupToGroupList(new Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.ADGroupToGroupFilter { ChildGroupI3Ds = assets.Select(x => x.I3D).ToList() });
+                var groupToGroupResult = await _adServerService.GetAdGroupToGroupList(new Bradefen.Interfaces.Monitoring.Nable.Assets.ActiveDirectory.ADGroupToGroupFilter { ChildGroupI3Ds = assets.Select(x => x.I3D).ToList() });
 
-                if (result2.IsError)
+                if (groupToGroupResult.IsError)
                 {
-                    _messageManager.ShowError(string.Format(LocalizedStrings.AuthorisationAnalysisViewModel_LoadAdGroups_EsIstFolgenderFehlerBeimLadenDerGruppenZuweisungenAufgetreten01, Environment.NewLine, result2.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
+                    _messageManager.ShowError(string.Format(LocalizedStrings.AuthorisationAnalysisViewModel_LoadAdGroups_EsIstFolgenderFehlerBeimLadenDerGruppenZuweisungenAufgetreten01, Environment.NewLine, groupToGroupResult.Message), LocalizedStrings.MessageManager_Error, MessageBoxButton.OK, MessageBoxImage.Error);
                     return false;
                 }
-                _adGroupToGroup.AddRange(result2.Data);
+                _adGroupToGroup.AddRange(groupToGroupResult.Data);
             }
 
             return true;
