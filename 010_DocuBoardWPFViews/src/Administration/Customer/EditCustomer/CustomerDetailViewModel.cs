@@ -355,10 +355,10 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
             DefaultLogo.Data = BitmapImageHelper.BitmapImageToArray(resizedImage);
 
             // The logo is sent with its current ID, 0 for a new one.
-            var result2 = await _customerService.SaveLogo(DefaultLogo);
-            if (result2.IsError)
+            var saveResult = await _customerService.SaveLogo(DefaultLogo);
+            if (saveResult.IsError)
             {
-                _messageManager.ShowError(LocalizedStrings.CustomerDetailViewModel_SaveDefaultLogo_EsIstFolgenderFehlerBeimSpeichernDesKundenLogosAufgetreten + '\n' + result2.Message,
+                _messageManager.ShowError(LocalizedStrings.CustomerDetailViewModel_SaveDefaultLogo_EsIstFolgenderFehlerBeimSpeichernDesKundenLogosAufgetreten + '\n' + saveResult.Message,
                     buttons: MessageBoxButton.OK, image: MessageBoxImage.Error);
             }
         }
