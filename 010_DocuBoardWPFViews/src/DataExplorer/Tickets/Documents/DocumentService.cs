@@ -43,11 +43,11 @@ namespace DocuBoard.WPF.Views.DataExplorer.Tickets.Documents
 					// Removes the characters matched by the filename pattern and both attachment
 					// extension markers, so the temp file keeps a usable name and its real
 					// extension, which the shell uses to pick the program.
-					string text = AdjustPath(document.Name).Replace(AttachmentDTO.FileExtensionName, string.Empty).Replace(MailAttachment.FileExtension, string.Empty);
-					string text2 = Path.Combine(tempPath, text);
+					string fileName = AdjustPath(document.Name).Replace(AttachmentDTO.FileExtensionName, string.Empty).Replace(MailAttachment.FileExtension, string.Empty);
+					string filePath = Path.Combine(tempPath, fileName);
 					// Overwrites any earlier temp file of the same name.
-					File.WriteAllBytes(text2, document.FileData);
-					System.Diagnostics.Process.Start(text2);
+					File.WriteAllBytes(filePath, document.FileData);
+					System.Diagnostics.Process.Start(filePath);
 				}
 				catch (Exception ex)
 				{
