@@ -24,9 +24,9 @@ namespace DocuBoard.WPF.Views.DataExplorer.Tickets.Documents
 			Result<DocumentDTO> result = await bradefenDirectoryService.GetDocument(docuI3D);
 			if (result != null)
 			{
-				if (((Result)result).IsError)
+				if (result.IsError)
 				{
-					Caliburn.Micro.IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>((string)null).ShowError(((Result)result).Message, "Dokument öffnen", MessageBoxButton.OK, MessageBoxImage.Hand);
+					Caliburn.Micro.IoC.Get<Zenvirix.MVVM.Util.Interfaces.IMessageManager>(null).ShowError(result.Message, "Dokument öffnen", MessageBoxButton.OK, MessageBoxImage.Hand);
 					return;
 				}
 				// Copies only the fields needed to write the file.
@@ -34,7 +34,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.Tickets.Documents
 				{
 					DocumentSize = result.Data.DocumentSize,
 					FileData = result.Data.FileData,
-					I3D = ((TaldaLia.Bradefen.WebServices.Entities.BaseDTO)result.Data).I3D,
+					I3D = result.Data.I3D,
 					Name = result.Data.Name
 				};
 				try
