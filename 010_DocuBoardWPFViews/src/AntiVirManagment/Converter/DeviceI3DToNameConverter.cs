@@ -42,9 +42,9 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Converter
             }
 
             // A category directly under such a customer uses the same Devices lookup.
-            if (treeItemView is CategoryTreeItemViewModel category && category.Parent is CustomerTreeItemViewModel customer2 && customer2.Customer == null)
+            if (treeItemView is CategoryTreeItemViewModel category && category.Parent is CustomerTreeItemViewModel parentCustomer && parentCustomer.Customer == null)
             {
-                return customer2.Devices?.FirstOrDefault(x => x.I3D == deviceI3D)?.ShortName ?? deviceI3D.ToString();
+                return parentCustomer.Devices?.FirstOrDefault(x => x.I3D == deviceI3D)?.ShortName ?? deviceI3D.ToString();
             }
 
             // All other nodes collect every device below them in the tree and search that list.
@@ -73,33 +73,33 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Converter
         /// </summary>
         public void GetDevices(TreeItemViewModel treeItem, List<AssetManagementDeviceDTO> deviceList)
         {
-            if (treeItem is CustomerTreeItemViewModel viewModel)
+            if (treeItem is CustomerTreeItemViewModel customerItem)
             {
-                foreach (TreeItemViewModel item in viewModel.Children)
+                foreach (TreeItemViewModel child in customerItem.Children)
                 {
-                    GetDevices(item, deviceList);
+                    GetDevices(child, deviceList);
                 }
             }
 
-            if (treeItem is CustomerSiteTreeItemViewModel viewModel2)
+            if (treeItem is CustomerSiteTreeItemViewModel siteItem)
             {
-                foreach (TreeItemViewModel item2 in viewModel2.Children)
+                foreach (TreeItemViewModel child in siteItem.Children)
                 {
-                    GetDevices(item2, deviceList);
+                    GetDevices(child, deviceList);
                 }
             }
 
-            if (treeItem is CategoryTreeItemViewModel viewModel3)
+            if (treeItem is CategoryTreeItemViewModel categoryItem)
             {
-                foreach (TreeItemViewModel item3 in viewModel3.Children)
+                foreach (TreeItemViewModel child in categoryItem.Children)
                 {
-                    GetDevices(item3, deviceList);
+                    GetDevices(child, deviceList);
                 }
             }
 
-            if (treeItem is DeviceTreeItemViewModel viewModel4)
+            if (treeItem is DeviceTreeItemViewModel deviceItem)
             {
-                deviceList.Add(viewModel4.Device);
+                deviceList.Add(deviceItem.Device);
             }
         }
     }
