@@ -30,11 +30,11 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable
             // Yielding the node before recursing keeps parents ahead of children in the flat list.
             yield return processDevice;
 
-            foreach (ProcessDevice item in processDevice.Children)
+            foreach (ProcessDevice child in processDevice.Children)
             {
-                foreach (ProcessDevice item2 in GetFlatChildren(item))
+                foreach (ProcessDevice descendant in GetFlatChildren(child))
                 {
-                    yield return item2;
+                    yield return descendant;
                 }
             }
         }
