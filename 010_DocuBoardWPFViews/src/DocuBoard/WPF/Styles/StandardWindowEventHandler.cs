@@ -145,9 +145,9 @@ namespace DocuBoard.WPF.Styles
             LayoutItem layoutItem = null;
             foreach (var item in group.Children)
             {
-                if (item is LayoutItem item1 && item1.Name.Equals("LockLoginInputPassword"))
+                if (item is LayoutItem candidate && candidate.Name.Equals("LockLoginInputPassword"))
                 {
-                    layoutItem = item1;
+                    layoutItem = candidate;
                 }
             }
 
