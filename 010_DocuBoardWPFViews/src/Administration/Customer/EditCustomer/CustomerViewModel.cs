@@ -180,8 +180,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.EditCustomer
             // here could deadlock against the UI dispatcher.
             var task = Task.Run(async () =>
             {
-                var result = await _authenticationHandler.HasRight(20400016);
-                return result;
+                return await _authenticationHandler.HasRight(20400016);
             });
 
             // Only IsSuccess is read, so a failed request counts the same as a missing right.

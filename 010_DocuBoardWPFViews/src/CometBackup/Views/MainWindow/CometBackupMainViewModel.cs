@@ -1503,8 +1503,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
                     CustomerSiteName = LocalizedStrings.NoSite
                 }));
 
-            var backupClient = backupClients.OrderBy(x => x.CustomerName).ToObservableCollection();
-            return backupClient;
+            return backupClients.OrderBy(x => x.CustomerName).ToObservableCollection();
         }
 
         private async Task LoadAndAddDevices(IList<ManagedBackupClientsModel> backupClients)

@@ -33,8 +33,7 @@ namespace DocuBoard.WPF.Converter
                 DocuBoardLogging.DocuBoardUiLogger.Error(string.Format(beltetra.iid.CCo(), value));
                 return null;
             }
-            string description = GetEnumDescription(myEnum);
-            return description;
+            return GetEnumDescription(myEnum);
         }
 
         /// <summary>

@@ -258,8 +258,7 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
                 }
 
                 // Yes saves the changes.
-                var saved = await Save();
-                return saved;
+                return await Save();
             }
         }
 

@@ -50,8 +50,7 @@ namespace DocuBoard.WPF.Implementations.Branding.Zenvirix
                 // Get value from DataObjects   
                 if (!generalSettingsPreview.UseCompanyLogoGeneralSettings.GetValueOrDefault())
                 {
-                    var defaultLogo = IoC.Get<ZenvirixLogoViewModel>();
-                    return defaultLogo;
+                    return IoC.Get<ZenvirixLogoViewModel>();
                 }
                 return CreateImageDisplayViewModel(generalSettingsPreview.CompanyLogoForRSInventory);
             }

@@ -114,22 +114,19 @@ namespace DocuBoard.WPF.Implementations.Services.NetworkMap
             // The edit-view dialog is the only one of the three with resizing turned off.
             var size = WindowSettings.WithSize(400, 300, 100, 200)
                 .NoResize();
-            var dialogResult = await _windowManager.ShowDialogAsync(new EditNetworkMapViewWrapperViewModel(viewModel), null, size);
-            return dialogResult;
+            return await _windowManager.ShowDialogAsync(new EditNetworkMapViewWrapperViewModel(viewModel), null, size);
         }
 
         public async Task<bool?> ShowRichTextEditView(EditDiagramItemRichTextViewModel viewModel)
         {
             var size = WindowSettings.WithSize(950, 700, 100, 200);
-            var dialogResult = await _windowManager.ShowDialogAsync(new EditDiagramItemRichTextWrapperViewModel(viewModel), null, size);
-            return dialogResult;
+            return await _windowManager.ShowDialogAsync(new EditDiagramItemRichTextWrapperViewModel(viewModel), null, size);
         }
 
         public async Task<bool?> ShowZLevelEditorView(EditDiagramItemZLevelViewModel viewModel)
         {
             var size = WindowSettings.WithSize(600, 400, 100, 200);
-            var dialogResult = await _windowManager.ShowDialogAsync(new EditDiagramItemZLevelWrapperViewModel(viewModel), null, size);
-            return dialogResult;
+            return await _windowManager.ShowDialogAsync(new EditDiagramItemZLevelWrapperViewModel(viewModel), null, size);
         }
     }
 }
