@@ -110,13 +110,11 @@ namespace DocuBoard.WPF.Helpers
             var bytes = System.Text.Encoding.ASCII.GetBytes(shape.Form);
             var memStream = new System.IO.MemoryStream(bytes);
 
-            var shp = ShapeDescription.CreateSvgShape(shape.I3D.ToString(), shape.Name, memStream, false, (Size s) =>
+            return ShapeDescription.CreateSvgShape(shape.I3D.ToString(), shape.Name, memStream, false, (Size s) =>
             {
                 // The single connection point is the centre, e.g. (50, 30) for a 100 x 60 shape.
                 return new Point[] {new Point(s.Width / 2, s.Height / 2)};
             }, ShapeTransformResource.Blur, ShapeTransformResource.Rotate);
-
-            return shp;
         }
     }
 }
