@@ -159,11 +159,11 @@ namespace DocuBoard.WPF.Views.Customer
 
                 // Only the first failed save is reported, in list order; later failures are not
                 // shown.
-                Task<Result<AssetManagementDeviceDTO>> device1 = tasks.FirstOrDefault(task => task.Result.IsError);
+                Task<Result<AssetManagementDeviceDTO>> failedSave = tasks.FirstOrDefault(task => task.Result.IsError);
 
-                if (device1 != null)
+                if (failedSave != null)
                 {
-                    _messageManager.ShowError(string.Format(LocalizedStrings.DeviceCustomerSiteSelectionViewModel_Save_BeimSpeichernDesGerätsIstFolgenderFehlerAufgetreten01, Environment.NewLine, device1.Result.Message), LocalizedStrings.Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                    _messageManager.ShowError(string.Format(LocalizedStrings.DeviceCustomerSiteSelectionViewModel_Save_BeimSpeichernDesGerätsIstFolgenderFehlerAufgetreten01, Environment.NewLine, failedSave.Result.Message), LocalizedStrings.Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
             }

@@ -264,9 +264,9 @@ namespace DocuBoard.WPF.Views.Administration.Customer.ContactPersons
                     return Task.CompletedTask;
                 }
 
-                var collection1 = Customer.Addresses.First()
+                var contacts = Customer.Addresses.First()
                     .Contacts;
-                collection1.Add(SelectedAddressContact);
+                contacts.Add(SelectedAddressContact);
             }
             
             return Task.CompletedTask;

@@ -453,8 +453,8 @@ namespace DocuBoard.WPF.Views.Administration.Customer.WebAccounts.BradefenWebAcc
             // The account list holds every web account, so it is filtered to this customer. A
             // match on either AccountI3D or CustomerI3D counts, and 0 on either side never
             // matches.
-            var webAccounts2 = webAccounts.Where(f => (f.AccountI3D != 0 && f.AccountI3D == _account.I3D) || (f.CustomerI3D != 0 && f.CustomerI3D == _account.I3D)).ToList();
-            foreach(WebAccountDTO webAccount in webAccounts2)
+            var customerWebAccounts = webAccounts.Where(f => (f.AccountI3D != 0 && f.AccountI3D == _account.I3D) || (f.CustomerI3D != 0 && f.CustomerI3D == _account.I3D)).ToList();
+            foreach(WebAccountDTO webAccount in customerWebAccounts)
             {
                 WebAccounts.Add(new WebAccountItemViewModel(webAccount, _account, _accountAddress, _accountAddressContact));
             }
