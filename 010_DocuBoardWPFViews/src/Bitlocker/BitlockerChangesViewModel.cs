@@ -81,7 +81,7 @@ namespace DocuBoard.WPF.Views.Bitlocker
 				// the stored state will not match the device.
 				Device.BitlockerEncryption = EncryptionMethod;
 				Device.BitlockerPassword = BitlockerPassword;
-				var res1 = await _serverService.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest {Device = Device});
+				await _serverService.SaveAssetManagementDevice(new SaveAssetManagementDeviceRequest {Device = Device});
 				await TryCloseAsync(true);
 			}
 		}
