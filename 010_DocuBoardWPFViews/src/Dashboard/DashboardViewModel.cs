@@ -469,7 +469,7 @@ namespace DocuBoard.WPF.Views.Dashboard
             }
 
             var hasCompliancePermission =
-                AsyncContext.Run(() => _authenticationHandler.HasRight(20800068, false, null, _forceReload));
+                AsyncContext.Run(() => _authenticationHandler.HasRight(Rights.AntivirusManagement, false, null, _forceReload));
             var feature = hasCompliancePermission.IsSuccess;
             _moduleRights.Add((LocalizedStrings.DashboardViewModel_CanSecurity_Compliance, feature));
             _forceReload = false;
