@@ -17,13 +17,13 @@ namespace DocuBoard.WPF.Views.DataExplorer.Tickets.Documents
 		public override ImageSource Select(TreeListRowData rowData)
 		{
 			// Rows without data, or whose Row is null, get no icon.
-			if (((RowData)rowData)?.Row == null)
+			if (rowData?.Row == null)
 			{
 				return null;
 			}
 			// Assumes every row in this tree is bound to a DocumentItem; any other row type throws
 			// an InvalidCastException.
-			DocumentItem documentItem = (DocumentItem)(object)((RowData)rowData).Row;
+			DocumentItem documentItem = (DocumentItem)rowData.Row;
 			if (!documentItem.IsDocument)
 			{
 				return DirectoryImage;

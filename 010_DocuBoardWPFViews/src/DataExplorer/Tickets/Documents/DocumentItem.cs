@@ -116,7 +116,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.Tickets.Documents
 			}
 			// Blocks on the service call for every directory in the recursion, so a deep tree
 			// means one synchronous request per directory on the calling thread.
-			var task = directoryService.GetDocumentsFromDirectory(((TaldaLia.Bradefen.WebServices.Entities.BaseDTO)directory).I3D);
+			var task = directoryService.GetDocumentsFromDirectory(directory.I3D);
 			Task.WaitAll(task);
 			// If the result or its Data is null, this throws and the node is not built.
 			task.Result.Data.ForEach(delegate(DocumentDTO doc)
