@@ -61,7 +61,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Hot
 			if (result.IsSuccess)
 			{
 				IsValid = true;
-				await TryCloseAsync((bool?)true);
+				await TryCloseAsync(true);
 			}
 			else
 			{
@@ -76,7 +76,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard.Hot
 		public void Abort()
 		{
 			IsValid = false;
-			TryCloseAsync((bool?)true);
+			TryCloseAsync(true);
 		}
 	}
 }
