@@ -33,7 +33,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditDiagramItemZLevel
 		private void ViewModelOnRequestClose(object sender, bool e)
 		{
 			// Passes the inner result through as the dialog result.
-			TryCloseAsync((bool?)e);
+			TryCloseAsync(e);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.EditNetworkMapView
 		private void ViewModelOnRequestClose(object sender, bool e)
 		{
 			// The requested bool becomes the dialog result.
-			TryCloseAsync((bool?)e);
+			TryCloseAsync(e);
 		}
 	}
 }

@@ -35,7 +35,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.NetworkMap.RichTextEdit
 		private void ViewModelOnRequestClose(object sender, bool e)
 		{
 			// Forwards the editor's bool as the dialog result.
-			TryCloseAsync((bool?)e);
+			TryCloseAsync(e);
 		}
 	}
 }
