@@ -164,7 +164,7 @@ namespace DocuBoard.WPF.Implementations
             MINMAXINFO mmi = (MINMAXINFO)Marshal.PtrToStructure(lParam, typeof(MINMAXINFO));
 
             // Adjust the maximized size and position to fit the work area of the correct monitor
-            System.Windows.Forms.Screen currentScreen = System.Windows.Forms.Screen.FromHandle((IntPtr)hwnd);
+            System.Windows.Forms.Screen currentScreen = System.Windows.Forms.Screen.FromHandle(hwnd);
             Rectangle workingArea = currentScreen.WorkingArea;
             Rectangle monitorArea = currentScreen.Bounds;
 
