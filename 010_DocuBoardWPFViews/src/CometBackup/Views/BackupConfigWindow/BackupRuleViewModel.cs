@@ -106,17 +106,17 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
         /// </summary>
         private void SetAdvancedOptions()
         {
-            if ((BackupRuleConfig as BackupJobAdvancedOptions)?.StopAfter > 0)
+            if (BackupRuleConfig?.StopAfter > 0)
             {
-                TimeSpan ts = new TimeSpan(0, 0, 0, (BackupRuleConfig as BackupJobAdvancedOptions).StopAfter);
+                TimeSpan ts = new TimeSpan(0, 0, 0, BackupRuleConfig.StopAfter);
                 StopAfterHours = (int)ts.TotalHours;
                 StopAfterMinutes = ts.Minutes;
             }
-            if ((BackupRuleConfig as BackupJobAdvancedOptions)?.LimitVaultSpeedBps > 0)
+            if (BackupRuleConfig?.LimitVaultSpeedBps > 0)
             {
                 // Bytes per second to whole megabytes by integer division, for example 5242880
                 // becomes 5 and 1500000 becomes 1.
-                LimitVaultSpeedValue = (BackupRuleConfig as BackupJobAdvancedOptions).LimitVaultSpeedBps /1024 /1024;
+                LimitVaultSpeedValue = BackupRuleConfig.LimitVaultSpeedBps /1024 /1024;
             }
         }
 
@@ -217,15 +217,14 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
         #endregion
 
         /// <summary>
-        /// Writes the edited time, speed and commands back into BackupRuleConfig. The casts assume
-        /// the rule derives from BackupJobAdvancedOptions.
+        /// Writes the edited time, speed and commands back into BackupRuleConfig.
         /// </summary>
         public void SetBackupRuleConfig()
         {
             GetAdvancedOptions();
             GetCommands();
 
-            ((BackupJobAdvancedOptions)BackupRuleConfig).SkipAlreadyRunning = true;
+            BackupRuleConfig.SkipAlreadyRunning = true;
         }
 
         /// <summary>
@@ -247,21 +246,21 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.BackupConfigWindow
             // 9000.
             if (StopAfterHours > 0 || StopAfterMinutes > 0)
             {
-                ((BackupJobAdvancedOptions)BackupRuleConfig).StopAfter = (StopAfterHours * 60 * 60) + (StopAfterMinutes * 60);
+                BackupRuleConfig.StopAfter = (StopAfterHours * 60 * 60) + (StopAfterMinutes * 60);
             }
             else
             {
-                ((BackupJobAdvancedOptions)BackupRuleConfig).StopAfter = 0;
+                BackupRuleConfig.StopAfter = 0;
             }
             // Megabytes to bytes per second, for example 5 gives 5242880. Int arithmetic overflows
             // above 2047.
             if (LimitVaultSpeedValue > 0)
             {
-                ((BackupJobAdvancedOptions)BackupRuleConfig).LimitVaultSpeedBps = LimitVaultSpeedValue * 1024 * 1024;
+                BackupRuleConfig.LimitVaultSpeedBps = LimitVaultSpeedValue * 1024 * 1024;
             }
             else
             {
-                ((BackupJobAdvancedOptions)BackupRuleConfig).LimitVaultSpeedBps = 0;
+                BackupRuleConfig.LimitVaultSpeedBps = 0;
             }
         }
 
