@@ -240,7 +240,7 @@ namespace DocuBoard.WPF.Views.Administration.Client
                 BitmapImage thumbnail =
                     BitmapImageHelper.ImageToThumbnail(image, DocuBoard.WPF.Setup.Features.MandantImageWidth, DocuBoard.WPF.Setup.Features.MandantImageHeight);
                 var encode = new JpegBitmapEncoder();
-                encode.Frames.Add(BitmapFrame.Create(thumbnail as BitmapSource));
+                encode.Frames.Add(BitmapFrame.Create(thumbnail));
 
                 using (var memoryStream = new MemoryStream())
                 {

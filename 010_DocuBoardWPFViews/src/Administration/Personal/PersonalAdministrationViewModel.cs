@@ -736,7 +736,7 @@ namespace DocuBoard.WPF.Views.Administration.Personal
 
             var tokens = await _notificationService.GetZenvirixMobilePhonePushNotificationTokens(new ZenvirixMobilePhonePushNotificationTokensFilter
             {
-                UserI3Ds = SelectedEmployeeAppUser.I3D.ObjectToList() as List<int>
+                UserI3Ds = SelectedEmployeeAppUser.I3D.ObjectToList()
             });
 
             if (version != _accountLoadVersion) return;

@@ -323,7 +323,7 @@ namespace DocuBoard.WPF.Controls.Ribbon
                 // inherit this control's.
                 if (value.ViewInstance is Control viewControl && viewControl.DataContext == null)
                 {
-                    ((FrameworkElement)viewControl).DataContext = DataContext;
+                    viewControl.DataContext = DataContext;
                 }
 
                 // Views of type RibbonContextUserControl carry their own groups. These are cached
