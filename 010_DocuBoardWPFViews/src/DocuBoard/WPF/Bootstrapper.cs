@@ -596,7 +596,7 @@ namespace DocuBoard.WPF
         private void LoadDesignFromDb()
         {
             var localInformationStorage = _container.Resolve<ILocalInformationStorageService>();
-            var designSetting = localInformationStorage.LoadLocalInformation<DesignSetting>();
+            localInformationStorage.LoadLocalInformation<DesignSetting>();
         }
 
         private void ShowCantStart()

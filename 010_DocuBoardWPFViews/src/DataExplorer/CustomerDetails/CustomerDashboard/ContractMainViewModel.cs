@@ -103,7 +103,7 @@ namespace DocuBoard.WPF.Views.DataExplorer.CustomerDetails.CustomerDashboard
                 {
                     using (LoadingWindow.Show(LocalizedStrings.ContractMainViewModel_DeleteContract_LöscheVertrag))
                     {
-                        var res = await _service.DeleteAssetManagementContract(SelectedContract.I3D);
+                        await _service.DeleteAssetManagementContract(SelectedContract.I3D);
                     }
                 }
 
