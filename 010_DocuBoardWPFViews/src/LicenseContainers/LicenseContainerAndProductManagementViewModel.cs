@@ -509,7 +509,7 @@ namespace DocuBoard.WPF.Views.LicenseContainers
             }
 
             LicenseProductDetailManagementViewModel viewModel = IoC.Get<LicenseProductDetailManagementViewModel>();
-            await viewModel.Initialize(treeItem.Product, ((LicenseContainerTreeItemViewModel)(object)treeItem.Parent)?.Container.Name);
+            await viewModel.Initialize(treeItem.Product, ((LicenseContainerTreeItemViewModel)treeItem.Parent)?.Container.Name);
             WindowSettings windowSettings = WindowSettings.WithSize(600, 400, 200, 100);
             bool? success = await IoC.Get<IWindowManager>().ShowDialogAsync(viewModel, settings: windowSettings);
 
