@@ -21,15 +21,15 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl.ViewModel
         {
             // The direct cast throws InvalidCastException for a non-DynamicField argument instead
             // of returning false.
-            var obj2 = (DynamicField)obj;
-            if (obj2 == null)
+            var other = (DynamicField)obj;
+            if (other == null)
             {
                 return false;
             }
 
             // Identity is the I3D alone; Name and Kind are ignored, which lets a Kind change be
             // found by matching old and new fields.
-            bool result = obj2.I3D == I3D;
+            bool result = other.I3D == I3D;
             return result;
         }
 
