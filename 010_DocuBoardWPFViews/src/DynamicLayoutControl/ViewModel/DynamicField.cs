@@ -29,16 +29,14 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl.ViewModel
 
             // Identity is the I3D alone; Name and Kind are ignored, which lets a Kind change be
             // found by matching old and new fields.
-            bool result = other.I3D == I3D;
-            return result;
+            return other.I3D == I3D;
         }
 
         public override int GetHashCode()
         {
             // Hashes the same I3D used by Equals, keeping dictionary and Contains lookups
             // consistent.
-            int num = I3D.GetHashCode();
-            return num;
+            return I3D.GetHashCode();
         }
     }
 }
