@@ -27,36 +27,36 @@ public class MonCheckBundleAssignmentFilterConditionTypeConverter : IMultiValueC
 		}
 		checkBundleFilterType = (CheckBundleFilterType)obj;
 		obj = values[1];
-		bool flag;
+		bool isNegated;
 		if (!(obj is bool))
 		{
 			return global::beltetra.iid.Ba();
 		}
-		flag = (bool)obj;
+		isNegated = (bool)obj;
 		// For each type a false flag gives the positive wording and true the negated one, e.g.
 		// IsEqual with true shows the "is not" label.
 		switch (checkBundleFilterType)
 		{
 		case CheckBundleFilterType.IsEqual:
-			if (!flag)
+			if (!isNegated)
 			{
 				return LocalizedStrings.MonCheckBundleAssignmentFilterConditionTypeConverter_Convert_IstGleich;
 			}
 			return LocalizedStrings.MonCheckBundleAssignmentFilterConditionTypeConverter_Convert_IstNicht;
 		case CheckBundleFilterType.Contains:
-			if (!flag)
+			if (!isNegated)
 			{
 				return LocalizedStrings.MonEditBundleAssignmentConditionViewModel_MonEditBundleAssignmentConditionViewModel_Enthält;
 			}
 			return LocalizedStrings.MonCheckBundleAssignmentFilterConditionTypeConverter_Convert_EnthältNicht;
 		case CheckBundleFilterType.StartsWith:
-			if (!flag)
+			if (!isNegated)
 			{
 				return LocalizedStrings.MonEditBundleAssignmentConditionViewModel_MonEditBundleAssignmentConditionViewModel_BeginntMit;
 			}
 			return LocalizedStrings.MonCheckBundleAssignmentFilterConditionTypeConverter_Convert_BeginntNichtMit;
 		case CheckBundleFilterType.EndsWith:
-			if (!flag)
+			if (!isNegated)
 			{
 				return LocalizedStrings.MonEditBundleAssignmentConditionViewModel_MonEditBundleAssignmentConditionViewModel_EndetMit;
 			}
