@@ -288,8 +288,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectCo
                         Name = thirdPartyImportCheckModel.CheckName,
                     };
                     // Only the first name in the pipe-separated Log list is used.
-                    var log1 = eventLogCheck.Log.Split('|').ToList();
-                    var log = log1[0];
+                    var logNames = eventLogCheck.Log.Split('|').ToList();
+                    var log = logNames[0];
                     checkDTO.CheckInput = JsonConvert.SerializeObject(CreateEventlogCheckInput(Convert.ToInt32(id), log, eventLogCheck, null));
 
                     resultList.Add(checkDTO);
@@ -310,8 +310,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectCo
                             IsTemplate = false,
                             Name = thirdPartyImportCheckModel.CheckName,
                         };
-                        var log1 = eventLogCheck.Log.Split('|').ToList();
-                        var log = log1[0];
+                        var logNames = eventLogCheck.Log.Split('|').ToList();
+                        var log = logNames[0];
                         checkDTO.CheckInput = JsonConvert.SerializeObject(CreateEventlogCheckInput(Convert.ToInt32(id), log, eventLogCheck, entryType));
 
                         resultList.Add(checkDTO);
@@ -749,8 +749,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectCo
                         IsTemplate = false,
                         Name = thirdPartyImportCheckModel.CheckName,
                     };
-                    var log1 = eventLogCheck.Log.Split('|').ToList();
-                    var log = log1[0];
+                    var logNames = eventLogCheck.Log.Split('|').ToList();
+                    var log = logNames[0];
                     checkDTO.CheckInput = JsonConvert.SerializeObject(CreateEventlogCheckInput(Convert.ToInt32(id), log, eventLogCheck, null));
 
                     resultList.Add(checkDTO);
@@ -770,8 +770,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectCo
                             IsTemplate = false,
                             Name = thirdPartyImportCheckModel.CheckName,
                         };
-                        var log1 = eventLogCheck.Log.Split('|').ToList();
-                        var log = log1[0];
+                        var logNames = eventLogCheck.Log.Split('|').ToList();
+                        var log = logNames[0];
                         checkDTO.CheckInput = JsonConvert.SerializeObject(CreateEventlogCheckInput(Convert.ToInt32(id), log, eventLogCheck, entryType));
 
                         resultList.Add(checkDTO);
