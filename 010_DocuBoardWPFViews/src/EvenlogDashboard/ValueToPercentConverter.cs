@@ -14,11 +14,11 @@ namespace DocuBoard.WPF.Views.EvenlogDashboard
             // A total of zero divides to infinity or NaN rather than throwing.
             var total = System.Convert.ToDouble(values[1]);
 
-            var out1 = System.Math.Round(value / total * 100, 2);
+            var percent = System.Math.Round(value / total * 100, 2);
 
             // ToString uses the current thread culture, not the culture argument, so the decimal
             // separator follows the thread.
-            return out1.ToString() + "%";
+            return percent.ToString() + "%";
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)
