@@ -440,8 +440,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks
                 case MonCheckType.FalconSecureCheck:
                     // The input is deserialized and mapped, but the returned text is fixed and
                     // does not depend on it.
-                    var mappedCheckInput2 = new FalconSecureCheckInput();
-                    mappedCheckInput2.FromRmmEntity(JsonConvert.DeserializeObject<FalconSecureInput>(checkInput));
+                    var falconSecureCheckInput = new FalconSecureCheckInput();
+                    falconSecureCheckInput.FromRmmEntity(JsonConvert.DeserializeObject<FalconSecureInput>(checkInput));
                     return LocalizedStrings.MonCheckEditHelper_Überwacht_FalconSecure_Sicherheitsmetriken_für_Geräte_und_Kunden;
                 default:
                     // Fallback for types without a case, so listing a check never fails just
