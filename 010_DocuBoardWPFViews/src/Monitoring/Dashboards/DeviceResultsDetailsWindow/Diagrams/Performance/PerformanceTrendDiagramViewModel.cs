@@ -101,7 +101,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
         /// </summary>
         public void Initialize(List<DeviceCheckTrendModel> trends)
         {
-            List<PerformanceTrendDiagramModel> trends2 = new List<PerformanceTrendDiagramModel>();
+            List<PerformanceTrendDiagramModel> diagramTrends = new List<PerformanceTrendDiagramModel>();
             List<DeviceCheckTrendModel> orderedTrends = trends.OrderBy(x => x.ExecutedAt).ToList();
             for (var i = 0; i < orderedTrends.Count; i++)
             {
@@ -117,7 +117,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                     output.ProcessorResult.PercentResult *= 100;
                 if (output.MemoryResult is not null)
                     output.MemoryResult.PercentResult *= 100;
-                trends2.Add(new PerformanceTrendDiagramModel
+                diagramTrends.Add(new PerformanceTrendDiagramModel
                 {
                     ExecutedAt = orderedTrends[i].ExecutedAt,
                     SeriesDataMember = 1,
@@ -142,7 +142,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                     // to zero over a whole day.
                     if (j == 1)
                     {
-                        trends2.Add(new PerformanceTrendDiagramModel
+                        diagramTrends.Add(new PerformanceTrendDiagramModel
                         {
                             ExecutedAt = orderedTrends[i].ExecutedAt.AddHours(1),
                             SeriesDataMember = 1,
@@ -165,7 +165,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                     // are added in the same pass.
                     if (j == (int) dayDiff - 1)
                     {
-                        trends2.Add(new PerformanceTrendDiagramModel
+                        diagramTrends.Add(new PerformanceTrendDiagramModel
                         {
                             ExecutedAt = orderedTrends[i + 1].ExecutedAt.AddHours(-1),
                             SeriesDataMember = 1,
@@ -184,7 +184,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                         });
                     }
 
-                    trends2.Add(new PerformanceTrendDiagramModel
+                    diagramTrends.Add(new PerformanceTrendDiagramModel
                     {
                         ExecutedAt = orderedTrends[i].ExecutedAt.AddDays(j),
                         SeriesDataMember = 1,
@@ -206,7 +206,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             // The placeholders were added out of time order, so the list is sorted again before it
             // is stored.
             _originalInput = new List<PerformanceTrendDiagramModel>(
-                trends2.OrderBy(x => x.ExecutedAt).ToList());
+                diagramTrends.OrderBy(x => x.ExecutedAt).ToList());
             // The chart always opens on the one-day span, whatever SelectedPrecisionValue
             // currently holds.
             FilterForPrecisionValue(DateTimeMeasureUnit.Day);
