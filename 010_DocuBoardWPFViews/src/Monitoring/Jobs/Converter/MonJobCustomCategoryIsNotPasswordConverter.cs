@@ -53,9 +53,9 @@ public class MonJobCustomCategoryIsNotPasswordConverter : IMultiValueConverter
 
 			// A password field with an empty or whitespace value is still shown; only a filled
 			// password field returns false.
-			var content2 = inputParameter.Value?.ToString() ?? string.Empty;
+			var valueText = inputParameter.Value?.ToString() ?? string.Empty;
 			
-			if(string.IsNullOrWhiteSpace(content2))
+			if(string.IsNullOrWhiteSpace(valueText))
 				return GetReturnValue(true, targetType);
 
 			return GetReturnValue(false, targetType);
