@@ -753,7 +753,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
             if (device.DscConfig.AVUpdateCheck != null)
             {
                 // Aktualisierung
-                var listViewCheckModel1 = new ThirdPartyImportCheckModel()
+                var listViewCheckModel = new ThirdPartyImportCheckModel()
                 {
                     CheckName = LocalizedStrings.ThirdPartyImportViewModel_GetDscChecks_Antivirus,
                     CheckType = MonCheckType.AVUpdateStatus,
@@ -765,12 +765,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     ConfigType = ConfigType.ConfigDSC
                 };
 
-                device.ImportChecks.AddSorted(listViewCheckModel1, x => x.CheckType);
+                device.ImportChecks.AddSorted(listViewCheckModel, x => x.CheckType);
             }
 
             if (device.DscConfig.DiskSpaceChange != null)
             {
-                var listViewCheckModel3 = new ThirdPartyImportCheckModel()
+                var listViewCheckModel = new ThirdPartyImportCheckModel()
                 {
                     CheckName = LocalizedStrings.ThirdPartyImportViewModel_GetDscChecks_DiskCheck,
                     CheckType = MonCheckType.Diskspace,
@@ -782,12 +782,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     ConfigType = ConfigType.ConfigDSC
                 };
 
-                device.ImportChecks.AddSorted(listViewCheckModel3, x => x.CheckType);
+                device.ImportChecks.AddSorted(listViewCheckModel, x => x.CheckType);
             }
 
             if (device.DscConfig.FailedLoginCheck != null)
             {
-                var listViewCheckModel3 = new ThirdPartyImportCheckModel()
+                var listViewCheckModel = new ThirdPartyImportCheckModel()
                 {
                     CheckName = LocalizedStrings.ThirdPartyImportViewModel_GetDscChecks_WinEreignisLog,
                     CheckType = MonCheckType.FailedLogins,
@@ -801,12 +801,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     ConfigType = ConfigType.ConfigDSC
                 };
 
-                device.ImportChecks.AddSorted(listViewCheckModel3, x => x.CheckType);
+                device.ImportChecks.AddSorted(listViewCheckModel, x => x.CheckType);
             }
 
             if (device.DscConfig.FileSizeCheck != null)
             {
-                var listViewCheckModel3 = new ThirdPartyImportCheckModel()
+                var listViewCheckModel = new ThirdPartyImportCheckModel()
                 {
                     CheckName = LocalizedStrings.ThirdPartyImportViewModel_GetDscChecks_GrosseDerDatei,
                     CheckType = MonCheckType.FileSize,
@@ -818,13 +818,13 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     ConfigType = ConfigType.ConfigDSC
                 };
 
-                device.ImportChecks.AddSorted(listViewCheckModel3, x => x.CheckType);
+                device.ImportChecks.AddSorted(listViewCheckModel, x => x.CheckType);
             }
 
             // Both a null IDS and the excluded IDS value skip the event log row.
             if (device.DscConfig.EventLogCheck?.IDS != null && !device.DscConfig.EventLogCheck.IDS.Equals(LocalizedStrings.ThirdPartyImportViewModel_Get247Checks_ComputerNameIn247EventLogCheck))
             {
-                var listViewCheckModel3 = new ThirdPartyImportCheckModel()
+                var listViewCheckModel = new ThirdPartyImportCheckModel()
                 {
                     CheckName = LocalizedStrings.ThirdPartyImportViewModel_GetDscChecks_EventLog,
                     CheckType = MonCheckType.Eventlog,
@@ -836,7 +836,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
                     ConfigType = ConfigType.ConfigDSC
                 };
 
-                device.ImportChecks.AddSorted(listViewCheckModel3, x => x.CheckType);
+                device.ImportChecks.AddSorted(listViewCheckModel, x => x.CheckType);
             }
 
             if (device.DscConfig.ScriptCheck.EmptyIfNull().Any())
