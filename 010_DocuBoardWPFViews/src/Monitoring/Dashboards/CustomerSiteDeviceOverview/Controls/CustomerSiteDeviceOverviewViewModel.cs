@@ -347,7 +347,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
 
             UninstallGDataCommand = new DelegateCommand(AddUninstallGDataJob,SelectedDeviceIsWindows);
             DeactivateGDataPolicyCommand = new AsyncCommand(DeactivateGDataPolicy, SelectedDeviceIsWindows);
-            var antivirusRight = AsyncContext.Run(() => _authenticationHandler.HasRight(20800091, false))
+            var antivirusRight = AsyncContext.Run(() => _authenticationHandler.HasRight(Rights.AntipirusManagmentUpdateAndScanTokens, false))
                 .IsSuccess;
             UninstallBitdefenderCommand = new DelegateCommand(AddUninstallBitdefenderJob, () => Features.BitdefenderAPI && antivirusRight);
             SetOkResultCommand = new AsyncCommand(AddOk);
