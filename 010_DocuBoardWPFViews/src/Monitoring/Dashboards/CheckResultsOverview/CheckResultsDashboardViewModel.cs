@@ -93,14 +93,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 		private bool _isLoading;
 		private bool _showNotRun;
 		private List<MonCheckResult>? _appliedFilter;
-		private List<string>? _deviceClasses;
+		private List<string>? _storedDeviceClasses;
 		private bool _filterOptionsBeeingSet = true;
         private List<CustomerSiteDTO>? _customerSites;
         private bool _showPopoutButton;
 		private bool _isPoppedOut;
 		private bool _enableAutoRefresh;
 		private AppliedFilterModel? _allSetFilter;
-		private ObservableCollection<string> _deviceClasses1;
+		private ObservableCollection<string> _deviceClasses;
 		private List<object> _selectedDeviceClasses;
 		private CheckResultsDashboardTabItem? _selectedTab;
 		private bool _loadAllCustomerDevices;
@@ -353,8 +353,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 
 		public ObservableCollection<string> DeviceClasses
 		{
-			get => _deviceClasses1;
-			set => Set(ref _deviceClasses1, value);
+			get => _deviceClasses;
+			set => Set(ref _deviceClasses, value);
 		}
 
 		public List<object> SelectedDeviceClasses
@@ -466,7 +466,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
         {
 			var result = _storageService.LoadLocalInformation<AppliedFilterModel>();
 			_appliedFilter = result.AppliedFilter?.Where(x => x.HasValue).Cast<MonCheckResult>().ToList();
-			_deviceClasses = result.DeviceClasses;
+			_storedDeviceClasses = result.DeviceClasses;
             _hideOfflineWorkstations = result.HideOfflineWorkstations;
 
             if (_allSetFilter == null)
@@ -477,9 +477,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
             // Runs before the early return, so _allSetFilter.AppliedFilter mirrors the stored
             // statuses; on the default path the defaults below replace it.
             _allSetFilter.AppliedFilter = _appliedFilter?.Cast<MonCheckResult?>().ToList();
-            _selectedDeviceClasses = _deviceClasses?.Cast<object>().ToList();
+            _selectedDeviceClasses = _storedDeviceClasses?.Cast<object>().ToList();
 
-            if (_appliedFilter != null && _deviceClasses != null)
+            if (_appliedFilter != null && _storedDeviceClasses != null)
             {
                 SetFilter();
                 return;
@@ -832,7 +832,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 		/// <summary>
 		/// Raises the flag around the property assignments so their setters skip saving and
 		/// refreshing. The flag is cleared afterwards, so later user changes go through
-		/// FilterBySelectedFilter. Needs _appliedFilter and _deviceClasses to be non-null, which
+		/// FilterBySelectedFilter. Needs _appliedFilter and _storedDeviceClasses to be non-null, which
 		/// SetFilterConditions checks before calling.
 		/// </summary>
 		private void SetFilter()
@@ -842,7 +842,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 			ShowSuccess = _appliedFilter!.Any(x => x == MonCheckResult.Success);
             ShowWarnings = _appliedFilter!.Any(x => x == MonCheckResult.Warning);
             ShowErrors = _appliedFilter!.Any(x => x == MonCheckResult.Error);
-			SelectedDeviceClasses = _deviceClasses!.Cast<object>().ToList();
+			SelectedDeviceClasses = _storedDeviceClasses!.Cast<object>().ToList();
 
 			_filterOptionsBeeingSet = false;
 		}
