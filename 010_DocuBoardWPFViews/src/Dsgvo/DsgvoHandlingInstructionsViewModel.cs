@@ -39,7 +39,7 @@ namespace DocuBoard.WPF.Views.Dsgvo
         /// One dialog instance is kept so that its SafeFileName still names the chosen file when
         /// the document is sent after saving.
         /// </summary>
-        private OpenFileDialog getDocument = new OpenFileDialog();
+        private OpenFileDialog documentFileDialog = new OpenFileDialog();
         private ObservableCollection<HandlingInstructionsDocument> _loadedInstructions;
         private string _nameToSafe;
         private string _descriptionToSafe;
@@ -82,11 +82,11 @@ namespace DocuBoard.WPF.Views.Dsgvo
         /// </summary>
         private Task UploadDocument()
         {
-            if (this.getDocument.ShowDialog() != true)
+            if (this.documentFileDialog.ShowDialog() != true)
             {
                 return Task.CompletedTask;
             }
-            this.NewDocument = File.ReadAllBytes(this.getDocument.FileName);
+            this.NewDocument = File.ReadAllBytes(this.documentFileDialog.FileName);
             this.PictureUploaded = true;
             return Task.CompletedTask;
         }
@@ -208,10 +208,10 @@ namespace DocuBoard.WPF.Views.Dsgvo
                     // Only the first returned entry receives the document, although name and size
                     // below are set on all returned entries.
                     Result result = await IoC.Get<AssetManagementHandlingInstructionsService>().SetDocumentByFilter(new SetHandlingInstructionsDocumentsRequest
-                        { Document = NewDocument, DocumentName = getDocument.SafeFileName, HandlingInstructionI3D = resultSingle.Data[0].I3D });
+                        { Document = NewDocument, DocumentName = documentFileDialog.SafeFileName, HandlingInstructionI3D = resultSingle.Data[0].I3D });
                     if (result.IsSuccess)
                     {
-                        resultSingle.Data?.ForEach(x => x.DocumentName = getDocument.SafeFileName);
+                        resultSingle.Data?.ForEach(x => x.DocumentName = documentFileDialog.SafeFileName);
                         resultSingle.Data?.ForEach(x => x.DocumentSize = NewDocument.Length);
                         // Clearing the document here keeps a later save from attaching the same
                         // file again; after a failed upload the file stays chosen.
