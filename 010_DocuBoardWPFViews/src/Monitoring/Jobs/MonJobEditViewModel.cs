@@ -137,20 +137,17 @@ namespace DocuBoard.WPF.Views.Monitoring.Jobs
             // dialogs, so each one is fetched at most once per view model.
             _customersLazy = new AsyncLazy<IList<CustomerPreviewDTO>>(async () =>
             {
-                var customers = await LoadCustomers();
-                return customers;
+                return await LoadCustomers();
             });
 
             _customerSitesLazy = new AsyncLazy<List<CustomerSite>>(async () =>
             {
-                var customerSites = await LoadCustomerSites();
-                return customerSites;
+                return await LoadCustomerSites();
             });
 
             _devices = new AsyncLazy<IList<AssetManagementDeviceDTO>>(async () =>
             {
-                var customers = await LoadDevices();
-                return customers;
+                return await LoadDevices();
             });
 
             _allowedCustomerI3Ds = new List<int>();
