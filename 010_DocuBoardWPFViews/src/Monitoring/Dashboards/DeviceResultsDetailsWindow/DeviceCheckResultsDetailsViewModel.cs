@@ -365,9 +365,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow
 
         private async Task<Result<List<MonCheckDTO>>> LoadChecks(List<int> i3ds)
         {
-            var checkResult = await IoC.Get<IMonitoringCheckService>().GetMonChecks(new MonCheckFilter { I3Ds = i3ds });
-
-            return checkResult;
+            return await IoC.Get<IMonitoringCheckService>().GetMonChecks(new MonCheckFilter { I3Ds = i3ds });
         }
 
         /// <summary>
