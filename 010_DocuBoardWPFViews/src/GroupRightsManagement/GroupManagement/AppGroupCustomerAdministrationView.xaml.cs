@@ -18,6 +18,6 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement
         /// <summary>
         /// Exposes the XAML-named RibbonControl; the name must match the x:Name in the markup.
         /// </summary>
-        public RibbonControl Ribbon => Bla;
+        public RibbonControl Ribbon => RibbonControl;
     }
 }
