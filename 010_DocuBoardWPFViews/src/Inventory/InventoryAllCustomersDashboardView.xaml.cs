@@ -3,7 +3,7 @@ using System.Windows.Controls;
 namespace DocuBoard.WPF.Views.Inventory
 {
     /// <summary>
-    /// Interaktionslogik für InventoryAllCustomerDashboardView.xaml
+    /// Interaktionslogik für InventoryAllCustomersDashboardView.xaml
     /// </summary>
     public partial class InventoryAllCustomersDashboardView : UserControl
     {

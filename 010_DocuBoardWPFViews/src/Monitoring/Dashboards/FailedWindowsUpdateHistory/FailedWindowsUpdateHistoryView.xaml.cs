@@ -9,7 +9,7 @@ using RMM.Checks.Shared.Entities.PatchesCheck;
 namespace DocuBoard.WPF.Views.Monitoring.Dashboards.FailedWindowsUpdateHistory
 {
     /// <summary>
-    /// Interaction logic for FailedWindowsUpdateHistory.xaml
+    /// Interaction logic for FailedWindowsUpdateHistoryView.xaml
     /// </summary>
     public partial class FailedWindowsUpdateHistoryView : UserControl
     {

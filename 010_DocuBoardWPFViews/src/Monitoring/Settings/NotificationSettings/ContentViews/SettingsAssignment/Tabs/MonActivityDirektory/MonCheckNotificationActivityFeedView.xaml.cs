@@ -8,7 +8,7 @@ using DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.Models;
 namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentViews.SettingsAssignment.Tabs.MonActivityDirektory;
 
 /// <summary>
-/// Interaktionslogik für MonActifityFeed.xaml
+/// Interaktionslogik für MonCheckNotificationActivityFeedView.xaml
 /// </summary>
 public partial class MonCheckNotificationActivityFeedView
 {
