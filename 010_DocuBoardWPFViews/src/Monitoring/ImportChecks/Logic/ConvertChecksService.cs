@@ -229,12 +229,12 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                     RamLimitError = new ApplicationRamLimitConfiguration()
                     {
                         LimitIsFixed = false,
-                        Limit = (decimal)oldCheck.MaxMemoryLoadError / (decimal)100.0
+                        Limit = oldCheck.MaxMemoryLoadError / (decimal)100.0
                     },
                     RamLimitWarning = new ApplicationRamLimitConfiguration()
                     {
                         LimitIsFixed = false,
-                        Limit = (decimal)oldCheck.MaxMemoryLoadWarning / (decimal)100.0
+                        Limit = oldCheck.MaxMemoryLoadWarning / (decimal)100.0
                     }
                 };
 
@@ -366,12 +366,12 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                     ErrorLimit = new HardDriveLimitConfiguration()
                     {
                         LimitIsFixed = !isInPercent,
-                        Limit = isInPercent ? ((decimal)oldCheck.Error / (decimal)100.0) : (decimal)oldCheck.Error * (decimal)1024 * (decimal)1024 * 1024
+                        Limit = isInPercent ? (oldCheck.Error / (decimal)100.0) : (decimal)oldCheck.Error * 1024 * 1024 * 1024
                     }, 
                     WarningLimit = new HardDriveLimitConfiguration()
                     {
                         LimitIsFixed = !isInPercent,
-                        Limit = isInPercent ? ((decimal)oldCheck.Warning / (decimal)100.0) : (decimal)oldCheck.Warning * (decimal)1024 * (decimal)1024 * 1024
+                        Limit = isInPercent ? (oldCheck.Warning / (decimal)100.0) : (decimal)oldCheck.Warning * 1024 * 1024 * 1024
                     }, 
                     HardDriveLetter = oldCheck.Drive
                 };
@@ -434,8 +434,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
 
                 LoginFailedCheckInput input = new LoginFailedCheckInput()
                 {
-                    Error = (int)oldCheck.Error, 
-                    Warning = (int)oldCheck.Warning
+                    Error = oldCheck.Error, 
+                    Warning = oldCheck.Warning
                 };
 
                 MonCheckDTO check = new MonCheckDTO()
@@ -467,8 +467,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                 // error 7 and warning 6, and 0 gives a warning of -1.
                 MSBackupCheckInput input = new MSBackupCheckInput()
                 {
-                    MaxAgeInDaysError = (int)oldCheck.ValidateBackDays, 
-                    MaxAgeInDaysWarning = (int)oldCheck.ValidateBackDays - 1
+                    MaxAgeInDaysError = oldCheck.ValidateBackDays, 
+                    MaxAgeInDaysWarning = oldCheck.ValidateBackDays - 1
                 };
 
                 MonCheckDTO check = new MonCheckDTO()
@@ -498,8 +498,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
 
                 PatchesCheckInput input = new PatchesCheckInput()
                 {
-                    WarningLimit = (int)oldCheck.Warning,
-                    ErrorLimit = (int)oldCheck.Error,
+                    WarningLimit = oldCheck.Warning,
+                    ErrorLimit = oldCheck.Error,
                     IncludeDriverUpdates = oldCheck.IncludeDriverPatches,
                     IncludeOptionalUpdates = oldCheck.IncludeOptionalPatches
                 };
@@ -680,8 +680,8 @@ namespace DocuBoard.WPF.Views.Monitoring.ImportChecks.Logic
                 SslCheckInput input = new SslCheckInput()
                 {
                     Url = oldCheck.CertificateName, 
-                    RemainingDaysError = (int)oldCheck.Error, 
-                    RemainingDaysWarning = (int)oldCheck.Warning
+                    RemainingDaysError = oldCheck.Error, 
+                    RemainingDaysWarning = oldCheck.Warning
                 };
 
                 MonCheckDTO check = new MonCheckDTO()
