@@ -353,11 +353,11 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
                 ScriptTreeItemViewModel scriptTreeItem = IoC.Get<ScriptTreeItemViewModel>();
                 scriptTreeItem.Initialize(newScript);
                 category?.ScriptCategory?.MonScripts?.Add(newScript);
-                category?.Children.AddSorted((TreeItemViewModel)scriptTreeItem, x => x.DisplayText);
+                category?.Children.AddSorted(scriptTreeItem, x => x.DisplayText);
                 category.IsExpanded = true;
                 // Writes the backing field directly so the SelectedTreeItem setter does not start
                 // its own fire-and-forget load, which would race with the awaited LoadData below.
-                this.Set(ref _selectedTreeItem, (TreeItemViewModel)scriptTreeItem, nameof(SelectedTreeItem));
+                this.Set(ref _selectedTreeItem, scriptTreeItem, nameof(SelectedTreeItem));
 
                 await MonScriptViewModel.LoadData(scriptTreeItem.MonScript);
                 foreach (InArg parameter in powerShellScript.RunPowerShellScriptInArgs.InArg)
@@ -420,9 +420,9 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
                     scriptTreeItem = IoC.Get<ScriptTreeItemViewModel>();
                     scriptTreeItem.Initialize(newScript);
                     category?.ScriptCategory?.MonScripts?.Add(newScript);
-                    category?.Children.AddSorted((TreeItemViewModel)scriptTreeItem, x => x.DisplayText);
+                    category?.Children.AddSorted(scriptTreeItem, x => x.DisplayText);
                     category.IsExpanded = true;
-                    this.Set(ref _selectedTreeItem, (TreeItemViewModel)scriptTreeItem, nameof(SelectedTreeItem));
+                    this.Set(ref _selectedTreeItem, scriptTreeItem, nameof(SelectedTreeItem));
 
                     await MonScriptViewModel.LoadData(scriptTreeItem.MonScript);
                     rsfScript.Parameters.ForEach(x => MonScriptViewModel.Parameters.Add(x));
@@ -450,7 +450,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
 
                     // Selection falls back to the category, because the script item it pointed at
                     // has just been removed.
-                    this.Set(ref _selectedTreeItem, (TreeItemViewModel)category, nameof(SelectedTreeItem));
+                    this.Set(ref _selectedTreeItem, category, nameof(SelectedTreeItem));
                     DocuBoardLogging.DocuBoardUiLogger.Error("Script import failed", exc);
                     _messageManager.ShowError(LocalizedStrings.ScriptSettingsViewModel_ImportScriptError,
                         LocalizedStrings.Error, MessageBoxButton.OK, MessageBoxImage.Stop);
@@ -545,7 +545,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
             updatedScript.ArticleCode = existingScript.MonScript.ArticleCode;
 
             existingScript.Initialize(updatedScript);
-            this.Set(ref _selectedTreeItem, (TreeItemViewModel)existingScript, nameof(SelectedTreeItem));
+            this.Set(ref _selectedTreeItem, existingScript, nameof(SelectedTreeItem));
             await MonScriptViewModel.LoadData(existingScript.MonScript);
 
             foreach (MonScriptParameter newParam in rsfScript.Parameters)
@@ -652,10 +652,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings
                 ScriptTreeItemViewModel scriptTreeItem = IoC.Get<ScriptTreeItemViewModel>();
                 scriptTreeItem.Initialize(newScript);
                 category?.ScriptCategory?.MonScripts?.Add(newScript);
-                category?.Children.AddSorted((TreeItemViewModel)scriptTreeItem, x => x.DisplayText);
+                category?.Children.AddSorted(scriptTreeItem, x => x.DisplayText);
                 if (category != null)
                     category.IsExpanded = true;
-                this.Set(ref _selectedTreeItem, (TreeItemViewModel)scriptTreeItem, nameof(SelectedTreeItem));
+                this.Set(ref _selectedTreeItem, scriptTreeItem, nameof(SelectedTreeItem));
 
                 await MonScriptViewModel.LoadData(scriptTreeItem.MonScript);
                 MonScriptViewModel.Parameters.Add(new MonScriptParameter
