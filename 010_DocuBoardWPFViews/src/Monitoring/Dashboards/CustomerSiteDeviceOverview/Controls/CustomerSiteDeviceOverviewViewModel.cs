@@ -404,7 +404,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
             var assetManagementDevicesResult = await _serverService.GetAssetManagementDeviceTreeInformation(
                 new AssetManagementDeviceTreeInformationFilter
                 {
-                    I3Ds = ((int)SelectedDevice.DeviceI3D).ObjectToList()
+                    I3Ds = SelectedDevice.DeviceI3D.ObjectToList()
                 });
 
             // Anything other than exactly one result counts as a failure, and _deviceTreeItem then
@@ -424,7 +424,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
 
             var jobsResult = await _monJobService.GetMonJobs(new MonJobFilter
             {
-                DeviceI3Ds = ((int)_deviceTreeItem.I3D).ObjectToList(),
+                DeviceI3Ds = _deviceTreeItem.I3D.ObjectToList(),
                 OnlyActivatedJobs = true,
                 LoadDeviceJobs = true
             });
