@@ -665,7 +665,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			{
 				DeviceI3D = _deviceI3D,
 				Name = _deviceName,
-				CheckWithResults = ((CheckWithResult)checkWithResult).ObjectToList()
+				CheckWithResults = checkWithResult.ObjectToList()
 			};
 
 			var viewModel = new DeviceCheckResultsDetailsViewModel(container, _customerI3D, null);
