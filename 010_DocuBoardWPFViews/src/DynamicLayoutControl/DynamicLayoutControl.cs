@@ -40,7 +40,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
             );
 
         // prefix for all controls inside this layout
-        private const string _dynamicFieldSuffix = "DynamicField_";
+        private const string _dynamicFieldPrefix = "DynamicField_";
 
         /// <summary>
         /// Shadow copy of all registered field definitions.
@@ -259,7 +259,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
             // Dynamic field entries are taken out of AvailableItems while serializing and put back
             // afterwards, so the saved XML excludes the unplaced field palette.
             var dynamicFieldItems = AvailableItems.OfType<LayoutItem>()
-                .Where(item => item.Name != null && item.Name.StartsWith(_dynamicFieldSuffix))
+                .Where(item => item.Name != null && item.Name.StartsWith(_dynamicFieldPrefix))
                 .ToList();
 
             foreach (var item in dynamicFieldItems)
@@ -388,7 +388,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
         private string GenerateFieldName(DynamicField field)
         {
             // Example: I3D 42 gives "DynamicField_42". Names clash if two fields share an I3D.
-            return _dynamicFieldSuffix + field.I3D.ToString();
+            return _dynamicFieldPrefix + field.I3D.ToString();
         }
 
         private LayoutItem CreateLayoutItemForField(DynamicField field)
@@ -441,7 +441,7 @@ namespace DocuBoard.WPF.Views.DynamicLayoutControl
             }
 
             List<LayoutItem> dynamicFieldItems = AvailableItems.OfType<LayoutItem>()
-                .Where(item => item.Name != null && item.Name.StartsWith(_dynamicFieldSuffix))
+                .Where(item => item.Name != null && item.Name.StartsWith(_dynamicFieldPrefix))
                 .ToList();
 
             foreach (var item in dynamicFieldItems)
