@@ -11,14 +11,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.HardDriveCheck
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            const string trueBool = "%";
-            const string falseBool = "GB";
+            const string percentUnit = "%";
+            const string gigabyteUnit = "GB";
 
             // Null or any non-bool value gets "GB", the same as false.
             if (!(value is bool isPercentage))
-                return falseBool;
+                return gigabyteUnit;
 
-            return isPercentage ? trueBool : falseBool;
+            return isPercentage ? percentUnit : gigabyteUnit;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
