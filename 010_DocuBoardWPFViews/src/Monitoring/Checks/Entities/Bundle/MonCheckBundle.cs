@@ -93,12 +93,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.Entities.Bundle
             set { Set(ref _isEditable, value); }
         }
 
-        private int _unknown;
+        private int _i3D;
 
         public int I3D
         {
-            get { return _unknown; }
-            set { Set(ref _unknown, value); }
+            get { return _i3D; }
+            set { Set(ref _i3D, value); }
         }
 
         private string _name;
