@@ -19,7 +19,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.ContentViews.Di
         private bool _showDefaultCommunity;
         private MonScriptCategoryDTO _category;
         private string _name;
-        private string _shortSign;
+        private string _description;
 
         public AddMonScriptCategoryViewModel()
         {
@@ -84,12 +84,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.ContentViews.Di
         }
 
         /// <summary>
-        /// Bound to the _shortSign field.
+        /// Bound to the _description field.
         /// </summary>
         public string Description
         {
-            get => _shortSign;
-            set => Set(ref _shortSign, value, nameof(Description));
+            get => _description;
+            set => Set(ref _description, value, nameof(Description));
         }
 
         #endregion
