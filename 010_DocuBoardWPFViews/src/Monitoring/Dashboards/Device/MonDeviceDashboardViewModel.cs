@@ -90,8 +90,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 		private ObservableCollection<MonJobWithResultsModel> _jobs;
 		private string _deviceClass;
 		private List<MonCheckDeviceResultDTO> _results;
-		private ObservableCollection<MonCheckWithResultsViewModel> _selectedCheck;
-		private ObservableCollection<MonJobWithResultsModel> _selectedJob;
+		private ObservableCollection<MonCheckWithResultsViewModel> _selectedChecks;
+		private ObservableCollection<MonJobWithResultsModel> _selectedJobs;
 		public EventHandler OnDeactivate;
 		private WindowsDeviceDashboardViewModel _windowsDeviceDashboardViewModel;
 		private ActivityFeedViewModel _activityFeedViewModel;
@@ -175,8 +175,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 
 		public ObservableCollection<MonCheckWithResultsViewModel> SelectedChecks
 		{
-			get { return _selectedCheck; }
-			set { Set(ref _selectedCheck, value); }
+			get { return _selectedChecks; }
+			set { Set(ref _selectedChecks, value); }
 		}
 
 		public ObservableCollection<MonJobWithResultsModel> Jobs
@@ -199,8 +199,8 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 
 		public ObservableCollection<MonJobWithResultsModel> SelectedJobs
 		{
-			get { return _selectedJob; }
-			set { Set(ref _selectedJob, value); }
+			get { return _selectedJobs; }
+			set { Set(ref _selectedJobs, value); }
 		}
 
 		public ObservableCollection<AssetManagementApplicationDTO> Software
@@ -1255,7 +1255,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.Device
 			}
 
 			// Only the first selected check is cleaned up. It throws if nothing is selected.
-			var selectedCheck = _selectedCheck.FirstOrDefault();
+			var selectedCheck = _selectedChecks.FirstOrDefault();
 
 			var deleteResult = await IoC.Get<IMonitoringCheckService>().DeleteMonCheckDeviceResults(new MonCheckDeviceResultFilter
 			{
