@@ -66,7 +66,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.ScriptSettings.ScriptCategory
 		/// <summary>
 		/// Holds the key of the chosen category; the combo box binds its selected value to this.
 		/// </summary>
-		public int SelectedSite
+		public int SelectedCategory
 		{
 			get => _selectedCategory;
 			set => Set(ref _selectedCategory, value);
