@@ -423,8 +423,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
             try
             {
                 using TextReader reader = new StringReader(config);
-                AgentConfiguration agentConfig = (AgentConfiguration)serializer.Deserialize(reader);
-                return agentConfig;
+                return (AgentConfiguration)serializer.Deserialize(reader);
             }
             catch (Exception)
             {
@@ -485,8 +484,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
             try
             {
                 using TextReader reader = new StringReader(config);
-                DscChecks dscConfig = (DscChecks)serializer.Deserialize(reader);
-                return dscConfig;
+                return (DscChecks)serializer.Deserialize(reader);
             }
             catch (Exception)
             {
@@ -516,8 +514,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput
             try
             {
                 using TextReader reader = new StringReader(config);
-                DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.StConfig.StConfig stConfig = (DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.StConfig.StConfig)serializer.Deserialize(reader);
-                return stConfig;
+                return (DocuBoard.WPF.Views.Monitoring.Checks.ThirdPartyCheckInput.XmlObjectConversion.StConfig.StConfig)serializer.Deserialize(reader);
             }
             catch (Exception)
             {
