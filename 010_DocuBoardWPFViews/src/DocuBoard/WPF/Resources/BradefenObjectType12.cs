@@ -1,8 +1,0 @@
-namespace DocuBoard.WPF.Resources
-{
-    /// <summary>Captions of the Bradefen user interface texts.</summary>
-    public static class BradefenObjectType12
-    {
-        public static string UI_GENERIC_ERROR => LocalizedStrings.Fehler;
-    }
-}
