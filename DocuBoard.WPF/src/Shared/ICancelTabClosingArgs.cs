@@ -1,4 +1,4 @@
-namespace T363516
+namespace DocuBoard.WPF.Views.Shared
 {
     /// <summary>
     /// The tab that is about to close, and whether its closing is cancelled.

@@ -3,7 +3,7 @@ using System.Windows.Markup;
 using DevExpress.Mvvm.UI;
 using DevExpress.Xpf.Core;
 
-namespace T363516
+namespace DocuBoard.WPF.Views.Shared
 {
     /// <summary>
     /// This class provides the Args object of TabControlTabHidingEventArgs.
