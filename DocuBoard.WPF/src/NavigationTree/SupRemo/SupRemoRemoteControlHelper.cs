@@ -30,7 +30,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.SupRemo
     {
         #region Consts
 
-        private const string TempDirectory = @"C:\TEMP\DocuBoard";
+        private static readonly string TempDirectory = Path.Combine(Path.GetTempPath(), "DocuBoard");
         private const string SupremoExeName = "Supremo.exe";
 
         #endregion
