@@ -1,7 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Bradefen.Controls.AutomateDashboard;
+using Bradefen.Controls.AutomateDashboard.Data;
 using Bradefen.Interfaces.Administration.Logins;
+using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
 using Castle.MicroKernel.Registration;
 using DevExpress.Mvvm;
@@ -23,7 +26,7 @@ using Xunit;
 namespace DocuBoard.Tests.WPF
 {
     /// <summary>
-    /// 010's licence check and monitoring-job model (WPF-free classes) against the web service stand-in.
+    /// 010's licence check and monitoring-job model, and 003's automation dashboard (WPF-free classes) against the web service stand-in.
     /// </summary>
     public class WpfModelTests : BlTestBase
     {
@@ -74,6 +77,43 @@ namespace DocuBoard.Tests.WPF
             await ((AsyncCommand)page.ValidateNewMacAddressCommand).ExecuteAsync(null);
 
             Assert.Equal("Acme", page.ExistingMacAddressObject?.VendorName);
+        }
+
+        [Fact]
+        public async Task SwitchingTheAutomaticReportsOnSavesTheReportsStatusOnly()
+        {
+            var supplier = new AutomateDashboardSupplier();
+            var dashboard = new AutomateDashboardViewModel();
+            await dashboard.Initialize(supplier);
+
+            dashboard.ReportsActive = true;
+
+            Assert.Equal(new[] { "SetReportsStatus(True)" }, supplier.Saves);
+        }
+
+        private class AutomateDashboardSupplier : IGiveAutomateDashboardData
+        {
+            public List<string> Saves { get; } = new List<string>();
+            public Task<Result<bool>> GetSalesStatus() => Task.FromResult(Result<bool>.AsSuccess(false));
+            public Task<Result> SetSalesStatus(bool salesActive) => Save($"SetSalesStatus({salesActive})");
+            public Task<Result<bool>> GetProcessingStatus() => Task.FromResult(Result<bool>.AsSuccess(false));
+            public Task<Result> SetProcessingStatus(bool processingActive) => Save($"SetProcessingStatus({processingActive})");
+            public Task<Result<bool>> GetReportsStatus() => Task.FromResult(Result<bool>.AsSuccess(false));
+            public Task<Result> SetReportsStatus(bool reportsActive) => Save($"SetReportsStatus({reportsActive})");
+            public Task<Result<int>> GetAutoResponseOffersAmount() => Task.FromResult(Result<int>.AsSuccess(0));
+            public Task<Result<int>> GetCustomersWithOpenPositionsCount() => Task.FromResult(Result<int>.AsSuccess(0));
+            public Task<Result<decimal>> GetCustomersWithOpenPositionsTotalEuro() => Task.FromResult(Result<decimal>.AsSuccess(0));
+            public Task<Result<int>> GetAutoTicketsAmount() => Task.FromResult(Result<int>.AsSuccess(0));
+            public Task<Result<List<AutomateTask>>> GetAutoTicketTasks() => Task.FromResult(Result<List<AutomateTask>>.AsSuccess(new List<AutomateTask>()));
+            public Task<Result<List<AutomateReport>>> GetAutoReports() => Task.FromResult(Result<List<AutomateReport>>.AsSuccess(new List<AutomateReport>()));
+            public Task<Result> SendCustomersWithOpenPositionsPaymentRequest() => Task.FromResult(Result.AsSuccess());
+            public void ShowErrorMessage(string message) => Saves.Add("Error: " + message);
+
+            private Task<Result> Save(string call)
+            {
+                Saves.Add(call);
+                return Task.FromResult(Result.AsSuccess());
+            }
         }
     }
 }

@@ -141,7 +141,7 @@ namespace Bradefen.Controls.AutomateDashboard
             {
                 if (SetProperty(ref _reportsActive, value, nameof(ReportsActive)))
                 {
-                    _ = SaveStatusChange(_dataSupplier.SetProcessingStatus(_reportsActive));
+                    _ = SaveStatusChange(_dataSupplier.SetReportsStatus(_reportsActive));
                 }
             }
         }

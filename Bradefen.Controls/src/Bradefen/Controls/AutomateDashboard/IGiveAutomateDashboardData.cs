@@ -21,6 +21,8 @@ namespace Bradefen.Controls.AutomateDashboard
 
         Task<Result<bool>> GetReportsStatus();
 
+        Task<Result> SetReportsStatus(bool reportsActive);
+
         Task<Result<int>> GetAutoResponseOffersAmount();
 
         Task<Result<int>> GetCustomersWithOpenPositionsCount();
