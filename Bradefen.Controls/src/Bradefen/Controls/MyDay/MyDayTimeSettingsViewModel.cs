@@ -139,12 +139,12 @@ namespace Bradefen.Controls.MyDay {
 		/// times.
 		/// </summary>
 		public MyDayTimeSettingsViewModel(TimeSpan displayStartTime, TimeSpan displayEndTime, TimeSpan workStartTime, TimeSpan workEndTime) {
-			DisplayStartTime = displayStartTime;
-			DisplayEndTime = displayEndTime;
 			WorkTimeStart = workStartTime;
 			WorkTimeEnd = workEndTime;
-			// This overwrites the display times just passed in, so they only last until this call.
 			SetDisplayTimesToDefault();
+			// Set after the defaults, so the display times passed in replace them.
+			DisplayStartTime = displayStartTime;
+			DisplayEndTime = displayEndTime;
 		}
 
 		#endregion
