@@ -856,7 +856,12 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 			using (this.Loading("Dokument check out rückgängig"))
 			{
 				// Call reset check out
-				await _connector.UndoCheckOut(SelectedDocument.I3D);
+				var result = await _connector.UndoCheckOut(SelectedDocument.I3D);
+				if (result.Status == ResultStatus.Error)
+				{
+					_dialogManager.ShowConfirmationDialog("Dokument check out rückgängig war nicht erfolgreich.", "Fehler");
+					return;
+				}
 
 				// Delete document on file system
 				if (!File.Exists(SelectedDocument.LockedFilePath))
