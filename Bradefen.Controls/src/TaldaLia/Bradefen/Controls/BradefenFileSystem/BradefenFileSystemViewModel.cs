@@ -782,7 +782,12 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 				ProcessHelper.Start(savePath);
 
 				// Call check out
-				await _connector.CheckOutDocument(SelectedDocument.I3D, machineName, savePath);
+				var result = await _connector.CheckOutDocument(SelectedDocument.I3D, machineName, savePath);
+				if (result.Status == ResultStatus.Error)
+				{
+					_dialogManager.ShowConfirmationDialog("Dokument check out war nicht erfolgreich.", "Fehler");
+					return;
+				}
 
 				// The lock fields are set locally so the Can* checks change without a reload.
 				SelectedDocument.LockedBy = _loggedInUser;
