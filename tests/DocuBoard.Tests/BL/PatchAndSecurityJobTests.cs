@@ -332,6 +332,25 @@ namespace DocuBoard.Tests.BL
             }
         }
 
+        /// <summary>
+        /// The company view reloads on APIValidated (BDCompanyViewModel.OnAPIValidated reads IsValidApiConfig): on the first
+        /// validation its handler finds the config valid.
+        /// </summary>
+        [Fact]
+        public async Task ApiValidatedHandlerFindsTheConfigValid()
+        {
+            using (var bitdefender = new BitdefenderStandIn(FreePort.Next(), "key", "Partner Ltd"))
+            {
+                bitdefender.Start();
+                var service = Get<IBitdefenderService>();
+                bool? validInHandler = null;
+                service.APIValidated += (sender, e) => validInHandler = service.IsValidApiConfig;
+
+                Assert.True(await service.TryValidateAPIConfig("http://127.0.0.1:" + bitdefender.Port, "key"));
+                Assert.True(validInHandler);
+            }
+        }
+
         [Fact]
         public async Task TwinverifyUserIsSavedForTheCustomer()
         {

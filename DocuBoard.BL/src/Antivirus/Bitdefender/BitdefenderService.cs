@@ -75,13 +75,13 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
             if (!await builder.ValidateState())
                 return false;
 
-            // Handlers run before _client is assigned, so during the event IsValidApiConfig and
-            // the API properties still reflect the previous client, or null on first validation.
-            APIValidated?.Invoke(this, EventArgs.Empty);
-
             // _client is replaced only after validation succeeds. A failed validation leaves any
             // earlier client active.
             _client = builder.Build();
+
+            // Handlers run after _client is assigned, so during the event IsValidApiConfig and
+            // the API properties already reflect the new client.
+            APIValidated?.Invoke(this, EventArgs.Empty);
 
             return true;
         }
