@@ -146,7 +146,7 @@ namespace DocuBoard.BL.Dalrotia.Quarantine
 
             var output = new string(chars);
             output = output.Replace(@"\", string.Empty);
-            output = output.Replace(@"", string.Empty);
+            output = output.Replace("\0", string.Empty);
             output = Regex.Split(output, "Data_P", RegexOptions.IgnoreCase).FirstOrDefault();
             output = output?.Split(new string[] { @"]" }, StringSplitOptions.None).FirstOrDefault()
                          ?.Trim();
