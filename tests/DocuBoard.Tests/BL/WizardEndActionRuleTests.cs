@@ -5,12 +5,15 @@ using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Castle.MicroKernel.Registration;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange;
 using DocuBoard.BL.VariableWizard.Actions.Uninstallation;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.Exchange;
 using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
+using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.Contracts.VariableWizard;
@@ -33,6 +36,7 @@ namespace DocuBoard.Tests.BL
             // As 005's ViewModelInstaller registers the end actions; the images (010's ImageService) are not drawn here.
             Register(Component.For<IImageService>().Instance(new ProxyGenerator().CreateInterfaceProxyWithoutTarget<IImageService>(new NoImage())),
                      Component.For<DNSInventoryWizardEndAction>().LifestyleTransient(),
+                     Component.For<ExchangeInventoryWizardEndAction>().LifestyleTransient(),
                      Component.For<UninstallSoftwareEndAction>().LifestyleTransient());
         }
 
@@ -66,6 +70,23 @@ namespace DocuBoard.Tests.BL
             Assert.False(string.IsNullOrEmpty(host.FinishedMessage));
             Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.SuccessState);
             Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// The e-mail server inventory of ten hosts that all fail at once (none can be read here): each host's row ends
+        /// with its failure and the action itself still finishes.
+        /// </summary>
+        [Fact]
+        public async Task TenMailServersThatAllFailAtOnceEndTheirRowsAndTheActionFinishes()
+        {
+            var action = Get<ExchangeInventoryWizardEndAction>();
+            action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true));
+            action.OnOtherPagePushData(null, new ExchangeInventoryWizardData(Enumerable.Range(1, 10).Select(i => new DeviceConnectionInformation { HostnameOrIpAddress = "127.0.0." + i }).ToList(), false, false));
+
+            await action.RunAction();
+
+            Assert.All(action.PageResult.Parts, host => Assert.Equal(VariableWizardSuccessState.Cancelled, host.SuccessState));
+            Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.SuccessState);
         }
 
         /// <summary>

@@ -105,7 +105,9 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange {
                     runningTasks.RemoveWhere(x => x.Status == TaskStatus.RanToCompletion ||
                                                   x.Status == TaskStatus.Canceled ||
                                                   x.Status == TaskStatus.Faulted);
-                    await Task.WhenAny(runningTasks);
+                    if (runningTasks.Count > 0) {
+                        await Task.WhenAny(runningTasks);
+                    }
                 }
 
             }
