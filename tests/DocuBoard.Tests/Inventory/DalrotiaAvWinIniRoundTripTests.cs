@@ -50,6 +50,18 @@ namespace DocuBoard.Tests.Inventory
         }
 
         [Fact]
+        public void Saved_empty_mime_exclusion_list_reads_back_empty()
+        {
+            var saved = new AssetManagementDalrotiaConfigurationDTO { ExclDiffListMime = new List<DalrotiaExcludedMimeType>() };
+
+            Assert.True(_generator.SaveConfiguration(saved, _folder).IsSuccess);
+            var read = _generator.ReadConfiguration(_folder);
+
+            Assert.True(read.IsSuccess, read.Message);
+            Assert.Empty(read.Data.ExclDiffListMime);
+        }
+
+        [Fact]
         public void A_missing_ini_file_is_an_error_result()
         {
             var read = _generator.ReadConfiguration(Path.Combine(_folder, "none"));

@@ -23,9 +23,9 @@ public static class DalrotiaExclDiffListMimeExtensions
 
     public static List<DalrotiaExcludedMimeType> DalrotiaIniStringToExclDiffListMimeList(this string iniString)
     {
-        // An empty stored value reads back as JPEG and BMP pictures, not as an empty list, so
-        // writing an empty list and reading it again does not return the same value.
-        if (string.IsNullOrWhiteSpace(iniString)) { return new List<DalrotiaExcludedMimeType> { DalrotiaExcludedMimeType.JPEG_PICTURES, DalrotiaExcludedMimeType.BMP_PICTURES }; }
+        // Only a missing key reads back as JPEG and BMP pictures; an empty stored value is an empty
+        // list, so an empty list written by ExclDiffListMimeListToDalrotiaIniString reads back empty.
+        if (iniString == null) { return new List<DalrotiaExcludedMimeType> { DalrotiaExcludedMimeType.JPEG_PICTURES, DalrotiaExcludedMimeType.BMP_PICTURES }; }
         return iniString.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries).Select(x => (DalrotiaExcludedMimeType)Convert.ToInt32(x)).ToList();
     }
 }
