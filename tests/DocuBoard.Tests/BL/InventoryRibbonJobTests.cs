@@ -126,6 +126,30 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// The Windows inventory's event-log step, as the container builds it, run for another machine (whose registry
+        /// cannot be read here) reports none of this machine's event logs as that machine's.
+        /// </summary>
+        [Fact]
+        public async Task EventLogStepForAnotherMachineDoesNotReportThisMachinesLogs()
+        {
+            Install(new InventoryBaseInstaller());
+            const string localLog = @"SYSTEM\CurrentControlSet\Services\EventLog\DocuBoardTestLog";
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(localLog).Dispose();
+            try
+            {
+                var read = await Get<DocuBoard.Inventory.Implementation.Software.EventlogProtocolInventoryHelper>().InventoryData(
+                    new DocuBoard.Inventory.Implementation.ManagementScopeHelper("", "", "", "192.0.2.1"), new AssetManagementWMIInformationDTO(), System.Threading.CancellationToken.None);
+
+                Assert.True(read.IsSuccess);
+                Assert.Empty(read.Data.AssetManagementDeviceEventLogTypeDtos);
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(localLog);
+            }
+        }
+
+        /// <summary>
         /// A device the Windows inventory read, saved with the customer and site chosen in the wizard as its end
         /// action saves it (each run anew, with the machine's DeviceGuid), is listed under that customer's site, once; another
         /// machine with its own DeviceGuid and the same placeholder BIOS serial is listed beside it, and so are two machines

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.Common.Helper;
+using DocuBoard.Common.Utilities;
 using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Inventory.Common;
@@ -31,16 +32,17 @@ namespace DocuBoard.Inventory.Implementation.Software
         }
 
         /// <summary>
-        /// `scopeHelper` and `token` are not used. Both keys are read from the registry of the
-        /// machine running this code, and the step cannot be cancelled.
+        /// `token` is not used. Both keys are read from the registry of the machine of `scopeHelper`,
+        /// a remote one through its remote registry, and the step cannot be cancelled.
         /// </summary>
         public override Task<Result<AssetManagementWMIInformationDTO>> InventoryData(ManagementScopeHelper scopeHelper, AssetManagementWMIInformationDTO wmiInformation, CancellationToken token)
         {
             try
             {
                 TaskResult?.UpdateWorkingMessage(BradefenLocalization.GetLocalizedString("16293", "Lade Event Log Protokolle..."));
-                var eventLogs = GetEventLogTypesResgistry(@"SOFTWARE\Microsoft\Windows\CurrentVersion\WINEVT\Channels");
-                var eventLogReg = GetEventLogTypesResgistry(@"SYSTEM\CurrentControlSet\Services\EventLog");
+                var remoteHost = Utility.IsLocalMachine(scopeHelper.Ip) ? null : scopeHelper.Ip;
+                var eventLogs = GetEventLogTypesResgistry(remoteHost, @"SOFTWARE\Microsoft\Windows\CurrentVersion\WINEVT\Channels");
+                var eventLogReg = GetEventLogTypesResgistry(remoteHost, @"SYSTEM\CurrentControlSet\Services\EventLog");
 
                 var listResult = new List<AssetManagementDeviceEventLogTypeDTO>();
 
@@ -73,16 +75,18 @@ namespace DocuBoard.Inventory.Implementation.Software
         }
 
         /// <summary>
-        /// Returns one active entry per direct subkey name of `regKey`. A missing key or one
+        /// Returns one active entry per direct subkey name of `regKey`, on this machine or, when
+        /// `remoteHost` is given, on that host in its 64-bit view. A missing key or one
         /// without subkeys gives a warning. Registry errors such as denied access come back as an
         /// error result instead of being thrown.
         /// </summary>
-        private Result<List<AssetManagementDeviceEventLogTypeDTO>> GetEventLogTypesResgistry(string regKey)
+        private Result<List<AssetManagementDeviceEventLogTypeDTO>> GetEventLogTypesResgistry(string remoteHost, string regKey)
         {
             try
             {
                 // The key is opened read-only.
-                using (var key = Registry.LocalMachine.OpenSubKey(regKey,false))
+                using (var remoteLocalMachine = remoteHost == null ? null : RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, remoteHost, RegistryView.Registry64))
+                using (var key = (remoteLocalMachine ?? Registry.LocalMachine).OpenSubKey(regKey,false))
                 {
                     // The subkey names are the log or channel names. Values stored on the key
                     // itself are not read.
