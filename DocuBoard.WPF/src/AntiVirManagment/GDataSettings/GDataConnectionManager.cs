@@ -66,7 +66,7 @@ public class GDataConnectionManager
         var response = await client.discontinueAsync(DiscontinueAuth(), new subscription
         {
             terminateOn = GetCurrentTimeStampString(),
-            identifier = StringCipher.Decrypt(account.ReferenceNumber)
+            identifier = account.ReferenceNumber
         });
 
         return response;
