@@ -108,6 +108,14 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.Devic
       IsFolderInformationsCalculating = true;
 
       await LoadFolderInformations();
+      // A service error stays on this item and ends the placeholder with its message; the device
+      // is not queried again.
+      if (IsError)
+      {
+        _loadingChild.ShowLoading = false;
+        _loadingChild.SetDisplayText(IsErrorException.Message);
+        return;
+      }
 
       _loadingChild.SetDisplayText(LocalizedStrings.DeviceTreeItem_ExpandedStateChanged_VerarbeiteRechteFür + _folderInformations.Count + LocalizedStrings.DeviceTreeItem_ExpandedStateChanged_Verzeichnisse);
 
@@ -203,8 +211,8 @@ namespace DocuBoard.WPF.Views.AuthorisationAnalysis.UserToFolder.TreeItems.Devic
       var folderInformationsResult = await Task.Run(() => { return folderService.GetFolderInformationShortListByFilter(new AssetManagementFolderInformationFilter {DeviceI3D = Device.I3D}); });
       if (folderInformationsResult.IsError)
       {
-        // On error the method returns early and _folderInformations stays null, which the caller
-        // then dereferences.
+        // On error the method returns early and _folderInformations stays null; the caller stops on
+        // IsError.
         IsError = true;
         IsErrorException = new Exception(string.Format(LocalizedStrings.DeviceTreeItem_LoadFolderInformations_EsIstFolgenderFehlerBeimLadenDerFreigabenAufgetreten01, Environment.NewLine, folderInformationsResult.Message));
         return;
