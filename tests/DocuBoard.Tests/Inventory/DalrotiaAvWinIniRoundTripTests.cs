@@ -33,7 +33,8 @@ namespace DocuBoard.Tests.Inventory
                 OnAccessSmtpMailSendOnVirusMsg = "Virus on %COMPUTERNAME%\r\nFile: %SOURCE%",
                 ExcludedPaths = new List<string> { @"C:\Data\", " ", @"D:\Backup\" },
                 PublicFirewallActive = true,
-                DomainFirewallBlockIncomingConnections = true
+                DomainFirewallBlockIncomingConnections = true,
+                ScanArchiveRecursionDepth = 5
             };
 
             Assert.True(_generator.SaveConfiguration(saved, _folder).IsSuccess);
@@ -47,6 +48,7 @@ namespace DocuBoard.Tests.Inventory
             Assert.Equal(new List<string> { @"C:\Data\", @"D:\Backup\" }, read.Data.ExcludedPaths);
             Assert.True(read.Data.PublicFirewallActive && read.Data.DomainFirewallBlockIncomingConnections);
             Assert.False(read.Data.PrivateFirewallActive);
+            Assert.Equal(5, read.Data.ScanArchiveRecursionDepth);
         }
 
         [Fact]

@@ -602,7 +602,7 @@ data["SCANNER"]["ScanHeuristicFile"] = configuration.ScannerWin32HeuristicMode.T
 data["SCANNER"]["ScanArchiveScan"] = configuration.ScanArchiveScan ? "1" : "0";
 data["SCANNER"]["ScanArchivSmartExtensions"] = configuration.ScanArchivSmartExtensions ? "1" : "0";
 data["SCANNER"]["ScanArchiveCutRecursionDepth"] = configuration.ScanArchiveCutRecursionDepth ? "1" : "0";
-data["SCANNER"]["ScanArchiveRecursionDepth"] = configuration.ScanArchiveRecursionDepth.ToString();
+data["WEBGUARD"]["ScanArchiveRecursionDepth"] = configuration.ScanArchiveRecursionDepth.ToString();
 data["SCANNER"]["ScanArchiveRecursionDepth"] = configuration.ScanArchiveExclude.ToAvriaIniString();
 
 
