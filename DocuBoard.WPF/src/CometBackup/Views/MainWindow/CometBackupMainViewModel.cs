@@ -1294,10 +1294,10 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow
 
         private async Task<Result> CreateCometVault(MspCustomerClient client, bool forceNewBucket = false)
         {
-            // Reuses a bucket whose name starts with the own account I3D and contains the customer
-            // I3D. This is a substring test, so customer 34 also matches a bucket created for 345.
+            // Reuses a bucket created for this customer of the own account: CreateBucket names it
+            // "{own I3D}-{customer I3D}-{guid}", so customer 34 does not match a bucket of 345.
             var existingBucket = _backupClient.WasabiBuckets
-                .Where(x => x.Name.StartsWith(_ownI3D.ToString()) && x.Name.Contains(client.MspCustomerI3D.ToString()))
+                .Where(x => x.Name.StartsWith($"{_ownI3D}-{client.MspCustomerI3D}-"))
                 .ToList();
 
             string bucketName;
