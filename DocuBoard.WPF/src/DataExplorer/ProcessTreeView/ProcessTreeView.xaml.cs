@@ -82,24 +82,23 @@ namespace DocuBoard.WPF.Views.DataExplorer.ProcessTreeView
                 return;
             }
 
-            // Casting to dynamic resolves the CreateProcessItems overload from the dragged item's
-            // runtime type. Any item type without its own overload falls through to the
-            // TreeItemViewModel overload, which returns null, so the drag shows no drop effect.
-            AssetManagementProcessItemsDTO target = await CreateProcessItems((dynamic)treeItemViewModel);
-
-            // Even with a usable target, the customer check below can still refuse the drop.
-            if (target == null)
-                e.Effects = DragDropEffects.None;
-
             var customer = treeItemViewModel.GetParent<CustomerTreeItemViewModel>();
             // Items are only accepted when they belong to the same customer as the one this view
-            // shows. Items outside any customer node are refused as well.
+            // shows. Items outside any customer node are refused as well. This is checked before
+            // the await below, as effects set after the event has returned are ignored.
             if (customer == null || customer.Customer.I3D != this.ViewModel.CustomerI3D)
             {
                 e.Effects = DragDropEffects.None;
                 return;
             }
 
+            // Casting to dynamic resolves the CreateProcessItems overload from the dragged item's
+            // runtime type. Any item type without its own overload falls through to the
+            // TreeItemViewModel overload, which returns null at once, so the drag shows no drop effect.
+            AssetManagementProcessItemsDTO target = await CreateProcessItems((dynamic)treeItemViewModel);
+
+            if (target == null)
+                e.Effects = DragDropEffects.None;
         }
 
         private async void ProcessTree_OnDrop(object sender, DragEventArgs e)
