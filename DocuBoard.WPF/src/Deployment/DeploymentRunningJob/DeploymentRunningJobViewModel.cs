@@ -139,6 +139,16 @@ namespace DocuBoard.WPF.Views.Deployment.DeploymentRunningJob
                     CustomerI3Ds = Parent.GetSelectedCustomerI3D().HasValue ? new List<int>() { Parent.GetSelectedCustomerI3D().Value } : null,
                     OnlyRunningJobs = true,
                 });
+
+            if (loadJobResult.IsError)
+            {
+                _messageManager.ShowError(LocalizedStrings.DeploymentRunningJobViewModel_LoadRunningJobs_EsIstFolgenderFehlerBeimLadenDerLaufendenJobsAufgetreten + Environment.NewLine + loadJobResult.Message, WPFResourceHelper.ProductName, MessageBoxButton.OK, MessageBoxImage.Hand);
+
+                return;
+            }
+
+            RunningJobs.Clear();
+            RunningJobs.AddRange(loadJobResult.Data.Select(x => new RunningJobViewModel(x, new List<RunningJobDeviceViewModel>())));
         }
 
         private Task CancelJob()
