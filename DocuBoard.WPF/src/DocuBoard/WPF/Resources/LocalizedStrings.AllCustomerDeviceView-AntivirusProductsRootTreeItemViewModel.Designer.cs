@@ -1018,7 +1018,7 @@ namespace DocuBoard.WPF.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Schnellprüfung ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Vollständige Prüfung ähnelt.
         /// </summary>
         public static string AntiVirPolicyView_AddFullscan {
             get {
@@ -1027,7 +1027,7 @@ namespace DocuBoard.WPF.Resources {
         }
         
         /// <summary>
-        ///   Sucht eine lokalisierte Zeichenfolge, die Vollständige Prüfung ähnelt.
+        ///   Sucht eine lokalisierte Zeichenfolge, die Schnellprüfung ähnelt.
         /// </summary>
         public static string AntiVirPolicyView_AddQuickscan {
             get {
