@@ -15,8 +15,8 @@ namespace DocuBoard.WPF.Views.GroupRightsManagement.GroupManagement.AddGroup
 
         public AddGroupViewModel()
         {
-            DisplayName = LocalizedStrings.ChangeGroupViewModel_ChangeGroup;
-            Action = LocalizedStrings.ChangeGroupView_ChangeName;
+            DisplayName = LocalizedStrings.AddGroupViewModel_AddGroupViewModel_GruppeAnlegen;
+            Action = LocalizedStrings.AddGroupView_HierKönnenSieEineNeueUserGruppeAnlegen;
             // Save is only allowed while the name holds non-whitespace text.
             SaveGroupCommand = new AsyncCommand(SaveGroup, CanSave);
             CancelGroupCommand = new AsyncCommand(CancelGroup);
