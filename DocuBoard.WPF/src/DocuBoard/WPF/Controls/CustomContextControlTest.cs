@@ -7,8 +7,8 @@ using System.Windows.Markup;
 namespace DocuBoard.WPF.Controls
 {
     /// <summary>
-    /// XAML hands the raw attribute value to ReceiveTypeConverter instead of converting it; the
-    /// value is resolved later in EndInit, once the service provider can be queried.
+    /// XAML hands the raw TypedFieldName attribute value to ReceiveTypeConverter instead of
+    /// converting it; the value is resolved later in EndInit, once the service provider can be queried.
     /// </summary>
     [XamlSetTypeConverter("ReceiveTypeConverter")]
     [XamlSetMarkupExtension("ReceiveMarkupExtension")]
@@ -30,13 +30,13 @@ namespace DocuBoard.WPF.Controls
         private object _unresolvedProperty = null;
 
         /// <summary>
-        /// Only stores the raw value and the service context; marking the event handled stops the
-        /// default type conversion from running on it.
+        /// Only stores the raw TypedFieldName value and the service context; marking the event handled
+        /// stops the default type conversion from running on it. Other members convert as usual.
         /// </summary>
         public static void ReceiveTypeConverter(object targetObject, XamlSetTypeConverterEventArgs eventArgs)
         {
             CustomContextControlTest myControl = targetObject as CustomContextControlTest;
-            if (myControl != null)
+            if (myControl != null && eventArgs.Member.Name == nameof(TypedFieldName))
             {
                 myControl._unresolvedProperty = eventArgs.Value;
                 myControl._serviceProvider = eventArgs.ServiceProvider;
