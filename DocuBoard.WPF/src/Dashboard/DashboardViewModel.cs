@@ -325,9 +325,10 @@ namespace DocuBoard.WPF.Views.Dashboard
 
         private void SetCurrentUICulture(CultureInfo cultureInfo)
         {
-            var currentCulture = CultureInfo.CurrentUICulture;
-            // Reference comparison, so an equal culture held in a different instance is still
-            // saved and applied.
+            // The setter has already given the thread this culture, so it is compared with the one
+            // the resources were last switched to. Reference comparison, so an equal culture held
+            // in a different instance is still saved and applied.
+            var currentCulture = LocalizedStrings.Culture;
             if (!ReferenceEquals(cultureInfo, currentCulture))
             {
                 var localInformationService = IoC.Get<ILocalInformationStorageService>();
