@@ -919,7 +919,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 				return;
 			}
 
-			if (!NoResults)
+			if (NoResults)
 				NoResults = false;
 
             ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).TriggerRefresh += TriggerRefresh;
