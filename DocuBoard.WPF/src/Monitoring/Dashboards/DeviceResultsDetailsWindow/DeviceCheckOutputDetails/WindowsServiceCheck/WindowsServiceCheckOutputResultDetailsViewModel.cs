@@ -255,14 +255,14 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             // Every slice counts one state of the same result list. Running is counted here even
             // though it has no group of its own in CheckResults. Slices with a zero count are
             // still added.
-            var notRunningItem = new ColoredPiePart(LocalizedStrings.WindowsServiceCheckOutputResultDetailsViewModel_CreatePieChart_NotRunning, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.NotFound), ColoredPiePart.FlatSilver);  //Die notRunningItem zählt die Dienste die nicht gelistet und nicht ausgeschlossen sind.
-            var stoppedItem = new ColoredPiePart(LocalizedStrings.Gestoppt, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Stopped), ColoredPiePart.FlatRed);
-            var runningItem = new ColoredPiePart(LocalizedStrings.Ausgeführt, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Running), ColoredPiePart.FlatGreen);
-            var pausedItem = new ColoredPiePart(LocalizedStrings.Pausiert, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.Paused), ColoredPiePart.FlatYellow);
-            var startPendingItem = new ColoredPiePart(LocalizedStrings.StartPending, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.StartPending), ColoredPiePart.FlatBlue);
-            var stopPendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_StopPending_Speicherndirestati, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.StopPending), ColoredPiePart.FlatDarkBlue);
-            var continuePendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_ContinuePending_Fortsetzungauss, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.ContinuePending), ColoredPiePart.FlatOrange);
-            var pausePendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_PausePending_Pausestehtbeversat, CheckOutput.WindowsServiceCheckResults.Count(x => x.State == WindowsServiceState.PausePending), ColoredPiePart.FlatViolet);
+            var notRunningItem = new ColoredPiePart(LocalizedStrings.WindowsServiceCheckOutputResultDetailsViewModel_CreatePieChart_NotRunning, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.NotFound), ColoredPiePart.FlatSilver);  //Die notRunningItem zählt die Dienste die nicht gelistet und nicht ausgeschlossen sind.
+            var stoppedItem = new ColoredPiePart(LocalizedStrings.Gestoppt, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.Stopped), ColoredPiePart.FlatRed);
+            var runningItem = new ColoredPiePart(LocalizedStrings.Ausgeführt, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.Running), ColoredPiePart.FlatGreen);
+            var pausedItem = new ColoredPiePart(LocalizedStrings.Pausiert, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.Paused), ColoredPiePart.FlatYellow);
+            var startPendingItem = new ColoredPiePart(LocalizedStrings.StartPending, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.StartPending), ColoredPiePart.FlatBlue);
+            var stopPendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_StopPending_Speicherndirestati, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.StopPending), ColoredPiePart.FlatDarkBlue);
+            var continuePendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_ContinuePending_Fortsetzungauss, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.ContinuePending), ColoredPiePart.FlatOrange);
+            var pausePendingItem = new ColoredPiePart(LocalizedStrings.WindowsServiceState_PausePending_Pausestehtbeversat, CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Count(x => x.State == WindowsServiceState.PausePending), ColoredPiePart.FlatViolet);
 
             PieChart.AddMany(notRunningItem, stoppedItem, runningItem, pausedItem, startPendingItem, stopPendingItem, continuePendingItem, pausePendingItem);
         }
@@ -298,7 +298,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
             // Every state except Running counts as failed here, including paused and pending
             // states. For example, with A running, B stopped and C not installed, B and C are
             // removed from the check input and from the self-healing input.
-            var checksNotRunning = CheckOutput.WindowsServiceCheckResults.Where(x => x.State != WindowsServiceState.Running).Select(x => x.WindowsServiceName).ToList();
+            var checksNotRunning = CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Where(x => x.State != WindowsServiceState.Running).Select(x => x.WindowsServiceName).ToList();
 
             monitoringCheck.CheckInput.WindowsServiceNames.RemoveWhere(serviceName => checksNotRunning.Contains(serviceName));
 
@@ -335,7 +335,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.DeviceResultsDetailsWindow.D
                 {
                     ServiceName = x
                 }).ToList());
-            }, new BindableCollection<AssetManagementServiceNameDTO>(CheckOutput.WindowsServiceCheckResults.Where(x => x.State != WindowsServiceState.Running).Select(x => new AssetManagementServiceNameDTO() { ServiceName = x.WindowsServiceName })));
+            }, new BindableCollection<AssetManagementServiceNameDTO>(CheckOutput.WindowsServiceCheckResults.EmptyIfNull().Where(x => x.State != WindowsServiceState.Running).Select(x => new AssetManagementServiceNameDTO() { ServiceName = x.WindowsServiceName })));
 
             await IoC.Get<IWindowManager>().ShowDialogAsync(winAddServiceVm, null, ResizeMode.CanResize, 900, 550);
 
