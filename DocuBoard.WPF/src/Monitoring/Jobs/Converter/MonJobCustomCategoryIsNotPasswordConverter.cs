@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Windows;
 using System.Windows.Data;
+using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings.Entities;
 
@@ -51,11 +52,12 @@ public class MonJobCustomCategoryIsNotPasswordConverter : IMultiValueConverter
 			if (!isPassword)
 				return GetReturnValue(true, targetType);
 
-			// A password field with an empty or whitespace value is still shown; only a filled
-			// password field returns false.
+			// A password field with an empty or whitespace value, or only the localized "not set"
+			// placeholder, is still shown; only a filled password field returns false.
 			var valueText = inputParameter.Value?.ToString() ?? string.Empty;
 			
-			if(string.IsNullOrWhiteSpace(valueText))
+			if(string.IsNullOrWhiteSpace(valueText) ||
+			   valueText.Equals(LocalizedStrings.Skript_Settings_Nicht_Gesetzt, StringComparison.OrdinalIgnoreCase))
 				return GetReturnValue(true, targetType);
 
 			return GetReturnValue(false, targetType);
