@@ -23,8 +23,12 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // Returns the parameter for either check state, so unchecking a radio-style control
-            // also writes that value back.
+            // Only the state that means "equals the parameter" (checked, or unchecked with Inverse)
+            // writes the parameter back; the other state leaves the source as it is, so unchecking
+            // a radio-style control cannot overwrite the value another one has set.
+            if (value == null || !value.Equals(!Inverse))
+                return Binding.DoNothing;
+
             return parameter;
         }
     }
