@@ -922,6 +922,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 			if (NoResults)
 				NoResults = false;
 
+            ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).TriggerRefresh -= TriggerRefresh;
             ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).TriggerRefresh += TriggerRefresh;
 			((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).Initialize(overview);
             ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).OnRefreshed?.Invoke(this, null);
