@@ -1,8 +1,14 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.Controls.Documentation.Add;
+using Bradefen.Controls.Documentation.VariableTemplates.Base;
+using ConditionType = Bradefen.Controls.Documentation.Entities.DocumentationPageVariableConditionType;
+using VariableCondition = Bradefen.Controls.Documentation.Entities.DocumentationPageVariableCondition;
 using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
@@ -604,6 +610,29 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
             Assert.Contains(templates.Data, x => x.I3D == template.I3D && x.RootI3D == template.I3D && x.Name == "VLANs");
             Assert.Equal(new[] { ("VLANs", (int?)null, true), ("Ports", (int?)template.I3D, true) }, templatePages.Data.Select(x => (x.Name, x.ParentI3D, x.IsTemplate)));
+        }
+
+        /// <summary>
+        /// A table variable's "is set" condition keeps the rows with a value in its column (as DocumentationPageDocumentation.GetTable
+        /// filters a plain table), and "is not set" the empty ones.
+        /// </summary>
+        [Fact]
+        public void TableVariableConditionOnASetValueKeepsTheRowsThatHaveOne()
+        {
+            DataTable Shown(ConditionType type)
+            {
+                var table = new DataTable();
+                table.Columns.Add("Name");
+                table.Columns.Add("Description");
+                table.Rows.Add("dc-1", "Domänencontroller");
+                table.Rows.Add("pc-2", "");
+                var variable = new DocumentationPageVariable { Columns = { new DocumentationPageVariableColumn { ColumnName = "Name" } }, Conditions = { new VariableCondition { ColumnName = "Description", ConditionType = type } } };
+                var documentation = FormatterServices.GetUninitializedObject(typeof(DocumentationPageDocumentation));
+                return (DataTable)typeof(DocumentationPageDocumentation).GetMethod("FilterDataTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(documentation, new object[] { table, variable });
+            }
+
+            Assert.Equal(new[] { "dc-1" }, Shown(ConditionType.IsSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
+            Assert.Equal(new[] { "pc-2" }, Shown(ConditionType.IsNotSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
         }
 
         /// <summary>

@@ -639,7 +639,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                 if (condition.ConditionType == DocumentationPageVariableConditionType.IsSet)
                 {
-                    if (variableString == null || String.IsNullOrWhiteSpace(conditionValue))
+                    if (variableString != null && !String.IsNullOrWhiteSpace(conditionValue))
                     {
                         continue;
                     }
@@ -650,7 +650,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
 
                 if (condition.ConditionType == DocumentationPageVariableConditionType.IsNotSet)
                 {
-                    if (variableString != null && !String.IsNullOrWhiteSpace(conditionValue))
+                    if (variableString == null || String.IsNullOrWhiteSpace(conditionValue))
                     {
                         continue;
                     }
