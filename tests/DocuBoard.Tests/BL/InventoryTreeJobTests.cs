@@ -19,12 +19,14 @@ using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Monitoring.Inventories;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Data.WebServices.Monitoring.Processes;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
+using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DeviceManagement;
 using DocuBoard.Contracts.Bradefen.Documentation;
@@ -35,6 +37,7 @@ using DocuBoard.Contracts.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
+using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
@@ -46,6 +49,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
@@ -633,6 +637,19 @@ namespace DocuBoard.Tests.BL
 
             Assert.Equal(new[] { "dc-1" }, Shown(ConditionType.IsSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
             Assert.Equal(new[] { "pc-2" }, Shown(ConditionType.IsNotSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
+        }
+
+        /// <summary>A customer's AD domain shows on the documentation's domain table with the label of its own functional level.</summary>
+        [Fact]
+        public async Task ADDomainShowsItsOwnFunctionalLevel()
+        {
+            await Get<IActiveDirectoryDomainService>().SaveFullDomain(new AssetManagementDomainDTO { CustomerI3D = 141, Forests = new List<AssetManagementADForestDTO>
+                { new AssetManagementADForestDTO { Domains = new List<AssetManagementADDomainDTO> { new AssetManagementADDomainDTO { Name = "nord.local", DomainMode = ADDomainMode.ADDomainMode2008 } } } } });
+
+            var domains = await new DocumentationPageLogic().GetActiveDirectoryAdDomains(141);
+
+            Assert.True(domains.IsSuccess, domains.Message);
+            Assert.Equal(new object[] { LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008 }, domains.Data.Select(x => ((IDictionary<string, object>)x)["DomainMode"]));
         }
 
         /// <summary>

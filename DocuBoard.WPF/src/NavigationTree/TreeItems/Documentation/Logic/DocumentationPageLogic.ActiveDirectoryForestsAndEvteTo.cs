@@ -118,17 +118,17 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic
                 case ADDomainMode.ADDomainMode2003Interim:
                     return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2003;
                 case ADDomainMode.ADDomainMode2003:
-                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008;
+                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2003;
                 case ADDomainMode.ADDomainMode2008:
-                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008R2;
+                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008;
                 case ADDomainMode.ADDomainMode2008R2:
-                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2012;
-                case ADDomainMode.ADDomainMode2012:
                     return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008R2;
+                case ADDomainMode.ADDomainMode2012:
+                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2012;
                 case ADDomainMode.ADDomainMode2012R2:
-                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2016;
-                case ADDomainMode.ADDomainMode2016:
                     return LocalizedStrings.DocumentationPageLogic_DomainModeToString_ADDomainMode2012R2;
+                case ADDomainMode.ADDomainMode2016:
+                    return LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2016;
                 default:
                     return LocalizedStrings.DocumentationPageLogic_ForestModeToString_Unknown;
             }
