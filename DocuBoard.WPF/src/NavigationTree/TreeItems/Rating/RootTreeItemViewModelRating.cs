@@ -11,6 +11,7 @@ using DocuBoard.Contracts.Bradefen;
 using DocuBoard.WPF.Abstractions.ContextMenu;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.General;
+using Zenvirix.MVVM.Util.Interfaces;
 
 #endregion
 
@@ -50,6 +51,12 @@ public class RootTreeItemViewModelRating : TreeItemViewModel
         // defaults.
         var result = await _ratingService.LoadAssetManagementDeviceRatingByFilter(new LoadAssetManagementDeviceRatingRequest
             { I3D = ObjectI3D, ObjectKind = ObjectKindNumeric });
+        if (result.IsError)
+        {
+            IoC.Get<IMessageManager>().ShowError(result.Message, LocalizedStrings.Error);
+            return;
+        }
+
         // Children are only appended, never cleared, so calling LoadData twice lists each rating
         // twice.
         foreach (var rating in result.Data)
