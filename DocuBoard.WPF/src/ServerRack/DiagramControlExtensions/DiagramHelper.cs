@@ -7,6 +7,7 @@ using DevExpress.Diagram.Core;
 using DevExpress.Xpf.Diagram;
 using DocuBoard.WPF.Views.ServerRack.EditView.MainView;
 using Bradefen.Controls.Extensions;
+using Bradefen.Controls.NetworkMap.Converter;
 using Bradefen.Core;
 using BasicShapes = DevExpress.Diagram.Core.BasicShapes;
 
@@ -171,20 +172,20 @@ namespace DocuBoard.WPF.Views.ServerRack.DiagramControlExtensions
         #region Private Methods / Methods
 
         /// <summary>
-        /// The converter receives the parent, the parent's width and the item's width, with both
-        /// items as parameter, so position updates when either width changes; the offsets are not
-        /// passed into the binding.
+        /// The converter receives the parent's position, the parent's width and the item's width,
+        /// with both items as parameter, so position updates when the parent moves or either width
+        /// changes; the converter adds the offsets.
         /// </summary>
         private static void SetPositionBinding(DiagramItem item, DiagramItem parent, int xOffset, int yOffset)
         {
             var multiBinding = new MultiBinding
             {
+                Converter = new PositionConverter(xOffset, yOffset),
                 NotifyOnSourceUpdated = true,
                 ConverterParameter = new[] { parent, item }
             };
 
-            // A null path binds the parent itself, so the converter gets the item instance.
-            multiBinding.Bindings.Add(new Binding(null)
+            multiBinding.Bindings.Add(new Binding(nameof(DiagramItem.Position))
             {
                 Source = parent,
                 Mode = System.Windows.Data.BindingMode.OneWay,
