@@ -40,6 +40,7 @@ using DocuBoard.WPF.Implementations.DirectNow;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.AD;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using DocuBoard.WPF.Views.NetworkScan.NMapScan;
@@ -572,6 +573,21 @@ namespace DocuBoard.Tests.BL
             Assert.Equal(new[] { 1L }, processes[0].GetFlatDevicesList().Select(x => x.ObjectI3D));
             Assert.Equal(new[] { 2L }, processes[1].Devices.Select(x => x.ObjectI3D));
             Assert.Equal(new[] { 1L }, processes[1].Devices.Single().Children.Select(x => x.ObjectI3D));
+        }
+
+        /// <summary>
+        /// A group's member list holds its own users, not those of a group whose name contains its name.
+        /// </summary>
+        [Fact]
+        public void GroupMembersAreTheUsersOfThatGroupOnly()
+        {
+            var admin = new AssetManagementADUserDTO { Memberof = "CN=Backup,OU=Gruppen,DC=firma,DC=local; CN=Admins,OU=Gruppen,DC=firma,DC=local" };
+            var domainAdmin = new AssetManagementADUserDTO { Memberof = "CN=Domain Admins,CN=Users,DC=firma,DC=local" };
+            var viewModel = new GroupMembersViewModel();
+
+            viewModel.Initialize(new[] { admin, domainAdmin }, "Admins");
+
+            Assert.Equal(new[] { admin }, viewModel.Members);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Resources;
@@ -40,9 +41,9 @@ public class GroupMembersViewModel : Screen
 
         if (users != null)
         {
-            // Matches by substring, so a group whose name lies inside another group name also
-            // matches those members.
-            var members = users.Where(f => f.Memberof != null && f.Memberof.Contains(selctedGruppeName)).ToList();
+            // Matches the group name as the first CN of an entry in Memberof, so a group whose
+            // name lies inside another group name does not match that group's members.
+            var members = users.Where(f => f.Memberof != null && Regex.IsMatch(f.Memberof, @"(^|;)\s*CN=" + Regex.Escape(selctedGruppeName) + ",")).ToList();
             Members = members;
         }
     }
