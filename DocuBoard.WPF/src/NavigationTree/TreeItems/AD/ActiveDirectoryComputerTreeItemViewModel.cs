@@ -169,9 +169,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             Children.Add(logViewModel);
           
             CustomCategoryColumnTreeItemViewModel treeItemViewModel = IoC.Get<CustomCategoryColumnTreeItemViewModel>();
-            // Custom categories are keyed by I3D, customer and object SID, under the RemoteAgent
+            // Custom categories are keyed by I3D, customer and object SID, under the ADComputer
             // object kind.
-            treeItemViewModel.Initialize(Computer.I3D, AssetManagementCustomCategoryObjectKind.RemoteAgent, _customerI3D,Computer.Objectsid);
+            treeItemViewModel.Initialize(Computer.I3D, AssetManagementCustomCategoryObjectKind.ADComputer, _customerI3D,Computer.Objectsid);
             Children.Add(treeItemViewModel);
 
             return Task.CompletedTask;
