@@ -73,7 +73,7 @@ public class DHCPServerTreeItemViewModel : TreeItemViewModel
     }
 
     /// <summary>
-    /// Launches mstsc twice, the second time targeting the server name; failures are only logged,
+    /// Runs cmdkey first, then mstsc targeting the server name; failures are only logged,
     /// never shown to the user.
     /// </summary>
     private void ConnectRDP()
@@ -81,8 +81,8 @@ public class DHCPServerTreeItemViewModel : TreeItemViewModel
         try
         {
             System.Diagnostics.Process process = new System.Diagnostics.Process();
-            process.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\mstsc.exe");
-            process.StartInfo.Arguments = "/admin /v:";
+            process.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\cmdkey.exe");
+            process.StartInfo.Arguments = "/GENERIC:TERMSRV/";
             process.Start();
 
             process.StartInfo.FileName = Environment.ExpandEnvironmentVariables(@"%SystemRoot%\system32\mstsc.exe");
