@@ -70,9 +70,10 @@ namespace DocuBoard.WPF.Views.Settings.BrimeVanApisSettings
             _appSettingsService = appSettingsService;
             DisplayName = LocalizedStrings.BrimeVanApisSettingsViewModel_BrimeVanApisSettingsViewModel_Schnittstellen;
             Image = new BitmapImage(ResourceLinks.MonPingIcon32);
-            // Children are created up front so the load and save methods can call them directly;
-            // the remote-support and warranty children are never assigned here.
+            // Children are created up front so the load and save methods can call them directly.
             BradefenSettingsViewModel = new BradefenSettingsViewModel(_windowManager, _appSettingsService);
+            RsoInformationViewModel = IoC.Get<RsoInformationViewModel>();
+            VendorWarrantySettingsViewModel = new VendorWarrantySettingsViewModel();
             FalconSettingsViewModel = new FalconSettingsViewModel();
             WoasiSettingsViewModel = new WoasiSettingsViewModel();
             IxvivoSettingsViewModel = new IxvivoSettingsViewModel();
@@ -365,8 +366,7 @@ namespace DocuBoard.WPF.Views.Settings.BrimeVanApisSettings
             return res;
         }
         /// <summary>
-        /// Returns success when the child is null, which is the case unless it is assigned
-        /// elsewhere, since the constructor never sets it.
+        /// Returns success when the child is null.
         /// </summary>
         private async Task<Result> SaveVendorWarrantySettings()
         {
