@@ -101,13 +101,14 @@ namespace DocuBoard.WPF.Views.Settings.CustomCategoryColumnSettings
         return Result.AsSuccess();
       }
 
+      var columnsToSave = Columns.ToList();
       if (SelectedObjectTypeColumns != null)
       {
-        // Adds the shown type's fields back in so that the save covers every type. These same
-        // instances also stay in SelectedObjectTypeColumns.
-        Columns.AddRange(SelectedObjectTypeColumns);
+        // Adds the shown type's fields to a copy so that the save covers every type, while
+        // Columns keeps only the other types' fields.
+        columnsToSave.AddRange(SelectedObjectTypeColumns);
       }
-      var saveResult = await IoC.Get<IAssetManagementCustomCategoryService>().SaveOrUpdateAssetManagementCustomCategoryColumns(Columns.Select(x => x.ToDTO()).ToList());
+      var saveResult = await IoC.Get<IAssetManagementCustomCategoryService>().SaveOrUpdateAssetManagementCustomCategoryColumns(columnsToSave.Select(x => x.ToDTO()).ToList());
 
       // Deletions are sent after the save. A delete error is shown and returned in place of the
       // save result.
