@@ -106,6 +106,7 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
                 return;
             }
 
+            _customersWithoutAssetEntries = new List<int>();
             // This replaces the whole collection rather than updating it, so any unsaved new
             // shortcuts in the old collection are dropped.
             AllAgentShortcuts = result.Data.Select(x =>
@@ -120,17 +121,17 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
                     return new AgentShortcutsModel(x, assignments, _hasGlobalCustomerRight, customerI3ds);
                 }
 
-                // This blocks once per shortcut that has customer-bound assignments. It also
-                // overwrites _customersWithoutAssetEntries each time, so after loading it holds
-                // only the result for the last such shortcut, which CanEditConditionalAssignment
-                // then uses.
+                // This blocks once per shortcut that has customer-bound assignments. Each result is
+                // added to _customersWithoutAssetEntries, so after loading it holds those customers
+                // of every shortcut, which CanEditConditionalAssignment then uses.
                 var uploadedAssets = AsyncContext.Run(() => _customerService.CheckCustomerForAssetManagementEntries(assignments.Where(customer => customer.CustomerI3D != null).Select(customer => customer.CustomerI3D.Value).ToList()));
-                _customersWithoutAssetEntries = uploadedAssets.Data.Where(customer => !customer.hasEntries).Select(customer => customer.customerI3D).ToList();
+                var customersWithoutAssetEntries = uploadedAssets.Data.Where(customer => !customer.hasEntries).Select(customer => customer.customerI3D).ToList();
+                _customersWithoutAssetEntries.AddRange(customersWithoutAssetEntries);
                 // Customers bound to this shortcut that have no asset entries are added to the
                 // allowed IDs. They are missing from _customers, which only holds customers with
                 // asset entries, and without this step the model would treat their assignments as
                 // foreign.
-                customerI3ds.AddRange(_customersWithoutAssetEntries);
+                customerI3ds.AddRange(customersWithoutAssetEntries);
                 // Distinct is needed because a customer can be both in _customers and among those
                 // without entries, for example IDs [1,2] plus [2,5] giving [1,2,5].
                 customerI3ds = customerI3ds.Distinct().ToList();
