@@ -3,6 +3,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Controls.AutomateDashboard;
 using Bradefen.Controls.AutomateDashboard.Data;
+using Bradefen.Common;
+using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.Scheduler;
 using Bradefen.Interfaces.Administration.Logins;
 using Bradefen.Interfaces.BL;
 using Bradefen.Interfaces.RMMMonitoring.ConditionalAssignment;
@@ -19,8 +21,11 @@ using DocuBoard.WPF.Views.Monitoring.Bundle.BundleAssignment.Entities;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Entities;
 using DocuBoard.WPF.Views.Monitoring.Jobs.Models;
 using DocuBoard.WPF.Views.Settings.Monitoring.SystemSettings.MacAddressVendors;
+using DocuBoard.WPF.Views.SoftwareDeployment.Entities;
+using DocuBoard.WPF.Views.SoftwareDeployment.Models;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Device.AssetManagementMacToVendor;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Jobs;
+using TaldaLia.Bradefen.WebServices.Entities.WinGet;
 using Xunit;
 
 namespace DocuBoard.Tests.WPF
@@ -89,6 +94,16 @@ namespace DocuBoard.Tests.WPF
             dashboard.ReportsActive = true;
 
             Assert.Equal(new[] { "SetReportsStatus(True)" }, supplier.Saves);
+        }
+
+        [Fact]
+        public void ACancelledWinGetUpgradeIsNotShownAsFinished()
+        {
+            var history = new PatchManagementDeployableJobInstallationHistory(new PatchManagementDeployableJobInstallationHistoryDTO { UpgradeStatus = DeployableJobUpgradeType.Cancelled });
+
+            var row = new PatchManagementDeployableJobHistoryModel(history, null, null, null, null, new WinGetPackageDTO { PackageName = "7-Zip" }, null);
+
+            Assert.Equal(DocuBoard.WPF.Resources.LocalizedStrings.DeploymentJobHistory_UpgradeFinishedWithError + ": ", row.DisplayState);
         }
 
         private class AutomateDashboardSupplier : IGiveAutomateDashboardData

@@ -84,12 +84,11 @@ namespace DocuBoard.WPF.Views.SoftwareDeployment.Models
             switch (History.UpgradeStatus)
             {
                 case DeployableJobUpgradeType.Finished:
-                // A cancelled upgrade is shown as finished.
-                case DeployableJobUpgradeType.Cancelled:
                     return LocalizedStrings.DeploymentJobHistory_UpgradeFinished;
                 case DeployableJobUpgradeType.Error:
-                // NoUpdate counts as finished with error; the message comes from the installation
-                // error field, not an upgrade-specific one.
+                // Cancelled and NoUpdate count as finished with error; the message comes from the
+                // installation error field, not an upgrade-specific one.
+                case DeployableJobUpgradeType.Cancelled:
                 case DeployableJobUpgradeType.NoUpdate:
                     return LocalizedStrings.DeploymentJobHistory_UpgradeFinishedWithError + ": " + History.InstallationErrorMessage;
                 default:
