@@ -217,11 +217,11 @@ namespace DocuBoard.WPF.Views.Settings.ZenvirixAgent.AgentShortcuts
             {
                 Set(ref _selectedShortcut, value);
 
-                if (SelectedShortcut != null)
+                if (SelectedShortcut != null && SelectedShortcut.ConditionalAssignments == null)
                 {
-                    // On every selection the shortcut's assignment list is rebuilt from
-                    // _assignments. Assignments added through the dialog but not yet in
-                    // _assignments are lost when the shortcut is selected again.
+                    // A shortcut without an assignment list gets one built from _assignments. An
+                    // existing list is kept, so assignments added through the dialog but not yet
+                    // in _assignments stay when the shortcut is selected again.
                     SelectedShortcut.ConditionalAssignments = _assignments.EmptyIfNull().Where(x => x.ParentObjectI3D == SelectedShortcut.I3D).ToObservableCollection();
                 }
             }
