@@ -1,8 +1,14 @@
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using AutoMapper;
 using Bradefen.Controls.Documentation.Add;
+using Bradefen.Controls.Documentation.VariableTemplates.Base;
+using ConditionType = Bradefen.Controls.Documentation.Entities.DocumentationPageVariableConditionType;
+using VariableCondition = Bradefen.Controls.Documentation.Entities.DocumentationPageVariableCondition;
 using DocumentationPage = Bradefen.Controls.Documentation.Entities.DocumentationPage;
 using Bradefen.BusinessLogic.DocuBoard;
 using Bradefen.Interfaces;
@@ -13,12 +19,14 @@ using Bradefen.Data.WebServices.Administration.FileManagement;
 using Bradefen.Data.WebServices.DocuBoard.PackageDeployment.DeploymentRules;
 using Bradefen.Data.WebServices.DocuBoard;
 using Bradefen.Data.WebServices.Monitoring;
+using Bradefen.Data.WebServices.Monitoring.Inventories;
 using Bradefen.Data.WebServices.Monitoring.Helper;
 using Bradefen.Data.WebServices.Monitoring.Partners;
 using Bradefen.Data.WebServices.Monitoring.Processes;
 using Bradefen.Data.WebServices.Sales.Customers;
 using Bradefen.Host.RestRequests;
 using Bradefen.Interfaces.RMMMonitoring.RMMAgent;
+using DocuBoard.Contracts.ActiveDirectory.Contracts;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Bradefen.DeviceManagement;
 using DocuBoard.Contracts.Bradefen.Documentation;
@@ -29,8 +37,10 @@ using DocuBoard.Contracts.Inventory;
 using DocuBoard.Contracts.NetworkManagement;
 using DocuBoard.Tests.Connection;
 using DocuBoard.WPF.Implementations.DirectNow;
+using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Utilities.AutoMapper;
 using DocuBoard.WPF.Views.DataExplorer.ProcessTreeView.DataTable;
+using DocuBoard.WPF.Views.NavigationTree.TreeItems.AD;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.Documentation.Logic;
 using DocuBoard.WPF.Views.NavigationTree.TreeItems.NetworkManagement.VLan;
 using DocuBoard.WPF.Views.NetworkScan.NMapScan;
@@ -40,6 +50,7 @@ using TaldaLia.Bradefen.WebServices.Entities.Accounts;
 using TaldaLia.Bradefen.WebServices.Entities.BrimeVanAssetManagment;
 using TaldaLia.Bradefen.WebServices.Entities.CustomCategory;
 using TaldaLia.Bradefen.WebServices.Entities.DocuBoard.Documentation;
+using TaldaLia.Bradefen.WebServices.Entities.Monitoring.ActiverDirectory;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Helper;
 using TaldaLia.Bradefen.WebServices.Entities.Monitoring.Network.DTOs;
 using TaldaLia.Bradefen.WebServices.Entities.NMap;
@@ -565,6 +576,21 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// A group's member list holds its own users, not those of a group whose name contains its name.
+        /// </summary>
+        [Fact]
+        public void GroupMembersAreTheUsersOfThatGroupOnly()
+        {
+            var admin = new AssetManagementADUserDTO { Memberof = "CN=Backup,OU=Gruppen,DC=firma,DC=local; CN=Admins,OU=Gruppen,DC=firma,DC=local" };
+            var domainAdmin = new AssetManagementADUserDTO { Memberof = "CN=Domain Admins,CN=Users,DC=firma,DC=local" };
+            var viewModel = new GroupMembersViewModel();
+
+            viewModel.Initialize(new[] { admin, domainAdmin }, "Admins");
+
+            Assert.Equal(new[] { admin }, viewModel.Members);
+        }
+
+        /// <summary>
         /// A custom field filled in for a device, then edited, comes back with the device's fields as edited.
         /// </summary>
         [Fact]
@@ -604,6 +630,42 @@ namespace DocuBoard.Tests.BL
             Assert.Contains(pages.Data, x => x.I3D == sub.I3D && x.ParentType == DocumentationPageParentType.Documentation && x.ParentI3D == root.I3D && x.Name == "VLANs");
             Assert.Contains(templates.Data, x => x.I3D == template.I3D && x.RootI3D == template.I3D && x.Name == "VLANs");
             Assert.Equal(new[] { ("VLANs", (int?)null, true), ("Ports", (int?)template.I3D, true) }, templatePages.Data.Select(x => (x.Name, x.ParentI3D, x.IsTemplate)));
+        }
+
+        /// <summary>
+        /// A table variable's "is set" condition keeps the rows with a value in its column (as DocumentationPageDocumentation.GetTable
+        /// filters a plain table), and "is not set" the empty ones.
+        /// </summary>
+        [Fact]
+        public void TableVariableConditionOnASetValueKeepsTheRowsThatHaveOne()
+        {
+            DataTable Shown(ConditionType type)
+            {
+                var table = new DataTable();
+                table.Columns.Add("Name");
+                table.Columns.Add("Description");
+                table.Rows.Add("dc-1", "Domänencontroller");
+                table.Rows.Add("pc-2", "");
+                var variable = new DocumentationPageVariable { Columns = { new DocumentationPageVariableColumn { ColumnName = "Name" } }, Conditions = { new VariableCondition { ColumnName = "Description", ConditionType = type } } };
+                var documentation = FormatterServices.GetUninitializedObject(typeof(DocumentationPageDocumentation));
+                return (DataTable)typeof(DocumentationPageDocumentation).GetMethod("FilterDataTable", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(documentation, new object[] { table, variable });
+            }
+
+            Assert.Equal(new[] { "dc-1" }, Shown(ConditionType.IsSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
+            Assert.Equal(new[] { "pc-2" }, Shown(ConditionType.IsNotSet).Rows.Cast<DataRow>().Select(x => (string)x["Name"]));
+        }
+
+        /// <summary>A customer's AD domain shows on the documentation's domain table with the label of its own functional level.</summary>
+        [Fact]
+        public async Task ADDomainShowsItsOwnFunctionalLevel()
+        {
+            await Get<IActiveDirectoryDomainService>().SaveFullDomain(new AssetManagementDomainDTO { CustomerI3D = 141, Forests = new List<AssetManagementADForestDTO>
+                { new AssetManagementADForestDTO { Domains = new List<AssetManagementADDomainDTO> { new AssetManagementADDomainDTO { Name = "nord.local", DomainMode = ADDomainMode.ADDomainMode2008 } } } } });
+
+            var domains = await new DocumentationPageLogic().GetActiveDirectoryAdDomains(141);
+
+            Assert.True(domains.IsSuccess, domains.Message);
+            Assert.Equal(new object[] { LocalizedStrings.DocumentationPageLogic_ForestModeToString_ADForestMode2008 }, domains.Data.Select(x => ((IDictionary<string, object>)x)["DomainMode"]));
         }
 
         /// <summary>

@@ -919,9 +919,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CheckResultsOverview
 				return;
 			}
 
-			if (!NoResults)
+			if (NoResults)
 				NoResults = false;
 
+            ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).TriggerRefresh -= TriggerRefresh;
             ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).TriggerRefresh += TriggerRefresh;
 			((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).Initialize(overview);
             ((CustomerResultsOverviewViewModel)SelectedTab.ViewModel).OnRefreshed?.Invoke(this, null);
