@@ -115,7 +115,7 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
             return this;
         }
 
-        private static bool IsMemberOf(string memberof, string groupName)
+        internal static bool IsMemberOf(string memberof, string groupName)
         {
             return Regex.IsMatch(memberof, @"(^|;)\s*CN=" + Regex.Escape(groupName) + ",");
         }

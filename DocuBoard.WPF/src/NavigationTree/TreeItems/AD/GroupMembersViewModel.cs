@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.RegularExpressions;
 using Caliburn.Micro;
 using Bradefen.Data.WebServices.Monitoring;
 using DocuBoard.WPF.Resources;
@@ -43,7 +42,7 @@ public class GroupMembersViewModel : Screen
         {
             // Matches the group name as the first CN of an entry in Memberof, so a group whose
             // name lies inside another group name does not match that group's members.
-            var members = users.Where(f => f.Memberof != null && Regex.IsMatch(f.Memberof, @"(^|;)\s*CN=" + Regex.Escape(selctedGruppeName) + ",")).ToList();
+            var members = users.Where(f => f.Memberof != null && ActiveDirectoryGroupTreeItemViewModel.IsMemberOf(f.Memberof, selctedGruppeName)).ToList();
             Members = members;
         }
     }
