@@ -244,14 +244,15 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
                     var list86 = list.Where(x => x.Device.SystemType.Contains("x86")).ToList();
                     if (list64.Count > 0)
                     {
-                        // The same CVE reported by several devices is listed once per row.
-                        var issues = list64.SelectMany(x => x.Issues).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
+                        // Only the CVEs of this application are listed; the same CVE reported by
+                        // several devices is listed once per row.
+                        var issues = list64.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version)).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
                         SecurityIssueSoftwares64.Add(new SecurityIssueSoftware(taldaLia, issues, list64, SoftwareList));
                     }
 
                     if (list86.Count > 0)
                     {
-                        var issues = list86.SelectMany(x => x.Issues).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
+                        var issues = list86.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version)).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
                         SecurityIssueSoftwares86.Add(new SecurityIssueSoftware(taldaLia, issues, list86, SoftwareList));
                     }
                 }
