@@ -239,9 +239,10 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
                     // hash, so the row shows every device it affects.
                     var list = Devices.Where(x => x.Issues != null).Where(x => x.Issues.Select(f => DataObjectExtensions.CreateHash(f.Item2.Publisher, f.Item2.DisplayName, f.Item2.Version)).Contains(DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version))).ToList();
                     // Bitness comes from a substring of SystemType. A device whose SystemType has
-                    // neither "x64" nor "x86" is in neither list, and its issues are not shown.
-                    var list64 = list.Where(x => x.Device.SystemType.Contains("x64")).ToList();
-                    var list86 = list.Where(x => x.Device.SystemType.Contains("x86")).ToList();
+                    // neither "x64" nor "x86", or has none, is in neither list, and its issues are
+                    // not shown.
+                    var list64 = list.Where(x => x.Device.SystemType?.Contains("x64") ?? false).ToList();
+                    var list86 = list.Where(x => x.Device.SystemType?.Contains("x86") ?? false).ToList();
                     if (list64.Count > 0)
                     {
                         // Only the CVEs of this application are listed; the same CVE reported by
