@@ -98,13 +98,13 @@ namespace DocuBoard.WPF.Views.VariableWizard
 			var skipCustomerSelection = true;
 			if (selectedJobTemplate.CustomerI3D.HasValue)
 			{
-				// Looks up a single entry (page 1, one per page) whose customer number matches the
-				// template's customer.
+				// Looks up a single entry (page 1, one per page) whose I3D matches the template's
+				// customer.
 				var response = await IoC.Get<Contracts.Bradefen.ICustomerService>().SearchAccountsThroughPaging(new SearchAccountsThroughPagingRequest()
 				{
 					Filter = new AccountSearchFilter()
 					{
-						CustomerNumberList = new List<int>()
+						AccountI3DList = new List<int>()
 						{
 							selectedJobTemplate.CustomerI3D.Value
 						}

@@ -385,9 +385,9 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Deployment.DeploymentWi
         {
             if (wizardData is InventoryWizardPageCustomerSelected customerSelection)
             {
-                // The customer number is stored as CustomerI3D. This throws if a customer is
+                // The customer's I3D is stored as CustomerI3D. This throws if a customer is
                 // pushed before the job template has created RunningJob.
-                RunningJob.CustomerI3D = customerSelection.Customer.Customer.CustomerNumber;
+                RunningJob.CustomerI3D = customerSelection.Customer.Customer.I3D;
             }
 
             if (wizardData is ConvertJobTemplateToJobWizardData convertJobTemplateToJobWizardData)
