@@ -360,8 +360,8 @@ public class FailedWindowsUpdateHistoryViewModel : Screen, ICheckResultDashboard
 
             if (_customerSiteI3D.HasValue)
             {
-                // The site id is compared against each device's CustomerI3D.
-                filter.DeviceI3Ds = _devices.Where(x => x.CustomerI3D == _customerSiteI3D.Value).Select(x => x.I3D)
+                // The site id is compared against each device's CustomerSiteI3D.
+                filter.DeviceI3Ds = _devices.Where(x => x.CustomerSiteI3D == _customerSiteI3D.Value).Select(x => x.I3D)
                     .ToList();
             }
 
