@@ -14,18 +14,17 @@ namespace DocuBoard.WPF.Views.WinUpdates.Converter {
                 return beltetra.iid.Ba();
             }
 
-            // The text shown for each member is decided by the resource key on each line, not by
-            // the member name. To change what a delay displays, edit the key, not the enum.
+            // Each delay shows the text of its own length.
             switch (restartRequestDelaySetting) {
                 case RestartRequestDelaySettings.FifteenMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__15_Minuten;
                 case RestartRequestDelaySettings.ThirtyMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__30_Minuten;
-                case RestartRequestDelaySettings.FourtyFiveMinutes:
+                case RestartRequestDelaySettings.OneHour:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_einer_Stunde;
-                case RestartRequestDelaySettings.SixtyMinutes:
+                case RestartRequestDelaySettings.TwoHours:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_zwei_Stunden;
-                case RestartRequestDelaySettings.OneHundredTwentyMinutes:
+                case RestartRequestDelaySettings.FourHours:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_vier_Stunden;
                 // An unnamed delay value gets the fallback text.
                 default:
