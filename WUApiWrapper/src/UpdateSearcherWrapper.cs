@@ -118,10 +118,11 @@ namespace WUApiWrapper
                     completionSource.TrySetCanceled();
                 });
             }
-            catch
+            catch (Exception ex)
             {
+                // On the default server there is nothing left to retry: the task fails with the start's error.
                 if (Worker.ServerSelection == ServerSelection.ssDefault)
-                    return completionSource.Task;
+                    return Task.FromException<WUASearchResult>(ex);
                 // Switching to the default server stops the recursion after one retry.
                 Worker.ServerSelection = ServerSelection.ssDefault;
                 return BeginAsync(args);

@@ -40,6 +40,32 @@ namespace DocuBoard.Tests.WindowsUpdates
         }
 
         [Fact]
+        public async Task A_search_the_agent_refuses_to_start_on_the_default_server_fails_its_task()
+        {
+            var searcher = new UpdateSearcherWrapper(null, new StoppedAgentSearcher(), new WUASearchSettings { Server = ServerSelection.ssDefault });
+
+            var task = searcher.BeginAsync(new UpdateSearchArgs());
+
+            Assert.Same(task, await Task.WhenAny(task, Task.Delay(5000)));
+            await Assert.ThrowsAsync<COMException>(() => task);
+        }
+
+        /// <summary>
+        /// The agent of a machine whose Windows Update service is disabled: it refuses every search.
+        /// </summary>
+        private class StoppedAgentSearcher : IUpdateSearcher
+        {
+            public bool Online { get; set; }
+            public ServerSelection ServerSelection { get; set; }
+            public string ServiceID { get; set; }
+            public ISearchJob BeginSearch(string criteria, object onCompleted, object state) => throw new COMException("The service cannot be started.", unchecked((int)0x80070422));
+            public ISearchResult EndSearch(ISearchJob searchJob) => throw new NotSupportedException();
+            public ISearchResult Search(string criteria) => throw new COMException("The service cannot be started.", unchecked((int)0x80070422));
+            public int GetTotalHistoryCount() => 0;
+            public IUpdateHistoryEntryCollection QueryHistory(int startIndex, int count) => null;
+        }
+
+        [Fact]
         public async Task RunProcessor_stops_before_download_when_the_eula_is_not_accepted()
         {
             var update = new FakeUpdate { EulaAcceptedValue = false };
