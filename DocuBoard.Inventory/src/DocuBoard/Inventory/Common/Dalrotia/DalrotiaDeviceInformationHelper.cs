@@ -281,7 +281,7 @@ public class DalrotiaDeviceInformationHelper
                         // after all rows are read.
                         var dalrotiaInfo = new AssetManagementDalrotiaDeviceInformationDTO();
                         dalrotiaInfo.FoldersScanned = item.TryGetValue<int>("Number_of_Folders_scanned");
-                        dalrotiaInfo.ObjectsScanned = item.TryGetValue<int>("Number_of_Objects_hidden");
+                        dalrotiaInfo.ObjectsScanned = item.TryGetValue<int>("Number_of_Objects_scanned");
                         dalrotiaInfo.NumberWarnings = item.TryGetValue<int>("Number_of_Warnings");
                         dalrotiaInfo.ScanDate = item.TryGetValue<DateTime>("Scan_Date");
                         dalrotiaInfo.ScanDuration = item.TryGetValue<string>("Scan_Duration");
