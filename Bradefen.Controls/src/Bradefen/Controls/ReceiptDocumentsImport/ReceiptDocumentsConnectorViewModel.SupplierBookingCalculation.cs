@@ -133,50 +133,49 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                             await _receiptDocumentsConnector.SendCommissionEmail(result.Data);
                         }
                     }
+                }
 
-                    // The removal runs once per supplier. After the first pass,
-                    // SelectedReceiptDocument has moved to the next document in the tree, so later
-                    // passes act on that document.
-                    try
+                // The removal runs once, after the bookings of every supplier are calculated,
+                // and acts on the calculated document, which stays selected until then.
+                try
+                {
+                    if (SelectedReceiptDocument?.Parent?.ReceiptDocumentTreeListItemKind == ReceiptDocumentTreeListItemKind.Supplier)
                     {
-                        if (SelectedReceiptDocument?.Parent?.ReceiptDocumentTreeListItemKind == ReceiptDocumentTreeListItemKind.Supplier)
-                        {
-                            ReceiptDocument parent = SelectedReceiptDocument?.Parent;
-                            // The flag is true only while Remove runs. The finally block also
-                            // clears it if Remove throws.
-                            _preventLoadingFromFalseDocument = true;
-                            parent?.ReceiptDocuments?.Remove(SelectedReceiptDocument);
-                            _preventLoadingFromFalseDocument = false;
-                            if (parent.ReceiptDocuments.Count == 0)
-                            {
-                                parent?.Parent?.ReceiptDocuments?.Remove(parent);
-                            }
-                            else
-                            {
-                                // After the removal, the selection moves to the first document of
-                                // the first supplier under the same root. If that path is empty,
-                                // the selection becomes null.
-                                SelectedReceiptDocument = parent?.Parent?.ReceiptDocuments?.FirstOrDefault()?.ReceiptDocuments?.FirstOrDefault();
-                            }
-                        }
-                        else if (SelectedReceiptDocument?.Parent?.ReceiptDocumentTreeListItemKind == ReceiptDocumentTreeListItemKind.EMail)
-                        {
-                            _preventLoadingFromFalseDocument = true;
-                            // For an e-mail parent, the whole e-mail node is removed, together
-                            // with every document under it.
-                            SelectedReceiptDocument?.Parent?.Parent?.ReceiptDocuments?.Remove(SelectedReceiptDocument?.Parent);
-                            _preventLoadingFromFalseDocument = false;
-                            SelectedReceiptDocument = SelectedReceiptDocument?.Parent?.Parent?.ReceiptDocuments?.FirstOrDefault()?.ReceiptDocuments?.FirstOrDefault();
-                        }
-                    }
-                    catch (Exception ex)
-                    {
-                        _receiptDocumentsConnector.ShowMessageBox("Rechnung aus dem Baum entfernen", "Beim entfernen der Rechnung aus dem linken Baum ist ein Fehler aufgetreten. " + ex.Message, MessageBoxButton.OK);
-                    }
-                    finally
-                    {
+                        ReceiptDocument parent = SelectedReceiptDocument?.Parent;
+                        // The flag is true only while Remove runs. The finally block also
+                        // clears it if Remove throws.
+                        _preventLoadingFromFalseDocument = true;
+                        parent?.ReceiptDocuments?.Remove(SelectedReceiptDocument);
                         _preventLoadingFromFalseDocument = false;
+                        if (parent.ReceiptDocuments.Count == 0)
+                        {
+                            parent?.Parent?.ReceiptDocuments?.Remove(parent);
+                        }
+                        else
+                        {
+                            // After the removal, the selection moves to the first document of
+                            // the first supplier under the same root. If that path is empty,
+                            // the selection becomes null.
+                            SelectedReceiptDocument = parent?.Parent?.ReceiptDocuments?.FirstOrDefault()?.ReceiptDocuments?.FirstOrDefault();
+                        }
                     }
+                    else if (SelectedReceiptDocument?.Parent?.ReceiptDocumentTreeListItemKind == ReceiptDocumentTreeListItemKind.EMail)
+                    {
+                        _preventLoadingFromFalseDocument = true;
+                        // For an e-mail parent, the whole e-mail node is removed, together
+                        // with every document under it.
+                        SelectedReceiptDocument?.Parent?.Parent?.ReceiptDocuments?.Remove(SelectedReceiptDocument?.Parent);
+                        _preventLoadingFromFalseDocument = false;
+                        SelectedReceiptDocument = SelectedReceiptDocument?.Parent?.Parent?.ReceiptDocuments?.FirstOrDefault()?.ReceiptDocuments?.FirstOrDefault();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _receiptDocumentsConnector.ShowMessageBox("Rechnung aus dem Baum entfernen", "Beim entfernen der Rechnung aus dem linken Baum ist ein Fehler aufgetreten. " + ex.Message, MessageBoxButton.OK);
+                }
+                finally
+                {
+                    _preventLoadingFromFalseDocument = false;
                 }
             }
         }
