@@ -90,9 +90,8 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                          select x).ToList();
                     try
                     {
-                        // A false result stops the whole run: later suppliers, their commission
-                        // e-mails and the tree removal are skipped. An exception is only reported,
-                        // and processing goes on with e-mails and removal for this supplier.
+                        // A false result or an exception stops the whole run: later suppliers,
+                        // this supplier's commission e-mails and the tree removal are skipped.
                         if (!await SaveGoodsInwards(selectedGoodInwards))
                         {
                             return;
@@ -101,6 +100,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                     catch (Exception ex)
                     {
                         _receiptDocumentsConnector.ShowMessageBox("Kalkulationserstellung", "Bei der Kalkulationserstellung ist ein Fehler aufgetreten: " + ex.Message + ".", MessageBoxButton.OK);
+                        return;
                     }
 
                     // Each receipt order is mailed at most once per supplier, even when several
