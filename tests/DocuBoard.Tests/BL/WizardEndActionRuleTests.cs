@@ -4,12 +4,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Castle.MicroKernel.Registration;
+using DocuBoard.BL.DHCP.Contracts;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange;
 using DocuBoard.BL.VariableWizard.Actions.Uninstallation;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.Exchange;
 using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
@@ -18,6 +21,7 @@ using DocuBoard.Contracts.Images;
 using DocuBoard.Contracts.Inventory.Contracts;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Tests.Connection;
+using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Interfaces.ScheduledTask;
 using Bradefen.Data.WebServices.Monitoring;
 using Newtonsoft.Json;
@@ -70,6 +74,41 @@ namespace DocuBoard.Tests.BL
             Assert.False(string.IsNullOrEmpty(host.FinishedMessage));
             Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.SuccessState);
             Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// The DHCP inventory: a server that is read (the read is answered here) but whose save the web service refuses
+        /// ends as a warning with the failure, not as saved.
+        /// </summary>
+        [Fact]
+        public async Task ADhcpServerWhoseSaveIsRefusedEndsAsAWarning()
+        {
+            var action = new DHCPInventoryWizardEndAction(new ProxyGenerator().CreateInterfaceProxyWithTarget(Get<IDHCPService>(), new ReadDhcpServer()), Get<IImageService>());
+            action.SetData(new SerializableEndActionDHCP
+            {
+                DHCPData = new DHCPInventoryWizardData(new List<string> { "dhcp1" }),
+                AdCredentials = new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true),
+                Customer = new AccountSearchItemDTO { I3D = 4 }
+            });
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Warning, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadDhcpServer : IInterceptor
+        {
+            public void Intercept(IInvocation invocation)
+            {
+                if (invocation.Method.Name == nameof(IDHCPService.FetchDHCPServerDetails))
+                {
+                    invocation.ReturnValue = Task.FromResult(new AssetManagementDHCPServerConfigurationDTO { ServerName = "dhcp1" });
+                    return;
+                }
+
+                invocation.Proceed();
+            }
         }
 
         /// <summary>

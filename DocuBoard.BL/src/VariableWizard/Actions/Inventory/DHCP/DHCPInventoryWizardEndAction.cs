@@ -136,6 +136,13 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.DHCP
 
                 deviceResult.UpdateWorkingMessage(BradefenLocalization.Instance.GetLocalizedString("Strings", "DHCPInventoryWizardEndAction_UpdateMessage_4"));
                 var saveResult = await _dhcpService.SaveDHCPServerConfigurationAsync(result, token);
+                // A refused save ends this host as a warning with the service message.
+                if (saveResult.IsError)
+                {
+                    deviceResult.CancelTask(saveResult.Message, null, VariableWizardSuccessState.Warning);
+                    return;
+                }
+
                 deviceResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString("Strings", "DHCPInventoryWizardEndAction_TaskFinished"));
             }
             catch (Exception e)
