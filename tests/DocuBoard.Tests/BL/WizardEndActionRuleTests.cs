@@ -8,17 +8,23 @@ using DocuBoard.BL.DHCP.Contracts;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.MsSql;
 using DocuBoard.BL.VariableWizard.Actions.Uninstallation;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
+using DocuBoard.BL.VariableWizard.WizardData.Deployment;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.Exchange;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.MsSql;
 using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.Images;
+using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Inventory.Contracts;
+using DocuBoard.Contracts.SqlServerInstance.Contracts;
+using DocuBoard.Contracts.SqlServerInstance.DataObjects;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Tests.Connection;
 using Bradefen.Data.WebServices.Accounts;
@@ -109,6 +115,25 @@ namespace DocuBoard.Tests.BL
 
                 invocation.Proceed();
             }
+        }
+
+        /// <summary>
+        /// The SQL inventory of two servers (the domain login fails here, so each is saved without databases): the action is
+        /// finished only once the last server is saved.
+        /// </summary>
+        [Fact]
+        public async Task ASqlInventoryOfTwoServersFinishesAfterBothAreSaved()
+        {
+            var action = new MsSqlInventoryWizardEndAction(Get<IImageService>(), Get<ISqlServerinstance>(), Get<IAssetManagementSqlServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true));
+            action.OnOtherPagePushData(null, new MsSqlInventoryWizardData(new List<SqlInstanceDataObject> { new SqlInstanceDataObject { ServerName = "127.0.0.1" }, new SqlInstanceDataObject { ServerName = "localhost" } }));
+            string[] callsWhenFinished = null;
+            action.PageResult.PropertyChanged += (sender, e) => callsWhenFinished = e.PropertyName == "SuccessState" ? callsWhenFinished ?? Calls : callsWhenFinished;
+
+            await action.RunAction();
+
+            Assert.Equal(Calls, callsWhenFinished);
         }
 
         /// <summary>

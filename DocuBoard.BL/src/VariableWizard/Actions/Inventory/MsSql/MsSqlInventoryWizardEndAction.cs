@@ -115,10 +115,10 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.MsSql
                         }
                     }
                 }
-
-                mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString(nameof(Ok),
-                    nameof(OkTooltip)));
             }
+
+            mainTaskResult.FinishTask(BradefenLocalization.Instance.GetLocalizedString(nameof(Ok),
+                nameof(OkTooltip)));
         }
 
         public override InventorySummary GetTaskSummary()
