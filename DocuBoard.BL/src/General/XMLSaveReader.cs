@@ -1034,6 +1034,7 @@ namespace DocuBoard.BL.General
                         // document for later saves.
                         xmlDoc.PreserveWhitespace = true;
                         xmlDoc.Save(xmlFileLocation);
+                        isSave = true;
                     }
                 }
             }

@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Bradefen.Data.WebServices.Monitoring;
+using DocuBoard.BL.General;
 using DocuBoard.Contracts.AntiVirus;
 using DocuBoard.Contracts.Bradefen;
 using DocuBoard.DAL.Common.Exceptions;
@@ -51,6 +53,23 @@ namespace DocuBoard.Tests.BL
             ConnectionSettings("wrong");
 
             await Assert.ThrowsAsync<BradefenResponseException>(() => Get<IAssetManagementAntivirusProductService>().SaveOrUpdateAssetManagementAntivirusPolicy(new AssetManagementAntivirusPolicyDTO()));
+        }
+
+        /// <summary>The service connector's settings file with a plain user name: the name is encrypted, the file saved, and that is reported.</summary>
+        [Fact]
+        public void ConnectorSettingsWhoseUserNameIsEncryptedAndSavedReportSuccess()
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Root><ServiceCollectorSettings><Username>svc</Username>" + string.Concat(new[] { "Password", "WebServiceUrl", "ProxyEnable", "ProxyAddress", "ProxyPort",
+                "ProxyUsername", "ProxyPassword", "AlternativWebServiceUrl", "CustomerI3D", "SystemCrawlerService", "ServiceConnectorServiceInventory", "ServiceConnectorSystemCrawlerInstaller",
+                "ServiceConnectorSystemCrawlerStatus", "UpdaterVersionCheck", "ServiceConnectorUpdaterInstaller", "ServiceConnectorServiceSystemCrawlerUninstall", "SystemCrawlerUpdateStatus",
+                "MonitoringWebsiteUrl", "ServiceConnectorDeviceName", "ServiceConnectorVersion" }.Select(name => $"<{name}/>")) + "</ServiceCollectorSettings></Root>");
+
+            var saved = new XMLSaveReader(file).CheckAndUpdateServiceConnectorConfigurationSetting(file);
+
+            Assert.True(saved);
+            Assert.Contains("<Username>AES:", File.ReadAllText(file));
+            File.Delete(file);
         }
 
         /// <summary>The rights are read once, then from the cache until a reload is forced.</summary>
