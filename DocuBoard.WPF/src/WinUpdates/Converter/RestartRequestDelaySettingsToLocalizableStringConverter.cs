@@ -20,13 +20,13 @@ namespace DocuBoard.WPF.Views.WinUpdates.Converter {
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__15_Minuten;
                 case RestartRequestDelaySettings.ThirtyMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__30_Minuten;
-                case RestartRequestDelaySettings.OneHour:
+                case RestartRequestDelaySettings.SixtyMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_einer_Stunde;
-                case RestartRequestDelaySettings.TwoHours:
+                case RestartRequestDelaySettings.OneHundredTwentyMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_zwei_Stunden;
                 case RestartRequestDelaySettings.FourHours:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_vier_Stunden;
-                // An unnamed delay value gets the fallback text.
+                // A delay with no text of its own length (forty-five minutes, for one) gets the fallback text.
                 default:
                     return beltetra.iid.Ba();
             }
