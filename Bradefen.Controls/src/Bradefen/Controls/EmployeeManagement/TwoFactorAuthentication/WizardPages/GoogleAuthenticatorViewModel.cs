@@ -8,6 +8,7 @@ using Bradefen.Controls.PasswordManager;
 using Bradefen.Controls.Wizard;
 using Bradefen.Interfaces.BL;
 using DevExpress.Mvvm;
+using DevExpress.Xpf.Core;
 
 namespace Bradefen.Controls.EmployeeManagement.TwoFactorAuthentication.WizardPages
 {
@@ -73,15 +74,27 @@ namespace Bradefen.Controls.EmployeeManagement.TwoFactorAuthentication.WizardPag
             Base32Secret = base32Secret;
             InitializationUrl = initializationUrl;
 
-            // The raw key is sent, not the Base32 form; the view already shows the new values even
-            // if this save fails.
-            await _employeeManagementConnector.UpdateAppUserTwoFactorAuthKeyAsync(SharedState.AppUser.I3D, twoFactorAuthKey);
+            // The raw key is sent, not the Base32 form; if this save fails, the error is shown and
+            // the view goes back to the state without a key.
+            Result result = await _employeeManagementConnector.UpdateAppUserTwoFactorAuthKeyAsync(SharedState.AppUser.I3D, twoFactorAuthKey);
+            if (result.Status != ResultStatus.Success)
+            {
+                DXMessageBox.Show(result.Message, "Fehler beim Speichern");
+                AppUserTwoFactorAuthKeyExists = false;
+                Base32Secret = null;
+                InitializationUrl = null;
+            }
         }
         private async Task ResetTwoFactorAuthKey()
         {
             // An empty key is what marks the second factor as removed; the local state is cleared
-            // only after the request completes.
-            await _employeeManagementConnector.UpdateAppUserTwoFactorAuthKeyAsync(SharedState.AppUser.I3D, string.Empty);
+            // only after the request has succeeded.
+            Result result = await _employeeManagementConnector.UpdateAppUserTwoFactorAuthKeyAsync(SharedState.AppUser.I3D, string.Empty);
+            if (result.Status != ResultStatus.Success)
+            {
+                DXMessageBox.Show(result.Message, "Fehler beim Speichern");
+                return;
+            }
             AppUserTwoFactorAuthKeyExists = false;
             Base32Secret = null;
             InitializationUrl = null;
