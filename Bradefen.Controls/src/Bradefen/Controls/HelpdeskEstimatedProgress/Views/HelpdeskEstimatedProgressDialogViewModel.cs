@@ -73,9 +73,13 @@ namespace Bradefen.Controls.HelpdeskEstimatedProgress.Views
             // entered.
             if (!CanSave()) return;
 
-            await _connector.AddEstimatedProgressForHelpdesk(_helpdeskI3D, EstimatedProgress.Value);
-            // Reached only when the save completes; if the connector throws, the dialog stays
-            // open.
+            var result = await _connector.AddEstimatedProgressForHelpdesk(_helpdeskI3D, EstimatedProgress.Value);
+            // A failed save is shown and the dialog stays open, so the estimate can be saved again.
+            if (!result.IsSuccess)
+            {
+                MessageBox.Show(result.Message, "Fehler beim Speichern", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             CloseWindow(true);
         }
 
