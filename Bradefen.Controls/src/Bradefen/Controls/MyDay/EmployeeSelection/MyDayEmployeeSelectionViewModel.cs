@@ -1,9 +1,12 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows;
 using Bradefen.Controls.Interfaces;
 using Bradefen.Controls.MyDay.Interfaces;
 using Bradefen.Data.WebServices.Administration.Employees;
+using Bradefen.Host.Messages;
 using TaldaLia.Bradefen.WebServices.Entities.MyDay;
 using DevExpress.Mvvm;
 
@@ -78,30 +81,47 @@ namespace Bradefen.Controls.MyDay.EmployeeSelection
 
         public async Task Load()
         {
-            var departments = await _connector.GetDepartments();
-
-            foreach (var item in departments.Result)
+            // Load is started by the constructor without being awaited, so a failed call or
+            // lookup is shown here instead of being lost.
+            try
             {
-                Departments.Add(new EmployeeSelectionListItem(item));
-            }
-
-            var savedSelection = await _connector.GetMyDayEmployeeSelection(_employeeI3D);
-
-            // Grouping by department means each department is looked up once, however many saved
-            // employees it has.
-            foreach (var deparmentGroup in savedSelection.Result.GroupBy(f => f.DepartementI3D))
-            {
-                // Every department in the saved choice must be among the loaded departments, since
-                // First throws InvalidOperationException when none matches.
-                var deparment = Departments.First(f => f.Department.I3D == deparmentGroup.Key);
-
-                foreach (var employee in deparment.Employees)
+                var departments = await _connector.GetDepartments();
+                if (departments.Status != StatusCode.Success)
                 {
-                    // Sets every employee of the department, so one not in the saved group is
-                    // cleared rather than left as it was; departments with no saved entries keep
-                    // their initial state.
-                    employee.IsSelected = deparmentGroup.Any(f => f.EmployeeI3D == employee.Employee.I3D);
+                    throw new Exception(departments.Message);
                 }
+
+                foreach (var item in departments.Result)
+                {
+                    Departments.Add(new EmployeeSelectionListItem(item));
+                }
+
+                var savedSelection = await _connector.GetMyDayEmployeeSelection(_employeeI3D);
+                if (savedSelection.Status != StatusCode.Success)
+                {
+                    throw new Exception(savedSelection.Message);
+                }
+
+                // Grouping by department means each department is looked up once, however many saved
+                // employees it has.
+                foreach (var deparmentGroup in savedSelection.Result.GroupBy(f => f.DepartementI3D))
+                {
+                    // Every department in the saved choice must be among the loaded departments, since
+                    // First throws InvalidOperationException when none matches.
+                    var deparment = Departments.First(f => f.Department.I3D == deparmentGroup.Key);
+
+                    foreach (var employee in deparment.Employees)
+                    {
+                        // Sets every employee of the department, so one not in the saved group is
+                        // cleared rather than left as it was; departments with no saved entries keep
+                        // their initial state.
+                        employee.IsSelected = deparmentGroup.Any(f => f.EmployeeI3D == employee.Employee.I3D);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                await _dialogManager.ShowMessageBox("Fehler beim Laden", ex.Message, MessageBoxButton.OK);
             }
         }
     }
