@@ -68,14 +68,20 @@ namespace Bradefen.Controls.MyDay.EmployeeSelection
         {
             // Each selected item becomes one row tied to this user, and the whole list is sent
             // together with the user's id.
-            await _connector.SaveMyDayEmployeeSelection(SelectedItems.Select(f => new MyDayEmployeeSelectionDTO
+            var response = await _connector.SaveMyDayEmployeeSelection(SelectedItems.Select(f => new MyDayEmployeeSelectionDTO
             {
                 AppUserI3D = _employeeI3D,
                 DepartementI3D = f.DepartementI3D,
                 EmployeeI3D = f.Employee.I3D
             }).ToList(), _employeeI3D);
+            if (response.Status != StatusCode.Success)
+            {
+                await _dialogManager.ShowMessageBox("Fehler beim Speichern", response.Message, MessageBoxButton.OK);
+                return;
+            }
 
-            // Reports true only after the save call has completed; Close reports false.
+            // Reports true only after the save call has succeeded; a failed save is shown and the
+            // dialog stays open; Close reports false.
             RequestClose?.Invoke(this, true);
         }
 
