@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using Bradefen.Controls.PasswordManager.ViewModels;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
 using DevExpress.Xpf.LayoutControl;
@@ -32,16 +33,20 @@ namespace Bradefen.Controls.PasswordManager.Dialogs {
         }
 
         private void DevicesTableView_RowDoubleClick(object sender, RowDoubleClickEventArgs rowDoubleClickEventArgs) {
-            // The focused value of the device grid is taken as the host, so the result depends on
-            // which column is focused.
-            _devicesViewModel.Host = DevicesGridControl.GetFocusedValue()
-                .ToString();
+            // The host is the name of the focused device, whichever column is focused; a row
+            // without a device or a name (e.g. a group row) picks nothing.
+            var host = (DevicesGridControl.GetFocusedRow() as DeviceViewModel)?.ShortName;
+            if (string.IsNullOrEmpty(host)) return;
+            _devicesViewModel.Host = host;
             _devicesViewModel.Accept();
         }
 
         private void NetworkAdaptersTableView_RowDoubleClick(object sender, RowDoubleClickEventArgs rowDoubleClickEventArgs) {
-            // Uses the clicked cell, so double-clicking the IPv6 column picks the IPv6 address.
-            _devicesViewModel.Host = NetworkAdaptersGridControl.CurrentCellValue.ToString();
+            // Uses the clicked cell, so double-clicking the IPv6 column picks the IPv6 address; an
+            // empty cell picks nothing.
+            var host = NetworkAdaptersGridControl.CurrentCellValue?.ToString();
+            if (string.IsNullOrEmpty(host)) return;
+            _devicesViewModel.Host = host;
             _devicesViewModel.Accept();
         }
         
