@@ -96,8 +96,9 @@ public abstract class AntiVirBaseTreeItemViewModel : TreeItemViewModel
         // Policy becomes null when no policy matches the assignment's PolicyI3D.
         var policy = policies.FirstOrDefault(x => x.I3D == assignment.PolicyI3D);
 
-        Policy = policy;
+        // Assignment first: the Policy setter writes the policy into the stored assignment.
         Assignment = assignment;
+        Policy = policy;
         IsOwnAssignment = isOwnAssignment ?? false;
 
         NotifyOfPropertyChange(() => HasInheritedAssignment);
