@@ -84,7 +84,7 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometCustom
                 ShowClientCredentialsCommand = new AsyncCommand(ShowClientCredentials, () => hasRmmBackupManagementRight);
             }
             // Subscribing to a static event keeps this instance reachable for as long as the
-            // helper holds the handler.
+            // helper holds the handler; closing the screen removes it again.
             RmmBackupEventHelper.RefreshProfile += RmmBackupEventHelperOnRefreshProfile;
         }
 
@@ -227,6 +227,14 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometCustom
         public override Task DeactivateViews()
         {
             throw new NotSupportedException();
+        }
+
+        protected override Task OnDeactivateAsync(bool close, System.Threading.CancellationToken cancellationToken)
+        {
+            // Only a real close releases the handler; the closed screen is replaced, never shown again.
+            if (close)
+                RmmBackupEventHelper.RefreshProfile -= RmmBackupEventHelperOnRefreshProfile;
+            return base.OnDeactivateAsync(close, cancellationToken);
         }
 
         private async Task LoadBackupStatistics()
