@@ -502,13 +502,13 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
 
         private static int GetRestoreJobType(BackupType backupType)
         {
-            // Only files-and-folders and disk image map to a restore job type; any other type,
-            // HyperV included, throws here although CheckIfBackupTypeIsSupported lets HyperV
-            // restores start.
+            // Files-and-folders restores files; disk image and HyperV restore single files from
+            // within the image (the restore dialog browses both the same way). Any other type
+            // throws; CheckIfBackupTypeIsSupported lets none of them start.
             return backupType switch
             {
                 BackupType.FilesAndFolders => 0,
-                BackupType.DiskImage => 7,
+                BackupType.DiskImage or BackupType.HyperV => 7,
                 _ => throw new NotSupportedException(backupType.ToString())
             };
         }
