@@ -262,8 +262,8 @@ namespace DocuBoard.WPF.Views.AntiVirManagment.Configuration
                 var policy = _policies.First();
                 newAssignment.PolicyI3D = policy.I3D;
 
-                treeItemViewModel.Policy = policy;
                 treeItemViewModel.Assignment = newAssignment;
+                treeItemViewModel.Policy = policy;
                 treeItemViewModel.IsOwnAssignment = true;
 
                 SetAssignmentDefaultValues(newAssignment, treeItemViewModel);
