@@ -1,3 +1,4 @@
+using DevExpress.Mvvm;
 using DocuBoard.WPF.Implementations;
 using DocuBoard.WPF.Resources;
 using DocuBoard.WPF.Views.Antivirus.Bitdefender.Models;
@@ -41,6 +42,7 @@ namespace DocuBoard.WPF.Views.Antivirus.Bitdefender
         /// </summary>
         public BDCreateAccountViewModel(IMessageManager messageManager) : base(messageManager, LocalizedStrings.Bitdefender_Ribbon_Overview, WindowSettingsHelper.Small, true)
         {
+            CancelCommand = new AsyncCommand(async () => { await TryCloseAsync(false); });
         }
 
         protected override Task DoInitialize()
