@@ -94,7 +94,7 @@ public class RmmBackupStoredObjectsModel : PropertyChangedBase
                 return;
             }
 
-            if (_backupType == BackupType.DiskImage)
+            if (_backupType == BackupType.DiskImage || _backupType == BackupType.HyperV)
             {
                 LoadChildrenDiskImage().Forget();
                 return;
