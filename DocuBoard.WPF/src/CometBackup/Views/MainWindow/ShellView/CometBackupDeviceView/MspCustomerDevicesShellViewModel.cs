@@ -582,6 +582,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             {
                 await LoadUserProfile();
             }
+            else
+            {
+                _messageManager.ShowError(result.Message+Environment.NewLine+result.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         private async Task RemoveBackupRule()
@@ -604,6 +609,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if(postResult.IsSuccess)
             {
                 await LoadUserProfile();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             BackupRuleViewModel = null;
@@ -651,7 +661,12 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
                     throw new ArgumentOutOfRangeException();
             }
 
-            await _cometService.SetUserAccountProfile(this._userProfile, _userProfileHash);
+            var postResult = await _cometService.SetUserAccountProfile(this._userProfile, _userProfileHash);
+            if (!postResult.IsSuccess)
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             
             // A full reload rebuilds ProtectedItems, replacing every item model.
             Initialize().Forget();
@@ -676,6 +691,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private async Task OpenStorageVaultManagement()
@@ -792,6 +812,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -1100,7 +1125,8 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
 
             if (!result.IsSuccess)
             {
-                
+                _messageManager.ShowError(result.Message+Environment.NewLine+result.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
             Initialize().Forget();
@@ -1114,6 +1140,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
