@@ -59,6 +59,11 @@ namespace Bradefen.Controls.EmployeeManagement.TwoFactorAuthentication.WizardPag
         private async Task Load()
         {
             Result<bool> twoFactorAuthenticationExistsResult = await _employeeManagementConnector.AppUserTwoFactorAuthKeyExistsAsync(SharedState.AppUser.I3D);
+            if (twoFactorAuthenticationExistsResult.Status != ResultStatus.Success)
+            {
+                DXMessageBox.Show(twoFactorAuthenticationExistsResult.Message, "Fehler beim Laden");
+                return;
+            }
             AppUserTwoFactorAuthKeyExists = twoFactorAuthenticationExistsResult.Data;
         }
         private async Task CreateTwoFactorAuthKey()
