@@ -120,7 +120,8 @@ namespace WUApiWrapper
             }
             catch (Exception ex)
             {
-                // On the default server there is nothing left to retry: the task fails with the start's error.
+                // On the default server there is nothing left to retry: the task fails with the
+                // start's error.
                 if (Worker.ServerSelection == ServerSelection.ssDefault)
                     return Task.FromException<WUASearchResult>(ex);
                 // Switching to the default server stops the recursion after one retry.

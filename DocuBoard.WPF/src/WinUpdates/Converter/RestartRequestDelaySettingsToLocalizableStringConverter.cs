@@ -26,7 +26,8 @@ namespace DocuBoard.WPF.Views.WinUpdates.Converter {
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_zwei_Stunden;
                 case RestartRequestDelaySettings.FourHours:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_vier_Stunden;
-                // A delay with no text of its own length (forty-five minutes, for one) gets the fallback text.
+                // A delay with no text of its own length (forty-five minutes, for one) gets the fallback
+                // text.
                 default:
                     return beltetra.iid.Ba();
             }

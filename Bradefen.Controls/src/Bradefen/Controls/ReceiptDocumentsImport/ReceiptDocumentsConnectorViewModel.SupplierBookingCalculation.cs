@@ -90,8 +90,8 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                          select x).ToList();
                     try
                     {
-                        // A false result or an exception stops the whole run: later suppliers,
-                        // this supplier's commission e-mails and the tree removal are skipped.
+                        // A false result or an exception stops the whole run: later bookings,
+                        // this booking's commission e-mails and the tree removal are skipped.
                         if (!await SaveGoodsInwards(selectedGoodInwards))
                         {
                             return;
@@ -135,7 +135,7 @@ namespace Bradefen.Controls.ReceiptDocumentsImport
                     }
                 }
 
-                // The removal runs once, after the bookings of every supplier are calculated,
+                // The removal runs once, after every supplier booking is calculated,
                 // and acts on the calculated document, which stays selected until then.
                 try
                 {
