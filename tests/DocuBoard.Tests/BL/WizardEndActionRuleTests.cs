@@ -4,20 +4,30 @@ using System.Linq;
 using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using Castle.MicroKernel.Registration;
+using DocuBoard.BL.DHCP.Contracts;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.Actions.Inventory.Exchange;
+using DocuBoard.BL.VariableWizard.Actions.Inventory.MsSql;
 using DocuBoard.BL.VariableWizard.Actions.Uninstallation;
 using DocuBoard.BL.VariableWizard.SerializableEndActions;
 using DocuBoard.BL.VariableWizard.SerializableEndActions.General;
 using DocuBoard.BL.VariableWizard.WizardData.AdministratorLogin;
+using DocuBoard.BL.VariableWizard.WizardData.Deployment;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.DHCP;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.DNS;
 using DocuBoard.BL.VariableWizard.WizardData.Inventory.Exchange;
+using DocuBoard.BL.VariableWizard.WizardData.Inventory.MsSql;
 using DocuBoard.BL.VariableWizard.WizardData.Uninstallation;
 using DocuBoard.BL.VariableWizard.WizardData.WindowsInventory;
 using DocuBoard.Contracts.Images;
+using DocuBoard.Contracts.Bradefen;
 using DocuBoard.Contracts.Inventory.Contracts;
+using DocuBoard.Contracts.SqlServerInstance.Contracts;
+using DocuBoard.Contracts.SqlServerInstance.DataObjects;
 using DocuBoard.Contracts.VariableWizard;
 using DocuBoard.Tests.Connection;
+using Bradefen.Data.WebServices.Accounts;
 using Bradefen.Interfaces.ScheduledTask;
 using Bradefen.Data.WebServices.Monitoring;
 using Newtonsoft.Json;
@@ -70,6 +80,60 @@ namespace DocuBoard.Tests.BL
             Assert.False(string.IsNullOrEmpty(host.FinishedMessage));
             Assert.Equal(VariableWizardSuccessState.Success, action.PageResult.SuccessState);
             Assert.Empty(Calls);
+        }
+
+        /// <summary>
+        /// The DHCP inventory: a server that is read (the read is answered here) but whose save the web service refuses
+        /// ends as a warning with the failure, not as saved.
+        /// </summary>
+        [Fact]
+        public async Task ADhcpServerWhoseSaveIsRefusedEndsAsAWarning()
+        {
+            var action = new DHCPInventoryWizardEndAction(new ProxyGenerator().CreateInterfaceProxyWithTarget(Get<IDHCPService>(), new ReadDhcpServer()), Get<IImageService>());
+            action.SetData(new SerializableEndActionDHCP
+            {
+                DHCPData = new DHCPInventoryWizardData(new List<string> { "dhcp1" }),
+                AdCredentials = new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true),
+                Customer = new AccountSearchItemDTO { I3D = 4 }
+            });
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Warning, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadDhcpServer : IInterceptor
+        {
+            public void Intercept(IInvocation invocation)
+            {
+                if (invocation.Method.Name == nameof(IDHCPService.FetchDHCPServerDetails))
+                {
+                    invocation.ReturnValue = Task.FromResult(new AssetManagementDHCPServerConfigurationDTO { ServerName = "dhcp1" });
+                    return;
+                }
+
+                invocation.Proceed();
+            }
+        }
+
+        /// <summary>
+        /// The SQL inventory of two servers (the domain login fails here, so each is saved without databases): the action is
+        /// finished only once the last server is saved.
+        /// </summary>
+        [Fact]
+        public async Task ASqlInventoryOfTwoServersFinishesAfterBothAreSaved()
+        {
+            var action = new MsSqlInventoryWizardEndAction(Get<IImageService>(), Get<ISqlServerinstance>(), Get<IAssetManagementSqlServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new InventoryWizardPageDomainLoginSelected("lab", "admin", "pw", true));
+            action.OnOtherPagePushData(null, new MsSqlInventoryWizardData(new List<SqlInstanceDataObject> { new SqlInstanceDataObject { ServerName = "127.0.0.1" }, new SqlInstanceDataObject { ServerName = "localhost" } }));
+            string[] callsWhenFinished = null;
+            action.PageResult.PropertyChanged += (sender, e) => callsWhenFinished = e.PropertyName == "SuccessState" ? callsWhenFinished ?? Calls : callsWhenFinished;
+
+            await action.RunAction();
+
+            Assert.Equal(Calls, callsWhenFinished);
         }
 
         /// <summary>

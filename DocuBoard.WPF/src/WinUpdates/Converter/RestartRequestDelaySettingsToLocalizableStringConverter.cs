@@ -14,20 +14,20 @@ namespace DocuBoard.WPF.Views.WinUpdates.Converter {
                 return beltetra.iid.Ba();
             }
 
-            // The text shown for each member is decided by the resource key on each line, not by
-            // the member name. To change what a delay displays, edit the key, not the enum.
+            // Each delay shows the text of its own length.
             switch (restartRequestDelaySetting) {
                 case RestartRequestDelaySettings.FifteenMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__15_Minuten;
                 case RestartRequestDelaySettings.ThirtyMinutes:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert__30_Minuten;
-                case RestartRequestDelaySettings.FourtyFiveMinutes:
-                    return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_einer_Stunde;
                 case RestartRequestDelaySettings.SixtyMinutes:
-                    return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_zwei_Stunden;
+                    return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_einer_Stunde;
                 case RestartRequestDelaySettings.OneHundredTwentyMinutes:
+                    return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_zwei_Stunden;
+                case RestartRequestDelaySettings.FourHours:
                     return Resources.LocalizedStrings.RestartRequestDelaySettingsToLocalizableStringConverter_Convert_vier_Stunden;
-                // An unnamed delay value gets the fallback text.
+                // A delay with no text of its own length (forty-five minutes, for one) gets the fallback
+                // text.
                 default:
                     return beltetra.iid.Ba();
             }

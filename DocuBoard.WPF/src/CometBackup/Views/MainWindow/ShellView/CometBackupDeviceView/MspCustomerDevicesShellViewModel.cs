@@ -502,13 +502,13 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
 
         private static int GetRestoreJobType(BackupType backupType)
         {
-            // Only files-and-folders and disk image map to a restore job type; any other type,
-            // HyperV included, throws here although CheckIfBackupTypeIsSupported lets HyperV
-            // restores start.
+            // Files-and-folders restores files; disk image and HyperV restore single files from
+            // within the image (the restore dialog browses both the same way). Any other type
+            // throws; CheckIfBackupTypeIsSupported lets none of them start.
             return backupType switch
             {
                 BackupType.FilesAndFolders => 0,
-                BackupType.DiskImage => 7,
+                BackupType.DiskImage or BackupType.HyperV => 7,
                 _ => throw new NotSupportedException(backupType.ToString())
             };
         }
@@ -582,6 +582,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             {
                 await LoadUserProfile();
             }
+            else
+            {
+                _messageManager.ShowError(result.Message+Environment.NewLine+result.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         private async Task RemoveBackupRule()
@@ -604,6 +609,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if(postResult.IsSuccess)
             {
                 await LoadUserProfile();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             BackupRuleViewModel = null;
@@ -651,7 +661,12 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
                     throw new ArgumentOutOfRangeException();
             }
 
-            await _cometService.SetUserAccountProfile(this._userProfile, _userProfileHash);
+            var postResult = await _cometService.SetUserAccountProfile(this._userProfile, _userProfileHash);
+            if (!postResult.IsSuccess)
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             
             // A full reload rebuilds ProtectedItems, replacing every item model.
             Initialize().Forget();
@@ -676,6 +691,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
         private async Task OpenStorageVaultManagement()
@@ -792,6 +812,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
@@ -1100,7 +1125,8 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
 
             if (!result.IsSuccess)
             {
-                
+                _messageManager.ShowError(result.Message+Environment.NewLine+result.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
                 return;
             }
             Initialize().Forget();
@@ -1114,6 +1140,11 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.MainWindow.ShellView.CometBackup
             if (postResult.IsSuccess)
             {
                 Initialize().Forget();
+            }
+            else
+            {
+                _messageManager.ShowError(postResult.Message+Environment.NewLine+postResult.Data?.Message, "Error",
+                    MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
