@@ -237,7 +237,8 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
                 {
                     // These are all devices whose issue list contains this application by the same
                     // hash, so the row shows every device it affects.
-                    var list = Devices.Where(x => x.Issues != null).Where(x => x.Issues.Select(f => DataObjectExtensions.CreateHash(f.Item2.Publisher, f.Item2.DisplayName, f.Item2.Version)).Contains(DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version))).ToList();
+                    var applicationHash = DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version);
+                    var list = Devices.Where(x => x.Issues != null).Where(x => x.Issues.Select(f => DataObjectExtensions.CreateHash(f.Item2.Publisher, f.Item2.DisplayName, f.Item2.Version)).Contains(applicationHash)).ToList();
                     // Bitness comes from a substring of SystemType. A device whose SystemType has
                     // neither "x64" nor "x86", or has none, is in neither list, and its issues are
                     // not shown.
@@ -247,13 +248,13 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
                     {
                         // Only the CVEs of this application are listed; the same CVE reported by
                         // several devices is listed once per row.
-                        var issues = list64.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version)).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
+                        var issues = list64.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == applicationHash).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
                         SecurityIssueSoftwares64.Add(new SecurityIssueSoftware(taldaLia, issues, list64, SoftwareList));
                     }
 
                     if (list86.Count > 0)
                     {
-                        var issues = list86.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == DataObjectExtensions.CreateHash(taldaLia.Publisher, taldaLia.DisplayName, taldaLia.Version)).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
+                        var issues = list86.SelectMany(x => x.Issues).Where(x => DataObjectExtensions.CreateHash(x.Item2.Publisher, x.Item2.DisplayName, x.Item2.Version) == applicationHash).Select(x => x.Item1).DistinctBy(x => x.CveEntryId).ToList();
                         SecurityIssueSoftwares86.Add(new SecurityIssueSoftware(taldaLia, issues, list86, SoftwareList));
                     }
                 }
