@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using DocuBoard.BL.Extensions;
@@ -29,6 +30,7 @@ using Bradefen.Interfaces.DocuBoard.SNMP;
 using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.ContentViews.Dialog;
 using DocuBoard.WPF.Views.Monitoring.Settings.SNMPSettings.Models.Tree;
 using DocuBoard.WPF.Views.SystemCareCenter.Restart;
+using DocuBoard.WPF.Views.CometBackup.Views.TreeView;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.ServiceMode;
 using TaldaLia.Bradefen.WebServices.RestRequests;
 using TaldaLia.Bradefen.WebServices.Entities.RMMMonitoring.Bundle;
@@ -370,6 +372,29 @@ namespace DocuBoard.Tests.BL
 
             Assert.True(clients.IsSuccess, clients.Message);
             Assert.Equal("anna", clients.Data.Single().Username);
+        }
+
+        /// <summary>
+        /// A customer's backup totals in the Comet backup tree follow its site's last device down to zero: requested, then given its
+        /// Comet GUID (the configured total falls to zero), then left without a backup record by a refresh (the installed total too).
+        /// </summary>
+        [Fact]
+        public void BackupCustomerTotalsFallToZeroWithTheirLastDevice()
+        {
+            var device = new MspCustomerDevices { HasInstallationRequested = true };
+            var site = new MspCustomerClient();
+            var customer = new ManagedBackupClientsModel { MspCustomerClients = new ObservableCollection<MspCustomerClient> { site } };
+            customer.SubscribeToUpdateEvents();
+            site.DeviceKinds = new ObservableCollection<DeviceKinds> { new DeviceKinds { Devices = new ObservableCollection<MspCustomerDevices> { device } } };
+            site.UpdateBackupInstalledCount();
+            Assert.Equal(1, customer.BackupConfiguredCount);
+
+            device.CometDeviceGuid = "5d1f0c2e-8a3b-4c6d-9e7f-0a1b2c3d4e5f";
+            Assert.Equal(0, customer.BackupConfiguredCount);
+            Assert.Equal(1, customer.BackupInstalledCount);
+
+            device.CometDeviceGuid = null;
+            Assert.Equal(0, customer.BackupInstalledCount);
         }
 
         [Fact]

@@ -140,12 +140,9 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.TreeView
             set
             {
                 Set(ref _backupConfiguredCount, value);
-                // The event fires only for positive counts, so a drop to zero does not reach the
-                // customer total, which keeps the old sum.
-                if (value > 0)
-                {
-                    UpdateRequestedCountEvent?.Invoke(this, System.EventArgs.Empty);
-                }
+                // The event fires for every count, zero too, so a drop to zero reaches the customer
+                // total.
+                UpdateRequestedCountEvent?.Invoke(this, System.EventArgs.Empty);
             } 
         }
 
@@ -155,11 +152,8 @@ namespace DocuBoard.WPF.Views.CometBackup.Views.TreeView
             set
             {
                 Set(ref _backupInstalledCount, value);
-                // Same rule as the configured count: a value of zero raises no event.
-                if (value > 0)
-                {
-                    UpdateInstalledCountEvent?.Invoke(this, System.EventArgs.Empty);
-                }
+                // Same rule as the configured count: a value of zero raises the event too.
+                UpdateInstalledCountEvent?.Invoke(this, System.EventArgs.Empty);
             }
         }
 
