@@ -264,7 +264,10 @@ public class ProcessTreeViewModel : Screen
             };
             // Saves run one after another. If one throws, the later processes are not saved in
             // this pass, and the flag is already false.
-            await _processService.SaveAssetManagementProcessAsync(dto);
+            var saved = await _processService.SaveAssetManagementProcessAsync(dto);
+            // A new process takes the I3D the service gave it, so the next save updates it instead
+            // of creating it again.
+            process.I3D = saved.Data?.I3D ?? process.I3D;
         }
     }
 
