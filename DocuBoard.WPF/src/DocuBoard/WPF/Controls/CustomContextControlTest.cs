@@ -66,10 +66,12 @@ namespace DocuBoard.WPF.Controls
                     }
                 }
                 // Both fields are cleared whether or not resolution succeeded, so a second EndInit
-                // does nothing.
+                // resolves nothing.
                 _unresolvedProperty = null;
                 _serviceProvider = null;
             }
+            // The element's own EndInit marks it initialized and raises Initialized.
+            base.EndInit();
         }
     }
 }
