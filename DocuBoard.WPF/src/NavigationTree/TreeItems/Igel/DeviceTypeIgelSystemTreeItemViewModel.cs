@@ -57,6 +57,11 @@ public class DeviceTypeIgelSystemTreeItemViewModel : TreeItemViewModel
 		/// </summary>
 		public override IList<object> Data => _data.EmptyIfNull().Cast<object>().ToList();
 
+		/// <summary>
+		/// Drops a deleted device's grid row, so Data no longer lists it.
+		/// </summary>
+		public void RemoveDeviceRow(int deviceI3D) => _data?.RemoveAll( f => f.I3D == deviceI3D );
+
 
 		/// <summary>
 		/// Must be called before LoadData; the site is optional and narrows the tree query when

@@ -106,7 +106,8 @@ public class IgelSystemTreeItemViewModel : TreeItemViewModel
                 if ( deleteMobileDevices.IsSuccess && Parent != null )
                 {
                     Parent.Children.Remove( this ) ;
-                    // The parent's grid is refreshed after this node is removed.
+                    // The parent's grid is refreshed after this node and its row are removed.
+                    ( Parent as DeviceTypeIgelSystemTreeItemViewModel )?.RemoveDeviceRow( Device.I3D ) ;
                     Parent.NotifyOfPropertyChange( () => Data ) ;
                 }
             }
