@@ -74,7 +74,7 @@ public class WindowsGroupedTreeItemViewModel : TreeItemViewModel, IHandle<OnDevi
         new DisplayColumn(LocalizedStrings.DeviceSelectionForLicenseRolloutView_LetzterBenutzer, nameof(AssetManagementDeviceTreeInformationDTO.LoggedOnUser), width: 150d),
         new DisplayColumn(LocalizedStrings.Seriennummer, nameof(AssetManagementDeviceTreeInformationDTO.SerialNumber), width: 200d),
         new DisplayColumn(LocalizedStrings.Marke, nameof(AssetManagementDeviceTreeInformationDTO.ModelManufacturerName), width: 220d),
-        new DisplayColumn(LocalizedStrings.MonWinRootTreeItemViewModel_RAMInGB, nameof(AssetManagementDeviceTreeInformationDTO.ExReadiness)),
+        new DisplayColumn(LocalizedStrings.MonWinRootTreeItemViewModel_RAMInGB, nameof(AssetManagementDeviceTreeInformationDTO.RAM)),
         new DisplayColumn(LocalizedStrings.WindowsDeviceDashboardView_Prozessor, nameof(AssetManagementDeviceTreeInformationDTO.ProcessorName)),
         new DisplayColumn(LocalizedStrings.LinuxDeviceDashboardView_Grafikkarte, nameof(AssetManagementDeviceTreeInformationDTO.GraphicsCardName)),
         new DisplayColumn(LocalizedStrings.AgentDashboardView_LetzterKontakt, nameof(AssetManagementDeviceTreeInformationDTO.LastKnownContact)),
