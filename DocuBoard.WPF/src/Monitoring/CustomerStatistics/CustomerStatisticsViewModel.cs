@@ -95,6 +95,14 @@ namespace DocuBoard.WPF.Views.Monitoring.CustomerStatistics
 				});
 			}
 
+			// A failed request carries no Data: the error is shown and the grid stays empty.
+			if (customerStatistics.IsError)
+			{
+				IoC.Get<IMessageManager>()
+				   .ShowError(customerStatistics.Message, Captions.Exception, MessageBoxButton.OK,
+				              MessageBoxImage.Hand);
+				return new ObservableCollection<CustomerStatisticModel>();
+			}
 
 			// Each customer row starts with an empty Children list and page 1; its history is only
 			// fetched once the row is selected.
@@ -129,6 +137,16 @@ namespace DocuBoard.WPF.Views.Monitoring.CustomerStatistics
 					                                CustomerI3D = model.Parent.CustomerI3D
 				                                });
 
+			// A failed request carries no Data: the error is shown and the row's children stay as
+			// they were.
+			if (customerStatisticsHistory.IsError)
+			{
+				IoC.Get<IMessageManager>()
+				   .ShowError(customerStatisticsHistory.Message, Captions.Exception, MessageBoxButton.OK,
+				              MessageBoxImage.Hand);
+				return null;
+			}
+
 			// Example: 12 entries at 5 per page with a server PageCount of 2 gives 12 % 5 = 2, so
 			// the count is bumped to 3 for the last partial page.
 			model.PageCount = customerStatisticsHistory.Data.PageCount;
@@ -136,15 +154,6 @@ namespace DocuBoard.WPF.Views.Monitoring.CustomerStatistics
 			if (customerStatisticsHistory.Data.Count % model.EntriesPerPage != 0)
 			{
 				model.PageCount++;
-			}
-
-			// The error is shown to the user, but Data is still read below, so the children are
-			// refilled from whatever Data holds.
-			if (customerStatisticsHistory.IsError)
-			{
-				IoC.Get<IMessageManager>()
-				   .ShowError(customerStatisticsHistory.Message, Captions.Exception, MessageBoxButton.OK,
-				              MessageBoxImage.Hand);
 			}
 
 			// Clear then AddRange keeps the same collection instance, so bindings to Children stay
