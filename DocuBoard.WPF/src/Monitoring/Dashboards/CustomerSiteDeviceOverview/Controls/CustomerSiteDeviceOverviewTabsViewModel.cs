@@ -115,8 +115,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
 
         /// <summary>
         /// Every argument is optional: null keeps the value from the previous call, so reloads can
-        /// call this with no arguments. Only deviceClassFilter is always overwritten, so a reload
-        /// without it clears that filter.
+        /// call this with no arguments.
         /// </summary>
         public async Task Initialize(CustomerSite site = null, int? customerI3D = null, List<MonCheckResult> checkResultFilter = null,
             bool? hideOfflineWorkstations = null, MonSettingDTO monSettingDto = null, List<string> deviceClassFilter = null)
@@ -149,7 +148,10 @@ namespace DocuBoard.WPF.Views.Monitoring.Dashboards.CustomerSiteDeviceOverview.C
                 _monSetting = monSettingDto;
             }
 
-            _deviceClassFilter = deviceClassFilter;
+            if (deviceClassFilter != null)
+            {
+                _deviceClassFilter = deviceClassFilter;
+            }
 
             //only load scripts if needed
             _scripts ??= await LoadScripts();
