@@ -35,24 +35,24 @@ namespace DocuBoard.WPF.Views.ServiceMode.TreeItems
             // classes; all others keep the base default.
             if (!device.CustomerSiteI3D.HasValue && Device.DeviceClass == nameof(ChecklistVirtualObjectKind.Mac)) 
             {
-                // Here DeviceI3D == null guards every alternative, while the three blocks below
-                // apply it only to the category match.
+                // DeviceI3D == null guards every alternative, here and in the three blocks below,
+                // so a window set on another device is never inherited.
                 InheritedServiceModes = serviceModes.Where(x => ((x.DeviceI3D == null) && ((x.DeviceCategory == ChecklistVirtualObjectKind.Mac) || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null)))).ToObservableCollection();
             }
 
             if (!device.CustomerSiteI3D.HasValue && Device.DeviceClass == nameof(ChecklistVirtualObjectKind.FileTransfer))
             {
-                InheritedServiceModes = serviceModes.Where(x => (x.DeviceI3D == null && x.DeviceCategory == ChecklistVirtualObjectKind.FileTransfer) || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null)).ToObservableCollection();
+                InheritedServiceModes = serviceModes.Where(x => x.DeviceI3D == null && (x.DeviceCategory == ChecklistVirtualObjectKind.FileTransfer || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null))).ToObservableCollection();
             }
 
             if(!device.CustomerSiteI3D.HasValue && Device.DeviceClass == nameof(ChecklistVirtualObjectKind.Router))
             {
-                InheritedServiceModes = serviceModes.Where(x => (x.DeviceI3D == null && x.DeviceCategory == ChecklistVirtualObjectKind.Router) || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null)).ToObservableCollection();
+                InheritedServiceModes = serviceModes.Where(x => x.DeviceI3D == null && (x.DeviceCategory == ChecklistVirtualObjectKind.Router || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null))).ToObservableCollection();
             }
 
             if (!device.CustomerSiteI3D.HasValue && Device.DeviceClass == nameof(ChecklistVirtualObjectKind.Server))
             {
-                InheritedServiceModes = serviceModes.Where(x => (x.DeviceI3D == null && x.DeviceCategory == ChecklistVirtualObjectKind.Server) || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null)).ToObservableCollection();
+                InheritedServiceModes = serviceModes.Where(x => x.DeviceI3D == null && (x.DeviceCategory == ChecklistVirtualObjectKind.Server || (x.DeviceCategory == null && x.CustomerSiteI3D == 0) || (x.CustomerSiteI3D == null))).ToObservableCollection();
             }
 
         }
