@@ -862,7 +862,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
 
                 // Da eine neue Standardvorlage zugewiesen wird, wird ein Erstellproperty für die letzte Vorlage gesetzt.
                 // Das führt dazu, dass beim speichern im Backend ein Standardzuweisungs-Datensatz erstellt wird.
-                newSetting.DefaultAssignment = new NotificationSettingDefaultCustomerAssignmentModel();
+                newSetting.DefaultAssignment = new NotificationSettingDefaultCustomerAssignmentModel { NotificationSettingI3D = newSetting.I3D };
             }
 
             // When isNewDefault is false, the setting's existing DefaultAssignment is saved again; a
