@@ -1151,19 +1151,37 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                 SelectedNotificationSetting.MobilePushSetting.NotificationSettingI3D = SelectedNotificationSetting.I3D;
                 var saveMobilePushResult = await _notificationSettingsService.SaveOrUpdateNotificationMobilePushSettings(SelectedNotificationSetting.MobilePushSetting.ToDto().ObjectToList());
                 var saved = saveMobilePushResult;
+                if (saveMobilePushResult.IsError)
+                {
+                    MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_SaveNotification_BeimSpeichernDerVorlage1IstFolgenderFehlerAufgetreten02, Environment.NewLine, SelectedNotificationSetting.Name, saveMobilePushResult.Message),
+                        LocalizedStrings.NotificationSettingsConfigurationView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
                 if (SelectedNotificationSetting.MobilePushSetting.I3D != 0)
                 {
                     var deleteMobilePushDevicessResult = await _notificationSettingsService.DeleteMobilePushSettingAssignedDevices(new MonCheckNotificationMobilePushSettingAssignedDevicesFilter
                     {
                         MobilePushSettingI3Ds = SelectedNotificationSetting.MobilePushSetting.I3D.ObjectToList(),
                     });
+                    if (deleteMobilePushDevicessResult.IsError)
+                    {
+                        MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_SaveNotification_BeimSpeichernDerVorlage1IstFolgenderFehlerAufgetreten02, Environment.NewLine, SelectedNotificationSetting.Name, deleteMobilePushDevicessResult.Message),
+                            LocalizedStrings.NotificationSettingsConfigurationView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                 }
                 var mobilePushAssignmentModels = SelectedNotificationSetting.MobilePushSetting.AssignedMobileDevices.Select(x => new MonCheckNotificationMobilePushSettingAssignedDeviceDTO
                 {
                     MobilePushSettingI3D = saved.Data.First().I3D,
                     MobilePhonePushTokenI3D = x.PhoneToken.I3D,
                 }).ToList();
-                await _notificationSettingsService.SaveOrUpdateMobilePushSettingAssignedDevices(mobilePushAssignmentModels);
+                var saveMobilePushDevicesResult = await _notificationSettingsService.SaveOrUpdateMobilePushSettingAssignedDevices(mobilePushAssignmentModels);
+                if (saveMobilePushDevicesResult.IsError)
+                {
+                    MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_SaveNotification_BeimSpeichernDerVorlage1IstFolgenderFehlerAufgetreten02, Environment.NewLine, SelectedNotificationSetting.Name, saveMobilePushDevicesResult.Message),
+                        LocalizedStrings.NotificationSettingsConfigurationView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                    return;
+                }
             }
             else
             {
@@ -1173,10 +1191,22 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                     {
                         MobilePushSettingI3Ds = SelectedNotificationSetting.MobilePushSetting.I3D.ObjectToList(),
                     });
+                    if (deleteMobilePushDevicessResult.IsError)
+                    {
+                        MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_SaveNotification_BeimSpeichernDerVorlage1IstFolgenderFehlerAufgetreten02, Environment.NewLine, SelectedNotificationSetting.Name, deleteMobilePushDevicessResult.Message),
+                            LocalizedStrings.NotificationSettingsConfigurationView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                     var deleteMobilePushResult = await _notificationSettingsService.DeleteNotificationMobilePushSettings(new MonCheckNotificationMobilePushSettingsFilter
                     {
                         I3Ds = SelectedNotificationSetting.MobilePushSetting.I3D.ObjectToList(),
                     });
+                    if (deleteMobilePushResult.IsError)
+                    {
+                        MessageManager.ShowError(string.Format(LocalizedStrings.NotificationSettingsConfigurationViewModel_SaveNotification_BeimSpeichernDerVorlage1IstFolgenderFehlerAufgetreten02, Environment.NewLine, SelectedNotificationSetting.Name, deleteMobilePushResult.Message),
+                            LocalizedStrings.NotificationSettingsConfigurationView_Fehler, MessageBoxButton.OK, MessageBoxImage.Error);
+                        return;
+                    }
                 }
             }
            
