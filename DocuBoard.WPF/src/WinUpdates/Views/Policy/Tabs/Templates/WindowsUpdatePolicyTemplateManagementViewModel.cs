@@ -294,9 +294,9 @@ namespace DocuBoard.WPF.Views.WinUpdates.Views.Policy.Tabs.Templates
 
 		private async Task LoadData()
 		{
-			// Not awaited. Customers and CustomerSites are filled whenever both lazy loads finish,
-			// independently of the awaited loads below.
-			LoadCustomersAndSites().Forget();
+			// Awaited before the loads below, because DoInitialize gives each template the customers in
+			// Customers as the ones whose assignments it may edit.
+			await LoadCustomersAndSites();
 
 			// These loads run concurrently and report failures through _errorMessages instead of
 			// throwing. A failed load leaves its previous list in place, so the view still builds
