@@ -166,18 +166,18 @@ namespace DocuBoard.WPF.Views.VariableWizard.WizardPages.Compliance
             foreach (ComplianceListViewModel device in Devices)
             {
                 WorkingState.IsWorkingMessage = string.Format(LocalizedStrings.SecurityIssuesViewModel_OnActivate_EsWurden0Von1GeräteAufSicherheitsrisikenGeprüft, count, Devices.Count);
-                var applications = await _browser.GetAllAssetManagementApplication(device.Device.I3D);
-                // Devices without inventory data get a message and are skipped before count++, so
-                // the progress text counts only devices that reach the analysis.
-                if (applications == null || !applications.Data.EmptyIfNull().Any())
-                {
-                    device.Result = LocalizedStrings.SecurityIssuesViewModel_OnActivate_KeineSoftwareFürDieSicherheitsanalyseGefunden;
-                    continue;
-                }
-
-                DevicesApplications.AddRange(applications.Data);
                 try
                 {
+                    var applications = await _browser.GetAllAssetManagementApplication(device.Device.I3D);
+                    // Devices without inventory data get a message and are skipped before count++,
+                    // so the progress text counts only devices that reach the analysis.
+                    if (applications == null || !applications.Data.EmptyIfNull().Any())
+                    {
+                        device.Result = LocalizedStrings.SecurityIssuesViewModel_OnActivate_KeineSoftwareFürDieSicherheitsanalyseGefunden;
+                        continue;
+                    }
+
+                    DevicesApplications.AddRange(applications.Data);
                     // The inventory I3D is passed on as BradefenId. The service results are later
                     // matched back to the application through this value.
                     var portalApplications = applications.Data.Select(x => new PortalApplicationDTO {DisplayName = x.DisplayName, Version = x.Version, Publisher = x.Publisher, BradefenId = (int) x.I3D}).ToList();
