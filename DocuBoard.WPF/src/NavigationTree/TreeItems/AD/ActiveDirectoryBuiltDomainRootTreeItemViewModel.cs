@@ -140,9 +140,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public async Task<Result> DeleteAllChildrenByParent()
         {
-            // The delete covers every built-in domain of the customer, even when this node is
-            // filtered to one site, so domains hidden by the filter are removed too.
-            var result = await _service.DeleteAssetManagementAdBuiltInDomainFromCustomer(_customerI3D);
+            // The customer-wide delete takes no site, so a node limited to one site deletes only
+            // the domains it shows, one at a time; each leaves the tree once deleted, and the
+            // first refusal stops the loop.
+            var result = _customerSiteI3D.HasValue ? Result.AsSuccess() : await _service.DeleteAssetManagementAdBuiltInDomainFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryBuiltDomainTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagementAdBuiltInDomainById(child.Domain.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
             // Children are cleared only after the service reports success; on failure the tree
             // keeps its nodes so it still matches the stored data.
             if (result.IsSuccess)

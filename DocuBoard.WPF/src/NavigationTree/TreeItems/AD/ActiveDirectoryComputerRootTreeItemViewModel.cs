@@ -156,9 +156,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
   {
       try
       {
-        // The delete call takes only the customer, not the site, so it removes the computers of
-        // every site of that customer even when this node shows a single site.
-        var result = await _service.DeleteAssetManagementAdComputerFromCustomer(_customerI3D);
+        // The customer-wide delete takes no site, so a node limited to one site deletes only the
+        // computers it shows, one at a time; each leaves the tree once deleted, and the first
+        // refusal stops the loop.
+        var result = _customerSiteI3D.HasValue ? Result.AsSuccess() : await _service.DeleteAssetManagementAdComputerFromCustomer(_customerI3D);
+        if (_customerSiteI3D.HasValue)
+        {
+          foreach (var child in Children.OfType<ActiveDirectoryComputerTreeItemViewModel>().ToList())
+          {
+            result = await _service.DeleteAssetManagementAdComputerById(child.Computer.I3D);
+            if (result.IsError)
+            {
+              break;
+            }
+            Children.Remove(child);
+          }
+        }
         if (result.IsSuccess)
         {
           // Children are cleared only on success, so on an error result the grid keeps showing the

@@ -193,13 +193,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         }
 
         /// <summary>
-        /// The server call is by customer only, not by site, so with a site filter it may remove
-        /// contacts beyond those shown. Children are cleared only on success, so a failed call
-        /// leaves the tree unchanged.
+        /// The customer-wide server call takes no site, so a node limited to one site deletes only
+        /// the contacts it shows, one at a time; each leaves the tree once deleted, and the first
+        /// refusal stops the loop. Children are cleared only on success, so a failed call leaves
+        /// the contacts it did not delete in the tree.
         /// </summary>
         public async Task<Result> DeleteAllChildrenByParent()
         {
-            var result = await _service.DeleteAssetManagementAdContactFromCustomer(_customerI3D);
+            var result = _customerSiteI3D.HasValue ? Result.AsSuccess() : await _service.DeleteAssetManagementAdContactFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryContactsTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagementAdContactById(child.Contact.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
 
             if (result.IsSuccess)
             {

@@ -151,7 +151,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public async Task<Result> DeleteAllChildrenByParent()
         {
-            var result = await _service.DeleteAssetManagementAdGroupFromCustomer(_customerI3D);
+            // The customer-wide delete takes no site, so a node limited to one site deletes only
+            // the groups it shows, one at a time; each leaves the tree once deleted, and the first
+            // refusal stops the loop.
+            var result = _customerSiteI3D.HasValue ? Result.AsSuccess() : await _service.DeleteAssetManagementAdGroupFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryGroupTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagementAdGroupById(child.Group.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
             if (result.IsSuccess)
             {
                 // Children are cleared only after the service reports success. If the delete

@@ -153,11 +153,23 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public async Task<DocuBoard.Common.Helper.Result> DeleteAllChildrenByParent()
         {
-            // The service call deletes by customer, not by site, so a node limited to one site
-            // still removes the entries of every site of that customer. Children is cleared only
-            // on success; on failure the list stays as it was and the caller gets the result to
-            // report.
-            var result = await _service.DeleteAssetManagementAdInetOrgPersonFromCustomer(_customerI3D);
+            // The customer-wide service call takes no site, so a node limited to one site deletes
+            // only the entries it shows, one at a time; each leaves the tree once deleted, and the
+            // first refusal stops the loop. Children is cleared only on success; on failure the
+            // entries not deleted stay and the caller gets the result to report.
+            var result = _customerSiteI3D.HasValue ? DocuBoard.Common.Helper.Result.AsSuccess() : await _service.DeleteAssetManagementAdInetOrgPersonFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryInetOrgPersonsTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagemnetAdInetOrgPersonById(child.Person.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
             if (result.IsSuccess)
             {
                 Children.Clear();

@@ -228,9 +228,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public async Task<global::DocuBoard.Common.Helper.Result> DeleteAllChildrenByParent()
         {
-            // Deletes every principal of the customer, not only those of _customerSiteI3D, so a
-            // site-filtered node also loses principals it never listed.
-            var result = await _service.DeleteAssetManagementAdSecurityPrincipalFromCustomer(_customerI3D);
+            // The customer-wide delete takes no site, so a node limited to one site deletes only
+            // the principals it shows, one at a time; each leaves the tree once deleted, and the
+            // first refusal stops the loop.
+            var result = _customerSiteI3D.HasValue ? global::DocuBoard.Common.Helper.Result.AsSuccess() : await _service.DeleteAssetManagementAdSecurityPrincipalFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectorySecurityPrincipalTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagementAdSecurityPrincipalById(child.Principal.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
             if (result.IsSuccess)
             {
                 // Children are cleared only after the service reports success; on failure the tree

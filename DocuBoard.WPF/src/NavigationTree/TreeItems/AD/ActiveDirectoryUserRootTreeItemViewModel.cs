@@ -184,9 +184,22 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public async Task<DocuBoard.Common.Helper.Result> DeleteAllChildrenByParent()
         {
-            // Deletion is by customer only, not by site, so a site-limited node still removes
-            // every stored user of the customer.
-            var deleteResult = await _service.DeleteAssetManagementAdUserFromCustomer(_customerI3D);
+            // The customer-wide delete takes no site, so a node limited to one site deletes only
+            // the users it shows, one at a time; each leaves the tree once deleted, and the first
+            // refusal stops the loop.
+            var deleteResult = _customerSiteI3D.HasValue ? DocuBoard.Common.Helper.Result.AsSuccess() : await _service.DeleteAssetManagementAdUserFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryUserTreeItemViewModel>().ToList())
+                {
+                    deleteResult = await _service.DeleteAssetManagementAdUserById(child.User.I3D);
+                    if (deleteResult.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
 
             // Children are cleared only on success, so after a failed delete the tree still shows
             // the users the server kept.

@@ -133,13 +133,26 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
         }
 
         /// <summary>
-        /// Deletes every volume of the customer, not only those in the current site filter;
-        /// children are cleared only when the service reports success, so on error the tree keeps
-        /// showing them.
+        /// Deletes every volume of the customer in one call, or, for a node limited to one site,
+        /// only the volumes it shows, one at a time; each leaves the tree once deleted, and the
+        /// first refusal stops the loop. Children are cleared only when the service reports
+        /// success, so on error the tree keeps showing the volumes not deleted.
         /// </summary>
         public async Task<Result> DeleteAllChildrenByParent()
         {
-            var result = await _service.DeleteAssetManagementAdVolumeFromCustomer(_customerI3D);
+            var result = _customerSiteI3D.HasValue ? Result.AsSuccess() : await _service.DeleteAssetManagementAdVolumeFromCustomer(_customerI3D);
+            if (_customerSiteI3D.HasValue)
+            {
+                foreach (var child in Children.OfType<ActiveDirectoryVolumeTreeItemViewModel>().ToList())
+                {
+                    result = await _service.DeleteAssetManagementAdVolumeById(child.Volume.I3D);
+                    if (result.IsError)
+                    {
+                        break;
+                    }
+                    Children.Remove(child);
+                }
+            }
             if (result.IsSuccess) Children.Clear();
 
             return result;
