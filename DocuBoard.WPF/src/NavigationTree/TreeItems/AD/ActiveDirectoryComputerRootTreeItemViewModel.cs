@@ -204,9 +204,10 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
     public override void DetailsRequested(object data)
     {
-      // Matched by reference, so data must be the same object the child holds, not an equal copy.
+      // Matched by reference against the grid row the child gives Data, so data must be that
+      // object, not an equal copy.
       var item = Children.OfType<ActiveDirectoryComputerTreeItemViewModel>()
-         .FirstOrDefault(f => f.Computer == data);
+         .FirstOrDefault(f => f.ComputerData == data);
       if (item != null)
       {
         item.IsSelected = true;

@@ -124,9 +124,9 @@ namespace DocuBoard.WPF.Views.NavigationTree.TreeItems.AD
 
         public override void DetailsRequested(object data)
         {
-            // Matching is by reference against User, so data must be the same instance the grid
-            // received; an unknown object selects nothing.
-            var tree = Children.OfType<ActiveDirectoryUserTreeItemViewModel>().FirstOrDefault(f => f.User == data);
+            // Matching is by reference against UserData, so data must be the same instance the
+            // grid received; an unknown object selects nothing.
+            var tree = Children.OfType<ActiveDirectoryUserTreeItemViewModel>().FirstOrDefault(f => (object)f.UserData == data);
             if (tree != null)
             {
                 tree.IsSelected = true;
