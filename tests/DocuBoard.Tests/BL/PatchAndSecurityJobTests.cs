@@ -306,6 +306,8 @@ namespace DocuBoard.Tests.BL
 
                 await service.RegisterCurrentPartner(new CreateCompanyParams { Name = "Partner Ltd" });
                 await service.UpdateCurrentPartner("http://127.0.0.1:" + bitdefender.Port, "key");
+                // A key GravityZone refuses is not stored: the update fails and the partner keeps its key (asserted below).
+                await Assert.ThrowsAnyAsync<System.Exception>(() => service.UpdateCurrentPartner("http://127.0.0.1:" + bitdefender.Port, "wrong"));
                 // As the company view's "add customer" (BDCreateCompanyViewModel.SaveCompany); a second company of that name GravityZone refuses.
                 await service.RegisterCustomerForPartner(76, new CreateCompanyParams { Type = BitdefenderCompanyType.Customer, Name = "Elektro Nord" });
                 var twice = service.RegisterCustomerForPartner(78, new CreateCompanyParams { Type = BitdefenderCompanyType.Customer, Name = "Elektro Nord" });

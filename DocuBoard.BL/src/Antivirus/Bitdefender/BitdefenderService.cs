@@ -146,6 +146,11 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
         /// <returns></returns>
         public async Task UpdateCurrentPartner(string configUrl, string configApiKey)
         {
+            // The config is validated before it is saved, so one that fails validation is not
+            // stored and the earlier client stays in use.
+            if (!await TryValidateAPIConfig(configUrl, configApiKey))
+                throw new InvalidOperationException(@"No valid API config present");
+
             // The partner record is the one returned for an empty filter. Its CompanyId keeps the
             // update on that same record instead of creating a new one.
             var bitdefenderApiClient = await GetCurrentPartner();
@@ -161,11 +166,6 @@ namespace DocuBoard.BL.Antivirus.Bitdefender
 
             await Run<BitdefenderCompanyDTO>(
                 s => s.SaveOrUpdateBitdefenderCompany(request));
-
-            // The endpoint and secret are saved before this call and its result is not checked. A
-            // config that fails validation therefore stays stored while the earlier client remains
-            // in use.
-            await TryValidateAPIConfig(configUrl, configApiKey);
         }
 
 
