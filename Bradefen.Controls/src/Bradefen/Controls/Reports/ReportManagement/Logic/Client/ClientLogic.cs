@@ -95,11 +95,10 @@ namespace Bradefen.Controls.Reports.ReportManagement.Logic.Client
             return reportGroup;
         }
 
-        public void ExportAllReports(ReportGroupDTO reportgroup, string path)
+        public bool ExportAllReports(ReportGroupDTO reportgroup, string path)
         {
             ReportGroupNodeDTO node = GetAllItems(reportgroup);
-            // The success flag is discarded, so a failed export goes unreported to the caller.
-            ExportReportToDisk(node, path);
+            return ExportReportToDisk(node, path);
         }
 
         #endregion
