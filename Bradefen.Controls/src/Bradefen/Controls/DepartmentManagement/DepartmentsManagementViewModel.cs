@@ -45,6 +45,11 @@ namespace Bradefen.Controls.DepartmentManagement
         /// on the next save, so they are held here until SaveAsync clears the list.
         /// </summary>
         private readonly IList<DepartmentViewModel> _departmentsToRemove;
+        /// <summary>
+        /// Stored assignments of employees missing from AllEmployees (not active). They are not
+        /// shown, but SaveAsync sends them with their department's list, so they stay stored.
+        /// </summary>
+        private readonly IList<EmployeeDepartmentAssignmentDTO> _hiddenAssignments;
         private ObservableCollection<DepartmentViewModel> _departments;
         private DepartmentViewModel _selectedDepartment;
         private ObservableCollection<EmployeeViewModel> _allEmployees;
@@ -108,6 +113,7 @@ namespace Bradefen.Controls.DepartmentManagement
             _employeeManagementDialogs = employeeManagementDialogs;
 
             _departmentsToRemove = new List<DepartmentViewModel>();
+            _hiddenAssignments = new List<EmployeeDepartmentAssignmentDTO>();
             Departments = new ObservableCollection<DepartmentViewModel>();
             AllEmployees = new ObservableCollection<EmployeeViewModel>();
             SelectedAllEmployees = new ObservableCollection<EmployeeViewModel>();
@@ -193,13 +199,17 @@ namespace Bradefen.Controls.DepartmentManagement
                     {
                         var employee =
                             AllEmployees.FirstOrDefault(f => f.I3D == currentEmployeeAssignment.EmployeeI3D);
-                        // Assignments that point to employees missing from AllEmployees are
-                        // dropped silently. AllEmployees holds only active previews, so inactive
-                        // members do not appear and are not sent again on save.
+                        // Assignments that point to employees missing from AllEmployees are not
+                        // shown. AllEmployees holds only active previews, so inactive members do
+                        // not appear; their assignments are kept and sent again on save.
                         if (employee != null)
                         {
                             department.Employees.Add(new EmployeeDepartementAssignmentViewModel(employee,
                                 currentEmployeeAssignment.IsTeamLeader));
+                        }
+                        else
+                        {
+                            _hiddenAssignments.Add(currentEmployeeAssignment);
                         }
                     }
 
@@ -254,9 +264,9 @@ namespace Bradefen.Controls.DepartmentManagement
                             // department's employee list is left as stored.
                             if (departmentViewModel.Status == 1)
                             {
-                                // The whole employee list for the department is sent. Entries with
-                                // no Employee are left out, and a failed result is reported with
-                                // the other errors.
+                                // The whole employee list for the department is sent, with the
+                                // department's hidden assignments. Entries with no Employee are left
+                                // out, and a failed result is reported with the other errors.
                                 var assignmentResult = await _employeeManagementConnector.SetDepartmentEmployeeAssignmentsAsync(
                                     departmentViewModel.Employees.Where(f => f != null && (f.Employee != null)).Select(f =>
                                         new EmployeeDepartmentAssignmentDTO()
@@ -264,7 +274,8 @@ namespace Bradefen.Controls.DepartmentManagement
                                             DepartmentI3D = departmentViewModel.I3D,
                                             EmployeeI3D = f.Employee.I3D,
                                             IsTeamLeader = f.IsTeamLeader,
-                                        }).ToList());
+                                        }).Concat(_hiddenAssignments.Where(f => f.DepartmentI3D == departmentViewModel.I3D))
+                                        .ToList());
                                 if (assignmentResult.Status != ResultStatus.Success)
                                 {
                                     errorMessages[departmentViewModel] = assignmentResult.Message;
