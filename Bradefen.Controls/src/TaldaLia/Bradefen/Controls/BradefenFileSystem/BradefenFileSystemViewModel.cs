@@ -383,12 +383,15 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 
 		public async Task<DirectoryDTO> CreateDirectory(string directoryName, int directoryI3D)
         {
-			// The tree model is updated without checking the result status. This uses the
-			// currently selected directory even when directoryI3D names another one.
+			// The tree model is updated only when the server created the directory, and on the
+			// directory that directoryI3D names.
 			Result<DirectoryDTO> result = await _connector.CreateDirectory(directoryName, directoryI3D, status: 1);
+			if (result.Status == ResultStatus.Error)
+				return null;
 
-			SelectedDirectory.Model.FolderCount++;
-			SelectedDirectory.Model.ChildrenDirectories.Add(result.Data);
+			var parentDirectory = Directories.First(f => f.I3D == directoryI3D);
+			parentDirectory.Model.FolderCount++;
+			parentDirectory.Model.ChildrenDirectories.Add(result.Data);
 
 			DoAddDirectoryToCollection(result.Data);
 
