@@ -26,6 +26,7 @@ namespace DocuBoard.BL.ActiveDirectory
             // One filter object serves every content type of this unit. Each block sets Type and
             // its own list; lists set by earlier blocks stay on the object for the later calls.
             AssetManagementADSaveFilterDTO assetManagementAdSaveFilterDto = new AssetManagementADSaveFilterDTO();
+            Result<AssetManagementADOrganizationalUnitDTO> failedChildResult = null;
             try
             {
                 // A null input skips all saving and yields a success result whose data is null.
@@ -125,9 +126,9 @@ namespace DocuBoard.BL.ActiveDirectory
                         #region Subordinate Organizational Units
 
                         // Children are saved after this unit's content has been sent once and
-                        // before it is sent again below. Each child is awaited in turn. Its
-                        // returned Result is ignored, so a failing child neither stops its
-                        // siblings nor turns this result into a failure.
+                        // before it is sent again below. Each child is awaited in turn. A failing
+                        // child does not stop its siblings, but its failure is what this call
+                        // returns.
                         if (assetManagementAdOrganizationalUnitDto.OrganizationalUnits?.Count > 0)
                         {
                             foreach (var childAssetManagementAdOrgUnit in assetManagementAdOrganizationalUnitDto.OrganizationalUnits)
@@ -137,7 +138,9 @@ namespace DocuBoard.BL.ActiveDirectory
                                 // because the child's own save copies them.
                                 childAssetManagementAdOrgUnit.ParentI3D = assetManagementAdOrganizationalUnit.Data.I3D;
                                 childAssetManagementAdOrgUnit.CustomerI3D = assetManagementAdOrganizationalUnit.Data.CustomerI3D;
-                                await SaveAdOrganizatonalUnitRecursivlyAsync(childAssetManagementAdOrgUnit, token);
+                                var childResult = await SaveAdOrganizatonalUnitRecursivlyAsync(childAssetManagementAdOrgUnit, token);
+                                if (childResult.IsError)
+                                    failedChildResult = childResult;
                             }
                         }
 
@@ -273,11 +276,11 @@ namespace DocuBoard.BL.ActiveDirectory
             {
                 // Any exception in this unit, including one while writing back a second-pass
                 // result, ends this call with a failure result. Exceptions in children stay inside
-                // their own calls.
+                // their own calls and come back as their failure results.
                 return Result<AssetManagementADOrganizationalUnitDTO>.FromException(ex);
             }
 
-            return Result<AssetManagementADOrganizationalUnitDTO>.AsSuccess(assetManagementAdOrganizationalUnitDto);
+            return failedChildResult ?? Result<AssetManagementADOrganizationalUnitDTO>.AsSuccess(assetManagementAdOrganizationalUnitDto);
         }
 
         /// <summary>
