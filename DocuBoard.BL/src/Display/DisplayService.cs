@@ -178,7 +178,7 @@ namespace DocuBoard.BL.Display
 			if (cimv2Result.IsError)
 				return Result<AssetManagementMonitorDTO>.AsError(cimv2Result);
 
-			var managementObjectSearcher = new ManagementObjectSearcherHelper<AssetManagementMonitorDTO>(cimv2Result.Data, "SELECT * FROM CIM_VideoControllerResolution", ConvertMonitorResolution);
+			var managementObjectSearcher = new ManagementObjectSearcherHelper<AssetManagementMonitorDTO>(cimv2Result.Data, "SELECT * FROM Win32_VideoController", ConvertMonitorResolution);
 
 			try
 			{
@@ -188,7 +188,7 @@ namespace DocuBoard.BL.Display
 					return Result<AssetManagementMonitorDTO>.AsError(BradefenLocalization.Instance.GetLocalizedString(ShellResource.AssetOperationCanceled, ShellResource.AssetOperationCanceled_Info));
 
 				if (monitors != null && monitors.Count > 0)
-					monitor.Resolution = monitors.Skip(count).Take(1).FirstOrDefault().Resolution;
+					monitor.Resolution = monitors.Skip(count).Take(1).FirstOrDefault()?.Resolution;
 
 				return Result<AssetManagementMonitorDTO>.AsSuccess(monitor);
 			}
@@ -206,7 +206,7 @@ namespace DocuBoard.BL.Display
 
 			var monitor = new AssetManagementMonitorDTO
 			{
-				Resolution = item.TryGetValue<string>("HorizontalResolution") + " x " + item.TryGetValue<string>("VerticalResolution")
+				Resolution = item.TryGetValue<string>("CurrentHorizontalResolution") + " x " + item.TryGetValue<string>("CurrentVerticalResolution")
 			};
 
 			return monitor;
