@@ -259,14 +259,14 @@ namespace DocuBoard.BL.Display
 		}
 
 		/// <summary>
-		/// Each element becomes one character. Zero elements become '\0' characters rather than
-		/// being dropped. A null array throws.
+		/// Each element up to the first zero becomes one character; WMI pads the arrays with
+		/// zeros. A null array gives an empty string.
 		/// </summary>
 		private string UIntToString(ushort[] input)
 		{
 			var builder = new StringBuilder();
 
-			for (int i = 0; i < input.Length; i++)
+			for (int i = 0; i < (input?.Length ?? 0) && input[i] != 0; i++)
 			{
 				builder.Append(char.ConvertFromUtf32((int)input[i]));
 			}
