@@ -101,6 +101,22 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// A customer domain's whois reply with technical contact names, e-mails and phones but no fax line gives its contacts.
+        /// </summary>
+        [Fact]
+        public void WhoisReplyWithoutAFaxLineGivesTheDomainsContacts()
+        {
+            var reply = new Whois.Domain.WhoisRecord("example.com", "whois.example", new System.Collections.ArrayList
+            {
+                "Domain Name: EXAMPLE.COM", "Technical Contact Name: Anna Admin", "Technical Contact Email: anna@example.com", "Technical Contact Phone: +49.301234567"
+            });
+
+            var domain = DocuBoard.BL.DomainWhois.Extensions.WhoisRecordExtensions.TrimWhoisResult(reply);
+
+            Assert.Equal(new[] { ("Anna Admin", "anna@example.com", "+49.301234567") }, domain.DomainContacts.Select(x => (x.ContactName, x.ContactEmail, x.ContactPhone)));
+        }
+
+        /// <summary>
         /// The dashboard of a customer added in the customer administration (found in the tree) shows that customer, read
         /// by its number as the patch tab reads it, and the customer's devices only.
         /// </summary>

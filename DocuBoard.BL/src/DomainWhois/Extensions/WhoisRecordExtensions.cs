@@ -190,12 +190,10 @@ namespace DocuBoard.BL.DomainWhois.Extensions
                 List<AssetManagementDomainContactDTO>? contactPhones = GetContactPhone(lines);
                 List<AssetManagementDomainContactDTO>? contactFax = GetContactFax(lines);
 
-                // Zip pairs entries by position and stops at the shortest list: 2 names, 2
-                // e-mails, 2 phones and 0 fax lines give no contacts at all.
+                // Each name is paired by position with the e-mail, phone and fax at the same
+                // place; a list that is shorter, as the fax list often is, leaves that field empty.
                 IEnumerable<AssetManagementDomainContactDTO> contactData = contactNames
-                    .Zip(contactEmails, (n, e) => new AssetManagementDomainContactDTO() { ContactName = n.ContactName, ContactEmail = e.ContactEmail })
-                    .Zip(contactPhones, (ne, p) => new AssetManagementDomainContactDTO() { ContactName = ne.ContactName, ContactEmail = ne.ContactEmail, ContactPhone = p.ContactPhone })
-                    .Zip(contactFax, (nep, f) => new AssetManagementDomainContactDTO() { ContactName = nep.ContactName, ContactEmail = nep.ContactEmail, ContactPhone = nep.ContactPhone, ContactFax = f.ContactFax });
+                    .Select((n, i) => new AssetManagementDomainContactDTO() { ContactName = n.ContactName, ContactEmail = contactEmails.ElementAtOrDefault(i)?.ContactEmail, ContactPhone = contactPhones.ElementAtOrDefault(i)?.ContactPhone, ContactFax = contactFax.ElementAtOrDefault(i)?.ContactFax });
 
                 assetManagementCustomerDomainDto.DomainContacts = contactData.ToArray();
             }
