@@ -118,6 +118,19 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// The status page's summary of a Linux inventory of two machines names their number.
+        /// </summary>
+        [Fact]
+        public void ALinuxInventorysSummaryNamesTheNumberOfMachines()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.Inventory.Linux.LinuxInventoryWizardEndAction(Get<IImageService>(), null, null);
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.Inventory.Linux.LinuxInventoryWizardData(new List<DocuBoard.DataObjects.Entities.ExternalSystemMachine>
+                { new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web1" }, new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web2" } }));
+
+            Assert.Equal("2 Linux-Systeme werden inventarisiert.", action.GetTaskSummary().Description);
+        }
+
+        /// <summary>
         /// The SQL inventory of two servers (the domain login fails here, so each is saved without databases): the action is
         /// finished only once the last server is saved.
         /// </summary>

@@ -164,8 +164,8 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Linux
             InventorySummary inventorySummary = new InventorySummary
             {
                 Name = PageResult.Module, Image = PageResult.Image,
-                Description = string.Format(nameof(InventoryLinuxNmapNameSummary),
-                    _linuxInventoryInformation.DevicesToInventory.Count)
+                Description = string.Format(BradefenLocalization.Instance.GetLocalizedString(nameof(InventoryLinuxNmapNameSummary),
+                    "{0} Linux-Systeme werden inventarisiert."), _linuxInventoryInformation.DevicesToInventory.Count)
             };
 
             return inventorySummary;
