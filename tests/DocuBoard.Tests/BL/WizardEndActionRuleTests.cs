@@ -118,6 +118,32 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// The Linux inventory: a machine that is read (the read is answered here) but whose save the web service refuses ends
+        /// as an error, not as saved.
+        /// </summary>
+        [Fact]
+        public async Task ALinuxMachineWhoseSaveIsRefusedEndsAsAnError()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.Inventory.Linux.LinuxInventoryWizardEndAction(Get<IImageService>(),
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<DocuBoard.Contracts.LinuxSystem.ILinuxBrowser>(new ReadLinuxMachine()), Get<IAssetManagementServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.Inventory.Linux.LinuxInventoryWizardData(
+                new List<DocuBoard.DataObjects.Entities.ExternalSystemMachine> { new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web1" } }));
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadLinuxMachine : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult(Tuple.Create(
+                DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(new AssetManagementWMIInformationDTO
+                    { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "web1" } } }), (string)null));
+        }
+
+        /// <summary>
         /// The status page's summary of a Linux inventory of two machines names their number.
         /// </summary>
         [Fact]

@@ -120,11 +120,16 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Linux
                     // shown.
                     string deviceName = deviceInformation?.ShortName ?? deviceInformation?.LongName ?? device.IpAddressOrHostname;
                     // Save errors are caught and logged here so this device ends as cancelled.
-                    // Otherwise its task would fault and the final WhenAll would throw.
+                    // Otherwise its task would fault and the final WhenAll would throw. A save the
+                    // web service refuses gives no device back and ends this device as cancelled too.
                     try
                     {
                         deviceResult.UpdateWorkingMessage("Speichere LinuxGeräte-Informationen von " + deviceName + "...");
-                        await _assetManagementServerService.SaveAssetManagementWmiInformationAsync(detailsResult.Item1.Data, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D, token);
+                        if (await _assetManagementServerService.SaveAssetManagementWmiInformationAsync(detailsResult.Item1.Data, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D, token) == null)
+                        {
+                            deviceResult.CancelTask($"Fehler beim speichern der Gerätedaten {deviceName}");
+                            return;
+                        }
                     }
                     catch (Exception ex)
                     {
