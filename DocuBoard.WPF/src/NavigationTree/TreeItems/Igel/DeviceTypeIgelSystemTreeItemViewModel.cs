@@ -143,6 +143,7 @@ public class DeviceTypeIgelSystemTreeItemViewModel : TreeItemViewModel
                     if ( deleteDeviceByParent.IsSuccess )
                     {
                         Children.Remove( treeItemViewModel ) ;
+                        RemoveDeviceRow( viewModel.Device.I3D ) ;
                     }
                 }
             }
