@@ -451,6 +451,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                             }
                         }
 
+                        newItem.I3D = _allNotificationAssignments.FirstOrDefault(x => x is not null && x.CustomerI3D == newItem.CustomerI3D && x.CustomerSiteI3D == newItem.CustomerSiteI3D && x.DeviceType == newItem.DeviceType && x.CheckType == newItem.CheckType)?.I3D ?? 0;
                         listToSave.Add(newItem);
                     }
 
@@ -482,22 +483,22 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                             }
                         }
 
+                        newItem.I3D = _allNotifivationActivityFeedAssignment.FirstOrDefault(x => x is not null && x.CustomerI3D == newItem.CustomerI3D && x.CustomerSiteI3D == newItem.CustomerSiteI3D && x.ActivityKind == newItem.ActivityKind)?.I3D ?? 0;
                         listToSaveActivitFeed.Add(newItem);
                     }
                 }
             }
 
-            // Every assignment loaded at the last refresh is deleted, and then everything
-            // currently selected in any tab is written back. The save therefore replaces the whole
-            // set rather than computing a difference, and the delete has to finish before the
-            // inserts start.
-            var toDelete = _allNotificationAssignments.Select(x => x.I3D).ToList();
+            // A selection that matches an assignment loaded at the last refresh keeps its I3D and
+            // is updated in place; only the loaded assignments that no tab selects any more are
+            // deleted, and then everything currently selected in any tab is written back.
+            var toDelete = _allNotificationAssignments.Select(x => x.I3D).Except(listToSave.Select(x => x.I3D)).ToList();
 
             if (toDelete.Any())
             {
                 // Deletes are sent in batches of 50 IDs per call. For example, 120 old assignments
                 // make three calls of 50, 50 and 20. The first failing batch shows an error and
-                // ends the save, so earlier batches stay deleted and nothing new is written.
+                // ends the save, so only dropped assignments are gone and nothing new is written.
                 foreach(var batch in toDelete.Batch(50))
             {
                 var result = await IoC.Get<IMonCheckNotificationSettingsService>().DeleteMonCheckNotificationSettingsCustomerAssignments(
@@ -521,7 +522,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
             // Activity-feed assignments are deleted separately from check assignments, with their
             // own service call and the same 50-ID batching. This only runs after every
             // check-assignment delete has succeeded.
-            var toDeleteActivityFeed = _allNotifivationActivityFeedAssignment.Select(x => x.I3D).ToList();
+            var toDeleteActivityFeed = _allNotifivationActivityFeedAssignment.Select(x => x.I3D).Except(listToSaveActivitFeed.Select(x => x.I3D)).ToList();
             if (toDeleteActivityFeed.Any())
             {
                 foreach(var batch in toDeleteActivityFeed.Batch(50))
@@ -545,7 +546,7 @@ namespace DocuBoard.WPF.Views.Monitoring.Settings.NotificationSettings.ContentVi
                 }
             }
 
-            // New assignments are written in batches of 50. A failure stops the remaining batches,
+            // The selected assignments are written in batches of 50. A failure stops the remaining batches,
             // and the activity-feed inserts after it are not attempted.
             if (listToSave.Any())
             {
