@@ -144,6 +144,31 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// A Mac whose inventory the web service refuses to save ends as an error, not as done.
+        /// </summary>
+        [Fact]
+        public async Task AMacWhoseSaveIsRefusedEndsAsAnError()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.MacInventory.MacInventoryWizardEndAction(Get<IImageService>(),
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<DocuBoard.Contracts.MacSystem.IMacBrowser>(new ReadMac()), Get<IAssetManagementServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.MacInventory.MacInventoryWizardData(
+                new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "mac1" } }));
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadMac : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult(
+                DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(new AssetManagementWMIInformationDTO
+                    { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "mac1" } } }));
+        }
+
+        /// <summary>
         /// The status page's summary of a Linux inventory of two machines names their number.
         /// </summary>
         [Fact]

@@ -116,7 +116,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.MacInventory
                         try
                         {
                             deviceResults[copiedI].UpdateWorkingMessage($"Inventarisierung von {deviceName} Wird in der Datenbank gespeichert", null);
-                            await _serverService.SaveAssetManagementWmiInformationAsync(macResult.Data, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D, token);
+                            if (await _serverService.SaveAssetManagementWmiInformationAsync(macResult.Data, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D, token) == null)
+                            {
+                                deviceResults[copiedI].CancelTask($"Es kam zu einem Fehler beim Hinzufügen von {deviceName}");
+                                continue;
+                            }
                             deviceResults[copiedI].FinishTask("Fertig");
                         }
                         catch (Exception e)

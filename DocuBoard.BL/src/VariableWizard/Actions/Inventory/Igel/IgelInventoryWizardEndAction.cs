@@ -176,7 +176,11 @@ namespace DocuBoard.BL.VariableWizard.Actions.Inventory.Igel
                                     EstimatedChargeRemaining = client.BatteryLevel
                                 }.ObjectToList()
                             };
-                            await IoC.Get<IAssetManagementServerService>().SaveAssetManagementWmiInformationAsync(wmiInformation, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D);
+                            if (await IoC.Get<IAssetManagementServerService>().SaveAssetManagementWmiInformationAsync(wmiInformation, _userSelectedCustomer.Customer.I3D, _selectedCustomerSiteI3D) == null)
+                            {
+                                instanceResult.CancelTask($"Fehler beim speichern der Gerätedaten {client.Name}");
+                                return;
+                            }
                             // Cancellation is checked after each save, so the client being saved
                             // is always completed. Returning here skips FinishTask for this
                             // server.
