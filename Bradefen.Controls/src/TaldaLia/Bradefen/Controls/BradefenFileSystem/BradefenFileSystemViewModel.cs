@@ -430,12 +430,14 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 				if (deleteResult.Status == ResultStatus.Error)
 					return;
 
-				// First throws when the parent is not in Directories. A root directory has no
-				// parent entry in the list, so deleting one fails here after the server call has
-				// already run.
-				var parentDirectory = Directories.First(f => f.I3D == SelectedDirectory.ParentI3D);
-				parentDirectory.Model.FolderCount--;
-				parentDirectory.Model.ChildrenDirectories.Remove(SelectedDirectory.Model);
+				// A root directory has no parent entry in the list, so only a sub-directory's parent
+				// is updated.
+				var parentDirectory = Directories.FirstOrDefault(f => f.I3D == SelectedDirectory.ParentI3D);
+				if (parentDirectory != null)
+				{
+					parentDirectory.Model.FolderCount--;
+					parentDirectory.Model.ChildrenDirectories.Remove(SelectedDirectory.Model);
+				}
 
 				Directories.Remove(SelectedDirectory);
 			}
