@@ -135,8 +135,10 @@ public class DeviceTypActiveDirectoryTreeItemViewModel : TreeItemViewModel
                        LocalizedStrings
                            .DeviceTypActiveDirectoryTreeItemViewModel_DeleteAllAdData_ActiveDirectoryDatenLöschen))
             {
-                // Children are deleted one after another, awaiting each; a child that matches no
-                // case is skipped.
+                // The roots' own children are loaded first, so a root limited to a site knows the
+                // objects it deletes even when this node was never expanded. Children are deleted
+                // one after another, awaiting each; a child that matches no case is skipped.
+                await ForceChildrenLoadData();
                 foreach (var child in Children)
                 {
                     switch (child)
@@ -190,7 +192,9 @@ public class DeviceTypActiveDirectoryTreeItemViewModel : TreeItemViewModel
         try
         {
             // Each child's returned Result is ignored, so a child that reports failure without
-            // throwing does not stop the loop.
+            // throwing does not stop the loop. The roots' own children are loaded first, as in
+            // DeleteAllAdData.
+            await ForceChildrenLoadData();
             foreach (var child in Children)
             {
                 switch (child)
