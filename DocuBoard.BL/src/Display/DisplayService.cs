@@ -178,7 +178,7 @@ namespace DocuBoard.BL.Display
 			if (cimv2Result.IsError)
 				return Result<AssetManagementMonitorDTO>.AsError(cimv2Result);
 
-			var managementObjectSearcher = new ManagementObjectSearcherHelper<AssetManagementMonitorDTO>(cimv2Result.Data, "SELECT * FROM CIM_VideoControllerResolution", ConvertMonitorResolution);
+			var managementObjectSearcher = new ManagementObjectSearcherHelper<AssetManagementMonitorDTO>(cimv2Result.Data, "SELECT * FROM Win32_VideoController", ConvertMonitorResolution);
 
 			try
 			{
@@ -188,7 +188,7 @@ namespace DocuBoard.BL.Display
 					return Result<AssetManagementMonitorDTO>.AsError(BradefenLocalization.Instance.GetLocalizedString(ShellResource.AssetOperationCanceled, ShellResource.AssetOperationCanceled_Info));
 
 				if (monitors != null && monitors.Count > 0)
-					monitor.Resolution = monitors.Skip(count).Take(1).FirstOrDefault().Resolution;
+					monitor.Resolution = monitors.Skip(count).Take(1).FirstOrDefault()?.Resolution;
 
 				return Result<AssetManagementMonitorDTO>.AsSuccess(monitor);
 			}
@@ -206,7 +206,7 @@ namespace DocuBoard.BL.Display
 
 			var monitor = new AssetManagementMonitorDTO
 			{
-				Resolution = item.TryGetValue<string>("HorizontalResolution") + " x " + item.TryGetValue<string>("VerticalResolution")
+				Resolution = item.TryGetValue<string>("CurrentHorizontalResolution") + " x " + item.TryGetValue<string>("CurrentVerticalResolution")
 			};
 
 			return monitor;
@@ -259,14 +259,14 @@ namespace DocuBoard.BL.Display
 		}
 
 		/// <summary>
-		/// Each element becomes one character. Zero elements become '\0' characters rather than
-		/// being dropped. A null array throws.
+		/// Each element up to the first zero becomes one character; WMI pads the arrays with
+		/// zeros. A null array gives an empty string.
 		/// </summary>
 		private string UIntToString(ushort[] input)
 		{
 			var builder = new StringBuilder();
 
-			for (int i = 0; i < input.Length; i++)
+			for (int i = 0; i < (input?.Length ?? 0) && input[i] != 0; i++)
 			{
 				builder.Append(char.ConvertFromUtf32((int)input[i]));
 			}

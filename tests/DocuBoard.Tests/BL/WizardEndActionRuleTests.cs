@@ -118,6 +118,70 @@ namespace DocuBoard.Tests.BL
         }
 
         /// <summary>
+        /// The Linux inventory: a machine that is read (the read is answered here) but whose save the web service refuses ends
+        /// as an error, not as saved.
+        /// </summary>
+        [Fact]
+        public async Task ALinuxMachineWhoseSaveIsRefusedEndsAsAnError()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.Inventory.Linux.LinuxInventoryWizardEndAction(Get<IImageService>(),
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<DocuBoard.Contracts.LinuxSystem.ILinuxBrowser>(new ReadLinuxMachine()), Get<IAssetManagementServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.Inventory.Linux.LinuxInventoryWizardData(
+                new List<DocuBoard.DataObjects.Entities.ExternalSystemMachine> { new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web1" } }));
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadLinuxMachine : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult(Tuple.Create(
+                DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(new AssetManagementWMIInformationDTO
+                    { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "web1" } } }), (string)null));
+        }
+
+        /// <summary>
+        /// A Mac whose inventory the web service refuses to save ends as an error, not as done.
+        /// </summary>
+        [Fact]
+        public async Task AMacWhoseSaveIsRefusedEndsAsAnError()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.MacInventory.MacInventoryWizardEndAction(Get<IImageService>(),
+                new ProxyGenerator().CreateInterfaceProxyWithoutTarget<DocuBoard.Contracts.MacSystem.IMacBrowser>(new ReadMac()), Get<IAssetManagementServerService>());
+            action.OnOtherPagePushData(null, new InventoryWizardPageCustomerSelected(new AccountSearchItemDTO { I3D = 4 }));
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.MacInventory.MacInventoryWizardData(
+                new List<DeviceConnectionInformation> { new DeviceConnectionInformation { HostnameOrIpAddress = "mac1" } }));
+            ConnectionSettings("wrong");
+
+            await action.RunAction();
+
+            Assert.Equal(VariableWizardSuccessState.Error, action.PageResult.Parts.Single().SuccessState);
+        }
+
+        private sealed class ReadMac : IInterceptor
+        {
+            public void Intercept(IInvocation invocation) => invocation.ReturnValue = Task.FromResult(
+                DocuBoard.Common.Helper.Result<AssetManagementWMIInformationDTO>.AsSuccess(new AssetManagementWMIInformationDTO
+                    { AssetManagementDeviceDTO = new[] { new AssetManagementDeviceDTO { ShortName = "mac1" } } }));
+        }
+
+        /// <summary>
+        /// The status page's summary of a Linux inventory of two machines names their number.
+        /// </summary>
+        [Fact]
+        public void ALinuxInventorysSummaryNamesTheNumberOfMachines()
+        {
+            var action = new DocuBoard.BL.VariableWizard.Actions.Inventory.Linux.LinuxInventoryWizardEndAction(Get<IImageService>(), null, null);
+            action.OnOtherPagePushData(null, new DocuBoard.BL.VariableWizard.WizardData.Inventory.Linux.LinuxInventoryWizardData(new List<DocuBoard.DataObjects.Entities.ExternalSystemMachine>
+                { new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web1" }, new DocuBoard.DataObjects.Entities.ExternalSystemMachine { IpAddressOrHostname = "web2" } }));
+
+            Assert.Equal("2 Linux-Systeme werden inventarisiert.", action.GetTaskSummary().Description);
+        }
+
+        /// <summary>
         /// The SQL inventory of two servers (the domain login fails here, so each is saved without databases): the action is
         /// finished only once the last server is saved.
         /// </summary>

@@ -383,12 +383,15 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 
 		public async Task<DirectoryDTO> CreateDirectory(string directoryName, int directoryI3D)
         {
-			// The tree model is updated without checking the result status. This uses the
-			// currently selected directory even when directoryI3D names another one.
+			// The tree model is updated only when the server created the directory, and on the
+			// directory that directoryI3D names.
 			Result<DirectoryDTO> result = await _connector.CreateDirectory(directoryName, directoryI3D, status: 1);
+			if (result.Status == ResultStatus.Error)
+				return null;
 
-			SelectedDirectory.Model.FolderCount++;
-			SelectedDirectory.Model.ChildrenDirectories.Add(result.Data);
+			var parentDirectory = Directories.First(f => f.I3D == directoryI3D);
+			parentDirectory.Model.FolderCount++;
+			parentDirectory.Model.ChildrenDirectories.Add(result.Data);
 
 			DoAddDirectoryToCollection(result.Data);
 
@@ -427,12 +430,14 @@ namespace TaldaLia.Bradefen.Controls.BradefenFileSystem
 				if (deleteResult.Status == ResultStatus.Error)
 					return;
 
-				// First throws when the parent is not in Directories. A root directory has no
-				// parent entry in the list, so deleting one fails here after the server call has
-				// already run.
-				var parentDirectory = Directories.First(f => f.I3D == SelectedDirectory.ParentI3D);
-				parentDirectory.Model.FolderCount--;
-				parentDirectory.Model.ChildrenDirectories.Remove(SelectedDirectory.Model);
+				// A root directory has no parent entry in the list, so only a sub-directory's parent
+				// is updated.
+				var parentDirectory = Directories.FirstOrDefault(f => f.I3D == SelectedDirectory.ParentI3D);
+				if (parentDirectory != null)
+				{
+					parentDirectory.Model.FolderCount--;
+					parentDirectory.Model.ChildrenDirectories.Remove(SelectedDirectory.Model);
+				}
 
 				Directories.Remove(SelectedDirectory);
 			}
